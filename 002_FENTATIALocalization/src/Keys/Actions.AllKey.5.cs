@@ -1,0 +1,38 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class Menu
+                {
+                    public static partial class Other
+                    {
+                        public static partial class Actions
+                        {
+                            /// <summary>
+                            /// Key listing type for the Other actions.
+                            /// </summary>
+                            public class AllKey : AllKeysBase
+                            {
+                                #region Public / Constructors
+
+                                /// <summary>
+                                /// Passes false to AllKeysBase.
+                                /// </summary>
+                                public AllKey()
+                                    : base(false)
+                                {
+                                }
+
+                                #endregion
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

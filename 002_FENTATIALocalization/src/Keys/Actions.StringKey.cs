@@ -1,0 +1,52 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class Menu
+                {
+                    public static partial class ModuleSettings
+                    {
+                        public static partial class Actions
+                        {
+                            /// <summary>
+                            /// StringKey of the module settings actions. It is a distinct type from
+                            /// ModuleSettings.StringKey.
+                            /// </summary>
+                            public class StringKey : BaseStringKey
+                            {
+                                #region Public / Constructors
+
+                                /// <summary>
+                                /// Forwards both arguments. Leaving out str passes null.
+                                /// </summary>
+                                public StringKey(string key, string str = null)
+                                    : base(key, str)
+                                {
+                                }
+
+                                #endregion
+
+                                #region Casts
+
+                                /// <summary>
+                                /// Lets a string literal be used as an actions StringKey.
+                                /// </summary>
+                                public static implicit operator StringKey(string key)
+                                {
+                                    // str is left null.
+                                    return new StringKey(key);
+                                }
+
+                                #endregion
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

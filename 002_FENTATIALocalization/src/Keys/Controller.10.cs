@@ -1,0 +1,36 @@
+#pragma warning disable 109
+
+namespace FENTATIA.Localization.Keys {
+	public static partial class Controller
+	{
+		public static partial class SdCard
+		{
+			public class Key : BaseKey
+			{
+				public Key(string key, BaseKey oldResxKey=null) : base(key, oldResxKey) { }
+				public static implicit operator Key(string key) => new Key(key);
+			}
+
+			public class StringKey : BaseStringKey
+			{
+				public StringKey(string key, string str=null) : base(key, str) { }
+				public static implicit operator StringKey(string key) => new StringKey(key);
+			}
+
+			public class AllKey : AllKeysBase
+			{
+				public AllKey () : base(false) { }
+			}
+
+			/// <summary>
+			/// Same strings as PenDrive and Terminator; the enclosing class is what separates them.
+			/// </summary>
+			public static readonly Key IsPresent = "IsPresent";
+
+			public static readonly Key IsNotPresent = new Key("IsNotPresent");
+
+			public static readonly AllKey AllKeys = new AllKey();
+		}
+	}
+}
+#pragma warning restore 109

@@ -1,0 +1,37 @@
+#pragma warning disable 109
+
+namespace FENTATIA.Localization.Keys {
+	public static partial class Controller
+	{
+		public static partial class Terminator
+		{
+			public class Key : BaseKey
+			{
+				public Key(string key, BaseKey oldResxKey=null) : base(key, oldResxKey) { }
+				public static implicit operator Key(string key) => new Key(key);
+			}
+
+			public class StringKey : BaseStringKey
+			{
+				public StringKey(string key, string str=null) : base(key, str) { }
+				public static implicit operator StringKey(string key) => new StringKey(key);
+			}
+
+			public class AllKey : AllKeysBase
+			{
+				public AllKey () : base(false) { }
+			}
+
+			/// <summary>
+			/// Repeats the PenDrive and SdCard strings as separate literals, so changing one copy
+			/// leaves the others unchanged.
+			/// </summary>
+			public static readonly Key IsPresent = "IsPresent";
+
+			public static readonly Key IsNotPresent = new Key("IsNotPresent");
+
+			public static readonly AllKey AllKeys = new AllKey();
+		}
+	}
+}
+#pragma warning restore 109

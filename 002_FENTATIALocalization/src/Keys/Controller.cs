@@ -1,0 +1,36 @@
+#pragma warning disable 109
+
+namespace FENTATIA.Localization.Keys {
+	public static partial class Controller
+	{
+		/// <summary>
+		/// Shadows Controller.Key, so the fields below are Actions.Key, a separate type that does
+		/// not convert to the outer one.
+		/// </summary>
+		public class Key : BaseKey
+		{
+			public Key(string key, BaseKey oldResxKey=null) : base(key, oldResxKey) { }
+			/// <summary>
+			/// Always passes a null oldResxKey; a key that needs an old resx key must call the
+			/// constructor instead.
+			/// </summary>
+			public static implicit operator Key(string key) => new Key(key);
+		}
+
+		public class StringKey : BaseStringKey
+		{
+			public StringKey(string key, string str=null) : base(key, str) { }
+			public static implicit operator StringKey(string key) => new StringKey(key);
+		}
+
+		public class AllKey : AllKeysBase
+		{
+			public AllKey () : base(false) { }
+		}
+
+		public static readonly Key IpAddress = "IpAddress";
+
+		public static readonly AllKey AllKeys = new AllKey();
+	}
+}
+#pragma warning restore 109

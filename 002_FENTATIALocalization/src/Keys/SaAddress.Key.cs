@@ -1,0 +1,52 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class UserMessages
+                {
+                    public static partial class Warnings
+                    {
+                        public static partial class SaAddress
+                        {
+                            /// <summary>
+                            /// Key type of the SaAddress warnings. It hides Warnings.Key inside
+                            /// SaAddress.
+                            /// </summary>
+                            public class Key : BaseKey
+                            {
+                                #region Constructors
+
+                                /// <summary>
+                                /// Forwards key and the optional oldResxKey to BaseKey.
+                                /// </summary>
+                                public Key(string key, BaseKey oldResxKey = null)
+                                    : base(key, oldResxKey)
+                                {
+                                }
+
+                                #endregion
+
+                                #region Casts
+
+                                /// <summary>
+                                /// Used by the casts of OldValueIs253 and NotUsed.
+                                /// </summary>
+                                public static implicit operator Key(string key)
+                                {
+                                    // Creates the key without oldResxKey.
+                                    return new Key(key);
+                                }
+
+                                #endregion
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class UserMessages
+                {
+                    /// <summary>
+                    /// StringKey of the UserMessages group.
+                    /// </summary>
+                    public class StringKey : BaseStringKey
+                    {
+                        #region Public / Constructors
+
+                        /// <summary>
+                        /// Forwards both arguments. str defaults to null.
+                        /// </summary>
+                        public StringKey(string key, string str = null)
+                            : base(key, str)
+                        {
+                        }
+
+                        #endregion
+
+                        #region Casts
+
+                        /// <summary>
+                        /// Lets a string literal stand in for this StringKey.
+                        /// </summary>
+                        public static implicit operator StringKey(string key)
+                        {
+                            // str is left null.
+                            return new StringKey(key);
+                        }
+
+                        #endregion
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        /// <summary>
+        /// Define keys
+        /// </summary>
+        public static partial class MainWindow
+        {
+            /// <summary>
+            /// Context menu for SetWindowsLayout group layout
+            /// </summary>
+            public static partial class Menu
+            {
+                /// <summary>
+                /// Context menu for SetWindowsLayout group layout
+                /// </summary>
+                public static partial class WindowsLayout
+                {
+                    /// <summary>
+                    /// Save layout
+                    /// </summary>
+                    public static partial class SaveGroup
+                    {
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class UserMessages
+                {
+                    public static partial class Infos
+                    {
+                        /// <summary>
+                        /// Key listing type for Infos.
+                        /// </summary>
+                        public class AllKey : AllKeysBase
+                        {
+                            #region Constructors
+
+                            /// <summary>
+                            /// Passes false, like every AllKey.
+                            /// </summary>
+                            public AllKey()
+                                : base(false)
+                            {
+                            }
+
+                            #endregion
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

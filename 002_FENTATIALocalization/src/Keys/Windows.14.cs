@@ -1,0 +1,35 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class UserMessages
+                {
+                    public static partial class Questions
+                    {
+                        /// <summary>
+                        /// Key listing type for Questions.
+                        /// </summary>
+                        public class AllKey : AllKeysBase
+                        {
+                            #region Public / Constructors
+
+                            /// <summary>
+                            /// Passes false to AllKeysBase.
+                            /// </summary>
+                            public AllKey()
+                                : base(false)
+                            {
+                            }
+
+                            #endregion
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

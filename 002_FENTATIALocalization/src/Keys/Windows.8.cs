@@ -1,0 +1,35 @@
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Windows
+    {
+        public static partial class Dali
+        {
+            public static partial class Type8SetupWindow
+            {
+                public static partial class UserMessages
+                {
+                    public static partial class Errors
+                    {
+                        /// <summary>
+                        /// Key listing type for Errors. It is declared in All.cs.
+                        /// </summary>
+                        public class AllKey : AllKeysBase
+                        {
+                            #region Constructors
+
+                            /// <summary>
+                            /// Passes false to AllKeysBase.
+                            /// </summary>
+                            public AllKey()
+                                : base(false)
+                            {
+                            }
+
+                            #endregion
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

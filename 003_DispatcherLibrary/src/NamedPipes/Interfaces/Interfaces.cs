@@ -1,0 +1,25 @@
+using System;
+
+using Dispatcher.Library.Endpoints;
+using Dispatcher.Library.NamedPipes.Strategies.Connect.Events;
+
+namespace Dispatcher.Library.NamedPipes.Interfaces;
+
+/// <summary>
+/// One pipe instance; InstanceNumber tells apart instances that share PipeName.
+/// </summary>
+public interface INamedPipeInstance : IDispatcherRawEndpoint ,
+                                      IDisposable
+{
+	string PipeName { get; }
+	int InstanceNumber { get; }
+}
+
+/// <summary>
+/// Server pool whose instances all use one pipe name.
+/// </summary>
+public interface INamedPipeServerPool : INamedPipePool ,
+                                        IRawEndpointServerPool
+{
+	string PipeName { get; }
+}

@@ -1,0 +1,8 @@
+namespace Dispatcher.Library.NamedPipes.Strategies.Connect.Events;
+
+enum ConnectionResult
+{
+	Canceled,
+	Connected,
+	NotConnected,
+}

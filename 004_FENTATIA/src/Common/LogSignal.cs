@@ -1,0 +1,48 @@
+using System;
+
+namespace FENTATIA.Common
+{
+    public class LogSignal
+    {
+        /// <summary>
+        /// These are bit flags, so several can be combined. Disable is zero, so a flag test on it
+        /// always fails; compare with equality instead.
+        /// </summary>
+        [Flags]
+        public enum LogSignalSettings
+        {
+            Disable = 0,
+            EnableLogAvg = 1, //as default (check avgtime)
+            EnableLogMin = 2, //as default 
+            EnableLogMax = 4, //as default 
+            EnableEvent = 8, //enable event logging
+            EnableLogSample = 16, //log sample (as digital)
+        }
+
+        /// <summary>
+        /// The numeric prefix of each name equals its enum value, 0 through 17. Only that value is
+        /// stored, so entries must be added at the end.
+        /// </summary>
+        public enum LogSignalAvgTime
+        {
+            Avg00_1minute,
+            Avg01_2minute,
+            Avg02_3minute,
+            Avg03_5minute,
+            Avg04_6minute,
+            Avg05_10minute,
+            Avg06_12minute,
+            Avg07_15minute,
+            Avg08_20minute,
+            Avg09_30minute,
+            Avg10_1hour,
+            Avg11_2hour,
+            Avg12_3hour,
+            Avg13_4hour,
+            Avg14_6hour,
+            Avg15_8hour,
+            Avg16_12hour,
+            Avg17_24hour
+        }
+    }
+}

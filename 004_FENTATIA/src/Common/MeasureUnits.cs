@@ -1,0 +1,70 @@
+namespace FENTATIA.Common
+{
+    /// <summary>
+    /// Numeric measurement-unit codes. They are listed out of numeric order, and each value is the
+    /// code itself, so existing codes must not be renumbered.
+    /// </summary>
+    public enum MeasureUnits
+    {
+        /// <summary>
+        /// Only negative code: marks a unit that is not recognised.
+        /// </summary>
+        UnknownUnit                     = -1,
+        CelsiusDegrees                  = 62,
+        FahrenheitDegrees               = 64,        
+        PartsPerMillion                 = 96,
+        MetersPerSecond                 = 74,        
+        Humidity                        = 29,
+
+        Seconds = 73,
+        Minutes = 72,
+        Hour = 71,
+
+        Hz = 27,
+        Lux = 37,
+        Ampere = 3,
+        Milliampere = 2,
+        Volt = 5,
+        Kwh = 19,
+        Watt = 47,
+        KW = 48,
+        VA = 8,
+        VAR = 11,
+        kVAR = 12,
+        VARh = 203,
+        kVARh = 204,
+        PF = 15,      
+        
+
+        /// <summary>
+        /// Codes from 500 up form a separate range from the lower codes.
+        /// </summary>
+        WM = 500,       
+        Percentage = 98,
+        Number = 95,
+        EmHour = 505,
+
+        Degrees = 90,
+        Radians = 103,
+        
+        CubicMeters = 80,
+        Gas = 504,
+
+        H2O_Cold = 502,
+        H2O_Hot = 501,
+        H2O_Kwh = 503,
+
+        SignedNumber = 507,
+        kVAh = 508,
+        KVA = 509,
+
+        Cpnumber = 510,
+
+        kJ = 520,
+        kcal = 521,
+        NormalCubicMeters = 522,
+        kg = 523,
+
+        MireK = 550,
+    }
+}

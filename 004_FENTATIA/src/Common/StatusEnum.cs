@@ -1,0 +1,18 @@
+using FENTATIA.Localization;
+
+namespace FENTATIA.Common
+{
+    /// <summary>
+    /// Invalid is -1 so that the remaining states keep their values starting from 0.
+    /// </summary>
+    public enum StatusEnum
+    {
+        Invalid = -1,
+        ToDo = 0,
+        InProgress = 1,
+        DoneOk = 2,
+        DoneWarning = 3,
+        DoneError = 4,
+        NoMessage = 5,
+    }
+}

@@ -1,0 +1,12 @@
+namespace FENTATIA.Common
+{
+    /// <summary>
+    /// Unit used to express a duration.
+    /// </summary>
+    public enum TimeUnits
+    {
+        Minutes,
+        Hours,
+        Days
+    }
+}

@@ -1,0 +1,21 @@
+namespace FENTATIA.Common
+{
+    public class WhenInvalidAction
+    {
+        /// <summary>
+        /// The stored value is the position in this list, so new actions go at the end.
+        /// </summary>
+        public enum WhenInvalidActions
+        {
+            Default,    //besed on signal type (is not write on datablock)
+            ValidMinMax,
+            ValidMin,
+            ValidMax,
+            LastValid,
+            Zero,
+            Null,
+            DigLow,
+            DigHigh
+        }
+    }
+}

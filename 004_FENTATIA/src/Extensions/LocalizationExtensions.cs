@@ -1,0 +1,67 @@
+using System;
+using FENTATIA.Assets;
+using FENTATIA.Common;
+using FENTATIA.Localization;
+using FENTATIA.Localization.Interfaces;
+
+namespace FENTATIA.Extensions
+{
+    public static class LocalizationExtensions
+    {
+        public static string Localize(this Asset asset)
+        {
+            if (asset.LocalizationKey == null)
+            {
+                return String.Empty;
+            }
+            return asset.LocalizationKey.Localize(null);
+        }
+
+        public static string LocalizeTooltip(this Asset asset)
+        {
+            if (asset.LocalizationKey == null)
+            {
+                return String.Empty;
+            }
+            return asset.LocalizationKey.LocalizeTooltip(null);
+        }
+
+        public static string LocalizeSymbol(this Asset asset)
+        {
+            if (asset.LocalizationKey == null)
+            {
+                return String.Empty;
+            }
+            return asset.LocalizationKey.LocalizeSymbol(null);
+        }
+
+        public static string LocalizeWithPostfix(this Asset asset, string postfix)
+        {
+            if (asset.LocalizationKey == null)
+            {
+                return String.Empty;
+            }
+            return asset.LocalizationKey.LocalizeWithPostfix(postfix, null);
+        }
+
+        #region MeasurementUnits
+
+        private static ILocalizationKey ToLocalizationKey(this MeasureUnits enumValue)
+        {
+            string enumValueStr = enumValue.ToString();
+            return OldKeys.MeasureUnits.AllKeys.Search(enumValueStr);
+        }
+
+        public static string Localize(this MeasureUnits enumValue)
+        {
+            return enumValue.ToLocalizationKey().Localize(null);
+        }
+
+        public static string LocalizeSymbol(this MeasureUnits enumValue)
+        {
+            return enumValue.ToLocalizationKey().LocalizeSymbol(null);
+        }
+
+        #endregion // MeasurementUnits
+    }
+}

@@ -1,0 +1,39 @@
+using NLog;
+using System;
+
+namespace FENTATIA.Extensions
+{
+    public static class NLogExtensions
+    {
+        public static void AddInfo(this Logger targetLogger, string text, string[] tags)
+        {
+            LogController.AddLogInfo(targetLogger, text, tags);
+        }
+
+        public static void AddLogInfoForCompiling(this Logger targetLogger, string text, string[] tags)
+        {
+            LogController.AddLogInfoForCompiling(targetLogger, text, tags);
+        }
+
+        public static void AddWarn(this Logger targetLogger, string text, string[] tags)
+        {
+            LogController.AddLogWarn(targetLogger, text, tags);
+        }
+
+        public static void AddTrace(this Logger targetLogger, string text, string[] tags)
+        {
+            LogController.AddLogTrace(targetLogger, text, tags);
+        }
+
+        public static void AddError(this Logger targetLogger, string text, string[] tags, Exception e = null)
+        {
+            LogController.AddLogError(targetLogger, text, tags, e);
+        }
+
+        public static void AddWarn(this Logger targetLogger, string text, string[] tags,
+            int moduleId, int signalId, int groupId, string varName)
+        {
+            LogController.AddLogWarn(targetLogger, text, tags, moduleId, signalId, groupId, varName);
+        }
+    }
+}

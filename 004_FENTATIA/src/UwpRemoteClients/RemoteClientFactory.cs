@@ -1,0 +1,12 @@
+using FENTATIA.UwpRemoteClients.WinScp;
+
+namespace FENTATIA.UwpRemoteClients
+{
+    public static class RemoteClientFactory
+    {
+        public static IRemoteClient GetClient()
+        {
+            return new RemoteClient();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+
+namespace FENTATIA.UwpRemoteClients
+{
+    public class UwpRemoteClientSendEventArgs : EventArgs
+    {
+
+        public UwpRemoteClientSendEventArgs(States state, int percentage, string errorInfo)
+        {
+            State = state;
+            ErrorInfo = errorInfo;
+            Percentage = percentage;
+
+        }
+
+        public enum States
+        {
+            Feedback = 0,
+            Terminated = 1,
+            Error = 2
+        }
+
+        public States State { get; set; }
+
+        public string ErrorInfo { get; private set; }
+
+        public int Percentage { get; private set; }
+
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+namespace FENTATIA.UwpRemoteClients
+{
+    public class UwpRemoteClientStateChangedEventArgs : EventArgs
+    {
+        public UwpRemoteClientStateChangedEventArgs(States state, int percentage, string errorInfo)
+        {
+            State = state;
+            ErrorInfo = errorInfo;
+            Percentage = percentage;
+        }
+
+        public enum States
+        {
+            Feedback = 0,
+            Terminated = 1,
+            Error = 2
+        }
+
+        public States State { get; set; }
+
+        public string ErrorInfo { get; private set; }
+
+        public int Percentage { get; private set; }
+
+    }
+}

@@ -1,0 +1,20 @@
+namespace FENTATIA.IO.RemoteCommands.Services
+{
+    using Ixritor.Dispatcher.Library;
+    using RemoteCommands.BaseCommand;
+    using FENTATIA.IO.DataFormatter;
+
+    /// <summary>
+    /// Service base command class
+    /// </summary>
+    public abstract class ServiceBase : BaseCommand.BaseCommand
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ServiceBase"/> class.
+        /// </summary>
+        /// <param name="cmd">The command.</param>
+        public ServiceBase(ConfiguratorCommands cmd) : base(cmd)
+        {
+        }
+    }
+}

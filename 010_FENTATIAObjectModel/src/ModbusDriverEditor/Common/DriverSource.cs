@@ -1,0 +1,11 @@
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Values follow declaration order, so IXRITOR is 0; appending keeps existing numbers stable.
+/// </summary>
+public enum DriverSource
+{
+    IXRITOR,
+    UCS,
+    SD2DUG24
+}

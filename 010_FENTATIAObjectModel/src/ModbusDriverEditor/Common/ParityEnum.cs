@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// The Description holds the one-letter code: NONE gives "N", EVEN "E", ODD "O".
+/// </summary>
+public enum ParityEnum
+{
+    [Description("N")] NONE,
+    [Description("E")] EVEN,
+    [Description("O")] ODD
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Members combine bitwise; ALL is 7, and NONE (0) is what remains with no bit set.
+/// </summary>
+[Flags]
+public enum SwapTypeBit
+{
+    SWAP16 = 1,
+    SWAP32 = 2,
+    SWAP64 = 4,
+    NONE = 0,
+    ALL = SWAP16 | SWAP32 | SWAP64
+}

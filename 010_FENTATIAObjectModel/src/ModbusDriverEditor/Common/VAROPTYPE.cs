@@ -1,0 +1,16 @@
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Values are explicit with gaps at 2, 3 and 6.
+/// </summary>
+public enum VAROPTYPE
+{
+    COUNTER = 0,
+    AVG = 1,
+    SWAP = 4,
+    SCALE = 5,
+    INFO = 7,
+    DMD = 8,
+    DIGITAL = 9,
+    MULTISTATE = 10
+}

@@ -1,0 +1,25 @@
+using System.ComponentModel;
+
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Values are explicit and skip 8 and 9. The bracket in each Description gives the register words:
+/// e.g. UINT32 takes 2, DOUBLE 4, STRING a variable count.
+/// </summary>
+public enum VARTYPE
+{
+    [Description("UINT16 [1w]")] UINT16 = 0,
+    [Description("INT16 [1w]")] INT16 = 1,
+    [Description("UINT32 [2w]")] UINT32 = 2,
+    [Description("INT32 [2w]")] INT32 = 3,
+    [Description("UINT64 [4w]")] UINT64 = 4,
+    [Description("INT64 [4w]")] INT64 = 5,
+    [Description("FLOAT [2w]")] FLOAT = 6,
+    [Description("STRING [n]")] STRING = 7,
+    [Description("HOUR [Xw]")] HOUR = 10,
+    [Description("UBYTELOW [1w]")] UBYTELOW = 11,
+    [Description("UBYTEHIGH [1w]")] UBYTEHIGH = 12,
+    [Description("BYTELOW [1w]")] BYTELOW = 13,
+    [Description("BYTEHIGH [1w]")] BYTEHIGH = 14,
+    [Description("DOUBLE [4w]")] DOUBLE = 15
+}

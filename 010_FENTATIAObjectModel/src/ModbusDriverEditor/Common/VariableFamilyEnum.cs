@@ -1,0 +1,14 @@
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Electric is 0, so it is the default family.
+/// </summary>
+public enum VariableFamilyEnum
+{
+    Electric,
+    Generic,
+    Control,
+    Info,
+    Digital,
+    MultiState
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// NONE maps to an empty Description; the others hold their comparison operator.
+/// </summary>
+public enum VariableRuleEnum
+{
+    [Description("")] NONE,
+    [Description("=")] EQUAL,
+    [Description(">")] GREATER_THAN,
+    [Description("<")] LESS_THAN,
+    [Description(">=")] GREATER_THAN_OR_EQUAL,
+    [Description("<=")] LESS_THAN_OR_EQUAL
+}

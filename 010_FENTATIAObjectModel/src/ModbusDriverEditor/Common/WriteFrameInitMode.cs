@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// ByRead is 0 and shows as "Read"; ByValue is 1 and shows as "Value".
+/// </summary>
+public enum WriteFrameInitMode
+{
+    [Description("Read")] ByRead,
+    [Description("Value")] ByValue
+}

@@ -1,0 +1,16 @@
+#region Using Directives
+
+
+#endregion //Using Directives
+
+namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
+{
+    /// <summary>
+    /// Zero means AboveCar, which is the default for an unset value.
+    /// </summary>
+    public enum AvailableModeSensor
+    {
+        AboveCar = 0,
+        Lane = 1
+    }
+}

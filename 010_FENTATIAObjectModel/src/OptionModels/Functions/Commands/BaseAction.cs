@@ -1,0 +1,9 @@
+namespace FENTATIA.ObjectModel.OptionModels.Functions.Commands
+{
+    /// <summary>
+    /// Common base type for command payloads.
+    /// </summary>
+    public class BaseAction
+    {
+    }
+}

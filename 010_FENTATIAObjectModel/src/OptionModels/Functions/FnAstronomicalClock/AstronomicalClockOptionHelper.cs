@@ -1,0 +1,95 @@
+using ResourceLoader.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.Assets;
+using FENTATIA.Localization.Keys.Function;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using GenericParameterKeys = FENTATIA.Localization.Keys.Function.Generic.Parameters;
+using ClockParameterKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters;
+using ClockStatusKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Status;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
+{
+    /// <summary>
+    /// Builds and registers the full option set of one astronomical clock function.
+    /// </summary>
+    public static class AstronomicalClockOptionHelper
+    {
+        #region - [Constants] -
+
+        // Options Name
+        public const String Status = "Status";
+        /// <summary>
+        /// Option names are the lookup keys in the option manager; keep them unique per function.
+        /// </summary>
+        public const String Printf = "Printf";
+        public const String Action = "Action";
+        public const String Icon = "Icon";
+        public const String UserNote = "UserNote";
+        public const String Compass = "Compass";
+        public const String TimerDisable = "TimerDisable";
+        public const String CustomOptions = "CustomOptions";
+        public const String LocalCommands = "LocalCommands";
+        public const String LocalOutputs = "LocalOutputs";
+        public const String LocalFeedbacks = "LocalFeedbacks";
+
+        #endregion - [Constants] -
+
+        /// <summary>
+        /// Setup all function options
+        /// </summary>
+        /// <remarks>
+        /// Handles the addition of options to the options manager.
+        /// Must be called when options manager is ready.
+        /// </remarks>
+        public static void SetupOptions(Int32 fxId, IIdHelper uidHlp, IOptionManager optionManager)
+        {
+            // Each option takes a fresh id from uidHlp; the helper options receive uidHlp to do
+            // the same.
+            List<FunctionOptionBase> listOption = new List<FunctionOptionBase>()
+            {
+                // Status
+                new AstronomicalClockStatus
+                        (uidHlp.GetNewId(false), fxId, Status, ClockStatusKeys.Name),
+                // Trace
+                FunctionOptionHelper.GetOptionInt
+                        (Printf, fxId, uidHlp, 0, 0, 0, FormatEnum.NumberInt, "", GenericParameterKeys.LogEnable),
+                // Actions
+                FunctionOptionHelper.GetOptionInt
+                        (Action, fxId, uidHlp, 0, 0, 0, FormatEnum.NumberInt, "", GenericParameterKeys.Action),
+                // Icon
+                FunctionOptionHelper.GetOptionString(Icon, fxId, uidHlp, "AstronomicalClock0", GenericParameterKeys.Icon),
+                // Write here a note
+                FunctionOptionHelper.GetOptionString(UserNote, fxId, uidHlp, String.Empty, GenericParameterKeys.UserNote),
+
+                // Definition of compass dafaults settings
+                new AstronomicalClockCompass(uidHlp.GetNewId(false), fxId, Compass, ClockParameterKeys.Compass.Name),
+                // Timeout from the last disable
+                FunctionOptionHelper.GetOptionInt
+                        (TimerDisable, fxId, uidHlp, 0, 86399, 0, FormatEnum.Duration, "EngTimeSec", ClockParameterKeys.TimerDisable),
+                // Custom options
+                FunctionOptionHelper.GetOptionInt
+                        (CustomOptions, fxId, uidHlp, 0, 65535, 0, FormatEnum.NumberInt, "", null),
+
+                // Local commands
+                new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalCommands),
+                // Local outputs
+                new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalOutputs),
+                // Local feadbacks
+                new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalFeedbacks),
+            };
+
+            // The manager is set after Add, so an option sees its manager only once registered.
+            foreach (FunctionOptionBase op in listOption)
+            {
+                optionManager.Add(op);
+                op.OptionManager = optionManager;
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+#region Using Directives
+
+using System;
+
+#endregion //Using Directives
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
+{
+    /// <summary>
+    /// The name numbers do not match the bits: Enable2 is bit 0 and Enable1 is bit 1. Bit 10 is
+    /// unused, and Enable12 is bit 11, value 2048.
+    /// </summary>
+    [Flags]
+    public enum SmartLightEnableAutomationSet
+    {
+        Enable0_None = 0,
+        Enable2_LightOn = 1 << 0,
+        Enable1_LightOff = 1 << 1,
+        Enable3_RoomPresenceOn = 1 << 2,
+        Enable4_RoomPresenceOff = 1 << 3,
+        Enable5_DayTimeOn = 1 << 4,
+        Enable6_DayTimeOff = 1 << 5,
+        Enable7_NightTimeOn = 1 << 6,
+        Enable8_NightTimeOff = 1 << 7,
+        Enable9_RtcOn = 1 << 8,
+        Enable10_RtcOff = 1 << 9,
+        Enable12_AndorOr = 1 << 11
+    }
+}

@@ -1,0 +1,27 @@
+#region Using Directives
+
+using System;
+
+#endregion //Using Directives
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
+{
+    /// <summary>
+    /// Here the OptionN number matches bit N-1; for example Option10 is 1 &lt;&lt; 9, which is 512.
+    /// </summary>
+    [Flags]
+    public enum SmartLightOptionSet
+    {
+        Option0_None = 0,
+        Option1_ToggleOff = 1 << 0,
+        Option2_StartEnergySaveTimer = 1 << 1,
+        Option3_ToggleDimmerConstantMode = 1 << 2,
+        Option4_SetDimmerMode = 1 << 3,
+        Option5_SetCostantMode = 1 << 4,
+        Option6_StartReturnToConstantModeTimer = 1 << 5,
+        Option7_ToggleAutoColourMode = 1 << 6,
+        Option8_SetAutoColourMode = 1 << 7,
+        Option9_ResetAutoColourMode = 1 << 8,
+        Option10_StartReturnToAutoColourModeTimer = 1 << 9
+    }
+}

@@ -1,0 +1,153 @@
+using Newtonsoft.Json;
+using FENTATIA.Assets;
+using FENTATIA.Localization.Interfaces;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
+  /// <summary>
+  /// One step of a timed light sequence. All assets are read-only, and the step is identified by
+  /// Index.
+  /// </summary>
+  public class SmartLightSequence : FunctionOptionBase {
+    const string AssetIndex = "Index";
+    const string AssetStepEnable = "StepEnable";
+    const string AssetDelay = "Delay";
+    const string AssetLevel = "Level";
+    const string AssetTc = "Tc";
+    const string AssetOption = "Option";
+    const string AssetEnable = "Enable";
+    const string AssetActionType = "ActionType";
+
+
+    public SmartLightSequence(int id, int ownerId, bool isPersistent, string systemName, ILocalizationKey localizationKey)
+      : base(id, ownerId, isPersistent, systemName) {
+
+      LocalizationKey = localizationKey;
+
+      // Named arguments make the readOnly flag explicit. Every step field is read-only in this
+      // option.
+      var assetIndex = new AssetInt(AssetIndex, isPersistent: isPersistent, readOnly: true);
+      var assetStepEnable = new AssetBool(AssetStepEnable, isPersistent: isPersistent, readOnly: true);
+      var assetDelay = new AssetInt(AssetDelay, isPersistent: isPersistent, readOnly: true);
+      var assetLevel = new AssetInt(AssetLevel, isPersistent: isPersistent, readOnly: true);
+      var assetTc = new AssetInt(AssetTc, isPersistent: isPersistent, readOnly: true);
+      var assetOption = new AssetEnum<SmartLightOptionSet>(AssetOption, isPersistent: isPersistent, readOnly: true);
+      var assetEnable = new AssetEnum<SmartLightEnableAutomationSet>(AssetEnable, isPersistent: isPersistent, readOnly: true);
+      var assetActionType = new AssetEnum<SmartLightActionTypes>(AssetActionType, isPersistent: isPersistent, readOnly: true);
+
+      AddManagedAsset(assetIndex);
+      AddManagedAsset(assetStepEnable);
+      AddManagedAsset(assetDelay);
+      AddManagedAsset(assetLevel);
+      AddManagedAsset(assetTc);
+      AddManagedAsset(assetOption);
+      AddManagedAsset(assetEnable);
+      AddManagedAsset(assetActionType);
+
+
+      Init();
+    }
+
+    /// <inheritdoc />
+    protected override void Init() {
+      // Index runs from 0 to 100, so up to 101 distinct step positions can be addressed.
+      Index.SetDefault(0, 100, 0, Localization.Eu.None);
+      StepEnable.SetDefault(false, Localization.Eu.None);
+      // Delay is in seconds, and its upper bound 86400 is exactly one day.
+      Delay.SetDefault(0, 86400, 0, Localization.Eu.Sec);
+      // Both Level and Tc default to -1, the lowest value their ranges allow. A freshly created
+      // step therefore carries a value outside the normal non-negative range.
+      Level.SetDefault(-1, 5018, -1, Localization.Eu.None);
+      Tc.SetDefault(-1, 65534, -1, Localization.Eu.Mirek);
+      // The option and enable sets span the whole non-negative int range. This lets their values
+      // be combined without being clipped.
+      Option.SetDefault(0, 2147483647, SmartLightOptionSet.Option0_None, Localization.Eu.None);
+      Enable.SetDefault(0, 2147483647, SmartLightEnableAutomationSet.Enable0_None, Localization.Eu.None);
+      ActionType.SetDefault(0, 100, SmartLightActionTypes.ActionType1_command, Localization.Eu.None);
+    }
+
+    public AssetInt Index { get { return GetManagedAsset(AssetIndex) as AssetInt; } }
+    public AssetBool StepEnable { get { return GetManagedAsset(AssetStepEnable) as AssetBool; } }
+    public AssetInt Delay { get { return GetManagedAsset(AssetDelay) as AssetInt; } }
+    public AssetInt Level { get { return GetManagedAsset(AssetLevel) as AssetInt; } }
+    public AssetInt Tc { get { return GetManagedAsset(AssetTc) as AssetInt; } }
+    public AssetEnum<SmartLightOptionSet> Option { get { return GetManagedAsset(AssetOption) as AssetEnum<SmartLightOptionSet>; } }
+    public AssetEnum<SmartLightEnableAutomationSet> Enable { get { return GetManagedAsset(AssetEnable) as AssetEnum<SmartLightEnableAutomationSet>; } }
+    public AssetEnum<SmartLightActionTypes> ActionType { get { return GetManagedAsset(AssetActionType) as AssetEnum<SmartLightActionTypes>; } }
+
+    /// <inheritdoc />
+    /// <remarks>
+    /// This method will be called if the reader has modified the object since last read.
+    /// Here you can connect the deserialized data to the option properties and vice versa.
+    /// </remarks>
+    protected override void OnUpdateFromSerializedObject(DeserializationInfo info) {
+      var serializedCopy = JsonConvert.DeserializeObject<SmartLightSequenceJSon>(info.SerializedContent);
+      Index.Value = serializedCopy.Index;
+      StepEnable.Value = serializedCopy.StepEnable;
+      Delay.Value = serializedCopy.Delay;
+      Level.Value = serializedCopy.Level;
+      Tc.Value = serializedCopy.Tc;
+      // Casting an int to an enum in C# does not check that a matching member exists. Any number
+      // from the JSON is accepted here.
+      Option.Value = (SmartLightOptionSet)serializedCopy.Option;
+      Enable.Value = (SmartLightEnableAutomationSet)serializedCopy.Enable;
+      ActionType.Value = (SmartLightActionTypes)serializedCopy.ActionType;
+    }
+
+    /// <inheritdoc />
+    /// <remarks>
+    /// This method will be called if the writer is called to write all parameters to the context 
+    /// Here you can connect the current state of the properties to the serialized data
+    /// </remarks>
+    protected override string OnGetSerializedObject(SerializationInfo info) {
+      // Enums are written as their numeric values, unlike SmartLightInfo, which writes its enum as
+      // a name. Reordering or renumbering enum members changes how stored steps read back.
+      return JsonConvert.SerializeObject(new SmartLightSequenceJSon(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value) {
+        Index = Index.Value,
+        StepEnable = StepEnable.Value,
+        Delay = Delay.Value,
+        Level = Level.Value,
+        Tc = Tc.Value,
+        Option = (int)Option.Value,
+        Enable = (int)Enable.Value,
+        ActionType = (int)ActionType.Value
+      });
+    }
+  }
+
+  public class SmartLightSequenceJSon : JSonParameter{
+    public SmartLightSequenceJSon(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId) { }
+    [JsonProperty("index")]
+    public int Index { get; set; }
+
+    [JsonProperty("stepEnable")]
+    public bool StepEnable { get; set; }
+
+    [JsonProperty("delay")]
+    public int Delay { get; set; }
+
+
+    [JsonProperty("level")]
+    public int Level { get; set; }
+
+
+    [JsonProperty("tc")]
+    public int Tc { get; set; }
+
+
+    [JsonProperty("option")]
+    public int Option { get; set; }
+
+
+    [JsonProperty("enable")]
+    public int Enable { get; set; }
+
+
+    /// <summary>
+    /// The stored key is "type", not "actionType". Keep it as is so existing content still maps
+    /// onto ActionType.
+    /// </summary>
+    [JsonProperty("type")]
+    public int ActionType { get; set; }
+
+  }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace FENTATIA.ObjectModel.Settings.Data;
+
+/// <summary>
+/// Flags: OnlyUsed is bit 1, None (0) sets no bit.
+/// </summary>
+[Flags]
+public enum FilterModEnum
+{
+    None = 0,
+    OnlyUsed = 1
+}

@@ -1,0 +1,41 @@
+namespace FENTATIA.ObjectModel.Settings.Data.Objects.Modbus
+{
+    public class CustomDriverElement
+    {
+        public CustomDriverElement()
+        {
+            IdA = 0;
+            VeA = "0.0";
+            IdB = 0;
+            VeB = "0.0";
+            IdC = 0;
+            VeC = "0.0";
+        }
+        public long IdA { get; set; }
+        public string VeA { get; set; }
+        public long IdB { get; set; }
+        public string VeB { get; set; }
+        public long IdC { get; set; }
+        public string VeC { get; set; }
+    }
+
+    /// <summary>
+    /// Always starts with ten slots.
+    /// </summary>
+    public class CustomDriverObject
+    {
+        public CustomDriverObject()
+        {
+            CustomDriverList = new CustomDriverElement[10];
+            // All ten slots refer to the same single instance, so a change made through one slot
+            // shows up in every slot until that slot is replaced.
+            var ins = new CustomDriverElement();
+            for (var ii = 0; ii < 10; ii++)
+            {
+                CustomDriverList[ii] = ins;
+            }
+        }
+
+        public CustomDriverElement[] CustomDriverList { get; set; }
+    }
+}

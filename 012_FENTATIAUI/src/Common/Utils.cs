@@ -1,0 +1,33 @@
+using System.Windows;
+using System.Windows.Media;
+
+namespace FENTATIA.UI.Common
+{
+    /// <summary>
+    /// Utilities, funzioni wrapper condivise in tutta la libreria.
+    /// </summary>
+    public static class Utils
+    {
+        /// <summary>
+        /// Metodo rucorsivo per trovare il punto di una UI child, parent. Es <see cref="DataSourcePersistenceSettings"/>.
+        /// </summary>
+        /// <param name="child">Il child.</param>
+        /// <returns>Il parent.</returns>
+        public static Window GetParentWindow(DependencyObject child)
+        {
+            // The child itself is never returned, even when it is a Window. The search starts at
+            // its visual parent and yields null when no Window ancestor exists.
+            DependencyObject parentObject = VisualTreeHelper.GetParent(child);
+            if (parentObject == null)
+            {
+                return null;
+            }
+
+            if (parentObject is Window parent)
+            {
+                return parent;
+            }
+            return GetParentWindow(parentObject);
+        }
+    }
+}

@@ -1,0 +1,87 @@
+namespace FENTATIA.UI.Controls
+{
+    #region Using Directives
+
+    using System.ComponentModel;
+    using System.Windows;
+    using System.Windows.Threading;
+
+    #endregion
+
+    /// <summary>
+    /// Base for view models whose PropertyChanged notices are sent through a dispatcher, so bound
+    /// controls receive them on that dispatcher's thread.
+    /// </summary>
+    public abstract class BaseViewModel : INotifyPropertyChanged
+    {
+        #region Attributes
+
+        private bool _isPropertyChangedEnabled;
+        private readonly Dispatcher _dispatcher;
+
+        #endregion
+
+        #region Events
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        #endregion
+
+        #region Constructor
+
+        public BaseViewModel()
+        {
+            // Falls back to the creating thread's dispatcher when no WPF Application exists.
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            IsPropertyChangedEnabled = true;
+        }
+
+        #endregion
+
+        #region Properties
+
+        protected bool IsPropertyChangedEnabled
+        {
+            get => _isPropertyChangedEnabled;
+            set
+            {
+                if (_isPropertyChangedEnabled == value)
+                {
+                    return;
+                }
+
+                _isPropertyChangedEnabled = value;
+                // Turning the flag off raises no notice for itself, because OnPropertyChanged then
+                // sees it as false; turning it on does raise one.
+                OnPropertyChanged("IsPropertyChangedEnabled");
+            }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The enabled flag is read when the dispatched action runs, not when the notice is
+        /// requested.
+        /// </summary>
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            _dispatcher.InvokeIfRequired(
+                () =>
+                {
+                    // enable if PropertyChanged != null AND if IsPropertyChangedEnabled == true
+                    if (PropertyChanged != null && IsPropertyChangedEnabled)
+                    {
+                        PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                    }
+                });
+        }
+
+        public void NotifyPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+        #endregion
+    }
+}

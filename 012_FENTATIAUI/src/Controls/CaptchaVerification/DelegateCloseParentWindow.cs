@@ -1,0 +1,7 @@
+namespace FENTATIA.UI.Controls.CaptchaVerification
+{
+    /// <summary>
+    /// Raised so the hosting window can close without this control holding a reference to it.
+    /// </summary>
+    public delegate void DelegateCloseParentWindow();
+}

@@ -1,0 +1,83 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+using FENTATIA.Model.Installation;
+
+namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter
+{
+  /// <summary>
+  /// Copies the view model's counter colour table to every checked counter module on a worker
+  /// thread.
+  /// </summary>
+  public class ApplyCounterColorTableCommand : ICommand
+  {
+    private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
+    private readonly Dispatcher _dispatcher;
+
+    public event EventHandler CanExecuteChanged;
+
+    protected Dispatcher Dispatcher => _dispatcher;
+
+    public bool CanExecute(object parameter)
+    {
+      if (_carParkDiagnosticManagerViewModel == null)
+        return false;
+      return _carParkDiagnosticManagerViewModel.IsControllerConnected && _carParkDiagnosticManagerViewModel.NumberOfSelectedModule > 0 && _carParkDiagnosticManagerViewModel.IsNotWorking;
+    }
+
+    public ApplyCounterColorTableCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
+    {
+      // Application.Current is null outside a running WPF application, so the constructing
+      // thread's dispatcher is used instead.
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
+      _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
+    }
+
+    public void DeregisterEvents()
+    {
+      _carParkDiagnosticManagerViewModel.PropertyChanged -= CarParkDiagnosticManagerViewModel_PropertyChanged;
+    }
+
+    private void CarParkDiagnosticManagerViewModel_PropertyChanged(
+      object sender,
+      PropertyChangedEventArgs e)
+    {
+      if (!e.PropertyName.Equals("IsWorking") && !e.PropertyName.Equals("NumberOfSelectedModule") && !e.PropertyName.Equals("IsControllerConnected"))
+        return;
+      // IsWorking changes on the worker thread, so CanExecuteChanged is raised through the
+      // dispatcher for WPF's UI-thread listeners.
+      Dispatcher.InvokeIfRequired(() =>
+      {
+        // A local copy keeps an unsubscribe between the null check and the call from nulling the
+        // handler.
+        EventHandler canExecuteChanged = CanExecuteChanged;
+        if (canExecuteChanged == null)
+          return;
+        canExecuteChanged(this, new EventArgs());
+      }, DispatcherPriority.Normal);
+    }
+
+    public void Execute(object parameter)
+    {
+      new Thread(UpdateModuleData).Start();
+    }
+
+    private void UpdateModuleData()
+    {
+      _carParkDiagnosticManagerViewModel.IsWorking = true;
+      foreach (ModuleData module in _carParkDiagnosticManagerViewModel.SensorsSource.Where((p => p.IsChecked)))
+      {
+        if (module.IsCounterModule)
+          module.ColorTable = _carParkDiagnosticManagerViewModel.CounterColorTable;
+      }
+      _carParkDiagnosticManagerViewModel.IsWorking = false;
+    }
+
+    private Installation CurrInstallation => Installation.GetInstance();
+  }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+using FENTATIA.Model.Installation;
+
+namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter
+{
+  /// <summary>
+  /// Writes the view model's counter maximum distance to every checked counter module on a worker
+  /// thread.
+  /// </summary>
+  public class ApplyCounterMaxDistanceCommand : ICommand
+  {
+    private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
+    private readonly Dispatcher _dispatcher;
+
+    public event EventHandler CanExecuteChanged;
+
+    protected Dispatcher Dispatcher => _dispatcher;
+
+    public bool CanExecute(object parameter)
+    {
+      if (_carParkDiagnosticManagerViewModel == null)
+        return false;
+      return _carParkDiagnosticManagerViewModel.IsControllerConnected && _carParkDiagnosticManagerViewModel.NumberOfSelectedModule > 0 && _carParkDiagnosticManagerViewModel.IsNotWorking;
+    }
+
+    public ApplyCounterMaxDistanceCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
+    {
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
+      _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
+    }
+
+    public void DeregisterEvents()
+    {
+      _carParkDiagnosticManagerViewModel.PropertyChanged -= CarParkDiagnosticManagerViewModel_PropertyChanged;
+    }
+
+    private void CarParkDiagnosticManagerViewModel_PropertyChanged(
+      object sender,
+      PropertyChangedEventArgs e)
+    {
+      // Only these three names affect CanExecute; the re-query listens for "IsWorking" while
+      // CanExecute reads IsNotWorking.
+      if (!e.PropertyName.Equals("IsWorking") && !e.PropertyName.Equals("NumberOfSelectedModule") && !e.PropertyName.Equals("IsControllerConnected"))
+        return;
+      Dispatcher.InvokeIfRequired(() =>
+      {
+        EventHandler canExecuteChanged = CanExecuteChanged;
+        if (canExecuteChanged == null)
+          return;
+        canExecuteChanged(this, new EventArgs());
+      }, DispatcherPriority.Normal);
+    }
+
+    public void Execute(object parameter)
+    {
+      // Runs off the UI thread so writing many modules does not block the screen; a new thread is
+      // started per call.
+      new Thread(UpdateModuleData).Start();
+    }
+
+    private void UpdateModuleData()
+    {
+      // Set first so every apply command disables until the last checked module is written.
+      _carParkDiagnosticManagerViewModel.IsWorking = true;
+      foreach (ModuleData module in _carParkDiagnosticManagerViewModel.SensorsSource.Where((p => p.IsChecked)))
+      {
+        if (module.IsCounterModule)
+          module.MaxDistance = _carParkDiagnosticManagerViewModel.CounterMaxDistance;
+      }
+      _carParkDiagnosticManagerViewModel.IsWorking = false;
+    }
+
+    private Installation CurrInstallation => Installation.GetInstance();
+  }
+}

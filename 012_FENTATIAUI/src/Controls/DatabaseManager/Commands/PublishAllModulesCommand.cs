@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+namespace FENTATIA.UI.Controls.DatabaseManager.Commands
+{
+    /// <summary>
+    /// Sets event and history on every module node; it never clears them.
+    /// </summary>
+    public class PublishAllModulesCommand : ICommand
+    {
+        private readonly UcDatabaseManagerViewModel _databaseManagerViewModel;
+
+        public event EventHandler CanExecuteChanged;
+
+        protected Dispatcher Dispatcher { get; }
+
+        public bool CanExecute(object parameter)
+        {
+            if (_databaseManagerViewModel == null)
+            {
+                return false;
+            }
+
+            if (!_databaseManagerViewModel.ItemDbList.Any())
+            {
+                return false;
+            }
+
+            return !_databaseManagerViewModel.IsWorking;
+        }
+
+        public PublishAllModulesCommand(UcDatabaseManagerViewModel databaseManagerViewModel)
+        {
+            // Without a WPF Application, falls back to the current thread's dispatcher.
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _databaseManagerViewModel = databaseManagerViewModel;
+            _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListCollectionChanged;
+            _databaseManagerViewModel.PropertyChanged += _databaseManagerViewModel_PropertyChanged;
+        }
+
+        private void _databaseManagerViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName.Equals(nameof(UcDatabaseManagerViewModel.IsWorking)))
+            {
+                Dispatcher.InvokeIfRequired(() =>
+                {
+                    CanExecuteChanged?.Invoke(this, new EventArgs());
+                });
+            }
+        }
+
+        private void OnItemDbListCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            CanExecuteChanged?.Invoke(this, new EventArgs());
+        }
+
+        public void Execute(object parameter)
+        {
+            // Only nodes of the Module family change; nodes of other families keep their flags.
+            foreach (var itemDbViewModel in _databaseManagerViewModel.ItemDbList.Where(itemDbViewModel => itemDbViewModel.Family == ItemDbFamily.Module && itemDbViewModel.IsNode))
+            {
+                itemDbViewModel.IsInEvent = itemDbViewModel.IsInHistory = true;
+            }
+
+            // Providers refresh their published state only after all node flags are set, so each
+            // refresh sees the final values.
+            foreach (var itemDbViewModel in _databaseManagerViewModel.ItemDbList.Where(itemDbViewModel => itemDbViewModel.IsProvider))
+            {
+                itemDbViewModel.RefreshIsPublished();
+            }
+        }
+    }
+}

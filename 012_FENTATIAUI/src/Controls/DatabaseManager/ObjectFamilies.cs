@@ -1,0 +1,8 @@
+namespace FENTATIA.UI.Controls.DatabaseManager
+{
+    /// <summary>
+    /// Two families of objects the manager lists; members have no explicit values, so their order
+    /// fixes their numbers.
+    /// </summary>
+    public enum ObjectFamilies { Module, Function }
+}

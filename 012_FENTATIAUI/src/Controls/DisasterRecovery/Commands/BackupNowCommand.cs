@@ -1,0 +1,74 @@
+using Ixritor.Dispatcher.Library.Json.Messages;
+using FENTATIA.Remote.DisasterRecovery;
+using System;
+using System.Windows.Input;
+using FENTATIA.UI.Controls.DisasterRecovery.Common;
+using FENTATIA.UI.Controls.DisasterRecovery.PanelBackup;
+using FENTATIA.Remote.TcpClients;
+using FENTATIA.Localization;
+using System.Windows;
+using FENTATIA.UI.Controls.SystemTime;
+using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Remote.DisasterRecovery;
+using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
+
+namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
+{
+    class BackupNowCommand : ICommand
+    {
+        UcPanelBackupViewModel _vm;
+        public BackupNowCommand(UcPanelBackupViewModel vm)
+        {
+            _vm = vm;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Starts a backup to the selected storage; an index below zero means no selection and does
+        /// nothing. Checks run in order: enough space, then service enabled, then user
+        /// confirmation. Only the first failing check shows its message.
+        /// </summary>
+        public void Execute(object parameter)
+        {
+            if (_vm == null)
+            {
+                return;
+            }
+
+            if (((_vm.StorageSelectedIndex) >= 0))
+            {
+                if (!_vm.NoEnoughSpace)
+                {
+                    if (!_vm.ServiceEnabled)
+                    {
+                        string msg = Rs.RecoveryError.Localize();
+                        ConfigurationModel.DialogHelper.ShowDialogError(msg, DialogChoices.Ok);
+                        return;
+                    }
+                    bool? dlgResult;
+                    dlgResult = ConfigurationModel.DialogHelper.ShowDialogInfo(Rs.DlgBackup.Localize(), DialogChoices.Yes_No);
+                    if(dlgResult == true)
+                    {
+                        // The storage is sent as the enum member name for the selected index, so
+                        // the storage list order must match StorageDeviceEnum.
+                        IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryBackupExecuteCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex));
+                        DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
+                    }
+                }
+                else
+                {
+                    string msg = Rs.DlgNoSpace.Localize();
+                    ConfigurationModel.DialogHelper.ShowDialogError(msg, DialogChoices.Ok);
+                }
+
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using Ixritor.Dispatcher.Library.Json.Messages;
+using FENTATIA.Remote.DisasterRecovery;
+using System;
+using System.Windows.Input;
+using FENTATIA.UI.Controls.DisasterRecovery.Common;
+using FENTATIA.UI.Controls.DisasterRecovery.PanelRecover;
+using FENTATIA.Remote.TcpClients;
+using FENTATIA.Localization;
+using System.Windows;
+using FENTATIA.UI.Controls.SystemTime;
+
+namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
+{
+    class PrepareStorageSpaceCommand : ICommand
+    {
+        UcPanelRecoverViewModel _vm;
+        public PrepareStorageSpaceCommand(UcPanelRecoverViewModel vm)
+        {
+            _vm = vm;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            // Needs a selected file and a MicroSd or Usb target; any other storage index sends
+            // nothing. The enum member name is sent as the storage string, so renaming those
+            // members changes the message.
+            if (string.Empty != _vm.SelectedFileToSend)
+            {
+                if (_vm.StorageSelectedIndex == (int)StorageDeviceEnum.MicroSd || _vm.StorageSelectedIndex == (int)StorageDeviceEnum.Usb)
+                {
+                    string storage = Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex);
+                    IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryPrepareStorageSpaceCommandMsg(storage, 1);
+                    DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
+                }
+            }
+        }
+    }
+}

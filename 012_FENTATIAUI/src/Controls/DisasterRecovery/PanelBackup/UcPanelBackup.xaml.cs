@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Core;
+using Ixritor.Dispatcher.Library.Json.Messages;
+using FENTATIA.Remote.DisasterRecovery;
+using FENTATIA.Remote.TcpClients;
+using FENTATIA.UI.Controls.DisasterRecovery.Common;
+using FENTATIA.UI.UserControls.Windows;
+using FENTATIA.Model.Management.DisasterRecovery.Tokens;
+using FENTATIA.UI.Helpers;
+using FENTATIA.IO;
+using Ixritor.Dispatcher.Library.Extensions;
+
+namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
+{
+    /// <summary>
+    /// Interaccin para UcPanelBackup.xaml
+    /// </summary>
+    public partial class UcPanelBackup : UserControl
+    {
+        public UcPanelBackup()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Null until GridMain's DataContext is set to a UcPanelBackupViewModel.
+        /// </summary>
+        public UcPanelBackupViewModel ViewModel => GridMain.DataContext as UcPanelBackupViewModel;
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+using FENTATIA.UI.Common;
+
+namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname.Commands
+{
+    /// <summary>
+    /// Closes the import dialog without a result. It is available only while no import is running.
+    /// </summary>
+    public class CancelCommand : ICommand
+    {
+        #region Fields
+
+        private readonly ImportManagerViewModel _importManagerViewModel;
+        private readonly Dispatcher            _dispatcher;
+
+        #endregion
+
+        #region Events
+
+        public event EventHandler CanExecuteChanged;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the dispatcher for the current thread
+        /// </summary>
+        protected Dispatcher Dispatcher
+        {
+            get { return _dispatcher; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        public bool CanExecute(object parameter)
+        {
+            if(_importManagerViewModel == null)
+            {
+                return false;
+            }
+            return !_importManagerViewModel.IsWorking;
+        }
+
+        #endregion
+
+        #region Constructor
+
+        public CancelCommand(ImportManagerViewModel importManagerViewModel)
+        {
+            // Outside a running WPF application Application.Current is null, so the dispatcher of
+            // the constructing thread is used instead.
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+
+            _importManagerViewModel                  =  importManagerViewModel;
+            // The view model must not be null here, since subscribing dereferences it. The
+            // subscription keeps this command reachable for as long as the view model lives.
+            _importManagerViewModel.PropertyChanged += importManagerViewModel_PropertyChanged;
+        }
+
+        private void importManagerViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if(e.PropertyName.Equals("IsWorking"))
+            {
+                // WPF command sources re-query CanExecute on the UI thread, so the notification
+                // goes through the dispatcher.
+                Dispatcher.InvokeIfRequired(() =>
+                                            {
+                                                if(CanExecuteChanged != null)
+                                                {
+                                                    CanExecuteChanged(this, new EventArgs());
+                                                }
+                                            });
+            }
+        }
+
+        #endregion
+
+        #region Interface Implementations
+
+        public void Execute(object parameter)
+        {
+            // DialogResult is set before IsDone so that whatever closes the dialog on IsDone
+            // already reads false.
+            _importManagerViewModel.DialogResult = false;
+            _importManagerViewModel.IsDone       = true;
+        }
+
+        #endregion
+    }
+}

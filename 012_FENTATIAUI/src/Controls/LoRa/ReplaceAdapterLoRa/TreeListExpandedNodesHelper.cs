@@ -1,0 +1,53 @@
+using System.Windows.Interactivity;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
+using FENTATIA.UI.Controls.Import.LoRa;
+
+using DevExpress.Data.TreeList;
+
+namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
+{
+    public class TreeListExpandedNodesHelper : Behavior<TreeListView>
+    {
+
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+            AssociatedObject.NodeChanged += AssociatedObjectOnNodeChanged;
+        }
+
+        protected override void OnDetaching()
+        {
+            base.OnDetaching();
+            AssociatedObject.NodeChanged -= AssociatedObjectOnNodeChanged;
+        }
+
+
+        /// <summary>
+        /// Keeps node expansion and IsNodeExpanded in step in both directions. An expand or
+        /// collapse is written into the item, and when a node's content changes, the stored flag is
+        /// pushed back onto the node.
+        /// </summary>
+        private static void AssociatedObjectOnNodeChanged(object sender, TreeListNodeChangedEventArgs treeListNodeChangedEventArgs)
+        {
+            InstrumentViewModel item = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).Content as InstrumentViewModel;
+
+            // Nodes whose content is not an InstrumentViewModel are left untouched.
+            if (item == null) return;
+
+            switch (treeListNodeChangedEventArgs.ChangeType)
+            {
+                case NodeChangeType.Expand:
+                    {
+                        item.IsNodeExpanded = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).IsExpanded;
+                    }
+                    break;
+                case NodeChangeType.Content:
+                    {
+                        ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).IsExpanded = item.IsNodeExpanded;
+                    }
+                    break;
+            }
+        }
+    }
+}

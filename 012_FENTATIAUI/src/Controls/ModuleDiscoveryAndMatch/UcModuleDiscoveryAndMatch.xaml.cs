@@ -1,0 +1,44 @@
+using System.Windows.Controls;
+using FENTATIA.UI.Controls.ModuleDiscovery;
+using FENTATIA.UI.Controls.ModuleMatch;
+using Ixritor.Dispatcher.Library.Json.Commands;
+using FENTATIA.Model.Discovery;
+using FENTATIA.Model.Discovery.RegistrationStateNew;
+using Ixritor.Dispatcher.Library.Json.Messages;
+using Ixritor.Dispatcher.Library.Json.Messages.GlobalModuleMessages;
+using Ixritor.Dispatcher.Library.Json.Messages.EventMessages;
+using Ixritor.Dispatcher.Library.Json.Messages.NetworkMessages;
+using Ixritor.Dispatcher.Library.Json.Tasks;
+using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+
+namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch
+{
+    /// <summary>
+    /// Interaction logic for UcModuleDiscoveryAndMatch.xaml
+    /// </summary>
+    public partial class UcModuleDiscoveryAndMatch : UserControl
+    {
+
+        public UcModuleDiscoveryAndMatch()
+        {
+            // The child controls and the DataContext view model are created by the XAML here, so
+            // SetViewModels must come after this call.
+            InitializeComponent();
+
+            ViewModel.SetViewModels(this.ucModuleDiscovery.ViewModel, this.ucModuleMatch.ViewModel);
+
+        }
+
+        public UcModulediscoveryAndMatchViewModel ViewModel
+        {
+            get
+            {
+                // Null if DataContext is replaced by another type, and the constructor would then
+                // throw.
+                return this.DataContext as UcModulediscoveryAndMatchViewModel;
+            }
+
+        }
+
+    }
+}

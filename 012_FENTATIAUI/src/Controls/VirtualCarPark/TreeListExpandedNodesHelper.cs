@@ -1,0 +1,43 @@
+using DevExpress.Data.TreeList;
+using System.Windows.Interactivity;
+using DevExpress.Xpf.Grid;
+
+namespace FENTATIA.UI.Controls.VirtualCarPark
+{
+    /// <summary>
+    /// Mirrors the expanded state of tree nodes into RowViewModel.IsNodeExpanded, so the view model
+    /// holds that state.
+    /// </summary>
+    public class TreeListExpandedNodesHelper : Behavior<TreeListView>
+    {
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+            AssociatedObject.NodeChanged += AssociatedObjectOnNodeChanged;
+        }
+
+        protected override void OnDetaching()
+        {
+            base.OnDetaching();
+            AssociatedObject.NodeChanged -= AssociatedObjectOnNodeChanged;
+        }
+
+        private static void AssociatedObjectOnNodeChanged(object sender, DevExpress.Xpf.Grid.TreeList.TreeListNodeChangedEventArgs treeListNodeChangedEventArgs)
+        {            
+            // Rows whose content is not a RowViewModel are ignored.
+            if (!(treeListNodeChangedEventArgs.Node.Content is RowViewModel item))
+                return;
+            switch (treeListNodeChangedEventArgs.ChangeType)
+            {
+                case NodeChangeType.Expand:
+                    item.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
+                    break;
+                // A collapse resets the node to the stored flag, so the view model decides whether
+                // it stays open. This handler writes the flag only on expand.
+                case NodeChangeType.Collapse:
+                    treeListNodeChangedEventArgs.Node.IsExpanded = item.IsNodeExpanded;
+                    break;
+            }            
+       }
+    }    
+}

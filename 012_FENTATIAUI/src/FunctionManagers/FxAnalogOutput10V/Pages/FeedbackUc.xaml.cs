@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.FunctionManagers.FxAnalogOutput10V.Pages;
+
+public partial class FeedbackUc:UserControl
+{
+    /// <summary>
+    /// Placeholder page view; it only loads the markup for this control.
+    /// </summary>
+    public FeedbackUc()
+    {
+        InitializeComponent();
+    }
+}

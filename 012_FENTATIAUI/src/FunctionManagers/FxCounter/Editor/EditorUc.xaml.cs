@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.FunctionManagers.FxCounter.Editor;
+/// <summary>
+/// Interaction logic for EditorUc.xaml
+/// </summary>
+public partial class EditorUc : UserControl
+{
+    public EditorUc()
+    {
+        InitializeComponent();
+    }
+}

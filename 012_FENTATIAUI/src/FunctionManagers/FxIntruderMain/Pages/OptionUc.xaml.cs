@@ -1,0 +1,19 @@
+namespace FENTATIA.UI.FunctionManagers.FxIntruderMain.Pages
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// OptionUc.xaml 的互動邏輯
+    /// </summary>
+    public partial class OptionUc : UserControl
+    {
+        public OptionUc()
+        {
+            // Loads the XAML-defined layout; named elements are null until this call returns.
+            this.InitializeComponent();
+
+            
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using DevExpress.Xpf.Core;
+
+namespace FENTATIA.UI.FunctionManagers.FxSequence.Editor;
+
+public partial class EditorUc
+{
+    public EditorUc()
+    {
+        InitializeComponent();
+    }
+}

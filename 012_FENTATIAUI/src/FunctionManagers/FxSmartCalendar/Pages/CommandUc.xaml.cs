@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.FunctionManagers.FxSmartCalendar.Pages;
+
+public partial class CommandUc : UserControl
+{
+    /// <summary>
+    /// Builds the controls declared in the XAML; the page has no code-behind logic of its own.
+    /// </summary>
+    public CommandUc()
+    {
+        InitializeComponent();
+    }
+
+    
+}

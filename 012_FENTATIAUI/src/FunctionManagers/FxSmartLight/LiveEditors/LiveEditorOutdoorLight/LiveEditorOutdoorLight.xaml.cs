@@ -1,0 +1,25 @@
+using DevExpress.Xpf.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
+namespace FENTATIA.UI.FunctionManagers.FxSmartLight.LiveEditors.LiveEditorOutdoorLight;
+
+public partial class LiveEditorOutdoorLightUc : DXWindow
+{
+    public LiveEditorOutdoorLightUc()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Null if the window's DataContext is not a live editor view model.
+    /// </summary>
+    public LiveEditorBaseViewModel ViewModel => this.DataContext as LiveEditorBaseViewModel;
+
+    /// <summary>
+    /// Throws if the DataContext has not been set to a live editor view model before binding.
+    /// </summary>
+    public void BindFunction(FnBase fun)
+    {
+        this.ViewModel.BindFunction(fun);
+    }
+}

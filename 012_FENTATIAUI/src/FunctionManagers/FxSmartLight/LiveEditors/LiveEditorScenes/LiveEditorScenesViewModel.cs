@@ -1,0 +1,68 @@
+using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
+using FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorScenes;
+namespace FENTATIA.UI.FunctionManagers.FxSmartLight.LiveEditors.LiveEditorScenes;
+
+/// <summary>
+/// Live window for the scenes of a smart-light function, wrapping the shared scenes editor.
+/// </summary>
+public class LiveEditorScenesViewModel : LiveEditorBaseViewModel
+{
+    private EditorScenesViewModel _Editor;
+
+    public EditorScenesViewModel Editor
+    {
+        get => this._Editor;
+
+        set
+        {
+            if (Equals(_Editor, value)) return;
+            this._Editor = value;
+            this.OnPropertyChanged(nameof(Editor));
+        }
+    }
+
+    private FnSmartLight _FxModel;
+
+    protected FnSmartLight FxModel
+    {
+        get => this._FxModel;
+        set
+        {
+            if (Equals(_FxModel, value)) return;
+
+            this._FxModel = value;
+
+            this.OnPropertyChanged(nameof(FxModel));
+        }
+    }
+
+    public LiveEditorScenesViewModel()
+    {
+        this.Title = Localization.Keys.Function.SmartLight.Parameters.Scene.Title.Localize();
+    }
+
+    protected override void OnBind()
+    {
+        // Null when the bound function is not a smart-light function.
+        this.FxModel = this.FxBase as FnSmartLight;
+    }
+
+    protected override void OnLoadData()
+    {
+        // Same argument pattern as the other live editors: no extra owner, index 0, live mode on.
+        this.Editor = new EditorScenesViewModel(FxModel, null, 0, true);
+    }
+
+    protected override void OnCheckChanged()
+    {
+        // IsModified mirrors CheckData; before data is loaded it keeps its previous value.
+        if (this.Editor is not null) this.IsModified = this.Editor.CheckData();
+    }
+
+    protected override void OnSave()
+    {
+        // Does nothing if OnLoadData has not run yet.
+        this.Editor?.Save();
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpo;
+using ResourceLoader.Images;
+using FENTATIA.DataAccess.DataAccess.Services;
+using FENTATIA.DataAccess.DB.Model.Dto;
+using FENTATIA.DataAccess.Remote;
+using FENTATIA.DataAccess.Units;
+using FENTATIA.Localization;
+using FENTATIA.Model.Core.ControlLibrary;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.Model.Core.ServerDataRecord;
+using FENTATIA.Model.Core.Signals;
+using FENTATIA.Model.Core.Visu;
+using FENTATIA.Model.Core.Visu.Assets.Model;
+using FENTATIA.UI.FunctionManagers.FxSystem.Pages;
+using FENTATIA.UI.MainView;
+
+namespace FENTATIA.UI.FunctionManagers.FxSystem
+{
+    public partial class SystemUc : UserControl
+    {
+        /// <summary>
+        /// This only loads the XAML and keeps no logic in the code-behind.
+        /// </summary>
+        public SystemUc()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorBasic;
+
+public partial class EditorBasicUc : UserControl
+{
+    /// <summary>
+    /// Code-behind for the basic settings editor view.
+    /// </summary>
+    public EditorBasicUc()
+    {
+        InitializeComponent();
+    }
+}

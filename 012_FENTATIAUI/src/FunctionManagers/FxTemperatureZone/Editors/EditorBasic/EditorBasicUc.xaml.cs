@@ -1,0 +1,19 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+using FENTATIA.UI.FunctionManagers.Extensions;
+
+
+namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorBasic;
+
+[SuppressMessage("ReSharper", "RedundantBindingProperty")]
+public partial class EditorBasicUc : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; all editable state lives in the view model bound to it.
+    /// </summary>
+    public EditorBasicUc()
+    {
+        this.InitializeComponent();
+    }
+}

@@ -1,0 +1,1 @@
+using FENTATIA.UI.FunctionManagers.FxIntruderMain.Pages;

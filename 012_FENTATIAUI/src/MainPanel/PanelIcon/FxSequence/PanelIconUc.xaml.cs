@@ -1,0 +1,17 @@
+using DevExpress.Xpf.Core;
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.MainPanel.PanelIcon.FxSequence
+{
+    public partial class PanelIconUc : UserControl
+    {
+        /// <summary>
+        /// Builds the XAML-declared icon layout; icon state is driven through the view model's
+        /// IconItem properties.
+        /// </summary>
+        public PanelIconUc()
+        {
+            InitializeComponent();
+        }
+    }
+}

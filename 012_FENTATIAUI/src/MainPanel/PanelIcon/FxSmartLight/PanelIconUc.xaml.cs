@@ -1,0 +1,9 @@
+namespace FENTATIA.UI.MainPanel.PanelIcon.FxSmartLight;
+
+public partial class PanelIconUc : UserControl
+{
+   public PanelIconUc()
+   {
+      InitializeComponent();
+   }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.MainPanel.PanelIcon.MxWidupDevice
+{
+    public partial class PanelIconUc : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; data comes from the bound view model.
+        /// </summary>
+        public PanelIconUc()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace FENTATIA.UI.MainPanel.PanelIcon.Signal
+{
+    public partial class PanelIconUc
+    {
+        /// <summary>
+        /// Loads the XAML-defined layout for this panel icon.
+        /// </summary>
+        public PanelIconUc()
+        {
+            InitializeComponent();
+        }
+    }
+}

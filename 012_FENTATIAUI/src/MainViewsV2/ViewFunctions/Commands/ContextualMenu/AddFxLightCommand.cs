@@ -1,0 +1,25 @@
+namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
+{
+    using FENTATIA.UI.Wizards;
+
+    /// <summary>
+    /// Opens the light-function wizard for the context's last selected location, gated by
+    /// ExecuteFx.
+    /// </summary>
+    public class AddFxLightCommand : FunctionViewExecuteFxCommand
+    {
+        public AddFxLightCommand(UcFunctionViewModel ucFunctionViewModel)
+            : base(ucFunctionViewModel)
+        {
+        }
+
+        public override void Execute(object parameter)
+        {
+            // With no last selected location, the command does nothing even when it is enabled.
+            if (UcFunctionViewModel.Context.LastSelectedLocation != null)
+            {
+                WizardHelper.AddFunctionLight002(UcFunctionViewModel.Context.LastSelectedLocation);
+            }
+        }
+    }
+}

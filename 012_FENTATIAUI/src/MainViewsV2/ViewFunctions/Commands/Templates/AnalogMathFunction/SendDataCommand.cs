@@ -1,0 +1,75 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogMathFunction
+{
+    /// <summary>
+    /// Class SendDataCommand.
+    /// Provides the command of the analogue math function
+    /// </summary>
+    /// <seealso cref="System.Windows.Input.ICommand" />
+    public class SendDataCommand : ICommand
+    {
+        #region [rgion] Fields
+
+        /// <summary>
+        /// CanExecute only tests that this reference was given; it does not look at the function.
+        /// </summary>
+        private readonly UcAnalogMathCommandViewModel _ucViewModel;
+        private readonly Dispatcher _dispatcher;
+
+        #endregion [endregion]
+
+        #region [region] Events
+
+        public event EventHandler CanExecuteChanged;
+
+        #endregion [endregion]
+
+        #region [region] Properties
+
+        /// <summary>
+        /// Protected Dispatcher
+        /// </summary>
+        protected Dispatcher Dispatcher => _dispatcher;
+
+        #endregion [endregion]
+
+        #region [region] Methods
+
+        /// <summary>
+        /// Defines the method that determines whether the command can execute in its current state.
+        /// </summary>
+        /// <param name="parameter">Data used by the command.  If the command does not require data to be passed, this object can be set to null.</param>
+        /// <returns>true if this command can be executed; otherwise, false.</returns>
+        public bool CanExecute(object parameter) => _ucViewModel != null;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SendDataCommand"/> class.
+        /// </summary>
+        /// <param name="ucViewModel">The command view model.</param>
+        public SendDataCommand(UcAnalogMathCommandViewModel ucViewModel)
+        {
+            // Application.Current is null when no WPF Application object exists, so the dispatcher
+            // of the constructing thread is used instead.
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _ucViewModel = ucViewModel;
+        }
+
+        /// <summary>
+        /// Defines the method to be called when the command is invoked.
+        /// </summary>
+        /// <param name="parameter">Data used by the command.  If the command does not require data to be passed, this object can be set to null.</param>
+        public void Execute(object parameter)
+        {
+            if (_ucViewModel.CurrentFunction != null)
+            {
+
+            }
+        }
+
+        #endregion [endrefion]
+    }
+}

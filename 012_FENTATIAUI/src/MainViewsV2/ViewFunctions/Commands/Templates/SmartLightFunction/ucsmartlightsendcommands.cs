@@ -1,0 +1,232 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Threading;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+
+namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFunction
+{
+    #region SendDataCommandToggleSequenceA
+    /// <summary>
+    /// Sends a fixed level of 5003 with colour -1 and the None option and enable sets, replacing
+    /// whatever the panel held.
+    /// </summary>
+    public class SendDataCommandToggleSequenceA : ICommand
+    {
+        #region Variables
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+        private readonly Dispatcher _dispatcher;
+        #endregion Variables
+
+        #region ICommand Members
+        public event EventHandler CanExecuteChanged;
+        #endregion ICommand Members
+
+        protected Dispatcher Dispatcher
+        {
+            get { return _dispatcher; }
+        }
+
+        /// <summary>
+        /// True whenever a view model was given; whether a function exists is checked in Execute
+        /// instead.
+        /// </summary>
+        public bool CanExecute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel == null)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        #region Constructor,Initialize
+        public SendDataCommandToggleSequenceA(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            // Falls back to the current thread's dispatcher when no WPF application is running.
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+        #endregion
+        #region ICommand Members
+
+        public void Execute(object parameter)
+        {
+            // The values go through the view model's properties, so bound controls show the
+            // toggle's values after the send.
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5003;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+        #endregion
+    }
+    #endregion
+
+    #region SendDataCommandToggleDisable
+    /// <summary>
+    /// Same as the sequence A toggle, but sends level 5009.
+    /// </summary>
+    public class SendDataCommandToggleDisable : ICommand
+    {
+        #region Variables
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+        private readonly Dispatcher _dispatcher;
+        #endregion Variables
+
+        #region ICommand Members
+
+        public event EventHandler CanExecuteChanged;
+        #endregion ICommand Members
+
+        protected Dispatcher Dispatcher
+        {
+            get { return _dispatcher; }
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel == null)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        #region Constructor,Initialize
+        public SendDataCommandToggleDisable(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+        #endregion
+        #region ICommand Members
+
+        public void Execute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5009;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+        #endregion
+    }
+    #endregion
+
+    #region SendDataCommandToggleCalibration
+    /// <summary>
+    /// Same as the other toggles, but sends level 5018, which is also the view model's LevelMax.
+    /// </summary>
+    public class SendDataCommandToggleCalibration : ICommand
+    {
+        #region Variables
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+        private readonly Dispatcher _dispatcher;
+        #endregion Variables
+
+        #region ICommand Members
+
+        public event EventHandler CanExecuteChanged;
+        #endregion ICommand Members
+
+        protected Dispatcher Dispatcher
+        {
+            get { return _dispatcher; }
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel == null)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        #region Constructor,Initialize
+        public SendDataCommandToggleCalibration(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+        #endregion
+        #region ICommand Members
+
+        public void Execute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5018;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+        #endregion
+    }
+    #endregion
+
+    #region SendDataCommand
+    /// <summary>
+    /// Sends the Level, Colour, Option and Enable the panel currently holds, without changing them.
+    /// </summary>
+    public class SendDataCommand : ICommand
+    {
+        #region Variables
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+        private readonly Dispatcher _dispatcher;
+        #endregion Variables
+
+        #region ICommand Members
+
+        public event EventHandler CanExecuteChanged;
+        #endregion ICommand Members
+
+        protected Dispatcher Dispatcher
+        {
+            get { return _dispatcher; }
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel == null)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        #region Constructor,Initialize
+        public SendDataCommand(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+        #endregion
+        #region ICommand Members
+
+        public void Execute(object parameter)
+        {
+            // SendToController checks for a function again, so both guards must stay in agreement.
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+        #endregion
+    }
+    #endregion
+}

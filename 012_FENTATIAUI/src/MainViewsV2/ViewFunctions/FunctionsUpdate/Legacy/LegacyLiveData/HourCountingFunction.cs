@@ -1,0 +1,21 @@
+using System.Windows;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
+using FENTATIA.Model.PredefinedFunctions;
+
+namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
+{
+    /// <summary>
+    /// No icons are updated for this function type.
+    /// </summary>
+    public class HourCountingFunction : LiveData
+    {
+        protected override void UpdateIcons(RowFunctionViewModel rowToUpdate, LiveDataOptionLegacyFunction liveDataOptionLegacyEvent)
+        {
+        }
+
+
+    }
+}

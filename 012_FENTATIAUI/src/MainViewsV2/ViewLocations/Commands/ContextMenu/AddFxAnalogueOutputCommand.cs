@@ -1,0 +1,22 @@
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu
+{
+    /// <summary>
+    /// A context-menu entry for the analogue output wizard. When no location was last selected,
+    /// Execute opens nothing.
+    /// </summary>
+    public class AddFxAnalogueOutputCommand : LocationViewExecuteCommand
+    {
+        public AddFxAnalogueOutputCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel)
+        {
+        }
+
+        public override void Execute(
+            object parameter)
+        {
+            if (UcLocationViewModel.Context.LastSelectedLocation != null)
+                WizardHelper.AddFunctionAnalogueOutput001(UcLocationViewModel.Context.LastSelectedLocation);
+        }
+    }
+}

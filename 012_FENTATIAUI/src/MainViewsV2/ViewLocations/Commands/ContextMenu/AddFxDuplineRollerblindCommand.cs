@@ -1,0 +1,22 @@
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu
+{
+    /// <summary>
+    /// A context-menu entry that uses the Rollerblind010 wizard. When no location was last
+    /// selected, Execute opens nothing.
+    /// </summary>
+    public class AddFxDuplineRollerblindCommand : LocationViewExecuteCommand
+    {
+        public AddFxDuplineRollerblindCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel)
+        {
+        }
+
+        public override void Execute(
+            object parameter)
+        {
+            if (UcLocationViewModel.Context.LastSelectedLocation != null)
+                WizardHelper.AddFunctionRollerblind010(UcLocationViewModel.Context.LastSelectedLocation);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using FENTATIA.UI.Common.Language;
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu
+{
+    /// <summary>
+    /// A context-menu entry for the mail wizard. If no location was last selected, Execute does
+    /// nothing.
+    /// </summary>
+    public class AddFxMailCommand : LocationViewExecuteCommand
+    {
+        public AddFxMailCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel)
+        {
+        }
+
+        public override void Execute(
+            object parameter)
+        {
+            if (UcLocationViewModel.Context.LastSelectedLocation != null)
+                WizardHelper.AddFunctionMail001(UcLocationViewModel.Context.LastSelectedLocation);
+        }
+
+        /// <summary>
+        /// Supplies ExecuteFxMail in place of the base class default. nameof keeps the reported
+        /// name in step with the property if it is renamed.
+        /// </summary>
+        protected override bool UcLocationViewModelProperty
+        {
+            get { return UcLocationViewModel.ExecuteFxMail; }
+        }
+
+        protected override string UcLocationViewModelPropertyName
+        {
+            get { return nameof(UcLocationViewModel.ExecuteFxMail); }
+        }
+    }
+}

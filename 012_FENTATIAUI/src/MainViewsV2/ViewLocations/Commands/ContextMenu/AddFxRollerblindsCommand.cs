@@ -1,0 +1,22 @@
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu
+{
+    /// <summary>
+    /// A context-menu entry that uses the Rollerblind001 wizard. If no location was last selected,
+    /// Execute does nothing.
+    /// </summary>
+    public class AddFxRollerblindsCommand : LocationViewExecuteCommand
+    {
+        public AddFxRollerblindsCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel)
+        {
+        }
+
+        public override void Execute(
+            object parameter)
+        {
+            if (UcLocationViewModel.Context.LastSelectedLocation != null)
+                WizardHelper.AddFunctionRollerblind001(UcLocationViewModel.Context.LastSelectedLocation);
+        }
+    }
+}

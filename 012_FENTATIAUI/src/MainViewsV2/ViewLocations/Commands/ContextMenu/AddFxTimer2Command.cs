@@ -1,0 +1,19 @@
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
+	public class AddFxTimer2Command : LocationViewExecuteCommand {
+
+		public AddFxTimer2Command(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel) {
+		}
+
+		/// <summary>
+		/// Only runs this timer wizard when a location has been selected; otherwise it does
+		/// nothing.
+		/// </summary>
+		public override void Execute(object parameter) {
+			if (UcLocationViewModel.Context.LastSelectedLocation != null) {
+				WizardHelper.AddFunctionTimer002(UcLocationViewModel.Context.LastSelectedLocation);
+			}
+		}
+	}
+}

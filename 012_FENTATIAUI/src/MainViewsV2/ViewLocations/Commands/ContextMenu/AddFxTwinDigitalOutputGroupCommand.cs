@@ -1,0 +1,16 @@
+using FENTATIA.UI.Wizards;
+
+namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
+	public class AddFxTwinDigitalOutputGroupCommand : LocationViewExecuteCommand {
+		public AddFxTwinDigitalOutputGroupCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel) {
+		}
+
+		public override void Execute(object parameter) {
+			// Does nothing while no location is selected, so the group wizard always receives a
+			// location.
+			if (UcLocationViewModel.Context.LastSelectedLocation != null) {
+				WizardHelper.AddTwinDigitalOutputGroup001(UcLocationViewModel.Context.LastSelectedLocation);
+			}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Windows.Input;
+
+namespace FENTATIA.UI.ModuleManager.DriverEditor
+{
+    /// <summary>
+    /// Routes every command parameter to the editor view model as a string; CanExecute is always
+    /// true, so the bound control is never disabled by this command.
+    /// </summary>
+    public class PanelCommand : ICommand
+    {
+        private readonly DriverEditorViewModel _vm;
+
+        public event EventHandler CanExecuteChanged;
+
+        public PanelCommand(DriverEditorViewModel vm)
+        {
+            _vm = vm;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            // A non-string parameter throws InvalidCastException here; null passes through.
+            _vm.PanelCmdExecute((string) parameter);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Mvvm.UI;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Grid.HitInfo;
+using UWP.Parameter;
+using FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw.Ballasts;
+using FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw.DaliGlobal;
+using ViewCommand = FENTATIA.DataAccess.View.ViewCommand;
+
+namespace FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw
+{
+    /// <summary>
+    /// PanelStatusDali2GwUc.xaml 的互動邏輯
+    /// </summary>
+    public partial class PanelStatusDali2GwUc : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML layout; the grid and its behaviour are defined in
+        /// markup.
+        /// </summary>
+        public PanelStatusDali2GwUc()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using DevExpress.Xpo;
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Core.Signals;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
+using UWP.Resource.Images;
+using FENTATIA.UI.Common;
+using FENTATIA.UI.Controls;
+using FENTATIA.UI.PanelEditors.ActionPanels;
+using FENTATIA.UI.PanelEditors.ActionPanels.Objects.Alarm;
+using FENTATIA.UI.PanelEditors.Analog;
+using FENTATIA.UI.PanelEditors.AnalogOut;
+using FENTATIA.UI.PanelEditors.Binary;
+using FENTATIA.UI.PanelEditors.BinaryOut;
+using FENTATIA.UI.PanelEditors.Line;
+using FENTATIA.UI.PanelEditors.Sequence;
+using FENTATIA.UI.PanelEditors.VirtualAnalog;
+using FENTATIA.UI.PanelEditors.VirtualBinary;
+using FENTATIA.UI.PanelEditors.VirtualMultistate;
+using FENTATIA.UI.Popup;
+
+namespace FENTATIA.UI.PanelEditors.Link.TriggerState
+{
+    /// <summary>
+    /// Editor for a state trigger: one row per state label of the signal, each marking whether that
+    /// state fires.
+    /// </summary>
+    public class TriggerStateViewModel : LinkPanelBaseViewModel
+    {
+        #region Fields
+
+        private AsyncObservableCollection<TriggerStateRow> _ActionList;
+        private TriggerStateRow _CurrentState;
+        private ObservableCollection<TriggerStateRow> _SelectedState;
+
+
+        #endregion
+
+        #region Constructor Function      
+        public TriggerStateViewModel(BaseLink link, FnBase fun,ISignal iSig):base(link,fun,iSig)
+        {
+            // The list must exist before Reload, because OnReload clears and fills it.
+            ActionList = new AsyncObservableCollection<TriggerStateRow>();
+            Reload();
+        }
+
+        #endregion
+
+        #region Protected Functions
+
+        protected override void OnReload()
+        {
+            LinkTriggerState obj = _LinkBase as LinkTriggerState;
+            if (obj == null)
+            {
+                return;
+            }
+
+            // Without a signal or its state labels the list is left unchanged, so a panel with no
+            // signal shows no rows.
+            if ((_iSig?.GetSignalProperty().StateLabel.States) != null)
+            {
+                ActionList.Clear();
+
+                foreach (MultistateItem state in _iSig.GetSignalProperty().StateLabel.States)
+                {
+                    TriggerStateRow ca = new TriggerStateRow(state.State,state.Label);                    
+                    // A saved state number missing from the labels gets no row and is dropped on
+                    // the next save.
+                    ca.IsEnabled = obj.StateList.Contains(state.State);
+                    ActionList.Add(ca);
+                }
+            }
+        }
+
+        protected override void OnDefault()
+        {
+            // Defaults keep the labels but turn every state off.
+            if ((_iSig?.GetSignalProperty().StateLabel.States) != null)
+            {
+                ActionList.Clear();
+
+                foreach (MultistateItem state in _iSig.GetSignalProperty().StateLabel.States)
+                {
+                    TriggerStateRow ca = new TriggerStateRow(state.State, state.Label);
+                    ca.IsEnabled = false;
+                    ActionList.Add(ca);
+                }
+            }
+        }
+
+        protected override void OnCopyFrom(LinkPanelBaseViewModel vb)
+        {
+            TriggerStateViewModel cvb = vb as TriggerStateViewModel;
+            if (cvb == null)
+            {
+                return;
+            }
+
+            // This shares the source panel's list instance instead of copying rows, so later edits
+            // in either panel show in both.
+            ActionList = cvb.ActionList;
+        }
+
+        protected override void OnSave()
+        {
+            LinkTriggerState obj = _LinkBase as LinkTriggerState;
+            if (obj == null)
+            {
+                return;
+            }
+
+            // StateList is cleared and then replaced by a new list of the enabled indices, for
+            // example rows 0, 2 on give [0, 2].
+            obj.StateList.Clear();
+            obj.StateList = ActionList.Where(o => o.IsEnabled).Select(o => o.Index).ToList();
+        }
+        #endregion
+
+        #region Public Property
+
+        public AsyncObservableCollection<TriggerStateRow> ActionList
+        {
+            get { return _ActionList; }
+            set
+            {
+                if (Equals(_ActionList, value))
+                    return;
+                _ActionList = value;
+
+                OnPropertyChanged("ActionList");
+            }
+        }
+
+        public TriggerStateRow CurrentState
+        {
+            get { return _CurrentState; }
+            set
+            {
+                if (Equals(_CurrentState, value))
+                    return;
+                _CurrentState = value;
+
+                OnPropertyChanged("CurrentState");
+            }
+        }
+
+        public ObservableCollection<TriggerStateRow> SelectedState
+        {
+            get { return _SelectedState; }
+            set
+            {
+                if (Equals(_SelectedState, value))
+                    return;
+                _SelectedState = value;
+
+                OnPropertyChanged("SelectedState");
+            }
+        }
+
+
+
+        #endregion
+    }
+}

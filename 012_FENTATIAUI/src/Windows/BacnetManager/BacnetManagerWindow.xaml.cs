@@ -1,0 +1,22 @@
+using FENTATIA.UI.Controls.BacnetManager;
+
+namespace FENTATIA.UI.Windows.BacnetManager
+{
+    public partial class BacnetManagerWindow
+    {
+        public BacnetManagerWindow()
+        {
+            InitializeComponent();
+            DataContext = ucBacnetManager.ViewModel;
+        }
+
+        /// <summary>
+        /// Null if DataContext has been replaced with something that is not a
+        /// BacnetManagerViewModel.
+        /// </summary>
+        public BacnetManagerViewModel ViewModel
+        {
+            get { return DataContext as BacnetManagerViewModel; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace FENTATIA.UI.Windows.CarParkLocator
+{
+    public partial class CarParkWindow
+    {
+        public CarParkWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

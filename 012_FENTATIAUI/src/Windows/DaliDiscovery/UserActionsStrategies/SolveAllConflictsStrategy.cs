@@ -1,0 +1,99 @@
+using System.Linq;
+using FENTATIA.IO;
+using FENTATIA.IO.RemoteCommands.Dali;
+using FENTATIA.IO.RemoteCommands.Notifications;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
+
+namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
+{
+    /// <summary>
+    /// Resets every short address on the subnet and restarts discovery from scratch.
+    /// </summary>
+    internal class SolveAllConflictsStrategy : StrategyBase
+    {
+        #region overrides ...
+
+        protected override void OnExecute()
+        {
+            IBaseCommand remoteCommand;
+
+            // SingleOrDefault throws InvalidOperationException if more than one device is active.
+            // A selected device is deleted first, with a wait of 200.
+            if (ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
+            {
+                // CurrentAction is not null-checked before this first use.
+                remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                                CurrentAction.SubnetSinAddress,
+                                                                                                DaliActionsAdvanced.DeleteSelectedDevice);
+                SendCommandSync(remoteCommand, 200);
+            }
+
+            if (CurrentAction == null)
+                return;
+
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress,
+                                                                                            DaliActionsAdvanced.DeleteSelectedDevice);
+            SendCommandSync(remoteCommand);
+
+            if (CurrentAction == null)
+                return;
+
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress,
+                                                                                            DaliActionsAdvanced.ResetAllShortAddresses);
+            // The wait of 500 gives the bus-wide reset time to finish before initialization.
+            SendCommandSync(remoteCommand, 500);
+
+            if (CurrentAction == null)
+                return;
+
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress,
+                                                                                            DaliActionsAdvanced.InitializeDali);
+            SendCommandSync(remoteCommand);
+
+            if (CurrentAction == null)
+                return;
+
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress,
+                                                                                            DaliActionsAdvanced.RandomizeSearchAddress);
+            SendCommandSync(remoteCommand);
+
+            if (CurrentAction == null)
+                return;
+
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress,
+                                                                                            DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+            SendCommandSync(remoteCommand);
+
+            if (CurrentAction == null)
+                return;
+
+            IBaseCommand c = GetReadAllRamOutTableCommand(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress);
+            SendCommandSync(c);
+        }
+
+        protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
+        {
+            // This handler also requires a success code. A failed setup reply never releases the
+            // wait, so the sender falls back on its timeout.
+            if (notifyDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.Success && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            {
+                if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+                    ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
+
+                SyncWait.Set();
+            }
+        }
+
+        protected override void OnManageControllerData(Notify_ExecuteDaliAction notifyDali)
+        {
+            SyncWait.Set();
+        }
+
+        #endregion
+    }
+}

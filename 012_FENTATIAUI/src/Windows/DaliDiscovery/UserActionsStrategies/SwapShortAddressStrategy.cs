@@ -1,0 +1,88 @@
+using FENTATIA.IO;
+using FENTATIA.IO.RemoteCommands.Dali;
+using FENTATIA.IO.RemoteCommands.Notifications;
+using FENTATIA.Model.Installation;
+using System.Linq;
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+
+namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
+{
+    internal class SwapShortAddressStrategy : StrategyBase
+    {
+        /// <summary>
+        /// Steps run in this order: isolate, swap, lights on, reset isolation, then read the table.
+        /// The final read reflects the swapped addresses.
+        /// </summary>
+        protected override void OnExecute()
+        {
+            // -- Hacer dark al convertidor para lectura, testeo y swap de direcciones cortas
+
+            if (ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
+            {
+                var cmd = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress, DaliActionsAdvanced.DALI_SETUP_DARK);
+                SendCommandSync(cmd, 200);
+            }
+
+            // -- Swap de direcciones a través de comandos binarios
+
+            // indicar posiciones a intercambiar
+            if (CurrentAction != null)
+            {
+                var cmd3 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
+                    DaliActionsAdvanced.DALI_SETUP_SWAP_SHORT_ADDRESSES, ((UserActions.SwapShortAddress)CurrentAction).LeftAddress, ((UserActions.SwapShortAddress)CurrentAction).RightAddress);
+
+                SendCommandSync(cmd3, 1300);
+            }
+
+            // desactivar aislamiento del convertidor (para no tener ninguna dirección dark)
+            if (CurrentAction != null)
+            {
+                var cmd4 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
+                    DaliActionsAdvanced.DALI_SETUP_BUS_LIGHTS_ON);
+
+                SendCommandSync(cmd4);
+            }
+
+            // Reset Isolation Status para restablecer la tabla de direciones a su estado definitivo
+            if (CurrentAction != null)
+            {
+                var cmd4 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
+                    DaliActionsAdvanced.DALI_SETUP_RESET_ISOLATION_STATUS);
+
+                SendCommandSync(cmd4);
+            }
+
+            // Solicitud de la tabla de memoria
+            if (CurrentAction != null)
+            {
+
+                var cmd = GetReadAllRamOutTableCommand(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress);
+                SendCommandSync(cmd);
+
+            }
+        }
+
+        /// <summary>
+        /// The waiter is released only when the state is DONE. Intermediate setup states keep it
+        /// blocked until a later reply or the timeout.
+        /// </summary>
+        protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
+        {
+            if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.NO_ERROR
+                 && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DALI_SETUP_STATUS_DONE)
+            {
+                if (notifyDali.Action == DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT)
+                {
+                    ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
+                }
+
+                SyncWait.Set();
+            }
+        }
+
+        protected override void OnManageControllerData(Notify_ExecuteDaliAction notifyDali)
+        {
+            SyncWait.Set();
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Core.Functions;
+
+using Ixritor.DispatcherMessages.Functions.DynamicInput;
+
+
+namespace FENTATIA.UI.Wizards.AddFunction.CarHeating001
+{
+	public class FnViewModel : FnViewModelBase<FnCarHeating001>
+	{
+		/// <summary>
+		/// Wraps an existing function for editing and subscribes to its property changes.
+		/// </summary>
+		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		{
+			Modality = modality;
+			_currentFunction = new FnCarHeating001(function);
+			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+		}
+
+		/// <summary>
+		/// Starts a new function at the given location; the location is assigned before the
+		/// subscription.
+		/// </summary>
+		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		{
+			Modality = modality;
+			_currentFunction = new FnCarHeating001(null as IFunction);
+			CurrentFunction.RawFunction.CurrentLocation = location;
+			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Localization.Keys;
+
+using Ixritor.DispatcherMessages.Functions.DynamicInput;
+
+
+namespace FENTATIA.UI.Wizards.AddFunction.Indicator001
+{
+	public class FnViewModel : FnViewModelBase<FnIndicator001>
+	{
+		/// <summary>
+		/// Wraps an existing function and subscribes to its property changes.
+		/// </summary>
+		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		{
+			Modality = modality;
+			_currentFunction = new FnIndicator001(function);
+			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+		}
+
+		/// <summary>
+		/// Starts a new function placed at the given location; the location is set before
+		/// subscribing.
+		/// </summary>
+		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		{
+			Modality = modality;
+			_currentFunction = new FnIndicator001(null as IFunction);
+			CurrentFunction.RawFunction.CurrentLocation = location;
+			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System.Runtime.CompilerServices;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Common;
+using FENTATIA.Localization.Keys;
+using FENTATIA.UI.Core.Wizards;
+using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.UI.Common;
+using FENTATIA.Model.Helpers;
+using FENTATIA.UI.Extensions;
+using DevExpress.Xpf.Editors.Settings;
+
+namespace FENTATIA.UI.Wizards.AddFunction.RemoteModbusVariable001
+{
+    /// <summary>
+    /// Wizard view model for a remote Modbus variable function; both constructors subscribe to
+    /// property changes of the raw function.
+    /// </summary>
+    public class FnViewModel : FnViewModelBase<FnRemoteModbusVariable001>
+	{
+		#region Constructor
+
+		/// <summary>
+		/// Wraps an existing function, used when editing.
+		/// </summary>
+		public FnViewModel(IFunction function, Modalities modality = Modalities.Undefined)
+		{
+            Modality = modality;
+            _currentFunction = new FnRemoteModbusVariable001(function);
+            _currentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+
+		}
+
+        /// <summary>
+        /// Creates a new function placed at the given location, used when adding.
+        /// </summary>
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Undefined)
+		{
+            Modality = modality;
+            _currentFunction = new FnRemoteModbusVariable001(null);
+            _currentFunction.RawFunction.CurrentLocation = location;
+            _currentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+
+		}		
+
+		#endregion
+	}
+}

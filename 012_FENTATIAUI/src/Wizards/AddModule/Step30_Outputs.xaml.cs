@@ -1,0 +1,140 @@
+using System.Windows;
+using System.Windows.Controls;
+using FENTATIA.Model;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management;
+using FENTATIA.Model.Management.CommonExtensions;
+using FENTATIA.UI.Controls;
+using FENTATIA.UI.Core.Wizards;
+using FENTATIA.UI.Extensions.UI;
+using FENTATIA.UI.Forms;
+using FENTATIA.Localization;
+using FENTATIA.Localization.Keys;
+using FENTATIA.Model.Management.Common.UWP.Signal;
+using FENTATIA.UI.Core;
+
+namespace FENTATIA.UI.Wizards.AddModule
+{
+    /// <summary>
+    /// Interaction logic for Step30_Outputs.xaml
+    /// </summary>
+    public partial class Step30_Outputs : WizardStepPage
+    {
+        public Step30_Outputs()
+        {
+            InitializeComponent();
+            IPageViewModel = new BaseWizardPageViewModel();
+            UIStepName = FENTATIA.Localization.Keys.Wizards.CommonEntries.OutputSignals;
+            IsCollapsable = false;
+        }
+
+        private AddModuleViewModel WizardViewModel => (AddModuleViewModel)IWizardViewModel;
+
+        protected override void OnBeforeShow()
+        {
+            // The flag is reset on every show, so it is always false when this page is entered,
+            // including when stepping back to it.
+            WizardViewModel.IsMultiAddClicked = false;
+
+            // All headers share row 0 of grdMain, and each branch below makes one of them visible
+            // again.
+            uwpModuleHead.Visibility = Visibility.Collapsed;
+            uwpModuleModbusTcpIpMasterHeader.Visibility = Visibility.Collapsed;
+            uwpModuleModbusRTUHeader.Visibility = Visibility.Collapsed;
+            uwpModuleSimpleDupHeader.Visibility = Visibility.Collapsed;
+
+            // The order of these tests decides the header. A module that passes several tests gets
+            // the first match, so a Modbus V module never reaches the NetFamily checks.
+            if (WizardViewModel.Module.PartNumber.IsVModuleModbus())
+            {
+                uwpModuleModbusTcpIpMasterHeader.Visibility = Visibility.Visible;
+                uwpModuleModbusTcpIpMasterHeader.DataContext = WizardViewModel;
+                // In this branch grdMain binds to the module itself, so grid bindings resolve
+                // against module properties and not the wizard view model.
+                grdMain.DataContext = WizardViewModel.Module;
+                uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
+                IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            }
+            else if (WizardViewModel.Module.IsDriverDct() || WizardViewModel.Module.PartNumber.IsOldDriverDctRtu())
+            {
+                uwpModuleModbusRTUHeader.Visibility = Visibility.Visible;
+                uwpModuleModbusRTUHeader.DataContext = WizardViewModel;
+                grdMain.DataContext = WizardViewModel.Module;
+                uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
+                IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            }
+            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.Simple1WayRf)
+            {
+                uwpModuleSimpleDupHeader.Visibility = Visibility.Visible;
+                // In this branch grdMain binds to the wizard view model, not the module.
+                grdMain.DataContext = WizardViewModel;
+                uwpModuleSimpleDupHeader.DataContext = WizardViewModel;
+                uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
+                IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            }
+            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.LoRa)
+            {
+                uwpModuleLoRaHeader.Visibility = Visibility.Visible;
+                grdMain.DataContext = WizardViewModel;
+                uwpModuleLoRaHeader.DataContext = WizardViewModel;
+                uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
+                IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            }
+            else
+            {
+                uwpModuleHead.Visibility = Visibility.Visible;
+                grdMain.DataContext = WizardViewModel.Module;
+                uwpModuleHead.DataContext = WizardViewModel;
+                // Only the generic header is also given the module directly, not just the data
+                // context.
+                uwpModuleHead.Module = WizardViewModel.Module;
+                uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
+                IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            }
+
+            // This runs after every branch has assigned Signals, so the options always bind to
+            // this module's output list.
+            uwpModuleOutputs.BindOptions();
+            uwpModuleOutputs.UpdateSignalsVisibility(true);
+
+            // The handler is attached on every show, even when uwpModuleHead stays collapsed.
+            // OnBeforeHide detaches it; without that, each return to the page would add one more
+            // handler.
+            uwpModuleHead.cmbNetwork.SelectionChanged += cmbNetwork_SelectionChanged;
+        }
+
+        /// <summary>
+        /// For a wireless module, this makes the sub-master of the chosen network its parent. Wired
+        /// modules and a cleared selection leave WirelessParentId unchanged. GetNetwork must find
+        /// SelectedNetwork and that network must have a SubMaster.
+        /// </summary>
+        private void cmbNetwork_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (WizardViewModel.Module.PartNumber.IsWirelessModule() && uwpModuleHead.cmbNetwork.SelectedValue != null)
+            {
+                WizardViewModel.WirelessParentId = Installation.NetRepos.GetNetwork(WizardViewModel.SelectedNetwork).SubMaster.UId;
+            }
+        }
+
+        protected override void OnLocalizePage()
+        {
+            UIStepName = FENTATIA.Localization.Keys.Wizards.CommonEntries.OutputSignals;
+        }
+
+        protected override void OnBeforeHide()
+        {
+            // This mirrors OnBeforeShow, so the next show starts with no options bound and no
+            // handler attached.
+            uwpModuleOutputs.UnBindOptions();
+            uwpModuleHead.cmbNetwork.SelectionChanged -= cmbNetwork_SelectionChanged;
+
+            uwpModuleModbusTcpIpMasterHeader.DataContext = null;
+            uwpModuleModbusRTUHeader.DataContext = null;
+            grdMain.DataContext = null;
+            uwpModuleHead.DataContext = null;
+            uwpModuleSimpleDupHeader.DataContext = null;
+        }
+    }
+}

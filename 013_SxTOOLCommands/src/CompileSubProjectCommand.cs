@@ -1,0 +1,53 @@
+using SxTOOL.Commands;
+using System.Windows;
+using System.Windows.Controls;
+using FENTATIA.Helpers;
+using FENTATIA.IO;
+using FENTATIA.Localization;
+using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Common.Backup;
+using FENTATIA.Model.Management.Common.Controller;
+using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.Management.Common.Discovery;
+using FENTATIA.Model.Management.Common.Download;
+using FENTATIA.Model.Management.Common.Upload;
+using FENTATIA.Model.Models.ComponentsModels.Modules;
+using FENTATIA.Model.Models.Connectivity.Modbus;
+using FENTATIA.ObjectModel.CommonReference.Manufacturer;
+using FENTATIA.UI.Reports;
+using FENTATIA.UI.Tasks;
+using FENTATIA.UI.Windows;
+using FENTATIA.UI.Windows.Compile;
+
+namespace SxTOOL.Commands
+{
+    /// <summary>
+    /// Opens the compile window on the compiling tab regardless of IsNecessaryCompiling.
+    /// </summary>
+    class CompileSubProjectCommand : MainViewExecuteGenericCommand
+    {
+        #region Constructors
+        public CompileSubProjectCommand(MainViewViewModel mainViewViewModel)
+            : base(mainViewViewModel)
+        {
+        }
+
+        #endregion
+
+
+
+        #region Public Methods
+
+        public override void Execute(object parameter)
+        {
+            // Passes false as the second argument, where SendConfigurationToControllerCommand
+            // passes true.
+            CompileWindow.Instance.ShowMe("showcompilingtab", false);
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,68 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpf.Printing;
+using DevExpress.XtraPrinting;
+using FENTATIA.Helpers;
+using FENTATIA.IO;
+using FENTATIA.Localization;
+using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Common.Backup;
+using FENTATIA.Model.Management.Common.Controller;
+using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.Management.Common.Discovery;
+using FENTATIA.Model.Management.Common.Download;
+using FENTATIA.Model.Management.Common.Upload;
+using FENTATIA.Model.Models.ComponentsModels.Modules;
+using FENTATIA.Model.Models.Connectivity.Modbus;
+using FENTATIA.ObjectModel.CommonReference.Manufacturer;
+using FENTATIA.UI.Reports;
+using FENTATIA.UI.Tasks;
+using FENTATIA.UI.Windows;
+
+namespace SxTOOL.Commands
+{
+    /// <summary>
+    /// Represents a command used to preview the module list report
+    /// </summary>
+    internal class ModuleListReportCommand : MainViewExecuteNotTaskInProgressCommand
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Non default constructor
+        /// </summary>
+        /// <param name="mainViewViewModel">MainViewViewModel object</param>
+        public ModuleListReportCommand(MainViewViewModel mainViewViewModel)
+
+     : base(mainViewViewModel)
+        {
+        }
+
+        #endregion
+
+		#region Public Methods
+
+
+        /// <summary>
+        /// Executes Xtrareport
+        /// </summary>
+        /// <param name="parameter">Mainview element</param>
+        public override void Execute(object parameter)
+        {
+
+            // Any parameter other than a MainWindow, null included, makes the command do nothing
+            // and shows no message.
+            MainWindow win = parameter as MainWindow;
+            if (win != null)
+            {
+                // Built fresh on each run. No report instance is kept between previews.
+                var report = new XtraReportModulesList();
+                PrintHelper.ShowPrintPreview(win, report);
+            }
+        }
+
+		#endregion
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using FENTATIA.Model.Interfaces;
+
+namespace SxTOOL.Commands
+{
+    internal class ShowModulesCommand : MainViewCommand
+    {
+        public ShowModulesCommand(MainViewViewModel mainViewViewModel)
+            : base(mainViewViewModel)
+        {
+        }
+
+        public override void Execute(object parameter)
+        {
+            // Shows the panel only; nothing here hides it.
+            this.MainViewViewModel.ModulesPanelVisibility = Visibility.Visible;
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using SxTOOL.Commands;
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpf.Printing;
+using DevExpress.XtraPrinting;
+using FENTATIA.Helpers;
+using FENTATIA.IO;
+using FENTATIA.Localization;
+using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Common.Backup;
+using FENTATIA.Model.Management.Common.Controller;
+using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.Management.Common.Discovery;
+using FENTATIA.Model.Management.Common.Download;
+using FENTATIA.Model.Management.Common.Upload;
+using FENTATIA.Model.Models.ComponentsModels.Modules;
+using FENTATIA.Model.Models.Connectivity.Modbus;
+using FENTATIA.ObjectModel.CommonReference.Manufacturer;
+using FENTATIA.UI.Reports;
+using FENTATIA.UI.Tasks;
+using FENTATIA.UI.Windows;
+
+namespace SxTOOL.Commands
+{
+    /// <summary>
+    /// Shows a print preview of the signals, address and energy report for the main window.
+    /// </summary>
+    class  SignalsAddressEnergyReport:MainViewExecuteNotTaskInProgressCommand
+    {
+        #region Constructors
+        
+        public SignalsAddressEnergyReport(MainViewViewModel mainViewViewModel)
+            : base(mainViewViewModel)
+        {
+        }
+
+        #endregion
+
+
+
+        #region Public Methods
+
+
+        public override void Execute(object parameter)
+        {
+
+            // The command parameter must be the MainWindow. Null or any other object makes the
+            // command do nothing, with no message.
+            MainWindow win = parameter as MainWindow;
+            if (win != null)
+            {
+                // A new report instance is built on every run. None is kept between previews.
+                var report = new XtraReportSignalsAddressEnergy();
+                PrintHelper.ShowPrintPreview(win, report);
+            }
+        }
+
+        #endregion
+
+    }
+}

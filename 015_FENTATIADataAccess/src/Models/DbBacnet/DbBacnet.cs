@@ -1,0 +1,35 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace FENTATIA.DataAccess.Models.DbBacnet;
+
+/// <summary>
+/// One row per provider or data object. ObjectType tells which kind it is, and ObjectContent holds
+/// its JSON.
+/// </summary>
+public class DbBacnet
+{
+    [Key]
+    [Column(Order = 0)]
+    public string Key { get; set; } = null!;
+    public string? ObjectType { get; set; }
+    public string? ObjectContent { get; set; }
+}
+
+
+public class DbBacnetConfiguration : IEntityTypeConfiguration<DbBacnet>
+{
+    public void Configure(EntityTypeBuilder<DbBacnet> builder)
+    {
+        builder.HasKey(e => e.Key);
+
+        // SQLite does not enforce the declared length, so keys longer than 128 are still stored.
+        builder.Property(e => e.Key).HasColumnType("nvarchar (128)");
+        builder.Property(e => e.ObjectContent).HasColumnType("nvarchar");
+        builder.Property(e => e.ObjectType).HasColumnType("nvarchar");
+        
+        builder.ToTable("DbBacnets");
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace FENTATIA.Remote.Interfaces
+{
+    public interface IMessageFactory
+    {
+        void Init(Random random);
+    }
+}

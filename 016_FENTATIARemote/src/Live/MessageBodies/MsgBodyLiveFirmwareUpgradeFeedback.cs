@@ -1,0 +1,13 @@
+using Ixritor.Dispatcher.Library.Json.Messages;
+
+namespace FENTATIA.Remote.Live.MessageBodies
+{
+    public class MsgBodyLiveFirmwareUpgradeFeedback : IBody
+    {
+        public bool Executed { get; set; }
+        public MsgBodyLiveFirmwareUpgradeFeedback()
+        {
+            Executed = false;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Ixritor.Dispatcher.Library.Json.Messages;
+
+namespace FENTATIA.Remote.Live.MessageBodies
+{
+    public class MsgBodyLiveGetProtection : IBody
+    {
+        public bool WrongPassword { get; set; }
+        public bool ProtectedWithPassword { get; set; }
+        public int ProtectionFlags { get; set; }
+        public int Action { get; set; }
+        public MsgBodyLiveGetProtection() { }
+    }
+}

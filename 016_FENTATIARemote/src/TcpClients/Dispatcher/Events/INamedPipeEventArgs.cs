@@ -1,0 +1,7 @@
+namespace FENTATIA.Remote.TcpClients.Dispatcher.Events
+{
+    interface INamedPipeEventArgs
+    {
+        string ClientName { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Net;
+
+namespace FENTATIA.Remote.TcpClients.Dispatcher.Events
+{
+    interface IRemoteEventArgs
+    {
+        IPAddress HostAddress { get; }
+        int HostPort { get; }
+    }
+}

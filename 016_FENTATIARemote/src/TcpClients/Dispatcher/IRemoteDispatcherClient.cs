@@ -1,0 +1,22 @@
+using Dispatcher.Library.Json.Messages;
+using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+
+namespace FENTATIA.Remote.TcpClients.Dispatcher
+{
+    public interface IRemoteDispatcherJsonClient : IDispatcherJsonClient
+    {
+        /// <summary>
+        /// When remotePort is left out it is null, and the port is chosen by the implementation.
+        /// </summary>
+        void Connect(string remoteIp, int? remotePort = default);
+        string HostAddress { get; }
+    }
+
+    public interface IRemoteDispatcherTlsClient : IRemoteDispatcherJsonClient
+    {
+        /// <summary>
+        /// Has a public setter, so it can be replaced at runtime.
+        /// </summary>
+        byte[] PreSharedKey { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace FENTATIA.Model.Common
+{
+    /// <summary>
+    /// Result of checking an element address: usable, malformed, or clashing with another element.
+    /// </summary>
+    public enum AddressStatusEnum
+    {
+        Ok,
+        NotValid,
+        Duplicated
+    }
+}

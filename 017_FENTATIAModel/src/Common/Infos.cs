@@ -1,0 +1,13 @@
+namespace FENTATIA.Model.Common
+{
+	/// <summary>
+	/// UnableToUploadConfiguration is 0, so an unset Infos value reads as that notice.
+	/// </summary>
+	public enum Infos
+	{
+		UnableToUploadConfiguration,
+		NoConfigurationAvailable,
+		ClearMasterData,
+		OverwriteGroupValue,
+	}
+}

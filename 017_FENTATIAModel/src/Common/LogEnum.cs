@@ -1,0 +1,9 @@
+namespace FENTATIA.Model.Common
+{
+    public enum LogEnum
+    {
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,7 @@
+namespace FENTATIA.Model.Compile
+{
+    internal interface ICompile
+    {
+        void MakeJob();
+    }
+}

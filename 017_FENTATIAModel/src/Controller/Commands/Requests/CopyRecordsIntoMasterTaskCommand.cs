@@ -1,0 +1,40 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Asks the module to copy its records into the master; only the module identity is sent.
+    /// </summary>
+    internal class CopyRecordsIntoMasterTaskCommand : BaseRequest
+    {
+        /// <summary>
+        /// Command text "Dali8_CopyRecordsIntoMaster" is what goes out in the JSON Command
+        /// property.
+        /// </summary>
+        public CopyRecordsIntoMasterTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_CopyRecordsIntoMaster";
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+        }
+
+        /// <summary>
+        /// Serializes every public property, including the base identity fields.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<CopyRecordsIntoMasterTaskCommand>(jSonText);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Carries only the system name and module identity.
+    /// </summary>
+    internal  class SendDirectSmartDuplineToDaliCmd : BaseRequest
+    {
+        /// <summary>
+        /// The constructor sets no Command, so the JSON carries Command as whatever the base leaves
+        /// it.
+        /// </summary>
+        public SendDirectSmartDuplineToDaliCmd(int moduleSin0,int moduleSin1,int moduleSin2, int subNet)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+        }
+
+        /// <summary>
+        /// Serializes every public property, including the base identity fields.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendDirectSmartDuplineToDaliCmd>(jSonText);
+        }
+    }
+}

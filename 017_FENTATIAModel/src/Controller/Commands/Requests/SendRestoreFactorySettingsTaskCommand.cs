@@ -1,0 +1,45 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Restores factory settings for the single record given by Index.
+    /// </summary>
+    internal class SendRestoreFactorySettingsTaskCommand : BaseRequest
+    {
+        /// <summary>
+        /// Command text "Dali8_RestoreFactorySettings" goes out in the JSON Command property.
+        /// </summary>
+        public SendRestoreFactorySettingsTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet, int index)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_RestoreFactorySettings";
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+            Index = index;
+        }
+
+        /// <summary>
+        /// Index is fixed at construction and goes into the JSON as "Index".
+        /// </summary>
+        public int Index { get; private set; }
+
+        /// <summary>
+        /// Serializes every public property, including Index.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendRestoreFactorySettingsTaskCommand>(jSonText);
+        }
+    }
+}

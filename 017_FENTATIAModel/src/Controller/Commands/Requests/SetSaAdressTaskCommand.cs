@@ -1,0 +1,47 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Assigns the address Add to the record at Index.
+    /// </summary>
+    internal class SetSaAdressTaskCommand : BaseRequest
+    {
+        /// <summary>
+        /// Command text "Dali8_SetSaAddress". The argument saAddress becomes "Add" in the JSON.
+        /// </summary>
+        public SetSaAdressTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet, int saAddress, int index)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_SetSaAddress";
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+            Add = saAddress;
+            Index = index;
+        }
+
+        /// <summary>
+        /// Both values are fixed at construction and are not range-checked.
+        /// </summary>
+        public int Index { get; private set; }
+        public int Add { get; private set; }
+
+        /// <summary>
+        /// Serializes every public property, including Index and Add.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SetSaAdressTaskCommand>(jSonText);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Starts discovery with command "Dali8_StartDiscovery", which is distinct from the
+    /// "StartNewDiscovery" command.
+    /// </summary>
+    internal class StartDiscovery : BaseRequest
+    {
+        /// <summary>
+        /// Only the module identity is carried.
+        /// </summary>
+        public StartDiscovery(int moduleSin0,int moduleSin1,int moduleSin2, int subNet)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_StartDiscovery";
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+
+        }
+        /// <summary>
+        /// Serializes every public property, including the base identity fields.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<StartDiscovery>(jSonText);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Starts discovery with command "Dali8_StartNewDiscovery", which is distinct from
+    /// "Dali8_StartDiscovery" sent by StartDiscovery.
+    /// </summary>
+    internal class StartNewDiscovery : BaseRequest
+    {
+        /// <summary>
+        /// Only the module identity is carried; no discovery options are sent.
+        /// </summary>
+        public StartNewDiscovery(int moduleSin0,int moduleSin1,int moduleSin2,  int subNet)
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_StartNewDiscovery";
+            Sin0 = moduleSin0;
+            Sin1 = moduleSin1;
+            Sin2 = moduleSin2;
+            SubNet = subNet;
+
+        }
+        /// <summary>
+        /// Serializes every public property, including the base identity fields.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<StartNewDiscovery>(jSonText);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using FENTATIA.IO.RemoteCommands;
+
+namespace FENTATIA.Model.Controller.Commands.Requests
+{
+    /// <summary>
+    /// Stops discovery. It takes no module arguments, so Sin0, Sin1, Sin2 and SubNet keep their int
+    /// default of 0.
+    /// </summary>
+    internal class StopDiscovery : BaseRequest
+    {
+        /// <summary>
+        /// Only the system name and the command "Dali8_StopDiscovery" are set.
+        /// </summary>
+        public StopDiscovery()
+        {
+            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            Command = "Dali8_StopDiscovery";
+        }
+
+        /// <summary>
+        /// Serializes every public property; the identity fields go out as 0.
+        /// </summary>
+        public override string GetSerializedObject()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
+        /// <summary>
+        /// Parses the JSON text as this same request type.
+        /// </summary>
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<StopDiscovery>(jSonText);
+        }
+    }
+}

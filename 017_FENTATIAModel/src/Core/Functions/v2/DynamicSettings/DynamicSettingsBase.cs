@@ -1,0 +1,7 @@
+namespace FENTATIA.Model.Core.Functions.v2.DynamicSettings
+{
+    /// <summary>
+    /// Base
+    /// </summary>
+    public class DynamicSettingsBase { }
+}

@@ -1,0 +1,276 @@
+using System;
+using FENTATIA.Common;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Templates;
+
+namespace FENTATIA.Model.Core.Modules.Dupline.Smart
+{
+    /// <summary>
+    /// Modulo BSD_PIR90_U - 
+    /// </summary>
+    class PNBSDPIR90U : SmartDuplineBase
+    {
+        /// <summary>
+        /// Creates a new module with no restored id. Initialisation and revision setup come from
+        /// the SmartDuplineBase constructor.
+        /// </summary>
+        public PNBSDPIR90U() : base("BSD_PIR90_U", ElementFamilies.Module__MotionDetector, NetworkFamilies.SmartDupline)
+        {
+        }
+
+        /// <summary>
+        /// Recreates a module that keeps the id passed in, so references to that id stay valid.
+        /// </summary>
+        public PNBSDPIR90U(int idToRestore) : base("BSD_PIR90_U", ElementFamilies.Module__MotionDetector, idToRestore, NetworkFamilies.SmartDupline)
+        {
+        }
+
+        /// <summary>
+        /// Uses the restoring constructor when the parameter carries a Uid and the plain one
+        /// otherwise. The location is set in both cases, after construction.
+        /// </summary>
+        public static PNBSDPIR90U GetNewInstance(InstanceParameter instParam)
+        {
+            PNBSDPIR90U new_mod = null;
+            if (instParam.Uid != null)
+                new_mod = new PNBSDPIR90U(instParam.Uid.Value);
+            else
+                new_mod = new PNBSDPIR90U();
+            new_mod.CurrentLocation = instParam.Location;
+            return new_mod;
+        }
+
+        protected override void OnInit()
+        {
+            base.OnInit();
+            Revision.TypeFamily = (byte)0x0A;
+            // The subfamily byte is the only revision field that differs from BSB_PIR90_U.
+            Revision.TypeSubFamily = (byte)0x30;
+            // A new module starts at the newest firmware revision, because Current is set equal to
+            // MaxFwRevision.
+            Revision.MaxFwRevision = Revision.Current = (byte)0x4;
+            Revision.MinFwRevision = 0x00;
+            // Revisions in one string form a compatible group. Revisions 0 to 2 and revisions 3 to
+            // 4 are the two groups that SwitchToRevision treats differently.
+            Revision.Compatibility.Add("0,1,2");
+            Revision.Compatibility.Add("3,4");
+            BusLoad = new BusLoad(5.5, 5.5);
+
+            // The accessors below read IN signals by position, so the order of these Add calls is
+            // fixed: presence 0, movement 1, alarm 2, VBus 3.
+            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
+            Signal input1 = (ProvidedSignals[SignalDirections.IN])[0] as Signal;
+            input1.Relationship = "pir_pre";
+            input1.SystemName = "pir_pre";
+
+            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
+            Signal input2 = (ProvidedSignals[SignalDirections.IN])[1] as Signal;
+            input2.Relationship = "pir_mov";
+            input2.SystemName = "pir_mov";
+
+            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            Signal input3 = (ProvidedSignals[SignalDirections.IN])[2] as Signal;
+            input3.Relationship = "pir_al";
+            input3.SystemName = "pir_al";
+
+            Signal input4 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 8, 1) as Signal;
+            OptionAnalogueSignal opt4 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
+            opt4.Min_Value = 0.0;
+            // The raw value is two bytes, covering 0 to 65535. With the 0.01 multiplier a raw 2400
+            // reads as 24.00 V.
+            opt4.Max_Value = 65535.0;
+            opt4.Priority = SchedulerPriority.LOW_PRIORITY;
+            opt4.ReadAddress = 12;
+            // 0xFFFFFFFF is a uint, so this string is "4294967295".
+            opt4.InvalidValue = Convert.ToString(0xFFFFFFFF);
+            opt4.WriteAddress = -1;
+            opt4.Num_bytes = 2;
+            opt4.Multiplier = 0.01;
+            opt4.Unit_Exponent = 1;
+            opt4.MeasureUnit = MeasureUnits.volts;
+            input4.AnalogInfo = opt4;
+            // VBus must be the fourth IN signal, at index 3, because SignalInput3VBus reads that
+            // index.
+            ProvidedSignals[SignalDirections.IN].Add(input4);
+            input4.Relationship = "vbus";
+            input4.SystemName = "vbus";
+
+
+            Signal output5 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 4, 1) as Signal;
+            output5.Relationship = "out_1";
+            output5.SystemName = "out_1";
+            ProvidedSignals[SignalDirections.OUT].Add(output5);
+
+            // Diagnostica
+            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1));
+            SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
+            SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
+
+            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
+            SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
+            SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
+
+            Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
+            OptionAnalogueSignal diagnostic3QualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
+            diagnostic3QualityIndexOption.Min_Value = 0.0;
+            diagnostic3QualityIndexOption.Max_Value = 100.0;
+            diagnostic3QualityIndexOption.Priority = SchedulerPriority.LOW_PRIORITY;
+            // On this module the one-byte quality index is read from address 3 and limited to 0 to
+            // 100 percent.
+            diagnostic3QualityIndexOption.ReadAddress = 3;
+            diagnostic3QualityIndexOption.InvalidValue = Convert.ToString(0xFFFFFFFF);
+            diagnostic3QualityIndexOption.WriteAddress = -1;
+            diagnostic3QualityIndexOption.Num_bytes = 1;
+            diagnostic3QualityIndexOption.Multiplier = 1;
+            diagnostic3QualityIndexOption.Unit_Exponent = 1;
+            diagnostic3QualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            diagnostic3QualityIndex.AnalogInfo = diagnostic3QualityIndexOption;
+            // This signal must be the third diagnostic, at index 2, for
+            // SignalDiagnostic3QualityIndex.
+            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(diagnostic3QualityIndex);
+
+            SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
+            SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
+
+            // Elimino la aggiunta all'inizializzazione delle options dall'InitializationEngine per la categoria Insensitive
+            Properties.Clear();
+            // Aggiungo l'option specifica del modulo
+            Properties.Add(OptionFamilies.Module_Red_Led_Pir, FactoryOption.GetOption(OptionFamilies.Module_Red_Led_Pir, null));
+
+
+        }
+
+        /// <summary>
+        /// Runs after base.SwitchToRevision. It relies on OnInit having added the alarm signal and
+        /// the red LED option.
+        /// </summary>
+        public override void SwitchToRevision(ElementRevision rev)
+        {
+            base.SwitchToRevision(rev);
+            switch (rev.Current)
+            {
+                // On revisions 0 to 2 there is no LED intensity choice and no alarm option, and
+                // the alarm input is hidden and disabled.
+                case 0:
+                case 1:
+                case 2:
+                    OptionRedLed.IsLowIntensityEnabled = false;
+                    OptionRedLed.IsHighIntensityEnabled = false;
+                    OptionRedLed.IsAutoIntensityEnabled = false;
+                    // Nascondo segnale
+                    Installation.Installation.GetInstance().HideSignal(SignalInput2Alarm);
+                    SignalInput2Alarm.IsEnabled = false;
+                    OptionRedLed.IsAlarmOptionEnabled = false;
+                    break;
+                // Revisions 3 and 4, and any value not listed, enable low and high intensity and
+                // the alarm input. Auto intensity stays off on every revision.
+                default:
+                    OptionRedLed.IsLowIntensityEnabled = true;
+                    OptionRedLed.IsHighIntensityEnabled = true;
+                    OptionRedLed.IsAutoIntensityEnabled = false;
+                    SignalInput2Alarm.IsEnabled = true;
+                    OptionRedLed.IsAlarmOptionEnabled = true;
+                    break;
+            }
+        }
+
+
+        //---------------------------------------------------------------
+        // SignalInput1Pir - Segnale di ingresso "Pir"
+        //---------------------------------------------------------------
+        public ModuleSignal SignalInput1Pir
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalInput2Alarm - Segnale di ingresso "Alarm"
+        //---------------------------------------------------------------
+        public ModuleSignal SignalInput2Alarm
+        {
+            get
+            {
+                // This is index 2, the alarm signal. The movement signal at index 1 has no
+                // accessor.
+                return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalInput3VBus - Segnale di ingresso "Tensione di linea"
+        //---------------------------------------------------------------
+        public ModuleSignal SignalInput3VBus
+        {
+            get
+            {
+                // This is index 3, the VBus signal.
+                return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalOutput1 - Segnale di uscita "Led"
+        //---------------------------------------------------------------
+        public ModuleSignal SignalOutput1
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalDiagnostic1Presence - Segnale di diagnostica presence
+        //---------------------------------------------------------------
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalDiagnostic2Configuration - Segnale di diagnostica configuration ok
+        //---------------------------------------------------------------
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // SignalDiagnostic3QualityIndex - Segnale di diagnostica quality index
+        //---------------------------------------------------------------
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+            }
+        }
+
+        //---------------------------------------------------------------
+        // OptionRedLed - Opzione per il led rosso del pir
+        //---------------------------------------------------------------
+        public OptionPirRedLedModule OptionRedLed
+        {
+            get
+            {
+                // This is null if the Module_Red_Led_Pir entry is missing or holds a different
+                // type.
+                return Properties[OptionFamilies.Module_Red_Led_Pir] as OptionPirRedLedModule;
+            }
+        }
+
+    }
+
+}

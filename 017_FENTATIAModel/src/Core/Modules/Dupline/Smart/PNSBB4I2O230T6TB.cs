@@ -1,0 +1,343 @@
+using System;
+using System.Globalization;
+using System.Linq;
+
+using FENTATIA.Common;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Remote;
+using FENTATIA.ObjectModel.OptionModels.FireDamper;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.Model.Core.Modules.Dupline.Smart.Common;
+using FENTATIA.Model.Templates;
+
+
+namespace FENTATIA.Model.Core.Modules.Dupline.Smart
+{
+    /// <summary>
+    /// Same layout as the SBB4I2O230B module, with different revision data and an extra seconds
+    /// option on the relays. Accessors read by list position, so the add order in OnInit must be
+    /// kept.
+    /// </summary>
+    class PNSBB4I2O230T6TB : SmartDuplineBase
+    {
+
+        protected OptionIdentifier _optionId;
+
+        /// <summary>
+        /// Creates a module with a new identity. The other constructor restores a saved one.
+        /// </summary>
+        public PNSBB4I2O230T6TB()
+            : base("SBB4I2O230T6TB", ElementFamilies.Module__DecentralUnits, NetworkFamilies.SmartDupline)
+        {
+        }
+
+        public PNSBB4I2O230T6TB(int idToRestore)
+            : base("SBB4I2O230T6TB", ElementFamilies.Module__DecentralUnits, idToRestore, NetworkFamilies.SmartDupline)
+        {
+        }
+
+        /// <summary>
+        /// Reuses the stored Uid when present so a restored module keeps its identity. Location is
+        /// applied in both cases.
+        /// </summary>
+        public static PNSBB4I2O230T6TB GetNewInstance(InstanceParameter instParam)
+        {
+            PNSBB4I2O230T6TB module = null;
+            if (instParam.Uid.HasValue)
+                module = new PNSBB4I2O230T6TB(instParam.Uid.Value);
+            else
+                module = new PNSBB4I2O230T6TB();
+
+            module.CurrentLocation = instParam.Location;
+
+            return module;
+        }
+
+        protected override void OnInit()
+        {
+            // Base initialisation runs first, because the Options region clears what the base
+            // registered.
+            base.OnInit();
+            #region Revision
+
+            Revision.TypeFamily = 53;
+            Revision.TypeSubFamily = 80;
+            // Current, minimum and maximum revision are all 3, so only firmware revision 3 lies in
+            // the allowed range.
+            Revision.Current = Revision.MaxFwRevision = (byte)3;
+            Revision.MinFwRevision = 3;
+            // A single group declares revisions 0 to 3 mutually compatible, even though
+            // MinFwRevision is 3.
+            Revision.Compatibility.Add("0,1,2,3");
+
+            #endregion
+
+            #region Electrical Features
+
+            this.BusLoad = new BusLoad(3.2, 4.5);
+
+            #endregion
+
+            #region Signals
+
+            // Input Signals
+            var inputSignalSetupInfo = new FactorySignal.SignalSetupInfo();
+            // One setup is shared by all four inputs.
+            inputSignalSetupInfo.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_Switch, OptionFamilies.Signal_Normally_DefaultOpen, OptionFamilies.Signal_OptionIntSingleValueOnSpinEdit));
+
+            var in1 = FactorySignal.GetSignal(
+                this,
+                SignalDirections.In,
+                inputSignalSetupInfo,
+                1,
+                1) as Signal;
+            // Relationship and SystemName start equal. Only Relationship is restored on a
+            // work-mode change.
+            in1.Relationship = in1.SystemName = "in_1";
+            //set WorkModeChanged on input
+            in1.WorkModeChanged = OnSignalWorkModeChanged;
+
+            var in2 = FactorySignal.GetSignal(
+                this,
+                SignalDirections.In,
+               inputSignalSetupInfo,
+                2,
+                2) as Signal;
+            in2.Relationship = in2.SystemName = "in_2";
+            //set WorkModeChanged on input
+            in2.WorkModeChanged = OnSignalWorkModeChanged;
+
+            var in3 = FactorySignal.GetSignal(
+                this,
+                SignalDirections.In,
+                inputSignalSetupInfo,
+                3,
+                3) as Signal;
+            in3.Relationship = in3.SystemName = "in_3";
+            //set WorkModeChanged on input
+            in3.WorkModeChanged = OnSignalWorkModeChanged;
+
+            var in4 = FactorySignal.GetSignal(
+                this,
+                SignalDirections.In,
+                inputSignalSetupInfo,
+                4,
+                4) as Signal;
+            in4.Relationship = in4.SystemName = "in_4";
+            //set WorkModeChanged on input
+            in4.WorkModeChanged = OnSignalWorkModeChanged;
+
+            // Add order fixes the indexes 0 to 3 used by SignalInput1 to SignalInput4.
+            ProvidedSignals[SignalDirections.In].Add(in1);
+            ProvidedSignals[SignalDirections.In].Add(in2);
+            ProvidedSignals[SignalDirections.In].Add(in3);
+            ProvidedSignals[SignalDirections.In].Add(in4);
+
+            // Output Signals
+            var rele11 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+                OptionFamilies.Signal_FailStateDefaultOpen,
+                OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds,
+                5,
+                1);
+            // Relabels the fail-state option only if it exists with the expected type.
+            if (rele11.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
+                && rele11.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop)
+                xop.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
+            ProvidedSignals[SignalDirections.Out].Add(rele11);
+
+            var rele12 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+                OptionFamilies.Signal_FailStateDefaultOpen,
+                OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds,
+                6,
+                2);
+            if (rele12.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
+                && rele12.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop2)
+                xop2.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
+            ProvidedSignals[SignalDirections.Out].Add(rele12);
+
+            // Must run after both relays are added. Index 0 is rele11 and index 1 is rele12.
+            SignalOutput1.Relationship = "out_1";
+            SignalOutput2.Relationship = "out_2";
+            SignalOutput1.SystemName = "out_1";
+            SignalOutput2.SystemName = "out_2";
+
+            // Internal Diagnostics
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
+                SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY,
+                7,
+                1,
+                true));
+            // Presence diagnostic must stay at Diagnostic index 0.
+            SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
+            SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
+
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
+                SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY,
+                8,
+                1,
+                true));
+            // Configuration-ok diagnostic must stay at Diagnostic index 1.
+            SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
+            SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
+
+            // QI
+            var qi = FactorySignal.GetDiagnosticSignal(this,
+                 SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY,
+                9,
+                1, true) as Signal;
+
+            // One-byte read-only quality index from address 3, limited to 0 to 100. WriteAddress
+            // -1 disables writes.
+            OptionAnalogueSignal op = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
+            op.Min_Value = 0;
+            op.Max_Value = 100;
+            op.Priority = SchedulerPriority.LOW_PRIORITY;
+            op.ReadAddress = 3;
+            // Invariant culture keeps the invalid-value text independent of locale.
+            op.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
+            op.WriteAddress = -1;
+            op.Num_bytes = 1;
+            op.Multiplier = 1;
+            op.Unit_Exponent = 1;
+            op.MeasureUnit = MeasureUnits.Count;
+
+            qi.AnalogInfo = op;
+
+            // Must be added third, at Diagnostic index 2.
+            ProvidedSignals[SignalDirections.Diagnostic].Add(qi);
+            SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
+            SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
+
+            #endregion
+
+            #region Options
+
+            // Clears the base options so only the fire-damper option set is offered.
+            Properties.Clear();
+
+            // The same identifier is kept in _optionId so ModuleOptions can look the entry up.
+            _optionId = new OptionIdentifier(UId, "Options.FireDamperModule", "ModuleProperty");
+            //remove default from the smartdupline
+            AvailableOptions.Clear();
+            AvailableOptions.Add(OptionsFactory.Instance.GetOption<FireDamperModuleOptions>(_optionId, true));
+
+
+            #endregion
+
+        }
+
+        public FireDamperModuleOptions ModuleOptions
+        {
+            get
+            {
+                // Returns null when the option is absent, and throws if the identifier appears
+                // more than once.
+                return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+            }
+        }
+
+        public ModuleSignal SignalInput1
+        {
+            get
+            {
+                // Index lookup throws until OnInit has added the signal.
+                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignal SignalInput2
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignal SignalInput3
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignal SignalInput4
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.In][3] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignal SignalOutput1
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignal SignalOutput2
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+            }
+        }
+
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+            }
+        }
+
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+            }
+        }
+
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
+        {
+            get
+            {
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+            }
+        }
+
+        /// <summary>
+        /// Restores an input's Relationship when it returns to the switch modality. Any other
+        /// modality or signal is ignored.
+        /// </summary>
+        public void OnSignalWorkModeChanged(Signal changedSignal)
+        {
+            if (changedSignal.CurrentWorkMode == SignalModalities.In_Real_Digital_Switch)
+            {
+                if (changedSignal == SignalInput1)
+                {
+                    changedSignal.Relationship = "in_1";
+                }
+                else if (changedSignal == SignalInput2)
+                {
+                    changedSignal.Relationship = "in_2";
+                }
+                else if (changedSignal == SignalInput3)
+                {
+                    changedSignal.Relationship = "in_3";
+                }
+                else if (changedSignal == SignalInput4)
+                {
+                    changedSignal.Relationship = "in_4";
+                }
+            }
+        }
+    }
+}

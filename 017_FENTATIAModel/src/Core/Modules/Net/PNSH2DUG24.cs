@@ -1,0 +1,54 @@
+using FENTATIA.Common.Used;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core.Groups;
+using FENTATIA.Model.Core.Modules;
+using FENTATIA.Model.Core.Modules.Net;
+using FENTATIA.Model.Core.Signals;
+using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using FENTATIA.ObjectModel.OptionModels.Modules.S4LP;
+using FENTATIA.ObjectModel.OptionModels.Modules.S8CP;
+using FENTATIA.ObjectModel.OptionModels.Modules.SI2AC230V2;
+using FENTATIA.ObjectModel.OptionModels.Modules.SIR;
+using FENTATIA.ObjectModel.OptionModels.Modules.SPIR230VD;
+using FENTATIA.ObjectModel.OptionModels.Signals;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Register;
+using FENTATIA.ObjectModel.OptionModels.Signals.Local.Register;
+
+namespace FENTATIA.Model.Core.Modules.Net
+{
+	/// <summary>
+	/// Wired submaster on the simple bus, unlike the other wired submasters, which sit on the smart
+	/// bus.
+	/// </summary>
+	internal class PNSH2DUG24 : BaseNet
+	{
+		public static PNSH2DUG24 GetInstance(int? restoreId, bool? temp)
+		{
+			return new PNSH2DUG24(restoreId, temp);
+		}
+
+		public PNSH2DUG24(int? restoredUid, bool? temp)
+			: base(restoredUid, temp)
+		{
+		}
+
+		protected override void OnInitModule()
+		{
+			base.PartNumber = "SH2DUG24";
+			base.Family = ElementFamilies.Module__MasterGenerator;
+			base.NetFamily = NetworkFamilies.SimpleDupline;
+			base.Mode = SubMasterModes.Wired;
+		}
+
+		protected override void OnInitProperties()
+		{
+			ModuleHelper.CreateModuleProperties(this, ObjectTypes.ObjEnum.SH2DUG24, "StatusSmartSubmaster", "SinSimple", null, null);
+		}
+
+		protected override void OnInitGroupAndSignals(bool? temp)
+		{
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SH2DUG24Status, null, null, 1, null);
+		}
+	}
+}

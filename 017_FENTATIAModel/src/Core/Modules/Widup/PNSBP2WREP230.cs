@@ -1,0 +1,67 @@
+using FENTATIA.DataAccess.ToolSettings;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core.Modules;
+using FENTATIA.Model.Core.Groups;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Model;
+using FENTATIA.DataAccess.Signal;
+using FENTATIA.DataAccess.Signal.Element;
+using CheckBox = FENTATIA.DataAccess.ModbusDriver.CheckBox;
+using Element = FENTATIA.Model.Core.Elements.Element;
+using PossibleValue = FENTATIA.ObjectModel.ModbusDriverEditor.Common.PossibleValue;
+using TextBox = FENTATIA.DataAccess.ModbusDriver.TextBox;
+using FENTATIA.Model.Common.Modules.Hwp.Enums;
+using FENTATIA.Model.Common.Modules.Widup.Tasomota.Enums;
+using FENTATIA.Model.Gateway;
+using FENTATIA.Model.Common.Modules.Hwp.Thermostats.Enums;
+using FENTATIA.Model.Common.Modules.Hwp.Heaters.Enums;
+using FENTATIA.Model.Common.Modules.Hwp.Ventilation.Enums;
+using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+
+namespace FENTATIA.Model.Core.Modules.Widup
+{
+    /// <summary>
+    /// Repeater module. It has only a status signal, with no inputs, outputs or load group.
+    /// </summary>
+    internal class PNSBP2WREP230 : BaseWidup
+    {
+        /// <summary>
+        /// Factory that returns a new instance on each call. Nothing is cached or shared.
+        /// </summary>
+        public static PNSBP2WREP230 GetInstance(int? id, bool? temp)
+        {
+            return new PNSBP2WREP230(id, temp);
+        }
+
+        public PNSBP2WREP230(int? id, bool? temp)
+            : base(id, temp)
+        {
+        }
+
+        /// <summary>
+        /// Sets identity only. Family and NetFamily match every other WiDupline module, so the part
+        /// number is what tells them apart.
+        /// </summary>
+        protected override void OnInitModule()
+        {
+            PartNumber = "SBP2WREP230";
+            Family = ElementFamilies.Module__Wireless;
+            NetFamily = NetworkFamilies.WiDupline;
+
+        }
+
+        protected override void OnInitProperties()
+        {
+            // The two strings name the status property set and the device-type property set. Both
+            // trailing nulls are passed the same way in every module here.
+            ModuleHelper.CreateModuleProperties(this, ObjectTypes.ObjEnum.SBP2WREP230, "StatusWidupDevice", "WidupRepeater", null, null);
+        }
+
+        protected override void OnInitGroupAndSignals(bool? temp)
+        {
+            // The status signal is always created first and is attached to no group.
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBP2WREP230Status, null, null);
+        }
+
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using FENTATIA.Extensions;
+using FENTATIA.Localization.Keys.Ctrl;
+using FENTATIA.Localization.Keys.Logger;
+using FENTATIA.Remote.Tasks.MessageBodies.Tokens;
+using FENTATIA.Remote.Tasks.TestModem;
+
+namespace FENTATIA.Model.CtrlManager.CtrlData
+{
+
+	/// <summary>
+	/// Progress of a modem test run by the controller.
+	/// </summary>
+	public class CtrlDataGroupTestModem : CtrlDataGroup
+	{
+		public CtrlDataGroupTestModem()
+		{
+		}
+		public CtrlDataEnum State { get; set; }
+		public DateTime TimeStampRunning { get; set; }
+		public DateTime TimeStampEnd { get; set; }
+		public int Progress { get; set; }
+		public int Total { get; set; }
+		public int Error { get; set; }
+		public string Message { get; set; }
+
+		/// <summary>
+		/// Resets to Idle with both timestamps set to now.
+		/// </summary>
+		public void Clear()
+		{
+			State = CtrlDataEnum.Idlle;
+			TimeStampRunning = DateTime.Now;
+			TimeStampEnd = DateTime.Now;
+			Progress = 0;
+			Total = 0;
+			Error = 0;
+			Message = "";
+		}
+
+		/// <summary>
+		/// Each progress token restarts the timeout window used by IsNotRunning.
+		/// </summary>
+		public void UpdateProgress(ProgressToken body)
+		{
+			if (body == null) { return; }
+			DataReceived = true;
+			TimeStampRunning = DateTime.Now;
+			State = CtrlDataEnum.Running;
+			Progress = body.Progress;
+			Total = body.Total;
+			Error = body.Error;
+			Message = body.Message;
+			Logger.AddInfo($"TestModem.ProgressToken Message={Progress} Total={Total} Error={Error} Message={Message} ", "Ctrl");
+		}
+
+		/// <summary>
+		/// A nonzero error code replaces the last progress message with "Error" and is logged;
+		/// State still becomes Endeed.
+		/// </summary>
+		public void UpdateEnd(EndToken body)
+		{
+			if (body == null) { return; }
+			DataReceived = true;
+			TimeStampEnd = DateTime.Now;
+			State = CtrlDataEnum.Endeed;
+			Logger.AddInfo("TestModem.EndToken message received Result=" + ((TaskOutputToken)body).ErrorInfo, "Ctrl");
+			if (body.ErrorCode != 0)
+			{
+				Message = "Error";
+				Logger.AddError(string.Format(Errors.lgrErrTestModemErr, body.ErrorCode.ToString(), ((TaskOutputToken)body).ErrorInfo), "Ctrl");
+			}
+		}
+		/// <summary>
+		/// As for the mail test, but allows 60 s without progress, since the modem test is given
+		/// longer.
+		/// </summary>
+		public bool IsNotRunning()
+		{
+			if (State == CtrlDataEnum.Idlle)
+			{
+				return true;
+			}
+			if (State == CtrlDataEnum.Endeed)
+			{
+				return true;
+			}
+
+			if (DateTime.Now - TimeStampRunning > TimeSpan.FromSeconds(60))
+			{
+				State = CtrlDataEnum.EndeedTimeout;
+				return true;
+			}
+
+			return false;
+		}
+	}
+}

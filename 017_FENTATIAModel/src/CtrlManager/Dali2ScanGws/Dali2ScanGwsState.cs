@@ -1,0 +1,11 @@
+namespace FENTATIA.Model.CtrlManager.Dali2ScanGws
+{
+    public enum Dali2ScanGwsState
+    {
+       Idle,
+       Discovering,
+       Discovered,
+       DiscoveredError,
+       DiscoveredTimeout
+    }
+}

@@ -1,0 +1,30 @@
+using Newtonsoft.Json;
+
+namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
+{   
+    /// <summary>
+    /// Asks the gateway to reset the control data of the device at table index ri to its defaults.
+    /// </summary>
+    class DaliT8CmdDeviceReset : DaliT8CmdBase
+    {
+        public DaliT8CmdDeviceReset(int sinMod, int sinSub, int index)
+        {
+            Command = DaliT8CmdTags.DeviceReset;
+            SinMod = sinMod;
+            SinSub = sinSub;
+            Index = index;
+        }
+        [JsonProperty("ri")]
+        public int Index { get; set; }
+
+        public override string GetSerializedObject()
+        {
+            return JsonConvert.SerializeObject(this);
+        }
+
+        public override void UpdateFromSerializedObject(string jSonText)
+        {
+            JsonConvert.DeserializeObject<DaliT8CmdDeviceReset>(jSonText);
+        }
+    }
+}

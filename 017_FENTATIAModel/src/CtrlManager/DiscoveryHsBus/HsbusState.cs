@@ -1,0 +1,11 @@
+namespace FENTATIA.Model.CtrlManager.DiscoveryHsBus
+{
+    public enum HsbusState
+    {
+        Idle,
+        Discovering,
+        Discovered,
+        DiscoveredError,
+        DiscoveredTimeout
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using FENTATIA.Events;
+
+namespace FENTATIA.Model.CtrlManager.Events
+{
+    /// <summary>
+    /// Carries the tool protection state and the outcome of a password check.
+    /// </summary>
+    public class ProtectionEvent : BaseEventModel
+    {
+        /// <summary>
+        /// The name is the string of InstallationCommunicationChangedEvent, so subscribers matching
+        /// by name receive both kinds.
+        /// </summary>
+        public const string Name = "UWP.Model.CntrlManager.Events.InstallationCommunicationChangedEvent";
+        public ProtectionEvent(
+            bool wrongPassword,
+            bool protectedWithPassword,
+            int protectionFlags,
+            int action) : base(Name)
+        {
+            WrongPassword = wrongPassword;
+            ProtectedWithPassword = protectedWithPassword;
+            ProtectionFlags = protectionFlags;
+            Action = action;
+        }
+
+
+        public bool WrongPassword { get; set; }
+        public bool ProtectedWithPassword { get; set; }
+        /// <summary>
+        /// Raw flags and action codes, stored without any check.
+        /// </summary>
+        public int ProtectionFlags { get; set; }
+        public int Action { get; set; }
+    }
+}

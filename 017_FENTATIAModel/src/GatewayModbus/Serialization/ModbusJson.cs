@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using FENTATIA.ObjectModel.GatewayModbus;
+using FENTATIA.ObjectModel.Settings.Data;
+
+namespace FENTATIA.Model.GatewayModbus.Serialization
+{
+    //////////////////////
+    //               ////
+    //  ModbusJson   ////
+    //               ////
+    //////////////////////     
+    public class ModbusJson
+    {
+        /// <summary>
+        /// Items starts empty, so an export with no items writes an empty list instead of null.
+        /// </summary>
+        public ModbusJson()
+        {
+            Items = new List<ModbusXmlObjectJson>();
+        }
+        // settings
+        public DataModbus Settings { get; set; }
+        // items
+        public IList<ModbusXmlObjectJson> Items { get; set; }
+    }
+}

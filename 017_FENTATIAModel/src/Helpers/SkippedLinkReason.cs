@@ -1,0 +1,11 @@
+namespace FENTATIA.Model.Helpers
+{
+    /// <summary>
+    /// Reason a link was left out when copying.
+    /// </summary>
+    public enum SkippedLinkReason
+    {
+        OutputNotCopied,
+        ExclusiveTargetNotCopied
+    }
+}

@@ -1,0 +1,10 @@
+namespace FENTATIA.Model.Interfaces {
+    /// <summary>
+    /// Selects which buttons a dialog offers. The IDialog show methods default to Yes.
+    /// </summary>
+    public enum DialogChoices {
+        Yes,
+        YesNo,
+        YesNoCancel
+    }
+}

@@ -1,0 +1,5 @@
+namespace FENTATIA.Model.Interfaces {
+    public interface IInvolveable {
+        bool IsInvolved { get; set; }
+    }
+}

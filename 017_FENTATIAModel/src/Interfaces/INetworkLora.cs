@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+
+namespace FENTATIA.Model.Interfaces {
+    /// <summary>
+    /// The GetSubMasters overload that takes a RegionEnum narrows the list to that region.
+    /// </summary>
+    public interface INetworkLora : INetwork {
+        IList<IModuleSubMasterLoRa> GetSubMasters();
+        IList<IModuleSubMasterLoRa> GetSubMasters(RegionEnum region);
+        bool AddSubMaster(IModuleSubMasterLoRa moduleToAdd);
+        bool RemoveSubMaster(IModuleSubMasterLoRa moduleToRemove);
+    }
+}

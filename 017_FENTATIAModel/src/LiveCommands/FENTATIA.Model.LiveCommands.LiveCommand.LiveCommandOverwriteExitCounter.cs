@@ -1,0 +1,16 @@
+using FENTATIA.Model.Common;
+
+namespace FENTATIA.Model.LiveCommands
+{
+    /// <summary>
+    /// Parameterless parking command; it uses the base request with no arguments, and the value
+    /// starts at 0.
+    /// </summary>
+    public class LiveCommandOverwriteExitCounter : LiveCommand
+    {
+        public LiveCommandOverwriteExitCounter(FENTATIA.Model.Interfaces.IFunction ownerFunction, FENTATIA.Model.LiveCommands.Commands cmd, ParameterEditorTypes editorType, bool isDefault) : base(ownerFunction, cmd, editorType, isDefault)
+        {
+            this.Value = 0;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using FENTATIA.IO;
+
+namespace FENTATIA.Model.LiveCommands
+{
+    /// <summary>
+    /// Water command; it uses the base request with no arguments.
+    /// </summary>
+    public class LiveCommandWater : LiveCommand
+    {
+        public LiveCommandWater(FENTATIA.Model.Interfaces.IFunction ownerFunction, FENTATIA.Model.LiveCommands.Commands cmd, FENTATIA.Model.Common.ParameterEditorTypes editorType, bool isDefault) : base(ownerFunction, cmd, editorType, isDefault)
+        {
+
+        }
+        protected override FENTATIA.IO.IBaseCommand OnGetDuplineCommand()
+        {
+            return base.OnGetDuplineCommand();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using FENTATIA.Model.Devices.Physical.TH01;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
+using FENTATIA.Model.Management.Bacnet.Providers.Maps;
+using FENTATIA.Model.Management.Common.Bacnet;
+using FENTATIA.Model.PredefinedFunctions;
+using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
+{
+    /// <summary>
+    /// Exposes a playback function as a state object at index 0 and a command object at index 1.
+    /// </summary>
+    class MapFnPlayBack : GenericsFunctionMap<FnPlayback001>
+    {
+        public MapFnPlayBack(FnPlayback001 function) : base(function)
+        {
+        }
+        public override void SetupMap()
+        {
+            base.SetupMap();
+            SetupMapRev();
+        }
+
+        private void SetupMapRev()
+        {
+
+            // The running state is 2, as in the other maps, but not running is listed here as 0
+            // instead of 1.
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString: "0: Not running, 2: Running"));
+
+
+            // The default is 2, so the state text lists 2 both as Stop and as the
+            // no-pending-command value.
+            AddObject(GetObject(1, PredefinedFunction.RawFunction, PartialObjectName.Cmd, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_OUTPUT, 2, "1: Start, 2:Stop, 2:default - no pending command"));
+      
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using FENTATIA.Model.Core.Modules.Dupline.Simple;
+using FENTATIA.Model.Management.Common.Bacnet;
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
+{
+	/// <summary>
+	/// Publishes four input signals and four output signals, each group numbered 0 to 3.
+	/// </summary>
+	internal class MapPNBDBIOCP8A : GenericsModuleMap<PNBDBIOCP8A>
+	{
+		public MapPNBDBIOCP8A( PNBDBIOCP8A module )
+			: base ( module )
+		{
+		}
+
+		public override void SetupMap()
+		{
+			// The base setup runs before the objects below are added.
+			base.SetupMap();
+			SetupMapRev();
+		}
+
+		private void SetupMapRev()
+		{
+			// The binary input and binary output numbers each start at 0, because the object type
+			// keeps the two groups apart.
+			AddObject( GetObject( 0, Module.SignalInput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 1, Module.SignalInput2, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 2, Module.SignalInput3, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 3, Module.SignalInput4, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 0, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 1, Module.SignalOutput2, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 2, Module.SignalOutput3, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 3, Module.SignalOutput4, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+		}
+	}
+}

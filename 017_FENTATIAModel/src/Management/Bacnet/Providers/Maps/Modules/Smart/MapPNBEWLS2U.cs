@@ -1,0 +1,72 @@
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Modules;
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Common.Bacnet;
+using BACNET_APPLICATION_TAG = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_APPLICATION_TAG;
+using BACNET_BINARY_PV = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_BINARY_PV;
+using BACNET_DEVICE_STATUS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_DEVICE_STATUS;
+using BACNET_DISCOVER_UNSUPPORTED_OBJECTS_HANDLER = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_DISCOVER_UNSUPPORTED_OBJECTS_HANDLER;
+using BACNET_ENABLE_DISABLE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ENABLE_DISABLE;
+using BACNET_ERROR_CLASS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ERROR_CLASS;
+using BACNET_ERROR_CODE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ERROR_CODE;
+using BACNET_MAINTENANCE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_MAINTENANCE;
+using BACNET_OBJECT_PROPERTY_REFERENCE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_PROPERTY_REFERENCE;
+using BACNET_OBJECT_STATUS_FLAGS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_STATUS_FLAGS;
+using BACNET_OBJECT_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_TYPE;
+using BACNET_POLARITY = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_POLARITY;
+using BACNET_PROPERTY_ID = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_PROPERTY_ID;
+using BACNET_RESET_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_RESET_TYPE;
+using BACNET_SEGMENTATION = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_SEGMENTATION;
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
+{
+    /// <summary>
+    /// Remapping PNBEWLS2U map
+    /// </summary>
+    /// <seealso cref="GenericsModuleMap{T}" />
+    internal class MapPNBEWLS2U : GenericsModuleMap<PNBEWLS2U>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MapPNBEWLS2U"/> class.
+        /// </summary>
+        /// <param name="module">The module.</param>
+        public MapPNBEWLS2U(PNBEWLS2U module) : base(module)
+        {
+            
+        }
+
+        /// <summary>
+        /// Setups the map.
+        /// </summary>
+        public override void SetupMap()
+        {
+            // The base map is built first so that the module-specific objects below are added on
+            // top of it.
+            base.SetupMap();
+            // The object numbers assigned below are what the building management system binds to,
+            // so they must not be reordered.
+            SetupMapRev();
+        }
+
+        /// <summary>
+        /// Setups the map revision.
+        /// </summary>
+        private void SetupMapRev()
+        {
+            // With two inputs and two outputs, the numbers run 0 to 3 for channels. The
+            // diagnostics start at 4.
+            AddObject(GetObject(0, Module.SignalInput1, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(1, Module.SignalInput2, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(2, Module.SignalOutput1, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(3, Module.SignalOutput2, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            // The diagnostics keep the same relative order as in the other maps: presence,
+            // configuration, then quality index.
+            AddObject(GetObject(4, Module.SignalDiagnostic1Presence, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(5, Module.SignalDiagnostic2Configuration, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            // The quality index is a value, so it is mapped as an analog input, unlike the binary
+            // diagnostics above it.
+            AddObject(GetObject(6, Module.SignalDiagnostic3QualityIndex, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+        }
+    }
+}

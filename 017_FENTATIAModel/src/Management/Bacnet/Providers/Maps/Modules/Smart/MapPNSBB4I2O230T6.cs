@@ -1,0 +1,49 @@
+#region Using directives
+
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Common.Bacnet;
+using FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+
+#endregion
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
+{
+    /// <summary>
+    /// Maps a four-input, two-output module with numbering that matches the other variants of the
+    /// same module.
+    /// </summary>
+    internal class MapPNSBB4I2O230T6 : GenericsModuleMap<PNSBB4I2O230T6>
+    {
+        public MapPNSBB4I2O230T6(PNSBB4I2O230T6 module) : base(module)
+        {
+        }
+
+        #region Inherited methods
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+            SetupMapRev();
+        }
+
+        #endregion
+
+        #region Map methods
+
+        private void SetupMapRev()
+        {
+            AddObject(GetObject(0, Module.SignalInput1, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(1, Module.SignalInput2, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(2, Module.SignalInput3, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(3, Module.SignalInput4, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            // Outputs take 4 and 5 after the four inputs, and the diagnostics follow at 6 to 8.
+            AddObject(GetObject(4, Module.SignalOutput1, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(5, Module.SignalOutput2, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(6, Module.SignalDiagnostic1Presence, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(7, Module.SignalDiagnostic2Configuration, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(8, Module.SignalDiagnostic3QualityIndex, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Management.Bacnet.Tokens.Request;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
+using FENTATIA.Model.Management.Bacnet.Providers;
+
+namespace FENTATIA.Model.Management.Bacnet.Tokens.Response
+{
+    /// <summary>
+    /// Result of compiling: duplicate identifiers, bad instance numbers and whether the object
+    /// limit was hit.
+    /// </summary>
+    public class CompileResponse : TokenResponse
+    {
+        /// <summary>
+        /// Keyed by packed identifier. Each list holds the objects that share that identifier.
+        /// </summary>
+        public Dictionary<uint, List<BacnetObject>> DuplicateObjects { get; internal set; }
+        
+        public List<BacnetObject> InvalidInstanceNumberObjects { get; internal set; }
+
+        public bool MaxObjectNumberReached { get; internal set; }
+
+        public CompileResponse(
+            TokenRequest request,
+            Dictionary<uint, List<BacnetObject>> duplicateObjects,
+            List<BacnetObject> invalidInstanceNumberObjects,
+            bool maxObjectNumberReached
+        ) :
+            base(request)
+        {
+            DuplicateObjects = duplicateObjects;
+            InvalidInstanceNumberObjects = invalidInstanceNumberObjects;
+            MaxObjectNumberReached = maxObjectNumberReached;
+        }
+    }
+}

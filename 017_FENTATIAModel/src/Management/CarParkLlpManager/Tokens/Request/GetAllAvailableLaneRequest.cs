@@ -1,0 +1,8 @@
+using UWP.Dispatching.Pipeline;
+
+namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request
+{
+    public class GetAllAvailableLaneRequest : TokenRequest
+    {
+    }
+}

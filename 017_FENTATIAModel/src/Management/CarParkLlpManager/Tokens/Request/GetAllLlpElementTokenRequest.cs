@@ -1,0 +1,11 @@
+using UWP.Dispatching.Pipeline;
+
+namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request
+{
+    /// <summary>
+    /// Carries no data.
+    /// </summary>
+    public class GetAllLlpElementTokenRequest : TokenRequest
+    {
+    }
+}

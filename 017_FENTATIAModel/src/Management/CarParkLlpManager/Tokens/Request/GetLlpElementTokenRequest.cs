@@ -1,0 +1,25 @@
+using UWP.Dispatching.Pipeline;
+
+namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request
+{
+    public class GetLlpElementTokenRequest : TokenRequest
+    {
+        #region Public Properties
+
+        /// <summary>
+        /// Setter is internal; the ID is set once by the constructor.
+        /// </summary>
+        public int ObjectId { get; internal set; }
+
+        #endregion Public Properties
+
+        #region Public Constructors
+
+        public GetLlpElementTokenRequest(int objectId)
+        {
+            ObjectId = objectId;
+        }
+
+        #endregion Public Constructors
+    }
+}

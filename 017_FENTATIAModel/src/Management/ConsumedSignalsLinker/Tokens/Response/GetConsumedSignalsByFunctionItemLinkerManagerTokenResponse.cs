@@ -1,0 +1,34 @@
+namespace FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response
+{
+    using System.Collections.Generic;
+
+    using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
+    using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request;
+
+    /// <summary>
+    /// Response to a GetConsumedSignalsByFunctionItemLinkerManagerTokenRequest
+    /// </summary>
+    public class GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse : TokenResponse
+    {
+        /// <summary>
+        /// Gets the requested list
+        /// </summary>
+        public List<ConsumedSignalObject> ResponseList { get; internal set; }
+
+        /// <summary>
+        /// Instantiates a new class of type <see cref="GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse"/>
+        /// </summary>
+        /// <param name="request">
+        /// The request
+        /// </param>
+        /// <param name="responseList">
+        /// The consumedSignalObject
+        /// </param>
+        public GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse(GetConsumedSignalsByFunctionItemLinkerManagerTokenRequest request, List<ConsumedSignalObject> responseList)
+            : base(request)
+        {
+            // The list is stored as a reference, and its setter stays internal to this assembly.
+            this.ResponseList = responseList;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace FENTATIA.Model.Management.CpyDataManager
+{
+    public partial class CpyDataManager
+    {
+    }
+}

@@ -1,0 +1,3 @@
+namespace FENTATIA.Model.Management.CpyDataManager
+{
+}

@@ -1,0 +1,11 @@
+namespace FENTATIA.Model.Management.CpyDataManager.Tokens.Request
+{
+    using global::FENTATIA.ObjectModel.Management.CpyDataManager;
+
+    public class ResetListsTokenRequest : TokenRequest
+    {
+        public ResetListsTokenRequest()
+        {
+        }
+    }
+}

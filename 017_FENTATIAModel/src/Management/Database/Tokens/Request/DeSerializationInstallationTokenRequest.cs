@@ -1,0 +1,19 @@
+using System.Text;
+using FENTATIA.Model.Management.Tokens;
+
+namespace FENTATIA.Model.Management.Database.Tokens.Request
+{
+    /// <summary>
+    /// A token request to de-serialize the installation database
+    /// </summary>
+    public class DeSerializationInstallationTokenRequest : DeSerializationTokenRequest
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="theDoc">Document to DeSerialize</param>
+        public DeSerializationInstallationTokenRequest(StringBuilder theDoc) : base(theDoc)
+        {
+        }
+    }
+}

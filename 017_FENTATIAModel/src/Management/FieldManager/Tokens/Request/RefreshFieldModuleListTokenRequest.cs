@@ -1,0 +1,15 @@
+using FENTATIA.DataAccess.Manager.FieldManager.Helper;
+ 
+
+namespace FENTATIA.Model.Management.FieldManager.Tokens.Request
+{
+    internal class RefreshFieldModuleListTokenRequest : TokenRequest
+    {
+        /// <summary>
+        /// Carries no data and is internal, so only this assembly issues refreshes.
+        /// </summary>
+        public RefreshFieldModuleListTokenRequest()
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Request
+{
+    /// <summary>
+    /// Built either from a part number or from driver, configuration and version. The fields of the
+    /// other form stay null.
+    /// </summary>
+    public class IsInstrumentRequest : TokenRequest
+    {
+        public string PartNumber { get; set; }
+        public int? IdConfiguration { get; set; }
+        public string IdDriver { get; set; }
+        public string DriverVersion { get; set; }
+
+        public IsInstrumentRequest(string partNumber)
+        {
+            PartNumber = partNumber;
+        }
+        public IsInstrumentRequest(string idDriver, int? idConfiguration, string driverVersion)
+        {
+            IdDriver = idDriver;
+            IdConfiguration = idConfiguration;
+            DriverVersion = driverVersion;
+        }
+    }
+}

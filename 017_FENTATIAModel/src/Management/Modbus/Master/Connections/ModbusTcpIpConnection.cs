@@ -1,0 +1,137 @@
+using FENTATIA.Extensions;
+using FENTATIA.Model.Management.Common.ModBus;
+
+namespace FENTATIA.Model.Management.Modbus.Master.Connections
+{
+    /// <summary>
+    /// Settings of one outgoing Modbus TCP/IP connection. Name and IpAddress have no initial value,
+    /// unlike the remap strings.
+    /// </summary>
+    public class ModbusTcpIpConnection : FENTATIA.Model.Interfaces.IResettable
+    {
+        public int ConnectionUId { get; set; }
+
+        public int InstallationUId { get; set; }
+
+        public string Name { get; set; }
+
+        public string IpAddress { get; set; }
+
+        public int IpPort { get; set; }
+
+        public WordOrder ResponseWordOrder { get; set; }
+
+        public int ResponseTimeout { get; set; }
+
+        public int RequestInterval { get; set; }
+
+        private string _writeOneWordRemap = "";
+        public string WriteOneWordRemap
+        {
+            get
+            {
+                return _writeOneWordRemap;
+            }
+            set
+            {
+                _writeOneWordRemap = value;
+            }
+        }
+
+        private string _writeTwoWordRemap = "";
+        public string WriteTwoWordRemap
+        {
+            get
+            {
+                return _writeTwoWordRemap;
+            }
+            set
+            {
+                _writeTwoWordRemap = value;
+            }
+        }
+
+        private string _writeFourWordRemap = "";
+        public string WriteFourWordRemap
+        {
+            get
+            {
+                return _writeFourWordRemap;
+            }
+            set
+            {
+                _writeFourWordRemap = value;
+            }
+        }
+
+        private string _readOneWordRemap = "";
+        public string ReadOneWordRemap
+        {
+            get
+            {
+                return _readOneWordRemap;
+            }
+            set
+            {
+                _readOneWordRemap = value;
+            }
+        }
+
+        private string _readTwoWordRemap = "";
+        public string ReadTwoWordRemap
+        {
+            get
+            {
+                return _readTwoWordRemap;
+            }
+            set
+            {
+                _readTwoWordRemap = value;
+            }
+        }
+
+        private string _readFourWordRemap = "";
+        public string ReadFourWordRemap
+        {
+            get
+            {
+                return _readFourWordRemap;
+            }
+            set
+            {
+                _readFourWordRemap = value;
+            }
+        }
+
+        /// <summary>
+        /// Only ConnectionUId is assigned; other fields keep their defaults.
+        /// </summary>
+        public ModbusTcpIpConnection(int connectionUId)
+        {
+            ConnectionUId = connectionUId;
+        }
+        public ModbusTcpIpConnection()
+        {
+
+        }
+
+        public void Reset()
+        {
+            // -1 marks the uid, port, timeout and interval as unset. InstallationUId and
+            // ResponseWordOrder keep their values.
+            ConnectionUId = -1;
+            ConnectionUId = -1;
+            Name = string.Empty;
+            IpAddress = string.Empty;
+            IpPort = -1;
+            ResponseTimeout = -1;
+            RequestInterval = -1;
+            _writeOneWordRemap = string.Empty;
+            _writeTwoWordRemap = string.Empty;
+            _writeFourWordRemap = string.Empty;
+            _readOneWordRemap = string.Empty;
+            _readTwoWordRemap = string.Empty;
+            _readFourWordRemap = string.Empty;
+        }
+    }
+}

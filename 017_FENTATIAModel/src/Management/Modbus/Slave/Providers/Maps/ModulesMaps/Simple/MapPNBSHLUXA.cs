@@ -1,0 +1,49 @@
+using FENTATIA.Model.Core.Modules.Dupline.Digital;
+using FENTATIA.Model.Core.Modules.Dupline.Simple;
+using FENTATIA.Model.Core.Utils.Simple;
+using FENTATIA.Model.Management.Common.ModBus;
+using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
+
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
+{
+    /// <summary>
+    /// Exposes the single lux reading of a PNBSHLUXA module; the layout matches MapPNBSHLUXB.
+    /// </summary>
+    internal class MapPNBSHLUXA : GenericsModuleMap<PNBSHLUXA>
+    {
+
+        /// <summary>
+        /// Packed is the default layout when the caller does not choose one.
+        /// </summary>
+        public MapPNBSHLUXA(PNBSHLUXA module, ModuleRegisterAddressingMode mode = ModuleRegisterAddressingMode.Packed) : base(module, mode)
+        {
+            // The map reserves 4 words for this module, while the lux value registered below uses
+            // two of them.
+            MapTemplateWordLenght = 4;
+        }
+        
+        public override void SetupMap()
+        {
+            // The base setup runs first, so the module-specific item below is added on top of
+            // whatever the base map registers.
+            base.SetupMap();
+            SetupMapRev();
+        }
+        
+        private void SetupMapRev()
+        {
+            //***** Basic Input Block *****/
+
+            if (ModuleAddressMode == ModuleRegisterAddressingMode.Packed)
+            {
+                // The length of 2 spreads the lux value over two registers starting at Input0.
+                AddInputRegisterItem(GetItem(MemoryMapPackedPositions.Input0, Module.SignalInput1Lux,ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+            }
+            else
+            {
+                AddInputRegisterItem(GetItem(MemoryMapBytePositions.Input0, Module.SignalInput1Lux,ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+
+            }
+        }
+    }
+}

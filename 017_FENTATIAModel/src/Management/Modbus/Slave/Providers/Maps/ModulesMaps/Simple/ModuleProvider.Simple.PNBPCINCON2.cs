@@ -1,0 +1,63 @@
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
+{
+    using Common.ModBus;
+    using Core.Modules.Dupline.Simple;
+    using Management.Modbus.Slave.MemoryMaps;
+
+    /// <summary>
+    /// Represents a map for a PNBPCINCON2 module.
+    /// </summary>
+    internal class MapPNBPCINCON2 : GenericsModuleMap<PNBPCINCON2>
+    {
+        /// <summary>
+        /// Prepares the class and needed properties.
+        /// </summary>
+        /// <param name="module">The module reference.</param>
+        /// <param name="mode">The addressing mode.</param>
+        public MapPNBPCINCON2(PNBPCINCON2 module, ModuleRegisterAddressingMode mode = ModuleRegisterAddressingMode.Packed)
+            : base(module, mode)
+        {
+            // Six words are reserved; the sequential layout uses offsets 0 to 3, four registers in
+            // total.
+            MapTemplateWordLenght = 6;
+        }
+
+        /// <summary>
+        /// Setups the module memory map.
+        /// </summary>
+        public override void SetupMap()
+        {
+            // The base setup runs first so the block it prepares exists before the registers below
+            // are added to it.
+            base.SetupMap();
+            SetupMapRev();
+        }
+
+        /// <summary>
+        /// Setups the module memory map.
+        /// </summary>
+        private void SetupMapRev()
+        {
+            // Packed mode gives inputs and outputs offsets 0 and 1 each, counting separately per
+            // register type.
+            if (ModuleAddressMode == ModuleRegisterAddressingMode.Packed)
+            {
+                AddInputRegisterItem(GetItem(0, Module.SignalInput1, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1)); //input
+                AddInputRegisterItem(GetItem(1, Module.SignalInput2, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+
+                AddHoldingRegisterItem(GetItem(0, Module.SignalOutput1, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1)); //holding
+                AddHoldingRegisterItem(GetItem(1, Module.SignalOutput2, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+            }
+            else
+            {
+                // Without packing one offset sequence is shared: inputs at 0 and 1, outputs
+                // continuing at 2 and 3.
+                AddInputRegisterItem(GetItem(0, Module.SignalInput1, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(1, Module.SignalInput2, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+
+                AddHoldingRegisterItem(GetItem(2, Module.SignalOutput1, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+                AddHoldingRegisterItem(GetItem(3, Module.SignalOutput2, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+            }
+        }
+    }
+}

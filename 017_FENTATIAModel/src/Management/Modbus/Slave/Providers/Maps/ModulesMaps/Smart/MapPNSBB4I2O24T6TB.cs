@@ -1,0 +1,81 @@
+using FENTATIA.Model.Core.Modules.Dupline.Addressable;
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Common.ModBus;
+using FENTATIA.Model.Management.Extensions;
+using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
+using FENTATIA.Model.Management.Modbus.Slave.Providers.Context;
+using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.Base;
+
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
+{
+    /// <summary>
+    /// Response Map to module
+    /// </summary>
+    internal class MapPNSBB4I2O24T6TB : GenericsModuleMap<PNSBB4I2O24T6TB>
+    {
+        /// <summary>
+        /// Constructor Map module pns bb4 i2 o24 t6 tb
+        /// </summary>
+        /// <param name="module"></param>
+        /// <param name="mode"></param>
+        public MapPNSBB4I2O24T6TB(PNSBB4I2O24T6TB module, ModuleRegisterAddressingMode mode = ModuleRegisterAddressingMode.Packed) : base(module, mode)
+        {
+            // Each module reserves 12 words in the register template, which covers the 9 offsets
+            // (0 to 8) used in the unpacked layout below.
+            MapTemplateWordLenght = 12;
+        }
+
+        /// <summary>
+        /// Setup map cof module
+        /// </summary>
+        public override void SetupMap()
+        {
+            // The base setup runs first, so these module-specific items are added after whatever
+            // the base map registers.
+            base.SetupMap();
+            SetupMapRev();
+        }
+
+        /// <summary>
+        /// Offsets passed to GetItem are relative to this module's slot. The two layouts differ
+        /// only in where the diagnostics and outputs fall.
+        /// </summary>
+        private void SetupMapRev()
+        {
+            // Packed keeps input and holding offsets separate, each starting at 0. Unpacked uses a
+            // single offset run across both register kinds.
+            if (ModuleAddressMode == ModuleRegisterAddressingMode.Packed)
+            {
+                AddInputRegisterItem(GetItem(0, Module.SignalInput1, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(1, Module.SignalInput2, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(2, Module.SignalInput3, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(3, Module.SignalInput4, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+
+                AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(6, Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+
+                // In packed mode the outputs restart at holding offset 0, since holding registers
+                // are numbered apart from input registers.
+                AddHoldingRegisterItem(GetItem(0, Module.SignalOutput1, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister));
+                AddHoldingRegisterItem(GetItem(1, Module.SignalOutput2, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister));
+            }
+            else
+            {
+                AddInputRegisterItem(GetItem(0, Module.SignalInput1, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(1, Module.SignalInput2, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(2, Module.SignalInput3, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(3, Module.SignalInput4, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+
+                // In unpacked mode the outputs take offsets 4 and 5, right after the four inputs,
+                // which pushes the diagnostics to 6 to 8.
+                AddHoldingRegisterItem(GetItem(4, Module.SignalOutput1, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister));
+                AddHoldingRegisterItem(GetItem(5, Module.SignalOutput2, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister));
+
+                AddInputRegisterItem(GetItem(6, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(7, Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+                AddInputRegisterItem(GetItem(8, Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using FENTATIA.Common.Signal;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.Model.Core.Links;
+using FENTATIA.Model.Core.Properties;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Groups;
+using FENTATIA.ObjectModel.OptionModels.Links;
+
+namespace FENTATIA.Model.Project.Serialization.Functions
+{
+  /// <summary>
+  ///   Clase <see cref="FjAstronomicalClock"/> con la implementación de la función Astronomical Clock.
+  /// </summary>
+  public class FjAstronomicalClock : BaseJson
+  {
+    /// <summary>
+    /// A function that is not a predefined astronomical clock keeps only the base data, with no
+    /// properties or links.
+    /// </summary>
+    public FjAstronomicalClock(IFunction iFun) : base(iFun)
+    {
+      if(FunHelper.GetAsPredefinedFunction(iFun) is not FnAstronomicalClock fun) {
+        return;
+      }
+
+      //Prop: Options.
+      Project.GetInstance().AddToProperties(this, fun.Printf, null);
+      Project.GetInstance().AddToProperties(this, fun.Status, null);
+      Project.GetInstance().AddToProperties(this, fun.Action, null);
+      Project.GetInstance().AddToProperties(this, fun.Icon, null);
+      Project.GetInstance().AddToProperties(this, fun.Compass, null);
+      Project.GetInstance().AddToProperties(this, fun.TimerDisable, null);
+      Project.GetInstance().AddToProperties(this, fun.CustomOptions, null);
+
+      //Prop: Links.
+      Project.GetInstance().AddToLinks(this, fun.LocalCommands, null);
+      Project.GetInstance().AddToLinks(this, fun.LocalOutputs, null);
+      Project.GetInstance().AddToLinks(this, fun.LocalFeedbacks, null);
+    }
+  }
+}

@@ -1,0 +1,48 @@
+using System;
+using FENTATIA.Common.Signal;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.Model.Core.Links;
+using FENTATIA.Model.Core.Properties;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Groups;
+using FENTATIA.ObjectModel.OptionModels.Links;
+
+namespace FENTATIA.Model.Project.Serialization.Functions
+{
+  /// <summary>
+  ///   Clase <see cref="FjDctOutputMultistate"/> con la implementación de la función DCT_Output_Multistate.
+  /// </summary>
+  public class FjDctOutputMultistate : BaseJson
+  {
+    /// <summary>
+    /// A function that is not a predefined multistate output keeps only the base data, with no
+    /// properties or links.
+    /// </summary>
+    public FjDctOutputMultistate(IFunction iFun) : base(iFun)
+    {
+      if(FunHelper.GetAsPredefinedFunction(iFun) is not FnDctOutputMultistate fun) {
+        return;
+      }
+
+      //Prop: Options.
+      Project.GetInstance().AddToProperties(this, fun.Printf, null);
+      Project.GetInstance().AddToProperties(this, fun.Status, null);
+      Project.GetInstance().AddToProperties(this, fun.Action, null);
+      Project.GetInstance().AddToProperties(this, fun.Icon, null);
+      // The property and link order is the same as in the analog and digital outputs.
+      Project.GetInstance().AddToProperties(this, fun.Settings, null);
+      Project.GetInstance().AddToProperties(this, fun.TimerDisable, null);
+      Project.GetInstance().AddToProperties(this, fun.TimerRefresh, null);
+      Project.GetInstance().AddToProperties(this, fun.TimerWaitForWrite, null);
+      Project.GetInstance().AddToProperties(this, fun.CustomOptions, null);
+      Project.GetInstance().AddToProperties(this, fun.RtcLocal, null);
+
+      //Prop: Links.
+      Project.GetInstance().AddToLinks(this, fun.LocalInputs, null);
+      Project.GetInstance().AddToLinks(this, fun.LocalCommands, null);
+      Project.GetInstance().AddToLinks(this, fun.LocalOutputs, null);
+      Project.GetInstance().AddToLinks(this, fun.LocalFeedbacks, null);
+    }
+  }
+}

@@ -1,0 +1,21 @@
+using System;
+using SDKLib.Net.Serializations;
+using UWP.DAL.Model;
+
+namespace FENTATIA.Model.Serializations.FunctionConfiguration
+{
+    /// <summary>
+    /// Untagged class attribute; only the property's own tag names the output.
+    /// </summary>
+    [SerializationTag]
+    internal class FCWindIntervalToOutput : FCSerializableBase
+    {
+
+        [SerializationTag(FunctionConfigurationTags.lux_interval_to_output)]
+        public String SceneToActivate {
+            get;
+            set;
+        }
+
+    }
+}

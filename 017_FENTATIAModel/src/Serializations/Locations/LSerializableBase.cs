@@ -1,0 +1,8 @@
+namespace FENTATIA.Model.Serializations.Locations
+{
+    internal class LSerializableBase
+    {
+
+
+    }
+}

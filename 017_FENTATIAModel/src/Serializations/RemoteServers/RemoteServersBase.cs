@@ -1,0 +1,10 @@
+// ************************** SERIALIZATION CREATION  *************************
+
+namespace FENTATIA.Model.Serializations.RemoteServers
+{
+    internal class RemoteServersBase
+    {
+
+
+    }
+}

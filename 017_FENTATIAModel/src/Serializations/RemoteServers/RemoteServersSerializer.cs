@@ -1,0 +1,33 @@
+using System.Text;
+
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Installation.TechInfo.RemoteServers;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Mapper;
+using FENTATIA.Model.Installation;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Controllers;
+using FENTATIA.Model.SmartGateways;
+
+
+
+// ************************** SERIALIZATION CREATION  *************************
+
+
+namespace FENTATIA.Model.Serializations.RemoteServers
+{
+    internal class RemoteServersSerializer : Serializer<RemoteServersTags>
+    {       
+        private RemoteServersList RemoteServersList { get; set; }
+
+        public override void Init(Installation.Installation inst)
+        {
+           
+        }
+
+        public override StringBuilder GetDocument(bool isInfoToolDocument = false)
+        {
+            return RemoteServersList.TransalteToXML(this.RemoteServersList);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Text;
+using FENTATIA.Model.Installation;
+using FENTATIA.Model.Management.Sentilo;
+using FENTATIA.Model.Management.Sentilo.Tokens.Response;
+
+namespace FENTATIA.Model.Serializations.Sentilo
+{    
+    public class SentiloSerializer : Serializer<SentiloTags>
+    {
+        private CreateModbusCsvMapFileResponse _res;
+
+        public override void Init(Installation.Installation inst)
+        {
+            _res = SentiloManager.Instance.CreateModbusCsvMapFile();
+        }
+        
+        public override StringBuilder GetDocument(bool isInfoToolDocument = false)
+        {
+            var rValue = new StringBuilder();
+            rValue.Append(_res.Csv);
+            return rValue;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Text;
+using FENTATIA.Model.Installation;
+using FENTATIA.Model.Management.Sentilo;
+using FENTATIA.Model.Management.Tokens;
+
+namespace FENTATIA.Model.Serializations.Sentilo
+{
+    public class SentiloXmlSerializer : Serializer<SentiloTags>
+    {
+        private SerializationTokenResponse _tokenRes;
+
+        public override void Init(Installation.Installation inst)
+        {
+            var mgr = SentiloManager.Instance;
+            var res = mgr.ProcessToken(TokenFactory.SerializationTokenRequest());
+            _tokenRes = res as SerializationTokenResponse;
+        }
+
+        public override StringBuilder GetDocument(bool isInfoToolDocument = false)
+        {
+            var rValue = new StringBuilder();
+            rValue.Append(_tokenRes.SerializedRouteTrees);
+            return rValue;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace FENTATIA.Model.WorkSpace.Device
+{
+    /// <summary>
+    /// Enumerativo dei protocolli di comunicazione
+    /// </summary>
+    public enum CommunicationProtocol
+    {
+        /// <summary>
+        /// SSH File Transfer Protocol
+        /// </summary>
+        Sftp,
+        /// <summary>
+        /// Tipo di comunicazione non disponibile
+        /// </summary>
+        None,
+    }
+}

@@ -1,0 +1,53 @@
+namespace FENTATIA.Model.WorkSpace.Device
+{ 
+    /// <summary>
+    /// Enumerativo dei nomi dei model dei device
+    /// </summary>
+    public enum ModelNames
+    {
+        /// <summary>
+        /// Modello VMU/CEM
+        /// </summary>
+        VMUCEM,
+        /// <summary>
+        /// Modello SH2WEB24
+        /// </summary>
+        SH2WEB24,
+        /// <summary>
+        /// Modello SB2WEB24
+        /// </summary>
+        SB2WEB24,
+        /// <summary>
+        /// Modello Smart Box Pro 2 Contact Power
+        /// </summary>
+        SBP2CPY24,
+        /// <summary>
+        /// Modello SBP2WEB24
+        /// </summary>
+        SBP2WEB24,
+        /// <summary>
+        /// Modello SA2WEB24
+        /// </summary>
+        SA2WEB24,
+        /// <summary>
+        /// Modello UWP30RSEXXX
+        /// </summary>
+        UWP30RSEXXX,
+        /// <summary>
+        /// Modello UWP30PRO
+        /// </summary>
+        UWP30PRO,
+        /// <summary>
+        /// Modello UWP40
+        /// </summary>
+        UWP40,
+        /// <summary>
+        /// Modello UWP40SE
+        /// </summary>
+        UWP40SE,
+        /// <summary>
+        /// Modello non disponibile
+        /// </summary>
+        NONE,
+    }
+}

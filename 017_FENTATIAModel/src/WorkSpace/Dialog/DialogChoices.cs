@@ -1,0 +1,16 @@
+namespace FENTATIA.Model.WorkSpace.Dialog
+{
+    /// <summary>
+    /// Enumerativo delle opzioni scelte su una finestra di dialog
+    /// </summary>
+	public enum DialogChoices
+    {
+        /// <summary>
+        /// Each member names the set of buttons offered to the user. Yes is the default for every
+        /// show method in IDialog.
+        /// </summary>
+        Yes,
+        YesNo,
+        YesNoCancel
+    }
+}
