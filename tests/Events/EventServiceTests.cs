@@ -1,0 +1,31 @@
+using System.Collections.Concurrent;
+using System.Threading;
+using FENTATIA.Events;
+using Xunit;
+
+namespace FENTATIA.Tests.Events {
+  public class EventServiceTests {
+    private class TestEvent : BaseEventModel {
+      public TestEvent(string name) : base(name) { }
+    }
+
+    [Fact]
+    public void PublishedEventReachesOnlyTheMatchingSubscriber() {
+      IEventService service = FactoryEventService.GetEventService();
+      var matched = new ConcurrentQueue<string>();
+      var refused = new ConcurrentQueue<string>();
+      int a = service.Subscribe(ea => matched.Enqueue(ea.Event.SystemName), "Tests.Events.Matching");
+      int b = service.Subscribe(ea => refused.Enqueue(ea.Event.SystemName), "Tests.Events.Other");
+      try {
+        service.Publish(new TestEvent("Tests.Events.Matching"));
+        SpinWait.SpinUntil(() => !matched.IsEmpty, 5000);
+        Thread.Sleep(200);
+        Assert.Equal(new[] { "Tests.Events.Matching" }, matched.ToArray());
+        Assert.Empty(refused);
+      } finally {
+        service.UnSubscribe(a);
+        service.UnSubscribe(b);
+      }
+    }
+  }
+}
