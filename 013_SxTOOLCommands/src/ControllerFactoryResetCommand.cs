@@ -1,5 +1,5 @@
 using System.Windows;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Controller;

@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.IO.Helpers;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.Tasks.SetProtection;

@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;

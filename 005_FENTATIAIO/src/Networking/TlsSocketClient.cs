@@ -1,5 +1,5 @@
 using System.IO;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Remote.SecureProxy;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;

@@ -1,6 +1,6 @@
 namespace SxTOOL
 {
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using Helpers;
     using Model;
     using NLog;

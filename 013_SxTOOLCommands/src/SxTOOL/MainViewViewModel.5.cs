@@ -2,7 +2,7 @@
 
 using System;
 using System.Linq;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Printing;

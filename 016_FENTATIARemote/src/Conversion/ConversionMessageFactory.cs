@@ -1,5 +1,5 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
-using Ixritor.Dispatcher.Library.Json.Messages.v1;
+using Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages.v1;
 using FENTATIA.Remote.Conversion.MessageBodies;
 
 namespace FENTATIA.Remote.Conversion

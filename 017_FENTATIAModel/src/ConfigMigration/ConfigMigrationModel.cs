@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Ixritor.Dispatcher.Library.Destinations;
-using Ixritor.Dispatcher.Library.Json.Messages;
-using Ixritor.Dispatcher.Library.Json.Messages.v1;
-using Ixritor.Dispatcher.Library.Protocols;
+using Dispatcher.Library.Destinations;
+using Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages.v1;
+using Dispatcher.Library.Protocols;
 
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.Model.ConfigMigration.Helpers;

@@ -1,6 +1,6 @@
 using System;
 
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 
 using FENTATIA.ObjectModel.Container;
 using FENTATIA.Model.Interfaces;

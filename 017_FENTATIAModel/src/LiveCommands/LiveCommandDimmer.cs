@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixritor.Dispatcher.Library.Messaging;
+using Dispatcher.Library.Messaging;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace FENTATIA.IO.RemoteCommands.RawBusAccess
 {
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using DataFormatter;
     using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;

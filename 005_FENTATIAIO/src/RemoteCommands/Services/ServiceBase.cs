@@ -1,6 +1,6 @@
 namespace FENTATIA.IO.RemoteCommands.Services
 {
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using RemoteCommands.BaseCommand;
     using FENTATIA.IO.DataFormatter;
 

@@ -1,6 +1,6 @@
 namespace FENTATIA.IO.RemoteCommands.Services
 {
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using DataFormatter;
     using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;

@@ -2,7 +2,7 @@ using System;
 
 namespace FENTATIA.IO.RemoteCommands.SetCarparkOutdoorStatus
 {
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using DataFormatter;
     using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;

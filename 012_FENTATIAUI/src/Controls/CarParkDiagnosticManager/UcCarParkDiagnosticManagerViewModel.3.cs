@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using DevExpress.Mvvm.POCO;
 using Microsoft.Win32;
 using System;

@@ -5,7 +5,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using System.Linq;
     using System.Windows;
     using Ixritor.Data.Common.Abstraction;
-    using Ixritor.Dispatcher.Library.Nlog;
+    using Dispatcher.Library.Nlog;
     using Ixritor.Shared.ResultObjects.Exceptions;
     using DevExpress.Xpf.Core;
     using DevExpress.Xpf.Core.ConditionalFormatting;

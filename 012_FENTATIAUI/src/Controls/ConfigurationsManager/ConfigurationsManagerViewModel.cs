@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.Remote.TcpClients;

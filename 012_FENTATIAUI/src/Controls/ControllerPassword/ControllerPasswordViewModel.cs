@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Events;
 using FENTATIA.IO.Helpers;
 using FENTATIA.Model.Configurations;

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using DevExpress.Mvvm;
 using FENTATIA.Events;
 using FENTATIA.IO.Events;

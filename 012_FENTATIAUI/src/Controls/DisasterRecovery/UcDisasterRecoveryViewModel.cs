@@ -6,7 +6,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Threading;
-    using Ixritor.Dispatcher.Library.Json.Messages;
+    using Dispatcher.Library.Json.Messages;
     using Common;
     using DevExpress.Mvvm;
     using Events;

@@ -1,14 +1,14 @@
 using System.Windows.Controls;
 using FENTATIA.UI.Controls.ModuleDiscovery;
 using FENTATIA.UI.Controls.ModuleMatch;
-using Ixritor.Dispatcher.Library.Json.Commands;
+using Dispatcher.Library.Json.Commands;
 using FENTATIA.Model.Discovery;
 using FENTATIA.Model.Discovery.RegistrationStateNew;
-using Ixritor.Dispatcher.Library.Json.Messages;
-using Ixritor.Dispatcher.Library.Json.Messages.GlobalModuleMessages;
-using Ixritor.Dispatcher.Library.Json.Messages.EventMessages;
-using Ixritor.Dispatcher.Library.Json.Messages.NetworkMessages;
-using Ixritor.Dispatcher.Library.Json.Tasks;
+using Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages.GlobalModuleMessages;
+using Dispatcher.Library.Json.Messages.EventMessages;
+using Dispatcher.Library.Json.Messages.NetworkMessages;
+using Dispatcher.Library.Json.Tasks;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 
 namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch

@@ -22,7 +22,7 @@ using FENTATIA.Remote.Client;
 using FENTATIA.Remote.Events.Exceptions;
 using System.Windows.Threading;
 using System.Windows.Interactivity;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using FENTATIA.UI.MainViewsV2;
 using FENTATIA.UI.MainViewsV2.ReactiveEvents;
 using FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row;

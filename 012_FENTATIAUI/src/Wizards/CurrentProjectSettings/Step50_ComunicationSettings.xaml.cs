@@ -58,7 +58,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
     using System.ComponentModel.DataAnnotations.Schema;
     using ControlzEx.Standard;
     using Keys = System.Windows.Input.Key;
-    using Ixritor.Dispatcher.Library.Messaging;
+    using Dispatcher.Library.Messaging;
     using UWP.DataSource.Messaging;
     using FENTATIA.UI.Controls;
     using DevExpress.Xpf.Grid;

@@ -1,6 +1,6 @@
-using Ixritor.Dispatcher.Library.Json.Decoders;
-using Ixritor.Dispatcher.Library.Json.FluentSyntax;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Decoders;
+using Dispatcher.Library.Json.FluentSyntax;
+using Dispatcher.Library.Json.Messages;
 using System.Collections.Generic;
 
 namespace FENTATIA.Remote.Conversion.MessageBodies

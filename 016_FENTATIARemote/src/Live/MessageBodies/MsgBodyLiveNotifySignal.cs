@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using System.Collections.Generic;
 
 namespace FENTATIA.Remote.Live.MessageBodies

@@ -1,8 +1,8 @@
-using Ixritor.Dispatcher.Library.Http;
-using Ixritor.Dispatcher.Library.Json;
-using Ixritor.Dispatcher.Library.Json.Helpers;
-using Ixritor.Dispatcher.Library.Json.Messages;
-using Ixritor.Dispatcher.Library.Tcp;
+using Dispatcher.Library.Http;
+using Dispatcher.Library.Json;
+using Dispatcher.Library.Json.Helpers;
+using Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Tcp;
 using System;
 using FENTATIA.Remote.TcpClients.Dispatcher.Connectors;
 using FENTATIA.Remote.TcpClients.Dispatcher.Helpers;

@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel.PeerResolvers;
 using System.Xml.Serialization;
 
-using Ixritor.Dispatcher.Library.Core;
+using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Extensions;

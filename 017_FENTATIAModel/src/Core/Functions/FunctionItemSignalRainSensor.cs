@@ -1,6 +1,6 @@
 using System;
 
-using Ixritor.Dispatcher.Library.Core;
+using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Model.Common;

@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Core;
+using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Model.Common;

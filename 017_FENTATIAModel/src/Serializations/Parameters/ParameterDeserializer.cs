@@ -1,5 +1,5 @@
-using Ixritor.Dispatcher.Library.ObjectSpecific;
-using Ixritor.Dispatcher.Library.ObjectSpecific.Specialization;
+using Dispatcher.Library.ObjectSpecific;
+using Dispatcher.Library.ObjectSpecific.Specialization;
 using NLog;
 using Newtonsoft.Json.Linq;
 using System;

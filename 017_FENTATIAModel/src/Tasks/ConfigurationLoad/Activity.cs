@@ -7,7 +7,7 @@ using FENTATIA.DataAccess.Xml;
 using FENTATIA.Core.Extensions;
 using FENTATIA.Core.Logger;
 using FENTATIA.ObjectModel.Interface.IO;
-using Ixritor.Dispatcher.Library.Utilities;
+using Dispatcher.Library.Utilities;
 using FENTATIA.Localization;
 using FENTATIA.Localization.OldKeys;
 using FENTATIA.Core.Helpers;

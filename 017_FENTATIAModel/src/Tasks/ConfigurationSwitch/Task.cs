@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using Ixritor.Dispatcher.Library.Utilities;
+using Dispatcher.Library.Utilities;
 using FENTATIA.Localization.OldKeys;
 using FENTATIA.Localization.Extensions;
 using FENTATIA.Localization.Keys;

@@ -18,7 +18,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using FENTATIA.FentatiaRemoteClients;
-using IMessage=Ixritor.Dispatcher.Library.Json.Messages.IMessage;
+using IMessage=Dispatcher.Library.Json.Messages.IMessage;
 
 namespace FENTATIA.Model.Tasks.FirmwareUpdate
 {

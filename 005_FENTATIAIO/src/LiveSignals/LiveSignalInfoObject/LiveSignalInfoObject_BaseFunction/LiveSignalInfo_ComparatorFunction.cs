@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Wdg;
+using Dispatcher.Library.Wdg;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Wdg;
+using Dispatcher.Library.Wdg;
 
 namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_BaseFunction
 {

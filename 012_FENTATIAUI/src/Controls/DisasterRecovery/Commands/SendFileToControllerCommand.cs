@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Model.Tasks.FirmwareUpdate;
 using FENTATIA.UwpRemoteClients;
 using FENTATIA.Remote.DisasterRecovery;

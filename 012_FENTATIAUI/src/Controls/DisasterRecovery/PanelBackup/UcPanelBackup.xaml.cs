@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Core;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
@@ -10,7 +10,7 @@ using FENTATIA.UI.UserControls.Windows;
 using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 using FENTATIA.UI.Helpers;
 using FENTATIA.IO;
-using Ixritor.Dispatcher.Library.Extensions;
+using Dispatcher.Library.Extensions;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model;
 using FENTATIA.Model.Management.DisasterRecovery.Tokens;
@@ -897,7 +897,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             }
             else
             {
-                Ixritor.Dispatcher.Library.Json.Messages.IMessage request = DisasterRecoveryMessageFactory.DisasterRecoveryGetBackupEstimationCommandMsg();
+                Dispatcher.Library.Json.Messages.IMessage request = DisasterRecoveryMessageFactory.DisasterRecoveryGetBackupEstimationCommandMsg();
                 Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
 
             }

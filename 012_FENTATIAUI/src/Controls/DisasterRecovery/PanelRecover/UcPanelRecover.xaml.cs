@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using System;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
@@ -11,7 +11,7 @@ using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Settings.Current;
 using FENTATIA.IO;
-using Ixritor.Dispatcher.Library.Extensions;
+using Dispatcher.Library.Extensions;
 using DevExpress.Xpf.Editors;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelRecover

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using DevExpress.Data;
 using DisasterRecoveryKeys = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 using FENTATIA.Model.Management.DisasterRecovery.Tokens;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library.Json.Tasks.Commands;
+using Dispatcher.Library.Json.Tasks.Commands;
 using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Remote.Tasks.Commands;

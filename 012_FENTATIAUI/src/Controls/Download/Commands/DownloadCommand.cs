@@ -1,4 +1,4 @@
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.IO;

@@ -1,6 +1,6 @@
 using FENTATIA.UI.Controls.ModuleDiscoveryAndMatch;
-using Ixritor.Dispatcher.Library.Json.Messages.GlobalModuleMessages;
-using Ixritor.Dispatcher.Library.Json.Tasks;
+using Dispatcher.Library.Json.Messages.GlobalModuleMessages;
+using Dispatcher.Library.Json.Tasks;
 using FENTATIA.Model.Discovery.DiscoveryNew;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Tasks;

@@ -6,7 +6,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using Ixritor.Dispatcher.Library.Json.Messages;
+    using Dispatcher.Library.Json.Messages;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;

@@ -5,7 +5,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using Ixritor.Dispatcher.Library.Json.Messages;
+    using Dispatcher.Library.Json.Messages;
     using FENTATIA.Events;
     using FENTATIA.Localization;
     using FENTATIA.Localization.Keys.Controller.UserMessages;

@@ -9,7 +9,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Localization.Keys;
 
 using NLog;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.Light004

@@ -21,7 +21,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Common.Connect;
 using System.Linq.Expressions;
-using Ixritor.Dispatcher.Library.Common;
+using Dispatcher.Library.Common;
 
 namespace FENTATIA.UI.Wizards.AddFunction.ModbusTcpOutputBridge001
 {

@@ -1,5 +1,5 @@
-using Ixritor.Dispatcher.Library.Json.Helpers;
-using Ixritor.Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Helpers;
+using Dispatcher.Library.Json.Messages;
 using System.Collections.Generic;
 using FENTATIA.Remote.SecureProxy;
 using FENTATIA.Remote.TcpClients.Messages;

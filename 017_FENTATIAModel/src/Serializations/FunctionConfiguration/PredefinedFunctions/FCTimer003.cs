@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Ixritor.Dispatcher.Library.Model;
+using Dispatcher.Library.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using FENTATIA.Events.Interaction;
 using FENTATIA.Events.Interaction.CommandLine.Progress;
 using FENTATIA.ObjectModel;

@@ -8,7 +8,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     using FENTATIA.Model.Options;
     using FENTATIA.Model.Templates;
     using FENTATIA.ObjectModel;
-    using Ixritor.Dispatcher.Library;
+    using Dispatcher.Library;
     using System;
     using System.Globalization;
 

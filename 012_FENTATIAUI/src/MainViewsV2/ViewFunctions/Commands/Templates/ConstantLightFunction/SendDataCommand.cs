@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library.Extensions;
+using Dispatcher.Library.Extensions;
 using FENTATIA.IO;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Ixritor.Dispatcher.Library;
+using Dispatcher.Library;
 using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
