@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
+
+namespace FENTATIA.Model.Options
+{
+    /// <summary>
+    /// An exclusive selection whose choices carry a value: SelectedValue is the value of the
+    /// selected choice (default(T) while nothing is selected).
+    /// </summary>
+    [Serializable]
+    public class OptionExclusiveSelectionValued<T> : OptionExclusiveSelection
+    {
+        private readonly List<T> _values = new List<T>();
+
+        public OptionExclusiveSelectionValued() { }
+
+        public OptionExclusiveSelectionValued(IElement owner, OptionFamilies optFamily) : base(owner, optFamily) { }
+
+        /// <summary>
+        /// Adds a choice at the end of the list.
+        /// </summary>
+        public void AddOption(T value, string displayName, string tooltip = null)
+        {
+            _values.Add(value);
+            Options.Add(new ExclusiveSelectionItem(displayName, tooltip));
+        }
+
+        public T SelectedValue => SelectedIndex < 0 ? default(T) : _values[SelectedIndex];
+    }
+}
