@@ -1,10 +1,8 @@
 using Dispatcher.Library.Common;
 using Dispatcher.Library.Cores.Creators;
 using Dispatcher.Library.Disposing;
-using Dispatcher.Library.Json.Extensions;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1;
-using Dispatcher.Library.Json.Messages.v1.Headers;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 using Dispatcher.Library.Loggers;
 using Dispatcher.Library.MessageHelpers;
@@ -67,7 +65,7 @@ namespace Dispatcher.Library.Cores
             lock (_subscribersLock)
                 if (WaitingConnection.ProcessByName(subscribeProcessName) == null)
                 {
-                    subscribedProcess = SubscribeFactory.GetSubscribedProcess(subscribedProcessHost: this,
+                    subscribedProcess = SubscribeFactory.GetSubscribedProcess(processHost: this,
                                                                               subscribeProcessName,
                                                                               subscriber.ItemCreator,
                                                                               subscribeSocketName);
@@ -97,9 +95,9 @@ namespace Dispatcher.Library.Cores
             {
                 string systemMsg = "Deleted process " + unsubscribeProcessName + " from dispatcher";
                 IMessage ackMsg = CommonMsgTypesFactory.GetLogMessage(
-                    toProcess: unsubscribeProcessName,
-                    systemMessage: systemMsg,
+                    destination: unsubscribeProcessName,
                     userMessage: string.Empty,
+                    systemMessage: systemMsg,
                     MsgBodyLog.LogLevel.INFO,
                     KindTypes.REQ)
                 .SetAsAckTo(unsubscribeMsg);
@@ -217,7 +215,7 @@ namespace Dispatcher.Library.Cores
             
             // A broadcast goes to every connected subscription except the sender. Processes still
             // waiting for a connection are not included.
-            if (destination == Destinations.AllClients)
+            if (destination == Consts.Destinations.AllClients)
             {
                 Console.WriteLine("BROADCAST");
                 return AllSubscriptions.Where(x => x.SubscribedName != receiverProcess.SubscribedName).Select(x => x.SubscribedName);
@@ -225,10 +223,10 @@ namespace Dispatcher.Library.Cores
 
             // For example, "a;b;;c" yields a, b and c, because empty entries are dropped. A name
             // that repeats in the list is delivered to more than once.
-            if (destination.Contains(Destinations.MulticastSeparator))
+            if (destination.Contains(Consts.Destinations.MulticastSeparator))
             {
                 Console.WriteLine("MULTICAST");
-                return destination.Split(Destinations.MulticastSeparator, StringSplitOptions.RemoveEmptyEntries);
+                return destination.Split(Consts.Destinations.MulticastSeparator, StringSplitOptions.RemoveEmptyEntries);
             }
 
             Console.WriteLine("UNICAST");

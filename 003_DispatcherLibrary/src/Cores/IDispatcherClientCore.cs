@@ -36,4 +36,13 @@ namespace Dispatcher.Library.Cores
         Action<IDispatcherClientCore> OnEndpointFaultAction { get; set; }
         Action<IDispatcherClientCore>? OnStopClientRequest { get; set; }
     }
+
+    /// <summary>
+    /// The layer above a client core: it names the process and numbers the messages the client
+    /// sends.
+    /// </summary>
+    public interface IDispatcherClientHost : IMessageSource
+    {
+        string HostName { get; }
+    }
 }

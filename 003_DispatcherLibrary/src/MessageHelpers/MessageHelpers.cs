@@ -1,5 +1,3 @@
-using Dispatcher.CommonHelpers;
-using Dispatcher.Library.Exceptions;
 using Dispatcher.Library.Json.Helpers;
 using Dispatcher.Library.Json.Messages;
 

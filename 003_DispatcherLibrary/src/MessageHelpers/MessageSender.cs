@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Dispatcher.Library.Endpoints;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1;
-using Dispatcher.Library.Json.Messages.v1.Header;
+using static Dispatcher.Library.Json.Messages.v1.Header;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 
 namespace Dispatcher.Library.MessageHelpers {

@@ -1,4 +1,3 @@
-using Dispatcher.Library.Exceptions;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 
 namespace Dispatcher.Library.Protocols;

@@ -9,7 +9,7 @@ using Dispatcher.Library.MessageHelpers;
 
 namespace Dispatcher.Library.Subscribers;
 
-internal class SubscribedProcessInstance : DisposableObject, ISubscribedProcessInstance, IMessageSenderWrapper
+internal class SubscribedProcessInstance : DisposableObject, ISubscribedProcessInstance, IMessageSenderWrapper, IMsgSplitterHost, IMessageSenderHost
 {
     private readonly ISubscribedProcessHost ProcessHost;
     

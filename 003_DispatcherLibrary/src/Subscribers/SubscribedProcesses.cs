@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-using Dispatcher.CommonHelpers;
 using Dispatcher.Library.Common;
 using Dispatcher.Library.Endpoints;
 using Dispatcher.Library.Endpoints.Strategies;

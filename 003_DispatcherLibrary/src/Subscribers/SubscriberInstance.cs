@@ -12,7 +12,7 @@ namespace Dispatcher.Library.Subscribers;
 /// Listens on the shared subscribe socket, where each client connection carries exactly one quit,
 /// subscribe or unsubscribe message before it is dropped.
 /// </summary>
-public class SubscriberInstance : ISubscriberInstance
+public class SubscriberInstance : ISubscriberInstance, IMsgSplitterHost
 {
     protected readonly ISubscriberHost SubscriberHost;
     protected readonly IRawEndpointServerPool SubscribePool;

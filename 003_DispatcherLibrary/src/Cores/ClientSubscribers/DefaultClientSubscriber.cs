@@ -93,7 +93,7 @@ namespace Dispatcher.Library.Cores.ClientSubscribers
                         clientEndpoint.SendAsync(jsonSubscribeMsg);
                         break;
                     case EndpointState.ErrorCreatingEndpoint:
-                    case EndpointState.ServerRejectedConnection:
+                    case EndpointState.EndpointNotCreated:
                     case EndpointState.Terminated:
                         errorAction?.Invoke();
                         break;

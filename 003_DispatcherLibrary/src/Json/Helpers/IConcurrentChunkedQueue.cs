@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-using Dispatcher.CommonHelpers;
 
 namespace Dispatcher.Library.Json.Helpers;
 

@@ -10,3 +10,17 @@ public interface IMessage
 	int version { get; set; }
 	string type { get; set; }
 }
+
+/// <summary>
+/// Marks a message body; each message type has its own body class.
+/// </summary>
+public interface IBody
+{
+}
+
+/// <summary>
+/// Marks a message header; IHeaderV1 holds the fields of version 1.
+/// </summary>
+public interface IHeader
+{
+}

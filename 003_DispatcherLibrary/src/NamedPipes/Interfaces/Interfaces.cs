@@ -15,6 +15,25 @@ public interface INamedPipeInstance : IDispatcherRawEndpoint ,
 	int InstanceNumber { get; }
 }
 
+public interface INamedPipeServerInstance : INamedPipeInstance
+{
+}
+
+public interface INamedPipeClientInstance : INamedPipeInstance
+{
+}
+
+/// <summary>
+/// Pool of pipe instances; each instance knows the pool that owns it.
+/// </summary>
+public interface INamedPipePool : IRawEndpointPool
+{
+}
+
+public interface INamedPipeClientPool : INamedPipePool
+{
+}
+
 /// <summary>
 /// Server pool whose instances all use one pipe name.
 /// </summary>

@@ -31,3 +31,10 @@ public interface IDecodeImplementation
 	/// </summary>
 	IDecodeSink WrappedClass<NotIBodyImplementation>() where NotIBodyImplementation : class;
 }
+
+/// <summary>
+/// End of the fluent registration.
+/// </summary>
+public interface IDecodeSink
+{
+}

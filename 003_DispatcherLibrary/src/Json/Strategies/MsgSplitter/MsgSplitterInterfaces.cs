@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 
-using Dispatcher.CommonHelpers;
 
 using Dispatcher.Library.Endpoints;
-using Dispatcher.Library.Exceptions;
 using Dispatcher.Library.Json.Converters;
 using Dispatcher.Library.Json.Decoders;
 using Dispatcher.Library.Json.FluentSyntax.Interfaces;
-using Dispatcher.Library.Json.FluentSyntax.Strategies;
 using Dispatcher.Library.Json.Helpers;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;

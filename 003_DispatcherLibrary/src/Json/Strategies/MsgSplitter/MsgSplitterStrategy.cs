@@ -1,4 +1,5 @@
 using Dispatcher.Library.Endpoints;
+using Dispatcher.Library.Endpoints.Strategies;
 using Dispatcher.Library.Json.Decoders;
 using Dispatcher.Library.Json.Helpers;
 
@@ -11,7 +12,7 @@ namespace Dispatcher.Library.Json.Strategies.MsgSplitter;
 public class MsgSplitterStrategy(IMsgSplitterHost host,
                                 IEnumerable<IJsonBodyDecoder> bodyDecoders,
                                 bool stripMsgHeaders = true)
-                                : IMsgSplitterStrategy
+                                : IMsgSplitterStrategy, IIncomingDataStrategy
 {
     public IMsgSplitterHost Host { get; private set; } = host;
     public IEnumerable<IJsonBodyDecoder> BodyDecoders { get; private set; } = bodyDecoders;
