@@ -12,7 +12,7 @@ namespace FENTATIA.Localization.Keys
                     /// StringKey of the shared actions. Unlike the other StringKey types here, it
                     /// has no implicit conversion from a string, so it must be built with new.
                     /// </summary>
-                    public class StringKey : BaseStringKey
+                    public partial class StringKey : BaseStringKey
                     {
                         #region Constructors
                         /// <summary>

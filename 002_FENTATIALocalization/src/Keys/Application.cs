@@ -1,5 +1,5 @@
 using FENTATIA.Localization.OldKeys;
-using Windows.Views.ModulesView.Panels;
+using static FENTATIA.Localization.Keys.Windows.Views.ModulesView.Panels;
 
 namespace FENTATIA.Localization.Keys
 {

@@ -1,4 +1,3 @@
-using FENTATIA.Localization.Keys.Base;
 
 namespace FENTATIA.Localization.Keys
 {

@@ -34,16 +34,16 @@ namespace FENTATIA.Localization.Keys
                     /// The nearest declaration wins: inside Add, Key means this type, not
                     /// Actions.Key or CarHeating.Key.
                     /// </summary>
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -53,7 +53,7 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
@@ -62,16 +62,16 @@ namespace FENTATIA.Localization.Keys
                 /// Actions declares no keys; these are the types a key declared directly in Actions
                 /// would use.
                 /// </summary>
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -81,21 +81,21 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
 
-            public class Key : Base.BaseKey
+            public class Key : BaseKey
             {
-                public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                 {
                 }
 
                 public static implicit operator Key(string key) => new Key(key, null);
             }
 
-            public class StringKey : Base.BaseStringKey
+            public class StringKey : BaseStringKey
             {
                 public StringKey(string key, string str = null) : base(key, str)
                 {
@@ -105,7 +105,7 @@ namespace FENTATIA.Localization.Keys
             }
 
 
-            public class AllKey : Base.AllKeysBase
+            public class AllKey : AllKeysBase
             {
             }
         }

@@ -53,9 +53,9 @@ namespace FENTATIA.Localization.Keys
                         /// The explicit constructor is needed here because the implicit conversion
                         /// always passes null as the fallback key.
                         /// </summary>
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
@@ -70,7 +70,7 @@ namespace FENTATIA.Localization.Keys
                         /// Pairs a key with carried text; no StringKey fields are declared in
                         /// FastAdd.
                         /// </summary>
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -84,7 +84,7 @@ namespace FENTATIA.Localization.Keys
                         /// Add's own AllKey type; AllKeys above is an instance of this, not of
                         /// CarPark.AllKey.
                         /// </summary>
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
@@ -93,16 +93,16 @@ namespace FENTATIA.Localization.Keys
                     /// FastAdd.Actions.Key is distinct from Add.Key even though both take the same
                     /// arguments.
                     /// </summary>
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -112,21 +112,21 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
 
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -136,7 +136,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -177,16 +177,16 @@ namespace FENTATIA.Localization.Keys
                         /// The nearest declaration wins, so FromButton and FromContextMenu above
                         /// are FastDisplay.Actions.Add.Key instances.
                         /// </summary>
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
                             public static implicit operator Key(string key) => new Key(key, null);
                         }
 
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -196,21 +196,21 @@ namespace FENTATIA.Localization.Keys
                         }
 
 
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
 
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -220,7 +220,7 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
@@ -228,16 +228,16 @@ namespace FENTATIA.Localization.Keys
                 /// <summary>
                 /// FastDisplay.FunctionType is of this type, not CarPark.Key.
                 /// </summary>
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -247,7 +247,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -278,16 +278,16 @@ namespace FENTATIA.Localization.Keys
                         /// Each level redeclares Key; fields in QuickIndicator.Actions.Add resolve
                         /// to this one.
                         /// </summary>
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
                             public static implicit operator Key(string key) => new Key(key, null);
                         }
 
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -297,21 +297,21 @@ namespace FENTATIA.Localization.Keys
                         }
 
 
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
 
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -321,21 +321,21 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
 
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -345,7 +345,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -380,16 +380,16 @@ namespace FENTATIA.Localization.Keys
                         /// </summary>
                         public static readonly AllKey AllKeys = new AllKey();
 
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
                             public static implicit operator Key(string key) => new Key(key, null);
                         }
 
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -399,21 +399,21 @@ namespace FENTATIA.Localization.Keys
                         }
 
 
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
 
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -423,7 +423,7 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
@@ -431,16 +431,16 @@ namespace FENTATIA.Localization.Keys
                 /// <summary>
                 /// The type for keys declared directly in Indicator, such as FunctionType.
                 /// </summary>
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -450,7 +450,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -480,16 +480,16 @@ namespace FENTATIA.Localization.Keys
 
                         public static readonly AllKey AllKeys = new AllKey();
 
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
                             public static implicit operator Key(string key) => new Key(key, null);
                         }
 
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -499,21 +499,21 @@ namespace FENTATIA.Localization.Keys
                         }
 
 
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
 
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -523,7 +523,7 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
@@ -531,16 +531,16 @@ namespace FENTATIA.Localization.Keys
                 /// <summary>
                 /// FunctionType above is an instance of this Mzc.Key type.
                 /// </summary>
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -550,7 +550,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -579,16 +579,16 @@ namespace FENTATIA.Localization.Keys
 
                         public static readonly AllKey AllKeys = new AllKey();
 
-                        public class Key : Base.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                             {
                             }
 
                             public static implicit operator Key(string key) => new Key(key, null);
                         }
 
-                        public class StringKey : Base.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str)
                             {
@@ -598,21 +598,21 @@ namespace FENTATIA.Localization.Keys
                         }
 
 
-                        public class AllKey : Base.AllKeysBase
+                        public class AllKey : AllKeysBase
                         {
                         }
                     }
 
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -622,21 +622,21 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
 
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -646,7 +646,7 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
@@ -655,9 +655,9 @@ namespace FENTATIA.Localization.Keys
             /// Used by fields declared directly in CarPark; the nested classes use their own Key
             /// types instead.
             /// </summary>
-            public class Key : Base.BaseKey
+            public class Key : BaseKey
             {
-                public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                 {
                 }
 
@@ -668,7 +668,7 @@ namespace FENTATIA.Localization.Keys
             /// The second parameter is optional text carried with the key; the string conversion
             /// leaves it null.
             /// </summary>
-            public class StringKey : Base.BaseStringKey
+            public class StringKey : BaseStringKey
             {
                 public StringKey(string key, string str = null) : base(key, str)
                 {
@@ -682,7 +682,7 @@ namespace FENTATIA.Localization.Keys
             /// Declares nothing beyond AllKeysBase; each level has its own subclass, so the AllKeys
             /// fields differ in type per level.
             /// </summary>
-            public class AllKey : Base.AllKeysBase
+            public class AllKey : AllKeysBase
             {
             }
         }

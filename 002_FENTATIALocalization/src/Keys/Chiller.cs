@@ -31,16 +31,16 @@ namespace FENTATIA.Localization.Keys
                     /// Hides Actions.Key and Chiller.Key, so fields declared in Add take this
                     /// nested type.
                     /// </summary>
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -50,21 +50,21 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
 
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -74,21 +74,21 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
 
-            public class Key : Base.BaseKey
+            public class Key : BaseKey
             {
-                public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                 {
                 }
 
                 public static implicit operator Key(string key) => new Key(key, null);
             }
 
-            public class StringKey : Base.BaseStringKey
+            public class StringKey : BaseStringKey
             {
                 public StringKey(string key, string str = null) : base(key, str)
                 {
@@ -98,7 +98,7 @@ namespace FENTATIA.Localization.Keys
             }
 
 
-            public class AllKey : Base.AllKeysBase
+            public class AllKey : AllKeysBase
             {
             }
         }

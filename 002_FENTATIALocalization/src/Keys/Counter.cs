@@ -37,16 +37,16 @@ namespace FENTATIA.Localization.Keys
                     /// <summary>
                     /// Inside Add, this declaration hides Actions.Key and Counter.Key.
                     /// </summary>
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -56,21 +56,21 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
 
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
                     public static implicit operator Key(string key) => new Key(key, null);
                 }
 
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -80,21 +80,21 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
 
-            public class Key : Base.BaseKey
+            public class Key : BaseKey
             {
-                public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                 {
                 }
 
                 public static implicit operator Key(string key) => new Key(key, null);
             }
 
-            public class StringKey : Base.BaseStringKey
+            public class StringKey : BaseStringKey
             {
                 public StringKey(string key, string str = null) : base(key, str)
                 {
@@ -104,7 +104,7 @@ namespace FENTATIA.Localization.Keys
             }
 
 
-            public class AllKey : Base.AllKeysBase
+            public class AllKey : AllKeysBase
             {
             }
         }

@@ -6,16 +6,16 @@ namespace FENTATIA.Localization.Keys
         /// The outermost Key type; nested function classes declare their own Key, which hides this
         /// one inside them.
         /// </summary>
-        public class Key : Base.BaseKey
+        public class Key : BaseKey
         {
-            public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
             {
             }
 
             public static implicit operator Key(string key) => new Key(key, null);
         }
 
-        public class StringKey : Base.BaseStringKey
+        public class StringKey : BaseStringKey
         {
             public StringKey(string key, string str = null) : base(key, str)
             {
@@ -25,7 +25,7 @@ namespace FENTATIA.Localization.Keys
         }
 
 
-        public class AllKey : Base.AllKeysBase
+        public class AllKey : AllKeysBase
         {
         }
     }

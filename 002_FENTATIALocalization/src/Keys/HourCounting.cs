@@ -36,16 +36,16 @@ namespace FENTATIA.Localization.Keys
                     /// <summary>
                     /// Hides the outer Key types, so both Add fields above are of this type.
                     /// </summary>
-                    public class Key : Base.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                         {
                         }
 
                         public static implicit operator Key(string key) => new Key(key, null);
                     }
 
-                    public class StringKey : Base.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str)
                         {
@@ -55,7 +55,7 @@ namespace FENTATIA.Localization.Keys
                     }
 
 
-                    public class AllKey : Base.AllKeysBase
+                    public class AllKey : AllKeysBase
                     {
                     }
                 }
@@ -63,9 +63,9 @@ namespace FENTATIA.Localization.Keys
                 /// <summary>
                 /// Actions declares no keys directly; only its nested Add class does.
                 /// </summary>
-                public class Key : Base.BaseKey
+                public class Key : BaseKey
                 {
-                    public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                     {
                     }
 
@@ -75,7 +75,7 @@ namespace FENTATIA.Localization.Keys
                 /// <summary>
                 /// Carries optional text with a key; HourCounting declares no StringKey fields.
                 /// </summary>
-                public class StringKey : Base.BaseStringKey
+                public class StringKey : BaseStringKey
                 {
                     public StringKey(string key, string str = null) : base(key, str)
                     {
@@ -85,21 +85,21 @@ namespace FENTATIA.Localization.Keys
                 }
 
 
-                public class AllKey : Base.AllKeysBase
+                public class AllKey : AllKeysBase
                 {
                 }
             }
 
-            public class Key : Base.BaseKey
+            public class Key : BaseKey
             {
-                public Key(string key, Base.BaseKey oldResxKey = null) : base(key, oldResxKey)
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
                 {
                 }
 
                 public static implicit operator Key(string key) => new Key(key, null);
             }
 
-            public class StringKey : Base.BaseStringKey
+            public class StringKey : BaseStringKey
             {
                 public StringKey(string key, string str = null) : base(key, str)
                 {
@@ -109,7 +109,7 @@ namespace FENTATIA.Localization.Keys
             }
 
 
-            public class AllKey : Base.AllKeysBase
+            public class AllKey : AllKeysBase
             {
             }
         }

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Resources;
-using FENTATIA.Extensions.Localization;
 
 namespace FENTATIA.Localization.Keys {
     public static class Report {

@@ -16,6 +16,8 @@ namespace FENTATIA.Localization.Keys
 					public partial class StringKey : BaseStringKey
 					{
 						
+						public StringKey(string key, string str = null) : base(key, str) { }
+
 						/// <summary>
 						/// Passes null as the second argument, as the conversions in the other
 						/// modules do.

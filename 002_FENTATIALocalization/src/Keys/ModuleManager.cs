@@ -1,6 +1,7 @@
 namespace FENTATIA.Localization.Keys;
 
 using FENTATIA.Localization.Lang;
+using ResourceLoader.Keys;
 
 #nullable enable annotations
 

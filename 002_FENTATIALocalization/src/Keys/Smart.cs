@@ -14,13 +14,13 @@ namespace FENTATIA.Localization.Keys
                     /// not accept another module's key at compile time. Only a string converts
                     /// implicitly.
                     /// </summary>
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
                         /// <summary>
                         /// oldResxKey defaults to null and is handed to BaseKey unchanged. The
                         /// string conversion below never supplies it.
                         /// </summary>
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         /// <summary>
                         /// This conversion is what lets fields be written as (Key) "Name". It
                         /// builds a new instance on every use and passes only the string, so
@@ -35,7 +35,7 @@ namespace FENTATIA.Localization.Keys
                     /// StringKey is the BaseStringKey counterpart of Key and carries a key plus an
                     /// optional string.
                     /// </summary>
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         /// <summary>
                         /// str defaults to null and goes to BaseStringKey unchanged.
@@ -85,13 +85,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BACCKEYPADDCU.StringKey(key);
@@ -110,13 +110,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDAINVOLU.StringKey(key);
@@ -135,13 +135,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDARE13AU.StringKey(key);
@@ -160,13 +160,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON4U.StringKey(key);
@@ -185,13 +185,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBINCON8U.StringKey(key);
@@ -210,13 +210,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8AU.StringKey(key);
@@ -235,13 +235,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDBIOCP8U.StringKey(key);
@@ -260,13 +260,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BDDINCON4U.StringKey(key);
@@ -285,13 +285,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS1U.StringKey(key);
@@ -310,13 +310,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS2U.StringKey(key);
@@ -335,13 +335,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS3U.StringKey(key);
@@ -360,13 +360,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BEWLS4U.StringKey(key);
@@ -385,13 +385,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSBPIR90U.StringKey(key);
@@ -410,13 +410,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSDPIR90U.StringKey(key);
@@ -435,13 +435,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSFWATU.StringKey(key);
@@ -460,13 +460,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOAU.StringKey(key);
@@ -485,13 +485,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSGSMOU.StringKey(key);
@@ -510,13 +510,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSHLUXU.StringKey(key);
@@ -535,13 +535,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANAU.StringKey(key);
@@ -560,13 +560,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSITEMANBU.StringKey(key);
@@ -585,13 +585,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSNANEU.StringKey(key);
@@ -610,13 +610,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.BSPPIR90xU.StringKey(key);
@@ -639,13 +639,13 @@ namespace FENTATIA.Localization.Keys
                     public static readonly FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.AllKey AllKeys =
                         new FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.AllKey();
 
-                    public class Key : FENTATIA.Localization.BaseKey
+                    public class Key : BaseKey
                     {
-                        public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                        public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.Key(key);
                     }
 
-                    public class StringKey : FENTATIA.Localization.BaseStringKey
+                    public class StringKey : BaseStringKey
                     {
                         public StringKey(string key, string str = null) : base(key, str) { }
                         public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALI230.StringKey(key);
@@ -714,13 +714,13 @@ namespace FENTATIA.Localization.Keys
                         /// </summary>
                         public static readonly AllKey AllKeys = new AllKey();
 
-                        public class Key : FENTATIA.Localization.BaseKey
+                        public class Key : BaseKey
                         {
-                            public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+                            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
                             public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALIT8230.DiagMaster.Key(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALIT8230.DiagMaster.Key(key);
                         }
 
-                        public class StringKey : FENTATIA.Localization.BaseStringKey
+                        public class StringKey : BaseStringKey
                         {
                             public StringKey(string key, string str = null) : base(key, str) { }
                             public static implicit operator global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALIT8230.DiagMaster.StringKey(string key) => new global::FENTATIA.Localization.Keys.Module.Dupline.Smart.SB2DALIT8230.DiagMaster.StringKey(key);

@@ -23,7 +23,7 @@ namespace FENTATIA.Localization.Keys {
 						public static partial class ContextMenu
 						{
 							/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-							public class Key : FENTATIA.Localization.BaseKey
+							public class Key : BaseKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 								public static implicit operator Key(string key)
@@ -36,13 +36,13 @@ namespace FENTATIA.Localization.Keys {
 									return new Key(key);
 								}
 								/// <summary>Creation of key object instance.</summary>
-								public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+								public Key(string key, BaseKey oldResxKey = null)
 									: base(key, oldResxKey){
 								}
 							}
 
 							/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-							public class StringKey : FENTATIA.Localization.BaseStringKey
+							public class StringKey : BaseStringKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 								public static implicit operator StringKey(string key)
@@ -70,7 +70,7 @@ namespace FENTATIA.Localization.Keys {
 						public static class FilterOptions
 						{
 							/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-							public class Key : FENTATIA.Localization.BaseKey
+							public class Key : BaseKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 								public static implicit operator Key(string key)
@@ -81,13 +81,13 @@ namespace FENTATIA.Localization.Keys {
 									return new Key(key);
 								}
 								/// <summary>Creation of key object instance.</summary>
-								public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+								public Key(string key, BaseKey oldResxKey = null)
 									: base(key, oldResxKey){
 								}
 							}
 
 							/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-							public class StringKey : FENTATIA.Localization.BaseStringKey
+							public class StringKey : BaseStringKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 								public static implicit operator StringKey(string key)
@@ -118,7 +118,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class SelectModules
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -129,13 +129,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -167,7 +167,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class GroupBy
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -178,13 +178,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -215,7 +215,7 @@ namespace FENTATIA.Localization.Keys {
 						}
 
 						/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-						public class Key : FENTATIA.Localization.BaseKey
+						public class Key : BaseKey
 						{
 							/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 							public static implicit operator Key(string key)
@@ -225,13 +225,13 @@ namespace FENTATIA.Localization.Keys {
 								return new Key(key);
 							}
 							/// <summary>Creation of key object instance.</summary>
-							public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+							public Key(string key, BaseKey oldResxKey = null)
 								: base(key, oldResxKey){
 							}
 						}
 
 						/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-						public class StringKey : FENTATIA.Localization.BaseStringKey
+						public class StringKey : BaseStringKey
 						{
 							/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 							public static implicit operator StringKey(string key)
@@ -254,7 +254,7 @@ namespace FENTATIA.Localization.Keys {
 					}
 
 					/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-					public class Key : FENTATIA.Localization.BaseKey
+					public class Key : BaseKey
 					{
 						/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 						public static implicit operator Key(string key)
@@ -264,13 +264,13 @@ namespace FENTATIA.Localization.Keys {
 							return new Key(key);
 						}
 						/// <summary>Creation of key object instance.</summary>
-						public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+						public Key(string key, BaseKey oldResxKey = null)
 							: base(key, oldResxKey){
 						}
 					}
 
 					/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-					public class StringKey : FENTATIA.Localization.BaseStringKey
+					public class StringKey : BaseStringKey
 					{
 						/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 						public static implicit operator StringKey(string key)
@@ -296,7 +296,7 @@ namespace FENTATIA.Localization.Keys {
 					public static class SignalsPanel
 					{
 						/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-						public class Key : FENTATIA.Localization.BaseKey
+						public class Key : BaseKey
 						{
 							/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 							public static implicit operator Key(string key)
@@ -306,13 +306,13 @@ namespace FENTATIA.Localization.Keys {
 								return new Key(key);
 							}
 							/// <summary>Creation of key object instance.</summary>
-							public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+							public Key(string key, BaseKey oldResxKey = null)
 								: base(key, oldResxKey){
 							}
 						}
 
 						/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-						public class StringKey : FENTATIA.Localization.BaseStringKey
+						public class StringKey : BaseStringKey
 						{
 							/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 							public static implicit operator StringKey(string key)
@@ -341,7 +341,7 @@ namespace FENTATIA.Localization.Keys {
 						public static class SignalProperties
 						{
 							/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-							public class Key : FENTATIA.Localization.BaseKey
+							public class Key : BaseKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 								public static implicit operator Key(string key)
@@ -351,13 +351,13 @@ namespace FENTATIA.Localization.Keys {
 									return new Key(key);
 								}
 								/// <summary>Creation of key object instance.</summary>
-								public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+								public Key(string key, BaseKey oldResxKey = null)
 									: base(key, oldResxKey){
 								}
 							}
 
 							/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-							public class StringKey : FENTATIA.Localization.BaseStringKey
+							public class StringKey : BaseStringKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 								public static implicit operator StringKey(string key)
@@ -395,7 +395,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class Bacnet
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -406,13 +406,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -449,7 +449,7 @@ namespace FENTATIA.Localization.Keys {
 						public static class ContextMenu
 						{
 							/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-							public class Key : FENTATIA.Localization.BaseKey
+							public class Key : BaseKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 								public static implicit operator Key(string key)
@@ -459,13 +459,13 @@ namespace FENTATIA.Localization.Keys {
 									return new Key(key);
 								}
 								/// <summary>Creation of key object instance.</summary>
-								public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+								public Key(string key, BaseKey oldResxKey = null)
 									: base(key, oldResxKey){
 								}
 							}
 
 							/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-							public class StringKey : FENTATIA.Localization.BaseStringKey
+							public class StringKey : BaseStringKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 								public static implicit operator StringKey(string key)
@@ -500,7 +500,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class ShowWhoUses
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -510,13 +510,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -553,7 +553,7 @@ namespace FENTATIA.Localization.Keys {
 						public static class FilterOptions
 						{
 							/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-							public class Key : FENTATIA.Localization.BaseKey
+							public class Key : BaseKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 								public static implicit operator Key(string key)
@@ -563,13 +563,13 @@ namespace FENTATIA.Localization.Keys {
 									return new Key(key);
 								}
 								/// <summary>Creation of key object instance.</summary>
-								public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+								public Key(string key, BaseKey oldResxKey = null)
 									: base(key, oldResxKey){
 								}
 							}
 
 							/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-							public class StringKey : FENTATIA.Localization.BaseStringKey
+							public class StringKey : BaseStringKey
 							{
 								/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 								public static implicit operator StringKey(string key)
@@ -598,7 +598,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class SelectSignals
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -607,13 +607,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -646,7 +646,7 @@ namespace FENTATIA.Localization.Keys {
 							public static class GroupBy
 							{
 								/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-								public class Key : FENTATIA.Localization.BaseKey
+								public class Key : BaseKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 									public static implicit operator Key(string key)
@@ -656,13 +656,13 @@ namespace FENTATIA.Localization.Keys {
 										return new Key(key);
 									}
 									/// <summary>Creation of key object instance.</summary>
-									public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+									public Key(string key, BaseKey oldResxKey = null)
 										: base(key, oldResxKey){
 									}
 								}
 
 								/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-								public class StringKey : FENTATIA.Localization.BaseStringKey
+								public class StringKey : BaseStringKey
 								{
 									/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 									public static implicit operator StringKey(string key)
@@ -695,7 +695,7 @@ namespace FENTATIA.Localization.Keys {
 			}
 
 			/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-			public class Key : FENTATIA.Localization.BaseKey
+			public class Key : BaseKey
 			{
 				/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 				public static implicit operator Key(string key)
@@ -705,13 +705,13 @@ namespace FENTATIA.Localization.Keys {
 					return new Key(key);
 				}
 				/// <summary>Creation of key object instance.</summary>
-				public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+				public Key(string key, BaseKey oldResxKey = null)
 					: base(key, oldResxKey){
 				}
 			}
 
 			/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-			public class StringKey : FENTATIA.Localization.BaseStringKey
+			public class StringKey : BaseStringKey
 			{
 				/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 				public static implicit operator StringKey(string key)
@@ -733,7 +733,7 @@ namespace FENTATIA.Localization.Keys {
 		}
 
 		/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-		public class Key : FENTATIA.Localization.BaseKey
+		public class Key : BaseKey
 		{
 			/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 			public static implicit operator Key(string key)
@@ -745,13 +745,13 @@ namespace FENTATIA.Localization.Keys {
 				return new Key(key);
 			}
 			/// <summary>Creation of key object instance.</summary>
-			public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+			public Key(string key, BaseKey oldResxKey = null)
 				: base(key, oldResxKey){
 			}
 		}
 
 		/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-		public class StringKey : FENTATIA.Localization.BaseStringKey
+		public class StringKey : BaseStringKey
 		{
 			/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 			public static implicit operator StringKey(string key)
@@ -780,7 +780,7 @@ namespace FENTATIA.Localization.Keys {
 			public static class Info
 			{
 				/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-				public class Key : FENTATIA.Localization.BaseKey
+				public class Key : BaseKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 					public static implicit operator Key(string key)
@@ -790,13 +790,13 @@ namespace FENTATIA.Localization.Keys {
 						return new Key(key);
 					}
 					/// <summary>Creation of key object instance.</summary>
-					public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+					public Key(string key, BaseKey oldResxKey = null)
 						: base(key, oldResxKey){
 					}
 				}
 
 				/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-				public class StringKey : FENTATIA.Localization.BaseStringKey
+				public class StringKey : BaseStringKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 					public static implicit operator StringKey(string key)
@@ -835,7 +835,7 @@ namespace FENTATIA.Localization.Keys {
 			public static class Ask
 			{
 				/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-				public class Key : FENTATIA.Localization.BaseKey
+				public class Key : BaseKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 					public static implicit operator Key(string key)
@@ -845,13 +845,13 @@ namespace FENTATIA.Localization.Keys {
 						return new Key(key);
 					}
 					/// <summary>Creation of key object instance.</summary>
-					public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+					public Key(string key, BaseKey oldResxKey = null)
 						: base(key, oldResxKey){
 					}
 				}
 
 				/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-				public class StringKey : FENTATIA.Localization.BaseStringKey
+				public class StringKey : BaseStringKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 					public static implicit operator StringKey(string key)
@@ -884,7 +884,7 @@ namespace FENTATIA.Localization.Keys {
 			public static class Warnings
 			{
 				/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-				public class Key : FENTATIA.Localization.BaseKey
+				public class Key : BaseKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 					public static implicit operator Key(string key)
@@ -894,13 +894,13 @@ namespace FENTATIA.Localization.Keys {
 						return new Key(key);
 					}
 					/// <summary>Creation of key object instance.</summary>
-					public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+					public Key(string key, BaseKey oldResxKey = null)
 						: base(key, oldResxKey){
 					}
 				}
 
 				/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-				public class StringKey : FENTATIA.Localization.BaseStringKey
+				public class StringKey : BaseStringKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 					public static implicit operator StringKey(string key)
@@ -939,7 +939,7 @@ namespace FENTATIA.Localization.Keys {
 			public static class Errors
 			{
 				/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-				public class Key : FENTATIA.Localization.BaseKey
+				public class Key : BaseKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 					public static implicit operator Key(string key)
@@ -948,13 +948,13 @@ namespace FENTATIA.Localization.Keys {
 						return new Key(key);
 					}
 					/// <summary>Creation of key object instance.</summary>
-					public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+					public Key(string key, BaseKey oldResxKey = null)
 						: base(key, oldResxKey){
 					}
 				}
 
 				/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-				public class StringKey : FENTATIA.Localization.BaseStringKey
+				public class StringKey : BaseStringKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 					public static implicit operator StringKey(string key)
@@ -1005,7 +1005,7 @@ namespace FENTATIA.Localization.Keys {
 			public static class Window
 			{
 				/// <summary>Key class for parsing strings into keys with <see cref="string"/>.</summary>
-				public class Key : FENTATIA.Localization.BaseKey
+				public class Key : BaseKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/>.</summary>
 					public static implicit operator Key(string key)
@@ -1015,13 +1015,13 @@ namespace FENTATIA.Localization.Keys {
 						return new Key(key);
 					}
 					/// <summary>Creation of key object instance.</summary>
-					public Key(string key, FENTATIA.Localization.BaseKey oldResxKey = null)
+					public Key(string key, BaseKey oldResxKey = null)
 						: base(key, oldResxKey){
 					}
 				}
 
 				/// <summary>Key class for strings and parsing strings into keys with <see cref="string"/>.</summary>
-				public class StringKey : FENTATIA.Localization.BaseStringKey
+				public class StringKey : BaseStringKey
 				{
 					/// <summary>Override for parsing strings into keys with <see cref="string"/> type.</summary>
 					public static implicit operator StringKey(string key)

@@ -1,6 +1,5 @@
 namespace FENTATIA.Localization.Keys
 {
-    using CrossPlatform.Localization;
 
     /// <summary>
     /// Root of the key tree for the wizards. Each nested static class groups the keys of one

@@ -32,7 +32,7 @@ namespace FENTATIA.Localization.OldKeys
             /// <summary>
             /// Older keys are kept in the collection because excludeOldKeys is false.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }

@@ -138,7 +138,7 @@ namespace FENTATIA.Localization.OldKeys
             /// <summary>
             /// excludeOldKeys is false, so this older group stays in the collection.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }

@@ -114,7 +114,7 @@ namespace FENTATIA.Localization.OldKeys
             /// excludeOldKeys is false, so keys in this older group stay in the collection rather
             /// than being filtered out.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }

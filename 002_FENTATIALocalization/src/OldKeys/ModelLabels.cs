@@ -4482,7 +4482,7 @@ namespace FENTATIA.Localization.OldKeys
                 /// The constructor takes no arguments. It only fixes allowPrivate to false for the
                 /// base.
                 /// </summary>
-                public AllKey() : base(allowPrivate: false) { }
+                public AllKey() : base(false) { }
             }
         }
 
@@ -4516,7 +4516,7 @@ namespace FENTATIA.Localization.OldKeys
             /// The constructor takes no arguments. It only fixes allowPrivate to false for the
             /// base.
             /// </summary>
-            public AllKey() : base(allowPrivate: false) { }
+            public AllKey() : base(false) { }
         }
 
         /// <summary>

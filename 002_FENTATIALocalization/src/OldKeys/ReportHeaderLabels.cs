@@ -56,7 +56,7 @@ namespace FENTATIA.Localization.OldKeys
             /// <summary>
             /// excludeOldKeys is false, so these headers stay in the collection.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }

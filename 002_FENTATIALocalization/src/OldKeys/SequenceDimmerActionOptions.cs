@@ -25,7 +25,7 @@ namespace FENTATIA.Localization.OldKeys {
             /// <summary>
             /// excludeOldKeys is false, so these older keys stay in AllKeys.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace FENTATIA.Localization.OldKeys {
             /// <summary>
             /// Keeps these older keys in the collection.
             /// </summary>
-            public AllKey() : base(excludeOldKeys: false) { }
+            public AllKey() : base(false) { }
         }
     }
 }
