@@ -188,6 +188,16 @@ namespace FENTATIA.Localization
         {
             _instance = new Culture();
             _resourceManager = new MyResourceManager();
+
+            // The programs set language and view mode on ResourceLoader's culture; these keys follow it.
+            var loaderCulture = ResourceLoader.Culture.Instance;
+            PropertyChangedEventHandler follow = (s, e) =>
+            {
+                _instance.CurrentCulture = loaderCulture.CurrentCulture;
+                _instance.ViewMode = (ViewMode)loaderCulture.ViewMode;
+            };
+            ((INotifyPropertyChanged)loaderCulture).PropertyChanged += follow;
+            follow(null, null);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -20,6 +20,9 @@ namespace FENTATIA.Localization
         FallbackToEnglish,
         SilentFallbackToEnglish,
         ShowNotAvailableMsg,
+        GiveBackKey,
+        GiveBackBracket,
+        DisplayAsMessageLocalized = ShowNotAvailableMsg,
 
         /// <summary>
         /// Default is an alias, not a fourth mode: it holds the same value as

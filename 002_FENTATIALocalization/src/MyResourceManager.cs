@@ -11,12 +11,13 @@ using FENTATIA.Localization.Keys;
 namespace FENTATIA.Localization
 {
     /// <summary>
-    /// Reads the embedded "FENTATIA.Localization.Localizations" resources of this assembly.
+    /// Reads the embedded "UWP.Localization.Localizations" resources of this assembly, the file the
+    /// desktop start loads as Localizations.resx.
     /// </summary>
     class MyResourceManager : ResourceManager
     {
         public MyResourceManager()
-            : base("FENTATIA.Localization.Localizations", typeof(MyResourceManager).Assembly)
+            : base("UWP.Localization.Localizations", typeof(MyResourceManager).Assembly)
         {
 
         }

@@ -15,5 +15,6 @@ namespace FENTATIA.Localization
         FullKeys,   // Show all parts in Key
         LastPart,   // Show only last part in Key
         OldKeys,
+        Key = FullKeys,
     }
 }

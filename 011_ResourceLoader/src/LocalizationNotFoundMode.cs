@@ -10,5 +10,12 @@ namespace ResourceLoader
 		SilentFallbackToEnglish = Default,
 		ShowNotAvailableMsg,
 		JustUseEnglish,
+		/// <summary>
+		/// A missing text shows its key name (KeyName) or nothing (Empty).
+		/// </summary>
+		KeyName,
+		Empty,
+		Tag,
+		NullValue,
 	}
 }

@@ -139,7 +139,15 @@ namespace ResourceLoader
             var localized = resourceManager.GetStringForSpecificCulture(key, culture); // null or empty if not found
             bool isNotLocalized = (localized == null || localized == string.Empty);
 
-            if (isNotLocalized)
+            if (isNotLocalized && resourceManager.LocalizationMode == LocalizationNotFoundMode.KeyName)
+            {
+                localized = key;
+            }
+            else if (isNotLocalized && resourceManager.LocalizationMode == LocalizationNotFoundMode.Empty)
+            {
+                localized = string.Empty;
+            }
+            else if (isNotLocalized)
             {
                 // The English test uses the global current culture, not the culture argument;
                 // under an English culture a missing text gets the marker instead. If English also

@@ -8,6 +8,8 @@ namespace ResourceLoader
 		Default,
 		FullKeys,
 		LastPart,
-		OldKeys
+		OldKeys,
+		Localized = Default,
+		Keys = FullKeys
 	}
 }

@@ -73,6 +73,7 @@ namespace FENTATIA.IDE
             // A missing key shows the key name, and this assembly becomes the main localization
             // source.
             AssemblyResources.From("UWP.Localization")
+                .SetKeyNamespace("FENTATIA.Localization.Keys")
                 .SetResourceFile("Localizations.resx")
                 .SetLocalizationMode(LocalizationNotFoundMode.KeyName)
                 .SetAsMainAssembly()
@@ -84,7 +85,7 @@ namespace FENTATIA.IDE
             // A missing web help link resolves to empty rather than to its key.
             AssemblyResources.From("UWP.WebHelp")
                 .SetResourceFile("WebHelp.resx")
-                .SetKeyNamespace("UWP.WebHelp.Links")
+                .SetKeyNamespace("FENTATIA.WebHelp.Links")
                 .SetLocalizationMode(LocalizationNotFoundMode.Empty)
                 .Load();
         }

@@ -18,7 +18,7 @@ namespace FENTATIA.Localization.ImageExtensions
 
         public override object ProvideValue(IServiceProvider serviceProvider)
         {
-            return Images.ImageCache.ToImage(Source, -1);
+            return ResourceLoader.Images.ImageCache.ToImage(Source, -1);
         }
     }
 }

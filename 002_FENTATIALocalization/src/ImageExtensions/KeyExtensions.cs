@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Media.Imaging;
-using FENTATIA.Localization.Images;
+using ResourceLoader.Images;
 using FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Localization.ImageExtensions

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Media.Imaging;
 
-namespace FENTATIA.Localization.Images
+namespace ResourceLoader.Images
 {
     public class ImageCache
     {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Media.Imaging;
 using FENTATIA.Common;
-using FENTATIA.Localization.Images;
+using ResourceLoader.Images;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;

@@ -150,7 +150,7 @@ namespace FENTATIA.Model.WorkSpace.Upgrade
             var prcStart = new System.Diagnostics.ProcessStartInfo(Path.Combine(tempPath.FullName, "UwpToolUpgrader.exe"));
             var path = Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location);
 
-            string cmdLine = $"-c \"{Culture.Instance.CurrentCulture}\" -p \"{path}\" -j \"{SftpConstants.VersionFileName}\"";
+            string cmdLine = $"-c \"{ResourceLoader.Culture.Instance.CurrentCulture}\" -p \"{path}\" -j \"{SftpConstants.VersionFileName}\"";
 
             if (WorkSpace.CmdTestMode && WorkSpace.CmdUpgraderEnabled)
             {

@@ -176,17 +176,17 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             AvailableCustomIcons = new Dictionary<string, string>();
             // Dictionary.Add throws on a duplicate key, so every icon key must be unique. The
             // values are 32-pixel image URIs.
-            AvailableCustomIcons.Add("program", Localization.Images.ImageCache.ToImageUri("CustomIcons/program", 32));
-            AvailableCustomIcons.Add("IO", Localization.Images.ImageCache.ToImageUri("CustomIcons/IO", 32));
-            AvailableCustomIcons.Add("socket", Localization.Images.ImageCache.ToImageUri("CustomIcons/socket", 32));
-            AvailableCustomIcons.Add("riscaldamentoPavimento", Localization.Images.ImageCache.ToImageUri("CustomIcons/riscaldamentoPavimento", 32));
-            AvailableCustomIcons.Add("pompaDiCalore", Localization.Images.ImageCache.ToImageUri("CustomIcons/pompaDiCalore", 32));
-            AvailableCustomIcons.Add("climatizzatore", Localization.Images.ImageCache.ToImageUri("CustomIcons/climatizzatore", 32));
-            AvailableCustomIcons.Add("asciugatrice", Localization.Images.ImageCache.ToImageUri("CustomIcons/asciugatrice", 32));
-            AvailableCustomIcons.Add("lavatrice", Localization.Images.ImageCache.ToImageUri("CustomIcons/lavatrice", 32));
-            AvailableCustomIcons.Add("lavastoviglie", Localization.Images.ImageCache.ToImageUri("CustomIcons/lavastoviglie", 32));
-            AvailableCustomIcons.Add("forno", Localization.Images.ImageCache.ToImageUri("CustomIcons/forno", 32));
-            AvailableCustomIcons.Add("TV", Localization.Images.ImageCache.ToImageUri("CustomIcons/TV", 32));
+            AvailableCustomIcons.Add("program", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/program", 32));
+            AvailableCustomIcons.Add("IO", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/IO", 32));
+            AvailableCustomIcons.Add("socket", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/socket", 32));
+            AvailableCustomIcons.Add("riscaldamentoPavimento", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/riscaldamentoPavimento", 32));
+            AvailableCustomIcons.Add("pompaDiCalore", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/pompaDiCalore", 32));
+            AvailableCustomIcons.Add("climatizzatore", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/climatizzatore", 32));
+            AvailableCustomIcons.Add("asciugatrice", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/asciugatrice", 32));
+            AvailableCustomIcons.Add("lavatrice", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/lavatrice", 32));
+            AvailableCustomIcons.Add("lavastoviglie", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/lavastoviglie", 32));
+            AvailableCustomIcons.Add("forno", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/forno", 32));
+            AvailableCustomIcons.Add("TV", ResourceLoader.Images.ImageCache.ToImageUri("CustomIcons/TV", 32));
             // The default icon must be one of the keys added above.
             SelectedCustomIcon = "program";
 

@@ -5,7 +5,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program
     using System.Linq;
 
     using FENTATIA.Assets;
-    using FENTATIA.Localization.Images;
+    using ResourceLoader.Images;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;

@@ -11,7 +11,7 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
-using FENTATIA.Localization.Images;
+using ResourceLoader.Images;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch.Commands;
 using FENTATIA.ObjectModel.OptionModels.OptionCommands;
 using FENTATIA.ObjectModel.OptionModels.Schedulers;

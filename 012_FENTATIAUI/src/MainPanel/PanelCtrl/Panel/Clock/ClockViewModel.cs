@@ -60,7 +60,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Clock
             TimeManual = DateTime.Now;
             // The date mask uses the current UI culture so the "G" pattern matches the operator's
             // locale.
-            CurrentMaskCulture = Culture.Instance.CurrentCulture.ToString();
+            CurrentMaskCulture = ResourceLoader.Culture.Instance.CurrentCulture.ToString();
             // Keys 0, 1 and 2 must match the cases in SetMode and OnCommandSet.
             SetModeList = new Dictionary<int, string>();
             SetModeList.Add(0, Ctrl.Clock.Manual);
