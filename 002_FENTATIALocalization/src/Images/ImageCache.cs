@@ -33,7 +33,7 @@ namespace ResourceLoader.Images
             }
 
             string packPrefix = "pack://application:,,,";
-            string component = "FENTATIA.Localization;component";
+            string component = "UWP.Localization;component";
             string folder = "Images";
             string fileName;
             // A positive size picks a sized file, e.g. "Add" with 16 gives "Add.16x16.png"; zero
