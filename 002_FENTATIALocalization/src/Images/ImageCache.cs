@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Media.Imaging;
 
-namespace FENTATIA.Localization.Images
+namespace ResourceLoader.Images
 {
     public class ImageCache
     {
@@ -33,7 +33,7 @@ namespace FENTATIA.Localization.Images
             }
 
             string packPrefix = "pack://application:,,,";
-            string component = "FENTATIA.Localization;component";
+            string component = "UWP.Localization;component";
             string folder = "Images";
             string fileName;
             // A positive size picks a sized file, e.g. "Add" with 16 gives "Add.16x16.png"; zero
