@@ -29,7 +29,7 @@ namespace FENTATIA.Assets
         /// The snapshot returned here is what SetMemento takes to bring the asset back to that
         /// state.
         /// </summary>
-        UWP.Memento.Memento CreateMemento();
+        Memento.Memento CreateMemento();
         AssetCommand GetCommand();
         void LiveDataClean();
         void LiveDataStore();
@@ -39,7 +39,7 @@ namespace FENTATIA.Assets
         /// Takes a unit key such as those in MeasureUnitSystemNames.
         /// </summary>
         void SetMeasureUnit(string sysName);
-        void SetMemento(UWP.Memento.Memento mem);
+        void SetMemento(Memento.Memento mem);
         void SetReadOnly(bool ro = true);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using FENTATIA.Localization;
+using Mono.Options;
 
 namespace FENTATIA.CmdLineOptions
 {
@@ -56,13 +57,13 @@ namespace FENTATIA.CmdLineOptions
                 { "d|debug", "Activate debug mode",   v => DebugMode = v != null },
                 { "1049", "Activate log writing mode",    v => LogWriterFileEnabled = DebugMode = v != null },
                 { "l|log", "Activate log writing mode",   v => LogWriterFileEnabled = DebugMode = v != null },
-                { "k|showkeys", "Show localization keys instead of localized strings", v => LocalizationViewMode = ViewMode.Key },
+                { "k|showkeys", "Show localization keys instead of localized strings", v => LocalizationViewMode = ViewMode.FullKeys },
                 { "f|file=", "Automatically open file",   v => OpenFile = CheckFileExists(v) },
                 { "sxfile=", "Automatically import old SxWeb file",   v => ImportSxWebFile = CheckFileExists(v) },
                 { "h|help", "Show this message", v => showHelp = v != null },
                 {
                     "t|translation", "Show missing localization keys and other useful things when translating the program",
-                    v => KeyNotFoundMode = LocalizationNotFoundMode.GiveBackBracket
+                    v => KeyNotFoundMode = LocalizationNotFoundMode.ShowNotAvailableMsg
                 },
                 { "i|ipaddress=", "Controller IP Address", v => ControllerIpAddress = v },
                 // Used only by test automation
@@ -86,7 +87,7 @@ namespace FENTATIA.CmdLineOptions
                 {
                     // This runs only after the whole line is parsed, so a -t anywhere on the line
                     // keeps its bracket mode.
-                    KeyNotFoundMode = LocalizationNotFoundMode.GiveBackKey;
+                    KeyNotFoundMode = LocalizationNotFoundMode.FallbackToEnglish;
                 }
             }
             catch (OptionException e)

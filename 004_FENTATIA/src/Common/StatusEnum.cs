@@ -1,5 +1,3 @@
-using FENTATIA.Localization;
-
 namespace FENTATIA.Common
 {
     /// <summary>
@@ -14,5 +12,12 @@ namespace FENTATIA.Common
         DoneWarning = 3,
         DoneError = 4,
         NoMessage = 5,
+
+        // Other names the callers give the same states.
+        unknown = Invalid,
+        Open = InProgress, Running = InProgress, Started = InProgress, Step = InProgress, wip = InProgress,
+        Ok = DoneOk, OK = DoneOk, OK_User = DoneOk, Success = DoneOk, Done = DoneOk, Complete = DoneOk, End = DoneOk,
+        Warning = DoneWarning,
+        Error = DoneError, Failure = DoneError,
     }
 }

@@ -1,3 +1,5 @@
+using FENTATIA.UwpRemoteClients;
+
 namespace FENTATIA.FentatiaRemoteClients
 {
 	/// <summary>

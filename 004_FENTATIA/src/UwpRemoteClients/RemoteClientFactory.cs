@@ -1,3 +1,4 @@
+using FENTATIA.FentatiaRemoteClients;
 using FENTATIA.UwpRemoteClients.WinScp;
 
 namespace FENTATIA.UwpRemoteClients

@@ -1,3 +1,4 @@
+using FENTATIA.FentatiaRemoteClients;
 using System;
 using System.Threading;
 using System.Collections.Concurrent;

@@ -1,4 +1,3 @@
-using System.Net.Configuration;
 namespace FENTATIA.UwpRemoteClients.WinScp
 {
     public class RemoteClientBuilder

@@ -1,3 +1,4 @@
+using FENTATIA.FentatiaRemoteClients;
 using System.Security.Cryptography.X509Certificates;
 using WinSCP;
 

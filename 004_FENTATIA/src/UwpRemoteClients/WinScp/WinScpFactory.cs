@@ -1,3 +1,4 @@
+using FENTATIA.FentatiaRemoteClients;
 using WinSCP;
 
 namespace FENTATIA.UwpRemoteClients.WinScp

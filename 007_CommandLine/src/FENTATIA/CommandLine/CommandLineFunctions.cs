@@ -116,7 +116,7 @@ namespace FENTATIA.CommandLine
             {
                 // Subscribed only for the compile and save, so save failures reported through
                 // FileMonitorEvent are printed; they do not change funcRes.
-                int mMonitorEventSubscriptionID = FactoryEventService.GetEventService().Subscribe(CompileEvent, "UWP.Model.WorkSpace.Events.FileMonitorEvent", BaseEventFilter.FilterRules.MatchType);
+                int mMonitorEventSubscriptionID = FactoryEventService.GetEventService().Subscribe(CompileEvent, "UWP.Model.WorkSpace.Events.FileMonitorEvent", BaseEventFilter.FilterRules.Match);
                 
                 // Compile only if project is ok
                 PrintConsole("Compile configuration - start compiling", "");

@@ -1,3 +1,4 @@
+using FENTATIA.FentatiaRemoteClients;
 using System.Collections.Generic;
 
 namespace FENTATIA.UwpRemoteClients.WinScp.Commands
