@@ -1,5 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using FENTATIA.DataAccess.Models.DbSettings;
+using FENTATIA.DataAccess.Models.DbManagements.DbCarParkLlpManagers;
+using FENTATIA.DataAccess.Models.DbManagements.DbCpyDataManagers;
 
 namespace FENTATIA.DataAccess
 {
@@ -21,6 +23,9 @@ namespace FENTATIA.DataAccess
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
             modelBuilder.ApplyConfiguration(new DbSettingsConfiguration());
+            // The items' keys are two [Key] columns, which EF Core takes only from HasKey.
+            modelBuilder.Entity<DbCpyDataItem>().HasKey(e => new { e.Id, e.ManagerId });
+            modelBuilder.Entity<DbCarParkLlpObject>().HasKey(e => new { e.BayId, e.ManagerId });
         }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
@@ -30,6 +35,8 @@ namespace FENTATIA.DataAccess
         }
 
         public virtual DbSet<DbSettings> SettingsData { get; set; }
+        public virtual DbSet<DbCpyDataManager> ManagerCpyData { get; set; }
+        public virtual DbSet<DbCarParkLlpManager> ManagerCarParkLlpData { get; set; }
 
         static string GetConnectionString()
         {

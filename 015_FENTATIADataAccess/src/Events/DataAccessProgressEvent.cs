@@ -19,4 +19,17 @@ public class DataAccessProgressEvent : BaseEventModel
 	public int Total { get; internal set; }
 	public int Done { get; internal set; }
 
+	/// <summary>
+	/// The steps a progress event reports.
+	/// </summary>
+	public enum StepEnum { FindItems, CreateItems, PrepareData }
+}
+
+/// <summary>
+/// The step of the options repository's progress: saving is reported as PrepareData, loading as CreateItems.
+/// </summary>
+public static class EnumDataAccessEventType
+{
+	public const int Save = (int)DataAccessProgressEvent.StepEnum.PrepareData;
+	public const int Load = (int)DataAccessProgressEvent.StepEnum.CreateItems;
 }

@@ -14,7 +14,7 @@ internal class DataAccessContextModelSnapshot : ModelSnapshot
     {
         modelBuilder.HasAnnotation("ProductVersion", "7.0.16");
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbSettings.DbSettings", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbSettings.DbSettings", b =>
             {
                 b.Property<int>("Key")
                     .HasColumnType("INTEGER")

@@ -48,7 +48,7 @@ public class InitialDbSettings : Microsoft.EntityFrameworkCore.Migrations.Migrat
     {
         modelBuilder.HasAnnotation("ProductVersion", "7.0.16");
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbSettings.DbSettings", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbSettings.DbSettings", b =>
             {
                 b.Property<int>("Key")
                     .ValueGeneratedOnAdd()

@@ -1,4 +1,3 @@
-using FENTATIA.Database.Common.Attributes;
 using FENTATIA.Extensions;
 
 namespace FENTATIA.DataAccess.PlantDbManager

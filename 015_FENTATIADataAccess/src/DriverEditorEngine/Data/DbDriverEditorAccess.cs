@@ -150,12 +150,12 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                             db.CommandExecuteNonQuery();
 
                             // customização para o nome do driver, versão e lock/unlock
-                            if (tableName == DbTablesName.DriverList)
+                            if (tableName == DbTablesName.EwDriverList)
                             {
                                 // Only the driver list row is customised afterwards. Free text
                                 // goes through parameters, while the other values are inlined.
                                 db.CommandText =
-                                    $"UPDATE {DbTablesName.DriverList} SET " +
+                                    $"UPDATE {DbTablesName.EwDriverList} SET " +
                                     $"name = @name," +
                                     $"locked = {(newDriverData.IsLocked ? 1 : 0)}," +
                                     $"driverversion = @driverversion," +

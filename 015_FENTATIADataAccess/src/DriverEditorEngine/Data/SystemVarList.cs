@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Collections.Generic;
 using FENTATIA.DataAccess.DriverEditorEngine.Data.SystemVariable;
 using FENTATIA.Extensions;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;

@@ -16,7 +16,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
 #pragma warning disable 612, 618
         modelBuilder.HasAnnotation("ProductVersion", "7.0.16");
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbBacnet.DbBacnet", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbBacnet.DbBacnet", b =>
             {
                 b.Property<string>("Key")
                     .HasColumnOrder(0)
@@ -33,7 +33,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.ToTable("DbBacnets", (string)null);
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbElement.DbElement", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbElement.DbElement", b =>
             {
                 b.Property<int>("Key")
                     .HasColumnOrder(0)
@@ -53,7 +53,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.ToTable("DbElements", (string)null);
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbModbus.DbModbus", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbModbus.DbModbus", b =>
             {
                 b.Property<string>("Key")
                     .HasColumnOrder(0)
@@ -70,7 +70,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.ToTable("DbModbus", (string)null);
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOption", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOption", b =>
             {
                 b.Property<string>("SystemName")
                     .HasColumnOrder(0)
@@ -89,7 +89,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.ToTable("DbOptions", (string)null);
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAsset", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset", b =>
             {
                 b.Property<string>("Name")
                     .HasColumnType("nvarchar (128)");
@@ -118,9 +118,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.UseTphMappingStrategy();
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetBool", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetBool", b =>
             {
-                b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                 b.Property<bool>("ValueBool")
                     .HasColumnType("bit");
@@ -128,9 +128,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.HasDiscriminator().HasValue("DbOptionAssetBool");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetDouble", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetDouble", b =>
             {
-                b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                 b.Property<double>("ValueDouble")
                     .HasColumnType("float");
@@ -138,9 +138,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.HasDiscriminator().HasValue("DbOptionAssetDouble");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetInt", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetInt", b =>
             {
-                b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                 b.Property<int>("ValueInt")
                     .HasColumnType("INT");
@@ -148,9 +148,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.HasDiscriminator().HasValue("DbOptionAssetInt");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetObject", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetObject", b =>
             {
-                b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                 b.Property<string>("EncodedObject")
                     .HasColumnType("nvarchar");
@@ -161,9 +161,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.HasDiscriminator().HasValue("DbOptionAssetObject");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetString", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetString", b =>
             {
-                b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                 b.Property<string>("ValueString")
                     .HasColumnType("nvarchar");
@@ -171,9 +171,9 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.HasDiscriminator().HasValue("DbOptionAssetString");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAsset", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset", b =>
             {
-                b.HasOne("UWP.DataAccess.Models.DbOptions.DbOption", "Option")
+                b.HasOne("FENTATIA.DataAccess.Models.DbOptions.DbOption", "Option")
                     .WithMany("Assets")
                     .HasForeignKey("SystemName", "OwnerId", "Context")
                     .OnDelete(DeleteBehavior.Cascade)
@@ -182,7 +182,7 @@ partial class DataAccessContextPxModelSnapshot : ModelSnapshot
                 b.Navigation("Option");
             });
 
-        modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOption", b =>
+        modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOption", b =>
             {
                 b.Navigation("Assets");
             });

@@ -17,7 +17,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
 #pragma warning disable 612, 618
             modelBuilder.HasAnnotation("ProductVersion", "7.0.16");
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbBacnet.DbBacnet", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbBacnet.DbBacnet", b =>
                 {
                     b.Property<string>("Key")
                         .HasColumnOrder(0)
@@ -34,7 +34,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.ToTable("DbBacnets", (string)null);
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbElement.DbElement", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbElement.DbElement", b =>
                 {
                     b.Property<int>("Key")
                         .HasColumnOrder(0)
@@ -54,7 +54,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.ToTable("DbElements", (string)null);
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbModbus.DbModbus", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbModbus.DbModbus", b =>
                 {
                     b.Property<string>("Key")
                         .HasColumnOrder(0)
@@ -71,7 +71,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.ToTable("DbModbus", (string)null);
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOption", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOption", b =>
                 {
                     b.Property<string>("SystemName")
                         .HasColumnOrder(0)
@@ -90,7 +90,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.ToTable("DbOptions", (string)null);
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAsset", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset", b =>
                 {
                     b.Property<string>("Name")
                         .HasColumnType("nvarchar (128)");
@@ -119,9 +119,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.UseTphMappingStrategy();
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetBool", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetBool", b =>
                 {
-                    b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                    b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                     b.Property<bool>("ValueBool")
                         .HasColumnType("bit");
@@ -129,9 +129,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.HasDiscriminator().HasValue("DbOptionAssetBool");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetDouble", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetDouble", b =>
                 {
-                    b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                    b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                     b.Property<double>("ValueDouble")
                         .HasColumnType("float");
@@ -139,9 +139,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.HasDiscriminator().HasValue("DbOptionAssetDouble");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetInt", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetInt", b =>
                 {
-                    b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                    b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                     b.Property<int>("ValueInt")
                         .HasColumnType("INT");
@@ -149,9 +149,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.HasDiscriminator().HasValue("DbOptionAssetInt");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetObject", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetObject", b =>
                 {
-                    b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                    b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                     b.Property<string>("EncodedObject")
                         .HasColumnType("nvarchar");
@@ -162,9 +162,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.HasDiscriminator().HasValue("DbOptionAssetObject");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAssetString", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAssetString", b =>
                 {
-                    b.HasBaseType("UWP.DataAccess.Models.DbOptions.DbOptionAsset");
+                    b.HasBaseType("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset");
 
                     b.Property<string>("ValueString")
                         .HasColumnType("nvarchar");
@@ -172,9 +172,9 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.HasDiscriminator().HasValue("DbOptionAssetString");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOptionAsset", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOptionAsset", b =>
                 {
-                    b.HasOne("UWP.DataAccess.Models.DbOptions.DbOption", "Option")
+                    b.HasOne("FENTATIA.DataAccess.Models.DbOptions.DbOption", "Option")
                         .WithMany("Assets")
                         .HasForeignKey("SystemName", "OwnerId", "Context")
                         .OnDelete(DeleteBehavior.Cascade)
@@ -183,7 +183,7 @@ namespace FENTATIA.DataAccess.Migrations.DataAccessContextPxMigrations
                     b.Navigation("Option");
                 });
 
-            modelBuilder.Entity("UWP.DataAccess.Models.DbOptions.DbOption", b =>
+            modelBuilder.Entity("FENTATIA.DataAccess.Models.DbOptions.DbOption", b =>
                 {
                     b.Navigation("Assets");
                 });

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.Assets;
-using FENTATIA.ObjectModel.OptionModels;
 
-using NLog;
 
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,3 @@
-using FENTATIA.DataAccess.Models;
-using FENTATIA.ObjectModel.OptionModels;
 
 namespace FENTATIA.DataAccess.Models.DbOptions
 {

@@ -43,7 +43,7 @@ namespace FENTATIA.DataAccess.Models.DbSettings
                 foreach (SettingsElements settingsElements in objetToSave.Project)
                     foreach (BaseData baseData in settingsElements.Elements)
                     {
-                        DbObjects.DbSettings dbSettings = new DbObjects.DbSettings();
+                        DbSettings dbSettings = new DbSettings();
                         dbSettings.Key = key++;
                         dbSettings.ProjectNum = baseData.ProjectNum;
                         dbSettings.DataType = (int)baseData.DataType;
@@ -99,7 +99,7 @@ namespace FENTATIA.DataAccess.Models.DbSettings
                 if (!validDbSettings)
                     return result;
 
-                foreach (DbObjects.DbSettings dbItem in dgi.SettingsData)
+                foreach (DbSettings dbItem in dgi.SettingsData)
                 {
                     // Rows whose project number or data type has no counterpart in the model are
                     // skipped, so stored data never adds new projects or element kinds.

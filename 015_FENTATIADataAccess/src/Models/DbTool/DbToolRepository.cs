@@ -16,7 +16,7 @@ namespace FENTATIA.DataAccess.Models.DbTool {
         public void SaveElementObjects(ToolSettingsModel objetToSave) {
             using DataAccessContextTool dbToolContext = new();
             dbToolContext.MigrateAndSetAutodetectChanges();
-            dbToolContext.ClearDbSet(dbToolContext.ToolData);
+            dbToolContext.ToolData.ClearDbSet();
             int key = 1;
             // Type names are embedded so each element deserializes back to its concrete BaseData
             // subtype.

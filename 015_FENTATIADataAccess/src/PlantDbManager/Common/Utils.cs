@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NLog;
-using FENTATIA.Database.Common;
 using FENTATIA.Extensions;
 
 namespace FENTATIA.DataAccess.PlantDbManager.Common
@@ -45,80 +44,80 @@ namespace FENTATIA.DataAccess.PlantDbManager.Common
         /// Single-letter parity codes; any other value, including lowercase, falls back to no
         /// parity.
         /// </summary>
-        public static Database.ParityBitEnum GetSerialParity(string parityStr)
+        public static ParityBitEnum GetSerialParity(string parityStr)
         {
             switch (parityStr)
             {
                 case "N":
-                    return Database.ParityBitEnum.Parity_None;
+                    return ParityBitEnum.Parity_None;
                 case "E":
-                    return Database.ParityBitEnum.Parity_Even;
+                    return ParityBitEnum.Parity_Even;
                 case "O":
-                    return Database.ParityBitEnum.Parity_Odd;
+                    return ParityBitEnum.Parity_Odd;
                 case "M":
-                    return Database.ParityBitEnum.Parity_Mark;
+                    return ParityBitEnum.Parity_Mark;
                 case "S":
-                    return Database.ParityBitEnum.Parity_Space;
+                    return ParityBitEnum.Parity_Space;
                 default:
-                    return Database.ParityBitEnum.Parity_None;
+                    return ParityBitEnum.Parity_None;
             }
         }
 
         /// <summary>
         /// Only exact decimal strings match, so " 9600" or "9600.0" falls back to 9600.
         /// </summary>
-        public static Database.BaudRateEnum GetBaudRate(string baudRate)
+        public static BaudRateEnum GetBaudRate(string baudRate)
         {
             switch (baudRate)
             {
                 case "110":
-                    return Database.BaudRateEnum.BaudRate_110;
+                    return BaudRateEnum.BaudRate_110;
                 case "150":
-                    return Database.BaudRateEnum.BaudRate_150;
+                    return BaudRateEnum.BaudRate_150;
                 case "300":
-                    return Database.BaudRateEnum.BaudRate_300;
+                    return BaudRateEnum.BaudRate_300;
                 case "600":
-                    return Database.BaudRateEnum.BaudRate_600;
+                    return BaudRateEnum.BaudRate_600;
                 case "1200":
-                    return Database.BaudRateEnum.BaudRate_1200;
+                    return BaudRateEnum.BaudRate_1200;
                 case "2400":
-                    return Database.BaudRateEnum.BaudRate_2400;
+                    return BaudRateEnum.BaudRate_2400;
                 case "4800":
-                    return Database.BaudRateEnum.BaudRate_4800;
+                    return BaudRateEnum.BaudRate_4800;
                 case "9600":
-                    return Database.BaudRateEnum.BaudRate_9600;
+                    return BaudRateEnum.BaudRate_9600;
                 case "19200":
-                    return Database.BaudRateEnum.BaudRate_19200;
+                    return BaudRateEnum.BaudRate_19200;
                 case "38400":
-                    return Database.BaudRateEnum.BaudRate_38400;
+                    return BaudRateEnum.BaudRate_38400;
                 case "57600":
-                    return Database.BaudRateEnum.BaudRate_57600;
+                    return BaudRateEnum.BaudRate_57600;
                 case "115200":
-                    return Database.BaudRateEnum.BaudRate_115200;
+                    return BaudRateEnum.BaudRate_115200;
                 case "256000":
-                    return Database.BaudRateEnum.BaudRate_256000;
+                    return BaudRateEnum.BaudRate_256000;
                 default:
-                    return Database.BaudRateEnum.BaudRate_9600;
+                    return BaudRateEnum.BaudRate_9600;
             }
         }
 
         /// <summary>
         /// Note that "TCPIP" maps to Com3, and anything not listed maps to LocalBus.
         /// </summary>
-        public static Database.ComPortEnum GetComPortId(string comPort)
+        public static ComPortEnum GetComPortId(string comPort)
         {
             switch (comPort)
             {
                 case "Undefined":
-                    return Database.ComPortEnum.LocalBus;
+                    return ComPortEnum.LocalBus;
                 case "COM_1":
-                    return Database.ComPortEnum.Com1;
+                    return ComPortEnum.Com1;
                 case "COM_2":
-                    return Database.ComPortEnum.Com2;
+                    return ComPortEnum.Com2;
                 case "TCPIP":
-                    return Database.ComPortEnum.Com3;
+                    return ComPortEnum.Com3;
                 default:
-                    return Database.ComPortEnum.LocalBus;
+                    return ComPortEnum.LocalBus;
             }
         }
         /// <summary>

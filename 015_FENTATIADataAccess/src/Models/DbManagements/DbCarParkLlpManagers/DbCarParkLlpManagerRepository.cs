@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 
 namespace FENTATIA.DataAccess.Models.DbManagements.DbCarParkLlpManagers

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 
 namespace FENTATIA.DataAccess.Models.DbManagements.DbCarParkLlpManagers
 {

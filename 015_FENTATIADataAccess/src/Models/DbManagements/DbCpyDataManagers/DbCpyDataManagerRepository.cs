@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 using FENTATIA.ObjectModel.Management.CpyDataManager;
 using Newtonsoft.Json;
 
