@@ -7,18 +7,14 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using Microsoft.EntityFrameworkCore;
 using FENTATIA.DataAccess.DriverEditorEngine.Data;
-using FENTATIA.DataAccess.Extensions;
 using FENTATIA.DataAccess.PlantDbManager.Common;
 using FENTATIA.DataAccess.PlantDbManager.Extensions;
-using FENTATIA.DataAccess.PlantModel.Data;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
-using FENTATIA.ObjectModel.ModbusDriverEditor.FileEntities;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using IDbConnection = FENTATIA.DataAccess.DriverEditorEngine.Data.IDbConnection;
 using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
-using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDomotics;
 
 namespace FENTATIA.DataAccess.PlantDbManager
 {

@@ -34,7 +34,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
         /// </summary>
         /// <param name="driverDbEditor">The driver database editor</param>
         /// <param name="vmucDriverLanguageId">The vmuc driver language identifier</param>
-        public DbDriverEditorQueries(IDbDriverEditorAccess driverDbEditor, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.English)
+        public DbDriverEditorQueries(IDbDriverEditorAccess driverDbEditor, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.ENGLISH)
         {
             // The same connection wrapper is used by every query in this class, so calls must not
             // overlap.
@@ -47,7 +47,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
         /// Database language set.
         /// </summary>
         /// <param name="vmucDriverLanguageId">The Driver Vmuc language identifier.</param>
-        public void DbLanguageSet(VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.English){
+        public void DbLanguageSet(VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.ENGLISH){
             // Replaces the language for later reads only. Rows already loaded keep the names they
             // were read with.
             _language = null;

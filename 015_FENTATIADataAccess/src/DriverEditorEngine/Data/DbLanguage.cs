@@ -55,28 +55,28 @@ public class DbLanguage
     private readonly IDictionary<ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType, string> _langList;
 
     public DbLanguage(
-        ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType vmucDriverLanguageId = ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.English)
+        ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType vmucDriverLanguageId = ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.ENGLISH)
     {
         // A fresh dictionary is built for every instance; any enum value without an entry here
         // makes GetLanguageName throw KeyNotFoundException.
         _langList = new Dictionary<ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType, string>
         {
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Italian, ITALIAN },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.English, ENGLISH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Spanish, SPANISH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.French, FRENCH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Slovene, SLOVENE },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Czech, CZECH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Slovak, SLOVAK },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Chinese, CHINESE },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Chinese_S, CHINESE_S },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Polish, POLISH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Greek, GREEK },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Turkish, TURKISH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Romanian, ROMANIAN },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Japanese, JAPANESE },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Swedish, SWEDISH },
-            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Finnish, FINNISH }
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.ITALIAN, ITALIAN },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.ENGLISH, ENGLISH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.SPANISH, SPANISH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.FRENCH, FRENCH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.SLOVENE, SLOVENE },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.CZECH, CZECH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.SLOVAK, SLOVAK },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.CHINESE, CHINESE },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.CHINESE_S, CHINESE_S },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.POLISH, POLISH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.GREEK, GREEK },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.TURKISH, TURKISH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.ROMANIAN, ROMANIAN },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.JAPANESE, JAPANESE },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.SWEDISH, SWEDISH },
+            { ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.FINNISH, FINNISH }
         };
         VmucDriverLanguageId = vmucDriverLanguageId;
     }

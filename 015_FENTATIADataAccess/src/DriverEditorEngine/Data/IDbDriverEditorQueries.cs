@@ -10,7 +10,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
 	/// </summary>
 	public interface IDbDriverEditorQueries
 	{
-		void DbLanguageSet(VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.English);
+		void DbLanguageSet(VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.ENGLISH);
 
 		VmucDriverLanguageType DbLanguageGet();
 

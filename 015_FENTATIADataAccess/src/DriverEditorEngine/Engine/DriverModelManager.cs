@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.DataAccess.DriverEditorEngine.Data;
 using FENTATIA.DataAccess.DriverEditorEngine.Helpers;
-using FENTATIA.DataAccess.DriverEditorEngine.Models;
 using FENTATIA.DataAccess.DriverEditorEngine.Parsers;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
@@ -46,7 +45,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 _db.Open();
             }
 
-            _MainDbQuery = new DbDriverEditorQueries(_db, VmucDriverLanguageType.English);
+            _MainDbQuery = new DbDriverEditorQueries(_db, VmucDriverLanguageType.ENGLISH);
         }
 
         public void UnSetup()
@@ -233,7 +232,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             rootDriver.DriverStatus = StatusCodeEnum.DriverDirty; // When removing an element it can be saved
 
             bool ret = false;
-            var dbQueries = new DbDriverEditorQueries(_db, VmucDriverLanguageType.English);
+            var dbQueries = new DbDriverEditorQueries(_db, VmucDriverLanguageType.ENGLISH);
 
             if (driverElement is DriverItem rootNode)
             {
@@ -268,8 +267,8 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
         public DriverItem LoadDriverFromDb(string driverHash)
         {
-            var tree = new DriverTree(new DbDriverEditorQueries(_db, VmucDriverLanguageType.English));
-            var driver = tree.LoadFromDb(driverHash, VmucDriverLanguageType.English);
+            var tree = new DriverTree(new DbDriverEditorQueries(_db, VmucDriverLanguageType.ENGLISH));
+            var driver = tree.LoadFromDb(driverHash, VmucDriverLanguageType.ENGLISH);
 
             return driver;
         }

@@ -4,9 +4,7 @@ using System.Linq;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.DataAccess.DriverEditorEngine.Data;
-using FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverCreationPattern;
 using FENTATIA.Helpers;
-using FENTATIA.ObjectModel.ModbusDriverEditor.Models.Shared;
 using FENTATIA.Extensions;
 
 namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
@@ -55,7 +53,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
         }
        
         // Return Null, if no data for the driver hash
-        public DriverItem LoadFromDb(string driverHash, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.EN)
+        public DriverItem LoadFromDb(string driverHash, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.ENGLISH)
         {
             // Any failure during load is reported as a notification and returns null. Callers
             // cannot tell a missing driver from a failed load.
@@ -162,7 +160,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
         // Copy driver item
         public IEnumerable<DriverItem> CopyDriverItem(DriverItem drvItem, uint copyNum = 1, string newName = null, 
-            PROTOCOL_TYPE protocolType = PROTOCOL_TYPE.MODBUS)
+            PROTOCOL_TYPE protocolType = PROTOCOL_TYPE.MODBUS_RTU)
         {
             // Returns a list of copyNum new drivers, or null if any copy fails. A copyNum of 0
             // returns an empty list, not null.

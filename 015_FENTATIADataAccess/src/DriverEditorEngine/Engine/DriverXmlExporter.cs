@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using FENTATIA.DataAccess.DriverEditorEngine.Extensions;
 using FENTATIA.DataAccess.DriverEditorEngine.Data.Extensions;
 using FENTATIA.DataAccess.DriverEditorEngine.Helpers;
-using FENTATIA.ObjectModel.ModbusDriverEditor.Factory;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.Extensions;

@@ -25,7 +25,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine {
         /// <param name="driverHash">String to indentify the driver</param>
         /// <param name="vmucDriverLanguageId">Language of the driver</param>
         /// <returns>Driver item with the children loaded</returns>
-        DriverItem LoadFromDb(string driverHash, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.English);
+        DriverItem LoadFromDb(string driverHash, VmucDriverLanguageType vmucDriverLanguageId = VmucDriverLanguageType.ENGLISH);
 
         /// <summary>
         /// Method to save all the driver and their children in the database.
@@ -49,7 +49,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine {
         /// <param name="newName">Name of the new driver, if only is created one copy or name of the first copy</param>
         /// <param name="protocolType">PROTOCOL_TYPE</param>
         /// <returns>Returns a list of the copied drivers</returns>
-        IEnumerable<DriverItem> CopyDriverItem(DriverItem drvItem, uint copyNum = 1u, string newName = null, PROTOCOL_TYPE protocolType = PROTOCOL_TYPE.PROTOCOL_TYPE_MODBUS_RTU);
+        IEnumerable<DriverItem> CopyDriverItem(DriverItem drvItem, uint copyNum = 1u, string newName = null, PROTOCOL_TYPE protocolType = PROTOCOL_TYPE.MODBUS_RTU);
 
 		/// <summary>
 		/// Add methods return true when the item was added; AddVariable reports no result.
