@@ -219,7 +219,7 @@ namespace FENTATIA.Model.Core
 
         #region Properties
 
-        public ElementFamilies Family { get; protected set; }
+        public ElementFamilies Family { get; set; }
 
         public ElementRevision Revision { get; protected set; }
 

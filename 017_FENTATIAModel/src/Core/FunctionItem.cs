@@ -17,7 +17,7 @@ namespace FENTATIA.Model.Core
   {
     #region Ctor
 
-    protected FunctionItem(IFunction function, int ordinalCounter, string name, bool isInvolved = false,
+    protected FunctionItem(Interfaces.IFunction function, int ordinalCounter, string name, bool isInvolved = false,
       OnErrorsBehavior errorBehavior = OnErrorsBehavior.IgnoreError)
       : base(((AbstractElement)function).UidManager)
     {
@@ -67,7 +67,7 @@ namespace FENTATIA.Model.Core
 
     public int OrdinalCounter { get; private set; }
 
-    public IFunction OwnerFunction { get; private set; }
+    public Interfaces.IFunction OwnerFunction { get; private set; }
 
     public bool IsInvolved
     {

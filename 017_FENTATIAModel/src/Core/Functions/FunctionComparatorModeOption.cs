@@ -38,7 +38,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionComparatorModeOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionComparatorModeOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             // The delays and the bool option are built directly, but the hysteresis value comes
             // from the factory through an "as" cast. If the factory returns some other type, the

@@ -51,7 +51,7 @@ namespace FENTATIA.Model.Core.Functions
         /// Options are built with the parameterless constructor, not through the factory or the
         /// function, so they carry no family, label or unit of their own.
         /// </summary>
-        public FunctionItemAlarmOutputOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemAlarmOutputOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             // Each state has one On and one Off value; the pairs are kept as separate options so
             // each half can be set and reset on its own.

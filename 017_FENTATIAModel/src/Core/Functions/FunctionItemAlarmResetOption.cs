@@ -18,7 +18,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemAlarmResetOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemAlarmResetOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

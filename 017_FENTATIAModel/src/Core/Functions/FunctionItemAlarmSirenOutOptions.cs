@@ -27,7 +27,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemAlarmSirenOutOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemAlarmSirenOutOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

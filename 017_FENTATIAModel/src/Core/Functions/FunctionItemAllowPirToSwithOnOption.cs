@@ -20,7 +20,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <summary>
         /// Created without a function or an option family.
         /// </summary>
-        public FunctionItemAllowPirToSwithOnOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemAllowPirToSwithOnOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             _allowPirToSwitchOn = new OptionRangeValued<bool>();
         }

@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Core.Functions
 		private int? _default_time1;
 		private int? _default_time2;
 
-		public FunctionItemCarHeatingSettings(IFunction fun, int ordinalCounter, string name) :
+		public FunctionItemCarHeatingSettings(Interfaces.IFunction fun, int ordinalCounter, string name) :
 			base(fun, ordinalCounter, name)
 		{
 

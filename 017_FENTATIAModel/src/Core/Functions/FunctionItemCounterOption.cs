@@ -38,7 +38,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionItemCounterOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemCounterOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             // The range options are built directly rather than through the factory, while the two
             // flags below come from the factory.

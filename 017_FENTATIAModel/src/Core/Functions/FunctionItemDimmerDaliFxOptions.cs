@@ -87,7 +87,7 @@ namespace FENTATIA.Model.Core.Functions
         /// Every option field is created before PopulateDictionaty runs, so no property getter
         /// returns null right after construction.
         /// </summary>
-        public FunctionItemDimmerDaliFxOptions(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemDimmerDaliFxOptions(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             _rampTime = new OptionRangeValued<int>();

@@ -178,7 +178,7 @@ namespace FENTATIA.Model.Core.Functions
         /// Reset would then throw on that field. The timeout and the counters use the double range
         /// family, and the two switches use the bool range family.
         /// </summary>
-        public FunctionItemDpoSettings(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemDpoSettings(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             _dpoTimeout = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);

@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <summary>
         /// Both lists start empty and are never null after construction.
         /// </summary>
-        public FunctionItemFrameConfiguratorOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemFrameConfiguratorOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             ObsFrameListOn = new ObservableCollection<Frame>();
             ObsFrameListOff = new ObservableCollection<Frame>();

@@ -34,7 +34,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionItemGsmConfiguration(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemGsmConfiguration(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             // Starts empty so readers of the recipient list never see null unless a caller assigns

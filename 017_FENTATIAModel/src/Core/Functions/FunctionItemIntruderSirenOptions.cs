@@ -19,7 +19,7 @@ namespace FENTATIA.Model.Core.Functions
 		private int _tOn;
 		private int _tOff;
 
-		public FunctionItemIntruderSirenOptions(IFunction fun, int ordinalCounter, string name) :
+		public FunctionItemIntruderSirenOptions(Interfaces.IFunction fun, int ordinalCounter, string name) :
 			base(fun, ordinalCounter, name, false, OnErrorsBehavior.IgnoreError)
 		{
 

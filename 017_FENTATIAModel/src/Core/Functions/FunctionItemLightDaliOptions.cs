@@ -320,7 +320,7 @@ namespace FENTATIA.Model.Core.Functions
         /// casts turn a factory result of any other type into null without an exception, so a
         /// mismatch surfaces later as a failure in Reset or in whoever reads the property.
         /// </summary>
-        public FunctionItemLightDaliOptions(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemLightDaliOptions(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             // SingleValuedBool must yield OptionSingleValued<bool> and SingleRangeInt must yield

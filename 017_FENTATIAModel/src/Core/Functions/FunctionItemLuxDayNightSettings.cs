@@ -44,7 +44,7 @@ namespace FENTATIA.Model.Core.Functions
         private OptionRangeValued<int> _nightOnHysteresis;
         private OptionRangeValued<int> _nightOffHysteresis;
 
-        public FunctionItemLuxDayNightSettings(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemLuxDayNightSettings(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
 

@@ -17,7 +17,7 @@ namespace FENTATIA.Model.Core.Functions
         private OptionRangeValued<int> _overWriteCarInTransit;
         private OptionRangeValued<int> _overWriteOverTotalAvailable;
 
-        public FunctionItemMzcSettings(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemMzcSettings(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
 		{
 			// All six options are created against the same function and option family, so none is

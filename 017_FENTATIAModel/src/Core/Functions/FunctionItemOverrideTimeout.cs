@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Core.Functions
 		private int _timeout;
 		private int? _default_timeout;
 
-		public FunctionItemOverrideTimeout(IFunction fun, int ordinalCounter, string name) :
+		public FunctionItemOverrideTimeout(Interfaces.IFunction fun, int ordinalCounter, string name) :
 			base(fun, ordinalCounter,name)
 		{
 

@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemRollerblindAutomOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemRollerblindAutomOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

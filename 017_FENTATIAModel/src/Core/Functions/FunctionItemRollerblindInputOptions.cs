@@ -20,7 +20,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemRollerblindInputOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemRollerblindInputOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemRollerblindLuxmeterOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemRollerblindLuxmeterOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemRollerblindOutOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemRollerblindOutOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

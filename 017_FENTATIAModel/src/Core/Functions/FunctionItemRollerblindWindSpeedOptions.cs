@@ -25,7 +25,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemRollerblindWindSpeedOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemRollerblindWindSpeedOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
         }
 

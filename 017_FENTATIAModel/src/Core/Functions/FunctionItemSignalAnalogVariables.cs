@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Core.Functions
     {
         #region Public Constructors
 
-        public FunctionItemSignalAnalogVariables(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemSignalAnalogVariables(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
 

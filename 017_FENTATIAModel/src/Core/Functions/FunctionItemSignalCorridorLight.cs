@@ -17,7 +17,7 @@ namespace FENTATIA.Model.Core.Functions
         private OptionRangeValued<int> _levelSet;
         private OptionRangeValued<int> _colorSet;
 
-        public FunctionItemSignalCorridorLight(IFunction fun, int ordinalCounter, string name):base(fun, ordinalCounter, name)
+        public FunctionItemSignalCorridorLight(Interfaces.IFunction fun, int ordinalCounter, string name):base(fun, ordinalCounter, name)
         {
             // Both options are owned by the function. A failed cast leaves null, and Reset would
             // then throw.

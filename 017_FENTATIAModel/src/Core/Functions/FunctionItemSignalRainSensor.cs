@@ -30,7 +30,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionItemSignalRainSensor(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemSignalRainSensor(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
 
             // Each option is a separate instance from the factory so the two positions and two

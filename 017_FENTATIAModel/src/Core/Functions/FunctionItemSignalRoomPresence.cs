@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core.Functions
         /// All eight options come from the SingleRangeInt family. The "as" cast leaves a field null
         /// if the factory returns another type.
         /// </summary>
-        public FunctionItemSignalRoomPresence(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemSignalRoomPresence(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             _enableAutomationSignalCheckEsOn = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             _levelSetOn = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;

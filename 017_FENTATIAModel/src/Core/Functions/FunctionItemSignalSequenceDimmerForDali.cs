@@ -6,7 +6,7 @@ namespace FENTATIA.Model.Core.Functions
     [System.Serializable]
     public class FunctionItemSignalSequenceDimmerForDali : FunctionItemSignal
     {
-        public FunctionItemSignalSequenceDimmerForDali(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemSignalSequenceDimmerForDali(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             Actions = new List<SequenceDimmerForDaliAction>();

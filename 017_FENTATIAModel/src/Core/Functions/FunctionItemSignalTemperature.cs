@@ -38,7 +38,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <summary>
         /// All options except Antifreeze are bound to the owning function and given a family.
         /// </summary>
-        public FunctionItemSignalTemperature(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemSignalTemperature(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             this._delay = new OptionRangeValued<int>(fun, OptionFamilies.SingleRangeInt);
             this._highTemperatureThreshold = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);

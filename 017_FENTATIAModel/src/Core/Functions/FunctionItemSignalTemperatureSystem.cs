@@ -30,7 +30,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionItemSignalTemperatureSystem(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemSignalTemperatureSystem(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
 
             // Each call to the factory is expected to return a separate option instance, so the

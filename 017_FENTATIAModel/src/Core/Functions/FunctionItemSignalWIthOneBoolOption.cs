@@ -23,7 +23,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionItemSignalWithOneBoolOption(IFunction fun, int ordinalCounter, string name, string optionDisplayName, bool defaultValue = false)
+        public FunctionItemSignalWithOneBoolOption(Interfaces.IFunction fun, int ordinalCounter, string name, string optionDisplayName, bool defaultValue = false)
             : base(fun, ordinalCounter, name)
         {
             // The option starts enabled; callers turn it off through IsRangeOneEnabled.

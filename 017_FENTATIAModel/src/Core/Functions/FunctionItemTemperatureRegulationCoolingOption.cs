@@ -37,7 +37,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <param name="fun"></param>
         /// <param name="ordinalCounter"></param>
         /// <param name="name"></param>
-        public FunctionItemTemperatureRegulationCoolingOption(IFunction fun, int ordinalCounter, string name) :
+        public FunctionItemTemperatureRegulationCoolingOption(Interfaces.IFunction fun, int ordinalCounter, string name) :
             base(fun, ordinalCounter, name)
         {
             // All six come from the SingleRangeDouble family. The as cast yields null if the

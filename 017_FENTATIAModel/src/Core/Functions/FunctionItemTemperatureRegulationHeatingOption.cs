@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <param name="fun"></param>
         /// <param name="ordinalCounter"></param>
         /// <param name="name"></param>
-        public FunctionItemTemperatureRegulationHeatingOption(IFunction fun, int ordinalCounter, string name) :
+        public FunctionItemTemperatureRegulationHeatingOption(Interfaces.IFunction fun, int ordinalCounter, string name) :
             base(fun, ordinalCounter, name)
         {
 

@@ -43,7 +43,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionItemTwinAnDigOutputOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemTwinAnDigOutputOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             // Each option is created from the owning function through the factory; the "as" cast
             // leaves the field null if the factory returns another option type.

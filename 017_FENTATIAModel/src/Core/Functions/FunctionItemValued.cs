@@ -3,9 +3,19 @@ using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.Model.Core.Functions
 {
+    /// <summary>
+    /// A function item holding settings (options) of the function rather than linked signals.
+    /// </summary>
     [Serializable]
     public abstract class FunctionItemValued : FunctionItem
     {
-        protected FunctionItemValued(IFunction function, int ordinalCounter, string name) : base(function, ordinalCounter, name) { }
+        protected FunctionItemValued(Interfaces.IFunction function, int ordinalCounter, string name)
+            : base(function, ordinalCounter, name)
+        {
+        }
+
+        protected override void OnUpdateFrom(FunctionItem fi)
+        {
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <param name="fun"> The fun.</param>
         /// <param name="ordinalCounter"> The ordinal Counter.</param>
         /// <param name="name"> The name.</param>
-        public FunctionItemValuedCalendarV2(IFunction fun, int ordinalCounter, string name)
+        public FunctionItemValuedCalendarV2(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
             // Unlike the lighting items, these options are owned by this item rather than by the

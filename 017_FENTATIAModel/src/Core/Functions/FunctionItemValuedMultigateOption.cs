@@ -25,7 +25,7 @@ namespace FENTATIA.Model.Core.Functions
         /// These use the parameterless option constructor, unlike the comparator, which passes the
         /// function and an option family.
         /// </summary>
-        public FunctionItemValuedMultigateOption(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionItemValuedMultigateOption(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             _and = new OptionRangeValued<bool>();
             _or = new OptionRangeValued<bool>();

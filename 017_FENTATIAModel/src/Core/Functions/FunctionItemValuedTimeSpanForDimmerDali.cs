@@ -132,7 +132,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <param name="fun"></param>
         /// <param name="ordinalCounter"></param>
         /// <param name="name"></param>
-        public FunctionItemValuedTimeSpanForDimmerDali(IFunction fun, int ordinalCounter, string name) :
+        public FunctionItemValuedTimeSpanForDimmerDali(Interfaces.IFunction fun, int ordinalCounter, string name) :
             base(fun, ordinalCounter, name)
         {
             // Every setting is requested from the same SingleRangeInt family with the same

@@ -144,7 +144,7 @@ namespace FENTATIA.Model.Core.Functions
         /// Curve coordinate lists start empty; nothing here ties their length to
         /// NumberOfCurvePoints.
         /// </summary>
-        public FunctionMathOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionMathOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             _offset = FactoryOption.GetOption(OptionFamilies.SingleRangeDouble, fun) as OptionRangeValued<double>;
             _outputOffset = FactoryOption.GetOption(OptionFamilies.SingleRangeDouble, fun) as OptionRangeValued<double>;

@@ -43,7 +43,7 @@ namespace FENTATIA.Model.Core.Functions
         {
         }
 
-        public FunctionPidOptions(IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
+        public FunctionPidOptions(Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
             // Every field is built by the factory with the same family; a non-matching type from
             // the factory leaves that field null and later calls to Reset would throw.
