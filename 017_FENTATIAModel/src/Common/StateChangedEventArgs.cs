@@ -1,0 +1,11 @@
+using System;
+
+namespace FENTATIA.Model.Common
+{
+    /// <summary>
+    /// Raised by an option editor when the value it edits has changed.
+    /// </summary>
+    public class StateChangedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,328 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FENTATIA.Events;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Installation.Events;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.ObjectModel.CommonReference;
+
+namespace FENTATIA.Model.Installation
+{
+    /// <summary>
+    /// The installation being configured: its locations, modules and functions (with the signals
+    /// they provide), the document with its settings, the networks, and the state of the tool
+    /// towards the controller. There is one, reached with GetInstance. Every element inserted,
+    /// updated or removed is announced on the event bus with <see cref="InstallationChanged"/>.
+    /// </summary>
+    public class Installation : IInstallation, INotifyPropertyChanged
+    {
+        public enum Actions
+        {
+            Undefined,
+            Add,
+            Added,
+            Insert,
+            Update,
+            UpdateModule,
+            UpdateSchedule,
+            Delete,
+            Remove,
+            Removed,
+            Rename,
+            Renamed,
+            Download,
+            StatusReset,
+            ChangeWaitElement,
+            WaitingDefinitions,
+            InstallationLoaded,
+            LoadConfiguration,
+            LoadStandardData,
+            LoadAdvancedData
+        }
+
+        private static readonly Installation _instance = new Installation();
+
+        private readonly Dictionary<int, IElement> _installed = new Dictionary<int, IElement>();
+        private bool _isDebugMode;
+        private bool _isLiveDataEnabled;
+        private bool _isNecessaryCompiling;
+        private bool _isTaskInProgress;
+        private bool _isControllerBusy;
+
+        private Installation()
+        {
+            AllModules = new HashSet<IModule>();
+            AllFunctions = new HashSet<IFunction>();
+            AllLocations = new HashSet<ILocation>();
+            Document = new InstallationDocument();
+            CurrentToolVersion = new UWP3Version();
+        }
+
+        public static Installation GetInstance()
+        {
+            return _instance;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void SetFlag(ref bool field, bool value, [CallerMemberName] string propertyName = null)
+        {
+            if (field == value)
+                return;
+            field = value;
+            OnPropertyChanged(propertyName);
+        }
+
+        #region Contents
+
+        public InstallationDocument Document { get; private set; }
+
+        public UWP3Version CurrentToolVersion { get; private set; }
+
+        public IConfiguredNetworksRepository NetRepos { get; set; }
+
+        public ILocation RootLocation { get; private set; }
+
+        public HashSet<IModule> AllModules { get; private set; }
+
+        public HashSet<IFunction> AllFunctions { get; private set; }
+
+        public HashSet<ILocation> AllLocations { get; private set; }
+
+        /// <summary>
+        /// The signals of every module and function.
+        /// </summary>
+        public IEnumerable<ISignal> AllSignals =>
+            AllModules.Cast<ISignalProvider>().Concat(AllFunctions)
+                .Where(p => p.ProvidedSignals != null)
+                .SelectMany(p => p.ProvidedSignals.Values.SelectMany(s => s));
+
+        public IEnumerable<ISignal> AllSignalsNotFunctionDiagnosable =>
+            AllSignals.Where(s => !(s.Provider is IFunction && s is ISignalDiagnosable));
+
+        /// <summary>
+        /// Every element known by its id: locations, modules, functions and their signals.
+        /// </summary>
+        public IEnumerable<IElement> InstalledElements => _installed.Values;
+
+        /// <summary>
+        /// Null when no element has that id.
+        /// </summary>
+        public IElement this[int idx] => GetInstalled(idx);
+
+        public IElement GetInstalled(int uId)
+        {
+            IElement element;
+            return _installed.TryGetValue(uId, out element) ? element : null;
+        }
+
+        #endregion
+
+        #region State
+
+        public bool IsDebugMode
+        {
+            get { return _isDebugMode; }
+            set { SetFlag(ref _isDebugMode, value); }
+        }
+
+        public bool IsTestMode { get; set; }
+
+        public bool IsLiveDataEnabled
+        {
+            get { return _isLiveDataEnabled; }
+            set { SetFlag(ref _isLiveDataEnabled, value); }
+        }
+
+        /// <summary>
+        /// Set whenever the contents change, so the configuration is compiled again before it is
+        /// sent; the compile clears it.
+        /// </summary>
+        public bool IsNecessaryCompiling
+        {
+            get { return _isNecessaryCompiling; }
+            set { SetFlag(ref _isNecessaryCompiling, value); }
+        }
+
+        public bool IsTaskInProgress
+        {
+            get { return _isTaskInProgress; }
+            set { SetFlag(ref _isTaskInProgress, value); }
+        }
+
+        public bool IsControllerBusy
+        {
+            get { return _isControllerBusy; }
+            set { SetFlag(ref _isControllerBusy, value); }
+        }
+
+        public bool IsLoadingConfiguration { get; set; }
+
+        public bool MainIsClosing { get; set; }
+
+        public bool IsParkHelp { get; set; }
+
+        public int UserPendingTask { get; set; }
+
+        public bool IsSmsAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__FnSms001");
+
+        public bool IsMailAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN_Mail001");
+
+        #endregion
+
+        #region Insert, update, remove
+
+        /// <summary>
+        /// Adds the element (and the signals it provides) and announces it, unless additionalInfo
+        /// says not to. A location without a parent becomes the root. The element is returned.
+        /// </summary>
+        public IElement Insert(IElement elemToAdd, ActivityAdditionalInfo additionalInfo = null)
+        {
+            if (elemToAdd == null)
+                return null;
+
+            Register(elemToAdd);
+            IsNecessaryCompiling = true;
+
+            if (additionalInfo == null || additionalInfo.AllowNotify)
+                Publish(Actions.Insert, elemToAdd);
+
+            return elemToAdd;
+        }
+
+        /// <summary>
+        /// Takes in the element as it is now (signals added since its insertion are registered)
+        /// and announces the change when emitEvent is set. updateXml marks the configuration to be
+        /// compiled again.
+        /// </summary>
+        public IElement Update(IElement elemToUpdate, ActivityAdditionalInfo additionalInfo = null, bool emitEvent = true, bool updateXml = true)
+        {
+            if (elemToUpdate == null)
+                return null;
+
+            Register(elemToUpdate);
+            if (updateXml)
+                IsNecessaryCompiling = true;
+
+            if (emitEvent && (additionalInfo == null || additionalInfo.AllowNotify))
+                Publish(Actions.Update, elemToUpdate);
+
+            return elemToUpdate;
+        }
+
+        /// <summary>
+        /// Removes the element and its signals, and announces it. A removed location leaves its
+        /// parent. The element is not disposed, so an undo can insert it again.
+        /// </summary>
+        public void Delete(IElement elemToRemove, ActivityAdditionalInfo additionalInfo = null)
+        {
+            if (elemToRemove == null || !_installed.ContainsKey(elemToRemove.UId))
+                return;
+
+            var removed = new List<IElement> { elemToRemove };
+            _installed.Remove(elemToRemove.UId);
+
+            var provider = elemToRemove as ISignalProvider;
+            if (provider != null && provider.ProvidedSignals != null)
+            {
+                foreach (var signal in provider.ProvidedSignals.Values.SelectMany(s => s))
+                {
+                    _installed.Remove(signal.UId);
+                    removed.Add(signal);
+                }
+            }
+
+            if (elemToRemove is IModule)
+                AllModules.Remove((IModule)elemToRemove);
+            else if (elemToRemove is IFunction)
+                AllFunctions.Remove((IFunction)elemToRemove);
+            else if (elemToRemove is ILocation)
+            {
+                var location = (ILocation)elemToRemove;
+                AllLocations.Remove(location);
+                if (location.Parent != null)
+                    location.Parent.RemoveLeafLocation(location);
+                if (ReferenceEquals(RootLocation, location))
+                    RootLocation = null;
+            }
+
+            IsNecessaryCompiling = true;
+
+            if (additionalInfo == null || additionalInfo.AllowNotify)
+                Publish(Actions.Remove, removed.ToArray());
+        }
+
+        /// <summary>
+        /// Hides a signal from the user (it stays installed) and announces the change.
+        /// </summary>
+        public void HideSignal(ISignal signal)
+        {
+            if (signal == null || signal.Visibility == Visibilities.HiddenToTheUser)
+                return;
+            signal.Visibility = Visibilities.HiddenToTheUser;
+            Update(signal);
+        }
+
+        public void ShowSignal(ISignal signal)
+        {
+            if (signal == null || signal.Visibility == Visibilities.Visible)
+                return;
+            signal.Visibility = Visibilities.Visible;
+            Update(signal);
+        }
+
+        private void Register(IElement element)
+        {
+            _installed[element.UId] = element;
+
+            if (element is IModule)
+                AllModules.Add((IModule)element);
+            else if (element is IFunction)
+                AllFunctions.Add((IFunction)element);
+            else if (element is ILocation)
+            {
+                var location = (ILocation)element;
+                AllLocations.Add(location);
+                if (location.Parent == null && RootLocation == null)
+                    RootLocation = location;
+            }
+
+            var provider = element as ISignalProvider;
+            if (provider != null && provider.ProvidedSignals != null)
+            {
+                foreach (var signal in provider.ProvidedSignals.Values.SelectMany(s => s))
+                    _installed[signal.UId] = signal;
+            }
+        }
+
+        private static void Publish(Actions action, params IElement[] elements)
+        {
+            FactoryEventService.GetEventService().Publish(new InstallationChanged(action, elements));
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Empties the installation for a new or loaded configuration.
+        /// </summary>
+        public void Reset()
+        {
+            _installed.Clear();
+            AllModules.Clear();
+            AllFunctions.Clear();
+            AllLocations.Clear();
+            RootLocation = null;
+            Document.Reset();
+            IsNecessaryCompiling = false;
+        }
+    }
+}
