@@ -72,7 +72,7 @@ namespace FENTATIA.Model.Helpers
         /// Takes effect only while generation is disabled; it keeps _maxUsedId at least as large as
         /// any restored id.
         /// </summary>
-        public void RestoreUid(int restoredId, int? previousId)
+        public void RestoreUid(int restoredId, int? previousId = null)
         {
             if (AllowGeneratioNewId)
             {
