@@ -53,7 +53,7 @@ namespace FENTATIA.Remote.AclClient
         {
 			return new Header
 			{
-				kind = Header.KindTypes.request,
+				kind = Header.KindTypes.REQ,
 				destination = "AclDispatcherClient",
 				id = _random.Next()
 			};

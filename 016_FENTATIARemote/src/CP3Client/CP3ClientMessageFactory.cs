@@ -115,7 +115,7 @@ namespace FENTATIA.Remote.CP3Client
         /// </summary>
         private static IHeaderV1 GetDefaultHeader(string targetProcess = "SdsDispatcherClient")
         {
-            return new Header() { kind = Header.KindTypes.Request, destination = targetProcess };
+            return new Header() { kind = Header.KindTypes.REQ, destination = targetProcess };
         }
     }
 }

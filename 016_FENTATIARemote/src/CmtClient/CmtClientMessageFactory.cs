@@ -396,7 +396,7 @@ namespace FENTATIA.Remote.CmtClient
             // Every command shares this header, and only id changes between messages.
             IHeaderV1 header = new Header();
 
-            header.kind = Header.KindTypes.Command;
+            header.kind = Header.KindTypes.REQ;
             // All commands are addressed to the same destination, whatever their type.
             header.destination = "CmtDispatcherClient";
             // Random.Next() returns a value from 0 to Int32.MaxValue - 1, and nothing here checks

@@ -13,7 +13,7 @@ namespace FENTATIA.Remote.Conversion
         {
             return new Header()
             {
-                kind = Header.KindTypes.COMMAND,
+                kind = Header.KindTypes.REQ,
                 destination = targetProcess,
             };
         }

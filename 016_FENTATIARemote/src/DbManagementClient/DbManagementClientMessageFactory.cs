@@ -55,7 +55,7 @@ namespace FENTATIA.Remote.DbManagementClient
         {
             return new Header()
             {
-                kind = Header.KindTypes.Request,
+                kind = Header.KindTypes.REQ,
                 destination = "DbManagementDispatcherClient",
                 id = _random.Next()
             };

@@ -1,7 +1,7 @@
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1;
 using FENTATIA.Remote.DisasterRecovery.MessageBodies;
-using FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using System;
 
 namespace FENTATIA.Remote.DisasterRecovery
@@ -38,7 +38,7 @@ namespace FENTATIA.Remote.DisasterRecovery
         {
             return new Header
             {
-                kind = Header.KindTypes.command,
+                kind = Header.KindTypes.REQ,
                 destination = targetProcess,
                 id = _random.Next()
             };

@@ -1,6 +1,6 @@
 using System.IO.Ports;
 using System.Net.Sockets;
-using FENTATIA.Remote.ModbusClient.Common.Enums;
+using static FENTATIA.Remote.ModbusClient.Common.Enums;
 
 namespace FENTATIA.Remote.ModbusClient
 {

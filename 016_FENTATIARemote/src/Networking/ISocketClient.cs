@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using FENTATIA.Remote.Networking.SocketEventArgs;
+using static FENTATIA.Remote.Networking.SocketEventArgs;
 
 namespace FENTATIA.Remote.Networking
 {

@@ -17,7 +17,7 @@ namespace FENTATIA.Remote.ReportManager
         /// </summary>
         private static IHeaderV1 GetDefaultHeader(string targetProcess = "SdsDispatcherClient")
         {
-            return new Header { kind = Header.KindTypes.COMMAND, destination = targetProcess };
+            return new Header { kind = Header.KindTypes.REQ, destination = targetProcess };
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using FENTATIA.Helpers.Extensions;
-
 namespace FENTATIA.Remote.ReportManager
 {
     /// <summary>

@@ -28,7 +28,7 @@ public class ResetDbMessageFactory {
     /// </summary>
     private IHeaderV1 GetDefaultHeader(string targetProcess = "SdsDispatcherClient") {
         return new Header {
-            kind = Header.KindTypes.Command,
+            kind = Header.KindTypes.REQ,
             destination = targetProcess,
             id = _random.Next()
         };

@@ -14,7 +14,7 @@ public class SecureProxyFactory {
     /// </summary>
     private static IHeaderV1 GetDefaultHeader(string targetProcess = "ConfigToolServer") {
         return new Header {
-            kind = Header.KindTypes.Command,
+            kind = Header.KindTypes.REQ,
             destination = targetProcess
         };
     }

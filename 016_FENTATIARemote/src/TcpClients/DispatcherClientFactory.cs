@@ -9,8 +9,7 @@ namespace FENTATIA.Remote.TcpClients
     {
         public static IRemoteDispatcherClient GetRemoteDispatcherClient()
         {
-            // The "as" cast yields null if the instance does not implement
-            // IRemoteDispatcherClient.
+            // The plain TCP client implements IRemoteDispatcherClient.
             return RemoteDispatcherJsonClient.Instance as IRemoteDispatcherClient;
         }
 

@@ -18,8 +18,8 @@ namespace FENTATIA.Remote.TcpClients
 
         public static IMessage GetLogMessage()
         {
-            // Log message with empty text fields at debug level.
-            return CommonMsgTypesFactory.GetLogMessage(SxToolDestination, string.Empty, string.Empty, MsgBodyLog.LogLevel.Debug); 
+            // Log message with empty text fields at the most detailed level.
+            return CommonMsgTypesFactory.GetLogMessage(SxToolDestination, string.Empty, string.Empty, MsgBodyLog.LogLevel.TRACE); 
         }        
     }
 }

@@ -9,5 +9,9 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
         /// it.
         /// </summary>
         DeleteUpoadFile,
+        // The names the controller manager uses.
+        Write = Download,
+        Read = Upload,
+        Erase = DeleteUpoadFile,
     }
 }

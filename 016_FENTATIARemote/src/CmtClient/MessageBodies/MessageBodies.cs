@@ -68,31 +68,6 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
 
     #region Network
 
-    public class MsgBodyToolSetNetworkSettings : IBody
-    {
-        public MsgBodyToolSetNetworkSettings() { }
-        public MsgBodyToolSetNetworkSettings(string hostname, bool isDhcp, string ipAddress, string subnetMask, string defaultGateway, bool isDnsAuto, string dnsPreferred, string dnsAlternative)
-        {
-            Hostname = hostname;
-            IsDhcp = isDhcp;
-            IpAddress = ipAddress;
-            SubnetMask = subnetMask;
-            DefaultGateway = defaultGateway;
-            IsDnsAuto = isDnsAuto;
-            DnsPreferred = dnsPreferred;
-            DnsAlternative = dnsAlternative;
-        }
-        public string Hostname { get; set; }
-        public bool IsDhcp { get; set; }
-        public string IpAddress { get; set; }
-        public string SubnetMask { get; set; }
-        public string DefaultGateway { get; set; }
-        public bool IsDnsAuto { get; set; }
-        public string DnsPreferred { get; set; }
-        public string DnsAlternative { get; set; }
-        public bool Executed { get; set; }
-    }
-
     /// <summary>
     /// The defaults are empty strings rather than null, so a reply that leaves out a field decodes
     /// as empty text.
@@ -212,26 +187,6 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
 
     #region DynDns
 
-    /// <summary>
-    /// The parameterless constructor lets the decoder build this type without going through the
-    /// parameter constructor.
-    /// </summary>
-    public class MsgBodyToolSetDynDns : IBody { 
-        public MsgBodyToolSetDynDns() { }
-        public MsgBodyToolSetDynDns(bool enabled, string provider, string user, string password, string domain) {
-            Enabled = enabled;
-            Provider = provider;
-            User = user;
-            Password = password;
-            Domain= domain;
-        }
-        public bool Enabled { get; set; }
-        public string Provider { get; set; }
-        public string User { get; set; }
-        public string Password { get; set; }
-        public string Domain { get; set; }
-    }
-
     public class MsgBodyToolGetDynDns : IBody
     {
         public MsgBodyToolGetDynDns() { }
@@ -266,19 +221,6 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
         public bool Locked { get; set; }
     }
 
-    /// <summary>
-    /// Password is sent in the request; Executed and WrongPassword start false and are filled in
-    /// from the reply.
-    /// </summary>
-    public class MsgBodyToolUnlock : IBody
-    {
-        public MsgBodyToolUnlock(string password) { Password = password; }
-        public string Password { get; set; }
-
-        public bool Executed { get; set; }
-        public bool WrongPassword { get; set; }
-    }
-
     public class MsgBodyToolRemoveProtection : IBody
     {
         public MsgBodyToolRemoveProtection(string password) {
@@ -290,22 +232,9 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
         public bool WrongPassword { get; set; }
     }
 
-    public class MsgBodyToolSetProtection : IBody
-    {
-        public MsgBodyToolSetProtection(string password) {
-            Password = password;
-        }
-        public string Password { get; set; }
-
-        public bool Executed { get; set; }
-        public bool WrongPassword { get; set; }
-    }
-
     #endregion
 
     #region FirmareUpgrade
-    public class MsgBodyToolPrepareFirmwareUpgrade : IBody { }
-
     public class MsgBodyToolStartFirmwareUpgrade : IBody
     {
         public MsgBodyToolStartFirmwareUpgrade(string firmwareFileName) => FirmwareFileName = firmwareFileName;
@@ -368,31 +297,10 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
         public int HttpPort { get; set; }
         public bool EnableHttp {get; set; }
     }
-    public class MsgBodyToolSetHttpsSettings : IBody
-    {
-        public MsgBodyToolSetHttpsSettings(int httpsPort, int httpPort, bool enableHttp)
-        {
-            HttpsPort = httpsPort;
-            HttpPort = httpPort;
-            EnableHttp = enableHttp;
-        }
-        public int HttpsPort { get; set; }
-        public int HttpPort { get; set; }
-        public bool EnableHttp { get; set; }
-    }
-
     #endregion
 
     #region Configuration File
 
-    /// <summary>
-    /// Values start at 1, so 0 is not a defined action; the body sends the number, not the name.
-    /// </summary>
-    public enum FileActionEnum
-    {
-        Import = 1,
-        Export = 2,
-    }
     public class MsgBodyToolPrepareConfigurationFile : IBody
     {
         public MsgBodyToolPrepareConfigurationFile(string configurationFileName, FileActionEnum fileAction)

@@ -14,6 +14,8 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
 		public string Password { get; set; }
 		public string Domain { get; set; }
 
+		public MsgBodyToolSetDynDns() { }
+
 		public MsgBodyToolSetDynDns(bool enabled, string provider, string user, string password, string domain)
 		{
 			Enabled = enabled;

@@ -8,6 +8,8 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
 	/// </summary>
 	public class MsgBodyToolSetNetworkSettings : IBody
 	{
+		public MsgBodyToolSetNetworkSettings() { }
+
 		/// <summary>
 		/// Addresses stay strings and are not parsed here, so a malformed address is only caught by
 		/// whoever reads the message.

@@ -9,6 +9,7 @@ namespace FENTATIA.Remote.CmtClient.MessageBodies
 	{
 		public string Password { get; set; }
 		public bool Executed { get; set; }
+		public bool WrongPassword { get; set; }
 
 		public MsgBodyToolSetProtection(string password)
 		{

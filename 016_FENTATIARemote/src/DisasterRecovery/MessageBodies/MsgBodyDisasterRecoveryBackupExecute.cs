@@ -1,6 +1,6 @@
 using Dispatcher.Library.Json.Messages;
 using Newtonsoft.Json;
-using FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 
 namespace FENTATIA.Remote.DisasterRecovery.MessageBodies
 {

@@ -4,13 +4,15 @@ using System;
 using FENTATIA.Extensions;
 using FENTATIA.Remote.FentatiaSftpClient;
 
-namespace FENTATIA.Remote.FentatiaSftpClient.Helpers
+namespace FENTATIA.Remote.UwpSftpClient.Helpers
 {
+    using FentatiaSftpClient = FENTATIA.Remote.FentatiaSftpClient.FentatiaSftpClient;
+
     /// <summary>
     /// Each method opens its own connection, does one operation and disconnects, turning failures
     /// into an error message.
     /// </summary>
-    public static class FentatiaSftpClientHelper
+    public static class UwpSftpClientHelper
     {
         public static bool SendFileToRemoteDevice(string localFilePath, string remoteFilePath, string hostAddress, int portNumber, string userName, string sftpKey, out string errorMessage, Action<ulong> uploadCallback = null)
         {

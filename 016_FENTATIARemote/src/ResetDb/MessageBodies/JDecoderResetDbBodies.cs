@@ -11,7 +11,7 @@ internal class JDecoderResetDbBodies : JsonBodyDecoder {
     public JDecoderResetDbBodies() {
         SystemName = nameof(JDecoderResetDbBodies);
 
-        WillDecode(this)
+        this.WillDecode()
             .BodyOfMessage("GetResetDbStatus").Using.Class<MsgBodyGetResetDbStatus>();
     }
 }

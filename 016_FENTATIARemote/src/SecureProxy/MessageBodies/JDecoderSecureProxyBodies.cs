@@ -12,7 +12,7 @@ internal class JDecoderSecureProxyBodies : JsonBodyDecoder {
     public JDecoderSecureProxyBodies() {
         SystemName = nameof(JDecoderSecureProxyBodies);
 
-        WillDecode(this)
+        this.WillDecode()
             .BodyOfMessage("LegacyCommand").Using.Class<MsgBodyLegacyCommand>();
     }
 }

@@ -26,6 +26,13 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
     }
 
     /// <summary>
+    /// A client that sends and receives JSON messages.
+    /// </summary>
+    public interface IDispatcherJsonClient : IDispatcherClient<IMessage, DispatcherDataReceiveArgs>
+    {
+    }
+
+    /// <summary>
     /// Both generic arguments must be reference types; DataReceiveType is also used as the event
     /// args type for DataReceived.
     /// </summary>

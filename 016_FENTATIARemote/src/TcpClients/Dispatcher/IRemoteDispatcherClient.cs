@@ -3,6 +3,13 @@ using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 
 namespace FENTATIA.Remote.TcpClients.Dispatcher
 {
+    /// <summary>
+    /// The plain TCP client to the controller, as the program's screens and managers use it.
+    /// </summary>
+    public interface IRemoteDispatcherClient : IRemoteDispatcherJsonClient
+    {
+    }
+
     public interface IRemoteDispatcherJsonClient : IDispatcherJsonClient
     {
         /// <summary>

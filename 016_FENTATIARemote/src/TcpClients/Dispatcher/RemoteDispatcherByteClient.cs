@@ -1,8 +1,6 @@
-using Dispatcher.Library.Http;
 using Dispatcher.Library.Json;
 using Dispatcher.Library.Json.Helpers;
 using Dispatcher.Library.Json.Messages;
-using Dispatcher.Library.Tcp;
 using System;
 using FENTATIA.Remote.TcpClients.Dispatcher.Connectors;
 using FENTATIA.Remote.TcpClients.Dispatcher.Helpers;

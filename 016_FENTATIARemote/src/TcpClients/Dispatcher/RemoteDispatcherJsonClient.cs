@@ -14,7 +14,7 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
     // Dispatcher wrapper derived from DispatcherJsonClient - to provide remote IP connection interface
     // Implement IRemoteDispatcherJsonClient interface - singleton pattern - thread-safe
     // - IDispatcherClient
-    internal class RemoteDispatcherJsonClient : DispatcherJsonClient, IRemoteDispatcherJsonClient
+    internal class RemoteDispatcherJsonClient : DispatcherJsonClient, IRemoteDispatcherClient
     {
         // Singleton
         public static IRemoteDispatcherJsonClient Instance => _instance.Value;

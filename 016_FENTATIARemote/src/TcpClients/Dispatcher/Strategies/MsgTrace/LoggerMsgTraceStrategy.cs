@@ -1,7 +1,6 @@
 using FENTATIA.Extensions;
 using NLog;
 using System.Diagnostics.CodeAnalysis;
-using Dispatcher.Library.Sockets.Params;
 using Dispatcher.Library.Json.Messages;
 
 namespace FENTATIA.Remote.TcpClients.Dispatcher.Strategies.MsgTrace

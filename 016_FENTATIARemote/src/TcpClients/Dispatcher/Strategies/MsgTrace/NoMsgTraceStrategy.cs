@@ -1,4 +1,3 @@
-using Dispatcher.Library.IpSockets.Params;
 using Dispatcher.Library.Json.Messages;
 using System;
 using System.Diagnostics.CodeAnalysis;
