@@ -11,7 +11,7 @@ namespace FENTATIA.Remote.Networking
     /// Maps dispatcher event args to socket event args. Args of a non-remote type get
     /// IPAddress.None and port 0.
     /// </summary>
-    internal static class Extensions
+    public static class Extensions
     {
         public static ConnectSocketEventArgs ToConnectArgs(this DispatcherConnectArgs e)
         {

@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1;
 using FENTATIA.Remote.Interfaces;
+using FENTATIA.Remote.CmtClient.MessageBodies;
 using FENTATIA.Remote.Tasks.Activation;
+using FENTATIA.Remote.Tasks.GetEthAddresses;
 using FENTATIA.Remote.Tasks.MessageBodies;
 using FENTATIA.Remote.Tasks.MessageBodies.Tokens;
+using FENTATIA.Remote.Tasks.SendSmartDuplineCommands;
 using FENTATIA.Remote.Tasks.SetProtection;
 
 namespace FENTATIA.Remote.Tasks
@@ -44,6 +47,30 @@ namespace FENTATIA.Remote.Tasks
         public static IMessage GetSetProtection(SetProtectionRule rule)
         {
             return Instance.GetTaskMessage("SetProtection", rule);
+        }
+
+        public static IMessage GetSendSmartDuplineCommands(List<CommandsBlock> blocks)
+        {
+            return Instance.GetTaskMessage("SendSmartDuplineCommands", new SendSmartDuplineCommandsInputToken(blocks));
+        }
+
+        public static IMessage GetEthAddresses()
+        {
+            return Instance.GetTaskMessage("GetEthAddresses", new GetEthAddressesInputToken());
+        }
+
+        /// <summary>
+        /// Resets the master; sent to the controller's tool client like the other Tool commands.
+        /// </summary>
+        public IMessage GetMasterReset()
+        {
+            return new Message
+            {
+                type = "ToolMasterReset",
+                version = 1,
+                header = new Header { kind = Header.KindTypes.REQ, destination = "CmtDispatcherClient", id = _random.Next() },
+                body = new MsgBodyToolMasterReset()
+            };
         }
 
         public IMessage GetConfigurationActivation(string sourcePath, string fileName, int flags)

@@ -8,6 +8,8 @@ using FENTATIA.Remote.Tasks.Activation;
 using FENTATIA.Remote.Tasks.CP3ResetAddress;
 using FENTATIA.Remote.Tasks.CP3SetAddress;
 using FENTATIA.Remote.Tasks.DiscoveryModules;
+using FENTATIA.Remote.Tasks.GetEthAddresses;
+using FENTATIA.Remote.Tasks.SendSmartDuplineCommands;
 using FENTATIA.Remote.Tasks.MessageBodies.Tokens;
 
 namespace FENTATIA.Remote.Tasks.MessageBodies
@@ -51,6 +53,8 @@ namespace FENTATIA.Remote.Tasks.MessageBodies
             WillDecodeToken<CP3SetAddressInputToken>(CP3SetAddressInputToken.TokenTypeName);
             WillDecodeToken<CP3SetAddressFeedbackToken>(CP3SetAddressFeedbackToken.TokenTypeName);
             WillDecodeToken<CP3SetAddressOutputToken>(CP3SetAddressOutputToken.TokenTypeName);
+            WillDecodeToken<SendSmartDuplineCommandsFeedbackToken>(SendSmartDuplineCommandsFeedbackToken.TokenTypeName);
+            WillDecodeToken<GetEthAddressesOutputToken>(GetEthAddressesOutputToken.TokenTypeName);
             WillDecodeToken<DiscoveryModulesFeedbackToken>(DiscoveryModulesFeedbackToken.TokenTypeName);
             WillDecodeToken<DiscoveryModulesOutputToken>(DiscoveryModulesOutputToken.TokenTypeName);
         }
