@@ -1,0 +1,207 @@
+// Stand-in for DevExpress.Xpf.Core (not served by any package registry): windows, tabs, buttons,
+// splash screens, themes and drag-and-drop event data, with only the members the project uses.
+// The controls derive from the WPF control that fits and draw nothing of their own.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using DevExpress.Mvvm;
+
+namespace DevExpress.Xpf.Core
+{
+    public class DXWindow : Window
+    {
+        public enum ButtonParts
+        {
+            CB_Close, CloseButton, HelpButton, MaximizeButton, MinimizeButton, NormalizeButton, RestoreButton,
+            PART_CloseButton, PART_FloatingModeButton, PART_FullScreenButton, PART_Maximize, PART_MaximizeButton,
+            PART_Minimize, PART_MinimizeButton, PART_Restore, PART_RestoreButton,
+        }
+
+        public static readonly DependencyProperty ShowIconProperty = Dp.Reg<DXWindow, bool>(nameof(ShowIcon), true);
+        public static readonly DependencyProperty ShowMaximizeButtonProperty = Dp.Reg<DXWindow, bool>(nameof(ShowMaximizeButton), true);
+        public static readonly DependencyProperty ShowMinimizeButtonProperty = Dp.Reg<DXWindow, bool>(nameof(ShowMinimizeButton), true);
+        public static readonly DependencyProperty TopmostEnabledProperty = Dp.Reg<DXWindow, bool>(nameof(TopmostEnabled), true);
+
+        public bool ShowIcon { get => (bool)GetValue(ShowIconProperty); set => SetValue(ShowIconProperty, value); }
+        public bool ShowMaximizeButton { get => (bool)GetValue(ShowMaximizeButtonProperty); set => SetValue(ShowMaximizeButtonProperty, value); }
+        public bool ShowMinimizeButton { get => (bool)GetValue(ShowMinimizeButtonProperty); set => SetValue(ShowMinimizeButtonProperty, value); }
+        public bool TopmostEnabled { get => (bool)GetValue(TopmostEnabledProperty); set => SetValue(TopmostEnabledProperty, value); }
+    }
+
+    public class DXTabControl : TabControl
+    {
+    }
+
+    public class DXTabItem : TabItem
+    {
+    }
+
+    /// <summary>Shows its child; a loading panel is not drawn.</summary>
+    public class LoadingDecorator : Decorator
+    {
+        public static readonly DependencyProperty IsSplashScreenShownProperty = Dp.Reg<LoadingDecorator, bool?>(nameof(IsSplashScreenShown));
+        public bool? IsSplashScreenShown { get => (bool?)GetValue(IsSplashScreenShownProperty); set => SetValue(IsSplashScreenShownProperty, value); }
+    }
+
+    public enum ButtonKind { Simple, Repeat, Toggle }
+
+    public class SimpleButton : ToggleButton
+    {
+        public static readonly DependencyProperty ButtonKindProperty = Dp.Reg<SimpleButton, ButtonKind>(nameof(ButtonKind));
+        public ButtonKind ButtonKind { get => (ButtonKind)GetValue(ButtonKindProperty); set => SetValue(ButtonKindProperty, value); }
+
+        protected override void OnClick()
+        {
+            if (ButtonKind == ButtonKind.Toggle) base.OnClick();
+            else { RaiseEvent(new RoutedEventArgs(ClickEvent, this)); if (Command != null && Command.CanExecute(CommandParameter)) Command.Execute(CommandParameter); }
+        }
+    }
+
+    public class SplashScreenWindow : Window
+    {
+    }
+
+    public enum InputBlockMode { None, Owner, Window, WindowContent }
+
+    /// <summary>Holds the splash screen's view and view model and shows the view as a window.</summary>
+    public class SplashScreenManager
+    {
+        readonly Func<Window> createView;
+        Window window;
+
+        SplashScreenManager(Func<Window> createView, DXSplashScreenViewModel viewModel)
+        {
+            this.createView = createView;
+            ViewModel = viewModel ?? new DXSplashScreenViewModel();
+        }
+
+        public DXSplashScreenViewModel ViewModel { get; }
+
+        public static SplashScreenManager Create(Func<Window> createView, DXSplashScreenViewModel viewModel = null)
+            => new SplashScreenManager(createView, viewModel);
+
+        public static SplashScreenManager CreateWaitIndicator(DXSplashScreenViewModel viewModel = null, bool topmost = false)
+            => new SplashScreenManager(() => new SplashScreenWindow { Topmost = topmost, SizeToContent = SizeToContent.WidthAndHeight }, viewModel);
+
+        public void Show(Window owner = null, WindowStartupLocation startupLocation = WindowStartupLocation.CenterScreen, bool trackOwnerPosition = true, InputBlockMode inputBlock = InputBlockMode.None)
+        {
+            if (window != null) return;
+            window = createView();
+            window.DataContext = ViewModel;
+            window.WindowStartupLocation = owner == null && startupLocation == WindowStartupLocation.CenterOwner ? WindowStartupLocation.CenterScreen : startupLocation;
+            if (owner != null) window.Owner = owner;
+            window.Show();
+        }
+
+        public void Close()
+        {
+            window?.Close();
+            window = null;
+        }
+    }
+
+    public class Theme
+    {
+        static readonly List<Theme> themes = new List<Theme>();
+
+        public Theme(string name) { Name = name; }
+
+        public string Name { get; }
+        public string AssemblyName { get; set; }
+        public static IReadOnlyList<Theme> Themes => themes;
+
+        public static void RegisterTheme(Theme theme)
+        {
+            themes.RemoveAll(t => t.Name == theme.Name);
+            themes.Add(theme);
+        }
+    }
+
+    /// <summary>Keeps the name of the application's theme; the stand-in has no theme resources to apply.</summary>
+    public static class ApplicationThemeHelper
+    {
+        public static string ApplicationThemeName { get; set; }
+        public static void UpdateApplicationThemeName() { }
+    }
+
+    public static class DefaultStyleKeyHelper
+    {
+        public static void SetDefaultStyleKey(FrameworkElement element, object key)
+            => element.SetValue(KeyAccess.Key, key);
+
+        sealed class KeyAccess : FrameworkElement
+        {
+            public static DependencyProperty Key => DefaultStyleKeyProperty;
+        }
+    }
+
+    public static class DXMessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
+            => MessageBox.Show(messageBoxText, caption, button, icon);
+    }
+
+    public class DragRecordEventArgsBase : RoutedEventArgs
+    {
+        public object Data { get; set; }
+        public DragDropEffects Effects { get; set; }
+        public object TargetRecord { get; set; }
+        public int TargetRowHandle { get; set; }
+    }
+
+    public class StartRecordDragEventArgs : DragRecordEventArgsBase
+    {
+        public object[] Records { get; set; }
+        public bool AllowDrag { get; set; }
+    }
+
+    public class DragRecordOverEventArgs : DragRecordEventArgsBase
+    {
+        public bool IsFromOutside { get; set; }
+        public DropPosition DropPosition { get; set; }
+    }
+
+    public class DropRecordEventArgs : DragRecordEventArgsBase
+    {
+        public bool IsFromOutside { get; set; }
+        public DropPosition DropPosition { get; set; }
+    }
+
+    public class CompleteRecordDragDropEventArgs : RoutedEventArgs
+    {
+        public object[] Records { get; set; }
+        public DragDropEffects Effects { get; set; }
+    }
+
+    public enum DropPosition { Before, After, Inside, Append }
+
+    public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
+    public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
+    public delegate void StartRecordDragEventHandler(object sender, StartRecordDragEventArgs e);
+    public delegate void CompleteRecordDragDropEventHandler(object sender, CompleteRecordDragDropEventArgs e);
+}
+
+namespace DevExpress.Xpf.Core.Native
+{
+    public static class LayoutHelper
+    {
+        /// <summary>The first element of the visual tree under <paramref name="root"/> named <paramref name="name"/>.</summary>
+        public static FrameworkElement FindElementByName(FrameworkElement root, string name)
+            => FindElement(root, e => e is FrameworkElement f && f.Name == name);
+
+        /// <summary>The first element of the visual tree under <paramref name="root"/>, itself included, that fits.</summary>
+        public static FrameworkElement FindElement(FrameworkElement root, Predicate<FrameworkElement> predicate)
+        {
+            if (root == null) return null;
+            if (predicate(root)) return root;
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                var found = FindElement(System.Windows.Media.VisualTreeHelper.GetChild(root, i) as FrameworkElement, predicate);
+                if (found != null) return found;
+            }
+            return null;
+        }
+    }
+}

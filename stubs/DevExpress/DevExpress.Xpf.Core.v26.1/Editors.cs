@@ -1,0 +1,495 @@
+// Stand-in for DevExpress.Xpf.Editors (not served by any package registry): data editors that keep
+// their edit value and raise the change events the project handles, with only the members the
+// project uses. They draw nothing of their own.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using DevExpress.Xpf.Editors.Settings;
+
+namespace DevExpress.Xpf.Editors
+{
+    public class EditValueChangedEventArgs : RoutedEventArgs
+    {
+        public EditValueChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+    }
+
+    public class EditValueChangingEventArgs : RoutedEventArgs
+    {
+        public EditValueChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+        public bool IsCancel { get; set; }
+    }
+
+    public delegate void EditValueChangedEventHandler(object sender, EditValueChangedEventArgs e);
+    public delegate void EditValueChangingEventHandler(object sender, EditValueChangingEventArgs e);
+
+    public class ValidationEventArgs : RoutedEventArgs
+    {
+        public ValidationEventArgs(object value) { Value = value; }
+        public object Value { get; }
+        public bool IsValid { get; set; } = true;
+        public object ErrorContent { get; set; }
+        public DevExpress.XtraEditors.DXErrorProvider.ErrorType ErrorType { get; set; }
+    }
+
+    public delegate void ValidationEventHandler(object sender, ValidationEventArgs e);
+
+    /// <summary>The base of the editors: keeps <see cref="EditValue"/>, lets <see cref="EditValueChanging"/>
+    /// refuse a new value and raises <see cref="EditValueChanged"/> after a change.</summary>
+    public class BaseEdit : Control
+    {
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register(nameof(EditValue), typeof(object), typeof(BaseEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnEditValueChanged, CoerceEditValue));
+        public static readonly DependencyProperty IsReadOnlyProperty = Dp.Reg<BaseEdit, bool>(nameof(IsReadOnly));
+        public static readonly DependencyProperty EditValueTypeProperty = Dp.Reg<BaseEdit, Type>(nameof(EditValueType));
+        public static readonly DependencyProperty EditTemplateProperty = Dp.Reg<BaseEdit, ControlTemplate>(nameof(EditTemplate));
+        public static readonly DependencyProperty DisplayFormatStringProperty = Dp.Reg<BaseEdit, string>(nameof(DisplayFormatString));
+
+        public object EditValue { get => GetValue(EditValueProperty); set => SetValue(EditValueProperty, value); }
+        public bool IsReadOnly { get => (bool)GetValue(IsReadOnlyProperty); set => SetValue(IsReadOnlyProperty, value); }
+        public Type EditValueType { get => (Type)GetValue(EditValueTypeProperty); set => SetValue(EditValueTypeProperty, value); }
+        public ControlTemplate EditTemplate { get => (ControlTemplate)GetValue(EditTemplateProperty); set => SetValue(EditTemplateProperty, value); }
+        public string DisplayFormatString { get => (string)GetValue(DisplayFormatStringProperty); set => SetValue(DisplayFormatStringProperty, value); }
+
+        public event EditValueChangedEventHandler EditValueChanged;
+        public event EditValueChangingEventHandler EditValueChanging;
+        public event ValidationEventHandler Validate;
+
+        static object CoerceEditValue(DependencyObject d, object value)
+        {
+            var edit = (BaseEdit)d;
+            var old = edit.EditValue;
+            if (Equals(old, value) || edit.EditValueChanging == null) return value;
+            var e = new EditValueChangingEventArgs(old, value);
+            edit.EditValueChanging(edit, e);
+            return e.IsCancel ? old : value;
+        }
+
+        static void OnEditValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var edit = (BaseEdit)d;
+            edit.OnEditValueChanged(e.OldValue, e.NewValue);
+            edit.EditValueChanged?.Invoke(edit, new EditValueChangedEventArgs(e.OldValue, e.NewValue));
+        }
+
+        /// <summary>Lets a derived editor keep its own typed value in step with the edit value.</summary>
+        protected virtual void OnEditValueChanged(object oldValue, object newValue) { }
+
+        /// <summary>Runs the <see cref="Validate"/> handlers on the edit value; false when one refuses it.</summary>
+        public bool DoValidate()
+        {
+            if (Validate == null) return true;
+            var e = new ValidationEventArgs(EditValue);
+            Validate(this, e);
+            return e.IsValid;
+        }
+    }
+
+    public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime, DateTimeAdvancingCaret, TimeSpan }
+
+    public class TextEditBase : BaseEdit
+    {
+    }
+
+    public class TextEdit : TextEditBase
+    {
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(TextEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
+        public static readonly DependencyProperty MaskProperty = Dp.Reg<TextEdit, string>(nameof(Mask));
+        public static readonly DependencyProperty MaskTypeProperty = Dp.Reg<TextEdit, MaskType>(nameof(MaskType));
+        public static readonly DependencyProperty MaskCultureProperty = Dp.Reg<TextEdit, System.Globalization.CultureInfo>(nameof(MaskCulture));
+        public static readonly DependencyProperty MaskUseAsDisplayFormatProperty = Dp.Reg<TextEdit, bool>(nameof(MaskUseAsDisplayFormat));
+        public static readonly DependencyProperty MaskShowPlaceHoldersProperty = Dp.Reg<TextEdit, bool>(nameof(MaskShowPlaceHolders), true);
+        public static readonly DependencyProperty NullTextProperty = Dp.Reg<TextEdit, string>(nameof(NullText));
+
+        public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
+        public string Mask { get => (string)GetValue(MaskProperty); set => SetValue(MaskProperty, value); }
+        public MaskType MaskType { get => (MaskType)GetValue(MaskTypeProperty); set => SetValue(MaskTypeProperty, value); }
+        public System.Globalization.CultureInfo MaskCulture { get => (System.Globalization.CultureInfo)GetValue(MaskCultureProperty); set => SetValue(MaskCultureProperty, value); }
+        public bool MaskUseAsDisplayFormat { get => (bool)GetValue(MaskUseAsDisplayFormatProperty); set => SetValue(MaskUseAsDisplayFormatProperty, value); }
+        public bool MaskShowPlaceHolders { get => (bool)GetValue(MaskShowPlaceHoldersProperty); set => SetValue(MaskShowPlaceHoldersProperty, value); }
+        public string NullText { get => (string)GetValue(NullTextProperty); set => SetValue(NullTextProperty, value); }
+
+        bool syncing;
+
+        void OnTextChanged(string text)
+        {
+            if (syncing) return;
+            syncing = true;
+            try { EditValue = TextToEditValue(text); } finally { syncing = false; }
+        }
+
+        protected virtual object TextToEditValue(string text) => text;
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            if (syncing) return;
+            syncing = true;
+            try { Text = newValue is IFormattable f && DisplayFormatString != null ? f.ToString(DisplayFormatString, null) : newValue?.ToString(); }
+            finally { syncing = false; }
+        }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        public static readonly DependencyProperty IsTextEditableProperty = Dp.Reg<ButtonEdit, bool>(nameof(IsTextEditable), true);
+        public bool IsTextEditable { get => (bool)GetValue(IsTextEditableProperty); set => SetValue(IsTextEditableProperty, value); }
+    }
+
+    public class SpinEventArgs : RoutedEventArgs
+    {
+        public SpinEventArgs(bool isSpinUp) { IsSpinUp = isSpinUp; }
+        public bool IsSpinUp { get; }
+    }
+
+    public delegate void SpinEventHandler(object sender, SpinEventArgs e);
+
+    /// <summary>A number editor: <see cref="Value"/> follows the edit value, spinning moves it by
+    /// <see cref="Increment"/> within <see cref="MinValue"/> and <see cref="MaxValue"/>.</summary>
+    public class SpinEdit : ButtonEdit
+    {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(nameof(Value), typeof(decimal), typeof(SpinEdit),
+            new FrameworkPropertyMetadata(0m, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((SpinEdit)d).EditValue = e.NewValue));
+        public static readonly DependencyProperty MinValueProperty = Dp.Reg<SpinEdit, decimal?>(nameof(MinValue));
+        public static readonly DependencyProperty MaxValueProperty = Dp.Reg<SpinEdit, decimal?>(nameof(MaxValue));
+        public static readonly DependencyProperty IncrementProperty = Dp.Reg<SpinEdit, decimal>(nameof(Increment), 1m);
+        public static readonly DependencyProperty IsFloatValueProperty = Dp.Reg<SpinEdit, bool>(nameof(IsFloatValue), true);
+        public static readonly DependencyProperty AllowNullInputProperty = Dp.Reg<SpinEdit, bool>(nameof(AllowNullInput));
+
+        public decimal Value { get => (decimal)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
+        public decimal? MinValue { get => (decimal?)GetValue(MinValueProperty); set => SetValue(MinValueProperty, value); }
+        public decimal? MaxValue { get => (decimal?)GetValue(MaxValueProperty); set => SetValue(MaxValueProperty, value); }
+        public decimal Increment { get => (decimal)GetValue(IncrementProperty); set => SetValue(IncrementProperty, value); }
+        public bool IsFloatValue { get => (bool)GetValue(IsFloatValueProperty); set => SetValue(IsFloatValueProperty, value); }
+        public bool AllowNullInput { get => (bool)GetValue(AllowNullInputProperty); set => SetValue(AllowNullInputProperty, value); }
+
+        public event SpinEventHandler Spin;
+
+        protected override object TextToEditValue(string text)
+            => decimal.TryParse(text, out var d) ? d : (object)null;
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            base.OnEditValueChanged(oldValue, newValue);
+            try { Value = newValue == null ? 0m : Convert.ToDecimal(newValue); }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+        }
+
+        /// <summary>Moves the value one increment up or down, unless a <see cref="Spin"/> handler handles it.</summary>
+        public void DoSpin(bool up)
+        {
+            var e = new SpinEventArgs(up);
+            Spin?.Invoke(this, e);
+            if (e.Handled) return;
+            var v = Value + (up ? Increment : -Increment);
+            if (MinValue.HasValue && v < MinValue.Value) v = MinValue.Value;
+            if (MaxValue.HasValue && v > MaxValue.Value) v = MaxValue.Value;
+            EditValue = v;
+        }
+    }
+
+    public class DateEdit : ButtonEdit
+    {
+        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register(nameof(DateTime), typeof(DateTime), typeof(DateEdit),
+            new FrameworkPropertyMetadata(default(DateTime), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).EditValue = e.NewValue));
+        public DateTime DateTime { get => (DateTime)GetValue(DateTimeProperty); set => SetValue(DateTimeProperty, value); }
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            base.OnEditValueChanged(oldValue, newValue);
+            if (newValue is DateTime dt) DateTime = dt;
+        }
+    }
+
+    public class ProcessNewValueEventArgs : RoutedEventArgs
+    {
+        public ProcessNewValueEventArgs(string displayText) { DisplayText = displayText; }
+        public string DisplayText { get; }
+    }
+
+    public delegate void ProcessNewValueEventHandler(DependencyObject sender, ProcessNewValueEventArgs e);
+
+    public class BaseItemsStyleSettings : DependencyObject
+    {
+    }
+
+    public class CheckedComboBoxStyleSettings : BaseItemsStyleSettings
+    {
+    }
+
+    /// <summary>A drop-down editor over <see cref="ItemsSource"/>: the selected item's <see cref="ValueMember"/>
+    /// (or the item itself) is the edit value.</summary>
+    public class ComboBoxEdit : ButtonEdit
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEdit, object>(nameof(ItemsSource));
+        public static readonly DependencyProperty DisplayMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(DisplayMember));
+        public static readonly DependencyProperty ValueMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(ValueMember));
+        public static readonly DependencyProperty AutoCompleteProperty = Dp.Reg<ComboBoxEdit, bool>(nameof(AutoComplete));
+        public static readonly DependencyProperty StyleSettingsProperty = Dp.Reg<ComboBoxEdit, BaseItemsStyleSettings>(nameof(StyleSettings));
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(ComboBoxEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((ComboBoxEdit)d).OnSelectedItemChanged()));
+        public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register(nameof(SelectedIndex), typeof(int), typeof(ComboBoxEdit),
+            new FrameworkPropertyMetadata(-1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((ComboBoxEdit)d).OnSelectedIndexChanged()));
+
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public string DisplayMember { get => (string)GetValue(DisplayMemberProperty); set => SetValue(DisplayMemberProperty, value); }
+        public string ValueMember { get => (string)GetValue(ValueMemberProperty); set => SetValue(ValueMemberProperty, value); }
+        public bool AutoComplete { get => (bool)GetValue(AutoCompleteProperty); set => SetValue(AutoCompleteProperty, value); }
+        public BaseItemsStyleSettings StyleSettings { get => (BaseItemsStyleSettings)GetValue(StyleSettingsProperty); set => SetValue(StyleSettingsProperty, value); }
+        public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
+        public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
+
+        public event RoutedEventHandler SelectedIndexChanged;
+        public event ProcessNewValueEventHandler ProcessNewValue;
+
+        bool selecting;
+
+        IList<object> Items => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+
+        object ValueOf(object item)
+            => item == null || string.IsNullOrEmpty(ValueMember) ? item : item.GetType().GetProperty(ValueMember)?.GetValue(item);
+
+        void OnSelectedItemChanged()
+        {
+            if (selecting) return;
+            selecting = true;
+            try { SelectedIndex = Items.IndexOf(SelectedItem); EditValue = ValueOf(SelectedItem); }
+            finally { selecting = false; }
+            SelectedIndexChanged?.Invoke(this, new RoutedEventArgs());
+        }
+
+        void OnSelectedIndexChanged()
+        {
+            if (selecting) return;
+            var items = Items;
+            SelectedItem = SelectedIndex >= 0 && SelectedIndex < items.Count ? items[SelectedIndex] : null;
+        }
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            base.OnEditValueChanged(oldValue, newValue);
+            if (selecting) return;
+            selecting = true;
+            try
+            {
+                var item = Items.FirstOrDefault(i => Equals(ValueOf(i), newValue));
+                SelectedItem = item;
+                SelectedIndex = Items.IndexOf(item);
+            }
+            finally { selecting = false; }
+        }
+    }
+
+    public class AutoSuggestEditQuerySubmittedEventArgs : RoutedEventArgs
+    {
+        public AutoSuggestEditQuerySubmittedEventArgs(string text) { Text = text; }
+        public string Text { get; }
+    }
+
+    public class AutoSuggestEditSuggestionChosenEventArgs : RoutedEventArgs
+    {
+        public AutoSuggestEditSuggestionChosenEventArgs(object selectedItem) { SelectedItem = selectedItem; }
+        public object SelectedItem { get; }
+    }
+
+    public class AutoSuggestEdit : TextEdit
+    {
+        public event EventHandler<AutoSuggestEditQuerySubmittedEventArgs> QuerySubmitted;
+        public event EventHandler<AutoSuggestEditSuggestionChosenEventArgs> SuggestionChosen;
+    }
+
+    public enum PasswordStrength { Weak, Fair, Medium, Good, Strong, Minimum }
+
+    public class PasswordBoxEdit : TextEdit
+    {
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register(nameof(Password), typeof(string), typeof(PasswordBoxEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((PasswordBoxEdit)d).EditValue = e.NewValue));
+        public static readonly DependencyProperty IsPasswordMaskingEnabledProperty = Dp.Reg<PasswordBoxEdit, bool>(nameof(IsPasswordMaskingEnabled), true);
+        public static readonly DependencyProperty WatermarkProperty = Dp.Reg<PasswordBoxEdit, string>(nameof(Watermark));
+
+        public string Password { get => (string)GetValue(PasswordProperty); set => SetValue(PasswordProperty, value); }
+        public bool IsPasswordMaskingEnabled { get => (bool)GetValue(IsPasswordMaskingEnabledProperty); set => SetValue(IsPasswordMaskingEnabledProperty, value); }
+        public string Watermark { get => (string)GetValue(WatermarkProperty); set => SetValue(WatermarkProperty, value); }
+
+        public event EventHandler<PasswordStrengthEventArgs> PasswordStrength;
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            base.OnEditValueChanged(oldValue, newValue);
+            Password = newValue as string;
+            PasswordStrength?.Invoke(this, new PasswordStrengthEventArgs(Password));
+        }
+    }
+
+    public class PasswordStrengthEventArgs : RoutedEventArgs
+    {
+        public PasswordStrengthEventArgs(string password) { Password = password; }
+        public string Password { get; }
+        public PasswordStrength PasswordStrength { get; set; }
+    }
+
+    public class CheckEdit : BaseEdit
+    {
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register(nameof(IsChecked), typeof(bool?), typeof(CheckEdit),
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).EditValue = e.NewValue));
+        public static readonly DependencyProperty ContentProperty = Dp.Reg<CheckEdit, object>(nameof(Content));
+
+        public bool? IsChecked { get => (bool?)GetValue(IsCheckedProperty); set => SetValue(IsCheckedProperty, value); }
+        public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            IsChecked = newValue as bool?;
+        }
+    }
+
+    public enum ContentDisplayMode { None, Value, Content }
+
+    /// <summary>A bar between <see cref="Minimum"/> and <see cref="Maximum"/> whose <see cref="Value"/> follows the edit value.</summary>
+    public class RangeBaseEdit : BaseEdit
+    {
+        public static readonly DependencyProperty MinimumProperty = Dp.Reg<RangeBaseEdit, double>(nameof(Minimum));
+        public static readonly DependencyProperty MaximumProperty = Dp.Reg<RangeBaseEdit, double>(nameof(Maximum), 100d);
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(nameof(Value), typeof(double), typeof(RangeBaseEdit),
+            new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RangeBaseEdit)d).EditValue = e.NewValue));
+
+        public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
+        public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
+        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            try { Value = newValue == null ? 0d : Convert.ToDouble(newValue); }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+        }
+    }
+
+    public class ProgressBarEdit : RangeBaseEdit
+    {
+        public static readonly DependencyProperty ContentDisplayModeProperty = Dp.Reg<ProgressBarEdit, ContentDisplayMode>(nameof(ContentDisplayMode));
+        public static readonly DependencyProperty ShowTitleProperty = Dp.Reg<ProgressBarEdit, bool>(nameof(ShowTitle));
+
+        public ContentDisplayMode ContentDisplayMode { get => (ContentDisplayMode)GetValue(ContentDisplayModeProperty); set => SetValue(ContentDisplayModeProperty, value); }
+        public bool ShowTitle { get => (bool)GetValue(ShowTitleProperty); set => SetValue(ShowTitleProperty, value); }
+    }
+
+    public class TrackBarEdit : RangeBaseEdit
+    {
+    }
+
+    public enum EditControlContentPresenters { EditValueSinglePresenters, EditStatePresenters }
+
+    /// <summary>Part of an editor's template; shows nothing in the stand-in.</summary>
+    public class EditControlContentPresentationHelper : Control
+    {
+        public static readonly DependencyProperty ContentPresentersProperty = Dp.Reg<EditControlContentPresentationHelper, EditControlContentPresenters>(nameof(ContentPresenters));
+        public static readonly DependencyProperty HostProperty = Dp.Reg<EditControlContentPresentationHelper, BaseEdit>(nameof(Host));
+
+        public EditControlContentPresenters ContentPresenters { get => (EditControlContentPresenters)GetValue(ContentPresentersProperty); set => SetValue(ContentPresentersProperty, value); }
+        public BaseEdit Host { get => (BaseEdit)GetValue(HostProperty); set => SetValue(HostProperty, value); }
+    }
+
+    public class CustomDisplayTextEventArgs : RoutedEventArgs
+    {
+        public object Value { get; set; }
+        public string DisplayText { get; set; }
+    }
+
+    /// <summary>The editors' strings; the stand-in returns the id's name.</summary>
+    public class EditorLocalizer
+    {
+        public static EditorLocalizer Active { get; set; } = new EditorLocalizer();
+        public virtual string GetLocalizedString(EditorStringId id) => id.ToString();
+    }
+
+    public enum EditorStringId { }
+}
+
+namespace DevExpress.Xpf.Editors.Settings
+{
+    /// <summary>Describes the editor a grid column or bar item uses.</summary>
+    public class BaseEditSettings : DependencyObject
+    {
+    }
+
+    public class TextEditSettings : BaseEditSettings
+    {
+    }
+
+    public class CheckEditSettings : BaseEditSettings
+    {
+    }
+
+    public class SpinEditSettings : TextEditSettings
+    {
+        public static readonly DependencyProperty MinValueProperty = Dp.Reg<SpinEditSettings, decimal?>(nameof(MinValue));
+        public static readonly DependencyProperty MaxValueProperty = Dp.Reg<SpinEditSettings, decimal?>(nameof(MaxValue));
+        public static readonly DependencyProperty IsFloatValueProperty = Dp.Reg<SpinEditSettings, bool>(nameof(IsFloatValue), true);
+
+        public decimal? MinValue { get => (decimal?)GetValue(MinValueProperty); set => SetValue(MinValueProperty, value); }
+        public decimal? MaxValue { get => (decimal?)GetValue(MaxValueProperty); set => SetValue(MaxValueProperty, value); }
+        public bool IsFloatValue { get => (bool)GetValue(IsFloatValueProperty); set => SetValue(IsFloatValueProperty, value); }
+    }
+
+    public class ComboBoxEditSettings : TextEditSettings
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEditSettings, object>(nameof(ItemsSource));
+        public static readonly DependencyProperty DisplayMemberProperty = Dp.Reg<ComboBoxEditSettings, string>(nameof(DisplayMember));
+        public static readonly DependencyProperty ValueMemberProperty = Dp.Reg<ComboBoxEditSettings, string>(nameof(ValueMember));
+
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public string DisplayMember { get => (string)GetValue(DisplayMemberProperty); set => SetValue(DisplayMemberProperty, value); }
+        public string ValueMember { get => (string)GetValue(ValueMemberProperty); set => SetValue(ValueMemberProperty, value); }
+    }
+}
+
+namespace DevExpress.Xpf.Editors.Flyout
+{
+    public enum FlyoutPlacement { Left, Top, Right, Bottom }
+
+    public class FlyoutSettingsBase : DependencyObject
+    {
+    }
+
+    public class FlyoutSettings : FlyoutSettingsBase
+    {
+        public static readonly DependencyProperty PlacementProperty = Dp.Reg<FlyoutSettings, FlyoutPlacement>(nameof(Placement), FlyoutPlacement.Top);
+        public static readonly DependencyProperty ShowIndicatorProperty = Dp.Reg<FlyoutSettings, bool>(nameof(ShowIndicator), true);
+
+        public FlyoutPlacement Placement { get => (FlyoutPlacement)GetValue(PlacementProperty); set => SetValue(PlacementProperty, value); }
+        public bool ShowIndicator { get => (bool)GetValue(ShowIndicatorProperty); set => SetValue(ShowIndicatorProperty, value); }
+    }
+
+    /// <summary>Content shown beside <see cref="PlacementTarget"/> while <see cref="IsOpen"/>; raises Opened and Closing.</summary>
+    public class FlyoutControl : ContentControl
+    {
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(FlyoutControl),
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((FlyoutControl)d).OnIsOpenChanged((bool)e.NewValue)));
+        public static readonly DependencyProperty PlacementTargetProperty = Dp.Reg<FlyoutControl, UIElement>(nameof(PlacementTarget));
+        public static readonly DependencyProperty SettingsProperty = Dp.Reg<FlyoutControl, FlyoutSettingsBase>(nameof(Settings));
+        public static readonly DependencyProperty StaysOpenProperty = Dp.Reg<FlyoutControl, bool>(nameof(StaysOpen));
+
+        public bool IsOpen { get => (bool)GetValue(IsOpenProperty); set => SetValue(IsOpenProperty, value); }
+        public UIElement PlacementTarget { get => (UIElement)GetValue(PlacementTargetProperty); set => SetValue(PlacementTargetProperty, value); }
+        public FlyoutSettingsBase Settings { get => (FlyoutSettingsBase)GetValue(SettingsProperty); set => SetValue(SettingsProperty, value); }
+        public bool StaysOpen { get => (bool)GetValue(StaysOpenProperty); set => SetValue(StaysOpenProperty, value); }
+
+        public event EventHandler Opened;
+        public event EventHandler<System.ComponentModel.CancelEventArgs> Closing;
+
+        void OnIsOpenChanged(bool open)
+        {
+            if (open) { Opened?.Invoke(this, EventArgs.Empty); return; }
+            var e = new System.ComponentModel.CancelEventArgs();
+            Closing?.Invoke(this, e);
+            if (e.Cancel) SetCurrentValue(IsOpenProperty, true);
+        }
+    }
+}
