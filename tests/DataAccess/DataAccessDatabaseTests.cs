@@ -5,6 +5,8 @@ using FENTATIA.DataAccess;
 using FENTATIA.DataAccess.DriverEditorEngine.Data;
 using FENTATIA.DataAccess.Models.DbSettings;
 using FENTATIA.DataAccess.Models.DbTool;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Xunit;
 
 namespace FENTATIA.Tests.DataAccess {
@@ -56,6 +58,16 @@ namespace FENTATIA.Tests.DataAccess {
         var row = ctx.SettingsData.Single();
         Assert.Equal((2, 4, "{\"$type\":\"x\"}"), (row.ProjectNum, row.DataType, row.DataJson));
       }
+    }
+
+    [Fact]
+    public void MigrationsNameTheEntityTypesOfTheModel() {
+      DataAccessContext.DataBaseFilePath = _dir;
+      using var ctx = new DataAccessContext();
+      var migrations = ctx.GetService<IMigrationsAssembly>();
+
+      Assert.Contains(migrations.Migrations.Keys, id => id.EndsWith("_InitialDbSettings"));
+      Assert.All(migrations.ModelSnapshot.Model.GetEntityTypes(), e => Assert.NotNull(ctx.Model.FindEntityType(e.Name)));
     }
 
     [Fact]
