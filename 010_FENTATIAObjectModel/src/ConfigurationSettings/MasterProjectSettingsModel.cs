@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.Assets.Commands;
 using FENTATIA.Common;
-using UWP.DependencyInjection;
 using FENTATIA.Memento;
 using FENTATIA.ObjectModel.CommonReference;
 

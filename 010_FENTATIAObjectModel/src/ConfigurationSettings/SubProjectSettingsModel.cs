@@ -3,11 +3,7 @@ using System.Collections.Generic;
 
 using FENTATIA.Assets;
 using FENTATIA.Assets.Commands;
-using FENTATIA.Assets.Container;
-using FENTATIA.Assets.SmartAssets;
 using FENTATIA.Common;
-using UWP.Container;
-using UWP.LiveData;
 using FENTATIA.Memento;
 using FENTATIA.ObjectModel.ConfigurationSettings.ReportManagement;
 

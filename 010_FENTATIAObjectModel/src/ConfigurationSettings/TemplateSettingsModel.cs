@@ -2,19 +2,13 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.ObjectModel.AssetsContainers;
 using FENTATIA.Assets;
 using FENTATIA.Memento;
 using FENTATIA.ObjectModel;
-using UWP.Diagnostics;
-using UWP.Configuration;
 using FENTATIA.Assets.Commands;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Localization.OldKeys;
-using UWP.SystemManagers;
-using FENTATIA.IO.Cloud;
-using UWP.Security.Certificates;
 
 namespace FENTATIA.ObjectModel.ConfigurationSettings
 {

@@ -1,7 +1,6 @@
 using System;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Interfaces;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnEnergySaving;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 
 namespace FENTATIA.ObjectModel.Extensions

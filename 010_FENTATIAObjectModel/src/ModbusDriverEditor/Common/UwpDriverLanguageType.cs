@@ -7,7 +7,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 /// names but the same name has a different number. Descriptions hold lowercase names, e.g.
 /// "chinese_s" and "dansk".
 /// </summary>
-public enum UwpDriverLanguageType
+public enum FentatiaDriverLanguageType
 {
     [Description("english")] ENGLISH,
     [Description("italian")] ITALIAN,

@@ -27,18 +27,18 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
         /// <summary>
         /// Lang field as LanguageType
         /// </summary>
-        public UwpDriverLanguageType LangType
+        public FentatiaDriverLanguageType LangType
         {
             get
             {
                 // Lang is matched against each enum value's description. Unknown or null languages
                 // fall back to ENGLISH.
-                foreach (UwpDriverLanguageType lang in Enum.GetValues(typeof(UwpDriverLanguageType)))
+                foreach (FentatiaDriverLanguageType lang in Enum.GetValues(typeof(FentatiaDriverLanguageType)))
                 {
                     if (lang.GetDescription() == this.Lang)
                         return lang;
                 }
-                return UwpDriverLanguageType.ENGLISH;
+                return FentatiaDriverLanguageType.ENGLISH;
             }
         }
 

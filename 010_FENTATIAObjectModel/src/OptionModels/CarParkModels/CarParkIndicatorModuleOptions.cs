@@ -1,7 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Common;
 using FENTATIA.Localization.OldKeys;
-using FENTATIA.Persistency.Attributes;
 
 namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
 {

@@ -1,6 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Common;
-using FENTATIA.Localization.OldKeys.Model;
+using static FENTATIA.Localization.OldKeys.Model;
 
 namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
 {

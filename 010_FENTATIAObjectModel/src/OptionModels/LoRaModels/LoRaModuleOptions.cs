@@ -1,6 +1,6 @@
 using System;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.LoRa;
+using static FENTATIA.Localization.Keys.LoRa;
 
 namespace FENTATIA.ObjectModel.OptionModels.LoRaModels
 {

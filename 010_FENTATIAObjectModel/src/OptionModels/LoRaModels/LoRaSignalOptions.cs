@@ -1,6 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Localization.Interfaces;
-using FENTATIA.Localization.Keys.LoRa;
+using static FENTATIA.Localization.Keys.LoRa;
 
 namespace FENTATIA.ObjectModel.OptionModels.LoRaModels
 {

@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FnCmdDef = FENTATIA.ObjectModel.OptionModels.Functions.Cmdpiar.FunctionCmdUuidAs;
-using FENTATIA.ObjectModel.Common.DataModels;
-using TypeDef = FENTATIA.ObjectModel.Common.DataModels.UdpProtocolDataBase.DataTypeEnum;
 using FENTATIA.Localization;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.Commands

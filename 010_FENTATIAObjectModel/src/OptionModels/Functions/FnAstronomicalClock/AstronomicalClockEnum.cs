@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FENTATIA.Localization.Keys.Function.AstronomicalClock;
+using static FENTATIA.Localization.Keys.Function.AstronomicalClock;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;

@@ -1,7 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnZBus;
 using Newtonsoft.Json;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnBusDiagnostic

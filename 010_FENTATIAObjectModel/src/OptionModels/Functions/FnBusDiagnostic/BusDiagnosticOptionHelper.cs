@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FunctionParameters.List;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram;
 using BusDiagnosticKeys = FENTATIA.Localization.Keys.Function.BusDiagnostic;
 

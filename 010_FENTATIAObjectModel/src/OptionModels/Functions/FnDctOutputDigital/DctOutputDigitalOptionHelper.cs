@@ -5,7 +5,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using Newtonsoft.Json;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.SpecificAsset;
 using ResourceLoader.Interfaces;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using FENTATIA.Localization.Keys.Function.DctOutputMultistate;
+using static FENTATIA.Localization.Keys.Function.DctOutputMultistate;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;

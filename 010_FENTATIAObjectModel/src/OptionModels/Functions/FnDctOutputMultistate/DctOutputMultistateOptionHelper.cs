@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.Localization.Keys.Function.DctOutputMultistate;
-using FENTATIA.Localization.Keys.Function.Generic;
+using static FENTATIA.Localization.Keys.Function.DctOutputMultistate;
+using static FENTATIA.Localization.Keys.Function.Generic;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
 {

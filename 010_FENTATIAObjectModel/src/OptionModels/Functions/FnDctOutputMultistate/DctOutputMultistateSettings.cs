@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ResourceLoader.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Function;
+using static FENTATIA.Localization.Keys.Function;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.SpecificAsset;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate

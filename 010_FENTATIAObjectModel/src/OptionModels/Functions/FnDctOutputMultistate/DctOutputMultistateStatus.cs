@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using ResourceLoader.Interfaces;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Function;
-using FENTATIA.Localization.Keys.Function.DctOutputMultistate;
+using static FENTATIA.Localization.Keys.Function;
+using static FENTATIA.Localization.Keys.Function.DctOutputMultistate;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
 {

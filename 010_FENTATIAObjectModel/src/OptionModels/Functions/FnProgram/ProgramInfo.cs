@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Interfaces;
-using FENTATIA.ObjectModel.OptionModels.Functions.FxSchedulerOption.Asset;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FunctionParameters.List;
-using FENTATIA.ObjectModel.OptionModels.Functions.FxSchedulerOption.Asset;
 using ProgramParameters = FENTATIA.Localization.Keys.Function.Program.Parameters;
 using SwitchParameters = FENTATIA.Localization.Keys.Function.Switch.Parameters;
 

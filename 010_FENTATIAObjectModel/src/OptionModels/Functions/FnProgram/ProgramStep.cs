@@ -2,7 +2,7 @@ using System;
 using Newtonsoft.Json;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.IO.Extensions;
+using FENTATIA.Extensions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram.Assets;
@@ -248,7 +248,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
             return JsonConvert.SerializeObject(new ProgramStepJson(this.Identifier.SystemName, this.Identifier.OwnerId, this.ParameterId.Value)
             {
                 Ordinal = this.Ordinal.Value,
-                Name = this.Name.Value.ToBase64String(),
+                Name = this.Name.Value.ToBase64(),
                 TimeOn = this.TimeOn.Value,
                 DelayOff = this.DelayOff.Value,
                 RemainingTimeOn = this.RemainingTimeOn.Value,

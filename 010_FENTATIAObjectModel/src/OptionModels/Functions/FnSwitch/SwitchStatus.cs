@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using FENTATIA.Assets;
-using UWP.DataType;
 using FENTATIA.Memento;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;

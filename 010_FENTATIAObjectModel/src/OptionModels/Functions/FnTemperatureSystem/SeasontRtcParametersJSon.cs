@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using FENTATIA.Localization.Resources;
-using ResourceLoader = FENTATIA.Localization.ResourceLoader;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using FENTATIA.Assets;
-using static FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions.FunctionsOptionTypes;
 using Keys = FENTATIA.Localization.Keys.Common;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Localization;

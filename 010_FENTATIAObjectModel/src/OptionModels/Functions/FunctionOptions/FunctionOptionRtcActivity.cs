@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using FENTATIA.Assets;
-using FENTATIA.IO.Extensions;
+using FENTATIA.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions.Assets;
 using FENTATIA.ObjectModel.OptionModels.OptionCommands;
 
@@ -206,7 +206,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
             joFunction.Months = (int)Months.Value;
             joFunction.WeekDays = (int)WeekDays.Value;
             joFunction.Output = Output.Value;
-            joFunction.Description = Description.Value.ToBase64String();
+            joFunction.Description = Description.Value.ToBase64();
             
             foreach( var command in Commands.GetCommands())
             {

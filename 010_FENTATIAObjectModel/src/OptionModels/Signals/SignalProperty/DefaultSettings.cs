@@ -1,7 +1,8 @@
 using System.Collections.Generic;
-using FENTATIA.Common.LogSignal;
-using FENTATIA.Common.Resolution;
-using FENTATIA.Common.WhenInvalidAction;
+using static FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.Resolution;
+using static FENTATIA.Common.WhenInvalidAction;
+using static FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty;
 
 namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
 {
@@ -35,7 +36,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             ValueCheck = 1;
             WorkMode = 0;
             Priority = 7;
-            LogSetting = LogSignalSettings.NotLogged;
+            LogSetting = LogSignalSettings.Disable;
             LogAvgTime = 7;
             logEventDelta = 1;
             LogRelationship = string.Empty;

@@ -1,9 +1,7 @@
  using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using FENTATIA.Assets.Commands;
-using FENTATIA.Assets.Commands.Deserializer;
 using FENTATIA.ObjectModel.OptionModels.OptionCommands;
-using FENTATIA.ObjectModel.OptionModels.OptionCommands.Deserializer;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Commands
 {

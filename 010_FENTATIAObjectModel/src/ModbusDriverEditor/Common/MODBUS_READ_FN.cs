@@ -1,0 +1,20 @@
+namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+
+/// <summary>
+/// Modbus function used to read a variable; the READWRITE_ values stand for a read and a write
+/// function pair.
+/// </summary>
+public enum MODBUS_READ_FN
+{
+    NONE,
+    READ_COIL_STATUS,
+    READ_COILS,
+    READ_DISCRETE_INPUTS,
+    READ_HOLDING_REGISTERS,
+    READ_INPUT_REGISTERS,
+    READWRITE_HOLDING_REGISTERS,
+    READWRITE_SINGLE_HOLDING_REGISTERS,
+    READWRITE_MULTIPLE_HOLDING_REGISTERS,
+    READWRITE_SINGLE_COIL_STATUS,
+    READWRITE_MULTIPLE_COIL_STATUS
+}
