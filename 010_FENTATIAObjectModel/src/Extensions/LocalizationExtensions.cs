@@ -50,7 +50,7 @@ namespace FENTATIA.ObjectModel.Extensions
             // HasFlag on a combined enum value also matches, so a composite member is listed
             // alongside its parts.
             foreach (SmartLightOptionSet enumItem in Enum.GetValues(typeof(SmartLightOptionSet)))
-                if ((enumItem != SmartLightOptionSet.FN_SL_OPT_NONE) && enumFlags.HasFlag(enumItem))
+                if ((enumItem != SmartLightOptionSet.Option0_None) && enumFlags.HasFlag(enumItem))
                     result += enumItem.Localize() + separator;
 
             if (!string.IsNullOrEmpty(result))
@@ -83,7 +83,7 @@ namespace FENTATIA.ObjectModel.Extensions
                 separator = Environment.NewLine;
 
             foreach (SmartLightEnableAutomationSet enumItem in Enum.GetValues(typeof(SmartLightEnableAutomationSet)))
-                if ((enumItem != SmartLightEnableAutomationSet.FN_SL_ENAB_NONE) && enumFlags.HasFlag(enumItem))
+                if ((enumItem != SmartLightEnableAutomationSet.Enable0_None) && enumFlags.HasFlag(enumItem))
                     result += enumItem.Localize() + separator;
 
             if (!string.IsNullOrEmpty(result))

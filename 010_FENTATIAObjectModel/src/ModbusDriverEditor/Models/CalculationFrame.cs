@@ -195,7 +195,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
             //ramka systemowa, 1==prad
             switch (sType)
             {
-                case SystemApplicationType.CURRENT:
+                case SystemApplicationType.EM:
                     {
                         FrameType = 1;
                     }

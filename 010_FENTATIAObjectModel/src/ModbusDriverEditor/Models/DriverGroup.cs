@@ -213,29 +213,29 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
                 case GroupType.FIXED_L1:
                 case GroupType.FIXED_L2:
                 case GroupType.FIXED_L3:
-                    return InstrumType = InstrumType.ENERGY;
+                    return InstrumType = InstrumType.IT_ENERGYM;
 
                 case GroupType.TRIPHASE:
-                    return InstrumType = InstrumType.ENERGY;
+                    return InstrumType = InstrumType.IT_ENERGYM;
 
                 case GroupType.DC:
-                    return InstrumType = InstrumType.DC;
+                    return InstrumType = InstrumType.IT_ENERGYM_DC;
 
                 case GroupType.INVERTER:
-                    return InstrumType = InstrumType.INVERTER;
+                    return InstrumType = InstrumType.IT_INVERTER;
 
                 case GroupType.GENERIC:
                 case GroupType.NRG_SLAVE:
-                    return InstrumType = InstrumType.GENERIC;
+                    return InstrumType = InstrumType.IT_GENERIC;
 
                 case GroupType.DIGITAL_IN:
-                    return InstrumType = InstrumType.DIGITAL_IN;
+                    return InstrumType = InstrumType.IT_DIGITAL_IN;
 
                 case GroupType.DIGITAL_OUT:
-                    return InstrumType = InstrumType.DIGITAL_OUT;
+                    return InstrumType = InstrumType.IT_DIGITAL_OUT;
 
                 case GroupType.ANALOGUE_OUT:
-                    return InstrumType = InstrumType.ANALOGUE_OUT;
+                    return InstrumType = InstrumType.IT_ANALOGUE_OUT;
 
                 default:
                     return InstrumType = InstrumType.UNKNOWN;

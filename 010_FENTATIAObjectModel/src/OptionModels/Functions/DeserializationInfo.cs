@@ -17,6 +17,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
         public bool LiveDataStore { get; set; }
 
         /// <summary>
+        /// A value that is not stored only updates the live data
+        /// </summary>
+        public bool IsLiveUpdate => !LiveDataStore;
+
+        /// <summary>
         /// Reads the commands of an activity, chosen from the function's part number
         /// </summary>
         public IActivityCommandsDeserializer ActivityCommandDeserializer { get; set; }

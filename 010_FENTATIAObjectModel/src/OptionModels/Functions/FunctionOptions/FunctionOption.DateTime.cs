@@ -13,5 +13,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
         }
         [Newtonsoft.Json.JsonProperty(JsonField.Value)]
         public DateTime Value { get; set; }
+
+        [Newtonsoft.Json.JsonProperty(JsonField.Eu)]
+        public string MeasureUnitSystemName { get; set; }
     }
 }
