@@ -1,5 +1,6 @@
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using NLog;
 using System;
 

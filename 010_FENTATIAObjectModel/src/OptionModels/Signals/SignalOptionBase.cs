@@ -1,6 +1,7 @@
 using FENTATIA.Assets;
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.Interfaces;
 using NLog;
 using System;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ResourceLoader.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 {

@@ -3,6 +3,7 @@ using FENTATIA.Assets;
 using Newtonsoft.Json;
 using ResourceLoader.Interfaces;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
 {

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;

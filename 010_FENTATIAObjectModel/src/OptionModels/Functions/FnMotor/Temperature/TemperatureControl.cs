@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Cmd;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Temperature.TableTemperature;

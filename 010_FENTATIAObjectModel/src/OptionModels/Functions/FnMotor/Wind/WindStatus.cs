@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using ResourceLoader.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind

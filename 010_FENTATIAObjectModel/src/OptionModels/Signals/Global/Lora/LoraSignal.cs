@@ -1,5 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Lora
 {
