@@ -1,3 +1,5 @@
+using FENTATIA.WebHelp;
+using FENTATIA.WebHelp.Links;
 using ResourceLoader;
 using ResourceLoader.Keys;
 using Xunit;
@@ -33,18 +35,33 @@ namespace FENTATIA.Tests.Localization
                 .SetResourceFile("Localization.TestTexts.resx")
                 .SetLocalizationMode(LocalizationNotFoundMode.KeyName)
                 .Load();
+            // As the desktop start loads the web help.
+            AssemblyResources.From("UWP.WebHelp")
+                .SetResourceFile("WebHelp.resx")
+                .SetKeyNamespace("FENTATIA.WebHelp.Links")
+                .SetLocalizationMode(LocalizationNotFoundMode.Empty)
+                .Load();
         }
 
         [Fact]
         public void KeyResolvesThroughTheShippedResources()
         {
             Assert.Equal("No localization available for:", LocalizationKeys.Application.UserMessages.MissingTranslation.Localize());
+            Assert.Equal("{LANGUAGE}/content/_std", new WebHelpLink("HelpEngine.Settings.BasePath").Path);
         }
 
         [Fact]
         public void MissingTextGivesTheKeyNameOrNothingAsTheModeSays()
         {
             Assert.Equal("Sample.Untranslated", Sample.Untranslated.Localize());
+            Assert.Equal(string.Empty, Functions.Alarm.Intro.Localize());
+        }
+
+        [Fact]
+        public void WebHelpLinkResolvesToAPageUnderTheHelpRoot()
+        {
+            var link = new WebHelpLink(Sample.HelpPage);
+            Assert.EndsWith("{LANGUAGE}/content/_std/functions/alarm.htm", link.FullLink);
         }
 
         [Fact]
