@@ -41,6 +41,8 @@ namespace DevExpress.Xpf.Bars
 
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
         public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
+        public static readonly DependencyProperty IsVisibleProperty = Dp.Reg<BarItem, bool>(nameof(IsVisible), true);
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
         public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
 
         public event ItemClickEventHandler ItemClick;
@@ -84,8 +86,8 @@ namespace DevExpress.Xpf.Bars
         public ObservableCollection<object> Items { get; } = new ObservableCollection<object>();
     }
 
-    [ContentProperty(nameof(Items))]
-    public class BarManager : Control
+    /// <summary>Holds the bar items of the content it wraps.</summary>
+    public class BarManager : ContentControl
     {
         public ObservableCollection<BarItem> Items { get; } = new ObservableCollection<BarItem>();
     }

@@ -95,6 +95,9 @@ namespace DevExpress.Xpf.Core
             window.Show();
         }
 
+        /// <summary>Shows the splash screen before the application's main window exists.</summary>
+        public void ShowOnStartup(bool autoClose = true) => Show();
+
         public void Close()
         {
             window?.Close();
@@ -185,6 +188,36 @@ namespace DevExpress.Xpf.Core
 
 namespace DevExpress.Xpf.Core.Native
 {
+    /// <summary>A control drawn from a tree of render contexts.</summary>
+    public interface IChrome
+    {
+        FrameworkRenderElementContext Root { get; }
+    }
+
+    public class FrameworkRenderElementContext
+    {
+        public string Name { get; set; }
+        public List<FrameworkRenderElementContext> Children { get; } = new List<FrameworkRenderElementContext>();
+    }
+
+    public class RenderBorderContext : FrameworkRenderElementContext
+    {
+        public System.Windows.Media.Brush Background { get; set; }
+        public System.Windows.Media.Brush Foreground { get; set; }
+    }
+
+    public static class RenderTreeExtensions
+    {
+        public static IEnumerable<FrameworkRenderElementContext> RenderDescendants(this FrameworkRenderElementContext context)
+        {
+            foreach (var child in context.Children)
+            {
+                yield return child;
+                foreach (var d in child.RenderDescendants()) yield return d;
+            }
+        }
+    }
+
     public static class LayoutHelper
     {
         /// <summary>The first element of the visual tree under <paramref name="root"/> named <paramref name="name"/>.</summary>

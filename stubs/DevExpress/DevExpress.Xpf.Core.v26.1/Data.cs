@@ -31,6 +31,8 @@ namespace DevExpress.Data.TreeList
 
     public abstract class TreeListNodeBase
     {
+        public object Content { get; set; }
+        public bool IsExpanded { get; set; }
     }
 }
 
@@ -39,7 +41,7 @@ namespace DevExpress.Data.Filtering
     public enum BinaryOperatorType { Equal, NotEqual, Greater, Less, LessOrEqual, GreaterOrEqual }
     public enum GroupOperatorType { And, Or }
     public enum UnaryOperatorType { Not }
-    public enum FunctionOperatorType { Contains, StartsWith, EndsWith }
+    public enum FunctionOperatorType { Contains, StartsWith, EndsWith, Custom }
 
     /// <summary>A filter condition tree. Combine with <c>&amp;</c>, <c>|</c>, <c>!</c> or <see cref="And"/>/<see cref="Or"/>
     /// (a null operand is left out), read from text with <see cref="Parse"/>, write back with ToString.</summary>
@@ -51,6 +53,10 @@ namespace DevExpress.Data.Filtering
         public static CriteriaOperator operator &(CriteriaOperator left, CriteriaOperator right) => And(left, right);
         public static CriteriaOperator operator |(CriteriaOperator left, CriteriaOperator right) => Or(left, right);
         public static CriteriaOperator operator !(CriteriaOperator operand) => operand == null ? null : new UnaryOperator(UnaryOperatorType.Not, operand);
+
+        // Neither true nor false, so that && and || combine both operands as & and | do.
+        public static bool operator true(CriteriaOperator operand) => false;
+        public static bool operator false(CriteriaOperator operand) => false;
 
         /// <summary>Reads criteria text such as <c>[Name] = 'x' And [Tick] &gt;= ?</c>; each <c>?</c> takes the next parameter.</summary>
         public static CriteriaOperator Parse(string criteria, params object[] parameters)
@@ -95,7 +101,7 @@ namespace DevExpress.Data.Filtering
             LeftOperand = leftOperand; RightOperand = rightOperand; OperatorType = type;
         }
 
-        public BinaryOperator(string propertyName, object value, BinaryOperatorType type)
+        public BinaryOperator(string propertyName, object value, BinaryOperatorType type = BinaryOperatorType.Equal)
             : this(new OperandProperty(propertyName), new OperandValue(value), type) { }
 
         public CriteriaOperator LeftOperand { get; set; }
@@ -154,9 +160,18 @@ namespace DevExpress.Data.Filtering
             Operands.AddRange(operands);
         }
 
+        /// <summary>Values that are not criteria become <see cref="OperandValue"/>s.</summary>
+        public FunctionOperator(FunctionOperatorType type, params object[] operands)
+            : this(type, operands.Select(o => o as CriteriaOperator ?? new OperandValue(o)).ToArray()) { }
+
+        /// <summary>A function the criteria language knows by name, such as Like.</summary>
+        public FunctionOperator(string functionName, params CriteriaOperator[] operands)
+            : this(FunctionOperatorType.Custom, operands) { FunctionName = functionName; }
+
         public FunctionOperatorType OperatorType { get; set; }
+        public string FunctionName { get; set; }
         public CriteriaOperatorCollection Operands { get; } = new CriteriaOperatorCollection();
-        public override string ToString() => OperatorType + "(" + string.Join(", ", Operands) + ")";
+        public override string ToString() => (FunctionName ?? OperatorType.ToString()) + "(" + string.Join(", ", Operands) + ")";
     }
 
     /// <summary>True when the property's value is one of <see cref="Operands"/>.</summary>

@@ -116,6 +116,8 @@ namespace DevExpress.Xpf.Editors
         public bool MaskUseAsDisplayFormat { get => (bool)GetValue(MaskUseAsDisplayFormatProperty); set => SetValue(MaskUseAsDisplayFormatProperty, value); }
         public bool MaskShowPlaceHolders { get => (bool)GetValue(MaskShowPlaceHoldersProperty); set => SetValue(MaskShowPlaceHoldersProperty, value); }
         public string NullText { get => (string)GetValue(NullTextProperty); set => SetValue(NullTextProperty, value); }
+        public int SelectionStart { get; set; }
+        public int SelectionLength { get; set; }
 
         bool syncing;
 
@@ -246,12 +248,26 @@ namespace DevExpress.Xpf.Editors
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
 
+        public static readonly DependencyProperty SeparatorStringProperty = Dp.Reg<ComboBoxEdit, string>(nameof(SeparatorString));
+        public string SeparatorString { get => (string)GetValue(SeparatorStringProperty); set => SetValue(SeparatorStringProperty, value); }
+
+        /// <summary>The items used when no ItemsSource is set.</summary>
+        public ComboBoxEditItemCollection Items { get; } = new ComboBoxEditItemCollection();
+
+        public PopupCloseMode PopupCloseMode { get; protected set; }
+
+        /// <summary>Called when the drop-down closes; the stand-in opens none, so nothing calls it on its own.</summary>
+        protected virtual void OnPopupClosed() { }
+
+        /// <summary>Takes the value chosen in the drop-down; the stand-in's selection is the value already.</summary>
+        protected void AcceptPopupValue() { }
+
         public event RoutedEventHandler SelectedIndexChanged;
         public event ProcessNewValueEventHandler ProcessNewValue;
 
         bool selecting;
 
-        IList<object> Items => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+        IList<object> Rows => ((ItemsSource as IEnumerable) ?? Items).Cast<object>().ToList();
 
         object ValueOf(object item)
             => item == null || string.IsNullOrEmpty(ValueMember) ? item : item.GetType().GetProperty(ValueMember)?.GetValue(item);
@@ -260,7 +276,7 @@ namespace DevExpress.Xpf.Editors
         {
             if (selecting) return;
             selecting = true;
-            try { SelectedIndex = Items.IndexOf(SelectedItem); EditValue = ValueOf(SelectedItem); }
+            try { SelectedIndex = Rows.IndexOf(SelectedItem); EditValue = ValueOf(SelectedItem); }
             finally { selecting = false; }
             SelectedIndexChanged?.Invoke(this, new RoutedEventArgs());
         }
@@ -268,7 +284,7 @@ namespace DevExpress.Xpf.Editors
         void OnSelectedIndexChanged()
         {
             if (selecting) return;
-            var items = Items;
+            var items = Rows;
             SelectedItem = SelectedIndex >= 0 && SelectedIndex < items.Count ? items[SelectedIndex] : null;
         }
 
@@ -279,13 +295,18 @@ namespace DevExpress.Xpf.Editors
             selecting = true;
             try
             {
-                var item = Items.FirstOrDefault(i => Equals(ValueOf(i), newValue));
+                var rows = Rows;
+                var item = rows.FirstOrDefault(i => Equals(ValueOf(i), newValue));
                 SelectedItem = item;
-                SelectedIndex = Items.IndexOf(item);
+                SelectedIndex = rows.IndexOf(item);
             }
             finally { selecting = false; }
         }
     }
+
+    public enum PopupCloseMode { Normal, Cancel }
+
+    public class ComboBoxEditItemCollection : List<object> { }
 
     public class AutoSuggestEditQuerySubmittedEventArgs : RoutedEventArgs
     {
@@ -301,6 +322,9 @@ namespace DevExpress.Xpf.Editors
 
     public class AutoSuggestEdit : TextEdit
     {
+        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<AutoSuggestEdit, object>(nameof(ItemsSource));
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+
         public event EventHandler<AutoSuggestEditQuerySubmittedEventArgs> QuerySubmitted;
         public event EventHandler<AutoSuggestEditSuggestionChosenEventArgs> SuggestionChosen;
     }
@@ -373,6 +397,9 @@ namespace DevExpress.Xpf.Editors
 
     public class ProgressBarEdit : RangeBaseEdit
     {
+        public static readonly DependencyProperty ContentProperty = Dp.Reg<ProgressBarEdit, object>(nameof(Content));
+        public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+
         public static readonly DependencyProperty ContentDisplayModeProperty = Dp.Reg<ProgressBarEdit, ContentDisplayMode>(nameof(ContentDisplayMode));
         public static readonly DependencyProperty ShowTitleProperty = Dp.Reg<ProgressBarEdit, bool>(nameof(ShowTitle));
 
@@ -382,6 +409,14 @@ namespace DevExpress.Xpf.Editors
 
     public class TrackBarEdit : RangeBaseEdit
     {
+        public static readonly DependencyProperty SmallStepProperty = Dp.Reg<TrackBarEdit, double>(nameof(SmallStep), 1d);
+        public static readonly DependencyProperty IsSnapToTickEnabledProperty = Dp.Reg<TrackBarEdit, bool>(nameof(IsSnapToTickEnabled));
+
+        public double SmallStep { get => (double)GetValue(SmallStepProperty); set => SetValue(SmallStepProperty, value); }
+        public static readonly DependencyProperty TickFrequencyProperty = Dp.Reg<TrackBarEdit, double>(nameof(TickFrequency), 1d);
+        public double TickFrequency { get => (double)GetValue(TickFrequencyProperty); set => SetValue(TickFrequencyProperty, value); }
+        public bool IsSnapToTickEnabled { get => (bool)GetValue(IsSnapToTickEnabledProperty); set => SetValue(IsSnapToTickEnabledProperty, value); }
+
     }
 
     public enum EditControlContentPresenters { EditValueSinglePresenters, EditStatePresenters }
@@ -398,18 +433,39 @@ namespace DevExpress.Xpf.Editors
 
     public class CustomDisplayTextEventArgs : RoutedEventArgs
     {
-        public object Value { get; set; }
+        public object EditValue { get; set; }
         public string DisplayText { get; set; }
     }
 
-    /// <summary>The editors' strings; the stand-in returns the id's name.</summary>
+    /// <summary>The editors' strings: a table filled by <see cref="PopulateStringTable"/>, by default each id's name.</summary>
     public class EditorLocalizer
     {
-        public static EditorLocalizer Active { get; set; } = new EditorLocalizer();
-        public virtual string GetLocalizedString(EditorStringId id) => id.ToString();
+        static EditorLocalizer active;
+        readonly Dictionary<EditorStringId, string> strings = new Dictionary<EditorStringId, string>();
+
+        public static EditorLocalizer Active
+        {
+            get => active ??= Create(new EditorLocalizer());
+            set => active = Create(value);
+        }
+
+        static EditorLocalizer Create(EditorLocalizer localizer)
+        {
+            localizer?.PopulateStringTable();
+            return localizer;
+        }
+
+        protected virtual void PopulateStringTable()
+        {
+            foreach (EditorStringId id in Enum.GetValues(typeof(EditorStringId))) AddString(id, id.ToString());
+        }
+
+        protected void AddString(EditorStringId id, string value) => strings[id] = value;
+
+        public string GetLocalizedString(EditorStringId id) => strings.TryGetValue(id, out var s) ? s : id.ToString();
     }
 
-    public enum EditorStringId { }
+    public enum EditorStringId { Ok, Cancel, Select_All }
 }
 
 namespace DevExpress.Xpf.Editors.Settings

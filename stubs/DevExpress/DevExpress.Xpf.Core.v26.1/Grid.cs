@@ -21,7 +21,7 @@ namespace DevExpress.Xpf.Grid
     public enum MultiSelectMode { None, Row, Cell, MultipleRow }
     public enum AutoGenerateColumnsMode { None, AddNew, KeepOld, RemoveOld }
     public enum ClipboardCopyMode { Default, None, ExcludeHeader, IncludeHeader }
-    public enum ShowSearchPanelMode { Default, Always, Never }
+    public enum ShowSearchPanelMode { Default, Always, Never, HotKey }
     public enum GridViewNavigationStyle { None, Row, Cell }
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum BestFitMode { Default, AllRows, VisibleRows, DistinctValues, Smart, None }
@@ -29,8 +29,8 @@ namespace DevExpress.Xpf.Grid
     public enum TotalSummaryPosition { None, Top, Bottom }
     public enum VerticalScrollingMode { Standard, Smooth }
     public enum TreeDerivationMode { Selfreference, HierarchicalDataTemplate, ChildNodesSelector }
-    public enum TreeListFilteringMode { Auto, Nodes, ParentBranch, EntireBranch }
-    public enum DropTargetType { None, DataArea, Before, After, IntoNode, InsertRowsIntoNode, Group }
+    public enum TreeListFilteringMode { Auto, Default, None, Nodes, ParentBranch, EntireBranch, Smart, Filtered, FilteredPopup, FilterNodesStrict, FilterNodesNoAutoExpand, FilterNodesPopup }
+    public enum DropTargetType { None, DataArea, Before, After, BeforeTargetItem, AfterTargetItem, IntoNode, InsertRowsBefore, InsertRowsAfter, InsertRowsIntoNode, InsertRowsIntoGroup, Group, GroupRow }
     public enum TableDragIndicatorPosition { NoIndicator, DataArea }
 
     public abstract class ColumnBase : FrameworkContentElement
@@ -57,7 +57,9 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty HorizontalHeaderContentAlignmentProperty = Dp.Reg<ColumnBase, HorizontalAlignment>(nameof(HorizontalHeaderContentAlignment));
         public static readonly DependencyProperty SortModeProperty = Dp.Reg<ColumnBase, ColumnSortMode>(nameof(SortMode));
         public static readonly DependencyProperty SortOrderProperty = Dp.Reg<ColumnBase, ColumnSortOrder>(nameof(SortOrder));
-        public static readonly DependencyProperty SortIndexProperty = Dp.Reg<ColumnBase, int>(nameof(SortIndex), -1);
+        public static readonly DependencyProperty SortOrderIndexProperty = Dp.Reg<ColumnBase, int>(nameof(SortOrderIndex), -1);
+        public static readonly DependencyProperty VisibleIndexProperty = Dp.Reg<ColumnBase, int>(nameof(VisibleIndex), -1);
+        public static readonly DependencyProperty GroupIndexProperty = Dp.Reg<ColumnBase, int>(nameof(GroupIndex), -1);
         public static readonly DependencyProperty UnboundTypeProperty = Dp.Reg<ColumnBase, UnboundColumnType>(nameof(UnboundType));
         public static readonly DependencyProperty UnboundExpressionProperty = Dp.Reg<ColumnBase, string>(nameof(UnboundExpression));
         public static readonly DependencyProperty ColumnFilterPopupModeProperty = Dp.Reg<ColumnBase, ColumnFilterPopupMode>(nameof(ColumnFilterPopupMode));
@@ -85,7 +87,9 @@ namespace DevExpress.Xpf.Grid
         public HorizontalAlignment HorizontalHeaderContentAlignment { get => (HorizontalAlignment)GetValue(HorizontalHeaderContentAlignmentProperty); set => SetValue(HorizontalHeaderContentAlignmentProperty, value); }
         public ColumnSortMode SortMode { get => (ColumnSortMode)GetValue(SortModeProperty); set => SetValue(SortModeProperty, value); }
         public ColumnSortOrder SortOrder { get => (ColumnSortOrder)GetValue(SortOrderProperty); set => SetValue(SortOrderProperty, value); }
-        public int SortIndex { get => (int)GetValue(SortIndexProperty); set => SetValue(SortIndexProperty, value); }
+        public int SortOrderIndex { get => (int)GetValue(SortOrderIndexProperty); set => SetValue(SortOrderIndexProperty, value); }
+        public int VisibleIndex { get => (int)GetValue(VisibleIndexProperty); set => SetValue(VisibleIndexProperty, value); }
+        public int GroupIndex { get => (int)GetValue(GroupIndexProperty); set => SetValue(GroupIndexProperty, value); }
         public UnboundColumnType UnboundType { get => (UnboundColumnType)GetValue(UnboundTypeProperty); set => SetValue(UnboundTypeProperty, value); }
         public string UnboundExpression { get => (string)GetValue(UnboundExpressionProperty); set => SetValue(UnboundExpressionProperty, value); }
         public ColumnFilterPopupMode ColumnFilterPopupMode { get => (ColumnFilterPopupMode)GetValue(ColumnFilterPopupModeProperty); set => SetValue(ColumnFilterPopupModeProperty, value); }
@@ -110,12 +114,18 @@ namespace DevExpress.Xpf.Grid
     public class GridColumnCollection : ColumnCollectionBase<GridColumn> { }
     public class TreeListColumnCollection : ColumnCollectionBase<TreeListColumn> { }
 
+    [System.Windows.Markup.ContentProperty(nameof(Columns))]
     public class GridControlBand : FrameworkContentElement
     {
+        public GridColumnCollection Columns { get; } = new GridColumnCollection();
+        public static readonly DependencyProperty HeaderProperty = Dp.Reg<GridControlBand, object>(nameof(Header));
+        public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
     }
 
+    [System.Windows.Markup.ContentProperty(nameof(DataControl))]
     public class DataControlDetailDescriptor : DependencyObject
     {
+        public DataControlBase DataControl { get; set; }
         public static readonly DependencyProperty ItemsSourcePathProperty = Dp.Reg<DataControlDetailDescriptor, string>(nameof(ItemsSourcePath));
         public string ItemsSourcePath { get => (string)GetValue(ItemsSourcePathProperty); set => SetValue(ItemsSourcePathProperty, value); }
     }
@@ -172,7 +182,24 @@ namespace DevExpress.Xpf.Grid
         public event CurrentItemChangedEventHandler CurrentItemChanged;
         public event ItemsSourceChangedEventHandler ItemsSourceChanged;
 
-        protected DataControlBase() { SelectedItems = new ObservableCollection<object>(); }
+        protected DataControlBase()
+        {
+            SelectedItems = new ObservableCollection<object>();
+            Loaded += OnLoaded;
+        }
+
+        protected virtual void OnLoaded(object sender, RoutedEventArgs e) { }
+
+        internal abstract DataViewBase DataView { get; }
+
+        public ColumnBase CurrentColumn { get; set; }
+
+        public object GetFocusedRow() => DataView == null ? null : GetRow(DataView.FocusedRowHandle);
+
+        /// <summary>Rows are not reordered by the stand-in: the visible index is the row handle.</summary>
+        public int GetRowHandleByVisibleIndex(int visibleIndex) => GetRowHandleByListIndex(visibleIndex);
+
+        public void SortBy(ColumnBase column, ColumnSortOrder sortOrder = ColumnSortOrder.Ascending) => column.SortOrder = sortOrder;
 
         internal IList<object> Rows => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
 
@@ -213,6 +240,7 @@ namespace DevExpress.Xpf.Grid
             => CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldValue, newValue));
     }
 
+    [System.Windows.Markup.ContentProperty(nameof(Columns))]
     public class GridControl : DataControlBase
     {
         public static readonly DependencyProperty ViewProperty = Dp.Reg<GridControl, TableView>(nameof(View), null, (d, e) => { if (e.NewValue is DataViewBase v) v.DataControl = (DataControlBase)d; });
@@ -220,6 +248,16 @@ namespace DevExpress.Xpf.Grid
         public TableView View { get => (TableView)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public ObservableCollection<GridControlBand> Bands { get; } = new ObservableCollection<GridControlBand>();
+
+        internal override DataViewBase DataView => View;
+
+        public bool AutoExpandAllGroups { get; set; }
+
+        /// <summary>The stand-in does not group rows, so no row is an expanded group row.</summary>
+        public bool IsGroupRowExpanded(int rowHandle) => false;
+
+        /// <summary>Detail rows are not shown by the stand-in.</summary>
+        public void ExpandMasterRow(int rowHandle) { }
 
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event CustomColumnSortEventHandler CustomColumnGroup;
@@ -232,6 +270,19 @@ namespace DevExpress.Xpf.Grid
 
         public TreeListView View { get => (TreeListView)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
+
+        internal override DataViewBase DataView => View;
+
+        public IEnumerable<TreeListNode> GetSelectedNodes()
+        {
+            var selected = SelectedItems?.Cast<object>().ToList() ?? new List<object>();
+            if (View == null) yield break;
+            var it = new TreeListNodeIterator(View.Nodes, true);
+            while (it.MoveNext()) if (selected.Contains(it.Current.Content)) yield return it.Current;
+        }
+
+        /// <summary>The rows that pass no filter of the stand-in: all of them, in order.</summary>
+        public IList VisibleItems => (IList)Rows;
 
         public event GridSelectionChangedEventHandler SelectionChanged;
     }
@@ -288,7 +339,56 @@ namespace DevExpress.Xpf.Grid
         public Style RowStyle { get => (Style)GetValue(RowStyleProperty); set => SetValue(RowStyleProperty, value); }
         public int FocusedRowHandle { get => (int)GetValue(FocusedRowHandleProperty); set => SetValue(FocusedRowHandleProperty, value); }
 
+        public static readonly DependencyProperty ShowColumnHeadersProperty = Dp.Reg<DataViewBase, bool>(nameof(ShowColumnHeaders), true);
+        public bool ShowColumnHeaders { get => (bool)GetValue(ShowColumnHeadersProperty); set => SetValue(ShowColumnHeadersProperty, value); }
+
         public DataControlBase DataControl { get; internal set; }
+        public ColumnBase CurrentColumn { get; set; }
+
+        bool searchPanelShown;
+
+        /// <summary>Whether the search panel is shown: always, never, or as the Commands last set it.</summary>
+        public bool ActualShowSearchPanel => ShowSearchPanelMode == ShowSearchPanelMode.Always || (ShowSearchPanelMode != ShowSearchPanelMode.Never && searchPanelShown);
+
+        public DataViewCommands Commands => new DataViewCommands(this);
+
+        public class DataViewCommands
+        {
+            readonly DataViewBase view;
+            internal DataViewCommands(DataViewBase view) { this.view = view; }
+            public System.Windows.Input.ICommand ShowSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.searchPanelShown = true);
+            public System.Windows.Input.ICommand HideSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.searchPanelShown = false);
+        }
+
+        // The stand-in lays out no rows, so no screen point or element is over a row.
+        public int GetRowHandleByMouseEventArgs(System.Windows.Input.MouseEventArgs e) => DataControlBase.InvalidRowHandle;
+        public FrameworkElement GetRowElementByMouseEventArgs(System.Windows.Input.MouseEventArgs e) => null;
+        public int GetRowHandleByTreeElement(DependencyObject element) => DataControlBase.InvalidRowHandle;
+        public FrameworkElement GetRowElementByTreeElement(DependencyObject element) => null;
+        public void ScrollIntoView(object rowOrHandle) { }
+
+        /// <summary>The search box of the view; the stand-in shows none.</summary>
+        public Control SearchControl { get; set; }
+
+        public bool PrintAutoWidth { get; set; } = true;
+
+        /// <summary>Writes the rows as CSV: a header line of the visible columns, then one line per row.</summary>
+        public void ExportToCsv(string filePath, DevExpress.XtraPrinting.CsvExportOptions options)
+        {
+            var columns = (DataControl switch { GridControl g => g.Columns.Cast<ColumnBase>(), TreeListControl t => t.Columns.Cast<ColumnBase>(), _ => Enumerable.Empty<ColumnBase>() })
+                .Where(c => c.Visible && !string.IsNullOrEmpty(c.FieldName)).ToList();
+            string sep = options?.Separator ?? ",";
+            string Quote(object v)
+            {
+                var s = Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "";
+                return s.Contains(sep) || s.Contains('"') || s.Contains('\n') ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
+            }
+            using var writer = new System.IO.StreamWriter(filePath);
+            writer.WriteLine(string.Join(sep, columns.Select(c => Quote(c.Header ?? c.FieldName))));
+            for (int i = 0; i < (DataControl?.VisibleRowCount ?? 0); i++)
+                writer.WriteLine(string.Join(sep, columns.Select(c => Quote(DataControl.GetCellValue(i, c.FieldName)))));
+        }
+        public void BestFitColumns() { }
 
         public event FocusedRowHandleChangedEventHandler FocusedRowHandleChanged;
         public event RowDoubleClickEventHandler RowDoubleClick;
@@ -306,6 +406,7 @@ namespace DevExpress.Xpf.Grid
     public abstract class GridViewBase : DataViewBase
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = Dp.Reg<GridViewBase, bool>(nameof(ShowGroupPanel), true);
+        public GridControl Grid => DataControl as GridControl;
         public bool ShowGroupPanel { get => (bool)GetValue(ShowGroupPanelProperty); set => SetValue(ShowGroupPanelProperty, value); }
     }
 
@@ -373,7 +474,7 @@ namespace DevExpress.Xpf.Grid
                     foreach (var row in rows) roots.Add(Build(row, null));
                     return roots;
                 }
-                var nodes = rows.Select(r => new TreeListNode { Content = r }).ToList();
+                var nodes = rows.Select((r, i) => new TreeListNode { Content = r, RowHandle = i }).ToList();
                 if (string.IsNullOrEmpty(KeyFieldName) || string.IsNullOrEmpty(ParentFieldName))
                 {
                     foreach (var n in nodes) roots.Add(n);
@@ -417,7 +518,21 @@ namespace DevExpress.Xpf.Grid
             return null;
         }
 
+        public TreeListNode GetNodeByCellValue(string fieldName, object value)
+        {
+            var it = new TreeListNodeIterator(Nodes, true);
+            while (it.MoveNext()) if (Equals(Value(it.Current.Content, fieldName), value)) return it.Current;
+            return null;
+        }
+
+        public TreeListNode GetNodeByKeyValue(object key) => GetNodeByCellValue(KeyFieldName, key);
+        public TreeListNode GetNodeByVisibleIndex(int visibleIndex) => GetNodeByRowHandle(visibleIndex);
+
+        public TreeListViewHitInfo CalcHitInfo(Point point) => new TreeListViewHitInfo { RowHandle = DataControlBase.InvalidRowHandle };
+
         /// <summary>Expanding is kept on the nodes only; nothing is drawn.</summary>
+        public void ExpandNode(int rowHandle) { var n = GetNodeByRowHandle(rowHandle); if (n != null) n.IsExpanded = true; }
+        public void ExpandToLevel(int level) { }
         public void ExpandAllNodes() { }
         public void CollapseAllNodes() { }
     }
@@ -439,11 +554,10 @@ namespace DevExpress.Xpf.Grid
     {
         public TreeListNode() { Nodes = new TreeListNodeCollection(this); }
 
-        public object Content { get; set; }
-        public bool IsExpanded { get; set; }
         public bool? IsChecked { get; set; }
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodeCollection Nodes { get; }
+        public int RowHandle { get; internal set; } = DataControlBase.InvalidRowHandle;
         public bool HasChildren => Nodes.Count > 0;
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
 
@@ -486,10 +600,35 @@ namespace DevExpress.Xpf.Grid
         public void Dispose() { }
     }
 
+    public class GridViewHitInfoBase
+    {
+        public int RowHandle { get; set; }
+    }
+
+    public class TableViewHitInfo : GridViewHitInfoBase { }
+    public class TreeListViewHitInfo : GridViewHitInfoBase { }
+
+    public class RowData
+    {
+        public object Row { get; set; }
+        public int Level { get; set; }
+        public int RowHandle { get; set; }
+    }
+
+    public class GridCellData
+    {
+        public RowData RowData { get; set; }
+        public ColumnBase Column { get; set; }
+        public object Value { get; set; }
+        public object Data => RowData?.Row;
+    }
+
+    public class EditGridCellData : GridCellData { }
+
     public class RowControl : Control { }
     public class DataRowControl : Control { }
     public class LightweightCellEditor : Control { }
-    public class DataPresenter : ContentControl { }
+    public class DataPresenter : StackPanel { }
 
     public class GridSearchControl : Control
     {
@@ -502,11 +641,12 @@ namespace DevExpress.Xpf.Grid
         public FocusedRowHandleChangedEventArgs(int oldHandle, int newHandle) { OldRowHandle = oldHandle; RowHandle = newHandle; }
         public int OldRowHandle { get; }
         public int RowHandle { get; }
+        public RowData RowData { get; set; }
     }
 
     public class RowDoubleClickEventArgs : RoutedEventArgs
     {
-        public int RowHandle { get; set; }
+        public GridViewHitInfoBase HitInfo { get; set; }
     }
 
     public class CurrentItemChangedEventArgs : RoutedEventArgs

@@ -41,6 +41,24 @@ namespace DevExpress.Xpf.Docking
     {
         public static readonly DependencyProperty LayoutRootProperty = Dp.Reg<DockLayoutManager, LayoutGroup>(nameof(LayoutRoot));
         public LayoutGroup LayoutRoot { get => (LayoutGroup)GetValue(LayoutRootProperty); set => SetValue(LayoutRootProperty, value); }
+
+        /// <summary>Writes the panels' captions, in order, as the layout.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var writer = new System.IO.StreamWriter(stream);
+            foreach (var item in Walk(LayoutRoot)) writer.WriteLine(item.Caption);
+            writer.Flush();
+        }
+
+        /// <summary>Reads a layout written by <see cref="SaveLayoutToStream"/>; the stand-in's panels do not move.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream) => new System.IO.StreamReader(stream).ReadToEnd();
+
+        static System.Collections.Generic.IEnumerable<BaseLayoutItem> Walk(BaseLayoutItem item)
+        {
+            if (item == null) yield break;
+            yield return item;
+            if (item is LayoutGroup g) foreach (var child in g.Items) foreach (var i in Walk(child)) yield return i;
+        }
     }
 
     public class BaseLayoutItem : FrameworkContentElement
@@ -69,6 +87,20 @@ namespace DevExpress.Xpf.Docking
 
 namespace DevExpress.Xpf.PropertyGrid
 {
+    public enum RowControlVisualStates { Normal, Selected, SelectedFocused }
+
+    public class RowControlBase : Control
+    {
+        public static readonly DependencyProperty StateProperty = Dp.Reg<RowControlBase, RowControlVisualStates>(nameof(State));
+        public RowControlVisualStates State { get => (RowControlVisualStates)GetValue(StateProperty); set => SetValue(StateProperty, value); }
+    }
+
+    /// <summary>A property grid row; the stand-in renders nothing, so its render tree is an empty root.</summary>
+    public class RowControl : RowControlBase, DevExpress.Xpf.Core.Native.IChrome
+    {
+        public DevExpress.Xpf.Core.Native.FrameworkRenderElementContext Root { get; } = new DevExpress.Xpf.Core.Native.FrameworkRenderElementContext();
+    }
+
     public class PropertyGridControl : Control
     {
         public static readonly DependencyProperty SelectedObjectProperty = Dp.Reg<PropertyGridControl, object>(nameof(SelectedObject));
