@@ -48,10 +48,11 @@ namespace Dispatcher.Library.NamedPipes.Strategies.Connect {
     public PipeStream CreatePipe(string pipeName) {
       this.PipeName = pipeName;
       // -1 allows the maximum number of server instances on the name. Message mode keeps writes as
-      // separate messages. The buffers are 4096 bytes in each direction.
+      // separate messages where the system has it (Windows); elsewhere the pipe is a byte stream,
+      // which the frame markers split all the same. The buffers are 4096 bytes in each direction.
       _serverPipe = new NamedPipeServerStream(this.PipeName,
         PipeDirection.InOut, -1,
-        PipeTransmissionMode.Message,
+        OperatingSystem.IsWindows() ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte,
         PipeOptions.Asynchronous,
         4096,
         4096);
