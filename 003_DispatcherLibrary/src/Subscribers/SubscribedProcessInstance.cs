@@ -34,14 +34,14 @@ internal class SubscribedProcessInstance : DisposableObject, ISubscribedProcessI
     private IDispatcherRawEndpoint Endpoint { get; set; }
 
     /// <summary>
-    /// Only ConnectedAndRunning reports a connection; every other state except EndpointNotCreated,
+    /// Only ConnectedAndRunning reports a connection; every other state except WaitingForConnection,
     /// errors included, counts as a disconnect for the host.
     /// </summary>
     private void OnEndpointStateChange(EndpointState state)
     {
         switch (state)
         {
-            case EndpointState.EndpointNotCreated:
+            case EndpointState.WaitingForConnection:
                 break;
             case EndpointState.ConnectedAndRunning: 
                 ProcessHost.OnProcessEndpointConnected(this); 

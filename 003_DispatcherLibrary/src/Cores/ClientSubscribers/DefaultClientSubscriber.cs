@@ -52,8 +52,8 @@ namespace Dispatcher.Library.Cores.ClientSubscribers
                 {
                     // On failure, the subscription is retried every 2 seconds until it succeeds or
                     // the token is cancelled. Each retry opens a new client endpoint.
-                    await Task.Delay(2000, cancelToken);
-                    if (!SubscriptionCompleted)
+                    await Task.WhenAny(Task.Delay(2000, cancelToken));
+                    if (!SubscriptionCompleted && !cancelToken.IsCancellationRequested)
                     {
                         Console.WriteLine(ClientSubscriberName + ": retrying subscription");
                         SendSubscription(cancelToken);

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using Dispatcher.Library.Cores;
+using Dispatcher.Library.Cores.Creators;
+using Dispatcher.Library.Endpoints;
+using Dispatcher.Library.Json.Messages;
+using Dispatcher.Library.Json.Messages.v1;
+using Dispatcher.Library.Json.Messages.v1.MessageBodies;
+using Dispatcher.Library.Managers;
+using Dispatcher.Library.NamedPipes;
+using Xunit;
+
+namespace FENTATIA.Tests.Dispatcher {
+  public class NamedPipeCoreTests {
+    // The endpoints the program gives its cores (Dispatcher.Host, InterProcessDispatcherClient):
+    // named-pipe server pools and named-pipe clients.
+    private static ICoreItemCreator PipeItemCreator(string subscribePipe) => new CoreItemCreator {
+      SubscribeSocketName = subscribePipe,
+      EndpointCreator = EndpointFactory.GetEndpointCreator(
+        (name, data, state) => NamedPipeFactory.CreateServerPool(name, data, state),
+        (name, data, state) => NamedPipeFactory.CreateClientInstance(name, data, state)),
+    };
+
+    private static IDispatcherClientCore StartClient(string subscribePipe, string name, ConcurrentQueue<IMessage> received) {
+      var client = CoreFactory.GetClientCore(name, PipeItemCreator(subscribePipe));
+      client.OnIncomingValidMsgAction = (endpoint, msg, raw) => received.Enqueue(msg);
+      _ = client.Run();
+      return client;
+    }
+
+    private static void Stop(IDispatcherClientCore client) {
+      client.AutoReconnect = false;
+      client.Stop();
+    }
+
+    [Fact]
+    public void ServerCoreRelaysAMessageBetweenTwoSubscribedClients() {
+      var id = Guid.NewGuid().ToString("N").Substring(0, 8);
+      var server = CoreFactory.GetServerCore("dispatcher-" + id, new[] { PipeItemCreator("dispatcher-" + id) });
+      _ = server.Run();
+      var toA = new ConcurrentQueue<IMessage>();
+      var toB = new ConcurrentQueue<IMessage>();
+      var clientA = StartClient("dispatcher-" + id, "A-" + id, toA);
+      var clientB = StartClient("dispatcher-" + id, "B-" + id, toB);
+      try {
+        // Each subscription completes with the server's reply on the client's listener pipe.
+        Assert.True(SpinWait.SpinUntil(() => clientA.SubscriptionCompleted && clientB.SubscriptionCompleted, 15000));
+
+        clientA.SendMessage(CommonMsgTypesFactory.GetPingMessage("B-" + id, 7));
+
+        Assert.True(SpinWait.SpinUntil(() => !toB.IsEmpty, 10000));
+        Assert.True(toB.TryDequeue(out var msg));
+        Assert.Equal("PingMessage", msg.type);
+        Assert.Equal("A-" + id, msg.HeaderV1().source);
+        Assert.Equal(7, Assert.IsType<MsgBodyPing>(msg.body).Count);
+        Assert.Empty(toA);
+      } finally {
+        Stop(clientA);
+        Stop(clientB);
+        server.Stop();
+      }
+    }
+
+    [Fact]
+    public void DispatcherHostIsStartedBesideTheLibraryAndQuitsOnStop() {
+      var manager = ManagersFactory.GetDispatcherHostManager();
+      var stopped = false;
+      var disconnected = new ManualResetEventSlim();
+      Assert.True(manager.Start());
+      var client = StartClient("dispatcher", "HostTest-" + Guid.NewGuid().ToString("N").Substring(0, 8), new ConcurrentQueue<IMessage>());
+      client.OnEndpointDisconnectedAction = _ => disconnected.Set();
+      try {
+        Assert.True(SpinWait.SpinUntil(() => client.SubscriptionCompleted, 15000));
+        client.AutoReconnect = false;
+        stopped = manager.Stop();
+        // The quitting dispatcher drops its subscribers.
+        Assert.True(disconnected.Wait(10000));
+      } finally {
+        Stop(client);
+        if (!stopped) manager.Stop();
+      }
+    }
+  }
+}
