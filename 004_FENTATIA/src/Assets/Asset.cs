@@ -133,6 +133,16 @@ namespace FENTATIA.Assets
 
         public ILocalizationKey LocalizationKey { get; protected set; }
 
+        /// <summary>
+        /// How the value is shown (decimals, time, text...).
+        /// </summary>
+        public FormatEnum Format { get; set; }
+
+        /// <summary>
+        /// Key of the engineering unit in <see cref="EngUnit.EngUnit"/>, such as "EngTimeSec".
+        /// </summary>
+        public string UnitLabel { get; set; }
+
         #endregion
 
         #region Public methods

@@ -1,5 +1,5 @@
 using System;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.Assets
 {
@@ -12,7 +12,7 @@ namespace FENTATIA.Assets
         private T _restoredValue;
 
         protected abstract bool IsNull(T toCheck);
-        protected AssetCoreClass(string name, bool isPersistent, bool isCopyable) : base(name, isPersistent, isCopyable)
+        protected AssetCoreClass(string name, bool isPersistent, bool isCopyable) : base(name, isPersistent, isCopyable: isCopyable)
         {
             _restoredValue = default;
         }

@@ -1,5 +1,5 @@
 using System;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization;
 
@@ -13,7 +13,7 @@ namespace FENTATIA.Assets
     {
         private T _restoredValue;
 
-        protected AssetCoreStruct(string name, bool isPersistent, bool isCopyable) : base(name, isPersistent, isCopyable)
+        protected AssetCoreStruct(string name, bool isPersistent, bool isCopyable) : base(name, isPersistent, isCopyable: isCopyable)
         {
         }
 

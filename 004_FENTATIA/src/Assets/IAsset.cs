@@ -18,6 +18,8 @@ namespace FENTATIA.Assets
         bool IsCopyable { get; }
         ILocalizationKey LocalizationKey { get; }
         IMeasureUnit MeasureUnit { get; }
+        FormatEnum Format { get; }
+        string UnitLabel { get; }
         string Name { get; }
         int Ordinal { get; set; }
         Asset.AssetState State { get; }

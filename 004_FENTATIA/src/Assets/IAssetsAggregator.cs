@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.Assets
 {

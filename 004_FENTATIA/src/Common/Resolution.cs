@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Common
 {

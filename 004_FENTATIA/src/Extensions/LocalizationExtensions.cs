@@ -3,6 +3,7 @@ using FENTATIA.Assets;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Interfaces;
+using OldKeys = FENTATIA.Localization.OldKeys;
 
 namespace FENTATIA.Extensions
 {
