@@ -7,7 +7,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
     /// <summary>
     /// Base for car-park modules, which default to the SmartDupline network family.
     /// </summary>
-    internal abstract class CarParkBase : Module
+    internal abstract class CarParkBase : Core.Module
     {
         protected CarParkBase(string partNumber, ElementFamilies family, NetworkFamilies nf = NetworkFamilies.SmartDupline)
             : base(partNumber, family, nf, String.Empty)

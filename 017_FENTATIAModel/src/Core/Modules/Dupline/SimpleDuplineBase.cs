@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
     /// Base for wired modules that reserve one free channel per signal on the network the user
     /// picks, and release those channels when the choice changes.
     /// </summary>
-    internal abstract class SimpleDuplineBase : Module, IModuleSimpleDupline
+    internal abstract class SimpleDuplineBase : Core.Module, IModuleSimpleDupline
     {
         #region Constants
         protected const OptionFamilies InputSignalDefaultOption = OptionFamilies.Signal_LongTwoClickActivation;
