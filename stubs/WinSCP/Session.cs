@@ -75,7 +75,10 @@ namespace WinSCP
                     Transfer(result, file, target, () =>
                     {
                         using (var stream = File.OpenRead(file))
-                            _sftp.UploadFile(stream, target, true, sent => Progress(sent, stream.Length));
+                        {
+                            var length = stream.Length;
+                            _sftp.UploadFile(stream, target, true, sent => Progress(sent, length));
+                        }
                         if (remove)
                             File.Delete(file);
                     });
