@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.UI.Core.Wizards

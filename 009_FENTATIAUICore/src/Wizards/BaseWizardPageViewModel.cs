@@ -1,0 +1,10 @@
+namespace FENTATIA.UI.Core.Wizards
+{
+    /// <summary>
+    /// The model of one wizard step (WizardStepPage.IPageViewModel).
+    /// </summary>
+    public class BaseWizardPageViewModel
+    {
+        protected FENTATIA.Model.Installation.Installation Installation => FENTATIA.Model.Installation.Installation.GetInstance();
+    }
+}
