@@ -11,14 +11,14 @@ using FENTATIA.Interfaces;
 using FENTATIA.IO.Events;
 using FENTATIA.IO.Extensions;
 using FENTATIA.IO.Networking;
-using FENTATIA.IO.Networking.SocketEventArgs;
+using static FENTATIA.Remote.Networking.SocketEventArgs;
 using FENTATIA.IO.RemoteCommands.BaseCommand;
 using FENTATIA.IO.RemoteCommands.Configuration;
 using FENTATIA.IO.RemoteCommands.Controller;
 using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.RemoteCommands.Protection;
-using FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
-using FENTATIA.Networking;
+using static FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
+using FENTATIA.Remote.Networking;
 using ExtensionMethods = FENTATIA.Extensions.ExtensionMethods;
 
 namespace FENTATIA.IO
@@ -351,7 +351,7 @@ namespace FENTATIA.IO
                     return;
                 case Notify_ControllerBusy _:
                     var busyC = eargs.Command as Notify_ControllerBusy;
-                    this._lastStatusEvent.ControllerName = busyC.ControllerName.FromBase64String();
+                    this._lastStatusEvent.ControllerName = Extensions.StringExtensions.FromBase64String(busyC.ControllerName);
                     this._lastStatusEvent.ToolIpPort = busyC.ToString();
                     this._lastStatusEvent.IsControllerBusy = true;
                     EventSrv.Publish(this._lastStatusEvent.GetCopy());
@@ -366,7 +366,7 @@ namespace FENTATIA.IO
                             this._lastStatusEvent.MicroSdAvailableSpace = massStorage.MassStorageDevice.AvailableSpace;
                             this._lastStatusEvent.MicroSdUsedSpace = massStorage.MassStorageDevice.UsedSpace;
                         }
-                        else if (massStorage.MassStorageDevice.DeviceType == MassStorageState.MassStorageDevices.Device_Pen)
+                        else if (massStorage.MassStorageDevice.DeviceType == MassStorageState.MassStorageDevices.Device_Usb)
                         {
                             this._lastStatusEvent.IsUsbPenPresent = massStorage.MassStorageDevice.IsMounted;
                             this._lastStatusEvent.UsbTotalSpace = massStorage.MassStorageDevice.TotalSpace;
@@ -392,7 +392,7 @@ namespace FENTATIA.IO
                     this._lastStatusEvent.LTEConnectivity = false;
                     this._lastStatusEvent.SignalStrenght4 = 0;
                     var modemState = eargs.Command as Notify_ModemState;
-                    this._lastStatusEvent.ModemActive = modemState.ModemState != Notify_ModemState.ModemStates.Disabled;
+                    this._lastStatusEvent.ModemActive = modemState.ModemState != Notify_ModemState.ModemStates.Inactive;
                     this._lastStatusEvent.LTEConnectivity = modemState.LTEConnectivity;
                     this._lastStatusEvent.SignalStrenght4 = modemState.SignalStrenght4;
                     EventSrv.Publish(this._lastStatusEvent.GetCopy());
@@ -504,10 +504,10 @@ namespace FENTATIA.IO
                         // reach Executed, is reported as WrongPassword. ProtectionActionResult is
                         // not cleared, so it keeps the last value.
                         this._lastStatusEvent.ProtectionExecuteResult = ControllerStatusInfoEventModel.ProtectionExecute.WrongPassword;
-                        var cchangeProtection = eargs.Command as Protection_ExecuteAction;
-                        if (cchangeProtection.CommandState == CommandState.Executed)
+                        var protectionAction = eargs.Command as Protection_ExecuteAction;
+                        if (protectionAction.CommandState == CommandState.Executed)
                         {
-                            switch (cchangeProtection.ExecutionResult)
+                            switch (protectionAction.ExecutionResult)
                             {
                                 case Errors.CommandResult.WRONG_PASSWORD:
                                     this._lastStatusEvent.ProtectionExecuteResult = ControllerStatusInfoEventModel.ProtectionExecute.WrongPassword;
@@ -523,7 +523,7 @@ namespace FENTATIA.IO
                                     break;
                             }
 
-                            switch (cchangeProtection.ProtectionAction)
+                            switch (protectionAction.ProtectionAction)
                             {
                                 case ProtectionActions.NoAction:
                                     this._lastStatusEvent.ProtectionActionResult = ControllerStatusInfoEventModel.ProtectionAction.NoAction;

@@ -18,7 +18,6 @@ using FENTATIA.IO.RemoteCommands.RawBusAccess;
 using FENTATIA.IO.RemoteCommands.SetCarparkOutdoorStatus;
 using FENTATIA.IO.RemoteCommands.TestMail;
 using FENTATIA.IO.RemoteCommands.TestSms;
-using UWP.LocalizationDependencyDelegates;
 
 namespace FENTATIA.IO
 {
@@ -454,12 +453,12 @@ namespace FENTATIA.IO
 
         public static IBaseCommand GetCommand_ControllerAbortTaskConfiguration()
         {
-            return new Controller_AbortTaskExecution(CurrentTaskType.Configuration);
+            return new Controller_AbortTaskExecution((int)TerminateTasks.ConfigurationTasks);
         }
 
         public static IBaseCommand GetCommand_ControllerAbortTaskConfiguration(string subnetSinToAbort)
         {
-            return new Controller_AbortTaskExecution(CurrentTaskType.Configuration, subnetSinToAbort);
+            return new Controller_AbortTaskExecution((int)TerminateTasks.ConfigurationTasks, subnetSinToAbort);
         }
 
         public static IBaseCommand GetCommand_ControllerGetRuntimeInfo(string logPath)
@@ -502,7 +501,7 @@ namespace FENTATIA.IO
         public static IBaseCommand GetCommand_DaliExecuteStartDaliSetup(string daliSinAddress, string subnetSinAddress, bool isFullSetup = true)
         {
             // A full setup maps to StartSetup; otherwise the visual variant is requested.
-            return new Dali_ExecuteActionSetup(daliSinAddress, subnetSinAddress, isFullSetup ? DaliActions.StartSetup : DaliActions.StartVisualSetup);
+            return new Dali_ExecuteActionSetup(daliSinAddress, subnetSinAddress, isFullSetup ? DaliActions.StartSetupFull : DaliActions.StartSetupIncremental);
         }
 
         public static IBaseCommand GetCommand_DaliExecuteStopDaliSetup(string daliSinAddress, string subnetSinAddress)

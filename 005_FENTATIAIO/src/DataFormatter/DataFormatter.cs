@@ -238,7 +238,7 @@ namespace FENTATIA.IO.DataFormatter
                         {
                             // A bool goes through Convert.ToSByte, so true becomes 1. GetBytes on
                             // an sbyte gives 2 bytes, and the resize keeps only the low byte.
-                            arr = BitConverter.GetBytes(Convert.ToSByte(obj));
+                            arr = BitConverter.GetBytes((short)Convert.ToSByte(obj));
                             Array.Resize(ref arr, 1);
                         }
 
@@ -263,7 +263,7 @@ namespace FENTATIA.IO.DataFormatter
                         break;
                     case DataType.Unsigned8:
                         {
-                            arr = BitConverter.GetBytes(Convert.ToByte(obj));
+                            arr = BitConverter.GetBytes((short)Convert.ToByte(obj));
                             Array.Resize(ref arr, 1);
                         }
 

@@ -1,11 +1,8 @@
 using System;
-using UWP.Types.Classes;
 using FENTATIA.IO.LiveSignals;
 using System.Xml.Serialization;
-using FENTATIA.Localization.TreeBuilder.TreeStructure;
 using FENTATIA.Events;
 using FENTATIA.Interfaces;
-using UWP.Utilities;
 using FENTATIA.IO.RemoteCommands.Notifications;
 
 namespace FENTATIA.IO.Extensions

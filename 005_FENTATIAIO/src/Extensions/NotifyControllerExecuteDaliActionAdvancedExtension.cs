@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using FENTATIA.Localization.TreeBuilder.TreeStructure;
 using FENTATIA.Events;
 using FENTATIA.Interfaces;
-using UWP.Utilities;
 using FENTATIA.IO.RemoteCommands.Notifications;
 
 namespace FENTATIA.IO.Extensions

@@ -9,7 +9,7 @@ namespace FENTATIA.IO.Extensions
         /// <summary>
         /// UTF-8 encodes the text, then Base64 encodes it. Null gives an empty string, not null.
         /// </summary>
-        public static string ConvertToBase64String(string str)
+        public static string ConvertToBase64String(this string str)
         {
             var base64 = "";
             if (str != null)

@@ -49,7 +49,7 @@ namespace FENTATIA.IO.LiveSignals
 
         public int SignalInfo { get; private set; }
 
-        public int ModuleInfo { get; private set; }
+        public ulong ModuleInfo { get; private set; }
 
         public IDictionary<string, string> AdditionalStrings
         {
@@ -75,7 +75,7 @@ namespace FENTATIA.IO.LiveSignals
             LastUpdateTimestamp = formatter.ReadObjectAs<string>();
             LastChangeTimestamp = formatter.ReadObjectAs<string>();
             SignalInfo = formatter.ReadObjectAs<int>();
-            ModuleInfo = formatter.ReadObjectAs<int>();
+            ModuleInfo = (uint)formatter.ReadObjectAs<int>();
 
             // Entries are added to the dictionary made in the constructor, so a second read adds
             // onto the first.

@@ -1,7 +1,7 @@
 using System.IO;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-
+using FENTATIA.Remote.Networking;
 
 namespace FENTATIA.IO.Networking
 {

@@ -5,7 +5,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using FENTATIA.Remote.TcpClients.Messages;
-
+using FENTATIA.Remote.Networking;
 
 namespace FENTATIA.IO.Networking
 {

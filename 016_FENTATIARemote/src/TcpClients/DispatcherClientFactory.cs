@@ -13,6 +13,11 @@ namespace FENTATIA.Remote.TcpClients
             return RemoteDispatcherJsonClient.Instance as IRemoteDispatcherClient;
         }
 
+        public static IRemoteDispatcherByteClient GetRemoteDispatcherByteClient()
+        {
+            return RemoteDispatcherByteClient.Instance;
+        }
+
         public static IRemoteDispatcherTlsClient GetTlsRemoteDispatcherClient()
         {
             return RemoteDispatcherTlsClient.Instance;

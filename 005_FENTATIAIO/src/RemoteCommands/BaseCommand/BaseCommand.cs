@@ -4,7 +4,7 @@ using System.Threading;
 using NLog;
 using FENTATIA.IO.DataFormatter;
 using FENTATIA.IO.Errors;
-using FENTATIA.Networking;
+using FENTATIA.Remote.Networking;
 
 namespace FENTATIA.IO.RemoteCommands.BaseCommand
 {

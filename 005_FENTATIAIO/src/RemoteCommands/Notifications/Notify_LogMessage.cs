@@ -11,8 +11,8 @@ namespace FENTATIA.IO.RemoteCommands.Notifications
 	{
 		#region [ DataMembers ]
 		public uint? TimeStamp { get; private set; }
-		public Logging.Logging.LoggingCategoryType LoggingCategory { get; private set; }
-		public Logging.Logging.LoggingLevelType LoggingLevel { get; private set; }
+		public IO.Logging.Logging.LoggingCategoryType LoggingCategory { get; private set; }
+		public IO.Logging.Logging.LoggingLevelType LoggingLevel { get; private set; }
 		public string LogMessage { get; set; }
 		public long test { get; set; }
 		#endregion ////[ DataMembers ]
@@ -27,8 +27,8 @@ namespace FENTATIA.IO.RemoteCommands.Notifications
 		{
 			this.ReadControllerInfo(formatter);
 			this.TimeStamp = formatter.ReadObjectAs<uint>();
-			this.LoggingCategory = (Logging.Logging.LoggingCategoryType)formatter.ReadObjectAs<int>();
-			this.LoggingLevel = (Logging.Logging.LoggingLevelType)formatter.ReadObjectAs<int>();
+			this.LoggingCategory = (IO.Logging.Logging.LoggingCategoryType)formatter.ReadObjectAs<int>();
+			this.LoggingLevel = (IO.Logging.Logging.LoggingLevelType)formatter.ReadObjectAs<int>();
 			this.LogMessage = formatter.ReadObjectAs<string>();
 		}
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FENTATIA.IO.DataFormatter;
+using FENTATIA.Helpers;
 using FENTATIA.IO.Helpers;
 using FENTATIA.IO.RemoteCommands.BaseCommand;
 

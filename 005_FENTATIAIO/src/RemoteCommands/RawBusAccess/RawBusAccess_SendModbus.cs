@@ -6,14 +6,13 @@ namespace FENTATIA.IO.RemoteCommands.RawBusAccess
 {
     using Dispatcher.Library;
     using DataFormatter;
-    using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;
 
     /// <summary>
     /// This class is used to send commands to the server to perform a RawBus access to a module supporting Smart-Dupline.
     /// </summary>
     [Serializable()]
-    public class RawBusAccess_SendModbus : BaseCommand.BaseCommand
+    public class RawBusAccess_SendModbus : BaseCommand
     {
         /// <summary>
         /// The byte length of a Smart-Dupline command structure.

@@ -10,7 +10,7 @@ namespace FENTATIA.IO.RemoteCommands.Report
     /// Class Report_ExecuteAction.
     /// </summary>
     [Serializable()]
-    public class Report_ExecuteAction : BaseCommand.BaseCommand
+    public class Report_ExecuteAction : BaseCommand
     {
         /// <summary>
         /// The csv separator

@@ -7,7 +7,7 @@ namespace FENTATIA.IO.RemoteCommands.Services
     /// <summary>
     /// Service base command class
     /// </summary>
-    public abstract class ServiceBase : BaseCommand.BaseCommand
+    public abstract class ServiceBase : BaseCommand
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ServiceBase"/> class.

@@ -2,7 +2,6 @@ namespace FENTATIA.IO.RemoteCommands.Services
 {
     using Dispatcher.Library;
     using DataFormatter;
-    using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;
     using FENTATIA.Localization;
 

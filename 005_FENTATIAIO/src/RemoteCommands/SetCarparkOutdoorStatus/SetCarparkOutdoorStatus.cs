@@ -4,14 +4,13 @@ namespace FENTATIA.IO.RemoteCommands.SetCarparkOutdoorStatus
 {
     using Dispatcher.Library;
     using DataFormatter;
-    using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;
 
     /// <summary>
     /// This class is used to send commands to the server to set the carpark outdoor status.
     /// </summary>
     [Serializable()]
-    internal class SetCarparkOutdoorStatus : BaseCommand.BaseCommand
+    internal class SetCarparkOutdoorStatus : BaseCommand
     {
         /// <summary>
         /// The module network.

@@ -9,7 +9,7 @@ namespace FENTATIA.IO.RemoteCommands.TestMail
     /// Test mail command class.
     /// </summary>
     [Serializable()]
-    public class TestMail_CheckSending : BaseCommand.BaseCommand
+    public class TestMail_CheckSending : BaseCommand
     {
         /// <summary>
         /// The smtp user name string.

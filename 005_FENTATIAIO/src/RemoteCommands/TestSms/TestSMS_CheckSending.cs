@@ -4,14 +4,13 @@ namespace FENTATIA.IO.RemoteCommands.TestSms
 {
     using Dispatcher.Library;
     using DataFormatter;
-    using global::FENTATIA.Remote.Transports.TcpClient;
     using RemoteCommands.BaseCommand;
 
     /// <summary>
     /// Class TestSMS_CheckSending.
     /// </summary>
     [Serializable()]
-    public class TestSMS_CheckSending : BaseCommand.BaseCommand
+    public class TestSMS_CheckSending : BaseCommand
     {
         /// <summary>
         /// The phone number

@@ -1,4 +1,3 @@
-using Dispatcher.Library.Wdg;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Dispatcher.Library.Wdg;
 
 namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_BasicFunction
 {
