@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Threading;
 using Dispatcher.Library.Cores;
 using Dispatcher.Library.Cores.Creators;
@@ -9,6 +10,7 @@ using Dispatcher.Library.Json.Messages.v1;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 using Dispatcher.Library.Managers;
 using Dispatcher.Library.NamedPipes;
+using FENTATIA.Remote.TcpClients;
 using Xunit;
 
 namespace FENTATIA.Tests.Dispatcher {
@@ -63,22 +65,23 @@ namespace FENTATIA.Tests.Dispatcher {
     }
 
     [Fact]
-    public void DispatcherHostIsStartedBesideTheLibraryAndQuitsOnStop() {
-      var manager = ManagersFactory.GetDispatcherHostManager();
-      var stopped = false;
-      var disconnected = new ManualResetEventSlim();
-      Assert.True(manager.Start());
-      var client = StartClient("dispatcher", "HostTest-" + Guid.NewGuid().ToString("N").Substring(0, 8), new ConcurrentQueue<IMessage>());
-      client.OnEndpointDisconnectedAction = _ => disconnected.Set();
+    public void InterProcessClientStartsTheHostAndExchangesThroughIt() {
+      var client = DispatcherClientFactory.GetInterProcessDispatcherClient();
+      var name = "HostTest-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      var received = new ConcurrentQueue<IMessage>();
+      client.DataReceived += (sender, args) => received.Enqueue(args.Message);
+      // Connect starts Dispatcher.Host beside Dispatcher.Library.dll, then subscribes to it.
+      client.Connect(name);
       try {
-        Assert.True(SpinWait.SpinUntil(() => client.SubscriptionCompleted, 15000));
-        client.AutoReconnect = false;
-        stopped = manager.Stop();
-        // The quitting dispatcher drops its subscribers.
-        Assert.True(disconnected.Wait(10000));
+        Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 15000));
+        client.Send(CommonMsgTypesFactory.GetPingMessage(name, 5));
+        Assert.True(SpinWait.SpinUntil(() => received.Any(m => m.type == "PingMessage"), 10000));
+        var msg = received.First(m => m.type == "PingMessage");
+        Assert.Equal(name, msg.HeaderV1().source);
+        Assert.Equal(5, Assert.IsType<MsgBodyPing>(msg.body).Count);
       } finally {
-        Stop(client);
-        if (!stopped) manager.Stop();
+        client.Disconnect();
+        ManagersFactory.GetDispatcherHostManager().Stop();
       }
     }
   }

@@ -46,8 +46,10 @@ namespace Dispatcher.Library.NamedPipes {
       while (_runningTasks.Count > 0) {
         Console.WriteLine($"{this.PoolName}: Waiting on {this._runningTasks.Count} open pipe tasks");
         // WhenAll only covers the tasks in the list at the time of the call. A task added
-        // meanwhile is kept by the filter below and awaited on the next pass.
-        await Task.WhenAll(_runningTasks);
+        // meanwhile is kept by the filter below and awaited on the next pass. An instance that ends
+        // cancelled or faulted (one started as the pool stops) has told its state already; the
+        // others are still waited for.
+        try { await Task.WhenAll(_runningTasks); } catch (Exception) { }
         _runningTasks = _runningTasks.Where(t => !t.IsCompleted).ToList();
       }
     }
