@@ -244,7 +244,7 @@ namespace FENTATIA.Localization.Keys
         /// Keys for switch functions, with nested Actions, Parameters and Live groups that each
         /// have their own key types.
         /// </summary>
-        public static class Switch
+        public static partial class Switch
         {
             /// <summary>
             /// FunctionType also appears under AstronomicalClock. The two fields have different Key

@@ -27,7 +27,12 @@ namespace FENTATIA.Assets
             HasDefault = 4,
             IsDefault = 8,
             IsEnabled = 16,
-            IsReadOnly = 32
+            IsReadOnly = 32,
+
+            // Other names the object assets give IsNotSaved when their content is set from text.
+            HasBeenRequested = IsNotSaved, IsModified = IsNotSaved, Restored = IsNotSaved, DataSet = IsNotSaved,
+            ForcedStateDetected = IsNotSaved, SetFromFormattedText = IsNotSaved, ContentModified = IsNotSaved,
+            ObjectSetting = IsNotSaved, InitInProgress = IsNotSaved, AtDriver = IsNotSaved, Saved = IsNotSaved,
         }
 
         #endregion
@@ -215,6 +220,11 @@ namespace FENTATIA.Assets
                 State &= ~AssetState.IsReadOnly;
         }
 
+        internal void ResetIsNotSave()
+        {
+            State &= ~AssetState.IsNotSaved;
+        }
+
         public void SetIsEnabled(bool enb = true)
         {
             if (enb)
@@ -234,6 +244,13 @@ namespace FENTATIA.Assets
         public abstract AssetCommand GetCommand();
 
         public bool IsCopyable { get; private set; }
+
+        /// <summary>
+        /// False for a value the user sees but does not change (set by the constructors' isEditable
+        /// and readOnly, and by SetDefault's isReadOnly); unlike SetReadOnly it does not block the
+        /// Value setters, so loading and live data still write it.
+        /// </summary>
+        public bool IsEditable { get; protected set; } = true;
 
         #endregion
     }

@@ -1,6 +1,7 @@
 using System;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets.Commands;
+using FENTATIA.Measurement;
 
 namespace FENTATIA.Assets
 {
@@ -11,7 +12,14 @@ namespace FENTATIA.Assets
     public class AssetEnum<T> : AssetInt where T : struct, IConvertible
     {
         #region Constructors
-        public AssetEnum(string name, bool isPersistent, bool isCopyable = true) : base(name, isPersistent, isCopyable){}
+        public AssetEnum(string name, bool isPersistent, bool isCopyable = true, bool readOnly = false)
+            : base(name, isPersistent, isCopyable, readOnly: readOnly) { }
+
+        public AssetEnum(string name, bool isPersistent, bool isCopyable, int min, int max, int current, ILocalizationKey key = null)
+            : base(name, isPersistent, isCopyable)
+        {
+            SetDefault(min, max, current, MeasureUnitSystemNames.None, key);
+        }
         #endregion
 
         #region Asset implementation
@@ -40,9 +48,9 @@ namespace FENTATIA.Assets
         #endregion
 
         #region Public methods
-        public void SetDefault(int min, int max, T val, string mUnitSysName, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(int min, int max, T val, string units = MeasureUnitSystemNames.None, int ordinal = 0, bool isEnable = true)
         {
-            base.SetDefault(min, max, val.GetHashCode(), mUnitSysName, ordinal, isEnable);
+            base.SetDefault(min, max, val.GetHashCode(), units, ordinal, isEnable);
         }
 
         public void SetDefault(int min, int max, T val, string mUnitSysName, ILocalizationKey localizationKey, int ordinal = 0, bool isEnable = true)

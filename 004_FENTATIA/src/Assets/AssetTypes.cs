@@ -2,6 +2,7 @@ using System;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Memento;
 using FENTATIA.Assets.Commands;
+using FENTATIA.Measurement;
 
 namespace FENTATIA.Assets
 {
@@ -235,6 +236,18 @@ namespace FENTATIA.Assets
             : base(name, isPersistent, isCopyable: canBeCopied)
         {
         }
+        /// <summary>
+        /// Also sets the range, the default (as the value), the display format, the unit label and the
+        /// localization key.
+        /// </summary>
+        public AssetDouble(string name, bool isPersistent, bool canBeCopied, double min, double max, double current,
+            FormatEnum format = FormatEnum.None, string uiDefinition = "", ILocalizationKey key = null)
+            : this(name, isPersistent, canBeCopied)
+        {
+            SetDefault(min, max, current, MeasureUnitSystemNames.None, key);
+            Format = format;
+            UnitLabel = uiDefinition;
+        }
         #endregion
 
         #region Asset implementation
@@ -345,6 +358,11 @@ namespace FENTATIA.Assets
                 OnSetValue(value);
         }
 
+        public void UpdateLiveData(double value, DateTime? timestamp = null)
+        {
+            UpdateData(value, true, timestamp);
+        }
+
         public override void LiveDataClean()
         {
             LiveValue = null;
@@ -415,6 +433,15 @@ namespace FENTATIA.Assets
         public abstract void SetFromFormattedText(string encodedSource);
 
         #endregion
+
+        #region Defaults of object assets: no saved copy, no memento, no command
+
+        protected override void OnSave() { }
+        public override Memento.Memento CreateMemento() { return null; }
+        public override void SetMemento(Memento.Memento mem) { }
+        public override AssetCommand GetCommand() { return null; }
+
+        #endregion
     }
     #endregion
 
@@ -463,6 +490,12 @@ namespace FENTATIA.Assets
             _restoredValue = null;
             _value = string.Empty;
         }
+
+        public AssetString(string name, bool isPersistent, bool canBeCopied, string current, ILocalizationKey key = null)
+            : this(name, isPersistent, canBeCopied)
+        {
+            SetDefault(current, MeasureUnitSystemNames.None, key);
+        }
         #endregion
 
         #region Asset implementation
@@ -482,19 +515,21 @@ namespace FENTATIA.Assets
 
         #region Public methods
 
-        public void SetDefault(string val, string mUnitSysName, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(string val, string units = MeasureUnitSystemNames.None, int ordinal = 0, bool isEnable = true, bool isReadOnly = false)
         {
             Default = val;
             Value = val;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            OnSetDefault(units, ordinal, isEnable);
+            if (isReadOnly)
+                IsEditable = false;
         }
 
-        public void SetDefault(string val, string mUnitSysName, ILocalizationKey localizationKey, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(string val, string units, ILocalizationKey descriptionKey, int ordinal = 0, bool isEnable = true)
         {
             Default = val;
             Value = val;
-            LocalizationKey = localizationKey;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            LocalizationKey = descriptionKey;
+            OnSetDefault(units, ordinal, isEnable);
         }
 
         #endregion
@@ -548,6 +583,11 @@ namespace FENTATIA.Assets
 
             if (!isLiveUpdate)
                 OnSetValue(value);
+        }
+
+        public void UpdateLiveData(string value, DateTime? timestamp = null)
+        {
+            UpdateData(value, true, timestamp);
         }
 
         public override void LiveDataClean()
@@ -618,9 +658,26 @@ namespace FENTATIA.Assets
         #endregion
 
         #region Constructors
-        public AssetInt(string name, bool isPersistent, bool canBeCopied = true)
+        /// <summary>
+        /// An asset that is not editable, or read only, is shown to the user but not changed by him.
+        /// </summary>
+        public AssetInt(string name, bool isPersistent, bool canBeCopied = true, bool isEditable = true, bool readOnly = false)
             : base(name, isPersistent, isCopyable: canBeCopied)
         {
+            IsEditable = isEditable && !readOnly;
+        }
+
+        /// <summary>
+        /// Also sets the range, the default (as the value), the display format, the unit label and the
+        /// localization key.
+        /// </summary>
+        public AssetInt(string name, bool isPersistent, bool canBeCopied, int min, int max, int current,
+            FormatEnum format = FormatEnum.None, string uiDefinition = "", ILocalizationKey key = null)
+            : this(name, isPersistent, canBeCopied)
+        {
+            SetDefault(min, max, current, MeasureUnitSystemNames.None, key);
+            Format = format;
+            UnitLabel = uiDefinition;
         }
         #endregion
 
@@ -648,23 +705,25 @@ namespace FENTATIA.Assets
         /// <summary>
         /// Default is set before Value so IsDefault ends up true.
         /// </summary>
-        public void SetDefault(int min, int max, int val, string mUnitSysName, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(int min, int max, int val, string units = MeasureUnitSystemNames.None, int ordinal = 0, bool isEnable = true, bool isReadOnly = false)
         {
             Min = min;
             Max = max;
             Default = val;
             Value = val;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            OnSetDefault(units, ordinal, isEnable);
+            if (isReadOnly)
+                IsEditable = false;
         }
 
-        public void SetDefault(int min, int max, int val, string mUnitSysName, ILocalizationKey localizationKey, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(int min, int max, int val, string units, ILocalizationKey descriptionKey, int ordinal = 0, bool isEnable = true)
         {
             Min = min;
             Max = max;
             Default = val;
             Value = val;
-            LocalizationKey = localizationKey;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            LocalizationKey = descriptionKey;
+            OnSetDefault(units, ordinal, isEnable);
         }
 
         public void UpdateMinMax(int? min, int? max)
@@ -727,6 +786,11 @@ namespace FENTATIA.Assets
 
             if (!isLiveUpdate)
                 OnSetValue(value);
+        }
+
+        public void UpdateLiveData(int value, DateTime? timestamp = null)
+        {
+            UpdateData(value, true, timestamp);
         }
 
         public override void LiveDataClean()
@@ -794,9 +858,21 @@ namespace FENTATIA.Assets
         #endregion
 
         #region Constructors
-        public AssetBool(string name, bool isPersistent, bool canBeCopied = true)
+        public AssetBool(string name, bool isPersistent, bool canBeCopied = true, bool isEditable = true, bool readOnly = false)
             : base(name, isPersistent, isCopyable: canBeCopied)
         {
+            IsEditable = isEditable && !readOnly;
+        }
+
+        public AssetBool(string name, bool isPersistent, bool canBeCopied, bool current)
+            : this(name, isPersistent, canBeCopied, current, null)
+        {
+        }
+
+        public AssetBool(string name, bool isPersistent, bool canBeCopied, bool current, ILocalizationKey key)
+            : this(name, isPersistent, canBeCopied)
+        {
+            SetDefault(current, MeasureUnitSystemNames.None, key);
         }
         #endregion
 
@@ -817,19 +893,21 @@ namespace FENTATIA.Assets
 
         #region Public methods
 
-        public void SetDefault(bool val, string mUnitSysName, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(bool val, string units = MeasureUnitSystemNames.None, int ordinal = 0, bool isEnable = true, bool isReadOnly = false)
         {
             Default = val;
             Value = val;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            OnSetDefault(units, ordinal, isEnable);
+            if (isReadOnly)
+                IsEditable = false;
         }
 
-        public void SetDefault(bool val, string mUnitSysName, ILocalizationKey localizationKey, int ordinal = 0, bool isEnable = true)
+        public void SetDefault(bool val, string units, ILocalizationKey descriptionKey, int ordinal = 0, bool isEnable = true)
         {
             Default = val;
             Value = val;
-            LocalizationKey = localizationKey;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            LocalizationKey = descriptionKey;
+            OnSetDefault(units, ordinal, isEnable);
         }
 
         #endregion
@@ -885,6 +963,11 @@ namespace FENTATIA.Assets
 
             if (!isLiveUpdate)
                 OnSetValue(value);
+        }
+
+        public void UpdateLiveData(bool value, DateTime? timestamp = null)
+        {
+            UpdateData(value, true, timestamp);
         }
 
         public override void LiveDataClean()

@@ -9,7 +9,7 @@ namespace FENTATIA.Assets
     /// Groups assets under one identifier; two groups are equal only when they hold the same
     /// identifier instance.
     /// </summary>
-    public abstract class AssetsAggregator : IEquatable<AssetsAggregator>
+    public abstract class AssetsAggregator : IEquatable<AssetsAggregator>, IAssetsAggregator
     {
         #region Properties
 
@@ -64,6 +64,19 @@ namespace FENTATIA.Assets
             foreach (var asset in ManagedAssets)
                 asset.Save();
         }
+
+        /// <summary>
+        /// Marks every asset saved without recording a saved value.
+        /// </summary>
+        public void ResetIsNotSave()
+        {
+            foreach (var asset in ManagedAssets)
+                asset.ResetIsNotSave();
+        }
+
+        IAsset IAssetsAggregator.GetManagedAsset(string assetName) => GetManagedAsset(assetName);
+
+        IList<IAsset> IAssetsAggregator.GetManagedAssets() => ManagedAssets.ToList<IAsset>();
         #endregion
 
         #region Equality override operations

@@ -16,5 +16,13 @@ namespace FENTATIA.Assets
         TimeSpan,
         Text,
         Bool,
+
+        // Other names the option models give these formats: whole numbers, decimals, seconds of a day.
+        NoFormat = None, KeepRange = None, ExcludeMin = None, Frozen = None, IntSpecial = None,
+        F35_255 = None, Hex = None, Hexadecimal = None, Engineering = None,
+        Int = Dp0, Integer = Dp0, IntNormal = Dp0, NumberInt = Dp0, Uint = Dp0, DecNoDecimals = Dp0,
+        Percentage = Dp0, EngTimeSec = Dp0, EngineeringTimeSecond = Dp0, TimeSec = Dp0, Timeshort = Dp0,
+        Number = Dp1, One = Dp1, WindSpeed = Dp1, Engineering3 = Dp3,
+        Duration = TimeSpan, Date = TimeSpan,
     }
 }

@@ -13,7 +13,7 @@ namespace FENTATIA.Assets
         /// <summary>
         /// Combined state of all managed assets.
         /// </summary>
-        AssetState FullAssetsState { get; }
+        Asset.AssetState FullAssetsState { get; }
         IAssetsAggregatorIdentifier Identifier { get; }
         bool IsCopyable { get; }
         ILocalizationKey LocalizationKey { get; }

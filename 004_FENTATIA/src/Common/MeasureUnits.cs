@@ -66,5 +66,11 @@ namespace FENTATIA.Common
         kg = 523,
 
         MireK = 550,
+
+        // Units the option models name that had no code here, and the other names they give units.
+        None = 0,
+        Milliseconds = 511,
+        _ = None, MU_NONE = None,
+        ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes,
     }
 }

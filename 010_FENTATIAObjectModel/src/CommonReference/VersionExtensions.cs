@@ -149,7 +149,7 @@ namespace FENTATIA.ObjectModel.CommonReference
 
             // Image is compared only through its GetStringNumber value; MilestoneReleaseCandidate
             // is never compared, and a full tie returns false.
-            result = thisVersion.Image.GetStringNumber().BiggerThan(otherVersion.Image.GetStringNumber());
+            result = StringExtensions.GetStringNumber(thisVersion.Image).BiggerThan(StringExtensions.GetStringNumber(otherVersion.Image));
 
             return result.HasValue && result.Value;
         }

@@ -9,6 +9,7 @@ using FENTATIA.Assets.Commands;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Localization.OldKeys;
+using MeasureUnits = FENTATIA.Common.MeasureUnits;
 
 namespace FENTATIA.ObjectModel.ConfigurationSettings
 {

@@ -1,7 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.Settings;
-using ResourceLoader.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels
 {

@@ -1,5 +1,6 @@
 namespace FENTATIA.ObjectModel.ConfigurationSettings.SettingsAssets
 {
+   using Newtonsoft.Json;
    using FENTATIA.Memento;
    using FENTATIA.Assets;
    using FENTATIA.Assets.Commands;
@@ -35,6 +36,18 @@ namespace FENTATIA.ObjectModel.ConfigurationSettings.SettingsAssets
       // WARNING: add new properties only here
 
       #endregion Properties ------------------------
+
+      public override string GetAsFormattedText()
+      {
+         return JsonConvert.SerializeObject(new { FullFileName, SxVersion });
+      }
+
+      public override void SetFromFormattedText(string encodedSource)
+      {
+         var info = JsonConvert.DeserializeAnonymousType(encodedSource, new { FullFileName = "", SxVersion = (SxVersion)null });
+         FullFileName = info.FullFileName;
+         SxVersion = info.SxVersion;
+      }
 
       public override void LiveDataClean()
       {

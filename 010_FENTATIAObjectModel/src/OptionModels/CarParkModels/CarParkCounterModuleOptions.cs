@@ -1,6 +1,7 @@
 using FENTATIA.Assets;
 using FENTATIA.Common;
 using FENTATIA.Localization.OldKeys;
+using MeasureUnits = FENTATIA.Common.MeasureUnits;
 
 namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
 {

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using NLog;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions
 {

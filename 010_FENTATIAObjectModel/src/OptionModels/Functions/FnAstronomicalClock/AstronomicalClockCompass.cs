@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Assets;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using CompassKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters.Compass;
 

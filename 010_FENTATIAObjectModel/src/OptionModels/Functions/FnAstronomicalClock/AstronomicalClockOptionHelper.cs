@@ -1,4 +1,3 @@
-using ResourceLoader.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using GenericParameterKeys = FENTATIA.Localization.Keys.Function.Generic.Parameters;
 using ClockParameterKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters;
-using ClockStatusKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Status;
+using ClockStatusKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters.Status;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
 {
@@ -71,7 +70,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
                 new AstronomicalClockCompass(uidHlp.GetNewId(false), fxId, Compass, ClockParameterKeys.Compass.Name),
                 // Timeout from the last disable
                 FunctionOptionHelper.GetOptionInt
-                        (TimerDisable, fxId, uidHlp, 0, 86399, 0, FormatEnum.Duration, "EngTimeSec", ClockParameterKeys.TimerDisable),
+                        (TimerDisable, fxId, uidHlp, 0, 86399, 0, FormatEnum.Duration, "EngTimeSec", ClockParameterKeys.DisableTimeout),
                 // Custom options
                 FunctionOptionHelper.GetOptionInt
                         (CustomOptions, fxId, uidHlp, 0, 65535, 0, FormatEnum.NumberInt, "", null),

@@ -1,12 +1,12 @@
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using GenericParameterKeys = FENTATIA.Localization.Keys.Function.Generic.Parameters;
-using ClockStatusKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Status;
+using ClockStatusKeys = FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters.Status;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
 {
@@ -140,7 +140,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
             // Remaining disable time uses the same span as the TimerDisable option, at most 86399
             // seconds.
             AssetInt timerDisable = new AssetInt(AssetTimerDisable, false, false,
-                0, 86399, 0, FormatEnum.Duration, "EngTimeSec", ClockStatusKeys.TimerDisable);
+                0, 86399, 0, FormatEnum.Duration, "EngTimeSec", ClockStatusKeys.DisableTimer);
 
             // All seven assets must be registered for the accessors and the serializer to find
             // them.

@@ -14,7 +14,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnBusDiagnostic
 
         public BusDiagnostiStatus(int id, int ownerId, bool isPersistent, string systemName) : base(id, ownerId, isPersistent, systemName)
         {
-            LocalizationKey = Common.FunctionState;
+            LocalizationKey = Localization.Keys.Common.FunctionState;
 
             // A double asset is used so that fractional voltages keep their precision.
             AddManagedAsset(new AssetDouble(AssetBusVoltage, isPersistent));

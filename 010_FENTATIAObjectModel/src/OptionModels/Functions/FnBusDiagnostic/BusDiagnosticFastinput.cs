@@ -28,7 +28,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnBusDiagnostic
 
         public BusDiagnosticFastinput(int id, int ownerId, bool isPersistent, string systemName) : base(id, ownerId, isPersistent, systemName)
         {
-            LocalizationKey = Common.FunctionState;
+            LocalizationKey = Localization.Keys.Common.FunctionState;
 
             // All eight assets take the persistence flag given to the constructor.
             AddManagedAsset(new AssetInt(AssetFastinput0, isPersistent));

@@ -7,7 +7,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using Newtonsoft.Json;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.SpecificAsset;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using static FENTATIA.Localization.Keys.Function;
 using static FENTATIA.Localization.Keys.Function.DctOutputMultistate;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using Keys = FENTATIA.Localization.Keys;

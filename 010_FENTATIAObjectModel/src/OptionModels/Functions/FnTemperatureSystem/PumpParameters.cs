@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Localization;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem

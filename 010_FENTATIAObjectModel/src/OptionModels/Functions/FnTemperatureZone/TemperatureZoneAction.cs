@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using System.Collections.Generic;
 using System.Globalization;
 using FENTATIA.Assets;

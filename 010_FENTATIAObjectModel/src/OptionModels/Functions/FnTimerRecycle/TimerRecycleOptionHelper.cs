@@ -1,4 +1,3 @@
-using ResourceLoader.Interfaces;
 using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions

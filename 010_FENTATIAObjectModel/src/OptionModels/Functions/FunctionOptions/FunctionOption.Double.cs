@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NLog;
 using Newtonsoft.Json;
 using FENTATIA.Assets;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using System.Globalization;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
@@ -56,7 +56,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
 
         protected override JSonParameter OnGetSerializedParameter()
         {
-            return new FunctionOptionIntJSon(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value) { Value = Content.Value };
+            return new FunctionOptionIntJSon(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value) { Value = Convert.ToInt32(Content.Value) };
         }
 
         protected override IList<TagJsonInfo> OnGetTagInfo(string customDesc)

@@ -1,7 +1,7 @@
 using NLog;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
 {
@@ -18,10 +18,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
         /// Each factory takes a new id from uidHlp.GetNewId(false), so every call uses up an id.
         /// fxId becomes the option's owner id.
         /// </summary>
-        public static FunctionOptionBase GetOptionInt(string sysName, int fxId, IIdHelper uidHlp, int min, int max, int current, FormatEnum format, string symbol, ILocalizationKey localizationKey)
+        public static FunctionOptionBase GetOptionInt(string sysName, int fxId, IIdHelper uidHlp, int min, int max, int current, FormatEnum format, string symbol = "", ILocalizationKey localizationKey = null)
         {
             var uId = uidHlp.GetNewId(false);
             return new FunctionOptionInt(uId, fxId, sysName, min, max, current, format, symbol, localizationKey);
+        }
+
+        /// <summary>
+        /// The unit is a measure unit system name, such as "Eu.Sec".
+        /// </summary>
+        public static FunctionOptionBase GetOptionInt(string sysName, int fxId, IIdHelper uidHlp, int min, int max, int current, string measureUnit, ILocalizationKey localizationKey)
+        {
+            var option = (FunctionOptionInt)GetOptionInt(sysName, fxId, uidHlp, min, max, current, FormatEnum.None, string.Empty, localizationKey);
+            option.Content.SetMeasureUnit(measureUnit);
+            return option;
         }
         public static FunctionOptionBase GetOptionBool(string sysName, int fxId, IIdHelper uidHlp, bool current, ILocalizationKey localizationKey)
         {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using NLog;
 using Newtonsoft.Json;
 using FENTATIA.Assets;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using Newtonsoft.Json;
 
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.SpecificAsset

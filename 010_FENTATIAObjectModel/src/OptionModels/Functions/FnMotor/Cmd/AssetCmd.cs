@@ -1,6 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using Keys = FENTATIA.Localization.Keys;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;

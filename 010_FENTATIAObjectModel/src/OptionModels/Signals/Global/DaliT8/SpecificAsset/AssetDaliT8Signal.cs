@@ -42,7 +42,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset
 			Record = s.Record;
 		}
 
-		public void SetDefault(ResourceLoader.Interfaces.ILocalizationKey key)
+		public void SetDefault(FENTATIA.Localization.Interfaces.ILocalizationKey key)
 		{
 			LocalizationKey = key;
 		}

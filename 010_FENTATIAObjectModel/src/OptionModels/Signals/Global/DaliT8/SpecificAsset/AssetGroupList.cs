@@ -51,7 +51,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset
 			Ids = s.Ids;
 		}
 
-		public void SetDefault(ResourceLoader.Interfaces.ILocalizationKey key)
+		public void SetDefault(FENTATIA.Localization.Interfaces.ILocalizationKey key)
 		{
 			LocalizationKey = key;
 		}

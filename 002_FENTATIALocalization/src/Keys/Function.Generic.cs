@@ -1,0 +1,22 @@
+// Keys of the function options (010) that the key files did not hold; each field's key is its name.
+namespace FENTATIA.Localization.Keys
+{
+    public static partial class Function
+    {
+        public static class Generic
+        {
+            public static class Parameters
+            {
+                public static readonly Key Action = "Action";
+                public static readonly Key ActionAction = "ActionAction";
+                public static readonly Key Flags = "Flags";
+                public static readonly Key Icon = "Icon";
+                public static readonly Key LogEnable = "LogEnable";
+                public static readonly Key RtcActivities = "RtcActivities";
+                public static readonly Key State = "State";
+                public static readonly Key Status = "Status";
+                public static readonly Key UserNote = "UserNote";
+            }
+        }
+    }
+}
