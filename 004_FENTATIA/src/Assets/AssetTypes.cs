@@ -282,15 +282,15 @@ namespace FENTATIA.Assets
             OnSetDefault(mUnitSysName, ordinal, isEnable);
         }
 
-        public void SetDefault(double min, double max, double val, string mUnitSysName, ILocalizationKey localizationKey,
+        public void SetDefault(double min, double max, double val, string units, ILocalizationKey descriptionKey,
             int ordinal = 0, bool isEnable = true)
         {
             Min = min;
             Max = max;
             Default = val;
             Value = val;
-            LocalizationKey = localizationKey;
-            OnSetDefault(mUnitSysName, ordinal, isEnable);
+            LocalizationKey = descriptionKey;
+            OnSetDefault(units, ordinal, isEnable);
         }
 
         public void UpdateMinMax(double? min, double? max)

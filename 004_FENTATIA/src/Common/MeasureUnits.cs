@@ -70,7 +70,8 @@ namespace FENTATIA.Common
         // Units the option models name that had no code here, and the other names they give units.
         None = 0,
         Milliseconds = 511,
+        SquareMeters = 512,
         _ = None, MU_NONE = None,
-        ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes,
+        ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes, Hours = Hour,
     }
 }

@@ -13,7 +13,9 @@ namespace FENTATIA.Common
             Dp0,
             Dp1,
             Dp2,
-            Dp3
+            Dp3,
+            // Decimals chosen from the signal; shown and stepped as Dp0.
+            Auto
         }
 
         /// <summary>

@@ -15,7 +15,10 @@ namespace FENTATIA.Common
             Zero,
             Null,
             DigLow,
-            DigHigh
+            DigHigh,
+
+            // The name the signal defaults give Default: the value is left as it is.
+            DoNotModify = Default
         }
     }
 }

@@ -830,7 +830,7 @@ namespace FENTATIA.ObjectModel.ConfigurationSettings
             ShutdownRestoreInterval.SetDefault(0, 1440, 240, MeasureUnits.s.ToString());
 
             //Disable Analogue Output Update
-            AnalogueOutputUpdate.SetDefault(ScanRate.Off.ToString(), MeasureUnits.s.ToString());
+            AnalogueOutputUpdate.SetDefault(CommonReference.AnalogueOutputUpdate.Off, MeasureUnits.s.ToString());
 
             //Temperature scale
             TemperatureScale.SetDefault(0, 1, 0, MeasureUnits._.ToString());

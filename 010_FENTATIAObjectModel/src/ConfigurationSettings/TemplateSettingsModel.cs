@@ -707,8 +707,8 @@ namespace FENTATIA.ObjectModel.ConfigurationSettings
 
             // nameof yields the bare member name, "Eth0Check" and "NO_MODEM". Renaming those enum
             // members changes the default text, while values already held keep the old name.
-            ModemActivationType.SetDefault(nameof(SystemModemSettings.ActivationType.Eth0Check));
-            ModemType.SetDefault(nameof(SystemModemSettings.Type.NO_MODEM));
+            ModemActivationType.SetDefault(CommonReference.ModemActivationType.Eth0Check);
+            ModemType.SetDefault(CommonReference.ModemType.NO_MODEM);
             // The period is the text "0" with an hours unit, not an integer asset, so no range
             // applies to it here.
             ModemPeriodicReset.SetDefault("0", MeasureUnits.Hours.ToString());
@@ -891,12 +891,12 @@ namespace FENTATIA.ObjectModel.ConfigurationSettings
             // is 4 hours.
             ShutdownRestoreInterval.SetDefault(0, 1440, 240, MeasureUnits.Minutes.ToString());
             // This stores the enum name "Off" as text, together with a minutes unit.
-            AnalogueOutputUpdate.SetDefault(AnalogueOupuptUpdateType.Off.ToString(), MeasureUnits.Minutes.ToString());
+            AnalogueOutputUpdate.SetDefault(CommonReference.AnalogueOutputUpdate.Off, MeasureUnits.Minutes.ToString());
             // Only 0 and 1 are allowed, and the default is 0.
             TemperatureScale.SetDefault(0, 1, 0);
             // nameof gives "Default" here, so the setting holds the member name as text rather
             // than an enum value.
-            SystemLanguage.SetDefault(nameof(Localization.OldKeys.Language.Default));
+            SystemLanguage.SetDefault(Localization.SystemLanguage.Default);
             UpgradeDelay.SetDefault(false);
             // DateTime.Now is read each time the defaults are applied, so every reset stamps the
             // current local time as the default. The range MinValue to MaxValue places no bound on

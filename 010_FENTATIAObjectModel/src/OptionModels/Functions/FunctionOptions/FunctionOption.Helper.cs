@@ -25,11 +25,19 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
         }
 
         /// <summary>
-        /// The unit is a measure unit system name, such as "Eu.Sec".
+        /// The unit is a measure unit system name, such as "Eu.Sec"; the id comes from the element's
+        /// unique identifier helper.
         /// </summary>
-        public static FunctionOptionBase GetOptionInt(string sysName, int fxId, IIdHelper uidHlp, int min, int max, int current, string measureUnit, ILocalizationKey localizationKey)
+        public static FunctionOptionBase GetOptionInt(string sysName, int fxId, IUniqueIdentifierHelper uidHlp, int min, int max, int current, string measureUnit, ILocalizationKey localizationKey)
         {
-            var option = (FunctionOptionInt)GetOptionInt(sysName, fxId, uidHlp, min, max, current, FormatEnum.None, string.Empty, localizationKey);
+            var option = new FunctionOptionInt(uidHlp.GetNewId(), fxId, sysName, min, max, current, FormatEnum.None, string.Empty, localizationKey);
+            option.Content.SetMeasureUnit(measureUnit);
+            return option;
+        }
+
+        public static FunctionOptionBase GetOptionString(string sysName, int fxId, IUniqueIdentifierHelper uidHlp, string current, string measureUnit, ILocalizationKey localizationKey)
+        {
+            var option = new FunctionOptionString(uidHlp.GetNewId(), fxId, sysName, current, localizationKey);
             option.Content.SetMeasureUnit(measureUnit);
             return option;
         }
