@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using FENTATIA.Localization.Keys;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Options.DigitalTriggerAction;
+using FENTATIA.Model.Options.WirelessModule;
+
+namespace FENTATIA.Model.Factories
+{
+    /// <summary>
+    /// Builds the option of a family for its owner (module, function or signal): the option
+    /// class that holds the family's settings, or a generic value option for the generic
+    /// families. Families whose option class is not part of the model are refused.
+    /// </summary>
+    public static class FactoryOption
+    {
+        public static Option GetOption(OptionFamilies family, IElement owner = null)
+        {
+            switch (family)
+            {
+                // Generic value options.
+                case OptionFamilies.SingleRangeInt:
+                    return new OptionRangeValued<int>(owner, family);
+                case OptionFamilies.SingleRangeDouble:
+                    return new OptionRangeValued<double>(owner, family);
+                case OptionFamilies.SingleRangeBool:
+                    return new OptionRangeValued<bool>(owner, family);
+                case OptionFamilies.SingleValuedBool:
+                    return new OptionSingleValued<bool>(owner, family);
+                case OptionFamilies.SingleValuedInt:
+                    return new OptionSingleValued<int>(owner, family);
+                case OptionFamilies.SingleValuedInt64:
+                    return new OptionSingleValued<long>(owner, family);
+
+                // Signal options with a yes/no choice: the label of the option, then the labels
+                // of the false and the true choice.
+                case OptionFamilies.Signal_Inverted:
+                    return GetBoolSelection(family, owner, ModelLabels.Inverted, ModelLabels.PositiveLogic, ModelLabels.NegativeLogic);
+                case OptionFamilies.Signal_ForceReset:
+                case OptionFamilies.Signal_ForceOutputUpdate:
+                    return GetBoolSelection(family, owner, ModelLabels.ForceEvent, ModelLabels.NotForce, ModelLabels.Force);
+                case OptionFamilies.Signal_MotorRotation:
+                    return GetBoolSelection(family, owner, ModelLabels.MotorDirection, ModelLabels.Clockwise, ModelLabels.Anticlockwise);
+                case OptionFamilies.Signal_FailStateDefaultOpen:
+                    return GetBoolSelection(family, owner, ModelLabels.InputType, ModelLabels.NormalyClose, ModelLabels.NormalyOpen);
+
+                // Module settings.
+                case OptionFamilies.Module_Analogue:
+                case OptionFamilies.Module_Analogue_A:
+                case OptionFamilies.Module_Analogue_BatteryLevel:
+                case OptionFamilies.Module_Analogue_Co2:
+                case OptionFamilies.Module_Analogue_DVoltage:
+                case OptionFamilies.Module_Analogue_Dali8Diagnostic:
+                case OptionFamilies.Module_Analogue_Humidity:
+                case OptionFamilies.Module_Analogue_In1:
+                case OptionFamilies.Module_Analogue_In2:
+                case OptionFamilies.Module_Analogue_In3:
+                case OptionFamilies.Module_Analogue_In4:
+                case OptionFamilies.Module_Analogue_LoRa:
+                case OptionFamilies.Module_Analogue_Luxmeter:
+                case OptionFamilies.Module_Analogue_Modbus:
+                case OptionFamilies.Module_Analogue_PF:
+                case OptionFamilies.Module_Analogue_Potentiometer:
+                case OptionFamilies.Module_Analogue_PowVoltage:
+                case OptionFamilies.Module_Analogue_QualityIndex:
+                case OptionFamilies.Module_Analogue_Rssi:
+                case OptionFamilies.Module_Analogue_Temperature:
+                case OptionFamilies.Module_Analogue_Thermistor:
+                case OptionFamilies.Module_Analogue_V:
+                case OptionFamilies.Module_Analogue_VBus:
+                case OptionFamilies.Module_Analogue_Volt:
+                case OptionFamilies.Module_Analogue_Volt2:
+                case OptionFamilies.Module_Analogue_Volt3:
+                case OptionFamilies.Module_Analogue_kVA:
+                case OptionFamilies.Module_Analogue_kVAr:
+                case OptionFamilies.Module_Analogue_kW:
+                case OptionFamilies.Module_Analogue_kWdmd:
+                case OptionFamilies.Module_Analogue_kWh:
+                case OptionFamilies.Module_Temdis_Room:
+                case OptionFamilies.Module_Temdis_System:
+                    return new OptionAnalogueSignal(owner);
+                case OptionFamilies.Module_Rele:
+                    return Owned(new OptionReleModule(), owner);
+                case OptionFamilies.Module_Dimmer:
+                    return new OptionDimmerModule(owner);
+                case OptionFamilies.Module_Dimmer_Wireless:
+                    return new OptionDimmerWirelessModule(owner);
+                case OptionFamilies.Module_DimmerDaliTypeEight:
+                    return new OptionDimmerDaliTypeEightModule(owner);
+                case OptionFamilies.Module_DimmerDaliType8Mapping:
+                    return new OptionDaliDimmerType8Mapping(owner);
+                case OptionFamilies.Module_Diagnostic_Status:
+                    return new OptionDiagnosticModuleRepeaterStatus(owner);
+                case OptionFamilies.Module_LED_GuideLight:
+                    return Owned(new OptionGuideLight(), owner);
+                case OptionFamilies.Module_Led_Color:
+                    return Owned(new OptionLedColor(), owner);
+                case OptionFamilies.Module_ModbusRtuConnectionOptions:
+                    return new OptionModbusRtuConnections(owner);
+                case OptionFamilies.Module_Modbus_Master_RTU:
+                    return new OptionModbusMasterRTUModule(owner);
+                case OptionFamilies.Module_Modbus_Master_TCPIP:
+                    return Owned(new OptionModbusMasterTCPIPModule(), owner);
+                case OptionFamilies.Module_Pir_NoLed:
+                    return Owned(new OptionPirNoLedModule(), owner);
+                case OptionFamilies.Module_Pir_U:
+                    return Owned(new OptionPirUModule(), owner);
+                case OptionFamilies.Module_Pir_Wide_Range:
+                    return Owned(new OptionPirWideRange(), owner);
+                case OptionFamilies.Module_Blue_Led_Pir:
+                    return Owned(new OptionPirBLueLedModule(), owner);
+                case OptionFamilies.Module_Red_Led_Pir:
+                    return Owned(new OptionPirRedLedModule(), owner);
+                case OptionFamilies.Module_White_Led_Pir:
+                    return Owned(new OptionPirWhiteLedModule(), owner);
+                case OptionFamilies.Module_VmoduleModbus:
+                    return Owned(new OptionVmoduleModbus(), owner);
+                case OptionFamilies.Module_Switch_Wireless:
+                    return new ModSHxxXWLS4Option(owner);
+                case OptionFamilies.Module_SHDWEM16A230_Wireless:
+                    return new ModSHDWEM16A230Option(owner);
+                case OptionFamilies.Module_WindowsSensor_Wireless:
+                    return new ModSHDWWISENXXOption(owner);
+                case OptionFamilies.Module__SHDWRE16AE230_option:
+                    return new ModSHDWRE16AE230Option(owner);
+                case OptionFamilies.Module__SHJEM_option:
+                    return new ModSHJEMOption(owner);
+                case OptionFamilies.Module__SHJRE_option:
+                    return new ModSHJREOption(owner);
+
+                // Settings of a signal consumed by a function.
+                case OptionFamilies.Calendar_CalendarActivityV2:
+                    return new OptionCalendarActivityV2(owner);
+                case OptionFamilies.Signal_ConstantLightSetValue:
+                    return new OptionConstantSetValueConsumedMode(owner);
+                case OptionFamilies.Signal_DigitalTriggerAction:
+                    return new OptionDigitalTriggerAction(owner);
+                case OptionFamilies.Signal_DimmerLightSetValue:
+                    return new OptionDimmerSetValueConsumedMode(owner);
+                case OptionFamilies.Signal_HourCountingResetConsumedMode:
+                    return new OptionSignalHourCountingResetConsumedMode(owner);
+                case OptionFamilies.Signal_Led_Color_Options:
+                    return new OptionLedColorConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalSequencePush:
+                    return new OptionLightDaliSignalSequencePushFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalSequenceSwitch:
+                    return new OptionLightDaliSignalSequenceSwitchFxConsumedMode(owner);
+                case OptionFamilies.Signal_ModbusRegisterAddressInfo:
+                    return new OptionModbusRegisterAddressInfoSignal(owner);
+                case OptionFamilies.Signal_OptionIntSingleValueOnSpinEdit:
+                    return new OptionIntSingleValueOnSpinEdit(owner);
+                case OptionFamilies.Signal_PushConsumedMode:
+                    return new OptionSignalPushConsumedMode(owner);
+                case OptionFamilies.Signal_PushSignalCommands:
+                    return new OptionPushSignalCommandsFxConsumedMode(owner);
+                case OptionFamilies.Signal_PushSignalCommandsProgramFx:
+                    return new OptionPushSignalCommandsProgramFxConsumedMode(owner);
+                case OptionFamilies.Signal_SwitchSignalCommands:
+                    return new OptionSwitchSignalCommandsFxConsumedMode(owner);
+                case OptionFamilies.Signal_SwitchSignalCommandsProgramFx:
+                    return new OptionSwitchSignalCommandsProgramFxConsumedMode(owner);
+                case OptionFamilies.Signal_Temdis_Button_Options:
+                    return new OptionTemdisPushButtonConsumedMode(owner);
+
+                default:
+                    throw new NotSupportedException("No option is built for the family " + family);
+            }
+        }
+
+        /// <summary>
+        /// The work-mode choice of a signal: one choice for each mode the signal can work in, in
+        /// the order given, the one at selectedIndex selected. affectsOtherOptions tells the
+        /// editors that changing the mode changes the signal's other options.
+        /// </summary>
+        public static OptionExclusiveSelectionValued<SignalModalities> GetSignalOption(OptionFamilies family, IList<SignalModalities> modes,
+            string displayName, BaseStringKey systemNameKey, int selectedIndex, bool affectsOtherOptions, IElement owner)
+        {
+            var option = new OptionExclusiveSelectionValued<SignalModalities>(owner, family)
+            {
+                DisplayName = displayName,
+                ParameterSystemName = systemNameKey == null ? null : systemNameKey.InnerKey,
+                AffectsOtherOptions = affectsOtherOptions
+            };
+
+            foreach (var mode in modes)
+                option.AddOption(mode, mode.Localize());
+
+            option.SelectedIndex = selectedIndex;
+            return option;
+        }
+
+        private static OptionExclusiveSelectionValued<bool> GetBoolSelection(OptionFamilies family, IElement owner,
+            ModelLabels label, ModelLabels falseLabel, ModelLabels trueLabel)
+        {
+            var option = new OptionExclusiveSelectionValued<bool>(owner, family) { DisplayName = label.Localize() };
+            option.AddOption(false, falseLabel.Localize());
+            option.AddOption(true, trueLabel.Localize());
+            option.SelectedIndex = 0;
+            return option;
+        }
+
+        private static Option Owned(Option option, IElement owner)
+        {
+            option.Owner = owner;
+            return option;
+        }
+    }
+}
