@@ -82,6 +82,18 @@ namespace FENTATIA.Model.Factories
                 case OptionFamilies.Module_Temdis_Room:
                 case OptionFamilies.Module_Temdis_System:
                     return new OptionAnalogueSignal(owner);
+                case OptionFamilies.Module_CO2:
+                    return new OptionCO2Module(owner);
+                case OptionFamilies.Module_Led_Intensity:
+                    return new OptionLedIntensityModule(owner);
+                case OptionFamilies.Module_Counting_People:
+                    return new OptionCountingPeople(owner);
+                case OptionFamilies.Module__IglassPush_Options:
+                    return new OptionIglassPush(owner);
+                case OptionFamilies.Module__SHJDimmer_option:
+                    return new ModSHJDimmerOption(owner);
+                case OptionFamilies.Signal_SimpleDuplineFastIO:
+                    return new OptionSimpleDuplineFastIO(owner);
                 case OptionFamilies.Module_Rele:
                     return Owned(new OptionReleModule(), owner);
                 case OptionFamilies.Module_Dimmer:
