@@ -94,6 +94,10 @@ namespace FENTATIA.Model.Factories
                     return new ModSHJDimmerOption(owner);
                 case OptionFamilies.Signal_SimpleDuplineFastIO:
                     return new OptionSimpleDuplineFastIO(owner);
+                case OptionFamilies.Module_Temdis:
+                    return new OptionTemdisModule(owner);
+                case OptionFamilies.Module_Temdis_ls2:
+                    return new OptionLs2TemdisModule(owner);
                 case OptionFamilies.Module_Rele:
                     return Owned(new OptionReleModule(), owner);
                 case OptionFamilies.Module_Dimmer:

@@ -246,6 +246,12 @@ namespace FENTATIA.Model.Options {
                set => this.Provider = value;
           }
 
+          /// <summary>
+          /// Part number of the module (or function) the option belongs to, empty without one;
+          /// editors show some settings only for some module models.
+          /// </summary>
+          public string PartNumberOfThisModule => (this.Provider as ISignalProvider)?.PartNumber ?? string.Empty;
+
           public ParameterEditorTypes EditorType {
                get;
                internal set;
