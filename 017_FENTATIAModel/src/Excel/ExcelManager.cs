@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using ExcelLibrary;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Localization;

@@ -2,11 +2,12 @@ namespace FENTATIA.Model.GatewayBacnet
 {
     using System;
     using System.Collections.Generic;
-    using FENTATIA.Common.Used;
-    using FENTATIA.ObjectModel.GatewayBacnet;
+    using FENTATIA.Model.GatewayBacnet;
     using FENTATIA.Model.Core;
     using FENTATIA.Model.GatewayBacnet.Map;
     using FENTATIA.Model.GatewayBacnet.Note;
+    using FENTATIA.Common;
+    using FENTATIA.EngUnit;
 
     /// <summary>
     /// A node in the BACnet object tree; groups can hold further groups and objects.

@@ -1,4 +1,4 @@
-using FENTATIA.ObjectModel.GatewayBacnet;
+using FENTATIA.Model.GatewayBacnet;
 
 namespace FENTATIA.Model.GatewayBacnet
 {

@@ -2,7 +2,6 @@ using System;
 
 namespace FENTATIA.Model.GatewayBacnet
 {
-    using ObjectModel.GatewayBacnet;
 
     public class MapObject
     {

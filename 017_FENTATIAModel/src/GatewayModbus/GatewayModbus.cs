@@ -4,13 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FENTATIA.DataAccess.Global;
 using FENTATIA.DataAccess.Models.DbModbus;
-using FENTATIA.Localization.Keys.Logger;
-using FENTATIA.ObjectModel.GatewayModbus;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using FENTATIA.Model.GatewayModbus;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.Settings.Data.Objects.Modbus;
-using FENTATIA.Common.Used;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.GatewayModbus.Map;
@@ -19,7 +16,6 @@ using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.GatewayModbus.Inventory;
 using FENTATIA.Extensions;
 
 namespace FENTATIA.Model.GatewayModbus

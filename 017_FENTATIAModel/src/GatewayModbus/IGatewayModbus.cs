@@ -1,4 +1,4 @@
-using FENTATIA.ObjectModel.GatewayModbus;
+using FENTATIA.Model.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus
 {

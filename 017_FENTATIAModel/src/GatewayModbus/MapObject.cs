@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.GatewayModbus.MapEnum;
 
 namespace FENTATIA.Model.GatewayModbus
 {

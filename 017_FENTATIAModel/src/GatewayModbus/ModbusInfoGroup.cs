@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Core;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 
 namespace FENTATIA.Model.GatewayModbus
 {

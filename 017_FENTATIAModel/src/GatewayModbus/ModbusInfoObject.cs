@@ -1,8 +1,8 @@
-using FENTATIA.Common.Used;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.GatewayModbus.Map;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using static FENTATIA.Model.GatewayModbus.Note.Note;
+using FENTATIA.Common;
 
 namespace FENTATIA.Model.GatewayModbus
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Remoting.Messaging;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Model.Interfaces;
@@ -9,7 +8,6 @@ using FENTATIA.Model.Parameters;
 
 namespace FENTATIA.Model.Management
 {
-    using FENTATIA.Model.Management.AuxiliaryTypes;
 
 
 

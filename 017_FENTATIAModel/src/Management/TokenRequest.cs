@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.AuxiliaryTypes;
 
 namespace FENTATIA.Model.Management
 {

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Net.Sockets;
-using FENTATIA.Events.EventArguments.PlcTest;
 using FENTATIA.Extensions;
 using FENTATIA.Helpers;
-using FENTATIA.Model.ModbusDriverTest.Common.Enums;
 using FENTATIA.Model.ModbusDriverTest.Helpers;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.Remote.ModbusClient;
-using FENTATIA.Remote.ModbusClient.Common.Enums;
 
 namespace FENTATIA.Model.ModbusDriverTest
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Assets;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Groups;
@@ -8,10 +7,9 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.Assets;
 using NoteBac = FENTATIA.Model.GatewayBacnet.Note.Note.NoteBac;

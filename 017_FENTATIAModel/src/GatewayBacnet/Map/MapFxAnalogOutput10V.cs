@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using FENTATIA.Assets.Types;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
-using Fx = FENTATIA.Model.Core.Functions.v2.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

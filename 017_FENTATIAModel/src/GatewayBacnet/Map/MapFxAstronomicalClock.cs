@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock;
 using Fx = FENTATIA.Model.Core.Functions.v2.FnAstronomicalClock;

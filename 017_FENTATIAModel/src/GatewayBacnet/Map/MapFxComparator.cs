@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 
 namespace FENTATIA.Model.GatewayBacnet.Map

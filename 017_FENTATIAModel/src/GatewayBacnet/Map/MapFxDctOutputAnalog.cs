@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 
 using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayBacnet.Note.Note;

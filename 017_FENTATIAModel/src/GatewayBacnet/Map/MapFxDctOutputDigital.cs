@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
 
 using FENTATIA.Model.Core.Functions.v2;

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 
 using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayBacnet.Note.Note;

@@ -4,8 +4,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using ObjEnum = FENTATIA.ObjectModel.GatewayBacnet.BacEnum.Obj;
+using FENTATIA.Model.GatewayBacnet;
+using ObjEnum = FENTATIA.Model.GatewayBacnet.BacEnum.Obj;
 
 namespace FENTATIA.Model.GatewayBacnet.Map;
 

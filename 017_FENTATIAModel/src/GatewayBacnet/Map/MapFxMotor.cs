@@ -3,11 +3,11 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.DataAccess.Config;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
+using FENTATIA.WebHelp.Links;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

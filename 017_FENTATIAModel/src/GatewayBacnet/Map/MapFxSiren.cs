@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Remote.Published;
-using FENTATIA.Events.Remote;
 using FENTATIA.Events;
 using FENTATIA.Assets;
-using FENTATIA.Assets.Assets.Bussiness;
-using FENTATIA.Assets.Assets.Content;
 using static FENTATIA.Model.GatewayBacnet.Note.Note;
 using System;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.Model.Core.Converter;
+using FENTATIA.Model.GatewayBacnet;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

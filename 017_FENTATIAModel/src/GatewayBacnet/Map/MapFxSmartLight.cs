@@ -1,22 +1,13 @@
 using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
-using FENTATIA.Assets.Stores.Options;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CorridorLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.EnergySave;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.OutdoorLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomOccupancy;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Sequence;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -4,7 +4,8 @@ namespace FENTATIA.Model.GatewayBacnet.Map
     using Core.Functions;
     using ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.GatewayBacnet.Note;
-    using FENTATIA.ObjectModel.GatewayBacnet;
+    using FENTATIA.Model.GatewayBacnet;
+    using FENTATIA.Model.Core.Functions.v2;
 
     /// <summary>
     /// Index is shared by BuildMap and GetRegisterStatus and reset on every call, so two BuildMap

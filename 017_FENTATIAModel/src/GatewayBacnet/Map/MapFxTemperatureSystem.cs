@@ -5,7 +5,8 @@ namespace FENTATIA.Model.GatewayBacnet.Map
     using Core.Functions;
     using ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.GatewayBacnet.Note;
-    using FENTATIA.ObjectModel.GatewayBacnet;
+    using FENTATIA.Model.GatewayBacnet;
+    using FENTATIA.Model.Core.Functions.v2;
 
     public static class MapFxTemperatureSystem
     {

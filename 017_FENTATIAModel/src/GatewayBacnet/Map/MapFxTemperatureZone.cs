@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Gateway;
 using FENTATIA.Model.GatewayBacnet.Note;
-using FENTATIA.ObjectModel.GatewayBacnet;
+using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

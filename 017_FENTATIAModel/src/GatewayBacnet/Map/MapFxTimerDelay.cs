@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayBacnet;
-using FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using FENTATIA.Model.GatewayBacnet;
+using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle.Enums;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Extensions;
-using FENTATIA.ObjectModel.GatewayBacnet.Note;
+using FENTATIA.Model.GatewayBacnet.Note;
 
 namespace FENTATIA.Model.GatewayBacnet.Note
 {

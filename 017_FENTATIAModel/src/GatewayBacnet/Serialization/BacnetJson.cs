@@ -2,7 +2,6 @@ namespace FENTATIA.Model.GatewayBacnet.Serialization;
 
 using System.Collections.Generic;
 using System.Collections.Concurrent;
-using BacnetObjects = ObjectModel.GatewayBacnet.BacnetXmlObjectJson;
 using SettingsData = ObjectModel.Settings.Data;
 
 

@@ -1,22 +1,17 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
-using FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Register;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.ObjectModel.DataAccess;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 
 namespace FENTATIA.Model.GatewayModbus.Map

@@ -1,13 +1,10 @@
 using FENTATIA.Assets;
-using FENTATIA.Common.Used;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
 using FnCal = FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 
 using FENTATIA.Assets;
-using FENTATIA.Localization.Service;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

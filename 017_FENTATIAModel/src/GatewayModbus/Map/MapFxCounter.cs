@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Service;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 
 namespace FENTATIA.Model.GatewayModbus.Map

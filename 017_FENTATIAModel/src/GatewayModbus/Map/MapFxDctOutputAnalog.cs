@@ -1,11 +1,10 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
-using Fun = FENTATIA.ObjectModel.GatewayModbus.RegEnum.Fun;
+using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 using FENTATIA.Model.GatewayModbus.Note;
 
 namespace FENTATIA.Model.GatewayModbus.Map;

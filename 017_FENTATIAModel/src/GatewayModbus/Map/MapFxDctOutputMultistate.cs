@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
-using Fun = FENTATIA.ObjectModel.GatewayModbus.RegEnum.Fun;
+using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

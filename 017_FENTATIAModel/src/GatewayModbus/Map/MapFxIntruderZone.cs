@@ -3,7 +3,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using System.Collections.Generic;
 
     using FENTATIA.Assets;
-    using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+    using static FENTATIA.Model.GatewayModbus.RegEnum;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.Core.Functions.v2;

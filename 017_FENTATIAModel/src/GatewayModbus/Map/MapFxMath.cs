@@ -3,13 +3,12 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using System.Collections.Generic;
 
     using FENTATIA.Assets;
-    using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+    using static FENTATIA.Model.GatewayModbus.RegEnum;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.Core.Functions.v2;
     using FENTATIA.Model.GatewayModbus.Note;
     using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
-    using FENTATIA.ObjectModel.OptionModels.Functions.DynamicSettings;
 
     /// <summary>
     /// Object map functions

@@ -6,19 +6,15 @@ using FENTATIA.Assets;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.GatewayModbus;
+using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Analog;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Light;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Motor;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Rain;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Temperature;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind;
 using FENTATIA.Model.GatewayModbus.Note;
-using Fun = FENTATIA.ObjectModel.GatewayModbus.RegEnum.Fun;
-using DType = FENTATIA.ObjectModel.GatewayModbus.RegEnum.DType;
-using NodeType = FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType;
+using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
+using DType = FENTATIA.Model.GatewayModbus.RegEnum.DType;
+using NodeType = FENTATIA.Model.GatewayModbus.RegEnum.NodeType;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

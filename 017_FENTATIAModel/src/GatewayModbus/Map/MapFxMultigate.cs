@@ -6,13 +6,11 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus;
-using FENTATIA.ObjectModel.GatewayModbus;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 using FENTATIA.Model.GatewayModbus.Note;
-using Fun = FENTATIA.ObjectModel.GatewayModbus.RegEnum.Fun;
-using DType = FENTATIA.ObjectModel.GatewayModbus.RegEnum.DType;
-using NodeType = FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType;
+using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
+using DType = FENTATIA.Model.GatewayModbus.RegEnum.DType;
+using NodeType = FENTATIA.Model.GatewayModbus.RegEnum.NodeType;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

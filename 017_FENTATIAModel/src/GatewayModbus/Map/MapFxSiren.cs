@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using FENTATIA.ObjectModel.GatewayModbus;
+using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.ObjectModel.Remote;
 
-using static FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
 
 namespace FENTATIA.Model.GatewayModbus.Map

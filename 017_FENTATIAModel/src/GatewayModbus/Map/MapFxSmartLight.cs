@@ -1,17 +1,8 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayModbus;
-using static FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightEnum;
+using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Sequence;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.OutdoorLight;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.EnergySave;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomOccupancy;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CorridorLight;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

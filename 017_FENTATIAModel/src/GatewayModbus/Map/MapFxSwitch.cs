@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 
 using FENTATIA.Assets;
-using FENTATIA.Main.Common.Types;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.GatewayModbus.Note;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 

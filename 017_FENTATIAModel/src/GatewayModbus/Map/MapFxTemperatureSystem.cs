@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.GatewayModbus.Note;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Main.Common.Types;
-using FENTATIA.Model.Core.BaseFunction;
 
 
 namespace FENTATIA.Model.GatewayModbus.Map

@@ -2,9 +2,10 @@ using System;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
-using FENTATIA.ObjectModel.GatewayModbus;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using FENTATIA.Model.GatewayModbus;
+using static FENTATIA.Model.GatewayModbus.RegEnum;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

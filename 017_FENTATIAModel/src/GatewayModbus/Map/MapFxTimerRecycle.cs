@@ -2,14 +2,12 @@ namespace FENTATIA.Model.GatewayModbus.Map
 {
     using System;
     using System.Collections.Generic;
-    using FENTATIA.Common.Used;
-    using FENTATIA.ObjectModel.GatewayModbus;
+    using FENTATIA.Model.GatewayModbus;
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle;
-    using FENTATIA.ObjectModel.ProjectRecovery;
     using FENTATIA.Model.GatewayModbus.Note;
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using FENTATIA.Assets;
     using FENTATIA.EngUnit;
     using FENTATIA.Model.Core.Signals;
-    using FENTATIA.ObjectModel.GatewayModbus;
+    using FENTATIA.Model.GatewayModbus;
     using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
     using FENTATIA.ObjectModel.OptionModels.Signals;
     using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;

@@ -2,36 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle;
 using Keys = FENTATIA.Localization.Keys.Function;
-using Bit = FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone.TemperatureZoneEnum;
-using HourAction = FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter.HourCounterEnum;
 
 namespace FENTATIA.Model.GatewayModbus.Note
 {

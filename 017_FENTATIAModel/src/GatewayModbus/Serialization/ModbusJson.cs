@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.GatewayModbus;
+using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.Settings.Data;
 
 namespace FENTATIA.Model.GatewayModbus.Serialization

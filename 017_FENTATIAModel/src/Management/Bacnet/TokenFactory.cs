@@ -4,7 +4,6 @@ using System.Text;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Bacnet.Providers;
 using FENTATIA.Model.Management.Bacnet.Tokens.Request;
-using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Serializations;
 using FENTATIA.ObjectModel.CommonReference;
 

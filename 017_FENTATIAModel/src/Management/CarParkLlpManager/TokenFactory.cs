@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using UWP.Dispatching.Pipeline;
 using FENTATIA.Model.Management.CarParkLlpManager.SerializzationElements;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;

@@ -4,6 +4,7 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
     using System.Linq;
     using Common;
     using Tokens.Requests;
+    using FENTATIA.Model.Common;
 
     /// <summary>
     /// Base class for allocators of one network. Subclasses own the address pool and implement the

@@ -1,6 +1,5 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConfigurationCompile.Commands;
 using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Requests;
 using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
 

@@ -23,9 +23,9 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.ConfigurationCompile.SerializationElements;
 using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Requests;
 using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
-using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Serializations.Common;
 using FENTATIA.ObjectModel.CommonReference;
+using FENTATIA.Model.Management.CpyDataManager;
 
 #endregion
 

@@ -1,4 +1,5 @@
 using FENTATIA.Model.Management.Common.EventArgs;
+using FENTATIA.Model.Management.CpyDataManager;
 
 namespace FENTATIA.Model.Management.ConfigurationCompile
 {

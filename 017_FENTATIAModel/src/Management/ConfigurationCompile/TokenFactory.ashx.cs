@@ -1,6 +1,5 @@
 using Tok = FENTATIA.Model.Management.ConfigurationCompile.Tokens.Requests;
 using Cfg = FENTATIA.Model.Configurations;
-using Eq = FENTATIA.Model.Equipments;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConfigurationCompile;
 using FENTATIA.Model.Common;

@@ -1,6 +1,5 @@
 namespace FENTATIA.Model.Management.ConsumedSignalsLinker
 {
-    using RemoteManager.Tokens.Request;
     using Model.Options;
     using System.Collections.Generic;
     using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request;

@@ -6,8 +6,6 @@ using FENTATIA.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configurations.ConfigurationModel;
-using FENTATIA.Model.Configurations.ConfigurationSettings;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.CpyDataManager.Events;
 using FENTATIA.Model.Management.CpyDataManager.Tokens.Request;

@@ -1,7 +1,6 @@
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Database.Providers;
 using FENTATIA.Model.Management.Database.Tokens.Request;
-using FENTATIA.Model.Management.Tokens;
 using System.Collections.Generic;
 using System.Text;
 using FENTATIA.Model.Management.Database.ExternalItems;

@@ -1,5 +1,3 @@
-using FENTATIA.Model.Management.DisasterRecovery.Tokens;
-using FENTATIA.Model.Management.DisasterRecovery.Tokens.Response;
 
 namespace FENTATIA.Model.Management.DisasterRecovery
 {

@@ -1,4 +1,5 @@
 using System.Net;
+using FENTATIA.Model.Common;
 
 namespace FENTATIA.Model.Management.Discovery
 {

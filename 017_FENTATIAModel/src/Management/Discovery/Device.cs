@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery
 {

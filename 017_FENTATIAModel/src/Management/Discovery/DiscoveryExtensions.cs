@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.NetworkInformation;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
 using FENTATIA.Model.Management.Discovery.Tokens.Response;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery
 {

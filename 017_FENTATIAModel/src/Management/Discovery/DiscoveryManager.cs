@@ -4,11 +4,9 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 
-using FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
 using FENTATIA.Model.Management.Discovery.BACnet;
 using FENTATIA.Model.Management.Discovery.Tokens.Request;
 using FENTATIA.Model.Management.Discovery.Tokens.Response;
@@ -18,6 +16,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Factories;
 
 using NLog;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery
 {

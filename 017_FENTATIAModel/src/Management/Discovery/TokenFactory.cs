@@ -3,8 +3,8 @@ using System.Net;
 using System.Net.NetworkInformation;
 
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
 using FENTATIA.Model.Management.Discovery.Tokens.Request;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery
 {

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using FENTATIA.DataAccess.MemoryRepository;
 using FENTATIA.Model.Management.ModulesEEprom.SerializzationElements;
 using FENTATIA.Model.Management.ModulesEEprom.Tokens.Request;
 using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;
-using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Serializations.Common;
-using FENTATIA.ObjectModel.Controls;
-using FENTATIA.ObjectModel.Controls.Helpers;
 
 namespace FENTATIA.Model.Management.ModulesEEprom
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using FENTATIA.Model.Management.VirtualCarPark.Item;
 using FENTATIA.Model.Management.VirtualCarPark.Provider;
-using FENTATIA.Model.Management.VirtualCarPark.Tokens.Request;
 
 namespace FENTATIA.Model.Management.VirtualCarPark
 {

@@ -3,15 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using FENTATIA.Localization;
-using FENTATIA.Model.Configs;
 using FENTATIA.Model.Exceptions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Management.VirtualCarPark.Item;
-using FENTATIA.Model.Management.VirtualCarPark.Tokens;
-using FENTATIA.Model.Management.VirtualCarPark.Tokens.Response;
 
 namespace FENTATIA.Model.Management.VirtualCarPark
 {

@@ -1,6 +1,5 @@
 using System.Text;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.Panels.LiveLog;
 using FENTATIA.Model.Controller.Commands.Events;
 using FENTATIA.Model.Controller.Commands.Responses.Dali8;
 

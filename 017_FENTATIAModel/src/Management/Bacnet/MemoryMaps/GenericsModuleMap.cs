@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using FENTATIA.Common;
-using UWP.Device.Api.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

@@ -2,7 +2,6 @@ using NLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UWP.Device.Api.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Common.Device
 {

@@ -6,7 +6,7 @@ using System.Text;
 using System.Xml.Linq;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Exceptions;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+using FENTATIA.Model.Management.Import.ModBus.Instruments;
 
 namespace FENTATIA.Model.Management.Import.LoRa
 {

@@ -1,7 +1,5 @@
 using System.IO;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Import.Network.Tokens.Response;
-using FENTATIA.ObjectModel.Import.Results;
 
 namespace FENTATIA.Model.Management.Import.Network
 {

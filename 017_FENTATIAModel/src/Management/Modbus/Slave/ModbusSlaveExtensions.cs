@@ -1,6 +1,5 @@
 using FENTATIA.DataAccess;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Management.Modbus.Slave.Tokens.Respons;
 using FENTATIA.Model.Management.Modbus.Slave.Helper;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using FENTATIA.Model.Management.Tokens;
 using System.Collections.Generic;
-using FENTATIA.Model.BVModel.TransferObject;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using System.Text;
 

@@ -1,5 +1,3 @@
-using FENTATIA.Model.Management.Tokens;
-using FENTATIA.Model.BVModel.TransferObject;
 
 namespace FENTATIA.Model.Management.Bacnet.Tokens.Request
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-using FENTATIA.Model.Management.Modbus.Slave.Tokens.Requests;
+using FENTATIA.Model.Management.Bacnet.Tokens.Request;
 
 namespace FENTATIA.Model.Management.Bacnet.Tokens.Response
 {

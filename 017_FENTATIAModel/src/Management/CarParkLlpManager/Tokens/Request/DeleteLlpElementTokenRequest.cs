@@ -1,4 +1,3 @@
-using UWP.Dispatching.Pipeline;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 
 namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request

@@ -1,4 +1,3 @@
-using UWP.Dispatching.Pipeline;
 
 namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UWP.Dispatching.Pipeline;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 

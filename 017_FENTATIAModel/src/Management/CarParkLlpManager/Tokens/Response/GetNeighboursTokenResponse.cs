@@ -1,4 +1,3 @@
-using UWP.Dispatching.Pipeline;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 
 namespace FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response

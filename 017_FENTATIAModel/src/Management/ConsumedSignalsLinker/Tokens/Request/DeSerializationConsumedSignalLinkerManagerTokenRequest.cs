@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request
 {
     using System.Text;
 
-    using FENTATIA.Model.Management.Tokens;
 
     /// <summary>
     /// Request for de-serialization of consumed signal linker Object

@@ -1,6 +1,5 @@
 namespace FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request
 {
-    using FENTATIA.Model.Management.Tokens;
 
     /// <summary>
     /// Request for serialization of consumed signal linker Object

@@ -1,5 +1,4 @@
 using System.Text;
-using FENTATIA.Model.Management.Tokens;
 
 namespace FENTATIA.Model.Management.Database.Tokens.Request
 {

@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Tokens;
 
 namespace FENTATIA.Model.Management.Database.Tokens.Request
 {

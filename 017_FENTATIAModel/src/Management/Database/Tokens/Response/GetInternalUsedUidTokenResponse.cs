@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Management.Tokens;
 
 namespace FENTATIA.Model.Management.Database.Tokens.Response
 {

@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Tokens;
 using System.Collections.Generic;
 
 namespace FENTATIA.Model.Management.Database.Tokens.Response

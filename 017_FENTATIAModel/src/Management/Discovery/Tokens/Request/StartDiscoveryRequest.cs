@@ -3,7 +3,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery.Tokens.Request
 {

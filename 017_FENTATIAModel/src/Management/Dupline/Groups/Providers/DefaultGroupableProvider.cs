@@ -5,8 +5,6 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
     using Core;
     using Core.Functions;
     using Extensions;
-    using GroupableElements;
-    using GroupableElements.SmartDupline;
     using Helpers;
     using Installation;
     using Installation.StandardCriteria;

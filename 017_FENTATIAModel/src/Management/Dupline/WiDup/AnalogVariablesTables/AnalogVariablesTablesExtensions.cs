@@ -1,5 +1,3 @@
-using FENTATIA.Model.Management.Dupline.WiDup.AnalogVariablesTables.Tokens.Requests;
-using FENTATIA.Model.Management.Dupline.WiDup.AnalogVariablesTables.Tokens.Responses;
 
 namespace FENTATIA.Model.Management.Dupline.WiDup.AnalogVariablesTables
 {

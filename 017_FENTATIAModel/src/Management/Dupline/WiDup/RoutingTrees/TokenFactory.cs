@@ -1,6 +1,5 @@
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TreeElements;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.Tokens.Requests;
-using FENTATIA.Model.Management.Tokens;
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,4 +1,3 @@
-using FENTATIA.DataAccess.Manager.FieldManager.Helper;
  
 
 namespace FENTATIA.Model.Management.FieldManager.Tokens.Request

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Management.FieldManager.Tokens.Request;
+using DevExpress.XtraEditors.DXErrorProvider;
  
 
 namespace FENTATIA.Model.Management.FieldManager.Tokens.Response

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using FENTATIA.Model.Management.Common.ModBus;
 
 #pragma warning disable 1591
 

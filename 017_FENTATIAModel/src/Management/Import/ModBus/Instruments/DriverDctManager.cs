@@ -14,7 +14,6 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
     using System.IO;
     using System.Linq;
     using System.Reflection;
-    using System.Runtime.Remoting.Lifetime;
     using System.Text;
     using System.Threading;
     using System.Xml;
@@ -24,11 +23,10 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
     using Tokens.Request;
     using Tokens.Response;
     using FENTATIA.DataAccess;
-    using FENTATIA.DataAccess.Helpers;
     using FENTATIA.Events;
     using FENTATIA.Extensions;
     using FENTATIA.Remote;
-    using UWP.Resources.Localization;
+    using FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Drivers;
 
     #endregion
 

@@ -1,10 +1,8 @@
 using NLog;
 using System;
 using System.Linq;
-using UWP.Influx;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

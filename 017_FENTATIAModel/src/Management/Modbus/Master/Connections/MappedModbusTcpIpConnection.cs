@@ -1,6 +1,5 @@
 using FENTATIA.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Master.Connections
 {

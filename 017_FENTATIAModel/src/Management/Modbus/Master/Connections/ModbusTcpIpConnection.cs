@@ -1,5 +1,4 @@
 using FENTATIA.Extensions;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Master.Connections
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 
 
 namespace FENTATIA.Model.Management.Modbus.Master.Connections

@@ -1,6 +1,5 @@
 using NLog;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.Model.Management.Modbus.Master.Connections

@@ -2,7 +2,6 @@ using FENTATIA.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Modbus.Slave.Exceptions;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Serializations;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Common;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.Helper;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps

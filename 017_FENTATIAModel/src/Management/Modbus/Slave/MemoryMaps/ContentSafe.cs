@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Interfaces;
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
 {

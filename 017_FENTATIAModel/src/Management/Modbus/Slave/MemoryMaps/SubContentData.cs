@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Common.ModBus;
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
 {
     public class SubContentData : ISubContentData

@@ -1,8 +1,6 @@
-using UWP.BACnet;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.UtilsManagement.Remote.OOP;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 {

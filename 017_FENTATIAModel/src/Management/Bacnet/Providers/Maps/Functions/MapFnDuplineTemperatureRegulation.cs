@@ -1,7 +1,4 @@
-using FENTATIA.Model.Devices.Physical.TH01;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Bacnet.DuplineMapping;
-using FENTATIA.Model.Management.Bacnet.DuplineMapping.Functions;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps;
 using FENTATIA.Model.Management.Common.Bacnet;

@@ -1,10 +1,8 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Management.Common.SmartProperties;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Management.Dali;
 using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions

@@ -1,9 +1,6 @@
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Management.Common.SmartProperties;
-using FENTATIA.Model.Management.Dali;
-using FENTATIA.Model.Management.Notifications;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions

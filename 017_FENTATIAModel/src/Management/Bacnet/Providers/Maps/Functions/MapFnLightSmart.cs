@@ -3,7 +3,6 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
     using FENTATIA.Assets;
     using FENTATIA.Model.Management.Bacnet.MemoryMaps;
     using FENTATIA.Model.Management.Common.Bacnet;
-    using FENTATIA.Model.Management.Common.Bacnet.ObjectTypes.MapObjects;
     using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;

@@ -1,7 +1,5 @@
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
-using FENTATIA.Model.Management.Bacnet.Comput.EditLogic;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Management.Controls;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 {

@@ -1,11 +1,7 @@
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.Assets.MonitoredValues;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
-using FENTATIA.Model.Management.Bacnet.Comput.EditLogic;
-using FENTATIA.Model.Management.Bacnet.Supplements;
-using FENTATIA.Model.Management.Controls;
 using FENTATIA.Model.Management.Common.Bacnet;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions

@@ -1,11 +1,9 @@
-using FENTATIA.Model.Devices.Physical.TH01;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.PredefinedFunctions;
 using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
-using FENTATIA.Model.Management.Bacnet.DuplineMapping.Functions;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 {

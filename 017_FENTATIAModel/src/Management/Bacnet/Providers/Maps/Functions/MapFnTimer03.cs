@@ -1,4 +1,3 @@
-using FENTATIA.Model.Devices.Physical.TH01;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps;

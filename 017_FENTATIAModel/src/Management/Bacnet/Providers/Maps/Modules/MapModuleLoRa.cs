@@ -1,11 +1,11 @@
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Management.Common.SmartProperties;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
 using System;
 using System.Linq;
 using FENTATIA.DataAccess;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules
 {

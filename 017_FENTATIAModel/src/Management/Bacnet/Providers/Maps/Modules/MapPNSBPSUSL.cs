@@ -1,8 +1,8 @@
 using FENTATIA.Model.Core.Modules.CarPark;
-using FENTATIA.Model.Management.Common.SmartProperties;
 using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules
 {

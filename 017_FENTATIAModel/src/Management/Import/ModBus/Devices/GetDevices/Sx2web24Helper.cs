@@ -11,7 +11,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Driver.Tokens.Response;
 using WinSCP;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.Mapped
 {

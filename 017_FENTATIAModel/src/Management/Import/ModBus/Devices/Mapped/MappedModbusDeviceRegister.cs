@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.Mapped
 {

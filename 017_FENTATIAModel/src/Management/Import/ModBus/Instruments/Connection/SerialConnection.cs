@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FENTATIA.Model.ModbusDrivers;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Instruments.Connection {
 

@@ -1,5 +1,6 @@
 namespace FENTATIA.Model.Management.Import.ModBus.Instruments.Drivers {
     using System.Xml.Serialization;
+    using FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Drivers;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]

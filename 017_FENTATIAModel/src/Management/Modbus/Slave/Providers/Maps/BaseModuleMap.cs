@@ -1,9 +1,5 @@
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Management.Common.ModBus;
-using FENTATIA.Model.Management.Modbus.Slave.Common;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Management.Modbus.Slave.SignalMaps;
-using FENTATIA.Model.Management.Modbus.Slave.SignalMaps.Rtu;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
 {

@@ -18,6 +18,7 @@ using BACNET_POLARITY = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACN
 using BACNET_PROPERTY_ID = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_PROPERTY_ID;
 using BACNET_RESET_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_RESET_TYPE;
 using BACNET_SEGMENTATION = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_SEGMENTATION;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
 {

@@ -1,9 +1,7 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Modules.Dupline.Radio;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Core.Modules.Enums;
 using FENTATIA.Model.Management.Common.Bacnet;
 using BACNET_APPLICATION_TAG = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_APPLICATION_TAG;
 using BACNET_BINARY_PV = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_BINARY_PV;
@@ -20,6 +18,7 @@ using BACNET_POLARITY = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACN
 using BACNET_PROPERTY_ID = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_PROPERTY_ID;
 using BACNET_RESET_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_RESET_TYPE;
 using BACNET_SEGMENTATION = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_SEGMENTATION;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
 {

@@ -2,7 +2,8 @@
 
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 #endregion
 

@@ -5,7 +5,8 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 #endregion
 

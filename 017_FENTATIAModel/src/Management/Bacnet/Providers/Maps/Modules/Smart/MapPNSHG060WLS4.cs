@@ -6,11 +6,9 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Modules.Dupline.Smart;
     using FENTATIA.Model.Management.Common.Bacnet;
-    using FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
-    using FENTATIA.Model.Management.Common.Bacnet.BACnetInfo;
-    using FENTATIA.Model.Management.Bacnet.Protocol.Objects;
-    using FENTATIA.Model.Management.Bacnet.Protocol.Types.Primitive;
+    using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
     using FENTATIA.Model.Management.Bacnet.Providers.Maps;
+    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     #region MapPNSHG060WLS4
     /// <summary>

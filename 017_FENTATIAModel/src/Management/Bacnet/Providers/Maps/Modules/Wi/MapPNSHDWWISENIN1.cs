@@ -1,5 +1,6 @@
 using FENTATIA.Model.Core.Modules.Dupline.Wi;
 using FENTATIA.Model.Management.Common.Bacnet;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Wi
 {

@@ -2,7 +2,9 @@
 
 using FENTATIA.Model.Core.Modules.Dupline.WiV2;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
+using FENTATIA.Model.Core.Modules.Widup;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 #endregion
 

@@ -13,13 +13,11 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Driver;
 using FENTATIA.Model.Management.Driver.Serialization;
 using FENTATIA.Model.Management.Driver.Serialization.Connections.Modbus;
 using FENTATIA.Model.Management.Driver.Serialization.Elements;
 using FENTATIA.Model.Management.Driver.Serialization.Elements.Modbus;
-using FENTATIA.Model.Management.Driver.Tokens.Response;
 using FENTATIA.Model.Tasks.FirmwareUpdate;
 using TransferMode = WinSCP.TransferMode;
 

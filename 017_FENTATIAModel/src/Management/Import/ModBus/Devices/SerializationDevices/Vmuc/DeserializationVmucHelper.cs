@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml.Serialization;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Serializations.Common;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.SerializationDevices.Vmuc

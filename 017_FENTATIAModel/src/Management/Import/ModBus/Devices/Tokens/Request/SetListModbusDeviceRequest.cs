@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Driver.Serialization.Elements;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FENTATIA.Model.ModbusDrivers;
 
 #pragma warning disable 1591
 

@@ -1,9 +1,5 @@
-using FENTATIA.Model.Core.Base.Interfaces;
-using FENTATIA.Model.Core.Base.Signals.Modbus;
 using FENTATIA.Model.Core.Modules.CarPark;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Config;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.CarPark
 {

@@ -1,9 +1,6 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.CarPark;
-using FENTATIA.Model.Core.Enums;
-using FENTATIA.Model.Management.Localization;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.CarPark

@@ -1,8 +1,5 @@
-using FENTATIA.Helpers.Extensions;
 using FENTATIA.Model.Core.Modules.Dupline.Simple;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Managers;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
 {

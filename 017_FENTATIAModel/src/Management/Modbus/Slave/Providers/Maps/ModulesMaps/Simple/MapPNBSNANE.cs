@@ -1,7 +1,4 @@
-using FENTATIA.Model.Core.Modules.Dupline.Digital;
 using FENTATIA.Model.Core.Modules.Dupline.Simple;
-using FENTATIA.Model.Core.Utils.Simple;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple

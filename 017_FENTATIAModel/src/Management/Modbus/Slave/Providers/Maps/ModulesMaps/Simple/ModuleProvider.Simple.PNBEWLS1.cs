@@ -1,8 +1,8 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
 {
-    using Common.ModBus;
     using Core.Modules.Dupline.Simple;
     using Management.Modbus.Slave.MemoryMaps;
+    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Represents a map for a PNBEWLS1 module.

@@ -1,12 +1,10 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
-    using FENTATIA.Model.Core.Modules.Dupline.Smart;
 
     /// <summary>
     /// Maps one PNB5XPIR90U module onto input and holding registers, with offsets relative to the

@@ -1,11 +1,9 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
-    using FENTATIA.Model.Core.Modules.Dupline.Smart;
 
     /// <summary>
     /// Input-only module: one input and three diagnostics at offsets 0 to 3, the same in both

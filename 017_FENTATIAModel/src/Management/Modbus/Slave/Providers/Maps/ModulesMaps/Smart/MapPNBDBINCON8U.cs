@@ -1,10 +1,8 @@
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
-    using FENTATIA.Model.Core.Modules.Dupline.Smart;
 
     /// <summary>
     /// Eight inputs and three diagnostics at offsets 0 to 10, the same in both layouts.

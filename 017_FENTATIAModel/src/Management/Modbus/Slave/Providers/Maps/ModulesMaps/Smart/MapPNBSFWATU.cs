@@ -1,14 +1,10 @@
 using FENTATIA.DataAccess;
 using FENTATIA.Model.Management.Modbus.Master;
-using FENTATIA.Model.Management.Modbus.Slave.Maps.DataProviders;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Modules.Dupline.ExtendedInput;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.IO;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Modules.Dupline.Concentrator;
 using System.Diagnostics.CodeAnalysis;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 

@@ -1,10 +1,5 @@
-using FENTATIA.Model.Core.Modules.Dupline.Addressable;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
-using FENTATIA.Model.Management.Extensions;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Management.Modbus.Slave.Providers.Context;
-using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.Base;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {

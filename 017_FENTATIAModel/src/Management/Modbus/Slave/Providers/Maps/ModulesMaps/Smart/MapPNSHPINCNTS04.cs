@@ -1,12 +1,7 @@
 using System.Xml.Serialization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Modules.Dupline.Basic;
-using FENTATIA.Model.Core.Modules.Dupline.Manufacturing;
-using FENTATIA.Model.Core.Modules.Dupline.Management;
-using FENTATIA.Model.Core.Modules.Dupline.Processing;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart

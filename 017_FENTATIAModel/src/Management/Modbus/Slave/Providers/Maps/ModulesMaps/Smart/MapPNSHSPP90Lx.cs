@@ -1,8 +1,8 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
+using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {

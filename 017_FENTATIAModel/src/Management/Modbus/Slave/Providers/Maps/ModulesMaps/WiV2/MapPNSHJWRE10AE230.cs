@@ -1,15 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
-using FENTATIA.Model.Core.Network;
 using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.Model.Core.Modules.Dupline;
 using FENTATIA.Model.Core.Modules.Dupline.WiV2;
 using System.Reflection;
-using FENTATIA.Model.Common.Helpers;
-using FENTATIA.Model.Core.Network.Dupline;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Management.Modbus.Slave.Utility;
-using FENTATIA.Model.Management.Common.Modbus;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.WiV2
 {
