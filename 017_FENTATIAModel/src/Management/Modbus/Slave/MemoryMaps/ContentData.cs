@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

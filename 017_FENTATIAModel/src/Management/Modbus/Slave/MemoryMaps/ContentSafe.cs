@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Collections.Generic;
 using FENTATIA.Model.Interfaces;
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps

@@ -20,6 +20,23 @@ namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
         /// max. number of downlinks. The uplink spaces start from exactly the same address
         /// reported for the uplink registers
         /// </summary>
-        Sequential
+        Sequential,
+
+        /// <summary>
+        /// The layout the map factory hands out when packed addressing is not chosen.
+        /// </summary>
+        Unpacked,
+
+        // Names that other generations of the module maps test for; the factory hands out only
+        // Packed and Unpacked.
+        Default,
+
+        Byte,
+
+        LowByte,
+
+        Linear,
+
+        Full
     }
 }

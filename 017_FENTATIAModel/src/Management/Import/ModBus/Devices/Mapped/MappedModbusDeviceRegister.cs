@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.Mapped
 {

@@ -3,21 +3,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Common.Bacnet;
-using BACNET_APPLICATION_TAG = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_APPLICATION_TAG;
-using BACNET_BINARY_PV = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_BINARY_PV;
-using BACNET_DEVICE_STATUS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_DEVICE_STATUS;
-using BACNET_DISCOVER_UNSUPPORTED_OBJECTS_HANDLER = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_DISCOVER_UNSUPPORTED_OBJECTS_HANDLER;
-using BACNET_ENABLE_DISABLE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ENABLE_DISABLE;
-using BACNET_ERROR_CLASS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ERROR_CLASS;
-using BACNET_ERROR_CODE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_ERROR_CODE;
-using BACNET_MAINTENANCE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_MAINTENANCE;
-using BACNET_OBJECT_PROPERTY_REFERENCE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_PROPERTY_REFERENCE;
-using BACNET_OBJECT_STATUS_FLAGS = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_STATUS_FLAGS;
 using BACNET_OBJECT_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_OBJECT_TYPE;
-using BACNET_POLARITY = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_POLARITY;
-using BACNET_PROPERTY_ID = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_PROPERTY_ID;
-using BACNET_RESET_TYPE = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_RESET_TYPE;
-using BACNET_SEGMENTATION = FENTATIA.Model.Management.Common.Bacnet.BACnetEnums.BACNET_SEGMENTATION;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using NLog;
 using System;
 using System.IO.Compression;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System;
 using System.IO;
 using System.Net;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.PredefinedFunctions;
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.FunctionsMaps
 {

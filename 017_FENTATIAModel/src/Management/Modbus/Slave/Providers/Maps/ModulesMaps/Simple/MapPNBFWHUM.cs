@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Core.Modules.Dupline.Simple;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 

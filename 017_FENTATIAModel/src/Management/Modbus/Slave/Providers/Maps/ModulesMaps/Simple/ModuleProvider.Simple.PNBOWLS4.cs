@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simp
 {
     using Core.Modules.Dupline.Simple;
     using Management.Modbus.Slave.MemoryMaps;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Represents a map for a PNBOWLS4 module.

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using MPNB4XLS4U = FENTATIA.Model.Core.Modules.Dupline.Smart.PNB4XLS4U;
 

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using MPNB5XLS4U = FENTATIA.Model.Core.Modules.Dupline.Smart.PNB5XLS4U;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.DataAccess;
 using FENTATIA.Model.Management.Modbus.Master;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;

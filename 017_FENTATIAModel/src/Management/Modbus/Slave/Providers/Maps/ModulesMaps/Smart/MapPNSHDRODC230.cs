@@ -1,4 +1,5 @@
 
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 

@@ -1,10 +1,10 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
+    using FENTATIA.Model.Management.Common.ModBus;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
     using FENTATIA.Model.Core.Modules.Dupline.Smart;
     using System.Windows;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 
     /// <summary>

@@ -1,11 +1,11 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
+    using FENTATIA.Model.Management.Common.ModBus;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
     using FENTATIA.Model.Core.Modules.Dupline.Smart;
     using System.Windows;
     using FENTATIA.Model.Core.Modules.Smart;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     internal class MapPNSHE5XLS2TEMDISU : GenericsModuleMap<PNSHE5XLS2TEMDISU>
     {

@@ -1,9 +1,9 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
+    using FENTATIA.Model.Management.Common.ModBus;
     using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 
     using Module = FENTATIA.Model.Core.Modules.Dupline.Smart.PNSHE5XTEMDIS;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Mapa modulu PNSHE5XTEMDIS

@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 {
     using Core.Modules.Dupline.Smart;
     using MemoryMaps;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Maps one module onto input and holding registers at fixed offsets within its slot. The

@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 {
     using Core.Modules.Dupline.Smart;
     using MemoryMaps;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Four inputs and four outputs with no temperature reading. The slot is 12 words long.

@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 {
     using Core.Modules.Dupline.Smart;
     using MemoryMaps;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// This uses the same offsets as the 10-word map with four inputs, room temperature, four

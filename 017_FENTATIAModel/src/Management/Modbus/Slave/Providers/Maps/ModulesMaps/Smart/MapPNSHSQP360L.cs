@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;

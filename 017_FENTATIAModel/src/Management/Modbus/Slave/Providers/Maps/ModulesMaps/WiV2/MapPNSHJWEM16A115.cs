@@ -1,9 +1,9 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.WiV2
 {
+    using FENTATIA.Model.Management.Common.ModBus;
     using FENTATIA.Model.Core.Modules.Dupline;
     using FENTATIA.Model.Core.Modules.Dupline.WiV2;
     using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-    using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
     /// <summary>
     /// Class MapPNSHJWEM16A115. This class cannot be inherited.

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Diagnostics.CodeAnalysis;
 using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.Model.Core.Modules.Dupline;
