@@ -1,3 +1,4 @@
+using ExcelLibrary;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,8 +1,85 @@
 namespace FENTATIA.Model.GatewayBacnet
 {
+    /// <summary>
+    /// Enumerations of the BACnet gateway map. The map builders of several generations name the
+    /// same object type differently; those names stand here as aliases of one value.
+    /// </summary>
     public static class BacEnum
     {
-        public enum Obj { }
-        public enum NodeType { }
+        /// <summary>
+        /// BACnet object a register is published as (values as the standard numbers the types);
+        /// the variants above 100 are kinds of the gateway's own that publish as the base type.
+        /// </summary>
+        public enum Obj
+        {
+            ANALOG_INPUT = 0,
+            AnalogInput = ANALOG_INPUT,
+            analogInput = ANALOG_INPUT,
+            Ai = ANALOG_INPUT,
+            ANALOG_OUTPUT = 1,
+            AnalogOutput = ANALOG_OUTPUT,
+            Ao = ANALOG_OUTPUT,
+            ANALOG_VALUE = 2,
+            AnalogValue = ANALOG_VALUE,
+            analogValue = ANALOG_VALUE,
+            BINARY_INPUT = 3,
+            BinaryInput = BINARY_INPUT,
+            Bi = BINARY_INPUT,
+            BINARY_OUTPUT = 4,
+            BinaryOutput = BINARY_OUTPUT,
+            binaryOutput = BINARY_OUTPUT,
+            Bo = BINARY_OUTPUT,
+            BINARY_VALUE = 5,
+            BinaryValue = BINARY_VALUE,
+            MULTI_STATE_INPUT = 13,
+            MultiStateInput = MULTI_STATE_INPUT,
+            MultistateInput = MULTI_STATE_INPUT,
+            multiStateInput = MULTI_STATE_INPUT,
+            MultiStateIn = MULTI_STATE_INPUT,
+            Mi = MULTI_STATE_INPUT,
+            Msi = MULTI_STATE_INPUT,
+            MULTI_STATE_OUTPUT = 14,
+            MultiStateOutput = MULTI_STATE_OUTPUT,
+            MultiStateOut = MULTI_STATE_OUTPUT,
+            MULTI_STATE_VALUE = 19,
+            MultiStateValue = MULTI_STATE_VALUE,
+            multiStateValue = MULTI_STATE_VALUE,
+            BITSTRING_VALUE = 39,
+            BitString = BITSTRING_VALUE,
+            BitMask = BITSTRING_VALUE,
+            LargeAnalogValue = 46,
+
+            AnalogInputSeconds = 100,
+            AnalogValueSeconds,
+            AnalogValueInt,
+            AoiInput,
+            AoiOutput,
+            AovMem,
+            BinaryValue8,
+            BinaryValue32,
+            BitStringInput,
+            BosInput,
+            BosOutput,
+            BosMem,
+            MsiInput,
+            MsiOutput,
+            MultiStateFxFlag
+        }
+
+        /// <summary>
+        /// Kind of node a provider or group stands for in the gateway tree.
+        /// </summary>
+        public enum NodeType
+        {
+            Module = 0,
+            FullMod,
+            Function,
+            FxFunction = Function,
+            FuncAlarm,
+            Group,
+            Giu,
+            Node,
+            OptMulti
+        }
     }
 }

@@ -509,9 +509,9 @@ namespace FENTATIA.Model.Management.CpyDataManager
             string cpyMasterAddress = string.Format("https://{0}/CP3Service/private/service.php", ConfigurationSettingsModel.Instance.MasterProjectSettings.WanIpAddress.Value);
             serviceClient cpyService = new serviceClient("SxWebCpySOAP");
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateCpyCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateCpyCertificate;
             cpyService.Endpoint.Address = new EndpointAddress(cpyMasterAddress);
+            // .NET's WCF client does not consult ServicePointManager: the check is handed to it.
+            cpyService.Endpoint.EndpointBehaviors.Add(new CpyCertificateBehavior());
 
             string response = string.Empty;
             int cpyRet = 0;
@@ -569,9 +569,9 @@ namespace FENTATIA.Model.Management.CpyDataManager
             string cpyMasterAddress = string.Format("https://{0}/CP3Service/private/service.php", ConfigurationSettingsModel.Instance.MasterProjectSettings.WanIpAddress.Value);
             serviceClient cpyService = new serviceClient("SxWebCpySOAP");
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateCpyCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateCpyCertificate;
             cpyService.Endpoint.Address = new EndpointAddress(cpyMasterAddress);
+            // .NET's WCF client does not consult ServicePointManager: the check is handed to it.
+            cpyService.Endpoint.EndpointBehaviors.Add(new CpyCertificateBehavior());
             cpyService.Endpoint.Binding.SendTimeout = new TimeSpan(0, 10, 0);
 
             int cpyRet = 0;
@@ -680,15 +680,33 @@ namespace FENTATIA.Model.Management.CpyDataManager
         }
 
         /// <summary>Accepts valid certificates, and the device certificate of the configured CPy host only.</summary>
-        private static bool ValidateCpyCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        private static bool ValidateCpyCertificate(System.Net.Http.HttpRequestMessage request, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             if (sslPolicyErrors == SslPolicyErrors.None)
             {
                 return true;
             }
 
-            var request = sender as HttpWebRequest;
             return request != null && string.Equals(request.RequestUri.Authority, ConfigurationSettingsModel.Instance.MasterProjectSettings.WanIpAddress.Value, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>Hands <see cref="ValidateCpyCertificate"/> to the HTTP handler of the WCF client.</summary>
+        private sealed class CpyCertificateBehavior : System.ServiceModel.Description.IEndpointBehavior
+        {
+            public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters)
+            {
+                bindingParameters.Add(new Func<System.Net.Http.HttpClientHandler, System.Net.Http.HttpMessageHandler>(handler =>
+                {
+                    handler.ServerCertificateCustomValidationCallback = ValidateCpyCertificate;
+                    return handler;
+                }));
+            }
+
+            public void ApplyClientBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime) { }
+
+            public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.EndpointDispatcher endpointDispatcher) { }
+
+            public void Validate(System.ServiceModel.Description.ServiceEndpoint endpoint) { }
         }
 
     }

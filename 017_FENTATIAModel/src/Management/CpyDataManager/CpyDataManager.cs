@@ -18,7 +18,7 @@ namespace FENTATIA.Model.Management.CpyDataManager
     /// <summary>
     /// Public class for the management of the CPY lists.
     /// </summary>
-    public class CpyDataManager : Management.Manager
+    public partial class CpyDataManager : Management.Manager
     {
         /// <summary>
         /// It provides the <see cref="FENTATIA.DataAccess.Models.DbManagements.DbCpyDataManagers.IDbCpyDataManagerRepository"/> instance

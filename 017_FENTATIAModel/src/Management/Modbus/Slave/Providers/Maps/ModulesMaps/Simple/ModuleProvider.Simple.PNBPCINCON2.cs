@@ -1,5 +1,6 @@
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
 {
+    using Common.ModBus;
     using Core.Modules.Dupline.Simple;
     using Management.Modbus.Slave.MemoryMaps;
 
