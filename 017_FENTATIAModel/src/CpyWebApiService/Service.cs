@@ -211,11 +211,11 @@ namespace FENTATIA.Model.CpyWebApiService {
         }
         
         public serviceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpsBinding(), new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         public serviceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpsBinding(), remoteAddress) {
         }
         
         public serviceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

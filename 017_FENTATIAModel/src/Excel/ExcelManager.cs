@@ -7,6 +7,7 @@ using System.Reflection;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Excel.Events;
 using FENTATIA.Model.Excel.Object;
