@@ -15,7 +15,7 @@ using FENTATIA.Model.Serializations.ModuleConfiguration;
 namespace FENTATIA.Model.Core
 {
     [DebuggerDisplay("Module UId {UId} - {PartNumber}")]
-    internal class Module : SignalProvider, IModule
+    internal class Module : SignalProvider, Interfaces.IModule
     {
         protected const bool DIAGNOSTIC_VISIBILITY = true;
 
@@ -72,7 +72,7 @@ namespace FENTATIA.Model.Core
 
         public override ISignalProvider Copy(bool isCopyFromFunction)
         {
-            return CopyStrategy.GetCopyOf((IModule) this);
+            return CopyStrategy.GetCopyOf((Interfaces.IModule) this);
         }
 
         public NetworkFamilies NetFamily { get; internal set; }
@@ -151,6 +151,21 @@ namespace FENTATIA.Model.Core
 
                 OnPropertyChanged(nameof(SinHigh));
             }
+        }
+
+        /// <summary>
+        /// Sets the module to a firmware revision; modules whose settings or signals change with
+        /// the revision override the other overload.
+        /// </summary>
+        public void SwitchToRevision(int revNo)
+        {
+            SwitchToRevision(new DummyRevision(revNo));
+        }
+
+        public virtual void SwitchToRevision(ElementRevision rev)
+        {
+            Revision.SetAs(rev);
+            OnPropertyChanged(nameof(Revision));
         }
 
         private void ResetRevisionSource(byte high, byte med, byte low)
@@ -237,7 +252,7 @@ namespace FENTATIA.Model.Core
         {
             // Each provided signal's name is marked dirty and rebuilt, and the module itself is
             // added last, so the installation is notified of all renamed elements in one call.
-            var memories = new List<IElement>();
+            var memories = new List<Interfaces.IElement>();
 
             foreach (var key in ProvidedSignals.Keys)
                 foreach (var signal in ProvidedSignals[key])
@@ -252,7 +267,7 @@ namespace FENTATIA.Model.Core
 
             memories.Add(this);
 
-            Installation.NotifyUpdate(memories);
+            Installation.Installation.GetInstance().NotifyUpdate(memories);
         }
 
         protected override void OnDispose()

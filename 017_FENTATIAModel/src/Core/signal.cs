@@ -575,7 +575,7 @@ namespace FENTATIA.Model.Core
         /// <summary>
         /// Indica quante volte il segnale è utilizzato.
         /// </summary>
-        public int UsedTimes => Installation.IsLoadingConfiguration ? 0 : _usedTimes;
+        public int UsedTimes => Installation.Installation.GetInstance().IsLoadingConfiguration ? 0 : _usedTimes;
         #endregion
 
         /// <summary>

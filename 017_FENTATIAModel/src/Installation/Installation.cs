@@ -262,6 +262,15 @@ namespace FENTATIA.Model.Installation
         }
 
         /// <summary>
+        /// Announces in one event that the given elements changed (for example the signals of a
+        /// renamed module, whose names follow the module's).
+        /// </summary>
+        public void NotifyUpdate(IEnumerable<IElement> elements)
+        {
+            Publish(Actions.Update, elements.ToArray());
+        }
+
+        /// <summary>
         /// Hides a signal from the user (it stays installed) and announces the change.
         /// </summary>
         public void HideSignal(ISignal signal)

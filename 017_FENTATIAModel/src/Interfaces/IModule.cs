@@ -9,7 +9,7 @@ namespace FENTATIA.Model.Interfaces {
     /// SinLow, SinMed and SinHigh are each a byte (0 to 255). FormattedSin is read-only.
     /// </summary>
     public interface IModule : ISignalProvider {
-        IDictionary<Common.OptionFamilies, UWP.Model.Options.Option> Properties { get; }
+        IDictionary<Common.OptionFamilies, Option> Properties { get; }
         byte SinLow { get; set; }
         byte SinMed { get; set; }
         byte SinHigh { get; set; }

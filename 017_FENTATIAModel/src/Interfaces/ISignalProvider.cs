@@ -18,7 +18,7 @@ namespace FENTATIA.Model.Interfaces {
         /// Fornisce informazioni dettagliate sull'oggetto
         /// </summary>
         /// <returns></returns>
-        UWP.Model.Common.DescriptiveInformations Informations { get; }
+        DescriptiveInformations Informations { get; }
         /// <summary>
         /// Contiene tutti i comandi disponibili, aggiornati con l'eventuale revisione in corso.
         /// </summary>

@@ -284,9 +284,9 @@ namespace FENTATIA.Model.Core.Functions
             OwnerFunction.ProvidedSignals[SignalDirections.IN][0].AvailableModes.SelectedIndex = 2;
             // The installation is pushed the signal change only when the owning function is
             // registered in it.
-            if (Installation[OwnerFunction.UId] != null)
+            if (Installation.Installation.GetInstance()[OwnerFunction.UId] != null)
             {
-                Installation.Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
+                Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
             }
 
             // These are cleared again here because the calls above may have left the other flags
@@ -306,9 +306,9 @@ namespace FENTATIA.Model.Core.Functions
             if (isOnlyForRoller)
             {
                 OwnerFunction.ProvidedSignals[SignalDirections.IN][0].AvailableModes.SelectedIndex = 0;
-                if (Installation[OwnerFunction.UId] != null)
+                if (Installation.Installation.GetInstance()[OwnerFunction.UId] != null)
                 {
-                    Installation.Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
+                    Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
                 }
             }
 

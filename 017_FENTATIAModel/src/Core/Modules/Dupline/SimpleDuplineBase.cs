@@ -80,7 +80,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
             if (String.IsNullOrEmpty(requestedNetwork))
                 return; //il modulo appena creato, se il cfrom Function non ha specificato, quindi non si deve assegnare il canale se sono state scelte dal cliente
 
-            var requestedNet = Installation.NetRepos.GetNetwork(requestedNetwork);
+            var requestedNet = Installation.Installation.GetInstance().NetRepos.GetNetwork(requestedNetwork);
 
             // Signals are processed in ascending OrdinalCounter order across both directions, so
             // lower ordinals get their channels first.
@@ -92,7 +92,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
 
                 // While a configuration is loading, nothing is requested, so the channels stored
                 // in the saved configuration are kept.
-                if (!Installation.IsLoadingConfiguration)
+                if (!Installation.Installation.GetInstance().IsLoadingConfiguration)
                 {
                     var strategy       = GetModuleConstraint(signal);
   
@@ -211,7 +211,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
         {
             // An empty argument falls back to the currently requested network.
             var releaseNetwork = !string.IsNullOrEmpty(net) ? net : _userRequestedNetwork;
-            var requestedNet = Installation.NetRepos.GetNetwork(releaseNetwork);
+            var requestedNet = Installation.Installation.GetInstance().NetRepos.GetNetwork(releaseNetwork);
             foreach (var signal in ProvidedSignals[SignalDirections.Input])
             {
                 ConfigurationCompileManager.Instance.ProcessReleaseAddress(requestedNet, signal.UId,

@@ -8,7 +8,7 @@ using FENTATIA.ObjectModel.OptionModels.LoRaModels;
 
 namespace FENTATIA.Model.Core.Modules.LoRa
 {
-    internal class ModuleLoRa : Module, IModuleLoRa
+    internal class ModuleLoRa : Core.Module, IModuleLoRa
     {       
         public ModuleLoRa()
             : base("VMODULELORA", ElementFamilies.Module__LoRa, NetworkFamilies.LoRa, String.Empty)
