@@ -47,6 +47,9 @@ namespace FENTATIA.Model.Factories
                 case OptionFamilies.Signal_FailStateDefaultOpen:
                     return GetBoolSelection(family, owner, ModelLabels.InputType, ModelLabels.NormalyClose, ModelLabels.NormalyOpen);
 
+                case OptionFamilies.FunctionState:
+                    return new OptionFunctionState(owner);
+
                 // Module settings.
                 case OptionFamilies.Module_Analogue:
                 case OptionFamilies.Module_Analogue_A:
