@@ -101,6 +101,32 @@ namespace FENTATIA.Model.Factories
                     return new OptionTemdisModule(owner);
                 case OptionFamilies.Module_Temdis_ls2:
                     return new OptionLs2TemdisModule(owner);
+                case OptionFamilies.Signal_ThermistorOptionCurve:
+                    return new OptionThermistorModule(owner);
+                case OptionFamilies.Module_Analogue_Out_FailState:
+                    return new OptionAnalogueOutFailState(owner);
+                case OptionFamilies.Module__IglassDimmer_Options:
+                    return new OptionIglassDimmer(owner);
+                case OptionFamilies.Module__LightSwitch_Sgn_Numbers:
+                    return new OptionModuleLightSwitchSgnNumber(owner);
+                case OptionFamilies.Module_ModbusTcpIpConnectionOptions:
+                    return new OptionModbusTcpIpConnections(owner);
+                case OptionFamilies.Module_ModbusV5RtuConnectionOptions:
+                    return new OptionModbusV5RtuConnections(owner);
+                case OptionFamilies.Signal_CounterFxConsumedMode:
+                    return new OptionSignalCounterFxConsumedMode(owner);
+                case OptionFamilies.Signal_CounterWorkMode:
+                    return new OptionCounterFxDigitalValConsumedMode(owner);
+                case OptionFamilies.Signal_PirMovPres:
+                    return new OptionSignalPirMovPre(owner);
+                case OptionFamilies.Signal_SetpontPushConsumedMode:
+                    return new OptionSignalTempSetpointsPushConsumedMode(owner);
+                case OptionFamilies.Signal_LightGroupPushWorkMode:
+                    return new OptionLightGroupPushCommandFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightGroupSwitchWorkMode:
+                    return new OptionLightGroupSwitchCommandFxConsumedMode(owner);
+                case OptionFamilies.Signal_OptionDoubleSingleValueOnSpinEdit:
+                    return new OptionDoubleSingleValueOnSpinEdit(owner);
                 case OptionFamilies.Module_Rele:
                     return Owned(new OptionReleModule(), owner);
                 case OptionFamilies.Module_Dimmer:
