@@ -5,22 +5,22 @@ namespace FENTATIA.Extensions
 {
     public static class NLogExtensions
     {
-        public static void AddInfo(this Logger targetLogger, string text, string[] tags)
+        public static void AddInfo(this Logger targetLogger, string text, params string[] tags)
         {
             LogController.AddLogInfo(targetLogger, text, tags);
         }
 
-        public static void AddLogInfoForCompiling(this Logger targetLogger, string text, string[] tags)
+        public static void AddLogInfoForCompiling(this Logger targetLogger, string text, params string[] tags)
         {
             LogController.AddLogInfoForCompiling(targetLogger, text, tags);
         }
 
-        public static void AddWarn(this Logger targetLogger, string text, string[] tags)
+        public static void AddWarn(this Logger targetLogger, string text, params string[] tags)
         {
             LogController.AddLogWarn(targetLogger, text, tags);
         }
 
-        public static void AddTrace(this Logger targetLogger, string text, string[] tags)
+        public static void AddTrace(this Logger targetLogger, string text, params string[] tags)
         {
             LogController.AddLogTrace(targetLogger, text, tags);
         }
@@ -28,6 +28,12 @@ namespace FENTATIA.Extensions
         public static void AddError(this Logger targetLogger, string text, string[] tags, Exception e = null)
         {
             LogController.AddLogError(targetLogger, text, tags, e);
+        }
+
+        // Callers that give a single tag.
+        public static void AddError(this Logger targetLogger, string text, string tag)
+        {
+            LogController.AddLogError(targetLogger, text, new[] { tag }, null);
         }
 
         public static void AddWarn(this Logger targetLogger, string text, string[] tags,

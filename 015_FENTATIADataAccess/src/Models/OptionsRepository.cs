@@ -83,10 +83,9 @@ namespace FENTATIA.DataAccess.Models {
                     _block = 0;
                 }
                 var state = opt.FullAssetsState;
-                // An option counts as changed only when both NotSave and NotResolve are set in its
-                // combined asset state.
-                if (state.HasFlag(FENTATIA.Assets.AssetState.NotSave) &&
-                   state.HasFlag(FENTATIA.Assets.AssetState.NotResolve)) {
+                // An option counts as changed only when its combined asset state is both
+                // persistent and not saved.
+                if (state.NeedToBeSaved()) {
                     changed.Add(opt);
                 }
             }
@@ -114,7 +113,7 @@ namespace FENTATIA.DataAccess.Models {
                         // Existing row: only assets needing a save are updated in place or
                         // appended by name; others stay as stored.
                         foreach (var ass in t.GetManagedAssets()) {
-                            if (ass.NeedToBeSaved()) {
+                            if (ass.State.NeedToBeSaved()) {
                                 // SingleOrDefault throws if two stored assets share a name.
                                 var asset = list.SingleOrDefault(a => a.Name == ass.Name);
                                 if (asset == null) {
@@ -151,8 +150,7 @@ namespace FENTATIA.DataAccess.Models {
             var changed = new HashSet<IOptionBase>();
             foreach (var opt in _optionsList) {
                 var state = opt.FullAssetsState;
-                if (state.HasFlag(FENTATIA.Assets.AssetState.NotSave) &&
-                   state.HasFlag(FENTATIA.Assets.AssetState.NotResolve)) {
+                if (state.NeedToBeSaved()) {
                     changed.Add(opt);
                 }
             }
@@ -211,7 +209,7 @@ namespace FENTATIA.DataAccess.Models {
                         if (dbOption.Assets != null) {
                             var list = dbOption.Assets.ToList();
                             foreach (var ass in opt.GetManagedAssets()) {
-                                if (ass.NeedToBeSaved()) {
+                                if (ass.State.NeedToBeSaved()) {
                                     var asset = list.SingleOrDefault(a => a.Name == ass.Name);
                                     if (asset == null) {
                                         var dba = DbOptionHelper.GetDbOptionAsset(ass, opt.Identifier);

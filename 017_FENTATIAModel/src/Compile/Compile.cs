@@ -5,7 +5,7 @@ using System.Linq;
 using NLog;
 using FENTATIA.Assets;
 using FENTATIA.Common;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Events;
 using FENTATIA.Localization;
 using FENTATIA.Model.Compile.Functions;

@@ -2,7 +2,6 @@ using System;
 
 using Dispatcher.Library.Json.Messages;
 
-using FENTATIA.ObjectModel.Container;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Events;
 using FENTATIA.Model.Configurations;

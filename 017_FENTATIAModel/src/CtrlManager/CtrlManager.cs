@@ -53,6 +53,7 @@ using CmtBody = FENTATIA.Remote.CmtClient.MessageBodies;
 using Errors = FENTATIA.Localization.Keys.Logger.Errors;
 using DialogChoices = FENTATIA.Model.WorkSpace.Dialog.DialogChoices;
 using ProfileElement = FENTATIA.ObjectModel.Settings.Data.Objects.Profile.ProfileElement;
+using FileInfo = System.IO.FileInfo;
 
 
 namespace FENTATIA.Model.CtrlManager
@@ -1250,7 +1251,7 @@ namespace FENTATIA.Model.CtrlManager
                     // Error and warning log messages count toward _MsgErrorMax (5). The fifth one
                     // in a row, with no other log or dispatcher message between, forces a
                     // disconnect and resets the counter.
-                    if (b.Level == MsgBodyLog.LogLevel.Error || b.Level == MsgBodyLog.LogLevel.Warning)
+                    if (b.Level == MsgBodyLog.LogLevel.ERROR || b.Level == MsgBodyLog.LogLevel.WARN)
                     {
                         _MsgErrorCount++;
                         Logger.AddError(string.Format(Errors.lgrErrCtrlProblem, _MsgErrorCount.ToString(), b.UserMessage), "Ctrl");
@@ -2237,7 +2238,7 @@ namespace FENTATIA.Model.CtrlManager
         {
             if (IsConnected)
             {
-                var msg = MsgFactory.GetCancel(0);
+                var msg = TaskMessageFactory.GetCancel(0);
                 Send(msg);
             }
 
@@ -3508,12 +3509,12 @@ namespace FENTATIA.Model.CtrlManager
 
             // Same prepare command as the read step but with Erase. Success is still reported as
             // FilePrepared.
+            // The waiting state is set before sending, so a quick reply is not lost.
             var msg = CmtFactory.PrepareConfigurationFile(FileType, CmtBody.FileActionEnum.Erase);
-            Send(msg);
-
             _ctrlData.SecureKey.Reset();
             _ctrlData.SecureKey.State = CtrlData.SecureKeyEnum.FilePreparing;
             _ctrlData.SecureKey.TimeStampStartFilePrepare = DateTime.Now;
+            Send(msg);
 
             var j = 0;
             const int footerMax = UPLOAD_COMMAND_TIMEOUT_SECONDS;
@@ -3717,11 +3718,11 @@ namespace FENTATIA.Model.CtrlManager
             Logger.AddInfo("Peparing file for upload", "Upload");
 
             // file
+            // The waiting state is set before sending, so a quick reply is not lost.
             var msg = CmtFactory.PrepareConfigurationFile(FileType, CmtBody.FileActionEnum.Read);
-            Send(msg);
-
             _ctrlData.SecureKey.State = CtrlData.SecureKeyEnum.FilePreparing;
             _ctrlData.SecureKey.TimeStampStartFilePrepare = DateTime.Now;
+            Send(msg);
 
             var j = 0;
             const int footerMax = UPLOAD_COMMAND_TIMEOUT_SECONDS;

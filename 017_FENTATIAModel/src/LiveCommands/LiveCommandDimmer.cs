@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dispatcher.Library.Messaging;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;

@@ -5,25 +5,12 @@ using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Modules.Bacnet;
-using FENTATIA.Model.Core.Modules.Dmx;
-using FENTATIA.Model.Core.Modules.Modbus.Base;
-using FENTATIA.Model.Core.Modules.Modbus.Register;
-using FENTATIA.Model.Egn;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Installation.Interactors;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Dali.Dole;
-using FENTATIA.Model.Management.Dali.DotDali;
-using FENTATIA.Model.Management.Dali.Interactors;
-using FENTATIA.Model.Management.Dupline.WiDup.Channels;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TreeElements;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
-using FENTATIA.Model.Management.Modbus.Master.DeviceDrivers;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Primitive;
-using UWP.UserPreferences;
 
 namespace FENTATIA.Model.Serializations
 {

@@ -2,7 +2,6 @@ using System.Globalization;
 using System.Text;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Primitive;
 
 namespace FENTATIA.Model.Serializations
 {

@@ -4,20 +4,12 @@ using System.Security.Cryptography;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Modules.Dali.Dale;
-using FENTATIA.Model.Core.Modules.Dmx;
-using FENTATIA.Model.Core.Modules.Dupline.Base;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Localization;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.S31;
-using UWP.Serialization;
-using UWP.UserPreferences;
-using UWP.Utilities;
 
 namespace FENTATIA.Model.Serializations
 {

@@ -5,7 +5,6 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Validation;
 using FENTATIA.Model.ToolBehaviour;
 using NLog;
 using FENTATIA.Model.Settings;

@@ -1,11 +1,7 @@
 using System;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Localization.Extensions;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour;
-using FENTATIA.ObjectModel.InternalProperties;
-using FENTATIA.ObjectModel.OptionModels.Functions.v2.FnMultiAnalog;
-using FENTATIA.Remote.SMSG;
 
 namespace FENTATIA.Model.Settings
 {

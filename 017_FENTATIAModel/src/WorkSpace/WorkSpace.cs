@@ -305,13 +305,14 @@ namespace FENTATIA.Model.WorkSpace
             string workPath = Path.Combine(Path.GetTempPath(), "IxritorUWP");
             if (!Directory.Exists(workPath)) return;
 
-            if (Directory.Exists(workPath + "ToolVer"))
+            // The upgrader folders lie inside IxritorUWP (Server creates them there).
+            if (Directory.Exists(Path.Combine(workPath, "ToolVer")))
             {
-                WorkSpaceFileHelper.DeleteDirectory(workPath + "ToolVer");
+                WorkSpaceFileHelper.DeleteDirectory(Path.Combine(workPath, "ToolVer"));
             }
-            if (Directory.Exists(workPath + "UwpToolUpgrader"))
+            if (Directory.Exists(Path.Combine(workPath, "UwpToolUpgrader")))
             {
-                WorkSpaceFileHelper.DeleteDirectory(workPath + "UwpToolUpgrader");
+                WorkSpaceFileHelper.DeleteDirectory(Path.Combine(workPath, "UwpToolUpgrader"));
             }
         }
 
@@ -1360,7 +1361,7 @@ namespace FENTATIA.Model.WorkSpace
             _ToolSettingsAll = new ToolSettingsModel();
             _ToolDataAccess.LoadElementObjects(_ToolSettingsAll);
             // get application settings
-            _ToolSettings = _ToolSettingsAll.Tool.Elements.FirstOrDefault(o => o.DataType == DataEnum.DataType.ToolConnProf) as DataTool;
+            _ToolSettings = _ToolSettingsAll.Tool.Elements.FirstOrDefault(o => o.DataType == DataEnum.DataType.Tool) as DataTool;
             if (_ToolSettings == null)
             {
                 _ToolSettings = new DataTool();

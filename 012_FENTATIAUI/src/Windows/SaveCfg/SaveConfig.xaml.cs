@@ -48,7 +48,7 @@ namespace FENTATIA.UI.Windows.SaveCfg
             listViewAction.ItemsSource = stepLst;
 
             // The subscription lasts from construction until the window starts closing.
-            _eventServiceObserverId = EventSrv.Subscribe(OnEventPublished, "FENTATIA.Model.Configurations.Events.Save", BaseEventFilter.FilterRules.Exact);
+            _eventServiceObserverId = EventSrv.Subscribe(OnEventPublished, FENTATIA.Model.Configurations.Events.Save.Name, BaseEventFilter.FilterRules.Exact);
         }
 
         #endregion Ctor

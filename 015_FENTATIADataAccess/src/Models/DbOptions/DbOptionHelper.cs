@@ -30,7 +30,7 @@ namespace FENTATIA.DataAccess.Models.DbOptions
 
             foreach (IAsset a in assetst)
             {
-                if (a.State.HasFlag(AssetState.Persisted))
+                if (a.State.HasFlag(Asset.AssetState.IsPersistent))
                 {
                     // Null for an asset of an unhandled type, so the next line would throw for
                     // such a persisted asset.

@@ -1,7 +1,5 @@
 namespace FENTATIA.Model.Compile.Functions;
 using System.Linq;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
-using FENTATIA.Model.Core.Functions.Bases;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Localization;

@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.SpecificAsset;
 
 namespace FENTATIA.Model.Compile.Functions
 {

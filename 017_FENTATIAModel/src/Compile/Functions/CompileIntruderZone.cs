@@ -1,11 +1,10 @@
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum;
 
 namespace FENTATIA.Model.Compile.Functions
 {

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Common.ExpressionParserEngine;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 
 namespace FENTATIA.Model.Compile.Functions
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using Logger = FENTATIA.Localization.Keys.Logger;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;

@@ -1,5 +1,5 @@
 using System.Linq;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Project;
 

@@ -1,6 +1,6 @@
 using System.Linq;
 using FENTATIA.Model.Project;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 
 namespace FENTATIA.Model.Compile.Functions

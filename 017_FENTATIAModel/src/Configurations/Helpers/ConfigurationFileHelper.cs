@@ -11,11 +11,9 @@ using System.Threading;
 
 using NLog;
 
-using UWP.Constants;
 
 using FENTATIA.Extensions;
 
-using FENTATIA.Model.Serializations.ConfigurationsMap;
 
 using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Core;

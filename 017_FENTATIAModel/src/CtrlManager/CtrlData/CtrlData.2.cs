@@ -1,7 +1,5 @@
 using System.Collections.Concurrent;
 using FENTATIA.Model.CtrlManager.FwUpgrade;
-using FENTATIA.Model.CtrlManager.HdrCtrl;
-using FENTATIA.Model.CtrlManager.HdrLive;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData
 {

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using NLog;
 using System;
 using FENTATIA.Events;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.Extensions;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;

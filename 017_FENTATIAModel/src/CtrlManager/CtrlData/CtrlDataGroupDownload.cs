@@ -80,7 +80,8 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
         }
 
         /// <summary>
-        /// The end token only logs and refreshes the time stamp; State is not changed here.
+        /// The end token ends the activation: Activated when it carries no error code and no
+        /// progress reported a failure before, ActivatedErr otherwise.
         /// </summary>
         public void UpdateActivateEnd(ActivationEndToken body)
         {
@@ -88,6 +89,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             
             DataReceived = true;
             TimeStampActivating = DateTime.Now;
+            State = (body.ErrorCode == 0 && State != DownloadEnum.ActivatedErr ? DownloadEnum.Activated : DownloadEnum.ActivatedErr);
             Logger.AddInfo("ActivationEndToken Result=" + body.ErrorInfo, "Download");
         }
 

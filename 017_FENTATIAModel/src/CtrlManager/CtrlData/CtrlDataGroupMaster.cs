@@ -1,8 +1,8 @@
 using System;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Ctrl;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Ctrl;
+using static FENTATIA.Localization.Keys.Logger;
 using static FENTATIA.Model.CtrlManager.CtrlEnum;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData

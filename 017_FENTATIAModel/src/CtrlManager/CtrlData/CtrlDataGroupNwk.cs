@@ -1,6 +1,6 @@
 using System;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Logger;
 using FENTATIA.Remote.CmtClient.MessageBodies;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData

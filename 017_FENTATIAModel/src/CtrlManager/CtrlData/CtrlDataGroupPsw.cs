@@ -1,5 +1,5 @@
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Logger;
 using FENTATIA.Remote.CmtClient.MessageBodies;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData

@@ -1,7 +1,7 @@
 using System;
 using FENTATIA.Remote.DisasterRecovery.MessageBodies;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Logger;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData
 {

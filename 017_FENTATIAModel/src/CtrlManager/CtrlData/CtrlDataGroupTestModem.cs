@@ -1,7 +1,7 @@
 using System;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Ctrl;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Ctrl;
+using static FENTATIA.Localization.Keys.Logger;
 using FENTATIA.Remote.Tasks.MessageBodies.Tokens;
 using FENTATIA.Remote.Tasks.TestModem;
 

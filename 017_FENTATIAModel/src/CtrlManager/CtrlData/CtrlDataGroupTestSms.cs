@@ -1,3 +1,4 @@
+using System;
 using FENTATIA.Extensions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Remote.Tasks;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Remote.CmtClient.MessageBodies;

@@ -7,7 +7,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands;
 using FENTATIA.Model.CtrlManager.DaliT8.CntrlNotifies;
 using FENTATIA.Model.CtrlManager.DaliT8.Events;
-using FENTATIA.ObjectModel.OptionModels.ConnectionDevice;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset;
 using FENTATIA.Remote.Live.MessageBodies;
 

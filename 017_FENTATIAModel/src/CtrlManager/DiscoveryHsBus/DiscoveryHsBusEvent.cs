@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using FENTATIA.Events;
-using FENTATIA.Model.WorkSpace.Events.Results;
 using FENTATIA.Remote.Tasks.DiscoveryHsBus;
 
 namespace FENTATIA.Model.CtrlManager.DiscoveryHsBus

@@ -1,12 +1,8 @@
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
-using UWP.Json;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Modules.Collections;
-using FENTATIA.Model.LocalFile;
-using FENTATIA.Model.WorkSpace.ObjectModel.Base;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

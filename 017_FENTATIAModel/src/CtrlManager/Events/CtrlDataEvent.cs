@@ -1,5 +1,4 @@
 using FENTATIA.Events;
-using FENTATIA.Model.WorkSpace.ObjectModel;
 
 namespace FENTATIA.Model.CtrlManager.Events
 {

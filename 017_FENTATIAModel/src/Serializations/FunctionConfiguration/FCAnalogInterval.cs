@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SDKLib.Net.Serializations;
-using UWP.DAL.Model;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UWP.Serializations;
+using FENTATIA.Model.Serializations;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

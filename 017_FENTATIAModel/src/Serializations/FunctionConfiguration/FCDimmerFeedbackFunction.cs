@@ -1,5 +1,4 @@
 using SDKLib.Net.Serializations;
-using UWP.DAL.Model;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -13,7 +13,6 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration
     using FENTATIA.Model.Serializations.Common;
     using FENTATIA.Model.Management.Import.ModBus.Instruments;
     using FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Response;
-    using FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Exceptions;
     using FENTATIA.Model.Helpers;
 
     /// <summary>

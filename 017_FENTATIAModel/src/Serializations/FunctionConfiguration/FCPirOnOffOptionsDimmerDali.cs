@@ -1,4 +1,4 @@
-using UWP.Serializations;
+using FENTATIA.Model.Serializations;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using UWP.Licensing.Client;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.ObjectModel;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Plugin.Configuration.UniX;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

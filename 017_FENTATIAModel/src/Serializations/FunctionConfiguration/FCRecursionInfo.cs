@@ -1,6 +1,5 @@
 using System;
 using SDKLib.Net.Serializations;
-using UWP.DAL.Model;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

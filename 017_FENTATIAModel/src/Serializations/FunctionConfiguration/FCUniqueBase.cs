@@ -2,16 +2,10 @@ using System;
 using System.Linq;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.ObjectModel.LDM;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.ObjectModel;
-using FENTATIA.Model.Core.Events;
 using System.Xml.Serialization;
 using FENTATIA.Model.Extensions;
-using FENTATIA.IO.Serialization;
-using UWP.Licensing.Client;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Plugin.Configuration.UniX;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Plugin.Configuration.UniX;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Xml.XPath;
 using FENTATIA.Common;
-using UWP.Log;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;

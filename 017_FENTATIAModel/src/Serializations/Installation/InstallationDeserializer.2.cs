@@ -8,11 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.DataAccess;
 using System.Xml.XPath;
-using FENTATIA.Model.Core.Helpers;
-using UWP.Tlc;
-using UWP.Tlc.Managers;
-using Ixritor.DAL.Entities;
-using FENTATIA.Model.Managers;
 
 namespace FENTATIA.Model.Serializations.Installation
     {

@@ -8,10 +8,7 @@ using FENTATIA.Extensions;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Locals;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Remotes;
-using FENTATIA.Model.Validations;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

@@ -2,25 +2,9 @@ using System;
 using System.ServiceModel.Channels;
 using System.Xml.XPath;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Column;
-using FENTATIA.Model.Connector;
-using FENTATIA.Model.Control;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.FWBinding;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.RemoteDataSensor;
-using FENTATIA.Model.Installation.ProtocolMessages.Areas.Light;
-using FENTATIA.Model.Installation.ProtocolMessages.Areas.PowerOperated;
-using FENTATIA.Model.Installation.ProtocolMessages.Areas.System;
-using FENTATIA.Model.Installation.ProtocolMessages.Columns.Temperature;
-using FENTATIA.Model.Installation.ProtocolMessages.PowerOperated;
-using FENTATIA.Model.Installation.ProtocolMessages.System;
-using FENTATIA.Model.Installation.ProtocolMessages.System.Dali;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Port.Bus;
-using FENTATIA.Model.Port.Modbus;
-using FENTATIA.Model.Port.Modbus.Tag;
-using UWP.Serializations.Exceptions;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

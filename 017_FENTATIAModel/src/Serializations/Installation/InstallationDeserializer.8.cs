@@ -5,14 +5,10 @@ using System.Diagnostics;
 using System.Xml.XPath;
 using NLog;
 using FENTATIA.DataAccess;
-using FENTATIA.DataAccess.Remote;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Entities;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.Encoding;
-using FENTATIA.ObjectModel.Filters;
 
 #endregion
 

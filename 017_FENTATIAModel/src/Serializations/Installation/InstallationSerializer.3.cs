@@ -3,7 +3,6 @@ using System.Text;
 using FENTATIA.Model.Core;
 
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Stats;
 using FENTATIA.Model.Serializations.Installation;
 
 namespace FENTATIA.Model.Serializations.Installation

@@ -1,10 +1,7 @@
 using System.Text;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Channels;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Output;
-using FENTATIA.Model.Core.Timer;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

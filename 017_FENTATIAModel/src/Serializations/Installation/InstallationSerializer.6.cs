@@ -4,19 +4,14 @@ using System.Text;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Graphs;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.LoRa;
-using FENTATIA.Model.DataInterchangeProperties;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Interfaces.DataInterchangeProperties;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Options.CheckSignal;
 using FENTATIA.Model.Options.DigitalTriggerAction;
 using FENTATIA.Model.Options.WirelessModule;
-using FENTATIA.Model.Utils;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

@@ -6,7 +6,6 @@ using FENTATIA.Events;
 using System.Globalization;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Helpers.ModbusFrames;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Text;
-using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

@@ -10,17 +10,14 @@ using System.Xml.Serialization;
 using Newtonsoft.Json;
 
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Versioning;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Dct;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Master;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 using FENTATIA.Model.Management.Modbus.Slave;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Options;

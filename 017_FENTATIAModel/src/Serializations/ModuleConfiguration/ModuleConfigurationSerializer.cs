@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using FENTATIA.DataAccess;
-using FENTATIA.DataAccess.Schema;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
@@ -14,7 +13,6 @@ using FENTATIA.Model.Serializations.ModuleConfiguration.Commands;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using NLog;
-using FENTATIA.Model.Interfaces.Managers;
 using FENTATIA.Model.Management.ModulesEEprom;
 
 namespace FENTATIA.Model.Serializations.ModuleConfiguration

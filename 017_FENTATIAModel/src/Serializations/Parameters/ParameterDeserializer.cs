@@ -1,5 +1,3 @@
-using Dispatcher.Library.ObjectSpecific;
-using Dispatcher.Library.ObjectSpecific.Specialization;
 using NLog;
 using Newtonsoft.Json.Linq;
 using System;

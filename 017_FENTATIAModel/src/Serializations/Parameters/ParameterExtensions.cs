@@ -1,5 +1,4 @@
 using System;
-using FENTATIA.Model.Core.Structure;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Core.Functions;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 
 
-using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Database;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Linq;
 using System.Text;
 using FENTATIA.Model.Exceptions;
-using FENTATIA.Common.Utils;
 
 namespace FENTATIA.Model.Serializations.RemoteServers
 {

@@ -1,13 +1,9 @@
 using System.Text;
 
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Installation.TechInfo.RemoteServers;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Mapper;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Controllers;
-using FENTATIA.Model.SmartGateways;
 
 
 

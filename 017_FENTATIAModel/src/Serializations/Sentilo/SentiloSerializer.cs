@@ -1,7 +1,5 @@
 using System.Text;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Management.Sentilo;
-using FENTATIA.Model.Management.Sentilo.Tokens.Response;
 
 namespace FENTATIA.Model.Serializations.Sentilo
 {    

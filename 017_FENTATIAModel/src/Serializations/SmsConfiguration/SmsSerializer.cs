@@ -11,7 +11,6 @@ using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Configurations.Helpers;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Interfaces;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using FENTATIA.Common.Extensions;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Shell.Commands.GetGraphvizs;
 
 namespace FENTATIA.Model.Shell.Commands
 {

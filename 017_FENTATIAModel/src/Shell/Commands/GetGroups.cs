@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using FENTATIA.Common.Extensions;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Management.Dupline.Groups;
-using FENTATIA.Model.Management.Dupline.Groups.GroupableElements;
 
 namespace FENTATIA.Model.Shell.Commands
 {

@@ -1,5 +1,4 @@
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.ModuleAttributeKeys;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;

@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Text;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.BaseCoreObjectLogic;
-using FENTATIA.Model.Core.Controls;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;

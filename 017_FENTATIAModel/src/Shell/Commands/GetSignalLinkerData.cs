@@ -1,6 +1,4 @@
-using FENTATIA.Model.Communication;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Core.Controls;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
 

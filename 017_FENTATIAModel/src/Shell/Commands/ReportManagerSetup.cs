@@ -1,4 +1,3 @@
-using FENTATIA.Model.Controller.ReportManagement;
 
 namespace FENTATIA.Model.Shell.Commands
 {

@@ -1,7 +1,5 @@
-using FENTATIA.Common.Extensions;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Management.Dupline.Groups;
-using FENTATIA.Model.Management.Dupline.Groups.GroupableElements;
 
 namespace FENTATIA.Model.Shell.Commands
 {

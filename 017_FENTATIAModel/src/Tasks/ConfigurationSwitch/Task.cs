@@ -1,10 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using Dispatcher.Library.Utilities;
 using FENTATIA.Localization.OldKeys;
-using FENTATIA.Localization.Extensions;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Application.UserMessages;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Reactive;
 

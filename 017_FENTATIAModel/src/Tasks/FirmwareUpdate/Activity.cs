@@ -2,9 +2,7 @@ using NLog;
 using FENTATIA.IO.Errors;
 using FENTATIA.IO.Extensions;
 using FENTATIA.IO.RemoteCommands;
-using FENTATIA.IO.RemoteCommands.Download;
 using FENTATIA.IO.RemoteCommands.Notifications;
-using FENTATIA.IO.RemoteCommands.ResetDevice;
 using FENTATIA.Localization;
 using FENTATIA.Model.Interfaces;
 

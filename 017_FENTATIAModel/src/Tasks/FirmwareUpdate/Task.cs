@@ -9,7 +9,6 @@ using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Localization.OldKeys;
-using FENTATIA.Model.Configuration;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Remote.Live;
@@ -17,7 +16,7 @@ using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-using FENTATIA.FentatiaRemoteClients;
+using FENTATIA.UwpRemoteClients;
 using IMessage=Dispatcher.Library.Json.Messages.IMessage;
 
 namespace FENTATIA.Model.Tasks.FirmwareUpdate
@@ -272,7 +271,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             // password.
             var remotePassword = TaskFirmwareUpdateHelper.GetKeyPath();
             const int remotePort = 52326;
-            var fentatiaRemoteClient = new FentatiaRemoteClient();
+            var fentatiaRemoteClient = new UwpRemoteClient();
             fentatiaRemoteClient.StateChanged += OnFentatiaStateChanged;
             // The client reports progress through OnFentatiaStateChanged while the send runs. The
             // handler is detached afterwards so later sends on other clients are not counted.
@@ -400,13 +399,13 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             return new Activity(name) { MainDescription = mainDescription, SubDescription = subDescrption, CurrentState = state, Percentage = 0, Index = index };
         }
 
-        private void OnFentatiaStateChanged(object sender, FentatiaRemoteClientStateChangedEventArgs e)
+        private void OnFentatiaStateChanged(object sender, UwpRemoteClientStateChangedEventArgs e)
         {
             // Upload progress is mapped onto the 15..50 band of the task bar: e.Percentage 0 gives
             // 15, 50 gives 32 and 100 gives 50.
             int percentage = (35 * e.Percentage) / 100 + 15;
 
-            if (e.State == FentatiaRemoteClientStateChangedEventArgs.States.Error)
+            if (e.State == UwpRemoteClientStateChangedEventArgs.States.Error)
             {
                 string info = e.ErrorInfo;
                 // Kept so the final download error message in StepUpdateCommands can add the

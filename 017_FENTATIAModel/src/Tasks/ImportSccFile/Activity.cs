@@ -1,6 +1,3 @@
-using FENTATIA.DataAccess.Database;
-using FENTATIA.Model.ExtensionMethods;
-using FENTATIA.Model.Global;
 using FENTATIA.Model.Interfaces;
 using static FENTATIA.Model.Tasks.ImportSccFile.SccSignal;
 

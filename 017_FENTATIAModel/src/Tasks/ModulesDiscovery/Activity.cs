@@ -5,15 +5,9 @@ using System.Linq;
 
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Modules.Discoveries;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Efforts.Elements;
-using FENTATIA.Model.Efforts.Libraries;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Management.OperationalLinks;
-using FENTATIA.Model.Management.Epulse;
-using FENTATIA.Model.DataEngine;
 
 namespace FENTATIA.Model.Tasks.ModulesDiscovery
 {

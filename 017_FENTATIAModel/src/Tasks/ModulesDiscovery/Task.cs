@@ -16,11 +16,9 @@ using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.SubnetManager;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Application;
-using FENTATIA.Localization.Keys.Application.Services.Errors;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.FileHandlers;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
@@ -28,10 +26,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Properties;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel;
-using FENTATIA.Outputs;
 using Scheduler = FENTATIA.Model.Scheduler.Scheduler;
 
 namespace FENTATIA.Model.Tasks.ModulesDiscovery

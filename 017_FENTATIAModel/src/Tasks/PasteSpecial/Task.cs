@@ -11,7 +11,6 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Extensions;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConfigurationCompile;
@@ -20,7 +19,6 @@ using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Helpers.CopyPaste;
 
 namespace FENTATIA.Model.Tasks.PasteSpecial
 {

@@ -1,4 +1,3 @@
-using UWP.CommunicationCommon;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
 {

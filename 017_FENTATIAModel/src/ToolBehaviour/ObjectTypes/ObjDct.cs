@@ -1,10 +1,7 @@
 using System;
 using FENTATIA.Common;
-using FENTATIA.Common.DataType;
-using FENTATIA.Common.Resolution;
-using FENTATIA.Common.UnitOfMeasure;
-using FENTATIA.Common.WhenInvalidAction;
-using FENTATIA.DataAccess.Signals;
+using static FENTATIA.Common.Resolution;
+using static FENTATIA.Common.WhenInvalidAction;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
 {

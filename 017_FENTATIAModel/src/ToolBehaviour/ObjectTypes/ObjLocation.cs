@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.OptionModels.SupportedObjects;
 using Location = FENTATIA.Localization.Keys.Location;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes;

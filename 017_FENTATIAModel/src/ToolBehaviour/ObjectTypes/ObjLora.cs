@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.SupportedObjects;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes;
 

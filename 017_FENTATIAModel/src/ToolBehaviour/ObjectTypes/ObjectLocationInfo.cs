@@ -1,5 +1,3 @@
-using FENTATIA.ObjectModel.Attributes;
-using FENTATIA.ObjectModel.Enums;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
 {

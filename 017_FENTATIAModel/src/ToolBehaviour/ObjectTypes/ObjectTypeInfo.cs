@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.ObjectModel.Types;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
 {

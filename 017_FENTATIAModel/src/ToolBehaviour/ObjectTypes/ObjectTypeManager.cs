@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Linq;
 using NLog;
-using UWP.Object.Enum;
 
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
@@ -16,51 +15,12 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core.Locations;
 
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
-using FENTATIA.Model.ViewObject.ModbusDriverEditor;
-using FENTATIA.DataAccess.Driver.ModbusDriverEditor;
 using FENTATIA.DataAccess;
-using UWP.Object.SafeXml;
 
-using FENTATIA.ObjectModel.OptionModels.Modules.Vbus;
-using FENTATIA.ObjectModel.OptionModels.Modules.SBus;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;      
-using FENTATIA.ObjectModel.OptionModels.Modules.LoopBus;
-using FENTATIA.ObjectModel.OptionModels.Modules.ZigBee;
-using FENTATIA.ObjectModel.OptionModels.Modules.PRef;
-using FENTATIA.ObjectModel.OptionModels.Modules.BACnetIP;
-using FENTATIA.ObjectModel.OptionModels.Modules.ZigBeeIDU;
-using FENTATIA.ObjectModel.OptionModels.Modules.VarAnalog;
-using FENTATIA.ObjectModel.OptionModels.Modules.DctBACnetDevice;
-using FENTATIA.ObjectModel.OptionModels.Modules.DctBACnetObject;
-using FENTATIA.ObjectModel.OptionModels.Modules.DctCommunication;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 
-using FENTATIA.ObjectModel.OptionModels.Functions.Sequence;
-using FENTATIA.ObjectModel.OptionModels.Functions.Switch;
-using FENTATIA.ObjectModel.OptionModels.Functions.Calendar;
-using FENTATIA.ObjectModel.OptionModels.Functions.CMIController;
-using FENTATIA.ObjectModel.OptionModels.Functions.LightCtrl;
-using FENTATIA.ObjectModel.OptionModels.Functions.Sensor;
-using FENTATIA.ObjectModel.OptionModels.Functions.Math;
-using FENTATIA.ObjectModel.OptionModels.Functions.Alarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.Comparator;
-using FENTATIA.ObjectModel.OptionModels.Functions.Counter;
-using FENTATIA.ObjectModel.OptionModels.Functions.Pid;
-using FENTATIA.ObjectModel.OptionModels.Functions.SeqControl;
-using FENTATIA.ObjectModel.OptionModels.Functions.Logic;
 
-using FENTATIA.ObjectModel.OptionModels.Signals.Alarm;
-using FENTATIA.ObjectModel.OptionModels.Signals.Analog;
-using FENTATIA.ObjectModel.OptionModels.Signals.Binary;
-using FENTATIA.ObjectModel.OptionModels.Signals.Driver;
-using FENTATIA.ObjectModel.OptionModels.Signals.HWInput;
-using FENTATIA.ObjectModel.OptionModels.Signals.Multistate;
-using FENTATIA.ObjectModel.OptionModels.Signals.Priority;
-using FENTATIA.ObjectModel.OptionModels.Signals.SeqStep;
-using FENTATIA.ObjectModel.OptionModels.Signals.VarBinary;
-using FENTATIA.ObjectModel.OptionModels.Signals.VarAnalog;
-using FENTATIA.ObjectModel.OptionModels.Signals.VarMultistate;
-using FENTATIA.ObjectModel.OptionModels.Signals.LimitedAnalog;
 
 using FENTATIA.Assets;
 

@@ -1,4 +1,3 @@
-using FENTATIA.Model.RefTemplates;
 using OG = FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty.SignalTypeEnum;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes

@@ -5,8 +5,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
     using System.Linq;
     using FENTATIA.Assets;
     using FENTATIA.Common;
-    using FENTATIA.Common.Resolution;
-    using FENTATIA.Common.WhenInvalidAction;
+    using static FENTATIA.Common.Resolution;
+    using static FENTATIA.Common.WhenInvalidAction;
     using FENTATIA.EngUnit;
     using FENTATIA.Model.Core.Signals;
     using FENTATIA.Model.ToolBehaviour.ObjectTypes;

@@ -1,5 +1,4 @@
 using ResourceLoader.Interfaces;
-using FENTATIA.Localization.Keys.Tags.VarName;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.ToolBehaviour.Tags

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.Localization.Keys.Tags.VarType;
 
 namespace FENTATIA.Model.ToolBehaviour.Tags
 {

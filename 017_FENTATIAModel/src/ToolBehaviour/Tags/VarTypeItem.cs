@@ -1,5 +1,4 @@
 using ResourceLoader.Interfaces;
-using FENTATIA.Localization.Keys.Tags.VarType;
 
 namespace FENTATIA.Model.ToolBehaviour.Tags
 {

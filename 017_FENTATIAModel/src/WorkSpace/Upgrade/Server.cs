@@ -360,7 +360,7 @@ namespace FENTATIA.Model.WorkSpace.Upgrade
             _RemoteProjectProgress = 0;
 
             // info: size
-            var lfiles = UwpSftpClientHelper.GetRemoteDirFilesInfoWithPassword(remotePath, serv, port, user, pass, ref logInf);
+            var lfiles = UwpSftpClientHelper.GetRemoteDirFilesInfoWithPassword(remotePath, serv, port, user, pass, out logInf);
             if (lfiles.Any() == false)
             {
                 Logger.AddError(Keys.Logger.Errors.lgrErrFirmwareFile, new[] { "Model", "CheckUpdateHelper" });
@@ -374,7 +374,7 @@ namespace FENTATIA.Model.WorkSpace.Upgrade
             }
 
             // download
-            var ok = UwpSftpClientHelper.ReceiveFilesFromRemoteDirUsingPassword(localPath, remotePath, serv, port, user, pass, ref logInf, SftpFileDownloadProgressCallback);
+            var ok = UwpSftpClientHelper.ReceiveFilesFromRemoteDirUsingPassword(localPath, remotePath, serv, port, user, pass, out logInf, SftpFileDownloadProgressCallback);
             if (ok == false)
             {
                 Logger.AddError(string.Format(Keys.Logger.Errors.lgrErrFirmware, logInf), new[] { "Upgrader" });

@@ -3,7 +3,7 @@ using System.Linq;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using FENTATIA.Localization.Keys.Compile;
+using static FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;

@@ -7,9 +7,7 @@ using Core.Modules;
 using ObjectModel.OptionModels.Attachments.Dali;
 using ObjectModel.OptionModels.Modules.Dali2;
 using ObjectModel.OptionModels.Signals.Global.Dali2;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Control;
 using FENTATIA.Model.Core;
-using FENTATIA.ObjectModel.OptionModels.Modules.Control;
 using FENTATIA.Localization;
 
 public static class CompileDali2

@@ -6,7 +6,6 @@ using DuplineItems;
 using Core.Modules;
 using Assets;
 using Core.CompHelpers;
-using FENTATIA.Model.Core.Modules.Net.Dupline;
 
 /// <summary>
 /// Field-bus master that owns the fast input and fast output slot maps, which are cleared on each

@@ -1,17 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Compile.Common;
-using FENTATIA.Model.Compile.Compilation;
 using FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Model.Widup;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Localization;
-using FENTATIA.Messages;
 using FENTATIA.Model.Core;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalSubmaster;
 using FENTATIA.Model.Core.Signals;
 
 namespace FENTATIA.Model.Compile.Modules.Smart

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Common.Used;
-using FENTATIA.Model.Compile.DataBase.Tables.SMS;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
@@ -14,9 +13,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dimmer;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 using CfgFlagEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightEnum.CfgFlagEnum;
 
 namespace FENTATIA.Model.Compile.Modules.Smart

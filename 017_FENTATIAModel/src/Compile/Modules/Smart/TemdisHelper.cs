@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
-using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 using FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.Compile.Modules.Smart;

@@ -1,5 +1,4 @@
 using FENTATIA.Events;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 
 namespace FENTATIA.Model.CtrlManager.Dali2Scan.Events
 {

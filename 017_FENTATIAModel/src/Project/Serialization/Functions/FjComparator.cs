@@ -1,13 +1,7 @@
 using System;
-using FENTATIA.Common.Signal;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.Links;
-using FENTATIA.Model.Core.Properties;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
-using FENTATIA.ObjectModel.OptionModels.Groups;
-using FENTATIA.ObjectModel.OptionModels.Links;
 
 namespace FENTATIA.Model.Project.Serialization.Functions
 {

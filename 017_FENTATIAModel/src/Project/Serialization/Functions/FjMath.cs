@@ -2,13 +2,9 @@ using Newtonsoft.Json;
 using System;
 using FENTATIA.Assets;
 using FENTATIA.DataAccess;
-using FENTATIA.DataAccess.Extensions;
-using FENTATIA.DataAccess.Logger;
-using FENTATIA.Model.Core.InputPackets;
-using FENTATIA.Model.Core.Tools;
+using static FENTATIA.DataAccess.Extensions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 
 namespace FENTATIA.Model.Project.Serialization.Functions
 {

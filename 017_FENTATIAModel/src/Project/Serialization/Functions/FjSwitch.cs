@@ -1,10 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using FENTATIA.DataAccess;
-using FENTATIA.DataAccess.Extensions;
-using FENTATIA.DataAccess.Logger;
-using FENTATIA.Model.Core.InputPackets;
-using FENTATIA.Model.Core.Tools;
+using static FENTATIA.DataAccess.Extensions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 

@@ -10,7 +10,6 @@ using FENTATIA.Model.Extensions;
 using System.Globalization;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.SD;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

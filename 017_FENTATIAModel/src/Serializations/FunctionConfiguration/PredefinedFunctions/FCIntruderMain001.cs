@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 
-using FENTATIA.Model.BlockDescription.Enumerations;
-using FENTATIA.Model.BlockDescription.Enumerations.Logical;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -11,7 +9,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
-using FENTATIA.Model.Management.Dimmer;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Serializations;

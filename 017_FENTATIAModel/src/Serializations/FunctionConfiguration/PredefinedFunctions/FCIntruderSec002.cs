@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using FENTATIA.Model.BlockDescription.Enumerations;
-using FENTATIA.Model.BlockDescription.Enumerations.Logical;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
@@ -11,7 +9,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
-using FENTATIA.Model.Management.Installation;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 

@@ -5,7 +5,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {
 	/// <summary>

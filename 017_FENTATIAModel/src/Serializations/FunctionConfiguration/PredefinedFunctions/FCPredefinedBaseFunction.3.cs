@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using FENTATIA.DataAccess.Dictionaries;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.FunctionsRanges;
-using FENTATIA.Model.Core.FunctionsRanges.Manipulators;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.PresetsDefinitions;
-using FENTATIA.Model.ProjectStructures;
-using FENTATIA.Utilities;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -2,12 +2,9 @@ using System.Linq;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Devices;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Layout;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Remote.ModellerClient.Model;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -8,25 +8,10 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.MathMatrix;
-using FENTATIA.Model.MathMatrix.FunctionAsgnmnts;
-using FENTATIA.Model.MathMatrix.NotFunctionAsgnmnts;
-using FENTATIA.Model.Options.CalendarActivity;
-using FENTATIA.Model.Options.Calendar;
-using FENTATIA.Model.Options.CalendarSet;
-using FENTATIA.Model.Options.FixedSignals;
-using FENTATIA.Model.Options.LuxSignal;
-using FENTATIA.Model.Options.RainSensor;
-using FENTATIA.Model.Options.WindSensor;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Serializations.Common;
-using FENTATIA.Model.Serializations.FunctionConfiguration.Asgnmnts.NotFunctionAsgnmnts;
-using FENTATIA.Model.Serializations.FunctionConfiguration.Asgnmnts.FunctionAsgnmnts;
-using FENTATIA.Model.Serializations.Options;
-using FENTATIA.Model.Management.Scheduling;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Serializations.FunctionConfiguration.Comparators;
 
 
 

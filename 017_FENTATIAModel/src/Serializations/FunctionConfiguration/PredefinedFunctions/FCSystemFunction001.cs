@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configuration;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common;

@@ -1,4 +1,3 @@
-using FENTATIA.Model.BlockDescription.Enumerations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Dispatcher.Library.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
@@ -8,7 +7,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Properties;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

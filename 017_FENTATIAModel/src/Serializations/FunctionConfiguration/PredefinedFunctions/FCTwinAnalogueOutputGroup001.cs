@@ -2,12 +2,8 @@ using System.Globalization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Management.PushButtonManager.LogicalButtons;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Options.Function;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Serializations.Contents.PushButtonLogical;
-using UWP.Translations.Resources;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

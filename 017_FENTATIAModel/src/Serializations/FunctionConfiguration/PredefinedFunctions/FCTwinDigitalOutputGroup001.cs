@@ -6,7 +6,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Serializations.FunctionConfiguration.Management;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

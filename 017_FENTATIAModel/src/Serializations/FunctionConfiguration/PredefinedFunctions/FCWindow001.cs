@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Xml;
-using UWP.ComunicationPortsAgnostic;
 using FENTATIA.IO;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
@@ -10,10 +9,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Serializations.Common;
-using FENTATIA.Model.Serializations.FunctionConfiguration.ObjectType;
 using FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Serializations.FunctionConfiguration.ScenesConfiguration.SequenceConfiguration;
 using FENTATIA.Model.Serializations.FunctionConfiguration;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions

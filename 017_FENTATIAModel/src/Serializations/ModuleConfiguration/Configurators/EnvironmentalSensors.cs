@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using FENTATIA.Common;
-using FENTATIA.Common.Utils;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Diagnostics;
@@ -17,8 +16,6 @@ using FENTATIA.Model.Management.ModulesEEprom.Tokens;
 using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Serializations.ModuleConfiguration.Commands;
-using FENTATIA.Model.Serializations.ModuleConfiguration.Commands.ModuleSpecificCommand;
-using FENTATIA.Model.Serializations.ModuleConfiguration.Commands.ModuleSpecificCommand.Commands;
 using FENTATIA.ObjectModel.OptionModels.FireDamper;
 using Module = FENTATIA.Model.Core.Module;
 

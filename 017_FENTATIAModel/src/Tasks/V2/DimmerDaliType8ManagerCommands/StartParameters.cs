@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UWP.Scheduling;
 
 namespace FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands
 {

@@ -1,4 +1,3 @@
-using UWP.Scheduling;
 
 namespace FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands {
     /// <summary>

@@ -9,9 +9,7 @@ using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Tasks.MessageBodies;
 using FENTATIA.Remote.Tasks.SendSmartDuplineCommands;
 using FENTATIA.Remote.Tasks;
-using FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands.Events;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-using FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands.RemoteCommands;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Helpers;
 

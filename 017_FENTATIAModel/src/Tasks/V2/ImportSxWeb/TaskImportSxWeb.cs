@@ -1,7 +1,6 @@
 using System.IO;
 using System.Threading.Tasks;
 using FENTATIA.Model.Configurations;
-using UWP.Scheduling;
 
 namespace FENTATIA.Model.Tasks.V2.ImportSxWeb {
     /// <summary>

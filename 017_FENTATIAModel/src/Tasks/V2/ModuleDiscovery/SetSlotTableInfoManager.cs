@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using FENTATIA.Common;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
 using FENTATIA.Remote;
-using FENTATIA.Remote.Tasks.DiscoverySubMasters;
-using FENTATIA.Remote.Tasks.SetSlotTable;
 
 namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
 {

@@ -1,5 +1,3 @@
-using FENTATIA.Localization.Keys.Function.Alarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

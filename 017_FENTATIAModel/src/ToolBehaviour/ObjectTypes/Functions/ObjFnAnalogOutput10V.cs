@@ -1,5 +1,3 @@
-using FENTATIA.Localization.Keys.Function.AnalogOutput10V;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -1,6 +1,5 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

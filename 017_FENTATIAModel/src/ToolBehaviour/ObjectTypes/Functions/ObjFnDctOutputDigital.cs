@@ -1,6 +1,5 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

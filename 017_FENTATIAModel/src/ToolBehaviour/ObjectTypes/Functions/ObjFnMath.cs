@@ -1,8 +1,5 @@
 using System;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Tool;
-using FENTATIA.Model.ToolBehaviour.Func;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions.Corps;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

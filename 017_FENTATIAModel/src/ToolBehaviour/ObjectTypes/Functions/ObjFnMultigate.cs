@@ -1,7 +1,4 @@
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Tool;
-using FENTATIA.Model.ToolBehaviour.Func;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions.Corps;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -1,16 +1,8 @@
-using FENTATIA.CrLanguage;
 using FENTATIA.Remote;
-using FENTATIA.Device;
-using FENTATIA.Device.Commands.Info;
-using FENTATIA.DeviceSetup;
-using FENTATIA.DeviceSetup.Model;
-using FENTATIA.Device.Model;
-using FENTATIA.ObjectModel.Blocs;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Common;
 using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 using FENTATIA.Localization.Keys;
 using FxSiren = FENTATIA.Localization.Keys.Function.Alarm.Siren;
 

@@ -1,9 +1,4 @@
-using FENTATIA.CrLanguage;
 using FENTATIA.Remote;
-using FENTATIA.Device;
-using FENTATIA.Device.Commands.Info;
-using FENTATIA.Device.Model;
-using FENTATIA.ObjectModel.Blocs;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Common;
 using FENTATIA.EngUnit;

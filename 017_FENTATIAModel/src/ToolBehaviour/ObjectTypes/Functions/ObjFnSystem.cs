@@ -1,11 +1,5 @@
-using FENTATIA.CrLanguage;
 using FENTATIA.Remote;
-using FENTATIA.Device;
-using FENTATIA.Device.Commands.Info;
-using FENTATIA.DeviceSetup;
-using FENTATIA.DeviceSetup.Model;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals;
-using FENTATIA.ObjectModel.Blocs;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Localization.Keys;

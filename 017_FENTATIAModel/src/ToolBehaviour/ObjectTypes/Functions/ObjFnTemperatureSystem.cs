@@ -1,12 +1,5 @@
-using FENTATIA.CrLanguage;
 using FENTATIA.Remote;
 
-using FENTATIA.Device;
-using FENTATIA.Device.Model;
-using FENTATIA.DeviceSetup;
-using FENTATIA.DeviceSetup.Model;
-using FENTATIA.Device.Commands.Info;
-using FENTATIA.ObjectModel.Blocs;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Common;
 using FENTATIA.EngUnit;

@@ -1,4 +1,4 @@
-using FENTATIA.Common.Resolution;
+using static FENTATIA.Common.Resolution;
 using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 

@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

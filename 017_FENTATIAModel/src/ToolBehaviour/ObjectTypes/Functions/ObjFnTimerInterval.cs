@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

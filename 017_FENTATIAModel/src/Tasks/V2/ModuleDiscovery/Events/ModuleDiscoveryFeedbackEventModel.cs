@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
-using UWP.Scheduling;
 
 namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Helpers.CarPark.CarParkRemoteTaskInfoAutoAddressing;
-using UWP.Scheduling;
+using static FENTATIA.Model.Helpers.CarPark.CarParkRemoteTaskInfoAutoAddressing;
 
 namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events {
     /// <summary>

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+
+namespace FENTATIA.Model.Helpers
+{
+    /// <summary>
+    /// File types and folders of this tool: the configuration file extension (without the dot)
+    /// and the filters of the open/save and firmware dialogs.
+    /// </summary>
+    public class ToolVersionHelper
+    {
+        private const string ConfigurationExtension = "uwp";
+        private const string FirmwareSuffix = "_signed.bin";
+
+        public static ToolVersionHelper Instance { get; } = new ToolVersionHelper();
+
+        private ToolVersionHelper()
+        {
+        }
+
+        public string GetFileExtensionFilter()
+        {
+            return ConfigurationExtension;
+        }
+
+        public string GetFileDialogFilter()
+        {
+            return $"Configuration (*.{ConfigurationExtension})|*.{ConfigurationExtension}";
+        }
+
+        /// <summary>
+        /// True when the extension (without the dot, any case) is the configuration's.
+        /// </summary>
+        public bool GetIfFileConfigurationMatch(string extension)
+        {
+            return string.Equals(extension, ConfigurationExtension, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Filter of the signed firmware images; the controller's current version, when known,
+        /// is shown in the description.
+        /// </summary>
+        public string GetFileDialogFirmwareFilter(string currentVersion = null)
+        {
+            string description = string.IsNullOrEmpty(currentVersion) ? "Firmware" : $"Firmware (current {currentVersion})";
+            return $"{description} (*{FirmwareSuffix})|*{FirmwareSuffix}";
+        }
+
+        /// <summary>
+        /// Default folder of the user's configurations.
+        /// </summary>
+        public string GetToolFolderPath()
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "IxritorUWP");
+        }
+    }
+}
