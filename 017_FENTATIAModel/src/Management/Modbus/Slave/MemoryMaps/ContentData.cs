@@ -1,9 +1,9 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Common;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.Helper;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps

@@ -1,8 +1,8 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Collections.Generic;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Interfaces;
 
