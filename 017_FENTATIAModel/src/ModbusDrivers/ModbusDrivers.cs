@@ -30,6 +30,7 @@ using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using NLog;
+using DataObject = System.Windows.DataObject;
 
 namespace FENTATIA.Model.ModbusDrivers
 {

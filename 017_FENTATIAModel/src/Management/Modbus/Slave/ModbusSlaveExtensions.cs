@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Serializations;
+using FENTATIA.Model.Management.Modbus.Slave.Tokens.Responses;
 
 namespace FENTATIA.Model.Management.Modbus.Slave
 {
