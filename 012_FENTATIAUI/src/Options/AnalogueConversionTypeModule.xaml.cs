@@ -10,7 +10,6 @@ using NLog;
 using NLog.Filters;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
@@ -18,7 +17,6 @@ using FENTATIA.Remote;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
-using FENTATIA.UI.Module;
 using LocalizationExtensions = FENTATIA.UI.Extensions.LocalizationExtensions;
 
 namespace FENTATIA.UI.Options

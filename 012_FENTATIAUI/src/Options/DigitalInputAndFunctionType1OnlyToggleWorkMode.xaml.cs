@@ -4,7 +4,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
-using FENTATIA.Localization.Keys.Wizards;
 
 namespace FENTATIA.UI.Options
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Common;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.Interfaces;
@@ -9,7 +8,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.Model.Options;
 using FENTATIA.Model;
 using FENTATIA.UI.Extensions;
-using FENTATIA.Model.Wizards.WizardData;
 using NLog;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Core;

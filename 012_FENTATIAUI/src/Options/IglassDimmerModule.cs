@@ -11,7 +11,6 @@ using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Signals;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;

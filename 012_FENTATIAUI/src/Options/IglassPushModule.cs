@@ -8,7 +8,6 @@ using DevExpress.Xpf.Editors.Settings;
 using FENTATIA.Model;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Signals;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Common;

@@ -5,19 +5,13 @@ using System.Windows.Data;
 using NLog;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Constants.Plant;
-using FENTATIA.Model.Enums;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Interfaces;
 using DevExpress.Xpf.Core;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Products;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Logics;
-using FENTATIA.UI.WizardNewPlant.Common;
 using MessageBox = DevExpress.Xpf.Core.MessageBox;
 
 namespace FENTATIA.UI.Options

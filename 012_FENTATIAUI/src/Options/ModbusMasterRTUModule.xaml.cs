@@ -9,8 +9,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Managers;
-using FENTATIA.ObjectModel.Annotations;
 using FENTATIA.ObjectModel.Interfaces;
 
 namespace FENTATIA.UI.Options

@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Core;
-using FENTATIA.Model.Constants.Plant;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -7,14 +6,9 @@ using System.Windows.Data;
 using FENTATIA.Localization;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Constants;
-using FENTATIA.Model.Enums;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Products;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Logics;
 using MessageBox = DevExpress.Xpf.Core.MessageBox;
 
 namespace FENTATIA.UI.Options

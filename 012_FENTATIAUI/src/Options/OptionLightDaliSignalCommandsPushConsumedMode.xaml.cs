@@ -6,8 +6,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.Localization.Extensions;
-using FENTATIA.Localization.Keys.Wizards;
 
 namespace FENTATIA.UI.Options
 {

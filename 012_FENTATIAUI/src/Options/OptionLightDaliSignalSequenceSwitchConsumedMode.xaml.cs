@@ -3,17 +3,9 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Interactivity;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Options.LightDali;
-using FENTATIA.Model.Commands;
-using FENTATIA.Model.Log;
-using FENTATIA.Model.Remote.Commands;
-using FENTATIA.Model.Remote.Commands.LightDali;
 using FENTATIA.Model.Common;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.Model.Remote.Requests;
-using FENTATIA.Model.Remote.Results;
 using FENTATIA.Model;
-using FENTATIA.Model.Remote;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

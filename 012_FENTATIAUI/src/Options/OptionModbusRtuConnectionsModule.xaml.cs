@@ -9,7 +9,6 @@ using DevExpress.Xpf.Editors;
 using NLog;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Modbus.Converter.Token.Response;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;

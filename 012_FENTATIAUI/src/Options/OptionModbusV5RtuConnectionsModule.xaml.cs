@@ -6,7 +6,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.Modbus.Converter;
-using FENTATIA.Model.Management.Modbus.Converter.Token.Response;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;

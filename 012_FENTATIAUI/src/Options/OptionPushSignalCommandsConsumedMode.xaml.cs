@@ -3,15 +3,9 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Interactivity;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Commands;
-using FENTATIA.Model.Log;
-using FENTATIA.Model.Remote.Commands;
 using FENTATIA.Model.Common;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.Model.Remote.Requests;
-using FENTATIA.Model.Remote.Results;
 using FENTATIA.Model;
-using FENTATIA.Model.Remote;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Options

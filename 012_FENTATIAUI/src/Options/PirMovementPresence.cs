@@ -6,7 +6,6 @@ using NLog;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Signals;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;

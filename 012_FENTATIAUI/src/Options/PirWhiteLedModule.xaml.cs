@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Options.Common;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;

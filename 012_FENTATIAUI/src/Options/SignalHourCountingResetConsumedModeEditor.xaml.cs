@@ -7,7 +7,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Operations;
 using Control = System.Windows.Controls.Control;
 using UserControl = System.Windows.Controls.UserControl;
 using FENTATIA.Localization.Keys;

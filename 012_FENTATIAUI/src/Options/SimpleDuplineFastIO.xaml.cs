@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using NLog;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.ConfigurationCheck;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConfigurationCompile;

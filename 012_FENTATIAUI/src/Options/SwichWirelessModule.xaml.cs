@@ -4,7 +4,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Interfaces;
 using System.Windows.Markup;
-using FENTATIA.Model.Devices.Logic;
 using System;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.Dali2;
 using FENTATIA.Model.Compile;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.CtrlManager;

@@ -9,7 +9,6 @@ using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.ModuleManager.DaliT8.Commands;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 using System.ComponentModel;
 using System.Linq;
@@ -20,7 +19,6 @@ using System.Windows.Media;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.Localization.Keys.ModuleManager.DaliT8;
 using ResourceLoader.Images;
 
 

@@ -1,13 +1,10 @@
-using DevExpress.XtraPrinting.Native;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Model;
 using FENTATIA.Model.CtrlManager.DaliT8;
-using UWP.Object_Type_Manager;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset;
-using UWP.Resource.Images;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.DaliT8.Components.DiagStatus;
 using FENTATIA.UI.ModuleManager.DaliT8.Components.GroupCheck;

@@ -8,7 +8,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.ModuleManager.PlantView;
 
 namespace FENTATIA.UI.ModuleManager.DaliT8
 {

@@ -1,10 +1,5 @@
-using DevExpress.Data.Controls.ExpressionEditor;
-using DevExpress.Xpf.Editors.Extensions;
 using DevExpress.Xpf.Grid;
-using UWP.DALI;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.ModelTypes;
-using UWP.Shared;
 using FENTATIA.UI.Controls;
 using System.Windows.Controls;
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.ModuleManager;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
 using FENTATIA.Model.CtrlManager.Dali2ScanGws;

@@ -2,7 +2,6 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor
 {
 	using System;
 	using System.Collections.Generic;
-	using FENTATIA.BusinessLogic;
 	using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 	using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 	using FENTATIA.UI.ModuleManager.DriverEditor.Panels;

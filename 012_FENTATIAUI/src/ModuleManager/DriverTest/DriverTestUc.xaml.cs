@@ -1,11 +1,9 @@
 using System;
 using DevExpress.Utils;
-using DevExpress.Xpo.Logger.Transport;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using FENTATIA.Localization.Keys.Compile;
 
 namespace FENTATIA.UI.ModuleManager.DriverTest
 {

@@ -2,9 +2,7 @@ using System.Diagnostics;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

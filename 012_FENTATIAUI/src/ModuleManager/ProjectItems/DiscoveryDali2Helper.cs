@@ -1,9 +1,6 @@
 using FENTATIA.Events;
-using FENTATIA.Events.Core;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.Device;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 
 

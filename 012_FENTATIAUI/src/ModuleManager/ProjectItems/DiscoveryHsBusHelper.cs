@@ -1,5 +1,4 @@
 using FENTATIA.UI.ModuleManager.DiscoveryHsbus;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

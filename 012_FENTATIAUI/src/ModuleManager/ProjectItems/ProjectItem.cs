@@ -12,11 +12,9 @@ using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
-using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Icons;
 using FENTATIA.UI.MainPanel.Components.LogStatus;
 using FENTATIA.UI.PanelEditors.Global;
 

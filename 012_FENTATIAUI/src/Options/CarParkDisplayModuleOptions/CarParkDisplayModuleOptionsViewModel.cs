@@ -6,7 +6,6 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Enums;
 using FENTATIA.UI.Interfaces;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Installation;

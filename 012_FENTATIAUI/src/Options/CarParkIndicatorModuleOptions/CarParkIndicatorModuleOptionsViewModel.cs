@@ -12,7 +12,6 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Interfaces;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using FENTATIA.UI.UserControls;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 using FENTATIA.ObjectModel.OptionModels;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.Helpers.CarPark;
 using FENTATIA.UI.Interfaces;
 
 namespace FENTATIA.UI.Options.CarParkLaneModuleOptions

@@ -12,14 +12,9 @@ namespace FENTATIA.UI.Options.WirelessModule
     using Microsoft.Win32;
     using Model;
     using Model.Common;
-    using Model.Events;
     using Model.Installation;
     using Model.Interfaces;
     using Model.Options;
-    using Model.Options.HwModule;
-    using Model.Options.WirelessModule;
-    using Model.Wireless.Wizard;
-    using Model.Wireless.Wizard.Messages;
     using NLog;
     using ObjectModel.Interfaces;
     using FENTATIA.Common;

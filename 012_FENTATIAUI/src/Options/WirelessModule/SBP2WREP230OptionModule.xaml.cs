@@ -12,7 +12,6 @@ using FENTATIA.Model.Options.WirelessModule;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Options.Hierarchies.Controls;
 using FENTATIA.UI.Options.WirelessModule.EditorActions;
 using DevExpress.Xpf.Editors;
 

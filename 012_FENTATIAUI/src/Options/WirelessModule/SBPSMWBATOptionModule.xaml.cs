@@ -10,25 +10,17 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
-using FENTATIA.Model.Management.CarPark;
 using FENTATIA.Model.Options.WirelessModule;
-using FENTATIA.ObjectModel.Configuration;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
-using FENTATIA.Remote.ActionReporting;
 using FENTATIA.UI.Options.WirelessModule.EditorActions;
-using FENTATIA.Model.Licences.Attributes;
 
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Configuration;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using NLog;
-using FENTATIA.UI.Common.Includes;
 using FENTATIA.ObjectModel.Management;
 using System.Collections.Generic;
-using FENTATIA.Model.Interfaces.Devices;
-using FENTATIA.ObjectModel.Includes;
 using ReleParameter = FENTATIA.ObjectModel.Configuration.ReleParameter;
 
 namespace FENTATIA.UI.Options.WirelessModule

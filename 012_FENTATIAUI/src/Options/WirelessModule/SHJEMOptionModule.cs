@@ -12,7 +12,6 @@ using FENTATIA.Model.Options.WirelessModule;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Options.WirelessModule.EditorActions;
-using FENTATIA.UI.Options.WirelessModule.OptionsUtils;
 
 namespace FENTATIA.UI.Options.WirelessModule
 {

@@ -1,5 +1,4 @@
 using System;
-using DevExpress.Xpf.Ribbon.Customization;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.PanelEditor.Components

@@ -1,7 +1,6 @@
 #region
 using System.Windows.Controls;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.UI.Annotations;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelAlarmCounter;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelArgument;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelComparator;

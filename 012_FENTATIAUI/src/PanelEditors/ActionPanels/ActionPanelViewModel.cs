@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Media;
-using DevExpress.Xpo;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;

@@ -1,9 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.UI.PanelEditors;
-using FENTATIA.UI.ViewModels.Operator;
-using FENTATIA.Localization.Keys.Function.Common;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
 using FENTATIA.UI.PanelEditors.Link;
 
 namespace FENTATIA.UI.PanelEditors.Global

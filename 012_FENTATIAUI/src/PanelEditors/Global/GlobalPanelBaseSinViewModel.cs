@@ -1,5 +1,4 @@
 using System.Windows;
-using FENTATIA.Localization.Keys.Module.Status;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Smart;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;

@@ -1,17 +1,14 @@
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.Localization;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using FENTATIA.UI.PanelEditors.Link.Output;
 using FENTATIA.UI.PanelEditors.Link.Push;
 using FENTATIA.UI.PanelEditors.Link.State;
 using FENTATIA.UI.PanelEditors.Link.Switch;
 using FENTATIA.UI.PanelEditors.Link.Value;
 using FENTATIA.UI.PanelEditors.Link.ValueTemperatureZone;
-using FENTATIA.UI.PanelEditors.Link.Feedback;
 using FENTATIA.UI.PanelEditors.Link.DigitalOutput;
 using FENTATIA.UI.PanelEditors.Link.AlarmDigital;
 using FENTATIA.UI.PanelEditors.Link.AlarmAnalog;
@@ -20,7 +17,6 @@ using FENTATIA.UI.PanelEditors.Link.TriggerPush;
 using FENTATIA.UI.PanelEditors.Link.TriggerState;
 using FENTATIA.UI.PanelEditors.Link.TriggerSwitch;
 using FENTATIA.UI.PanelEditors.Link.TriggerValue;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Trigger;
 
 namespace FENTATIA.UI.PanelEditors.Link
 {

@@ -4,17 +4,11 @@ using System.Windows.Input;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Analog;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Hardware;
-using FENTATIA.ObjectModel.OptionModels.SystemSetup.DigitalTypeModule.Local.DigitalInput.FunctionBlock.NumberSignalBlock;
 using FENTATIA.Localization;
-using DevExpress.Xpf.Editors.Native;
-using FENTATIA.ObjectModel.Attributes;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.PanelEditors.Link.AlarmAnalog;
-using FENTATIA.UI.PanelEditors.Link.Feedback;
 using FENTATIA.UI.PanelEditors.Link.Push;
 using FENTATIA.UI.PanelEditors.Link.State;
 using FENTATIA.UI.PanelEditors.Link.Switch;
@@ -22,8 +16,6 @@ using FENTATIA.UI.PanelEditors.Link.Value;
 using FENTATIA.UI.PanelEditors.Link.ValueTemperatureZone;
 using FENTATIA.UI.PanelEditors.Link.AlarmDigital;
 using FENTATIA.Model.Core;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Signals.AnalogSignal;
-using FENTATIA.ObjectModel.OptionModels.Signals.LocalSignal;
 
 namespace FENTATIA.UI.PanelEditors.Link
 {

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Dali;
-using FENTATIA.Model.Core.Modules.Dali.GenericAsset;
 using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;

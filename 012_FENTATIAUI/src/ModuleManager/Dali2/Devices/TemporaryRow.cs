@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UWP.ExtensionMethods;
 using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.UI.Common;

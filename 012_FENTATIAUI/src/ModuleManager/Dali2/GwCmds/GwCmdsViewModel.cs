@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.DataAnnotations;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

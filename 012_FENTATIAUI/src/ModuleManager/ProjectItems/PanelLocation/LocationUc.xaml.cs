@@ -2,7 +2,6 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.PanelLocation
 {
     using DevExpress.Xpf.Core;
     using DevExpress.Xpf.Grid;
-    using FENTATIA.Remote.AssembleObjects;
 
     public partial class LocationUc
     {

@@ -7,9 +7,7 @@ using FENTATIA.Assets;
 using FENTATIA.UI.PanelEditors;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Objects;
 using FENTATIA.UI.PanelEditors.Link;
-using FENTATIA.UI.ViewModels.Operator;
 using Keys = FENTATIA.Localization.Keys.Function.Common.EditorAnalog;
 
 namespace FENTATIA.UI.PanelEditors.Link.AlarmAnalog

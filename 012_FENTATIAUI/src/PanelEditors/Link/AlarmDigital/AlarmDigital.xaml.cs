@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Function.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 

@@ -1,25 +1,10 @@
-using DevExpress.Xpo;
-using DevExpress.Xpo.Helpers;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using FENTATIA.UI.PanelEditors.ActionPanels.Objects.Alarm;
-using FENTATIA.UI.PanelEditors.Analog;
-using FENTATIA.UI.PanelEditors.AnalogOut;
-using FENTATIA.UI.PanelEditors.Binary;
-using FENTATIA.UI.PanelEditors.BinaryOut;
-using FENTATIA.UI.PanelEditors.Line;
-using FENTATIA.UI.PanelEditors.Sequence;
-using FENTATIA.UI.PanelEditors.VirtualAnalog;
-using FENTATIA.UI.PanelEditors.VirtualBinary;
-using FENTATIA.UI.PanelEditors.VirtualMultistate;
-using FENTATIA.UI.Popup;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
-using UWP.Resource.Images;
 
 namespace FENTATIA.UI.PanelEditors.Link.Switch
 {

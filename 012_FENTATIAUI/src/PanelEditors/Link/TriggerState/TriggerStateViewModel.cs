@@ -1,4 +1,3 @@
-using DevExpress.Xpo;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -6,22 +5,9 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
-using UWP.Resource.Images;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using FENTATIA.UI.PanelEditors.ActionPanels.Objects.Alarm;
-using FENTATIA.UI.PanelEditors.Analog;
-using FENTATIA.UI.PanelEditors.AnalogOut;
-using FENTATIA.UI.PanelEditors.Binary;
-using FENTATIA.UI.PanelEditors.BinaryOut;
-using FENTATIA.UI.PanelEditors.Line;
-using FENTATIA.UI.PanelEditors.Sequence;
-using FENTATIA.UI.PanelEditors.VirtualAnalog;
-using FENTATIA.UI.PanelEditors.VirtualBinary;
-using FENTATIA.UI.PanelEditors.VirtualMultistate;
-using FENTATIA.UI.Popup;
 
 namespace FENTATIA.UI.PanelEditors.Link.TriggerState
 {

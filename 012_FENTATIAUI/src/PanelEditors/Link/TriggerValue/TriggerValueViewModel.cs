@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.Common;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 
 namespace FENTATIA.UI.PanelEditors.Link.TriggerValue;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
-using FENTATIA.ObjectModel.Common;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.PanelEditors.ActionPanels;

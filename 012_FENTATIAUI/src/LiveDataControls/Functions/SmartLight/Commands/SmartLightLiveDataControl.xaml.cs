@@ -6,14 +6,9 @@ using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.LiveDataControls.Functions.SmartLight.Commands;
-using FENTATIA.ObjectModel.Commands;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.Native;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Resources;
-using FENTATIA.Model.Addresses;
-using FENTATIA.UI.Dialogs;
 using FENTATIA.UI.Wizards;
 using FENTATIA.ObjectModel.Extensions;
 

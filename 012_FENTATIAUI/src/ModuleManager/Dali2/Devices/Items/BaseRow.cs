@@ -4,7 +4,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.Controls;
 

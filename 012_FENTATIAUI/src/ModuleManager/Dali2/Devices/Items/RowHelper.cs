@@ -2,23 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Model.Abstract.WorkScript.Tasks;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Dali;
 using FENTATIA.Model.Core.Modules.Net;
-using FENTATIA.Model.VisualTree.Core;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.Device;
-using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstAnalogInput;
-using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstGeneric;
-using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstLux;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstPir;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstPushButton;
-using FENTATIA.Windows;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
 {

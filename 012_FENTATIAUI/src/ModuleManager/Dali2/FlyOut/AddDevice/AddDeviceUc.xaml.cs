@@ -6,7 +6,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.ModuleManager.Dali2.Devices;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;
 using FENTATIA.UI.ModuleManager.Dali2.Gears;
-using FENTATIA.UI.Theme;
 using FENTATIA.Localization;
 using Keys = FENTATIA.Localization.Keys;
 

@@ -7,7 +7,6 @@ using DevExpress.Xpf.Core;
 using FENTATIA.Common;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.ModuleManager.Dali2.Gears;
-using FENTATIA.UI.Theme;
 using FENTATIA.Localization;
 using Keys = FENTATIA.Localization.Keys;
 

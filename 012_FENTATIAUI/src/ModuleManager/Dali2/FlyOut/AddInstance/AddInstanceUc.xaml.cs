@@ -8,7 +8,6 @@ using FENTATIA.Common;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.ModuleManager.Dali2.Devices;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;
-using FENTATIA.UI.Theme;
 using FENTATIA.Localization;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.FlyOut.AddInstance

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Localization;
-using FENTATIA.Model.Context.Dali.DataRow.ViewModel;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
 using FENTATIA.Model.CtrlManager.DaliT8;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;

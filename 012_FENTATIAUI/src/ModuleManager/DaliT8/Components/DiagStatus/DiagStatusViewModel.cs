@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using FENTATIA.Localization.Keys.ModuleManager.DaliT8;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.ModuleManager.DaliT8.Components.DiagStatus;

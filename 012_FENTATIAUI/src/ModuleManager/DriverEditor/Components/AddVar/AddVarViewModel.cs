@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.UI.MainPanel.Views;
 using FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar.VarNameEditor;
-using FENTATIA.UI.ModuleManager.DriverEditor.Components.DriverTree;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.UI.MainPanel.Views;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.CopyDrvElement;
 

@@ -8,7 +8,6 @@ using DevExpress.Xpf.Core;
 using NLog;
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
-using FENTATIA.Model.Access;
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.ModbusDriverEditor;

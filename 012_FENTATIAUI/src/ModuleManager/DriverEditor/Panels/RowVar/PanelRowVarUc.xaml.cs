@@ -2,9 +2,7 @@ using System.ComponentModel;
 using System.Windows.Controls;
 using FENTATIA.DataAccess;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Lookup;
 using FENTATIA.Model.ModbusDrivers;
-using FENTATIA.UI.ModuleManager.DriverEditor.Panels.ScanDefinition;
 using System.Windows.Input;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar

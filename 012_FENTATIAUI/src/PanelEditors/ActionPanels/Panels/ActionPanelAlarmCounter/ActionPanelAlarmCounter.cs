@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions;
-using FENTATIA.Model.Core.Functions.v2.DynamicSettings.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using CounterAlarmEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm.CounterAlarmEnum;

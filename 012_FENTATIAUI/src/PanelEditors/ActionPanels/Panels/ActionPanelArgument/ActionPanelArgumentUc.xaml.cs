@@ -3,14 +3,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
-using FENTATIA.Model.Core.Option;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 

@@ -1,23 +1,10 @@
 using System;
 using System.Windows.Input;
-using FENTATIA.Model.Core.Option.Specialized;
-using FENTATIA.Model.Enum.Functions;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparatorText;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.CommonDialogOption.Reset;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.PanelEditors.ActionPanels.ActionRow;
-using FENTATIA.UI.PanelEditors.ActionPanels.AlarmRow;
-using FENTATIA.UI.PanelEditors.ActionPanels.AlarmThresholdOverExceed;
-using FENTATIA.UI.PanelEditors.ActionPanels.ComiConConfig;
-using FENTATIA.UI.PanelEditors.ActionPanels.RangeThresholdOverExceedRow;
-using FENTATIA.UI.PanelEditors.Panels.AdaptiveFx;
-using FENTATIA.UI.PanelEditors.Panels.ComparatorV2;
-using UWP.Utils.Helper;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelComparator
 {

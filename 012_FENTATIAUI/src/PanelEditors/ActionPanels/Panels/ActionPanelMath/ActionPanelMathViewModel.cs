@@ -11,9 +11,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.Tools;
-using FENTATIA.ObjectModel.OptionModels.Functions.v2;
-using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionListTagReadback;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMath
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.EngUnit;
-using FENTATIA.Localization.Keys.Function.SmartLight.Action;
-using FENTATIA.Localization.Keys.Function.SmartLight.Action.Enable;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

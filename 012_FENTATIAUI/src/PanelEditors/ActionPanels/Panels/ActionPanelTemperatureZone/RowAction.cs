@@ -6,7 +6,6 @@ using DevExpress.Xpf.Editors;
 
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Controls.SelectSet;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZone
 {

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Modules.Common;
-using FENTATIA.ObjectModel.OptionModels.Modules.Counter;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Counter
 {

@@ -2,10 +2,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using FENTATIA.Localization.Keys.Module.Properties;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.ObjectModel.OptionModels.Modules.PeopleCounter;
 using source = FENTATIA.Localization.Keys.Module.Properties;
 #endregion //
 

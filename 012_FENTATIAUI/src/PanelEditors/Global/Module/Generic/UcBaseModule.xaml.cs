@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.ObjectModel.OptionModels;
-using UWP.Dispatcher;
-using UWP.Communication;
-using DevExpress.Xpf.Layout.Native;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Generic

@@ -6,7 +6,6 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.LayoutControl;
 using ResourceLoader.Images;
-using FENTATIA.Localization.Keys.Compile;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Generic

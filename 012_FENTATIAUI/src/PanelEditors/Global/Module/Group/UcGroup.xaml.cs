@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using FENTATIA.ObjectModel;
-using UWP.Dispatcher;
-using DevExpress.Xpf.Layout.Native;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Group

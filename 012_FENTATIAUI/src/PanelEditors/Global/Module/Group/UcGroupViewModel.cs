@@ -1,6 +1,5 @@
 using System.Windows;
 using FENTATIA.Assets;
-using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Group

@@ -1,6 +1,5 @@
 using DevExpress.Mvvm;
 using FENTATIA.Assets;
-using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Lora
 {

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using UWP.Dispatcher;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Lora

@@ -1,9 +1,4 @@
 using FENTATIA.Localization;
-using FENTATIA.Assets.Core;
-using FENTATIA.ObjectModel.OptionModels.System.Dct;
-using FENTATIA.ObjectModel.OptionModels.Hardware;
-using FENTATIA.Assets.CoreModels;
-using FENTATIA.ObjectModel.OptionModels.Prodotto;
 using FENTATIA.Assets;
 using FENTATIA.EngUnit;
 

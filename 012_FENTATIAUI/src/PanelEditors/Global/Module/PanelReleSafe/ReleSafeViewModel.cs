@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Modules.ReleSafe;
 using FENTATIA.EngUnit;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelReleSafe

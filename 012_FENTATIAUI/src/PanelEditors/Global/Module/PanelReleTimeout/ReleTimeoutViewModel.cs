@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using FENTATIA.ObjectModel.OptionModels.Modules.ReleTimeout;
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
 

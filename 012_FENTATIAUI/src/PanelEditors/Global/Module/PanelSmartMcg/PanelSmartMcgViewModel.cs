@@ -1,7 +1,6 @@
 using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Modules.SmartMcg;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelSmartMcg
 {

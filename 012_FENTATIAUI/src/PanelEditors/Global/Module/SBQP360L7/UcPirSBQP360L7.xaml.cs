@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dupline.Smart.SH8158;
-using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7;
 using FENTATIA.UI.PanelEditors.Global;
-using FENTATIA.UI.Redux.Actions;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L7;
 

@@ -2,17 +2,9 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using FENTATIA.Assets;
-using FENTATIA.Assets.Cores.Common;
-using UWP.Dispatch;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Module;
-using FENTATIA.Localization.Keys.Module.Dupline.Smart.SBQP360L24M;
 using FENTATIA.UI.PanelEditors.Global;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dupline.Smart.SH8158;
-using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7;
-using FENTATIA.UI.Redux.Actions;
-using FENTATIA.UI.Services.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L7
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 

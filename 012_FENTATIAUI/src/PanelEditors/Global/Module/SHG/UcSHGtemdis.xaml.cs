@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;

@@ -4,12 +4,7 @@ using FENTATIA.Assets;
 using FENTATIA.DataAccess;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.Modules.SH8158;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 using FENTATIA.UI.PanelEditors.Global;
-using FENTATIA.UI.Redux;
-using FENTATIA.UI.Redux.Actions;
-using FENTATIA.UI.Services.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHSU;
 

@@ -1,7 +1,5 @@
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.CtrlManager.CtrlEnum;
 using FENTATIA.Model.WorkSpace.Dialog;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.BralenexConfig;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {

@@ -1,7 +1,3 @@
-using FENTATIA.Localization.Keys.Module.Properties.Global.Temdis;
-using FENTATIA.Model.ConfigFileSystem.Option.Global.Interfaces;
-using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
-using FENTATIA.ObjectModel.OptionModels.Modules.Temdis.Interfaces;
 using OptionResolution= FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.Resolution;
 using OptionBackLight = FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.BackLight;
 using Intensity = FENTATIA.Localization.Keys.Module.Properties.Global.Intensity;

@@ -2,15 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using DevExpress.Mvvm;
 using FENTATIA.Assets;
-using FENTATIA.EngUnit.Time;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Global.GlobalInformation;
-using FENTATIA.ObjectModel.OptionModels.Global.General.Output;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
-using FENTATIA.UI.Extension;
-using FENTATIA.UI.PanelEditors.Common.Input.Widup;
-using FENTATIA.UI.PanelEditors.Global.Pattern;
-using DevExpress.Utils.Internal;
 using FENTATIA.EngUnit;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup

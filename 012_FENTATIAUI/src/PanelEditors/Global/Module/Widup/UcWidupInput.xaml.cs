@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
-using FENTATIA.UI.PanelEditors.Common.Input.Widup;
-using FENTATIA.UI.PanelEditors.Global.Pattern;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

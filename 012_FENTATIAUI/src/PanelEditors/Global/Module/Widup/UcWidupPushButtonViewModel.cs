@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
-using FENTATIA.AssetsManager.Global;
-using FENTATIA.Control;
 using FENTATIA.EngUnit;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
-using FENTATIA.UI.PanelEditors.Cameras;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization;
-using FENTATIA.Localization.DataAnnotations;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.ViewModel;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 using FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup

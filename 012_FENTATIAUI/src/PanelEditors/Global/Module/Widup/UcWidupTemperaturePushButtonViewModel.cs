@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.EngUnit;
-using FENTATIA.ObjectModel.OptionModels.Modules.Common;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.EngUnit;
-using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using FENTATIA.Model.Common;
 using FENTATIA.Assets;
 
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic

@@ -1,7 +1,6 @@
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.Enums;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

@@ -1,5 +1,4 @@
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

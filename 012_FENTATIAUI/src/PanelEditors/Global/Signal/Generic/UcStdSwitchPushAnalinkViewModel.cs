@@ -1,6 +1,4 @@
 using FENTATIA.Assets;
-using FENTATIA.Common.Resolution;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic

@@ -2,13 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DevExpress.Xpf.Editors.Flyout;
-using DevExpress.XtraRichEdit.Fields;
 
-using FENTATIA.UI.Composites;
-using UWP.Conf;
 using Dispatcher;
-using FENTATIA.UI.Pickups;
-using FENTATIA.UI.Pickups.Everything;
 using System.Windows.Threading;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.LogSettings

@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Motor;
 using FENTATIA.Model.Common;
 using System;
 

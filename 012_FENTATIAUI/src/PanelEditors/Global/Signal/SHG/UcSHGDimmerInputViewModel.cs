@@ -1,6 +1,4 @@
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.OptionModels.Properties;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Properties;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 using FENTATIA.Model.Common;
 using System;
 using System.Collections.Generic;

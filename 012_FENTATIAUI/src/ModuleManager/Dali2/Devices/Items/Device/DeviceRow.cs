@@ -10,12 +10,8 @@ using FENTATIA.Events;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Projects.Groups;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.Remote.Tasks.Dali2Cmds;
-using FENTATIA.ResourceLoader;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
 using Dali2Keys = FENTATIA.Localization.Keys.Dali2;
 

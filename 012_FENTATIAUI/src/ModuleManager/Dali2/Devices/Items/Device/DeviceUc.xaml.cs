@@ -3,11 +3,8 @@ using System.Windows.Controls;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.ModItems;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
-using FENTATIA.ObjectModel.OptionModels.Signals.Product;
 using FENTATIA.Remote.Tasks.Dali2Cmds;
-using FENTATIA.ResourceLoader;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items.Device
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
-using FENTATIA.UI.Annotations;
 using FENTATIA.WebHelp;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj

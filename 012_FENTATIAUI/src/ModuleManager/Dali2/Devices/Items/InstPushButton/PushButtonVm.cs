@@ -1,18 +1,9 @@
 using System;
 using FENTATIA;
-using FENTATIA.DataAccess.Stream;
-using FENTATIA.Model.BusinessLogic.Serialization.OptionVers;
 using FENTATIA.Model.CtrlManager.Dali2Cmds;
-using FENTATIA.Model.CtrlManager.Dali2Cmds.Categories;
-using FENTATIA.Model.Dispatcher.StatusObj;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.ObjectModel.OptionModels.Signals.Group;
-using FENTATIA.ObjectModel.OptionModels.Signals.Group.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
-using FENTATIA.Windows;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstPushButton

@@ -9,7 +9,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.ReadWrite;
 using AsyncRuleList = FENTATIA.UI.Common.AsyncObservableCollection<FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.RuleEditor.RuleRow>;
 using RuleList = System.Collections.Generic.ICollection<FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.RuleEditor.RuleRow>;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;

@@ -8,7 +8,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.ToolBehaviour.Tags;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using DevExpress.Utils.Filtering.Internal;
 using DevExpress.Xpf.Core.Native;
 
 

@@ -1,6 +1,5 @@
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dct.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.DctDevice;
 

@@ -2,10 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Mvvm.UI;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Grid.HitInfo;
-using UWP.Parameter;
-using FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw.Ballasts;
-using FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw.DaliGlobal;
 using ViewCommand = FENTATIA.DataAccess.View.ViewCommand;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw

@@ -3,8 +3,6 @@ using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.Status;
-using FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.WidupDevice;
 
