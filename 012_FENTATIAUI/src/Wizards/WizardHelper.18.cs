@@ -14,10 +14,8 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.AddFunction.DimmerSequence001;
 using FENTATIA.UI.Wizards.AddFunction.MathAnalogue001;
 using FENTATIA.UI.Wizards.AddFunction.Scheduler001;
-using FENTATIA.UI.Wizards.AddFunction.Sequence001;
 using FENTATIA.UI.Wizards.SharedSteps;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
-using FENTATIA.UI.Wizards.SharedSteps.OverrideOnOff;
 using static FENTATIA.Localization.Keys.Wizards;
 
 namespace FENTATIA.UI.Wizards

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.PhysicalUnits;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;

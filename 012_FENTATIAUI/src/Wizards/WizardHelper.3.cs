@@ -5,15 +5,12 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
-using FENTATIA.Localization.Keys.Wizards.Controller;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.UI.Wizards.TemperatureZone001;
 using FENTATIA.UI.Wizards.Events;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Common;
-using FENTATIA.UI.Controls.Editor;
 using FENTATIA.UI.Extensions;
 using FENTATIA.ObjectModel.CommonReference;
 

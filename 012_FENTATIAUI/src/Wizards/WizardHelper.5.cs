@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Wizards.AddModule.MasterGenerator;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;

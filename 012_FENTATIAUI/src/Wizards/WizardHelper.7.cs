@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.Native;
 using NLog;
 using System.Collections.Generic;
 using System.Windows.Input;

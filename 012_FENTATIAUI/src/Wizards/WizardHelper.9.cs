@@ -3,21 +3,12 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Eventing;
-using FENTATIA.Model.General;
-using FENTATIA.Model.GettingStarted;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Wizards.AddFunction.IntruderMain001;
 using FENTATIA.UI.Wizards.AddFunction.IntruderSiren001;
 using FENTATIA.UI.Wizards.AddFunction.Light005;
-using FENTATIA.UI.Wizards.AddFunction.ModalGroup;
-using FENTATIA.UI.Wizards.AddFunction.ModalMain001;
-using FENTATIA.UI.Wizards.AddFunction.Occupancy;
-using FENTATIA.UI.Wizards.AddFunction.PeopleAccounting;
-using FENTATIA.UI.Wizards.AddFunction.Temperature002;
 using FENTATIA.UI.Wizards.SharedSteps;
 
 namespace FENTATIA.UI.Wizards

@@ -7,7 +7,6 @@ using FENTATIA.Events;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Ext.Base;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
@@ -16,12 +15,6 @@ using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
 using Keys = FENTATIA.Localization.Keys;
 using Installation = FENTATIA.Model.Installation.Installation;
 using System.Runtime.CompilerServices;
-using FENTATIA.Model.Modules.Masters;
-using FENTATIA.Model.Modules.Masters.Modbus;
-using FENTATIA.Model.Modules.MasterGenerators;
-using FENTATIA.Model.Modules.Masters.WIP;
-using FENTATIA.Model.Modules.Mastergens;
-using FENTATIA.Model.Modules.Masters.LoraWan;
 
 namespace FENTATIA.UI.Wizards
 {

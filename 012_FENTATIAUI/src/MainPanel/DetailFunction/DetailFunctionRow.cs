@@ -1,4 +1,3 @@
-using FENTATIA.Model.Code;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.UI.Controls;

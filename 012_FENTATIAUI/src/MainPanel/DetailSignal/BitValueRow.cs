@@ -3,9 +3,6 @@ using FENTATIA.UI.Controls;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Param.Mapper;
-using FENTATIA.Model.Core.Param.v2;
-using UWP.Windows;
 
 namespace FENTATIA.UI.MainPanel.DetailSignal
 {

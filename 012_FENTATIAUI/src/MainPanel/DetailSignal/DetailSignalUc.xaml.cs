@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using FENTATIA;
-using FENTATIA.Model.Core.Exceptions;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainPanel.DetailSignal

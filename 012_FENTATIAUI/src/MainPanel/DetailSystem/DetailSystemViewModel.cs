@@ -7,10 +7,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.CtrlManager.CtrlData;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.WebHelpLinkSystem;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Controls;
-using UWP.Windows;
 
 namespace FENTATIA.UI.MainPanel.DetailSystem
 {

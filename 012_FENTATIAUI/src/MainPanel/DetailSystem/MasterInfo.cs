@@ -1,10 +1,7 @@
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Model.CtrlManager.CtrlData;
-using FENTATIA.Model.Device;
-using FENTATIA.Model.Device.v3;
 using FENTATIA.Model.WorkSpace;
-using UWP.Windows;
 
 namespace FENTATIA.UI.MainPanel.DetailSystem
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 
-using FENTATIA.Model.Configuration;
 using FENTATIA.Model.WorkSpace;
 
 using DevExpress.Xpf.Grid;
@@ -10,7 +9,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Grid.Printing;
 using DevExpress.Xpf.Editors.Flyout;
 using DevExpress.Xpf.Grid.TreeList;
 

@@ -2,22 +2,13 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.MainPanel.PanelHighlighted.Group.Location;
-using FENTATIA.UI.MainPanel.PanelHighlighted.Group.Station;
 using FENTATIA.Model;
 using FENTATIA.Model.Core.Modules.Net;
-using FENTATIA.UI.MainPanel.PanelHighlighted.Group;
-using FENTATIA.UI.MainPanel.PanelHighlighted.Group.Location.Interfaces;
-using FENTATIA.UI.MainPanel.PanelHighlighted.Group.Station.Interfaces;
 using FENTATIA.UI.MainPanel.PanelIcon;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon4;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.FlagSig;
-using FENTATIA.UI.MainPanel.PanelIcon.Item.FunctionItem;
-using FENTATIA.UI.MainPanel.PanelIcon.Item.ItemPages.StepPage;
 using UserControl = System.Windows.Controls.UserControl;
-using FENTATIA.UI.MainPanel.PanelIcon.Component.Utility;
-using FENTATIA.UI.MainPanel.PanelIcon.Party;
 
 namespace FENTATIA.UI.MainPanel.PanelHighlighted
 {

@@ -1,4 +1,3 @@
-using FENTATIA.Localization.Keys.Download.ToolTipFeedback;
 
 
 namespace FENTATIA.UI.MainPanel.PanelIcon

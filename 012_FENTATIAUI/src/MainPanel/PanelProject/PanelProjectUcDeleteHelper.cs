@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using DevExpress.Xpf.Bars;
-using FENTATIA.Localization.Keys.ModuleManager;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
 

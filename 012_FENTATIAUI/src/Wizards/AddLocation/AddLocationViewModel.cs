@@ -11,7 +11,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.Localization.Keys.Wizards.Location;
 using FENTATIA.Model.Installation;
 using MODEL = FENTATIA.Model;
 using AutoMapper;

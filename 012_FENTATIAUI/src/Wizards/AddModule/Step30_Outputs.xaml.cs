@@ -5,14 +5,10 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
-using FENTATIA.Model.Management.CommonExtensions;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Extensions.UI;
-using FENTATIA.UI.Forms;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Management.Common.UWP.Signal;
 using FENTATIA.UI.Core;
 
 namespace FENTATIA.UI.Wizards.AddModule

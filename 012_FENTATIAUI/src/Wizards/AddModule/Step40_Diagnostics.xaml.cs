@@ -4,7 +4,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Core.Extensions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 

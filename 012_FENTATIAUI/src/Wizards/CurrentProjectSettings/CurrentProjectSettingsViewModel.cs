@@ -10,22 +10,14 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Common.ComboBoxes;
-using FENTATIA.UI.Common.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.DataSources;
-using FENTATIA.UI.Utilities;
 using FENTATIA.Model.Configurations;
 using FENTATIA.ObjectModel.ConfigurationSettings;
 using InstallationModel = FENTATIA.Model.Installation.Installation;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Common.Dialogs.MessageDialogs;
 using System.IO;
-using FENTATIA.Model.Modem;
-using FENTATIA.Model.Serial;
-using FENTATIA.Remote.ModemHandler;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Online;
-using FENTATIA.UI.Pages;
 
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.UI.Common;
 using DevExpress.Xpf.Core;
 

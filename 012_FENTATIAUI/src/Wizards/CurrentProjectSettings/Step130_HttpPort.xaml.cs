@@ -1,7 +1,6 @@
 using System.Windows;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Common;

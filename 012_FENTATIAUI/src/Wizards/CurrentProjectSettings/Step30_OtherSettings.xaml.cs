@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Wizards.ProjectWizard;
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {

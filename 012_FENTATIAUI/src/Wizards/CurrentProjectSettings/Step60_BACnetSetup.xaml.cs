@@ -1,17 +1,13 @@
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {
-    using UWP.Database;
-    using UWP.DataSource;
     using FENTATIA.Events;
     using FENTATIA.Localization;
-    using FENTATIA.Localization.Dictionaries;
     using FENTATIA.Localization.Keys;
     using FENTATIA.Model;
     using FENTATIA.ObjectModel;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Core.Wizards;
     using FENTATIA.UI.Extensions;
-    using FENTATIA.UI.Renderers;
     using System.Windows;
     using System.Windows.Controls;
     using Window = System.Windows.Window;
@@ -22,48 +18,21 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
     using DevExpress.XtraReports.UI;
     using System.Drawing.Printing;
     using Orientation = System.Windows.Controls.Orientation;
-    using FENTATIA.Localization.Translations;
-    using FENTATIA.UI.Theme;
-    using FENTATIA.UI.Core.Renderers;
-    using FENTATIA.UI.Core.Common;
-    using FENTATIA.UI.Common.Settings;
-    using FENTATIA.ObjectModel.CommonInterfaces;
-    using UWP.Database.Bll;
-    using FENTATIA.UI.Containers.Application;
-    using FENTATIA.Model.CommonInterfaces;
     using ObjectComparer;
     using static FENTATIA.UI.Core.Common.UIConstValue;
-    using UWP.Database.DataSource;
-    using FENTATIA.UI.Containers.Installation;
-    using FENTATIA.UI.Service;
-    using FENTATIA.UI.Core.Renderers.Json;
-    using UWP.DataSource.Global;
-    using FENTATIA.IO.Logger;
-    using FENTATIA.UI.Core.Common.Job;
-    using FENTATIA.UI.Common.SearchEngine;
-    using FENTATIA.IO.Remote;
-    using FENTATIA.Remote.Common.Job;
     using OpenBACnet;
-    using FENTATIA.UI.Common.Remote;
-    using FENTATIA.Remote.Common.LogObjects;
     using DevExpress.Xpf.Gauges;
     using System.Windows.Interop;
-    using DevExpress.Xpf.Grid.LookUp;
-    using DevExpress.Xpf.Dialogs;
     using DevExpress.Utils;
     using ToastNotifications.Enums;
-    using FENTATIA.UI.Help;
     using Markdig;
     using ToastNotifications.Messages;
     using System.ComponentModel.DataAnnotations.Schema;
     using ControlzEx.Standard;
     using Keys = System.Windows.Input.Key;
-    using Dispatcher.Library.Messaging;
-    using UWP.DataSource.Messaging;
     using FENTATIA.UI.Controls;
     using DevExpress.Xpf.Grid;
     using System.Windows.Markup;
-    using FENTATIA.UI.Enums;
 
 
     /// <summary>

@@ -1,7 +1,6 @@
 using FENTATIA.IO;
 using FENTATIA.IO.Events;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Extensions;

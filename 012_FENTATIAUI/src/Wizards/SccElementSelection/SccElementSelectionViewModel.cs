@@ -4,7 +4,6 @@ using System.Windows;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Tasks.ImportSccFile;
-using FENTATIA.UI.Core.ViewModels;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using Common = FENTATIA.UI.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using FENTATIA.Localization.Sentences;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
@@ -9,7 +8,6 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;
-using FENTATIA.Model.Core.Helpers;
 
 namespace FENTATIA.UI.Wizards.SharedSteps {
 

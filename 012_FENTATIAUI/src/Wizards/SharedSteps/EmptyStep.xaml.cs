@@ -1,10 +1,6 @@
-using UWP.Logging;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.BaseEntity;
-using FENTATIA.Localization.Keys.UI;
-using FENTATIA.Localization.PlaceHolders;
 
 namespace FENTATIA.UI.Wizards.SharedSteps
 {

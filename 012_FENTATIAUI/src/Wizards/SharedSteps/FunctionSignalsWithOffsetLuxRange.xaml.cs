@@ -1,9 +1,7 @@
-using FENTATIA.Localization.Sentences;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Providers;
 
 namespace FENTATIA.UI.Wizards.SharedSteps {
     /// <summary>

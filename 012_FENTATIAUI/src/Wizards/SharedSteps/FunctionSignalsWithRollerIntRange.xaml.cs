@@ -1,15 +1,9 @@
-using UWP.Logging;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Interpretation;
-using FENTATIA.Model.Framework;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.BaseEntity;
-using FENTATIA.Localization.Keys.UI;
-using FENTATIA.Localization.PlaceHolders;
 using System.Windows.Controls;
 
 namespace FENTATIA.UI.Wizards.SharedSteps

@@ -1,16 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Sentences;
-using FENTATIA.Model.Core.Accesories.Sceneries;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.AddFunction.Light005;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Providers;
 using FENTATIA.UI.Helpers;
-using FENTATIA.Model.Core.Rules;
 
 namespace FENTATIA.UI.Wizards.SharedSteps {
 

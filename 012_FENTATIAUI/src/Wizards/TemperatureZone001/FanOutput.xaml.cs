@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DevExpress.Xpf.Editors;
-using FENTATIA.Localization.Keys.Common.Label;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;

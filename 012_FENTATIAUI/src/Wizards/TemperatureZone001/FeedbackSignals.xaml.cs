@@ -3,7 +3,6 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001

@@ -9,7 +9,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001

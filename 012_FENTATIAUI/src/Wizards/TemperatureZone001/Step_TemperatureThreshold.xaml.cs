@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Editors;
 using System.Windows;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Core.Wizards;

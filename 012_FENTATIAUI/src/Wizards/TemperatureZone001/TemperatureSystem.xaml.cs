@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.InputsPage.ChildPages;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;

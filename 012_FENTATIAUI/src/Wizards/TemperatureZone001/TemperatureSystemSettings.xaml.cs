@@ -2,7 +2,6 @@ using DevExpress.Xpf.Editors;
 
 
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Common;

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;

@@ -1,11 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Anemone;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Core.FeatureLibrary;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.Core.FeatureLibrary;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
@@ -11,8 +10,6 @@ using static FENTATIA.Model.Constants.FunctionConstants;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Helpers;
 using Localize = FENTATIA.UI.Extensions.LocalizationExtensions;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001
 {

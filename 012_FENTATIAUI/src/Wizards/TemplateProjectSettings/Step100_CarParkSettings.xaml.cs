@@ -9,9 +9,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.Model;
 using System.Diagnostics.CodeAnalysis;
 using FENTATIA.Model.Common;
-using FENTATIA.ObjectModel.Collections;
 using FENTATIA.Remote;
-using FENTATIA.Remote.Helpers;
 using FENTATIA.Model.Helpers.CarPark;
 using System.Timers;
 

@@ -5,12 +5,10 @@ using System.Windows.Threading;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.IO;
-using FENTATIA.IO.RemoteCommands.Interfaces;
 using FENTATIA.IO.RemoteCommands.Notifications;
 
 namespace FENTATIA.UI.Wizards.TemplateProjectSettings

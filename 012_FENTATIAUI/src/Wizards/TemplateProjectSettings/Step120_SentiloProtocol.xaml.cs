@@ -1,6 +1,5 @@
 using System.Windows;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.IO;

@@ -1,7 +1,5 @@
-using DevExpress.Data.Mask;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Core.Wizards;
 using System.Windows;

@@ -9,7 +9,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.Util;
 using FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Wizards.TemplateProjectSettings

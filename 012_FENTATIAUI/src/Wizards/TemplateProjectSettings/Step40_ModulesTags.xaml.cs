@@ -1,4 +1,3 @@
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Core.Wizards;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Root;
 using FENTATIA.ObjectModel;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 
 
-using FENTATIA.Model.Core.Adapters;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
@@ -11,7 +10,6 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.UI.FunctionManagers.FxAlarm.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows.RtcLocalEditor;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.UI.MainPanel.DetailFunction.Alarm
 {

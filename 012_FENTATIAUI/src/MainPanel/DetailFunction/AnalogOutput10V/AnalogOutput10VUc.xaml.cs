@@ -12,7 +12,6 @@ using FENTATIA.Model;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using FENTATIA.UI.FunctionManagers.FxAnalogOutput10V.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 

@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 using FENTATIA.UI.FunctionManagers.FxCounter.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows.RtcLocalEditor;

@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
 using FENTATIA.UI.FunctionManagers.FxCounterAlarm.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 

@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.UI.Windows.RtcLocalEditor;
 using FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;

@@ -4,7 +4,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.UI.FunctionManagers.FxDctOutputMultistate.LiveEditor;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.PanelEditors.ActionPanels;

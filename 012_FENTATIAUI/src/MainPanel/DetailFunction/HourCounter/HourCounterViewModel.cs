@@ -1,12 +1,10 @@
 using System.Globalization;
 using System.Windows;
 using FENTATIA.EngUnit;
-using FENTATIA.Localization.Keys.Function;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 using FENTATIA.UI.FunctionManagers.FxHourCounter.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 

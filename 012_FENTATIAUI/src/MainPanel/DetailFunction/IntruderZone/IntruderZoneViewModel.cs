@@ -2,7 +2,6 @@ using System.Windows;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 using FENTATIA.UI.FunctionManagers.FxIntruderZone.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows.RtcLocalEditor;

@@ -1,18 +1,12 @@
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Common.Core.CoreModels;
-using FENTATIA.Common.Resolution;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
-using FENTATIA.UI.FunctionManagers.FxEquipmentBase.Pages;
-using FENTATIA.UI.FunctionManagers.FxEquipmentBase.Pages.ParamEditor;
 using FENTATIA.UI.FunctionManagers.FxMath.Pages.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using FENTATIA.Localization.Keys.Function;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 
 using System;

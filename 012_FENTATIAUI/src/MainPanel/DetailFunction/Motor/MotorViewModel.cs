@@ -4,7 +4,6 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.Motor
     using System.Windows;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.Model.UserApp.Core.API.Host;
     using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
     using FENTATIA.UI.FunctionManagers.FxMotor.LiveEditor.AutomationAnalogEditor;

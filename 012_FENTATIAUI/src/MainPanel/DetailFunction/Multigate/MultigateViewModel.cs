@@ -1,7 +1,6 @@
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using System;

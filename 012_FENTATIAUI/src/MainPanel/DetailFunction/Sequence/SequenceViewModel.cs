@@ -1,7 +1,6 @@
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 using FENTATIA.UI.FunctionManagers.FxSequence.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows.RtcLocalEditor;

@@ -1,6 +1,5 @@
 using System.Windows;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 using FENTATIA.UI.FunctionManagers.FxSiren.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 

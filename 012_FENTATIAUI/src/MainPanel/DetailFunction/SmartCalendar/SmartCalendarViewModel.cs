@@ -1,6 +1,5 @@
 using System.Windows;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 using FENTATIA.UI.FunctionManagers.FxSmartCalendar.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows.RtcSmartEditor;

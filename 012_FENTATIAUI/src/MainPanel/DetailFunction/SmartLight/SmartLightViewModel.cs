@@ -6,7 +6,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.Localization;
 using FENTATIA.UI.FunctionManagers.FxSmartLight.LiveEditors.LiveEditorBasic;
-using FENTATIA.Remote.V1.Skeletons;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.Windows;
@@ -15,7 +14,6 @@ using FnEnums = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLi
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.Remotes;
 using FENTATIA.UI.PanelEditors;
 
 namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight

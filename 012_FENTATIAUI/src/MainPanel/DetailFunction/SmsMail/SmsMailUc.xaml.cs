@@ -5,13 +5,11 @@ using System.Windows.Controls;
 using FENTATIA.UI.FunctionManagers.FxSmsMail.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Core;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 
 namespace FENTATIA.UI.MainPanel.DetailFunction.SmsMail
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.EventMessage;
 using FENTATIA.UI.Controls;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using EditorLiveCalendar = FENTATIA.UI.FunctionManagers.FxTemperatureSystem.EditorsLive.EditorLiveCalendar;
@@ -16,7 +15,6 @@ using EditorLiveAlgorithm = FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Edi
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Assets;
 using FENTATIA.UI.Windows.RtcLocalEditor;
-using FENTATIA.ObjectModel.OptionModels.Functions.AlgorithmFxTroubleshooting;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 
 namespace FENTATIA.UI.MainPanel.DetailFunction.TemperatureSystem

@@ -3,7 +3,6 @@
 
 using System.Windows;
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.Native;
 using FENTATIA;
 using FENTATIA.DataAccess;
 using FENTATIA.Helpers;
@@ -14,7 +13,6 @@ using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
-using FENTATIA.ObjectModel.Serializers.StructSerializer;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.EditorsLive.EditorLiveAuxiliary;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.EditorsLive.EditorLiveBasic;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.EditorsLive.EditorLiveControlMode;

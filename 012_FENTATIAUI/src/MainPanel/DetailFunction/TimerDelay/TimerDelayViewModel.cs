@@ -1,10 +1,7 @@
-using DevExpress.Mvvm.Native;
 using System.Windows;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Functions.Commands;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 using FENTATIA.UI.FunctionManagers.FxTimerDelay.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 

@@ -4,7 +4,6 @@ using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 using FENTATIA.UI.FunctionManagers.FxTimerInterval.LiveEditor;
 using TimerIntervalEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval.TimerIntervalEnum;
 using FENTATIA.UI.PanelEditors.ActionPanels;

@@ -5,14 +5,10 @@ using FENTATIA.Events;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.IO;
-using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
-using FENTATIA.ObjectModel.SolutionModels.Objects;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.Core;
-using FENTATIA.UI.Controls.TimewithSelector;
 using FENTATIA.Remote.Live;
 
 namespace FENTATIA.UI.MainPanel.DetailSignal.LiveCommand;

@@ -1,6 +1,5 @@
 namespace FENTATIA.UI.MainPanel.FlyOut.CmdHighlighted
 {
-    using FENTATIA.Common.Used;
     using FENTATIA.Localization;
     using FENTATIA.UI.MainPanel.Components.FlyOutBase;
     using System.Linq;

@@ -9,8 +9,6 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
     using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 
     using FENTATIA.Assets;
-    using FENTATIA.Common.LogSignal;
-    using FENTATIA.Common.Used;
     using FENTATIA.Localization;
     using FENTATIA.Localization.Keys;
     using FENTATIA.Model.Core;

@@ -6,7 +6,6 @@ using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Localization.Keys.ModuleManager;
 using FENTATIA.Model.Project;
 
 namespace FENTATIA.UI.MainPanel.FlyOut.SignalsDbInfo {

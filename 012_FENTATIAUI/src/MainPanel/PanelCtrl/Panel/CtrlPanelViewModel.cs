@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using FENTATIA.Localization.Keys.Ctrl.Panel;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.CtrlManager.CtrlData;
 using FENTATIA.Model.WorkSpace;

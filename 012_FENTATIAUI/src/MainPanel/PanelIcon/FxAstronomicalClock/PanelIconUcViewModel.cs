@@ -1,5 +1,4 @@
 using System;
-using FENTATIA.Localization.Keys.Function;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.MainPanel.PanelIcon;

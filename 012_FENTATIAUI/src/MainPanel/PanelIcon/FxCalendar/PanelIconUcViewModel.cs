@@ -3,12 +3,8 @@ using DevExpress.Mvvm;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.ObjectModel.Extensions;
-using FENTATIA.Model.Core.ObjectModel.Functions;
-using FENTATIA.Model.Core.Model.Functions.v2.BlocksAuxiliary;
 using FENTATIA.Assets;
 
-using FENTATIA.Localization.Keys.Function;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxCalendar
 {

@@ -1,9 +1,7 @@
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Function.HourCounting.LiveIcon;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxHourCounter
 {

@@ -1,9 +1,7 @@
 using System;
-using FENTATIA.Localization.Keys.Function.Alarm.IntruderMain;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxIntruderMain
 {

@@ -1,15 +1,9 @@
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxIntruderZone
 {
     using FENTATIA.Assets;
-    using FENTATIA.Localization.Keys.Function;
-    using FENTATIA.Localization.Keys.Function.Alarm;
-    using FENTATIA.Localization.Keys.Function.Alarm.IntruderZone;
-    using FENTATIA.Localization.Keys.Function.Alarm.IntruderZone.Tooltip;
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
-    using UWP.ResourceAccess.Material;
     using static FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone.IntruderZoneEnum;
 
     /// <summary>

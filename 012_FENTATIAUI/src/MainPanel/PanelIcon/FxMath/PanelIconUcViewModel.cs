@@ -1,14 +1,9 @@
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxMath
 {
     using FENTATIA.Assets;
-    using FENTATIA.Localization.Keys.Function;
-    using FENTATIA.Localization.Keys.Function.Math;
-    using FENTATIA.Localization.Keys.Function.Math.LiveIcon;
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
-    using UWP.ResourceAccess.Material;
     using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 
 

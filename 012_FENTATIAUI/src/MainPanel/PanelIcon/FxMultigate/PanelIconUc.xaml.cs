@@ -1,10 +1,8 @@
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxMultigate
 {
-    using FENTATIA.Localization.Keys.Function.Multigate;
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 
     public partial class PanelIconUc
     {

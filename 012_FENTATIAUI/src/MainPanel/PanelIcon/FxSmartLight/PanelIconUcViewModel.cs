@@ -1,5 +1,4 @@
 using FENTATIA.Assets;
-using FENTATIA.MethodExtensions;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

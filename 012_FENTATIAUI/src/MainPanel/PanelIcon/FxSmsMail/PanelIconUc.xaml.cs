@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 using FENTATIA.Localization;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSmsMail;

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Events;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;

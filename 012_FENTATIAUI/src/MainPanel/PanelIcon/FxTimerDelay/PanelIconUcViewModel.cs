@@ -1,10 +1,7 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.Functions.v3;
 using FENTATIA.Localization;
-using UWP.ObjectModels;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerDelay;
 

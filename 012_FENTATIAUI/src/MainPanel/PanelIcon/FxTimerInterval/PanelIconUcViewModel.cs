@@ -1,6 +1,4 @@
 using FENTATIA.Assets;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
-using FENTATIA.Localization.Keys.Function.Timers.Live;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

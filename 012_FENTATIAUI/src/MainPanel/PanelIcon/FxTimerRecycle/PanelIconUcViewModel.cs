@@ -1,6 +1,5 @@
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle;
-using FENTATIA.Localization.Keys.Function.Timers.Live;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

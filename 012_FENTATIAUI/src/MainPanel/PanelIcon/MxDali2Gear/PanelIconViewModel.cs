@@ -1,7 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dali2.Gear;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Step;
 using System.Collections.Generic;

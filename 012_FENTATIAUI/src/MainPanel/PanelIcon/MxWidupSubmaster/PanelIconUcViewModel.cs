@@ -4,7 +4,6 @@ using FENTATIA.Assets;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Step;
 

@@ -2,7 +2,6 @@
 
 using FENTATIA.Common;
 
-using FENTATIA.Localization.Keys.UI;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -11,9 +10,7 @@ using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Core.Commands;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Wizards.AddFunction.Threshold002;
 
 #endregion
 

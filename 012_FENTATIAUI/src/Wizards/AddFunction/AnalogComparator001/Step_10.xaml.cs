@@ -4,7 +4,6 @@ using FENTATIA.Model.Core;
 using FENTATIA.UI.Core.Wizards;
 using NLog;
 using FENTATIA.Common;
-using FENTATIA.Localization.Keys.UI;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

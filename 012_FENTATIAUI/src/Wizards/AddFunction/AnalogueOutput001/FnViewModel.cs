@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Options;
 
-using Ixritor.DispatcherMessages.Functions.DynamicInput;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.AnalogueOutput001

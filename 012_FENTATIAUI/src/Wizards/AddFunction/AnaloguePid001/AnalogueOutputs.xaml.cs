@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using FENTATIA.Common;
-using FENTATIA.Common.Helpers;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model;
 using FENTATIA.Model.Core.Functions;
@@ -10,12 +9,9 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.StaticData;
-using FENTATIA.UI.Console;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.StaticData;
 
 namespace FENTATIA.UI.Wizards.AddFunction.AnaloguePid001
 {

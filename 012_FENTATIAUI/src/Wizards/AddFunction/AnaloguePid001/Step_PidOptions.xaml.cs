@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Common.Helpers;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Console;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 

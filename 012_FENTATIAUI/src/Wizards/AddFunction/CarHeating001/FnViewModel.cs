@@ -5,7 +5,6 @@ using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Core.Functions;
 
-using Ixritor.DispatcherMessages.Functions.DynamicInput;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.CarHeating001

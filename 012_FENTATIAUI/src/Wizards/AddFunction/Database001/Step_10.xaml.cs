@@ -1,12 +1,10 @@
 using System.Windows.Controls;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Enums;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.DataSources;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.ViewModels;
 
 namespace FENTATIA.UI.Wizards.AddFunction.Database001
 {

@@ -2,7 +2,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Wizards.AddFunction.Light004;
-using FENTATIA.UI.Wizards.AddFunction.Sequence001;
 
 namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
 {

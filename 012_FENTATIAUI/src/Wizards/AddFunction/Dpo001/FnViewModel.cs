@@ -5,7 +5,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core;
 
-using Ixritor.DispatcherMessages.Functions.DynamicInput;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.Dpo001

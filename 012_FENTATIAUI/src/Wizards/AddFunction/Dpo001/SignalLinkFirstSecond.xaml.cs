@@ -5,7 +5,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Localization.Keys;
 
-using Ixritor.DispatcherMessages.Functions.DynamicInput;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.Dpo001

@@ -3,7 +3,6 @@ using FENTATIA.UI.Wizards.AddFunction.Counter001;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 
-using Ixritor.DispatcherMessages.Functions;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.Dpo001

@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core;
 using FENTATIA.Localization.Keys;
 
-using Ixritor.DispatcherMessages.Functions.DynamicInput;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.FastDisplay001

@@ -1,6 +1,5 @@
 using FENTATIA.IO;
 using Model = FENTATIA.Model;
-using FENTATIA.Model.Reporting;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Localization.Keys;

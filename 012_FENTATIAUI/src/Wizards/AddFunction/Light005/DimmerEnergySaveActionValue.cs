@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using FENTATIA.IO.LiveSignals;
 using FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_PredefinedFunction;
-using FENTATIA.Localization.Labels;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;

@@ -2,7 +2,6 @@ using System;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Common;
-using FENTATIA.Localization.Labels;
 using FENTATIA.Model;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;

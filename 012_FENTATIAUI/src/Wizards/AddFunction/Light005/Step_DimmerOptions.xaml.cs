@@ -3,26 +3,18 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Wizards.AddFunction.Common;
-using FENTATIA.Events.ViewModels;
 using System.ComponentModel;
 using System.Linq;
 using FENTATIA.Model.Common;
 using FENTATIA.UI.Common;
 using FENTATIA.Model;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Security;
-using FENTATIA.Model.Core.Components;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.ViewModels.Functions.AddFunction;
-using FENTATIA.UI.Core.Models;
 
 namespace FENTATIA.UI.Wizards.AddFunction.Light005
 {

@@ -1,5 +1,4 @@
 using DevExpress.Mvvm.UI;
-using DevExpress.Xpf.Grid.Native;
 using System;
 using System.Windows;
 using System.Windows.Controls;

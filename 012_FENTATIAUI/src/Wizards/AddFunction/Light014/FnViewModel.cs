@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using NLog;
 using FENTATIA.Localization;
-using FENTATIA.Model.Core.Finishing;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;

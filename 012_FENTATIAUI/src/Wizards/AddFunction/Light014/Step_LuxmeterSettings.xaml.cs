@@ -7,17 +7,13 @@ using NLog;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Finishing;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Enumerators;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Messages;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.ObjectModel;
-using DevExpress.Mvvm.Native;
 
 namespace FENTATIA.UI.Wizards.AddFunction.Light014
 {

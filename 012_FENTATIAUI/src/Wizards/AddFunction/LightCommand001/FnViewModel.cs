@@ -1,5 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Events;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;

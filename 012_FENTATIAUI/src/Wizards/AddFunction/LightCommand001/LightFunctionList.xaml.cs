@@ -1,5 +1,4 @@
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Core.Events;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 

@@ -9,7 +9,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
-using FENTATIA.Model.AccessPolicies;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;

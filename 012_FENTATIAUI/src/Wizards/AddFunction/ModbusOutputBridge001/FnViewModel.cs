@@ -1,4 +1,3 @@
-using UWP.Extension;
 using FENTATIA.Localization;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;

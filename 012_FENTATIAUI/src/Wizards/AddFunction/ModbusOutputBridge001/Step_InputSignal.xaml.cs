@@ -19,7 +19,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Common.Connect;
 using System.Linq.Expressions;
 using Dispatcher.Library.Common;
 

@@ -18,7 +18,6 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Common;
-using UWP.Core;
 using Frame = FENTATIA.Model.Core.Functions.Frame;
 
 namespace FENTATIA.UI.Wizards.AddFunction.ModbusTcpOutputBridge001

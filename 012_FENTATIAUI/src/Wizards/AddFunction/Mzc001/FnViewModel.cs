@@ -1,29 +1,14 @@
 using System.Timers;
 using DevExpress.Mvvm;
-using FENTATIA.Model.BindingContracts.BindingItems;
-using FENTATIA.Model.BindingContracts.BindingItems.DynamicEnums;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Globals;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.DataContracts;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Options.FunctionOptions;
 using FENTATIA.Model.PredefinedFunctions;
-using UWP.DataServices.Cache;
-using UWP.DataServices.Remote;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Functions;
-using FENTATIA.Localization.Keys.Functions.Rollerblind;
-using FENTATIA.Model.Common.Events;
-using FENTATIA.Model.Core.Extensions;
 using FENTATIA.Model.Helpers;
-using FENTATIA.UI.Controls.Adapters;
-using FENTATIA.UI.Controls.Adapters.Specific;
-using FENTATIA.UI.Controls.Adapters.Specific.Functions;
-using FENTATIA.UI.Core.Messages;
 using FENTATIA.UI.Core.Wizards;
 
 

@@ -4,8 +4,6 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Options;
-using FENTATIA.UI.Controls.Adapters;
-using FENTATIA.Localization.Keys.Functions.Counter;
 using FENTATIA.UI.Wizards.AddFunction.Counter001;
 
 #endregion

@@ -7,10 +7,7 @@ using System.Windows.Data;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Logics;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.UI.Controls.Adapters.Specific;
-using FENTATIA.UI.Controls.FunctionSignalMzc;
 using FENTATIA.UI.Controls.FunctionSignalDoubleMzc;
 using FENTATIA.UI.Core.Wizards;
 

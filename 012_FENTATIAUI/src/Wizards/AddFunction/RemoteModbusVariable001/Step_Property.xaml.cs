@@ -1,15 +1,11 @@
 using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.Events;
 using FENTATIA.Localization.Keys;
 using System.Collections.Generic;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Services;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
-using FENTATIA.Model.Core.Interfaces.Communication.Modbus;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 using FENTATIA.UI.Core;
 
 namespace FENTATIA.UI.Wizards.AddFunction.RemoteModbusVariable001

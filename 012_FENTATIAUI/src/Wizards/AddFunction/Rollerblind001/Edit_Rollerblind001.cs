@@ -5,7 +5,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConfigurableDevices;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;

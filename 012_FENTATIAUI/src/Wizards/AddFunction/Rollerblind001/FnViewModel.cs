@@ -3,9 +3,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
-using FENTATIA.Model.Management.ConfigurableDevices;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Management.SignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows;
-using DevExpress.Xpf.Core.ConditionalAppearance;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.UI.Core.Wizards;

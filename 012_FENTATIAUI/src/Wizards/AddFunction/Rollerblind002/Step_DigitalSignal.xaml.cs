@@ -1,7 +1,5 @@
-using DevExpress.Xpf.Core.ConditionalAppearance;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Core.Functions;

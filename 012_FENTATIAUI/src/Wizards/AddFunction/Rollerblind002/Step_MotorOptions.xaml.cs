@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 

@@ -4,16 +4,12 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using UWP.DataServices.Cache;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.DataContracts;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Controls.Adapters;
-using FENTATIA.UI.Core.Messages;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Localization.Keys;
 

@@ -7,11 +7,8 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.DataContracts;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Options;
-using FENTATIA.UI.Controls.Adapters;
-using FENTATIA.UI.Core.Messages;
 using FENTATIA.UI.Core.Wizards;
 
 #endregion

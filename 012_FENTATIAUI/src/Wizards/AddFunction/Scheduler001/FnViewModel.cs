@@ -1,7 +1,6 @@
 using System.Runtime;
 using FENTATIA.IO;
 using Model = FENTATIA.Model;
-using FENTATIA.Model.Reporting;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Localization.Keys;

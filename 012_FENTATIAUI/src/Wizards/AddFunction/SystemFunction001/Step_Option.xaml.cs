@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Editors;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;

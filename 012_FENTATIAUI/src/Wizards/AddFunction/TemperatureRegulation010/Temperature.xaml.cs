@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Resources.Functions;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
 {

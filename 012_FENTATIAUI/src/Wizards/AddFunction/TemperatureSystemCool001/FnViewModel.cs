@@ -2,10 +2,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Localization.Functions;
-using FENTATIA.Model.Localization.WizardWells.Functions;
 using FENTATIA.Model.PredefinedFunctions;
-using UWP.Utils;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TemperatureSystemCool001
 {

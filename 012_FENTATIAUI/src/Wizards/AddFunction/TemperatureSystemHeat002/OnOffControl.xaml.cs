@@ -2,7 +2,6 @@ using FENTATIA.Localization.Keys;
 
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Localization.WizardWells.Functions;
 using FENTATIA.Model.PredefinedFunctions;
 
 using FENTATIA.UI.Core.Wizards;

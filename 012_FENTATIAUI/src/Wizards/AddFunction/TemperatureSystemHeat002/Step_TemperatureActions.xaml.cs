@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using DevExpress.Xpf.Editors;
 
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.WizardWells.Functions;
 
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Localization.WizardWells.Functions;
 
 
 using FENTATIA.UI.Core.Wizards;

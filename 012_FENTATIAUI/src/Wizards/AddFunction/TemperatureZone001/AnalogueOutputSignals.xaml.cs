@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 

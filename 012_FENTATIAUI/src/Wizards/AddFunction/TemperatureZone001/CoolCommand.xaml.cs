@@ -10,8 +10,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.EventArguments;
-using FENTATIA.UI.Factories;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
 {

@@ -13,7 +13,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.Model.Caching;
 using System.Windows.Markup;
 using System.ComponentModel;
 

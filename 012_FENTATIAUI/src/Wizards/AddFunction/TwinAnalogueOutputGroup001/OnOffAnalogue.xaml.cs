@@ -1,13 +1,11 @@
 using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.Events;
 using FENTATIA.Localization.Keys;
 using System.Windows.Data;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Services;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
@@ -15,10 +13,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
-using FENTATIA.UI.Services.Diagnostics;
 using FENTATIA.Model;
-using FENTATIA.UI.Controls.Signals;
-using FENTATIA.UI.Controls.Signals.Events;
 using FENTATIA.Common;
 using FENTATIA.UI.Core;
 

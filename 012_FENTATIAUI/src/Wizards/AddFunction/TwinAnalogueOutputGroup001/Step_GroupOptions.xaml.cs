@@ -1,12 +1,9 @@
 using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.Events;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Services;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.Services.Diagnostics;
 using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.UI.Core;

@@ -1,7 +1,6 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.ViewModels;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutput001
 {

@@ -8,10 +8,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Modules;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Dialogs;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutput001

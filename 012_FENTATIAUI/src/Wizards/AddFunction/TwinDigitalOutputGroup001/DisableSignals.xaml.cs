@@ -5,14 +5,9 @@ using System.Windows.Data;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.UWPProject;
-using FENTATIA.Model.Core.UWPProject.ConsumeSignalLinker;
-using FENTATIA.Model.Core.UltraWizard;
-using FENTATIA.Model.DataDictionaries;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.Controls;
 
 
 namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001

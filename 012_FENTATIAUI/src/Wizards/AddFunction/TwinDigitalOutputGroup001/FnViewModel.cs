@@ -1,9 +1,6 @@
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.UltraWizard;
-using FENTATIA.Model.Core.UWPProject;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Localization.Keys.Functions;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001

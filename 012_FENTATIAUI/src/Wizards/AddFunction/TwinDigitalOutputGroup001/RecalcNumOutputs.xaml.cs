@@ -5,7 +5,6 @@ using System.Windows.Data;
 
 using FENTATIA.Common;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Functions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Model.Absence;
 
 namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
 {

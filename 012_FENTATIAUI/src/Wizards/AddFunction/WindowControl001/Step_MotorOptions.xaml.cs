@@ -1,6 +1,5 @@
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.Core.Mvvm.ViewModels;
 using FENTATIA.UI.Core.Wizards;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
-using FENTATIA.UI.Core.Mvvm.ViewModels;
 using FENTATIA.UI.Core.Wizards;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;

@@ -1,12 +1,10 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.UWPProject;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.Controls;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Wizards.AddFunction.WindowControl010

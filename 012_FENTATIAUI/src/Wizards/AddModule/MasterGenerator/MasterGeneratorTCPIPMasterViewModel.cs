@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
 {

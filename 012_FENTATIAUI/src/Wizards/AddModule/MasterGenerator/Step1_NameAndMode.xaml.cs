@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Modules.Common;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Keys.Function.AstronomicalClock.Parameters;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FENTATIA.Localization.Keys.Wizards;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;

@@ -9,7 +9,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Modbus;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

@@ -14,10 +14,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using ResourceLoader.Images;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch.Commands;
 using FENTATIA.ObjectModel.OptionModels.OptionCommands;
-using FENTATIA.ObjectModel.OptionModels.Schedulers;
-using FENTATIA.Localization.Keys.Wizards;
-using FENTATIA.Localization.Keys.Wizards.Function.Pages;
-using FENTATIA.Localization.Keys.Wizards.Function.Switch.Pages;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Wizards.Functions.Pages;
 using FENTATIA.UI.Wizards.Functions.Switch.Pages;
@@ -25,18 +21,14 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Wizards.SharedSteps;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
-using FENTATIA.Localization.Keys.Wizards.Function;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Common.CarPark;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.UI.Common.Pages;
-using FENTATIA.Model.Installation.FunctionInstallers;
 
 
 namespace FENTATIA.UI.Wizards.Functions.Switch

@@ -1,4 +1,3 @@
-using FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

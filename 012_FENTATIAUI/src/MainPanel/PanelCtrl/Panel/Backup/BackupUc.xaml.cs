@@ -1,9 +1,7 @@
-using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Xpf.Bars;
 using MainApp.Business.LogicX;
 using MainApp.Business.View;
 using System.Windows;
-using FENTATIA.WebHelp.KeyString;
 using DevExpress.Xpf.Grid;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup

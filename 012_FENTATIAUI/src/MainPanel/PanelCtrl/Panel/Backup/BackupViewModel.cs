@@ -11,7 +11,6 @@ using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.DisasterRecovery.MessageBodies;
-using FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using FENTATIA.Remote.UwpSftpClient.Helpers;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;

@@ -1,17 +1,9 @@
 using System;
 using FENTATIA.Model.CtrlManager.CtrlData;
-using FENTATIA.Model.ObjectModel.CtrlModel;
-using FENTATIA.Localization.ResourceLoader;
-using Dispatcher.Library.Json.Enum;
 using Dispatcher.Library.Json.Messages;
-using Dispatcher.Library.Json.Messages.SystemMessages;
 using DataModel.Messages.AlarmMng.Responses;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Communication;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Date;
-using FENTATIA.Core.ApplicationManager;
 using FENTATIA.Localization;
-using FENTATIA.Core.CtrlCmd;
 using Loc = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Commands

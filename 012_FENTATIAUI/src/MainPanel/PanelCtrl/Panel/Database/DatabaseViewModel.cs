@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FENTATIA.Model.CtrlManager.CtrlData;
-using FENTATIA.Model.ObjectModel.CtrlModel;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Communication;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Date;
-using FENTATIA.UI.MainPanel.PanelCtrl.Ctrl.Panel.Communication;
 using Loc = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Database

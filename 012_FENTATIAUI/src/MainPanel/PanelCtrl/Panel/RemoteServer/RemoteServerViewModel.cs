@@ -9,7 +9,6 @@ using Dispatcher.Library.Json.Messages;
 using FENTATIA.Extensions;
 using FENTATIA.Model.CtrlManager.CtrlData;
 using FENTATIA.Model.WorkSpace;
-using FENTATIA.UI.Factory;
 using FENTATIA.ObjectModel.Settings.Data;
 
 #endregion

@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using Dispatcher.Library.Json.Messages;
-using FENTATIA.Localization.Keys.Ctrl;
 using FENTATIA.Model.CtrlManager.CtrlData;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Resources.SD;
-using FENTATIA.UI.MainPanel.PanelCtrl.Panel.Resources.USB;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Resources
 {

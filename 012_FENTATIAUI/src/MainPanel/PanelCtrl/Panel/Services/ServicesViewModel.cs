@@ -1,5 +1,4 @@
 using FENTATIA.Model.CtrlManager.CtrlData;
-using FENTATIA.Model.LocalManager.LocalData;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Services;
 

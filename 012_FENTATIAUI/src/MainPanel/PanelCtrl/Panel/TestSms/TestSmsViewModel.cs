@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using FENTATIA.Localization.Keys.Ctrl;
 using FENTATIA.Model.CtrlManager.CtrlData;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestSms

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using NLog;
 using ResourceLoader.Interfaces;
-using FENTATIA.Localization.Keys.MainPanel;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model;
 

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Windows;
 using FENTATIA.UI.Controls;
-using FENTATIA.Model.Core.Const;
-using FENTATIA.ObjectModel.Graphics.Geometry;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon
 {

@@ -1,7 +1,4 @@
-using FENTATIA.ObjectModel.Graphics.Geometry;
 using FENTATIA.UI.Controls;
-using FENTATIA.Model.Core.Const;
-using FENTATIA.ObjectModel.Resources;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon
 {

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.UI.Controls;
-using FENTATIA.Model.Core.Const;
-using FENTATIA.ObjectModel.Graphics.Geometry;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon4
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Media;
 using ResourceLoader;
 using ResourceLoader.Images;
-using FENTATIA.Localization.Keys.MainPanel;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.StateIcon

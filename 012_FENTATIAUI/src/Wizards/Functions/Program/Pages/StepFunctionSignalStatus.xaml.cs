@@ -13,7 +13,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
-using FENTATIA.UI.Wizards.Functions.FunctionSignalStatus;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.Pages
 {

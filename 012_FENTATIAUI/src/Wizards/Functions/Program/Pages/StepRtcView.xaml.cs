@@ -1,7 +1,6 @@
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.DataBoundForms;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.Pages
 {

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Localization.Keys.Function.Program;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.UI.Wizards.Functions.Program.ProgramSteps;
 using FENTATIA.UI.Controls;

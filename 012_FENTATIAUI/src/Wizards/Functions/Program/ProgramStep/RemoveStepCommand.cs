@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.UI.Wizards.Functions.LogicAnd;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.ProgramStep

@@ -4,7 +4,6 @@ namespace FENTATIA.UI.Wizards.Functions.Program.ProgramSteps
 
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Controls;
-    using FENTATIA.UI.Wizards.Functions.Program.ChooseStepElements.Commands;
     using FENTATIA.UI.Wizards.Functions.Program.ProgramStep;
 
     /// <summary>

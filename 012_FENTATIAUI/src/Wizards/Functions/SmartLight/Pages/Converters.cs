@@ -9,7 +9,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
-using UWP.ViewModel;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
     public class FunctionEditCellConverter : IValueConverter {

@@ -8,7 +8,6 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model;
-using FENTATIA.Model.PredefinedFunctions.FnSmartLight;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

@@ -1,15 +1,9 @@
-using UWP.Core.Common;
-using UWP.Core.Events;
-using UWP.Core.Helpers;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Validation;
-using FENTATIA.UI.ViewModel.Collections;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
     /// <summary>

@@ -3,7 +3,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using UWP.ViewModel;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
     /// <summary>

@@ -1,12 +1,8 @@
-using UWP.Core.Events;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Validation;
-using FENTATIA.UI.ViewModel.Collections;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
     /// <summary>

@@ -3,13 +3,11 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using FENTATIA.DataAccess;
-using UWP.Main;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using UWP.ViewModel;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Localization.Keys.Wizards.Function;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;

@@ -5,10 +5,8 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Localization.Keys.Wizards.Function.Switch;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.Localization.Keys.Wizards.Function.Switch.Pages;
 
 namespace FENTATIA.UI.Wizards.Functions.Switch.Pages
 {

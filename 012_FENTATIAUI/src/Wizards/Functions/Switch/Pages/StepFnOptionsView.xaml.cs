@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Localization.Keys.Wizards.Function;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
