@@ -1,5 +1,5 @@
-using System.Collections.Generic;
 using FENTATIA.Model.Management.Common.ModBus;
+using System.Collections.Generic;
 using FENTATIA.Model.Interfaces;
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
 {

@@ -1,6 +1,6 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System.Collections.Generic;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.MemoryMaps
 {
