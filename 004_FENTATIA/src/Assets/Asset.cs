@@ -33,6 +33,8 @@ namespace FENTATIA.Assets
             HasBeenRequested = IsNotSaved, IsModified = IsNotSaved, Restored = IsNotSaved, DataSet = IsNotSaved,
             ForcedStateDetected = IsNotSaved, SetFromFormattedText = IsNotSaved, ContentModified = IsNotSaved,
             ObjectSetting = IsNotSaved, InitInProgress = IsNotSaved, AtDriver = IsNotSaved, Saved = IsNotSaved,
+            // The name the settings records give the assets they store.
+            InUse = IsPersistent,
         }
 
         #endregion

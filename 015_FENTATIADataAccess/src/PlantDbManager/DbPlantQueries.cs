@@ -1142,7 +1142,7 @@ namespace FENTATIA.DataAccess.PlantDbManager
             }
 
             // The language passed here is fixed for this driver query helper.
-            var db = new DbDriverEditorQueries(_dbPlant, FENTATIA.ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.Spanish);
+            var db = new DbDriverEditorQueries(_dbPlant, FENTATIA.ObjectModel.ModbusDriverEditor.Common.VmucDriverLanguageType.SPANISH);
 
             // The transaction is opened through the helper on the shared access object, so the
             // driver inserts run inside it.

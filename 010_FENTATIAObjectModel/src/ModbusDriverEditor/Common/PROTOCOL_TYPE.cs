@@ -5,6 +5,8 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 /// </summary>
 public enum PROTOCOL_TYPE
 {
+    // No protocol chosen; the database never holds it.
+    NONE = -1,
     MODBUS_RTU,
     MODBUS_TCP
 }

@@ -6,5 +6,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 public enum VARIABLE_BIND_TYPE
 {
     WEAK_DEPENDENCY,
-    STRICT_DEPENDENCY
+    STRICT_DEPENDENCY,
+    // A variable worked out from other variables (its formula operands and control variable).
+    CALCULATIONS
 }

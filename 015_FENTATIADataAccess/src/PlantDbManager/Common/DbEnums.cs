@@ -2,16 +2,7 @@ using System.ComponentModel;
 
 namespace FENTATIA.DataAccess.PlantDbManager.Common
 {
-	/// <summary>
-	/// Ordinal values are implicit; TRIPHASE is 0, and L1 to L3 are 1 to 3.
-	/// </summary>
-	public enum PhaseIdEnum
-	{
-		TRIPHASE,
-		L1,
-		L2,
-		L3
-	}
+	// PhaseIdEnum, VariableFamilyEnum, ModbusTcpProtocolTypeEnum and TrendColors: FENTATIA.ObjectModel.ModbusDriverEditor.Common.
 
 	/// <summary>
 	/// Starts at 1, so zero is not a defined port.
@@ -73,16 +64,6 @@ namespace FENTATIA.DataAccess.PlantDbManager.Common
 		MULTISTATE = 10
 	}
 
-	public enum VariableFamilyEnum
-	{
-		Electric,
-		Generic,
-		Control,
-		Info,
-		Digital,
-		MultiState
-	}
-
 	/// <summary>
 	/// IT_GENERIC jumps to 7, so 5 and 6 are unused.
 	/// </summary>
@@ -100,55 +81,6 @@ namespace FENTATIA.DataAccess.PlantDbManager.Common
 		IT_DIGITAL_OUT = 11,
 		IT_ANALOGUE_OUT = 12,
 		UNKNOWN = 13
-	}
-
-	public enum ModbusTcpProtocolTypeEnum
-	{
-		MODBUS_TCP,
-		MODBUS_OVERTCP
-	}
-
-	/// <summary>
-	/// Each Description holds the HTML hex colour for that trend colour.
-	/// </summary>
-	public enum TrendColors
-	{
-		[System.ComponentModel.Description("#0000FF")]
-		Blue = 0,
-		[System.ComponentModel.Description("#FF0000")]
-		Red,
-		[System.ComponentModel.Description("#008000")]
-		Green,
-		[System.ComponentModel.Description("#FFA500")]
-		Orange,
-		[System.ComponentModel.Description("#008080")]
-		Teal,
-		[System.ComponentModel.Description("#A52A2A")]
-		Brown,
-		[System.ComponentModel.Description("#2E8B57")]
-		SeaGreen,
-		[System.ComponentModel.Description("#FF8C00")]
-		DarkOrange,
-		[System.ComponentModel.Description("#000080")]
-		Navy,
-		[System.ComponentModel.Description("#FF00FF")]
-		Fuchsia,
-		[System.ComponentModel.Description("#DC143C")]
-		Crimson,
-		[System.ComponentModel.Description("#4169E1")]
-		RoyalBlue,
-		[System.ComponentModel.Description("#9ACD32")]
-		YellowGreen,
-		[System.ComponentModel.Description("#800080")]
-		Purple,
-		[System.ComponentModel.Description("#800000")]
-		Maroon,
-		[System.ComponentModel.Description("#00FFFF")]
-		Aqua,
-		[System.ComponentModel.Description("#C0C0C0")]
-		Silver,
-		[System.ComponentModel.Description("#808080")]
-		Gray
 	}
 
 	/// <summary>

@@ -28,7 +28,7 @@ namespace FENTATIA.DataAccess.PlantDbManager.Common
             }
             catch (Exception e)
             {
-                _logger.AddTrace(e.ToString(), new[] { "Utils" }, null);
+                _logger.AddTrace(e.ToString(), new[] { "Utils" });
             }
 
             return outValue;
