@@ -1,4 +1,5 @@
 using FENTATIA.Model.GatewayBacnet;
+using FENTATIA.ObjectModel.GatewayBacnet;
 
 namespace FENTATIA.Model.GatewayBacnet
 {

@@ -17,6 +17,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Extensions;
+using FENTATIA.ObjectModel.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus
 {

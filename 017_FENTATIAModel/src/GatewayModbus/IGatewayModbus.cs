@@ -1,4 +1,5 @@
 using FENTATIA.Model.GatewayModbus;
+using FENTATIA.ObjectModel.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus
 {

@@ -25,6 +25,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.Serializations;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace.Device;
+using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.WorkSpace.Serialization;

@@ -17,6 +17,7 @@ using FENTATIA.Model.Factories;
 
 using NLog;
 using FENTATIA.Model.WorkSpace.Device;
+using FENTATIA.Model.Common.Bacnet;
 
 namespace FENTATIA.Model.Management.Discovery
 {

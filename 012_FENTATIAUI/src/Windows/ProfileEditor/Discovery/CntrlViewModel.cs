@@ -1,4 +1,5 @@
 using FENTATIA.Model.WorkSpace.Device;
+using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
