@@ -98,4 +98,27 @@ namespace FENTATIA.Model.DctWebApiService {
         [return: System.ServiceModel.MessageParameterAttribute(Name="ack")]
         System.Threading.Tasks.Task<string> echoTestAsync();
     }
+
+    // The message classes of the operations above. No caller reads or sets their parts: the tool
+    // keeps the instrument requests of a project (saved with the compiled addresses) and hands
+    // them on as they are.
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="cfgInstrument", WrapperNamespace="http://www.example.org/service/", IsWrapped=true)]
+    public class cfgInstrumentRequest {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="cfgInstrumentResponse", WrapperNamespace="http://www.example.org/service/", IsWrapped=true)]
+    public class cfgInstrumentResponse {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="cfgStatus", WrapperNamespace="http://www.example.org/service/", IsWrapped=true)]
+    public class cfgStatusRequest {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="cfgStatusResponse", WrapperNamespace="http://www.example.org/service/", IsWrapped=true)]
+    public class cfgStatusResponse {
+    }
 }

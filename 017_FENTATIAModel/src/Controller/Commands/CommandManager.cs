@@ -6,9 +6,11 @@ using System.Threading;
 using FENTATIA.Events;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 using FENTATIA.IO.RemoteCommands.Dali.Type8;
 using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Controller.Commands.Events;
 using FENTATIA.Model.Controller.Commands.Requests;
@@ -335,7 +337,7 @@ namespace FENTATIA.Model.Controller.Commands
         {
             // The serialized request and its SystemName are wrapped in a configurator execute
             // command, which is what actually goes on the line.
-            DaliT8ExecuteCommand cmd = new DaliT8ExecuteCommand(BaseCommand.ConfiguratorCommands.ConfiguratorCommandExecute)
+            DaliT8ExecuteCommand cmd = new DaliT8ExecuteCommand(BaseCommand.ConfiguratorCommands.Dali8_Command)
             {
                 SystemName = baseCommand.SystemName,
                 Data = baseCommand.GetSerializedObject()

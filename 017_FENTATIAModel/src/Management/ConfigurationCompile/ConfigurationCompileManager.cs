@@ -1,5 +1,6 @@
 #region Using Directives
 
+using FENTATIA.Model.Management.Tokens;
 using System;
 using System.Collections.Generic;
 using System.IO;

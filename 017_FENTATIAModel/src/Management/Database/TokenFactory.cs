@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Database.Providers;
 using FENTATIA.Model.Management.Database.Tokens.Request;

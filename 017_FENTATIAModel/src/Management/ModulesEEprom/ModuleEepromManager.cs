@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using System.Text;
 using FENTATIA.Model.Installation;
 

@@ -12,7 +12,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public MasterMonitorActivation(int moduleSin0, int moduleSin1, int moduleSin2, int subNet)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             Command = "Dali8_MasterMonitorActivation";
             Sin0 = moduleSin0;
             Sin1 = moduleSin1;

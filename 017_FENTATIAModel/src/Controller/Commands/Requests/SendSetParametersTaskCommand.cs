@@ -15,7 +15,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public SendSetParametersTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet, int index, Byte min, Byte max, Byte powerOn, Byte system, Byte fadeTime, Byte fadeRate, int tcMin, int tcMax, int tcPowerOn)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             // "Dali8_WriteData" pairs with "Dali8_ReadData", which
             // SendReadBallastDataSettingsTaskCommand sends.
             Command = "Dali8_WriteData";

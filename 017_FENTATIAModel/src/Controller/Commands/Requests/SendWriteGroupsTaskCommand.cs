@@ -14,7 +14,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public SendWriteGroupsTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet, Dictionary<int, int> groups)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             Command = "Dali8_WriteGroups";
             Sin0 = moduleSin0;
             Sin1 = moduleSin1;

@@ -12,7 +12,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public SetSaAdressTaskCommand(int moduleSin0, int moduleSin1, int moduleSin2, int subNet, int saAddress, int index)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             Command = "Dali8_SetSaAddress";
             Sin0 = moduleSin0;
             Sin1 = moduleSin1;

@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public StartDiscovery(int moduleSin0,int moduleSin1,int moduleSin2, int subNet)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             Command = "Dali8_StartDiscovery";
             Sin0 = moduleSin0;
             Sin1 = moduleSin1;

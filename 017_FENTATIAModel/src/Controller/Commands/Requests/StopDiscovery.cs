@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         /// </summary>
         public StopDiscovery()
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             Command = "Dali8_StopDiscovery";
         }
 

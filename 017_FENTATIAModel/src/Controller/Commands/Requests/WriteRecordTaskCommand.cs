@@ -17,7 +17,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
             int type3, int phyMin, int min, int max, int powerOn, int system, int fadeTime, int fadeRate, int tcPhyMin,
             int tcPhyMax, int tcMin, int tcMax, int tcPowerOn, int tcSystem)
         {
-            SystemName = BaseCommand.ConfiguratorCommands.Dali8.ToString();
+            SystemName = SystemNameDali8;
             // Command text "Dali8_WriteRecord" goes out in the JSON Command property.
             Command = "Dali8_WriteRecord";
             Sin0 = moduleSin0;

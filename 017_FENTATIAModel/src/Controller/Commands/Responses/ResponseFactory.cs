@@ -1,5 +1,6 @@
 using System.Text;
 using FENTATIA.Events;
+using static FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.Panels.LiveLog;
 using FENTATIA.Model.Controller.Commands.Events;
 using FENTATIA.Model.Controller.Commands.Responses.Dali8;
 

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 
 namespace FENTATIA.Model.Management.Bacnet.Tokens.Request
 {

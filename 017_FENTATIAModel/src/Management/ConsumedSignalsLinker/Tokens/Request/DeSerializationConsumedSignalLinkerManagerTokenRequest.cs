@@ -1,5 +1,6 @@
 namespace FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request
 {
+    using FENTATIA.Model.Management.Tokens;
     using System.Text;
 
 

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using System.Text;
 
 namespace FENTATIA.Model.Management.Database.Tokens.Request

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Tokens;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TreeElements;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.Tokens.Requests;
 using System.Collections.Generic;
