@@ -593,7 +593,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                 // Only the Gateway addressing row is loaded, and only its first row if there are
                 // several. Addr1 and the other ranges are not read back.
                 dbConn.CommandText = "SELECT * FROM EWdriveraddr WHERE (iddrvhash = @iddrvhash)" +
-                                     $" AND device = {(int)AddressDevice.Gateway}";
+                                     $" AND device = {(int)DEVICE_SIDE.SLAVE}";
                 dbConn.CommandParameters.AddWithValue("@iddrvhash", driverHash);
                 using (var rdr = dbConn.CommandExecuteReader())
                 {
@@ -716,7 +716,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                 dbConn.CommandText = "UPDATE EWdriveraddr SET  " +
                                      $"addr1min = {Driver.DriverAddessList[0].Addr1Min},  " +
                                      $"addr1max = {Driver.DriverAddessList[0].Addr1Max} " +
-                                     $"WHERE (iddrvhash = @iddrvhash AND device =  {(int)AddressDevice.Gateway}); ";
+                                     $"WHERE (iddrvhash = @iddrvhash AND device =  {(int)DEVICE_SIDE.SLAVE}); ";
                 dbConn.CommandParameters.AddWithValue("@iddrvhash", Driver.DriverHash ?? string.Empty);
 
                 if (dbConn.CommandExecuteNonQuery() <= 0)
@@ -1181,7 +1181,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
             dbConn.CommandParameters.AddWithValue("@defuse", drvVar.Defuse);						// Variable defuse
             dbConn.CommandParameters.AddWithValue("@blockadd", drvVar.BlockAddress);				// Varible belongs to block address
             // NoSwap is stored as NULL. VariableListGet reads it back through GetAsInt.
-            if (drvVar.SwapComb != SwapTypeBit.NoSwap)
+            if (drvVar.SwapComb != SwapTypeBit.NONE)
                 dbConn.CommandParameters.AddWithValue("@swapcomb", (int)drvVar.SwapComb);  // Allows variables combination
             else
                 dbConn.CommandParameters.AddWithValue("@swapcomb", System.DBNull.Value);
@@ -1547,7 +1547,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
             {
                 while (rdr.Read())
                 {
-                    foreach (var drvDgWarnItem in DriverLanguages.Instance.GetUwpDatabaseLanguages())
+                    foreach (var drvDgWarnItem in DriverLanguages.Instance.GetFentatiaDatabaseLanguages())
                     {
                         var drvDgWarnLabel = rdr.GetAsString(drvDgWarnItem.GetDescription());
                         if (!string.IsNullOrEmpty(drvDgWarnLabel))
@@ -1601,7 +1601,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                     // The column name comes from the known database languages, never from
                     // tmp.Lang, and matching ignores case. A label in an unknown language leaves
                     // its row without text.
-                    var langColumn = DriverLanguages.Instance.GetUwpDatabaseLanguages()
+                    var langColumn = DriverLanguages.Instance.GetFentatiaDatabaseLanguages()
                         .Select(l => l.GetDescription())
                         .FirstOrDefault(l => string.Equals(l, tmp.Lang, StringComparison.OrdinalIgnoreCase));
                     if (langColumn != null)

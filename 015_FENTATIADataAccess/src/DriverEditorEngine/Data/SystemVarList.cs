@@ -519,7 +519,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
         public SystemVarList()
         {
             Vars = new Dictionary<string, SystemVar>();
-            foreach (SystemVars sysvar in Enum.GetValues(typeof(SystemVars)))
+            foreach (SystemVars sysvar in System.Enum.GetValues(typeof(SystemVars)))
             {
                 string varname = sysvar.ToString();
                 string unit = GetUnitAttribute(sysvar);
@@ -567,7 +567,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                             // here is what tells them apart from energy counters.
                             if (sysvar is SystemVars.Wdmd or SystemVars.vardmd
                                 or SystemVars.VAdmd)
-                                sys.varoptype = VAROPTYPE._dmd;
+                                sys.varoptype = VAROPTYPE.DMD;
 
                             break;
                         }
@@ -626,7 +626,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                             // Per-phase energy counters share AcPhaseSystemVar with per-phase
                             // averages; setting the consumption type here is the only thing that
                             // separates them. The same holds for L2 and L3 below.
-                            sys.varoptype = VAROPTYPE._CONSUMPTION;
+                            sys.varoptype = VAROPTYPE.COUNTER;
 
                             break;
                         }
@@ -635,7 +635,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                             string acmono = GetLabelMonodAttribute(sysvar);
 
                             sys = new AcPhaseSystemVar(varname, unit, desc, 2, acmono, cloned);
-                            sys.varoptype = VAROPTYPE._CONSUMPTION;
+                            sys.varoptype = VAROPTYPE.COUNTER;
 
                             break;
                         }
@@ -644,7 +644,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                             string acmono = GetLabelMonodAttribute(sysvar);
 
                             sys = new AcPhaseSystemVar(varname, unit, desc, 3, acmono, cloned);
-                            sys.varoptype = VAROPTYPE._CONSUMPTION;
+                            sys.varoptype = VAROPTYPE.COUNTER;
 
                             break;
                         }

@@ -292,10 +292,10 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 switch (dbQuery.DriverVerifyVersion(driver, out var existingName))
                 {
                     case DbDriverEditorQueries.DriverVersionCheckEnum.Same:
-                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.VersionExists, driver.Name, "");
+                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.SaveErrorVersionExists, driver.Name, "");
                         return false;
                     case DbDriverEditorQueries.DriverVersionCheckEnum.Previous:
-                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.OlderVersion, existingName, "");
+                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.SaveErrorOldVersion, existingName, "");
                         return false;
                 }
             }            

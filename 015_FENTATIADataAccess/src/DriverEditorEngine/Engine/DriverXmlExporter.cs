@@ -720,11 +720,11 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                             if (drvVariable.SwapComb != SwapTypeBit.NONE)
                             {
                                 var nodeComb = new List<XElement>();
-                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.RSM))
+                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.SWAP16))
                                     nodeComb.Add(new XElement("swapComb", 0));
-                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.RRM))
+                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.SWAP32))
                                     nodeComb.Add(new XElement("swapComb", 1));
-                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.RMV))
+                                if (drvVariable.SwapComb.HasFlag(SwapTypeBit.SWAP64))
                                     nodeComb.Add(new XElement("swapComb", 2));
 
                                 variable.Add(new XElement("swap", nodeComb));

@@ -76,7 +76,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 {
                     Console.WriteLine("Exception caught importing the XML document");
                     Console.WriteLine(e.ToString());
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.IMPORT_ERROR, e.ToString());
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.InvalidFile, e.ToString());
                 }
 
                 // Any group or subgroup with variables but no frames makes the import end in one
@@ -91,7 +91,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     }
                     else
                     {
-                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.FRAME_FORMAT_ERROR);
+                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ImportErrorFrames);
                         drvItem = null;
                     }
                 }
@@ -126,7 +126,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     }
                     else
                     {
-                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.IMPORT_ERROR, "signature error");
+                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.InvalidFile, "signature error");
                         drvItem = null;
                     }
                 }
@@ -134,7 +134,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 {
                     Console.WriteLine("Exception caught importing the XML document");
                     Console.WriteLine(e.ToString());
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.IMPORT_ERROR, e.ToString());
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.InvalidFile, e.ToString());
                 }
 
                 // Same frame-format rule as the embedded import: keep the driver and flag its
@@ -147,7 +147,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     }
                     else
                     {
-                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.FRAME_FORMAT_ERROR);
+                        DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ImportErrorFrames);
                         drvItem = null;
                     }
                 }
@@ -413,7 +413,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                             // A missing or zero funcProtocolR defaults to READ_COILS. This runs
                             // after the single-register override, so that override is never
                             // replaced.
-                            if (drvVar.FuncR == MODBUS_READ_FN._NOT_ASSIGNED)
+                            if (drvVar.FuncR == MODBUS_READ_FN.NONE)
                             {
                                 drvVar.FuncR = MODBUS_READ_FN.READ_COILS;
                             }
@@ -445,15 +445,15 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                         {
                                             if (iTmp == 0) /*SWAP_BYTES_ON_WORD*/
                                             {
-                                                drvVar.SwapComb |= SwapTypeBit.SWAP_BYTES_ON_WORD;
+                                                drvVar.SwapComb |= SwapTypeBit.SWAP16;
                                             }
                                             else if (0x01 == iTmp) /*SWAP_WORDS_ON_DWORD*/
                                             {
-                                                drvVar.SwapComb |= SwapTypeBit.SWAP_WORDS_ON_DWORD;
+                                                drvVar.SwapComb |= SwapTypeBit.SWAP32;
                                             }
                                             else if (0x02 == iTmp) /*SWAP_BYTES_ON_DWORD*/
                                             {
-                                                drvVar.SwapComb |= SwapTypeBit.SWAP_BYTES_ON_DWORD;
+                                                drvVar.SwapComb |= SwapTypeBit.SWAP64;
                                             }
                                         }
                                     }
