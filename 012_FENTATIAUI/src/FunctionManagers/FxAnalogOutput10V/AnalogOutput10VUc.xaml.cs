@@ -1,8 +1,6 @@
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Remote.Services;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.Global;
 using FENTATIA.WebHelp;
 using FENTATIA.WebHelp.Links;
 

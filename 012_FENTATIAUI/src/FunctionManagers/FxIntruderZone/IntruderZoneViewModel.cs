@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.DataAnnotations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

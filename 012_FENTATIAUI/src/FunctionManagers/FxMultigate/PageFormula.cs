@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Controls.Line;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages.Formula;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LinkInputs;

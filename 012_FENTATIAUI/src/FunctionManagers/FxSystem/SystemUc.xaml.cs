@@ -1,11 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Xpo;
 using ResourceLoader.Images;
-using FENTATIA.DataAccess.DataAccess.Services;
-using FENTATIA.DataAccess.DB.Model.Dto;
-using FENTATIA.DataAccess.Remote;
-using FENTATIA.DataAccess.Units;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.ControlLibrary;
 using FENTATIA.Model.Core.Functions;

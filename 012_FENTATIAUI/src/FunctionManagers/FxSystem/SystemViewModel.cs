@@ -1,4 +1,3 @@
-using DevExpress.Xpo;
 using ResourceLoader.Images;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using DevExpress.Xpo;
 using ResourceLoader.Images;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Mvvm.Native;
 using System.Windows.Media;
 using ResourceLoader.Images;
 using FENTATIA.Assets;

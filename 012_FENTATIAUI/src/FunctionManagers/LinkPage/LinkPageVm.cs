@@ -1,25 +1,15 @@
-using DevExpress.XtraRichEdit.Layout;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
-using FENTATIA.Common.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Network.Core;
-using FENTATIA.Network.DeviceDialogs;
-using FENTATIA.Network.UINetwork;
-using FENTATIA.Network.Utils;
 using FENTATIA.Localization.Keys;
-using FENTATIA.UI.CalculationModes.KnxAddress;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.LinkPage.FlayoutFilter;
-using FENTATIA.UI.FunctionManagers.LinkPage.ParameterEditor;
-using FENTATIA.UI.PanelEditors.Global.DefaultComAddressing;
-using FENTATIA.UI.Utils;
 
 namespace FENTATIA.UI.FunctionManagers.LinkPage
 {

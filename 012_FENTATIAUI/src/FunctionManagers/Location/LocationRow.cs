@@ -6,7 +6,6 @@ using FENTATIA.Assets;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers;
 using FENTATIA.UI.FunctionManagers.Location;
-using FENTATIA.UI.FunctionManagers.RTC;
 
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 

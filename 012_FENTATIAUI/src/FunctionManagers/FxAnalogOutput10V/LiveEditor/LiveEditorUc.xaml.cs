@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Editors.Validation.Native;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;

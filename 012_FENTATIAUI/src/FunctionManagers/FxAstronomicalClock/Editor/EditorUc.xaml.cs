@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using FENTATIA.UI.CommonPages.Editors.EditorSunRiseSunSet;
-using FENTATIA.UI.CommonPages.Editors.EditorTimeClock;
 
 namespace FENTATIA.UI.FunctionManagers.FxAstronomicalClock.Editor
 {

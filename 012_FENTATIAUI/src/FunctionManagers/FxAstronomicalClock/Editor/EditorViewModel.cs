@@ -1,7 +1,5 @@
 using System;
 using FENTATIA.Assets;
-using FENTATIA.Localization.Assets;
-using FENTATIA.Localization.Translators;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseEditor;

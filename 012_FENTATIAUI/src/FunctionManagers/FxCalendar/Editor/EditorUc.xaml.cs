@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using FENTATIA.UI.FunctionManagers.BaseTrunkSignal;
 
 namespace FENTATIA.UI.FunctionManagers.FxCalendar.Editor;
 

@@ -2,7 +2,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.Assets;
-using FENTATIA.Assets.AssetTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimer;
 

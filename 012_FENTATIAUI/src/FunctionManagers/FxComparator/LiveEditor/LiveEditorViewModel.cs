@@ -1,4 +1,3 @@
-using FENTATIA.Data.Attributes;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
@@ -8,8 +7,6 @@ using FENTATIA.ObjectModel.Models;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 using FENTATIA.UI.FunctionManagers.FxComparator.Editor;
-using FENTATIA.UI.FunctionManagers.FxScanner.SetPointElm;
-using FENTATIA.UI.ViewModels;
 
 namespace FENTATIA.UI.FunctionManagers.FxComparator.LiveEditor
 {

@@ -5,7 +5,6 @@ using DevExpress.Xpf.Core;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Common.View;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.Dialog;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxCounterAlarm.LiveEditor {

@@ -1,5 +1,4 @@
 using DevExpress.Mvvm;
-using FENTATIA.DataAccess.Factories.Functions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;

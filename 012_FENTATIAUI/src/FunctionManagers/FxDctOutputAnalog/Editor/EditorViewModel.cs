@@ -1,11 +1,8 @@
-using UWP.Dispatcher;
-using UWP.Logger;
 using FENTATIA.Model.AssetContainers.Containers;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Structs;
 using FENTATIA.Model.Keys;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.Helpers.Extensions;
 
 namespace FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.Editor;
 

@@ -1,13 +1,11 @@
 using System.Windows;
 using ResourceLoader.Images;
 using FENTATIA.Assets;
-using UWP.Dispatcher;
 using FENTATIA.Events;
 using FENTATIA.Localization;
 using FENTATIA.Model.Communication;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Inclusions.v2;
-using UWP.Thread;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 using FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.Editor;
 

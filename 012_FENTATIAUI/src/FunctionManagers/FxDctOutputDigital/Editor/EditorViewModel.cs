@@ -1,5 +1,4 @@
 using FENTATIA.Model.Core.Functions.v2;
-using UWP.Resource.Localizer;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxDctOutputDigital.Editor

@@ -1,8 +1,5 @@
-using DevExpress.Mvvm.Native;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.UI.DynamicValueReaders;
-using FENTATIA.UI.Utilities;
 
 namespace FENTATIA.UI.FunctionManagers.FxMultigate.Pages
 {

@@ -3,9 +3,8 @@ using System.Windows.Media;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.ToolBehaviour.ObjectType;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Selector.Functions.Helper;
 
 namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
 {

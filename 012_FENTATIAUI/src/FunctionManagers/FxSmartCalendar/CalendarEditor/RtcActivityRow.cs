@@ -3,7 +3,7 @@ using System.Windows.Media;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar.Rtc;
 using FENTATIA.UI.Controls;

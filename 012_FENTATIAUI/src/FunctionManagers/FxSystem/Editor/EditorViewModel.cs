@@ -1,6 +1,4 @@
 using System;
-using DevExpress.Xpo;
-using FENTATIA.DataAccess.Units;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

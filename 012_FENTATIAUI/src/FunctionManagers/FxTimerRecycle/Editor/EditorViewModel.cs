@@ -3,7 +3,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Assets;
-using FENTATIA.UI.Framework;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 

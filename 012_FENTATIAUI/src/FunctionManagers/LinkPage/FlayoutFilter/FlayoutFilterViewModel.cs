@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpo;
 using FENTATIA.Localization.Keys.Generic;
 using FENTATIA.Model.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Assets;
-using FENTATIA.Events.Helpers;
 using FENTATIA.ObjectModel.Devices;
 using FENTATIA.ObjectModel.FxOptType.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Analog;

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using FENTATIA.ControllerCommunication.Opt;
-using FENTATIA.Devices;
 using FENTATIA.UI.PanelEditors.Link;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
@@ -18,7 +16,6 @@ using System.Windows.Markup;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands.Content;
 using FENTATIA.ObjectModel.OptionModels.ControllerCommunication;
-using FENTATIA.LocalizedStrings;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorBasic

@@ -1,5 +1,4 @@
 using FENTATIA.Assets;
-using FENTATIA.Localization.Keys.Function.Multigate;
 using FENTATIA.Model.Common.Memory.Class;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v1;

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.UI.DynamicValueReaders;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
-using FENTATIA.UI.LiveEditer;
 using FENTATIA.UI.Properties;
 
 namespace FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LiveEditor

@@ -1,30 +1,17 @@
 using System;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
-using UWP.Core.NLog;
-using FENTATIA.Events.Controller.Command;
-using Remote.Commands;
-using FENTATIA.Events.Controller.Controllers;
-using Dispatcher.GlobalAccess;
-using FENTATIA.Events.Controller;
-using FENTATIA.Events.Document;
-using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm;
 
 using FENTATIA.Assets;
-using UWP.Core.GlobalAccess;
-using UWP.Core.Rolling;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands.Agents;
 using FENTATIA.ObjectModel.Utils.Descriptions;
-using FENTATIA.UI.CommonControls;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using FENTATIA.UI.PanelEditors.Effects;
 using Assets;
-using Model.Core.Image;
 using DevExpress.Xpf.Grid;
 using System.Runtime.Intrinsics.X86;
 

@@ -3,7 +3,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorScenes.Scene;
-using FENTATIA.UI.FunctionManagers.ParametersManager;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorScenes
 {

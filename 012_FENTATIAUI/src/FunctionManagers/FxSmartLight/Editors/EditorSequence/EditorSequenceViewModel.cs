@@ -7,7 +7,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.FunctionManagers.Common;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorSequence;

@@ -1,4 +1,3 @@
-using DevExpress.Data.Linq.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,9 +8,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.FunctionManagers.Common;
 using FENTATIA.UI.FunctionManagers.Components.TcCombo;
-using FENTATIA.UI.PanelEditors.TablePanels;
 using TcRecord = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset.TcRecord;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorTableTc;

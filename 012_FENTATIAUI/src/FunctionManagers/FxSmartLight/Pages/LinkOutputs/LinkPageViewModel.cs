@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.Native;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

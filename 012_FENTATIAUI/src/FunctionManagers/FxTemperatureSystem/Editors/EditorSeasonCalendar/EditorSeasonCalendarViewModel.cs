@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.Functionmanagers.FunctionManager.Common;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorSeasonCalendar;
 

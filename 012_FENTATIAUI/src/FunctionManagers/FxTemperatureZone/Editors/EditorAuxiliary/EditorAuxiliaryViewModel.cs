@@ -1,5 +1,4 @@
 using System.Windows;
-using FENTATIA.Localization.Keys.Function.TemperatureZone;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.UI.FunctionManagers.Extensions;
 
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorBasic;

@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Events;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorControlMode.ConrolParameters;
 using FunctionBase = FENTATIA.Model.Core.Functions.FnBase;

@@ -1,8 +1,5 @@
 using System;
 using FENTATIA.Assets;
-using FENTATIA.Communication.Onboard.Data.ControllerDataProviders.v1;
-using FENTATIA.Events.Args;
-using FENTATIA.Interaction.System;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

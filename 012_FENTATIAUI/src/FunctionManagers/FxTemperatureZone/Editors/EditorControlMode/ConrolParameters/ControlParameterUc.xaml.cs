@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.LayoutControl;
-using FENTATIA.UI.FunctionManagers.Extensions;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorControlMode.ConrolParameters;
 

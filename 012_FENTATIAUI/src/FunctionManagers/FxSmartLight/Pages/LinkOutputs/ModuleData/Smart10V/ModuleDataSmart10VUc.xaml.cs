@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using FENTATIA.UI.FunctionManagers.FxSmartLight.SmartLighting;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs.ModuleData.Smart10V
 {
