@@ -80,7 +80,7 @@ public class LinkPageViewModelRowBase : BaseViewModel
     private bool ichecked;
     private int index;
     private string sigRef;
-    private PanelData? panelLink;
+    private PanelEditors.Link.PanelData panelLink;
     private IGlobalEditorPanel editorGlobal;
 
     #endregion Fields
@@ -714,7 +714,7 @@ public class LinkPageViewModelRowBase : BaseViewModel
         }
     }
 
-    public PanelData PanelLink
+    public PanelEditors.Link.PanelData PanelLink
     {
         get => panelLink;
         set

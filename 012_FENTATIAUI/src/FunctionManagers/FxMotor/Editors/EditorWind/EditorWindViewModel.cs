@@ -10,6 +10,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind;
+using TableWind = FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind.TableWind;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
