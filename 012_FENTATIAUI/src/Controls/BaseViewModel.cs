@@ -5,6 +5,7 @@ namespace FENTATIA.UI.Controls
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Threading;
+    using FENTATIA.UI.Extensions;
 
     #endregion
 

@@ -11,7 +11,7 @@ namespace FENTATIA.UI.Extensions
         /// dispatcher thread has run it at the given priority; on the dispatcher thread the
         /// priority is ignored.
         /// </summary>
-        public static void InvokeIfRequired(this Dispatcher disp, Action dotIt, DispatcherPriority priority)
+        public static void InvokeIfRequired(this System.Windows.Threading.Dispatcher disp, Action dotIt, DispatcherPriority priority = DispatcherPriority.Normal)
         {
             // Invoke delegate in thread, if calling thread is not the control's thread
             if (disp.Thread != System.Threading.Thread.CurrentThread)
@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Extensions
         /// Before an Application exists, or after Application.Current is gone, the action is
         /// skipped silently instead of throwing.
         /// </summary>
-        public static void InvokeIfNotNullAndRequired(this Application app, Action dotIt, DispatcherPriority priority)
+        public static void InvokeIfNotNullAndRequired(this Application app, Action dotIt, DispatcherPriority priority = DispatcherPriority.Normal)
         {
             if (app == null)
                 return;
