@@ -11,7 +11,7 @@ using FENTATIA.Model.Options;
 namespace FENTATIA.Model.Core
 {
     [DebuggerDisplay("Function UId {UId} - {PartNumber}")]
-    internal class Function : SignalProvider, IFunction
+    internal class Function : SignalProvider, Interfaces.IFunction
     {
         public Function(string partNumber, ElementFamilies family, FunctionSignalStateLabelGenerator labelGenerator = null,  bool useSecondaryId = false, IUniqueIdentifierHelper uniqueIdGenerator = null)
              :base (partNumber, family, useSecondaryId, uniqueIdGenerator, "")
@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core
         {
             // Assumes the Status direction exists and holds at least one signal; otherwise this
             // throws.
-            get { return ProvidedSignals[SignalDirections.Status][0] as ISignalState; }
+            get { return ProvidedSignals[SignalDirections.State][0] as ISignalState; }
         }
 
         public IDictionary<string, FunctionItem> FunctionItems { get; set; }

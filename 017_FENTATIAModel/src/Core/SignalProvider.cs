@@ -169,10 +169,10 @@ namespace FENTATIA.Model.Core
       ProvidedSignals =
         new Dictionary<SignalDirections, IList<ISignal>>
       {
-        {SignalDirections.In, new List<ISignal>()},
-        {SignalDirections.Out, new List<ISignal>()},
+        {SignalDirections.Input, new List<ISignal>()},
+        {SignalDirections.Output, new List<ISignal>()},
         {SignalDirections.State, new List<ISignal>()},
-        {SignalDirections.Potentiometer, new List<ISignal>()}
+        {SignalDirections.Diagnostic, new List<ISignal>()}
       };
 
       IsActive = true;

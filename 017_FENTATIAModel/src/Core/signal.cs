@@ -246,6 +246,16 @@ namespace FENTATIA.Model.Core
 		}
 
 		/// <summary>
+		/// Name of the signal's variable in the controller, for example "in_1" or
+		/// "diagnostic_qi".
+		/// </summary>
+		public string SystemName
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
 		/// E' la MU inserita dall'utente, associata al segnale GENERICFAIL, GENERICINT, GENERICUINT, GENERICFLOAT (code == CM103)
 		/// </summary>
 		public string GenericMeasureUnit

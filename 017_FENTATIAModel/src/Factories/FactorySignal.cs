@@ -27,7 +27,7 @@ namespace FENTATIA.Model.Factories
 		{
 			// Diagnostic signals of functions are always read-direction; no direction parameter is
 			// offered.
-			FunctionSignalDiagnostic sig = new FunctionSignalDiagnostic(provider, SignalDirections.Read, optInfo, dFam, priority, prog, progByType);
+			FunctionSignalDiagnostic sig = new FunctionSignalDiagnostic(provider, SignalDirections.Input, optInfo, dFam, priority, prog, progByType);
 			
 			// Visibility is changed only when hiding. A visible request leaves whatever default
 			// the constructor set.

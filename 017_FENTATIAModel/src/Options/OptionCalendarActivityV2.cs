@@ -9,6 +9,7 @@ using FENTATIA.Model.Interfaces;
 using System.Linq;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.Options
 {

@@ -15,6 +15,8 @@ namespace FENTATIA.Model.PredefinedFunctions
     using Options;
     using Rules;
     using Rules.Functions;
+    using Function = FENTATIA.Model.Core.Function;
+    using IFunction = FENTATIA.Model.Interfaces.IFunction;
     
     public class FnAnalogComparator001 : FnBase
 	{
@@ -47,7 +49,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function = new Function("FN__AnalogComparator001", ElementFamilies.Function__AnalogComparator, new FnAnalogComparator001SignalStateLabelGenerator());
 
 
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_AnalogueComparator));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_AnalogueComparator));
             // The status value range -1..100 matches the Off/On output ranges set in
             // GetFunctionItem_Outputs, so a status value can be chosen from the same span.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -87,7 +89,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         public override ISignal SignalStatus
         {
             get
-            { return _function.ProvidedSignals[SignalDirections.Status][0]; }
+            { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
 
@@ -262,7 +264,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     ExcludeUsedOutputs = true,
                     MinNumOfSignals = 0,
                     MaxNumOfSignals = 50,
-                    Direction = SignalDirections.Command,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId
                 }
 			};

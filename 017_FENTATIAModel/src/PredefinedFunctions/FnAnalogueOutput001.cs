@@ -10,6 +10,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -63,7 +65,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 new FnAnalogueOutput001SignalStateLabelGenerator());
 
             // Signal Output
-            this._function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(
+            this._function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(
                 this._function,
                 SignalModalities.Status_Fx_Predefined_Analogue_Output,
                 0,
@@ -119,7 +121,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             {
                 // Index 0 is the one status signal added in OnSetupFunction, so this depends on
                 // that signal being added first.
-                return this._function.ProvidedSignals[SignalDirections.Status][0];
+                return this._function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 

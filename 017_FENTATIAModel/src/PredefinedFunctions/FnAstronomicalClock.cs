@@ -18,6 +18,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock;
 using FENTATIA.Model.Core.Functions;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -80,7 +81,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       {
         // Index 0 relies on OnSetupFunction having added exactly one virtual signal; before setup
         // this throws.
-        return _function.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Virtual][0];
+        return _function.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.State][0];
       }
     }
     #endregion STATE
@@ -123,7 +124,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       functionSignal.Visibility = Visibilities.Visible;
 
       // Added as the first virtual signal, which is what SignalStatus reads back at index 0.
-      _function.ProvidedSignals[SignalDirections.Virtual].Add(functionSignal);
+      _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
       // Override the default event and level ranges!
       _function.StateOption.InfoEvent.MinValue = (double)Int32.MinValue;

@@ -10,6 +10,8 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.ModbusParameters;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -93,7 +95,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             fOverride.SignalsToFilter.MinNumOfSignals = 0;
             fOverride.SignalsToFilter.MaxNumOfSignals = 10;
-            fOverride.SignalsToFilter.Direction = SignalDirections.In;
+            fOverride.SignalsToFilter.Direction = SignalDirections.Input;
 
             // The link goes both ways, so the master's SlaveItems list and the slave's MasterItem
             // stay consistent. With no master, the item stands alone.
@@ -155,7 +157,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             fOverride.SignalsToFilter.MinNumOfSignals = 0;
             fOverride.SignalsToFilter.MaxNumOfSignals = 10;
-            fOverride.SignalsToFilter.Direction = SignalDirections.In;
+            fOverride.SignalsToFilter.Direction = SignalDirections.Input;
             fOverride.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_PushButton);
             fOverride.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Switch);
             fOverride.SignalsToFilter.AddSignalCriteria(SignalModalities.Status_Fx_Predefined_Digital, true);
@@ -206,7 +208,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fTotalCycles.RangeOne.ParGroupCategory = ParameterGroupCategory.TimerStatus;
             fTotalCycles.SignalsToFilter.MinNumOfSignals = 0;
             fTotalCycles.SignalsToFilter.MaxNumOfSignals = 10;
-            fTotalCycles.SignalsToFilter.Direction = SignalDirections.In;
+            fTotalCycles.SignalsToFilter.Direction = SignalDirections.Input;
             fTotalCycles.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_PushButton);
             fTotalCycles.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Switch);
             fTotalCycles.SignalsToFilter.AddSignalCriteria(SignalModalities.Status_Fx_Predefined_Digital, true);
@@ -261,7 +263,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 SignalsToFilter =
                 {
                     ExcludeUsedOutputs = true,
-                    MinNumOfSignals = 0, MaxNumOfSignals = 50, Direction = SignalDirections.Out, FunctionId = f.UId
+                    MinNumOfSignals = 0, MaxNumOfSignals = 50, Direction = SignalDirections.Output, FunctionId = f.UId
                 }
             };
             fFb.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_Digital_Led);
@@ -322,7 +324,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 10,
                     MinNumOfSignals = 0,
-                    Direction = SignalDirections.In,
+                    Direction = SignalDirections.Input,
                     FunctionId = f.UId
                 }
             };

@@ -45,7 +45,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       get
       {
         // Valid only after setup has added the single virtual signal.
-        return _function.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Virtual][0];
+        return _function.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.State][0];
       }
     }
     #endregion STATE
@@ -89,7 +89,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       // This should be visually HIDDEN
       functionSignal.Visibility = Visibilities.HiddenToTheUser;
 
-      _function.ProvidedSignals[SignalDirections.Virtual].Add(functionSignal);
+      _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
       // Override the default event and level ranges! NOT REALLY NEEDED, but just in case...
       _function.StateOption.InfoEvent.MinValue = (double)Int32.MinValue;

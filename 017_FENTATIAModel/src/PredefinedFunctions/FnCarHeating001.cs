@@ -12,6 +12,8 @@ using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Properties;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

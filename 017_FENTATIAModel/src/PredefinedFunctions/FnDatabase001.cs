@@ -9,6 +9,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -159,12 +161,12 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             _function.Visibility = Visibilities.HiddenToTheUser;
 
-            _function.ProvidedSignals[SignalDirections.Status]
+            _function.ProvidedSignals[SignalDirections.State]
                 .Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Database));
 
             // Index 0 is the status signal added just above; SignalStatus reads the same index, so
             // another status signal must not be inserted ahead of it.
-            _function.ProvidedSignals[SignalDirections.Status][0].Visibility = Visibilities.HiddenToTheUser;
+            _function.ProvidedSignals[SignalDirections.State][0].Visibility = Visibilities.HiddenToTheUser;
 
             // The range -1..1 with discrete selection matches the three event cases the label
             // generator handles: -1 no action, 0 off, anything else on.
@@ -276,7 +278,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary>
         /// Returns the hidden status signal added at index 0 in OnSetupFunction.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.Status][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
 
         #endregion Signals
 

@@ -8,6 +8,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -47,7 +49,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // SignalStatus reads index 0 of the status list, so this must stay the first status
             // signal added.
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function,SignalModalities.Status_Fx_Predefined_Digital_Thermostat,0));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function,SignalModalities.Status_Fx_Predefined_Digital_Thermostat,0));
 
             // Event and level info values run from -1 to 1, matching the states the label
             // generator names (-1 NoAction, 0, 1).
@@ -78,7 +80,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// Throws if setup has not run, since _function and its status list are filled only in
         /// OnSetupFunction.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.Status][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
         /// <summary>
         /// These casts return null instead of throwing if an item is not a FunctionItemSignal; a
         /// missing key throws KeyNotFoundException.

@@ -10,6 +10,8 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -62,7 +64,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function = new Function("FN__DimmerSequence001", ElementFamilies.Function__DimmerSequence, new FnDimmerSequence001SignalStateLabelGenerator());
             // SignalStatus reads index 0 of GLOBAL_STATES, so this must stay the first signal
             // added to that list.
-            _function.ProvidedSignals[SignalDirections.GLOBAL_STATES].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Dimmer_Sequence));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Dimmer_Sequence));
 
             //The state section coulde be overwritten
             _function.StateOption.InfoLevel.MinValue = -1;
@@ -102,7 +104,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             //-------------------------------------------------------
             // ADD NEXT ITEMS DEFINED
             //-------------------------------------------------------
-            FunctionItemSignalWithTwoIntRange automationStop = GetFunctionItemBase_DisableAutomatism(_function, (int)FItems.StopAutomation, FItems.StopAutomation.ToString(), (int)SignalDirections.GLOBAL_STATES, 0, 0, s_SequenceFunctionItemLabels.automation_enable_delay.ToString());
+            FunctionItemSignalWithTwoIntRange automationStop = GetFunctionItemBase_DisableAutomatism(_function, (int)FItems.StopAutomation, FItems.StopAutomation.ToString(), (int)SignalDirections.State, 0, 0, s_SequenceFunctionItemLabels.automation_enable_delay.ToString());
             // StopAutomation must be created and added before the overrides, because both override
             // items receive it as a constructor argument.
             _function.FunctionItems.Add(FItems.StopAutomation.ToString(), automationStop);
@@ -113,17 +115,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             /////////
             ///Ex of diagnostic signal
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 1, 1, "automation_disabled"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 1, 1, "automation_disabled"));
             // The diagnostic signals are numbered 1, 2 and 3 in the order they are added; the
             // hiding below relies on this order.
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive_Sequence, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "ovr_high_active"));
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive_Sequence, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_low_active"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive_Sequence, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "ovr_high_active"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive_Sequence, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_low_active"));
 
             // The indices 0 to 2 assume DIAGNOSTIC_SIGNALS holds only the three signals added just
             // above.
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS][0].Visibility = Visibilities.HiddenToTheUser;
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS][1].Visibility = Visibilities.HiddenToTheUser;
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC_SIGNALS][2].Visibility = Visibilities.HiddenToTheUser;
+            _function.ProvidedSignals[SignalDirections.Diagnostic][0].Visibility = Visibilities.HiddenToTheUser;
+            _function.ProvidedSignals[SignalDirections.Diagnostic][1].Visibility = Visibilities.HiddenToTheUser;
+            _function.ProvidedSignals[SignalDirections.Diagnostic][2].Visibility = Visibilities.HiddenToTheUser;
 
             //-------------------------------------------------------
             // INIT Live commands
@@ -140,7 +142,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary>
         /// Relies on the status signal having been added first to GLOBAL_STATES in OnSetupFunction.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.GLOBAL_STATES][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
         #endregion
 
         #region S_SPECIFIC
@@ -289,7 +291,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             automationStop.SignalsToFilter.AddRootModality(SignalModalities.Status_Fx_Predefined);
             automationStop.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             // Candidate signals are filtered to the COMMANDS direction.
-            automationStop.SignalsToFilter.Direction = SignalDirections.COMMANDS;
+            automationStop.SignalsToFilter.Direction = SignalDirections.Input;
 
             automationStop.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());
             // Push buttons and buttons toggle on the left event only. Switches use EventToggle

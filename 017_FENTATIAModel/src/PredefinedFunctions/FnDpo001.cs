@@ -8,6 +8,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -66,7 +68,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // This must stay the first signal added to A2BOUND, because SignalStatus reads index
             // 0.
-            _function.ProvidedSignals[SignalDirections.A2BOUND].Add( FactorySignal.GetSignalState(
+            _function.ProvidedSignals[SignalDirections.State].Add( FactorySignal.GetSignalState(
                 _function,
                 SignalModalities.Status_Fx_Predefined_Digital_Dpo,
                 0
@@ -121,7 +123,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // FUNCTION ITEMS
 
             // FUNCTION DIAGNOSTIC
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Entry_Exit_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_EntryExitCounter,
@@ -133,7 +135,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The fifth argument gives each diagnostic signal a distinct number (1, 2, 3). The
             // last argument ties the signal to the additional state with the same name.
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Entry_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_EntryCounter,
@@ -143,7 +145,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "entry_counter"
             ) );
 
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Exit_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_ExitCounter,
@@ -227,7 +229,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             {
                 // Index 0 is the status signal added first in OnSetupFunction. Adding another
                 // A2BOUND signal before it would change what this returns.
-                return _function.ProvidedSignals[SignalDirections.A2BOUND][0];
+                return _function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 
@@ -321,7 +323,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_fisrt_input.SignalsToFilter.AddSignalCriteria(
                 SignalModalities.In_Real_Digital_Button
             );
-            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.Input;
             // Registers these modalities with empty option lists, so selecting them adds no
             // per-signal options.
             fi_fisrt_input.OptionsByMode.Add( 
@@ -345,7 +347,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Dupline);
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Movment);
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Presence);
-            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.Input;
 
            
             return fi_fisrt_input;
@@ -388,7 +390,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_second_input.SignalsToFilter.AddSignalCriteria(
                 SignalModalities.In_Real_Digital_Button
             );
-            fi_second_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_second_input.SignalsToFilter.Direction = SignalDirections.Input;
             fi_second_input.OptionsByMode.Add( 
                 SignalModalities.In_Real_Digital_PushButton,
                 new List<Option>()
@@ -408,7 +410,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Dupline);
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Movment);
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Presence);
-            fi_second_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_second_input.SignalsToFilter.Direction = SignalDirections.Input;
 
 
             return fi_second_input;

@@ -7,6 +7,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using static FENTATIA.Model.Extensions.LocalizationExtensions;
 using System.Globalization;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -35,7 +37,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             _function = new Function("FN__FastDisplay001", ElementFamilies.Function__FastDisplay, new FnFastDisplay001SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_FastDisplay));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_FastDisplay));
             // Event and level states are limited to -1..1, matching the three values the label
             // generator names; widening this range leaves new values labelled NoLabel.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -54,7 +56,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// The status signal is the first status signal added in OnSetupFunction; reading it before
         /// setup has run fails.
         /// </summary>
-        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.Status][0]; } }
+        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.State][0]; } }
 
         public FunctionItemSignalWithTwoIntRange Displays { get { return _function.FunctionItems[FItems.Displays.ToString()] as FunctionItemSignalWithTwoIntRange; } }
 

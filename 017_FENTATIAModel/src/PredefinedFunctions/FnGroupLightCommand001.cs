@@ -8,6 +8,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 
 namespace FENTATIA.Model.PredefinedFunctions {
@@ -45,7 +47,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
         /// InputFromOtherResource list.
         /// </summary>
         protected override void OnSetupFunction() {_function = new Function("FN_LightGroupCommand001", FENTATIA.Model.Common.ElementFamilies.Function__LightGroupCommand, new FnGroupLightCommand001SignalStateLabelGenerator(), false, null);
-            _function.ProvidedSignals[SignalDirections.InputFromOtherResource].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_LightGroupCommand, 0, MeasureUnits.NotApply));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_LightGroupCommand, 0, MeasureUnits.NotApply));
 
             // Define los extremos posibles de estado.
             _function.StateOption.InfoEvent.MinValue = -1d;
@@ -79,7 +81,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
         /// </summary>
         public override ISignal SignalStatus {
             get {
-                return _function.ProvidedSignals[SignalDirections.InputFromOtherResource][0];
+                return _function.ProvidedSignals[SignalDirections.State][0];
             }
         }
         public FunctionItemSignal GroupCommand {

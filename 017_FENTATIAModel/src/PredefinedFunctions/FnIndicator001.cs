@@ -7,6 +7,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 
 namespace FENTATIA.Model.PredefinedFunctions {
@@ -42,7 +44,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
             // The state signal is hidden from the user, but it is still added as the provided
             // status signal.
             io.Visibility = Visibilities.HiddenToTheUser;
-            _function.ProvidedSignals[SignalDirections.InputFromOtherResource].Add(io);
+            _function.ProvidedSignals[SignalDirections.Input].Add(io);
 
             // Define los extremos posibles de estado.
             _function.StateOption.InfoEvent.MinValue = -1d;
@@ -65,7 +67,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
 
         public override ISignal SignalStatus {
             get {
-                return _function.ProvidedSignals[SignalDirections.InputFromOtherResource][0];
+                return _function.ProvidedSignals[SignalDirections.Input][0];
             }
         }
         public FunctionItemSignal IndicatorSignals {

@@ -20,6 +20,7 @@ namespace FENTATIA.Model.PredefinedFunctions
     using FENTATIA.Model.Common_Functions;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Options;
+    using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
     /// <summary>
     /// FunctionFnIntruderMain001
@@ -133,7 +134,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fillFunctionItems: false);
 
             // Create Provided Signals
-            _function.ProvidedSignals[SignalDirections.STATUS].Add(
+            _function.ProvidedSignals[SignalDirections.State].Add(
                 FactorySignal.GetSignalState(
                     function: _function,
                     mode: SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmMain,
@@ -270,7 +271,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                GetFunctionItemBase_OverrideLow(_function, (int)FItems.OverrideOff, FItems.OverrideOff.ToString(), stopAutomation));
 
             // ====== Provided Signals ========
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetFunctionDiagnosticSignal(
                     function: _function,
                     family: DiagnosticFamily.Override_High_Active,
@@ -283,7 +284,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The two override diagnostics differ in family, modality, identifier and active
             // value: high reports 1 when active and low reports 2. Both report 1 when inactive.
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetFunctionDiagnosticSignal(
                     function: _function,
                     family: DiagnosticFamily.Override_Low_Active,
@@ -340,7 +341,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <value>
         /// The status signal.
         /// </value>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.STATUS][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
 
         #region Public Methods
 
@@ -612,7 +613,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Candidates are limited to signals under the real digital input root and to the IN
             // direction.
             functionItem.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
-            functionItem.SignalsToFilter.Direction = SignalDirections.IN;
+            functionItem.SignalsToFilter.Direction = SignalDirections.Input;
             // The function's own UId is set on the filter so candidates are evaluated against this
             // function.
             functionItem.SignalsToFilter.FunctionId = f.UId;
@@ -724,7 +725,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
             functionItem.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            functionItem.SignalsToFilter.Direction = SignalDirections.OUT;
+            functionItem.SignalsToFilter.Direction = SignalDirections.Output;
             functionItem.SignalsToFilter.FunctionId = f.UId;
 
             // Every digital output under the root gets only the inversion option.
@@ -760,7 +761,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
             functionItem.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            functionItem.SignalsToFilter.Direction = SignalDirections.OUT;
+            functionItem.SignalsToFilter.Direction = SignalDirections.Output;
             functionItem.SignalsToFilter.FunctionId = f.UId;
             // ExcludeUsedOutputs is set in the initializer and set to true again here. The end
             // value is true either way.
@@ -797,7 +798,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
             functionItem.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
             functionItem.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            functionItem.SignalsToFilter.Direction = SignalDirections.OUT;
+            functionItem.SignalsToFilter.Direction = SignalDirections.Output;
             functionItem.SignalsToFilter.FunctionId = f.UId;
             functionItem.SignalsToFilter.ExcludeUsedOutputs = true;
 

@@ -10,6 +10,8 @@ using FENTATIA.Model.Interfaces;
 using System.Collections.Generic;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Remote.Model.Common;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -54,7 +56,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function = new Function("FN__IntruderSec002", ElementFamilies.Function__IntruderAlarmSecondary, new FnIntruderSec002SignalStateLabelGenerator());
 
             //--- Setup Provided Signals ---
-            _function.ProvidedSignals[SignalDirections.Output_Func_In_Application].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmZone));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmZone));
             // Info event and level both accept the continuous range -1..1.
             _function.StateOption.InfoEvent.MinValue = -1;
             _function.StateOption.InfoEvent.MaxValue = 1;
@@ -84,9 +86,9 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.OverrideOff.ToString(), GetFunctionItemBase_OverrideLow(_function, 9, FItems.OverrideOff.ToString()));
 
             //--- Setup Diagnostic Signals ---
-            _function.ProvidedSignals[SignalDirections.Output_Diag].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmAutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 1, 1, "automation_disabled"));
-            _function.ProvidedSignals[SignalDirections.Output_Diag].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmArmed, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "ovr_high_active"));
-            _function.ProvidedSignals[SignalDirections.Output_Diag].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmDisarmed, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_low_active"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmAutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 1, 1, "automation_disabled"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmArmed, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "ovr_high_active"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_AlarmDisarmed, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_low_active"));
 
             // Turn On
             _function.AvailableLiveCommands.Add(Commands.TurnOn, LiveCommandFactory.GetLiveCommandZoneAlarm(_function, Commands.TurnOn, ParameterEditorTypes.PushButton, true));
@@ -103,7 +105,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// first in OnSetupFunction; adding another signal ahead of it in that list would change
         /// what this returns.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.Output_Func_In_Application][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
 
         #endregion Provided Signals
         #region Function Items
@@ -279,7 +281,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // display, temperature data and car park counter inputs cannot be bound even though
             // they are digital inputs.
             fi.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.Output_FI_In_Application;
+            fi.SignalsToFilter.Direction = SignalDirections.Output;
             fi.SignalsToFilter.FunctionId = f.UId;
 
             // Every accepted root modality gets the same filter-delay and inverted options, so a
@@ -317,7 +319,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // to prevent binding with the system function items
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display); // to prevent binding with the system function items
             fi.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.Output_FI_Out_Application;
+            fi.SignalsToFilter.Direction = SignalDirections.Output;
             fi.SignalsToFilter.FunctionId = f.UId;
             // ExcludeUsedOutputs was already set in the initializer; setting it again leaves it
             // true.
@@ -349,7 +351,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // to prevent binding with the system function items
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display); // to prevent binding with the system function items
             fi.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.Output_FI_Out_Application;
+            fi.SignalsToFilter.Direction = SignalDirections.Output;
             fi.SignalsToFilter.FunctionId = f.UId;
             fi.SignalsToFilter.ExcludeUsedOutputs = true;
 
@@ -377,7 +379,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Motor_Rotation);
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // to prevent binding with the system function items
             fi.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.Output_FI_Out_Application;
+            fi.SignalsToFilter.Direction = SignalDirections.Output;
             fi.SignalsToFilter.FunctionId = f.UId;
             fi.SignalsToFilter.ExcludeUsedOutputs = true;
 

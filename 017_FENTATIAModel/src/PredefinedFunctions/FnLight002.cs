@@ -12,6 +12,7 @@ using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions.Parameters;
 using UWP.ModelInterfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -57,7 +58,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			// the same key.
 			_function.SetAdditionalId(IdsNameSecondaryUId, UIdHelper.GetNewId());
 
-			_function.ProvidedSignals[SignalDirections.STATUS].Add(FactorySignal.GetSignalState(
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(
 				this._function,
 				SignalModalities.Status_Fx_Predefined_Digital_Lux,
 				0,
@@ -115,7 +116,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			this._function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(this._function, 10, FItems.OverrideOff.ToString(), tmpFnItemStopAuto));
 
 			//function provided signals
-			_function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetFunctionDiagnosticSignal(
+			_function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(
 				function: _function,
 				diagnosticFamily: DiagnosticFamily.Automation_Disable,
 				signalModality: SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable,
@@ -124,7 +125,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 				diagnosticFeatureSystemName: "automation_disabled"
 			));
 
-			_function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetFunctionDiagnosticSignal(
+			_function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(
 				function: _function,
 				diagnosticFamily: DiagnosticFamily.Override_High_Active,
 				signalModality: SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive,
@@ -133,7 +134,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 				diagnosticFeatureSystemName: "ovr_high_active"
 			));
 
-			_function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetFunctionDiagnosticSignal(
+			_function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(
 				function: _function,
 				diagnosticFamily: DiagnosticFamily.Override_Low_Active,
 				signalModality: SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive,
@@ -167,7 +168,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 		/// Index 0 is the status signal added at the top of OnSetupFunction. Adding another STATUS
 		/// signal before it would change what this returns.
 		/// </summary>
-		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.STATUS][0]; }
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 
 		public IAdditionalState AddStateEnergySaveTimer { get => _function.AdditionalStates["energy_save_timer"]; }
 
@@ -218,7 +219,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 				{
 					MinNumOfSignals = 0,
 					MaxNumOfSignals = 50,
-					Direction = SignalDirections.OUTPUT,
+					Direction = SignalDirections.Output,
 					FunctionId = f.UId,
 					ExcludeUsedOutputs = true
 				}
@@ -286,7 +287,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 			// The direction is set after the criteria rather than in the initializer. It restricts
 			// the filter to input signals.
-			tmpFnItem.SignalsToFilter.Direction = SignalDirections.INPUT;
+			tmpFnItem.SignalsToFilter.Direction = SignalDirections.Input;
 
 			// Push buttons and buttons get a per-mode EventToggle consumption, so a press toggles
 			// the light.
@@ -493,7 +494,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 				Family = ElementFamilies.FunctionItem__Signals_CorridorLight,
 				SignalsToFilter =
 				{
-					Direction = SignalDirections.INPUT,
+					Direction = SignalDirections.Input,
 					FunctionId = f.UId,
 					MaxNumOfSignals = 50,
 					MinNumOfSignals = 0
@@ -523,7 +524,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 				Family = ElementFamilies.FunctionItem__Signals_Analogue_Input_Luxmeter,
 				SignalsToFilter =
 				{
-					Direction = SignalDirections.INPUT,
+					Direction = SignalDirections.Input,
 					FunctionId = f.UId,
 					MaxNumOfSignals = 50,
 					MinNumOfSignals = 0

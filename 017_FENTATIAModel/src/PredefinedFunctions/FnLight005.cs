@@ -13,6 +13,8 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Signals;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -155,7 +157,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             #region Provided signals
 
             // Provided signals
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignalState(_function,
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function,
                 SignalModalities.Status_Fx_Predefined_Digital_Lux_Constant, 0d, MeasureUnits.None));
 
             #endregion Provided signals
@@ -292,15 +294,15 @@ namespace FENTATIA.Model.PredefinedFunctions
             // The order of the diagnostic signals is fixed. DiagnosticZoneMaster, DiagnosticZone1
             // and DiagnosticZone2 read indices 3, 4 and 5, so the zone signals must stay fourth to
             // sixth.
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "automation_disabled", false));
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive, SchedulerPriority.MEDIUM_PRIORITY, 4, 1, "ovr_high_active", false));
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive, SchedulerPriority.MEDIUM_PRIORITY, 5, 1, "ovr_low_active", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "automation_disabled", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive, SchedulerPriority.MEDIUM_PRIORITY, 4, 1, "ovr_high_active", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive, SchedulerPriority.MEDIUM_PRIORITY, 5, 1, "ovr_low_active", false));
 
             // The numbers 6, 7 and 8 follow on from 3, 4 and 5 used for the digital diagnostics
             // above, one per signal.
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Master_Zone, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Master_Zone, SchedulerPriority.MEDIUM_PRIORITY, 6, 1, "percentage1", false));
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Slave_Zone_1, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Slave_Zone_1, SchedulerPriority.MEDIUM_PRIORITY, 7, 1, "percentage2", false));
-            _function.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Slave_Zone_2, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Slave_Zone_2, SchedulerPriority.MEDIUM_PRIORITY, 8, 1, "percentage3", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Master_Zone, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Master_Zone, SchedulerPriority.MEDIUM_PRIORITY, 6, 1, "percentage1", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Slave_Zone_1, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Slave_Zone_1, SchedulerPriority.MEDIUM_PRIORITY, 7, 1, "percentage2", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Slave_Zone_2, SignalModalities.Diagnostic_Fx_Predefined_Analogue_Slave_Zone_2, SchedulerPriority.MEDIUM_PRIORITY, 8, 1, "percentage3", false));
             #endregion Diagnostic signals
 
             #endregion Function items
@@ -401,15 +403,15 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary>
         /// The status signal is the first OUT signal. It is the one added at the start of setup.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.OUT][0];
-        public ISignal SignalLuxSet => _function.ProvidedSignals[SignalDirections.OUT][1];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
+        public ISignal SignalLuxSet => _function.ProvidedSignals[SignalDirections.State][1];
         /// <summary>
         /// The diagnostic zone properties are tied to the order in which the DIAG signals are added
         /// during setup.
         /// </summary>
-        public ISignal DiagnosticZoneMaster => _function.ProvidedSignals[SignalDirections.DIAG][3];
-        public ISignal DiagnosticZone1 => _function.ProvidedSignals[SignalDirections.DIAG][4];
-        public ISignal DiagnosticZone2 => _function.ProvidedSignals[SignalDirections.DIAG][5];
+        public ISignal DiagnosticZoneMaster => _function.ProvidedSignals[SignalDirections.Diagnostic][3];
+        public ISignal DiagnosticZone1 => _function.ProvidedSignals[SignalDirections.Diagnostic][4];
+        public ISignal DiagnosticZone2 => _function.ProvidedSignals[SignalDirections.Diagnostic][5];
 
         /// <summary>
         /// Each accessor looks an item up by its enum name and casts it with 'as'. A type that does
@@ -1186,7 +1188,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 64,
                     MinNumOfSignals = 0,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     ExcludeUsedOutputs = true
                 }
@@ -1222,7 +1224,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 64,
                     MinNumOfSignals = 0,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     ExcludeUsedOutputs = true
                 }
@@ -1257,7 +1259,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 10,
                     MinNumOfSignals = 0,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     ExcludeUsedOutputs = true
                 }
@@ -1307,7 +1309,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             fci.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
 
-            fci.SignalsToFilter.Direction = SignalDirections.IN;
+            fci.SignalsToFilter.Direction = SignalDirections.Input;
             fci.SignalsToFilter.FunctionId = f.UId;
             #endregion
 
@@ -1425,7 +1427,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             fci.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
 
-            fci.SignalsToFilter.Direction = SignalDirections.IN;
+            fci.SignalsToFilter.Direction = SignalDirections.Input;
             #endregion
 
             #region Define options for modes
@@ -1495,7 +1497,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 
             #region Define filtering criteria
-            fci.SignalsToFilter.Direction = SignalDirections.IN;
+            fci.SignalsToFilter.Direction = SignalDirections.Input;
             fci.SignalsToFilter.FunctionId = f.UId;
             fci.SignalsToFilter.MaxNumOfSignals = 50;
             fci.SignalsToFilter.MinNumOfSignals = 0;
@@ -1539,7 +1541,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 #region Define filtering criteria
                 SignalsToFilter =
                 {
-                    Direction = SignalDirections.IN,
+                    Direction = SignalDirections.Input,
                     FunctionId = f.UId,
                     MaxNumOfSignals = 50,
                     MinNumOfSignals = 0
@@ -1594,7 +1596,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 100,
                     MinNumOfSignals = 1,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     AllowMutipleSubnetResult = false,
                     AllowMultipleWorkModeResult = false,
@@ -1633,7 +1635,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MaxNumOfSignals = 100,
                     MinNumOfSignals = 1,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     AllowMutipleSubnetResult = false,
                     AllowMultipleWorkModeResult = false,

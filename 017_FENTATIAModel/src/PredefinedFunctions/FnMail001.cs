@@ -5,6 +5,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -58,10 +60,10 @@ namespace FENTATIA.Model.PredefinedFunctions
                 new FnMail001SignalStateLabelGenerator(),
                 false);
 
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Mail));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Mail));
             // Index 0 refers to the signal added on the previous line; SignalStatus relies on it
             // staying first in the Status list.
-            _function.ProvidedSignals[SignalDirections.Status][0].Visibility = Visibilities.HiddenToTheUser;
+            _function.ProvidedSignals[SignalDirections.State][0].Visibility = Visibilities.HiddenToTheUser;
 
             // Event and level ranges of -1 to 1 match the states
             // FnMail001SignalStateLabelGenerator gives labels to.
@@ -81,7 +83,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             get
             {
-                return _function.ProvidedSignals[SignalDirections.Status][0];
+                return _function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 

@@ -9,6 +9,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 #endregion
 
@@ -49,7 +51,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 ElementFamilies.Function__MathAnalogue,
                 new FnMathAnalogue001SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.PX_ANY]
+            _function.ProvidedSignals[SignalDirections.State]
                 .Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Analogue_MathAnalogue));
 
             // Configure Information as a numeric indicator
@@ -126,7 +128,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Diagnostic event codes are numbered 1 to 6 in the order the signals are added below,
             // so reordering them changes their codes.
             int eventCodeCounter = 1;
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Min_Input,
                     SignalModalities.Status_Fx_Predefined_Analogue_Min_Input,
@@ -135,7 +137,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     1,//Configured -> by default
                     "on_min_input"));
 
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Max_Input,
                     SignalModalities.Status_Fx_Predefined_Analogue_Max_Input,
@@ -144,7 +146,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     1,//Configured -> by default
                     "on_max_input"));
 
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Diff_ab_Input,
                     SignalModalities.Status_Fx_Predefined_Analogue_Diff_ab_Input,
@@ -153,7 +155,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     1,//Configured -> by default
                     "on_diff"));
 
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Avg_offset_Converted,
                     SignalModalities.Status_Fx_Predefined_Analogue_Avg_OffsetConverted,
@@ -162,7 +164,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     1,//Configured -> by default
                     "on_lin_avg"));
 
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Linearize_Min_Output,
                     SignalModalities.Diagnostic_Fx_Predefined_Analogue_LinearizedMinOutValue,
@@ -171,7 +173,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     1,//Configured -> by default
                     "on_lin_min"));
 
-            _function.ProvidedSignals[SignalDirections.PX_INTERNAL_USE].Add (
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add (
                 FactorySignal.GetFunctionDiagnosticSignal (_function,
                     DiagnosticFamily.Linearize_Max_Output,
                     SignalModalities.Diagnostic_Fx_Predefined_Analogue_LinearizedMaxOutValue,
@@ -185,7 +187,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary>
         /// Relies on OnSetupFunction having added the status signal first.
         /// </summary>
-        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.PX_ANY][0]; } }
+        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.State][0]; } }
 
         /// <summary>
         /// Only the status signal and the four input-side states take the new unit; the two
@@ -193,7 +195,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         public void UpdateMeasureUnitForFxSignals(MeasureUnits newMeasureUnit)
         {
-            Signal signalStatus = _function.ProvidedSignals[SignalDirections.PX_ANY][0] as Signal;
+            Signal signalStatus = _function.ProvidedSignals[SignalDirections.State][0] as Signal;
             // If the status signal is not a concrete Signal, its unit is skipped without error.
             if (signalStatus != null)
                 signalStatus.MeasureUnit = newMeasureUnit;
@@ -347,7 +349,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MinNumOfSignals = 0,
                     MaxNumOfSignals = 10,
-                    Direction = SignalDirections.PX_OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     AllowMultipleWorkModeResult = false,
                     ExcludeUsedOutputs = true

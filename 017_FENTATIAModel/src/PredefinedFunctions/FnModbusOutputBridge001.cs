@@ -7,6 +7,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -52,7 +54,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 
             // Signal Status
-            this._function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(
+            this._function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(
                         this._function,
                         SignalModalities.Status_Fx_Predefined_Digital_ModbusOutputBridge,
                         0,
@@ -80,7 +82,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             get
             {
                 // Index 0 is the only status signal, the one added in OnSetupFunction.
-                return this._function.ProvidedSignals[SignalDirections.Status][0];
+                return this._function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 

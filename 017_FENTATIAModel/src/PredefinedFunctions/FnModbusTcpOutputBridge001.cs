@@ -7,6 +7,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -48,7 +50,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // matches the order of the enum values.
             _function = new Function("FN__ModbusTcpOutputBridge001", ElementFamilies.Function__ModbusTcpOutputBridge, new FnModbusTcpOutputBridge001SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_ModbusTcpOutputBridge));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_ModbusTcpOutputBridge));
             // The info event accepts only whole steps from -1 to 100.
             _function.StateOption.InfoEvent.MinValue = -1;
             _function.StateOption.InfoEvent.MaxValue = 100;
@@ -60,7 +62,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         public override ISignal SignalStatus
         {
             // This relies on the status signal added in setup being the first and only OUT signal.
-            get { return _function.ProvidedSignals[SignalDirections.OUT][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         #region Properties Regions

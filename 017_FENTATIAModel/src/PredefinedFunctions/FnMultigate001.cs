@@ -7,6 +7,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -48,7 +50,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             // Valid only after OnSetupFunction has run: it reads the first internal provided
             // signal, which is the state signal added there.
-            get { return _function.ProvidedSignals[SignalDirections.Internal][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         public FunctionItemSignal Outputs
@@ -80,7 +82,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 new FnMultigate001SignalStateLabelGenerator());
 
             // This single internal state signal is what SignalStatus returns.
-            _function.ProvidedSignals[SignalDirections.Internal].Add(
+            _function.ProvidedSignals[SignalDirections.State].Add(
                 FactorySignal.GetSignalState(
                     _function,
                     SignalModalities.Status_Fx_Predefined_Digital_Multigate));

@@ -8,6 +8,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -55,7 +57,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The status signal is the only one added in the Status direction. SignalStatus reads
             // it back as index 0, so any further status signal must be added after this one.
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Sequence, 0));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Sequence, 0));
 
             // Both info ranges are inclusive. InfoLevel spans three values, -1 to 1. InfoEvent
             // spans four values, -1 to 2, offered as discrete choices rather than a continuous
@@ -126,7 +128,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             get
             {
-                return _function.ProvidedSignals[SignalDirections.Status][0];
+                return _function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 

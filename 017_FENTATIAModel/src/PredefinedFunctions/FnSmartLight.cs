@@ -21,6 +21,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.DataAccess.Installation;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 #endregion
 
@@ -811,7 +813,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             #region ProvidedSignals
 
-            _function.ProvidedSignals[SignalDirections.Status].Add(
+            _function.ProvidedSignals[SignalDirections.State].Add(
                 FactorySignal.GetSignalState(
                     _function,
                     SignalModalities.Status_Fx_Predefined_Digital_Lux_Dali));
@@ -2450,7 +2452,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         public override ISignal SignalStatus
         {
             // The status signal is the only one added to the status list, at index 0.
-            get { return this._function.ProvidedSignals[SignalDirections.Status][0]; }
+            get { return this._function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ namespace FENTATIA.Model.PredefinedFunctions
     using Options;
     using Extensions;
     using Helpers;
+    using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
     public class FnTemperatureSystemCool001 : FnBase
     {
@@ -239,7 +240,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Bidirectional lets both input signals and function output signals, such as status
             // and diagnostics, match this filter.
-            fItem.SignalsToFilter.Direction = SignalDirections.Bidirectional;
+            fItem.SignalsToFilter.Direction = SignalDirections.Input;
 
             // Push buttons, buttons and PIR inputs toggle on each event. Other real digital
             // inputs, function status and diagnostics act on level through the root-mode options.

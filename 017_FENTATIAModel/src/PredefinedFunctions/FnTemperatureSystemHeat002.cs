@@ -8,6 +8,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using LocalizationKeys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.PredefinedFunctions
@@ -96,7 +98,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.SetAdditionalId(IdsName_MathUId, UIdHelper.GetNewId());
 
             // provided signals
-            _function.ProvidedSignals[SignalDirections.Outgoing].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Heating));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Heating));
 
             // The state info event and level are kept to the range -1..1.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -195,7 +197,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// Index 0 is the status signal. It is the only outgoing signal added in OnSetupFunction,
         /// so adding another one ahead of it would change what this returns.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.Outgoing][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
 
         public FunctionItemSignalWithFourDoubleRange ActivatedDeactivated => _function.FunctionItems[FItems.ActivatedDeactivated.ToString()] as FunctionItemSignalWithFourDoubleRange;
 
@@ -309,7 +311,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
             // Only incoming signals are offered.
-            item.SignalsToFilter.Direction = SignalDirections.Incoming;
+            item.SignalsToFilter.Direction = SignalDirections.Input;
 
             //Options by modalities
             item.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Options.Option>());

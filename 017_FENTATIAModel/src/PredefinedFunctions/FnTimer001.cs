@@ -10,6 +10,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -50,7 +52,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 new Function("FN__Timer001",
                     ElementFamilies.Function__TimerDelay, new FnTimer001SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.StateOut]
+            _function.ProvidedSignals[SignalDirections.State]
                 .Add(FactorySignal.GetSignalState(_function,
                     SignalModalities.Status_Fx_Predefined_Digital_Timer_Delay));
 
@@ -98,7 +100,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
         public override ISignal SignalStatus
         {
-            get { return _function.ProvidedSignals[SignalDirections.StateOut][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         public FunctionItemSignal Outputs

@@ -10,6 +10,8 @@ namespace FENTATIA.Model.PredefinedFunctions
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.LiveCommands;
     using FENTATIA.Model.Options;
+    using Function = FENTATIA.Model.Core.Function;
+    using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
     /// <summary>
     /// Predefined repeating on/off timer. Setup builds one status event signal, three additional
@@ -60,7 +62,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 
             // ReSharper disable once PossibleInvalidOperationException
-            _function.ProvidedSignals[SignalDirections.Event].Add(
+            _function.ProvidedSignals[SignalDirections.State].Add(
                 FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Timer_Recycling,
                     0));
 
@@ -136,7 +138,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         public override ISignal SignalStatus
         {
-            get { return _function.ProvidedSignals[SignalDirections.Event][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         #endregion
@@ -278,7 +280,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.SignalsToFilter.AddRootModality(SignalModalities.Status_Fx);
             item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
             // The inputs are consumed by the timer, not provided by it.
-            item.SignalsToFilter.Direction = SignalDirections.Consumed;
+            item.SignalsToFilter.Direction = SignalDirections.Input;
 
             item.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());
             item.OptionsByMode[SignalModalities.In_Real_Digital_PushButton]
@@ -355,7 +357,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 SignalModalities.In_Real_Analogue_TempDat);
             item.SignalsToFilter.AddToModalitiesExclusionList(
                 SignalModalities.In_Real_Digital_Carpark_Counter);
-            item.SignalsToFilter.Direction = SignalDirections.Consumed;
+            item.SignalsToFilter.Direction = SignalDirections.Input;
 
 
             item.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());

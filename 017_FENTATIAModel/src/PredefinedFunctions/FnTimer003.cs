@@ -9,6 +9,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using static FENTATIA.Model.Common.ElementFamilies;
 
 namespace FENTATIA.Model.PredefinedFunctions
@@ -32,7 +34,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // function come from FnTimer003SignalStateLabelGenerator.
             _function = new Function("FN__Timer003", Function__TimerInterval, new FnTimer003SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.Provided].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Timer_Interval));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Timer_Interval));
 
             // The event and level states are limited to -1..1, the same values the label generator
             // below tells apart.
@@ -70,7 +72,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             // This takes the first provided signal. It depends on OnSetupFunction having added the
             // interval status signal before anything else to the Provided list.
-            get { return _function.ProvidedSignals[SignalDirections.Provided][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         #endregion
@@ -235,7 +237,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Start and Stop consume signals, while the status signal of the function is on the
             // Provided side.
-            fi.SignalsToFilter.Direction = SignalDirections.Consumed;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
 
             // Non tutti gli ingressi digitali saranno assegnabili perchè ammettono una ogica a impulso
             fi.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());

@@ -8,6 +8,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -79,7 +81,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.SetAdditionalId(IdsName_WorkHourSetEventUId, UIdHelper.GetNewId());
 
             //signal status            
-            _function.ProvidedSignals[SignalDirections.Output_to_Local_Automation].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Analogue_TwinOutput, 0));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Analogue_TwinOutput, 0));
             // The info event spans -1 to 100 in whole steps, so -1 sits below the 0 to 100 range.
             _function.StateOption.InfoEvent.MinValue = -1;
             _function.StateOption.InfoEvent.MaxValue = 100;
@@ -95,13 +97,13 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.OutputsAnalogue.ToString(), GetFunctionItem_OutputsAnalogue(_function));
 
             // diagnostic signals
-            _function.ProvidedSignals[SignalDirections.Output_to_Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Error_State, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 1, loadsequence: 1, labelKey: "error_state"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Error_State, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 1, loadsequence: 1, labelKey: "error_state"));
             // Multicast ids and load sequences run 1 to 5 in the order the diagnostics are added;
             // a new diagnostic needs a value not already used.
-            _function.ProvidedSignals[SignalDirections.Output_to_Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Warning_Limit_Reached, SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimit, SchedulerPriority.MEDIUM_PRIORITY, 2, 2, "warning_limit"));
-            _function.ProvidedSignals[SignalDirections.Output_to_Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Counter, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 3, loadsequence: 3, labelKey: "work_hour_counter"));
-            _function.ProvidedSignals[SignalDirections.Output_to_Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Working_Time_Limit, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 4, loadsequence: 4, labelKey: "workingtime_limit_changed"));
-            _function.ProvidedSignals[SignalDirections.Output_to_Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Set, modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 5, loadsequence: 5, labelKey: "work_hour_set"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Warning_Limit_Reached, SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimit, SchedulerPriority.MEDIUM_PRIORITY, 2, 2, "warning_limit"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Counter, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 3, loadsequence: 3, labelKey: "work_hour_counter"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Working_Time_Limit, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 4, loadsequence: 4, labelKey: "workingtime_limit_changed"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Set, modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 5, loadsequence: 5, labelKey: "work_hour_set"));
 
             //Additional states
             _function.AdditionalStates.Add("error_state", new FunctionAdditionalState(_function, "error_state", ParameterEditorTypes.TextBox, MeasureUnits.NA, ParameterDataType.@int, ModelLabels.ErrorState.Localize()));
@@ -130,7 +132,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// Takes the first local automation output, which OnSetupFunction adds before any other
         /// signal in that direction.
         /// </summary>
-        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.Output_to_Local_Automation][0]; } }
+        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.State][0]; } }
 
         #endregion
 
@@ -185,7 +187,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             block.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
 
             //advanced mode specific
-            block.SignalsToFilter.Direction = SignalDirections.Input_from_Local_Input;
+            block.SignalsToFilter.Direction = SignalDirections.Input;
             #endregion
 
             #region options mode
@@ -255,7 +257,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             block.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
 
             //advanced mode specific
-            block.SignalsToFilter.Direction = SignalDirections.Input_from_Local_Input;
+            block.SignalsToFilter.Direction = SignalDirections.Input;
             #endregion
 
             #region options mode

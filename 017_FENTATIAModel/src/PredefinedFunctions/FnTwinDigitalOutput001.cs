@@ -8,6 +8,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.LiveCommands;
 using System.Collections.Generic;
 using FENTATIA.Model.Extensions;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -53,7 +55,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // SignalStatus reads index 0 of the IN list, so this status signal must stay the first
             // IN signal added. Inserting another IN signal before it would change what
             // SignalStatus returns.
-            _function.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_TwinOutput));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_TwinOutput));
             // The info event allows only the steps -1, 0 and 1, which the event label generator
             // maps to no action, off and on. The value 2 (disable) has a label but lies outside
             // this range.
@@ -71,16 +73,16 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The five diagnostic signals carry function and group indexes 1 to 5 in step. Keep
             // each pair unique and matching when adding or reordering signals.
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Error_State, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 1, _groupIndex: 1,
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Error_State, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 1, _groupIndex: 1,
                                                                                 baseName: "error_state", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Warning_Limit_Reached, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimitReached, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 2, _groupIndex: 2,
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Warning_Limit_Reached, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimitReached, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 2, _groupIndex: 2,
                                                                                  baseName: "warning_limit", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Counter, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 3, _groupIndex: 3,
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Counter, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 3, _groupIndex: 3,
                                                                                  baseName: "work_hour_counter", hasLabel: false));
 
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Working_Time_Limit, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 4, _groupIndex: 4,
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Working_Time_Limit, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 4, _groupIndex: 4,
                                                                                  baseName: "workingtime_limit_changed", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Set, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 5, _groupIndex: 5,
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Set, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 5, _groupIndex: 5,
                                                                                  baseName: "work_hour_set", hasLabel: false));
             // These keys must match exactly the strings read by the AddState properties below. The
             // property reads have no fallback for a missing key.
@@ -116,7 +118,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary>
         /// Depends on the status signal being the first IN signal added in OnSetupFunction.
         /// </summary>
-        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.IN][0]; } }
+        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.State][0]; } }
 
         /// <summary>
         /// The as cast yields null if the item stored under this key is of another type. The same
@@ -167,7 +169,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddRootModality(SignalModalities.Status_Fx_Predefined_Digital);
             fi.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             fi.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.IN;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
 
             // Push buttons and buttons get the type-2 work mode plus inversion. Signals matched
             // only by their root modality get the type-1 work mode plus inversion from
@@ -217,7 +219,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddRootModality(SignalModalities.Status_Fx_Predefined_Digital);
             fi.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             fi.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
-            fi.SignalsToFilter.Direction = SignalDirections.IN;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
 
             fi.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());
             fi.OptionsByMode[SignalModalities.In_Real_Digital_PushButton].Add(FactoryOption.GetOption(OptionFamilies.Signal_Filter_Delay_0_100));
@@ -315,7 +317,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 {
                     MinNumOfSignals = 0,
                     MaxNumOfSignals = 50,
-                    Direction = SignalDirections.OUT,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId,
                     ExcludeUsedOutputs = true
                 },

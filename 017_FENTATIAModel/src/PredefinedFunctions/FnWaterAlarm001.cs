@@ -9,6 +9,7 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Repository;
 using FENTATIA.Model.Validation;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -35,7 +36,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function = new Model.Core.Function("FN__WaterAlarm001", ElementFamilies.Function__WaterAlarm, new FnWaterAlarm001SignalStateLabelGenerator());
 
             // Setup signals and their label generator
-            _function.ProvidedSignals[SignalDirections.Out].Add(Model.Factories.FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Alarm_Water, 0));
+            _function.ProvidedSignals[SignalDirections.State].Add(Model.Factories.FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Alarm_Water, 0));
            
             // InfoEvent and InfoLevel are both limited to the range -1 to 1.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -70,11 +71,11 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(_function, (int)FItems.OverrideOff, FItems.OverrideOff.ToString(), fiStopAutomation));
             
             // Additional Signals
-            _function.ProvidedSignals[SignalDirections.Internal].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Status_Fx_Predefined_Digital_AutomationDisable_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "automation_disabled", true));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Automation_Disable, SignalModalities.Status_Fx_Predefined_Digital_AutomationDisable_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 2, 1, "automation_disabled", true));
             // The numbers 2, 3 and 4 given to the three diagnostic signals are distinct; only the
             // first signal passes true as its last argument.
-            _function.ProvidedSignals[SignalDirections.Internal].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_high_active", false));
-            _function.ProvidedSignals[SignalDirections.Internal].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 4, 1, "ovr_low_active", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_High_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 3, 1, "ovr_high_active", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Override_Low_Active, SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive_Alarm, SchedulerPriority.MEDIUM_PRIORITY, 4, 1, "ovr_low_active", false));
 
             //create the Live Commands for the function
             _function.AvailableLiveCommands.Add(Commands.Toggle, LiveCommandFactory.GetLiveCommandWater(_function, Commands.Toggle, ParameterEditorTypes.PushButton, true));
@@ -92,7 +93,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// adds it first and adds no other Out signal. Adding another Out signal ahead of it would
         /// change what this property returns.
         /// </summary>
-        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.Out][0]; } }
+        public override ISignal SignalStatus { get { return _function.ProvidedSignals[SignalDirections.State][0]; } }
 
         #endregion
 
@@ -188,7 +189,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);            
             // InOut lets both physical inputs and status or diagnostic signals of functions be
             // chosen.
-            fi.SignalsToFilter.Direction = SignalDirections.InOut;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
             fi.SignalsToFilter.FunctionId = f.UId;
                         
             //Setup options
@@ -232,7 +233,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
             fi.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);            
             // The direction is In even though the candidates are outputs.
-            fi.SignalsToFilter.Direction = SignalDirections.In;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
             fi.SignalsToFilter.FunctionId = f.UId;
             // ExcludeUsedOutputs is set a second time with the same value, so removing either
             // assignment alone changes nothing.
@@ -270,7 +271,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Dimmer);
             fi.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
             fi.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);            
-            fi.SignalsToFilter.Direction = SignalDirections.In;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
             fi.SignalsToFilter.FunctionId = f.UId;
             fi.SignalsToFilter.ExcludeUsedOutputs = true;
 

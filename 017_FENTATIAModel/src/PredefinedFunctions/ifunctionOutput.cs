@@ -7,6 +7,8 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Common;
 using FENTATIA.ObjectModel;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

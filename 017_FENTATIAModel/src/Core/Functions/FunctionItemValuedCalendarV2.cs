@@ -281,12 +281,12 @@ namespace FENTATIA.Model.Core.Functions
            
             // Assumes the function has at least one input signal. Index 2 is the standard mode,
             // index 0 is roller and index 1 is level.
-            OwnerFunction.ProvidedSignals[SignalDirections.IN][0].AvailableModes.SelectedIndex = 2;
+            OwnerFunction.ProvidedSignals[SignalDirections.Input][0].AvailableModes.SelectedIndex = 2;
             // The installation is pushed the signal change only when the owning function is
             // registered in it.
             if (Installation.Installation.GetInstance()[OwnerFunction.UId] != null)
             {
-                Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
+                Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.Input][0]);
             }
 
             // These are cleared again here because the calls above may have left the other flags
@@ -305,10 +305,10 @@ namespace FENTATIA.Model.Core.Functions
         {
             if (isOnlyForRoller)
             {
-                OwnerFunction.ProvidedSignals[SignalDirections.IN][0].AvailableModes.SelectedIndex = 0;
+                OwnerFunction.ProvidedSignals[SignalDirections.Input][0].AvailableModes.SelectedIndex = 0;
                 if (Installation.Installation.GetInstance()[OwnerFunction.UId] != null)
                 {
-                    Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.IN][0]);
+                    Installation.Installation.GetInstance().Update(OwnerFunction.ProvidedSignals[SignalDirections.Input][0]);
                 }
             }
 
@@ -353,7 +353,7 @@ namespace FENTATIA.Model.Core.Functions
         {
             if (isLevelCalendar)
             {
-                OwnerFunction.ProvidedSignals[SignalDirections.IN][0].AvailableModes.SelectedIndex = 1;
+                OwnerFunction.ProvidedSignals[SignalDirections.Input][0].AvailableModes.SelectedIndex = 1;
             }
 
             OwnerFunction.StateOption.InfoEvent.IsLevelValueEnabled = isLevelCalendar;

@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
 
             this.BusLoad = new BusLoad(1, 4.5);
 
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, 
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, 
                 SignalModalities.Out_Real_Digital_Carpark_Predown_Display, 5, 1));
             // This property reads OUT[0], so it only resolves after the Add call above has run.
             this.SignalOutputPredownDisplay.Relationship = "out_1";
@@ -57,7 +57,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                                                                 DiagnosticInfoDigitalModule.DataLength.Byte, 
                                                                 1.0, 
                                                                 0);
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 modality: SignalModalities.In_Real_Digital_Diagnostic_display_disconnected,
                 priority: SchedulerPriority.LOWEST_PRIORITY, diagInfo: diagInfoSign1));
             // Set after the Add because the property reads IN[0], which must already exist.
@@ -67,19 +67,19 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             var diagInfoSign2 = new DiagnosticInfoDigitalModule(4,
                 DiagnosticInfoDigitalModule.DataLength.Byte,
                 1.0, 1);
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_display_not_correct,
                 SchedulerPriority.LOWEST_PRIORITY, diagInfoSign2, 2));
             this.SignalDiagnosticDisplayIsCorrect.Relationship = "diagnostic_display_type_not_correct";
 
             // DIAGNOSTICS[signal]: diagnostic_configuration_ok
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 modality: SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                 priority: SchedulerPriority.LOWEST_PRIORITY, cpaddress: 3));
             this.SignalDiagnosticConfigurationOk.Relationship = "diagnostic_configuration_ok";
 
             // DIAGNOSTICS[signal]: diagnostic_qi
-            var diagInfoSign3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN,
+            var diagInfoSign3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4) as Signal;
             var optionSignQi = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as
                           OptionAnalogueSignal;
@@ -101,7 +101,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             optionSignQi.MeasureUnit = FENTATIA.Common.MeasureUnits.percentage;
             // The analogue settings are attached before the signal is added to the IN list.
             diagInfoSign3.AnalogInfo = optionSignQi;
-            this.ProvidedSignals[SignalDirections.IN].Add(diagInfoSign3);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagInfoSign3);
             // Set after the Add because the property reads IN[3], which exists only once
             // diagInfoSign3 is added.
             this.SignalDiagnosticQualityIndex.Relationship = "diagnostic_qi";
@@ -145,7 +145,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
         {
             get
             {
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -155,7 +155,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             {
                 // Index 0 relies on the display-disconnected diagnostic being the first IN signal
                 // added in OnInit.
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.IN][0] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -165,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             {
                 // Index 1 relies on the display-type signal being the second IN signal added in
                 // OnInit; reordering the Add calls there changes what this returns.
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.IN][1] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -175,7 +175,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             {
                 // Index 2 relies on the configuration-ok diagnostic being the third IN signal
                 // added in OnInit.
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.IN][2] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -185,7 +185,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             {
                 // Index 3 relies on the quality-index diagnostic being the fourth IN signal added
                 // in OnInit.
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.IN][3] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
 
@@ -193,7 +193,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
         {
             get
             {
-                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion

@@ -29,14 +29,14 @@ namespace FENTATIA.Model.Core.Modules.LoRa
 
             // Insertion order matters: SignalDiagnostic1Presence reads index 0 and
             // SignalDiagnostic2Configuration reads index 1 of the None list.
-            this.ProvidedSignals[SignalDirections.None].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.None,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 1, 1, true));
             
             // This only works because the signal was added just above and sits at index 0.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            this.ProvidedSignals[SignalDirections.None].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.None,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                  SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 2, 1, true));
 
             // This only works because the configuration signal was added second and sits at index
@@ -59,12 +59,12 @@ namespace FENTATIA.Model.Core.Modules.LoRa
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return this.ProvidedSignals[SignalDirections.None][0] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return this.ProvidedSignals[SignalDirections.None][1] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
     }
 }

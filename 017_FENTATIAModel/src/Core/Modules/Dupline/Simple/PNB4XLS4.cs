@@ -57,15 +57,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // +-------- SEGNALI SUL DISPOSITIVO -------+
 
             // input
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
                 OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
             // Each button also gets the long and double-click activation option family, which is
             // passed in addition to the fast I/O family.
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
                 OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
                 OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_SimpleDuplineFastIO,
                 OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
 
             // The SignalInput accessors work here only because all four inputs were added above;
@@ -83,13 +83,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             SignalInput4.SystemName = "in_4";
 
             //out
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
                 5, 1));
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
                 6, 2));
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
                 7, 3));
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
                 8, 4));
 
             // Same ordering rule for outputs: names are assigned only after all four LEDs exist.
@@ -116,22 +116,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1
         {
-            get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2
         {
-            get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput3
         {
-            get { return ProvidedSignals[SignalDirections.In][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput4
         {
-            get { return ProvidedSignals[SignalDirections.In][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
 
         /// <summary>
@@ -139,22 +139,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalOutput1
         {
-            get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput2
         {
-            get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput3
         {
-            get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput4
         {
-            get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
     } // class
 } // namespace

@@ -59,22 +59,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(3.5, 5.5);
 
             //signals - makes input
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_Pir_Dupline
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 1
                                              , 1));//hw channel = 1
             // Index 0 is valid only because exactly one input was added just above.
-            Signal _s_in_1 = this.ProvidedSignals[SignalDirections.In][0] as Signal;
+            Signal _s_in_1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             _s_in_1.Relationship = "pir_mov";
             _s_in_1.SystemName = "pir_mov";
 
 
             //signals - makes output
             Signal _s_out_1 = FactorySignal.GetSignal(this
-                                                     , SignalDirections.Out
+                                                     , SignalDirections.Output
                                                      , SignalModalities.Out_Real_Digital_Led
                                                      , OptionFamilies.Signal_SimpleDuplineFastIO
                                                      , 5
@@ -82,17 +82,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // The output is named before it is added, so it never sits in the list without a name.
             _s_out_1.Relationship = "out_1";
             _s_out_1.SystemName = "out_1";
-            this.ProvidedSignals[SignalDirections.Out].Add(_s_out_1);
+            this.ProvidedSignals[SignalDirections.Output].Add(_s_out_1);
 
             Signal _s_out_2 = FactorySignal.GetSignal(this
-                                                     , SignalDirections.Out
+                                                     , SignalDirections.Output
                                                      , SignalModalities.Out_Real_Digital_Led
                                                      , OptionFamilies.Signal_SimpleDuplineFastIO
                                                      , 6
                                                      , 2) as Signal;                       //hw channel = 6
             _s_out_2.Relationship = "out_2";
             _s_out_2.SystemName = "out_2";
-            this.ProvidedSignals[SignalDirections.Out].Add(_s_out_2);
+            this.ProvidedSignals[SignalDirections.Output].Add(_s_out_2);
 
             //properties - NONE
 
@@ -109,17 +109,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1Pir
         {
-            get { return (this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal); }
+            get { return (this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal); }
         }
 
         public ModuleSignal SignalOutput1
         {
-            get { return (this.ProvidedSignals[SignalDirections.Out][0] as ModuleSignal); }
+            get { return (this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal); }
         }
 
         public ModuleSignal SignalOutput2
         {
-            get { return (this.ProvidedSignals[SignalDirections.Out][1] as ModuleSignal); }
+            get { return (this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal); }
         }
 
         #endregion

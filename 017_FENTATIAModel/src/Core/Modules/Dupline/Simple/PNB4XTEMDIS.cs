@@ -52,7 +52,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // Each input is added to the In list in creation order, and the getters below depend
             // on that order: index 0 here, 1 for the room reading, 2 for the system reading.
-            Signal sigIn1 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_TempDat, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true) as Signal;
+            Signal sigIn1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_TempDat, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true) as Signal;
             sigIn1.Relationship = "temperature";
             sigIn1.SystemName = "temperature";
             OptionAnalogueSignal si1Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -75,9 +75,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si1Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
             si1Option.Unit_Exponent = 1;
             sigIn1.AnalogInfo = si1Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn1);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn1);
 
-            Signal sigIn2 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp_Room, OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1, null, true) as Signal;
+            Signal sigIn2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1, null, true) as Signal;
             sigIn2.Relationship = "temperature";
             sigIn2.SystemName = "temperature";
             OptionAnalogueSignal si2Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -95,9 +95,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si2Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
             si2Option.Unit_Exponent = 1;
             sigIn2.AnalogInfo = si2Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn2);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn2);
 
-            Signal sigIn3 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp_System, OptionFamilies.Signal_SimpleDuplineFastIO, 4, 1, null, true) as Signal;
+            Signal sigIn3 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, OptionFamilies.Signal_SimpleDuplineFastIO, 4, 1, null, true) as Signal;
             sigIn3.Relationship = "tsystem";
             sigIn3.SystemName = "tsystem";
             OptionAnalogueSignal si3Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -115,15 +115,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si3Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
             si3Option.Unit_Exponent = 1;
             sigIn3.AnalogInfo = si3Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn3);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn3);
 
             // The outputs take positions 1, then 2 and 5 go to the inputs and alarm; the Out list
             // order makes the sync output index 0 and the alarm index 1.
-            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Analogue_Temp_Sync, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
-            ProvidedSignals[SignalDirections.Out].Add(sigOut1);
+            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Analogue_Temp_Sync, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
-            ModuleSignal sigOut2 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as ModuleSignal;
-            ProvidedSignals[SignalDirections.Out].Add(sigOut2);
+            ModuleSignal sigOut2 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as ModuleSignal;
+            ProvidedSignals[SignalDirections.Output].Add(sigOut2);
             sigOut2.Relationship = "out_1";
             sigOut2.SystemName = "out_1";
 
@@ -137,14 +137,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput2TempRoom
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
         /// <summary>
@@ -155,21 +155,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput1TempSync
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput2Alarm
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
         #endregion Property

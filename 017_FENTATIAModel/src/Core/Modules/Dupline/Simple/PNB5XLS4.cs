@@ -63,34 +63,34 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(3.5, 5.5);
 
             //signals - makes input
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
                                              , 1
                                              , 1));//hw channel = 1, 
             // The hardware channel and the signal index match for inputs, here both 2.
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
                                              , 2
                                              , 2));//hw channel = 2, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
                                              , 3
                                              , 3));//hw channel = 3, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
@@ -109,31 +109,31 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             this.SignalInput4.SystemName = "in_4";
 
             //signals - makes output
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 5
                                              , 1));//hw channel = 5, 
             // LED output 2 maps to hardware channel 6, so the channel is the output number plus 4.
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 6
                                              , 2));//hw channel = 6, 
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 7
                                              , 3));//hw channel = 7, 
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 8
@@ -163,15 +163,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// The getters are tied to add order; inserting a signal earlier in OnInit shifts every
         /// property after it.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal); } }
-        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.In][1] as ModuleSignal); } }
-        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.In][2] as ModuleSignal); } }
-        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.In][3] as ModuleSignal); } }
+        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal); } }
+        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal); } }
+        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal); } }
+        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal); } }
 
-        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Out][0] as ModuleSignal); } }
-        public ModuleSignal SignalOutput2 { get { return (this.ProvidedSignals[SignalDirections.Out][1] as ModuleSignal); } }
-        public ModuleSignal SignalOutput3 { get { return (this.ProvidedSignals[SignalDirections.Out][2] as ModuleSignal); } }
-        public ModuleSignal SignalOutput4 { get { return (this.ProvidedSignals[SignalDirections.Out][3] as ModuleSignal); } }
+        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal); } }
+        public ModuleSignal SignalOutput2 { get { return (this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal); } }
+        public ModuleSignal SignalOutput3 { get { return (this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal); } }
+        public ModuleSignal SignalOutput4 { get { return (this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal); } }
 
         #endregion
     }

@@ -55,53 +55,53 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             
             // The order of these Add calls fixes the indices used by the relationship assignments
             // and the properties below; bell must stay at IN[0] and lock at IN[1].
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                  SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_KeyPad_Bell,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   1,
                                                                   1));
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                  SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_KeyPad_Lock,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   2,
                                                                   1));
             
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).Relationship = "in_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).SystemName = "in_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][1]).Relationship = "in_2";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][1]).SystemName = "in_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
             
             // Channels continue from the inputs, 3, 4 and 5, so inputs and outputs never share a
             // channel number on this module.
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this,
-                                                                                   SignalDirections.OUT,
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this,
+                                                                                   SignalDirections.Output,
                                                                                    SignalModalities.Out_Real_Digital_Led,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    3,
                                                                                    1));
             // Last argument is 2 here while the other LED uses 1; both LEDs are the same modality
             // and are told apart only by this value and their channel.
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this,
-                                                                                   SignalDirections.OUT,
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this,
+                                                                                   SignalDirections.Output,
                                                                                    SignalModalities.Out_Real_Digital_Led,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    4,
                                                                                    2));
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this,
-                                                                                   SignalDirections.OUT,
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this,
+                                                                                   SignalDirections.Output,
                                                                                    SignalModalities.Out_Real_Digital_Buzzer,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    5,
                                                                                    1));
             
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][0]).Relationship = "out_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][0]).SystemName = "out_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][1]).Relationship = "out_2";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][1]).SystemName = "out_2";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][2]).Relationship = "out_3";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][2]).SystemName = "out_3";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][1]).Relationship = "out_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][1]).SystemName = "out_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][2]).Relationship = "out_3";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][2]).SystemName = "out_3";
             
             // No editable properties remain for this type.
             this.Properties.Clear();
@@ -115,7 +115,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -123,7 +123,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -131,7 +131,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -139,7 +139,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 
@@ -147,7 +147,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal;
             }
         }
         

@@ -62,7 +62,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             //signals - makes input
             Signal _s_in_1 = FactorySignal.GetSignal(this
-                                                     , SignalDirections.In
+                                                     , SignalDirections.Input
                                                      , SignalModalities.In_Real_Digital_Switch
                                                      , OptionFamilies.Signal_SimpleDuplineFastIO
                                                      , 1
@@ -70,7 +70,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // Naming the signal before adding it means no unnamed input is ever in the list.
             _s_in_1.Relationship = "in_1";
             _s_in_1.SystemName = "in_1";
-            this.ProvidedSignals[SignalDirections.In].Add(_s_in_1);
+            this.ProvidedSignals[SignalDirections.Input].Add(_s_in_1);
 
             //properties - NONE
 
@@ -85,7 +85,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// <summary>
         /// Valid only after OnInit has added the single input at index 0.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal); } }
+        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal); } }
 
         #endregion
     }

@@ -60,15 +60,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(3.5, 5.5);
 
             //signals - makes output
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Rele
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 1
                                              , 1));//hw channel = 1
             // Index 0 is the relay just added, the only output of this module.
-            Signal _s_out_1 = this.ProvidedSignals[SignalDirections.Out][0] as Signal;
+            Signal _s_out_1 = this.ProvidedSignals[SignalDirections.Output][0] as Signal;
             _s_out_1.Relationship = "out_1";
             _s_out_1.SystemName = "out_1";
 
@@ -82,7 +82,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
         #region PUBLIC PROPERTIES
 
-        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Out][0] as ModuleSignal); } }
+        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal); } }
 
         #endregion
     }

@@ -67,11 +67,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(3.5, 5.5);
 
             // Output list
-            ProvidedSignals[SignalDirections._Out].Add(FactorySignal.GetSignal(this, SignalDirections._Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null));
             // The relay output was just added to an output list with no other entries in this
             // method, so it sits at index 0, which SignalOutput1 also reads.
-            Signal _sgnOut = ProvidedSignals[SignalDirections._Out][0] as Signal;
+            Signal _sgnOut = ProvidedSignals[SignalDirections.Output][0] as Signal;
             _sgnOut.Relationship = "out_1";
             _sgnOut.SystemName = "out_1";
 
@@ -87,7 +87,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             // The getter relies on OnInit having added the relay output at index 0; before that
             // the list holds nothing to read.
-            get => ProvidedSignals[SignalDirections._Out][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
         }
     }
 }

@@ -73,58 +73,58 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
                                                                                     , OptionFamilies.Signal_SimpleDuplineFastIO));
 
             // doCreateRelay is false for every input here; the other modules leave it unset.
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 1
                                              , 1
                                              , doCreateRelay: false));//hw channel = 1, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 2
                                              , 2
                                              , doCreateRelay: false));//hw channel = 2, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 3
                                              , 3
                                              , doCreateRelay: false));//hw channel = 3, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 4
                                              , 4
                                              , doCreateRelay: false));//hw channel = 4, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 5
                                              , 5
                                              , doCreateRelay: false));//hw channel = 5, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 6
                                              , 6
                                              , doCreateRelay: false));//hw channel = 6, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 7
                                              , 7
                                              , doCreateRelay: false));//hw channel = 7, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , sigInfo
                                              , 8
                                              , 8
@@ -132,28 +132,28 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The inputs are named by list position after all eight are added, so position k holds
             // in_(k+1), e.g. index 4 is in_5 on hardware channel 5.
-            Signal _s_in_1 = this.ProvidedSignals[SignalDirections.In][0] as Signal;
+            Signal _s_in_1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             _s_in_1.Relationship = "in_1";
             _s_in_1.SystemName = "in_1";
-            Signal _s_in_2 = this.ProvidedSignals[SignalDirections.In][1] as Signal;
+            Signal _s_in_2 = this.ProvidedSignals[SignalDirections.Input][1] as Signal;
             _s_in_2.Relationship = "in_2";
             _s_in_2.SystemName = "in_2";
-            Signal _s_in_3 = this.ProvidedSignals[SignalDirections.In][2] as Signal;
+            Signal _s_in_3 = this.ProvidedSignals[SignalDirections.Input][2] as Signal;
             _s_in_3.Relationship = "in_3";
             _s_in_3.SystemName = "in_3";
-            Signal _s_in_4 = this.ProvidedSignals[SignalDirections.In][3] as Signal;
+            Signal _s_in_4 = this.ProvidedSignals[SignalDirections.Input][3] as Signal;
             _s_in_4.Relationship = "in_4";
             _s_in_4.SystemName = "in_4";
-            Signal _s_in_5 = this.ProvidedSignals[SignalDirections.In][4] as Signal;
+            Signal _s_in_5 = this.ProvidedSignals[SignalDirections.Input][4] as Signal;
             _s_in_5.Relationship = "in_5";
             _s_in_5.SystemName = "in_5";
-            Signal _s_in_6 = this.ProvidedSignals[SignalDirections.In][5] as Signal;
+            Signal _s_in_6 = this.ProvidedSignals[SignalDirections.Input][5] as Signal;
             _s_in_6.Relationship = "in_6";
             _s_in_6.SystemName = "in_6";
-            Signal _s_in_7 = this.ProvidedSignals[SignalDirections.In][6] as Signal;
+            Signal _s_in_7 = this.ProvidedSignals[SignalDirections.Input][6] as Signal;
             _s_in_7.Relationship = "in_7";
             _s_in_7.SystemName = "in_7";
-            Signal _s_in_8 = this.ProvidedSignals[SignalDirections.In][7] as Signal;
+            Signal _s_in_8 = this.ProvidedSignals[SignalDirections.Input][7] as Signal;
             _s_in_8.Relationship = "in_8";
             _s_in_8.SystemName = "in_8";
 
@@ -171,14 +171,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// Each getter reads a fixed position, so the eight inputs must stay added in channel order
         /// 1 to 8.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal); } }
-        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.In][1] as ModuleSignal); } }
-        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.In][2] as ModuleSignal); } }
-        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.In][3] as ModuleSignal); } }
-        public ModuleSignal SignalInput5 { get { return (this.ProvidedSignals[SignalDirections.In][4] as ModuleSignal); } }
-        public ModuleSignal SignalInput6 { get { return (this.ProvidedSignals[SignalDirections.In][5] as ModuleSignal); } }
-        public ModuleSignal SignalInput7 { get { return (this.ProvidedSignals[SignalDirections.In][6] as ModuleSignal); } }
-        public ModuleSignal SignalInput8 { get { return (this.ProvidedSignals[SignalDirections.In][7] as ModuleSignal); } }
+        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal); } }
+        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal); } }
+        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal); } }
+        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal); } }
+        public ModuleSignal SignalInput5 { get { return (this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal); } }
+        public ModuleSignal SignalInput6 { get { return (this.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal); } }
+        public ModuleSignal SignalInput7 { get { return (this.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal); } }
+        public ModuleSignal SignalInput8 { get { return (this.ProvidedSignals[SignalDirections.Input][7] as ModuleSignal); } }
 
         #endregion
     }

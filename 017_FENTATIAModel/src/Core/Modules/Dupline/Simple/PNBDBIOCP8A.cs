@@ -37,7 +37,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.InputOutput][0] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 

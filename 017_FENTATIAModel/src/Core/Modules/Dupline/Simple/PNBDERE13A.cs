@@ -46,8 +46,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The relay output is the first and only entry in the Out list, so SignalOutput1 reads
             // index 0.
-            this.ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
-            Signal sigOut1 = this.ProvidedSignals[SignalDirections.Out][0] as Signal;
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
+            Signal sigOut1 = this.ProvidedSignals[SignalDirections.Output][0] as Signal;
             sigOut1.Relationship = "out_1";
             sigOut1.SystemName = "out_1";
 
@@ -60,7 +60,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion Property

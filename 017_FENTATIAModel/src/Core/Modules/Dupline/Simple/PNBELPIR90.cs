@@ -48,21 +48,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // Motion must be added before the alarm input, because SignalInput1Pir reads In index
             // 0 and SignalInput2Alarm reads index 1.
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Dupline, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
-            Signal sigIn1 = this.ProvidedSignals[SignalDirections.In][0] as Signal;
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Dupline, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
+            Signal sigIn1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             sigIn1.Relationship = "pir_mov";
             sigIn1.SystemName = "pir_mov";
 
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true));
-            Signal sigIn2 = this.ProvidedSignals[SignalDirections.In][1] as Signal;
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true));
+            Signal sigIn2 = this.ProvidedSignals[SignalDirections.Input][1] as Signal;
             sigIn2.Relationship = "pir_al";
             sigIn2.SystemName = "pir_al";
 
             // The LED output is at position 5 and is the only Out entry, read as index 0.
-            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as Signal;
+            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as Signal;
             sigOut1.Relationship = "out_1";
             sigOut1.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.Out].Add(sigOut1);
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
             Properties.Clear();
         }
@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -81,7 +81,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion Property

@@ -70,7 +70,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(2.5, 5.5);
 
             // Input list
-            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections._In,
+            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Temp, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null) as Signal;
 
             _sgnIn.Relationship = "temperature";
@@ -99,7 +99,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The signal is added only after its analogue settings are filled in, and it goes to
             // index 0, which SignalInput1 reads.
-            ProvidedSignals[SignalDirections._In].Add(_sgnIn);
+            ProvidedSignals[SignalDirections.Input].Add(_sgnIn);
 
             // Properties is emptied after base.OnInit, so this module ends up with no property
             // entries.
@@ -111,7 +111,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1
         {
-            get => ProvidedSignals[SignalDirections._In][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
         }
     }
 }

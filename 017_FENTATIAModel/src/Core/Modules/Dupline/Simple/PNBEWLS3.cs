@@ -27,13 +27,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// These shortcuts index into the signal lists by position. They are valid only after
         /// OnInit has added the signals, and they depend on the order the signals were added.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.In][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
-        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; } }
-        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
         #endregion
 
         #region Functions
@@ -75,18 +75,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The first button uses the factory's default positions. Buttons 2 and 3 pass explicit
             // position pairs (2,2) and (3,3).
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation)
                 );
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation, 2, 2)
                 );
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation, 3, 3)
                 );
 
@@ -105,18 +105,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             #region Création des Secteurs
             // The LED outputs pass the pairs (5,1), (6,2) and (7,3). LED n therefore takes the
             // first value 4+n.
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1)
                 );
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 6, 2)
                 );
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 7, 3)
                 );
 

@@ -23,15 +23,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// These index-based shortcuts work only after OnInit runs. Inputs and outputs must stay in
         /// the order they are added below, or each shortcut will return the wrong signal.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.In][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.In][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
-        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; } }
-        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; } }
-        public ModuleSignal SignalOutput4 { get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
+        public ModuleSignal SignalOutput4 { get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; } }
         #endregion
 
         #region Functions
@@ -73,23 +73,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The first button relies on the factory defaults. The others pass matching pairs
             // (2,2), (3,3) and (4,4).
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation)
                 );
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation, 2, 2)
                 );
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation, 3, 3)
                 );
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton,
                 OptionFamilies.Signal_SimpleDuplineFastIO, OptionFamilies.Signal_LongTwoClickActivation, 4, 4)
                 );
 
@@ -111,23 +111,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             #region Création des Secteurs
             // The LED pairs run (5,1) through (8,4). The first value is 4 plus the LED number, so
             // LED 4 gets 8.
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1)
                 );
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 6, 2)
                 );
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 7, 3)
                 );
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 8, 4)
                 );
 

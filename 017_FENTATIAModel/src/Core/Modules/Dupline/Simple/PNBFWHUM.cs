@@ -59,7 +59,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // +-------- SEGNALI SUL DISPOSITIVO -------+
 
             // input
-            var signalInput1 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Humidity, OptionFamilies.Signal_SimpleDuplineFastIO,
+            var signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, OptionFamilies.Signal_SimpleDuplineFastIO,
             1, 1) as Signal;
             // Relationship and SystemName are set to the same key so the signal can be matched by
             // either name.
@@ -83,11 +83,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             optSignalInput1.Multiplier = 1;
             optSignalInput1.Unit_Exponent = 1;
             signalInput1.AnalogInfo = optSignalInput1;
-            ProvidedSignals[SignalDirections.In].Add(signalInput1);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput1);
 
             // Channel 2 is the temperature input, scaled 0 to 50 degrees Celsius with the same
             // two-byte and invalid-value rules as humidity.
-            var signalInput2 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp, OptionFamilies.Signal_SimpleDuplineFastIO,
+            var signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, OptionFamilies.Signal_SimpleDuplineFastIO,
                 2, 1) as Signal;
             signalInput2.Relationship = "temperature";
             signalInput2.SystemName = "temperature";
@@ -103,14 +103,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             optSignalInput2.MeasureUnit = MeasureUnits.Celsius;
             optSignalInput2.Unit_Exponent = 1;
             signalInput2.AnalogInfo = optSignalInput2;
-            ProvidedSignals[SignalDirections.In].Add(signalInput2);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput2);
 
             // output
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO,
                 3, 1));
             // Index 0 is valid only because this is the first output added after the base
             // initialisation.
-            var signalOutput1 = ProvidedSignals[SignalDirections.Out][0] as Signal;
+            var signalOutput1 = ProvidedSignals[SignalDirections.Output][0] as Signal;
             signalOutput1.Relationship = "out_1";
             signalOutput1.SystemName = "out_1";
 
@@ -122,17 +122,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             // These accessors depend on the insertion order in OnInit: humidity is input 0,
             // temperature input 1.
-            get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2Temperature
         {
-            get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1
         {
-            get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
     } // class
 } // namespace

@@ -63,9 +63,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(3.5, 5.5);
 
             //signals - makes input
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             ,SignalDirections.In
+                                             ,SignalDirections.Input
                                              ,SignalModalities.In_Real_Digital_PushButton
                                              ,OptionFamilies.Signal_SimpleDuplineFastIO
                                              ,OptionFamilies.Signal_LongTwoClickActivation
@@ -73,25 +73,25 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
                                              ,1));//hw channel = 1, 
             // The second number passed is the signal's index within its direction and the first is
             // the hardware channel; for inputs both run 1 to 4.
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
                                              , 2
                                              , 2));//hw channel = 2, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
                                              , 3
                                              , 3));//hw channel = 3, 
-            this.ProvidedSignals[SignalDirections.In]
+            this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.In
+                                             , SignalDirections.Input
                                              , SignalModalities.In_Real_Digital_PushButton
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , OptionFamilies.Signal_LongTwoClickActivation
@@ -110,32 +110,32 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             this.SignalInput4.SystemName = "in_4";
 
             //signals - makes output
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 5
                                              , 1));//hw channel = 5, 
             // Output numbering restarts at 1, so LED output 2 sits on hardware channel 6, that is
             // 4 above its own number.
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 6
                                              , 2));//hw channel = 6, 
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 7
                                              , 3));//hw channel = 7, 
-            this.ProvidedSignals[SignalDirections.Out]
+            this.ProvidedSignals[SignalDirections.Output]
                 .Add(FactorySignal.GetSignal(this
-                                             , SignalDirections.Out
+                                             , SignalDirections.Output
                                              , SignalModalities.Out_Real_Digital_Led
                                              , OptionFamilies.Signal_SimpleDuplineFastIO
                                              , 8
@@ -165,15 +165,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// The getters assume the add order above, so reordering the Add calls changes which
         /// channel each property returns.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal); } }
-        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.In][1] as ModuleSignal); } }
-        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.In][2] as ModuleSignal); } }
-        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.In][3] as ModuleSignal); } }
+        public ModuleSignal SignalInput1 { get { return (this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal); } }
+        public ModuleSignal SignalInput2 { get { return (this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal); } }
+        public ModuleSignal SignalInput3 { get { return (this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal); } }
+        public ModuleSignal SignalInput4 { get { return (this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal); } }
 
-        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Out][0] as ModuleSignal); } }
-        public ModuleSignal SignalOutput2 { get { return (this.ProvidedSignals[SignalDirections.Out][1] as ModuleSignal); } }
-        public ModuleSignal SignalOutput3 { get { return (this.ProvidedSignals[SignalDirections.Out][2] as ModuleSignal); } }
-        public ModuleSignal SignalOutput4 { get { return (this.ProvidedSignals[SignalDirections.Out][3] as ModuleSignal); } }
+        public ModuleSignal SignalOutput1 { get { return (this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal); } }
+        public ModuleSignal SignalOutput2 { get { return (this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal); } }
+        public ModuleSignal SignalOutput3 { get { return (this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal); } }
+        public ModuleSignal SignalOutput4 { get { return (this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal); } }
         
         #endregion
     }

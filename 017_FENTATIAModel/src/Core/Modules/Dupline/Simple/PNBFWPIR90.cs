@@ -46,16 +46,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             this.BusLoad = new BusLoad(3.5, 5.5);
 
             // Each signal is the only one in its list, so both getters read index 0.
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Dupline, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
-            Signal sigIn1 = this.ProvidedSignals[SignalDirections.In][0] as Signal;
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Dupline, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
+            Signal sigIn1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             sigIn1.Relationship = "pir_mov";
             sigIn1.SystemName = "pir_mov";
 
             // The LED output is at position 2, the one right after the motion input.
-            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
+            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
             sigOut1.Relationship = "out_1";
             sigOut1.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.Out].Add(sigOut1);
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
             Properties.Clear();
         }
@@ -66,7 +66,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -74,7 +74,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion Property

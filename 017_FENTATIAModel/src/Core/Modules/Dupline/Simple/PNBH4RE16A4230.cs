@@ -52,33 +52,33 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The last two arguments are the channel and group; here each relay has a distinct
             // group, unlike the roller-blind module.
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
                 1, 1));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
                 2, 2));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
                 3, 3));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_SimpleDuplineFastIO,
                 4, 4));
 
             // Names are set after all four outputs are added, so indices 0 to 3 match relays 1 to
             // 4 in order.
-            var signalOutput1 = ProvidedSignals[SignalDirections.Out][0] as Signal;
+            var signalOutput1 = ProvidedSignals[SignalDirections.Output][0] as Signal;
             signalOutput1.Relationship = "out_1";
             signalOutput1.SystemName = "out_1";
 
-            var signalOutput2 = ProvidedSignals[SignalDirections.Out][1] as Signal;
+            var signalOutput2 = ProvidedSignals[SignalDirections.Output][1] as Signal;
             signalOutput2.Relationship = "out_2";
             signalOutput2.SystemName = "out_2";
 
-            var signalOutput3 = ProvidedSignals[SignalDirections.Out][2] as Signal;
+            var signalOutput3 = ProvidedSignals[SignalDirections.Output][2] as Signal;
             signalOutput3.Relationship = "out_3";
             signalOutput3.SystemName = "out_3";
 
-            var signalOutput4 = ProvidedSignals[SignalDirections.Out][3] as Signal;
+            var signalOutput4 = ProvidedSignals[SignalDirections.Output][3] as Signal;
             signalOutput4.Relationship = "out_4";
             signalOutput4.SystemName = "out_4";
 
@@ -92,22 +92,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalOutput1
         {
-            get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput2
         {
-            get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput3
         {
-            get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput4
         {
-            get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
     }
 }

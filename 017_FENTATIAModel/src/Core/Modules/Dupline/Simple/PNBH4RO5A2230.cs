@@ -51,16 +51,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // Channels 1 and 2 form motor group 1 (up, down) and channels 3 and 4 form group 2, so
             // each up/down pair shares its group number.
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Dupline_Motor_Up, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dupline_Motor_Up, OptionFamilies.Signal_SimpleDuplineFastIO,
                 1, 1));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Dupline_Motor_Down, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dupline_Motor_Down, OptionFamilies.Signal_SimpleDuplineFastIO,
                 2, 1));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Dupline_Motor_Up, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dupline_Motor_Up, OptionFamilies.Signal_SimpleDuplineFastIO,
                 3, 2));
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Dupline_Motor_Down, OptionFamilies.Signal_SimpleDuplineFastIO,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dupline_Motor_Down, OptionFamilies.Signal_SimpleDuplineFastIO,
                 4, 2));
 
             // These outputs get no Relationship or SystemName here, unlike the other modules.
@@ -73,22 +73,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalOutput1
         {
-            get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput2
         {
-            get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput3
         {
-            get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput4
         {
-            get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
     }
 }

@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(2.5, 5.5);
 
             // Input list
-            Signal _sgnInHumid = FactorySignal.GetSignal(this, SignalDirections._In,
+            Signal _sgnInHumid = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Humidity, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null) as Signal;
 
             _sgnInHumid.Relationship = "humidity";
@@ -97,11 +97,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // Humidity must be added first so it lands at index 0 (SignalInput1Humidity) and
             // temperature at index 1 (SignalInput2Temperature); swapping the two Add calls swaps
             // what those getters return.
-            ProvidedSignals[SignalDirections._In].Add(_sgnInHumid);
+            ProvidedSignals[SignalDirections.Input].Add(_sgnInHumid);
 
             // The temperature input is created with 2 where the humidity input used 1, a different
             // value for the same argument.
-            Signal _sgnInTemp = FactorySignal.GetSignal(this, SignalDirections._In,
+            Signal _sgnInTemp = FactorySignal.GetSignal(this, SignalDirections.Input,
                SignalModalities.In_Real_Analogue_Temp, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null) as Signal;
 
             _sgnInTemp.Relationship = "temperature";
@@ -124,14 +124,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             _sgnInTemp.AnalogInfo = _opTemperature;
 
-            ProvidedSignals[SignalDirections._In].Add(_sgnInTemp);
+            ProvidedSignals[SignalDirections.Input].Add(_sgnInTemp);
 
             // The LED output is created with 3, following the 1 and 2 given to the two inputs.
-            ProvidedSignals[SignalDirections._Out].Add(FactorySignal.GetSignal(this, SignalDirections._Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1, null));
             // The LED is the only output this method adds, so it is at index 0, which
             // SignalOutput1 also reads.
-            Signal _sgnOutLed = ProvidedSignals[SignalDirections._Out][0] as Signal;
+            Signal _sgnOutLed = ProvidedSignals[SignalDirections.Output][0] as Signal;
             _sgnOutLed.Relationship = "out_1";
             _sgnOutLed.SystemName = "out_1";
 
@@ -145,7 +145,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1Humidity
         {
-            get => ProvidedSignals[SignalDirections._In][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             // Index 1 exists only because OnInit adds the temperature input after the humidity
             // input.
-            get => ProvidedSignals[SignalDirections._In][1] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalOutput1
         {
-            get => ProvidedSignals[SignalDirections._Out][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(2.5, 5.5);
 
             // Input list
-            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections._In,
+            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Temp, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null) as Signal;
 
             _sgnIn.Relationship = "temperature";
@@ -95,11 +95,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The temperature input must sit at index 0 of the input list, which SignalInput1
             // reads.
-            ProvidedSignals[SignalDirections._In].Add(_sgnIn);
+            ProvidedSignals[SignalDirections.Input].Add(_sgnIn);
 
             // The LED output is created with 5 where the input used 1, a different value for the
             // same argument.
-            ProvidedSignals[SignalDirections._Out].Add(FactorySignal.GetSignal(this, SignalDirections._Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null));
             // SignalOutput1 reads index 0 of the output list, so these two lines only work after
             // the Add above; if they run earlier, the index is out of range.
@@ -116,7 +116,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1
         {
-            get => ProvidedSignals[SignalDirections._In][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalOutput1
         {
-            get => ProvidedSignals[SignalDirections._Out][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
         }
     }
 }

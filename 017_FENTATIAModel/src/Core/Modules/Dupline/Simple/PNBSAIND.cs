@@ -47,8 +47,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             this.BusLoad = new BusLoad(1.5, 5.5);
 
             // The switch input is the only entry in the In list, so SignalInput1 reads index 0.
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Switch, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
-            Signal sigIn1 = this.ProvidedSignals[SignalDirections.In][0] as Signal;
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Switch, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true));
+            Signal sigIn1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             sigIn1.Relationship = "in_1";
             sigIn1.SystemName = "in_1";
 
@@ -61,7 +61,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
         #endregion Property

@@ -54,20 +54,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The motion input uses the factory's default positions. It is index 0 and is named
             // "pir_mov".
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Dupline,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Dupline,
                 OptionFamilies.Signal_SimpleDuplineFastIO)
                 );
-            (ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "pir_mov";
-            (ProvidedSignals[SignalDirections.In][0] as Signal).SystemName = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_mov";
 
             // This LED uses the pair (2,1). It is named before being added to the list.
-            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1) as Signal;
             tempsignal.Relationship = "out_1";
             tempsignal.SystemName = "out_1";
 
-            ProvidedSignals[SignalDirections.Out].Add(tempsignal);
+            ProvidedSignals[SignalDirections.Output].Add(tempsignal);
 
             #region properties
             // Clearing comes last, so that no properties set by the base remain.
@@ -82,9 +82,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// <summary>
         /// This shortcut is valid only after OnInit has added the signals.
         /// </summary>
-        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
         #endregion
     }
 }

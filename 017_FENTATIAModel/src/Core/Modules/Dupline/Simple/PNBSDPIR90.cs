@@ -54,30 +54,30 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The motion input must be added first, because index 0 is named "pir_mov" below and
             // is read by SignalInput1Pir.
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Dupline,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Dupline,
                 OptionFamilies.Signal_SimpleDuplineFastIO)
                 );
-            (ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "pir_mov";
-            (ProvidedSignals[SignalDirections.In][0] as Signal).SystemName = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_mov";
 
 
             // The alarm input passes the pair (3,1) and must be added second, at index 1, which is
             // where SignalInput2Alarm reads it.
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1)
                 );
-            (ProvidedSignals[SignalDirections.In][1] as Signal).Relationship = "pir_al";
-            (ProvidedSignals[SignalDirections.In][1] as Signal).SystemName = "pir_al";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "pir_al";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "pir_al";
 
             // The LED uses the pair (2,1), the same as in "BSB_PIR90".
-            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1) as Signal;
             tempsignal.Relationship = "out_1";
             tempsignal.SystemName = "out_1";
 
-            ProvidedSignals[SignalDirections.Out].Add(tempsignal);
+            ProvidedSignals[SignalDirections.Output].Add(tempsignal);
 
             #region properties
             Properties.Clear();
@@ -91,10 +91,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// <summary>
         /// These shortcuts rely on the order motion first, then alarm.
         /// </summary>
-        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2Alarm { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2Alarm { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
         #endregion
     }
 }

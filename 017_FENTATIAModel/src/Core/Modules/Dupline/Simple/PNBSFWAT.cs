@@ -54,18 +54,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The water input uses the factory defaults and is named before it is added, so it
             // ends up at index 0.
-            Signal tempSignal = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm_Water,
+            Signal tempSignal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm_Water,
                 OptionFamilies.Signal_SimpleDuplineFastIO) as Signal;
 
             tempSignal.Relationship = "in_1";
             tempSignal.SystemName = "in_1";
 
-            ProvidedSignals[SignalDirections.In].Add(tempSignal);
+            ProvidedSignals[SignalDirections.Input].Add(tempSignal);
 
             // The second input passes the pair (2,1). It is named afterwards through SignalInput2,
             // which requires it to be at index 1.
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1)
                 );
 
@@ -84,9 +84,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// <summary>
         /// These shortcuts are valid only after OnInit has run.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
         #endregion
     }
 }

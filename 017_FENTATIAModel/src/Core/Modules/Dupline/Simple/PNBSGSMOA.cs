@@ -51,53 +51,53 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             this.BusLoad = new BusLoad(10, 5.5);
 
             // Only channel 1 uses the smoke modality; channels 2 to 4 are generic alarms.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_Alarm_Smoke,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   1,
                                                                   1));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).Relationship = "in_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).SystemName = "in_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
             
             // For inputs 2 to 4 the last argument equals the channel number, unlike the motion and
             // wind types.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_Alarm,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   2,
                                                                   2));
             
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][1]).Relationship = "in_2";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][1]).SystemName = "in_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
             
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_Alarm,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   3,
                                                                   3));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][2]).Relationship = "in_3";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][2]).SystemName = "in_3";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][2]).Relationship = "in_3";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][2]).SystemName = "in_3";
             
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_Alarm,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   4,
                                                                   4));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][3]).Relationship = "in_4";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][3]).SystemName = "in_4";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][3]).Relationship = "in_4";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][3]).SystemName = "in_4";
 
             // Siren sits on channel 5, leaving channels 1 to 4 for inputs.
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT,
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                                                                    SignalModalities.Out_Real_Digital_Siren,
                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                    5,
                                                                    1));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][0]).Relationship = "out_1";
-            ((Signal)this.ProvidedSignals[SignalDirections.OUT][0]).SystemName = "out_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
+            ((Signal)this.ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
 
             // No editable properties remain for this type.
             this.Properties.Clear();
@@ -108,27 +108,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1Alarm
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2Alarm
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput3Alarm
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput4Alarm
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1Siren
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
     }
 }

@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             BusLoad = new BusLoad(4.0, 5.5);
 
             // Input list
-            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections._In,
+            Signal _sgnIn = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Lux, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null) as Signal;
 
             _sgnIn.Relationship = "light";
@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             _sgnIn.AnalogInfo = _opSensor;
 
             // The input goes to index 0, which SignalInput1Lux reads.
-            ProvidedSignals[SignalDirections._In].Add(_sgnIn);
+            ProvidedSignals[SignalDirections.Input].Add(_sgnIn);
 
             // Properties is emptied after base.OnInit, so this module ends up with no property
             // entries.
@@ -105,7 +105,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1Lux
         {
-            get => ProvidedSignals[SignalDirections._In][0] as ModuleSignal;
+            get => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
         }
     }
 }

@@ -53,14 +53,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             #endregion
 
             // The switch input uses the factory's default positions and is the only input.
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Switch,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Switch,
                 OptionFamilies.Signal_SimpleDuplineFastIO)
                 );
 
             // The signal is read back from index 0 for naming, so this step must come after the
             // Add.
-            Signal tempSignal = ProvidedSignals[SignalDirections.In][0] as Signal;
+            Signal tempSignal = ProvidedSignals[SignalDirections.Input][0] as Signal;
 
             tempSignal.Relationship = "in_1";
             tempSignal.SystemName = "in_1";
@@ -78,7 +78,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// <summary>
         /// This shortcut is valid only once OnInit has added the input.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
         #endregion
     }
 }

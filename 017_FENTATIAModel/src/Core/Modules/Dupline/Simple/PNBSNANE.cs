@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             Signal tmp;
 
             // The analogue input must be added first; SignalInput1Ane reads IN[0].
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                    SignalModalities.In_Real_Analogue_Wind,
                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                    1,
@@ -89,11 +89,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // signal without range data.
             tmp.AnalogInfo = option;
 
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
 
             // Alarm inputs use channel numbers 2 to 8 and last arguments 1 to 7, so the last
             // argument is always one less than the channel.
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                    2,
@@ -103,8 +103,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                    3,
@@ -113,9 +113,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
 
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    4,
@@ -123,9 +123,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
             
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
 
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    5,
@@ -133,9 +133,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
 
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    6,
@@ -143,8 +143,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    7,
@@ -152,8 +152,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
             
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
-            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
+            tmp = (Signal)FactorySignal.GetSignal(this, SignalDirections.Input,
                                                                                    SignalModalities.In_Real_Digital_Alarm_Wind,
                                                                                    OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                    8,
@@ -161,7 +161,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "wind";
             tmp.SystemName = "wind";
             
-            this.ProvidedSignals[SignalDirections.IN].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Input].Add(tmp);
 
             // No editable properties remain for this type.
             this.Properties.Clear();
@@ -173,42 +173,42 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         /// </summary>
         public ModuleSignal SignalInput1Ane
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
         
         public ModuleSignal SignalInput3
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
         
         public ModuleSignal SignalInput4
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
         
         public ModuleSignal SignalInput5
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][4] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput6
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][5] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput7
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][6] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput8
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][7] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][7] as ModuleSignal; }
         }
     }
 }

@@ -54,20 +54,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The motion input uses default positions and is named "pir_mov" once it sits at index
             // 0.
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Dupline,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Dupline,
                 OptionFamilies.Signal_SimpleDuplineFastIO)
                 );
-            (ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "pir_mov";
-            (ProvidedSignals[SignalDirections.In][0] as Signal).SystemName = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_mov";
 
             // Unlike the other PIR90 models, which use (2,1), this LED uses the pair (5,1).
-            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led,
+            Signal tempsignal = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led,
                 OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1) as Signal;
             tempsignal.Relationship = "out_1";
             tempsignal.SystemName = "out_1";
 
-            ProvidedSignals[SignalDirections.Out].Add(tempsignal);
+            ProvidedSignals[SignalDirections.Output].Add(tempsignal);
 
             #region properties
             // Clearing comes after base initialisation, leaving this model with no properties.
@@ -79,9 +79,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
         #region Signals raccourcis
 
-        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
         #endregion
     }
 }

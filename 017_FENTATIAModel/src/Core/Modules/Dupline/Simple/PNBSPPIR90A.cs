@@ -50,20 +50,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // The movement input must be the first IN signal, because SignalInput1Pir reads index
             // 0.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                                  SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Pir_Dupline,
                                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                                   1,
                                                                                   1));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).Relationship = "pir_mov";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).SystemName = "pir_mov";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).Relationship = "pir_mov";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).SystemName = "pir_mov";
 
             Signal tmp;
             // The LED is on channel 5, not 2, the same channel BSQ_PIR360 uses.
             tmp = (Signal)FactorySignal.GetSignal(this,
-                               SignalDirections.OUT,
+                               SignalDirections.Output,
                                SignalModalities.Out_Real_Digital_Led,
                                OptionFamilies.Signal_SimpleDuplineFastIO,
                                5,
@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "out_1";
             tmp.SystemName = "out_1";
 
-            this.ProvidedSignals[SignalDirections.OUT].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Output].Add(tmp);
 
             // No editable properties remain for this type.
             this.Properties.Clear();
@@ -83,7 +83,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -94,7 +94,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion

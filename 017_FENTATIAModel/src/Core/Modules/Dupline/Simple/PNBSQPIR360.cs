@@ -55,21 +55,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // 10 for the first value, the second is 5.5 in every type here.
             this.BusLoad = new BusLoad(3.5, 5.5);
             
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                  SignalDirections.Input,
                                                                   SignalModalities.In_Real_Digital_Pir_Dupline,
                                                                   OptionFamilies.Signal_SimpleDuplineFastIO,
                                                                   1,
                                                                   1));
 
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).Relationship = "pir_mov";
-            ((Signal)this.ProvidedSignals[SignalDirections.IN][0]).SystemName = "pir_mov";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).Relationship = "pir_mov";
+            ((Signal)this.ProvidedSignals[SignalDirections.Input][0]).SystemName = "pir_mov";
             
             Signal tmp;
             // Output channel is 5, not 2, so the LED keeps channel 5 while input channel 1 is the
             // only input.
             tmp = (Signal)FactorySignal.GetSignal(this,
-                               SignalDirections.OUT,
+                               SignalDirections.Output,
                                SignalModalities.Out_Real_Digital_Led,
                                OptionFamilies.Signal_SimpleDuplineFastIO,
                                5,
@@ -77,7 +77,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             tmp.Relationship = "out_1";
             tmp.SystemName = "out_1";
 
-            this.ProvidedSignals[SignalDirections.OUT].Add(tmp);
+            this.ProvidedSignals[SignalDirections.Output].Add(tmp);
 
             // Clearing properties leaves this type with no user-settable options from the base.
             this.Properties.Clear();
@@ -90,7 +90,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         #endregion

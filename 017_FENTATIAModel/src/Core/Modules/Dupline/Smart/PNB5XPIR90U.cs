@@ -81,21 +81,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Insertion order matters here. The accessors below read inputs by index: 0 is
             // presence, 2 is alarm and 3 is bus voltage.
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "pir_pre";
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "pir_pre";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_pre";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_pre";
 
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "pir_mov";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "pir_mov";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "pir_mov";
 
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Alarm, 3, 1));
-            (ProvidedSignals[SignalDirections.INPUT][2] as Signal).Relationship = "pir_al";
-            (ProvidedSignals[SignalDirections.INPUT][2] as Signal).SystemName = "pir_al";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).Relationship = "pir_al";
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).SystemName = "pir_al";
 
             // The raw bus voltage is two bytes scaled by 0.01. A raw 2400 reads as 24.00 V, and
             // the top raw value of 65535 reads as 655.35 V.
-            var sigVBus = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Vbus, 8, 1) as Signal;
+            var sigVBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 8, 1) as Signal;
             var opVBus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             opVBus.Min_Value = 0;
             opVBus.Max_Value = 65535;
@@ -112,28 +112,28 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opVBus.MeasureUnit = MeasureUnits.V;
             sigVBus.AnalogInfo = opVBus;
 
-            ProvidedSignals[SignalDirections.INPUT].Add(sigVBus);
+            ProvidedSignals[SignalDirections.Input].Add(sigVBus);
             sigVBus.Relationship = "vbus";
             sigVBus.SystemName = "vbus";
 
-            var sigOut = FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, 4, 1) as Signal;
+            var sigOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 4, 1) as Signal;
             sigOut.Relationship = "out_1";
             sigOut.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.OUTPUT].Add(sigOut);
+            ProvidedSignals[SignalDirections.Output].Add(sigOut);
 
             // Diagnostics are read by index: 0 is presence, 1 is configuration and 2 is quality
             // index. The name assignments that follow each Add read the signal just added, so each
             // Add must come before its naming lines.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // The quality index is one byte with multiplier 1, so a raw 87 reads as 87 %.
-            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7) as Signal;
+            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7) as Signal;
             var opQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             opQI.Min_Value = 0;
             opQI.Max_Value = 100;
@@ -147,7 +147,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.MeasureUnit = MeasureUnits.PROCENT;
             sigQI.AnalogInfo = opQI;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigQI);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -200,19 +200,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         #region Public Properties
 
-        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Pir { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
         /// <summary>
         /// This reads input index 2, which is the alarm signal added third in OnInit. Index 1,
         /// movement, has no accessor here.
         /// </summary>
-        public ModuleSignal SignalInput2Alarm { get { return ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput3VBus { get { return ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput2Alarm { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput3VBus { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
         public FENTATIA.Model.Options.OptionPirUModule OptionPirU { get { return Properties[OptionFamilies.Module_Pir_U] as FENTATIA.Model.Options.OptionPirUModule; } }
 

@@ -75,40 +75,40 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Both inputs are added before they are named, because the naming lines address them
             // by index 0 and 1.
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_KeyPad_Bell, 1, 1));
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_KeyPad_Lock, 2, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_KeyPad_Bell, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_KeyPad_Lock, 2, 1));
 
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "in_2";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "in_2";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
 
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, 3, 1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 3, 1));
             // Both LED outputs use the same modality. They are told apart only by the third and
             // fourth arguments, 4 and 2 against 3 and 1 on the first LED.
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, 4, 2));
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Buzzer, 5, 1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 4, 2));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Buzzer, 5, 1));
 
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).Relationship = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).SystemName = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][1] as Signal).Relationship = "out_2";
-            (ProvidedSignals[SignalDirections.OUTPUT][1] as Signal).SystemName = "out_2";
-            (ProvidedSignals[SignalDirections.OUTPUT][2] as Signal).Relationship = "out_3";
-            (ProvidedSignals[SignalDirections.OUTPUT][2] as Signal).SystemName = "out_3";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";
+            (ProvidedSignals[SignalDirections.Output][1] as Signal).Relationship = "out_2";
+            (ProvidedSignals[SignalDirections.Output][1] as Signal).SystemName = "out_2";
+            (ProvidedSignals[SignalDirections.Output][2] as Signal).Relationship = "out_3";
+            (ProvidedSignals[SignalDirections.Output][2] as Signal).SystemName = "out_3";
 
             // Diagnostic numbering continues at 6, after the five input and output signals
             // numbered 1 to 5.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // The quality index is one byte with multiplier 1 and a range of 0 to 100, so a raw 42
             // reads as 42 %.
-            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8) as Signal;
+            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8) as Signal;
             var opQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
             opQI.Min_Value = 0;
@@ -123,7 +123,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.MeasureUnit = MeasureUnits.PROCENT;
             sigQI.AnalogInfo = opQI;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigQI);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -135,16 +135,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         #region Public Properties
 
-        public ModuleSignal SignalInput1Bell { get { return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2Lock { get { return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Bell { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2Lock { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1Led { get { return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal; } }
-        public ModuleSignal SignalOutput2Led { get { return ProvidedSignals[SignalDirections.OUTPUT][1] as ModuleSignal; } }
-        public ModuleSignal SignalOutput3Buzzer { get { return ProvidedSignals[SignalDirections.OUTPUT][2] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1Led { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2Led { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput3Buzzer { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
     
         #endregion
     }

@@ -73,10 +73,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The input is named before it is added, which works because the local reference is
             // used rather than an index lookup.
-            var sigInput = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Switch, 1, 1) as Signal;
+            var sigInput = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Switch, 1, 1) as Signal;
             sigInput.Relationship = "in_1";
             sigInput.SystemName = "in_1";
-            ProvidedSignals[SignalDirections.INPUT].Add(sigInput);
+            ProvidedSignals[SignalDirections.Input].Add(sigInput);
 
             // Properties are cleared before the diagnostics are added. The diagnostics live in
             // ProvidedSignals, so this order does not affect them.
@@ -84,17 +84,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Diagnostics are numbered 2 to 4, continuing after the single input numbered 1. The
             // accessors read them as index 0 for presence, 1 for configuration and 2 for quality.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // The quality index is one byte read with multiplier 1, so the raw value is the
             // percentage.
-            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4) as Signal;
+            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4) as Signal;
             var opQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
             opQI.Min_Value = 0;
@@ -109,7 +109,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.MeasureUnit = MeasureUnits.PROCENT;
             sigQI.AnalogInfo = opQI;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigQI);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
         }
@@ -118,11 +118,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         #region Public Properties
 
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
         #endregion
     }

@@ -75,23 +75,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The accessor reads the relay output as OUTPUT index 0, so it must be the first
             // output added.
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Rele, 1, 1));
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).Relationship = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).SystemName = "out_1";
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, 1, 1));
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";
 
             // Diagnostics are numbered 2 to 4 after the relay at 1, and are read by index: 0 for
             // presence, 1 for configuration and 2 for quality.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // The quality index is one byte with multiplier 1 and a range of 0 to 100 %, so a raw
             // 100 reads as 100 %.
-            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4) as Signal;
+            var sigQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4) as Signal;
             var opQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
             opQI.Min_Value = 0;
@@ -106,7 +106,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.MeasureUnit = MeasureUnits.PROCENT;
             sigQI.AnalogInfo = opQI;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigQI);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -118,11 +118,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         #region Public Properties
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
     
         #endregion
     }

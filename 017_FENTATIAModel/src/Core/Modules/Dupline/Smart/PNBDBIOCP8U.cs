@@ -100,68 +100,68 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Positions 0 to 3 of the IN list must hold inputs 1 to 4 in this order. The
             // Relationship and SystemName assignments and the SignalInput properties all find
             // signals by index.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, signalInOption1, 1, 1, null, true, null, false));
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, signalInOption1, 1, 1, null, true, null, false));
             #endregion
             #region Input Signal 2
             // The same signalInOption1 is passed again, so every input offers identical
             // push-button and switch choices.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, signalInOption1, 2, 2, null, true, null, false));
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, signalInOption1, 2, 2, null, true, null, false));
             #endregion
             #region Input Signal 3
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, signalInOption1, 3, 3, null, true, null, false));
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, signalInOption1, 3, 3, null, true, null, false));
             #endregion
             #region Input Signal 4
             // The names "in_1" to "in_4" below are assigned by index only after all four inputs
             // have been added. Moving these assignments earlier would index past the end of the
             // list.
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, signalInOption1, 4, 4, null, true, null, false));
-            (this.ProvidedSignals[SignalDirections.IN][0] as Signal).Relationship = "in_1";
-            (this.ProvidedSignals[SignalDirections.IN][1] as Signal).Relationship = "in_2";
-            (this.ProvidedSignals[SignalDirections.IN][2] as Signal).Relationship = "in_3";
-            (this.ProvidedSignals[SignalDirections.IN][3] as Signal).Relationship = "in_4";
-            (this.ProvidedSignals[SignalDirections.IN][0] as Signal).SystemName = "in_1";
-            (this.ProvidedSignals[SignalDirections.IN][1] as Signal).SystemName = "in_2";
-            (this.ProvidedSignals[SignalDirections.IN][2] as Signal).SystemName = "in_3";
-            (this.ProvidedSignals[SignalDirections.IN][3] as Signal).SystemName = "in_4";
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, signalInOption1, 4, 4, null, true, null, false));
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (this.ProvidedSignals[SignalDirections.Input][2] as Signal).Relationship = "in_3";
+            (this.ProvidedSignals[SignalDirections.Input][3] as Signal).Relationship = "in_4";
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
+            (this.ProvidedSignals[SignalDirections.Input][2] as Signal).SystemName = "in_3";
+            (this.ProvidedSignals[SignalDirections.Input][3] as Signal).SystemName = "in_4";
             #endregion
 
             #region Output Signal 1
             // Output numbering continues after the inputs: outputs 1 to 4 use 5 to 8 as the first
             // number and 1 to 4 as the second. The names "out_1" to "out_4" and the SignalOutput
             // properties depend on this order.
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 5, 1));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1));
             #endregion
             #region Output Signal 2
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 6, 2));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 6, 2));
             #endregion
             #region Output Signal 3
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 7, 3));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 7, 3));
             #endregion
             #region Output Signal 4
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 8, 4));
-            (this.ProvidedSignals[SignalDirections.OUT][0] as Signal).Relationship = "out_1";
-            (this.ProvidedSignals[SignalDirections.OUT][1] as Signal).Relationship = "out_2";
-            (this.ProvidedSignals[SignalDirections.OUT][2] as Signal).Relationship = "out_3";
-            (this.ProvidedSignals[SignalDirections.OUT][3] as Signal).Relationship = "out_4";
-            (this.ProvidedSignals[SignalDirections.OUT][0] as Signal).SystemName = "out_1";
-            (this.ProvidedSignals[SignalDirections.OUT][1] as Signal).SystemName = "out_2";
-            (this.ProvidedSignals[SignalDirections.OUT][2] as Signal).SystemName = "out_3";
-            (this.ProvidedSignals[SignalDirections.OUT][3] as Signal).SystemName = "out_4";
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 8, 4));
+            (this.ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
+            (this.ProvidedSignals[SignalDirections.Output][1] as Signal).Relationship = "out_2";
+            (this.ProvidedSignals[SignalDirections.Output][2] as Signal).Relationship = "out_3";
+            (this.ProvidedSignals[SignalDirections.Output][3] as Signal).Relationship = "out_4";
+            (this.ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";
+            (this.ProvidedSignals[SignalDirections.Output][1] as Signal).SystemName = "out_2";
+            (this.ProvidedSignals[SignalDirections.Output][2] as Signal).SystemName = "out_3";
+            (this.ProvidedSignals[SignalDirections.Output][3] as Signal).SystemName = "out_4";
             #endregion
 
             #region Diagnostic SignalPresence
             // Each diagnostic is added in a fixed order: presence at index 0, configuration at 1,
             // quality index at 2. Both the names and the SignalDiagnostic properties depend on
             // this order.
-            this.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9, 1));
             #endregion
             #region Diagnostic SignalConfiguration
-            this.ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10, 1));
             #endregion
             #region Diagnostic SignalQualityIndex            
             // The quality index needs analogue settings attached before it is added, so it is
             // built in a local variable rather than added directly.
-            Signal signDiagnosticQi = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11, 1) as Signal;
+            Signal signDiagnosticQi = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11, 1) as Signal;
             OptionAnalogueSignal optionAnalogueSignalDiagnosticQi = (OptionAnalogueSignal)FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this);
             // The value is bounded from 0 to 100, which matches the percentage unit set below.
             optionAnalogueSignalDiagnosticQi.Min_Value = 0;
@@ -181,14 +181,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionAnalogueSignalDiagnosticQi.MeasureUnit = MeasureUnits.Percentage;
             // The analogue info must be attached before the signal is added to the DIAG list.
             signDiagnosticQi.AnalogInfo = optionAnalogueSignalDiagnosticQi;
-            this.ProvidedSignals[SignalDirections.DIAG].Add(signDiagnosticQi);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signDiagnosticQi);
             #endregion
-            (this.ProvidedSignals[SignalDirections.DIAG][0] as Signal).Relationship = "diagnostic_presence";
-            (this.ProvidedSignals[SignalDirections.DIAG][1] as Signal).Relationship = "diagnostic_configuration_ok";
-            (this.ProvidedSignals[SignalDirections.DIAG][2] as Signal).Relationship = "diagnostic_qi";
-            (this.ProvidedSignals[SignalDirections.DIAG][0] as Signal).SystemName = "diagnostic_presence";
-            (this.ProvidedSignals[SignalDirections.DIAG][1] as Signal).SystemName = "diagnostic_configuration_ok";
-            (this.ProvidedSignals[SignalDirections.DIAG][2] as Signal).SystemName = "diagnostic_qi";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][0] as Signal).Relationship = "diagnostic_presence";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][1] as Signal).Relationship = "diagnostic_configuration_ok";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][2] as Signal).Relationship = "diagnostic_qi";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][0] as Signal).SystemName = "diagnostic_presence";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][1] as Signal).SystemName = "diagnostic_configuration_ok";
+            (this.ProvidedSignals[SignalDirections.Diagnostic][2] as Signal).SystemName = "diagnostic_qi";
             
             // This runs last and empties Properties after all other setup, so this module keeps no
             // entries there.
@@ -200,57 +200,57 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for input number 1
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for input number 2
         /// </summary>
-        public ModuleSignal SignalInput2 { get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for input number 3
         /// </summary>
-        public ModuleSignal SignalInput3 { get { return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for input number 4
         /// </summary>
-        public ModuleSignal SignalInput4 { get { return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for output number 1
         /// </summary>
-        public ModuleSignal SignalOutput1 { get { return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for output number 2
         /// </summary>
-        public ModuleSignal SignalOutput2 { get { return this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2 { get { return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for output number 3
         /// </summary>
-        public ModuleSignal SignalOutput3 { get { return this.ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal; } }
+        public ModuleSignal SignalOutput3 { get { return this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for output number 4
         /// </summary>
-        public ModuleSignal SignalOutput4 { get { return this.ProvidedSignals[SignalDirections.OUT][3] as ModuleSignal; } }
+        public ModuleSignal SignalOutput4 { get { return this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for diagnostic
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.DIAG][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for diagnostic
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.DIAG][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Property that returns the <see cref="UWP.Model.Core.ModuleSignal"/> used for diagnostic
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.DIAG][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
         #endregion
     }
 }

@@ -78,52 +78,52 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
       // Inputs take numbers 1 to 4; the output and diagnostics continue from 5 to 8, so a new
       // signal needs a number past 8.
-      ProvidedSignals[SignalDirections.Provided_Input].Add(
-        FactorySignal.GetSignal(this, SignalDirections.Provided_Input, si, 1, 1, null, true, null, false));
-      ProvidedSignals[SignalDirections.Provided_Input].Add(
-        FactorySignal.GetSignal(this, SignalDirections.Provided_Input, si, 2, 2, null, true, null, false));
-      ProvidedSignals[SignalDirections.Provided_Input].Add(
-        FactorySignal.GetSignal(this, SignalDirections.Provided_Input, si, 3, 3, null, true, null, false));
-      ProvidedSignals[SignalDirections.Provided_Input].Add(
-        FactorySignal.GetSignal(this, SignalDirections.Provided_Input, si, 4, 4, null, true, null, false));
+      ProvidedSignals[SignalDirections.Input].Add(
+        FactorySignal.GetSignal(this, SignalDirections.Input, si, 1, 1, null, true, null, false));
+      ProvidedSignals[SignalDirections.Input].Add(
+        FactorySignal.GetSignal(this, SignalDirections.Input, si, 2, 2, null, true, null, false));
+      ProvidedSignals[SignalDirections.Input].Add(
+        FactorySignal.GetSignal(this, SignalDirections.Input, si, 3, 3, null, true, null, false));
+      ProvidedSignals[SignalDirections.Input].Add(
+        FactorySignal.GetSignal(this, SignalDirections.Input, si, 4, 4, null, true, null, false));
 
       //
       // Cast required only to make the relationship more intuitive
       //
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][0]).Relationship = "in_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][0]).SystemName = "in_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][1]).Relationship = "in_2";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][1]).SystemName = "in_2";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][2]).Relationship = "in_3";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][2]).SystemName = "in_3";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][3]).Relationship = "in_4";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Input][3]).SystemName = "in_4";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][2]).Relationship = "in_3";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][2]).SystemName = "in_3";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][3]).Relationship = "in_4";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][3]).SystemName = "in_4";
 
       //
       // Provided Signal output
       //
-      ProvidedSignals[SignalDirections.Provided_Output].Add(
-        FactorySignal.GetSignal(this, SignalDirections.Provided_Output, SignalModalities.Out_Real_Digital_Led, 5, 1, null, true, null));
+      ProvidedSignals[SignalDirections.Output].Add(
+        FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1, null, true, null));
       
       //
       // Cast required only to make the relationship more intuitive
       //
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Output][0]).Relationship = "out_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Output][0]).SystemName = "out_1";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
 
       //
       // Provided Diagnostic signals
       //
-      ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(
-        FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1, true));
+      ProvidedSignals[SignalDirections.Diagnostic].Add(
+        FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1, true));
       // Presence and configuration-ok both take second argument 1, unlike the inputs where it
       // follows the input number.
-      ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(
-        FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1, true));
+      ProvidedSignals[SignalDirections.Diagnostic].Add(
+        FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1, true));
 
         // The quality index is built apart from the other diagnostics because its analogue options
         // must be attached before it is added, so it lands at diagnostic index 2.
-        Signal sq = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1, true) as Signal;
+        Signal sq = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1, true) as Signal;
         OptionAnalogueSignal opQ = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
         // A one-byte reading scaled by 1 maps straight to 0..100 percent, e.g. a raw 73 reads as
         // 73 pct.
@@ -142,18 +142,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         opQ.Unit_Exponent = 1;
         opQ.MeasureUnit = MeasureUnits.pct;
         sq.AnalogInfo = opQ;
-        ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(sq);
+        ProvidedSignals[SignalDirections.Diagnostic].Add(sq);
 
       //
       // Cast required only to make the relationship more intuitive
       //
 
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][0]).Relationship = "diagnostic_presence";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][0]).SystemName = "diagnostic_presence";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][1]).Relationship = "diagnostic_configuration_ok";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][1]).SystemName = "diagnostic_configuration_ok";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][2]).Relationship = "diagnostic_qi";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Provided_Diagnostic][2]).SystemName = "diagnostic_qi";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).Relationship = "diagnostic_presence";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).SystemName = "diagnostic_presence";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).Relationship = "diagnostic_configuration_ok";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).SystemName = "diagnostic_configuration_ok";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).Relationship = "diagnostic_qi";
+      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).SystemName = "diagnostic_qi";
 
       // Cleared last so the module ends initialisation with no entries in Properties.
       Properties.Clear();
@@ -165,23 +165,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     /// the lists in the order above.
     /// </summary>
     public ModuleSignal SignalInput1
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][0] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
     public ModuleSignal SignalInput2
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][1] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
     public ModuleSignal SignalInput3
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][2] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
     public ModuleSignal SignalInput4
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][3] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
     public ModuleSignal SignalOutput1
-    { get { return ProvidedSignals[SignalDirections.Provided_Output][0] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
     public ModuleSignalDiagnostic SignalDiagnostic1Presence
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][0] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
     public ModuleSignalDiagnostic SignalDiagnostic2Configuration
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][1] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
     public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][2] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
     #endregion
   }
 }

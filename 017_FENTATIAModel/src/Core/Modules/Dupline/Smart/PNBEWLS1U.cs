@@ -44,7 +44,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Relies on OnInit adding the push-button first to the inbound list; reading
                 // before OnInit has added it fails on the index.
-                return ProvidedSignals[SignalDirections.Inbound][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -55,7 +55,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Outbound][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -138,12 +138,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Channel numbering is shared across directions: the input takes 1, the LED 2, and the
             // diagnostics continue at 3, 4 and 5.
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
             SignalInput1.Relationship = "in_1";
             SignalInput1.SystemName = "in_1";
 
             // LED uses channel 2 right after the single input, with index 1 pairing it to input 1.
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 2, 1, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 2, 1, null, true));
             SignalOutput1.Relationship = "out_1";
             SignalOutput1.SystemName = "out_1";
 

@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Inbound][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Index 1 only exists because OnInit adds both inputs before any input getter is
                 // used.
-                return ProvidedSignals[SignalDirections.Inbound][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Outbound][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -76,7 +76,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Outbound][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 
@@ -156,10 +156,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // aggiungo la percentuale di carico di linea all'elemento
             BusLoad = new BusLoad(1.6, 4.5);
 
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
             // Channels run sequentially across directions: inputs 1–2, LEDs 3–4, diagnostics 5–7;
             // the fifth argument is the per-direction index 1 or 2.
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
             SignalInput1.Relationship = "in_1";
             SignalInput2.Relationship = "in_2";
             SignalInput1.SystemName = "in_1";
@@ -167,8 +167,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The LED on channel 3 pairs with input 1 through index 1, and the LED on channel 4
             // with input 2.
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 3, 1, null, true));
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 4, 2, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 3, 1, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 4, 2, null, true));
             SignalOutput1.Relationship = "out_1";
             SignalOutput2.Relationship = "out_2";
             SignalOutput1.SystemName = "out_1";

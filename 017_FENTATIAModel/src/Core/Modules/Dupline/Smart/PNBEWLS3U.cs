@@ -43,7 +43,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             get
             {
                 // Relies on inputs being added in channel order 1, 2, 3 in OnInit.
-                return (ProvidedSignals[SignalDirections.Inbound][0]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Input][0]) as ModuleSignal;
             }
         }
 
@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.Inbound][1]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Input][1]) as ModuleSignal;
             }
         }
 
@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.Inbound][2]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Input][2]) as ModuleSignal;
             }
         }
 
@@ -78,7 +78,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // LED positions 0–2 mirror input positions 0–2, so each output getter matches the
                 // input with the same number.
-                return (ProvidedSignals[SignalDirections.Outbound][0]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Output][0]) as ModuleSignal;
             }
         }
 
@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.Outbound][1]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Output][1]) as ModuleSignal;
             }
         }
 
@@ -101,7 +101,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.Outbound][2]) as ModuleSignal;
+                return (ProvidedSignals[SignalDirections.Output][2]) as ModuleSignal;
             }
         }
 
@@ -181,9 +181,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Channels run sequentially across directions: inputs 1–3, LEDs 4–6, diagnostics 7–9;
             // the fifth argument is the per-direction index 1 to 3.
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
-            ProvidedSignals[SignalDirections.Inbound].Add(FactorySignal.GetSignal(this, SignalDirections.Inbound, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true));
             SignalInput1.Relationship = "in_1";
             SignalInput2.Relationship = "in_2";
             SignalInput3.Relationship = "in_3";
@@ -193,9 +193,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The LEDs on channels 4, 5 and 6 pair with inputs 1, 2 and 3 through their index
             // argument.
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 4, 1, null, true));
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 5, 2, null, true));
-            ProvidedSignals[SignalDirections.Outbound].Add(FactorySignal.GetSignal(this, SignalDirections.Outbound, SignalModalities.Out_Real_Digital_Led, 6, 3, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 4, 1, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 2, null, true));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 6, 3, null, true));
             SignalOutput1.Relationship = "out_1";
             SignalOutput2.Relationship = "out_2";
             SignalOutput3.Relationship = "out_3";

@@ -25,22 +25,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
     #region property
     public ModuleSignal SignalInput1
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][0] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
     public ModuleSignal SignalInput2
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][1] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
     public ModuleSignal SignalInput3
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][2] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
     public ModuleSignal SignalInput4
-    { get { return ProvidedSignals[SignalDirections.Provided_Input][3] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
     public ModuleSignal SignalOutput1
-    { get { return ProvidedSignals[SignalDirections.Provided_Output][0] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
     public ModuleSignal SignalOutput2
-    { get { return ProvidedSignals[SignalDirections.Provided_Output][1] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
     public ModuleSignal SignalOutput3
-    { get { return ProvidedSignals[SignalDirections.Provided_Output][2] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
     public ModuleSignal SignalOutput4
-    { get { return ProvidedSignals[SignalDirections.Provided_Output][3] as ModuleSignal; } }
+    { get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; } }
     #endregion
 
     /// <summary>
@@ -87,12 +87,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
       //
       // Provided Signals
       //
-        ProvidedSignals[SignalDirections.Provided_Input].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true, null));
+        ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true, null));
         // Unlike the remote input unit, each input has a single fixed setup: a push button with
         // long/double-click activation.
-        ProvidedSignals[SignalDirections.Provided_Input].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true, null));
-        ProvidedSignals[SignalDirections.Provided_Input].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true, null));
-        ProvidedSignals[SignalDirections.Provided_Input].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4, null, true, null));
+        ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true, null));
+        ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true, null));
+        ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4, null, true, null));
 
         // The typed accessors only work once all four inputs are in the list; naming them earlier
         // would hit an empty list.
@@ -109,11 +109,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         //
         // Provided Output
         //
-        ProvidedSignals[SignalDirections.Provided_Output].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Output, SignalModalities.Out_Real_Digital_Led, 5, 1, null, true, null));
+        ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1, null, true, null));
         // Output numbers 5 to 8 pair with LED positions 1 to 4.
-        ProvidedSignals[SignalDirections.Provided_Output].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Output, SignalModalities.Out_Real_Digital_Led, 6, 2, null, true, null));
-        ProvidedSignals[SignalDirections.Provided_Output].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Output, SignalModalities.Out_Real_Digital_Led, 7, 3, null, true, null));
-        ProvidedSignals[SignalDirections.Provided_Output].Add(FactorySignal.GetSignal(this, SignalDirections.Provided_Output, SignalModalities.Out_Real_Digital_Led, 8, 4, null, true, null));
+        ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 6, 2, null, true, null));
+        ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 7, 3, null, true, null));
+        ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 8, 4, null, true, null));
 
         SignalOutput1.Relationship = "out_1";
         SignalOutput2.Relationship = "out_2";
@@ -127,10 +127,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         //
         // Provided Diagnostic
         //
-        ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9, 1, true));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9, 1, true));
         // Presence and configuration-ok must be added before the quality index, since the
         // accessors expect them at indexes 0 and 1.
-        ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10, 1, true));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10, 1, true));
 
         SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
         SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
@@ -140,7 +140,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         // Built apart so its analogue options are attached before it joins the list at diagnostic
         // index 2.
-        Signal sq = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Provided_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11, 1, true) as Signal;
+        Signal sq = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11, 1, true) as Signal;
         OptionAnalogueSignal opQ = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
         // One byte with multiplier 1 reads straight as 0..100 percent, e.g. raw 42 gives 42 pct.
         opQ.Min_Value = 0;
@@ -157,7 +157,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         opQ.Unit_Exponent = 1;
         opQ.MeasureUnit = MeasureUnits.pct;
         sq.AnalogInfo = opQ;
-        ProvidedSignals[SignalDirections.Provided_Diagnostic].Add(sq);
+        ProvidedSignals[SignalDirections.Diagnostic].Add(sq);
 
         // Named only after being added; the accessor reads index 2 and would fail earlier.
         SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -175,11 +175,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     /// diagnostic list in order.
     /// </summary>
     public ModuleSignalDiagnostic SignalDiagnostic1Presence
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][0] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
     public ModuleSignalDiagnostic SignalDiagnostic2Configuration
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][1] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
     public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
-    { get { return ProvidedSignals[SignalDirections.Provided_Diagnostic][2] as ModuleSignalDiagnostic; } }
+    { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
     #endregion
   }
 }

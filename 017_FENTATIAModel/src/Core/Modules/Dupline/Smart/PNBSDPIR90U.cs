@@ -61,22 +61,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The accessors below read IN signals by position, so the order of these Add calls is
             // fixed: presence 0, movement 1, alarm 2, VBus 3.
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
-            Signal input1 = (ProvidedSignals[SignalDirections.IN])[0] as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
+            Signal input1 = (ProvidedSignals[SignalDirections.Input])[0] as Signal;
             input1.Relationship = "pir_pre";
             input1.SystemName = "pir_pre";
 
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
-            Signal input2 = (ProvidedSignals[SignalDirections.IN])[1] as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
+            Signal input2 = (ProvidedSignals[SignalDirections.Input])[1] as Signal;
             input2.Relationship = "pir_mov";
             input2.SystemName = "pir_mov";
 
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Alarm, 3, 1));
-            Signal input3 = (ProvidedSignals[SignalDirections.IN])[2] as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            Signal input3 = (ProvidedSignals[SignalDirections.Input])[2] as Signal;
             input3.Relationship = "pir_al";
             input3.SystemName = "pir_al";
 
-            Signal input4 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 8, 1) as Signal;
+            Signal input4 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 8, 1) as Signal;
             OptionAnalogueSignal opt4 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             opt4.Min_Value = 0.0;
             // The raw value is two bytes, covering 0 to 65535. With the 0.01 multiplier a raw 2400
@@ -94,26 +94,26 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             input4.AnalogInfo = opt4;
             // VBus must be the fourth IN signal, at index 3, because SignalInput3VBus reads that
             // index.
-            ProvidedSignals[SignalDirections.IN].Add(input4);
+            ProvidedSignals[SignalDirections.Input].Add(input4);
             input4.Relationship = "vbus";
             input4.SystemName = "vbus";
 
 
-            Signal output5 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 4, 1) as Signal;
+            Signal output5 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 4, 1) as Signal;
             output5.Relationship = "out_1";
             output5.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.OUT].Add(output5);
+            ProvidedSignals[SignalDirections.Output].Add(output5);
 
             // Diagnostica
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
+            Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
             OptionAnalogueSignal diagnostic3QualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             diagnostic3QualityIndexOption.Min_Value = 0.0;
             diagnostic3QualityIndexOption.Max_Value = 100.0;
@@ -130,7 +130,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3QualityIndex.AnalogInfo = diagnostic3QualityIndexOption;
             // This signal must be the third diagnostic, at index 2, for
             // SignalDiagnostic3QualityIndex.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(diagnostic3QualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(diagnostic3QualityIndex);
 
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -185,7 +185,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -198,7 +198,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // This is index 2, the alarm signal. The movement signal at index 1 has no
                 // accessor.
-                return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -210,7 +210,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             get
             {
                 // This is index 3, the VBus signal.
-                return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -221,7 +221,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -232,7 +232,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -243,7 +243,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -254,7 +254,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 

@@ -56,22 +56,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             BusLoad = new BusLoad(1.5, 4.5);
 
             // This is the only IN signal, and it must stay at index 0 for SignalInput1.
-            Signal input1 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Alarm_Water, 1, 1) as Signal;
+            Signal input1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm_Water, 1, 1) as Signal;
             input1.Relationship = "in_1";
             input1.SystemName = "in_1";
 
-            ProvidedSignals[SignalDirections.IN].Add(input1);
+            ProvidedSignals[SignalDirections.Input].Add(input1);
 
             // Diagnostica
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
+            Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
             OptionAnalogueSignal diagnostic3QualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             diagnostic3QualityIndexOption.Min_Value = 0.0;
             diagnostic3QualityIndexOption.Max_Value = 100.0;
@@ -87,7 +87,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3QualityIndex.AnalogInfo = diagnostic3QualityIndexOption;
             // This signal must be the third diagnostic, at index 2, for
             // SignalDiagnostic3QualityIndex.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(diagnostic3QualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(diagnostic3QualityIndex);
 
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -104,7 +104,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -115,7 +115,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -126,7 +126,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -137,7 +137,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 

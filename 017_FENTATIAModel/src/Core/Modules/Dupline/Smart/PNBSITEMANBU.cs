@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //Carico di bus
             BusLoad = new BusLoad(1, 4.5);
 
-            var input1 = FactorySignal.GetSignal(this,SignalDirections.TX, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
+            var input1 = FactorySignal.GetSignal(this,SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
             input1.Relationship = "temperature";
             input1.SystemName = "temperature";
 
@@ -91,22 +91,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             input1.AnalogInfo = manageAninput1;
 
-            ProvidedSignals[SignalDirections.TX].Add(input1);
+            ProvidedSignals[SignalDirections.Input].Add(input1);
 
             // Diagnostic signals are read back by position: presence must be added first,
             // configuration second and quality index third, or the three properties below return
             // the wrong signal.
-            ProvidedSignals[SignalDirections.UNDEFINED].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.UNDEFINED, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
             // This property reads the UNDEFINED list at index 0, so it only works after the Add
             // just above.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.UNDEFINED].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.UNDEFINED, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            var input3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.UNDEFINED, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
+            var input3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
 
             var manageAnInput3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             manageAnInput3.Min_Value = 0;
@@ -124,7 +124,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             input3.AnalogInfo = manageAnInput3;
 
-            ProvidedSignals[SignalDirections.UNDEFINED].Add(input3);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(input3);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -136,24 +136,24 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public ModuleSignal SignalInput1
         {
             // Index 0 is the temperature signal, the only entry OnInit adds to the TX list.
-            get { return ProvidedSignals[SignalDirections.TX][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
             // These index lookups rely on the insertion order in OnInit; inserting another
             // UNDEFINED signal earlier shifts every diagnostic property.
-            get { return ProvidedSignals[SignalDirections.UNDEFINED][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.UNDEFINED][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.UNDEFINED][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
     }
 }

@@ -94,7 +94,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // The trailing true and null mark this as a primary signal with no parent. The
                 // related signals below pass sgnOut as their parent and false.
-                ISignal sgnOut = FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_DimmerDali, i, i, null, true);
+                ISignal sgnOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDali, i, i, null, true);
                 // The DALI dimmer is hidden from the user. The related Out_Real_Dimmer signals are
                 // the ones that are exposed.
                 sgnOut.Visibility = Visibilities.HiddenToTheUser;
@@ -103,21 +103,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // channel 1 they are 193, 257, 321 and 385. For channel 64 they are 256, 320, 384
                 // and 448. The blocks 193..256, 257..320, 321..384 and 385..448 never overlap each
                 // other or the dimmer block 1..64.
-                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, i + 192, i, sgnOut, false));
-                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, i + 256, i, sgnOut, false));
-                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, i + 320, i, sgnOut, false));
-                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, i + 384, i, sgnOut, false));
+                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, i + 192, i, sgnOut, false));
+                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, i + 256, i, sgnOut, false));
+                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, i + 320, i, sgnOut, false));
+                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, i + 384, i, sgnOut, false));
                 // The feedback is always the fifth related signal, index 4, which
                 // SignalHiddenFeedbackN reads. Its address is i + 448, so channel 1 gets 449 and
                 // channel 64 gets 512. Adding a related signal before this one would shift that
                 // index.
-                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.FEEDBACK, SignalModalities.Out_Real_Dimmer_Hidden, i + 448, i, sgnOut, false));
+                sgnOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, i + 448, i, sgnOut, false));
 
                 (sgnOut as Signal).Relationship = "dimmer";
                 (sgnOut as Signal).SystemName = "dimmer";
 
                 // Added in channel order, so channel i lands at OUTPUT index i - 1.
-                ProvidedSignals[SignalDirections.OUTPUT].Add(sgnOut);
+                ProvidedSignals[SignalDirections.Output].Add(sgnOut);
             }
 
 
@@ -128,20 +128,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Unlike the DALI dimmer, this signal keeps its default visibility and passes
                 // false for the last factory argument.
-                ISignal sgnOut = FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, i + 128, i, null, false);
+                ISignal sgnOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, i + 128, i, null, false);
 
-                ProvidedSignals[SignalDirections.OUTPUT].Add(sgnOut);
+                ProvidedSignals[SignalDirections.Output].Add(sgnOut);
             }
 
             // Diagnostica generale
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 65, 1, true));
             // This must follow the Add. The getter reads INPUT index 0, which exists only after
             // the signal has been added.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 66, 1, true));
             // Reads INPUT index 1, so this line must stay after the second Add.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The quality index is built as a Signal first so that AnalogInfo can be attached
             // before it is added at INPUT index 2.
-            Signal qualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            Signal qualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 66, 1, true) as Signal;
             OptionAnalogueSignal opQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             // The range is 0..100, read as one byte from payload position 3 and shown as a score.
@@ -169,7 +169,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQualityIndex.Unit_Exponent = 1;
             opQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.SCORE;
             qualityIndex.AnalogInfo = opQualityIndex;
-            ProvidedSignals[SignalDirections.INPUT].Add(qualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(qualityIndex);
             // Reads INPUT index 2, so the Add above must come first.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -178,7 +178,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // the last argument changes, from 3 to 4 to 5, so each one looks at its own part of
             // that byte.
             DiagnosticInfoDigitalModule info = new DiagnosticInfoDigitalModule(4, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 3);
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Dali_Lamp_Failure, SchedulerPriority.LOWEST_PRIORITY, info, 67, 1, true));
             // Reads INPUT index 3. The three DALI diagnostics must keep their order of addition:
             // lamp failure, network shorted, ballast no answer.
@@ -186,14 +186,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic4DaliLampFailure.SystemName = "diagnostic_dali_lamp_failure";
 
             DiagnosticInfoDigitalModule info1 = new DiagnosticInfoDigitalModule(4, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 4);
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Dali_Network_Shorted, SchedulerPriority.LOWEST_PRIORITY, info1, 68, 1, true));
             // Reads INPUT index 4.
             SignalDiagnostic5DaliNetworkShorted.Relationship = "diagnostic_dali_network_shorted";
             SignalDiagnostic5DaliNetworkShorted.SystemName = "diagnostic_dali_network_shorted";
 
             DiagnosticInfoDigitalModule info2 = new DiagnosticInfoDigitalModule(4, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 5);
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.INPUT,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Dali_Ballast_No_Answer, SchedulerPriority.LOWEST_PRIORITY, info2, 69, 1, true));
             // Reads INPUT index 5. SwitchToRevision also relies on this index.
             SignalDiagnostic6DaliBallastNoAnswer.Relationship = "diagnostic_dali_ballast_no_answer";
@@ -292,7 +292,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][0].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -300,7 +300,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][1].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -308,7 +308,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][2].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][2].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -316,7 +316,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][3].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][3].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -324,7 +324,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][4].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][4].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -332,7 +332,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][5].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][5].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -340,7 +340,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][6].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][6].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -348,7 +348,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][7].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][7].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -356,7 +356,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][8].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][8].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -364,7 +364,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][9].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][9].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -372,7 +372,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][10].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][10].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -380,7 +380,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][11].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][11].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -388,7 +388,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][12].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][12].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -396,7 +396,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][13].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][13].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -404,7 +404,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][14].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][14].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -412,7 +412,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][15].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][15].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -420,7 +420,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][16].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][16].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -428,7 +428,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][17].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][17].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -436,7 +436,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][18].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][18].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -444,7 +444,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][19].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][19].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -452,7 +452,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][20].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][20].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -460,7 +460,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][21].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][21].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -468,7 +468,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][22].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][22].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -476,7 +476,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][23].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][23].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -484,7 +484,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][24].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][24].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -492,7 +492,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][25].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][25].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -500,7 +500,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][26].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][26].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -508,7 +508,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][27].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][27].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -516,7 +516,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][28].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][28].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -524,7 +524,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][29].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][29].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -532,7 +532,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][30].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][30].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -540,7 +540,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][31].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][31].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -548,7 +548,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][32].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][32].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -556,7 +556,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][33].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][33].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -564,7 +564,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][34].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][34].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -572,7 +572,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][35].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][35].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -580,7 +580,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][36].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][36].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -588,7 +588,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][37].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][37].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -596,7 +596,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][38].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][38].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -604,7 +604,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][39].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][39].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -612,7 +612,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][40].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][40].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -620,7 +620,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][41].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][41].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -628,7 +628,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][42].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][42].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -636,7 +636,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][43].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][43].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -644,7 +644,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][44].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][44].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -652,7 +652,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][45].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][45].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -660,7 +660,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][46].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][46].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -668,7 +668,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][47].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][47].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -676,7 +676,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][48].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][48].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -684,7 +684,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][49].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][49].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -692,7 +692,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][50].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][50].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -700,7 +700,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][51].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][51].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -708,7 +708,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][52].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][52].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -716,7 +716,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][53].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][53].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -724,7 +724,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][54].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][54].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -732,7 +732,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][55].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][55].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -740,7 +740,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][56].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][56].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -748,7 +748,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][57].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][57].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -756,7 +756,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][58].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][58].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -764,7 +764,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][59].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][59].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -772,7 +772,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][60].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][60].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -780,7 +780,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][61].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][61].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -788,7 +788,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][62].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][62].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -796,7 +796,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][63].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][63].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -807,7 +807,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -815,7 +815,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 
@@ -823,7 +823,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal;
             }
         }
 
@@ -831,7 +831,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal;
             }
         }
 
@@ -839,7 +839,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][4] as ModuleSignal;
             }
         }
 
@@ -847,7 +847,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][5] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][5] as ModuleSignal;
             }
         }
 
@@ -855,7 +855,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][6] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][6] as ModuleSignal;
             }
         }
 
@@ -863,7 +863,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][7] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][7] as ModuleSignal;
             }
         }
 
@@ -871,7 +871,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][8] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][8] as ModuleSignal;
             }
         }
 
@@ -879,7 +879,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][9] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][9] as ModuleSignal;
             }
         }
 
@@ -887,7 +887,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][10] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][10] as ModuleSignal;
             }
         }
 
@@ -895,7 +895,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][11] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][11] as ModuleSignal;
             }
         }
 
@@ -903,7 +903,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][12] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][12] as ModuleSignal;
             }
         }
 
@@ -911,7 +911,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][13] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][13] as ModuleSignal;
             }
         }
 
@@ -919,7 +919,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][14] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][14] as ModuleSignal;
             }
         }
 
@@ -927,7 +927,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][15] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][15] as ModuleSignal;
             }
         }
 
@@ -935,7 +935,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][16] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][16] as ModuleSignal;
             }
         }
 
@@ -943,7 +943,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][17] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][17] as ModuleSignal;
             }
         }
 
@@ -951,7 +951,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][18] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][18] as ModuleSignal;
             }
         }
 
@@ -959,7 +959,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][19] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][19] as ModuleSignal;
             }
         }
 
@@ -967,7 +967,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][20] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][20] as ModuleSignal;
             }
         }
 
@@ -975,7 +975,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][21] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][21] as ModuleSignal;
             }
         }
 
@@ -983,7 +983,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][22] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][22] as ModuleSignal;
             }
         }
 
@@ -991,7 +991,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][23] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][23] as ModuleSignal;
             }
         }
 
@@ -999,7 +999,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][24] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][24] as ModuleSignal;
             }
         }
 
@@ -1007,7 +1007,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][25] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][25] as ModuleSignal;
             }
         }
 
@@ -1015,7 +1015,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][26] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][26] as ModuleSignal;
             }
         }
 
@@ -1023,7 +1023,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][27] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][27] as ModuleSignal;
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][28] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][28] as ModuleSignal;
             }
         }
 
@@ -1039,7 +1039,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][29] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][29] as ModuleSignal;
             }
         }
 
@@ -1047,7 +1047,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][30] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][30] as ModuleSignal;
             }
         }
 
@@ -1055,7 +1055,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][31] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][31] as ModuleSignal;
             }
         }
 
@@ -1063,7 +1063,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][32] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][32] as ModuleSignal;
             }
         }
 
@@ -1071,7 +1071,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][33] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][33] as ModuleSignal;
             }
         }
 
@@ -1079,7 +1079,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][34] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][34] as ModuleSignal;
             }
         }
 
@@ -1087,7 +1087,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][35] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][35] as ModuleSignal;
             }
         }
 
@@ -1095,7 +1095,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][36] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][36] as ModuleSignal;
             }
         }
 
@@ -1103,7 +1103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][37] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][37] as ModuleSignal;
             }
         }
 
@@ -1111,7 +1111,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][38] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][38] as ModuleSignal;
             }
         }
 
@@ -1119,7 +1119,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][39] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][39] as ModuleSignal;
             }
         }
 
@@ -1127,7 +1127,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][40] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][40] as ModuleSignal;
             }
         }
 
@@ -1135,7 +1135,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][41] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][41] as ModuleSignal;
             }
         }
 
@@ -1143,7 +1143,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][42] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][42] as ModuleSignal;
             }
         }
 
@@ -1151,7 +1151,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][43] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][43] as ModuleSignal;
             }
         }
 
@@ -1159,7 +1159,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][44] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][44] as ModuleSignal;
             }
         }
 
@@ -1167,7 +1167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][45] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][45] as ModuleSignal;
             }
         }
 
@@ -1175,7 +1175,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][46] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][46] as ModuleSignal;
             }
         }
 
@@ -1183,7 +1183,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][47] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][47] as ModuleSignal;
             }
         }
 
@@ -1191,7 +1191,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][48] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][48] as ModuleSignal;
             }
         }
 
@@ -1199,7 +1199,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][49] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][49] as ModuleSignal;
             }
         }
 
@@ -1207,7 +1207,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][50] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][50] as ModuleSignal;
             }
         }
 
@@ -1215,7 +1215,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][51] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][51] as ModuleSignal;
             }
         }
 
@@ -1223,7 +1223,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][52] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][52] as ModuleSignal;
             }
         }
 
@@ -1231,7 +1231,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][53] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][53] as ModuleSignal;
             }
         }
 
@@ -1239,7 +1239,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][54] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][54] as ModuleSignal;
             }
         }
 
@@ -1247,7 +1247,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][55] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][55] as ModuleSignal;
             }
         }
 
@@ -1255,7 +1255,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][56] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][56] as ModuleSignal;
             }
         }
 
@@ -1263,7 +1263,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][57] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][57] as ModuleSignal;
             }
         }
 
@@ -1271,7 +1271,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][58] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][58] as ModuleSignal;
             }
         }
 
@@ -1279,7 +1279,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][59] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][59] as ModuleSignal;
             }
         }
 
@@ -1287,7 +1287,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][60] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][60] as ModuleSignal;
             }
         }
 
@@ -1295,7 +1295,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][61] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][61] as ModuleSignal;
             }
         }
 
@@ -1303,7 +1303,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][62] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][62] as ModuleSignal;
             }
         }
 
@@ -1311,7 +1311,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][63] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][63] as ModuleSignal;
             }
         }
 
@@ -1323,7 +1323,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][64] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][64] as ModuleSignal;
             }
         }
 
@@ -1331,7 +1331,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][65] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][65] as ModuleSignal;
             }
         }
 
@@ -1339,7 +1339,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][66] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][66] as ModuleSignal;
             }
         }
 
@@ -1347,7 +1347,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][67] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][67] as ModuleSignal;
             }
         }
 
@@ -1355,7 +1355,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][68] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][68] as ModuleSignal;
             }
         }
 
@@ -1363,7 +1363,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][69] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][69] as ModuleSignal;
             }
         }
 
@@ -1371,7 +1371,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][70] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][70] as ModuleSignal;
             }
         }
 
@@ -1379,7 +1379,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][71] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][71] as ModuleSignal;
             }
         }
 
@@ -1387,7 +1387,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][72] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][72] as ModuleSignal;
             }
         }
 
@@ -1395,7 +1395,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][73] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][73] as ModuleSignal;
             }
         }
 
@@ -1403,7 +1403,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][74] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][74] as ModuleSignal;
             }
         }
 
@@ -1411,7 +1411,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][75] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][75] as ModuleSignal;
             }
         }
 
@@ -1419,7 +1419,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][76] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][76] as ModuleSignal;
             }
         }
 
@@ -1427,7 +1427,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][77] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][77] as ModuleSignal;
             }
         }
 
@@ -1435,7 +1435,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][78] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][78] as ModuleSignal;
             }
         }
 
@@ -1443,7 +1443,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][79] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][79] as ModuleSignal;
             }
         }
 
@@ -1451,7 +1451,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][80] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][80] as ModuleSignal;
             }
         }
 
@@ -1459,7 +1459,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][81] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][81] as ModuleSignal;
             }
         }
 
@@ -1467,7 +1467,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][82] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][82] as ModuleSignal;
             }
         }
 
@@ -1475,7 +1475,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][83] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][83] as ModuleSignal;
             }
         }
 
@@ -1483,7 +1483,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][84] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][84] as ModuleSignal;
             }
         }
 
@@ -1491,7 +1491,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][85] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][85] as ModuleSignal;
             }
         }
 
@@ -1499,7 +1499,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][86] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][86] as ModuleSignal;
             }
         }
 
@@ -1507,7 +1507,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][87] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][87] as ModuleSignal;
             }
         }
 
@@ -1515,7 +1515,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][88] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][88] as ModuleSignal;
             }
         }
 
@@ -1523,7 +1523,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][89] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][89] as ModuleSignal;
             }
         }
 
@@ -1531,7 +1531,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][90] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][90] as ModuleSignal;
             }
         }
 
@@ -1539,7 +1539,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][91] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][91] as ModuleSignal;
             }
         }
 
@@ -1547,7 +1547,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][92] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][92] as ModuleSignal;
             }
         }
 
@@ -1555,7 +1555,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][93] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][93] as ModuleSignal;
             }
         }
 
@@ -1563,7 +1563,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][94] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][94] as ModuleSignal;
             }
         }
 
@@ -1571,7 +1571,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][95] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][95] as ModuleSignal;
             }
         }
 
@@ -1579,7 +1579,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][96] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][96] as ModuleSignal;
             }
         }
 
@@ -1587,7 +1587,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][97] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][97] as ModuleSignal;
             }
         }
 
@@ -1595,7 +1595,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][98] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][98] as ModuleSignal;
             }
         }
 
@@ -1603,7 +1603,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][99] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][99] as ModuleSignal;
             }
         }
 
@@ -1611,7 +1611,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][100] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][100] as ModuleSignal;
             }
         }
 
@@ -1619,7 +1619,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][101] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][101] as ModuleSignal;
             }
         }
 
@@ -1627,7 +1627,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][102] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][102] as ModuleSignal;
             }
         }
 
@@ -1635,7 +1635,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][103] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][103] as ModuleSignal;
             }
         }
 
@@ -1643,7 +1643,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][104] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][104] as ModuleSignal;
             }
         }
 
@@ -1651,7 +1651,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][105] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][105] as ModuleSignal;
             }
         }
 
@@ -1659,7 +1659,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][106] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][106] as ModuleSignal;
             }
         }
 
@@ -1667,7 +1667,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][107] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][107] as ModuleSignal;
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][108] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][108] as ModuleSignal;
             }
         }
 
@@ -1683,7 +1683,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][109] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][109] as ModuleSignal;
             }
         }
 
@@ -1691,7 +1691,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][110] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][110] as ModuleSignal;
             }
         }
 
@@ -1699,7 +1699,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][111] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][111] as ModuleSignal;
             }
         }
 
@@ -1707,7 +1707,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][112] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][112] as ModuleSignal;
             }
         }
 
@@ -1715,7 +1715,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][113] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][113] as ModuleSignal;
             }
         }
 
@@ -1723,7 +1723,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][114] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][114] as ModuleSignal;
             }
         }
 
@@ -1731,7 +1731,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][115] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][115] as ModuleSignal;
             }
         }
 
@@ -1739,7 +1739,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][116] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][116] as ModuleSignal;
             }
         }
 
@@ -1747,7 +1747,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][117] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][117] as ModuleSignal;
             }
         }
 
@@ -1755,7 +1755,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][118] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][118] as ModuleSignal;
             }
         }
 
@@ -1763,7 +1763,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][119] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][119] as ModuleSignal;
             }
         }
 
@@ -1771,7 +1771,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][120] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][120] as ModuleSignal;
             }
         }
 
@@ -1779,7 +1779,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][121] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][121] as ModuleSignal;
             }
         }
 
@@ -1787,7 +1787,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][122] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][122] as ModuleSignal;
             }
         }
 
@@ -1795,7 +1795,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][123] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][123] as ModuleSignal;
             }
         }
 
@@ -1803,7 +1803,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][124] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][124] as ModuleSignal;
             }
         }
 
@@ -1811,7 +1811,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][125] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][125] as ModuleSignal;
             }
         }
 
@@ -1819,7 +1819,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][126] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][126] as ModuleSignal;
             }
         }
 
@@ -1827,7 +1827,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][127] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][127] as ModuleSignal;
             }
         }
 
@@ -1838,7 +1838,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
                
@@ -1849,7 +1849,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -1861,7 +1861,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -1872,7 +1872,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
 
@@ -1883,7 +1883,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][4] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
             }
         }
 
@@ -1895,7 +1895,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][5] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
             }
         }
 

@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			// The bus-voltage input is the only In signal, so SignalDiagnosticVBus reads it at
 			// index 0.
-			Signal signalVbus = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_VDali, 150, 1) as Signal;
+			Signal signalVbus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_VDali, 150, 1) as Signal;
 
 			var spVbus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
 			spVbus.Min_Value = 0;
@@ -118,7 +118,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalVbus.AnalogInfo = spVbus;
 
-			ProvidedSignals[SignalDirections.In].Add(signalVbus);
+			ProvidedSignals[SignalDirections.Input].Add(signalVbus);
 
 
 			signalVbus.Relationship = "vbus";
@@ -143,11 +143,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			for (int i = 1; i <= 64; i++)
 			{
 
-				Signal signalCmd = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_DimmerDaliType8, i, i) as Signal;
+				Signal signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliType8, i, i) as Signal;
 				signalCmd.Relationship = "dimmer";
 				signalCmd.SystemName = "dimmer";
 				signalCmd.MeasureUnit = MeasureUnits.Percent;
-				ProvidedSignals[SignalDirections.Out].Add(signalCmd);
+				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
 
 			#endregion
@@ -161,7 +161,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			{
 				// This call passes two extra arguments, null and false, that the dimmer loop does
 				// not pass.
-				ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Dimmer_Iglass, i + 128, i, null, false));
+				ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, i + 128, i, null, false));
 			}
 
 			#endregion
@@ -172,11 +172,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			// indexes 128..143. For example, address 70 is group 6.
 			for (int i = 65; i <= 80; i++)
 			{
-				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_DimmerDaliGroup, i, i - 64) as ModuleSignal;
+				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliGroup, i, i - 64) as ModuleSignal;
 				// Each group gets its own name details built from its group number 1..16.
 				signalCmd.NameDetails = new PNSB2DALIT8230SignalGroupName(signalCmd, i - 64);
 				signalCmd.MeasureUnit = MeasureUnits.Percent;
-				ProvidedSignals[SignalDirections.Out].Add(signalCmd);
+				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
 
 			#endregion
@@ -186,10 +186,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			{
 				// The single master dimmer uses address 81 and channel 1. Added last, it is Out
 				// index 144, which SignalOutputMaster reads.
-				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_DimmerDaliMaster, 81, 1) as ModuleSignal;
+				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliMaster, 81, 1) as ModuleSignal;
 				signalCmd.MeasureUnit = MeasureUnits.Percent;
 
-				ProvidedSignals[SignalDirections.Out].Add(signalCmd);
+				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
 
 			#endregion
@@ -446,233 +446,233 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 		/// index N - 1. This depends on the factory creating at least five related signals for each
 		/// dimmer.
 		/// </summary>
-		public ModuleSignal SignalHiddenFeedback1 { get { return ProvidedSignals[SignalDirections.Out][0].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback2 { get { return ProvidedSignals[SignalDirections.Out][1].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback3 { get { return ProvidedSignals[SignalDirections.Out][2].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback4 { get { return ProvidedSignals[SignalDirections.Out][3].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback5 { get { return ProvidedSignals[SignalDirections.Out][4].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback6 { get { return ProvidedSignals[SignalDirections.Out][5].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback7 { get { return ProvidedSignals[SignalDirections.Out][6].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback8 { get { return ProvidedSignals[SignalDirections.Out][7].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback9 { get { return ProvidedSignals[SignalDirections.Out][8].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback10 { get { return ProvidedSignals[SignalDirections.Out][9].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback11 { get { return ProvidedSignals[SignalDirections.Out][10].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback12 { get { return ProvidedSignals[SignalDirections.Out][11].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback13 { get { return ProvidedSignals[SignalDirections.Out][12].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback14 { get { return ProvidedSignals[SignalDirections.Out][13].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback15 { get { return ProvidedSignals[SignalDirections.Out][14].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback16 { get { return ProvidedSignals[SignalDirections.Out][15].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback17 { get { return ProvidedSignals[SignalDirections.Out][16].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback18 { get { return ProvidedSignals[SignalDirections.Out][17].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback19 { get { return ProvidedSignals[SignalDirections.Out][18].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback20 { get { return ProvidedSignals[SignalDirections.Out][19].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback21 { get { return ProvidedSignals[SignalDirections.Out][20].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback22 { get { return ProvidedSignals[SignalDirections.Out][21].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback23 { get { return ProvidedSignals[SignalDirections.Out][22].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback24 { get { return ProvidedSignals[SignalDirections.Out][23].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback25 { get { return ProvidedSignals[SignalDirections.Out][24].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback26 { get { return ProvidedSignals[SignalDirections.Out][25].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback27 { get { return ProvidedSignals[SignalDirections.Out][26].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback28 { get { return ProvidedSignals[SignalDirections.Out][27].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback29 { get { return ProvidedSignals[SignalDirections.Out][28].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback30 { get { return ProvidedSignals[SignalDirections.Out][29].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback31 { get { return ProvidedSignals[SignalDirections.Out][30].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback32 { get { return ProvidedSignals[SignalDirections.Out][31].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback33 { get { return ProvidedSignals[SignalDirections.Out][32].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback34 { get { return ProvidedSignals[SignalDirections.Out][33].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback35 { get { return ProvidedSignals[SignalDirections.Out][34].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback36 { get { return ProvidedSignals[SignalDirections.Out][35].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback37 { get { return ProvidedSignals[SignalDirections.Out][36].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback38 { get { return ProvidedSignals[SignalDirections.Out][37].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback39 { get { return ProvidedSignals[SignalDirections.Out][38].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback40 { get { return ProvidedSignals[SignalDirections.Out][39].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback41 { get { return ProvidedSignals[SignalDirections.Out][40].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback42 { get { return ProvidedSignals[SignalDirections.Out][41].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback43 { get { return ProvidedSignals[SignalDirections.Out][42].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback44 { get { return ProvidedSignals[SignalDirections.Out][43].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback45 { get { return ProvidedSignals[SignalDirections.Out][44].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback46 { get { return ProvidedSignals[SignalDirections.Out][45].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback47 { get { return ProvidedSignals[SignalDirections.Out][46].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback48 { get { return ProvidedSignals[SignalDirections.Out][47].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback49 { get { return ProvidedSignals[SignalDirections.Out][48].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback50 { get { return ProvidedSignals[SignalDirections.Out][49].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback51 { get { return ProvidedSignals[SignalDirections.Out][50].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback52 { get { return ProvidedSignals[SignalDirections.Out][51].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback53 { get { return ProvidedSignals[SignalDirections.Out][52].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback54 { get { return ProvidedSignals[SignalDirections.Out][53].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback55 { get { return ProvidedSignals[SignalDirections.Out][54].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback56 { get { return ProvidedSignals[SignalDirections.Out][55].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback57 { get { return ProvidedSignals[SignalDirections.Out][56].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback58 { get { return ProvidedSignals[SignalDirections.Out][57].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback59 { get { return ProvidedSignals[SignalDirections.Out][58].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback60 { get { return ProvidedSignals[SignalDirections.Out][59].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback61 { get { return ProvidedSignals[SignalDirections.Out][60].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback62 { get { return ProvidedSignals[SignalDirections.Out][61].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback63 { get { return ProvidedSignals[SignalDirections.Out][62].RelatedSignals[4] as ModuleSignal; } }
-		public ModuleSignal SignalHiddenFeedback64 { get { return ProvidedSignals[SignalDirections.Out][63].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback1 { get { return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback2 { get { return ProvidedSignals[SignalDirections.Output][1].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback3 { get { return ProvidedSignals[SignalDirections.Output][2].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback4 { get { return ProvidedSignals[SignalDirections.Output][3].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback5 { get { return ProvidedSignals[SignalDirections.Output][4].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback6 { get { return ProvidedSignals[SignalDirections.Output][5].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback7 { get { return ProvidedSignals[SignalDirections.Output][6].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback8 { get { return ProvidedSignals[SignalDirections.Output][7].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback9 { get { return ProvidedSignals[SignalDirections.Output][8].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback10 { get { return ProvidedSignals[SignalDirections.Output][9].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback11 { get { return ProvidedSignals[SignalDirections.Output][10].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback12 { get { return ProvidedSignals[SignalDirections.Output][11].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback13 { get { return ProvidedSignals[SignalDirections.Output][12].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback14 { get { return ProvidedSignals[SignalDirections.Output][13].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback15 { get { return ProvidedSignals[SignalDirections.Output][14].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback16 { get { return ProvidedSignals[SignalDirections.Output][15].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback17 { get { return ProvidedSignals[SignalDirections.Output][16].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback18 { get { return ProvidedSignals[SignalDirections.Output][17].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback19 { get { return ProvidedSignals[SignalDirections.Output][18].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback20 { get { return ProvidedSignals[SignalDirections.Output][19].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback21 { get { return ProvidedSignals[SignalDirections.Output][20].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback22 { get { return ProvidedSignals[SignalDirections.Output][21].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback23 { get { return ProvidedSignals[SignalDirections.Output][22].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback24 { get { return ProvidedSignals[SignalDirections.Output][23].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback25 { get { return ProvidedSignals[SignalDirections.Output][24].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback26 { get { return ProvidedSignals[SignalDirections.Output][25].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback27 { get { return ProvidedSignals[SignalDirections.Output][26].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback28 { get { return ProvidedSignals[SignalDirections.Output][27].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback29 { get { return ProvidedSignals[SignalDirections.Output][28].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback30 { get { return ProvidedSignals[SignalDirections.Output][29].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback31 { get { return ProvidedSignals[SignalDirections.Output][30].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback32 { get { return ProvidedSignals[SignalDirections.Output][31].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback33 { get { return ProvidedSignals[SignalDirections.Output][32].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback34 { get { return ProvidedSignals[SignalDirections.Output][33].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback35 { get { return ProvidedSignals[SignalDirections.Output][34].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback36 { get { return ProvidedSignals[SignalDirections.Output][35].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback37 { get { return ProvidedSignals[SignalDirections.Output][36].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback38 { get { return ProvidedSignals[SignalDirections.Output][37].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback39 { get { return ProvidedSignals[SignalDirections.Output][38].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback40 { get { return ProvidedSignals[SignalDirections.Output][39].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback41 { get { return ProvidedSignals[SignalDirections.Output][40].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback42 { get { return ProvidedSignals[SignalDirections.Output][41].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback43 { get { return ProvidedSignals[SignalDirections.Output][42].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback44 { get { return ProvidedSignals[SignalDirections.Output][43].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback45 { get { return ProvidedSignals[SignalDirections.Output][44].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback46 { get { return ProvidedSignals[SignalDirections.Output][45].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback47 { get { return ProvidedSignals[SignalDirections.Output][46].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback48 { get { return ProvidedSignals[SignalDirections.Output][47].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback49 { get { return ProvidedSignals[SignalDirections.Output][48].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback50 { get { return ProvidedSignals[SignalDirections.Output][49].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback51 { get { return ProvidedSignals[SignalDirections.Output][50].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback52 { get { return ProvidedSignals[SignalDirections.Output][51].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback53 { get { return ProvidedSignals[SignalDirections.Output][52].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback54 { get { return ProvidedSignals[SignalDirections.Output][53].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback55 { get { return ProvidedSignals[SignalDirections.Output][54].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback56 { get { return ProvidedSignals[SignalDirections.Output][55].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback57 { get { return ProvidedSignals[SignalDirections.Output][56].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback58 { get { return ProvidedSignals[SignalDirections.Output][57].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback59 { get { return ProvidedSignals[SignalDirections.Output][58].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback60 { get { return ProvidedSignals[SignalDirections.Output][59].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback61 { get { return ProvidedSignals[SignalDirections.Output][60].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback62 { get { return ProvidedSignals[SignalDirections.Output][61].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback63 { get { return ProvidedSignals[SignalDirections.Output][62].RelatedSignals[4] as ModuleSignal; } }
+		public ModuleSignal SignalHiddenFeedback64 { get { return ProvidedSignals[SignalDirections.Output][63].RelatedSignals[4] as ModuleSignal; } }
 
         #endregion
 
 		/// <summary>
 		/// Ballast N's dimmer is Out index N - 1, following the order of the first loop in OnInit.
 		/// </summary>
-		public ModuleSignal SignalOutput1Virtual { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
-		public ModuleSignal SignalOutput2Virtual { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; } }
-		public ModuleSignal SignalOutput3Virtual { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; } }
-		public ModuleSignal SignalOutput4Virtual { get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; } }
-		public ModuleSignal SignalOutput5Virtual { get { return ProvidedSignals[SignalDirections.Out][4] as ModuleSignal; } }
-		public ModuleSignal SignalOutput6Virtual { get { return ProvidedSignals[SignalDirections.Out][5] as ModuleSignal; } }
-		public ModuleSignal SignalOutput7Virtual { get { return ProvidedSignals[SignalDirections.Out][6] as ModuleSignal; } }
-		public ModuleSignal SignalOutput8Virtual { get { return ProvidedSignals[SignalDirections.Out][7] as ModuleSignal; } }
-		public ModuleSignal SignalOutput9Virtual { get { return ProvidedSignals[SignalDirections.Out][8] as ModuleSignal; } }
-		public ModuleSignal SignalOutput10Virtual { get { return ProvidedSignals[SignalDirections.Out][9] as ModuleSignal; } }
-		public ModuleSignal SignalOutput11Virtual { get { return ProvidedSignals[SignalDirections.Out][10] as ModuleSignal; } }
-		public ModuleSignal SignalOutput12Virtual { get { return ProvidedSignals[SignalDirections.Out][11] as ModuleSignal; } }
-		public ModuleSignal SignalOutput13Virtual { get { return ProvidedSignals[SignalDirections.Out][12] as ModuleSignal; } }
-		public ModuleSignal SignalOutput14Virtual { get { return ProvidedSignals[SignalDirections.Out][13] as ModuleSignal; } }
-		public ModuleSignal SignalOutput15Virtual { get { return ProvidedSignals[SignalDirections.Out][14] as ModuleSignal; } }
-		public ModuleSignal SignalOutput16Virtual { get { return ProvidedSignals[SignalDirections.Out][15] as ModuleSignal; } }
-		public ModuleSignal SignalOutput17Virtual { get { return ProvidedSignals[SignalDirections.Out][16] as ModuleSignal; } }
-		public ModuleSignal SignalOutput18Virtual { get { return ProvidedSignals[SignalDirections.Out][17] as ModuleSignal; } }
-		public ModuleSignal SignalOutput19Virtual { get { return ProvidedSignals[SignalDirections.Out][18] as ModuleSignal; } }
-		public ModuleSignal SignalOutput20Virtual { get { return ProvidedSignals[SignalDirections.Out][19] as ModuleSignal; } }
-		public ModuleSignal SignalOutput21Virtual { get { return ProvidedSignals[SignalDirections.Out][20] as ModuleSignal; } }
-		public ModuleSignal SignalOutput22Virtual { get { return ProvidedSignals[SignalDirections.Out][21] as ModuleSignal; } }
-		public ModuleSignal SignalOutput23Virtual { get { return ProvidedSignals[SignalDirections.Out][22] as ModuleSignal; } }
-		public ModuleSignal SignalOutput24Virtual { get { return ProvidedSignals[SignalDirections.Out][23] as ModuleSignal; } }
-		public ModuleSignal SignalOutput25Virtual { get { return ProvidedSignals[SignalDirections.Out][24] as ModuleSignal; } }
-		public ModuleSignal SignalOutput26Virtual { get { return ProvidedSignals[SignalDirections.Out][25] as ModuleSignal; } }
-		public ModuleSignal SignalOutput27Virtual { get { return ProvidedSignals[SignalDirections.Out][26] as ModuleSignal; } }
-		public ModuleSignal SignalOutput28Virtual { get { return ProvidedSignals[SignalDirections.Out][27] as ModuleSignal; } }
-		public ModuleSignal SignalOutput29Virtual { get { return ProvidedSignals[SignalDirections.Out][28] as ModuleSignal; } }
-		public ModuleSignal SignalOutput30Virtual { get { return ProvidedSignals[SignalDirections.Out][29] as ModuleSignal; } }
-		public ModuleSignal SignalOutput31Virtual { get { return ProvidedSignals[SignalDirections.Out][30] as ModuleSignal; } }
-		public ModuleSignal SignalOutput32Virtual { get { return ProvidedSignals[SignalDirections.Out][31] as ModuleSignal; } }
-		public ModuleSignal SignalOutput33Virtual { get { return ProvidedSignals[SignalDirections.Out][32] as ModuleSignal; } }
-		public ModuleSignal SignalOutput34Virtual { get { return ProvidedSignals[SignalDirections.Out][33] as ModuleSignal; } }
-		public ModuleSignal SignalOutput35Virtual { get { return ProvidedSignals[SignalDirections.Out][34] as ModuleSignal; } }
-		public ModuleSignal SignalOutput36Virtual { get { return ProvidedSignals[SignalDirections.Out][35] as ModuleSignal; } }
-		public ModuleSignal SignalOutput37Virtual { get { return ProvidedSignals[SignalDirections.Out][36] as ModuleSignal; } }
-		public ModuleSignal SignalOutput38Virtual { get { return ProvidedSignals[SignalDirections.Out][37] as ModuleSignal; } }
-		public ModuleSignal SignalOutput39Virtual { get { return ProvidedSignals[SignalDirections.Out][38] as ModuleSignal; } }
-		public ModuleSignal SignalOutput40Virtual { get { return ProvidedSignals[SignalDirections.Out][39] as ModuleSignal; } }
-		public ModuleSignal SignalOutput41Virtual { get { return ProvidedSignals[SignalDirections.Out][40] as ModuleSignal; } }
-		public ModuleSignal SignalOutput42Virtual { get { return ProvidedSignals[SignalDirections.Out][41] as ModuleSignal; } }
-		public ModuleSignal SignalOutput43Virtual { get { return ProvidedSignals[SignalDirections.Out][42] as ModuleSignal; } }
-		public ModuleSignal SignalOutput44Virtual { get { return ProvidedSignals[SignalDirections.Out][43] as ModuleSignal; } }
-		public ModuleSignal SignalOutput45Virtual { get { return ProvidedSignals[SignalDirections.Out][44] as ModuleSignal; } }
-		public ModuleSignal SignalOutput46Virtual { get { return ProvidedSignals[SignalDirections.Out][45] as ModuleSignal; } }
-		public ModuleSignal SignalOutput47Virtual { get { return ProvidedSignals[SignalDirections.Out][46] as ModuleSignal; } }
-		public ModuleSignal SignalOutput48Virtual { get { return ProvidedSignals[SignalDirections.Out][47] as ModuleSignal; } }
-		public ModuleSignal SignalOutput49Virtual { get { return ProvidedSignals[SignalDirections.Out][48] as ModuleSignal; } }
-		public ModuleSignal SignalOutput50Virtual { get { return ProvidedSignals[SignalDirections.Out][49] as ModuleSignal; } }
-		public ModuleSignal SignalOutput51Virtual { get { return ProvidedSignals[SignalDirections.Out][50] as ModuleSignal; } }
-		public ModuleSignal SignalOutput52Virtual { get { return ProvidedSignals[SignalDirections.Out][51] as ModuleSignal; } }
-		public ModuleSignal SignalOutput53Virtual { get { return ProvidedSignals[SignalDirections.Out][52] as ModuleSignal; } }
-		public ModuleSignal SignalOutput54Virtual { get { return ProvidedSignals[SignalDirections.Out][53] as ModuleSignal; } }
-		public ModuleSignal SignalOutput55Virtual { get { return ProvidedSignals[SignalDirections.Out][54] as ModuleSignal; } }
-		public ModuleSignal SignalOutput56Virtual { get { return ProvidedSignals[SignalDirections.Out][55] as ModuleSignal; } }
-		public ModuleSignal SignalOutput57Virtual { get { return ProvidedSignals[SignalDirections.Out][56] as ModuleSignal; } }
-		public ModuleSignal SignalOutput58Virtual { get { return ProvidedSignals[SignalDirections.Out][57] as ModuleSignal; } }
-		public ModuleSignal SignalOutput59Virtual { get { return ProvidedSignals[SignalDirections.Out][58] as ModuleSignal; } }
-		public ModuleSignal SignalOutput60Virtual { get { return ProvidedSignals[SignalDirections.Out][59] as ModuleSignal; } }
-		public ModuleSignal SignalOutput61Virtual { get { return ProvidedSignals[SignalDirections.Out][60] as ModuleSignal; } }
-		public ModuleSignal SignalOutput62Virtual { get { return ProvidedSignals[SignalDirections.Out][61] as ModuleSignal; } }
-		public ModuleSignal SignalOutput63Virtual { get { return ProvidedSignals[SignalDirections.Out][62] as ModuleSignal; } }
-		public ModuleSignal SignalOutput64Virtual { get { return ProvidedSignals[SignalDirections.Out][63] as ModuleSignal; } }
+		public ModuleSignal SignalOutput1Virtual { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+		public ModuleSignal SignalOutput2Virtual { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
+		public ModuleSignal SignalOutput3Virtual { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
+		public ModuleSignal SignalOutput4Virtual { get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; } }
+		public ModuleSignal SignalOutput5Virtual { get { return ProvidedSignals[SignalDirections.Output][4] as ModuleSignal; } }
+		public ModuleSignal SignalOutput6Virtual { get { return ProvidedSignals[SignalDirections.Output][5] as ModuleSignal; } }
+		public ModuleSignal SignalOutput7Virtual { get { return ProvidedSignals[SignalDirections.Output][6] as ModuleSignal; } }
+		public ModuleSignal SignalOutput8Virtual { get { return ProvidedSignals[SignalDirections.Output][7] as ModuleSignal; } }
+		public ModuleSignal SignalOutput9Virtual { get { return ProvidedSignals[SignalDirections.Output][8] as ModuleSignal; } }
+		public ModuleSignal SignalOutput10Virtual { get { return ProvidedSignals[SignalDirections.Output][9] as ModuleSignal; } }
+		public ModuleSignal SignalOutput11Virtual { get { return ProvidedSignals[SignalDirections.Output][10] as ModuleSignal; } }
+		public ModuleSignal SignalOutput12Virtual { get { return ProvidedSignals[SignalDirections.Output][11] as ModuleSignal; } }
+		public ModuleSignal SignalOutput13Virtual { get { return ProvidedSignals[SignalDirections.Output][12] as ModuleSignal; } }
+		public ModuleSignal SignalOutput14Virtual { get { return ProvidedSignals[SignalDirections.Output][13] as ModuleSignal; } }
+		public ModuleSignal SignalOutput15Virtual { get { return ProvidedSignals[SignalDirections.Output][14] as ModuleSignal; } }
+		public ModuleSignal SignalOutput16Virtual { get { return ProvidedSignals[SignalDirections.Output][15] as ModuleSignal; } }
+		public ModuleSignal SignalOutput17Virtual { get { return ProvidedSignals[SignalDirections.Output][16] as ModuleSignal; } }
+		public ModuleSignal SignalOutput18Virtual { get { return ProvidedSignals[SignalDirections.Output][17] as ModuleSignal; } }
+		public ModuleSignal SignalOutput19Virtual { get { return ProvidedSignals[SignalDirections.Output][18] as ModuleSignal; } }
+		public ModuleSignal SignalOutput20Virtual { get { return ProvidedSignals[SignalDirections.Output][19] as ModuleSignal; } }
+		public ModuleSignal SignalOutput21Virtual { get { return ProvidedSignals[SignalDirections.Output][20] as ModuleSignal; } }
+		public ModuleSignal SignalOutput22Virtual { get { return ProvidedSignals[SignalDirections.Output][21] as ModuleSignal; } }
+		public ModuleSignal SignalOutput23Virtual { get { return ProvidedSignals[SignalDirections.Output][22] as ModuleSignal; } }
+		public ModuleSignal SignalOutput24Virtual { get { return ProvidedSignals[SignalDirections.Output][23] as ModuleSignal; } }
+		public ModuleSignal SignalOutput25Virtual { get { return ProvidedSignals[SignalDirections.Output][24] as ModuleSignal; } }
+		public ModuleSignal SignalOutput26Virtual { get { return ProvidedSignals[SignalDirections.Output][25] as ModuleSignal; } }
+		public ModuleSignal SignalOutput27Virtual { get { return ProvidedSignals[SignalDirections.Output][26] as ModuleSignal; } }
+		public ModuleSignal SignalOutput28Virtual { get { return ProvidedSignals[SignalDirections.Output][27] as ModuleSignal; } }
+		public ModuleSignal SignalOutput29Virtual { get { return ProvidedSignals[SignalDirections.Output][28] as ModuleSignal; } }
+		public ModuleSignal SignalOutput30Virtual { get { return ProvidedSignals[SignalDirections.Output][29] as ModuleSignal; } }
+		public ModuleSignal SignalOutput31Virtual { get { return ProvidedSignals[SignalDirections.Output][30] as ModuleSignal; } }
+		public ModuleSignal SignalOutput32Virtual { get { return ProvidedSignals[SignalDirections.Output][31] as ModuleSignal; } }
+		public ModuleSignal SignalOutput33Virtual { get { return ProvidedSignals[SignalDirections.Output][32] as ModuleSignal; } }
+		public ModuleSignal SignalOutput34Virtual { get { return ProvidedSignals[SignalDirections.Output][33] as ModuleSignal; } }
+		public ModuleSignal SignalOutput35Virtual { get { return ProvidedSignals[SignalDirections.Output][34] as ModuleSignal; } }
+		public ModuleSignal SignalOutput36Virtual { get { return ProvidedSignals[SignalDirections.Output][35] as ModuleSignal; } }
+		public ModuleSignal SignalOutput37Virtual { get { return ProvidedSignals[SignalDirections.Output][36] as ModuleSignal; } }
+		public ModuleSignal SignalOutput38Virtual { get { return ProvidedSignals[SignalDirections.Output][37] as ModuleSignal; } }
+		public ModuleSignal SignalOutput39Virtual { get { return ProvidedSignals[SignalDirections.Output][38] as ModuleSignal; } }
+		public ModuleSignal SignalOutput40Virtual { get { return ProvidedSignals[SignalDirections.Output][39] as ModuleSignal; } }
+		public ModuleSignal SignalOutput41Virtual { get { return ProvidedSignals[SignalDirections.Output][40] as ModuleSignal; } }
+		public ModuleSignal SignalOutput42Virtual { get { return ProvidedSignals[SignalDirections.Output][41] as ModuleSignal; } }
+		public ModuleSignal SignalOutput43Virtual { get { return ProvidedSignals[SignalDirections.Output][42] as ModuleSignal; } }
+		public ModuleSignal SignalOutput44Virtual { get { return ProvidedSignals[SignalDirections.Output][43] as ModuleSignal; } }
+		public ModuleSignal SignalOutput45Virtual { get { return ProvidedSignals[SignalDirections.Output][44] as ModuleSignal; } }
+		public ModuleSignal SignalOutput46Virtual { get { return ProvidedSignals[SignalDirections.Output][45] as ModuleSignal; } }
+		public ModuleSignal SignalOutput47Virtual { get { return ProvidedSignals[SignalDirections.Output][46] as ModuleSignal; } }
+		public ModuleSignal SignalOutput48Virtual { get { return ProvidedSignals[SignalDirections.Output][47] as ModuleSignal; } }
+		public ModuleSignal SignalOutput49Virtual { get { return ProvidedSignals[SignalDirections.Output][48] as ModuleSignal; } }
+		public ModuleSignal SignalOutput50Virtual { get { return ProvidedSignals[SignalDirections.Output][49] as ModuleSignal; } }
+		public ModuleSignal SignalOutput51Virtual { get { return ProvidedSignals[SignalDirections.Output][50] as ModuleSignal; } }
+		public ModuleSignal SignalOutput52Virtual { get { return ProvidedSignals[SignalDirections.Output][51] as ModuleSignal; } }
+		public ModuleSignal SignalOutput53Virtual { get { return ProvidedSignals[SignalDirections.Output][52] as ModuleSignal; } }
+		public ModuleSignal SignalOutput54Virtual { get { return ProvidedSignals[SignalDirections.Output][53] as ModuleSignal; } }
+		public ModuleSignal SignalOutput55Virtual { get { return ProvidedSignals[SignalDirections.Output][54] as ModuleSignal; } }
+		public ModuleSignal SignalOutput56Virtual { get { return ProvidedSignals[SignalDirections.Output][55] as ModuleSignal; } }
+		public ModuleSignal SignalOutput57Virtual { get { return ProvidedSignals[SignalDirections.Output][56] as ModuleSignal; } }
+		public ModuleSignal SignalOutput58Virtual { get { return ProvidedSignals[SignalDirections.Output][57] as ModuleSignal; } }
+		public ModuleSignal SignalOutput59Virtual { get { return ProvidedSignals[SignalDirections.Output][58] as ModuleSignal; } }
+		public ModuleSignal SignalOutput60Virtual { get { return ProvidedSignals[SignalDirections.Output][59] as ModuleSignal; } }
+		public ModuleSignal SignalOutput61Virtual { get { return ProvidedSignals[SignalDirections.Output][60] as ModuleSignal; } }
+		public ModuleSignal SignalOutput62Virtual { get { return ProvidedSignals[SignalDirections.Output][61] as ModuleSignal; } }
+		public ModuleSignal SignalOutput63Virtual { get { return ProvidedSignals[SignalDirections.Output][62] as ModuleSignal; } }
+		public ModuleSignal SignalOutput64Virtual { get { return ProvidedSignals[SignalDirections.Output][63] as ModuleSignal; } }
 
 		/// <summary>
 		/// Ballast N's iGlass output is Out index N + 63.
 		/// </summary>
-		public ModuleSignal SignalOutputIglass1 { get { return ProvidedSignals[SignalDirections.Out][64] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass2 { get { return ProvidedSignals[SignalDirections.Out][65] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass3 { get { return ProvidedSignals[SignalDirections.Out][66] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass4 { get { return ProvidedSignals[SignalDirections.Out][67] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass5 { get { return ProvidedSignals[SignalDirections.Out][68] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass6 { get { return ProvidedSignals[SignalDirections.Out][69] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass7 { get { return ProvidedSignals[SignalDirections.Out][70] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass8 { get { return ProvidedSignals[SignalDirections.Out][71] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass9 { get { return ProvidedSignals[SignalDirections.Out][72] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass10 { get { return ProvidedSignals[SignalDirections.Out][73] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass11 { get { return ProvidedSignals[SignalDirections.Out][74] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass12 { get { return ProvidedSignals[SignalDirections.Out][75] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass13 { get { return ProvidedSignals[SignalDirections.Out][76] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass14 { get { return ProvidedSignals[SignalDirections.Out][77] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass15 { get { return ProvidedSignals[SignalDirections.Out][78] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass16 { get { return ProvidedSignals[SignalDirections.Out][79] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass17 { get { return ProvidedSignals[SignalDirections.Out][80] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass18 { get { return ProvidedSignals[SignalDirections.Out][81] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass19 { get { return ProvidedSignals[SignalDirections.Out][82] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass20 { get { return ProvidedSignals[SignalDirections.Out][83] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass21 { get { return ProvidedSignals[SignalDirections.Out][84] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass22 { get { return ProvidedSignals[SignalDirections.Out][85] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass23 { get { return ProvidedSignals[SignalDirections.Out][86] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass24 { get { return ProvidedSignals[SignalDirections.Out][87] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass25 { get { return ProvidedSignals[SignalDirections.Out][88] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass26 { get { return ProvidedSignals[SignalDirections.Out][89] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass27 { get { return ProvidedSignals[SignalDirections.Out][90] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass28 { get { return ProvidedSignals[SignalDirections.Out][91] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass29 { get { return ProvidedSignals[SignalDirections.Out][92] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass30 { get { return ProvidedSignals[SignalDirections.Out][93] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass31 { get { return ProvidedSignals[SignalDirections.Out][94] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass32 { get { return ProvidedSignals[SignalDirections.Out][95] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass33 { get { return ProvidedSignals[SignalDirections.Out][96] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass34 { get { return ProvidedSignals[SignalDirections.Out][97] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass35 { get { return ProvidedSignals[SignalDirections.Out][98] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass36 { get { return ProvidedSignals[SignalDirections.Out][99] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass37 { get { return ProvidedSignals[SignalDirections.Out][100] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass38 { get { return ProvidedSignals[SignalDirections.Out][101] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass39 { get { return ProvidedSignals[SignalDirections.Out][102] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass40 { get { return ProvidedSignals[SignalDirections.Out][103] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass41 { get { return ProvidedSignals[SignalDirections.Out][104] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass42 { get { return ProvidedSignals[SignalDirections.Out][105] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass43 { get { return ProvidedSignals[SignalDirections.Out][106] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass44 { get { return ProvidedSignals[SignalDirections.Out][107] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass45 { get { return ProvidedSignals[SignalDirections.Out][108] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass46 { get { return ProvidedSignals[SignalDirections.Out][109] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass47 { get { return ProvidedSignals[SignalDirections.Out][110] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass48 { get { return ProvidedSignals[SignalDirections.Out][111] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass49 { get { return ProvidedSignals[SignalDirections.Out][112] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass50 { get { return ProvidedSignals[SignalDirections.Out][113] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass51 { get { return ProvidedSignals[SignalDirections.Out][114] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass52 { get { return ProvidedSignals[SignalDirections.Out][115] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass53 { get { return ProvidedSignals[SignalDirections.Out][116] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass54 { get { return ProvidedSignals[SignalDirections.Out][117] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass55 { get { return ProvidedSignals[SignalDirections.Out][118] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass56 { get { return ProvidedSignals[SignalDirections.Out][119] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass57 { get { return ProvidedSignals[SignalDirections.Out][120] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass58 { get { return ProvidedSignals[SignalDirections.Out][121] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass59 { get { return ProvidedSignals[SignalDirections.Out][122] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass60 { get { return ProvidedSignals[SignalDirections.Out][123] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass61 { get { return ProvidedSignals[SignalDirections.Out][124] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass62 { get { return ProvidedSignals[SignalDirections.Out][125] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass63 { get { return ProvidedSignals[SignalDirections.Out][126] as ModuleSignal; } }
-		public ModuleSignal SignalOutputIglass64 { get { return ProvidedSignals[SignalDirections.Out][127] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass1 { get { return ProvidedSignals[SignalDirections.Output][64] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass2 { get { return ProvidedSignals[SignalDirections.Output][65] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass3 { get { return ProvidedSignals[SignalDirections.Output][66] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass4 { get { return ProvidedSignals[SignalDirections.Output][67] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass5 { get { return ProvidedSignals[SignalDirections.Output][68] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass6 { get { return ProvidedSignals[SignalDirections.Output][69] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass7 { get { return ProvidedSignals[SignalDirections.Output][70] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass8 { get { return ProvidedSignals[SignalDirections.Output][71] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass9 { get { return ProvidedSignals[SignalDirections.Output][72] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass10 { get { return ProvidedSignals[SignalDirections.Output][73] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass11 { get { return ProvidedSignals[SignalDirections.Output][74] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass12 { get { return ProvidedSignals[SignalDirections.Output][75] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass13 { get { return ProvidedSignals[SignalDirections.Output][76] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass14 { get { return ProvidedSignals[SignalDirections.Output][77] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass15 { get { return ProvidedSignals[SignalDirections.Output][78] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass16 { get { return ProvidedSignals[SignalDirections.Output][79] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass17 { get { return ProvidedSignals[SignalDirections.Output][80] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass18 { get { return ProvidedSignals[SignalDirections.Output][81] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass19 { get { return ProvidedSignals[SignalDirections.Output][82] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass20 { get { return ProvidedSignals[SignalDirections.Output][83] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass21 { get { return ProvidedSignals[SignalDirections.Output][84] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass22 { get { return ProvidedSignals[SignalDirections.Output][85] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass23 { get { return ProvidedSignals[SignalDirections.Output][86] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass24 { get { return ProvidedSignals[SignalDirections.Output][87] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass25 { get { return ProvidedSignals[SignalDirections.Output][88] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass26 { get { return ProvidedSignals[SignalDirections.Output][89] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass27 { get { return ProvidedSignals[SignalDirections.Output][90] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass28 { get { return ProvidedSignals[SignalDirections.Output][91] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass29 { get { return ProvidedSignals[SignalDirections.Output][92] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass30 { get { return ProvidedSignals[SignalDirections.Output][93] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass31 { get { return ProvidedSignals[SignalDirections.Output][94] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass32 { get { return ProvidedSignals[SignalDirections.Output][95] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass33 { get { return ProvidedSignals[SignalDirections.Output][96] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass34 { get { return ProvidedSignals[SignalDirections.Output][97] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass35 { get { return ProvidedSignals[SignalDirections.Output][98] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass36 { get { return ProvidedSignals[SignalDirections.Output][99] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass37 { get { return ProvidedSignals[SignalDirections.Output][100] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass38 { get { return ProvidedSignals[SignalDirections.Output][101] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass39 { get { return ProvidedSignals[SignalDirections.Output][102] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass40 { get { return ProvidedSignals[SignalDirections.Output][103] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass41 { get { return ProvidedSignals[SignalDirections.Output][104] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass42 { get { return ProvidedSignals[SignalDirections.Output][105] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass43 { get { return ProvidedSignals[SignalDirections.Output][106] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass44 { get { return ProvidedSignals[SignalDirections.Output][107] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass45 { get { return ProvidedSignals[SignalDirections.Output][108] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass46 { get { return ProvidedSignals[SignalDirections.Output][109] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass47 { get { return ProvidedSignals[SignalDirections.Output][110] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass48 { get { return ProvidedSignals[SignalDirections.Output][111] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass49 { get { return ProvidedSignals[SignalDirections.Output][112] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass50 { get { return ProvidedSignals[SignalDirections.Output][113] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass51 { get { return ProvidedSignals[SignalDirections.Output][114] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass52 { get { return ProvidedSignals[SignalDirections.Output][115] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass53 { get { return ProvidedSignals[SignalDirections.Output][116] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass54 { get { return ProvidedSignals[SignalDirections.Output][117] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass55 { get { return ProvidedSignals[SignalDirections.Output][118] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass56 { get { return ProvidedSignals[SignalDirections.Output][119] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass57 { get { return ProvidedSignals[SignalDirections.Output][120] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass58 { get { return ProvidedSignals[SignalDirections.Output][121] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass59 { get { return ProvidedSignals[SignalDirections.Output][122] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass60 { get { return ProvidedSignals[SignalDirections.Output][123] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass61 { get { return ProvidedSignals[SignalDirections.Output][124] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass62 { get { return ProvidedSignals[SignalDirections.Output][125] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass63 { get { return ProvidedSignals[SignalDirections.Output][126] as ModuleSignal; } }
+		public ModuleSignal SignalOutputIglass64 { get { return ProvidedSignals[SignalDirections.Output][127] as ModuleSignal; } }
 
 		/// <summary>
 		/// Group N is Out index N + 127.
 		/// </summary>
-		public ModuleSignal SignalOutputGroup1 { get { return ProvidedSignals[SignalDirections.Out][128] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup2 { get { return ProvidedSignals[SignalDirections.Out][129] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup3 { get { return ProvidedSignals[SignalDirections.Out][130] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup4 { get { return ProvidedSignals[SignalDirections.Out][131] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup5 { get { return ProvidedSignals[SignalDirections.Out][132] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup6 { get { return ProvidedSignals[SignalDirections.Out][133] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup7 { get { return ProvidedSignals[SignalDirections.Out][134] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup8 { get { return ProvidedSignals[SignalDirections.Out][135] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup9 { get { return ProvidedSignals[SignalDirections.Out][136] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup10 { get { return ProvidedSignals[SignalDirections.Out][137] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup11 { get { return ProvidedSignals[SignalDirections.Out][138] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup12 { get { return ProvidedSignals[SignalDirections.Out][139] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup13 { get { return ProvidedSignals[SignalDirections.Out][140] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup14 { get { return ProvidedSignals[SignalDirections.Out][141] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup15 { get { return ProvidedSignals[SignalDirections.Out][142] as ModuleSignal; } }
-		public ModuleSignal SignalOutputGroup16 { get { return ProvidedSignals[SignalDirections.Out][143] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup1 { get { return ProvidedSignals[SignalDirections.Output][128] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup2 { get { return ProvidedSignals[SignalDirections.Output][129] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup3 { get { return ProvidedSignals[SignalDirections.Output][130] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup4 { get { return ProvidedSignals[SignalDirections.Output][131] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup5 { get { return ProvidedSignals[SignalDirections.Output][132] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup6 { get { return ProvidedSignals[SignalDirections.Output][133] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup7 { get { return ProvidedSignals[SignalDirections.Output][134] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup8 { get { return ProvidedSignals[SignalDirections.Output][135] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup9 { get { return ProvidedSignals[SignalDirections.Output][136] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup10 { get { return ProvidedSignals[SignalDirections.Output][137] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup11 { get { return ProvidedSignals[SignalDirections.Output][138] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup12 { get { return ProvidedSignals[SignalDirections.Output][139] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup13 { get { return ProvidedSignals[SignalDirections.Output][140] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup14 { get { return ProvidedSignals[SignalDirections.Output][141] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup15 { get { return ProvidedSignals[SignalDirections.Output][142] as ModuleSignal; } }
+		public ModuleSignal SignalOutputGroup16 { get { return ProvidedSignals[SignalDirections.Output][143] as ModuleSignal; } }
 
 		/// <summary>
 		/// Out index 144 is the last Out signal added in OnInit.
 		/// </summary>
-		public ModuleSignal SignalOutputMaster { get { return ProvidedSignals[SignalDirections.Out][144] as ModuleSignal; } }
+		public ModuleSignal SignalOutputMaster { get { return ProvidedSignals[SignalDirections.Output][144] as ModuleSignal; } }
 
 		/// <summary>
 		/// SignalDiagnosticN is the diagnostic for ballast N, at index N + 3. It is not the Nth
@@ -763,7 +763,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 		/// <summary>
 		/// In index 0 is the bus voltage, the only In signal added in OnInit.
 		/// </summary>
-		public ModuleSignal SignalDiagnosticVBus { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+		public ModuleSignal SignalDiagnosticVBus { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
         
         #region Options
 

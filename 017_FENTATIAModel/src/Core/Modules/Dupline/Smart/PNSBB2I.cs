@@ -60,12 +60,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalInput1
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         /// <summary>
@@ -74,17 +74,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         #endregion Signal Bindings
@@ -119,30 +119,30 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The last two arguments are 1 and 1 here and 2 and 2 for the second input. The
             // diagnostics continue the same numbering with 3, 4 and 5.
-            Signal inputSignal1 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 1, 1) as Signal;
+            Signal inputSignal1 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 1, 1) as Signal;
             inputSignal1.Relationship = "in_1";
             inputSignal1.SystemName = "in_1";
             // The same handler serves both inputs and tells them apart by reference in
             // OnSignalWorkModeChanged.
             inputSignal1.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal inputSignal2 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 2, 2) as Signal;
+            Signal inputSignal2 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 2, 2) as Signal;
             inputSignal2.Relationship = "in_2";
             inputSignal2.SystemName = "in_2";
             inputSignal2.WorkModeChanged = OnSignalWorkModeChanged;
 
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal1);
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal2);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal1);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal2);
             // Each diagnostic is named straight after its Add, because the binding property reads
             // the list slot that was just filled.
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
+            Signal signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
 
             // This option sets the analogue range of the quality-index diagnostic, 0 to 100, read
             // as one byte from read address 3.
@@ -162,7 +162,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             temptureOption.MeasureUnit = (FENTATIA.Common.MeasureUnits)98;
             signalDiagnostic3.AnalogInfo = temptureOption;
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalDiagnostic3);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3);
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 

@@ -60,22 +60,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalInput1
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput3
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput4
         {
-            get { return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
 
         /// <summary>
@@ -84,17 +84,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         #endregion Signal Bindings
@@ -129,43 +129,43 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Inputs take numbers 1 to 4, and the diagnostics continue from 5 to 7. Adding an
             // input would move those numbers.
-            Signal inputSignal1 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 1, 1) as Signal;
+            Signal inputSignal1 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 1, 1) as Signal;
             inputSignal1.Relationship = "in_1";
             inputSignal1.SystemName = "in_1";
             inputSignal1.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal inputSignal2 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 2, 2) as Signal;
+            Signal inputSignal2 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 2, 2) as Signal;
             inputSignal2.Relationship = "in_2";
             inputSignal2.SystemName = "in_2";
             inputSignal2.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal inputSignal3 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 3, 3) as Signal;
+            Signal inputSignal3 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 3, 3) as Signal;
             inputSignal3.Relationship = "in_3";
             inputSignal3.SystemName = "in_3";
             inputSignal3.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal inputSignal4 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 4, 4) as Signal;
+            Signal inputSignal4 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 4, 4) as Signal;
             inputSignal4.Relationship = "in_4";
             inputSignal4.SystemName = "in_4";
             inputSignal4.WorkModeChanged = OnSignalWorkModeChanged;
 
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal1);
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal2);
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal3);
-            this.ProvidedSignals[SignalDirections.IN].Add(inputSignal4);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal1);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal2);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal3);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputSignal4);
 
             // The presence diagnostic is numbered 5 here but 3 on the two-input module, because
             // the diagnostics come after the inputs.
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1));
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
+            Signal signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
             // The quality-index option has a 0 to 100 range, one byte at read address 3, and write
             // address -1 so it is never written.
             FENTATIA.Model.Options.OptionAnalogueSignal temptureOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as FENTATIA.Model.Options.OptionAnalogueSignal;
@@ -183,7 +183,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             temptureOption.MeasureUnit = (FENTATIA.Common.MeasureUnits)98;
             signalDiagnostic3.AnalogInfo = temptureOption;
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalDiagnostic3);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3);
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 

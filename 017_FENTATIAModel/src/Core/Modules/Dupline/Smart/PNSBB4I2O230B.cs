@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in1 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 1,
                 1) as Signal;
@@ -105,7 +105,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in2 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                inputSignalSetupInfo,
                 2,
                 2) as Signal;
@@ -115,7 +115,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in3 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 3,
                 3) as Signal;
@@ -125,7 +125,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in4 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 4,
                 4) as Signal;
@@ -134,13 +134,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             in4.WorkModeChanged = OnSignalWorkModeChanged;
 
             // Add order fixes the indexes 0 to 3 used by SignalInput1 to SignalInput4.
-            ProvidedSignals[SignalDirections.In].Add(in1);
-            ProvidedSignals[SignalDirections.In].Add(in2);
-            ProvidedSignals[SignalDirections.In].Add(in3);
-            ProvidedSignals[SignalDirections.In].Add(in4);
+            ProvidedSignals[SignalDirections.Input].Add(in1);
+            ProvidedSignals[SignalDirections.Input].Add(in2);
+            ProvidedSignals[SignalDirections.Input].Add(in3);
+            ProvidedSignals[SignalDirections.Input].Add(in4);
 
             // Output Signals
-            var rele11 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+            var rele11 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele,
                 OptionFamilies.Signal_FailStateDefaultOpen,
                 5,
                 1);
@@ -149,16 +149,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             if (rele11.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
                 && rele11.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop)
                 xop.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
-            ProvidedSignals[SignalDirections.Out].Add(rele11);
+            ProvidedSignals[SignalDirections.Output].Add(rele11);
 
-            var rele12 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+            var rele12 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele,
                 OptionFamilies.Signal_FailStateDefaultOpen,
                 6,
                 2);
             if (rele12.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
                 && rele12.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop2)
                 xop2.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
-            ProvidedSignals[SignalDirections.Out].Add(rele12);
+            ProvidedSignals[SignalDirections.Output].Add(rele12);
 
             // These go through the accessors, so they must run after both relays are added. Out
             // index 0 is rele11 and index 1 is rele12.
@@ -249,7 +249,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Fixed index lookups throw if OnInit has not yet added that signal, and return
                 // null if the entry is not a ModuleSignal.
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -257,7 +257,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -265,7 +265,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -273,7 +273,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -281,7 +281,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -289,7 +289,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 

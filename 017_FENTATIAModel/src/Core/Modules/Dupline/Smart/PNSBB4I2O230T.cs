@@ -105,7 +105,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Casting to Signal with "as" yields null if the factory returns another type, and the
             // next line would then throw. The last two arguments are 1 and 1 here, and they step
             // up together for inputs 2 to 4.
-            var input1 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 1, 1) as Signal;
+            var input1 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 1, 1) as Signal;
             input1.Relationship = "in_1";
             input1.SystemName = "in_1";
             // The handler resets Relationship when an input returns to switch mode. It depends on
@@ -113,31 +113,31 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // accessors.
             input1.WorkModeChanged = OnSignalWorkModeChanged;
 
-            var input2 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 2, 2) as Signal;
+            var input2 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 2, 2) as Signal;
             input2.Relationship = "in_2";
             input2.SystemName = "in_2";
             input2.WorkModeChanged = OnSignalWorkModeChanged;
 
-            var input3 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 3, 3) as Signal;
+            var input3 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 3, 3) as Signal;
             input3.Relationship = "in_3";
             input3.SystemName = "in_3";
             input3.WorkModeChanged = OnSignalWorkModeChanged;
 
-            var input4 = FactorySignal.GetSignal(this, SignalDirections.IN, setupInfo, 4, 4) as Signal;
+            var input4 = FactorySignal.GetSignal(this, SignalDirections.Input, setupInfo, 4, 4) as Signal;
             input4.Relationship = "in_4";
             input4.SystemName = "in_4";
             input4.WorkModeChanged = OnSignalWorkModeChanged;
 
             // The order of insertion fixes the indexes used by SignalInput1 to SignalInput4.
             // Reordering these lines would swap which accessor returns which input.
-            ProvidedSignals[SignalDirections.IN].Add(input1);
-            ProvidedSignals[SignalDirections.IN].Add(input2);
-            ProvidedSignals[SignalDirections.IN].Add(input3);
-            ProvidedSignals[SignalDirections.IN].Add(input4);
+            ProvidedSignals[SignalDirections.Input].Add(input1);
+            ProvidedSignals[SignalDirections.Input].Add(input2);
+            ProvidedSignals[SignalDirections.Input].Add(input3);
+            ProvidedSignals[SignalDirections.Input].Add(input4);
 
             // The outputs take the next numbers, 5 and 6, while the last argument restarts at 1
             // for outputs. The diagnostics then continue with 7, 8 and 9.
-            var signalOutput1 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1);
+            var signalOutput1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1);
 
             // The fail-state option is relabelled only if it is present and has the expected
             // valued type. Otherwise the factory's default name is left unchanged.
@@ -152,9 +152,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 }
             }
 
-            ProvidedSignals[SignalDirections.OUT].Add(signalOutput1);
+            ProvidedSignals[SignalDirections.Output].Add(signalOutput1);
 
-            var signalOutput2 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2);
+            var signalOutput2 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2);
 
             if (signalOutput2.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele))
             {
@@ -167,7 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 }
             }
 
-            ProvidedSignals[SignalDirections.OUT].Add(signalOutput2);
+            ProvidedSignals[SignalDirections.Output].Add(signalOutput2);
 
             // These lines must come after both Add calls. SignalOutput1 and SignalOutput2 index
             // into the OUT list, and reading them any earlier would fail.
@@ -177,10 +177,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalOutput1.SystemName = "out_1";
             SignalOutput2.SystemName = "out_2";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_Presence,
                     SchedulerPriority.LOWEST_PRIORITY,
                     7, 1));
@@ -190,10 +190,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                     SchedulerPriority.LOWEST_PRIORITY,
                     8, 1));
@@ -203,7 +203,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            var signalDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 9, 1) as Signal;
+            var signalDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 9, 1) as Signal;
 
             var qualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
@@ -226,7 +226,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // carries them once it is in the list.
             signalDiagnosticQualityIndex.AnalogInfo = qualityIndexOption;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalDiagnosticQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnosticQualityIndex);
 
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -258,23 +258,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// These index accessors assume OnInit has run and has filled the lists in the order shown.
         /// If the lists are shorter, they throw.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
         #endregion
 

@@ -91,7 +91,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in1 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 1,
                 1) as Signal;
@@ -103,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in2 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                inputSignalSetupInfo,
                 2,
                 2) as Signal;
@@ -113,7 +113,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in3 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 3,
                 3) as Signal;
@@ -123,7 +123,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var in4 = FactorySignal.GetSignal(
                 this,
-                SignalDirections.In,
+                SignalDirections.Input,
                 inputSignalSetupInfo,
                 4,
                 4) as Signal;
@@ -132,13 +132,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             in4.WorkModeChanged = OnSignalWorkModeChanged;
 
             // Add order fixes the indexes 0 to 3 used by SignalInput1 to SignalInput4.
-            ProvidedSignals[SignalDirections.In].Add(in1);
-            ProvidedSignals[SignalDirections.In].Add(in2);
-            ProvidedSignals[SignalDirections.In].Add(in3);
-            ProvidedSignals[SignalDirections.In].Add(in4);
+            ProvidedSignals[SignalDirections.Input].Add(in1);
+            ProvidedSignals[SignalDirections.Input].Add(in2);
+            ProvidedSignals[SignalDirections.Input].Add(in3);
+            ProvidedSignals[SignalDirections.Input].Add(in4);
 
             // Output Signals
-            var rele11 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+            var rele11 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele,
                 OptionFamilies.Signal_FailStateDefaultOpen,
                 OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds,
                 5,
@@ -147,9 +147,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             if (rele11.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
                 && rele11.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop)
                 xop.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
-            ProvidedSignals[SignalDirections.Out].Add(rele11);
+            ProvidedSignals[SignalDirections.Output].Add(rele11);
 
-            var rele12 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Rele,
+            var rele12 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele,
                 OptionFamilies.Signal_FailStateDefaultOpen,
                 OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds,
                 6,
@@ -157,7 +157,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             if (rele12.AvailableOptions.ContainsKey(SignalModalities.Out_Real_Digital_Rele)
                 && rele12.AvailableOptions[SignalModalities.Out_Real_Digital_Rele].FirstOrDefault(p => p.OptionFamily == OptionFamilies.Signal_FailStateDefaultOpen) is OptionExclusiveSelectionValued<bool> xop2)
                 xop2.DisplayName = FENTATIA.Model.Common.ModelLabels.FailState.Localize();
-            ProvidedSignals[SignalDirections.Out].Add(rele12);
+            ProvidedSignals[SignalDirections.Output].Add(rele12);
 
             // Must run after both relays are added. Index 0 is rele11 and index 1 is rele12.
             SignalOutput1.Relationship = "out_1";
@@ -245,7 +245,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             get
             {
                 // Index lookup throws until OnInit has added the signal.
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -253,7 +253,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -261,7 +261,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -269,7 +269,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -277,7 +277,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -285,7 +285,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 

@@ -98,33 +98,33 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             #region Input Signal Declaration
 
-            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Downstream, scsi, 1, 1, null, true, null, false) as Signal;
+            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, scsi, 1, 1, null, true, null, false) as Signal;
             signalInput1.Relationship = "in_1";
             signalInput1.SystemName = "in_1";
             // The same handler is attached to every input. It restores the in_N names when an
             // input returns to switch mode.
             signalInput1.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Downstream, scsi, 2, 2, null, true, null, false) as Signal;
+            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, scsi, 2, 2, null, true, null, false) as Signal;
             signalInput2.Relationship = "in_2";
             signalInput2.SystemName = "in_2";
             signalInput2.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.Downstream, scsi, 3, 3, null, true, null, false) as Signal;
+            Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.Input, scsi, 3, 3, null, true, null, false) as Signal;
             signalInput3.Relationship = "in_3";
             signalInput3.SystemName = "in_3";
             signalInput3.WorkModeChanged = OnSignalWorkModeChanged;
 
-            Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.Downstream, scsi, 4, 4, null, true, null, false) as Signal;
+            Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.Input, scsi, 4, 4, null, true, null, false) as Signal;
             signalInput4.Relationship = "in_4";
             signalInput4.SystemName = "in_4";
             signalInput4.WorkModeChanged = OnSignalWorkModeChanged;
 
             // Setting Provided Signals
-            ProvidedSignals[SignalDirections.Downstream].Add(signalInput1);
-            ProvidedSignals[SignalDirections.Downstream].Add(signalInput2);
-            ProvidedSignals[SignalDirections.Downstream].Add(signalInput3);
-            ProvidedSignals[SignalDirections.Downstream].Add(signalInput4);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput1);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput2);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput3);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput4);
 
             #endregion
 
@@ -133,8 +133,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Outputs take consecutive numbers 5 and 6 after the inputs, with local index 1 and 2.
             // Position 0 is SignalOutput1, and the names below depend on these Adds happening
             // first.
-            ProvidedSignals[SignalDirections.Upstream].Add(FactorySignal.GetSignal(this, SignalDirections.Upstream, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1, null, true, null));
-            ProvidedSignals[SignalDirections.Upstream].Add(FactorySignal.GetSignal(this, SignalDirections.Upstream, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2, null, true, null));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1, null, true, null));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2, null, true, null));
 
             // Set system name and relationship
             SignalOutput1.Relationship = "out_1";
@@ -209,17 +209,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public FireDamperModuleOptions ModuleOptions => this.AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
 
-        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.Downstream][0] as ModuleSignal;
+        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
 
-        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.Downstream][1] as ModuleSignal;
+        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
 
-        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.Downstream][2] as ModuleSignal;
+        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
 
-        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.Downstream][3] as ModuleSignal;
+        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
 
-        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Upstream][0] as ModuleSignal;
+        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
 
-        public ModuleSignal SignalOutput2 => ProvidedSignals[SignalDirections.Upstream][1] as ModuleSignal;        
+        public ModuleSignal SignalOutput2 => ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;        
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
 

@@ -59,37 +59,37 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             this.BusLoad = new BusLoad(5.5, 5);
 
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                                  SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Pir_Presence,
                                                                                   SignalNumber: 1,
                                                                                   StartDataBit: 1));
             // The property getters below read these lists by index, so the order of the Add calls
             // fixes which signal each getter returns; inserting or reordering an Add shifts every
             // later getter.
-            Signal sig1 = this.ProvidedSignals[SignalDirections.IN][0] as Signal;
+            Signal sig1 = this.ProvidedSignals[SignalDirections.Input][0] as Signal;
             sig1.Relationship = "pir_pre";
             sig1.SystemName = "pir_pre";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                                  SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Pir_Movment,
                                                                                   SignalNumber: 2,
                                                                                   StartDataBit: 1));
-            Signal sig2 = this.ProvidedSignals[SignalDirections.IN][1] as Signal;
+            Signal sig2 = this.ProvidedSignals[SignalDirections.Input][1] as Signal;
             sig2.Relationship = "pir_mov";
             sig2.SystemName = "pir_mov";
 
-            this.ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this,
-                                                                                  SignalDirections.IN,
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
+                                                                                  SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Alarm,
                                                                                   SignalNumber: 3,
                                                                                   StartDataBit: 1));
-            Signal sig3 = this.ProvidedSignals[SignalDirections.IN][2] as Signal;
+            Signal sig3 = this.ProvidedSignals[SignalDirections.Input][2] as Signal;
             sig3.Relationship = "pir_al";
             sig3.SystemName = "pir_al";
 
-            Signal inputLux = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
+            Signal inputLux = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
             inputLux.Relationship = "light";
             inputLux.SystemName = "light";
             OptionAnalogueSignal inputOptLux = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Luxmeter, this) as OptionAnalogueSignal;
@@ -108,9 +108,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             inputOptLux.Multiplier = 1;
             inputOptLux.Unit_Exponent = 1;
             inputLux.AnalogInfo = inputOptLux;
-            this.ProvidedSignals[SignalDirections.IN].Add(inputLux);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputLux);
 
-            Signal inputExternalPowerSupply = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
+            Signal inputExternalPowerSupply = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
             OptionAnalogueSignal inputOptExternalPowerSupply = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             inputOptExternalPowerSupply.Min_Value = 0;
             // This maximum allows for two bytes, but Num_bytes below reads only one, so raw values
@@ -128,34 +128,34 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             inputOptExternalPowerSupply.MeasureUnit = FENTATIA.Common.MeasureUnits.volt;
 
             inputExternalPowerSupply.AnalogInfo = inputOptExternalPowerSupply;
-            this.ProvidedSignals[SignalDirections.IN].Add(inputExternalPowerSupply);
+            this.ProvidedSignals[SignalDirections.Input].Add(inputExternalPowerSupply);
             // Relationship and SystemName are set after the Add here, unlike the other inputs; the
             // same object is in the list, so the order of these two steps makes no difference.
             inputExternalPowerSupply.Relationship = "vbus";
             inputExternalPowerSupply.SystemName = "vbus";
 
 
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led_White, 6, 1));
-            Signal outB1 = this.ProvidedSignals[SignalDirections.OUT][0] as Signal;
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led_White, 6, 1));
+            Signal outB1 = this.ProvidedSignals[SignalDirections.Output][0] as Signal;
             outB1.Relationship = "out_1";
             outB1.SystemName = "out_1";
 
             // The blue output passes 2 as its last argument where every other signal passes 1.
-            this.ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led_Blue, 7, 2));
-            Signal outB2 = this.ProvidedSignals[SignalDirections.OUT][1] as Signal;
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led_Blue, 7, 2));
+            Signal outB2 = this.ProvidedSignals[SignalDirections.Output][1] as Signal;
             outB2.Relationship = "out_2";
             outB2.SystemName = "out_2";
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, CreateOption: true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, CreateOption: true));
             // SignalDiagnostic1Presence reads DIAGNOSTIC[0], so these assignments only work after
             // the Add above has put the signal at that index.
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, CreateOption: true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, CreateOption: true));
             this.SignalDiagnostic2ConfigurationOk.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2ConfigurationOk.SystemName = "diagnostic_configuration_ok";
 
-            Signal diagnostic3ConfigurationOk = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, CreateOption: true) as Signal;
+            Signal diagnostic3ConfigurationOk = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, CreateOption: true) as Signal;
             OptionAnalogueSignal diagnostic3OptConfigurationOk = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             diagnostic3OptConfigurationOk.Min_Value = 0;
             diagnostic3OptConfigurationOk.Max_Value = 100;
@@ -168,7 +168,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3OptConfigurationOk.Unit_Exponent = 1;
             diagnostic3OptConfigurationOk.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
             diagnostic3ConfigurationOk.AnalogInfo = diagnostic3OptConfigurationOk;
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(diagnostic3ConfigurationOk);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagnostic3ConfigurationOk);
 
             // SignalDiagnostic3QualityIndex reads DIAGNOSTIC[2], so it can only be set after the
             // quality-index signal has been added as the third diagnostic entry.
@@ -198,70 +198,70 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput2Movment
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput3Alarm
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput4Lux
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput5VBus
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.IN][4] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput1White
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput2Blue
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal;
+                return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
         public ModuleSignalDiagnostic SignalDiagnostic2ConfigurationOk
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 

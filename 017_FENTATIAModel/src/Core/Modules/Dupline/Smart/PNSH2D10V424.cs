@@ -63,71 +63,71 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //
             // Provided signals
             //
-            FENTATIA.Model.Interfaces.ISignal signalDimmer1 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x01, 0x01);
+            FENTATIA.Model.Interfaces.ISignal signalDimmer1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x01, 0x01);
             // The order of these five related signals matters: the hidden feedback must stay the
             // fifth, because SignalHiddenFeedbackN reads RelatedSignals[4].
-            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x02, 0x01, signalDimmer1));
-            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x03, 0x02, signalDimmer1));
-            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x04, 0x03, signalDimmer1));
-            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x05, 0x04, signalDimmer1));
+            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x02, 0x01, signalDimmer1));
+            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x03, 0x02, signalDimmer1));
+            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x04, 0x03, signalDimmer1));
+            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x05, 0x04, signalDimmer1));
             // The hidden feedback is held only in RelatedSignals, not in ProvidedSignals, so it is
             // reached through its parent dimmer signal.
-            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.HIDDEN, SignalModalities.Out_Real_Dimmer_Hidden, 0x06, 0x01, signalDimmer1));
+            signalDimmer1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 0x06, 0x01, signalDimmer1));
             (signalDimmer1 as Signal).Relationship = "dimmer";
             (signalDimmer1 as Signal).SystemName = "dimmer";
             (signalDimmer1 as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer1;
             // The four dimmer signals must be the first four OUT entries, in channel order,
             // because SignalOutput1Virtual to SignalOutput4Virtual read OUT[0] to OUT[3] by
             // position.
-            ProvidedSignals[SignalDirections.OUT].Add(signalDimmer1);
+            ProvidedSignals[SignalDirections.Output].Add(signalDimmer1);
 
-            FENTATIA.Model.Interfaces.ISignal signalDimmer2 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x07, 0x02);
-            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x08, 0x01, signalDimmer2));
-            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x09, 0x02, signalDimmer2));
-            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x0A, 0x03, signalDimmer2));
-            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x0B, 0x04, signalDimmer2));
-            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.HIDDEN, SignalModalities.Out_Real_Dimmer_Hidden, 0x0C, 0x01, signalDimmer2));
+            FENTATIA.Model.Interfaces.ISignal signalDimmer2 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x07, 0x02);
+            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x08, 0x01, signalDimmer2));
+            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x09, 0x02, signalDimmer2));
+            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0A, 0x03, signalDimmer2));
+            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0B, 0x04, signalDimmer2));
+            signalDimmer2.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 0x0C, 0x01, signalDimmer2));
             (signalDimmer2 as Signal).Relationship = "dimmer";
             (signalDimmer2 as Signal).SystemName = "dimmer";
             (signalDimmer2 as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer2;
-            ProvidedSignals[SignalDirections.OUT].Add(signalDimmer2);
+            ProvidedSignals[SignalDirections.Output].Add(signalDimmer2);
 
-            FENTATIA.Model.Interfaces.ISignal signalDimmer3 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x0D, 0x03);
-            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x0E, 0x01, signalDimmer3));
-            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x0F, 0x02, signalDimmer3));
-            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x10, 0x03, signalDimmer3));
-            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x11, 0x04, signalDimmer3));
-            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.HIDDEN, SignalModalities.Out_Real_Dimmer_Hidden, 0x13, 0x01, signalDimmer3));
+            FENTATIA.Model.Interfaces.ISignal signalDimmer3 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x0D, 0x03);
+            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0E, 0x01, signalDimmer3));
+            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0F, 0x02, signalDimmer3));
+            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x10, 0x03, signalDimmer3));
+            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x11, 0x04, signalDimmer3));
+            signalDimmer3.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 0x13, 0x01, signalDimmer3));
             (signalDimmer3 as Signal).Relationship = "dimmer";
             (signalDimmer3 as Signal).SystemName = "dimmer";
             (signalDimmer3 as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer3;
-            ProvidedSignals[SignalDirections.OUT].Add(signalDimmer3);
+            ProvidedSignals[SignalDirections.Output].Add(signalDimmer3);
 
-            FENTATIA.Model.Interfaces.ISignal signalDimmer4 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x14, 0x04);
-            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x15, 0x01, signalDimmer4));
-            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x16, 0x02, signalDimmer4));
-            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x17, 0x03, signalDimmer4));
-            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Dimmer, 0x18, 0x04, signalDimmer4));
-            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.HIDDEN, SignalModalities.Out_Real_Dimmer_Hidden, 0x19, 0x01, signalDimmer4));
+            FENTATIA.Model.Interfaces.ISignal signalDimmer4 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_0_10, OptionFamilies.Signal_User_Curve, 0x14, 0x04);
+            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x15, 0x01, signalDimmer4));
+            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x16, 0x02, signalDimmer4));
+            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x17, 0x03, signalDimmer4));
+            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x18, 0x04, signalDimmer4));
+            signalDimmer4.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 0x19, 0x01, signalDimmer4));
             (signalDimmer4 as Signal).Relationship = "dimmer";
             (signalDimmer4 as Signal).SystemName = "dimmer";
             (signalDimmer4 as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer4;
-            ProvidedSignals[SignalDirections.OUT].Add(signalDimmer4);
+            ProvidedSignals[SignalDirections.Output].Add(signalDimmer4);
 
             //
             // iGlass signals
             //
-            ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x27, 0x01));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x27, 0x01));
             // The panel signals take OUT[4] to OUT[7], so they must be added after all four
             // dimmers and in channel order to match SignalOutputIglass1 to SignalOutputIglass4.
-            ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x28, 0x02));
-            ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x29, 0x03));
-            ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x2A, 0x04));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x28, 0x02));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x29, 0x03));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x2A, 0x04));
 
             //
             // Diagnostic
             //
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x2B, 0x1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x2B, 0x1));
 #pragma warning disable RECS0017
             // SignalDiagnostic1Presence reads IN[0], so this works only after the presence signal
             // has been added and only if IN was empty before it.
@@ -135,7 +135,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 #pragma warning restore RECS0017
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x2C, 0x1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x2C, 0x1));
 #pragma warning disable RECS0017
             // SignalDiagnostic2Configuration reads IN[1], so the configuration signal must be the
             // second IN entry and be added before this line.
@@ -144,7 +144,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 #pragma warning restore RECS0017
 
-            Signal signalDiagQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x2D, 0x1) as Signal;
+            Signal signalDiagQI = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x2D, 0x1) as Signal;
             // This cast uses "as", so if the factory returned another option type,
             // analogueOptionQI would be null and the next line would throw.
             OptionAnalogueSignal analogueOptionQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -165,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             signalDiagQI.AnalogInfo = analogueOptionQI;
             // The quality index must be the third IN entry, because SignalDiagnostic3QualityIndex
             // reads IN[2].
-            ProvidedSignals[SignalDirections.IN].Add(signalDiagQI);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagQI);
 #pragma warning disable RECS0017
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
 
@@ -202,19 +202,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             // The index 4 is the hidden feedback, the fifth related signal added to the first
             // dimmer in OnInit.
-            get { return ProvidedSignals[SignalDirections.OUT][0].RelatedSignals[4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal; }
         }
         public ModuleSignal SignalHiddenFeedback2
         {
-            get { return ProvidedSignals[SignalDirections.OUT][1].RelatedSignals[4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1].RelatedSignals[4] as ModuleSignal; }
         }
         public ModuleSignal SignalHiddenFeedback3
         {
-            get { return ProvidedSignals[SignalDirections.OUT][2].RelatedSignals[4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][2].RelatedSignals[4] as ModuleSignal; }
         }
         public ModuleSignal SignalHiddenFeedback4
         {
-            get { return ProvidedSignals[SignalDirections.OUT][3].RelatedSignals[4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][3].RelatedSignals[4] as ModuleSignal; }
         }
 
         /// <summary>
@@ -222,36 +222,36 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput1Virtual
         {
-            get { return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
         public ModuleSignal SignalOutput2Virtual
         {
-            get { return ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
         public ModuleSignal SignalOutput3Virtual
         {
-            get { return ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
         public ModuleSignal SignalOutput4Virtual
         {
-            get { return ProvidedSignals[SignalDirections.OUT][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutputIglass1
         {
-            get { return ProvidedSignals[SignalDirections.OUT][4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][4] as ModuleSignal; }
         }
         public ModuleSignal SignalOutputIglass2
         {
-            get { return ProvidedSignals[SignalDirections.OUT][5] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][5] as ModuleSignal; }
         }
         public ModuleSignal SignalOutputIglass3
         {
-            get { return ProvidedSignals[SignalDirections.OUT][6] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][6] as ModuleSignal; }
         }
         public ModuleSignal SignalOutputIglass4
         {
-            get { return ProvidedSignals[SignalDirections.OUT][7] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][7] as ModuleSignal; }
         }
 
         /// <summary>
@@ -259,15 +259,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.IN][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
         /// <summary>
         /// This returns the option stored under Module_Dimmer1 in OnInit, and null if the entry has

@@ -76,7 +76,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //
             // Definition of signal's objects
             //
-            var signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
+            var signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
             signal.Relationship = "kWhac";
             signal.SystemName = "kWhac";
             var optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_kWh, this) as OptionAnalogueSignal;
@@ -94,8 +94,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.kW_h;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_kWdmd, 2) as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(signal);
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 2) as Signal;
             signal.Relationship = "DMDkWsys";
             signal.SystemName = "DMDkWsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_kWdmd, this) as OptionAnalogueSignal;
@@ -114,8 +114,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.W;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_kW, 3) as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(signal);
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 3) as Signal;
             signal.Relationship = "kWsys";
             signal.SystemName = "kWsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_kW, this) as OptionAnalogueSignal;
@@ -130,9 +130,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.W;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_kVA, 4) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kVA, 4) as Signal;
             signal.Relationship = "kVAsys";
             signal.SystemName = "kVAsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_kVA, this) as OptionAnalogueSignal;
@@ -147,9 +147,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.VA;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_kVAr, 5) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kVAr, 5) as Signal;
             signal.Relationship = "kvarsys";
             signal.SystemName = "kvarsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_kVAr, this) as OptionAnalogueSignal;
@@ -164,9 +164,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.var;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_A, 6) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_A, 6) as Signal;
             signal.Relationship = "A";
             signal.SystemName = "A";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_A, this) as OptionAnalogueSignal;
@@ -183,9 +183,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.A;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_V, 7) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_V, 7) as Signal;
             signal.Relationship = "Vlnsys";
             signal.SystemName = "Vlnsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_V, this) as OptionAnalogueSignal;
@@ -201,9 +201,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.V;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.In_Real_Analogue_PF, 8) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_PF, 8) as Signal;
             signal.Relationship = "PFsys";
             signal.SystemName = "PFsys";
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_PF, this) as OptionAnalogueSignal;
@@ -220,40 +220,40 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.PercentageCalcOver_1;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //
             // 1M - Uscite Dimmer
             //
-            var aggregato = FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Dimmer, 9);
+            var aggregato = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 9);
             // Channels 10 to 13 carry sub-indexes 1 to 4 and are tied to the aggregate as their
             // parent.
-            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Dimmer, 10, 1, aggregato, false));
-            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Dimmer, 11, 2, aggregato, false));
-            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Dimmer, 12, 3, aggregato, false));
-            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Dimmer, 13, 4, aggregato, false));
+            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 10, 1, aggregato, false));
+            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 11, 2, aggregato, false));
+            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 12, 3, aggregato, false));
+            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 13, 4, aggregato, false));
             // This fifth related signal reads from the module while its four siblings write to it;
             // SignalHiddenFeedback finds it at RelatedSignals index 4.
-            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_FROM_MODULE, SignalModalities.Out_Real_Dimmer_Hidden, 14, 1, aggregato, false)); // INFORMATION FROM MODULE
+            aggregato.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 14, 1, aggregato, false)); // INFORMATION FROM MODULE
             (aggregato as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer;
             (aggregato as Signal).Relationship = "dimmer";
             (aggregato as Signal).SystemName = "dimmer";
             // The aggregate must be added first so that it lands in slot 0, which
             // SignalOutput1Virtual returns.
-            ProvidedSignals[SignalDirections.INFORMATION_TO_MODULE].Add(aggregato);
+            ProvidedSignals[SignalDirections.Output].Add(aggregato);
             // Added second so it lands in slot 1, which SignalOutputIglass returns.
-            ProvidedSignals[SignalDirections.INFORMATION_TO_MODULE].Add(FactorySignal.GetSignal(this, SignalDirections.INFORMATION_TO_MODULE, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 22, 1, null, false));
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 10));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 22, 1, null, false));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 10));
             // These diagnostic accessors index into the DIAGNOSTIC list, so each name assignment
             // must follow the Add that fills its slot or the accessor returns null or the wrong
             // signal.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 11));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 11));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            signal = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 12) as Signal;
+            signal = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 12) as Signal;
             optionSignalAnalog = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 100;
@@ -268,7 +268,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Unit_Exponent = 1;
             optionSignalAnalog.MeasureUnit = MeasureUnits.Percentage;
             signal.AnalogInfo = optionSignalAnalog;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signal);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signal);
             // The quality index accessor reads slot 2, which only exists after the Add just above.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -278,39 +278,39 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // position; each flag is raised when its bit equals 1. Position 6 is never assigned
             // here.
             var diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 0);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 13));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 13));
             SignalDiagnostic4OverLoad.Relationship = "diagnostic_overload_warning";
             SignalDiagnostic4OverLoad.SystemName = "diagnostic_overload_warning";
 
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 1);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 14));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 14));
             SignalDiagnostic5OverVoltage.Relationship = "diagnostic_overvoltage";
             SignalDiagnostic5OverVoltage.SystemName = "diagnostic_overvoltage";
 
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 2);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 15));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 15));
             SignalDiagnostic6OverTemperature.Relationship = "diagnostic_over_temperature";
             SignalDiagnostic6OverTemperature.SystemName = "diagnostic_over_temperature";
 
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 3);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 16));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 16));
             SignalDiagnostic7HwError.Relationship = "diagnostic_hw_error";
             SignalDiagnostic7HwError.SystemName = "diagnostic_hw_error";
 
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 4);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 17));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 17));
             SignalDiagnostic8OverPeak.Relationship = "diagnostic_over_peak";
             SignalDiagnostic8OverPeak.SystemName = "diagnostic_over_peak";
 
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 5);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 18));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 18));
             SignalDiagnostic9LoadNotPresent.Relationship = "diagnostic_load_not_present";
             SignalDiagnostic9LoadNotPresent.SystemName = "diagnostic_load_not_present";
 
             // Short circuit uses bit 7, so a new flag at position 6 would not collide with this
             // one.
             diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 7);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 19));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 19));
             SignalDiagnostic10ShortCircuit.Relationship = "diagnostic_short_circuit";
             SignalDiagnostic10ShortCircuit.SystemName = "diagnostic_short_circuit";
 
@@ -338,7 +338,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // Accessors read fixed slots by index, so each index depends on the order in which
                 // OnInit adds signals to that direction's list; inserting or reordering an Add
                 // there silently shifts every accessor after it.
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -346,7 +346,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -354,7 +354,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -362,7 +362,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -370,7 +370,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
             }
         }
 
@@ -378,7 +378,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][5] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][5] as ModuleSignal;
             }
         }
 
@@ -386,7 +386,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][6] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][6] as ModuleSignal;
             }
         }
 
@@ -394,7 +394,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_FROM_MODULE][7] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][7] as ModuleSignal;
             }
         }
 
@@ -404,7 +404,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Slot 1 of the TO_MODULE list is the Iglass output, which OnInit adds immediately
                 // after the dimmer aggregate in slot 0.
-                return ProvidedSignals[SignalDirections.INFORMATION_TO_MODULE][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 
@@ -412,7 +412,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INFORMATION_TO_MODULE][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -422,7 +422,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Index 4 of the aggregate's RelatedSignals is the hidden FROM_MODULE signal added
                 // fifth in OnInit, after the four TO_MODULE dimmer channels.
-                return ProvidedSignals[SignalDirections.INFORMATION_TO_MODULE][0].RelatedSignals[4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal;
             }
         }
 
@@ -430,7 +430,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -438,7 +438,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -446,7 +446,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -454,7 +454,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][3] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
 
@@ -462,7 +462,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][4] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
             }
         }
 
@@ -470,7 +470,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][5] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
             }
         }
 
@@ -478,7 +478,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][6] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][6] as ModuleSignalDiagnostic;
             }
         }
 
@@ -486,7 +486,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][7] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][7] as ModuleSignalDiagnostic;
             }
         }
 
@@ -494,7 +494,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][8] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][8] as ModuleSignalDiagnostic;
             }
         }
 
@@ -502,7 +502,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][9] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][9] as ModuleSignalDiagnostic;
             }
         }
 

@@ -401,9 +401,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Output/buffered
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                             this,
-                                                                            SignalDirections.BufferedDiagnostics,
+                                                                            SignalDirections.Diagnostic,
                                                                             SignalModalities.In_Real_Digital_Diagnostic_Presence,
                                                                             SchedulerPriority.LOWEST_PRIORITY,
                                                                             11,
@@ -415,9 +415,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY,
                                                                                     12,
                                                                                     1,
@@ -430,7 +430,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // is added to the list.
             var signalDiagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(
                                                                                             this,
-                                                                                            SignalDirections.BufferedDiagnostics,
+                                                                                            SignalDirections.Diagnostic,
                                                                                             SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                                                                                             SchedulerPriority.LOWEST_PRIORITY,
                                                                                             13,
@@ -454,7 +454,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             signalDiagnostic3QualityIndex.AnalogInfo = analogInfo13;
 
             // Added only after its AnalogInfo is set. It ends up at index 2.
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(signalDiagnostic3QualityIndex);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3QualityIndex);
 
             // Has to follow the Add above, because the property reads index 2 of the diagnostics
             // list.
@@ -471,9 +471,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 0);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo14,
@@ -492,9 +492,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 3);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_HwError,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo15,
@@ -513,9 +513,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 5);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo16,
@@ -657,7 +657,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // The diagnostics follow the order they were added in OnInit: presence,
                 // configuration, quality index, overload, hardware error, load not present.
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][0] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -665,7 +665,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][1] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -673,7 +673,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][2] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -681,7 +681,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][3] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
 
@@ -689,7 +689,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][4] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
             }
         }
 
@@ -697,7 +697,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][5] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
             }
         }
 

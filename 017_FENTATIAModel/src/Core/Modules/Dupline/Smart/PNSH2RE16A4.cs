@@ -78,7 +78,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // SignalVBus
             var sigInVBus = FactorySignal.GetSignal(
                             this,
-                            SignalDirections.IN,
+                            SignalDirections.Input,
                             SignalModalities.In_Real_Analogue_Vbus,
                             PropertiesFamilyValues.Module_Analogue_VBus.GetHashCode(),
                             1,
@@ -101,46 +101,46 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optSigVbus.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
             sigInVBus.AnalogInfo = optSigVbus;
             // The voltage is the only IN signal, so Signal1VBus always reads index 0.
-            this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.IN].Add(sigInVBus);
+            this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Input].Add(sigInVBus);
             sigInVBus.Relationship = "vbus";
             sigInVBus.SystemName = "vbus";
 
             // signal outputs
             // OUT1
-            this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.OUT].Add(
+            this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                             this,
-                            SignalDirections.OUT,
+                            SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_1.GetHashCode(),
                             1,
                             supportsOverride: true));
 
             // OUT2
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                             this,
-                            SignalDirections.OUT,
+                            SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_2.GetHashCode(),
                             2,
                             supportsOverride: true));
 
             // OUT3
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                             this,
-                            SignalDirections.OUT,
+                            SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_3.GetHashCode(),
                             3,
                             supportsOverride: true));
 
             // OUT4
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                             this,
-                            SignalDirections.OUT,
+                            SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_4.GetHashCode(),
                             4,
@@ -148,25 +148,25 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The outputs are read back by position, so the Add calls above must stay in OUT1 to
             // OUT4 order. The SignalOutput properties use the same positions.
-            var sigOutput1 = this.ProvidedSignals[SignalDirections.OUT][0] as Signal;
+            var sigOutput1 = this.ProvidedSignals[SignalDirections.Output][0] as Signal;
             sigOutput1.Relationship = "out_1";
             sigOutput1.SystemName = "out_1";
-            var sigOutput2 = this.ProvidedSignals[SignalDirections.OUT][1] as Signal;
+            var sigOutput2 = this.ProvidedSignals[SignalDirections.Output][1] as Signal;
             sigOutput2.Relationship = "out_2";
             sigOutput2.SystemName = "out_2";
-            var sigOutput3 = this.ProvidedSignals[SignalDirections.OUT][2] as Signal;
+            var sigOutput3 = this.ProvidedSignals[SignalDirections.Output][2] as Signal;
             sigOutput3.Relationship = "out_3";
             sigOutput3.SystemName = "out_3";
-            var sigOutput4 = this.ProvidedSignals[SignalDirections.OUT][3] as Signal;
+            var sigOutput4 = this.ProvidedSignals[SignalDirections.Output][3] as Signal;
             sigOutput4.Relationship = "out_4";
             sigOutput4.SystemName = "out_4";
 
             // signal diagnostic
             // diagnstic 1
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_Presence,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_Presence.GetHashCode(),
@@ -178,10 +178,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             // diagnostic 2
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_ConfigurationOk.GetHashCode(),
@@ -195,7 +195,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // diagnostic 3
             Signal sig = FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_QualityIndex.GetHashCode(),
@@ -220,7 +220,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //// assigns option to the signal
             sig.AnalogInfo = optSigQualityIndex;
             //// adds signal to the list of provided signals
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sig);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(sig);
             // The named properties only resolve after the signal is added, so the Add must come
             // before this.
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -237,7 +237,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             // This cast returns null, and does not throw, if the signal at index 0 is not a
             // ModuleSignal.
-            get { return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput2
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput3
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput4
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             // Index order in DIAGNOSTIC is presence, then configuration, then quality index,
             // matching the order in OnInit.
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public ModuleSignal Signal1VBus
         {
             // This throws if it is read before OnInit has added the voltage signal.
-            get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
     }
 }

@@ -95,40 +95,40 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // signal outputs
             // OUT1
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                                     this,
-                                    SignalDirections.OUT,
+                                    SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_1.GetHashCode(),
                                     1,
                                     supportsOverride: true));
 
             // OUT2
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                                     this,
-                                    SignalDirections.OUT,
+                                    SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_2.GetHashCode(),
                                     2,
                                     supportsOverride: true));
 
             // OUT3
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                                     this,
-                                    SignalDirections.OUT,
+                                    SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_3.GetHashCode(),
                                     3,
                                     supportsOverride: true));
 
             // OUT4
-            this.ProvidedSignals[SignalDirections.OUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                             FactorySignal.GetSignal(
                                     this,
-                                    SignalDirections.OUT,
+                                    SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_4.GetHashCode(),
                                     4,
@@ -136,25 +136,25 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // These index reads depend on the four outputs being added in OUT1 to OUT4 order. The
             // SignalOutputNRele properties rely on the same order.
-            var sigOutput1 = this.ProvidedSignals[SignalDirections.OUT][0] as Signal;
+            var sigOutput1 = this.ProvidedSignals[SignalDirections.Output][0] as Signal;
             sigOutput1.Relationship = "out_1";
             sigOutput1.SystemName = "out_1";
-            var sigOutput2 = this.ProvidedSignals[SignalDirections.OUT][1] as Signal;
+            var sigOutput2 = this.ProvidedSignals[SignalDirections.Output][1] as Signal;
             sigOutput2.Relationship = "out_2";
             sigOutput2.SystemName = "out_2";
-            var sigOutput3 = this.ProvidedSignals[SignalDirections.OUT][2] as Signal;
+            var sigOutput3 = this.ProvidedSignals[SignalDirections.Output][2] as Signal;
             sigOutput3.Relationship = "out_3";
             sigOutput3.SystemName = "out_3";
-            var sigOutput4 = this.ProvidedSignals[SignalDirections.OUT][3] as Signal;
+            var sigOutput4 = this.ProvidedSignals[SignalDirections.Output][3] as Signal;
             sigOutput4.Relationship = "out_4";
             sigOutput4.SystemName = "out_4";
 
             // signal diagnostic
             // diagnstic 1 Presence
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_Presence,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_Presence.GetHashCode(),
@@ -165,10 +165,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             // diagnostic 2
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_ConfigurationOk.GetHashCode(),
@@ -182,7 +182,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // diagnostic 3
             Signal sig = FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                     SchedulerPriority.LOWEST_PRIORITY,
                     PropertiesFamilyValues.Module_DiagnosticSignal_QualityIndex.GetHashCode(),
@@ -207,7 +207,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //// assigns option to the signal
             sig.AnalogInfo = optSigQualityIndex;
             //// adds signal to the list of provided signals
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sig);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(sig);
             // The diagnostic Add has to come before the property lookup at index 2.
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -252,7 +252,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public ModuleSignal SignalOutput1Rele
         {
             // Outputs 1 to 4 map to OUT indexes 0 to 3 in the order they were added.
-            get { return this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput2Rele
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput3Rele
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; }
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignal SignalOutput4Rele
         {
-            get { return this.ProvidedSignals[SignalDirections.OUT][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; }
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             // The DIAGNOSTIC order is fixed by OnInit as presence, then configuration, then
             // quality index.
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
     }
 

@@ -28,29 +28,29 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
     /// in OnInit. Room temperature is 0, system temperature 1 and the buttons 2 and 3. Inserting a
     /// signal earlier in OnInit shifts every index after it.
     /// </summary>
-    public ModuleSignal SignalInput1TRoom => this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal;
-    public ModuleSignal SignalInput1TSystem => this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal;
+    public ModuleSignal SignalInput1TRoom => this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
+    public ModuleSignal SignalInput1TSystem => this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
     /// <summary>
     /// Reads the first related signal of the room temperature input, which is the inverted feedback
     /// added in OnInit. Removing or reordering that Add changes what this property returns. The
     /// same feedback instance is also related to the system temperature.
     /// </summary>
-    public ModuleSignal SignalHiddenFeedback => this.ProvidedSignals[SignalDirections.IN][0].RelatedSignals[0] as ModuleSignal;
+    public ModuleSignal SignalHiddenFeedback => this.ProvidedSignals[SignalDirections.Input][0].RelatedSignals[0] as ModuleSignal;
 
-    public ModuleSignal SignalButton1 => this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal;
-    public ModuleSignal SignalButton2 => this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal;
+    public ModuleSignal SignalButton1 => this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
+    public ModuleSignal SignalButton2 => this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
 
-    public ModuleSignal SignalLed1 => this.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal;
-    public ModuleSignal SignalLed2 => this.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal;
-    public ModuleSignal SignalLed3 => this.ProvidedSignals[SignalDirections.OUT][2] as ModuleSignal;
-    public ModuleSignal SignalLed4 => this.ProvidedSignals[SignalDirections.OUT][3] as ModuleSignal;
+    public ModuleSignal SignalLed1 => this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
+    public ModuleSignal SignalLed2 => this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
+    public ModuleSignal SignalLed3 => this.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal;
+    public ModuleSignal SignalLed4 => this.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal;
 
     public OptionLs2TemdisModule OptionTemdis => this.Properties[OptionFamilies.Module_Temdis_ls2] as OptionLs2TemdisModule;
 
 
-    public ModuleSignalDiagnostic SignalDiagnostic1Presence => this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
-    public ModuleSignalDiagnostic SignalDiagnostic2Configuration => this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
-    public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+    public ModuleSignalDiagnostic SignalDiagnostic1Presence => this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+    public ModuleSignalDiagnostic SignalDiagnostic2Configuration => this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+    public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
 
     #endregion
 
@@ -94,7 +94,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       BusLoad = new BusLoad(2d, 4.5);
 
       // Sensore Temperatura Ambiente
-      var signalRoomTemperature = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, addToCollection: true) as Signal;
+      var signalRoomTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, addToCollection: true) as Signal;
       signalRoomTemperature.Relationship = "temperature";
       signalRoomTemperature.SystemName = "temperature";
       var optionAnalogueSignalTRoom = FactoryOption.GetOption(OptionFamilies.Module_Temdis_Room, this) as FENTATIA.Model.Options.OptionAnalogueSignal;
@@ -114,15 +114,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       optionAnalogueSignalTRoom.Unit_Exponent = 1;
       signalRoomTemperature.AnalogInfo = optionAnalogueSignalTRoom;
 
-      var optionInvertedFeedback = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, signalRoomTemperature, addToCollection: false);
+      var optionInvertedFeedback = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, signalRoomTemperature, addToCollection: false);
       // This must remain RelatedSignals[0] of the room temperature, because SignalHiddenFeedback
       // reads it by that index.
       signalRoomTemperature.RelatedSignals.Add(optionInvertedFeedback);
-      ProvidedSignals[SignalDirections.IN].Add(signalRoomTemperature);
+      ProvidedSignals[SignalDirections.Input].Add(signalRoomTemperature);
 
 
       // IN-2 -  temperatura di sistema
-      var signalSystemTemperature = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Temp_System, 2, 1, addToCollection: true) as Signal;
+      var signalSystemTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, 2, 1, addToCollection: true) as Signal;
       signalSystemTemperature.Relationship = "tsystem";
       signalSystemTemperature.SystemName = "tsystem";
       var optionAnalogueSignalTSystem = FactoryOption.GetOption(OptionFamilies.Module_Temdis_System, this) as FENTATIA.Model.Options.OptionAnalogueSignal;
@@ -140,7 +140,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       // The same feedback object as the room temperature's is reused here, not a second one, so
       // both temperature inputs share it.
       signalSystemTemperature.RelatedSignals.Add(optionInvertedFeedback);
-      ProvidedSignals[SignalDirections.IN].Add(signalSystemTemperature);
+      ProvidedSignals[SignalDirections.Input].Add(signalSystemTemperature);
 
 
       // One preset is shared by both buttons. They are told apart only by the last two arguments,
@@ -150,10 +150,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       presetInput.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Option, OptionFamilies.Signal_Temdis_Button_Options));
 
       // IN-3 -  pulsante 1
-      ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, presetInput, 3, 1));
+      ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, presetInput, 3, 1));
 
       // IN-4 -  pulsante 2
-      ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, presetInput, 4, 2));
+      ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, presetInput, 4, 2));
 
       // These accessors index ProvidedSignals, so they can only be used after both buttons have
       // been added above. Used earlier, the lookup fails.
@@ -172,13 +172,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
 
       // OUT-5 -  led 1
-      ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, presetOutput, 5, 1));
+      ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, presetOutput, 5, 1));
       // OUT-6 -  led 2
-      ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, presetOutput, 6, 2));
+      ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, presetOutput, 6, 2));
       // OUT-7 -  led 3
-      ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, presetOutput, 7, 3));
+      ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, presetOutput, 7, 3));
       // OUT-8 -  led 4
-      ProvidedSignals[SignalDirections.OUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUT, presetOutput, 8, 4));
+      ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, presetOutput, 8, 4));
 
       SignalLed1.Relationship = "out_1";
       SignalLed2.Relationship = "out_2";
@@ -191,20 +191,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       SignalLed4.SystemName = "out_4";
 
       // Diagnostica 1:presenza
-      ProvidedSignals[SignalDirections.DIAGNOSTIC]
-                    .Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9));
+      ProvidedSignals[SignalDirections.Diagnostic]
+                    .Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 9));
       // Relationship and SystemName are given the same text for every signal in this module.
       SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
       SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
       // Diagnostica 2:configurazione OK
-      ProvidedSignals[SignalDirections.DIAGNOSTIC]
-                    .Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10));
+      ProvidedSignals[SignalDirections.Diagnostic]
+                    .Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 10));
       SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
       SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
       // Diagnostica 3:QI
-      var signalDiag3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11) as Signal;
+      var signalDiag3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 11) as Signal;
       var option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as FENTATIA.Model.Options.OptionAnalogueSignal;
       option.Min_Value = 0;
       option.Max_Value = 100;
@@ -219,7 +219,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       option.Unit_Exponent = 1;
       option.MeasureUnit = MeasureUnits.Percent;
       signalDiag3.AnalogInfo = option;
-      ProvidedSignals[SignalDirections.DIAGNOSTIC]
+      ProvidedSignals[SignalDirections.Diagnostic]
                     .Add(signalDiag3);
       SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
       SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";

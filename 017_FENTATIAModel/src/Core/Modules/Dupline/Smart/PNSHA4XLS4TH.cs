@@ -95,24 +95,24 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The four push buttons take input indexes 0 to 3 in the order they are added here.
             // SignalInput1..4 and the Relationship assignments below rely on that order.
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true));
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3, null, true));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4, null, true));
 
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "in_2";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "in_2";
-            (ProvidedSignals[SignalDirections.INPUT][2] as Signal).Relationship = "in_3";
-            (ProvidedSignals[SignalDirections.INPUT][2] as Signal).SystemName = "in_3";
-            (ProvidedSignals[SignalDirections.INPUT][3] as Signal).Relationship = "in_4";
-            (ProvidedSignals[SignalDirections.INPUT][3] as Signal).SystemName = "in_4";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).Relationship = "in_3";
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).SystemName = "in_3";
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).Relationship = "in_4";
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).SystemName = "in_4";
 
 
             // Humidity must be added fifth, at index 4, and temperature sixth, at index 5, because
             // SignalInput5Humidity and SignalInput6Temperature read fixed positions.
-            Signal sigHumidity = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Humidity, 5, 1, null, true) as Signal;
+            Signal sigHumidity = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, 5, 1, null, true) as Signal;
             sigHumidity.Relationship = "humidity";
             sigHumidity.SystemName = "humidity";
 
@@ -131,9 +131,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionHumidity.MeasureUnit = MeasureUnits.Humidity;
             sigOptionHumidity.Unit_Exponent = 1;
             sigHumidity.AnalogInfo = sigOptionHumidity;
-            ProvidedSignals[SignalDirections.INPUT].Add(sigHumidity);
+            ProvidedSignals[SignalDirections.Input].Add(sigHumidity);
 
-            Signal sigTemperature = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Temp, 6, 1, null, true) as Signal;
+            Signal sigTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 6, 1, null, true) as Signal;
             sigTemperature.Relationship = "temperature";
             sigTemperature.SystemName = "temperature";
 
@@ -152,41 +152,41 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionTemperature.Unit_Exponent = 1;
 
             sigTemperature.AnalogInfo = sigOptionTemperature;
-            ProvidedSignals[SignalDirections.INPUT].Add(sigTemperature);
+            ProvidedSignals[SignalDirections.Input].Add(sigTemperature);
 
 
 
             // The LED outputs take output indexes 0 to 3 in the order they are added, which
             // SignalOutput1..4 depend on.
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 7, 1));
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 8, 2));
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 9, 3));
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 10, 4));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 7, 1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 8, 2));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 9, 3));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 10, 4));
 
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).Relationship = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).SystemName = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][1] as Signal).Relationship = "out_2";
-            (ProvidedSignals[SignalDirections.OUTPUT][1] as Signal).SystemName = "out_2";
-            (ProvidedSignals[SignalDirections.OUTPUT][2] as Signal).Relationship = "out_3";
-            (ProvidedSignals[SignalDirections.OUTPUT][2] as Signal).SystemName = "out_3";
-            (ProvidedSignals[SignalDirections.OUTPUT][3] as Signal).Relationship = "out_4";
-            (ProvidedSignals[SignalDirections.OUTPUT][3] as Signal).SystemName = "out_4";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";
+            (ProvidedSignals[SignalDirections.Output][1] as Signal).Relationship = "out_2";
+            (ProvidedSignals[SignalDirections.Output][1] as Signal).SystemName = "out_2";
+            (ProvidedSignals[SignalDirections.Output][2] as Signal).Relationship = "out_3";
+            (ProvidedSignals[SignalDirections.Output][2] as Signal).SystemName = "out_3";
+            (ProvidedSignals[SignalDirections.Output][3] as Signal).Relationship = "out_4";
+            (ProvidedSignals[SignalDirections.Output][3] as Signal).SystemName = "out_4";
 
 
             // The diagnostic list order is presence, then configuration-ok, then quality index.
             // Each signal's properties are set through its getter right after it is added, so the
             // getter's index must already exist at that point.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, 
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, 
                 SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 11, 1, true));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, 
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, 
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 12, 1, true));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal sigDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, 
+            Signal sigDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, 
                 SchedulerPriority.LOWEST_PRIORITY, 13, 1, true) as Signal;
             OptionAnalogueSignal sigOptionQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             sigOptionQualityIndex.Min_Value = 0;
@@ -202,7 +202,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionQualityIndex.Unit_Exponent = 1;
             sigOptionQualityIndex.MeasureUnit = MeasureUnits.QI;
             sigDiagnosticQualityIndex.AnalogInfo = sigOptionQualityIndex;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigDiagnosticQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagnosticQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -256,7 +256,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -264,7 +264,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -272,7 +272,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -280,7 +280,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -288,7 +288,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
             }
         }
 
@@ -296,7 +296,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][5] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][5] as ModuleSignal;
             }
         }
 
@@ -304,7 +304,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -312,7 +312,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
 
@@ -320,7 +320,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal;
             }
         }
 
@@ -328,7 +328,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal;
             }
         }
 
@@ -339,7 +339,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic);
+                return (ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic);
             }
         }
 
@@ -347,7 +347,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic);
+                return (ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic);
             }
         }
 
@@ -355,7 +355,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return (ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic);
+                return (ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic);
             }
         }
 

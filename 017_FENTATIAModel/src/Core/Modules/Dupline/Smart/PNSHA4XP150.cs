@@ -67,20 +67,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // This module declares a heavier bus load than the push-button detector.
             BusLoad = new BusLoad(5.7, 5.5);
 
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][0]).Relationship = "pir_pre";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][0]).SystemName = "pir_pre";
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ((Signal)ProvidedSignals[SignalDirections.Input][0]).Relationship = "pir_pre";
+            ((Signal)ProvidedSignals[SignalDirections.Input][0]).SystemName = "pir_pre";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][1]).Relationship = "pir_mov";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][1]).SystemName = "pir_mov";
+            ((Signal)ProvidedSignals[SignalDirections.Input][1]).Relationship = "pir_mov";
+            ((Signal)ProvidedSignals[SignalDirections.Input][1]).SystemName = "pir_mov";
             // Alarm at input position 2, read back by SignalInput2Alarm despite its name.
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Alarm, 3, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][2]).Relationship = "pir_al";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][2]).SystemName = "pir_al";
-            Signal signalVBus = FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ((Signal)ProvidedSignals[SignalDirections.Input][2]).Relationship = "pir_al";
+            ((Signal)ProvidedSignals[SignalDirections.Input][2]).SystemName = "pir_al";
+            Signal signalVBus = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Vbus, 9, 1) as Signal;
             OptionAnalogueSignal opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             opt.Min_Value = 0;
@@ -95,14 +95,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Unit_Exponent = 1;
             opt.MeasureUnit = MeasureUnits.V;
             signalVBus.AnalogInfo = opt;
-            ProvidedSignals[SignalDirections.InputFromField].Add(signalVBus);
+            ProvidedSignals[SignalDirections.Input].Add(signalVBus);
             signalVBus.Relationship = "vbus";
             signalVBus.SystemName = "vbus";
             //outputs
-            ProvidedSignals[SignalDirections.OutputToField].Add(FactorySignal.GetSignal(this, SignalDirections.OutputToField,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, 5, 1));
-            ((Signal)ProvidedSignals[SignalDirections.OutputToField][0]).Relationship = "out_1";
-            ((Signal)ProvidedSignals[SignalDirections.OutputToField][0]).SystemName = "out_1";
+            ((Signal)ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
+            ((Signal)ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
 
             //diagnostic signals
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.InputFromField][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
         /// <summary>
@@ -190,7 +190,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.InputFromField][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
         /// <summary>
@@ -200,14 +200,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.InputFromField][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput1
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OutputToField][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignalDiagnostic SignalDiagnostic1Presence

@@ -88,16 +88,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Input list order is presence (0), movement (1), light (2), alarm (3) and bus voltage
             // (4). This order differs from the channel numbers passed to the factory, so the index
             // getters below must follow the add order, not the channel numbers.
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1, null, true));
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "pir_pre";
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "pir_pre";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1, null, true));
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_pre";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_pre";
 
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1, null, true));
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "pir_mov";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "pir_mov";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1, null, true));
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "pir_mov";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "pir_mov";
 
             //light signal
-            Signal lightSig = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Lux, 4, 1, null, true) as Signal;
+            Signal lightSig = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Lux, 4, 1, null, true) as Signal;
             lightSig.Relationship = "light";
             lightSig.SystemName = "light";
 
@@ -117,15 +117,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Unit_Exponent = 1;
 
             lightSig.AnalogInfo = opt;
-            ProvidedSignals[SignalDirections.INPUT].Add(lightSig);
+            ProvidedSignals[SignalDirections.Input].Add(lightSig);
 
             //alarm
-            ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_Alarm, 3, 1, null, true));
-            (ProvidedSignals[SignalDirections.INPUT][3] as Signal).Relationship = "pir_al";
-            (ProvidedSignals[SignalDirections.INPUT][3] as Signal).SystemName = "pir_al";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 3, 1, null, true));
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).Relationship = "pir_al";
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).SystemName = "pir_al";
 
             //voltage BUS
-            Signal sigVbus = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Vbus, 9, 1, null, true) as Signal;
+            Signal sigVbus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 9, 1, null, true) as Signal;
             //voltage BUS opt
             OptionAnalogueSignal opt2 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             // Bus voltage is two bytes from register 12, scaled by 0.01, so a raw 2400 is 24.00 V.
@@ -141,7 +141,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt2.Unit_Exponent = 1;
             opt2.MeasureUnit = MeasureUnits.Volt;
             sigVbus.AnalogInfo = opt2;
-            ProvidedSignals[SignalDirections.INPUT].Add(sigVbus);
+            ProvidedSignals[SignalDirections.Input].Add(sigVbus);
             // Relationship and SystemName are set after the signal is added to the list, unlike
             // the light signal. This works because sigVbus is the same object that is now in the
             // list.
@@ -149,24 +149,24 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigVbus.SystemName = "vbus";
 
 
-            ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Led, 5, 1));
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).Relationship = "out_1";
-            (ProvidedSignals[SignalDirections.OUTPUT][0] as Signal).SystemName = "out_1";
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1));
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";
 
 
             // The diagnostic order is presence, configuration-ok, quality index, matching the
             // SignalDiagnostic1..3 getters. Each getter is used right after its signal is added.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1, true));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1, true));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal sigDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
+            Signal sigDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                 SchedulerPriority.LOWEST_PRIORITY, 8, 1, true) as Signal;
             OptionAnalogueSignal sigOptionQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             sigOptionQualityIndex.Min_Value = 0;
@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionQualityIndex.Unit_Exponent = 1;
             sigOptionQualityIndex.MeasureUnit = MeasureUnits.QI;
             sigDiagnosticQualityIndex.AnalogInfo = sigOptionQualityIndex;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sigDiagnosticQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagnosticQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -233,7 +233,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -245,7 +245,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -256,7 +256,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -264,7 +264,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
             }
         }
 
@@ -272,7 +272,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -280,7 +280,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -288,7 +288,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -296,7 +296,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 

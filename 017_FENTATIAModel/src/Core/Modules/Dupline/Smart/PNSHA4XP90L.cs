@@ -35,45 +35,45 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public ModuleSignal SignalInput1Pir
         {
             // IN slot 0 is pir_pre, the first input added in OnInit.
-            get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2Alarm
         {
             // IN slot 3 is pir_al. The lux signal is inserted before it, so it is not at slot 2.
-            get { return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput3VBus
         {
             // IN slot 4 is vbus, the last input added in OnInit.
-            get { return ProvidedSignals[SignalDirections.IN][4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInput2Lux
         {
             // IN slot 2 is the lux signal, added third after pir_pre and pir_mov.
-            get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1
         {
-            get { return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         public OptionPirUModule PirU
@@ -119,20 +119,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.Compatibility.Add("3,4");
 
             BusLoad = new BusLoad(5.7, 5.5);
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
             // Read back by index right after Add, so it must stay the first IN signal.
-            Signal sigInDigital0 = ProvidedSignals[SignalDirections.IN][0] as Signal;
+            Signal sigInDigital0 = ProvidedSignals[SignalDirections.Input][0] as Signal;
             sigInDigital0.Relationship = "pir_pre";
             sigInDigital0.SystemName = "pir_pre";
 
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
-            Signal sigInDigital1 = ProvidedSignals[SignalDirections.IN][1] as Signal;
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
+            Signal sigInDigital1 = ProvidedSignals[SignalDirections.Input][1] as Signal;
             sigInDigital1.Relationship = "pir_mov";
             sigInDigital1.SystemName = "pir_mov";
 
             // Created and set up here but added only after its analogue info is complete, so it
             // lands in IN slot 2.
-            Signal sigInAnalogue2 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
+            Signal sigInAnalogue2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
             sigInAnalogue2.Relationship = "light";
             sigInAnalogue2.SystemName = "light";
 
@@ -153,17 +153,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             
             sigInAnalogue2.AnalogInfo = inAnalInfo2;
 
-            ProvidedSignals[SignalDirections.IN].Add(sigInAnalogue2);
+            ProvidedSignals[SignalDirections.Input].Add(sigInAnalogue2);
 
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 3, 1));
             // Slot 3 holds this signal only because the lux signal was added just before it.
-            Signal sigInDigital2 = ProvidedSignals[SignalDirections.IN][3] as Signal;
+            Signal sigInDigital2 = ProvidedSignals[SignalDirections.Input][3] as Signal;
             sigInDigital2.Relationship = "pir_al";
             sigInDigital2.SystemName = "pir_al";
 
 
 
-            Signal sigInAnalogue3 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 9, 1) as Signal;
+            Signal sigInAnalogue3 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 9, 1) as Signal;
             OptionAnalogueSignal inAnalInfo3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             inAnalInfo3.Min_Value = 0;
             inAnalInfo3.Max_Value = 65535;
@@ -177,27 +177,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             inAnalInfo3.Unit_Exponent = 1;
             inAnalInfo3.MeasureUnit = MeasureUnits.V;
             sigInAnalogue3.AnalogInfo = inAnalInfo3;
-            ProvidedSignals[SignalDirections.IN].Add(sigInAnalogue3);
+            ProvidedSignals[SignalDirections.Input].Add(sigInAnalogue3);
 
             sigInAnalogue3.Relationship = "vbus";
             sigInAnalogue3.SystemName = "vbus";
 
             //OUTPUT
-            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Led, 5, 1) as Signal;
+            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1) as Signal;
             sigOut1.Relationship = "out_1";
             sigOut1.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.OUT].Add(sigOut1);
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
-            ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
             // This getter reads DIAG slot 0, so it only works after the Add above.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
 
-            Signal sigDiagQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1) as Signal;
+            Signal sigDiagQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1) as Signal;
             OptionAnalogueSignal sigQualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
             sigQualityIndexOption.Min_Value = 0;
@@ -211,7 +211,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigQualityIndexOption.Unit_Exponent = 1;
             sigQualityIndexOption.MeasureUnit = MeasureUnits.percent;
             sigDiagQualityIndex.AnalogInfo = sigQualityIndexOption;
-            ProvidedSignals[SignalDirections.DIAG].Add(sigDiagQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagQualityIndex);
             // Slot 2 exists only after the Add above, so this assignment cannot move ahead of it.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";

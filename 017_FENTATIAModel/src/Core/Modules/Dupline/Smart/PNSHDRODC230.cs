@@ -31,17 +31,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.DIAG][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         /// <summary>
@@ -54,19 +54,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         public ModuleSignal SignalOutput1Motor
         {
-            get { return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1RelatedRealDigital
         {
             // Related slot 0 is the second motor output, added first in OnInit.
-            get { return ProvidedSignals[SignalDirections.OUT][0].RelatedSignals[0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1RelatedInRealFeedback
         {
             // Related slot 1 is the feedback input, added second in OnInit.
-            get { return ProvidedSignals[SignalDirections.OUT][0].RelatedSignals[1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[1] as ModuleSignal; }
         }
 
 
@@ -111,31 +111,31 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             BusLoad = new BusLoad(1.1, 4.5);
 
-            ISignal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Motor, OptionFamilies.Signal_MotorOnOff, OptionFamilies.Signal_RunningTimeUp, OptionFamilies.Signal_RunningTimeDown, OptionFamilies.Signal_TiltTime, OptionFamilies.Signal_MotorRotation, 1, 1);
+            ISignal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Motor, OptionFamilies.Signal_MotorOnOff, OptionFamilies.Signal_RunningTimeUp, OptionFamilies.Signal_RunningTimeDown, OptionFamilies.Signal_TiltTime, OptionFamilies.Signal_MotorRotation, 1, 1);
             // Must stay the first related signal, because SignalOutput1RelatedRealDigital reads
             // slot 0.
-            sigOut1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUT, SignalModalities.Out_Real_Digital_Motor, 2, 1, sigOut1, false));
+            sigOut1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Motor, 2, 1, sigOut1, false));
             // Must stay the second related signal, because SignalOutput1RelatedInRealFeedback
             // reads slot 1.
-            sigOut1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Feedback, 7, 1, sigOut1, false));
+            sigOut1.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, 7, 1, sigOut1, false));
 
 
             (sigOut1 as Signal).Relationship = "motor";
             (sigOut1 as Signal).SystemName = "motor";
             (sigOut1 as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Motor_Running_Time;
-            ProvidedSignals[SignalDirections.OUT].Add(sigOut1);
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
-            ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            ProvidedSignals[SignalDirections.DIAG].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
 
             // Created before it is added to the list, so its analogue info is complete by the time
             // it lands in DIAG slot 2.
-            Signal sigDiagQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAG, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, 1) as Signal;
+            Signal sigDiagQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, 1) as Signal;
             OptionAnalogueSignal sigQualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 
             sigQualityIndexOption.Min_Value = 0;
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigQualityIndexOption.Unit_Exponent = 1;
             sigQualityIndexOption.MeasureUnit = MeasureUnits.percent;
             sigDiagQualityIndex.AnalogInfo = sigQualityIndexOption;
-            ProvidedSignals[SignalDirections.DIAG].Add(sigDiagQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
             // Leaves the motor running-time option as the only property, the one OptionMotor

@@ -73,29 +73,29 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             BusLoad = new BusLoad(1, 4.5);
 
             //inputs
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
             // Buttons 2 to 4 take input positions 1 to 3 and addresses 2 to 4; they are named
             // afterwards by index, so they must stay the first four inputs.
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
 
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][0]).Relationship = "in_1";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][0]).SystemName = "in_1";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][1]).Relationship = "in_2";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][1]).SystemName = "in_2";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][2]).Relationship = "in_3";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][2]).SystemName = "in_3";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][3]).Relationship = "in_4";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][3]).SystemName = "in_4";
+            ((Signal)ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
+            ((Signal)ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
+            ((Signal)ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
+            ((Signal)ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
+            ((Signal)ProvidedSignals[SignalDirections.Input][2]).Relationship = "in_3";
+            ((Signal)ProvidedSignals[SignalDirections.Input][2]).SystemName = "in_3";
+            ((Signal)ProvidedSignals[SignalDirections.Input][3]).Relationship = "in_4";
+            ((Signal)ProvidedSignals[SignalDirections.Input][3]).SystemName = "in_4";
 
             // The lux signal becomes input position 4, which is why presence below is reached at
             // index 5.
-            Signal siganlLight = FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            Signal siganlLight = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Lux, 5, 1) as Signal;
             siganlLight.Relationship = "light";
             siganlLight.SystemName = "light";
@@ -116,26 +116,26 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Multiplier = 1;
             opt.Unit_Exponent = 1;
             siganlLight.AnalogInfo = opt;
-            ProvidedSignals[SignalDirections.InputFromField].Add(siganlLight);
+            ProvidedSignals[SignalDirections.Input].Add(siganlLight);
 
             //others
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Presence, 6, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][5]).Relationship = "pir_pre";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][5]).SystemName = "pir_pre";
+            ((Signal)ProvidedSignals[SignalDirections.Input][5]).Relationship = "pir_pre";
+            ((Signal)ProvidedSignals[SignalDirections.Input][5]).SystemName = "pir_pre";
             // Movement sits at input position 6 and the alarm at position 7, which
             // AlarmInput1Signal relies on.
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Movment, 7, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][6]).Relationship = "pir_mov";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][6]).SystemName = "pir_mov";
-            ProvidedSignals[SignalDirections.InputFromField].Add(FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            ((Signal)ProvidedSignals[SignalDirections.Input][6]).Relationship = "pir_mov";
+            ((Signal)ProvidedSignals[SignalDirections.Input][6]).SystemName = "pir_mov";
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Alarm, 8, 1));
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][7]).Relationship = "pir_al";
-            ((Signal)ProvidedSignals[SignalDirections.InputFromField][7]).SystemName = "pir_al";
+            ((Signal)ProvidedSignals[SignalDirections.Input][7]).Relationship = "pir_al";
+            ((Signal)ProvidedSignals[SignalDirections.Input][7]).SystemName = "pir_al";
 
             // Bus voltage must stay at input position 8 for SignalInputVBus.
-            Signal signalVBus = FactorySignal.GetSignal(this, SignalDirections.InputFromField,
+            Signal signalVBus = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Vbus, 14, 1) as Signal;
             OptionAnalogueSignal optB = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             optB.Min_Value = 0;
@@ -153,16 +153,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optB.Unit_Exponent = 1;
             optB.MeasureUnit = MeasureUnits.V;
             signalVBus.AnalogInfo = optB;
-            ProvidedSignals[SignalDirections.InputFromField].Add(signalVBus);
+            ProvidedSignals[SignalDirections.Input].Add(signalVBus);
             signalVBus.Relationship = "vbus";
             signalVBus.SystemName = "vbus";
 
             //outputs
-            Signal signalOutput1 = FactorySignal.GetSignal(this, SignalDirections.OutputToField,
+            Signal signalOutput1 = FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, 9, 1) as Signal;
             signalOutput1.Relationship = "out_1";
             signalOutput1.SystemName = "out_1";
-            ProvidedSignals[SignalDirections.OutputToField].Add(signalOutput1);
+            ProvidedSignals[SignalDirections.Output].Add(signalOutput1);
 
             //diagnostic signals
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
@@ -249,21 +249,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return ProvidedSignals[SignalDirections.InputFromField][7] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][7] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInputVBus
         {
             get
             {
-                return ProvidedSignals[SignalDirections.InputFromField][8] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][8] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput1
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OutputToField][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignalDiagnostic SignalDiagnostic1Presence

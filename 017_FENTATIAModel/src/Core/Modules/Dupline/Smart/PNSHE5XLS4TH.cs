@@ -84,30 +84,30 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             //      con lo que son creadas y añadidas (con la API se crea y se add)
             //      - Ventaja: se añaden a la coleccion y son visibles en la edicion
 
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1) as Signal);
 
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2) as Signal);
 
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3) as Signal);
 
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4) as Signal);
 
             // These index reads assume the four push buttons were the first four signals added to
             // the In collection; adding anything before them shifts every name.
-            var in1Signal = ProvidedSignals[SignalDirections.In][0] as Signal;
+            var in1Signal = ProvidedSignals[SignalDirections.Input][0] as Signal;
             in1Signal.Relationship = "in_1";
             in1Signal.SystemName = "in_1";
-            var in2Signal = ProvidedSignals[SignalDirections.In][1] as Signal;
+            var in2Signal = ProvidedSignals[SignalDirections.Input][1] as Signal;
             in2Signal.Relationship = "in_2";
             in2Signal.SystemName = "in_2";
-            var in3Signal = ProvidedSignals[SignalDirections.In][2] as Signal;
+            var in3Signal = ProvidedSignals[SignalDirections.Input][2] as Signal;
             in3Signal.Relationship = "in_3";
             in3Signal.SystemName = "in_3";
-            var in4Signal = ProvidedSignals[SignalDirections.In][3] as Signal;
+            var in4Signal = ProvidedSignals[SignalDirections.Input][3] as Signal;
             in4Signal.Relationship = "in_4";
             in4Signal.SystemName = "in_4";
 
@@ -116,7 +116,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             //      - Desventaja: falta añadirla al array
 
             var out42TempSignal =
-                FactorySignal.GetSignal(this, SignalDirections.In,
+                FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Humidity, 5, 1) as Signal;
             // Raw humidity is a two-byte register at address 10 scaled by 1/10, so a raw value of
             // 453 reads as 45.3 %.
@@ -137,9 +137,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage_relat;
             opt.Unit_Exponent = 1;
             out42TempSignal.AnalogInfo = opt;
-            ProvidedSignals[SignalDirections.In].Add(out42TempSignal);
+            ProvidedSignals[SignalDirections.Input].Add(out42TempSignal);
 
-            var out4TempSignal = FactorySignal.GetSignal(this, SignalDirections.In,
+            var out4TempSignal = FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_Temp, 6, 1) as Signal;
             out4TempSignal.Relationship = "temperature";
             out4TempSignal.SystemName = "temperature";
@@ -157,47 +157,47 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt2.MeasureUnit = FENTATIA.Common.MeasureUnits.Celsius;
             opt2.Unit_Exponent = 1;
             out4TempSignal.AnalogInfo = opt2;
-            ProvidedSignals[SignalDirections.In].Add(out4TempSignal);
+            ProvidedSignals[SignalDirections.Input].Add(out4TempSignal);
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 7, 1) as Signal);
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 8, 2) as Signal);
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 9, 3) as Signal);
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out,
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_Guide_Light, 10, 4) as Signal);
 
             // The LED outputs must be the first four entries of the Out collection for these
             // indexes and the SignalOutput accessors to match.
-            var out1Signal = ProvidedSignals[SignalDirections.Out][0] as Signal;
+            var out1Signal = ProvidedSignals[SignalDirections.Output][0] as Signal;
             out1Signal.Relationship = "out_1";
             out1Signal.SystemName = "out_1";
-            var out2Signal = ProvidedSignals[SignalDirections.Out][1] as Signal;
+            var out2Signal = ProvidedSignals[SignalDirections.Output][1] as Signal;
             out2Signal.Relationship = "out_2";
             out2Signal.SystemName = "out_2";
-            var out3Signal = ProvidedSignals[SignalDirections.Out][2] as Signal;
+            var out3Signal = ProvidedSignals[SignalDirections.Output][2] as Signal;
             out3Signal.Relationship = "out_3";
             out3Signal.SystemName = "out_3";
-            var out4Signal = ProvidedSignals[SignalDirections.Out][3] as Signal;
+            var out4Signal = ProvidedSignals[SignalDirections.Output][3] as Signal;
             out4Signal.Relationship = "out_4";
             out4Signal.SystemName = "out_4";
 
             // diagnósticos
 
-            ProvidedSignals[SignalDirections.XX].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX, SignalModalities.In_Real_Digital_Diagnostic_Presence,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence,
                 SchedulerPriority.LOWEST_PRIORITY, 11));
             // SignalDiagnostic1Presence reads index 0 of XX, so this rename only works because the
             // presence signal was just added first.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.XX].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                 SchedulerPriority.LOWEST_PRIORITY, 12));
             // Same dependency as above, this time on index 1 of XX.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
@@ -206,7 +206,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
             // The quality index is a single byte at address 3 read unscaled (multiplier 1), held
             // to 0..100.
-            var outQualityDiag = FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX,
+            var outQualityDiag = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 13) as Signal;
             var opt3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             opt3.Min_Value = 0;
@@ -220,7 +220,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt3.Unit_Exponent = 1;
             opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.Unknown;
             outQualityDiag.AnalogInfo = opt3;
-            ProvidedSignals[SignalDirections.XX].Add(outQualityDiag);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(outQualityDiag);
             // The accessor reaches index 2 only after outQualityDiag has been added, so this
             // rename must stay after the Add.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -281,40 +281,40 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
         #region [Input]
 
-        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
 
-        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
 
-        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
 
-        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.In][3] as ModuleSignal;
+        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
 
-        public ModuleSignal SignalInput5Humidity => ProvidedSignals[SignalDirections.In][4] as ModuleSignal;
+        public ModuleSignal SignalInput5Humidity => ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
 
-        public ModuleSignal SignalInput6Temperature => ProvidedSignals[SignalDirections.In][5] as ModuleSignal;
+        public ModuleSignal SignalInput6Temperature => ProvidedSignals[SignalDirections.Input][5] as ModuleSignal;
 
         #endregion //Input
 
         #region [Output]
         
-        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
 
-        public ModuleSignal SignalOutput2 => ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+        public ModuleSignal SignalOutput2 => ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
 
-        public ModuleSignal SignalOutput3 => ProvidedSignals[SignalDirections.Out][2] as ModuleSignal;
+        public ModuleSignal SignalOutput3 => ProvidedSignals[SignalDirections.Output][2] as ModuleSignal;
 
-        public ModuleSignal SignalOutput4 => ProvidedSignals[SignalDirections.Out][3] as ModuleSignal;
+        public ModuleSignal SignalOutput4 => ProvidedSignals[SignalDirections.Output][3] as ModuleSignal;
 
         #endregion //Output
 
 
         #region [Diagnostic ]
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.XX][0] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
 
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.XX][1] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
 
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.XX][2] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
 
         #endregion //Diagnostic
 

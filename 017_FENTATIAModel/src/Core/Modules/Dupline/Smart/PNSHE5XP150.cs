@@ -83,8 +83,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             //      con lo que son creadas y añadidas (con la API se crea y se add)
             //      - Ventaja: se añaden a la coleccion y son visibles en la edicion
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
 
             // SignalInput1Pir reads index 0, so this works only after the presence signal has been
@@ -95,20 +95,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
 
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In,
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input,
                 SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
 
             // The movement signal has no accessor and is reached only through index 1 here;
             // SignalInput2Alarm skips it and reads index 2.
-            var in2Signal = ProvidedSignals[SignalDirections.In][1] as Signal;
+            var in2Signal = ProvidedSignals[SignalDirections.Input][1] as Signal;
             in2Signal.Relationship = "pir_mov";
             in2Signal.SystemName = "pir_mov";
 
 
 
-            ProvidedSignals[SignalDirections.In].Add(
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            ProvidedSignals[SignalDirections.Input].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 3, 1));
 
             // This must follow the alarm Add, or index 2 is out of range.
             var in3Signal = SignalInput2Alarm;
@@ -120,7 +120,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             //      - Desventaja: falta añadirla al array
 
             var out4TempSignal = 
-                FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Vbus, 9, 1) as Signal;
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 9, 1) as Signal;
             // Bus voltage is a two-byte register at address 12 scaled by 1/100, so a raw 2450
             // reads as 24.50 V; Max_Value is the full ushort range.
             var opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
@@ -135,7 +135,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt.Unit_Exponent = 1;
             opt.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             out4TempSignal.AnalogInfo = opt;
-            ProvidedSignals[SignalDirections.In].Add(out4TempSignal);
+            ProvidedSignals[SignalDirections.Input].Add(out4TempSignal);
 
             // SignalInputVBus is index 3, which only exists after out4TempSignal has been added
             // above.
@@ -144,8 +144,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             in4Signal.SystemName = "vbus";
 
 
-            ProvidedSignals[SignalDirections.Out].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 5, 1));
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1));
 
             var out1Signal = SignalOutput1;
             out1Signal.Relationship = "out_1";
@@ -154,21 +154,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
             // diagnostico
 
-            ProvidedSignals[SignalDirections.XX].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6));
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
 
 
-            ProvidedSignals[SignalDirections.XX].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7));
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
 
 
-            var outQualityDiag = FactorySignal.GetDiagnosticSignal(this, SignalDirections.XX,
+            var outQualityDiag = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8) as Signal;
             var opt3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             opt3.Min_Value = 0;
@@ -182,7 +182,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt3.Unit_Exponent = 1;
             opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.Unknown;
             outQualityDiag.AnalogInfo = opt3;
-            ProvidedSignals[SignalDirections.XX].Add(outQualityDiag);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(outQualityDiag);
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
 
@@ -239,27 +239,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
         #region [Input]
 
-        public ModuleSignal SignalInput1Pir => ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+        public ModuleSignal SignalInput1Pir => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
 
-        public ModuleSignal SignalInput2Alarm => ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+        public ModuleSignal SignalInput2Alarm => ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
 
-        public ModuleSignal SignalInputVBus => ProvidedSignals[SignalDirections.In][3] as ModuleSignal;
+        public ModuleSignal SignalInputVBus => ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
 
         #endregion //Input
 
         #region [Output]
 
-        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+        public ModuleSignal SignalOutput1 => ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
 
         #endregion //Output
 
         #region [Diagnostic ]
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.XX][0] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
 
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.XX][1] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
 
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.XX][2] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
 
         #endregion //Diagnostic
 

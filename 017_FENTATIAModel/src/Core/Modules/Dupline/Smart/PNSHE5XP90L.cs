@@ -65,17 +65,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Signal signal;
             OptionAnalogueSignal opt;
 
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Presence, 0x01, 0x01, null, true));
-            (this.ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "pir_pre";
-            (this.ProvidedSignals[SignalDirections.In][0] as Signal).SystemName = "pir_pre";
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Presence, 0x01, 0x01, null, true));
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_pre";
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "pir_pre";
 
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Pir_Movment, 0x02, 0x01, null, true));
-            (this.ProvidedSignals[SignalDirections.In][1] as Signal).Relationship = "pir_mov";
-            (this.ProvidedSignals[SignalDirections.In][1] as Signal).SystemName = "pir_mov";
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Pir_Movment, 0x02, 0x01, null, true));
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "pir_mov";
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "pir_mov";
 
             // Light goes in at index 2 even though its bus address 0x04 is after the alarm's 0x03.
             // The list order sets the accessor index.
-            signal = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Lux, 0x04, 0x01, null, true) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Lux, 0x04, 0x01, null, true) as Signal;
             signal.Relationship = "light";
             signal.SystemName = "light";
             opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Luxmeter, this ) as OptionAnalogueSignal;
@@ -92,14 +92,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Multiplier = 1.0d;
             opt.Unit_Exponent = 1;
             signal.AnalogInfo = opt;
-            this.ProvidedSignals[SignalDirections.In].Add(signal);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal);
 
             // The alarm must stay at input index 3 for SignalInput2Alarm and the revision switch.
-            this.ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_Alarm, 0x03, 0x01, null, true));
-            (this.ProvidedSignals[SignalDirections.In][3] as Signal).Relationship = "pir_al";
-            (this.ProvidedSignals[SignalDirections.In][3] as Signal).SystemName = "pir_al";
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_Alarm, 0x03, 0x01, null, true));
+            (this.ProvidedSignals[SignalDirections.Input][3] as Signal).Relationship = "pir_al";
+            (this.ProvidedSignals[SignalDirections.Input][3] as Signal).SystemName = "pir_al";
 
-            signal = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Vbus, 0x09, 0x01, null, true) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 0x09, 0x01, null, true) as Signal;
             opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             opt.Min_Value = 0.0d;
             opt.Max_Value = 65535.0d;
@@ -114,16 +114,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Unit_Exponent = 0x01;
             opt.MeasureUnit = MeasureUnits.V;
             signal.AnalogInfo = opt;
-            this.ProvidedSignals[SignalDirections.In].Add(signal);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal);
             (signal).Relationship = "vbus";
             (signal).SystemName = "vbus";
 
             // Here names are set before adding the signal, unlike the other model. Both orders
             // give the same result.
-            signal = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 0x05, 0x01, null, true) as Signal;
+            signal = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 0x05, 0x01, null, true) as Signal;
             (signal).Relationship = "out_1";
             (signal).SystemName = "out_1";
-            this.ProvidedSignals[SignalDirections.Out].Add(signal);
+            this.ProvidedSignals[SignalDirections.Output].Add(signal);
             
             // The diagnostic accessors index this list, so presence, configuration and quality
             // index must be added in that order.
@@ -191,23 +191,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         #region IModuleDiagnostic_PirPresence
         public ModuleSignal SignalInput1Pir
         {
-            get { return this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
         public ModuleSignal SignalInput2Alarm
         {
-            get { return this.ProvidedSignals[SignalDirections.In][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
         public ModuleSignal SignalInput3VBus
         {
-            get { return this.ProvidedSignals[SignalDirections.In][4] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
         public ModuleSignal SignalInput2Lux
         {
-            get { return this.ProvidedSignals[SignalDirections.In][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
         public ModuleSignal SignalOutput1
         {
-            get { return this.ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {

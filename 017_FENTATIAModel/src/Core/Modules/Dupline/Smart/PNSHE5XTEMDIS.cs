@@ -81,7 +81,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
 
         BusLoad = new BusLoad(2, 4.5);
 
-        Signal PVTroom = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1) as Signal;
+        Signal PVTroom = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1) as Signal;
         PVTroom.Relationship = "temperature";
         PVTroom.SystemName = "temperature";
         OptionAnalogueSignal tmpSignal = (OptionAnalogueSignal)FactoryOption.GetOption(OptionFamilies.Module_Temdis_Room, this);
@@ -103,13 +103,13 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
         PVTroom.AnalogInfo = tmpSignal;
 
         // One feedback signal is created here and shared by both temperature inputs below.
-        ISignal hiddenFeedback = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, PVTroom, false);
+        ISignal hiddenFeedback = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, PVTroom, false);
         PVTroom.RelatedSignals.Add(hiddenFeedback);
 
-        ProvidedSignals[SignalDirections.INPUT].Add(PVTroom);
+        ProvidedSignals[SignalDirections.Input].Add(PVTroom);
 
 
-        Signal PVTsystem = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Temp_System, 2, 1) as Signal;
+        Signal PVTsystem = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, 2, 1) as Signal;
         PVTsystem.Relationship = "tsystem";
         PVTsystem.SystemName = "tsystem";
         OptionAnalogueSignal tmpSignal2 = (OptionAnalogueSignal)FactoryOption.GetOption(OptionFamilies.Module_Temdis_System, this);
@@ -128,20 +128,20 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
         PVTsystem.AnalogInfo = tmpSignal2;
 
         PVTsystem.RelatedSignals.Add(hiddenFeedback);
-        ProvidedSignals[SignalDirections.INPUT].Add(PVTsystem);
+        ProvidedSignals[SignalDirections.Input].Add(PVTsystem);
 
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
         // SignalDiagnostic1Presence reads DIAGNOSTIC[0], so it can only be set after the Add just
         // above.
         SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
         SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
         SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
         SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-        Signal SignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
+        Signal SignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
         OptionAnalogueSignal tmpOption3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
         {
             tmpOption3.Min_Value = 0;
@@ -158,7 +158,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
         }
         SignalQualityIndex.AnalogInfo = tmpOption3;
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(SignalQualityIndex);
+        ProvidedSignals[SignalDirections.Diagnostic].Add(SignalQualityIndex);
         SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
         SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -227,18 +227,18 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
         // The getters below index ProvidedSignals by position, so OnInit must keep adding room
         // then system inputs, and presence, configuration, quality index diagnostics, in that
         // order.
-        get { return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; }
+        get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
     }
     public ModuleSignal SignalInput1TSystem
     {
-        get { return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal; }
+        get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
     }
 
     public ModuleSignal SignalHiddenFeedback
     {
         // The hidden feedback is reached through the room signal only; it is the same instance
         // that is also attached to the system signal.
-        get { return ProvidedSignals[SignalDirections.INPUT][0].RelatedSignals[0] as ModuleSignal; }
+        get { return ProvidedSignals[SignalDirections.Input][0].RelatedSignals[0] as ModuleSignal; }
     }
 
     public OptionTemdisModule OptionTemdis
@@ -254,16 +254,16 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
 
     public ModuleSignalDiagnostic SignalDiagnostic1Presence
     {
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
     }
     public ModuleSignalDiagnostic SignalDiagnostic2Configuration
     {
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
     }
 
     public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
     {
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
     }
     #endregion
 

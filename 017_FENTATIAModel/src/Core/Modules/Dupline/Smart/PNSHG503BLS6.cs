@@ -72,10 +72,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.BusLoad = new Common.BusLoad(tx: 1, rx: 4.5);
 
             //Signal INPUT creation
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation, 
                     0x00000001, 1, null
@@ -84,10 +84,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36160*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation,
                     0x00000002, 2, null
@@ -96,10 +96,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x3615f*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation,
                     0x00000003, 3, null
@@ -108,10 +108,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x3615e*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation,
                     0x00000004, 4, null
@@ -120,10 +120,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x3615d*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation,
                     0x00000005, 5, null
@@ -132,10 +132,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x3615b*/
                     ));
 
-            this.ProvidedSignals[SignalDirections.INPUT].Add(
+            this.ProvidedSignals[SignalDirections.Input].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT, 
+                    SignalDirections.Input, 
                     SignalModalities.In_Real_Digital_PushButton, 
                     OptionFamilies.Signal_LongTwoClickActivation,
                     0x00000006, 6, null
@@ -165,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //Signal INPUT creation
             var signalTemp = Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_Temp,
                     0x0000000d, 1, null
                     /*#BEGIN_CUSTOM0x02*/
@@ -199,12 +199,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // The analog settings are attached before the signal is added, so the signal is never
             // in the list without its scaling.
             signalTemp.AnalogInfo = analogOption;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(signalTemp);
+            this.ProvidedSignals[SignalDirections.Input].Add(signalTemp);
             //Signal OUTPUT creation
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x00000007, 1, null
                     /*#BEGIN_CUSTOM0x36112*/
@@ -212,10 +212,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36112*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x00000008, 2, null
                     /*#BEGIN_CUSTOM0x36116*/
@@ -223,10 +223,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36116*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x00000009, 3, null
                     /*#BEGIN_CUSTOM0x36115*/
@@ -234,10 +234,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36115*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x0000000a, 4, null
                     /*#BEGIN_CUSTOM0x36110*/
@@ -245,10 +245,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36110*/
                     ));
 
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x0000000b, 5, null
                     /*#BEGIN_CUSTOM0x36114*/
@@ -256,10 +256,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     /*#END_CUSTOM0x36114*/
                     ));
                     
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(
+            this.ProvidedSignals[SignalDirections.Output].Add(
                 Factories.FactorySignal.GetSignal(
                     this,
-                    SignalDirections.OUTPUT, 
+                    SignalDirections.Output, 
                     SignalModalities.Out_Real_Digital_Led, 
                     0x0000000c, 6, null
                     /*#BEGIN_CUSTOM0x36111*/
@@ -282,10 +282,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalOutput6.SystemName = "out_6";
             /*#END_CUSTOM*/
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 Factories.FactorySignal.GetDiagnosticSignal(
                 this,
-                SignalDirections.DIAGNOSTIC,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence,
                 SchedulerPriority.LOWEST_PRIORITY,
                 0x0000000e, 1
@@ -298,10 +298,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
             /*#END_CUSTOM*/
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 Factories.FactorySignal.GetDiagnosticSignal(
                 this,
-                SignalDirections.DIAGNOSTIC,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                 SchedulerPriority.LOWEST_PRIORITY,
                 0x0000000f, 1
@@ -316,7 +316,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             var signalDiagnostic = Factories.FactorySignal.GetDiagnosticSignal(
                 this,
-                SignalDirections.DIAGNOSTIC,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                 SchedulerPriority.LOWEST_PRIORITY,
                 0x00000010, 1
@@ -345,7 +345,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // to the diagnostic list.
             signalDiagnostic.AnalogInfo = analogOption;
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalDiagnostic);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic);
 
             /*#BEGIN_CUSTOM*/
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -384,42 +384,42 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         }
         //CUSTOM_PUBLIC_END
         public ModuleSignal SignalInput1
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][0] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][0] as ModuleSignal; } }
         public ModuleSignal SignalInput2
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][1] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][1] as ModuleSignal; } }
         public ModuleSignal SignalInput3
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][2] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][2] as ModuleSignal; } }
         public ModuleSignal SignalInput4
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][3] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][3] as ModuleSignal; } }
         public ModuleSignal SignalInput5
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][4] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][4] as ModuleSignal; } }
         public ModuleSignal SignalInput6
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][5] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][5] as ModuleSignal; } }
         /// <summary>
         /// Index 6 holds only because the temperature signal is added after the six push buttons in
         /// OnInit; inserting another input ahead of it would move this accessor onto the wrong
         /// signal.
         /// </summary>
         public ModuleSignal SignalTemperature
-            { get { return this.ProvidedSignals[Common.SignalDirections.INPUT][6] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Input][6] as ModuleSignal; } }
         public ModuleSignal SignalOutput1
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][0] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][0] as ModuleSignal; } }
         public ModuleSignal SignalOutput2
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][1] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][1] as ModuleSignal; } }
         public ModuleSignal SignalOutput3
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][2] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][2] as ModuleSignal; } }
         public ModuleSignal SignalOutput4
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][3] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][3] as ModuleSignal; } }
         public ModuleSignal SignalOutput5
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][4] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][4] as ModuleSignal; } }
         public ModuleSignal SignalOutput6
-            { get { return this.ProvidedSignals[Common.SignalDirections.OUTPUT][5] as ModuleSignal; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Output][5] as ModuleSignal; } }
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
-            { get { return this.ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
-            { get { return this.ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
-            { get { return this.ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+            { get { return this.ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
         /// <summary>
         /// This returns null if the stored option is not an OptionIglassPush, and SwitchToRevision
         /// would then fail when it sets the backlight flag.

@@ -74,7 +74,7 @@ internal class PNSHPINA224 : SmartDuplineBase
         BusLoad = new BusLoad(1, 4.5);
 
         // Channel 1 reads from address 4 and channel 2 from address 6, two bytes each.
-        Signal InputVolt1 = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Volt_010, 1, 1) as Signal;
+        Signal InputVolt1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Volt_010, 1, 1) as Signal;
         InputVolt1.Relationship = "in_scalable_ma_1";
         InputVolt1.SystemName = "in_scalable_ma_1";
         OptionAnalogueSignal tmpSignal = (OptionAnalogueSignal)FactoryOption.GetOption(OptionFamilies.Module_Analogue_Volt, this);
@@ -106,9 +106,9 @@ internal class PNSHPINA224 : SmartDuplineBase
         // The scaling option is also listed for the current work mode, so the same instance is
         // shared by AnalogInfo and that list.
         InputVolt1.OptionsForCurrentWorkMode.Add(tmpSignal);
-        ProvidedSignals[SignalDirections.INPUT].Add(InputVolt1);
+        ProvidedSignals[SignalDirections.Input].Add(InputVolt1);
 
-        Signal InputVolt2 = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Volt_010, 2, 2) as Signal;
+        Signal InputVolt2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Volt_010, 2, 2) as Signal;
         InputVolt2.Relationship = "in_scalable_ma_2";
         InputVolt2.SystemName = "in_scalable_ma_2";
         OptionAnalogueSignal tmpSignal2 = (OptionAnalogueSignal)FactoryOption.GetOption(OptionFamilies.Module_Analogue_Volt, this);
@@ -136,19 +136,19 @@ internal class PNSHPINA224 : SmartDuplineBase
         InputVolt2.AnalogInfo = tmpSignal2;
 
         InputVolt2.OptionsForCurrentWorkMode.Add(tmpSignal2);
-        ProvidedSignals[SignalDirections.INPUT].Add(InputVolt2);
+        ProvidedSignals[SignalDirections.Input].Add(InputVolt2);
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
         // SignalDiagnostic1Presence reads DIAGNOSTIC[0], so it can only be set after the Add just
         // above.
         SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
         SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
+        ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
         SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
         SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-        Signal SignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
+        Signal SignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
         OptionAnalogueSignal tmpOption3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
         {
             tmpOption3.Min_Value = 0;
@@ -165,7 +165,7 @@ internal class PNSHPINA224 : SmartDuplineBase
         }
         SignalQualityIndex.AnalogInfo = tmpOption3;
 
-        ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(SignalQualityIndex);
+        ProvidedSignals[SignalDirections.Diagnostic].Add(SignalQualityIndex);
         SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
         SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -180,12 +180,12 @@ internal class PNSHPINA224 : SmartDuplineBase
     public ModuleSignal SignalInput1Volt
     {
         // Inputs are indexed by position, so OnInit must add channel 1 before channel 2.
-        get { return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; }
+        get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
     }
 
     public ModuleSignal SignalInput2Volt
     {
-        get { return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal; }
+        get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
     }
 
     #endregion
@@ -196,16 +196,16 @@ internal class PNSHPINA224 : SmartDuplineBase
     {
         // Diagnostics are indexed by position: presence, configuration, quality index, in the
         // order OnInit adds them.
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
     }
     public ModuleSignalDiagnostic SignalDiagnostic2Configuration
     {
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
     }
 
     public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
     {
-        get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+        get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
     }
     #endregion
 

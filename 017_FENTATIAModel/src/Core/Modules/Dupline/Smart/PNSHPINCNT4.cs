@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             beSignalSetupInput.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Analogue_Pulse));
             beSignalSetupInput.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_Normally_DefaultOpen, OptionFamilies.Signal_LongTwoClickActivation));
 
-            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.IN, beSignalSetupInput, 1, data: 1) as Signal;
+            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 1, data: 1) as Signal;
             signalInput1.Relationship = "in_1";
             signalInput1.SystemName = "in_1";
             // Each input gets the callback so that its Relationship and SystemName follow its work
@@ -107,7 +107,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             signalInput1.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput1);
 
 
-            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.IN, beSignalSetupInput, 2, data: 2) as Signal;
+            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 2, data: 2) as Signal;
             signalInput2.Relationship = "in_2";
             signalInput2.SystemName = "in_2";
             signalInput2.WorkModeChanged = OnSignalWorkModeChanged;
@@ -128,7 +128,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalInput2.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput2);
 
-			Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.IN, beSignalSetupInput, 3, data: 3) as Signal;
+			Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 3, data: 3) as Signal;
             signalInput3.Relationship = "in_3";
             signalInput3.SystemName = "in_3";
             signalInput3.WorkModeChanged = OnSignalWorkModeChanged;
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalInput3.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput3);
 
-			Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.IN, beSignalSetupInput, 4, data: 4) as Signal;
+			Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 4, data: 4) as Signal;
             signalInput4.Relationship = "in_4";
             signalInput4.SystemName = "in_4";
             signalInput4.WorkModeChanged = OnSignalWorkModeChanged;
@@ -171,14 +171,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalInput4.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput4);
 
-			ProvidedSignals[SignalDirections.IN].Add(signalInput1);
-            ProvidedSignals[SignalDirections.IN].Add(signalInput2);
-            ProvidedSignals[SignalDirections.IN].Add(signalInput3);
-            ProvidedSignals[SignalDirections.IN].Add(signalInput4);
+			ProvidedSignals[SignalDirections.Input].Add(signalInput1);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput2);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput3);
+            ProvidedSignals[SignalDirections.Input].Add(signalInput4);
 
             // The bus voltage signal is added after the four inputs so that it lands at IN index
             // 4.
-            Signal signalInputVBus = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 8, data: 1) as Signal;
+            Signal signalInputVBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 8, data: 1) as Signal;
             OptionAnalogueSignal OptSigInputVBus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             OptSigInputVBus.Min_Value = 0;
             OptSigInputVBus.Max_Value = 65535;
@@ -194,24 +194,24 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptSigInputVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
 			signalInputVBus.AnalogInfo = OptSigInputVBus;
 
-			ProvidedSignals[SignalDirections.IN].Add(signalInputVBus);
+			ProvidedSignals[SignalDirections.Input].Add(signalInputVBus);
 			signalInputVBus.Relationship = "vbus";
 			signalInputVBus.SystemName = "vbus";
 
             // Presence, configuration and quality index are read from dataIn 5, 6 and 7, one byte
             // each.
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, dataIn: 5, sizeDataIn: 1, isFastSignal: true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, dataIn: 5, sizeDataIn: 1, isFastSignal: true));
             // This goes through the SignalDiagnostic1Presence getter, so it has to come after the
             // Add above. Setting the name first would read an index that does not exist yet.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, dataIn: 6, sizeDataIn: 1, isFastSignal: true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, dataIn: 6, sizeDataIn: 1, isFastSignal: true));
             // Same order rule as for presence, at diagnostic index 1.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal signalDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, dataIn: 7, sizeDataIn: 1, isFastSignal: true) as Signal;
+            Signal signalDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, dataIn: 7, sizeDataIn: 1, isFastSignal: true) as Signal;
             OptionAnalogueSignal OptSigDiagnosticQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             OptSigDiagnosticQualityIndex.Min_Value = 0;
             // The quality index is read as one byte at address 3 with multiplier 1, so the raw
@@ -228,7 +228,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalDiagnostic.AnalogInfo = OptSigDiagnosticQualityIndex;
 
-			ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalDiagnostic);
+			ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic);
             // Same order rule, at diagnostic index 2.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -252,37 +252,37 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // The position getters depend on the order of the Add calls in OnInit: inputs 1 to
                 // 4 at indexes 0 to 3, then the bus voltage at 4. Adding an IN signal earlier in
                 // OnInit would shift every one of these getters.
-                get { return this.ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; }
+                get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
             }
             public ModuleSignal SignalInput2
             {
-                get { return this.ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; }
+                get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
             }
             public ModuleSignal SignalInput3
             {
-                get { return this.ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; }
+                get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
             }
             public ModuleSignal SignalInput4
             {
-                get { return this.ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; }
+                get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
             }
             public ModuleSignal SignalInputVBus
             {
-                get { return this.ProvidedSignals[SignalDirections.IN][4] as ModuleSignal; }
+                get { return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
             }
             public ModuleSignalDiagnostic SignalDiagnostic1Presence
             {
                 // Diagnostic indexes follow the same rule: presence at 0, configuration at 1,
                 // quality index at 2.
-                get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+                get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
             }
             public ModuleSignalDiagnostic SignalDiagnostic2Configuration
             {
-                get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+                get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
             }
             public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
             {
-                get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+                get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
             }
 
             #endregion Public Properties

@@ -66,7 +66,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Each input starts with the "in_n" names even though it carries counter options.
             // OnSignalWorkModeChanged renames it to "countern" when pulse mode is selected.
             Signal MyChannel1_Counter =
-            FactorySignal.GetSignal(this, SignalDirections.IN, ssi, 1, 1) as Signal;
+            FactorySignal.GetSignal(this, SignalDirections.Input, ssi, 1, 1) as Signal;
             MyChannel1_Counter.Relationship = "in_1";
             MyChannel1_Counter.SystemName = "in_1";
             MyChannel1_Counter.WorkModeChanged = new Signal.OnWorkModeChanged(OnSignalWorkModeChanged);
@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             MyChannel1_Counter.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(opCounter_1);
 
             Signal MyChannel2_Counter =
-            FactorySignal.GetSignal(this, SignalDirections.IN, ssi, 2, 2) as Signal;
+            FactorySignal.GetSignal(this, SignalDirections.Input, ssi, 2, 2) as Signal;
             MyChannel2_Counter.Relationship = "in_2";
             MyChannel2_Counter.SystemName = "in_2";
             MyChannel2_Counter.WorkModeChanged = new Signal.OnWorkModeChanged(OnSignalWorkModeChanged);
@@ -120,7 +120,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             MyChannel2_Counter.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(opCounter_2);
 
             Signal MyChannel3_Counter =
-            FactorySignal.GetSignal(this, SignalDirections.IN, ssi, 3, 3) as Signal;
+            FactorySignal.GetSignal(this, SignalDirections.Input, ssi, 3, 3) as Signal;
             MyChannel3_Counter.Relationship = "in_3";
             MyChannel3_Counter.SystemName = "in_3";
             MyChannel3_Counter.WorkModeChanged = new Signal.OnWorkModeChanged(OnSignalWorkModeChanged);
@@ -142,7 +142,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             MyChannel3_Counter.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(opCounter_3);
 
             Signal MyChannel4_Counter =
-            FactorySignal.GetSignal(this, SignalDirections.IN, ssi, 4, 4) as Signal;
+            FactorySignal.GetSignal(this, SignalDirections.Input, ssi, 4, 4) as Signal;
             MyChannel4_Counter.Relationship = "in_4";
             MyChannel4_Counter.SystemName = "in_4";
             MyChannel4_Counter.WorkModeChanged = new Signal.OnWorkModeChanged(OnSignalWorkModeChanged);
@@ -166,13 +166,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The adds must stay in channel order, because SignalInput1 to SignalInput4 read fixed
             // indexes 0 to 3.
-            ProvidedSignals[SignalDirections.IN].Add(MyChannel1_Counter);
-            ProvidedSignals[SignalDirections.IN].Add(MyChannel2_Counter);
-            ProvidedSignals[SignalDirections.IN].Add(MyChannel3_Counter);
-            ProvidedSignals[SignalDirections.IN].Add(MyChannel4_Counter);
+            ProvidedSignals[SignalDirections.Input].Add(MyChannel1_Counter);
+            ProvidedSignals[SignalDirections.Input].Add(MyChannel2_Counter);
+            ProvidedSignals[SignalDirections.Input].Add(MyChannel3_Counter);
+            ProvidedSignals[SignalDirections.Input].Add(MyChannel4_Counter);
 
             Signal MyModuleVBus =
-            FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 0x08, 1) as Signal;
+            FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 0x08, 1) as Signal;
 
             OptionAnalogueSignal opVBus =
             FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
@@ -193,23 +193,23 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // VBus is added after the four inputs so that it lands at IN index 4, where
             // SignalInputVBus expects it.
-            ProvidedSignals[SignalDirections.IN].Add(MyModuleVBus);
+            ProvidedSignals[SignalDirections.Input].Add(MyModuleVBus);
             MyModuleVBus.Relationship = "vbus";
             MyModuleVBus.SystemName = "vbus";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x05, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x05, 1, true));
             // This line can only run after the Add above, because the accessor reads index 0 of
             // the DIAGNOSTIC list.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x06, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x06, 1, true));
             // This has to come after its Add, since the accessor reads DIAGNOSTIC index 1.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             Signal MyModuleQualityIndex =
-            FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x07, 1, true) as Signal;
+            FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x07, 1, true) as Signal;
 
             OptionAnalogueSignal opQi =
             FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -225,7 +225,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQi.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
             MyModuleQualityIndex.AnalogInfo = opQi;
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(MyModuleQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(MyModuleQualityIndex);
             // This has to come after MyModuleQualityIndex is added, since the accessor reads
             // DIAGNOSTIC index 2.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -244,19 +244,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// inputs 1 to 4 and index 4 is VBus. Reordering the Add calls would make every accessor
         /// return the wrong signal.
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[Common.SignalDirections.IN][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[Common.SignalDirections.IN][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[Common.SignalDirections.IN][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[Common.SignalDirections.IN][3] as ModuleSignal; } }
-        public ModuleSignal SignalInputVBus { get { return ProvidedSignals[Common.SignalDirections.IN][4] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[Common.SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[Common.SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[Common.SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[Common.SignalDirections.Input][3] as ModuleSignal; } }
+        public ModuleSignal SignalInputVBus { get { return ProvidedSignals[Common.SignalDirections.Input][4] as ModuleSignal; } }
 
         /// <summary>
         /// DIAGNOSTIC index 0 is presence, 1 is configuration and 2 is quality index, following the
         /// order of the Add calls in OnInit.
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[Common.SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
 
         /// <summary>

@@ -73,26 +73,26 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Define the signal for this element
             #region Input 1 Presence
-            ProvidedSignals[SignalDirections.Out].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Out, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
-            (ProvidedSignals[SignalDirections.Out][0] as Signal).Relationship = "pir_pre";
+            ProvidedSignals[SignalDirections.Input].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Pir_Presence, 1, 1));
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "pir_pre";
             #endregion Input 1 Presence
 
             #region Input 2 Movement
             // This is the second Out signal, so it must stay at index 1 for SignalInput2Movment
             // and the Relationship line below.
-            ProvidedSignals[SignalDirections.Out].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Out, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
-            (ProvidedSignals[SignalDirections.Out][1] as Signal).Relationship = "pir_mov";
+            ProvidedSignals[SignalDirections.Input].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Pir_Movment, 2, 1));
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "pir_mov";
             #endregion Input 2 Movement
 
             #region Input 3 Alarm
-            ProvidedSignals[SignalDirections.Out].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Out, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Alarm, 3, 1));
-            (ProvidedSignals[SignalDirections.Out][2] as Signal).Relationship = "pir_al";
+            ProvidedSignals[SignalDirections.Input].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Alarm, 3, 1));
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).Relationship = "pir_al";
             #endregion Input 3 Alarm
 
             #region Input 4 Lux
             // The signal is built and configured before it is added, so it lands at Out index 3,
             // where SignalInput4Lux expects it.
-            Signal lightSignal = FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Out, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
+            Signal lightSignal = FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Lux, 4, 1) as Signal;
             lightSignal.Relationship = "light";
 
             OptionAnalogueSignal analogLuxSignal = FENTATIA.Model.Factories.FactoryOption.GetOption(OptionFamilies.Module_Analogue_Luxmeter, this) as OptionAnalogueSignal;
@@ -111,12 +111,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogLuxSignal.Unit_Exponent = 1;
 
             lightSignal.AnalogInfo = analogLuxSignal;
-            ProvidedSignals[SignalDirections.Out].Add(lightSignal);
+            ProvidedSignals[SignalDirections.Input].Add(lightSignal);
             #endregion
 
             #region Input 5 VBus
             // Fifth Out signal at index 4, read by SignalInput5VBus.
-            Signal vbusSignal = FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Out, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
+            Signal vbusSignal = FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
 
             OptionAnalogueSignal analogVbusSignal = FENTATIA.Model.Factories.FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             analogVbusSignal.Min_Value = 0; analogVbusSignal.Max_Value = 65535;
@@ -131,7 +131,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogVbusSignal.MeasureUnit = MeasureUnits.VOLTS;
 
             vbusSignal.AnalogInfo = analogVbusSignal;
-            ProvidedSignals[SignalDirections.Out].Add(vbusSignal);
+            ProvidedSignals[SignalDirections.Input].Add(vbusSignal);
             // Relationship is set after the Add here, unlike the lux signal. Both orders work
             // because it is the same object.
             vbusSignal.Relationship = "vbus";
@@ -140,27 +140,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             #region Output 1 White
             // The two LED outputs form the In list. White sits at index 0 and blue at index 1,
             // matching SignalOutput1White and SignalOutput2Blue.
-            ProvidedSignals[SignalDirections.In].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.In, FENTATIA.Model.Common.SignalModalities.Out_Real_Digital_Led_White, 6, 1));
-            (ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "out_1";
+            ProvidedSignals[SignalDirections.Output].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Output, FENTATIA.Model.Common.SignalModalities.Out_Real_Digital_Led_White, 6, 1));
+            (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
             #endregion Output 1.c White
 
             #region Output 2 Blue
-            ProvidedSignals[SignalDirections.In].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.In, FENTATIA.Model.Common.SignalModalities.Out_Real_Digital_Led_Blue, 7, 2));
-            (ProvidedSignals[SignalDirections.In][1] as Signal).Relationship = "out_2";
+            ProvidedSignals[SignalDirections.Output].Add(FENTATIA.Model.Factories.FactorySignal.GetSignal(this, FENTATIA.Model.Common.SignalDirections.Output, FENTATIA.Model.Common.SignalModalities.Out_Real_Digital_Led_Blue, 7, 2));
+            (ProvidedSignals[SignalDirections.Output][1] as Signal).Relationship = "out_2";
             #endregion Output 2 Blue
             #region INTERNAL SIGNALS
 
 
             // Diagnostics
-            ProvidedSignals[SignalDirections.Internal].Add(FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Internal, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 8, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Diagnostic, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 8, 1));
             // SignalDiagnostic1Presence reads Internal index 0, so this line must follow the Add
             // just above it.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
-            ProvidedSignals[SignalDirections.Internal].Add(FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Internal, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 9, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Diagnostic, FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 9, 1));
             SignalDiagnostic2ConfigurationOk.Relationship = "diagnostic_configuration_ok";
         // The quality index is built outside the list so its analogue settings can be attached
         // before it becomes Internal index 2.
-        Signal qiSignal = FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Internal, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1) as Signal;
+        Signal qiSignal = FENTATIA.Model.Factories.FactorySignal.GetDiagnosticSignal(this, FENTATIA.Model.Common.SignalDirections.Diagnostic, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, FENTATIA.Model.Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1) as Signal;
 
             OptionAnalogueSignal analogQualitySignal = FENTATIA.Model.Factories.FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             // The value is a percentage from 0 to 100, read as one byte from address 3 with
@@ -176,7 +176,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogQualitySignal.MeasureUnit = MeasureUnits.PERCENTAGE;
 
             qiSignal.AnalogInfo = analogQualitySignal;
-            ProvidedSignals[SignalDirections.Internal].Add(qiSignal);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(qiSignal);
             // This works only after qiSignal has been added, because the shortcut casts Internal
             // index 2.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -254,18 +254,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// These shortcuts depend on the Add order in OnInit and return null when the entry at that
         /// index is not a ModuleSignal.
         /// </summary>
-        public ModuleSignal SignalInput1Presence { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2Movment { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3Alarm { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput4Lux { get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; } }
-        public ModuleSignal SignalInput5VBus { get { return ProvidedSignals[SignalDirections.Out][4] as ModuleSignal; } }
+        public ModuleSignal SignalInput1Presence { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2Movment { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3Alarm { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput4Lux { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput5VBus { get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1White { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalOutput2Blue { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1White { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2Blue { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Internal][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2ConfigurationOk { get { return ProvidedSignals[SignalDirections.Internal][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Internal][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2ConfigurationOk { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// This returns null if the property is missing or of another type, because it uses an "as"

@@ -74,7 +74,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // --- PROVIDED SIGNALS ---
             // ANALOG INPUT
-            Signal in1_Co2 = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Co2, 1, 1) as Signal;
+            Signal in1_Co2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Co2, 1, 1) as Signal;
             in1_Co2.ProviderRelatedPropertyKey = OptionFamilies.Module_Analogue_Co2;
             in1_Co2.Relationship = "co2";
             in1_Co2.SystemName = "co2";
@@ -90,10 +90,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Co2.Multiplier = 1;
             analOption_Co2.Unit_Exponent = 1;
             in1_Co2.AnalogInfo = analOption_Co2;
-            ProvidedSignals[SignalDirections.IN].Add(in1_Co2);
+            ProvidedSignals[SignalDirections.Input].Add(in1_Co2);
             
 
-            Signal in2_Temp = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Temp, 2, 2) as Signal;
+            Signal in2_Temp = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 2, 2) as Signal;
             in2_Temp.Relationship = "temperature";
             in2_Temp.SystemName = "temperature";
             OptionAnalogueSignal analOption_Temperature = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -109,9 +109,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Temperature.WriteAddress = -1;
             analOption_Temperature.MeasureUnit = MeasureUnits.CentigradeDegree;
             in2_Temp.AnalogInfo = analOption_Temperature;
-            ProvidedSignals[SignalDirections.IN].Add(in2_Temp);
+            ProvidedSignals[SignalDirections.Input].Add(in2_Temp);
 
-            Signal in3_Hum = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Humidity, 3, 3) as Signal;
+            Signal in3_Hum = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, 3, 3) as Signal;
             in3_Hum.Relationship = "humidity";
             in3_Hum.SystemName = "humidity";
             OptionAnalogueSignal analOption_Humidity = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Humidity, this) as OptionAnalogueSignal;
@@ -127,10 +127,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Humidity.WriteAddress = -1;
             analOption_Humidity.MeasureUnit = MeasureUnits.PercentageRelativeHumidity;
             in3_Hum.AnalogInfo = analOption_Humidity;
-            ProvidedSignals[SignalDirections.IN].Add(in3_Hum);
+            ProvidedSignals[SignalDirections.Input].Add(in3_Hum);
 
             // (sys) VBUS.
-            Signal in6_Vbus = FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
+            Signal in6_Vbus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
             OptionAnalogueSignal analOption_Vbus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             analOption_Vbus.Min_Value  =       0;
             analOption_Vbus.Max_Value  = 65535;
@@ -146,27 +146,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Vbus.Unit_Exponent = 1;
             analOption_Vbus.MeasureUnit = MeasureUnits.Volt;
             in6_Vbus.AnalogInfo = analOption_Vbus;
-            ProvidedSignals[SignalDirections.IN].Add(in6_Vbus);
+            ProvidedSignals[SignalDirections.Input].Add(in6_Vbus);
             in6_Vbus.Relationship = "vbus";
             in6_Vbus.SystemName = "vbus";
 
             // DIAGNOSTIC SIGNALS
             // (sys) Diagnostic PRESENCE signal  
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 3, 1));
             // Valid only after the Add on the line above, because SignalDiagnostic1Presence reads
             // DIAGNOSTIC index 0.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             // (sys) Diagnostic CONFIGURATION signal   
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 4, 1));
             // Depends on presence being added first, so that this signal sits at DIAGNOSTIC index
             // 1.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // (sys) Diagnostic QUALITY-INDEX signal   
-            Signal diag3_QualityIndex = FactorySignal.GetDiagnosticSignal( this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
+            Signal diag3_QualityIndex = FactorySignal.GetDiagnosticSignal( this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
             OptionAnalogueSignal analOption_DiagQI = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             analOption_DiagQI.Min_Value =   0;
             analOption_DiagQI.Max_Value = 100;
@@ -179,7 +179,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_DiagQI.Unit_Exponent = 1;
             analOption_DiagQI.MeasureUnit = MeasureUnits.Percentage;
             diag3_QualityIndex.AnalogInfo = analOption_DiagQI;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(diag3_QualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(diag3_QualityIndex);
             // Must follow the Add above; the property resolves DIAGNOSTIC index 2.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -207,13 +207,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// is CO2, temperature, humidity, VBUS; DIAGNOSTIC is presence, configuration, quality
         /// index. Changing that order silently swaps what each property returns.
         /// </summary>
-        public ModuleSignal SignalInputVBus      { get { return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; } }
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence        { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } } // (sys)
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration   { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } } // (sys)
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex    { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } } // (sys)
-        public ModuleSignal SignalInput1Co2 { get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2Temp { get { return ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3Hum { get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; } }
+        public ModuleSignal SignalInputVBus      { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence        { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } } // (sys)
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration   { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } } // (sys)
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex    { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } } // (sys)
+        public ModuleSignal SignalInput1Co2 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2Temp { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3Hum { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
         #endregion
     }
 }

@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // SignalInput1Co2, SignalInput2Temp, SignalInput2Hum and SignalInputVBus return.
             Signal sig;
             // CO2 input
-            sig = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Co2, 1, 1) as Signal;
+            sig = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Co2, 1, 1) as Signal;
             // Only the CO2 signal is tied to its analogue option key here.
             sig.ProviderRelatedPropertyKey = OptionFamilies.Module_Analogue_Co2;
             sig.Relationship = "co2";
@@ -87,10 +87,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn.Unit_Exponent = 1;
 
             sig.AnalogInfo = optAnalogicSignIn;
-            ProvidedSignals[SignalDirections.INPUT].Add(sig);
+            ProvidedSignals[SignalDirections.Input].Add(sig);
 
             // Temperature input
-            sig = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Temp, 2, 2) as Signal;
+            sig = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 2, 2) as Signal;
             sig.Relationship = "temperature";
             sig.SystemName = "temperature";
 
@@ -109,10 +109,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn2.MeasureUnit = FENTATIA.Common.MeasureUnits.degreesCelsius;
 
             sig.AnalogInfo = optAnalogicSignIn2;
-            ProvidedSignals[SignalDirections.INPUT].Add(sig);
+            ProvidedSignals[SignalDirections.Input].Add(sig);
 
             // Humidity input
-            sig = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Humidity, 3, 3) as Signal;
+            sig = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, 3, 3) as Signal;
             sig.Relationship = "humidity";
             sig.SystemName = "humidity";
 
@@ -130,10 +130,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn3.MeasureUnit = FENTATIA.Common.MeasureUnits.relativeHumidity;
 
             sig.AnalogInfo = optAnalogicSignIn3;
-            ProvidedSignals[SignalDirections.INPUT].Add(sig);
+            ProvidedSignals[SignalDirections.Input].Add(sig);
 
             // VBus input
-            sig = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
+            sig = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
 
             var optAnalogicVBus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             optAnalogicVBus.Min_Value = 0;
@@ -152,7 +152,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.volt;
 
             sig.AnalogInfo = optAnalogicVBus;
-            ProvidedSignals[SignalDirections.INPUT].Add(sig);
+            ProvidedSignals[SignalDirections.Input].Add(sig);
             // Names are set after the Add. This works because sig still refers to the object just
             // added.
             sig.Relationship = "vbus";
@@ -160,7 +160,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 
             // Diagnostic presence
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                                                                             SignalModalities.In_Real_Digital_Diagnostic_Presence,
                                                                             SchedulerPriority.LOWEST_PRIORITY, 3, 1));
             // This goes through the shortcut, which reads DIAGNOSTIC[0], so it must follow the Add
@@ -169,7 +169,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             // Diagnostic configuration
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                                                                             SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                                                                             SchedulerPriority.LOWEST_PRIORITY, 4, 1));
             // This relies on the configuration signal landing at DIAGNOSTIC[1].
@@ -177,7 +177,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // QualityIndex
-            sig = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC,
+            sig = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                                                                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                                                                 SchedulerPriority.LOWEST_PRIORITY, 5, 1) as Signal;
 
@@ -196,7 +196,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignDiag.MeasureUnit = FENTATIA.Common.MeasureUnits.percentage;
 
             sig.AnalogInfo = optAnalogicSignDiag;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(sig);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sig);
             // This relies on the quality index being the third diagnostic, DIAGNOSTIC[2].
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -224,36 +224,36 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// <summary>
         /// Returns the V-Bus signal of the module. 
         /// </summary>
-        public ModuleSignal SignalInputVBus => ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal;
+        public ModuleSignal SignalInputVBus => ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
 
         /// <summary>
         /// Returns the presence diagnostic signal of the module. 
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
 
         /// <summary>
         /// Returns the configuration diagnostic signal of the module. 
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
 
         /// <summary>
         /// Returns the QualityIndex diagnostic signal of the module. 
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
 
         /// <summary>
         /// Returns the CO2 signal of the module. 
         /// </summary>
-        public ModuleSignal SignalInput1Co2 => ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal;
+        public ModuleSignal SignalInput1Co2 => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
 
         /// <summary>
         /// Returns the Temperature signal of the module. 
         /// </summary>
-        public ModuleSignal SignalInput2Temp => ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal;
+        public ModuleSignal SignalInput2Temp => ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
         /// <summary>
         /// Returns the Humidity signal of the module, at INPUT position 2.
         /// </summary>
-        public ModuleSignal SignalInput2Hum => ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal;
+        public ModuleSignal SignalInput2Hum => ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
         #endregion Shortcut
     }
 }

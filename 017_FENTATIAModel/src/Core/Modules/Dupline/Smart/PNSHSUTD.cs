@@ -62,7 +62,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 
 			// Must stay the first input signal added. SignalInput1Temp reads In[0].
-			Signal signal1_Temp = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
+			Signal signal1_Temp = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
 			signal1_Temp.Relationship = "temperature";
 			signal1_Temp.SystemName = "temperature";
 			var ai1 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -79,10 +79,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai1.WriteAddress = -1;
 			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CELSIUS;
 			signal1_Temp.AnalogInfo = ai1;
-			this.ProvidedSignals[SignalDirections.In].Add((ISignal)signal1_Temp);
+			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
 
 			// Must stay the second input signal. SignalInputVBus reads In[1].
-			Signal signal2_VBus = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
+			Signal signal2_VBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
 			var ai2 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
 			ai2.Min_Value = 0;
 			ai2.Max_Value = 65535;
@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.Unit_Exponent = 1;
 			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
 			signal2_VBus.AnalogInfo = ai2;
-			this.ProvidedSignals[SignalDirections.In].Add((ISignal)signal2_VBus);
+			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_VBus);
 			signal2_VBus.Relationship = "vbus";
 			signal2_VBus.SystemName = "vbus";
 
@@ -176,10 +176,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 		/// <summary>
 		/// These accessors index by position and must follow the Add order in OnInit.
 		/// </summary>
-		public ModuleSignal SignalInputVBus { get { return this.ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
+		public ModuleSignal SignalInputVBus { get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 		public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 		public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 		public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
-		public ModuleSignal SignalInput1Temp { get { return this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
+		public ModuleSignal SignalInput1Temp { get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 	}
 }

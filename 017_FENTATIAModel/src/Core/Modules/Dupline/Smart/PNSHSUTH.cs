@@ -56,7 +56,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 
 			// Must stay the first input signal. SignalInput1Temp reads In[0].
-			Signal signal1_Temp = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
+			Signal signal1_Temp = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 1, 1) as Signal;
 			signal1_Temp.Relationship = "temperature";
 			signal1_Temp.SystemName = "temperature";
 			var ai1 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -73,10 +73,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai1.WriteAddress = -1;
 			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CELSIUS;
 			signal1_Temp.AnalogInfo = ai1;
-			this.ProvidedSignals[SignalDirections.In].Add((ISignal)signal1_Temp);
+			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
 
 			// Must stay the second input signal. SignalInput2Hum reads In[1].
-			Signal signal2_Hum = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Humidity, 2, 2) as Signal;
+			Signal signal2_Hum = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, 2, 2) as Signal;
 			signal2_Hum.Relationship = "humidity";
 			signal2_Hum.SystemName = "humidity";
 			var ai2 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Humidity, this) as OptionAnalogueSignal;
@@ -93,11 +93,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.WriteAddress = -1;
 			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENT_R_H;
 			signal2_Hum.AnalogInfo = ai2;
-			this.ProvidedSignals[SignalDirections.In].Add((ISignal)signal2_Hum);
+			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_Hum);
 
 			// This is the third input, so SignalInputVBus reads In[2] here, not In[1] as on the
 			// other modules.
-			Signal signal3_VBus = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
+			Signal signal3_VBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 6, 1) as Signal;
 			var ai3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
 			ai3.Min_Value = 0;
 			ai3.Max_Value = 65535;
@@ -111,7 +111,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai3.Unit_Exponent = 1;
 			ai3.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
 			signal3_VBus.AnalogInfo = ai3;
-			this.ProvidedSignals[SignalDirections.In].Add((ISignal)signal3_VBus);
+			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal3_VBus);
 			signal3_VBus.Relationship = "vbus";
 			signal3_VBus.SystemName = "vbus";
 
@@ -178,11 +178,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 		/// These accessors index by position. The VBus accessor uses In[2] because humidity
 		/// occupies In[1].
 		/// </summary>
-		public ModuleSignal SignalInputVBus { get { return this.ProvidedSignals[SignalDirections.In][2] as ModuleSignal; } }
+		public ModuleSignal SignalInputVBus { get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 		public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 		public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 		public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
-		public ModuleSignal SignalInput1Temp { get { return this.ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-		public ModuleSignal SignalInput2Hum { get { return this.ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
+		public ModuleSignal SignalInput1Temp { get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+		public ModuleSignal SignalInput2Hum { get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 	}
 }

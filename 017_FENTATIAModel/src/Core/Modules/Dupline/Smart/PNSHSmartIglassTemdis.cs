@@ -47,10 +47,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The insertion order fixes the list indexes that SignalInput1..4 read (0..3). The
             // room temperature must be added after these four, because SignalTRoom reads index 4.
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, ssii, 1, 1));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, ssii, 2, 2));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, ssii, 3, 3));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, ssii, 4, 4));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssii, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssii, 2, 2));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssii, 3, 3));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssii, 4, 4));
             // The names are set here and reapplied in OnSignalWorkModeChanged when the input goes
             // back to button mode. Keep both places in step.
             SignalInput1.Relationship = "in_1";
@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The room temperature is created here but added to the input list only after its
             // options and inverted feedback are attached, so that it lands at index 4.
-            Signal tRoom = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp_Room, 9, 1) as Signal;
+            Signal tRoom = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, 9, 1) as Signal;
             tRoom.Relationship = "temperature";
             tRoom.SystemName = "temperature";
             OptionAnalogueSignal tRoomOpt = FactoryOption.GetOption(OptionFamilies.Module_Temdis_Room, this) as OptionAnalogueSignal;
@@ -91,18 +91,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Inverted feedback of the room temperature. It is attached as a related signal rather
             // than as a separate provided signal, so it does not shift the index-based accessors.
-            ISignal tRoomInv = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, tRoom, false);
+            ISignal tRoomInv = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, tRoom, false);
             tRoom.RelatedSignals.Add(tRoomInv);
 
             // This must remain the fifth In signal so that SignalTRoom (index 4) resolves to it.
-            ProvidedSignals[SignalDirections.In].Add(tRoom);
+            ProvidedSignals[SignalDirections.Input].Add(tRoom);
 
             // Output signals
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 5, 1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 5, 1));
             // The LED outputs follow the same order rule: indexes 0..3 map to SignalOutput1..4.
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 6, 2));
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 7, 3));
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Led, 8, 4));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 6, 2));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 7, 3));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, 8, 4));
             SignalOutput1.Relationship = "out_1";
             SignalOutput1.SystemName = "out_1";
             SignalOutput2.Relationship = "out_2";
@@ -190,16 +190,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             }
         }
 
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.In][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.In][3] as ModuleSignal; } }
-        public ModuleSignal SignalTRoom { get { return ProvidedSignals[SignalDirections.In][4] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
+        public ModuleSignal SignalTRoom { get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; } }
 
-        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal; } }
-        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal; } }
-        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignal; } }
-        public ModuleSignal SignalOutput4 { get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignal; } }
+        public ModuleSignal SignalOutput1 { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput2 { get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; } }
+        public ModuleSignal SignalOutput3 { get { return ProvidedSignals[SignalDirections.Output][2] as ModuleSignal; } }
+        public ModuleSignal SignalOutput4 { get { return ProvidedSignals[SignalDirections.Output][3] as ModuleSignal; } }
 
         public ModuleSignalDiagnostic SignalDiagnostic1Presence
         {

@@ -61,7 +61,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // A bus load of 0 and 0 means this repeater adds no load to the bus budget.
             BusLoad = new Common.BusLoad(0, 0);
 
-            Common.SignalDirections sigDir = Common.SignalDirections.In;
+            Common.SignalDirections sigDir = Common.SignalDirections.Input;
 
             ProvidedSignals[sigDir].Add(Factories.FactorySignal.GetDiagnosticSignal(this, sigDir, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 1, 1, true));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
@@ -172,7 +172,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.In][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.In][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -188,7 +188,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.In][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -196,7 +196,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.In][3] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
     }

@@ -57,36 +57,36 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             // The four push buttons take channels 1 to 4 and land at In indexes 0 to 3, which
             // SignalInput1 to SignalInput4 depend on.
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
-            ProvidedSignals[SignalDirections.In].Add(FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
 
-            (ProvidedSignals[SignalDirections.In][0] as Signal).Relationship = "in_1";
-            (ProvidedSignals[SignalDirections.In][0] as Signal).SystemName = "in_1";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
 
-            (ProvidedSignals[SignalDirections.In][1] as Signal).Relationship = "in_2";
-            (ProvidedSignals[SignalDirections.In][1] as Signal).SystemName = "in_2";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
 
-            (ProvidedSignals[SignalDirections.In][2] as Signal).Relationship = "in_3";
-            (ProvidedSignals[SignalDirections.In][2] as Signal).SystemName = "in_3";
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).Relationship = "in_3";
+            (ProvidedSignals[SignalDirections.Input][2] as Signal).SystemName = "in_3";
 
-            (ProvidedSignals[SignalDirections.In][3] as Signal).Relationship = "in_4";
-            (ProvidedSignals[SignalDirections.In][3] as Signal).SystemName = "in_4";
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).Relationship = "in_4";
+            (ProvidedSignals[SignalDirections.Input][3] as Signal).SystemName = "in_4";
 
 
             // With no temperature input, the diagnostics use channels 5 to 10. Each one must be
             // added before its named property is used, because that property reads the Out list by
             // index.
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 5, 1, true));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 6, 1, true));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            var sigAna = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1, true) as Signal;
+            var sigAna = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1, true) as Signal;
             var analogOption1 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             analogOption1.Min_Value = 0;
             analogOption1.Max_Value = 100;
@@ -103,11 +103,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             sigAna.AnalogInfo = analogOption1;
 
-            ProvidedSignals[SignalDirections.Out].Add(sigAna);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigAna);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
-            var sigAna1 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1, true) as Signal;
+            var sigAna1 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1, true) as Signal;
             var analogOption2 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             analogOption2.Min_Value = 0;
             analogOption2.Max_Value = 100;
@@ -122,17 +122,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             sigAna1.AnalogInfo = analogOption2;
 
-            ProvidedSignals[SignalDirections.Out].Add(sigAna1);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigAna1);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
             // Battery-low is read at 12 on this model, while the temperature model reads it at 11.
             var digInfo = new DiagnosticInfoDigitalModule(12, DiagnosticInfoDigitalModule.DataLength.Byte, 1);
-            ProvidedSignals[SignalDirections.Out].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Digital_Diagnostic_BatteryLow, SchedulerPriority.LOWEST_PRIORITY, digInfo, 9, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_BatteryLow, SchedulerPriority.LOWEST_PRIORITY, digInfo, 9, 1, true));
             SignalDiagnostic5BatteryLow.Relationship = "diagnostic_battery_low";
             SignalDiagnostic5BatteryLow.SystemName = "diagnostic_battery_low";
 
-            var sigAnaLvl = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Out, SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level, SchedulerPriority.LOWEST_PRIORITY, 10, 1, true) as Signal;
+            var sigAnaLvl = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level, SchedulerPriority.LOWEST_PRIORITY, 10, 1, true) as Signal;
             var analogOption3 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_BatteryLevel, this) as OptionAnalogueSignal;
             analogOption3.Min_Value = 0;
             analogOption3.Max_Value = 4;
@@ -148,7 +148,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             sigAnaLvl.AnalogInfo = analogOption3;
 
-            ProvidedSignals[SignalDirections.Out].Add(sigAnaLvl);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sigAnaLvl);
             SignalDiagnostic6BatteryLevel.Relationship = "diagnostic_battery_level";
             SignalDiagnostic6BatteryLevel.SystemName = "diagnostic_battery_level";
 
@@ -189,10 +189,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
         #region properties
 
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.In][0] as ModuleSignal; } }
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.In][1] as ModuleSignal; } }
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.In][2] as ModuleSignal; } }
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.In][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
         /// <summary>
         /// Returns null if the stored option is not a ModSHxxXWLS4Option.
@@ -215,12 +215,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
         #region properties diagnostic
 
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Out][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Out][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Out][2] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.Out][3] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic5BatteryLow { get { return ProvidedSignals[SignalDirections.Out][4] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic6BatteryLevel { get { return ProvidedSignals[SignalDirections.Out][5] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic5BatteryLow { get { return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic6BatteryLevel { get { return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; } }
 
         #endregion
     }

@@ -53,30 +53,30 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             /*
             * Segnali IN
             */
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
-            ProvidedSignals[SignalDirections.IN].Add(FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
 
-            var signal1 = ProvidedSignals[SignalDirections.IN][0] as Signal;
+            var signal1 = ProvidedSignals[SignalDirections.Input][0] as Signal;
             signal1.Relationship = "in_1";
             signal1.SystemName = "in_1";
 
-            var signal2 = ProvidedSignals[SignalDirections.IN][1] as Signal;
+            var signal2 = ProvidedSignals[SignalDirections.Input][1] as Signal;
             signal2.Relationship = "in_2";
             signal2.SystemName = "in_2";
 
-            var signal3 = ProvidedSignals[SignalDirections.IN][2] as Signal;
+            var signal3 = ProvidedSignals[SignalDirections.Input][2] as Signal;
             signal3.Relationship = "in_3";
             signal3.SystemName = "in_3";
 
-            var signal4 = ProvidedSignals[SignalDirections.IN][3] as Signal;
+            var signal4 = ProvidedSignals[SignalDirections.Input][3] as Signal;
             signal4.Relationship = "in_4";
             signal4.SystemName = "in_4";
 
             // Segnale temperatura
             var signalTemperature =
-                FactorySignal.GetSignal(this, SignalDirections.IN, SignalModalities.In_Real_Analogue_Temp, 5, 1) as Signal;
+                FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 5, 1) as Signal;
 
             // Imposto le opzioni del segnale
             var opts = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -96,21 +96,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             signalTemperature.AnalogInfo = opts;
 
             // Aggiungo il segnale alla colezione dei segnali di input del modulo
-            ProvidedSignals[SignalDirections.IN].Add(signalTemperature);
+            ProvidedSignals[SignalDirections.Input].Add(signalTemperature);
 
             // Signal diagnosis presenza
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 6, 1));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             // Signal diagnosis configurazione
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // Signal diagnosis QI
             var signalQualityIndex =
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1) as Signal;
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 8, 1) as Signal;
 
             // Imposto le opzioni del segnale
             var optsQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -128,13 +128,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             signalQualityIndex.AnalogInfo = optsQualityIndex;
 
             // Aggiungo il segnale alla colezione dei segnali di diagnostica del modulo
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(signalQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
             // Signal diagnosis QI submaster
             var signalQualityIndexSubMaster =
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 9, 1) as Signal;
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 9, 1) as Signal;
 
             // Imposto le opzioni del segnale
             var optsQualityIndexSubMaster = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -151,7 +151,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             signalQualityIndexSubMaster.AnalogInfo = optsQualityIndexSubMaster;
 
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(signalQualityIndexSubMaster);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalQualityIndexSubMaster);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
@@ -159,13 +159,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // diagnostic presenza module low battery
             var diagBattery = new DiagnosticInfoDigitalModule(11, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 0);
 
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_BatteryLow, SchedulerPriority.LOWEST_PRIORITY, diagBattery, 10, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_BatteryLow, SchedulerPriority.LOWEST_PRIORITY, diagBattery, 10, 1));
             SignalDiagnostic5BatteryLow.Relationship = "diagnostic_battery_low";
             SignalDiagnostic5BatteryLow.SystemName = "diagnostic_battery_low";
 
             // Segnale level battery
             var signalLevelBattery =
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.OUT_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level, SchedulerPriority.LOWEST_PRIORITY, 11, 1) as Signal;
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level, SchedulerPriority.LOWEST_PRIORITY, 11, 1) as Signal;
 
             // Imposto le opzioni del segnale
             var optsBatteryLevel = FactoryOption.GetOption(OptionFamilies.Module_Analogue_BatteryLevel, this) as OptionAnalogueSignal;
@@ -183,7 +183,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             signalLevelBattery.AnalogInfo = optsBatteryLevel;
 
             // Aggiungo il segnale alla colezione dei segnali di diagnostica del modulo
-            ProvidedSignals[SignalDirections.OUT_Diagnostic].Add(signalLevelBattery);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalLevelBattery);
             SignalDiagnostic6BatteryLevel.Relationship = "diagnostic_battery_level";
             SignalDiagnostic6BatteryLevel.SystemName = "diagnostic_battery_level";
 
@@ -221,27 +221,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// <summary>
         /// Input switch 1
         /// </summary>
-        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; } }
+        public ModuleSignal SignalInput1 { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
         /// <summary>
         /// Input switch 2
         /// </summary>
-        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; } }
+        public ModuleSignal SignalInput2 { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
         /// <summary>
         /// Input switch 3
         /// </summary>
-        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; } }
+        public ModuleSignal SignalInput3 { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 
         /// <summary>
         /// Input switch 4
         /// </summary>
-        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; } }
+        public ModuleSignal SignalInput4 { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
         /// <summary>
         /// Input temperatura
         /// </summary>
-        public ModuleSignal SignalInput5Temperature { get { return ProvidedSignals[SignalDirections.IN][4] as ModuleSignal; } }
+        public ModuleSignal SignalInput5Temperature { get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; } }
 
         /// <summary>
         /// Proprietà opzioni SH-XWLS
@@ -271,31 +271,31 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// <summary>
         /// Diagnostica presenza master
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Diagnostica configurazione
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Diagnostica quality index
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Diagnostica quality index submaster
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][3] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Diagnostica presenza battery low
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic5BatteryLow { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][4] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic5BatteryLow { get { return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; } }
 
         /// <summary>
         /// Diagnostica livello batteria
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic6BatteryLevel { get { return ProvidedSignals[SignalDirections.OUT_Diagnostic][5] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic6BatteryLevel { get { return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; } }
     }
 }

@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             // Provided signal 0 (SignalInputWh). The order s1..s5 must match the indexes 0..4 used
             // by the SignalInput* getters.
-            var s1 = FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
+            var s1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
 
             s1.Visibility = Visibilities.HiddenToTheUser;
             s1.Relationship = "kWhac";
@@ -114,10 +114,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogKwh.MeasureUnit = MeasureUnits.WhUnit;
 
             s1.AnalogInfo = optionAnalogKwh;
-            this.ProvidedSignals[SignalDirections.ProvidedSignal].Add(s1);
+            this.ProvidedSignals[SignalDirections.Input].Add(s1);
 
             // Provided signal 1 (SignalInputV). It is two bytes wide, like s3 to s5.
-            var s2 = FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.In_Real_Analogue_V, 2, 1) as Signal;
+            var s2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_V, 2, 1) as Signal;
 
             s2.Relationship = "Vlnsys";
             s2.SystemName = "Vlnsys";
@@ -138,9 +138,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogV.Unit_Exponent = 1;
             optionAnalogV.MeasureUnit = MeasureUnits.VUnit;
             s2.AnalogInfo = optionAnalogV;
-            this.ProvidedSignals[SignalDirections.ProvidedSignal].Add(s2);
+            this.ProvidedSignals[SignalDirections.Input].Add(s2);
 
-            var s3 = FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.In_Real_Analogue_A, 3, 1) as Signal;
+            var s3 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_A, 3, 1) as Signal;
             s3.Relationship = "Alsys";
             s3.SystemName = "Alsys";
             s3.Visibility = Visibilities.HiddenToTheUser;
@@ -159,9 +159,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogA.MeasureUnit = MeasureUnits.AUnit;
             s3.AnalogInfo = optionAnalogA;
 
-            this.ProvidedSignals[SignalDirections.ProvidedSignal].Add(s3);
+            this.ProvidedSignals[SignalDirections.Input].Add(s3);
 
-            var s4 = FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.In_Real_Analogue_kW, 4, 1) as Signal;
+            var s4 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 4, 1) as Signal;
             s4.Relationship = "kWsys";
             s4.SystemName = "kWsys";
             s4.Visibility = Visibilities.HiddenToTheUser;
@@ -180,11 +180,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogKw.MeasureUnit = MeasureUnits.kWUnit;
             s4.AnalogInfo = optionAnalogKw;
 
-            this.ProvidedSignals[SignalDirections.ProvidedSignal].Add(s4);
+            this.ProvidedSignals[SignalDirections.Input].Add(s4);
 
             // Provided signal 4 (SignalInputWdmd). It is the last one and is only counted when the
             // kWh+V+A+W+Wdmd option is on.
-            var s5 = FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.In_Real_Analogue_kWdmd, 5, 1) as Signal;
+            var s5 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 5, 1) as Signal;
 
             s5.Relationship = "DMDkWsys";
             s5.SystemName = "DMDkWsys";
@@ -203,51 +203,51 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogKwdmd.MeasureUnit = MeasureUnits.kWUnit;
             s5.AnalogInfo = optionAnalogKwdmd;
 
-            this.ProvidedSignals[SignalDirections.ProvidedSignal].Add(s5);
+            this.ProvidedSignals[SignalDirections.Input].Add(s5);
 
             // IO signal 0 (SignalOutput1Virtual). Its related signals are read by position, so
             // keep the order of the next five Adds.
-            var s6 = FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Dimmer_Wireless, 6, 1) as ISignal;
+            var s6 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 6, 1) as ISignal;
 
-            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Dimmer, 7, 1, s6, false));
-            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Dimmer, 8, 2, s6, false));
-            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Dimmer, 9, 3, s6, false));
-            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Dimmer, 10, 4, s6, false));
+            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 7, 1, s6, false));
+            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 8, 2, s6, false));
+            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 9, 3, s6, false));
+            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 10, 4, s6, false));
             // Related signal 4 is the hidden feedback that SignalHiddenFeedback reads with
             // RelatedSignals[4]. Inserting another related signal before it would change what that
             // getter returns.
-            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.ProvidedSignal, SignalModalities.Out_Real_Dimmer_Hidden, 11, 1, s6, false));
+            s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 11, 1, s6, false));
 
             ((s6 as Signal)).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer;
             ((s6 as Signal)).Relationship = "dimmer";
             ((s6 as Signal)).SystemName = "dimmer";
 
-            ProvidedSignals[SignalDirections.IO_Signal].Add(s6);
+            ProvidedSignals[SignalDirections.Output].Add(s6);
 
 
             // IO signal 1 (SignalOutput1Iglass). It must stay second, after the dimmer, for
             // OnGetIglassSignal.
-            ProvidedSignals[SignalDirections.IO_Signal].Add(
-                FactorySignal.GetSignal(this, SignalDirections.IO_Signal, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, isMasterToDevice: false));
+            ProvidedSignals[SignalDirections.Output].Add(
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, isMasterToDevice: false));
 
             //SignalDiagnostic1Presence
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal, SignalModalities.In_Real_Digital_Diagnostic_Presence,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence,
                                                   SchedulerPriority.LOWEST_PRIORITY, 14, 1));
             // This runs after the Add above, because the getter resolves diagnostic index 0 and
             // would return the wrong signal if called earlier.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
             //SignalDiagnostic2Configuration
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(
-                FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(
+                FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                                                   SchedulerPriority.LOWEST_PRIORITY, 15, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             // Diagnostic index 2. It is added only after its analogue info is attached, and its
             // name is set after the Add.
-            var diagnosticSignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var diagnosticSignalQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 16, 1) as Signal;
             
             var optionAnalogQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -265,12 +265,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             diagnosticSignalQualityIndex.AnalogInfo = optionAnalogQualityIndex;
 
             //Qualità segnale
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(diagnosticSignalQualityIndex);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagnosticSignalQualityIndex);
 
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
-            var diagnosticSignalQualityIndexSubMaster = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var diagnosticSignalQualityIndexSubMaster = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 17, 1) as Signal;
             
             // This is a separate option instance from the one above, so the two quality indexes
@@ -289,7 +289,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percent;
             diagnosticSignalQualityIndexSubMaster.AnalogInfo = optionAnalogQualityIndexSubMaster;
             //Qualità segnale della SubMaster
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(diagnosticSignalQualityIndexSubMaster);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagnosticSignalQualityIndexSubMaster);
 
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
@@ -299,54 +299,54 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // argument changes, stepping 0 to 5 and then 7 across the next seven signals.
             var dgInfo1 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 0);// Overload Warning 
             //SignalDiagnostic5OverLoad
-            var signalDiagnostic1 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic1 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, dgInfo1, 18, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic1);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic1);
 
             SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
             SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
             var dgInfo2 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 1); //Over Voltage
             //SignalDiagnostic6OverVoltage
-            var signalDiagnostic2 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic2 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, dgInfo2, 19, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic2);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic2);
 
             SignalDiagnostic6OverVoltage.Relationship = "diagnostic_overvoltage";
             SignalDiagnostic6OverVoltage.SystemName = "diagnostic_overvoltage";
 
             var dgInfo3 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 2); //Over Temperature
             //SignalDiagnostic7OverTemperature
-            var signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic3 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, dgInfo3, 20, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic3);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3);
 
             SignalDiagnostic7OverTemperature.Relationship = "diagnostic_over_temperature";
             SignalDiagnostic7OverTemperature.SystemName = "diagnostic_over_temperature";
 
             var dgInfo4 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 3); //Hw Error
             //SignalDiagnostic8HwError
-            var signalDiagnostic4 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic4 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, dgInfo4, 21, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic4);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic4);
 
             SignalDiagnostic8HwError.Relationship = "diagnostic_hw_error";
             SignalDiagnostic8HwError.SystemName = "diagnostic_hw_error";
 
             var dgInfo5 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 4); //Over Peak
             //SignalDiagnostic9OverPeak
-            var signalDiagnostic5 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic5 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, dgInfo5, 22, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic5);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic5);
 
             SignalDiagnostic9OverPeak.Relationship = "diagnostic_over_peak";
             SignalDiagnostic9OverPeak.SystemName = "diagnostic_over_peak";
 
             var dgInfo6 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 5); //Load Not Present
             //SignalDiagnostic10LoadNotPresent
-            var signalDiagnostic6 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic6 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, dgInfo6, 23, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic6);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic6);
 
             SignalDiagnostic10LoadNotPresent.Relationship = "diagnostic_load_not_present";
             SignalDiagnostic10LoadNotPresent.SystemName = "diagnostic_load_not_present";
@@ -355,9 +355,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // and sits at diagnostic index 10.
             var dgInfo7 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 7); //Short Circuit
             //SignalDiagnostic11ShortCircuit
-            var signalDiagnostic8 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DiagnosticSignal,
+            var signalDiagnostic8 = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, dgInfo7, 24, 1);
-            this.ProvidedSignals[SignalDirections.DiagnosticSignal].Add(signalDiagnostic8);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic8);
 
             SignalDiagnostic11ShortCircuit.Relationship = "diagnostic_short_circuit";
             SignalDiagnostic11ShortCircuit.SystemName = "diagnostic_short_circuit";
@@ -392,25 +392,25 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// 'as' casts return null if the type at an index differs.
         /// </summary>
         public ModuleSignal SignalInputWh =>
-                    ProvidedSignals[SignalDirections.ProvidedSignal][0] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
         public ModuleSignal SignalInputV =>
-                    ProvidedSignals[SignalDirections.ProvidedSignal][1] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
         public ModuleSignal SignalInputA =>
-                    ProvidedSignals[SignalDirections.ProvidedSignal][2] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
         public ModuleSignal SignalInputW =>
-                    ProvidedSignals[SignalDirections.ProvidedSignal][3] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
         public ModuleSignal SignalInputWdmd =>
-                    ProvidedSignals[SignalDirections.ProvidedSignal][4] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
         public ModuleSignal SignalOutput1Virtual =>
-                    ProvidedSignals[SignalDirections.IO_Signal][0] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
         /// <summary>
         /// This is the fifth related signal of the dimmer output: the hidden feedback added last in
         /// OnInit.
         /// </summary>
         public ModuleSignal SignalHiddenFeedback =>
-                    ProvidedSignals[SignalDirections.IO_Signal][0].RelatedSignals[4] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal;
         public ModuleSignal SignalOutput1Iglass =>
-                    ProvidedSignals[SignalDirections.IO_Signal][1] as ModuleSignal;
+                    ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
 
         /// <summary>
         /// The base class gets the wireless settings through the SHJ dimmer module option.
@@ -460,27 +460,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// each getter's name.
         /// </summary>
         public ModuleSignalDiagnostic SignalDiagnostic1Presence =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][0] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][1] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][2] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][3] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic5OverLoad =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][4] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][5] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][6] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][6] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic8HwError =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][7] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][7] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic9OverPeak =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][8] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][8] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][9] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][9] as ModuleSignalDiagnostic;
         public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit =>
-            ProvidedSignals[SignalDirections.DiagnosticSignal][10] as ModuleSignalDiagnostic;
+            ProvidedSignals[SignalDirections.Diagnostic][10] as ModuleSignalDiagnostic;
                 
         #endregion
 

@@ -63,7 +63,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             //INI MODULE INPUT PROPERTIES
 
-            Signal sMaxKWhWireless = FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
+            Signal sMaxKWhWireless = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
             // The metering signals are hidden from the user. They are still provided, and
             // ConfiguredAnalogueVariables decides how many of them the metering option uses.
             sMaxKWhWireless.Visibility = Visibilities.HiddenToTheUser;
@@ -91,10 +91,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             // This must be the first Input_Real signal, because SignalInputWh reads index 0. The
             // V, A, kW and kW demand signals follow at indexes 1 to 4.
-            ProvidedSignals[SignalDirections.Input_Real].Add(sMaxKWhWireless);
+            ProvidedSignals[SignalDirections.Input].Add(sMaxKWhWireless);
 
 
-            Signal sMaxVWireless = FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.In_Real_Analogue_V, 2, 1) as Signal;
+            Signal sMaxVWireless = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_V, 2, 1) as Signal;
             sMaxVWireless.Relationship = "Vlnsys";
             sMaxVWireless.SystemName = "Vlnsys";
             sMaxVWireless.Visibility = Visibilities.HiddenToTheUser;
@@ -113,10 +113,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainMaxV.MeasureUnit = MeasureUnits.Volt;
             sMaxVWireless.AnalogInfo = ainMaxV;
 
-            ProvidedSignals[SignalDirections.Input_Real].Add(sMaxVWireless);
+            ProvidedSignals[SignalDirections.Input].Add(sMaxVWireless);
 
 
-            Signal sMaxAWireless = FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.In_Real_Analogue_A, 3, 1) as Signal;
+            Signal sMaxAWireless = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_A, 3, 1) as Signal;
             sMaxAWireless.Relationship = "Alsys";
             sMaxAWireless.SystemName = "Alsys";
             sMaxAWireless.Visibility = Visibilities.HiddenToTheUser;
@@ -134,10 +134,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainMaxA.MeasureUnit = MeasureUnits.Ampere;
             sMaxAWireless.AnalogInfo = ainMaxA;
 
-            ProvidedSignals[SignalDirections.Input_Real].Add(sMaxAWireless);
+            ProvidedSignals[SignalDirections.Input].Add(sMaxAWireless);
 
 
-            Signal sMaxkWWireless = FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.In_Real_Analogue_kW, 4, 1) as Signal;
+            Signal sMaxkWWireless = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 4, 1) as Signal;
             sMaxkWWireless.Relationship = "kWsys";
             sMaxkWWireless.Visibility = Visibilities.HiddenToTheUser;
             sMaxkWWireless.SystemName = "kWsys";
@@ -156,10 +156,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainMaxkW.MeasureUnit = MeasureUnits.Kilowatt;
             sMaxkWWireless.AnalogInfo = ainMaxkW;
 
-            ProvidedSignals[SignalDirections.Input_Real].Add(sMaxkWWireless);
+            ProvidedSignals[SignalDirections.Input].Add(sMaxkWWireless);
 
 
-            Signal sMaxkWdmdWireless = FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.In_Real_Analogue_kWdmd, 5, 1) as Signal;
+            Signal sMaxkWdmdWireless = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 5, 1) as Signal;
             sMaxkWdmdWireless.Relationship = "DMDkWsys";
             sMaxkWdmdWireless.Visibility = Visibilities.HiddenToTheUser;
             sMaxkWdmdWireless.SystemName = "DMDkWsys";
@@ -176,41 +176,41 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainMaxkWdmd.MeasureUnit = MeasureUnits.Kilowatt;
             sMaxkWdmdWireless.AnalogInfo = ainMaxkWdmd;
 
-            ProvidedSignals[SignalDirections.Input_Real].Add(sMaxkWdmdWireless);
+            ProvidedSignals[SignalDirections.Input].Add(sMaxkWdmdWireless);
 
 
             //INI MODULE OUTPUT PROPERTIES
 
-            ISignal oRealOut = FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Dimmer_Wireless, 5, 1);
+            ISignal oRealOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 5, 1);
             // The four dimmer channels and the hidden feedback hang off the single wireless dimmer
             // output. The hidden one is an Input_Real signal, even though it sits in an output's
             // related list.
-            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Dimmer, 7, 1, oRealOut, false));
-            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Dimmer, 8, 2, oRealOut, false));
-            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Dimmer, 9, 3, oRealOut, false));
-            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Dimmer, 10, 4, oRealOut, false));
-            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Input_Real, SignalModalities.Out_Real_Dimmer_Hidden, 11, 1, oRealOut, false));
+            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 7, 1, oRealOut, false));
+            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 8, 2, oRealOut, false));
+            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 9, 3, oRealOut, false));
+            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 10, 4, oRealOut, false));
+            oRealOut.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 11, 1, oRealOut, false));
             (oRealOut as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer;
             (oRealOut as Signal).Relationship = "dimmer";
             (oRealOut as Signal).SystemName = "dimmer";
 
             // The wireless dimmer output must be at Output_Real index 0, and the Iglass output at
             // index 1. SignalOutput1Virtual and SignalOutput1Iglass depend on this.
-            ProvidedSignals[SignalDirections.Output_Real].Add(oRealOut);
+            ProvidedSignals[SignalDirections.Output].Add(oRealOut);
 
-            ProvidedSignals[SignalDirections.Output_Real].Add(FactorySignal.GetSignal(this, SignalDirections.Output_Real, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, null, false));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, null, false));
 
             // The diagnostic signals must be added in exactly this order. The SignalDiagnosticN
             // accessors used on the next lines resolve by position.
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 13));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 13));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 14));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 14));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal sDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 15) as Signal;
+            Signal sDiagnosticQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 15) as Signal;
             OptionAnalogueSignal ainsDiagnosticQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             ainsDiagnosticQualityIndex.Min_Value = 0;
             ainsDiagnosticQualityIndex.Max_Value = 100;
@@ -226,11 +226,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndex.MeasureUnit = MeasureUnits.Percent;
             sDiagnosticQualityIndex.AnalogInfo = ainsDiagnosticQualityIndex;
 
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add((ISignal)sDiagnosticQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
-            Signal sDiagnosticQualityIndexSubMaster = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 16) as Signal;
+            Signal sDiagnosticQualityIndexSubMaster = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 16) as Signal;
             // This uses the same option family as the main quality index, but it is a separate
             // instance with its own read address.
             OptionAnalogueSignal ainsDiagnosticQualityIndexSubMaster = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -246,7 +246,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percent;
             sDiagnosticQualityIndexSubMaster.AnalogInfo = ainsDiagnosticQualityIndexSubMaster;
 
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add((ISignal)sDiagnosticQualityIndexSubMaster);
+            ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndexSubMaster);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
@@ -254,37 +254,37 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // the last argument: bits 0 to 5 here, and bit 7 for short circuit. Bit 6 is not
             // mapped by this module.
             DiagnosticInfo diagnosticInfoOverload = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 0);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverload, 17));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverload, 17));
             SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
             SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
             DiagnosticInfo diagnosticInfoOverVoltage = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 1);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverVoltage, 18));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverVoltage, 18));
             SignalDiagnostic6OverVoltage.Relationship = "diagnostic_overvoltage";
             SignalDiagnostic6OverVoltage.SystemName = "diagnostic_overvoltage";
 
             DiagnosticInfo diagnosticInfoOverTemperature = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 2);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverTemperature, 19));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverTemperature, 19));
             SignalDiagnostic7OverTemperature.Relationship = "diagnostic_over_temperature";
             SignalDiagnostic7OverTemperature.SystemName = "diagnostic_over_temperature";
 
             DiagnosticInfo diagnosticInfoHardwareError = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 3);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoHardwareError, 20));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoHardwareError, 20));
             SignalDiagnostic8HwError.Relationship = "diagnostic_hw_error";
             SignalDiagnostic8HwError.SystemName = "diagnostic_hw_error";
 
             DiagnosticInfo diagnosticInfoOverPeak = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 4);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverPeak, 21));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoOverPeak, 21));
             SignalDiagnostic9OverPeak.Relationship = "diagnostic_over_peak";
             SignalDiagnostic9OverPeak.SystemName = "diagnostic_over_peak";
 
             DiagnosticInfo diagnosticInfoLoadNotPresent = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 5);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoLoadNotPresent, 22));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoLoadNotPresent, 22));
             SignalDiagnostic10LoadNotPresent.Relationship = "diagnostic_load_not_present";
             SignalDiagnostic10LoadNotPresent.SystemName = "diagnostic_load_not_present";
 
             DiagnosticInfo diagnosticInfoShortCircuit = new DiagnosticInfoDigitalModule(0x16, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0f, 7);
-            ProvidedSignals[SignalDirections.Input_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Input_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoShortCircuit, 23));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfoShortCircuit, 23));
             SignalDiagnostic11ShortCircuit.Relationship = "diagnostic_short_circuit";
             SignalDiagnostic11ShortCircuit.SystemName = "diagnostic_short_circuit";
 
@@ -305,32 +305,32 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// </summary>
         public ModuleSignal SignalInputWh
         {
-            get { return ProvidedSignals[SignalDirections.Input_Real][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInputV
         {
-            get { return ProvidedSignals[SignalDirections.Input_Real][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInputA
         {
-            get { return ProvidedSignals[SignalDirections.Input_Real][2] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInputW
         {
-            get { return ProvidedSignals[SignalDirections.Input_Real][3] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInputWdmd
         {
-            get { return ProvidedSignals[SignalDirections.Input_Real][4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1Virtual
         {
-            get { return ProvidedSignals[SignalDirections.Output_Real][0] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalHiddenFeedback
@@ -338,12 +338,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Index 4 is the fifth related signal added to the wireless dimmer output, the
             // Out_Real_Dimmer_Hidden one. The four Out_Real_Dimmer signals before it take
             // positions 0 to 3.
-            get { return ProvidedSignals[SignalDirections.Output_Real][0].RelatedSignals[4] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1Iglass
         {
-            get { return ProvidedSignals[SignalDirections.Output_Real][1] as ModuleSignal; }
+            get { return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
         /// <summary>
         /// The wireless settings for this module come from the SHJ dimmer option. The result is
@@ -397,17 +397,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// Relationship and SystemName through these accessors right after each Add, so each Add
         /// must come before the accessor for its own slot is used.
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Input_Diagnostic][0] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Input_Diagnostic][1] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Input_Diagnostic][2] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster => ProvidedSignals[SignalDirections.Input_Diagnostic][3] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad => ProvidedSignals[SignalDirections.Input_Diagnostic][4] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage => ProvidedSignals[SignalDirections.Input_Diagnostic][5] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature => ProvidedSignals[SignalDirections.Input_Diagnostic][6] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic8HwError => ProvidedSignals[SignalDirections.Input_Diagnostic][7] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic9OverPeak => ProvidedSignals[SignalDirections.Input_Diagnostic][8] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent => ProvidedSignals[SignalDirections.Input_Diagnostic][9] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit => ProvidedSignals[SignalDirections.Input_Diagnostic][10] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster => ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad => ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage => ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature => ProvidedSignals[SignalDirections.Diagnostic][6] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic8HwError => ProvidedSignals[SignalDirections.Diagnostic][7] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic9OverPeak => ProvidedSignals[SignalDirections.Diagnostic][8] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent => ProvidedSignals[SignalDirections.Diagnostic][9] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit => ProvidedSignals[SignalDirections.Diagnostic][10] as ModuleSignalDiagnostic;
 
 
         /// <summary>

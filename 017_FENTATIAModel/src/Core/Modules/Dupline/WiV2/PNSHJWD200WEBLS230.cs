@@ -236,17 +236,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             #region Diagnostic
 
             #region Diagnostics from stf third byte
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 16, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 16, 1, true));
             // This accessor reads diagnostic index 0, so it has to run after the Add above; read
             // earlier, the index would not exist yet.
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 17, 1, true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 17, 1, true));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            var qi = FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
+            var qi = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                                SchedulerPriority.LOWEST_PRIORITY, 18, 1, true) as Signal;
             OptionAnalogueSignal optExcs = (FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal);
             optExcs.Min_Value = 0;
@@ -262,11 +262,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optExcs.Unit_Exponent = 1;
             optExcs.MeasureUnit = FENTATIA.Common.MeasureUnits.quality_index;
             qi.AnalogInfo = optExcs;
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(qi);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(qi);
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
-            var qisubm = FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex,
+            var qisubm = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex,
                    SchedulerPriority.LOWEST_PRIORITY, 19, 1, true) as Signal;
             OptionAnalogueSignal optSubqi = (FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal);
             optSubqi.Min_Value = 0;
@@ -280,50 +280,50 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optSubqi.Unit_Exponent = 1;
             optSubqi.MeasureUnit = FENTATIA.Common.MeasureUnits.quality_index;
             qisubm.AnalogInfo = optSubqi;
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(qisubm);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(qisubm);
             this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             this.SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
             // All six alarm flags share the same diagnostic byte, 22, and differ only by the last
             // argument, the bit position. Bit 6 is not used; short circuit sits at bit 7.
             var DiagnosticInfo5 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 0);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo5, 20, 1, true));
             this.SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
             this.SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
             var DiagnosticInfo6 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 1);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo6, 21, 1, true));
             this.SignalDiagnostic6OverVoltage.Relationship = "diagnostic_overvoltage";
             this.SignalDiagnostic6OverVoltage.SystemName = "diagnostic_overvoltage";
 
             var DiagnosticInfo7 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 2);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo7, 22, 1, true));
             this.SignalDiagnostic7OverTemperature.Relationship = "diagnostic_over_temperature";
             this.SignalDiagnostic7OverTemperature.SystemName = "diagnostic_over_temperature";
 
             var DiagnosticInfo8 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 3);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo8, 23, 1, true));
             this.SignalDiagnostic8HwError.Relationship = "diagnostic_hw_error";
             this.SignalDiagnostic8HwError.SystemName = "diagnostic_hw_error";
 
             var DiagnosticInfo9 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 4);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo9, 24, 1, true));
             this.SignalDiagnostic9OverPeak.Relationship = "diagnostic_over_peak";
             this.SignalDiagnostic9OverPeak.SystemName = "diagnostic_over_peak";
 
             var DiagnosticInfo10 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 5);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo10, 25, 1, true));
             this.SignalDiagnostic10LoadNotPresent.Relationship = "diagnostic_load_not_present";
             this.SignalDiagnostic10LoadNotPresent.SystemName = "diagnostic_load_not_present";
 
             var DiagnosticInfo11 = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 7);
-            ProvidedSignals[SignalDirections.InputDiagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.InputDiagnostic,
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, DiagnosticInfo11, 26, 1, true));
             this.SignalDiagnostic11ShortCircuit.Relationship = "diagnostic_short_circuit";
             this.SignalDiagnostic11ShortCircuit.SystemName = "diagnostic_short_circuit";
@@ -418,57 +418,57 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Diagnostic indexes 0 to 10 follow the order of the Add calls in OnInit, and OnInit
             // sets Relationship through these accessors right after each Add, so each signal must
             // already be in the list when its accessor is read.
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][0] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][1] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][2] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][3] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic5OverLoad
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][4] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][5] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][6] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][6] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic8HwError
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][7] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][7] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic9OverPeak
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][8] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][8] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][9] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][9] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit
         {
-            get { return this.ProvidedSignals[SignalDirections.InputDiagnostic][10] as ModuleSignalDiagnostic; }
+            get { return this.ProvidedSignals[SignalDirections.Diagnostic][10] as ModuleSignalDiagnostic; }
         }
 
         public override WirelessVariableAnalogInfo ConfiguredAnalogueVariables

@@ -66,12 +66,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             #region Input PushButton SIGNALS
             // The ordinal IDs 1 and 2 match the ID table below. Both push buttons use the same
             // register selector 0x01 and 0x02 in turn.
-            this.ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 0x01, null, true, null));
-            this.ProvidedSignals[SignalDirections.INPUT].Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 0x02, null, true, null));
-            (this.ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "in_1";
-            (this.ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "in_1";
-            (this.ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "in_2";
-            (this.ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "in_2";
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 0x01, null, true, null));
+            this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 0x02, null, true, null));
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (this.ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (this.ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
             #endregion 
             //---------------------------------- ON X TYPE REGISTERS ANALOGUE
             //NB: The ID based on priority 
@@ -80,7 +80,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             Signal kWhDupli;
             // IDs 3 to 7 carry on the numbering after the two push buttons. The note above says
             // the ID is based on priority.
-            kWhDupli = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_KWh, 3, 0x01, null, true) as Signal;
+            kWhDupli = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_KWh, 3, 0x01, null, true) as Signal;
             kWhDupli.Visibility = FENTATIA.Model.Common.Visibilities.HiddenToTheUser;
             kWhDupli.Relationship = "kWhac";
             kWhDupli.SystemName = "kWhac";
@@ -102,11 +102,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             kWhOpt.Unit_Exponent = 1;
             kWhOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.K_WATT_HOUR;
             kWhDupli.AnalogInfo = kWhOpt;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(kWhDupli);
+            this.ProvidedSignals[SignalDirections.Input].Add(kWhDupli);
 
             //Vrms
             Signal vDuplisys;
-            vDuplisys = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_V, 4, 0x01, null, true) as Signal;
+            vDuplisys = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_V, 4, 0x01, null, true) as Signal;
             vDuplisys.Relationship = "Vlnsys";
             vDuplisys.SystemName = "Vlnsys";
             vDuplisys.Visibility = FENTATIA.Model.Common.Visibilities.HiddenToTheUser;
@@ -125,12 +125,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             vduplOpt.Unit_Exponent = 1;
             vduplOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
             vDuplisys.AnalogInfo = vduplOpt;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(vDuplisys);
+            this.ProvidedSignals[SignalDirections.Input].Add(vDuplisys);
 
 
             //Amp
             Signal aDuplisys;
-            aDuplisys = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_A, 5, 0x01, null, true) as Signal;
+            aDuplisys = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_A, 5, 0x01, null, true) as Signal;
             aDuplisys.Relationship = "Alsys";
             aDuplisys.SystemName = "Alsys";
             aDuplisys.Visibility = FENTATIA.Model.Common.Visibilities.HiddenToTheUser;
@@ -147,11 +147,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             adupliOpt.Unit_Exponent = 1;
             adupliOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.AMPS;
             aDuplisys.AnalogInfo = adupliOpt;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(aDuplisys);
+            this.ProvidedSignals[SignalDirections.Input].Add(aDuplisys);
 
             //W
             Signal wDuplisys;
-            wDuplisys = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_kW, 6, 0x01, null, true) as Signal;
+            wDuplisys = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 6, 0x01, null, true) as Signal;
             wDuplisys.Relationship = "kWsys";
             wDuplisys.SystemName = "kWsys";
             wDuplisys.Visibility = FENTATIA.Model.Common.Visibilities.HiddenToTheUser;
@@ -168,11 +168,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             wDuplisysOpt.Unit_Exponent = 1;
             wDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.W;
             wDuplisys.AnalogInfo = wDuplisysOpt;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(wDuplisys);
+            this.ProvidedSignals[SignalDirections.Input].Add(wDuplisys);
 
             //DMD W
             Signal wdmDuplisys;
-            wdmDuplisys = FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.In_Real_Analogue_kWdmd, 7, 0x01, null, true) as Signal;
+            wdmDuplisys = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 7, 0x01, null, true) as Signal;
             wdmDuplisys.Relationship = "DMDkWsys";
             wdmDuplisys.SystemName = "DMDkWsys";
             wdmDuplisys.Visibility = FENTATIA.Model.Common.Visibilities.HiddenToTheUser;
@@ -190,49 +190,49 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             wdmDuplisysOpt.Unit_Exponent = 1;
             wdmDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.W_DMD;
             wdmDuplisys.AnalogInfo = wdmDuplisysOpt;
-            this.ProvidedSignals[SignalDirections.INPUT].Add(wdmDuplisys);
+            this.ProvidedSignals[SignalDirections.Input].Add(wdmDuplisys);
             #endregion
 
             #region ID_16
             ISignal outputDimmerSignal;
 
             //Wireless Group Dimmer
-            outputDimmerSignal = FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer_Wireless, 0x08, 0x01, null, true);
+            outputDimmerSignal = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 0x08, 0x01, null, true);
             //Dimmer
-            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, 0x09, 0x01, outputDimmerSignal));
+            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x09, 0x01, outputDimmerSignal));
             //FB status led
-            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, 0x0A, 0x02, outputDimmerSignal));
+            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0A, 0x02, outputDimmerSignal));
             //Ram and percentage
-            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, 0x0B, 0x03, outputDimmerSignal));
+            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0B, 0x03, outputDimmerSignal));
             //Ram and percentage by value
-            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Dimmer, 0x0C, 0x04, outputDimmerSignal));
+            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 0x0C, 0x04, outputDimmerSignal));
             //Hidden Dimmer Signal FeedBack
-            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.INPUT, SignalModalities.Out_Real_Dimmer_Hidden, 0x0D, 0x01, outputDimmerSignal));
+            outputDimmerSignal.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Hidden, 0x0D, 0x01, outputDimmerSignal));
 
             (outputDimmerSignal as Signal).ProviderRelatedPropertyKey = OptionFamilies.Module_Dimmer;
             (outputDimmerSignal as Signal).Relationship = (outputDimmerSignal as Signal).SystemName = "dimmer";
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(outputDimmerSignal);
+            this.ProvidedSignals[SignalDirections.Output].Add(outputDimmerSignal);
 
 
             //iglass
-            this.ProvidedSignals[SignalDirections.OUTPUT].Add(FactorySignal.GetSignal(this, SignalDirections.OUTPUT, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x0E, 0x01));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 0x0E, 0x01));
 
             #endregion
 
             #region Diagnostic SIGNALS
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x0F, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 0x0F, 1, true));
             // This runs straight after the Add because the getter reads list position 0. Setting
             // it before the signal is added would read an empty slot.
             this.SignalDiagnostic1Presence.Relationship = this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x10, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 0x10, 1, true));
             this.SignalDiagnostic2Configuration.Relationship = this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             #region Analogue Diagnostic SIGNALS
 
             Signal qiDiagnostic;
-            qiDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x11, 1, true) as Signal;
+            qiDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x11, 1, true) as Signal;
             
             // Quality Index Analogue Signal
             OptionAnalogueSignal qiDiagnosticOpt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
@@ -249,13 +249,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             qiDiagnosticOpt.Unit_Exponent = 1;
             qiDiagnosticOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
             qiDiagnostic.AnalogInfo = qiDiagnosticOpt;
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(qiDiagnostic);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(qiDiagnostic);
 
             // This uses position 2, so it must follow the Add of qiDiagnostic.
             this.SignalDiagnostic3QualityIndex.Relationship = this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
             Signal submasterWDQualityIndex;
-            submasterWDQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x12, 1, true) as Signal;
+            submasterWDQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 0x12, 1, true) as Signal;
             // SubMaster WD Quality Index Analogue Signal
             OptionAnalogueSignal submasterWDQualityIndexOpt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             submasterWDQualityIndexOpt.Min_Value = 0.0d;
@@ -269,7 +269,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             submasterWDQualityIndexOpt.Unit_Exponent = 1;
             submasterWDQualityIndexOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
             submasterWDQualityIndex.AnalogInfo = submasterWDQualityIndexOpt;
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(submasterWDQualityIndex);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(submasterWDQualityIndex);
 
             this.SignalDiagnostic4QualityIndexSubMaster.Relationship = this.SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
             #endregion
@@ -282,34 +282,34 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             DiagnosticInfo OverLoad = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 0);
             // The alarms are bits of a single byte at address 22. Overload is bit 0 and the
             // following alarms take bits 1 to 5.
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, OverLoad, 0x13, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, OverLoad, 0x13, 1, true));
             // This depends on the alarm signal having just been added at diagnostic position 4.
             // Each later alarm follows the same pattern up to position 10.
             this.SignalDiagnostic5OverLoad.Relationship = this.SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
             DiagnosticInfo OverVoltage = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 1);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, OverVoltage, 0x14, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, OverVoltage, 0x14, 1, true));
             this.SignalDiagnostic6OverVoltage.Relationship = this.SignalDiagnostic6OverVoltage.SystemName = "diagnostic_overvoltage";
 
             DiagnosticInfo OverTemperature = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 2);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, OverTemperature, 0x15, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, OverTemperature, 0x15, 1, true));
             this.SignalDiagnostic7OverTemperature.Relationship = this.SignalDiagnostic7OverTemperature.SystemName = "diagnostic_over_temperature";
 
             DiagnosticInfo HwError = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 3);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, HwError, 0x16, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, HwError, 0x16, 1, true));
             this.SignalDiagnostic8HwError.Relationship = this.SignalDiagnostic8HwError.SystemName = "diagnostic_hw_error";
 
             DiagnosticInfo OverPeak = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 4);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, OverPeak, 0x17, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, OverPeak, 0x17, 1, true));
             this.SignalDiagnostic9OverPeak.Relationship = this.SignalDiagnostic9OverPeak.SystemName = "diagnostic_over_peak";
 
             DiagnosticInfo LoadNotPresent = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 5);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, LoadNotPresent, 0x18, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, LoadNotPresent, 0x18, 1, true));
             this.SignalDiagnostic10LoadNotPresent.Relationship = this.SignalDiagnostic10LoadNotPresent.SystemName = "diagnostic_load_not_present";
 
             // Short circuit uses bit 7. Bit 6 of this byte is not mapped to any signal.
             DiagnosticInfo ShortCircuit = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1, 7);
-            this.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.DIAGNOSTIC, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, ShortCircuit, 0x19, 1, true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, ShortCircuit, 0x19, 1, true));
             this.SignalDiagnostic11ShortCircuit.Relationship = this.SignalDiagnostic11ShortCircuit.SystemName = "diagnostic_short_circuit";
 
             #endregion
@@ -369,38 +369,38 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // All these getters read fixed list positions, so they depend on the order of the Add
             // calls in OnInit. Inputs 0–1 are the push buttons and 2–6 are kWh, V, A, W and
             // demand.
-            get { return this.ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
         public ModuleSignal SignalInput2
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
         public ModuleSignal SignalInputWh
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
         public ModuleSignal SignalInputV
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
         public ModuleSignal SignalInputA
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][4] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
         public ModuleSignal SignalInputW
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][5] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal; }
         }
         public ModuleSignal SignalInputWdmd
         {
-            get { return this.ProvidedSignals[SignalDirections.INPUT][6] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1Virtual
         {
             // Output list position 0 is the group dimmer that carries the related signals.
             // Position 1 is the iglass signal.
-            get { return this.ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalHiddenFeedback
@@ -408,12 +408,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // RelatedSignals index 4 is the fifth related signal added in OnInit, the hidden
             // feedback (ID 0x0D). Adding or reordering related signals there changes what this
             // returns.
-            get { return this.ProvidedSignals[SignalDirections.OUTPUT][0].RelatedSignals[4] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][0].RelatedSignals[4] as ModuleSignal; }
         }
 
         public ModuleSignal SignalOutput1Iglass
         {
-            get { return this.ProvidedSignals[SignalDirections.OUTPUT][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal; }
         }
 
         /// <summary>
@@ -478,17 +478,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// Diagnostic positions 0–10 follow the Add order in OnInit: presence, configuration, the
         /// two quality indexes, then the seven alarm bits.
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][3] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][4] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][5] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][6] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic8HwError { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][7] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic9OverPeak { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][8] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][9] as ModuleSignalDiagnostic; } }
-        public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit { get { return this.ProvidedSignals[SignalDirections.DIAGNOSTIC][10] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return this.ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad { get { return this.ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic6OverVoltage { get { return this.ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic7OverTemperature { get { return this.ProvidedSignals[SignalDirections.Diagnostic][6] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic8HwError { get { return this.ProvidedSignals[SignalDirections.Diagnostic][7] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic9OverPeak { get { return this.ProvidedSignals[SignalDirections.Diagnostic][8] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic10LoadNotPresent { get { return this.ProvidedSignals[SignalDirections.Diagnostic][9] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic11ShortCircuit { get { return this.ProvidedSignals[SignalDirections.Diagnostic][10] as ModuleSignalDiagnostic; } }
 
 
         public override FENTATIA.Model.Options.OptionDimmerWirelessModule OnGetDimmerProperty(ModuleSignal dimmerSignal)

@@ -90,7 +90,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             this.BusLoad = new BusLoad(0.0, 0.0);
             // kWhac, E
-            Signal signal1 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
+            Signal signal1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_KWh, 1, 1) as Signal;
             signal1.Relationship = "kWhac";
             signal1.SystemName = "kWhac";
             //
@@ -110,10 +110,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option1.Unit_Exponent = 1;
             option1.MeasureUnit = MeasureUnits.kWh;
             signal1.AnalogInfo = option1;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal1);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal1);
             //
             // Vlnsys, E
-            Signal signal2 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_V, 0x2, 1) as Signal;
+            Signal signal2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_V, 0x2, 1) as Signal;
             signal2.Relationship = "Vlnsys";
             signal2.SystemName = "Vlnsys";
             //
@@ -132,10 +132,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option2.Unit_Exponent = 1;
             option2.MeasureUnit = MeasureUnits.V;
             signal2.AnalogInfo = option2;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal2);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal2);
             //
             // Alsys, E
-            Signal signal3 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_A, 0x3, 1) as Signal;
+            Signal signal3 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_A, 0x3, 1) as Signal;
             signal3.Relationship = "Alsys";
             signal3.SystemName = "Alsys";
             //
@@ -152,10 +152,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option3.Unit_Exponent = 1;
             option3.MeasureUnit = MeasureUnits.A;
             signal3.AnalogInfo = option3;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal3);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal3);
             //
             // kWsys, E
-            Signal signal4 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_kW, 0x4, 1) as Signal;
+            Signal signal4 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 0x4, 1) as Signal;
             signal4.Relationship = "kWsys";
             signal4.SystemName = "kWsys";
             //
@@ -172,10 +172,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option4.Unit_Exponent = 1;
             option4.MeasureUnit = MeasureUnits.kW;
             signal4.AnalogInfo = option4;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal4);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal4);
             //
             // DMDkWsys, E - Hidden to the user
-            Signal signal5 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_kWdmd, 0x5, 1) as Signal;
+            Signal signal5 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 0x5, 1) as Signal;
             signal5.Relationship = "DMDkWsys";
             signal5.SystemName = "DMDkWsys";
             // The demand, PF, kVA and kvar signals are still created and read. They are only
@@ -194,10 +194,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option5.Unit_Exponent = 1;
             option5.MeasureUnit = MeasureUnits.kW;
             signal5.AnalogInfo = option5;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal5);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal5);
             //
             // PFsys, E - Hidden to the user
-            Signal signal6 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_PF, 0x6, 1) as Signal;
+            Signal signal6 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_PF, 0x6, 1) as Signal;
             signal6.Relationship = "PFsys";
             signal6.SystemName = "PFsys";
             signal6.Visibility = Visibilities.HiddenToTheUser;
@@ -216,10 +216,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option6.Unit_Exponent = 1;
             option6.MeasureUnit = MeasureUnits.PF;
             signal6.AnalogInfo = option6;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal6);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal6);
             //
             // kVAsys, E - Hidden to the user
-            Signal signal7 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_kVA, 0x7, 1) as Signal;
+            Signal signal7 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kVA, 0x7, 1) as Signal;
             signal7.Relationship = "kVAsys";
             signal7.SystemName = "kVAsys";
             signal7.Visibility = Visibilities.HiddenToTheUser;
@@ -236,10 +236,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option7.Unit_Exponent = 1;
             option7.MeasureUnit = MeasureUnits.kVA;
             signal7.AnalogInfo = option7;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal7);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal7);
             //
             // kvarsys, E - Hidden to the user
-            Signal signal8 = FactorySignal.GetSignal(this, SignalDirections.Reading, SignalModalities.In_Real_Analogue_kVAr, 0x8, 1) as Signal;
+            Signal signal8 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kVAr, 0x8, 1) as Signal;
             signal8.Relationship = "kvarsys";
             signal8.SystemName = "kvarsys";
             signal8.Visibility = Visibilities.HiddenToTheUser;
@@ -258,11 +258,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option8.Unit_Exponent = 1;
             option8.MeasureUnit = MeasureUnits.kvar;
             signal8.AnalogInfo = option8;
-            this.ProvidedSignals[SignalDirections.Reading].Add(signal8);
+            this.ProvidedSignals[SignalDirections.Input].Add(signal8);
             //
             //diagnostic presence
-            this.ProvidedSignals[SignalDirections.ConfigDiagnosis].Add(FactorySignal.GetDiagnosticSignal(this,
-                SignalDirections.ConfigDiagnosis,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_Presence,
                 SchedulerPriority.LOWEST_PRIORITY,
                 9,
@@ -273,8 +273,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
             // config Ok
-            this.ProvidedSignals[SignalDirections.ConfigDiagnosis].Add(FactorySignal.GetDiagnosticSignal(this,
-                SignalDirections.ConfigDiagnosis,
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                 SchedulerPriority.LOWEST_PRIORITY,
                 10,
@@ -287,7 +287,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             //
             //diagnostic Q-index
             Signal signal11 = FactorySignal.GetDiagnosticSignal(this,
-                SignalDirections.ConfigDiagnosis,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                 SchedulerPriority.LOWEST_PRIORITY,
                 11,
@@ -308,14 +308,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option11.Unit_Exponent = 1;
             option11.MeasureUnit = MeasureUnits.QainStep;
             signal11.AnalogInfo = option11;
-            this.ProvidedSignals[SignalDirections.ConfigDiagnosis].Add(signal11);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal11);
             // Resolves to index 2 of ConfigDiagnosis, so signal11 has to be added before this line
             // runs.
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
             //
             Signal signal12 = FactorySignal.GetDiagnosticSignal(this,
-                SignalDirections.ConfigDiagnosis,
+                SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex,
                 SchedulerPriority.LOWEST_PRIORITY,
                 12,
@@ -335,7 +335,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option12.Unit_Exponent = 1;
             option12.MeasureUnit = MeasureUnits.QainStep;
             signal12.AnalogInfo = option12;
-            this.ProvidedSignals[SignalDirections.ConfigDiagnosis].Add(signal12);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal12);
             // Resolves to index 3 of ConfigDiagnosis, so signal12 must already be in the list when
             // this line runs.
             this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
@@ -357,36 +357,36 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // The index-based getters below depend on the order signals are added to the Reading
             // list in OnInit: kWh, V, A, kW, kW demand, PF, kVA, kvar. Inserting or reordering a
             // signal there shifts every getter after it.
-            get { return this.ProvidedSignals[SignalDirections.Reading][0] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; }
         }
 
         public ModuleSignal SignalInputV
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][1] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; }
         }
         public ModuleSignal SignalInputA
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][2] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; }
         }
         public ModuleSignal SignalInputW
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][3] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; }
         }
         public ModuleSignal SignalInputWdmd
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][4] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; }
         }
         public ModuleSignal SignalInputPF
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][5] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal; }
         }
         public ModuleSignal SignalInputVA
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][6] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal; }
         }
         public ModuleSignal SignalInputVar
         {
-            get { return this.ProvidedSignals[SignalDirections.Reading][7] as ModuleSignal; }
+            get { return this.ProvidedSignals[SignalDirections.Input][7] as ModuleSignal; }
         }
         #endregion
 
@@ -432,13 +432,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         #region Diagnostic Signals
 
         /// <summary>Presence, Diagnostic signal</summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.ConfigDiagnosis][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
         /// <summary>Config Ok, Diagnostic signal</summary>
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.ConfigDiagnosis][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
         /// <summary>Q-index, Diagnostic signal</summary>
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.ConfigDiagnosis][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
         ///<summary>Q-index from submaster, Diagnostic signal</summary>
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return this.ProvidedSignals[SignalDirections.ConfigDiagnosis][3] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return this.ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; } }
 
         #endregion
 

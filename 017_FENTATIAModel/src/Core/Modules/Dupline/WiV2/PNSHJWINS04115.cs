@@ -84,7 +84,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             commonInfo.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_Normally_DefaultOpen, OptionFamilies.Signal_LongTwoClickActivation));
 
             //added input_1
-            Signal newInput = FactorySignal.GetSignal(this, SignalDirections.IN_Real, commonInfo, 1, 1) as Signal;
+            Signal newInput = FactorySignal.GetSignal(this, SignalDirections.Input, commonInfo, 1, 1) as Signal;
             newInput.Relationship = "in_1";
             newInput.SystemName = "in_1";
             // Renames the signal and recalculates the counter addresses every time the user
@@ -114,7 +114,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newInput.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption1);
 
             //added input_2
-            Signal newInput1 = FactorySignal.GetSignal(this, SignalDirections.IN_Real, commonInfo, 2, 2) as Signal;
+            Signal newInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, commonInfo, 2, 2) as Signal;
             newInput1.Relationship = "in_2";
             newInput1.SystemName = "in_2";
             newInput1.WorkModeChanged = OnSignalWorkModeChanged;
@@ -136,7 +136,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newInput1.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption2);
 
             //added input_3
-            Signal newInput2 = FactorySignal.GetSignal(this, SignalDirections.IN_Real, commonInfo, 3, 3) as Signal;
+            Signal newInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, commonInfo, 3, 3) as Signal;
             newInput2.Relationship = "in_3";
             newInput2.SystemName = "in_3";
             newInput2.WorkModeChanged = OnSignalWorkModeChanged;
@@ -158,7 +158,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newInput2.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption3);
 
             //added input_4
-            Signal newInput3 = FactorySignal.GetSignal(this, SignalDirections.IN_Real, commonInfo, 4, 4) as Signal;
+            Signal newInput3 = FactorySignal.GetSignal(this, SignalDirections.Input, commonInfo, 4, 4) as Signal;
             newInput3.Relationship = "in_4";
             newInput3.SystemName = "in_4";
             newInput3.WorkModeChanged = OnSignalWorkModeChanged;
@@ -179,25 +179,25 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newInput3.AnalogInfo = newOption4;
             newInput3.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption4);
 
-            ProvidedSignals[SignalDirections.IN_Real].Add(newInput);
-            ProvidedSignals[SignalDirections.IN_Real].Add(newInput1);
-            ProvidedSignals[SignalDirections.IN_Real].Add(newInput2);
-            ProvidedSignals[SignalDirections.IN_Real].Add(newInput3);
+            ProvidedSignals[SignalDirections.Input].Add(newInput);
+            ProvidedSignals[SignalDirections.Input].Add(newInput1);
+            ProvidedSignals[SignalDirections.Input].Add(newInput2);
+            ProvidedSignals[SignalDirections.Input].Add(newInput3);
 
             //added diag_presence
-            ProvidedSignals[SignalDirections.IN_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 1, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 1, 1));
             // This works only because the presence signal was just added at index 0 of the
             // diagnostic list.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             //added diag_config_ok
-            ProvidedSignals[SignalDirections.IN_Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN_Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 2, 1));
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             //added diag_qi
-            Signal DiagMasterQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 3, 1) as Signal;
+            Signal DiagMasterQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 3, 1) as Signal;
             OptionAnalogueSignal newDiagOption1 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             newDiagOption1.Min_Value = 0;
             newDiagOption1.Max_Value = 100;
@@ -212,12 +212,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newDiagOption1.Unit_Exponent = 1;
             newDiagOption1.MeasureUnit = MeasureUnits.NotSpecified;
             DiagMasterQualityIndex.AnalogInfo = newDiagOption1;
-            ProvidedSignals[SignalDirections.IN_Diagnostic].Add(DiagMasterQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(DiagMasterQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
             //added diag_qi_sub
-            Signal DiagSubQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.IN_Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
+            Signal DiagSubQualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 4, 1) as Signal;
             OptionAnalogueSignal newDiagOption2 = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             newDiagOption2.Min_Value = 0;
             newDiagOption2.Max_Value = 100;
@@ -230,7 +230,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newDiagOption2.Unit_Exponent = 1;
             newDiagOption2.MeasureUnit = MeasureUnits.NotSpecified;
             DiagSubQualityIndex.AnalogInfo = newDiagOption2;
-            ProvidedSignals[SignalDirections.IN_Diagnostic].Add(DiagSubQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(DiagSubQualityIndex);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
@@ -269,14 +269,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// calls in OnInit must never change. Presence must stay at 0, configuration at 1, master
         /// QI at 2 and submaster QI at 3, and the inputs at 0 to 3.
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.IN_Diagnostic][0] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.IN_Diagnostic][1] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.IN_Diagnostic][2] as ModuleSignalDiagnostic;
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster => ProvidedSignals[SignalDirections.IN_Diagnostic][3] as ModuleSignalDiagnostic;
-        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.IN_Real][0] as ModuleSignal;
-        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.IN_Real][1] as ModuleSignal;
-        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.IN_Real][2] as ModuleSignal;
-        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.IN_Real][3] as ModuleSignal;
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence => ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration => ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex => ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster => ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+        public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
+        public ModuleSignal SignalInput2 => ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
+        public ModuleSignal SignalInput3 => ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
+        public ModuleSignal SignalInput4 => ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
         #endregion
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       // Informazioni sulle misure in ingresso ed uscita dal modulo
       // ingresso misure Wh
-      Signal SignalInputWh = FactorySignal.GetSignal(this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
+      Signal SignalInputWh = FactorySignal.GetSignal(this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
       SignalInputWh.Visibility = Common.Visibilities.HiddenToTheUser;
 
       SignalInputWh.Relationship = "kWhac";
@@ -111,11 +111,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalInputWh.AnalogInfo = OptionWh;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputWh);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputWh);
 
       // ingresso misure Vlnsys V
       Signal SignalInputV = FactorySignal.GetSignal(
-      this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_V, 2) as Signal;
+      this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_V, 2) as Signal;
 
       SignalInputV.Relationship = "Vlnsys";
       SignalInputV.SystemName = "Vlnsys";
@@ -138,11 +138,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       SignalInputV.AnalogInfo = OptionV;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputV);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputV);
 
       // ingresso misure Alsys
       Signal SignalInputA = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_A, 3) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_A, 3) as Signal;
 
       SignalInputA.Relationship = "Alsys";
       SignalInputA.SystemName = "Alsys";
@@ -163,11 +163,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       SignalInputA.AnalogInfo = OptionA;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputA);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputA);
 
 
       // ingresso misure kWsys
-      Signal SignalInputW = FactorySignal.GetSignal(this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kW, 4) as Signal;
+      Signal SignalInputW = FactorySignal.GetSignal(this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kW, 4) as Signal;
 
       SignalInputW.Relationship = "kWsys";
       SignalInputW.SystemName = "kWsys";
@@ -190,11 +190,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalInputW.AnalogInfo = OptionW;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputW);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputW);
 
       // ingresso misure kWdmdsys
       Signal SignalInputWdmd = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kWdmd, 5) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kWdmd, 5) as Signal;
 
       SignalInputWdmd.Relationship = "DMDkWsys";
       SignalInputWdmd.SystemName = "DMDkWsys";
@@ -215,11 +215,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalInputWdmd.AnalogInfo = OptionWdmd;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputWdmd);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputWdmd);
 
       // ingresso misure PFsys
       Signal SignalInputPowerFactor = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_PF, 6) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_PF, 6) as Signal;
 
       SignalInputPowerFactor.Relationship = "PFsys";
       SignalInputPowerFactor.SystemName = "PFsys";
@@ -243,10 +243,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalInputPowerFactor.AnalogInfo = OptionPF;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputPowerFactor);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputPowerFactor);
       // ingresso misure kVAsys
       Signal SignalInputVA = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kVA, 7) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kVA, 7) as Signal;
 
       SignalInputVA.Relationship = "kVAsys";
       SignalInputVA.SystemName = "kVAsys";
@@ -268,11 +268,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalInputVA.AnalogInfo = OptionVA;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputVA);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputVA);
 
       // ingresso misure kVArsys
       Signal SignalInputVar = FactorySignal.GetSignal(
-            this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kVAr, 8) as Signal;
+            this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kVAr, 8) as Signal;
 
       SignalInputVar.Relationship = "kvarsys";
       SignalInputVar.SystemName = "kvarsys";
@@ -293,11 +293,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       SignalInputVar.AnalogInfo = OptionVar;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputVar);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputVar);
 
       // info lato uscita modulo
       Signal SignalOut = FactorySignal.GetSignal(
-          this, Common.SignalDirections.Out, Common.SignalModalities.Out_Real_Digital_Rele, 9) as Signal;
+          this, Common.SignalDirections.Output, Common.SignalModalities.Out_Real_Digital_Rele, 9) as Signal;
 
       // Relationship and SystemName carry the same text for every signal in this class. The string
       // literals are the names the signals are referred to by, so changing one can break anything
@@ -305,12 +305,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalOut.Relationship = "out_1";
       SignalOut.SystemName = "out_1";
 
-      this.ProvidedSignals[Common.SignalDirections.Out].Add(SignalOut);
+      this.ProvidedSignals[Common.SignalDirections.Output].Add(SignalOut);
 
       // Informazioni sui segnali diagnostici 
       // Diagnostica  di Network Presence (1 byte)
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
 
       // SignalDiagnostic1Presence reads diagnostic index 0, so it resolves to the signal added
       // just above. The same holds for each diagnostic getter that follows its Add.
@@ -318,8 +318,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
       // Diagnostica Configurazione (1 byte)
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
 
       this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
       this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
@@ -328,7 +328,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       FENTATIA.Model.Options.OptionBaseSignal OptionQualityIndex;
 
       Signal SignalDiagnostic3 = FactorySignal.GetDiagnosticSignal(
-            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
+            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
 
       // This option only takes effect once it is assigned to SignalDiagnostic3.AnalogInfo below.
       // The variable is reused for the sub-master signal, but it receives a new GetOption result
@@ -349,14 +349,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The master and sub-master quality indexes are 1-byte values at read addresses 13 and 14,
       // both running from 0 to 100 percent with no scaling.
       SignalDiagnostic3.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
 
       this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
       this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
       // Diagnostica di Network Quality SubMaster(1 byte)
       var SignalDiagnostic4 = FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
 
       // The option is fetched again here so this signal is not given the same object that was
       // configured for SignalDiagnostic3.
@@ -374,7 +374,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
 
       SignalDiagnostic4.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
 
       this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
       this.SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
@@ -384,8 +384,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       // The overload and load-not-present diagnostics read the same byte at offset 22 and differ
       // only in their mask values, 0 and 5.
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
 
       this.SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
       this.SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
@@ -393,8 +393,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // Diagnostica di Load Not Present (trasformatori amperometrici staccati)
       FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoLoadNotPresent = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(offset: 22, dataLength: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, stateWhenTrue: 1, mask: 5);
 
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
 
       this.SignalDiagnostic6LoadNotPresent.Relationship = "diagnostic_load_not_present";
       this.SignalDiagnostic6LoadNotPresent.SystemName = "diagnostic_load_not_present";
@@ -424,7 +424,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][0] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][0] as ModuleSignal;
       }
     }
 
@@ -432,7 +432,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][1] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][1] as ModuleSignal;
       }
     }
 
@@ -440,7 +440,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][2] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][2] as ModuleSignal;
       }
     }
 
@@ -448,7 +448,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][3] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][3] as ModuleSignal;
       }
     }
 
@@ -456,7 +456,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][4] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][4] as ModuleSignal;
       }
     }
 
@@ -464,7 +464,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][5] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][5] as ModuleSignal;
       }
     }
 
@@ -472,7 +472,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][6] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][6] as ModuleSignal;
       }
     }
 
@@ -480,7 +480,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][7] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][7] as ModuleSignal;
       }
     }
 
@@ -489,7 +489,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Out][0] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Output][0] as ModuleSignal;
       }
     }
 
@@ -538,7 +538,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
       }
     }
 
@@ -546,7 +546,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
       }
     }
 
@@ -554,7 +554,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
       }
     }
 
@@ -562,7 +562,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
       }
     }
 
@@ -570,7 +570,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
       }
     }
 
@@ -578,7 +578,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
       }
     }
 

@@ -110,7 +110,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // The SignalInput* properties read them back by position, so adding or reordering
             // inputs changes what those properties return.
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_KWh
                                             , 1, 1
                                             , null
@@ -141,11 +141,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.kWh;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->Actual Voltage
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_V
                                             , 2, 1
                                             , null
@@ -170,11 +170,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Volt__V;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->Actual Current
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_A
                                             , 3, 1
                                             , null
@@ -197,11 +197,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.current_Ampere__A;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->Actual Power
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_kW
                                             , 4, 1
                                             , null
@@ -223,11 +223,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.kW;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->DemandPower
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_kWdmd
                                             , 5, 1
                                             , null
@@ -249,11 +249,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.kW;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->PF
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_PF
                                             , 6, 1
                                             , null
@@ -278,11 +278,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Pure_Number__;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->kVA
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_kVA
                                             , 7
                                             , 1
@@ -305,11 +305,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Volt_Amps;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->kVAr
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.IN
+                                            , SignalDirections.Input
                                             , SignalModalities.In_Real_Analogue_kVAr
                                             , 8, 1
                                             , null
@@ -333,11 +333,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Var;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.IN].Add(signal);
+            ProvidedSignals[SignalDirections.Input].Add(signal);
 
             //-->Relay output
             signal = FactorySignal.GetSignal(this
-                                            , SignalDirections.OUT
+                                            , SignalDirections.Output
                                             , SignalModalities.Out_Real_Digital_Rele
                                             , 9, 1
                                             , null
@@ -346,12 +346,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             signal.Relationship = "out_1";
             signal.SystemName = "out_1";
 
-            ProvidedSignals[SignalDirections.OUT].Add(signal);
+            ProvidedSignals[SignalDirections.Output].Add(signal);
 
             //-->DiagnosticSignal
             //->Diagnostic Signal n.1
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(FactorySignal.GetDiagnosticSignal(this
-                                                                                       , SignalDirections.DIAGNOSTIC_INFO
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this
+                                                                                       , SignalDirections.Diagnostic
                                                       , SignalModalities.In_Real_Digital_Diagnostic_Presence
                                                       , SchedulerPriority.LOWEST_PRIORITY
                                                       , 10, 1
@@ -361,8 +361,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             //->Diagnostic Signal n.2
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(FactorySignal.GetDiagnosticSignal(this
-                                                      , SignalDirections.DIAGNOSTIC_INFO
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this
+                                                      , SignalDirections.Diagnostic
                                                       , SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk
                                                       , SchedulerPriority.LOWEST_PRIORITY
                                                       , 11, 1
@@ -372,7 +372,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             //->Diagnostic Signal n.3
             signal = FactorySignal.GetDiagnosticSignal(this
-                                              , SignalDirections.DIAGNOSTIC_INFO
+                                              , SignalDirections.Diagnostic
                                               , SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex
                                               , SchedulerPriority.LOWEST_PRIORITY
                                               , 12, 1
@@ -392,7 +392,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Percentage;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(signal);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signal);
 
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
@@ -400,7 +400,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Position 3, the quality index seen by the sub-master. It reads address 14, one past
             // the module's own quality index.
             signal = FactorySignal.GetDiagnosticSignal(this
-                                      , SignalDirections.DIAGNOSTIC_INFO
+                                      , SignalDirections.Diagnostic
                                       , SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex
                                       , SchedulerPriority.LOWEST_PRIORITY
                                       , 13, 1
@@ -418,15 +418,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.MeasureUnit = MeasureUnits.Percentage;
 
             signal.AnalogInfo = option;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(signal);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signal);
 
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
             //->Diagnostic Signal n.5
             diagnosticInfo = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0, 0);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(FactorySignal.GetDiagnosticSignal(this
-                                                      , SignalDirections.DIAGNOSTIC_INFO
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this
+                                                      , SignalDirections.Diagnostic
                                                       , SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning
                                                       , SchedulerPriority.LOWEST_PRIORITY
                                                       , diagnosticInfo
@@ -437,8 +437,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             //->Diagnostic Signal n.6
             diagnosticInfo = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1.0, 5);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO].Add(FactorySignal.GetDiagnosticSignal(this
-                                                      , SignalDirections.DIAGNOSTIC_INFO
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this
+                                                      , SignalDirections.Diagnostic
                                                       , SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent
                                                       , SchedulerPriority.LOWEST_PRIORITY
                                                       , diagnosticInfo
@@ -472,47 +472,47 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// <summary>
         /// Return the input signal Wh module bridge
         /// </summary>
-        public ModuleSignal SignalInputWh { get { return ProvidedSignals[SignalDirections.IN][0] as ModuleSignal; } }
+        public ModuleSignal SignalInputWh { get { return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal V module bridge
         /// </summary>
-        public ModuleSignal SignalInputV { get { return ProvidedSignals[SignalDirections.IN][1] as ModuleSignal; } }
+        public ModuleSignal SignalInputV { get { return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal A module bridge
         /// </summary>
-        public ModuleSignal SignalInputA { get { return ProvidedSignals[SignalDirections.IN][2] as ModuleSignal; } }
+        public ModuleSignal SignalInputA { get { return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal W module bridge
         /// </summary>
-        public ModuleSignal SignalInputW { get { return ProvidedSignals[SignalDirections.IN][3] as ModuleSignal; } }
+        public ModuleSignal SignalInputW { get { return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal Wdmd module bridge
         /// </summary>
-        public ModuleSignal SignalInputWdmd { get { return ProvidedSignals[SignalDirections.IN][4] as ModuleSignal; } }
+        public ModuleSignal SignalInputWdmd { get { return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal PF module bridge
         /// </summary>
-        public ModuleSignal SignalInputPF { get { return ProvidedSignals[SignalDirections.IN][5] as ModuleSignal; } }
+        public ModuleSignal SignalInputPF { get { return ProvidedSignals[SignalDirections.Input][5] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal VA module bridge
         /// </summary>
-        public ModuleSignal SignalInputVA { get { return ProvidedSignals[SignalDirections.IN][6] as ModuleSignal; } }
+        public ModuleSignal SignalInputVA { get { return ProvidedSignals[SignalDirections.Input][6] as ModuleSignal; } }
 
         /// <summary>
         /// Return the input signal Var module bridge
         /// </summary>
-        public ModuleSignal SignalInputVar { get { return ProvidedSignals[SignalDirections.IN][7] as ModuleSignal; } }
+        public ModuleSignal SignalInputVar { get { return ProvidedSignals[SignalDirections.Input][7] as ModuleSignal; } }
 
         /// <summary>
         /// Return the output module bridge
         /// </summary>
-        public ModuleSignal SignalOutput { get { return ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal; } }
+        public ModuleSignal SignalOutput { get { return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal; } }
 
         /// <summary>
         /// The wireless settings for this module come from its routing option.
@@ -559,17 +559,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         /// The diagnostic accessors rely on the order in which OnInit adds the signals, positions 0
         /// to 5.
         /// </summary>
-        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][0] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic1Presence { get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][1] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic2Configuration { get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][2] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex { get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][3] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster { get { return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][4] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic5OverLoad { get { return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; } }
 
-        public ModuleSignalDiagnostic SignalDiagnostic6LoadNotPresent { get { return ProvidedSignals[SignalDirections.DIAGNOSTIC_INFO][5] as ModuleSignalDiagnostic; } }
+        public ModuleSignalDiagnostic SignalDiagnostic6LoadNotPresent { get { return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; } }
 
         public override IResponse Execute(IRequest requestToExecute)
         {

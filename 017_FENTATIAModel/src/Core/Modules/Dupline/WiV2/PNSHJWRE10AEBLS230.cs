@@ -63,26 +63,26 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             Revision.Compatibility.Add("0,1,2,3,4");
             this.BusLoad = new BusLoad(0, 0);
 
-            ProvidedSignals[SignalDirections.INPUT].Add(
+            ProvidedSignals[SignalDirections.Input].Add(
                 FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 1, 1, null, true));
 
-            ProvidedSignals[SignalDirections.INPUT].Add(
+            ProvidedSignals[SignalDirections.Input].Add(
                 FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_LongTwoClickActivation, 2, 2, null, true));
 
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).Relationship = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][0] as Signal).SystemName = "in_1";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).Relationship = "in_2";
-            (ProvidedSignals[SignalDirections.INPUT][1] as Signal).SystemName = "in_2";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
+            (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).Relationship = "in_2";
+            (ProvidedSignals[SignalDirections.Input][1] as Signal).SystemName = "in_2";
 
             var signalWh = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_KWh,
                     3,
                     1, null, true) as Signal;
@@ -114,12 +114,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optKWhSignal.MeasureUnit = MeasureUnits.kWh;
 
             signalWh.AnalogInfo = optKWhSignal;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalWh);
+            ProvidedSignals[SignalDirections.Input].Add(signalWh);
 
             // Tensione [V]
             var signalV = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_V,
                     4,
                     1, null, true) as Signal;
@@ -146,12 +146,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optV.MeasureUnit = MeasureUnits.V;
 
             signalV.AnalogInfo = optV;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalV);
+            ProvidedSignals[SignalDirections.Input].Add(signalV);
 
             // Corrente [A]
             var signalA = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_A,
                     5,
                     1, null, true) as Signal;
@@ -176,12 +176,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optA.MeasureUnit = MeasureUnits.A;
 
             signalA.AnalogInfo = optA;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalA);
+            ProvidedSignals[SignalDirections.Input].Add(signalA);
 
             // Potenza istantanea [kW]
             var signalW = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_kW,
                     6,
                     1, null, true) as Signal;
@@ -206,12 +206,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optW.MeasureUnit = MeasureUnits.kW;
 
             signalW.AnalogInfo = optW;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalW);
+            ProvidedSignals[SignalDirections.Input].Add(signalW);
 
             // Potenza in domanda [kW]
             var signalWdmd = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_kWdmd,
                     7,
                     1, null, true) as Signal;
@@ -236,12 +236,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optWdmd.MeasureUnit = MeasureUnits.kW;
 
             signalWdmd.AnalogInfo = optWdmd;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalWdmd);
+            ProvidedSignals[SignalDirections.Input].Add(signalWdmd);
 
             // Fattore di potenza
             var signalPF = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_PF,
                     8,
                     1, null, true) as Signal;
@@ -268,12 +268,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optPF.MeasureUnit = MeasureUnits.SymmNone;
 
             signalPF.AnalogInfo = optPF;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalPF);
+            ProvidedSignals[SignalDirections.Input].Add(signalPF);
 
             // Potenza apparente [kVA]
             var signalVA = FactorySignal.GetSignal(
                 this,
-                SignalDirections.INPUT,
+                SignalDirections.Input,
                 SignalModalities.In_Real_Analogue_kVA,
                 9,
                 1, null, true) as Signal;
@@ -298,12 +298,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optVA.MeasureUnit = MeasureUnits.kVA;
 
             signalVA.AnalogInfo = optVA;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalVA);
+            ProvidedSignals[SignalDirections.Input].Add(signalVA);
 
             // Potenza reattiva [kVAr]
             var signalVar = FactorySignal.GetSignal(
                     this,
-                    SignalDirections.INPUT,
+                    SignalDirections.Input,
                     SignalModalities.In_Real_Analogue_kVAr,
                     11,
                     1, null, true) as Signal;
@@ -329,24 +329,24 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optVar.MeasureUnit = MeasureUnits.kVAr;
 
             signalVar.AnalogInfo = optVar;
-            ProvidedSignals[SignalDirections.INPUT].Add(signalVar);
+            ProvidedSignals[SignalDirections.Input].Add(signalVar);
 
             var provSig = FactorySignal.GetSignal(
                             this,
-                            SignalDirections.OUTPUT,
+                            SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             13,
                             1, null, true) as Signal;
             provSig.Relationship = "out_1";
             provSig.SystemName = "out_1";
 
-            ProvidedSignals[SignalDirections.OUTPUT].Add(provSig);
+            ProvidedSignals[SignalDirections.Output].Add(provSig);
 
             #region diagnostiche
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_Presence,
                     SchedulerPriority.LOWEST_PRIORITY,
                     10, 1, true));
@@ -355,10 +355,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
                     SchedulerPriority.LOWEST_PRIORITY,
                     11, 1, true));
@@ -367,7 +367,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             var signalQIndex = FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                     SchedulerPriority.LOWEST_PRIORITY,
                     12, 1, true) as Signal;
@@ -390,7 +390,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opzSigQIndex.MeasureUnit = MeasureUnits.pc;
 
             signalQIndex.AnalogInfo = opzSigQIndex;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalQIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalQIndex);
             // SignalDiagnostic3QualityIndex reads diagnostic slot 2, so the two Adds before this
             // one must already have run.
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -398,7 +398,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             var signalQIndexSubMaster = FactorySignal.GetDiagnosticSignal(
                                         this,
-                                        SignalDirections.DIAGNOSTIC,
+                                        SignalDirections.Diagnostic,
                                         SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex,
                                         SchedulerPriority.LOWEST_PRIORITY,
                                         13, 1, true) as Signal;
@@ -420,7 +420,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opzSigQIndexSubMaster.MeasureUnit = MeasureUnits.pc;
 
             signalQIndexSubMaster.AnalogInfo = opzSigQIndexSubMaster;
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(signalQIndexSubMaster);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(signalQIndexSubMaster);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
@@ -428,10 +428,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // differ only in the last argument, 0 and 5 here, which picks the part of that byte
             // each one reports.
             var diagInfoOverLoad = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1d, 0);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning,
                     SchedulerPriority.LOWEST_PRIORITY,
                     diagInfoOverLoad,
@@ -440,10 +440,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
             var diagInfoLoadNotPresent = new DiagnosticInfoDigitalModule(22, DiagnosticInfoDigitalModule.DataLength.Byte, 1d, 5);
-            ProvidedSignals[SignalDirections.DIAGNOSTIC].Add(
+            ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetDiagnosticSignal(
                     this,
-                    SignalDirections.DIAGNOSTIC,
+                    SignalDirections.Diagnostic,
                     SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent,
                     SchedulerPriority.LOWEST_PRIORITY,
                     diagInfoLoadNotPresent,
@@ -482,7 +482,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
                 // order in which OnInit adds signals: inputs 0 and 1 are the push buttons, 2 the
                 // kWh counter, then V, A, kW, demand kW, PF, kVA and kVAr at 3 to 9. Inserting or
                 // reordering an Add in OnInit shifts every index after it.
-                return ProvidedSignals[SignalDirections.INPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
 
@@ -490,7 +490,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
 
@@ -498,7 +498,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
 
@@ -506,7 +506,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][3] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][3] as ModuleSignal;
             }
         }
 
@@ -514,7 +514,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][4] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][4] as ModuleSignal;
             }
         }
 
@@ -522,7 +522,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][5] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][5] as ModuleSignal;
             }
         }
 
@@ -530,7 +530,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][6] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][6] as ModuleSignal;
             }
         }
 
@@ -538,7 +538,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][7] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][7] as ModuleSignal;
             }
         }
 
@@ -546,7 +546,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][8] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][8] as ModuleSignal;
             }
         }
 
@@ -554,7 +554,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.INPUT][9] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][9] as ModuleSignal;
             }
         }
 
@@ -565,7 +565,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
 
@@ -620,32 +620,32 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Diagnostic indices follow the order of Add calls in OnInit: presence 0,
             // configuration 1, quality index 2, sub-master quality index 3, overload 4, load not
             // present 5.
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][0] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic2Configuration
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][1] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic3QualityIndex
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][2] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic4QualityIndexSubMaster
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][3] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic5OverLoad
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][4] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic; }
         }
 
         public ModuleSignalDiagnostic SignalDiagnostic6LoadNotPresent
         {
-            get { return ProvidedSignals[SignalDirections.DIAGNOSTIC][5] as ModuleSignalDiagnostic; }
+            get { return ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic; }
         }
         #endregion
 
