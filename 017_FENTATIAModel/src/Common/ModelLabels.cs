@@ -1,9 +1,7 @@
 using System.Diagnostics;
 using System.Linq;
 using System.Xml.Serialization;
-using FENTATIA.Localization.Language;
 using FENTATIA.ObjectModel;
-using UWP.Utility;
 
 namespace FENTATIA.Model.Common
 {

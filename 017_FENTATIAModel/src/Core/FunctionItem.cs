@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Fsm;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.Interfaces;
 
@@ -13,7 +12,7 @@ namespace FENTATIA.Model.Core
   /// master disposes its slaves.
   /// </summary>
   [Serializable]
-  public abstract class FunctionItem : AbstractElement, IResettable, IInvolveable
+  public abstract class FunctionItem : AbstractElement, Interfaces.IResettable, IInvolveable
   {
     #region Ctor
 

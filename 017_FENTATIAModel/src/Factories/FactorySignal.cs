@@ -4,7 +4,6 @@ using FENTATIA.Model.Common;
 using System.Collections.Generic;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Diagnostics;
-using FENTATIA.Model.DigitalVariables;
 using FENTATIA.Common;
 namespace FENTATIA.Model.Factories
 {

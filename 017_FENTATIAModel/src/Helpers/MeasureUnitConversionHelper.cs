@@ -40,15 +40,15 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.deci_perc:
                     maxLimitValue = 1000;
                     break;
-                case MeasureUnits.perc:
+                case MeasureUnits.Percentage:
                 case MeasureUnits.tenth_of_sec:
                     maxLimitValue = 100;
                     break;
-                case MeasureUnits.sec:
-                case MeasureUnits.min:
+                case MeasureUnits.Seconds:
+                case MeasureUnits.Minutes:
                     maxLimitValue = 60;
                     break;
-                case MeasureUnits.hr:
+                case MeasureUnits.Hour:
                     maxLimitValue = 24;
                     break;
                 case MeasureUnits.deci_currency:
@@ -70,16 +70,16 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.k2_deg:
                     maxLimitValue = 230000;
                     break;
-                case MeasureUnits.deg:
+                case MeasureUnits.Degrees:
                     maxLimitValue = 230000;
                     break;
-                case MeasureUnits.deg_fahrenheit:
+                case MeasureUnits.FahrenheitDegrees:
                     // The Fahrenheit bound is derived from the Celsius one so both describe the
                     // same range: 850 °C becomes 1562 °F. Keep it in step with the deg_celsius
                     // case.
                     maxLimitValue = CelsiusToFahrenheit(850);
                     break;
-                case MeasureUnits.deg_celsius:
+                case MeasureUnits.CelsiusDegrees:
                     maxLimitValue = 850;
                     break;
                 case MeasureUnits.perc_per_min:
@@ -91,7 +91,7 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.deciper10:
                     maxLimitValue = 0.99; //Máximo, número inferior a 0.99 para poder introducir valores con el wizard de configuración
                     break;
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                     maxLimitValue = 500;
                     break;
                 case MeasureUnits.ml_m3:
@@ -111,7 +111,7 @@ namespace FENTATIA.Model.Helpers
                     break;
                 case MeasureUnits.hu:
                 case MeasureUnits.instant:
-                case MeasureUnits.volt:
+                case MeasureUnits.Volt:
                 case MeasureUnits.cent_volt:
                     maxLimitValue = 99999999;
                     break;
@@ -131,7 +131,7 @@ namespace FENTATIA.Model.Helpers
                     // 2147483648 is 2^31, one more than int.MaxValue.
                     maxLimitValue = 2147483648;
                     break;
-                case MeasureUnits.lux:
+                case MeasureUnits.Lux:
                 case MeasureUnits.bcd:
                     // 65535 is the largest value of an unsigned 16-bit register.
                     maxLimitValue = 65535;
@@ -161,12 +161,12 @@ namespace FENTATIA.Model.Helpers
             {
                 case MeasureUnits.insufficient_val:
                 case MeasureUnits.hu:
-                case MeasureUnits.perc:
-                case MeasureUnits.volt:
-                case MeasureUnits.sec:
+                case MeasureUnits.Percentage:
+                case MeasureUnits.Volt:
+                case MeasureUnits.Seconds:
                 case MeasureUnits.tenth_of_sec:
-                case MeasureUnits.min:
-                case MeasureUnits.hr:
+                case MeasureUnits.Minutes:
+                case MeasureUnits.Hour:
                 case MeasureUnits.instant:
                 case MeasureUnits.deci_current:
                 case MeasureUnits.m3_ms:
@@ -181,10 +181,10 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.ml_m3:
                 case MeasureUnits.milli_u:
                 case MeasureUnits.k2_deg:
-                case MeasureUnits.deg:
+                case MeasureUnits.Degrees:
                 case MeasureUnits.perc_per_min:
                 case MeasureUnits.milli:
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                 case MeasureUnits.milli_m3_100:
                 case MeasureUnits.centi_ln:
                 case MeasureUnits.g_h:
@@ -206,12 +206,12 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.deciper10:
                     minLimitValue = -0.99;
                     break;
-                case MeasureUnits.deg_fahrenheit:
+                case MeasureUnits.FahrenheitDegrees:
                     // Derived from the Celsius minimum: -200 °C becomes -328 °F. Keep it paired
                     // with the deg_celsius case.
                     minLimitValue = CelsiusToFahrenheit(-200);
                     break;
-                case MeasureUnits.deg_celsius:
+                case MeasureUnits.CelsiusDegrees:
                     minLimitValue = -200;
                     break;
             }
@@ -253,10 +253,10 @@ namespace FENTATIA.Model.Helpers
             switch (measureUnit)
             {
                 case MeasureUnits.insufficient_val:
-                case MeasureUnits.perc:
+                case MeasureUnits.Percentage:
                 case MeasureUnits.deci_currency:
                 case MeasureUnits.hu:
-                case MeasureUnits.volt:
+                case MeasureUnits.Volt:
                 case MeasureUnits.current:
                 case MeasureUnits.instant:
                 case MeasureUnits.cent_volt:
@@ -264,10 +264,10 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.deci_current:
                 case MeasureUnits.m3_ms:
                 case MeasureUnits.balance_unit:
-                case MeasureUnits.lux:
+                case MeasureUnits.Lux:
                 case MeasureUnits.scl:
                 case MeasureUnits.scale:
-                case MeasureUnits.deg:
+                case MeasureUnits.Degrees:
                 case MeasureUnits.degC_360:
                 case MeasureUnits.k2_deg:
                 case MeasureUnits.perc_per_min:
@@ -277,7 +277,7 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.centi_ln:
                 case MeasureUnits.milli_u:
                 case MeasureUnits.milli_m3_100:
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                 case MeasureUnits.ml_m3:
                 case MeasureUnits.g_h:
                 case MeasureUnits.clamp:
@@ -304,22 +304,22 @@ namespace FENTATIA.Model.Helpers
             {
                 case MeasureUnits.deci_currency:
                 case MeasureUnits.insufficient_val:
-                case MeasureUnits.perc:
+                case MeasureUnits.Percentage:
                 case MeasureUnits.tenth_of_sec:
-                case MeasureUnits.deg_fahrenheit:
-                case MeasureUnits.deg_celsius:
+                case MeasureUnits.FahrenheitDegrees:
+                case MeasureUnits.CelsiusDegrees:
                 case MeasureUnits.m3_ms:
                 case MeasureUnits.scale:
-                case MeasureUnits.deg:
+                case MeasureUnits.Degrees:
                 case MeasureUnits.degC_360:
                 case MeasureUnits.k2_deg:
                 case MeasureUnits.perc_per_min:
                 case MeasureUnits.ml_m3:
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                     decimals = 1;
                     break;
                 case MeasureUnits.deci_perc:
-                case MeasureUnits.hr:
+                case MeasureUnits.Hour:
                 case MeasureUnits.deci_current:
                     decimals = 2;
                     break;
@@ -340,7 +340,7 @@ namespace FENTATIA.Model.Helpers
                 case MeasureUnits.milli_currency:
                     decimals = 4;
                     break;
-                case MeasureUnits.min:
+                case MeasureUnits.Minutes:
                 case MeasureUnits.scl:
                 case MeasureUnits.sngl:
                     decimals = 0;
@@ -374,7 +374,7 @@ namespace FENTATIA.Model.Helpers
         /// </summary>
         public static double ConvertToSelectedTemperatureMeasureUnit(double celsius)
         {
-            if (Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.deg_fahrenheit)
+            if (Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.FahrenheitDegrees)
             {
                 return CelsiusToFahrenheit(celsius);
             }
@@ -388,7 +388,7 @@ namespace FENTATIA.Model.Helpers
         /// </summary>
         public static double ConvertToCelsiusTemperatureMeasureUnit(double temperature)
         {
-            if (Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.deg_fahrenheit)
+            if (Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.FahrenheitDegrees)
             {
                 return FahrenheitToCelsius(temperature);
             }
@@ -468,40 +468,40 @@ namespace FENTATIA.Model.Helpers
             {
                 case MeasureUnits.insufficient_val:
                 case MeasureUnits.hu:
-                case MeasureUnits.volt:
-                case MeasureUnits.sec:
+                case MeasureUnits.Volt:
+                case MeasureUnits.Seconds:
                 case MeasureUnits.instant:
                 case MeasureUnits.cent_volt:
                 case MeasureUnits.scl:
                 case MeasureUnits.sngl:
-                case MeasureUnits.lux:
-                case MeasureUnits.min:
+                case MeasureUnits.Lux:
+                case MeasureUnits.Minutes:
                 case MeasureUnits.clamp:
                 case MeasureUnits.milli:
                 case MeasureUnits.bcd:
                 case MeasureUnits.pulses:
                     decimals = "1";
                     break;
-                case MeasureUnits.deg_fahrenheit:
-                case MeasureUnits.deg_celsius:
+                case MeasureUnits.FahrenheitDegrees:
+                case MeasureUnits.CelsiusDegrees:
                     decimals = "0.1";
                     break;
                 case MeasureUnits.tenth_of_sec:
-                case MeasureUnits.perc:
+                case MeasureUnits.Percentage:
                 case MeasureUnits.deci_currency:
                 case MeasureUnits.scale:
                 case MeasureUnits.m3_ms:
-                case MeasureUnits.deg:
+                case MeasureUnits.Degrees:
                 case MeasureUnits.degC_360:
                 case MeasureUnits.k2_deg:
                 case MeasureUnits.perc_per_min:
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                 case MeasureUnits.ml_m3:
                     decimals = "0.1";
                     break;
                 case MeasureUnits.deci_perc:
                 case MeasureUnits.deci_current:
-                case MeasureUnits.hr:
+                case MeasureUnits.Hour:
                     decimals = "0.01";
                     break;
                 case MeasureUnits.current:
@@ -537,13 +537,13 @@ namespace FENTATIA.Model.Helpers
                 case "temp_value":
                     // This check is the reverse of the temperature converters: any setting other
                     // than deg_celsius yields Fahrenheit here.
-                    measureUnitResult = Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.deg_celsius ? MeasureUnits.deg_celsius : MeasureUnits.deg_fahrenheit;
+                    measureUnitResult = Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.CelsiusDegrees ? MeasureUnits.CelsiusDegrees : MeasureUnits.FahrenheitDegrees;
                     break;
                 case "wind_value":
                     measureUnitResult = MeasureUnits.m3_ms;
                     break;
                 case "lux_value":
-                    measureUnitResult = MeasureUnits.lux;
+                    measureUnitResult = MeasureUnits.Lux;
                     break;
             }
             return measureUnitResult;

@@ -3,7 +3,6 @@ using FENTATIA.Model.Annotations;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Library.Basic;
 
 namespace FENTATIA.Model.Helpers {
     /// <summary>

@@ -1111,13 +1111,13 @@ namespace FENTATIA.Model.Installation
                 // Only a stored 0 reads as Celsius; every other value reads as Fahrenheit.
                 // Example: a stored scale of 2 shows Fahrenheit, and writing Fahrenheit back then
                 // stores 1.
-                return TemperatureScale == 0 ? MeasureUnits.Celsius : MeasureUnits.Fahrenheit;
+                return TemperatureScale == 0 ? MeasureUnits.CelsiusDegrees : MeasureUnits.FahrenheitDegrees;
             }
             set
             {
                 // Any unit other than Fahrenheit stores 0. The notification raised goes out under
                 // the name TemperatureScale, not TemperatureMeasureUnit.
-                if (value == MeasureUnits.Fahrenheit)
+                if (value == MeasureUnits.FahrenheitDegrees)
                     TemperatureScale = 1;
                 else
                     TemperatureScale = 0;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FENTATIA.Model.Common;
-using FENTATIA.Remote.Lib.Communication.Demanders;
 
 namespace FENTATIA.Model.Interfaces {
     /// <summary>

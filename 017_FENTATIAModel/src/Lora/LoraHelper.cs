@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
-using FENTATIA.DataAccess.XmlSchema;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Lora.LoRaObjects;
 

@@ -58,7 +58,7 @@ namespace FENTATIA.Model.Options {
                // Name defaults to the family's enum name, for example "Module_Rele".
                this.Name = optfam.ToString();
                this.IsEditable = true;
-               this.MeasureUnit = MeasureUnits.Undefined;
+               this.MeasureUnit = MeasureUnits.UnknownUnit;
                this.AffectsOtherOptions = false;
                this.OptionFamily = optfam; ;
                this.Provider = owner;
@@ -199,7 +199,7 @@ namespace FENTATIA.Model.Options {
                set;
           }
 
-          public bool HasMeasuringUnit => this.MeasureUnit == MeasureUnits.Undefined;
+          public bool HasMeasuringUnit => this.MeasureUnit == MeasureUnits.UnknownUnit;
 
           /// <summary>
           /// Same field as MeasureUnit but without the Fahrenheit substitution, and it raises its
@@ -263,8 +263,8 @@ namespace FENTATIA.Model.Options {
           /// not converted. The setter writes the same field that MeasureUnitRaw exposes.
           /// </summary>
           public MeasureUnits MeasureUnit {
-               get => Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.Fahrenheit && _measureUnit == MeasureUnits.CelsiusDegree
-                    ? MeasureUnits.Fahrenheit
+               get => Installation.Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.FahrenheitDegrees && _measureUnit == MeasureUnits.CelsiusDegrees
+                    ? MeasureUnits.FahrenheitDegrees
                     : _measureUnit;
                set {
                     if (_measureUnit != value) {

@@ -1,9 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Signals;
 
 namespace FENTATIA.Model.Options
 {

@@ -63,10 +63,10 @@ namespace FENTATIA.Model.PredefinedFunctions
                 , ParameterEditorTypes.TextBox, MeasureUnits.ADU, ParameterDataType.unsignedShort, ModelLabels.ControlType.Localize()));
 
             _function.AdditionalStates.Add("delay_on_timer", new FunctionAdditionalState(_function, "delay_on_timer"
-                , ParameterEditorTypes.Time, MeasureUnits.second, ParameterDataType.unsignedInt, ModelLabels.DelayOnTimer.Localize()));
+                , ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOnTimer.Localize()));
 
             _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer"
-                , ParameterEditorTypes.Time, MeasureUnits.second, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
+                , ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
 
             _function.AdditionalStates.Add("analogue_input_value", new FunctionAdditionalState(_function, "analogue_input_value"
                 , ParameterEditorTypes.TextBox, MeasureUnits.ADU, ParameterDataType.@int, ModelLabels.AnalogueInputValue.Localize()));
@@ -169,7 +169,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			// both 0..10000 (defaults 100 and 300), while RangeTwo is the hysteresis in percent,
 			// 0..50 with default 2.
 			var item = new FunctionItemSignalWithFourDoubleRange(function, 2, FItems.Reference.ToString(), ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None,
-                ModelLabels.HysteresysPerc.Localize(), 0d, 50d, MeasureUnits.percent, ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None)
+                ModelLabels.HysteresysPerc.Localize(), 0d, 50d, MeasureUnits.Percentage, ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None)
 			{
 				Family = ElementFamilies.FunctionItem__Signals_Reference,
                 RangeOne = { CurrentValue = 100},
@@ -330,7 +330,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.DelayOn.ParameterDataFormat = ParameterDataType.unsignedInt;
             item.DelayOn.ResetUId();
             item.DelayOn.EditorType = ParameterEditorTypes.SliderInt;
-            item.DelayOn.MeasureUnit = MeasureUnits.second;
+            item.DelayOn.MeasureUnit = MeasureUnits.Seconds;
             item.DelayOn.ParGroupCategory = ParameterGroupCategory.Settings;
 
             item.DelayOff.Name = ModelLabels.DelayOff.Localize();
@@ -338,7 +338,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.DelayOff.ParameterDataFormat = ParameterDataType.unsignedInt;
             item.DelayOff.ResetUId();
             item.DelayOff.EditorType = ParameterEditorTypes.SliderInt;
-            item.DelayOff.MeasureUnit = MeasureUnits.second;
+            item.DelayOff.MeasureUnit = MeasureUnits.Seconds;
             item.DelayOff.ParGroupCategory = ParameterGroupCategory.Settings;
 
 			return item;

@@ -69,7 +69,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 this._function,
                 SignalModalities.Status_Fx_Predefined_Analogue_Output,
                 0,
-                MeasureUnits.Unknown));
+                MeasureUnits.UnknownUnit));
 
             // Configuramos los límites para los retardos.
             this._function.StateOption.InfoEvent.MinValue = -1;
@@ -84,7 +84,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             this._function.AdditionalStates.Add("reset_output", new FunctionAdditionalState(this._function,
                 "reset_output",
                 ParameterEditorTypes.SliderDouble,
-                MeasureUnits.Unknown,
+                MeasureUnits.UnknownUnit,
                 ParameterDataType.@int,
                 ModelLabels.ResetOutput.Localize()
                 ));

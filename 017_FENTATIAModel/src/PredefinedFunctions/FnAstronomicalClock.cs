@@ -118,7 +118,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       ISignalState functionSignal = FactorySignal.GetSignalState(_function,
                                                                  FENTATIA.Model.Common.SignalModalities.Status_Fx_Predefined_Digital_AstronomicalClock,
                                                                  0,
-                                                                 MeasureUnits.UnDefined);
+                                                                 MeasureUnits.UnknownUnit);
 
       // This should be Visible
       functionSignal.Visibility = Visibilities.Visible;

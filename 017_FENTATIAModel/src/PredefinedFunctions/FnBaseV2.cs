@@ -35,7 +35,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                                         itemLocalization: itemLocalization,
                                         tickMin: 0,
                                         tickMax: 59,
-                                        uom: MeasureUnits.minutes,
+                                        uom: MeasureUnits.Minutes,
                                         tickStep: 0)
       {
         Family = ElementFamilies.FunctionItem__Signals__DisableAutomatis,

@@ -84,7 +84,7 @@ namespace FENTATIA.Model.PredefinedFunctions
       ISignalState functionSignal = FactorySignal.GetSignalState(_function,
                                                                  SignalModalities.Status_Fx_Predefined_Digital_BusDiagnostic,
                                                                  0,
-                                                                 MeasureUnits.UnDefined);
+                                                                 MeasureUnits.UnknownUnit);
 
       // This should be visually HIDDEN
       functionSignal.Visibility = Visibilities.HiddenToTheUser;

@@ -68,7 +68,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// <summary> setup function method. </summary>
         protected override void OnSetupFunction()
         {
-            FENTATIA.Common.MeasureUnits noMeasureUnit = FENTATIA.Common.MeasureUnits.NULL;
+            FENTATIA.Common.MeasureUnits noMeasureUnit = FENTATIA.Common.MeasureUnits.None;
 
             // Function 
             _function = new FENTATIA.Model.Core.Function("FN__CarHeating001", ElementFamilies.Function__CarHeating, new FnCarHeating001SignalStateLabelGenerator());
@@ -95,7 +95,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // The temperature is edited with a double slider but stored as an int, so any
             // fractional value is not kept in the parameter.
             _function.AdditionalStates.Add("temp_value", new FunctionAdditionalState(_function,
-                "temp_value", ParameterEditorTypes.SliderDouble, FENTATIA.Common.MeasureUnits.GradCelsius, ParameterDataType.@int, ModelLabels.Temperature.Localize()));
+                "temp_value", ParameterEditorTypes.SliderDouble, FENTATIA.Common.MeasureUnits.CelsiusDegrees, ParameterDataType.@int, ModelLabels.Temperature.Localize()));
 
             _function.AdditionalStates.Add("feedback_value", new FunctionAdditionalState(_function,
                 "feedback_value", ParameterEditorTypes.TextBox, noMeasureUnit, ParameterDataType.unsignedShort, ModelLabels.Feedback.Localize()));
@@ -103,10 +103,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             // This state shares the "long_time" system name with TimeLong on the Temperature item,
             // but it is declared in seconds while TimeLong is in minutes.
             _function.AdditionalStates.Add("long_time", new FunctionAdditionalState(_function,
-                "long_time", ParameterEditorTypes.SliderInt, FENTATIA.Common.MeasureUnits.Sec, ParameterDataType.unsignedShort, ModelLabels.LongTimeMin.Localize()));
+                "long_time", ParameterEditorTypes.SliderInt, FENTATIA.Common.MeasureUnits.Seconds, ParameterDataType.unsignedShort, ModelLabels.LongTimeMin.Localize()));
 
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function,
-                "automation_enable_timer", ParameterEditorTypes.Time, FENTATIA.Common.MeasureUnits.Sec, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
+                "automation_enable_timer", ParameterEditorTypes.Time, FENTATIA.Common.MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
 
             // Function items
             // 0 

@@ -64,7 +64,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState( _function,
                                                                "diagnostic_flags",
                                                                 ParameterEditorTypes.TextBox,
-                                                               MeasureUnits.number,
+                                                               MeasureUnits.Number,
                                                                ParameterDataType.unsignedShort,
                                                                ModelLabels.DiagnosticFlag.Localize()
                                                             ));

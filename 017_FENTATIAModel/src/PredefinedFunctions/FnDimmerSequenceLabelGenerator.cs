@@ -45,7 +45,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             // The "0." format rounds to a whole number, so 42.6 shows as 43 followed by the
             // percent symbol.
-            return liveData.LiveObjectState.ToString("0.") + FENTATIA.Common.MeasureUnits.percent.LocalizeSymbol();
+            return liveData.LiveObjectState.ToString("0.") + FENTATIA.Common.MeasureUnits.Percentage.LocalizeSymbol();
         }
     }
 }

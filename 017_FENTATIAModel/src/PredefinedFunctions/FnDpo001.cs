@@ -90,7 +90,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "entry_exit_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxEntryExitCounter.Localize()
             ) );
@@ -100,7 +100,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "entry_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxEntryCounter.Localize()
             ) );
@@ -108,7 +108,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "exit_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxExitCounter.Localize()
             ) );
@@ -174,7 +174,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_entry_exit_counter0.MinValue = int.MinValue;
                 involved_parameter_overwrite_entry_exit_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_entry_exit_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_entry_exit_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_entry_exit_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_entry_exit_counter_command_0.InvolvedParameter = involved_parameter_overwrite_entry_exit_counter0;
             }
@@ -195,7 +195,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_entry_counter0.MinValue = 0;
                 involved_parameter_overwrite_entry_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_entry_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_entry_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_entry_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_entry_counter_command_0.InvolvedParameter = involved_parameter_overwrite_entry_counter0;
             }
@@ -215,7 +215,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_exit_counter0.MinValue = 0;
                 involved_parameter_overwrite_exit_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_exit_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_exit_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_exit_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_exit_counter_command_0.InvolvedParameter = involved_parameter_overwrite_exit_counter0;
             }
@@ -438,7 +438,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.DpoTimeout.MinValue = 1;
             fi.DpoTimeout.MaxValue = 10;
             fi.DpoTimeout.CurrentValue = 1;
-            fi.DpoTimeout.MeasureUnit = MeasureUnits.MINUTE;
+            fi.DpoTimeout.MeasureUnit = MeasureUnits.Minutes;
             fi.DpoTimeout.ParameterSystemName = "dpo_timeout";
             fi.DpoTimeout.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.DpoTimeout.Name = ModelLabels.DpoTimeoutSec.Localize();
@@ -453,7 +453,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxEntryExitCounter.MinValue = 0;
             fi.MaxEntryExitCounter.MaxValue = 2147483648;
             fi.MaxEntryExitCounter.CurrentValue = 1000000000;
-            fi.MaxEntryExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxEntryExitCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxEntryExitCounter.ParameterSystemName = "max_entry_exit_counter";
             fi.MaxEntryExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxEntryExitCounter.Name = ModelLabels.MaxEntryExitCounter.Localize();
@@ -465,7 +465,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxEntryCounter.MinValue = 0;
             fi.MaxEntryCounter.MaxValue = 2147483648;
             fi.MaxEntryCounter.CurrentValue = 1000000000;
-            fi.MaxEntryCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxEntryCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxEntryCounter.ParameterSystemName = "max_entry_counter";
             fi.MaxEntryCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxEntryCounter.Name = ModelLabels.MaxEntryCounter.Localize();
@@ -477,7 +477,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxExitCounter.MinValue = 0;
             fi.MaxExitCounter.MaxValue = 2147483648;
             fi.MaxExitCounter.CurrentValue = 1000000000;
-            fi.MaxExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxExitCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxExitCounter.ParameterSystemName = "max_exit_counter";
             fi.MaxExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxExitCounter.Name = ModelLabels.MaxExitCounter.Localize();
@@ -491,7 +491,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteEntryExitCounter.MinValue = -2147483648;
             fi.OverwriteEntryExitCounter.MaxValue = 2147483648;
             fi.OverwriteEntryExitCounter.CurrentValue = 1000000000;
-            fi.OverwriteEntryExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteEntryExitCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteEntryExitCounter.ParameterSystemName = "overwrite_entry_exit_counter";
             fi.OverwriteEntryExitCounter.ParameterDataFormat = ParameterDataType.@int;
             fi.OverwriteEntryExitCounter.Name = ModelLabels.OverwriteEntryExitCounter.Localize();
@@ -507,7 +507,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteEntryCounter.MinValue = 0;
             fi.OverwriteEntryCounter.MaxValue = 2147483648;
             fi.OverwriteEntryCounter.CurrentValue = 1000000000;
-            fi.OverwriteEntryCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteEntryCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteEntryCounter.ParameterSystemName = "overwrite_entry_counter";
             fi.OverwriteEntryCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.OverwriteEntryCounter.Name = ModelLabels.OverwriteEntryCounter.Localize();
@@ -521,7 +521,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteExitCounter.MinValue = 0;
             fi.OverwriteExitCounter.MaxValue = 2147483648;
             fi.OverwriteExitCounter.CurrentValue = 1000000000;
-            fi.OverwriteExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteExitCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteExitCounter.ParameterSystemName = "overwrite_exit_counter";
             fi.OverwriteExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.OverwriteExitCounter.Name = ModelLabels.OverwriteExitCounter.Localize();
@@ -534,13 +534,13 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.PeopleFilterEnabled.DisplayName = ModelLabels.PeopleFilterEnabled.Localize();
             // People filter starts off.
             fi.PeopleFilterEnabled.CurrentValue = false;
-            fi.PeopleFilterEnabled.MeasureUnit = MeasureUnits.NONE;
+            fi.PeopleFilterEnabled.MeasureUnit = MeasureUnits.None;
             fi.PeopleFilterEnabled.Name = ModelLabels.PeopleFilterEnabled.Localize();
 
             fi.AntiTailgatingEnabled.DisplayName = ModelLabels.AntiTailgatingEnabled.Localize();
 			// Anti-tailgating starts on.
 			fi.AntiTailgatingEnabled.CurrentValue = true;
-            fi.AntiTailgatingEnabled.MeasureUnit = MeasureUnits.NONE;
+            fi.AntiTailgatingEnabled.MeasureUnit = MeasureUnits.None;
             fi.AntiTailgatingEnabled.Name = ModelLabels.AntiTailgatingEnabled.Localize();
 
             return fi;

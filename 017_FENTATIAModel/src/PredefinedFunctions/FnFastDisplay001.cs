@@ -69,7 +69,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // elsewhere are excluded.
             var retVal = new FunctionItemSignalWithTwoIntRange(f, 0, FItems.Displays.ToString(),
                                               ModelLabels.PreDownLimit.Localize(), 1, 255, MeasureUnits.Number, 10,
-                                              ModelLabels.PreDownTimeoutSec.Localize(), 1, 255, MeasureUnits.Second,
+                                              ModelLabels.PreDownTimeoutSec.Localize(), 1, 255, MeasureUnits.Seconds,
                                               60) { Family = ElementFamilies.FunctionItem__Signals_Output_Displays, SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 10, Direction = SignalDirections.Output, FunctionId = f.UId, ExcludeUsedOutputs = true } };
 
 

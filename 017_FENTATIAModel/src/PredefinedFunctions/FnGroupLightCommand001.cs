@@ -47,7 +47,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
         /// InputFromOtherResource list.
         /// </summary>
         protected override void OnSetupFunction() {_function = new Function("FN_LightGroupCommand001", FENTATIA.Model.Common.ElementFamilies.Function__LightGroupCommand, new FnGroupLightCommand001SignalStateLabelGenerator(), false, null);
-            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_LightGroupCommand, 0, MeasureUnits.NotApply));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_LightGroupCommand, 0, MeasureUnits.None));
 
             // Define los extremos posibles de estado.
             _function.StateOption.InfoEvent.MinValue = -1d;

@@ -40,7 +40,7 @@ namespace FENTATIA.Model.PredefinedFunctions {
         /// The state signal is added before SignalStatus can read index 0 of its list.
         /// </summary>
         protected override void OnSetupFunction() {_function = new Function("FN__FnIndicator001", FENTATIA.Model.Common.ElementFamilies.Function__Indicator, new FnIndicator001SignalStateLabelGenerator(), false, null);
-            var io = FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Indicator, 0, MeasureUnits.NotApply);
+            var io = FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Indicator, 0, MeasureUnits.None);
             // The state signal is hidden from the user, but it is still added as the provided
             // status signal.
             io.Visibility = Visibilities.HiddenToTheUser;

@@ -139,7 +139,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     function: _function,
                     mode: SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmMain,
                     value: 0,
-                    measureUnit: FENTATIA.Common.MeasureUnits.NoMeasureUnit));
+                    measureUnit: FENTATIA.Common.MeasureUnits.None));
 
             // The info event range is set to -1..1 with continuous selection, so any value between
             // the bounds can be picked. For example, -1, 0 and 1 are all valid settings.
@@ -161,7 +161,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     function: _function,
                     identifier: "diagnostic_flags",
                     editorType: FENTATIA.Model.Common.ParameterEditorTypes.TextBox,
-                    measureUnit: FENTATIA.Common.MeasureUnits.NoMeasureUnit,
+                    measureUnit: FENTATIA.Common.MeasureUnits.None,
                     dataType: FENTATIA.Model.Common.ParameterDataType.unsignedShort,
                     label: ModelLabels.DiagnosticFlag.Localize()));
 
@@ -174,7 +174,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     function: _function,
                     identifier: "group_automation_enable_timer",
                     editorType: FENTATIA.Model.Common.ParameterEditorTypes.Time,
-                    measureUnit: FENTATIA.Common.MeasureUnits.seconds,
+                    measureUnit: FENTATIA.Common.MeasureUnits.Seconds,
                     dataType: FENTATIA.Model.Common.ParameterDataType.unsignedInt,
                     label: ModelLabels.AutogalroTianableTimer.Localize()));
 

@@ -66,9 +66,9 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.StateOption.InfoLevel.IsContinuousSelection = true;
 
             //--- Setup Additional States ---
-            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.NA, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
-            _function.AdditionalStates.Add("arming_timer", new FunctionAdditionalState(_function, "arming_timer", ParameterEditorTypes.Time, MeasureUnits.time_s, ParameterDataType.unsignedShort, ModelLabels.ArmingTimerSec.Localize()));
-            _function.AdditionalStates.Add("disarming_timer", new FunctionAdditionalState(_function, "disarming_timer", ParameterEditorTypes.Time, MeasureUnits.time_s, ParameterDataType.unsignedShort, ModelLabels.DisarmingTimerSec.Localize()));
+            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+            _function.AdditionalStates.Add("arming_timer", new FunctionAdditionalState(_function, "arming_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedShort, ModelLabels.ArmingTimerSec.Localize()));
+            _function.AdditionalStates.Add("disarming_timer", new FunctionAdditionalState(_function, "disarming_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedShort, ModelLabels.DisarmingTimerSec.Localize()));
 
             //--- Setup Function Items ---
             _function.FunctionItems.Add(FItems.AlarmSignals.ToString(), GetFunctionItem_AlarmSignals(_function));
@@ -249,8 +249,8 @@ namespace FENTATIA.Model.PredefinedFunctions
         private static FunctionItem GetFunctionItem_AlarmSignals(Function f)
         {
             FunctionItemSignalWithTwoIntRange fi = new FunctionItemSignalWithTwoIntRange(f, 0, FItems.AlarmSignals.ToString(),
-                                                                                                ModelLabels.ArmingTimeSec.Localize(), 0, 300, MeasureUnits.time_s, 0,
-                                                                                                ModelLabels.DisarmingTimeSec.Localize(), 0, 300, MeasureUnits.time_s, 0
+                                                                                                ModelLabels.ArmingTimeSec.Localize(), 0, 300, MeasureUnits.Seconds, 0,
+                                                                                                ModelLabels.DisarmingTimeSec.Localize(), 0, 300, MeasureUnits.Seconds, 0
             )
             {
                 Family = ElementFamilies.FunctionItem__Signals__Alarm,
@@ -393,7 +393,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItem GetFunctionItem_Feedbacks_StressLight(Function f)
         {
-            FunctionItemSignalWithTwoIntRange fi = new FunctionItemSignalWithTwoIntRange(f, 4, FItems.Feedbacks_StressLight.ToString(), ModelLabels.FlashingTimeSec.Localize(), 0, 60, MeasureUnits.time_s, 1)
+            FunctionItemSignalWithTwoIntRange fi = new FunctionItemSignalWithTwoIntRange(f, 4, FItems.Feedbacks_StressLight.ToString(), ModelLabels.FlashingTimeSec.Localize(), 0, 60, MeasureUnits.Seconds, 1)
             {
                 Family = ElementFamilies.FunctionItem__Signals__Feedbacks_StressLight,
                 IsRangeTwoEnabled = true,
@@ -403,7 +403,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     MinValue = 0,
                     MaxValue = (10 * 60),
                     CurrentValue = 0,
-                    MeasureUnit = MeasureUnits.time_s,
+                    MeasureUnit = MeasureUnits.Seconds,
                     DisplayName = ModelLabels.DelayOff.Localize(),
                     IsEditable = false,
                 },

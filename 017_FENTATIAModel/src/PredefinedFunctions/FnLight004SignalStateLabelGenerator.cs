@@ -3,11 +3,9 @@ using FENTATIA.Extensions;
 using FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.InfoSignals;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA_Localization.Entities;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -68,7 +66,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         protected override string OnGetLiveLabel(double state)
 	    {
-            return state.ToString("0.") + MeasureUnits.percent.LocalizeSymbol();
+            return state.ToString("0.") + MeasureUnits.Percentage.LocalizeSymbol();
 	    }
 
     }

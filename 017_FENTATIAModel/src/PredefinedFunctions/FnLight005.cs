@@ -177,30 +177,30 @@ namespace FENTATIA.Model.PredefinedFunctions
             #region Additional states
 
             _function.AdditionalStates.Add("energy_save_timer", new FunctionAdditionalState(_function,
-                "energy_save_timer", ParameterEditorTypes.Time, MeasureUnits.S, ParameterDataType.unsignedInt, ModelLabels.EnergySaveTimer.Localize()));
+                "energy_save_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.EnergySaveTimer.Localize()));
 
             _function.AdditionalStates.Add("lux_value", new FunctionAdditionalState(_function,
-                "lux_value", ParameterEditorTypes.SliderInt, MeasureUnits.LUX, ParameterDataType.unsignedInt, ModelLabels.LuxValue.Localize()));
+                "lux_value", ParameterEditorTypes.SliderInt, MeasureUnits.Lux, ParameterDataType.unsignedInt, ModelLabels.LuxValue.Localize()));
 
             _function.AdditionalStates.Add("lux_set", new FunctionAdditionalState(_function,
-                "lux_set", ParameterEditorTypes.SliderInt, MeasureUnits.LUX, ParameterDataType.unsignedInt, ModelLabels.LuxSet.Localize()));
+                "lux_set", ParameterEditorTypes.SliderInt, MeasureUnits.Lux, ParameterDataType.unsignedInt, ModelLabels.LuxSet.Localize()));
 
             _function.AdditionalStates.Add("current_lux_offset", new FunctionAdditionalState(_function,
-                "current_lux_offset", ParameterEditorTypes.SliderInt, MeasureUnits.LUX, ParameterDataType.unsignedInt, ModelLabels.OffsetValue.Localize()));
+                "current_lux_offset", ParameterEditorTypes.SliderInt, MeasureUnits.Lux, ParameterDataType.unsignedInt, ModelLabels.OffsetValue.Localize()));
 
             _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function,
                 "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
 
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function,
-                "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.S, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
+                "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
 
             _function.AdditionalStates.Add("dimmer_percentage", new FunctionAdditionalState(_function,
-                "dimmer_percentage", ParameterEditorTypes.TextBox, MeasureUnits.PERCENT, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentage.Localize()));
+                "dimmer_percentage", ParameterEditorTypes.TextBox, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentage.Localize()));
 
             _function.AdditionalStates.Add("dimmer_percentage_zone1", new FunctionAdditionalState(_function,
-                "dimmer_percentage_zone1", ParameterEditorTypes.TextBox, MeasureUnits.PERCENT, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentageZone1.Localize()));
+                "dimmer_percentage_zone1", ParameterEditorTypes.TextBox, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentageZone1.Localize()));
             _function.AdditionalStates.Add("dimmer_percentage_zone2", new FunctionAdditionalState(_function,
-                "dimmer_percentage_zone2", ParameterEditorTypes.TextBox, MeasureUnits.PERCENT, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentageZone2.Localize()));
+                "dimmer_percentage_zone2", ParameterEditorTypes.TextBox, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.DimmerPercentageZone2.Localize()));
 
             _function.AdditionalStates.Add("setup_flags", new FunctionAdditionalState(_function,
                 "setup_flags", ParameterEditorTypes.TextBox, MeasureUnits.VA, ParameterDataType.unsignedShort, ModelLabels.SetupFlags.Localize()));
@@ -342,7 +342,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 lux_0_30000.MinValue = 0;
                 lux_0_30000.MaxValue = Currentluxforconstanlight;
                 lux_0_30000.CurrentValue = 500;
-                lux_0_30000.MeasureUnit = MeasureUnits.LUX;
+                lux_0_30000.MeasureUnit = MeasureUnits.Lux;
 
                 lc_lux.InvolvedParameter = lux_0_30000;
             }
@@ -385,7 +385,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             f_sceneryInfo.Value.MaxValue = maxValue;
             f_sceneryInfo.Value.Name = name;
             f_sceneryInfo.Value.ParameterSystemName = parameterSystemName;
-            f_sceneryInfo.Value.MeasureUnit = MeasureUnits.LUX;
+            f_sceneryInfo.Value.MeasureUnit = MeasureUnits.Lux;
             f_sceneryInfo.Value.ParameterDataFormat = ParameterDataType.unsignedShort;
             f_sceneryInfo.Value.EditorType = ParameterEditorTypes.SliderInt;
             f_sceneryInfo.Value.EventStateLabelGetter = f.StateLabel.GetEventLabel;
@@ -589,7 +589,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             f_dimmerOptions.RampTime.CurrentValue = 2;
             f_dimmerOptions.RampTime.MinValue = 1;
             f_dimmerOptions.RampTime.MaxValue = 31;
-            f_dimmerOptions.RampTime.MeasureUnit = MeasureUnits.S;
+            f_dimmerOptions.RampTime.MeasureUnit = MeasureUnits.Seconds;
 
             // RLC is the load type selected by default. The three LED types start deselected.
             f_dimmerOptions.LoadTypeRLC.CurrentValue = true;
@@ -683,7 +683,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxDiffForceUpdate.MinValue = 100;
             fci.LuxDiffForceUpdate.MaxValue = 10000;
             fci.LuxDiffForceUpdate.CurrentValue = 200;
-            fci.LuxDiffForceUpdate.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxDiffForceUpdate.MeasureUnit = MeasureUnits.Lux;
             fci.LuxDiffForceUpdate.ParameterSystemName = "max_lux_distance_from_set_to_force_update";
             fci.LuxDiffForceUpdate.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.LuxDiffForceUpdate.Name = ModelLabels.LuxDiffForceUpdate.Localize();
@@ -707,7 +707,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.UpRegulationTime.MinValue = 2;
             fci.UpRegulationTime.MaxValue = 15;
             fci.UpRegulationTime.CurrentValue = 2;
-            fci.UpRegulationTime.MeasureUnit = MeasureUnits.S;
+            fci.UpRegulationTime.MeasureUnit = MeasureUnits.Seconds;
             fci.UpRegulationTime.ParameterSystemName = "up_regulation_time";
             fci.UpRegulationTime.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.UpRegulationTime.Name = ModelLabels.UpRegulationTimeSec.Localize();
@@ -719,7 +719,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.DownRegulationTime.MinValue = 2;
             fci.DownRegulationTime.MaxValue = 15;
             fci.DownRegulationTime.CurrentValue = 2;
-            fci.DownRegulationTime.MeasureUnit = MeasureUnits.S;
+            fci.DownRegulationTime.MeasureUnit = MeasureUnits.Seconds;
             fci.DownRegulationTime.ParameterSystemName = "down_regulation_time";
             fci.DownRegulationTime.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.DownRegulationTime.Name = ModelLabels.DownRegulationTimeSec.Localize();
@@ -732,7 +732,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.StartOnLevel.MinValue = 50;
             fci.StartOnLevel.MaxValue = 100;
             fci.StartOnLevel.DisplayName = ModelLabels.StartOnLevel.Localize();
-            fci.StartOnLevel.MeasureUnit = MeasureUnits.PERCENT;
+            fci.StartOnLevel.MeasureUnit = MeasureUnits.Percentage;
 
             fci.StartFromPercentage.DisplayName = ModelLabels.StartFromPercentage.Localize();
             fci.StartFromPercentage.CurrentValue = false;
@@ -750,7 +750,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.VirtualOffLevelThreshold.MinValue = 100;
             fci.VirtualOffLevelThreshold.MaxValue = 30000;
             fci.VirtualOffLevelThreshold.CurrentValue = 1000;
-            fci.VirtualOffLevelThreshold.MeasureUnit = MeasureUnits.LUX;
+            fci.VirtualOffLevelThreshold.MeasureUnit = MeasureUnits.Lux;
             fci.VirtualOffLevelThreshold.ParameterSystemName = "virtual_off_setpoint";
             fci.VirtualOffLevelThreshold.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.VirtualOffLevelThreshold.Name = ModelLabels.VirtualOffLightLevel.Localize();
@@ -762,7 +762,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.Hysteresys.MinValue = 0;
             fci.Hysteresys.MaxValue = 50;
             fci.Hysteresys.CurrentValue = 10;
-            fci.Hysteresys.MeasureUnit = MeasureUnits.PERCENT;
+            fci.Hysteresys.MeasureUnit = MeasureUnits.Percentage;
             fci.Hysteresys.ParameterSystemName = "virtual_off_hysteresis";
             fci.Hysteresys.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.Hysteresys.Name = ModelLabels.VirtualOffHysteresysPerc.Localize();
@@ -775,7 +775,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.DelayOn.MinValue = 0;
             fci.DelayOn.MaxValue = 600;
             fci.DelayOn.CurrentValue = 15;
-            fci.DelayOn.MeasureUnit = MeasureUnits.S;
+            fci.DelayOn.MeasureUnit = MeasureUnits.Seconds;
             fci.DelayOn.EditorType = ParameterEditorTypes.SliderInt;
             fci.DelayOn.Name = ModelLabels.VirtualOffCloudFilterSec.Localize();
             fci.DelayOn.ParameterSystemName = "cloud_filter";
@@ -788,7 +788,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.FailState.MinValue = 0;
             fci.FailState.MaxValue = 100;
             fci.FailState.CurrentValue = 100;
-            fci.FailState.MeasureUnit = MeasureUnits.LUX;
+            fci.FailState.MeasureUnit = MeasureUnits.Lux;
             fci.FailState.EditorType = ParameterEditorTypes.SliderInt;
             fci.FailState.Name = ModelLabels.OutputStatusIfLuxMeterIsFaulty.Localize();
             fci.FailState.ParameterSystemName = "dimmer_output_when_lux_invalid";
@@ -802,7 +802,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // 86399 s is one second short of 24 hours. A value of 0 is the default.
             fci.ManualModeTimeout.MaxValue = 86399;
             fci.ManualModeTimeout.CurrentValue = 0;
-            fci.ManualModeTimeout.MeasureUnit = MeasureUnits.S;
+            fci.ManualModeTimeout.MeasureUnit = MeasureUnits.Seconds;
             fci.ManualModeTimeout.EditorType = ParameterEditorTypes.SliderInt;
             fci.ManualModeTimeout.Name = ModelLabels.ManualModeTimeout.Localize() + " (s)";
             fci.ManualModeTimeout.ParameterSystemName = "manual_mode_timeout";
@@ -827,7 +827,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.ManualAdjustmentStep.MinValue = 1;
             fci.ManualAdjustmentStep.MaxValue = 20;
             fci.ManualAdjustmentStep.CurrentValue = 10;
-            fci.ManualAdjustmentStep.MeasureUnit = MeasureUnits.PERCENT;
+            fci.ManualAdjustmentStep.MeasureUnit = MeasureUnits.Percentage;
             fci.ManualAdjustmentStep.ParameterSystemName = "manual_adjustment_step";
             fci.ManualAdjustmentStep.ParameterDataFormat = ParameterDataType.@int;
             fci.ManualAdjustmentStep.Name = ModelLabels.ManualAdjustmentStep.Localize();
@@ -840,7 +840,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.ManualAdjustmentTime.MinValue = 0.5;
             fci.ManualAdjustmentTime.MaxValue = 3;
             fci.ManualAdjustmentTime.CurrentValue = 1;
-            fci.ManualAdjustmentTime.MeasureUnit = MeasureUnits.S;
+            fci.ManualAdjustmentTime.MeasureUnit = MeasureUnits.Seconds;
             fci.ManualAdjustmentTime.ParameterSystemName = "manual_adjustment_time";
             fci.ManualAdjustmentTime.ParameterDataFormat = ParameterDataType.@int;
             fci.ManualAdjustmentTime.Name = ModelLabels.ManualAdjustmentTime.Localize();
@@ -859,7 +859,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxRefS2.CurrentValue = 200;
             fci.LuxRefS2.Name = ModelLabels.CalPoint1_reference.Localize();
             fci.LuxRefS2.ParameterSystemName = "cal_table_reference_1";
-            fci.LuxRefS2.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxRefS2.MeasureUnit = MeasureUnits.Lux;
             fci.LuxRefS2.ParameterDataFormat = ParameterDataType.unsignedShort;
             fci.LuxRefS2.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxRefS2.ResetUId();
@@ -871,7 +871,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxRefS3.CurrentValue = 300;
             fci.LuxRefS3.Name = ModelLabels.CalPoint2_reference.Localize();
             fci.LuxRefS3.ParameterSystemName = "cal_table_reference_2";
-            fci.LuxRefS3.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxRefS3.MeasureUnit = MeasureUnits.Lux;
             fci.LuxRefS3.ParameterDataFormat = ParameterDataType.unsignedShort;
             fci.LuxRefS3.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxRefS3.ResetUId();
@@ -883,7 +883,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxRefS4.CurrentValue = 400;
             fci.LuxRefS4.Name = ModelLabels.CalPoint3_reference.Localize();
             fci.LuxRefS4.ParameterSystemName = "cal_table_reference_3";
-            fci.LuxRefS4.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxRefS4.MeasureUnit = MeasureUnits.Lux;
             fci.LuxRefS4.ParameterDataFormat = ParameterDataType.unsignedShort;
             fci.LuxRefS4.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxRefS4.ResetUId();
@@ -895,7 +895,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxRefS5.CurrentValue = 500;
             fci.LuxRefS5.Name = ModelLabels.CalPoint4_reference.Localize();
             fci.LuxRefS5.ParameterSystemName = "cal_table_reference_4";
-            fci.LuxRefS5.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxRefS5.MeasureUnit = MeasureUnits.Lux;
             fci.LuxRefS5.ParameterDataFormat = ParameterDataType.unsignedShort;
             fci.LuxRefS5.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxRefS5.ResetUId();
@@ -906,7 +906,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxCalibratedS2.MinValue = -5000;
             fci.LuxCalibratedS2.MaxValue = 5000;
             fci.LuxCalibratedS2.CurrentValue = 200;
-            fci.LuxCalibratedS2.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxCalibratedS2.MeasureUnit = MeasureUnits.Lux;
             fci.LuxCalibratedS2.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxCalibratedS2.Name = ModelLabels.CalPoint1_measure.Localize();
             fci.LuxCalibratedS2.ParameterSystemName = "cal_table_measured_1";
@@ -919,7 +919,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxCalibratedS3.MinValue = -5000;
             fci.LuxCalibratedS3.MaxValue = 5000;
             fci.LuxCalibratedS3.CurrentValue = 300;
-            fci.LuxCalibratedS3.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxCalibratedS3.MeasureUnit = MeasureUnits.Lux;
             fci.LuxCalibratedS3.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxCalibratedS3.Name = ModelLabels.CalPoint2_measure.Localize();
             fci.LuxCalibratedS3.ParameterSystemName = "cal_table_measured_2";
@@ -933,7 +933,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxCalibratedS4.MinValue = -5000;
             fci.LuxCalibratedS4.MaxValue = 5000;
             fci.LuxCalibratedS4.CurrentValue = 400;
-            fci.LuxCalibratedS4.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxCalibratedS4.MeasureUnit = MeasureUnits.Lux;
             fci.LuxCalibratedS4.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxCalibratedS4.Name = ModelLabels.CalPoint3_measure.Localize();
             fci.LuxCalibratedS4.ParameterSystemName = "cal_table_measured_3";
@@ -946,7 +946,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.LuxCalibratedS5.MinValue = -5000;
             fci.LuxCalibratedS5.MaxValue = 5000;
             fci.LuxCalibratedS5.CurrentValue = 500;
-            fci.LuxCalibratedS5.MeasureUnit = MeasureUnits.LUX;
+            fci.LuxCalibratedS5.MeasureUnit = MeasureUnits.Lux;
             fci.LuxCalibratedS5.EditorType = ParameterEditorTypes.SliderInt;
             fci.LuxCalibratedS5.Name = ModelLabels.CalPoint4_measure.Localize();
             fci.LuxCalibratedS5.ParameterSystemName = "cal_table_measured_4";
@@ -959,7 +959,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercentageS2.MinValue = 10;
             fci.RefPercentageS2.MaxValue = 100;
             fci.RefPercentageS2.CurrentValue = 40;
-            fci.RefPercentageS2.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercentageS2.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercentageS2.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercentageS2.Name = ModelLabels.CalPoint1_output.Localize();
             fci.RefPercentageS2.ParameterSystemName = "cal_table_percentage_1";
@@ -972,7 +972,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercentageS3.MinValue = 10;
             fci.RefPercentageS3.MaxValue = 100;
             fci.RefPercentageS3.CurrentValue = 60;
-            fci.RefPercentageS3.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercentageS3.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercentageS3.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercentageS3.Name = ModelLabels.CalPoint2_output.Localize();
             fci.RefPercentageS3.ParameterSystemName = "cal_table_percentage_2";
@@ -986,7 +986,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercentageS4.MinValue = 10;
             fci.RefPercentageS4.MaxValue = 100;
             fci.RefPercentageS4.CurrentValue = 80;
-            fci.RefPercentageS4.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercentageS4.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercentageS4.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercentageS4.Name = ModelLabels.CalPoint3_output.Localize();
             fci.RefPercentageS4.ParameterSystemName = "cal_table_percentage_3";
@@ -999,7 +999,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercentageS5.MinValue = 10;
             fci.RefPercentageS5.MaxValue = 100;
             fci.RefPercentageS5.CurrentValue = 100;
-            fci.RefPercentageS5.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercentageS5.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercentageS5.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercentageS5.Name = ModelLabels.CalPoint4_output.Localize();
             fci.RefPercentageS5.ParameterSystemName = "cal_table_percentage_4";
@@ -1030,7 +1030,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.MaxRef.MinValue = 10;
             fci.MaxRef.MaxValue = 100;
             fci.MaxRef.CurrentValue = 80;
-            fci.MaxRef.MeasureUnit = MeasureUnits.PERCENT;
+            fci.MaxRef.MeasureUnit = MeasureUnits.Percentage;
             fci.MaxRef.EditorType = ParameterEditorTypes.SliderInt;
             fci.MaxRef.Name = ModelLabels.MaxRefPercentage.Localize();
             fci.MaxRef.ParameterSystemName = "master_zone_max_level";
@@ -1043,7 +1043,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercMaster.MinValue = 0;
             fci.RefPercMaster.MaxValue = 100;
             fci.RefPercMaster.CurrentValue = 40;
-            fci.RefPercMaster.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercMaster.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercMaster.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercMaster.Name = ModelLabels.RefZoneMasterPercentage.Localize();
             fci.RefPercMaster.ParameterSystemName = "master_zone_reference";
@@ -1056,7 +1056,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercZone1.MinValue = 0;
             fci.RefPercZone1.MaxValue = 100;
             fci.RefPercZone1.CurrentValue = 40;
-            fci.RefPercZone1.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercZone1.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercZone1.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercZone1.Name = ModelLabels.RefZone1Percentage.Localize();
             fci.RefPercZone1.ParameterSystemName = "slave_zone_1_reference";
@@ -1069,7 +1069,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.RefPercZone2.MinValue = 0;
             fci.RefPercZone2.MaxValue = 100;
             fci.RefPercZone2.CurrentValue = 40;
-            fci.RefPercZone2.MeasureUnit = MeasureUnits.PERCENT;
+            fci.RefPercZone2.MeasureUnit = MeasureUnits.Percentage;
             fci.RefPercZone2.EditorType = ParameterEditorTypes.SliderInt;
             fci.RefPercZone2.Name = ModelLabels.RefZone2Percentage.Localize();
             fci.RefPercZone2.ParameterSystemName = "slave_zone_2_reference";
@@ -1148,7 +1148,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.EventOnAllDay.MaxValue = Currentluxforconstanlight;
             // The PIR action defaults to 1.
             fci.EventOnAllDay.CurrentValue = 1;
-            fci.EventOnAllDay.MeasureUnit = MeasureUnits.LUX;
+            fci.EventOnAllDay.MeasureUnit = MeasureUnits.Lux;
             fci.EventOnAllDay.ParameterDataFormat = ParameterDataType.@short;
             fci.EventOnAllDay.ParameterSystemName = "pir_action";
             fci.EventOnAllDay.EditorType = ParameterEditorTypes.Select;
@@ -1160,7 +1160,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             fci.PirRetriggersOnlyIfDimmerIsOff.DisplayName = ModelLabels.PirMovementOnlyWhenOff.Localize();
             fci.PirRetriggersOnlyIfDimmerIsOff.CurrentValue = false;
-            fci.PirRetriggersOnlyIfDimmerIsOff.MeasureUnit = MeasureUnits.LUX;
+            fci.PirRetriggersOnlyIfDimmerIsOff.MeasureUnit = MeasureUnits.Lux;
             fci.PirRetriggersOnlyIfDimmerIsOff.ParameterDataFormat = ParameterDataType.unsignedShort;
             fci.PirRetriggersOnlyIfDimmerIsOff.ParameterSystemName = "pir_triggers_only_if_dimmer_is_off";
             fci.PirRetriggersOnlyIfDimmerIsOff.EditorType = ParameterEditorTypes.RadioButton;
@@ -1386,7 +1386,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.DelayTimeSpan.ResetUId();
             fci.DelayTimeSpan.MaxValue = 86399;
             fci.DelayTimeSpan.MinValue = 0;
-            fci.DelayTimeSpan.MeasureUnit = MeasureUnits.S;
+            fci.DelayTimeSpan.MeasureUnit = MeasureUnits.Seconds;
             fci.DelayTimeSpan.ParGroupCategory = ParameterGroupCategory.EnergySave;
 
             return fci;
@@ -1473,7 +1473,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItem GetFunctionItem_CorridorLight(IFunction f, FItems fItem)
         {
-            var fci = new FunctionItemSignalWithTwoIntRange(f, (int)fItem, fItem.ToString(), ModelLabels.LightLevel.Localize(), -1, Currentluxforconstanlight, MeasureUnits.LUX, 6 * 1000)
+            var fci = new FunctionItemSignalWithTwoIntRange(f, (int)fItem, fItem.ToString(), ModelLabels.LightLevel.Localize(), -1, Currentluxforconstanlight, MeasureUnits.Lux, 6 * 1000)
             {
                 Family = ElementFamilies.FunctionItem__Signals_CorridorLight,
 
@@ -1483,7 +1483,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     MinValue = -1,
                     MaxValue = Currentluxforconstanlight,
                     CurrentValue = -1,
-                    MeasureUnit = MeasureUnits.LUX,
+                    MeasureUnit = MeasureUnits.Lux,
                     ParameterSystemName = "near_presence_action",
                     ParameterDataFormat = ParameterDataType.unsignedInt,
                     Name = ModelLabels.NearPresenceAction.Localize(),

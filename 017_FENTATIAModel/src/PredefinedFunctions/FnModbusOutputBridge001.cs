@@ -58,7 +58,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                         this._function,
                         SignalModalities.Status_Fx_Predefined_Digital_ModbusOutputBridge,
                         0,
-                        MeasureUnits.Unknown));
+                        MeasureUnits.UnknownUnit));
 
 
             // Event label states are used.

@@ -2,11 +2,9 @@ using FENTATIA.Extensions;
 using FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.InfoSignals;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA_Localization.Entities;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

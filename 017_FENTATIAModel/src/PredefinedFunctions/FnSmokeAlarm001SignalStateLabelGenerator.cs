@@ -3,12 +3,9 @@ using FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 using FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_PredefinedFunction;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.InfoSignals;
-using FENTATIA.Model.Core.Objects;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA_Localization.Entities;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

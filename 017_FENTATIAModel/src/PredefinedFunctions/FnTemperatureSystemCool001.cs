@@ -79,7 +79,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.SetAdditionalId(IdsName_SecondaryUId, UIdHelper.GetNewId());
             _function.SetAdditionalId(IdsName_MathUId, UIdHelper.GetNewId());
             _function.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignalState(_function,
-                SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Cooling, 0, MeasureUnits.none));
+                SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Cooling, 0, MeasureUnits.None));
 
             // Both the info event and the info level are limited to the range -1 through 1.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -91,7 +91,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "diagnostic_flags", ParameterEditorTypes.TextBox, (MeasureUnits)MeasureUnits.ENUM_V, ParameterDataType.unsignedShort,
                 LocalizationExtensions.Localize(ModelLabels.DiagnosticFlag)));
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function,
-               "automation_enable_timer", ParameterEditorTypes.Time, (MeasureUnits)MeasureUnits.seconds, ParameterDataType.unsignedInt,
+               "automation_enable_timer", ParameterEditorTypes.Time, (MeasureUnits)MeasureUnits.Seconds, ParameterDataType.unsignedInt,
                LocalizationExtensions.Localize(ModelLabels.AutogalroTianableTimer)));
             #region Function Items Setup
             _function.FunctionItems.Add(FItems.ActivatedDeactivated.ToString(), GetFunctionItem_ActivatedDeactivated(_function));
@@ -171,8 +171,8 @@ namespace FENTATIA.Model.PredefinedFunctions
             var fItem = new FunctionItemSignalWithTwoIntRange
             (
                 f, 2, FItems.CoolOutput.ToString(),
-                LocalizationExtensions.Localize(ModelLabels.DelayOn), 0, 600, MeasureUnits.seconds, 0,
-                LocalizationExtensions.Localize(ModelLabels.DelayOff), 0, 600, MeasureUnits.seconds, 0
+                LocalizationExtensions.Localize(ModelLabels.DelayOn), 0, 600, MeasureUnits.Seconds, 0,
+                LocalizationExtensions.Localize(ModelLabels.DelayOff), 0, 600, MeasureUnits.Seconds, 0
             )
             {
                 Family = ElementFamilies.FunctionItem__Signals_Output_Command,
@@ -319,7 +319,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fItem.Delay.MaxValue = 600;
             fItem.Delay.CurrentValue = 60;
             fItem.Delay.DisplayName = Localization.Keys.Wizards.Function.Temperature.CommonEntries.Delay;
-            fItem.Delay.MeasureUnit = MeasureUnits.seconds;
+            fItem.Delay.MeasureUnit = MeasureUnits.Seconds;
 
             // Hysteresis runs from 0 to 10 with a default of 1, before conversion, using the same
             // selected unit as the thresholds.
@@ -344,7 +344,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 sceneItemId: 4,
                 name: FItems.CoolAnalogOutput.ToString(),
                 displayName: LocalizationExtensions.Localize(ModelLabels.ReferencePerc),
-                minValueOne: 0, maxValueOne: 100, measureUnitOne: MeasureUnits.percentage, currentValueOne: 100)
+                minValueOne: 0, maxValueOne: 100, measureUnitOne: MeasureUnits.Percentage, currentValueOne: 100)
             {
                 Family = ElementFamilies.FunctionItem__Signals_Analogue_Output,
                 SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 1, FunctionId = f.UId, ExcludeUsedOutputs = true }

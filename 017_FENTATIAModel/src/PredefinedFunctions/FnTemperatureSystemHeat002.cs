@@ -109,7 +109,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Additional states are keyed by string, and the two accessors below use these exact
             // keys.
-            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.dimensionless, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.DelayOffTime, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
 
             _function.FunctionItems.Add(FItems.ActivatedDeactivated.ToString(), GetFunctionItem_ActivatedDeactivated(_function));
@@ -418,7 +418,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItemSignalWithTwoIntRange GetFunctionItem_HeatAnalogOutput(Function f)
         {
-            var item = new FunctionItemSignalWithTwoIntRange(f, (byte)FItems.HeatAnalogOutput, FItems.HeatAnalogOutput.ToString(), ModelLabels.ReferencePerc.Localize(), 0, 100, MeasureUnits.percentage, 100)
+            var item = new FunctionItemSignalWithTwoIntRange(f, (byte)FItems.HeatAnalogOutput, FItems.HeatAnalogOutput.ToString(), ModelLabels.ReferencePerc.Localize(), 0, 100, MeasureUnits.Percentage, 100)
             {
                 Family = ElementFamilies.FunctionItem__Signals_Analogue_Output,
                 SignalsToFilter =

@@ -79,17 +79,17 @@ namespace FENTATIA.Model.PredefinedFunctions
             // throws.
             _function.AdditionalStates.Add("delay_on_timer",
                 new FunctionAdditionalState(_function, "delay_on_timer", ParameterEditorTypes.Time,
-                    MeasureUnits.second,
+                    MeasureUnits.Seconds,
                     ParameterDataType.unsignedInt, ModelLabels.DelayOnTimer.Localize()));
 
             _function.AdditionalStates.Add("delay_off_timer",
                 new FunctionAdditionalState(_function, "delay_off_timer", ParameterEditorTypes.Time,
-                    MeasureUnits.second,
+                    MeasureUnits.Seconds,
                     ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
 
             // Timer type is stored as an unsigned short count, not as a time.
             _function.AdditionalStates.Add("timer_type",
-                new FunctionAdditionalState(_function, "timer_type", ParameterEditorTypes.TextBox, MeasureUnits.Counts,
+                new FunctionAdditionalState(_function, "timer_type", ParameterEditorTypes.TextBox, MeasureUnits.Number,
                     ParameterDataType.unsignedShort, ModelLabels.TimerType.Localize()));
 
 
@@ -458,7 +458,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             const int maxValue = 86399;
             const int minValue = 1;
-            const MeasureUnits unit = MeasureUnits.second;
+            const MeasureUnits unit = MeasureUnits.Seconds;
 
             // Item id 4 must equal FItems.OnOffTimeouts. The constructor's 0..59 bounds are
             // overwritten by the range settings below.

@@ -45,7 +45,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The additional-state keys used here must match the strings read by
             // AddStateDelayOffTimer and AddStateTimerType.
-            _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer", ParameterEditorTypes.Time, MeasureUnits.Unit_Time_Interval_Sec, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
+            _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
             _function.AdditionalStates.Add("timer_type", new FunctionAdditionalState(_function, "timer_type", ParameterEditorTypes.TextBox, MeasureUnits.Unit_ASCII, ParameterDataType.unsignedShort, ModelLabels.TimerType.Localize()));
 
             // Each item is keyed by the ToString of its FItems value, and the typed accessors look
@@ -354,9 +354,9 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Nb. questo FunctionItem crea warning su ingressi e uscite non utilizzate
             var fi = new FunctionItemSignalWithTwoIntRange(f, (int) FItems.OnOffTimeouts, FItems.OnOffTimeouts.ToString(),
                 ModelLabels.TOnSec.Localize(),
-                0, 59, MeasureUnits.Unit_Time_Interval_Sec, 0,
+                0, 59, MeasureUnits.Seconds, 0,
                 ModelLabels.TOffSec.Localize(),
-                0, 59, MeasureUnits.Unit_Time_Interval_Sec, 0)
+                0, 59, MeasureUnits.Seconds, 0)
             {
                 Family = FunctionItem__TimeSpan__DelayOff
             };
@@ -368,7 +368,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // range are replaced here.
             int maxValueTOff = 24 * 60 * 60 - 1;
             int minValueTOff = 1;
-            MeasureUnits measureUnit = MeasureUnits.Unit_Time_Interval_Sec;
+            MeasureUnits measureUnit = MeasureUnits.Seconds;
 
             // Only RangeOne is reconfigured; RangeTwo keeps the 0..59 second range given to the
             // constructor.

@@ -106,11 +106,11 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Set, modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 5, loadsequence: 5, labelKey: "work_hour_set"));
 
             //Additional states
-            _function.AdditionalStates.Add("error_state", new FunctionAdditionalState(_function, "error_state", ParameterEditorTypes.TextBox, MeasureUnits.NA, ParameterDataType.@int, ModelLabels.ErrorState.Localize()));
+            _function.AdditionalStates.Add("error_state", new FunctionAdditionalState(_function, "error_state", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.@int, ModelLabels.ErrorState.Localize()));
             // The keys here must match the literals in the add-state accessors below, or those
             // getters throw on lookup.
-            _function.AdditionalStates.Add("work_hour_counter", new FunctionAdditionalState(_function, "work_hour_counter", ParameterEditorTypes.TextBox, MeasureUnits.NA, ParameterDataType.@int, ModelLabels.WorkHourCounter.Localize()));
-            _function.AdditionalStates.Add("warning_limit", new FunctionAdditionalState(_function, "warning_limit", ParameterEditorTypes.TextBox, MeasureUnits.NA, ParameterDataType.@int, ModelLabels.WarningLimit.Localize()));
+            _function.AdditionalStates.Add("work_hour_counter", new FunctionAdditionalState(_function, "work_hour_counter", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.@int, ModelLabels.WorkHourCounter.Localize()));
+            _function.AdditionalStates.Add("warning_limit", new FunctionAdditionalState(_function, "warning_limit", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.@int, ModelLabels.WarningLimit.Localize()));
 
             //live commands
             _function.AvailableLiveCommands.Add(Commands.Toggle, LiveCommandFactory.GetLiveCommand(_function, Commands.Toggle, ParameterEditorTypes.PushButton, true));
@@ -310,7 +310,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     CurrentValue = 100,
                     MinValue = 0,
                     MaxValue = 50000000,
-                    MeasureUnit = MeasureUnits.min,
+                    MeasureUnit = MeasureUnits.Minutes,
                     DisplayName = ModelLabels.WorkHoursLimitMin.Localize(),
                     Name = ModelLabels.WorkHoursLimitMin.Localize(),
                     ParameterSystemName = "work_hour_limit",
@@ -328,7 +328,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             block.ErrorState.CurrentValue = 100;
             block.ErrorState.MinValue = 0;
             block.ErrorState.MaxValue = 1000;
-            block.ErrorState.MeasureUnit = MeasureUnits.percent;
+            block.ErrorState.MeasureUnit = MeasureUnits.Percentage;
             block.ErrorState.DisplayName = ModelLabels.FailState.Localize();
 
             // The three work hour setting flags start with minutes on and both hour modes off.
@@ -346,16 +346,16 @@ namespace FENTATIA.Model.PredefinedFunctions
             block.ExternalMinRange.CurrentValue = 0;
             block.ExternalMinRange.MinValue = -10000;
             block.ExternalMinRange.MaxValue = 10000;
-            block.ExternalMinRange.MeasureUnit = MeasureUnits.percent;
+            block.ExternalMinRange.MeasureUnit = MeasureUnits.Percentage;
             block.ExternalMinRange.DisplayName = ModelLabels.ExternalMinRange.Localize();
 
             block.ExternalMaxRange.CurrentValue = 100;
             block.ExternalMaxRange.MinValue = -10000;
             block.ExternalMaxRange.MaxValue = 10000;
-            block.ExternalMaxRange.MeasureUnit = MeasureUnits.percent;
+            block.ExternalMaxRange.MeasureUnit = MeasureUnits.Percentage;
             block.ExternalMaxRange.DisplayName = ModelLabels.ExternalMaxRange.Localize();
 
-            block.MeasureUnitType = MeasureUnits.percent;
+            block.MeasureUnitType = MeasureUnits.Percentage;
 
             return block;
         }

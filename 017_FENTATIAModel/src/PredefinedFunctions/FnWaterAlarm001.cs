@@ -7,8 +7,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Repository;
-using FENTATIA.Model.Validation;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
@@ -49,7 +47,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Stored as an unsigned int in seconds and edited with a time editor; the label shown
             // is the reset-timer text.
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.ResetTimer.Localize()));
-            _function.AdditionalStates.Add("smoke_water_alarm_state", new FunctionAdditionalState(_function, "smoke_water_alarm_state", ParameterEditorTypes.TextBox, MeasureUnits.Integer, ParameterDataType.unsignedShort, ModelLabels.AlarmState.Localize()));            
+            _function.AdditionalStates.Add("smoke_water_alarm_state", new FunctionAdditionalState(_function, "smoke_water_alarm_state", ParameterEditorTypes.TextBox, MeasureUnits.Number, ParameterDataType.unsignedShort, ModelLabels.AlarmState.Localize()));            
 
             //setup functions items
             _function.FunctionItems.Add(FItems.AlarmSignal.ToString(), GetFunctionItem_AlarmSignal(_function));

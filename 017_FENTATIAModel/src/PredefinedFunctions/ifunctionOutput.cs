@@ -73,7 +73,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     SignalModalities.Status_Fx_Predefined_Playback,
                     0,
-                    MeasureUnits.undefined
+                    MeasureUnits.UnknownUnit
                     )
                 );
             // These ranges set which state values can be picked: level -1..1 and event -1..2.
@@ -97,7 +97,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     "diagnostic_flags",
                     ParameterEditorTypes.TextBox,
-                    MeasureUnits.undefined,
+                    MeasureUnits.UnknownUnit,
                     ParameterDataType.unsignedShort,
                     ModelLabels.DiagnosticFlag.Localize())
             );
@@ -106,7 +106,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     "automation_enable_timer",
                     ParameterEditorTypes.Time,
-                    MeasureUnits.milliseconds,
+                    MeasureUnits.Milliseconds,
                     ParameterDataType.unsignedInt,
                     ModelLabels.AutogalroTianableTimer.Localize())
             );

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.DataAccess.Helpers;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 
 namespace FENTATIA.Model.Common.ExpressionParserEngine

@@ -1,26 +1,16 @@
-using IXRITOR.Library.Dispatcher;
 
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Collectors;
-using FENTATIA.Model.Components;
 using FENTATIA.Model.Factories;
-using FENTATIA.Model.IO;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Schedule;
 
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.Attributes;
-using FENTATIA.ObjectModel.Identification;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 
 using FENTATIA.Localization;
-using FENTATIA.Model.Collectors.FunctionCollector;
 using FENTATIA.Model.Exceptions;
 using NLog;
-using FENTATIA.Model.Properties;
-using FENTATIA.ObjectModel.OptionObjects.Functions.FnConstantLight;
 
 namespace FENTATIA.Model.Core.Functions
 {

@@ -1,11 +1,9 @@
 using System.ServiceModel;
-using FENTATIA.LocalizationManager;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Utilities;
-using FENTATIA.ObjectModel.Event;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

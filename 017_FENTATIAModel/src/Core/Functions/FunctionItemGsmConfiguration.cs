@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 
 using FENTATIA.Common;
-using FENTATIA.Dispatcher.Library.Core.Security;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Resources;
 
 
 namespace FENTATIA.Model.Core.Functions

@@ -1,6 +1,5 @@
 using System;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Geometry;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Factories;

@@ -1,10 +1,7 @@
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Common;
-using FENTATIA.Model.DisplayString;
 using FENTATIA.ObjectModel;
-using FENTATIA.Resources.Culture;
 using FENTATIA.Model.Factories;
-using FENTATIA.Resources;
 using FENTATIA.Model.Common;
 using FENTATIA.Localization;
 

@@ -1,8 +1,6 @@
 using System;
-using System.ServiceModel.PeerResolvers;
 using System.Xml.Serialization;
 
-using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Extensions;
@@ -11,7 +9,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Resources;
 
 namespace FENTATIA.Model.Core.Functions
 {

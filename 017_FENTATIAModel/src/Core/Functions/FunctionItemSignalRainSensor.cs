@@ -1,6 +1,5 @@
 using System;
 
-using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Model.Common;

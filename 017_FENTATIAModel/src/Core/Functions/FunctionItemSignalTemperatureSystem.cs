@@ -1,4 +1,3 @@
-using Dispatcher.Library.Core;
 
 using FENTATIA.Common;
 using FENTATIA.Model.Common;

@@ -207,7 +207,7 @@ namespace FENTATIA.Model.Core.Functions
         {
             get
             {
-                return MeasureUnits.Unknown;
+                return MeasureUnits.UnknownUnit;
             }
             set
             {

@@ -5,7 +5,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Resources;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 
 namespace FENTATIA.Model.Core.Functions

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using FENTATIA.Common;
-using FENTATIA.LocalizationManager;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Utilities;
-using FENTATIA.ObjectModel.Event;
 
 namespace FENTATIA.Model.Core.Functions
 {

@@ -5,11 +5,8 @@ using System.Windows;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Common;
 using FENTATIA.Localization;
-using FENTATIA.Model.DisplayString;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
-using FENTATIA.Resources;
-using FENTATIA.Resources.Culture;
 
 namespace FENTATIA.Model.Core.Functions
 {

@@ -3,8 +3,6 @@ using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.ObjectModel.Element;
-using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 
 namespace FENTATIA.Model.Core.Groups
 {

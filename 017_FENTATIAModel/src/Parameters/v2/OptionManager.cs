@@ -1541,8 +1541,8 @@ namespace FENTATIA.Model.Parameters.v2 {
 
                             // The conversion runs only when both the parameter and the
                             // installation document use Fahrenheit.
-                            if (item.MeasureUnit == MeasureUnits.Fahrenheit &&
-                                Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.Fahrenheit) {
+                            if (item.MeasureUnit == MeasureUnits.FahrenheitDegrees &&
+                                Installation.GetInstance().Document.TemperatureMeasureUnit == MeasureUnits.FahrenheitDegrees) {
                                 d = MeasureUnitConversionHelper.FahrenheitToCelsius(d);
                             }
                             // Every converted number is rendered with three decimals, so 2 minutes

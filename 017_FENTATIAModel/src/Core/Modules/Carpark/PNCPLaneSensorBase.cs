@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules.Carpark
             // current culture.
             option_InTemp.InvalidValue = Convert.ToString(0xFF, CultureInfo.InvariantCulture);
             option_InTemp.WriteAddress = -1;
-            option_InTemp.MeasureUnit = MeasureUnits.Degrees_Celsius;
+            option_InTemp.MeasureUnit = MeasureUnits.CelsiusDegrees;
             signalInTemperature.AnalogInfo = option_InTemp;
             this.ProvidedSignals[SignalDirections.Input].Add(signalInTemperature);
 
@@ -102,7 +102,7 @@ namespace FENTATIA.Model.Core.Modules.Carpark
             option_qualityIndex.Num_bytes = 1;
             option_qualityIndex.Multiplier = 1;
             option_qualityIndex.Unit_Exponent = 1;
-            option_qualityIndex.MeasureUnit = MeasureUnits.Percent_relative_humidity;
+            option_qualityIndex.MeasureUnit = MeasureUnits.Humidity;
             signalQualyIndex.AnalogInfo = option_qualityIndex;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalQualyIndex);
             // The quality index signal becomes diagnostic index 2 only because it is added after
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Core.Modules.Carpark
             option_powvoltage.Num_bytes = 1;
             option_powvoltage.Multiplier = 0.1;
             option_powvoltage.Unit_Exponent = 1;
-            option_powvoltage.MeasureUnit = MeasureUnits.Volt_dc;
+            option_powvoltage.MeasureUnit = MeasureUnits.Volt;
             signalPowVoltage.AnalogInfo = option_powvoltage;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalPowVoltage);
             this.SignalDiagnosticPowVoltage.Relationship = "diagnostic_pow_voltage";
@@ -166,7 +166,7 @@ namespace FENTATIA.Model.Core.Modules.Carpark
             option_dvoltage.Num_bytes = 1;
             option_dvoltage.Multiplier = 0.1;
             option_dvoltage.Unit_Exponent = 1;
-            option_dvoltage.MeasureUnit = MeasureUnits.Volt_dc;
+            option_dvoltage.MeasureUnit = MeasureUnits.Volt;
             signalVBus.AnalogInfo = option_dvoltage;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalVBus);
             // Diagnostic index 11 is the last one. SignalDiagnosticDVoltage depends on this being

@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             optionSignQi.Num_bytes = 1;
             optionSignQi.Multiplier = 1.0;
             optionSignQi.Unit_Exponent = 1;
-            optionSignQi.MeasureUnit = FENTATIA.Common.MeasureUnits.percentage;
+            optionSignQi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             // The analogue settings are attached before the signal is added to the IN list.
             diagInfoSign3.AnalogInfo = optionSignQi;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagInfoSign3);

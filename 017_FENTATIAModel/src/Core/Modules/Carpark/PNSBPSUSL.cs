@@ -67,7 +67,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.Ceiling,
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.UpNW,
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.Ceiling,
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.Mode,
                 0,
                 true);
@@ -97,7 +97,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             // Calibration Limitation
             CarParkOption.CalLimit.SetDefault(
                 true,
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.CalLimit,
                 0,
                 true);

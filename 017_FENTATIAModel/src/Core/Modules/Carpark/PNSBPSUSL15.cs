@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.Ceiling,
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.UpNW,
                 (int)FENTATIA.ObjectModel.Settings.SOption.InstallationMode.Mode.Ceiling,
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.Mode,
                 0,
                 true);
@@ -95,7 +95,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             // Calibration Limitation
             CarParkOption.CalLimit.SetDefault(
                 true,
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.CalLimit,
                 0,
                 true);

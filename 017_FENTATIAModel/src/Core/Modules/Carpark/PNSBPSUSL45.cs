@@ -85,7 +85,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             // Calibration Limitation
             CarParkOption.CalLimit.SetDefault(
                 true,
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.CalLimit,
                 0,
                 true);
@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             // Peak Limitation
             CarParkOption.PeaksLimit.SetDefault(
                 true,                
-                MeasureUnits.Dimensionless.ToString(),
+                MeasureUnits.None.ToString(),
                 OldModelKeys.SBPSUSL.PeaksLimit,
                 0,
                 true);

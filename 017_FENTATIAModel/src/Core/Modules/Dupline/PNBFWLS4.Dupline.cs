@@ -1,9 +1,5 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.ModuleInterfaces;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.ToolBehaviour.PictureTypes;
-using FENTATIA.Model.ToolBehaviour.ToolTypes;
-using FENTATIA.Model.Utility;
 
 namespace FENTATIA.Model.Core.Modules.Dupline
 {

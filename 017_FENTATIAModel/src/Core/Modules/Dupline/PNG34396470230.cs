@@ -1,7 +1,6 @@
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.Remote.SignalMapClasses;
 
 namespace FENTATIA.Model.Core.Modules.Dupline
 {

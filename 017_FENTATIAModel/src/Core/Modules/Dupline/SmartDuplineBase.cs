@@ -1,7 +1,5 @@
 using System;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.LangCodeModels;
-using FENTATIA.ObjectModel.OptionModels.DigitalOrAdvanceModels;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.Model.Core.Modules.Dupline

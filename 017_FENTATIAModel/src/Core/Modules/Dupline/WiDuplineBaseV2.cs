@@ -1,5 +1,4 @@
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.LangCodeModels;
 using FENTATIA.Model.Common;
 
 namespace FENTATIA.Model.Core.Modules.Dupline

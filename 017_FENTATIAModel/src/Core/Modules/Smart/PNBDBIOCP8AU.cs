@@ -1,5 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Dupline;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Smart;

@@ -1,5 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Attributes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 

@@ -2,9 +2,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Core.Signals.PropertySignals;
-using FENTATIA.Model.DataProperties.Sentence;
-using FENTATIA.Model.ViewModel.ModuleListViewModels;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.Remote;
 

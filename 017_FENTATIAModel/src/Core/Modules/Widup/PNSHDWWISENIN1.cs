@@ -1,7 +1,5 @@
-using FENTATIA.DataAccess.ToolSettings;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Common.Modules.Widup.Tasomota.Enums;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Widup

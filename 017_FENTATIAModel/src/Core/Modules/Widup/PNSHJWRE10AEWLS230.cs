@@ -1,7 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Cables;
-using FENTATIA.Model.Core.Dupline;
-using FENTATIA.Model.Core.Network;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 

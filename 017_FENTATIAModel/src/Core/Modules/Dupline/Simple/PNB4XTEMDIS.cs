@@ -72,7 +72,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // With a multiplier of 1.0 and a range of 0 to 50 in degrees C, each reading keeps the
             // same scale.
             si1Option.Multiplier = 1.0;
-            si1Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si1Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si1Option.Unit_Exponent = 1;
             sigIn1.AnalogInfo = si1Option;
             ProvidedSignals[SignalDirections.Input].Add(sigIn1);
@@ -92,7 +92,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si2Option.Num_bytes = 2;
             si2Option.InvalidValue = System.Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             si2Option.Multiplier = 1.0;
-            si2Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si2Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si2Option.Unit_Exponent = 1;
             sigIn2.AnalogInfo = si2Option;
             ProvidedSignals[SignalDirections.Input].Add(sigIn2);
@@ -112,7 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si3Option.Num_bytes = 2;
             si3Option.InvalidValue = System.Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             si3Option.Multiplier = 1.0;
-            si3Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si3Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si3Option.Unit_Exponent = 1;
             sigIn3.AnalogInfo = si3Option;
             ProvidedSignals[SignalDirections.Input].Add(sigIn3);

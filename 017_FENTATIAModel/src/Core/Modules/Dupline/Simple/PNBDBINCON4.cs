@@ -1,5 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.DataAccess;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Templates;

@@ -100,7 +100,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             optSignalInput2.Num_bytes = 2;
             optSignalInput2.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             optSignalInput2.Multiplier = 1;
-            optSignalInput2.MeasureUnit = MeasureUnits.Celsius;
+            optSignalInput2.MeasureUnit = MeasureUnits.CelsiusDegrees;
             optSignalInput2.Unit_Exponent = 1;
             signalInput2.AnalogInfo = optSignalInput2;
             ProvidedSignals[SignalDirections.Input].Add(signalInput2);

@@ -1,13 +1,9 @@
 using FENTATIA.Model;
-using FENTATIA.Model.Areas;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Object;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.Areas;
-using FENTATIA.ObjectModel.SubSystem.Elements.Base;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 {

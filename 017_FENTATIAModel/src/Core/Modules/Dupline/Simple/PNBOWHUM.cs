@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Exceptions.Core;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
@@ -81,7 +80,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // Relative humidity is limited to 5 to 95 percent.
             _opHumidity.Min_Value = 5;
             _opHumidity.Max_Value = 95;
-            _opHumidity.MeasureUnit = MeasureUnits.Relative_Humidity__RH;
+            _opHumidity.MeasureUnit = MeasureUnits.Humidity;
             _opHumidity.Priority = SchedulerPriority.LOW_PRIORITY;
             _opHumidity.ReadAddress = -1;
             _opHumidity.WriteAddress = -1;

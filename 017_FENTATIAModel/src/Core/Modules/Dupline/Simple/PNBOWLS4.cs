@@ -1,6 +1,4 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Modules.Dupline.Advanced;
-using FENTATIA.Model.DataAccess;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Templates;

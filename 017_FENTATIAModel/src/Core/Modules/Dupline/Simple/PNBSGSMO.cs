@@ -3,7 +3,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
     using FENTATIA.Common;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Factories;
-    using FENTATIA.Model.Modules.IO;
     using FENTATIA.Model.Options;
     using FENTATIA.Model.Templates;
 

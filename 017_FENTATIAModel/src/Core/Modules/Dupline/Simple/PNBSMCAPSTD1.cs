@@ -3,7 +3,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Templates;
-using FENTATIA.ObjectModel.SubSystem.Elements.Base;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 {

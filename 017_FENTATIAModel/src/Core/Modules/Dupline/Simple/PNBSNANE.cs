@@ -3,7 +3,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
     using FENTATIA.Common;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Factories;
-    using FENTATIA.Model.Modules.IO;
     using FENTATIA.Model.Options;
     using FENTATIA.Model.Templates;
 
@@ -80,7 +79,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // invalid-value text.
             option.Num_bytes = 2;
             option.InvalidValue = 32767.ToString();
-            option.MeasureUnit = MeasureUnits.meter_per_second;
+            option.MeasureUnit = MeasureUnits.MetersPerSecond;
             // Multiplier 1.0 with exponent 1 keeps the configured scaling unchanged.
             option.Multiplier = 1.0;
             option.Unit_Exponent = 1;

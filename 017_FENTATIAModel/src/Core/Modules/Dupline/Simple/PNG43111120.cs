@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Exceptions.Core;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;

@@ -104,7 +104,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionVbus.Num_bytes = 2;
             optionVbus.Multiplier = 0.01;
             optionVbus.Unit_Exponent = 1;
-            optionVbus.MeasureUnit = FENTATIA.Common.MeasureUnits.V;
+            optionVbus.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             SignalInput3Vbus.AnalogInfo = optionVbus;
             // The VBUS input must be added fourth so that SignalInput3VBus, which reads index 3,
             // finds it.

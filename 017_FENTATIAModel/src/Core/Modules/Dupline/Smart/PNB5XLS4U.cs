@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Logic;
-using FENTATIA.DataAccess.Logic.DtoToModel;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
@@ -170,7 +168,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             qiOption.Num_bytes = 1;
             qiOption.Multiplier = 1;
             qiOption.Unit_Exponent = 1;
-            qiOption.MeasureUnit = MeasureUnits.NotSPecified;
+            qiOption.MeasureUnit = MeasureUnits.None;
             qiSignal.AnalogInfo = qiOption;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add( qiSignal );

@@ -109,7 +109,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opVBus.Num_bytes = 2;
             opVBus.Multiplier = 0.01;
             opVBus.Unit_Exponent = 0x01;
-            opVBus.MeasureUnit = MeasureUnits.V;
+            opVBus.MeasureUnit = MeasureUnits.Volt;
             sigVBus.AnalogInfo = opVBus;
 
             ProvidedSignals[SignalDirections.Input].Add(sigVBus);
@@ -144,7 +144,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.Num_bytes = 1;
             opQI.Multiplier = 1;
             opQI.Unit_Exponent = 0x01;
-            opQI.MeasureUnit = MeasureUnits.PROCENT;
+            opQI.MeasureUnit = MeasureUnits.Percentage;
             sigQI.AnalogInfo = opQI;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);

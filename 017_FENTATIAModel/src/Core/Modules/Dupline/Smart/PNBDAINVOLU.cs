@@ -106,7 +106,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.Num_bytes = 1;
             opQI.Multiplier = 1;
             opQI.Unit_Exponent = 0x01;
-            opQI.MeasureUnit = MeasureUnits.PROCENT;
+            opQI.MeasureUnit = MeasureUnits.Percentage;
             sigQI.AnalogInfo = opQI;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add(sigQI);

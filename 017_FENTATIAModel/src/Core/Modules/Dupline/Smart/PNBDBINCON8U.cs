@@ -128,7 +128,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			analogInfo.Num_bytes = 1;
 			analogInfo.Multiplier = 1.0;
 			analogInfo.Unit_Exponent = 1;
-			analogInfo.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+			analogInfo.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 			tmpSig.AnalogInfo = analogInfo;
 

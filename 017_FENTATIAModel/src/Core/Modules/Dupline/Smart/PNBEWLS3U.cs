@@ -225,7 +225,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optQi.Num_bytes = 1;
             optQi.Multiplier = 1;
             optQi.Unit_Exponent = 1;
-            optQi.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+            optQi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             sigQi.AnalogInfo = optQi;
 
             // Added after AnalogInfo is set, so the stored signal never lacks its range and

@@ -155,7 +155,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         opQ.Num_bytes = 1;
         opQ.Multiplier = 1;
         opQ.Unit_Exponent = 1;
-        opQ.MeasureUnit = MeasureUnits.pct;
+        opQ.MeasureUnit = MeasureUnits.Percentage;
         sq.AnalogInfo = opQ;
         ProvidedSignals[SignalDirections.Diagnostic].Add(sq);
 

@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt4.Num_bytes = 2;
             opt4.Multiplier = 0.01;
             opt4.Unit_Exponent = 1;
-            opt4.MeasureUnit = MeasureUnits.volts;
+            opt4.MeasureUnit = MeasureUnits.Volt;
             input4.AnalogInfo = opt4;
             // VBus must be the fourth IN signal, at index 3, because SignalInput3VBus reads that
             // index.
@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3QualityIndexOption.Num_bytes = 1;
             diagnostic3QualityIndexOption.Multiplier = 1;
             diagnostic3QualityIndexOption.Unit_Exponent = 1;
-            diagnostic3QualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            diagnostic3QualityIndexOption.MeasureUnit = MeasureUnits.Percentage;
             diagnostic3QualityIndex.AnalogInfo = diagnostic3QualityIndexOption;
             // This signal must be the third diagnostic, at index 2, for
             // SignalDiagnostic3QualityIndex.

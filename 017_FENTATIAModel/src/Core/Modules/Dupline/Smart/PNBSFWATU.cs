@@ -83,7 +83,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3QualityIndexOption.Num_bytes = 1;
             diagnostic3QualityIndexOption.Multiplier = 1;
             diagnostic3QualityIndexOption.Unit_Exponent = 1;
-            diagnostic3QualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            diagnostic3QualityIndexOption.MeasureUnit = MeasureUnits.Percentage;
             diagnostic3QualityIndex.AnalogInfo = diagnostic3QualityIndexOption;
             // This signal must be the third diagnostic, at index 2, for
             // SignalDiagnostic3QualityIndex.

@@ -121,7 +121,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             // as 24.0 V.
             analogVbusInfo.Multiplier = 0.1;
             analogVbusInfo.Unit_Exponent = 1;           // [xUM] x10
-            analogVbusInfo.MeasureUnit = FENTATIA.Common.MeasureUnits.V;
+            analogVbusInfo.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             // AnalogInfo is attached before the signal is added, so the signal is already complete
             // when it enters ProvidedSignals.
@@ -224,7 +224,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             analogDiagIndexInfo.Num_bytes = 1;
             analogDiagIndexInfo.Multiplier = 1;
             analogDiagIndexInfo.Unit_Exponent = 1;           // [xUM] x10
-            analogDiagIndexInfo.MeasureUnit = FENTATIA.Common.MeasureUnits._percentage;
+            analogDiagIndexInfo.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sigQi.AnalogInfo = analogDiagIndexInfo;
 

@@ -87,7 +87,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             manageAninput1.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             // -1 as the write address leaves this input read-only.
             manageAninput1.WriteAddress = -1;
-            manageAninput1.MeasureUnit = MeasureUnits.Celsius_C;
+            manageAninput1.MeasureUnit = MeasureUnits.CelsiusDegrees;
 
             input1.AnalogInfo = manageAninput1;
 
@@ -120,7 +120,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             manageAnInput3.Num_bytes = 1;
             manageAnInput3.Multiplier = 1.0;
             manageAnInput3.Unit_Exponent = 1;
-            manageAnInput3.MeasureUnit = MeasureUnits.Percentage_Value;
+            manageAnInput3.MeasureUnit = MeasureUnits.Percentage;
 
             input3.AnalogInfo = manageAnInput3;
 

@@ -1,6 +1,5 @@
 using System;
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Config;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
@@ -146,7 +145,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				Signal signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliType8, i, i) as Signal;
 				signalCmd.Relationship = "dimmer";
 				signalCmd.SystemName = "dimmer";
-				signalCmd.MeasureUnit = MeasureUnits.Percent;
+				signalCmd.MeasureUnit = MeasureUnits.Percentage;
 				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
 
@@ -175,7 +174,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliGroup, i, i - 64) as ModuleSignal;
 				// Each group gets its own name details built from its group number 1..16.
 				signalCmd.NameDetails = new PNSB2DALIT8230SignalGroupName(signalCmd, i - 64);
-				signalCmd.MeasureUnit = MeasureUnits.Percent;
+				signalCmd.MeasureUnit = MeasureUnits.Percentage;
 				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
 
@@ -187,7 +186,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				// The single master dimmer uses address 81 and channel 1. Added last, it is Out
 				// index 144, which SignalOutputMaster reads.
 				var signalCmd = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_DimmerDaliMaster, 81, 1) as ModuleSignal;
-				signalCmd.MeasureUnit = MeasureUnits.Percent;
+				signalCmd.MeasureUnit = MeasureUnits.Percentage;
 
 				ProvidedSignals[SignalDirections.Output].Add(signalCmd);
 			}
@@ -225,7 +224,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			spQI.Num_bytes = 1;
 			spQI.Multiplier = 1;
 			spQI.Unit_Exponent = 1;
-			spQI.MeasureUnit = MeasureUnits.Percent;
+			spQI.MeasureUnit = MeasureUnits.Percentage;
 			// Aggiungo informazioni di conversione del segnale
 
 			signalQualityIndexDiagnostic.AnalogInfo = spQI;

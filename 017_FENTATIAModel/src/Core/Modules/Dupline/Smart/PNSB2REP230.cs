@@ -104,7 +104,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // example a raw 1500 gives 1.5.
             analogInfo2.Multiplier = 1e-3;
             analogInfo2.Unit_Exponent = 1;
-            analogInfo2.MeasureUnit = MeasureUnits.mA;
+            analogInfo2.MeasureUnit = MeasureUnits.Milliampere;
             sig2.AnalogInfo = analogInfo2;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(sig2);
             // Relationship and SystemName are set after the Add, on the same object that the list
@@ -125,7 +125,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // to 655.35.
             analogInfo3.Multiplier = 0.01;
             analogInfo3.Unit_Exponent = 1;
-            analogInfo3.MeasureUnit = MeasureUnits.V;
+            analogInfo3.MeasureUnit = MeasureUnits.Volt;
             sig3.AnalogInfo = analogInfo3;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(sig3);
             sig3.Relationship = "bus_voltage_repeated";
@@ -153,7 +153,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo6.Num_bytes = 1;
             analogInfo6.Multiplier = 1;
             analogInfo6.Unit_Exponent = 1;
-            analogInfo6.MeasureUnit = MeasureUnits.percentage;
+            analogInfo6.MeasureUnit = MeasureUnits.Percentage;
             sig6.AnalogInfo = analogInfo6;
             this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(sig6);
             // SignalDiagnostic3QualityIndex reads OUT[2], which is sig6 only because presence and

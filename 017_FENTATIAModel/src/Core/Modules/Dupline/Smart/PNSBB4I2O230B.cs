@@ -11,7 +11,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Remote;
 using FENTATIA.ObjectModel.OptionModels.FireDamper;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.Model.Core.Modules.Dupline.Smart.Common;
 using FENTATIA.Model.Templates;
 
 
@@ -207,7 +206,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             op.Num_bytes = 1;
             op.Multiplier = 1;
             op.Unit_Exponent = 1;
-            op.MeasureUnit = MeasureUnits.Count;
+            op.MeasureUnit = MeasureUnits.Number;
 
             qi.AnalogInfo = op;
 

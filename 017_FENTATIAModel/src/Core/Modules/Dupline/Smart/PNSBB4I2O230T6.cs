@@ -221,7 +221,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             qualityIndexOption.Num_bytes = 1;
             qualityIndexOption.Multiplier = 1;
             qualityIndexOption.Unit_Exponent = 1;
-            qualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            qualityIndexOption.MeasureUnit = MeasureUnits.Percentage;
 
             // The analogue settings are attached before the signal is added, so the signal already
             // carries them once it is in the list.

@@ -161,7 +161,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionQualityIndex.Num_bytes = 1;
             optionQualityIndex.Multiplier = 1;
             optionQualityIndex.Unit_Exponent = 1;
-            optionQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            optionQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             optionQualityIndex.Min_Value = 0;
             optionQualityIndex.Max_Value = 100;
             signal.AnalogInfo = optionQualityIndex;

@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             aopt.Num_bytes = 1;
             aopt.Multiplier = 1.0;
             aopt.Unit_Exponent = 1;
-            aopt.MeasureUnit = MeasureUnits.Percent;
+            aopt.MeasureUnit = MeasureUnits.Percentage;
             signal5.AnalogInfo = aopt;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal5);
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

@@ -1,6 +1,5 @@
 using System;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Signals;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
@@ -104,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // An invalid reading is written as the text of uint.MaxValue (4294967295) in invariant
             // culture, so the stored form does not depend on the machine's locale.
             inputOptLux.InvalidValue = Convert.ToString(uint.MaxValue, System.Globalization.CultureInfo.InvariantCulture);
-            inputOptLux.MeasureUnit = FENTATIA.Common.MeasureUnits.lux;
+            inputOptLux.MeasureUnit = FENTATIA.Common.MeasureUnits.Lux;
             inputOptLux.Multiplier = 1;
             inputOptLux.Unit_Exponent = 1;
             inputLux.AnalogInfo = inputOptLux;
@@ -125,7 +124,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // one-byte value, 255, becomes 25.5 volts.
             inputOptExternalPowerSupply.Multiplier = 0.1;
             inputOptExternalPowerSupply.Unit_Exponent = 1;
-            inputOptExternalPowerSupply.MeasureUnit = FENTATIA.Common.MeasureUnits.volt;
+            inputOptExternalPowerSupply.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             inputExternalPowerSupply.AnalogInfo = inputOptExternalPowerSupply;
             this.ProvidedSignals[SignalDirections.Input].Add(inputExternalPowerSupply);
@@ -166,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             diagnostic3OptConfigurationOk.InvalidValue = Convert.ToString(uint.MaxValue, System.Globalization.CultureInfo.InvariantCulture);
             diagnostic3OptConfigurationOk.Multiplier = 1;
             diagnostic3OptConfigurationOk.Unit_Exponent = 1;
-            diagnostic3OptConfigurationOk.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+            diagnostic3OptConfigurationOk.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             diagnostic3ConfigurationOk.AnalogInfo = diagnostic3OptConfigurationOk;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagnostic3ConfigurationOk);
 

@@ -1,13 +1,9 @@
 using FENTATIA.DataAccess;
-using FENTATIA.DataAccess.Csv;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using FENTATIA.Model.Trasformations;
-using UWP.Object.Advanced;
 using FENTATIA.ObjectModel;
-using UWP.Utility;
 using System;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
@@ -161,7 +157,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogueOptionQI.Num_bytes = 1;
             analogueOptionQI.Multiplier = 1;
             analogueOptionQI.Unit_Exponent = 1;
-            analogueOptionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Procent;
+            analogueOptionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalDiagQI.AnalogInfo = analogueOptionQI;
             // The quality index must be the third IN entry, because SignalDiagnostic3QualityIndex
             // reads IN[2].

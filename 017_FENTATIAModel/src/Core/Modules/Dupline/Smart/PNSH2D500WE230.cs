@@ -92,7 +92,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Raw counts are tenths of a kWh, so a raw 12345 reads as 1234.5 kWh.
             optionSignalAnalog.Multiplier = 0.1;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.kW_h;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Kwh;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kWdmd, 2) as Signal;
@@ -112,7 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // to 10000.
             optionSignalAnalog.Multiplier = 0.0001;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.W;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Watt;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             signal = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_kW, 3) as Signal;
@@ -128,7 +128,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optionSignalAnalog.Multiplier = 0.0001;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.W;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Watt;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
 
@@ -162,7 +162,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optionSignalAnalog.Multiplier = 0.0001;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.var;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.VAR;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
 
@@ -181,7 +181,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // to 5 range.
             optionSignalAnalog.Multiplier = 0.0010;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.A;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Ampere;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
 
@@ -199,7 +199,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Voltage is in tenths of a volt, so a raw 2300 reads as 230.0 V.
             optionSignalAnalog.Multiplier = 0.1000;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.V;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Volt;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
 

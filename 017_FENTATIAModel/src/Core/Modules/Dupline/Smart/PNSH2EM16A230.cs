@@ -103,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // maximum of 9.99999999E+07 bounds the scaled value.
             analogOption.Multiplier = 0.1;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_KWh;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -123,7 +123,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A raw count of 25000 times 0.0001 gives 2.5 in the kW unit.
             analogOption.Multiplier = 0.0001;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_KW;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -144,7 +144,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
             analogOption.Multiplier = 0.0001;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_KW;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -163,7 +163,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Num_bytes = 4;
             analogOption.Multiplier = 0.0001;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_KVA;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.KVA;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -182,7 +182,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
             analogOption.Multiplier = 0.0001;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_KVAr;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.kVAR;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -203,7 +203,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             analogOption.Multiplier = 0.001;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_A;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Ampere;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -223,7 +223,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A raw 2300 times 0.1 gives 230.0 V, within the 0 to 300 range.
             analogOption.Multiplier = 0.1;
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_V;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion
@@ -244,7 +244,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Multiplier = 0.001;
             analogOption.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             analogOption.Unit_Exponent = 1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_PF;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.PF;
             signal.AnalogInfo = analogOption;
             ProvidedSignals[SignalDirections.Input].Add(signal);
             #endregion

@@ -160,7 +160,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // multiplier, so a raw 25000 shows as 2.5.
             analogInfo2.Multiplier = 0.0001;
             analogInfo2.Unit_Exponent = 1;
-            analogInfo2.MeasureUnit = MeasureUnits.W;
+            analogInfo2.MeasureUnit = MeasureUnits.Watt;
 
             SignalInput2AnalogueWdmd.AnalogInfo = analogInfo2;
 
@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo3.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             analogInfo3.Multiplier = 0.0001;
             analogInfo3.Unit_Exponent = 1;
-            analogInfo3.MeasureUnit = MeasureUnits.W;
+            analogInfo3.MeasureUnit = MeasureUnits.Watt;
 
             SignalInput3AnalogueW.AnalogInfo = analogInfo3;
 
@@ -252,7 +252,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo5.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             analogInfo5.Multiplier = 0.0001;
             analogInfo5.Unit_Exponent = 1;
-            analogInfo5.MeasureUnit = MeasureUnits.VAr;
+            analogInfo5.MeasureUnit = MeasureUnits.VAR;
 
             SignalInput5AnalogueVAr.AnalogInfo = analogInfo5;
 
@@ -285,7 +285,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A 0.001 multiplier turns a raw 16000 into 16.000. The allowed range is 0 to 32.
             analogInfo6.Multiplier = 0.001;
             analogInfo6.Unit_Exponent = 1;
-            analogInfo6.MeasureUnit = MeasureUnits.A;
+            analogInfo6.MeasureUnit = MeasureUnits.Ampere;
 
             SignalInput6AnalogueA.AnalogInfo = analogInfo6;
 
@@ -316,7 +316,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A 0.1 multiplier turns a raw 2300 into 230.0. The allowed range is 0 to 300.
             analogInfo7.Multiplier = 0.1;
             analogInfo7.Unit_Exponent = 1;
-            analogInfo7.MeasureUnit = MeasureUnits.V;
+            analogInfo7.MeasureUnit = MeasureUnits.Volt;
 
             SignalInput7AnalogueV.AnalogInfo = analogInfo7;
 
@@ -348,7 +348,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo8.Multiplier = 0.001;
             analogInfo8.InvalidValue = Convert.ToString(short.MaxValue, CultureInfo.InvariantCulture);
             analogInfo8.Unit_Exponent = 1;
-            analogInfo8.MeasureUnit = MeasureUnits.cos_phi;
+            analogInfo8.MeasureUnit = MeasureUnits.PF;
 
             SignalInput8AnaloguePF.AnalogInfo = analogInfo8;
 
@@ -449,7 +449,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo13.Num_bytes = 1;
             analogInfo13.Multiplier = 1;
             analogInfo13.Unit_Exponent = 1;
-            analogInfo13.MeasureUnit = MeasureUnits.percent;
+            analogInfo13.MeasureUnit = MeasureUnits.Percentage;
 
             signalDiagnostic3QualityIndex.AnalogInfo = analogInfo13;
 

@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optSigVbus.Num_bytes = 2;
             optSigVbus.Multiplier = 0.1;
             optSigVbus.Unit_Exponent = 1;
-            optSigVbus.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
+            optSigVbus.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             sigInVBus.AnalogInfo = optSigVbus;
             // The voltage is the only IN signal, so Signal1VBus always reads index 0.
             this.ProvidedSignals[FENTATIA.Model.Common.SignalDirections.Input].Add(sigInVBus);

@@ -3,11 +3,9 @@ using System.Linq;
 using System.Globalization;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configurators.RackBuilder.Rows.Slot.Module;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.State;
 using FENTATIA.Model.Templates;
 
 
@@ -93,7 +91,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // the same under any UI culture. With the 0.1 multiplier it would read as 3276.7, well
             // outside -50..100.
             op.InvalidValue = Convert.ToString(short.MaxValue, CultureInfo.InvariantCulture);
-            op.MeasureUnit = MeasureUnits.C;
+            op.MeasureUnit = MeasureUnits.CelsiusDegrees;
             // The raw value is in tenths of a degree, so two bytes reading 215 give 21.5 °C.
             op.Multiplier = 0.1;
             op.Unit_Exponent = 1;
@@ -121,7 +119,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             op.WriteAddress = -1;
             op.Num_bytes = 2;
             op.InvalidValue = Convert.ToString(short.MaxValue, CultureInfo.InvariantCulture);
-            op.MeasureUnit = MeasureUnits.C;
+            op.MeasureUnit = MeasureUnits.CelsiusDegrees;
             op.Multiplier = 0.1;
             op.Unit_Exponent = 1;
             i1.AnalogInfo = op;

@@ -107,7 +107,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       // The sentinel is stored as the invariant-culture string "32767", the largest positive
       // 16-bit value, which fits the 2 bytes read.
       optionAnalogueSignalTRoom.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
-      optionAnalogueSignalTRoom.MeasureUnit = MeasureUnits.Celsius;
+      optionAnalogueSignalTRoom.MeasureUnit = MeasureUnits.CelsiusDegrees;
       // The raw value is scaled by 0.1, so a raw reading of 215 gives 21.5 °C. The accepted range
       // is -50 to 100.
       optionAnalogueSignalTRoom.Multiplier = 0.1;
@@ -133,7 +133,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       optionAnalogueSignalTSystem.WriteAddress = -1;
       optionAnalogueSignalTSystem.Num_bytes = 2;
       optionAnalogueSignalTSystem.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
-      optionAnalogueSignalTSystem.MeasureUnit = MeasureUnits.Celsius;
+      optionAnalogueSignalTSystem.MeasureUnit = MeasureUnits.CelsiusDegrees;
       optionAnalogueSignalTSystem.Multiplier = 0.1;
       optionAnalogueSignalTSystem.Unit_Exponent = 1;
       signalSystemTemperature.AnalogInfo = optionAnalogueSignalTSystem;
@@ -217,7 +217,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       option.Num_bytes = 1;
       option.Multiplier = 1;
       option.Unit_Exponent = 1;
-      option.MeasureUnit = MeasureUnits.Percent;
+      option.MeasureUnit = MeasureUnits.Percentage;
       signalDiag3.AnalogInfo = option;
       ProvidedSignals[SignalDirections.Diagnostic]
                     .Add(signalDiag3);

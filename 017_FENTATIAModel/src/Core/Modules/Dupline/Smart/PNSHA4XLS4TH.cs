@@ -148,7 +148,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionTemperature.Num_bytes = 2;
             sigOptionTemperature.InvalidValue = Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             sigOptionTemperature.Multiplier = 0.1;
-            sigOptionTemperature.MeasureUnit = MeasureUnits.Celsius_degree;
+            sigOptionTemperature.MeasureUnit = MeasureUnits.CelsiusDegrees;
             sigOptionTemperature.Unit_Exponent = 1;
 
             sigTemperature.AnalogInfo = sigOptionTemperature;

@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Num_bytes = 2;
             opt.Multiplier = 0.01;
             opt.Unit_Exponent = 1;
-            opt.MeasureUnit = MeasureUnits.V;
+            opt.MeasureUnit = MeasureUnits.Volt;
             signalVBus.AnalogInfo = opt;
             ProvidedSignals[SignalDirections.Input].Add(signalVBus);
             signalVBus.Relationship = "vbus";

@@ -112,7 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.WriteAddress = -1;
             opt.Num_bytes = 4;
             opt.InvalidValue = Convert.ToString(UInt32.MaxValue, System.Globalization.CultureInfo.InvariantCulture);
-            opt.MeasureUnit = MeasureUnits.Lx;
+            opt.MeasureUnit = MeasureUnits.Lux;
             opt.Multiplier = 1;
             opt.Unit_Exponent = 1;
 

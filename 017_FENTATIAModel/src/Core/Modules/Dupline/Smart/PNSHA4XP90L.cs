@@ -175,7 +175,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A raw reading of 1234 gives 12.34 V, and the 2-byte maximum of 65535 gives 655.35 V.
             inAnalInfo3.Multiplier = 0.01;
             inAnalInfo3.Unit_Exponent = 1;
-            inAnalInfo3.MeasureUnit = MeasureUnits.V;
+            inAnalInfo3.MeasureUnit = MeasureUnits.Volt;
             sigInAnalogue3.AnalogInfo = inAnalInfo3;
             ProvidedSignals[SignalDirections.Input].Add(sigInAnalogue3);
 
@@ -209,7 +209,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigQualityIndexOption.Num_bytes = 1;
             sigQualityIndexOption.Multiplier = 1;
             sigQualityIndexOption.Unit_Exponent = 1;
-            sigQualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            sigQualityIndexOption.MeasureUnit = MeasureUnits.Percentage;
             sigDiagQualityIndex.AnalogInfo = sigQualityIndexOption;
             ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagQualityIndex);
             // Slot 2 exists only after the Add above, so this assignment cannot move ahead of it.

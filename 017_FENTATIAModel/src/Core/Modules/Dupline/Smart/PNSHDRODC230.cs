@@ -147,7 +147,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigQualityIndexOption.Num_bytes = 1;
             sigQualityIndexOption.Multiplier = 1;
             sigQualityIndexOption.Unit_Exponent = 1;
-            sigQualityIndexOption.MeasureUnit = MeasureUnits.percent;
+            sigQualityIndexOption.MeasureUnit = MeasureUnits.Percentage;
             sigDiagQualityIndex.AnalogInfo = sigQualityIndexOption;
             ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

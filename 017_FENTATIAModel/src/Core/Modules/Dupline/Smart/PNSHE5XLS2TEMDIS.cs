@@ -240,7 +240,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             digiHubQi.Num_bytes = 1;
             digiHubQi.Multiplier = 1;
             digiHubQi.Unit_Exponent = 1;
-            digiHubQi.MeasureUnit = MeasureUnits.Percent;
+            digiHubQi.MeasureUnit = MeasureUnits.Percentage;
 
             qi.AnalogInfo = digiHubQi;
 

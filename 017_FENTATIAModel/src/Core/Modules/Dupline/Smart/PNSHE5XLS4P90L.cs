@@ -104,7 +104,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptionAnalogueSignal opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Humidity, this) as OptionAnalogueSignal;
             opt.Min_Value = 0;
             opt.Max_Value = 100000;
-            opt.MeasureUnit = MeasureUnits.LUX;
+            opt.MeasureUnit = MeasureUnits.Lux;
             opt.Priority = SchedulerPriority.LOW_PRIORITY;
             // Read as 4 bytes from address 4; a raw value of uint.MaxValue marks a reading as
             // invalid rather than as 4294967295 lux.
@@ -151,7 +151,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optB.Num_bytes = 2;
             optB.Multiplier = 0.01;
             optB.Unit_Exponent = 1;
-            optB.MeasureUnit = MeasureUnits.V;
+            optB.MeasureUnit = MeasureUnits.Volt;
             signalVBus.AnalogInfo = optB;
             ProvidedSignals[SignalDirections.Input].Add(signalVBus);
             signalVBus.Relationship = "vbus";

@@ -9,7 +9,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using FENTATIA.DataAccess.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model;
 
@@ -134,7 +133,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt.WriteAddress = -1;
             opt.Num_bytes = 2;//sizeof(ushort);
             opt.Multiplier = 1 / 10.0;
-            opt.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage_relat;
+            opt.MeasureUnit = FENTATIA.Common.MeasureUnits.Humidity;
             opt.Unit_Exponent = 1;
             out42TempSignal.AnalogInfo = opt;
             ProvidedSignals[SignalDirections.Input].Add(out42TempSignal);
@@ -154,7 +153,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt2.WriteAddress = -1;
             opt2.Num_bytes = 2;//sizeof(ushort);
             opt2.Multiplier = 1 / 10.0;
-            opt2.MeasureUnit = FENTATIA.Common.MeasureUnits.Celsius;
+            opt2.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             opt2.Unit_Exponent = 1;
             out4TempSignal.AnalogInfo = opt2;
             ProvidedSignals[SignalDirections.Input].Add(out4TempSignal);
@@ -218,7 +217,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt3.Num_bytes = 1;//sizeof(byte);
             opt3.Multiplier = 1;
             opt3.Unit_Exponent = 1;
-            opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.Unknown;
+            opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.UnknownUnit;
             outQualityDiag.AnalogInfo = opt3;
             ProvidedSignals[SignalDirections.Diagnostic].Add(outQualityDiag);
             // The accessor reaches index 2 only after outQualityDiag has been added, so this

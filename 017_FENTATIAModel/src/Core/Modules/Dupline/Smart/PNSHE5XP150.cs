@@ -8,7 +8,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using FENTATIA.DataAccess.Helpers;
 using FENTATIA.Model.Installation;
 
 
@@ -180,7 +179,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
             opt3.Num_bytes = 1;//sizeof(byte);
             opt3.Multiplier = 1;
             opt3.Unit_Exponent = 1;
-            opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.Unknown;
+            opt3.MeasureUnit = FENTATIA.Common.MeasureUnits.UnknownUnit;
             outQualityDiag.AnalogInfo = opt3;
             ProvidedSignals[SignalDirections.Diagnostic].Add(outQualityDiag);
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";

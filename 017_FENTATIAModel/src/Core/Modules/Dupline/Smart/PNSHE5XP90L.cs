@@ -112,7 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // as 24.00 V.
             opt.Multiplier = 0.01d;
             opt.Unit_Exponent = 0x01;
-            opt.MeasureUnit = MeasureUnits.V;
+            opt.MeasureUnit = MeasureUnits.Volt;
             signal.AnalogInfo = opt;
             this.ProvidedSignals[SignalDirections.Input].Add(signal);
             (signal).Relationship = "vbus";
@@ -146,7 +146,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt.Num_bytes = 1;
             opt.Multiplier = 1d;
             opt.Unit_Exponent = 1;
-            opt.MeasureUnit = MeasureUnits.PC;
+            opt.MeasureUnit = MeasureUnits.Percentage;
             signal.AnalogInfo = opt;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal);
             (this.SignalDiagnostic3QualityIndex).Relationship = "diagnostic_qi";

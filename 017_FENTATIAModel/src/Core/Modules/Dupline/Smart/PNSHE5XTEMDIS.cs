@@ -6,13 +6,11 @@ using System.Windows;
 using FENTATIA.IO;
 using FENTATIA.Localization;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Library;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Templates;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Hard;
 
 #endregion
 
@@ -95,7 +93,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             // A raw reading equal to Int16.MaxValue (32767) is treated as invalid rather than
             // shown as 3276.7 °C.
             tmpSignal.InvalidValue = Convert.ToString(Int16.MaxValue, CultureInfo.InvariantCulture);
-            tmpSignal.MeasureUnit = MeasureUnits.Celsius_Degree;
+            tmpSignal.MeasureUnit = MeasureUnits.CelsiusDegrees;
             // Raw two-byte value times 0.1 gives degrees, e.g. raw 215 reads as 21.5 °C.
             tmpSignal.Multiplier = 0.1;
             tmpSignal.Unit_Exponent = 1;
@@ -121,7 +119,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             tmpSignal2.WriteAddress = -1;
             tmpSignal2.Num_bytes = 2;
             tmpSignal2.InvalidValue = Convert.ToString(Int16.MaxValue, CultureInfo.InvariantCulture);
-            tmpSignal2.MeasureUnit = MeasureUnits.Celsius_Degree;
+            tmpSignal2.MeasureUnit = MeasureUnits.CelsiusDegrees;
             tmpSignal2.Multiplier = 0.1;
             tmpSignal2.Unit_Exponent = 1;
         }
@@ -154,7 +152,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             tmpOption3.Num_bytes = 1;
             tmpOption3.Multiplier = 1;
             tmpOption3.Unit_Exponent = 1;
-            tmpOption3.MeasureUnit = MeasureUnits.Percent;
+            tmpOption3.MeasureUnit = MeasureUnits.Percentage;
         }
         SignalQualityIndex.AnalogInfo = tmpOption3;
 

@@ -245,7 +245,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			oOptionAnalogueSignalTemperature.InvalidValue = Convert.ToString(Int16.MaxValue, CultureInfo.InvariantCulture);
 			// A write address of -1 makes the temperature read-only.
 			oOptionAnalogueSignalTemperature.WriteAddress = -1;
-			oOptionAnalogueSignalTemperature.MeasureUnit = MeasureUnits.Celsius;
+			oOptionAnalogueSignalTemperature.MeasureUnit = MeasureUnits.CelsiusDegrees;
 			oSignalTemperature.AnalogInfo = oOptionAnalogueSignalTemperature;
 			// This must stay the fifth input; SignalInput5Temperature reads index 4.
 			this.ProvidedSignals[SignalDirections.Input].Add(oSignalTemperature);

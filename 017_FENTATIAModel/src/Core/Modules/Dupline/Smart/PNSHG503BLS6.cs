@@ -195,7 +195,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A write address of -1 is used on read-only analog signals: the temperature and,
             // further down, the quality index.
             analogOption.WriteAddress = (int)-1;
-            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Celsius;
+            analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             // The analog settings are attached before the signal is added, so the signal is never
             // in the list without its scaling.
             signalTemp.AnalogInfo = analogOption;

@@ -6,13 +6,11 @@ using System.Windows;
 using FENTATIA.IO;
 using FENTATIA.Localization;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Library;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Templates;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Hard;
 
 #endregion
 
@@ -161,7 +159,7 @@ internal class PNSHPINA224 : SmartDuplineBase
             tmpOption3.Num_bytes = 1;
             tmpOption3.Multiplier = 1;
             tmpOption3.Unit_Exponent = 1;
-            tmpOption3.MeasureUnit = MeasureUnits.Percent;
+            tmpOption3.MeasureUnit = MeasureUnits.Percentage;
         }
         SignalQualityIndex.AnalogInfo = tmpOption3;
 

@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // The raw count is scaled by 0.1 into kilowatts. For example, raw 12345 reads as
             // 1234.5 kW. The Max_Value of 99999999 therefore shows as 9999999.9 kW.
             OptSigInput1.Multiplier = 0.1;//moltiplicatore
-            OptSigInput1.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+            OptSigInput1.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             OptSigInput1.Unit_Exponent = 1;
 
 			signalInput1.AnalogInfo = OptSigInput1;
@@ -122,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptSigInput2.InvalidValue = Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             OptSigInput2.Num_bytes = 4;
             OptSigInput2.Multiplier = 0.1;//moltiplicatore
-            OptSigInput2.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+            OptSigInput2.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             OptSigInput2.Unit_Exponent = 1;
 			signalInput2.AnalogInfo = OptSigInput2;
 
@@ -143,7 +143,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptSigInput3.PulseWeight = 10;
             OptSigInput3.InvalidValue = Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             OptSigInput3.Multiplier = 0.1;//moltiplicatore
-            OptSigInput3.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+            OptSigInput3.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             OptSigInput3.Unit_Exponent = 1;
 			signalInput3.AnalogInfo = OptSigInput3;
 
@@ -165,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptSigInput4.PulseWeight = 10;
             OptSigInput4.InvalidValue = Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             OptSigInput4.Multiplier = 0.1;//moltiplicatore
-            OptSigInput4.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+            OptSigInput4.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             OptSigInput4.Unit_Exponent = 1;
 			signalInput4.AnalogInfo = OptSigInput4;
 
@@ -191,7 +191,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // raw 2400 reads as 24.00 V.
             OptSigInputVBus.Multiplier = 0.01;//moltiplicatore
             OptSigInputVBus.Unit_Exponent = 1;
-            OptSigInputVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
+            OptSigInputVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 			signalInputVBus.AnalogInfo = OptSigInputVBus;
 
 			ProvidedSignals[SignalDirections.Input].Add(signalInputVBus);
@@ -224,7 +224,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             OptSigDiagnosticQualityIndex.Num_bytes = 1;
             OptSigDiagnosticQualityIndex.Multiplier = 1;//moltiplicatore
             OptSigDiagnosticQualityIndex.Unit_Exponent = 1;
-            OptSigDiagnosticQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+            OptSigDiagnosticQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 			signalDiagnostic.AnalogInfo = OptSigDiagnosticQualityIndex;
 

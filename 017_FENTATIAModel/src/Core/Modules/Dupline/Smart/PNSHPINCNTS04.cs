@@ -222,7 +222,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQi.Num_bytes = 1;
             opQi.Multiplier = 1;
             opQi.Unit_Exponent = 1;
-            opQi.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+            opQi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             MyModuleQualityIndex.AnalogInfo = opQi;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add(MyModuleQualityIndex);

@@ -7,7 +7,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using FENTATIA.Remote.Server;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {
@@ -90,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // 32767 is the largest signed 16-bit value; a raw reading equal to it is marked
             // invalid rather than scaled.
             option.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
-            option.MeasureUnit = MeasureUnits.Sexagesimal_Degrees;
+            option.MeasureUnit = MeasureUnits.Degrees;
             // The raw value is in tenths of a degree: a raw 235 with Multiplier 0.1 gives 23.5
             // degrees.
             option.Multiplier = 0.1;
@@ -116,7 +115,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             option2.WriteAddress = -1;
             option2.Num_bytes = 2;
             option2.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
-            option2.MeasureUnit = MeasureUnits.Sexagesimal_Degrees;
+            option2.MeasureUnit = MeasureUnits.Degrees;
             option2.Multiplier = 0.1;
             option2.Unit_Exponent = 1;
 

@@ -7,7 +7,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using FENTATIA.Remote.Server;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {
@@ -91,7 +90,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt1.Num_bytes = 2;
             // 32767, the largest signed 16-bit value, marks an invalid raw reading.
             opt1.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
-            opt1.MeasureUnit = MeasureUnits.Sexagesimal_Degrees;
+            opt1.MeasureUnit = MeasureUnits.Degrees;
             opt1.Multiplier = 0.1;
             opt1.Unit_Exponent = 1;
 

@@ -3,7 +3,6 @@ using System;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Templates;
-using FENTATIA.Common.Globalization;
 using FENTATIA.Model.Factories;
 using System.Globalization;
 using FENTATIA.DataAccess;
@@ -106,7 +105,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // UInt32.MaxValue in invariant culture is "4294967295", a raw value reported as
             // invalid rather than as a measurement.
             analogLuxSignal.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
-            analogLuxSignal.MeasureUnit = MeasureUnits.LUX;
+            analogLuxSignal.MeasureUnit = MeasureUnits.Lux;
             analogLuxSignal.Multiplier = 1;
             analogLuxSignal.Unit_Exponent = 1;
 
@@ -128,7 +127,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // The raw reading is scaled by 0.1, so a raw value of 240 becomes 24.0 V.
             analogVbusSignal.Multiplier = 0.1; ;
             analogVbusSignal.Unit_Exponent = 1;
-            analogVbusSignal.MeasureUnit = MeasureUnits.VOLTS;
+            analogVbusSignal.MeasureUnit = MeasureUnits.Volt;
 
             vbusSignal.AnalogInfo = analogVbusSignal;
             ProvidedSignals[SignalDirections.Input].Add(vbusSignal);
@@ -173,7 +172,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogQualitySignal.Num_bytes = 1;
             analogQualitySignal.Multiplier = 1.0; ;
             analogQualitySignal.Unit_Exponent = 1;
-            analogQualitySignal.MeasureUnit = MeasureUnits.PERCENTAGE;
+            analogQualitySignal.MeasureUnit = MeasureUnits.Percentage;
 
             qiSignal.AnalogInfo = analogQualitySignal;
             ProvidedSignals[SignalDirections.Diagnostic].Add(qiSignal);

@@ -6,7 +6,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Strategy;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
@@ -100,7 +99,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Temperature.Num_bytes = 2;
             analOption_Temperature.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             analOption_Temperature.WriteAddress = -1;
-            analOption_Temperature.MeasureUnit = MeasureUnits.CentigradeDegree;
+            analOption_Temperature.MeasureUnit = MeasureUnits.CelsiusDegrees;
             in2_Temp.AnalogInfo = analOption_Temperature;
             ProvidedSignals[SignalDirections.Input].Add(in2_Temp);
 
@@ -118,7 +117,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analOption_Humidity.Num_bytes = 2;
             analOption_Humidity.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             analOption_Humidity.WriteAddress = -1;
-            analOption_Humidity.MeasureUnit = MeasureUnits.PercentageRelativeHumidity;
+            analOption_Humidity.MeasureUnit = MeasureUnits.Humidity;
             in3_Hum.AnalogInfo = analOption_Humidity;
             ProvidedSignals[SignalDirections.Input].Add(in3_Hum);
 

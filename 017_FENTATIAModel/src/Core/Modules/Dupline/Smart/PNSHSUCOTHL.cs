@@ -5,7 +5,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.Model.Factories;
-using UWP.Resource;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {
@@ -82,7 +81,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // invariantly so the string does not depend on the current culture. The same marker is
             // used for temperature and humidity.
             optAnalogicSignIn.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
-            optAnalogicSignIn.MeasureUnit = FENTATIA.Common.MeasureUnits.ppm;
+            optAnalogicSignIn.MeasureUnit = FENTATIA.Common.MeasureUnits.PartsPerMillion;
             optAnalogicSignIn.Multiplier = 1;
             optAnalogicSignIn.Unit_Exponent = 1;
 
@@ -106,7 +105,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn2.Num_bytes = 2;
             optAnalogicSignIn2.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             optAnalogicSignIn2.WriteAddress = -1;
-            optAnalogicSignIn2.MeasureUnit = FENTATIA.Common.MeasureUnits.degreesCelsius;
+            optAnalogicSignIn2.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 
             sig.AnalogInfo = optAnalogicSignIn2;
             ProvidedSignals[SignalDirections.Input].Add(sig);
@@ -127,7 +126,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn3.Num_bytes = 2;
             optAnalogicSignIn3.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             optAnalogicSignIn3.WriteAddress = -1;
-            optAnalogicSignIn3.MeasureUnit = FENTATIA.Common.MeasureUnits.relativeHumidity;
+            optAnalogicSignIn3.MeasureUnit = FENTATIA.Common.MeasureUnits.Humidity;
 
             sig.AnalogInfo = optAnalogicSignIn3;
             ProvidedSignals[SignalDirections.Input].Add(sig);
@@ -149,7 +148,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // span of the 2-byte register.
             optAnalogicVBus.Multiplier = 0.1;
             optAnalogicVBus.Unit_Exponent = 1;
-            optAnalogicVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.volt;
+            optAnalogicVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             sig.AnalogInfo = optAnalogicVBus;
             ProvidedSignals[SignalDirections.Input].Add(sig);
@@ -193,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignDiag.Num_bytes = 1;
             optAnalogicSignDiag.Multiplier = 1;
             optAnalogicSignDiag.Unit_Exponent = 1;
-            optAnalogicSignDiag.MeasureUnit = FENTATIA.Common.MeasureUnits.percentage;
+            optAnalogicSignDiag.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sig.AnalogInfo = optAnalogicSignDiag;
             ProvidedSignals[SignalDirections.Diagnostic].Add(sig);

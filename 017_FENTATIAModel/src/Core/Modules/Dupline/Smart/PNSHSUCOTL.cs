@@ -5,7 +5,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.Model.Factories;
-using UWP.Resource;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {
@@ -78,7 +77,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // The invalid marker is "32767", which is 0x7fff, formatted with the invariant
             // culture.
             optAnalogicSignIn.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
-            optAnalogicSignIn.MeasureUnit = FENTATIA.Common.MeasureUnits.ppm;
+            optAnalogicSignIn.MeasureUnit = FENTATIA.Common.MeasureUnits.PartsPerMillion;
             optAnalogicSignIn.Multiplier = 1;
             optAnalogicSignIn.Unit_Exponent = 1;
 
@@ -101,7 +100,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignIn2.Num_bytes = 2;
             optAnalogicSignIn2.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             optAnalogicSignIn2.WriteAddress = -1;
-            optAnalogicSignIn2.MeasureUnit = FENTATIA.Common.MeasureUnits.degreesCelsius;
+            optAnalogicSignIn2.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 
             sig.AnalogInfo = optAnalogicSignIn2;
             ProvidedSignals[SignalDirections.Input].Add(sig);
@@ -123,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // range.
             optAnalogicVBus.Multiplier = 0.1;
             optAnalogicVBus.Unit_Exponent = 1;
-            optAnalogicVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.volt;
+            optAnalogicVBus.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             sig.AnalogInfo = optAnalogicVBus;
             ProvidedSignals[SignalDirections.Input].Add(sig);
@@ -162,7 +161,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optAnalogicSignDiag.Num_bytes = 1;
             optAnalogicSignDiag.Multiplier = 1;
             optAnalogicSignDiag.Unit_Exponent = 1;
-            optAnalogicSignDiag.MeasureUnit = FENTATIA.Common.MeasureUnits.percentage;
+            optAnalogicSignDiag.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sig.AnalogInfo = optAnalogicSignDiag;
             ProvidedSignals[SignalDirections.Diagnostic].Add(sig);

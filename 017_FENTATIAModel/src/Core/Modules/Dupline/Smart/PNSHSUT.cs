@@ -78,7 +78,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			// A raw 32767 is treated as no valid reading rather than as 3276.7 °C.
 			ai1.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
 			ai1.WriteAddress = -1;
-			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CELSIUS;
+			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 			signal1_Temp.AnalogInfo = ai1;
 			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
 
@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.Num_bytes = 2;
 			ai2.Multiplier = 0.1;
 			ai2.Unit_Exponent = 1;
-			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
+			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 			signal2_VBus.AnalogInfo = ai2;
 			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_VBus);
 			signal2_VBus.Relationship = "vbus";
@@ -150,7 +150,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			// The one-byte quality index is used unscaled, as a percentage from 0 to 100.
 			ai3_QualityIndex.Multiplier = 1;
 			ai3_QualityIndex.Unit_Exponent = 1;
-			ai3_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+			ai3_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 			signaD_QualityIndex.AnalogInfo = ai3_QualityIndex;
 			this.ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)signaD_QualityIndex);
 			this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

@@ -71,7 +71,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai1.Num_bytes = 2;
 			ai1.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
 			ai1.WriteAddress = -1;
-			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CELSIUS;
+			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 			signal1_Temp.AnalogInfo = ai1;
 			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
 
@@ -91,7 +91,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.Num_bytes = 2;
 			ai2.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
 			ai2.WriteAddress = -1;
-			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENT_R_H;
+			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.Humidity;
 			signal2_Hum.AnalogInfo = ai2;
 			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_Hum);
 
@@ -109,7 +109,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai3.Num_bytes = 2;
 			ai3.Multiplier = 0.1;
 			ai3.Unit_Exponent = 1;
-			ai3.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
+			ai3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 			signal3_VBus.AnalogInfo = ai3;
 			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal3_VBus);
 			signal3_VBus.Relationship = "vbus";
@@ -163,7 +163,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			// The one-byte quality index is used unscaled, from 0 to 100 percent.
 			ai4_QualityIndex.Multiplier = 1;
 			ai4_QualityIndex.Unit_Exponent = 1;
-			ai4_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+			ai4_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 			signaD_QualityIndex.AnalogInfo = ai4_QualityIndex;
 			this.ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)signaD_QualityIndex);
 			this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

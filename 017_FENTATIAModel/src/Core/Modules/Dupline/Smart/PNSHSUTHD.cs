@@ -81,7 +81,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			option5011FTemp.Num_bytes = 2;
 			option5011FTemp.InvalidValue = Convert.ToString(0x7FFF, System.Globalization.CultureInfo.InvariantCulture);
 			option5011FTemp.WriteAddress = -1;
-			option5011FTemp.MeasureUnit = FENTATIA.Common.MeasureUnits.Centigrade;
+			option5011FTemp.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 			signal1.AnalogInfo = option5011FTemp;
 
             #endregion
@@ -108,7 +108,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			option5011FHum.Num_bytes = 2;
 			option5011FHum.InvalidValue = Convert.ToString(0x7FFF, System.Globalization.CultureInfo.InvariantCulture);
 			option5011FHum.WriteAddress = -1;
-			option5011FHum.MeasureUnit = FENTATIA.Common.MeasureUnits.RelativeUmidity;
+			option5011FHum.MeasureUnit = FENTATIA.Common.MeasureUnits.Humidity;
 			signal2.AnalogInfo = option5011FHum;
 
 			#endregion

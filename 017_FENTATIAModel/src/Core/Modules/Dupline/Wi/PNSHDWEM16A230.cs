@@ -232,7 +232,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_kwH.InvalidValue = Convert.ToString(0xffffffff, CultureInfo.InvariantCulture);
             opt_SIP_kwH.Multiplier = 0.1;
             opt_SIP_kwH.Unit_Exponent = 1;
-            opt_SIP_kwH.MeasureUnit = MeasureUnits.kWh;
+            opt_SIP_kwH.MeasureUnit = MeasureUnits.Kwh;
             signal_ip1.AnalogInfo = opt_SIP_kwH;
             // Signals are added in this order. SignalInput1 to SignalInput8 read them back by
             // position, so reordering these blocks changes what each property returns.
@@ -263,7 +263,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             // With a multiplier of 0.001, a raw reading of 2300 gives 2.3 kW.
             opt_SIP_kWd.Multiplier = 0.001;
             opt_SIP_kWd.Unit_Exponent = 1;
-            opt_SIP_kWd.MeasureUnit = MeasureUnits.kW;
+            opt_SIP_kWd.MeasureUnit = MeasureUnits.KW;
             signal_ip2.AnalogInfo = opt_SIP_kWd;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip2);
 
@@ -287,7 +287,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_kW.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             opt_SIP_kW.Multiplier = 0.001;
             opt_SIP_kW.Unit_Exponent = 1;
-            opt_SIP_kW.MeasureUnit = MeasureUnits.kW;
+            opt_SIP_kW.MeasureUnit = MeasureUnits.KW;
             signal_ip3.AnalogInfo = opt_SIP_kW;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip3);
 
@@ -311,7 +311,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_kVA.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             opt_SIP_kVA.Multiplier = 0.001;
             opt_SIP_kVA.Unit_Exponent = 1;
-            opt_SIP_kVA.MeasureUnit = MeasureUnits.kVA;
+            opt_SIP_kVA.MeasureUnit = MeasureUnits.KVA;
             signal_ip4.AnalogInfo = opt_SIP_kVA;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip4);
 
@@ -337,7 +337,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_kVAr.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             opt_SIP_kVAr.Multiplier = 0.001;
             opt_SIP_kVAr.Unit_Exponent = 1;
-            opt_SIP_kVAr.MeasureUnit = MeasureUnits.kvar;
+            opt_SIP_kVAr.MeasureUnit = MeasureUnits.kVAR;
             signal_ip5.AnalogInfo = opt_SIP_kVAr;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip5);
 
@@ -362,7 +362,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_A.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             opt_SIP_A.Multiplier = 0.001;
             opt_SIP_A.Unit_Exponent = 1;
-            opt_SIP_A.MeasureUnit = MeasureUnits.A;
+            opt_SIP_A.MeasureUnit = MeasureUnits.Ampere;
             signal_ip6.AnalogInfo = opt_SIP_A;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip6);
 
@@ -387,7 +387,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_SIP_V.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             opt_SIP_V.Multiplier = 0.1;
             opt_SIP_V.Unit_Exponent = 1;
-            opt_SIP_V.MeasureUnit = MeasureUnits.V;
+            opt_SIP_V.MeasureUnit = MeasureUnits.Volt;
             signal_ip7.AnalogInfo = opt_SIP_V;
             this.ProvidedSignals[SignalDirections.Input].Add(signal_ip7);
 

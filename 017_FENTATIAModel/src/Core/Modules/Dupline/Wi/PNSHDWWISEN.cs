@@ -1,21 +1,12 @@
 using System;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Diagnostics;
-using FENTATIA.Model.Events.CanPeripheralSignaling;
 using FENTATIA.Model.Factories;
-using FENTATIA.Model.Insulators;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
 using FENTATIA.Model.Templates;
-using UWP.Bus;
 using FENTATIA.Remote;
-using UWP.Peripheral.Bus;
-using UWP.Peripheral.CanBus;
-using UWP.Peripheral.ModbusBus;
-using FENTATIA.Remote.Connection;
-using UWP.Peripheral.SerialBus;
-using UWP.Peripheral.WirelessBus;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Wi
 {
@@ -166,7 +157,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             analogueInfo3.Num_bytes = 2;
             analogueInfo3.Multiplier = 0.01;
             analogueInfo3.Unit_Exponent = 1;
-            analogueInfo3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volts;
+            analogueInfo3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             diagnosticSignal3.AnalogInfo = analogueInfo3;
 

@@ -229,7 +229,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_diag3.Num_bytes = 1;
             opt_diag3.Multiplier = 1;
             opt_diag3.Unit_Exponent = 1;
-            opt_diag3.MeasureUnit = MeasureUnits.percent;
+            opt_diag3.MeasureUnit = MeasureUnits.Percentage;
             signal_diag3.AnalogInfo = opt_diag3;
             // The signal has to be added before the property below is used, because that property
             // looks it up at index 2.
@@ -256,7 +256,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_diag4.Num_bytes = 1;
             opt_diag4.Multiplier = 1;
             opt_diag4.Unit_Exponent = 1;
-            opt_diag4.MeasureUnit = MeasureUnits.percent;
+            opt_diag4.MeasureUnit = MeasureUnits.Percentage;
             signal_diag4.AnalogInfo = opt_diag4;
             // The property below reads index 3, so this Add must come right after the one for the
             // first quality index.
@@ -297,7 +297,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             opt_diag6.Num_bytes = 2;
             opt_diag6.Multiplier = 0.01;
             opt_diag6.Unit_Exponent = 1;
-            opt_diag6.MeasureUnit = MeasureUnits.V;
+            opt_diag6.MeasureUnit = MeasureUnits.Volt;
             signal_diag6.AnalogInfo = opt_diag6;
             // This is added last, as index 5, which SignalDiagnostic6BatteryLevel expects.
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal_diag6);

@@ -94,7 +94,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opt.Num_bytes = 1;
             opt.Multiplier = 1;
             opt.Unit_Exponent = 1;
-            opt.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+            opt.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             signalQiInfo.AnalogInfo = opt;
 
@@ -121,7 +121,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optSub.Num_bytes = 1;
             optSub.Multiplier = 1;
             optSub.Unit_Exponent = 1;
-            optSub.MeasureUnit = FENTATIA.Common.MeasureUnits.percent;
+            optSub.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             signalQiSubMasterInfo.AnalogInfo = optSub;
 

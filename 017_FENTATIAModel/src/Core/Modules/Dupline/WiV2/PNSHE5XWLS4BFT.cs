@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // range covers raw -400 to 800.
             analogOptionTmp.Multiplier = 0.1;
             analogOptionTmp.Unit_Exponent = 1;
-            analogOptionTmp.MeasureUnit = FENTATIA.Common.MeasureUnits.Celsius;
+            analogOptionTmp.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 
             sigAnaTmp.AnalogInfo = analogOptionTmp;
 
@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption1.Num_bytes = 1;
             analogOption1.Multiplier = 1;
             analogOption1.Unit_Exponent = 1;
-            analogOption1.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            analogOption1.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sigAna.AnalogInfo = analogOption1;
 
@@ -148,7 +148,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption2.Num_bytes = 1;
             analogOption2.Multiplier = 1;
             analogOption2.Unit_Exponent = 1;
-            analogOption2.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            analogOption2.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sigAna1.AnalogInfo = analogOption2;
 
@@ -175,7 +175,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption3.Num_bytes = 2;
             analogOption3.Multiplier = 0.01;
             analogOption3.Unit_Exponent = 1;
-            analogOption3.MeasureUnit = FENTATIA.Common.MeasureUnits.volts;
+            analogOption3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             sigAnaLvl.AnalogInfo = analogOption3;
 

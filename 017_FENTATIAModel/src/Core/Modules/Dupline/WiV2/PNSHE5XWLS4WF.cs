@@ -6,7 +6,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
-using FENTATIA.Model.Properties;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
@@ -99,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption1.Num_bytes = 1;
             analogOption1.Multiplier = 1;
             analogOption1.Unit_Exponent = 1;
-            analogOption1.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            analogOption1.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sigAna.AnalogInfo = analogOption1;
 
@@ -118,7 +117,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption2.Num_bytes = 1;
             analogOption2.Multiplier = 1;
             analogOption2.Unit_Exponent = 1;
-            analogOption2.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            analogOption2.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             sigAna1.AnalogInfo = analogOption2;
 
@@ -144,7 +143,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             analogOption3.Num_bytes = 2;
             analogOption3.Multiplier = 0.01;
             analogOption3.Unit_Exponent = 1;
-            analogOption3.MeasureUnit = FENTATIA.Common.MeasureUnits.volts;
+            analogOption3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
             sigAnaLvl.AnalogInfo = analogOption3;
 

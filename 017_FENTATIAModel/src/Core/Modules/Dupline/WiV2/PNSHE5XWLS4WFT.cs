@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opts.InvalidValue = Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);  //0x7FFF
             opts.Multiplier = 0.1;
             opts.Unit_Exponent = 1;
-            opts.MeasureUnit = MeasureUnits.C;
+            opts.MeasureUnit = MeasureUnits.CelsiusDegrees;
 
             signalTemperature.Relationship = "temperature";
             signalTemperature.SystemName = "temperature";

@@ -136,7 +136,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 2300 times 0.1 gives 230.0 V.
             optionAnalogV.Multiplier = 0.1;
             optionAnalogV.Unit_Exponent = 1;
-            optionAnalogV.MeasureUnit = MeasureUnits.VUnit;
+            optionAnalogV.MeasureUnit = MeasureUnits.Volt;
             s2.AnalogInfo = optionAnalogV;
             this.ProvidedSignals[SignalDirections.Input].Add(s2);
 
@@ -156,7 +156,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 1500 times 0.001 gives 1.5 A, inside the 0–5 range.
             optionAnalogA.Multiplier = 0.001;
             optionAnalogA.Unit_Exponent = 1;
-            optionAnalogA.MeasureUnit = MeasureUnits.AUnit;
+            optionAnalogA.MeasureUnit = MeasureUnits.Ampere;
             s3.AnalogInfo = optionAnalogA;
 
             this.ProvidedSignals[SignalDirections.Input].Add(s3);
@@ -177,7 +177,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 12345 times 0.0001 gives 1.2345 kW.
             optionAnalogKw.Multiplier = 0.0001;
             optionAnalogKw.Unit_Exponent = 1;
-            optionAnalogKw.MeasureUnit = MeasureUnits.kWUnit;
+            optionAnalogKw.MeasureUnit = MeasureUnits.KW;
             s4.AnalogInfo = optionAnalogKw;
 
             this.ProvidedSignals[SignalDirections.Input].Add(s4);
@@ -200,7 +200,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogKwdmd.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             optionAnalogKwdmd.Multiplier = 0.0001;
             optionAnalogKwdmd.Unit_Exponent = 1;
-            optionAnalogKwdmd.MeasureUnit = MeasureUnits.kWUnit;
+            optionAnalogKwdmd.MeasureUnit = MeasureUnits.KW;
             s5.AnalogInfo = optionAnalogKwdmd;
 
             this.ProvidedSignals[SignalDirections.Input].Add(s5);
@@ -261,7 +261,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogQualityIndex.Num_bytes = 1;
             optionAnalogQualityIndex.Multiplier = 1;
             optionAnalogQualityIndex.Unit_Exponent = 1;
-            optionAnalogQualityIndex.MeasureUnit = MeasureUnits.Percent;
+            optionAnalogQualityIndex.MeasureUnit = MeasureUnits.Percentage;
             diagnosticSignalQualityIndex.AnalogInfo = optionAnalogQualityIndex;
 
             //Qualità segnale
@@ -286,7 +286,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optionAnalogQualityIndexSubMaster.Num_bytes = 1;
             optionAnalogQualityIndexSubMaster.Multiplier = 1;
             optionAnalogQualityIndexSubMaster.Unit_Exponent = 1;
-            optionAnalogQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percent;
+            optionAnalogQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percentage;
             diagnosticSignalQualityIndexSubMaster.AnalogInfo = optionAnalogQualityIndexSubMaster;
             //Qualità segnale della SubMaster
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(diagnosticSignalQualityIndexSubMaster);

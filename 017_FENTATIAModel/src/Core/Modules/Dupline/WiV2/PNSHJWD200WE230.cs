@@ -85,7 +85,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // of 99999999.9 corresponds to a raw 999999999.
             ainMaxKWh.Multiplier = 0.1;
             ainMaxKWh.Unit_Exponent = 1;
-            ainMaxKWh.MeasureUnit = MeasureUnits.kilowatt_hour;
+            ainMaxKWh.MeasureUnit = MeasureUnits.Kwh;
             sMaxKWhWireless.AnalogInfo = ainMaxKWh;
 
 
@@ -153,7 +153,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // 5000000, which does not fit in 2 bytes.
             ainMaxkW.Multiplier = 0.0001;
             ainMaxkW.Unit_Exponent = 1;
-            ainMaxkW.MeasureUnit = MeasureUnits.Kilowatt;
+            ainMaxkW.MeasureUnit = MeasureUnits.KW;
             sMaxkWWireless.AnalogInfo = ainMaxkW;
 
             ProvidedSignals[SignalDirections.Input].Add(sMaxkWWireless);
@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainMaxkWdmd.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             ainMaxkWdmd.Multiplier = 0.0001;
             ainMaxkWdmd.Unit_Exponent = 1;
-            ainMaxkWdmd.MeasureUnit = MeasureUnits.Kilowatt;
+            ainMaxkWdmd.MeasureUnit = MeasureUnits.KW;
             sMaxkWdmdWireless.AnalogInfo = ainMaxkWdmd;
 
             ProvidedSignals[SignalDirections.Input].Add(sMaxkWdmdWireless);
@@ -223,7 +223,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndex.Num_bytes = 1;
             ainsDiagnosticQualityIndex.Multiplier = 1;
             ainsDiagnosticQualityIndex.Unit_Exponent = 1;
-            ainsDiagnosticQualityIndex.MeasureUnit = MeasureUnits.Percent;
+            ainsDiagnosticQualityIndex.MeasureUnit = MeasureUnits.Percentage;
             sDiagnosticQualityIndex.AnalogInfo = ainsDiagnosticQualityIndex;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndex);
@@ -243,7 +243,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndexSubMaster.Num_bytes = 1;
             ainsDiagnosticQualityIndexSubMaster.Multiplier = 1;
             ainsDiagnosticQualityIndexSubMaster.Unit_Exponent = 1;
-            ainsDiagnosticQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percent;
+            ainsDiagnosticQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percentage;
             sDiagnosticQualityIndexSubMaster.AnalogInfo = ainsDiagnosticQualityIndexSubMaster;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndexSubMaster);

@@ -2,7 +2,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
-using FENTATIA.Model.Signals;
 using FENTATIA.Model.Templates;
 using Newtonsoft.Json;
 using System;
@@ -11,8 +10,6 @@ using System.Linq;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Diagnostics;
 using System.Xml.Schema;
-using FENTATIA.Model.Core.Modules.Pacs;
-using UWP.Collections;
 using FENTATIA.DataAccess;
 using FENTATIA.Events;
 
@@ -116,7 +113,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // 99999999.9 matches a raw 999999999.
             optWh.Multiplier = 0.1;
             optWh.Unit_Exponent = 1;
-            optWh.MeasureUnit = FENTATIA.Common.MeasureUnits.kWh;
+            optWh.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
             wh.AnalogInfo = optWh;
             this.ProvidedSignals[SignalDirections.Input].Add(wh);
 
@@ -140,7 +137,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Raw tenths of a volt: a raw 2300 reads as 230.0 V.
             optPhaseVoltV2.Multiplier = 0.10;
             optPhaseVoltV2.Unit_Exponent = 1;
-            optPhaseVoltV2.MeasureUnit = FENTATIA.Common.MeasureUnits.V;
+            optPhaseVoltV2.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             vrs.AnalogInfo = optPhaseVoltV2;
             this.ProvidedSignals[SignalDirections.Input].Add(vrs);
 
@@ -161,7 +158,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Raw milliamps: a raw 1500 reads as 1.5 A.
             optTotalAmps.Multiplier = 0.001;
             optTotalAmps.Unit_Exponent = 1;
-            optTotalAmps.MeasureUnit = FENTATIA.Common.MeasureUnits.A;
+            optTotalAmps.MeasureUnit = FENTATIA.Common.MeasureUnits.Ampere;
             als.AnalogInfo = optTotalAmps;
             this.ProvidedSignals[SignalDirections.Input].Add(als);
 
@@ -182,7 +179,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // A raw 1000 reads as 0.1 kW.
             optTotalkW.Multiplier = 0.0001;
             optTotalkW.Unit_Exponent = 1;
-            optTotalkW.MeasureUnit = FENTATIA.Common.MeasureUnits.kW;
+            optTotalkW.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             kWs.AnalogInfo = optTotalkW;
             this.ProvidedSignals[SignalDirections.Input].Add(kWs);
 
@@ -202,7 +199,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optTotalDmdKW.InvalidValue = Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             optTotalDmdKW.Multiplier = 0.0001;
             optTotalDmdKW.Unit_Exponent = 1;
-            optTotalDmdKW.MeasureUnit = FENTATIA.Common.MeasureUnits.kW;
+            optTotalDmdKW.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             dmdKWs.AnalogInfo = optTotalDmdKW;
             this.ProvidedSignals[SignalDirections.Input].Add(dmdKWs);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Modules.WirelessDupline;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
 using FENTATIA.Model.Diagnostics;
@@ -100,7 +99,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // 12345.6 kWh.
             kWhOpt.Multiplier = 0.1d;
             kWhOpt.Unit_Exponent = 1;
-            kWhOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.K_WATT_HOUR;
+            kWhOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
             kWhDupli.AnalogInfo = kWhOpt;
             this.ProvidedSignals[SignalDirections.Input].Add(kWhDupli);
 
@@ -123,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 2300 scaled by 0.1 gives 230.0, inside the 0–300 range.
             vduplOpt.Multiplier = 0.1d;
             vduplOpt.Unit_Exponent = 1;
-            vduplOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.VOLT;
+            vduplOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
             vDuplisys.AnalogInfo = vduplOpt;
             this.ProvidedSignals[SignalDirections.Input].Add(vDuplisys);
 
@@ -145,7 +144,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 1500 scaled by 0.001 gives 1.5, inside the 0–5 range.
             adupliOpt.Multiplier = 0.001d;
             adupliOpt.Unit_Exponent = 1;
-            adupliOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.AMPS;
+            adupliOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Ampere;
             aDuplisys.AnalogInfo = adupliOpt;
             this.ProvidedSignals[SignalDirections.Input].Add(aDuplisys);
 
@@ -166,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // For example, a raw value of 5000 scaled by 0.0001 gives 0.5.
             wDuplisysOpt.Multiplier = 0.0001d;
             wDuplisysOpt.Unit_Exponent = 1;
-            wDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.W;
+            wDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Watt;
             wDuplisys.AnalogInfo = wDuplisysOpt;
             this.ProvidedSignals[SignalDirections.Input].Add(wDuplisys);
 
@@ -247,7 +246,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             qiDiagnosticOpt.Num_bytes = 1;
             qiDiagnosticOpt.Multiplier = 1.0d;
             qiDiagnosticOpt.Unit_Exponent = 1;
-            qiDiagnosticOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+            qiDiagnosticOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             qiDiagnostic.AnalogInfo = qiDiagnosticOpt;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(qiDiagnostic);
 
@@ -267,7 +266,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             submasterWDQualityIndexOpt.Num_bytes = 1;
             submasterWDQualityIndexOpt.Multiplier = 1.0d;
             submasterWDQualityIndexOpt.Unit_Exponent = 1;
-            submasterWDQualityIndexOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+            submasterWDQualityIndexOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             submasterWDQualityIndex.AnalogInfo = submasterWDQualityIndexOpt;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(submasterWDQualityIndex);
 

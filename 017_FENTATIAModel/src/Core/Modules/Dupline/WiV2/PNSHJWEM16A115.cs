@@ -108,7 +108,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // maximum, 99999999.9, needs a raw value of 999999999, which fits in the 4 bytes.
             option1.Multiplier = 0.1;
             option1.Unit_Exponent = 1;
-            option1.MeasureUnit = MeasureUnits.kWh;
+            option1.MeasureUnit = MeasureUnits.Kwh;
             signal1.AnalogInfo = option1;
             this.ProvidedSignals[SignalDirections.Input].Add(signal1);
             //
@@ -130,7 +130,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Tenths of a volt, so a raw value of 2300 gives 230.0 V.
             option2.Multiplier = 0.1;
             option2.Unit_Exponent = 1;
-            option2.MeasureUnit = MeasureUnits.V;
+            option2.MeasureUnit = MeasureUnits.Volt;
             signal2.AnalogInfo = option2;
             this.ProvidedSignals[SignalDirections.Input].Add(signal2);
             //
@@ -150,7 +150,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Milliamps, so a raw value of 20000 reaches the 20.0 A maximum.
             option3.Multiplier = 0.001;
             option3.Unit_Exponent = 1;
-            option3.MeasureUnit = MeasureUnits.A;
+            option3.MeasureUnit = MeasureUnits.Ampere;
             signal3.AnalogInfo = option3;
             this.ProvidedSignals[SignalDirections.Input].Add(signal3);
             //
@@ -170,7 +170,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Watts reported as kW, so a raw value of 1500 gives 1.5 kW.
             option4.Multiplier = 0.001;
             option4.Unit_Exponent = 1;
-            option4.MeasureUnit = MeasureUnits.kW;
+            option4.MeasureUnit = MeasureUnits.KW;
             signal4.AnalogInfo = option4;
             this.ProvidedSignals[SignalDirections.Input].Add(signal4);
             //
@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option5.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option5.Multiplier = 0.001;
             option5.Unit_Exponent = 1;
-            option5.MeasureUnit = MeasureUnits.kW;
+            option5.MeasureUnit = MeasureUnits.KW;
             signal5.AnalogInfo = option5;
             this.ProvidedSignals[SignalDirections.Input].Add(signal5);
             //
@@ -234,7 +234,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option7.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option7.Multiplier = 0.001;
             option7.Unit_Exponent = 1;
-            option7.MeasureUnit = MeasureUnits.kVA;
+            option7.MeasureUnit = MeasureUnits.KVA;
             signal7.AnalogInfo = option7;
             this.ProvidedSignals[SignalDirections.Input].Add(signal7);
             //
@@ -256,7 +256,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option8.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option8.Multiplier = 0.001;
             option8.Unit_Exponent = 1;
-            option8.MeasureUnit = MeasureUnits.kvar;
+            option8.MeasureUnit = MeasureUnits.kVAR;
             signal8.AnalogInfo = option8;
             this.ProvidedSignals[SignalDirections.Input].Add(signal8);
             //

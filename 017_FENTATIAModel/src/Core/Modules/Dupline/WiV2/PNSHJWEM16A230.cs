@@ -151,7 +151,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optInput_W.Multiplier = 0.001;      // W to kW conversion // It is by 1000 in the duplex (submaster internal) bus protocol document
             optInput_W.Unit_Exponent = 1;
 
-            optInput_W.MeasureUnit = FENTATIA.Common.MeasureUnits.Kilowatt;
+            optInput_W.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
 
             signalInput_W.AnalogInfo = optInput_W;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_W);
@@ -175,7 +175,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optInput_Wdmd.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optInput_Wdmd.Multiplier = 0.001; // It is by 1000 in the duplex (submaster internal) bus protocol document
             optInput_Wdmd.Unit_Exponent = 1;
-            optInput_Wdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.Kilowatt;
+            optInput_Wdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
             signalInput_Wdmd.AnalogInfo = optInput_Wdmd;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_Wdmd);
 
@@ -198,7 +198,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optInput_PF.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optInput_PF.Multiplier = 0.01; // It is by 100 in the duplex (submaster internal) bus protocol document
             optInput_PF.Unit_Exponent = 1;
-            optInput_PF.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
+            optInput_PF.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalInput_PF.AnalogInfo = optInput_PF;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_PF);
 
@@ -219,7 +219,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optInput_VA.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optInput_VA.Multiplier = 0.001; // It is by 1000 in the duplex (submaster internal) bus protocol document
             optInput_VA.Unit_Exponent = 1;
-            optInput_VA.MeasureUnit = FENTATIA.Common.MeasureUnits.kVoltAmpere;
+            optInput_VA.MeasureUnit = FENTATIA.Common.MeasureUnits.KVA;
             signalInput_VA.AnalogInfo = optInput_VA;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_VA);
 
@@ -242,7 +242,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optInput_VAr.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optInput_VAr.Multiplier = 0.001; // It is by 1000 in the duplex (submaster internal) bus protocol document
             optInput_VAr.Unit_Exponent = 1;
-            optInput_VAr.MeasureUnit = FENTATIA.Common.MeasureUnits._reactive_kVoltAmpere;
+            optInput_VAr.MeasureUnit = FENTATIA.Common.MeasureUnits.kVAR;
             signalInput_VAr.AnalogInfo = optInput_VAr;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_VAr);
 
@@ -275,7 +275,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optQualityIndex.Num_bytes = 1;
             optQualityIndex.Multiplier = 1;
             optQualityIndex.Unit_Exponent = 1;
-            optQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.UnitUnknown;
+            optQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.UnknownUnit;
             signalQualityIndex.AnalogInfo = optQualityIndex;
             this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(signalQualityIndex);
             // Index 2 of the diagnostic list is the quality-index signal added just above, so the
@@ -294,7 +294,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optQualityIndexSubMaster.Num_bytes = 1;
             optQualityIndexSubMaster.Multiplier = 1;
             optQualityIndexSubMaster.Unit_Exponent = 1;
-            optQualityIndexSubMaster.MeasureUnit = FENTATIA.Common.MeasureUnits.UnitUnknown;
+            optQualityIndexSubMaster.MeasureUnit = FENTATIA.Common.MeasureUnits.UnknownUnit;
             signalQualityIndexSubMaster.AnalogInfo = optQualityIndexSubMaster;
             this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(signalQualityIndexSubMaster);
             this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";

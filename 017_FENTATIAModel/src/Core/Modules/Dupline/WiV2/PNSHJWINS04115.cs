@@ -210,7 +210,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newDiagOption1.Num_bytes = 1;
             newDiagOption1.Multiplier = 1;
             newDiagOption1.Unit_Exponent = 1;
-            newDiagOption1.MeasureUnit = MeasureUnits.NotSpecified;
+            newDiagOption1.MeasureUnit = MeasureUnits.None;
             DiagMasterQualityIndex.AnalogInfo = newDiagOption1;
             ProvidedSignals[SignalDirections.Diagnostic].Add(DiagMasterQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -228,7 +228,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newDiagOption2.Num_bytes = 1;
             newDiagOption2.Multiplier = 1;
             newDiagOption2.Unit_Exponent = 1;
-            newDiagOption2.MeasureUnit = MeasureUnits.NotSpecified;
+            newDiagOption2.MeasureUnit = MeasureUnits.None;
             DiagSubQualityIndex.AnalogInfo = newDiagOption2;
             ProvidedSignals[SignalDirections.Diagnostic].Add(DiagSubQualityIndex);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";

@@ -106,7 +106,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // Raw counts are scaled by 0.1, so a raw 12345 becomes 1234.5 kWh.
       OptionWh.Multiplier = Math.Pow(10, -1);
       OptionWh.Unit_Exponent = 1;
-      OptionWh.MeasureUnit = FENTATIA.Common.MeasureUnits.kWh;
+      OptionWh.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
 
       SignalInputWh.AnalogInfo = OptionWh;
 
@@ -134,7 +134,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionV.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionV.Multiplier = Math.Pow(10, -1);
       OptionV.Unit_Exponent = 1;
-      OptionV.MeasureUnit = FENTATIA.Common.MeasureUnits.V;
+      OptionV.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
       SignalInputV.AnalogInfo = OptionV;
 
@@ -159,7 +159,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The scale is 0.001, so a raw 5000 reads as 5 A. The upper limit is 20 A.
       OptionA.Multiplier = Math.Pow(10, -3);
       OptionA.Unit_Exponent = 1;
-      OptionA.MeasureUnit = FENTATIA.Common.MeasureUnits.A;
+      OptionA.MeasureUnit = FENTATIA.Common.MeasureUnits.Ampere;
 
       SignalInputA.AnalogInfo = OptionA;
 
@@ -185,7 +185,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // scale.
       OptionW.Multiplier = Math.Pow(10, -3);
       OptionW.Unit_Exponent = 1;
-      OptionW.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+      OptionW.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
 
       SignalInputW.AnalogInfo = OptionW;
 
@@ -210,7 +210,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionWdmd.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionWdmd.Multiplier = Math.Pow(10, -3);
       OptionWdmd.Unit_Exponent = 1;
-      OptionWdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+      OptionWdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
 
       SignalInputWdmd.AnalogInfo = OptionWdmd;
 
@@ -238,7 +238,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The scale is 0.01, so a raw 9500 gives 95 in percent units.
       OptionPF.Multiplier = Math.Pow(10, -2);
       OptionPF.Unit_Exponent = 1;
-      OptionPF.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      OptionPF.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
       SignalInputPowerFactor.AnalogInfo = OptionPF;
 
@@ -262,7 +262,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionVA.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionVA.Multiplier = Math.Pow(10, -3);
       OptionVA.Unit_Exponent = 1;
-      OptionVA.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOVOLT_AMPERE;
+      OptionVA.MeasureUnit = FENTATIA.Common.MeasureUnits.KVA;
 
 
       SignalInputVA.AnalogInfo = OptionVA;
@@ -289,7 +289,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionVar.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionVar.Multiplier = Math.Pow(10, -3);
       OptionVar.Unit_Exponent = 1;
-      OptionVar.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOVAR;
+      OptionVar.MeasureUnit = FENTATIA.Common.MeasureUnits.kVAR;
 
       SignalInputVar.AnalogInfo = OptionVar;
 
@@ -343,7 +343,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       // The master and sub-master quality indexes are 1-byte values at read addresses 13 and 14,
@@ -370,7 +370,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       SignalDiagnostic4.AnalogInfo = OptionQualityIndex;

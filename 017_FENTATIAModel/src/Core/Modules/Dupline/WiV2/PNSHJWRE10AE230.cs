@@ -138,7 +138,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Each raw step is 0.1 kWh; for example a raw count of 12345 reads as 1234.5 kWh.
             option.Multiplier = 0.1;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.kWh;
+            option.MeasureUnit = MeasureUnits.Kwh;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -167,7 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // range.
             option.Multiplier = 0.1;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.Volt__V;
+            option.MeasureUnit = MeasureUnits.Volt;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -194,7 +194,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Each raw step is 1 mA; for example a raw 10000 reads as 10.000 A.
             option.Multiplier = 0.001;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.current_Ampere__A;
+            option.MeasureUnit = MeasureUnits.Ampere;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -220,7 +220,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option.Multiplier = 0.001;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.kW;
+            option.MeasureUnit = MeasureUnits.KW;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -246,7 +246,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option.Multiplier = 0.001;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.kW;
+            option.MeasureUnit = MeasureUnits.KW;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -275,7 +275,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // Each raw step is 0.01; for example a raw -95 reads as a power factor of -0.95.
             option.Multiplier = 0.01;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.Pure_Number__;
+            option.MeasureUnit = MeasureUnits.None;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
@@ -330,7 +330,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option.Multiplier = 0.001;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.Var;
+            option.MeasureUnit = MeasureUnits.VAR;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);

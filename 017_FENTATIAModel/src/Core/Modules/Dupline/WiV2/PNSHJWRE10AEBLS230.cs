@@ -111,7 +111,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optKWhSignal.Multiplier = 0.1;
             optKWhSignal.Unit_Exponent = 1;
 
-            optKWhSignal.MeasureUnit = MeasureUnits.kWh;
+            optKWhSignal.MeasureUnit = MeasureUnits.Kwh;
 
             signalWh.AnalogInfo = optKWhSignal;
             ProvidedSignals[SignalDirections.Input].Add(signalWh);
@@ -143,7 +143,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optV.Multiplier = 0.1;
             optV.Unit_Exponent = 1;
 
-            optV.MeasureUnit = MeasureUnits.V;
+            optV.MeasureUnit = MeasureUnits.Volt;
 
             signalV.AnalogInfo = optV;
             ProvidedSignals[SignalDirections.Input].Add(signalV);
@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optA.Multiplier = 0.001;
             optA.Unit_Exponent = 1;
 
-            optA.MeasureUnit = MeasureUnits.A;
+            optA.MeasureUnit = MeasureUnits.Ampere;
 
             signalA.AnalogInfo = optA;
             ProvidedSignals[SignalDirections.Input].Add(signalA);
@@ -203,7 +203,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optW.Multiplier = 0.001;
             optW.Unit_Exponent = 1;
 
-            optW.MeasureUnit = MeasureUnits.kW;
+            optW.MeasureUnit = MeasureUnits.KW;
 
             signalW.AnalogInfo = optW;
             ProvidedSignals[SignalDirections.Input].Add(signalW);
@@ -233,7 +233,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optWdmd.Multiplier = 0.001;
             optWdmd.Unit_Exponent = 1;
 
-            optWdmd.MeasureUnit = MeasureUnits.kW;
+            optWdmd.MeasureUnit = MeasureUnits.KW;
 
             signalWdmd.AnalogInfo = optWdmd;
             ProvidedSignals[SignalDirections.Input].Add(signalWdmd);
@@ -265,7 +265,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optPF.Multiplier = 0.01;
             optPF.Unit_Exponent = 1;
 
-            optPF.MeasureUnit = MeasureUnits.SymmNone;
+            optPF.MeasureUnit = MeasureUnits.None;
 
             signalPF.AnalogInfo = optPF;
             ProvidedSignals[SignalDirections.Input].Add(signalPF);
@@ -295,7 +295,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optVA.Multiplier = 1;
             optVA.Unit_Exponent = 1;
 
-            optVA.MeasureUnit = MeasureUnits.kVA;
+            optVA.MeasureUnit = MeasureUnits.KVA;
 
             signalVA.AnalogInfo = optVA;
             ProvidedSignals[SignalDirections.Input].Add(signalVA);
@@ -326,7 +326,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optVar.Multiplier = 0.001; 
             optVar.Unit_Exponent = 1;
 
-            optVar.MeasureUnit = MeasureUnits.kVAr;
+            optVar.MeasureUnit = MeasureUnits.kVAR;
 
             signalVar.AnalogInfo = optVar;
             ProvidedSignals[SignalDirections.Input].Add(signalVar);
@@ -387,7 +387,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opzSigQIndex.Multiplier = 1; 
             opzSigQIndex.Unit_Exponent = 1;
 
-            opzSigQIndex.MeasureUnit = MeasureUnits.pc;
+            opzSigQIndex.MeasureUnit = MeasureUnits.Percentage;
 
             signalQIndex.AnalogInfo = opzSigQIndex;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalQIndex);
@@ -417,7 +417,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             opzSigQIndexSubMaster.Multiplier = 1; 
             opzSigQIndexSubMaster.Unit_Exponent = 1;
 
-            opzSigQIndexSubMaster.MeasureUnit = MeasureUnits.pc;
+            opzSigQIndexSubMaster.MeasureUnit = MeasureUnits.Percentage;
 
             signalQIndexSubMaster.AnalogInfo = opzSigQIndexSubMaster;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalQIndexSubMaster);
