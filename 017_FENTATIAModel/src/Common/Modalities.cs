@@ -9,6 +9,14 @@ namespace FENTATIA.Model.Common
         /// Create is zero and therefore the default for an unset Modalities value.
         /// </summary>
         Create,
-        Edit
+        Edit,
+        /// <summary>
+        /// The wizards call creating an element Add.
+        /// </summary>
+        Add = Create,
+        /// <summary>
+        /// A wizard's modality before it is opened to create or edit.
+        /// </summary>
+        NotDefined
     }
 }
