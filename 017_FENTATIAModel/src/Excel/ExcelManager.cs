@@ -1,12 +1,13 @@
+using ExcelLibrary;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using ExcelLibrary;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Excel.Events;
 using FENTATIA.Model.Excel.Object;

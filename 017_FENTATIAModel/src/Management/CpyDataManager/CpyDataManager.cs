@@ -6,8 +6,6 @@ using FENTATIA.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configurations.ConfigurationModel;
-using FENTATIA.Model.Configurations.ConfigurationSettings;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.CpyDataManager.Events;
 using FENTATIA.Model.Management.CpyDataManager.Tokens.Request;
@@ -20,7 +18,7 @@ namespace FENTATIA.Model.Management.CpyDataManager
     /// <summary>
     /// Public class for the management of the CPY lists.
     /// </summary>
-    public class CpyDataManager : Management.Manager
+    public partial class CpyDataManager : Management.Manager
     {
         /// <summary>
         /// It provides the <see cref="FENTATIA.DataAccess.Models.DbManagements.DbCpyDataManagers.IDbCpyDataManagerRepository"/> instance

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System;
 using System.IO;
 using System.Net;
@@ -5,7 +6,6 @@ using System.Text;
 using System.Xml.Serialization;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Serializations.Common;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.SerializationDevices.Vmuc
