@@ -15,6 +15,8 @@ namespace FENTATIA.Model.PredefinedFunctions
     using Options;
     using Rules;
     using Rules.Functions;
+    using Function = FENTATIA.Model.Core.Function;
+    using IFunction = FENTATIA.Model.Interfaces.IFunction;
     
     public class FnAnalogComparator001 : FnBase
 	{
@@ -47,7 +49,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function = new Function("FN__AnalogComparator001", ElementFamilies.Function__AnalogComparator, new FnAnalogComparator001SignalStateLabelGenerator());
 
 
-            _function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_AnalogueComparator));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_AnalogueComparator));
             // The status value range -1..100 matches the Off/On output ranges set in
             // GetFunctionItem_Outputs, so a status value can be chosen from the same span.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -61,10 +63,10 @@ namespace FENTATIA.Model.PredefinedFunctions
                 , ParameterEditorTypes.TextBox, MeasureUnits.ADU, ParameterDataType.unsignedShort, ModelLabels.ControlType.Localize()));
 
             _function.AdditionalStates.Add("delay_on_timer", new FunctionAdditionalState(_function, "delay_on_timer"
-                , ParameterEditorTypes.Time, MeasureUnits.second, ParameterDataType.unsignedInt, ModelLabels.DelayOnTimer.Localize()));
+                , ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOnTimer.Localize()));
 
             _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer"
-                , ParameterEditorTypes.Time, MeasureUnits.second, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
+                , ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
 
             _function.AdditionalStates.Add("analogue_input_value", new FunctionAdditionalState(_function, "analogue_input_value"
                 , ParameterEditorTypes.TextBox, MeasureUnits.ADU, ParameterDataType.@int, ModelLabels.AnalogueInputValue.Localize()));
@@ -87,7 +89,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         public override ISignal SignalStatus
         {
             get
-            { return _function.ProvidedSignals[SignalDirections.Status][0]; }
+            { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
 
@@ -167,7 +169,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			// both 0..10000 (defaults 100 and 300), while RangeTwo is the hysteresis in percent,
 			// 0..50 with default 2.
 			var item = new FunctionItemSignalWithFourDoubleRange(function, 2, FItems.Reference.ToString(), ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None,
-                ModelLabels.HysteresysPerc.Localize(), 0d, 50d, MeasureUnits.percent, ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None)
+                ModelLabels.HysteresysPerc.Localize(), 0d, 50d, MeasureUnits.Percentage, ModelLabels.Thresold.Localize(), 0d, 10000d, MeasureUnits.None)
 			{
 				Family = ElementFamilies.FunctionItem__Signals_Reference,
                 RangeOne = { CurrentValue = 100},
@@ -262,7 +264,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     ExcludeUsedOutputs = true,
                     MinNumOfSignals = 0,
                     MaxNumOfSignals = 50,
-                    Direction = SignalDirections.Command,
+                    Direction = SignalDirections.Output,
                     FunctionId = f.UId
                 }
 			};
@@ -328,7 +330,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.DelayOn.ParameterDataFormat = ParameterDataType.unsignedInt;
             item.DelayOn.ResetUId();
             item.DelayOn.EditorType = ParameterEditorTypes.SliderInt;
-            item.DelayOn.MeasureUnit = MeasureUnits.second;
+            item.DelayOn.MeasureUnit = MeasureUnits.Seconds;
             item.DelayOn.ParGroupCategory = ParameterGroupCategory.Settings;
 
             item.DelayOff.Name = ModelLabels.DelayOff.Localize();
@@ -336,7 +338,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.DelayOff.ParameterDataFormat = ParameterDataType.unsignedInt;
             item.DelayOff.ResetUId();
             item.DelayOff.EditorType = ParameterEditorTypes.SliderInt;
-            item.DelayOff.MeasureUnit = MeasureUnits.second;
+            item.DelayOff.MeasureUnit = MeasureUnits.Seconds;
             item.DelayOff.ParGroupCategory = ParameterGroupCategory.Settings;
 
 			return item;

@@ -160,7 +160,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // multiplier, so a raw 25000 shows as 2.5.
             analogInfo2.Multiplier = 0.0001;
             analogInfo2.Unit_Exponent = 1;
-            analogInfo2.MeasureUnit = MeasureUnits.W;
+            analogInfo2.MeasureUnit = MeasureUnits.Watt;
 
             SignalInput2AnalogueWdmd.AnalogInfo = analogInfo2;
 
@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo3.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             analogInfo3.Multiplier = 0.0001;
             analogInfo3.Unit_Exponent = 1;
-            analogInfo3.MeasureUnit = MeasureUnits.W;
+            analogInfo3.MeasureUnit = MeasureUnits.Watt;
 
             SignalInput3AnalogueW.AnalogInfo = analogInfo3;
 
@@ -252,7 +252,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo5.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             analogInfo5.Multiplier = 0.0001;
             analogInfo5.Unit_Exponent = 1;
-            analogInfo5.MeasureUnit = MeasureUnits.VAr;
+            analogInfo5.MeasureUnit = MeasureUnits.VAR;
 
             SignalInput5AnalogueVAr.AnalogInfo = analogInfo5;
 
@@ -285,7 +285,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A 0.001 multiplier turns a raw 16000 into 16.000. The allowed range is 0 to 32.
             analogInfo6.Multiplier = 0.001;
             analogInfo6.Unit_Exponent = 1;
-            analogInfo6.MeasureUnit = MeasureUnits.A;
+            analogInfo6.MeasureUnit = MeasureUnits.Ampere;
 
             SignalInput6AnalogueA.AnalogInfo = analogInfo6;
 
@@ -316,7 +316,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A 0.1 multiplier turns a raw 2300 into 230.0. The allowed range is 0 to 300.
             analogInfo7.Multiplier = 0.1;
             analogInfo7.Unit_Exponent = 1;
-            analogInfo7.MeasureUnit = MeasureUnits.V;
+            analogInfo7.MeasureUnit = MeasureUnits.Volt;
 
             SignalInput7AnalogueV.AnalogInfo = analogInfo7;
 
@@ -348,7 +348,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo8.Multiplier = 0.001;
             analogInfo8.InvalidValue = Convert.ToString(short.MaxValue, CultureInfo.InvariantCulture);
             analogInfo8.Unit_Exponent = 1;
-            analogInfo8.MeasureUnit = MeasureUnits.cos_phi;
+            analogInfo8.MeasureUnit = MeasureUnits.PF;
 
             SignalInput8AnaloguePF.AnalogInfo = analogInfo8;
 
@@ -401,9 +401,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Output/buffered
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                             this,
-                                                                            SignalDirections.BufferedDiagnostics,
+                                                                            SignalDirections.Diagnostic,
                                                                             SignalModalities.In_Real_Digital_Diagnostic_Presence,
                                                                             SchedulerPriority.LOWEST_PRIORITY,
                                                                             11,
@@ -415,9 +415,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY,
                                                                                     12,
                                                                                     1,
@@ -430,7 +430,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // is added to the list.
             var signalDiagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(
                                                                                             this,
-                                                                                            SignalDirections.BufferedDiagnostics,
+                                                                                            SignalDirections.Diagnostic,
                                                                                             SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
                                                                                             SchedulerPriority.LOWEST_PRIORITY,
                                                                                             13,
@@ -449,12 +449,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo13.Num_bytes = 1;
             analogInfo13.Multiplier = 1;
             analogInfo13.Unit_Exponent = 1;
-            analogInfo13.MeasureUnit = MeasureUnits.percent;
+            analogInfo13.MeasureUnit = MeasureUnits.Percentage;
 
             signalDiagnostic3QualityIndex.AnalogInfo = analogInfo13;
 
             // Added only after its AnalogInfo is set. It ends up at index 2.
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(signalDiagnostic3QualityIndex);
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3QualityIndex);
 
             // Has to follow the Add above, because the property reads index 2 of the diagnostics
             // list.
@@ -471,9 +471,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 0);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo14,
@@ -492,9 +492,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 3);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_HwError,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo15,
@@ -513,9 +513,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                                 1,
                                                 5);
 
-            this.ProvidedSignals[SignalDirections.BufferedDiagnostics].Add(FactorySignal.GetDiagnosticSignal(
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
                                                                                     this,
-                                                                                    SignalDirections.BufferedDiagnostics,
+                                                                                    SignalDirections.Diagnostic,
                                                                                     SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent,
                                                                                     SchedulerPriority.LOWEST_PRIORITY,
                                                                                     digitalInfo16,
@@ -657,7 +657,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // The diagnostics follow the order they were added in OnInit: presence,
                 // configuration, quality index, overload, hardware error, load not present.
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][0] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -665,7 +665,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][1] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -673,7 +673,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][2] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -681,7 +681,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][3] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
             }
         }
 
@@ -689,7 +689,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][4] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
             }
         }
 
@@ -697,7 +697,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             get
             {
-                return this.ProvidedSignals[SignalDirections.BufferedDiagnostics][5] as ModuleSignalDiagnostic;
+                return this.ProvidedSignals[SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
             }
         }
 
