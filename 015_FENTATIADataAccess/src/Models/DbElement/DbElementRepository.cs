@@ -1,7 +1,6 @@
 using System.Linq;
 using FENTATIA.Extensions;
 using FENTATIA.ObjectModel.Element;
-using FENTATIA.ObjectModel.GatewayBacnet;
 
 namespace FENTATIA.DataAccess.Models.DbElement;
 
