@@ -94,7 +94,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.WindowControl010.FnViewModel(
                 parent,
-                Modalities.AddNewFunction);
+                Modalities.Add);
             // The controller is kept in a shared static field, so only one wizard can be tracked
             // at a time; a nested wizard would replace it.
             _currentWizardController = new WizardController(wz, vmodel);
@@ -141,7 +141,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.WindowControl010.FnViewModel(
                 function,
-                Modalities.EditFunction);
+                Modalities.Edit);
             _currentWizardController = new WizardController(wz, vmodel);
 
             _currentWizardController.SetupPages(GetPages_WindowControl010(vmodel.CurrentFunction));
@@ -245,7 +245,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.WindowControl001.FnViewModel(
                 parent,
-                Modalities.AddNewFunction);
+                Modalities.Add);
             _currentWizardController = new WizardController(wz, vmodel);
 
             _currentWizardController.SetupPages(GetPages_WindowControl001(vmodel.CurrentFunction));
@@ -284,7 +284,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.WindowControl001.FnViewModel(
                 function,
-                Modalities.EditFunction);
+                Modalities.Edit);
             _currentWizardController = new WizardController(wz, vmodel);
 
             _currentWizardController.SetupPages(GetPages_WindowControl001(vmodel.CurrentFunction));
@@ -346,7 +346,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.SmokeAlarm001.FnViewModel(
                 parent,
-                Modalities.AddNewFunction);
+                Modalities.Add);
             _currentWizardController = new WizardController(wz, vmodel);
 
             _currentWizardController.SetupPages(GetPages_SmokeAlarm001(vmodel.CurrentFunction));
@@ -385,7 +385,7 @@ namespace FENTATIA.UI.Wizards
 
             var vmodel = new AddFunction.SmokeAlarm001.FnViewModel(
                 function,
-                Modalities.EditFunction);
+                Modalities.Edit);
             _currentWizardController = new WizardController(wz, vmodel);
 
             _currentWizardController.SetupPages(GetPages_SmokeAlarm001(vmodel.CurrentFunction));

@@ -72,7 +72,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Alarm.Water.FunctionType;
 
-            var wzModel = new AddFunction.WaterAlarm001.FnViewModel(parent, Model.Common.Modalities.AddMode);
+            var wzModel = new AddFunction.WaterAlarm001.FnViewModel(parent, Model.Common.Modalities.Add);
             // The controller is kept in a shared static field, so only one wizard can be active at
             // a time; starting another would overwrite this reference before ShowDialog returns.
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
@@ -213,7 +213,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.LogicGates.FunctionType;
 
-            var wzModel = new AddFunction.Multigate001.FnViewModel(parent, Model.Common.Modalities.AddMode);
+            var wzModel = new AddFunction.Multigate001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Multigate001(wzModel.CurrentFunction));
 
@@ -240,7 +240,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Playback.FunctionType;
 
-            var wzModel = new AddFunction.Playback001.FnViewModel(parent, Model.Common.Modalities.AddMode);
+            var wzModel = new AddFunction.Playback001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Playback001(wzModel.CurrentFunction));
 
@@ -339,7 +339,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Sms.FunctionType;
 
-            var wzModel = new AddFunction.Sms001.FnViewModel(parent, Model.Common.Modalities.AddMode);
+            var wzModel = new AddFunction.Sms001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Sms001(wzModel.CurrentFunction));
 

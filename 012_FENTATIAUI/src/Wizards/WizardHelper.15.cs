@@ -123,7 +123,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.Counter.FunctionType
             };
          
-            var wzViewModel = new AddFunction.Counter001.FnViewModel(function, Model.Common.Modalities.Edition);
+            var wzViewModel = new AddFunction.Counter001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_Counter001(wzViewModel.CurrentFunction));
@@ -228,7 +228,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.AnalogPid.FunctionType
             };
 
-            var wzViewModel = new AddFunction.AnaloguePid001.FnViewModel(function, Model.Common.Modalities.Edition);
+            var wzViewModel = new AddFunction.AnaloguePid001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_AnaloguePid001(wzViewModel.CurrentFunction));
@@ -324,7 +324,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.Modbus.Bridge.FunctionType
             };
 
-            var wzViewModel = new AddFunction.ModbusOutputBridge001.FnViewModel(function, Model.Common.Modalities.Edition);
+            var wzViewModel = new AddFunction.ModbusOutputBridge001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_ModbusOutputBridge001(wzViewModel.CurrentFunction));
@@ -415,7 +415,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.Modbus.TcpBridge.FunctionType
             };
 
-            var wzViewModel = new AddFunction.ModbusTcpOutputBridge001.FnViewModel(function, Model.Common.Modalities.Edition);
+            var wzViewModel = new AddFunction.ModbusTcpOutputBridge001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_ModbusTcpOutputBridge001(wzViewModel.CurrentFunction));

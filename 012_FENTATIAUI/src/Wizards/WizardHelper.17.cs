@@ -97,7 +97,7 @@ namespace FENTATIA.UI.Wizards
             };
             // In add mode the view model is built from the parent location. The function it wraps
             // is only inserted into the installation if the dialog is confirmed.
-            var WzModel = new TwinAnalogueOutputGroup001.FnViewModel(parent, Modalities.AddFunction);
+            var WzModel = new TwinAnalogueOutputGroup001.FnViewModel(parent, Modalities.Add);
             // The static field is replaced on every wizard call. Only the most recently opened
             // wizard is reachable through it.
             _currentWizardController = new WizardController(Wizard, WzModel);
@@ -143,7 +143,7 @@ namespace FENTATIA.UI.Wizards
             };
             // In edit mode the view model wraps the existing function instead of a parent
             // location.
-            var WzModel = new TwinAnalogueOutputGroup001.FnViewModel(function, Modalities.EditFunction);
+            var WzModel = new TwinAnalogueOutputGroup001.FnViewModel(function, Modalities.Edit);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_TwinAnalogueOutputGroup001(WzModel.CurrentFunction));
             IFunction editedFunction = null;
@@ -212,7 +212,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.HourCounting.FunctionType
             };
-            var WzModel = new HourCounting001.FnViewModel(parent, Modalities.AddFunction);
+            var WzModel = new HourCounting001.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_HourCounting001(WzModel.CurrentFunction));
             IFunction addedFunction = null;
@@ -244,7 +244,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.HourCounting.FunctionType
             };
-            var WzModel = new HourCounting001.FnViewModel(function, Modalities.EditFunction);
+            var WzModel = new HourCounting001.FnViewModel(function, Modalities.Edit);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_HourCounting001(WzModel.CurrentFunction));
             IFunction editedFunction = null;
@@ -302,7 +302,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Modbus.RemoteVariable.FunctionType
             };
-            var WzModel = new RemoteModbusVariable001.FnViewModel(parent, Modalities.AddFunction);
+            var WzModel = new RemoteModbusVariable001.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_RemoteModbusVariable001(WzModel.CurrentFunction));
             IFunction addedFunction = null;
@@ -333,7 +333,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Modbus.RemoteVariable.FunctionType
             };
-            var WzModel = new RemoteModbusVariable001.FnViewModel(function, Modalities.EditFunction);
+            var WzModel = new RemoteModbusVariable001.FnViewModel(function, Modalities.Edit);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_RemoteModbusVariable001(WzModel.CurrentFunction));
             IFunction editedFunction = null;
@@ -381,7 +381,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.System.FunctionType
             };
-            var WzModel = new SystemFunction001.FnViewModel(parent, Modalities.AddFunction);
+            var WzModel = new SystemFunction001.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_SystemFunction001(WzModel.CurrentFunction));
             IFunction addedFunction = null;
@@ -412,7 +412,7 @@ namespace FENTATIA.UI.Wizards
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.System.FunctionType
             };
-            var WzModel = new SystemFunction001.FnViewModel(function, Modalities.EditFunction);
+            var WzModel = new SystemFunction001.FnViewModel(function, Modalities.Edit);
             _currentWizardController = new WizardController(Wizard, WzModel);
             _currentWizardController.SetupPages(GetPages_SystemFunction001(WzModel.CurrentFunction));
             IFunction editedFunction = null;

@@ -204,7 +204,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             //create a wizard model to hold and control data for it
-            Wizards.AddFunction.TemperatureZone001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureZone001.FnViewModel(parent, Modalities.Insert);
+            Wizards.AddFunction.TemperatureZone001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureZone001.FnViewModel(parent, Modalities.Add);
 
             //and finaly add a controller which controls a single Winwizard with wpHolder to hold data
             _currentWizardController = new WizardController(wiz, wzModel);
@@ -260,7 +260,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             //create a wizard hold to hold and control data for it
-            Wizards.AddFunction.TemperatureZone001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureZone001.FnViewModel(function, Modalities.Update);
+            Wizards.AddFunction.TemperatureZone001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureZone001.FnViewModel(function, Modalities.Edit);
 
             //and finaly add a controller which controls a single Winwizard with wpHolder to hold data
             _currentWizardController = new WizardController(wiz, wzModel);
@@ -463,7 +463,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             //create a wizard model to hold and control data for it
-            Wizards.AddFunction.TemperatureSystemCool001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureSystemCool001.FnViewModel(parent, Modalities.Insert);
+            Wizards.AddFunction.TemperatureSystemCool001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureSystemCool001.FnViewModel(parent, Modalities.Add);
 
             //and finaly add a controller which controls a single Winwizard with wpHolder to hold data
             _currentWizardController = new WizardController(wiz, wzModel);
@@ -518,7 +518,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             //create a wizard hold to hold and control data for it
-            Wizards.AddFunction.TemperatureSystemCool001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureSystemCool001.FnViewModel(function, Modalities.Update);
+            Wizards.AddFunction.TemperatureSystemCool001.FnViewModel wzModel = new Wizards.AddFunction.TemperatureSystemCool001.FnViewModel(function, Modalities.Edit);
 
             //and finaly add a controller which controls a single Winwizard with wpHolder to hold data
             _currentWizardController = new WizardController(wiz, wzModel);

@@ -91,7 +91,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Function.Temperature.Heat.FunctionType
             };
 
-            var fnModel = new AddFunction.TemperatureSystemHeat002.FnViewModel(parent, Modalities.New);
+            var fnModel = new AddFunction.TemperatureSystemHeat002.FnViewModel(parent, Modalities.Add);
 
             // The controller is kept in a shared static field, so only one wizard flow at a time
             // can use it. Reentering these helpers while a dialog is open would replace it.
@@ -239,7 +239,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             Mouse.OverrideCursor = Cursors.Wait;
 
-            var locationModel = new AddLocation.AddLocationViewModel(parent, Modalities.New);
+            var locationModel = new AddLocation.AddLocationViewModel(parent, Modalities.Add);
             var wiz = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/loc-80x80.png", false, true)
             {
                 WizardTitle = Wizards.Location.AddLocation.WizardTitle,
@@ -331,7 +331,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Wizards.Module.ModuleTypes.GenericModule
             };
 
-            var model = new AddModule.AddModuleViewModel(partNumber, location, Modalities.New);
+            var model = new AddModule.AddModuleViewModel(partNumber, location, Modalities.Add);
             _currentWizardController = new WizardController(wiz, model);
             // The add flow starts with choosing the module. Edit reuses the same step pages
             // without that step, so the model's module is fixed when editing.

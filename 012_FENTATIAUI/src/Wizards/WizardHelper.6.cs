@@ -282,7 +282,7 @@ namespace FENTATIA.UI.Wizards
 
             // Creating the view model in New mode prepares a function whose consumed signals must
             // be released if the wizard is cancelled.
-            var vModel = new AddFunction.Database001.FnViewModel(parent, Model.Common.Modalities.New);
+            var vModel = new AddFunction.Database001.FnViewModel(parent, Model.Common.Modalities.Add);
 
             _currentWizardController = new WizardController(wzDetails, vModel);
             _currentWizardController.SetupPages(GetPages_Database001(vModel.CurrentFunction));
@@ -394,7 +394,7 @@ namespace FENTATIA.UI.Wizards
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Standard.FunctionType;
 
-            var vModel = new AddFunction.Light002.FnViewModel(parent, Model.Common.Modalities.New);
+            var vModel = new AddFunction.Light002.FnViewModel(parent, Model.Common.Modalities.Add);
 
             _currentWizardController = new WizardController(wzDetails, vModel);
             _currentWizardController.SetupPages(GetPages_Light002(vModel.CurrentFunction));

@@ -43,7 +43,7 @@ namespace FENTATIA.UI.Wizards
             ww3.WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
             ww3.WizardSubTitle = Localization.Keys.Function.Light.Group.FunctionType;
 
-            var vModel = new AddFunction.LightCommand001.FnViewModel(parent, Modalities.New);
+            var vModel = new AddFunction.LightCommand001.FnViewModel(parent, Modalities.Add);
             // The controller is kept in a shared static field and is replaced on every call. Only
             // one wizard at a time can go through this helper.
             _currentWizardController = new WizardController(ww3, vModel);
@@ -210,7 +210,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var vModel = new AddFunction.Light004.FnViewModel(parent, Modalities.New);
+            var vModel = new AddFunction.Light004.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmerwithautomation.png", false, true) { WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle, WizardSubTitle = Localization.Keys.Function.Light.Dimmable.FunctionType }, vModel);
 
             _currentWizardController.SetupPages(GetPages_Light004(vModel.CurrentFunction));

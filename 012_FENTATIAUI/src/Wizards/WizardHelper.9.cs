@@ -126,7 +126,7 @@ namespace FENTATIA.UI.Wizards
             // handlers stay attached for the next wizard.
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            AddFunction.Light005.FnViewModel vModel = new AddFunction.Light005.FnViewModel(parent, Modalities.New);
+            AddFunction.Light005.FnViewModel vModel = new AddFunction.Light005.FnViewModel(parent, Modalities.Add);
             // The add and edit variants differ here only in the third constructor flag and in the
             // title key.
             _currentWizardController = new UI.Core.Wizards.WizardController(new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/lightwithenergysave-80x80.png", false, true)
@@ -256,7 +256,7 @@ namespace FENTATIA.UI.Wizards
             };
 
 
-            AddFunction.IntruderMain001.FnViewModel vModelMain001 = new AddFunction.IntruderMain001.FnViewModel(parent, Modalities.New);
+            AddFunction.IntruderMain001.FnViewModel vModelMain001 = new AddFunction.IntruderMain001.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new UI.Core.Wizards.WizardController(wizardMain001, vModelMain001);
 
 
@@ -354,7 +354,7 @@ namespace FENTATIA.UI.Wizards
 
 
 
-            var vModelSiren001 = new AddFunction.IntruderSiren001.FnViewModel(parent, Modalities.New);
+            var vModelSiren001 = new AddFunction.IntruderSiren001.FnViewModel(parent, Modalities.Add);
             _currentWizardController = new UI.Core.Wizards.WizardController(wizardSiren001, vModelSiren001);
                  
 

@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogComparator001
         /// Wraps an existing function for editing or viewing. The handler is attached to the raw
         /// function, so the view model is notified of its property changes.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.New)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             this.Modality = modality;
             this._currentFunction = new FnAnalogComparator001(function);
@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogComparator001
         /// Creates a new comparator at the given location. The location is set before the handler
         /// is attached, so that assignment does not reach OnFunctionPropertyChanged.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.New)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             this.Modality = modality;
             this._currentFunction = new FnAnalogComparator001();

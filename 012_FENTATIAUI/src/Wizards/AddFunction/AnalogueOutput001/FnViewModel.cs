@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogueOutput001
 		/// <summary>
 		/// Wraps an existing function for editing and subscribes to its property changes.
 		/// </summary>
-		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnAnalogueOutput001(function);
@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogueOutput001
 		/// Starts a new function at the given location; the location is assigned before the
 		/// subscription.
 		/// </summary>
-		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnAnalogueOutput001(null as IFunction);

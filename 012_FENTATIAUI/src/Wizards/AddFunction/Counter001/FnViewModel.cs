@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
         /// <summary>
         /// Wraps an existing function and listens for its property changes.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.UNDEFINED)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
         {
             this.Modality = modality;
 
@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
         /// the change handler is attached, so that assignment raises no notification to this view
         /// model.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.UNDEFINED)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
         {
             this.Modality = modality;
 

@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Dpo001
 		/// <summary>
 		/// Wraps an existing function for editing and subscribes to its property changes.
 		/// </summary>
-		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnDpo001(function);
@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Dpo001
 		/// <summary>
 		/// Creates a new empty function and places it at the given location before subscribing.
 		/// </summary>
-		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnDpo001(null as IFunction);

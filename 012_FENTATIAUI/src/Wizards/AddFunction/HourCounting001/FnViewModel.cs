@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
 		/// <summary>
 		/// Wraps an existing function, used when editing.
 		/// </summary>
-		public FnViewModel(IFunction function, Modalities modality = Modalities.Undefined)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
             Modality = modality;
             _currentFunction = new FnHourCounting001(function);
@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
         /// Creates a new function at the given location; the location is set before subscribing, so
         /// that assignment raises no handled change.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.Undefined)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
             Modality = modality;
             _currentFunction = new FnHourCounting001(null);

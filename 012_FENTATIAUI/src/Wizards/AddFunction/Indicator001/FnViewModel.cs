@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Indicator001
 		/// <summary>
 		/// Wraps an existing function and subscribes to its property changes.
 		/// </summary>
-		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnIndicator001(function);
@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Indicator001
 		/// Starts a new function placed at the given location; the location is set before
 		/// subscribing.
 		/// </summary>
-		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnIndicator001(null as IFunction);

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.IntruderSiren001
     /// <summary>
     /// Wraps an existing siren function so that the wizard can edit it.
     /// </summary>
-    public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+    public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;
@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.IntruderSiren001
     /// Creates a new siren function at a location. The location is set before the handler is
     /// attached, so that change is not reported to OnFunctionPropertyChanged.
     /// </summary>
-    public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+    public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;

@@ -19,14 +19,14 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
 
-		public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnLight004(function);
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}
 
-		public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
 			_currentFunction = new FnLight004(null as IFunction);

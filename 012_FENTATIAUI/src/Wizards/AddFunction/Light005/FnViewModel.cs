@@ -19,7 +19,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
         #endregion
         #region Constructors
-        public FnViewModel(IFunction function, Modalities modality = Modalities.Default)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
       : base()
     {
       this.Modality = modality;
@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
       
     }
 
-    public FnViewModel(ILocation location, Modalities modality = Modalities.Default)
+    public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
     {
       this.Modality = modality;
       // A new function is built with no source, and its location is assigned afterwards.

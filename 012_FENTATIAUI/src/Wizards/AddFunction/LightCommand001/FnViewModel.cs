@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.LightCommand001
         /// <summary>
         /// Wraps an existing function, as when editing or copying one.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.CreateFunction)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             _currentFunction = new FnGroupLightCommand001(function);
@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.LightCommand001
         /// Creates a new, empty function and places it at the given location before events are
         /// attached.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.CreateFunction)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             Modality = modality;
            

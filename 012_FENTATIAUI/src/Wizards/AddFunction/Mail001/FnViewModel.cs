@@ -17,7 +17,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Mail001
         /// <summary>
         /// Editing an existing mail function; property changes are forwarded to the view model.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.Creation)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             _currentFunction = new FnMail001(function);
@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Mail001
         /// <summary>
         /// Creating a mail function: no source function, only the target location.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.Creation)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             _currentFunction = new FnMail001(null);

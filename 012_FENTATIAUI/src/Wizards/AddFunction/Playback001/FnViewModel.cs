@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Playback001
     /// <summary>
     /// Wraps an existing playback function.
     /// </summary>
-    public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+    public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;
@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Playback001
     /// New function at a location. The location is set before the handler is attached, so that
     /// assignment raises no OnFunctionPropertyChanged.
     /// </summary>
-    public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+    public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;

@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.RemoteModbusVariable001
 		/// <summary>
 		/// Wraps an existing function, used when editing.
 		/// </summary>
-		public FnViewModel(IFunction function, Modalities modality = Modalities.Undefined)
+		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
 		{
             Modality = modality;
             _currentFunction = new FnRemoteModbusVariable001(function);
@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.RemoteModbusVariable001
         /// <summary>
         /// Creates a new function placed at the given location, used when adding.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.Undefined)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
             Modality = modality;
             _currentFunction = new FnRemoteModbusVariable001(null);

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
         /// Editing an existing function: the wrapper is built from it, and property changes are
         /// forwarded to the view model.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.Creation)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             _currentFunction = new FnRollerblind001(function);
@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
         /// Creating a function: the wrapper starts without a function and the location is set
         /// before the change handler is attached.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.Creation)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             _currentFunction = new FnRollerblind001(null);

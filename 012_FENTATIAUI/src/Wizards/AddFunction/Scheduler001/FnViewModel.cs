@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Scheduler001
     /// <summary>
     /// Wraps an existing scheduler function so that the wizard can edit it.
     /// </summary>
-    public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+    public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;
@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Scheduler001
     /// Creates a new scheduler function. The location is assigned before subscribing, so that
     /// change is not handled by OnFunctionPropertyChanged.
     /// </summary>
-    public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+    public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;

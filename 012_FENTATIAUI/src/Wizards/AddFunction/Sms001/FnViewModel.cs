@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
     /// <summary>
     /// Wraps an existing function so that the wizard can edit it.
     /// </summary>
-    public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+    public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;
@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
     /// Creates a new function at a location. The location is set before subscribing, so this
     /// assignment does not reach OnFunctionPropertyChanged.
     /// </summary>
-    public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+    public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
       : base()
     {
       base.Modality = modality;

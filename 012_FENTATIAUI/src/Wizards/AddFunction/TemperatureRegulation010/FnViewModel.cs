@@ -21,7 +21,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
         /// </summary>
         /// <param name="function">a parent function</param>
         /// <param name="modality">a wizard modality</param>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
         {
             this.Modality = modality;
             // The view model is subscribed to the raw function's property changes so that it
@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
         /// </summary>
         /// <param name="location">a location reference</param>
         /// <param name="modality">a wizard modality</param>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
         {
             this.Modality = modality;
             // A new function is created with no parent and placed at the given location before the

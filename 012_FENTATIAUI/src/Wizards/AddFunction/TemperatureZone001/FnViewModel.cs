@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         /// </summary>
         /// <param name="function">a parent function</param>
         /// <param name="modality">a wizard modality</param>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.None)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
         {
             // Modality is set before the function wrapper is built, so it is already in place when
             // property changes start to arrive.
@@ -54,7 +54,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         /// </summary>
         /// <param name="location">a location reference</param>
         /// <param name="modality">a wizard modality</param>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.None)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
         {
             this.Modality = modality;
             // A new function is created with no parent and placed at the given location.

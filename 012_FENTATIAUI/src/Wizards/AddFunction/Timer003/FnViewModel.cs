@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Timer003
         /// <summary>
         /// Edits an existing function wrapped in FnTimer003. Add mode is the default.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.AddMode)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             Modality = modality;
 
@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Timer003
         /// <summary>
         /// Creates a new FnTimer003 from null and places it at the given location.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.AddMode)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             Modality = modality;
 

@@ -10,7 +10,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutput001
         /// <summary>
         /// Wraps an existing function and listens for its property changes.
         /// </summary>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.Default)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)
         {
             Modality = modality;
             _currentFunction = new FnTwinDigitalOutput001(function);
@@ -21,7 +21,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutput001
         /// Starts a new function at the given location; the wrapper is created from null, then
         /// placed at the location before the handler is attached.
         /// </summary>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.Default)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
         {
             Modality = modality;
             _currentFunction = new FnTwinDigitalOutput001(null);

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WaterAlarm001
         /// </summary>
         /// <param name="function"></param>
         /// <param name="modality"></param>
-        public FnViewModel(IFunction function, Modalities modality = Modalities.CreateNew)
+        public FnViewModel(IFunction function, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             // Wraps an existing function for editing; its property changes are forwarded from here
@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WaterAlarm001
         /// </summary>
         /// <param name="location"></param>
         /// <param name="modality"></param>
-        public FnViewModel(ILocation location, Modalities modality = Modalities.CreateNew)
+        public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
         {
             Modality = modality;
             // Passing null builds a new water-alarm function. The location is assigned before

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl010
         /// </summary>
         /// <param name="function">Oggetto funzione che sarà la base del viewmodel</param>
         /// <param name="modality">Modalità di apertura della procedura.</param>
-        public FnViewModel(Model.Interfaces.IFunction function, Model.Common.Modalities modality = Model.Common.Modalities.NEW)
+        public FnViewModel(Model.Interfaces.IFunction function, Model.Common.Modalities modality = Model.Common.Modalities.Add)
         {
             this.Modality = modality;
             // The wrapper is built from the given function before the property change handler is
@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl010
         /// </summary>
         /// <param name="location">Location della quale la funzione fa parte</param>
         /// <param name="modality">Modalità colllegata all'oggetto funzione</param>
-        public FnViewModel(Model.Interfaces.ILocation location, Model.Common.Modalities modality = Model.Common.Modalities.NEW)
+        public FnViewModel(Model.Interfaces.ILocation location, Model.Common.Modalities modality = Model.Common.Modalities.Add)
         {
             this.Modality = modality;
             // A null function is passed, so the wrapper creates the function itself; the location
