@@ -138,7 +138,7 @@ public class CopyPasteController
         ItemRow? row,
         string copyIndex,
         string pasteIndex,
-        string? pasteChildIndex)
+        string? pasteChildIndex = null)
     {
         if (menu is null) return;
 
