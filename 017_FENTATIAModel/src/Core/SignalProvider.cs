@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Compilation;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
@@ -169,10 +168,10 @@ namespace FENTATIA.Model.Core
       ProvidedSignals =
         new Dictionary<SignalDirections, IList<ISignal>>
       {
-        {SignalDirections.In, new List<ISignal>()},
-        {SignalDirections.Out, new List<ISignal>()},
+        {SignalDirections.Input, new List<ISignal>()},
+        {SignalDirections.Output, new List<ISignal>()},
         {SignalDirections.State, new List<ISignal>()},
-        {SignalDirections.Potentiometer, new List<ISignal>()}
+        {SignalDirections.Diagnostic, new List<ISignal>()}
       };
 
       IsActive = true;

@@ -8,6 +8,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -66,7 +68,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // This must stay the first signal added to A2BOUND, because SignalStatus reads index
             // 0.
-            _function.ProvidedSignals[SignalDirections.A2BOUND].Add( FactorySignal.GetSignalState(
+            _function.ProvidedSignals[SignalDirections.State].Add( FactorySignal.GetSignalState(
                 _function,
                 SignalModalities.Status_Fx_Predefined_Digital_Dpo,
                 0
@@ -88,7 +90,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "entry_exit_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxEntryExitCounter.Localize()
             ) );
@@ -98,7 +100,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "entry_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxEntryCounter.Localize()
             ) );
@@ -106,7 +108,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 _function,
                 "exit_counter",
                 ParameterEditorTypes.TextBox,
-                MeasureUnits.NOMEASURE,
+                MeasureUnits.None,
                 ParameterDataType.unsignedShort,
                 ModelLabels.MaxExitCounter.Localize()
             ) );
@@ -121,7 +123,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // FUNCTION ITEMS
 
             // FUNCTION DIAGNOSTIC
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Entry_Exit_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_EntryExitCounter,
@@ -133,7 +135,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The fifth argument gives each diagnostic signal a distinct number (1, 2, 3). The
             // last argument ties the signal to the additional state with the same name.
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Entry_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_EntryCounter,
@@ -143,7 +145,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "entry_counter"
             ) );
 
-            _function.ProvidedSignals[SignalDirections.DIAGNOSTIC].Add( FactorySignal.GetFunctionDiagnosticSignal(
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add( FactorySignal.GetFunctionDiagnosticSignal(
                 _function,
                 DiagnosticFamily.Exit_Counter,
                 SignalModalities.Diagnostic_Fx_Predefined_Analogue_ExitCounter,
@@ -172,7 +174,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_entry_exit_counter0.MinValue = int.MinValue;
                 involved_parameter_overwrite_entry_exit_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_entry_exit_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_entry_exit_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_entry_exit_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_entry_exit_counter_command_0.InvolvedParameter = involved_parameter_overwrite_entry_exit_counter0;
             }
@@ -193,7 +195,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_entry_counter0.MinValue = 0;
                 involved_parameter_overwrite_entry_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_entry_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_entry_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_entry_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_entry_counter_command_0.InvolvedParameter = involved_parameter_overwrite_entry_counter0;
             }
@@ -213,7 +215,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 involved_parameter_overwrite_exit_counter0.MinValue = 0;
                 involved_parameter_overwrite_exit_counter0.MaxValue = 2147483648;
                 involved_parameter_overwrite_exit_counter0.CurrentValue = 0;
-                involved_parameter_overwrite_exit_counter0.MeasureUnit = MeasureUnits.NOMEASURE;
+                involved_parameter_overwrite_exit_counter0.MeasureUnit = MeasureUnits.None;
 
                 overwrite_exit_counter_command_0.InvolvedParameter = involved_parameter_overwrite_exit_counter0;
             }
@@ -227,7 +229,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             {
                 // Index 0 is the status signal added first in OnSetupFunction. Adding another
                 // A2BOUND signal before it would change what this returns.
-                return _function.ProvidedSignals[SignalDirections.A2BOUND][0];
+                return _function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 
@@ -321,7 +323,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_fisrt_input.SignalsToFilter.AddSignalCriteria(
                 SignalModalities.In_Real_Digital_Button
             );
-            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.Input;
             // Registers these modalities with empty option lists, so selecting them adds no
             // per-signal options.
             fi_fisrt_input.OptionsByMode.Add( 
@@ -345,7 +347,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Dupline);
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Movment);
             fi_fisrt_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Presence);
-            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_fisrt_input.SignalsToFilter.Direction = SignalDirections.Input;
 
            
             return fi_fisrt_input;
@@ -388,7 +390,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_second_input.SignalsToFilter.AddSignalCriteria(
                 SignalModalities.In_Real_Digital_Button
             );
-            fi_second_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_second_input.SignalsToFilter.Direction = SignalDirections.Input;
             fi_second_input.OptionsByMode.Add( 
                 SignalModalities.In_Real_Digital_PushButton,
                 new List<Option>()
@@ -408,7 +410,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Dupline);
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Movment);
             fi_second_input.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Pir_Presence);
-            fi_second_input.SignalsToFilter.Direction = SignalDirections.INPUT;
+            fi_second_input.SignalsToFilter.Direction = SignalDirections.Input;
 
 
             return fi_second_input;
@@ -436,7 +438,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.DpoTimeout.MinValue = 1;
             fi.DpoTimeout.MaxValue = 10;
             fi.DpoTimeout.CurrentValue = 1;
-            fi.DpoTimeout.MeasureUnit = MeasureUnits.MINUTE;
+            fi.DpoTimeout.MeasureUnit = MeasureUnits.Minutes;
             fi.DpoTimeout.ParameterSystemName = "dpo_timeout";
             fi.DpoTimeout.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.DpoTimeout.Name = ModelLabels.DpoTimeoutSec.Localize();
@@ -451,7 +453,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxEntryExitCounter.MinValue = 0;
             fi.MaxEntryExitCounter.MaxValue = 2147483648;
             fi.MaxEntryExitCounter.CurrentValue = 1000000000;
-            fi.MaxEntryExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxEntryExitCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxEntryExitCounter.ParameterSystemName = "max_entry_exit_counter";
             fi.MaxEntryExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxEntryExitCounter.Name = ModelLabels.MaxEntryExitCounter.Localize();
@@ -463,7 +465,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxEntryCounter.MinValue = 0;
             fi.MaxEntryCounter.MaxValue = 2147483648;
             fi.MaxEntryCounter.CurrentValue = 1000000000;
-            fi.MaxEntryCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxEntryCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxEntryCounter.ParameterSystemName = "max_entry_counter";
             fi.MaxEntryCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxEntryCounter.Name = ModelLabels.MaxEntryCounter.Localize();
@@ -475,7 +477,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.MaxExitCounter.MinValue = 0;
             fi.MaxExitCounter.MaxValue = 2147483648;
             fi.MaxExitCounter.CurrentValue = 1000000000;
-            fi.MaxExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.MaxExitCounter.MeasureUnit = MeasureUnits.None;
             fi.MaxExitCounter.ParameterSystemName = "max_exit_counter";
             fi.MaxExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.MaxExitCounter.Name = ModelLabels.MaxExitCounter.Localize();
@@ -489,7 +491,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteEntryExitCounter.MinValue = -2147483648;
             fi.OverwriteEntryExitCounter.MaxValue = 2147483648;
             fi.OverwriteEntryExitCounter.CurrentValue = 1000000000;
-            fi.OverwriteEntryExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteEntryExitCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteEntryExitCounter.ParameterSystemName = "overwrite_entry_exit_counter";
             fi.OverwriteEntryExitCounter.ParameterDataFormat = ParameterDataType.@int;
             fi.OverwriteEntryExitCounter.Name = ModelLabels.OverwriteEntryExitCounter.Localize();
@@ -505,7 +507,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteEntryCounter.MinValue = 0;
             fi.OverwriteEntryCounter.MaxValue = 2147483648;
             fi.OverwriteEntryCounter.CurrentValue = 1000000000;
-            fi.OverwriteEntryCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteEntryCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteEntryCounter.ParameterSystemName = "overwrite_entry_counter";
             fi.OverwriteEntryCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.OverwriteEntryCounter.Name = ModelLabels.OverwriteEntryCounter.Localize();
@@ -519,7 +521,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.OverwriteExitCounter.MinValue = 0;
             fi.OverwriteExitCounter.MaxValue = 2147483648;
             fi.OverwriteExitCounter.CurrentValue = 1000000000;
-            fi.OverwriteExitCounter.MeasureUnit = MeasureUnits.NOMEASURE;
+            fi.OverwriteExitCounter.MeasureUnit = MeasureUnits.None;
             fi.OverwriteExitCounter.ParameterSystemName = "overwrite_exit_counter";
             fi.OverwriteExitCounter.ParameterDataFormat = ParameterDataType.unsignedInt;
             fi.OverwriteExitCounter.Name = ModelLabels.OverwriteExitCounter.Localize();
@@ -532,13 +534,13 @@ namespace FENTATIA.Model.PredefinedFunctions
             fi.PeopleFilterEnabled.DisplayName = ModelLabels.PeopleFilterEnabled.Localize();
             // People filter starts off.
             fi.PeopleFilterEnabled.CurrentValue = false;
-            fi.PeopleFilterEnabled.MeasureUnit = MeasureUnits.NONE;
+            fi.PeopleFilterEnabled.MeasureUnit = MeasureUnits.None;
             fi.PeopleFilterEnabled.Name = ModelLabels.PeopleFilterEnabled.Localize();
 
             fi.AntiTailgatingEnabled.DisplayName = ModelLabels.AntiTailgatingEnabled.Localize();
 			// Anti-tailgating starts on.
 			fi.AntiTailgatingEnabled.CurrentValue = true;
-            fi.AntiTailgatingEnabled.MeasureUnit = MeasureUnits.NONE;
+            fi.AntiTailgatingEnabled.MeasureUnit = MeasureUnits.None;
             fi.AntiTailgatingEnabled.Name = ModelLabels.AntiTailgatingEnabled.Localize();
 
             return fi;
