@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Modules;

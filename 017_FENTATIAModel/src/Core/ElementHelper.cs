@@ -1,5 +1,5 @@
 using FENTATIA.Common.LogSignal;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Locations;

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using UWP.BaseService.LiteDBLib;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.Element;
 using FENTATIA.Model.Common;

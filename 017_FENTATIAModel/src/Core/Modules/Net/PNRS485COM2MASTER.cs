@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Net;

@@ -1,4 +1,4 @@
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;

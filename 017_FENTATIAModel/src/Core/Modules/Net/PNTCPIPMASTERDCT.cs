@@ -1,5 +1,5 @@
 using System.Linq;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
