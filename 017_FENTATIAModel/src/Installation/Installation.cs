@@ -90,6 +90,8 @@ namespace FENTATIA.Model.Installation
 
         public IConfiguredNetworksRepository NetRepos { get; set; }
 
+        public InstallationCommunicationManager CommunicationManager => InstallationCommunicationManager.GetInstance();
+
         public ILocation RootLocation { get; private set; }
 
         public HashSet<IModule> AllModules { get; private set; }

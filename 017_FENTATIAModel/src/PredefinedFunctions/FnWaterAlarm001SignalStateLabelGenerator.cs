@@ -14,6 +14,7 @@ using FENTATIA.Model.LinkUps;
 using FENTATIA.Model.Wizards;
 using FENTATIA.ObjectModel;
 using FENTATIA.Util.CompilerServices;
+using LiveSignalInfoObject = FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 
 // Resharper disable once CheckNamespace
 namespace FENTATIA.Model.PredefinedFunctions

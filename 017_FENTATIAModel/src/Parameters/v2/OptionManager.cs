@@ -31,6 +31,7 @@ using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
+using LiveSignalInfoObject = FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 
 #endregion
 
