@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Drivers;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Instruments.Drivers
 {
