@@ -127,6 +127,18 @@ namespace FENTATIA.Model.Installation
             return _installed.TryGetValue(uId, out element) ? element : null;
         }
 
+        /// <summary>
+        /// The installed elements the criteria match, in the order the criteria give their ids;
+        /// ids no longer installed are skipped.
+        /// </summary>
+        public IList<IElement> GetElement(ISearchCriteria criteria)
+        {
+            return criteria.GetMatchingMemebers()
+                           .Select(GetInstalled)
+                           .Where(e => e != null)
+                           .ToList();
+        }
+
         #endregion
 
         #region State
