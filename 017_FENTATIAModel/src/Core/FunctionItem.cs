@@ -87,6 +87,14 @@ namespace FENTATIA.Model.Core
     public virtual bool IsMandatory { get; internal set; }
     public abstract void UpdateErrors();
 
+    /// <summary>
+    /// Takes the settings of another item of the same kind (used when a function is copied).
+    /// </summary>
+    public void UpdateFrom(FunctionItem fi)
+    {
+      OnUpdateFrom(fi);
+    }
+
     protected abstract void OnUpdateFrom(FunctionItem fi);
 
     #endregion

@@ -97,6 +97,16 @@ namespace FENTATIA.Model.Core
 
     public string StateSystemName { get; set; }
 
+    /// <summary>
+    /// Where the controller keeps the state: under the function, as its raw state or its
+    /// function state.
+    /// </summary>
+    public System.Collections.Generic.IList<string> GetStateMemoryPaths()
+    {
+      var name = StateSystemName == "raw_state" ? "raw_state" : "function_state";
+      return new System.Collections.Generic.List<string> { string.Format("function[{0}].{1}", Provider.UId, name) };
+    }
+
     #region "Output Active Labels"
 
     /// <summary>

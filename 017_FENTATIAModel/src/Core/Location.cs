@@ -14,13 +14,13 @@ using FENTATIA.Model.Interfaces;
 namespace FENTATIA.Model.Core
 {
     [DebuggerDisplay("Location UId {UId} - {PartNumber}")]
-    internal class Location : AbstractElement, ILocation
+    internal class Location : AbstractElement, Interfaces.ILocation
     {
         private bool _isExpanded;
 
         private bool _isSelected;
 
-        private ILocation _parent;
+        private Interfaces.ILocation _parent;
 
         private string _partNumber;
 
@@ -95,12 +95,12 @@ namespace FENTATIA.Model.Core
             get { return _parent != null; }
         }
 
-        public ILocation Root
+        public Interfaces.ILocation Root
         {
             get { return GetRoot(); }
         }
 
-        public ILocation Parent
+        public Interfaces.ILocation Parent
         {
             get { return _parent; }
             set
@@ -113,9 +113,9 @@ namespace FENTATIA.Model.Core
             }
         }
 
-        public ObservableCollection<ILocation> Leafs { get; set; }
+        public ObservableCollection<Interfaces.ILocation> Leafs { get; set; }
 
-        public ILocation this[int locationUId]
+        public Interfaces.ILocation this[int locationUId]
         {
             get { return GetLeafLocationByUId(locationUId); }
         }
@@ -154,12 +154,12 @@ namespace FENTATIA.Model.Core
             NameDetails.IsNameDirty = true;
         }
 
-        public virtual void AddLeafLocation(ILocation leafLocation)
+        public virtual void AddLeafLocation(Interfaces.ILocation leafLocation)
         {
             try
             {
                 if (Leafs == null)
-                    Leafs = new ObservableCollection<ILocation>();
+                    Leafs = new ObservableCollection<Interfaces.ILocation>();
 
                 // A leaf is added only once per UId. A duplicate throws, and the catch below logs
                 // it, so callers see no exception and the collection stays unchanged.
@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core
             }
         }
 
-        public virtual void RemoveLeafLocation(ILocation leaf)
+        public virtual void RemoveLeafLocation(Interfaces.ILocation leaf)
         {
             var leafLocation = leaf as Location;
 
@@ -205,14 +205,14 @@ namespace FENTATIA.Model.Core
             get { return BuildLocationPath(); }
         }
 
-        public virtual ILocation Copy()
+        public virtual Interfaces.ILocation Copy()
         {
-            return CopyStrategy.GetCopyOf((ILocation) this);
+            return CopyStrategy.GetCopyOf((Interfaces.ILocation) this);
         }
 
-        protected ILocation GetRoot()
+        protected Interfaces.ILocation GetRoot()
         {
-            ILocation parent = this;
+            Interfaces.ILocation parent = this;
 
             while (parent.Parent != null)
                 parent = parent.Parent;
@@ -220,7 +220,7 @@ namespace FENTATIA.Model.Core
             return parent;
         }
 
-        protected ILocation GetLeafLocationByUId(int id)
+        protected Interfaces.ILocation GetLeafLocationByUId(int id)
         {
             // Throws if Leafs has been set to null from outside, since the property has a public
             // setter.
@@ -231,7 +231,7 @@ namespace FENTATIA.Model.Core
         {
             _parent = null;
             base.Revision = new LocationRevision();
-            Leafs = new ObservableCollection<ILocation>();
+            Leafs = new ObservableCollection<Interfaces.ILocation>();
 
             NameDetails = new LocationName(this);
         }
@@ -259,7 +259,7 @@ namespace FENTATIA.Model.Core
 
         private Uri BuildLocationPath()
         {
-            var locationItem = (ILocation) this;
+            var locationItem = (Interfaces.ILocation) this;
             var path = new StringBuilder();
             var rootUri = new Uri("cfg://locs");
 
@@ -284,9 +284,9 @@ namespace FENTATIA.Model.Core
         /// is not an ancestor. A direct parent gives 0, a grandparent gives 1, and a root location
         /// always gives null.
         /// </summary>
-        public int? IsDescendantOf(ILocation parent)
+        public int? IsDescendantOf(Interfaces.ILocation parent)
         {
-            ILocation leaft = this;
+            Interfaces.ILocation leaft = this;
 
             int? result = null;
 

@@ -34,6 +34,15 @@ namespace FENTATIA.Model.Extensions
         }
 
         /// <summary>
+        /// The part number as the user reads it: the underscores of the internal form become
+        /// dashes (see NameHelper.PartNumberToString).
+        /// </summary>
+        public static string ToUserString(this string partNumber)
+        {
+            return Helpers.NameHelper.PartNumberToString(partNumber);
+        }
+
+        /// <summary>
         /// Extracts tag value for csv file.
         /// </summary>
         /// <param name="tag">Tag to extract.</param>

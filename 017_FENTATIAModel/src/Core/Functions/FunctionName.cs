@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Public Constructors
 
-        public FunctionName(Function functionName) : base(functionName)
+        public FunctionName(Core.Function functionName) : base(functionName)
         {
         }
 
@@ -32,7 +32,7 @@ namespace FENTATIA.Model.Core.Functions
 
         #region Protected Properties
 
-        protected Function NamedFunction => NamedElement as Function;
+        protected Core.Function NamedFunction => NamedElement as Core.Function;
 
         #endregion Protected Properties
 
