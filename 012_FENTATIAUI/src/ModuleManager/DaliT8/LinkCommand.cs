@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Input;
+
+namespace FENTATIA.UI.ModuleManager.DaliT8
+{
+    public class LinkCommand : ICommand
+    {
+        private readonly DaliT8ViewModel _vm;
+        public event EventHandler CanExecuteChanged;
+        public LinkCommand(DaliT8ViewModel vm) => _vm = vm;
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) => _vm.LinkCommand((string)parameter);
+    }
+}
