@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using FENTATIA.Common.Used;
 using FENTATIA.DataAccess.DriverEditorEngine.Data;
 using FENTATIA.DataAccess.DriverEditorEngine.Engine;
 using FENTATIA.DataAccess.PlantDbManager;
@@ -24,15 +23,14 @@ using FENTATIA.Model.Core.Modules.Dct;
 using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.ModbusDrivers.Helpers;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using NLog;
+using DataObject = System.Windows.DataObject;
 
 namespace FENTATIA.Model.ModbusDrivers
 {

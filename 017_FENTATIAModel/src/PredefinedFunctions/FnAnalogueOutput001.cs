@@ -10,6 +10,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {
@@ -63,11 +65,11 @@ namespace FENTATIA.Model.PredefinedFunctions
                 new FnAnalogueOutput001SignalStateLabelGenerator());
 
             // Signal Output
-            this._function.ProvidedSignals[SignalDirections.Status].Add(FactorySignal.GetSignalState(
+            this._function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(
                 this._function,
                 SignalModalities.Status_Fx_Predefined_Analogue_Output,
                 0,
-                MeasureUnits.Unknown));
+                MeasureUnits.UnknownUnit));
 
             // Configuramos los límites para los retardos.
             this._function.StateOption.InfoEvent.MinValue = -1;
@@ -82,7 +84,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             this._function.AdditionalStates.Add("reset_output", new FunctionAdditionalState(this._function,
                 "reset_output",
                 ParameterEditorTypes.SliderDouble,
-                MeasureUnits.Unknown,
+                MeasureUnits.UnknownUnit,
                 ParameterDataType.@int,
                 ModelLabels.ResetOutput.Localize()
                 ));
@@ -119,7 +121,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             {
                 // Index 0 is the one status signal added in OnSetupFunction, so this depends on
                 // that signal being added first.
-                return this._function.ProvidedSignals[SignalDirections.Status][0];
+                return this._function.ProvidedSignals[SignalDirections.State][0];
             }
         }
 

@@ -8,6 +8,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using LocalizationKeys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.PredefinedFunctions
@@ -96,7 +98,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.SetAdditionalId(IdsName_MathUId, UIdHelper.GetNewId());
 
             // provided signals
-            _function.ProvidedSignals[SignalDirections.Outgoing].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Heating));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Heating));
 
             // The state info event and level are kept to the range -1..1.
             _function.StateOption.InfoEvent.MinValue = -1;
@@ -107,7 +109,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Additional states are keyed by string, and the two accessors below use these exact
             // keys.
-            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.dimensionless, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+            _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.DelayOffTime, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
 
             _function.FunctionItems.Add(FItems.ActivatedDeactivated.ToString(), GetFunctionItem_ActivatedDeactivated(_function));
@@ -195,7 +197,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// Index 0 is the status signal. It is the only outgoing signal added in OnSetupFunction,
         /// so adding another one ahead of it would change what this returns.
         /// </summary>
-        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.Outgoing][0];
+        public override ISignal SignalStatus => _function.ProvidedSignals[SignalDirections.State][0];
 
         public FunctionItemSignalWithFourDoubleRange ActivatedDeactivated => _function.FunctionItems[FItems.ActivatedDeactivated.ToString()] as FunctionItemSignalWithFourDoubleRange;
 
@@ -309,7 +311,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
             item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Digital);
             // Only incoming signals are offered.
-            item.SignalsToFilter.Direction = SignalDirections.Incoming;
+            item.SignalsToFilter.Direction = SignalDirections.Input;
 
             //Options by modalities
             item.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Options.Option>());
@@ -416,7 +418,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItemSignalWithTwoIntRange GetFunctionItem_HeatAnalogOutput(Function f)
         {
-            var item = new FunctionItemSignalWithTwoIntRange(f, (byte)FItems.HeatAnalogOutput, FItems.HeatAnalogOutput.ToString(), ModelLabels.ReferencePerc.Localize(), 0, 100, MeasureUnits.percentage, 100)
+            var item = new FunctionItemSignalWithTwoIntRange(f, (byte)FItems.HeatAnalogOutput, FItems.HeatAnalogOutput.ToString(), ModelLabels.ReferencePerc.Localize(), 0, 100, MeasureUnits.Percentage, 100)
             {
                 Family = ElementFamilies.FunctionItem__Signals_Analogue_Output,
                 SignalsToFilter =

@@ -9,6 +9,8 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using static FENTATIA.Model.Common.ElementFamilies;
 
 namespace FENTATIA.Model.PredefinedFunctions
@@ -32,7 +34,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // function come from FnTimer003SignalStateLabelGenerator.
             _function = new Function("FN__Timer003", Function__TimerInterval, new FnTimer003SignalStateLabelGenerator());
 
-            _function.ProvidedSignals[SignalDirections.Provided].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Timer_Interval));
+            _function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Timer_Interval));
 
             // The event and level states are limited to -1..1, the same values the label generator
             // below tells apart.
@@ -43,7 +45,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The additional-state keys used here must match the strings read by
             // AddStateDelayOffTimer and AddStateTimerType.
-            _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer", ParameterEditorTypes.Time, MeasureUnits.Unit_Time_Interval_Sec, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
+            _function.AdditionalStates.Add("delay_off_timer", new FunctionAdditionalState(_function, "delay_off_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.DelayOffTimer.Localize()));
             _function.AdditionalStates.Add("timer_type", new FunctionAdditionalState(_function, "timer_type", ParameterEditorTypes.TextBox, MeasureUnits.Unit_ASCII, ParameterDataType.unsignedShort, ModelLabels.TimerType.Localize()));
 
             // Each item is keyed by the ToString of its FItems value, and the typed accessors look
@@ -70,7 +72,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             // This takes the first provided signal. It depends on OnSetupFunction having added the
             // interval status signal before anything else to the Provided list.
-            get { return _function.ProvidedSignals[SignalDirections.Provided][0]; }
+            get { return _function.ProvidedSignals[SignalDirections.State][0]; }
         }
 
         #endregion
@@ -235,7 +237,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Start and Stop consume signals, while the status signal of the function is on the
             // Provided side.
-            fi.SignalsToFilter.Direction = SignalDirections.Consumed;
+            fi.SignalsToFilter.Direction = SignalDirections.Input;
 
             // Non tutti gli ingressi digitali saranno assegnabili perchè ammettono una ogica a impulso
             fi.OptionsByMode.Add(SignalModalities.In_Real_Digital_PushButton, new List<Option>());
@@ -352,9 +354,9 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Nb. questo FunctionItem crea warning su ingressi e uscite non utilizzate
             var fi = new FunctionItemSignalWithTwoIntRange(f, (int) FItems.OnOffTimeouts, FItems.OnOffTimeouts.ToString(),
                 ModelLabels.TOnSec.Localize(),
-                0, 59, MeasureUnits.Unit_Time_Interval_Sec, 0,
+                0, 59, MeasureUnits.Seconds, 0,
                 ModelLabels.TOffSec.Localize(),
-                0, 59, MeasureUnits.Unit_Time_Interval_Sec, 0)
+                0, 59, MeasureUnits.Seconds, 0)
             {
                 Family = FunctionItem__TimeSpan__DelayOff
             };
@@ -366,7 +368,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // range are replaced here.
             int maxValueTOff = 24 * 60 * 60 - 1;
             int minValueTOff = 1;
-            MeasureUnits measureUnit = MeasureUnits.Unit_Time_Interval_Sec;
+            MeasureUnits measureUnit = MeasureUnits.Seconds;
 
             // Only RangeOne is reconfigured; RangeTwo keeps the 0..59 second range given to the
             // constructor.

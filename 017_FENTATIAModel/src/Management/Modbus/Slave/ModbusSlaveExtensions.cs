@@ -1,11 +1,11 @@
 using FENTATIA.DataAccess;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Management.Modbus.Slave.Tokens.Respons;
 using FENTATIA.Model.Management.Modbus.Slave.Helper;
 using System.Collections;
 using System.Collections.Generic;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Serializations;
+using FENTATIA.Model.Management.Modbus.Slave.Tokens.Responses;
 
 namespace FENTATIA.Model.Management.Modbus.Slave
 {

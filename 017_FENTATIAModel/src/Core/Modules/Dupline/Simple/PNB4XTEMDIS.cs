@@ -52,7 +52,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // Each input is added to the In list in creation order, and the getters below depend
             // on that order: index 0 here, 1 for the room reading, 2 for the system reading.
-            Signal sigIn1 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_TempDat, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true) as Signal;
+            Signal sigIn1 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_TempDat, OptionFamilies.Signal_SimpleDuplineFastIO, 1, 1, null, true) as Signal;
             sigIn1.Relationship = "temperature";
             sigIn1.SystemName = "temperature";
             OptionAnalogueSignal si1Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -72,12 +72,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // With a multiplier of 1.0 and a range of 0 to 50 in degrees C, each reading keeps the
             // same scale.
             si1Option.Multiplier = 1.0;
-            si1Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si1Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si1Option.Unit_Exponent = 1;
             sigIn1.AnalogInfo = si1Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn1);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn1);
 
-            Signal sigIn2 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp_Room, OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1, null, true) as Signal;
+            Signal sigIn2 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, OptionFamilies.Signal_SimpleDuplineFastIO, 3, 1, null, true) as Signal;
             sigIn2.Relationship = "temperature";
             sigIn2.SystemName = "temperature";
             OptionAnalogueSignal si2Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -92,12 +92,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si2Option.Num_bytes = 2;
             si2Option.InvalidValue = System.Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             si2Option.Multiplier = 1.0;
-            si2Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si2Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si2Option.Unit_Exponent = 1;
             sigIn2.AnalogInfo = si2Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn2);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn2);
 
-            Signal sigIn3 = FactorySignal.GetSignal(this, SignalDirections.In, SignalModalities.In_Real_Analogue_Temp_System, OptionFamilies.Signal_SimpleDuplineFastIO, 4, 1, null, true) as Signal;
+            Signal sigIn3 = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, OptionFamilies.Signal_SimpleDuplineFastIO, 4, 1, null, true) as Signal;
             sigIn3.Relationship = "tsystem";
             sigIn3.SystemName = "tsystem";
             OptionAnalogueSignal si3Option = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -112,18 +112,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             si3Option.Num_bytes = 2;
             si3Option.InvalidValue = System.Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             si3Option.Multiplier = 1.0;
-            si3Option.MeasureUnit = FENTATIA.Common.MeasureUnits.C;
+            si3Option.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             si3Option.Unit_Exponent = 1;
             sigIn3.AnalogInfo = si3Option;
-            ProvidedSignals[SignalDirections.In].Add(sigIn3);
+            ProvidedSignals[SignalDirections.Input].Add(sigIn3);
 
             // The outputs take positions 1, then 2 and 5 go to the inputs and alarm; the Out list
             // order makes the sync output index 0 and the alarm index 1.
-            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Analogue_Temp_Sync, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
-            ProvidedSignals[SignalDirections.Out].Add(sigOut1);
+            Signal sigOut1 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Analogue_Temp_Sync, OptionFamilies.Signal_SimpleDuplineFastIO, 2, 1, null, true) as Signal;
+            ProvidedSignals[SignalDirections.Output].Add(sigOut1);
 
-            ModuleSignal sigOut2 = FactorySignal.GetSignal(this, SignalDirections.Out, SignalModalities.Out_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as ModuleSignal;
-            ProvidedSignals[SignalDirections.Out].Add(sigOut2);
+            ModuleSignal sigOut2 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Alarm, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1, null, true) as ModuleSignal;
+            ProvidedSignals[SignalDirections.Output].Add(sigOut2);
             sigOut2.Relationship = "out_1";
             sigOut2.SystemName = "out_1";
 
@@ -137,14 +137,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalInput2TempRoom
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
             }
         }
         /// <summary>
@@ -155,21 +155,21 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         {
             get
             {
-                return ProvidedSignals[SignalDirections.In][2] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput1TempSync
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][0] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput2Alarm
         {
             get
             {
-                return ProvidedSignals[SignalDirections.Out][1] as ModuleSignal;
+                return ProvidedSignals[SignalDirections.Output][1] as ModuleSignal;
             }
         }
         #endregion Property

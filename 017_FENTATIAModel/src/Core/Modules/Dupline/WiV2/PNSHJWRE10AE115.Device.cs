@@ -83,7 +83,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       // Informazioni sulle misure in ingresso ed uscita dal modulo
       // ingresso misure Wh
-      Signal SignalInputWh = FactorySignal.GetSignal(this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
+      Signal SignalInputWh = FactorySignal.GetSignal(this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_KWh, 1) as Signal;
       SignalInputWh.Visibility = Common.Visibilities.HiddenToTheUser;
 
       SignalInputWh.Relationship = "kWhac";
@@ -106,16 +106,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // Raw counts are scaled by 0.1, so a raw 12345 becomes 1234.5 kWh.
       OptionWh.Multiplier = Math.Pow(10, -1);
       OptionWh.Unit_Exponent = 1;
-      OptionWh.MeasureUnit = FENTATIA.Common.MeasureUnits.kWh;
+      OptionWh.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
 
       SignalInputWh.AnalogInfo = OptionWh;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputWh);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputWh);
 
       // ingresso misure Vlnsys V
       Signal SignalInputV = FactorySignal.GetSignal(
-      this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_V, 2) as Signal;
+      this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_V, 2) as Signal;
 
       SignalInputV.Relationship = "Vlnsys";
       SignalInputV.SystemName = "Vlnsys";
@@ -134,15 +134,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionV.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionV.Multiplier = Math.Pow(10, -1);
       OptionV.Unit_Exponent = 1;
-      OptionV.MeasureUnit = FENTATIA.Common.MeasureUnits.V;
+      OptionV.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 
       SignalInputV.AnalogInfo = OptionV;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputV);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputV);
 
       // ingresso misure Alsys
       Signal SignalInputA = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_A, 3) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_A, 3) as Signal;
 
       SignalInputA.Relationship = "Alsys";
       SignalInputA.SystemName = "Alsys";
@@ -159,15 +159,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The scale is 0.001, so a raw 5000 reads as 5 A. The upper limit is 20 A.
       OptionA.Multiplier = Math.Pow(10, -3);
       OptionA.Unit_Exponent = 1;
-      OptionA.MeasureUnit = FENTATIA.Common.MeasureUnits.A;
+      OptionA.MeasureUnit = FENTATIA.Common.MeasureUnits.Ampere;
 
       SignalInputA.AnalogInfo = OptionA;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputA);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputA);
 
 
       // ingresso misure kWsys
-      Signal SignalInputW = FactorySignal.GetSignal(this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kW, 4) as Signal;
+      Signal SignalInputW = FactorySignal.GetSignal(this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kW, 4) as Signal;
 
       SignalInputW.Relationship = "kWsys";
       SignalInputW.SystemName = "kWsys";
@@ -185,16 +185,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // scale.
       OptionW.Multiplier = Math.Pow(10, -3);
       OptionW.Unit_Exponent = 1;
-      OptionW.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+      OptionW.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
 
       SignalInputW.AnalogInfo = OptionW;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputW);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputW);
 
       // ingresso misure kWdmdsys
       Signal SignalInputWdmd = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kWdmd, 5) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kWdmd, 5) as Signal;
 
       SignalInputWdmd.Relationship = "DMDkWsys";
       SignalInputWdmd.SystemName = "DMDkWsys";
@@ -210,16 +210,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionWdmd.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionWdmd.Multiplier = Math.Pow(10, -3);
       OptionWdmd.Unit_Exponent = 1;
-      OptionWdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOWATT;
+      OptionWdmd.MeasureUnit = FENTATIA.Common.MeasureUnits.KW;
 
       SignalInputWdmd.AnalogInfo = OptionWdmd;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputWdmd);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputWdmd);
 
       // ingresso misure PFsys
       Signal SignalInputPowerFactor = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_PF, 6) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_PF, 6) as Signal;
 
       SignalInputPowerFactor.Relationship = "PFsys";
       SignalInputPowerFactor.SystemName = "PFsys";
@@ -238,15 +238,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The scale is 0.01, so a raw 9500 gives 95 in percent units.
       OptionPF.Multiplier = Math.Pow(10, -2);
       OptionPF.Unit_Exponent = 1;
-      OptionPF.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      OptionPF.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
       SignalInputPowerFactor.AnalogInfo = OptionPF;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputPowerFactor);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputPowerFactor);
       // ingresso misure kVAsys
       Signal SignalInputVA = FactorySignal.GetSignal(
-          this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kVA, 7) as Signal;
+          this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kVA, 7) as Signal;
 
       SignalInputVA.Relationship = "kVAsys";
       SignalInputVA.SystemName = "kVAsys";
@@ -262,17 +262,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionVA.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionVA.Multiplier = Math.Pow(10, -3);
       OptionVA.Unit_Exponent = 1;
-      OptionVA.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOVOLT_AMPERE;
+      OptionVA.MeasureUnit = FENTATIA.Common.MeasureUnits.KVA;
 
 
       SignalInputVA.AnalogInfo = OptionVA;
 
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputVA);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputVA);
 
       // ingresso misure kVArsys
       Signal SignalInputVar = FactorySignal.GetSignal(
-            this, Common.SignalDirections.In, Common.SignalModalities.In_Real_Analogue_kVAr, 8) as Signal;
+            this, Common.SignalDirections.Input, Common.SignalModalities.In_Real_Analogue_kVAr, 8) as Signal;
 
       SignalInputVar.Relationship = "kvarsys";
       SignalInputVar.SystemName = "kvarsys";
@@ -289,15 +289,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       OptionVar.InvalidValue = Convert.ToString((UInt16)0x7FFF, CultureInfo.InvariantCulture);
       OptionVar.Multiplier = Math.Pow(10, -3);
       OptionVar.Unit_Exponent = 1;
-      OptionVar.MeasureUnit = FENTATIA.Common.MeasureUnits.KILOVAR;
+      OptionVar.MeasureUnit = FENTATIA.Common.MeasureUnits.kVAR;
 
       SignalInputVar.AnalogInfo = OptionVar;
 
-      this.ProvidedSignals[Common.SignalDirections.In].Add(SignalInputVar);
+      this.ProvidedSignals[Common.SignalDirections.Input].Add(SignalInputVar);
 
       // info lato uscita modulo
       Signal SignalOut = FactorySignal.GetSignal(
-          this, Common.SignalDirections.Out, Common.SignalModalities.Out_Real_Digital_Rele, 9) as Signal;
+          this, Common.SignalDirections.Output, Common.SignalModalities.Out_Real_Digital_Rele, 9) as Signal;
 
       // Relationship and SystemName carry the same text for every signal in this class. The string
       // literals are the names the signals are referred to by, so changing one can break anything
@@ -305,12 +305,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       SignalOut.Relationship = "out_1";
       SignalOut.SystemName = "out_1";
 
-      this.ProvidedSignals[Common.SignalDirections.Out].Add(SignalOut);
+      this.ProvidedSignals[Common.SignalDirections.Output].Add(SignalOut);
 
       // Informazioni sui segnali diagnostici 
       // Diagnostica  di Network Presence (1 byte)
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
 
       // SignalDiagnostic1Presence reads diagnostic index 0, so it resolves to the signal added
       // just above. The same holds for each diagnostic getter that follows its Add.
@@ -318,8 +318,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
       // Diagnostica Configurazione (1 byte)
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
 
       this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
       this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
@@ -328,7 +328,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       FENTATIA.Model.Options.OptionBaseSignal OptionQualityIndex;
 
       Signal SignalDiagnostic3 = FactorySignal.GetDiagnosticSignal(
-            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
+            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
 
       // This option only takes effect once it is assigned to SignalDiagnostic3.AnalogInfo below.
       // The variable is reused for the sub-master signal, but it receives a new GetOption result
@@ -343,20 +343,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       // The master and sub-master quality indexes are 1-byte values at read addresses 13 and 14,
       // both running from 0 to 100 percent with no scaling.
       SignalDiagnostic3.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
 
       this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
       this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
       // Diagnostica di Network Quality SubMaster(1 byte)
       var SignalDiagnostic4 = FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
 
       // The option is fetched again here so this signal is not given the same object that was
       // configured for SignalDiagnostic3.
@@ -370,11 +370,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
       (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTAGE;
+      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       SignalDiagnostic4.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
 
       this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
       this.SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
@@ -384,8 +384,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       // The overload and load-not-present diagnostics read the same byte at offset 22 and differ
       // only in their mask values, 0 and 5.
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
 
       this.SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
       this.SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
@@ -393,8 +393,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // Diagnostica di Load Not Present (trasformatori amperometrici staccati)
       FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoLoadNotPresent = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(offset: 22, dataLength: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, stateWhenTrue: 1, mask: 5);
 
-      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
+      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
 
       this.SignalDiagnostic6LoadNotPresent.Relationship = "diagnostic_load_not_present";
       this.SignalDiagnostic6LoadNotPresent.SystemName = "diagnostic_load_not_present";
@@ -424,7 +424,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][0] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][0] as ModuleSignal;
       }
     }
 
@@ -432,7 +432,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][1] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][1] as ModuleSignal;
       }
     }
 
@@ -440,7 +440,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][2] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][2] as ModuleSignal;
       }
     }
 
@@ -448,7 +448,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][3] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][3] as ModuleSignal;
       }
     }
 
@@ -456,7 +456,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][4] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][4] as ModuleSignal;
       }
     }
 
@@ -464,7 +464,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][5] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][5] as ModuleSignal;
       }
     }
 
@@ -472,7 +472,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][6] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][6] as ModuleSignal;
       }
     }
 
@@ -480,7 +480,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.In][7] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Input][7] as ModuleSignal;
       }
     }
 
@@ -489,7 +489,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Out][0] as ModuleSignal;
+        return this.ProvidedSignals[Common.SignalDirections.Output][0] as ModuleSignal;
       }
     }
 
@@ -538,7 +538,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
       }
     }
 
@@ -546,7 +546,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
       }
     }
 
@@ -554,7 +554,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
       }
     }
 
@@ -562,7 +562,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
       }
     }
 
@@ -570,7 +570,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
       }
     }
 
@@ -578,7 +578,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
       }
     }
 

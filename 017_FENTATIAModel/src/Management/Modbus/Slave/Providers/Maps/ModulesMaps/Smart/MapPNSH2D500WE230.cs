@@ -1,8 +1,8 @@
+using FENTATIA.Model.Management.Common.ModBus;
 using System;
 using Math = System.Math;
 
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Management.Common.ModBus;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
