@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Options
     /// </summary>
     public partial class LightSwitchSignalsNumber : IEditor
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
         private OptionModuleLightSwitchSgnNumber _currentOption;
 
         public LightSwitchSignalsNumber()

@@ -12,7 +12,6 @@ using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
-using MessageBox = DevExpress.Xpf.Core.MessageBox;
 
 namespace FENTATIA.UI.Options
 {

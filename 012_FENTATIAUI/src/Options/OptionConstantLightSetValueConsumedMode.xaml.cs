@@ -9,7 +9,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Extensions;
-using MessageBox = DevExpress.Xpf.Core.MessageBox;
 
 namespace FENTATIA.UI.Options
 {

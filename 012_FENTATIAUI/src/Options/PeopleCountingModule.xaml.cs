@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Options
 {
     public partial class PeopleCountingModule : UserControl, IEditor
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
 
         private OptionCountingPeople _currentOption;
 

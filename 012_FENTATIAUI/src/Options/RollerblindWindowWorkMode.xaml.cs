@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Options
     /// </summary>
     public partial class RollerblindWindowWorkMode : IEditor
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
         private OptionRollerblindWindowWorkMode _currentOption;
 
         public RollerblindWindowWorkMode()

@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Options
     /// </summary>
     public partial class SimpleDuplineFastIO : UserControl, IEditor
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
         private OptionSimpleDuplineFastIO _currentOption;
         private IList<Address> _channels;
 

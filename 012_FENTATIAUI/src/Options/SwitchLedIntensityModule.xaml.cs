@@ -17,7 +17,7 @@ namespace FENTATIA.UI.Options
     /// </summary>
     public partial class SwitchLedIntensityModule : IEditor
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
         private OptionLedIntensityModule _currentOption;
 
         public SwitchLedIntensityModule()

@@ -15,6 +15,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.DiscoveryHsbus.Commands;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 using FENTATIA.UI.ReportManager;
+using System.Collections.Generic;
 
 
 

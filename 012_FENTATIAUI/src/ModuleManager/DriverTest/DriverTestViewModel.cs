@@ -26,6 +26,7 @@ using BaseViewModel = FENTATIA.UI.Controls.BaseViewModel;
 using System.Windows;
 using FENTATIA.Model.Helpers.UwpBridge;
 using FENTATIA.Model.Helpers.UwpBridge.Enumerators;
+using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest;
 using static FENTATIA.Model.ModbusDriverTest.Helpers.TrafficLigth;
 #nullable enable
 

@@ -3,6 +3,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
+using System.Collections.Generic;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

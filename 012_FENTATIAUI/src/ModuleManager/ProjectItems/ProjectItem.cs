@@ -17,6 +17,7 @@ using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.MainPanel.Components.LogStatus;
 using FENTATIA.UI.PanelEditors.Global;
+using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems
 {

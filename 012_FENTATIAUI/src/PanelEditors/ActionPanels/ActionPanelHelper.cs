@@ -10,6 +10,7 @@ using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMotor;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMultistate;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelSmartLight;
 using FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZone;
+using FENTATIA.Model.Annotations;
 #endregion //
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels

@@ -19,6 +19,7 @@ using FENTATIA.UI.FunctionManagers;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.ModuleManager;
 using FENTATIA.UI.PanelEditors.Global.Module.Status;
+using System;
 
 namespace FENTATIA.UI.PanelEditors.Global;
 

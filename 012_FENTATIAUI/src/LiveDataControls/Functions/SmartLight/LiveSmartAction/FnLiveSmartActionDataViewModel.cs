@@ -1,3 +1,5 @@
+using FENTATIA.Model.Parameters.v2.Events;
+
 namespace FENTATIA.UI.LiveDataControls.Functions.SmartLight.LiveSmartAction
 {
   using System.Linq;

@@ -1,6 +1,7 @@
 using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Group
 {

@@ -1,5 +1,9 @@
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.WorkSpace.Dialog;
+using FENTATIA.Model.CtrlManager;
+using FENTATIA.UI.Controls;
+using System.Windows;
+using System.Windows.Media;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status
 {

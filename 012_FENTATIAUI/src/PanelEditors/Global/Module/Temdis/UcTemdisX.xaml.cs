@@ -1,3 +1,5 @@
+using System;
+
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {
     public partial class UcTemdisX : IGlobalEditorPanel

@@ -4,6 +4,8 @@ using Intensity = FENTATIA.Localization.Keys.Module.Properties.Global.Intensity;
 using Word_2 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word2Enum;
 using Word_1 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word1Enum;
 using Word_0 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word0Enum;
+using System.Collections.Generic;
+using System.Windows;
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using FENTATIA.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using System;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowDriver.FlagEditor;
 
