@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
-using FENTATIA.UI.Converters;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.SHG {
     /// <summary>

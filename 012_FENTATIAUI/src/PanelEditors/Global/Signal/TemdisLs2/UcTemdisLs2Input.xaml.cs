@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
-using FENTATIA.UI.Converters;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.TemdisLs2{
     /// <summary>

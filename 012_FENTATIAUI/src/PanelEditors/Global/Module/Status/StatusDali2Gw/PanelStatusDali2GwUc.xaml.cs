@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Mvvm.UI;
 using DevExpress.Xpf.Core;
-using ViewCommand = FENTATIA.DataAccess.View.ViewCommand;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw
 {
