@@ -90,6 +90,8 @@ namespace FENTATIA.Model.Installation
 
         public IConfiguredNetworksRepository NetRepos { get; set; }
 
+        public InstallationCommunicationManager CommunicationManager => InstallationCommunicationManager.GetInstance();
+
         public ILocation RootLocation { get; private set; }
 
         public HashSet<IModule> AllModules { get; private set; }
@@ -123,6 +125,18 @@ namespace FENTATIA.Model.Installation
         {
             IElement element;
             return _installed.TryGetValue(uId, out element) ? element : null;
+        }
+
+        /// <summary>
+        /// The installed elements the criteria match, in the order the criteria give their ids;
+        /// ids no longer installed are skipped.
+        /// </summary>
+        public IList<IElement> GetElement(ISearchCriteria criteria)
+        {
+            return criteria.GetMatchingMemebers()
+                           .Select(GetInstalled)
+                           .Where(e => e != null)
+                           .ToList();
         }
 
         #endregion
