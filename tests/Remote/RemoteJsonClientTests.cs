@@ -7,10 +7,12 @@ using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 using FENTATIA.Remote.CmtClient;
 using FENTATIA.Remote.CmtClient.MessageBodies;
+using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.Remote.Tasks.Activation;
 using FENTATIA.Remote.Tasks.MessageBodies;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -97,6 +99,48 @@ namespace FENTATIA.Tests.Remote {
         Assert.Equal(3, token.ActivityCode);
         Assert.Equal(5, token.ActivitySteps);
         Assert.Equal("copying", token.Msg);
+      } finally {
+        listener.Stop();
+      }
+    }
+
+    [Fact]
+    public async Task Dali2ScanItemIsDecodedIntoItsBodyAndRecord() {
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      try {
+        var message = await ReceiveFromController(listener,
+          ":->{\"type\":\"Dali2Item\",\"version\":1," + Header + ",\"body\":{\"item\":\"inst\",\"obj\":{\"typ\":3,\"gs\":66051,\"sa\":12,\"idx\":1,\"en\":true}}}<-:");
+
+        var body = Assert.IsType<MsgBodyDali2Item>(message.body);
+        Assert.Equal("inst", body.Item);
+        var record = Assert.IsType<RecordInstPir>(InstanceHelper.GetFromSerializedObject(body.Obj.ToString()));
+        Assert.Equal(InstanceHelper.TypeEnum.Pir, record.GetTypeEnum());
+        Assert.Equal(66051, record.GwSin);
+        Assert.Equal(12, record.DaliSa);
+        Assert.True(record.Enabled);
+      } finally {
+        listener.Stop();
+      }
+    }
+
+    [Fact]
+    public async Task ChangedParametersReplyIsDecodedWithItsActivities() {
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      try {
+        var message = await ReceiveFromController(listener,
+          ":->{\"type\":\"TaskMessage\",\"version\":1," + Header + ",\"body\":{\"SystemName\":\"GetParameters\",\"Token\":{\"TokenType\":\"GetParametersOutputToken\",\"AccountAdmin\":\"boss\",\"Params\":[{\"Id\":41,\"Value\":\"{}\",\"Activities\":[{\"ActivityId\":2,\"Action\":\"added\",\"BeginDate\":60,\"StartTime\":3600,\"Duration\":5400,\"ActiveDays\":65,\"BeginValue\":1.5}]}]}}}<-:");
+
+        var token = Assert.IsType<GetParametersOutputToken>(Assert.IsType<TaskMessageBody>(message.body).Token);
+        Assert.Equal("boss", token.AccountAdmin);
+        var param = Assert.Single(token.Params);
+        Assert.Equal(41, param.Id);
+        var activity = Assert.Single(param.Activities);
+        Assert.Equal("added", activity.Action);
+        Assert.Equal(60, activity.BeginDate);
+        Assert.Equal(65, activity.ActiveDays);
+        Assert.Equal(1.5, activity.BeginValue);
       } finally {
         listener.Stop();
       }

@@ -54,6 +54,14 @@ namespace FENTATIA.Remote.Tasks
             return Instance.GetTaskMessage("SendSmartDuplineCommands", new SendSmartDuplineCommandsInputToken(blocks));
         }
 
+        /// <summary>
+        /// Reads the parameters changed on the controller; it answers with a GetParametersOutputToken.
+        /// </summary>
+        public static IMessage GetParameters()
+        {
+            return Instance.GetTaskMessage("GetParameters", new GetParametersInputToken());
+        }
+
         public static IMessage GetEthAddresses()
         {
             return Instance.GetTaskMessage("GetEthAddresses", new GetEthAddressesInputToken());

@@ -38,6 +38,13 @@ namespace FENTATIA.Remote.Live.MessageBodies
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveGetRecoveryList").Using.Class<MsgBodyLiveGetRecoveryList>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveConfigurationDownloadManageSftpKey").Using.Class<MsgBodyLiveConfigurationDownloadManageSftpKey>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("ActivationProgress").Using.Class<MsgBodyActivationProgress>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2Notify").Using.Class<MsgBodyDali2Notify>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2Item").Using.Class<MsgBodyDali2Item>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2CmdsProgress").Using.Class<MsgBodyDali2CmdsProgress>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2GwError").Using.Class<MsgBodyDali2GwError>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2GwScanProgress").Using.Class<MsgBodyDali2GwScanProgress>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("Dali2GwStatus").Using.Class<MsgBodyDali2GwStatus>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("DaliT8Notify").Using.Class<MsgBodyDaliT8Notify>();
         }
     }
 }

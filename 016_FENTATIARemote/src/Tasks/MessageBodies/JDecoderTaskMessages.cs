@@ -55,6 +55,7 @@ namespace FENTATIA.Remote.Tasks.MessageBodies
             WillDecodeToken<CP3SetAddressOutputToken>(CP3SetAddressOutputToken.TokenTypeName);
             WillDecodeToken<SendSmartDuplineCommandsFeedbackToken>(SendSmartDuplineCommandsFeedbackToken.TokenTypeName);
             WillDecodeToken<GetEthAddressesOutputToken>(GetEthAddressesOutputToken.TokenTypeName);
+            WillDecodeToken<GetParametersOutputToken>(GetParametersOutputToken.TokenTypeName);
             WillDecodeToken<DiscoveryModulesFeedbackToken>(DiscoveryModulesFeedbackToken.TokenTypeName);
             WillDecodeToken<DiscoveryModulesOutputToken>(DiscoveryModulesOutputToken.TokenTypeName);
         }

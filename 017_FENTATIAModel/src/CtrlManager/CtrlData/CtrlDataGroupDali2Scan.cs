@@ -3,6 +3,7 @@ using NLog;
 using System;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 using FENTATIA.Extensions;
 using FENTATIA.Model.CtrlManager.Dali2Scan;
 using FENTATIA.Model.CtrlManager.Dali2Scan.Events;
@@ -90,7 +91,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             if (body.Item == "gear") 
             {
                 var item = JsonConvert.DeserializeObject<RecordGearStd>(body.Obj.ToString());
-                item.GearObj = GearObjEnum.StdGear;
+                item.GearObj = GearObjEnum.Basic;
                 var evBuild = new Dali2ItemGearEvent(item);
                 EventSrv.Publish(evBuild);
             }
@@ -98,7 +99,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             if (body.Item == "geartc8") 
             {
                 var item = JsonConvert.DeserializeObject<RecordGearTc>(body.Obj.ToString());
-                item.GearObj = GearObjEnum.TcGear;
+                item.GearObj = GearObjEnum.Tc;
                 var evBuild = new Dali2ItemGearEvent(item);
                 EventSrv.Publish(evBuild);
                 return;

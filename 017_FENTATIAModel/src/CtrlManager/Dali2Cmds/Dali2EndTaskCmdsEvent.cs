@@ -1,4 +1,3 @@
-using static FENTATIA.Remote.Live.MessageBody;
 
 namespace FENTATIA.Model.CtrlManager.Dali2Cmds
 {

@@ -1,5 +1,4 @@
 using FENTATIA.Remote.Live.MessageBodies;
-using static FENTATIA.Remote.Live.MessageBody;
 
 namespace FENTATIA.Model.CtrlManager.Dali2Cmds
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.Remote.Tasks.Dali2ScanGws;
-using static FENTATIA.Remote.Live.MessageBody;
 
 namespace FENTATIA.Model.CtrlManager.Dali2ScanGws
 {

@@ -1,4 +1,5 @@
 using FENTATIA.Events;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
 
 namespace FENTATIA.Model.CtrlManager.Dali2Scan.Events
 {

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+
+namespace FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset
+{
+	/// <summary>
+	/// A DALI-2 control device as a scan reports it: its gateway, short address, GTIN and
+	/// identification number (one byte per item) and bus counters.
+	/// </summary>
+	public class RecordDevice
+	{
+		[JsonProperty("gs")]
+		public int GwSin { get; set; }
+
+		[JsonProperty("ga")]
+		public int GwSa { get; set; }
+
+		[JsonProperty("sa")]
+		public int DaliSa { get; set; }
+
+		[JsonProperty("gtin")]
+		public IList<int> Gtin { get; set; }
+
+		[JsonProperty("id")]
+		public IList<int> Id { get; set; }
+
+		[JsonProperty("cnts")]
+		public IList<int> Cnts { get; set; }
+
+		/// <summary>
+		/// The GTIN bytes read most significant first; 0 without a GTIN.
+		/// </summary>
+		public ulong GetGtin()
+		{
+			ulong gtin = 0;
+			if (Gtin == null) return gtin;
+			foreach (var b in Gtin) gtin = (gtin << 8) | (byte)b;
+			return gtin;
+		}
+
+		/// <summary>
+		/// A missing list counts as all zeros.
+		/// </summary>
+		public static bool ListIsAllZeros(IList<int> list)
+		{
+			return list == null || list.All(b => b == 0);
+		}
+
+		public static bool ListIsEqual(IList<int> a, IList<int> b)
+		{
+			if (a == null || b == null) return a == b;
+			return a.SequenceEqual(b);
+		}
+	}
+}
