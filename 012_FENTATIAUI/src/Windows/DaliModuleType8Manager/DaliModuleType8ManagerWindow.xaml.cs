@@ -47,7 +47,7 @@ namespace FENTATIA.UI.Windows.DaliModuleType8Manager
 
             // Sends a cancel for the scan task type on every close, whether or not a scan is
             // running.
-            var message = TaskMessageFactory.GetCancel((int)Dispatcher.Library.Json.Tasks.TaskType.DaliScan);
+            var message = TaskMessageFactory.GetCancel((int)TaskType.DaliScan);
 
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(message);
 

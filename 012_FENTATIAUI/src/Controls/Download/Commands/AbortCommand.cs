@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Dispatcher.Library.Json.Tasks.Commands;
 using FENTATIA.IO;
 using FENTATIA.Model.Installation;
-using FENTATIA.Remote.Tasks.Commands;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Download.Commands

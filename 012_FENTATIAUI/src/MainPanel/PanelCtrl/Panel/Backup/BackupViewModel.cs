@@ -11,6 +11,7 @@ using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.DisasterRecovery.MessageBodies;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using FENTATIA.Remote.UwpSftpClient.Helpers;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;
@@ -409,19 +410,19 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             LocalFileSelectionVisibility = Visibility.Collapsed;
             if (RestoreSourceList.TryGetValue(sourceKey, out string value))
             {
-                StorageType selectedSource = StorageType.SD;
+                StorageType selectedSource = StorageType.MicroSd;
 
                 if (value == Keys.Settings.Backup.Scheduler.StorageSd)
                 {
-                    selectedSource = StorageType.SD;
+                    selectedSource = StorageType.MicroSd;
                 }
                 else if (value == Keys.Settings.Backup.Scheduler.StorageUsb)
                 {
-                    selectedSource = StorageType.USB;
+                    selectedSource = StorageType.Usb;
                 }
                 else if (value == Keys.Settings.Backup.Scheduler.StorageServer)
                 {
-                    selectedSource = StorageType.SERVER;
+                    selectedSource = StorageType.Remote;
                 }
                 else if (value == Keys.Settings.Backup.Scheduler.StoragePc)
                 {
@@ -1294,20 +1295,20 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             localStoragelist.Add(-1, "None");
             if (SdPresent)
             {
-                dosStoragelist.Add((int)StorageType.SD, Keys.Settings.Backup.Scheduler.StorageSd);
-                localStoragelist.Add((int)StorageType.SD, Keys.Settings.Backup.Scheduler.StorageSd);
+                dosStoragelist.Add((int)StorageType.MicroSd, Keys.Settings.Backup.Scheduler.StorageSd);
+                localStoragelist.Add((int)StorageType.MicroSd, Keys.Settings.Backup.Scheduler.StorageSd);
             }
             if (UsbPresent)
             {
-                dosStoragelist.Add((int)StorageType.USB, Keys.Settings.Backup.Scheduler.StorageUsb);
-                localStoragelist.Add((int)StorageType.USB, Keys.Settings.Backup.Scheduler.StorageUsb);
+                dosStoragelist.Add((int)StorageType.Usb, Keys.Settings.Backup.Scheduler.StorageUsb);
+                localStoragelist.Add((int)StorageType.Usb, Keys.Settings.Backup.Scheduler.StorageUsb);
             }
             if (ServerPresent)
             {
-                localStoragelist.Add((int)StorageType.SERVER, Keys.Settings.Backup.Scheduler.StorageServer);
+                localStoragelist.Add((int)StorageType.Remote, Keys.Settings.Backup.Scheduler.StorageServer);
             }
 
-            localStoragelist.Add((int)StorageType.PC, Keys.Settings.Backup.Scheduler.StoragePc);
+            localStoragelist.Add((int)StorageType.None, Keys.Settings.Backup.Scheduler.StoragePc);
             StorageVisibility = Visibility.Visible;
       
             CreateBackupEnable = dosStoragelist.Any();
@@ -1486,13 +1487,13 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                     WritableStorage[0] = false;
                     WritableStorage[1] = false;
 
-                    if (d.WritableDevice == (int)StorageType.SD)
+                    if (d.WritableDevice == (int)StorageType.MicroSd)
                     {
-                        WritableStorage[(int)StorageType.SD] = d.IsDeviceWritable && d.Result;
+                        WritableStorage[(int)StorageType.MicroSd] = d.IsDeviceWritable && d.Result;
                     }
-                    if (d.WritableDevice == (int)StorageType.USB)
+                    if (d.WritableDevice == (int)StorageType.Usb)
                     {
-                        WritableStorage[(int)StorageType.USB] = d.IsDeviceWritable && d.Result;
+                        WritableStorage[(int)StorageType.Usb] = d.IsDeviceWritable && d.Result;
                     }
                 }
                 // Wakes a caller awaiting the prepare reply; TrySetResult avoids an exception if
