@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Interfaces {
     /// <summary>
-    /// Something an option editor is asked to do (for example follow a change of the network a
-    /// module is attached to); editors tell actions apart by their type.
+    /// A request handed to an editor through IEditor.Execute; each editor acts on the kinds it
+    /// knows and ignores the rest. Editors tell the kinds apart by their type.
     /// </summary>
     public interface IEditorAction {
         string Type => GetType().Name;
