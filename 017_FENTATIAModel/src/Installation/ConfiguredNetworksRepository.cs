@@ -660,7 +660,7 @@ namespace FENTATIA.Model.Installation
             return _configuredNetworks.FirstOrDefault(n => n.Name == networkName);
         }
 
-        public INetwork GetNetwork(IModule module)
+        public INetwork GetNetwork(Interfaces.IModule module)
         {
             IList<INetwork> networks;         
 
@@ -681,7 +681,7 @@ namespace FENTATIA.Model.Installation
             return networks.FirstOrDefault();
         }
 
-        public IList<IModule> GetModules(string networkName)
+        public IList<Interfaces.IModule> GetModules(string networkName)
         {
             // The network must exist; an unknown name makes this throw instead of returning an
             // empty list.
@@ -831,7 +831,7 @@ namespace FENTATIA.Model.Installation
         /// Returns false for an unknown network name; otherwise the network's own result is passed
         /// on.
         /// </summary>
-        public bool AddModule(string networks, IModule moduleToAdd)
+        public bool AddModule(string networks, Interfaces.IModule moduleToAdd)
         {
             var net = _configuredNetworks.FirstOrDefault(n => n.Name == networks);
             if (net == null) return false;
@@ -902,7 +902,7 @@ namespace FENTATIA.Model.Installation
                 _configuredNetworks.Remove(_networkLora);
         }
 
-        public void RestoreModule(IModule module, string restoredNet, NetworkFamilies famByNet, int networkAddress)
+        public void RestoreModule(Interfaces.IModule module, string restoredNet, NetworkFamilies famByNet, int networkAddress)
         {
             // Ensures the network exists before the module is attached; sub-masters are not added
             // as members because they own their network.
@@ -933,7 +933,7 @@ namespace FENTATIA.Model.Installation
             return true;
         }
 
-        public void RestoreLoRaModule(IModule module)
+        public void RestoreLoRaModule(Interfaces.IModule module)
         {
 
             // Only the virtual radio module part number is attached to the shared radio network.

@@ -12,7 +12,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.CommonReference;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.ConfigurationSettings;
-using UWP.Toolbox.Extensions;
 
 namespace FENTATIA.Model.Installation
 {
