@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Factories
 			return sig;
 		}
 
-		public static ISignalDiagnosable GetDiagnosticSignal(IModule provider, SignalDirections direction, SignalModalities mode, SchedulerPriority priority, int prog, int progByType, bool isVisible = true)
+		public static ISignalDiagnosable GetDiagnosticSignal(IModule provider, SignalDirections direction, SignalModalities mode, SchedulerPriority priority, int prog, int progByType = 1, bool isVisible = true)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode));
@@ -218,7 +218,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode, opt1, opt2, opt3));
@@ -226,7 +226,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, OptionFamilies opt4, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, OptionFamilies opt4, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode, opt1, opt2, opt3, opt4));
@@ -234,7 +234,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, OptionFamilies opt4, OptionFamilies opt5, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, OptionFamilies opt3, OptionFamilies opt4, OptionFamilies opt5, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode, opt1, opt2, opt3, opt4, opt5));
@@ -242,7 +242,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt1, OptionFamilies opt2, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode, opt1, opt2));
@@ -250,7 +250,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, OptionFamilies opt, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode, opt));
@@ -258,7 +258,7 @@ namespace FENTATIA.Model.Factories
 			return FactorySignal.GetSignal(provider, direction, optInfo, prog, progByType, bindedParent, isVisible, energyMeterMeasureTag);
 		}
 
-		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, int prog, int progByType, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
+		public static ISignal GetSignal(IModule provider, SignalDirections direction, SignalModalities mode, int prog = 1, int progByType = 0, ISignal bindedParent = null, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode));
