@@ -237,6 +237,44 @@ namespace FENTATIA.Model.Factories
             return option;
         }
 
+        /// <summary>
+        /// How a function consumes a digital input: the work mode it starts in (event on, event
+        /// off, toggle or level, with the short press selected) and which parts of the editor the
+        /// user gets. The five flags are, in order: isOnEnabled offers the event on / event off
+        /// choices; isOnToggleEnabled offers the energy-save reload and automation-disable
+        /// choices, which only take effect in toggle mode with a short press; isStandardBehaviourSelectable
+        /// offers the short / long / very-long press choice; isLevelEnabled hides the work-mode
+        /// choice, so the signal keeps the given mode; isEventDiscreteNegativeEnabled hides the
+        /// every-change choice. autoDisabledEnabled1GModes = false withholds the energy-save and
+        /// automation choices whatever isOnToggleEnabled says (PIR and status inputs).
+        /// The flags go through the property setters, so Reset comes back to them.
+        /// </summary>
+        public static OptionSignalPushConsumedMode GetOptionPushSignalConsumedMode(OptionSignalPushConsumedMode.Modes mode,
+            bool isOnEnabled = true, bool isOnToggleEnabled = true, bool isStandardBehaviourSelectable = true,
+            bool isLevelEnabled = false, bool isEventDiscreteNegativeEnabled = false, bool autoDisabledEnabled1GModes = true)
+        {
+            var option = new OptionSignalPushConsumedMode(mode, isOnEnabled, isStandardBehaviourSelectable);
+            option.IsEventOnOffEnabled = isOnEnabled;
+            option.IsShortLongVeryLongEnabled = isStandardBehaviourSelectable;
+            option.IsEnergySaveAndDisableAutomatisEnabled = isOnToggleEnabled && autoDisabledEnabled1GModes;
+            option.HideWorkModeForSignals = isLevelEnabled;
+            option.HideEveryChangeForSignals = isEventDiscreteNegativeEnabled;
+            return option;
+        }
+
+        /// <summary>
+        /// The same option for callers that name the five flags by the events of a rocker: the
+        /// flags keep their places (isEventAvailable, isLevelAvailable, leftEvent, rightEvent,
+        /// anyEvent stand for isOnEnabled, isOnToggleEnabled, isStandardBehaviourSelectable,
+        /// isLevelEnabled, isEventDiscreteNegativeEnabled). Calls giving all five flags by position
+        /// land here too, which comes to the same option.
+        /// </summary>
+        public static OptionSignalPushConsumedMode GetOptionPushSignalConsumedMode(OptionSignalPushConsumedMode.Modes mode,
+            bool isEventAvailable, bool isLevelAvailable, bool leftEvent, bool rightEvent, bool anyEvent)
+        {
+            return GetOptionPushSignalConsumedMode(mode, isEventAvailable, isLevelAvailable, leftEvent, rightEvent, anyEvent, true);
+        }
+
         private static OptionExclusiveSelectionValued<bool> GetBoolSelection(OptionFamilies family, IElement owner,
             ModelLabels label, ModelLabels falseLabel, ModelLabels trueLabel)
         {
