@@ -30,6 +30,17 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key S06_ForceNight = "S06_ForceNight";
                 public static readonly Key S07_ForceDay = "S07_ForceDay";
             }
+
+            public static class LiveIcon
+            {
+                public static readonly Key Day = "Day";
+                public static readonly Key Night = "Night";
+                public static readonly Key Error = "Error";
+                public static readonly Key Disable = "Disable";
+                public static readonly Key ForceNight = "ForceNight";
+                public static readonly Key ForceDay = "ForceDay";
+                public static readonly Key TimerDisable = "TimerDisable";
+            }
         }
     }
 }

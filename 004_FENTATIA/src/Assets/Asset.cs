@@ -33,6 +33,8 @@ namespace FENTATIA.Assets
             HasBeenRequested = IsNotSaved, IsModified = IsNotSaved, Restored = IsNotSaved, DataSet = IsNotSaved,
             ForcedStateDetected = IsNotSaved, SetFromFormattedText = IsNotSaved, ContentModified = IsNotSaved,
             ObjectSetting = IsNotSaved, InitInProgress = IsNotSaved, AtDriver = IsNotSaved, Saved = IsNotSaved,
+            // The names the function wizards give an option added and not yet stored, and a default value.
+            Added = IsNotSaved, New = IsNotSaved, Missing = IsNotSaved, Default = IsDefault,
             // The name the settings records give the assets they store.
             InUse = IsPersistent,
         }

@@ -4,6 +4,7 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using Newtonsoft.Json;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.SpecificAsset;

@@ -5,6 +5,7 @@ using static FENTATIA.Localization.Keys.Function.DctOutputMultistate;
 using static FENTATIA.Localization.Keys.Function.Generic;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
 {
