@@ -13,6 +13,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {
