@@ -2,6 +2,7 @@ namespace FENTATIA.Model.GatewayBacnet.Serialization;
 
 using System.Collections.Generic;
 using System.Collections.Concurrent;
+using BacnetObjects = ObjectModel.GatewayBacnet.BacnetXmlObjectJson;
 using SettingsData = ObjectModel.Settings.Data;
 
 

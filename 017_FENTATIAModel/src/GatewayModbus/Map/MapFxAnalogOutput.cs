@@ -5,6 +5,7 @@ using FENTATIA.Model.GatewayModbus.Note;
 using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
+using FnAOut = FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using FGener = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 
 namespace FENTATIA.Model.GatewayModbus.Map
