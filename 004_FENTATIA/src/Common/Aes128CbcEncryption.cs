@@ -46,7 +46,47 @@ namespace FENTATIA.Common
             }
         }
 
-        private static AesCryptoServiceProvider GetCryptoProvider(string secretKey, string initVector)
+        /// <summary>
+        /// Driver files: the text and the init vector are bytes carried in textEncoding (ISO-8859-1
+        /// keeps every byte), not UTF-8 text as in Encrypt.
+        /// </summary>
+        public static string EncryptDriver(string clearText, string secretKey, string initVector, Encoding textEncoding)
+        {
+            try
+            {
+                AesCryptoServiceProvider cryptoProvider = GetCryptoProvider(secretKey, initVector, textEncoding);
+
+                var clearTextBytes = textEncoding.GetBytes(clearText);
+
+                var encryptedBytes = cryptoProvider.CreateEncryptor().TransformFinalBlock(clearTextBytes, 0, clearTextBytes.Length);
+                return Convert.ToBase64String(encryptedBytes);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                return null;
+            }
+        }
+
+        public static string DecryptDriver(string data, string secretKey, string initVector, Encoding textEncoding)
+        {
+            try
+            {
+                AesCryptoServiceProvider cryptoProvider = GetCryptoProvider(secretKey, initVector, textEncoding);
+
+                var encryptedDataBytes = Convert.FromBase64String(data);
+
+                var decryptedBytes = cryptoProvider.CreateDecryptor().TransformFinalBlock(encryptedDataBytes, 0, encryptedDataBytes.Length);
+                return textEncoding.GetString(decryptedBytes);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                return null;
+            }
+        }
+
+        private static AesCryptoServiceProvider GetCryptoProvider(string secretKey, string initVector, Encoding initVectorEncoding = null)
         {
             AesCryptoServiceProvider cryptoProvider = new AesCryptoServiceProvider
             {
@@ -64,7 +104,7 @@ namespace FENTATIA.Common
                 Buffer.BlockCopy(keyBuffer, 0, resizedKeyBuffer, 0, 16);
                 keyBuffer = resizedKeyBuffer;
             }
-            var initVecBuffer = Encoding.Default.GetBytes(initVector.PadRight(16, '\0'));
+            var initVecBuffer = (initVectorEncoding ?? Encoding.Default).GetBytes(initVector.PadRight(16, '\0'));
             if (initVecBuffer.Length > 16)
             {
                 byte[] resizedInitVecBuffer = new byte[16];

@@ -7,5 +7,6 @@ public enum DriverSource
 {
     IXRITOR,
     UCS,
-    SD2DUG24
+    SD2DUG24,
+    DRIVER_SOURCE_ALD
 }

@@ -1549,12 +1549,12 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                 {
                     foreach (var drvDgWarnItem in DriverLanguages.Instance.GetFentatiaDatabaseLanguages())
                     {
-                        var drvDgWarnLabel = rdr.GetAsString(drvDgWarnItem.GetDescription());
+                        var drvDgWarnLabel = rdr.GetAsString(ObjectModel.ModbusDriverEditor.Extensions.EnumExtensions.GetDescription(drvDgWarnItem));
                         if (!string.IsNullOrEmpty(drvDgWarnLabel))
                         {
                             var drvDgWarnPtr = new DriverLabel()
                             {
-                                Lang = drvDgWarnItem.GetDescription(),
+                                Lang = ObjectModel.ModbusDriverEditor.Extensions.EnumExtensions.GetDescription(drvDgWarnItem),
                                 Desc = drvDgWarnLabel,
                                 Value = rdr.GetAsInt("multivalue"),
                                 IsDefault = rdr.GetAsBool("isdefault")
@@ -1602,7 +1602,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                     // tmp.Lang, and matching ignores case. A label in an unknown language leaves
                     // its row without text.
                     var langColumn = DriverLanguages.Instance.GetFentatiaDatabaseLanguages()
-                        .Select(l => l.GetDescription())
+                        .Select(l => ObjectModel.ModbusDriverEditor.Extensions.EnumExtensions.GetDescription(l))
                         .FirstOrDefault(l => string.Equals(l, tmp.Lang, StringComparison.OrdinalIgnoreCase));
                     if (langColumn != null)
                     {

@@ -68,7 +68,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             {
                 _driverItem = null;
                 DebugHelper.PrintDevelopDebugLog(ex.Message, DebugHelper.DebugLevel.Error);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, "", ex.Message);
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, "", ex.Message);
             }
             return _driverItem;
         }
@@ -100,7 +100,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 _driverDbQuery.RollbackTransaction(dbTransaction);
                 dbError = true;
                 Console.WriteLine(e.Message);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, "", e.Message);
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, "", e.Message);
             }
 
             // Returns true only when the delete succeeded and nothing threw.
@@ -326,7 +326,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 string msg = string.Empty;
                 msg = "bad data";
                 Console.WriteLine(msg);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 error = true;
             }
             else
@@ -364,7 +364,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     string msg = string.Empty;
                     Console.WriteLine("Exception caught deleting driver configuration\n");
                     Console.WriteLine(msg = e.Message);
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 }
             }
 
@@ -380,7 +380,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 string msg = string.Empty;
                 msg = "bad data";
                 Console.WriteLine(msg);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 error = true;
             }
             else
@@ -416,7 +416,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     string msg = string.Empty;
                     Console.WriteLine("Exception caught deleting driver group");
                     Console.WriteLine(msg = e.Message);
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 }
             }
 
@@ -433,7 +433,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 string msg = string.Empty;
                 msg = "bad data";
                 Console.WriteLine(msg);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 error = true;
             }
             else
@@ -466,7 +466,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     string msg = string.Empty;
                     Console.WriteLine("Exception caught deleting driver variable");
                     Console.WriteLine(msg = e.Message);
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 }
             }
 
@@ -482,7 +482,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 string msg = string.Empty;
                 msg = "bad data";
                 Console.WriteLine(msg);
-                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 error = true;
             }
             else
@@ -508,7 +508,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     string msg = string.Empty;
                     Console.WriteLine("Exception caught deleting driver trend");
                     Console.WriteLine(msg = e.Message);
-                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.Danger, msg, "");
+                    DriverNotificator.Instance.AddNotification(DriverNotifyEnum.ErrorInternal, msg, "");
                 }
             }
 
@@ -663,7 +663,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 bool variables = driverType != DriverPatternType.DC_Generic;
                 DriverGroupCreate(
                     drvConfig, "Default Group" + (i > 0 ? $"{i}" : ""),
-                    grouptype, CategoryType.Undefined, variables, driverType);
+                    grouptype, CategoryType.SUM, variables, driverType);
             }
             return driver;
         }
@@ -730,7 +730,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                 // Generic, digital-only, power-supply and load-bank instruments each get a single
                 // placeholder variable. Other types draw from the system variable list.
-                if (newDrvGroup.InstrumType == InstrumType.GEN)
+                if (newDrvGroup.InstrumType == InstrumType.IT_GENERIC)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -738,7 +738,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Generic Var 01",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ,
+                        VarOpTYpe = VAROPTYPE.AVG,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -746,7 +746,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }
-                else if (newDrvGroup.InstrumType == InstrumType.EXCLU_DI)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_DIGITAL_IN)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -754,7 +754,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Digital Var 01",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ_DIGITAL,
+                        VarOpTYpe = VAROPTYPE.DIGITAL,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -762,7 +762,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }
-                else if (newDrvGroup.InstrumType == InstrumType.FAKE_PS)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_DIGITAL_OUT)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -770,7 +770,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Digital Var 01",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ_DIGITAL,
+                        VarOpTYpe = VAROPTYPE.DIGITAL,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -778,7 +778,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }                
-                else if (newDrvGroup.InstrumType == InstrumType.FAKE_LB)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_ANALOGUE_OUT)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -786,7 +786,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Analogue Var 01",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ,
+                        VarOpTYpe = VAROPTYPE.AVG,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -799,20 +799,20 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     var instruSystemVarList = new SystemVarList();
 
                     //Select all system variables
-                    List<KeyValuePair<string, SystemVariable.SystemVar>> systemVarDataList = new List<KeyValuePair<string, SystemVariable.SystemVar>>();
+                    List<KeyValuePair<string, Data.SystemVariable.SystemVar>> systemVarDataList = new List<KeyValuePair<string, Data.SystemVariable.SystemVar>>();
 
                     // Only EM and DC_EM select system variables. GEN, PV and any other type end
                     // with an empty list and no variables.
                     switch (newDrvGroup.InstrumType)
                     {
-                        case InstrumType.EM:
+                        case InstrumType.IT_ENERGYM:
                             if (newDrvGroup.IsMonoPhase)
                             {
                                 // A mono-phase meter takes variables for its own phase plus those
                                 // marked ALL. A three-phase meter takes only those flagged
                                 // threephase.
                                 systemVarDataList = instruSystemVarList.Vars
-                                    .Where(o => (int)o.Value.monophase == newDrvGroup.PhaseId || o.Value.monophase == SystemVariable.MONOPHASETYPE.ALL)                                    
+                                    .Where(o => (int)o.Value.monophase == newDrvGroup.PhaseId || o.Value.monophase == Data.SystemVariable.MONOPHASETYPE.ALL)                                    
                                     .OrderBy(o => o.Key)
                                     .ToList();
 
@@ -828,14 +828,14 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                             break;
 
-                        case InstrumType.DC_EM:
+                        case InstrumType.IT_ENERGYM_DC:
                             systemVarDataList = instruSystemVarList.Vars
                                 .Where(o => o.Value.dcInstrument == true)
                                 .OrderBy(o => o.Key)
                                 .ToList();
                             break;
-                        case InstrumType.GEN:
-                        case InstrumType.PV:
+                        case InstrumType.IT_GENERIC:
+                        case InstrumType.IT_INVERTER:
                             break;
                     }
 
@@ -856,7 +856,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                         switch (newDrvGroup.InstrumType)
                         {
-                            case InstrumType.EM:
+                            case InstrumType.IT_ENERGYM:
                                 // Mono-phase variables keep their clone target so that clone links
                                 // can be resolved below.
                                 if (newDrvGroup.IsMonoPhase)
@@ -868,15 +868,15 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                     // group 5 to phase 3. Other group types keep phase 1.
                                     switch (newDrvGroup.GroupType)
                                     {
-                                        case GroupType.EM_PHASE_1:
-                                        case GroupType.EM_PHASE_2:
-                                        case GroupType.EM_PHASE_3:
+                                        case GroupType.CFGMONODIFF:
+                                        case GroupType.CFGMONOSAME:
+                                        case GroupType.FIXED_L1:
                                             varObj.PhaseId = 1;
                                             break;
-                                        case GroupType.EM_PHASE_4:
+                                        case GroupType.FIXED_L2:
                                             varObj.PhaseId = 2;
                                             break;
-                                        case GroupType.EM_PHASE_5:
+                                        case GroupType.FIXED_L3:
                                             varObj.PhaseId = 3;
                                             break;
                                     }
@@ -886,7 +886,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                     varObj.VarConfig = Item.Value.threephase ? 1 : 0;                                    
                                 }
                                 break;
-                            case InstrumType.DC_EM:
+                            case InstrumType.IT_ENERGYM_DC:
                                 varObj.VarConfig = Item.Value.dcInstrument ? 1 : 0;
                                 break;
                         }
@@ -976,7 +976,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             {
                 List<EditorVarList> varList = new List<EditorVarList>();
 
-                if (newDrvGroup.InstrumType == InstrumType.GEN)
+                if (newDrvGroup.InstrumType == InstrumType.IT_GENERIC)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -984,7 +984,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Generic Var 1",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ,
+                        VarOpTYpe = VAROPTYPE.AVG,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -992,7 +992,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }
-                else if (newDrvGroup.InstrumType == InstrumType.EXCLU_DI)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_DIGITAL_IN)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -1000,7 +1000,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Digital Var 1",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ_DIGITAL,
+                        VarOpTYpe = VAROPTYPE.DIGITAL,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -1008,7 +1008,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }
-                else if (newDrvGroup.InstrumType == InstrumType.FAKE_PS)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_DIGITAL_OUT)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -1016,7 +1016,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Digital Var 1",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ_DIGITAL,
+                        VarOpTYpe = VAROPTYPE.DIGITAL,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -1024,7 +1024,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     };
                     varList.Add(v1);
                 }
-                else if (newDrvGroup.InstrumType == InstrumType.FAKE_LB)
+                else if (newDrvGroup.InstrumType == InstrumType.IT_ANALOGUE_OUT)
                 {
                     EditorVarList v1 = new EditorVarList()
                     {
@@ -1032,7 +1032,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                         Unit = "",
                         Label = "Analogue Var 01",
                         VarConfig = 1,
-                        VarOpTYpe = VAROPTYPE.READ,
+                        VarOpTYpe = VAROPTYPE.AVG,
                         ClonedTo = "",
                         VarGroup = 1,
                         PhaseId = 0,
@@ -1045,15 +1045,15 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     var instruSystemVarList = new SystemVarList();
 
                     //Select all system variables
-                    List<KeyValuePair<string, SystemVariable.SystemVar>> systemVarDataList = new List<KeyValuePair<string, SystemVariable.SystemVar>>();
+                    List<KeyValuePair<string, Data.SystemVariable.SystemVar>> systemVarDataList = new List<KeyValuePair<string, Data.SystemVariable.SystemVar>>();
 
                     switch (newDrvGroup.InstrumType)
                     {
-                        case InstrumType.EM:
+                        case InstrumType.IT_ENERGYM:
                             if (newDrvGroup.IsMonoPhase)
                             {
                                 systemVarDataList = instruSystemVarList.Vars
-                                    .Where(  o => (int)o.Value.monophase == newDrvGroup.PhaseId || o.Value.monophase == SystemVariable.MONOPHASETYPE.ALL)                
+                                    .Where(  o => (int)o.Value.monophase == newDrvGroup.PhaseId || o.Value.monophase == Data.SystemVariable.MONOPHASETYPE.ALL)                
                                     .OrderBy(o => o.Key)
                                     .ToList();
 
@@ -1069,14 +1069,14 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                             break;
 
-                        case InstrumType.DC_EM:
+                        case InstrumType.IT_ENERGYM_DC:
                             systemVarDataList = instruSystemVarList.Vars
                                 .Where(o => o.Value.dcInstrument == true)
                                 .OrderBy(o => o.Key)
                                 .ToList();
                             break;
-                        case InstrumType.GEN:
-                        case InstrumType.PV:
+                        case InstrumType.IT_GENERIC:
+                        case InstrumType.IT_INVERTER:
                             break;
                     }
 
@@ -1097,7 +1097,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                         switch (newDrvGroup.InstrumType)
                         {
-                            case InstrumType.EM:
+                            case InstrumType.IT_ENERGYM:
                                 if (newDrvGroup.IsMonoPhase)
                                 {
                                     varObj.VarConfig = 1;
@@ -1105,15 +1105,15 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                     varObj.ClonedTo = Item.Value.clonedto;
                                     switch (newDrvGroup.GroupType)
                                     {
-                                        case GroupType.EM_PHASE_1:
-                                        case GroupType.EM_PHASE_2:
-                                        case GroupType.EM_PHASE_3:
+                                        case GroupType.CFGMONODIFF:
+                                        case GroupType.CFGMONOSAME:
+                                        case GroupType.FIXED_L1:
                                             varObj.PhaseId = 1;
                                             break;
-                                        case GroupType.EM_PHASE_4:
+                                        case GroupType.FIXED_L2:
                                             varObj.PhaseId = 2;
                                             break;
-                                        case GroupType.EM_PHASE_5:
+                                        case GroupType.FIXED_L3:
                                             varObj.PhaseId = 3;
                                             break;
                                     }
@@ -1123,7 +1123,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                     varObj.VarConfig = Item.Value.threephase ? 1 : 0;
                                 }
                                 break;
-                            case InstrumType.DC_EM:
+                            case InstrumType.IT_ENERGYM_DC:
                                 varObj.VarConfig = Item.Value.dcInstrument ? 1 : 0;
                                 break;
                         }
@@ -1178,12 +1178,12 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 Name = name,
                 Label = label,
                 Unit = unit,
-                VarType = VARTYPE.INDIVIDUAL,
+                VarType = VARTYPE.UINT16,
                 VarOpType = varOpType,
                 Address = address,
                 LengthInByte = 2,
-                System = SystemApplicationType.MODBUS,
-                Priority = VariablePriorityLevelEnum.Normal,
+                System = SystemApplicationType.ALL,
+                Priority = VariablePriorityLevelEnum.READ_LEVEL_1,
                 Timer = 0,
                 Defuse = 1,
                 BlockAddress = 0,
@@ -1202,18 +1202,18 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             {
                 // Digital variables are forced to position 0 and the digital-input read function,
                 // overriding mbFunction.
-                if (drvVar.VarFamily == VariableFamilyEnum.DIGITAL)
+                if (drvVar.VarFamily == VariableFamilyEnum.Digital)
                 {
                     drvVar.DigitalPosition = 0;
-                    drvVar.FuncR = MODBUS_READ_FN._DI;
+                    drvVar.FuncR = MODBUS_READ_FN.READ_DISCRETE_INPUTS;
                 }
 
                 drvGroup.VarList.Add(drvVar);
 
-                if (drvVar.VarFamily == VariableFamilyEnum.DIGITAL)
+                if (drvVar.VarFamily == VariableFamilyEnum.Digital)
                 {
                     drvVar.DigitalPosition = 0;
-                    drvVar.FuncR = MODBUS_READ_FN._DI;
+                    drvVar.FuncR = MODBUS_READ_FN.READ_DISCRETE_INPUTS;
                 }
 
                 // A zero factor would zero or divide the scaled value, so each factor of 0 is set
@@ -1364,49 +1364,36 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
         private (int, IdTypeLabelEnum, GroupType) GetCreationPattern(DriverPatternType driverType)
         {
             int totalphases = 0;
-            GroupType grouptype = GroupType.MAINGRP;
-            IdTypeLabelEnum labelType = IdTypeLabelEnum.AG; // AG 9, GENERATOR 7, LOAD 0
+            GroupType grouptype = GroupType.GENERIC;
+            IdTypeLabelEnum labelType = IdTypeLabelEnum.Generic;
             
             switch (driverType)
             {
-                case DriverPatternType.EnergyMon1P:
+                case DriverPatternType.MonoPhaseEnergyMeter:
                     totalphases = 1;
-                    grouptype = GroupType.EM_PHASE_1;
-                    labelType = IdTypeLabelEnum.ENERGY;
+                    grouptype = GroupType.CFGMONODIFF;
+                    labelType = IdTypeLabelEnum.EnergyMeter;
                     break;
-                case DriverPatternType.EnergyMon3P:
+                case DriverPatternType.ThreePhaseEnergyMeter:
                     totalphases = 1;
-                    grouptype = GroupType.EM_THREE_PHASE;
-                    labelType = IdTypeLabelEnum.ENERGY;
+                    grouptype = GroupType.TRIPHASE;
+                    labelType = IdTypeLabelEnum.EnergyMeter;
                     break;
-                case DriverPatternType.Generator:
+                case DriverPatternType.Generic:
                     totalphases = 1;
-                    grouptype = GroupType.GEN_ENG;
-                    labelType = IdTypeLabelEnum.GENERATOR;
-                    break;
-
-                case DriverPatternType.AutoGasolina:
-                    totalphases = 1;
-                    grouptype = GroupType.MAINGRP;
-                    labelType = IdTypeLabelEnum.AG;
+                    grouptype = GroupType.GENERIC;
+                    labelType = IdTypeLabelEnum.Generic;
                     break;
 
                 case DriverPatternType.DC_Generic:
                     totalphases = 1;
-                    grouptype = GroupType.MAINGRP;
-                    labelType = IdTypeLabelEnum.ENERGY;
+                    grouptype = GroupType.GENERIC;
+                    labelType = IdTypeLabelEnum.EnergyMeter;
                     break;
-                // DC_Power_Supply has 0 phases, so DriverCreate returns a driver with no
-                // configuration or group.
-                case DriverPatternType.DC_Power_Supply:
-                    totalphases = 0;
-                    grouptype = GroupType.MAINGRP;
-                    labelType = IdTypeLabelEnum.ENERGY;
-                    break;
-                case DriverPatternType.DC_Load_Bank:
+                case DriverPatternType.DC_Meter:
                     totalphases = 1;
-                    grouptype = GroupType.BAT_PACK_1;
-                    labelType = IdTypeLabelEnum.DCLOAD;
+                    grouptype = GroupType.DC;
+                    labelType = IdTypeLabelEnum.DcEnergyMeter;
                     break;
             }
 

@@ -110,10 +110,10 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                 // "E".
                 var prefix = driverItem.IdTypeLabel switch
                 {
-                    IdTypeLabelEnum.Meter => "E",
-                    IdTypeLabelEnum.Temperature => "G",
-                    IdTypeLabelEnum.Camera => "I",
-                    IdTypeLabelEnum.Plc => "E",
+                    IdTypeLabelEnum.EnergyMeter => "E",
+                    IdTypeLabelEnum.Generic => "G",
+                    IdTypeLabelEnum.PvInverter => "I",
+                    IdTypeLabelEnum.Digital => "E",
                     _ => "E",
                 };
 
@@ -468,7 +468,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                     // The refresh timer and init mode are written only for the two write group
                     // types. Readers must treat both as optional for every other type.
-                    if (drvGroup.GroupType == GroupType.GRP_WRITE_OPERATION || drvGroup.GroupType == GroupType.GRP_WRITE_GROUP)
+                    if (drvGroup.GroupType == GroupType.DIGITAL_OUT || drvGroup.GroupType == GroupType.ANALOGUE_OUT)
                     {
                         nodeGroup.Add(new XElement("writeFrameRefreshTimer", drvGroup.WriteFrameRefreshTimer));
                         nodeGroup.Add(new XElement("writeFrameInitMode", (int)drvGroup.WriteFrameInitMode));
@@ -511,7 +511,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     nodeGroup.Add(PrepareDriverGroupFrameData(nodeGroup, drvGroup).ToList());
                     nodeGroup.Add(new XElement("instrumtype", (int)drvGroup.InstrumType));
 
-                    if (drvGroup.GroupType == GroupType.GRP_WRITE_OPERATION || drvGroup.GroupType == GroupType.GRP_WRITE_GROUP)
+                    if (drvGroup.GroupType == GroupType.DIGITAL_OUT || drvGroup.GroupType == GroupType.ANALOGUE_OUT)
                     {
                         nodeGroup.Add(new XElement("writeFrameRefreshTimer", drvGroup.WriteFrameRefreshTimer));
                         nodeGroup.Add(new XElement("writeFrameInitMode", (int)drvGroup.WriteFrameInitMode));
@@ -578,7 +578,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
         }
 
         /// <summary>
-        /// Frames are written in one "frames" block per polling phase, from START through CONFIG
+        /// Frames are written in one "frames" block per phase, from TRIPHASE (0) through L3 (3)
         /// inclusive. A frame whose PhaseId lies outside that range is never written. Phases with
         /// no frames produce no block.
         /// </summary>
@@ -586,7 +586,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
         {
             if (drvGroup.FrameList != null && drvGroup.FrameList.Any())
             {
-                for (var phaseId = (int)PollingPhase.START; phaseId <= (int)PollingPhase.CONFIG; phaseId++)
+                for (var phaseId = (int)PhaseIdEnum.TRIPHASE; phaseId <= (int)PhaseIdEnum.L3; phaseId++)
                 {
                     // This query is deferred, so it is evaluated twice, once by Any and once by
                     // the foreach.
@@ -638,11 +638,11 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
         private IEnumerable<XElement> PrepareDriverGroupVariableData(XElement nodeGroups, DriverGroup drvGroup)
         {
             // This uses the same per-phase layout as the frames: one "variables" block per phase
-            // from START to CONFIG. A phase with no variables is skipped, and so is any variable
+            // from TRIPHASE to L3. A phase with no variables is skipped, and so is any variable
             // outside that range.
             if (drvGroup.VarList != null && drvGroup.VarList.Any())
             {
-                for (var phaseId = (int)PollingPhase.START; phaseId <= (int)PollingPhase.CONFIG; phaseId++)
+                for (var phaseId = (int)PhaseIdEnum.TRIPHASE; phaseId <= (int)PhaseIdEnum.L3; phaseId++)
                 {
                     var varList = drvGroup.VarList.Where(v => v.PhaseId == phaseId);
 

@@ -114,7 +114,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     // The encrypted check runs before the signature check.
                     if (driverEncryptor.IsAnEncryptedDriver(filePath))
                     {
-                        DecryptXmlFile();
+                        DecryptXmlFile(ref filePath);
                     }
 
                     if (VerifyXmlSignature(filePath))
@@ -154,6 +154,18 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             }
 
             return drvItem;
+        }
+
+        /// <summary>
+        /// Writes the decrypted driver to a temporary file of the same extension and points filePath
+        /// at it, so that the signature check and the load read plain XML; the encrypted file stays
+        /// as it is.
+        /// </summary>
+        private void DecryptXmlFile(ref string filePath)
+        {
+            var plainFilePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Path.GetExtension(filePath));
+            FileHelper.WriteFileAsText(plainFilePath, new DriverEncryptor().DecryptFile(filePath));
+            filePath = plainFilePath;
         }
 
         private DriverItem PrepareDriverData(XDocument doc)
@@ -259,8 +271,8 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     // The refresh timer and init mode are read only for single-coil and
                     // single-register write groups. Other group types keep the DriverGroup
                     // defaults even if the file has these elements.
-                    if (drvGroup.GroupType == GroupType.GROUP_WRITE_SINGLE_COIL ||
-                        drvGroup.GroupType == GroupType.GROUP_WRITE_SINGLE_REGISTER)
+                    if (drvGroup.GroupType == GroupType.DIGITAL_OUT ||
+                        drvGroup.GroupType == GroupType.ANALOGUE_OUT)
                     {
                         drvGroup.WriteFrameRefreshTimer = nodeGrp.GetIntOrDefault("writeFrameRefreshTimer");
                         drvGroup.WriteFrameInitMode = (WriteFrameInitMode)nodeGrp.GetIntOrDefault("writeFrameInitMode");
@@ -330,8 +342,8 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                     // labelDevice/lang entry throws here, and the whole import fails.
                     drvGroup.Name = drvGroup.DeviceLabels.First().Desc;
 
-                    if (drvGroup.GroupType == GroupType.GROUP_WRITE_SINGLE_COIL ||
-                         drvGroup.GroupType == GroupType.GROUP_WRITE_SINGLE_REGISTER)
+                    if (drvGroup.GroupType == GroupType.DIGITAL_OUT ||
+                         drvGroup.GroupType == GroupType.ANALOGUE_OUT)
                     {
                         drvGroup.WriteFrameRefreshTimer = nodeGrp.GetIntOrDefault("writeFrameRefreshTimer");
                         drvGroup.WriteFrameInitMode = (WriteFrameInitMode)nodeGrp.GetIntOrDefault("writeFrameInitMode");
@@ -405,7 +417,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                             // Variables in single-register write groups are always read as single
                             // frames and have no write function. This overrides whatever the file
                             // states, before the unassigned check below.
-                            if (drvGroup.GroupType == GroupType.GROUP_WRITE_SINGLE_REGISTER)
+                            if (drvGroup.GroupType == GroupType.ANALOGUE_OUT)
                             {
                                 drvVar.FuncR = MODBUS_READ_FN.READ_SINGLE_FRAME;
                                 drvVar.FuncW = 0;

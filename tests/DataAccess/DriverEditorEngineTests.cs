@@ -1,0 +1,91 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using FENTATIA.DataAccess.DriverEditorEngine.Engine;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
+using Xunit;
+
+namespace FENTATIA.Tests.DataAccess {
+  [Collection("DataAccess")]
+  public class DriverEditorEngineTests : IDisposable {
+    private readonly string _dir = Path.Combine(Path.GetTempPath(), "DriverEditorTests" + Guid.NewGuid().ToString("N"));
+
+    public DriverEditorEngineTests() {
+      // A copy of the database shipped beside the program, so that the shipped one stays empty.
+      Directory.CreateDirectory(_dir);
+      File.Copy(Path.Combine(AppContext.BaseDirectory, "EWDriverEditorDb", "EWdrveditor.db"), Path.Combine(_dir, "EWdrveditor.db"));
+      DriverModelManager.Instance.Setup(_dir);
+    }
+
+    public void Dispose() {
+      DriverModelManager.Instance.UnSetup();
+      SQLiteConnection.ClearAllPools();
+      try { Directory.Delete(_dir, true); } catch (IOException) { }
+    }
+
+    private static string[] VarNames(DriverItem driver) =>
+      driver.ConfigurationList.SelectMany(c => c.GroupList).SelectMany(g => g.VarList).Select(v => v.Name).OrderBy(n => n).ToArray();
+
+    [Fact]
+    public void ExportedDriverImportsIntoTheTreeAndGoesThroughTheEditorDatabase() {
+      var manager = DriverModelManager.Instance;
+      var driver = manager.CreateNewDriver(DriverPatternType.MonoPhaseEnergyMeter, "Meter 1");
+      Assert.True(manager.Build(driver));
+      var file = Path.Combine(_dir, manager.GetDriverFileName(driver));
+      Assert.Equal(file, manager.SaveDriverToFile(driver, file));
+
+      Assert.NotEmpty(VarNames(driver));
+      Assert.NotEmpty(driver.ConfigurationList[0].GroupList[0].FrameList);
+
+      var imported = manager.LoadDriverFromFile(file);
+
+      Assert.NotNull(imported);
+      var group = imported.ConfigurationList.Single().GroupList.Single();
+      Assert.Equal((GroupType.CFGMONODIFF, InstrumType.IT_ENERGYM, 1), (group.GroupType, group.InstrumType, group.PhaseId));
+      Assert.Equal(VarNames(driver), VarNames(imported));
+      Assert.Equal(driver.ConfigurationList[0].GroupList[0].FrameList.Select(f => f.VarsStr), group.FrameList.Select(f => f.VarsStr));
+
+      Assert.True(manager.SaveDriverToDb(imported));
+      var loaded = manager.LoadDriverFromDb(imported.DriverHash);
+      Assert.Equal(("Meter 1", IdTypeLabelEnum.EnergyMeter), (loaded.Name, loaded.IdTypeLabel));
+      Assert.Equal(VarNames(driver), VarNames(loaded));
+    }
+
+    [Fact]
+    public void EncryptedDriverFileImportsLikeThePlainOneAndAnEditedOneIsRefused() {
+      var manager = DriverModelManager.Instance;
+      var driver = manager.CreateNewDriver(DriverPatternType.DC_Meter, "DC 1");
+      Assert.True(manager.Build(driver));
+      var file = manager.SaveDriverToFile(driver, Path.Combine(_dir, "plain.xml"));
+
+      var encrypted = Path.Combine(_dir, "encrypted.xml");
+      Assert.True(new DriverEncryptor().EncryptFile(encrypted, File.ReadAllText(file)));
+      Assert.DoesNotContain("DC 1", File.ReadAllText(encrypted));
+      var decrypted = new DriverXmlImporter().ImportDriver(encrypted);
+      Assert.Equal("DC 1", decrypted.Name);
+      Assert.Equal(VarNames(driver), VarNames(decrypted));
+
+      File.WriteAllText(file, File.ReadAllText(file).Replace("DC 1", "DC 2"));
+      Assert.Null(new DriverXmlImporter().ImportDriver(file));
+      Assert.Equal(DriverNotifyEnum.InvalidFile, DriverNotificator.Instance.GetNotification().Code);
+    }
+
+    [Fact]
+    public void EachNewDriverPatternGivesItsGroupAndDefaultVariables() {
+      var manager = DriverModelManager.Instance;
+      var three = manager.CreateNewDriver(DriverPatternType.ThreePhaseEnergyMeter, "3P").ConfigurationList.Single().GroupList.Single();
+      var dc = manager.CreateNewDriver(DriverPatternType.DC_Meter, "DC").ConfigurationList.Single().GroupList.Single();
+      var generic = manager.CreateNewDriver(DriverPatternType.Generic, "G").ConfigurationList.Single().GroupList.Single();
+
+      Assert.Equal((GroupType.TRIPHASE, InstrumType.IT_ENERGYM, false), (three.GroupType, three.InstrumType, three.IsMonoPhase));
+      Assert.Equal((GroupType.DC, InstrumType.IT_ENERGYM_DC), (dc.GroupType, dc.InstrumType));
+      Assert.Contains(dc.VarList, v => v.Unit == "Ah");
+      Assert.DoesNotContain(three.VarList, v => v.Unit == "Ah");
+      var genvar = Assert.Single(generic.VarList);
+      Assert.Equal(("genvar1", VariableFamilyEnum.Generic), (genvar.Name, genvar.VarFamily));
+      Assert.Empty(manager.CreateNewDriver(DriverPatternType.Totalizer, "T").ConfigurationList);
+    }
+  }
+}
