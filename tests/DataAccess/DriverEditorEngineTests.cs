@@ -32,20 +32,23 @@ namespace FENTATIA.Tests.DataAccess {
     public void ExportedDriverImportsIntoTheTreeAndGoesThroughTheEditorDatabase() {
       var manager = DriverModelManager.Instance;
       var driver = manager.CreateNewDriver(DriverPatternType.MonoPhaseEnergyMeter, "Meter 1");
+      var output = (DriverGroup)manager.CreateNewDriverElement(driver.ConfigurationList[0], new DriverGroup { Name = "Out", GroupType = GroupType.ANALOGUE_OUT });
+      output.WriteFrameRefreshTimer = 5;
+      output.VarList.Single().FuncW = MODBUS_WRITE_FN.PRESET_SINGLE_REGISTER;
       Assert.True(manager.Build(driver));
       var file = Path.Combine(_dir, manager.GetDriverFileName(driver));
       Assert.Equal(file, manager.SaveDriverToFile(driver, file));
 
-      Assert.NotEmpty(VarNames(driver));
-      Assert.NotEmpty(driver.ConfigurationList[0].GroupList[0].FrameList);
-
       var imported = manager.LoadDriverFromFile(file);
 
       Assert.NotNull(imported);
-      var group = imported.ConfigurationList.Single().GroupList.Single();
-      Assert.Equal((GroupType.CFGMONODIFF, InstrumType.IT_ENERGYM, 1), (group.GroupType, group.InstrumType, group.PhaseId));
+      var groups = imported.ConfigurationList.Single().GroupList;
+      Assert.Equal(new[] { (GroupType.CFGMONODIFF, InstrumType.IT_ENERGYM, 1, 0), (GroupType.ANALOGUE_OUT, InstrumType.IT_ANALOGUE_OUT, 0, 5) },
+        groups.Select(g => (g.GroupType, g.InstrumType, g.PhaseId, g.WriteFrameRefreshTimer)));
+      Assert.NotEmpty(groups[0].VarList);
       Assert.Equal(VarNames(driver), VarNames(imported));
-      Assert.Equal(driver.ConfigurationList[0].GroupList[0].FrameList.Select(f => f.VarsStr), group.FrameList.Select(f => f.VarsStr));
+      Assert.Equal(driver.ConfigurationList[0].GroupList.SelectMany(g => g.FrameList).Select(f => f.VarsStr), groups.SelectMany(g => g.FrameList).Select(f => f.VarsStr));
+      Assert.Equal((MODBUS_READ_FN.READ_HOLDING_REGISTERS, MODBUS_WRITE_FN.PRESET_SINGLE_REGISTER), (groups[1].VarList[0].FuncR, groups[1].VarList[0].FuncW));
 
       Assert.True(manager.SaveDriverToDb(imported));
       var loaded = manager.LoadDriverFromDb(imported.DriverHash);

@@ -414,17 +414,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                 TwinVar = nodeVarInner.GetStringOrDefault("twinvar")
                             };
 
-                            // Variables in single-register write groups are always read as single
-                            // frames and have no write function. This overrides whatever the file
-                            // states, before the unassigned check below.
-                            if (drvGroup.GroupType == GroupType.ANALOGUE_OUT)
-                            {
-                                drvVar.FuncR = MODBUS_READ_FN.READ_SINGLE_FRAME;
-                                drvVar.FuncW = 0;
-                            }
-                            // A missing or zero funcProtocolR defaults to READ_COILS. This runs
-                            // after the single-register override, so that override is never
-                            // replaced.
+                            // A missing or zero funcProtocolR defaults to READ_COILS.
                             if (drvVar.FuncR == MODBUS_READ_FN.NONE)
                             {
                                 drvVar.FuncR = MODBUS_READ_FN.READ_COILS;
