@@ -14,7 +14,7 @@ namespace FENTATIA.Model.Options
     /// Opzioni COSUMED per la gestione della Disable automations da positi di comando PUSH per funzione a luce DALI
     /// </summary>
     [System.Serializable]
-    public class OptionLightDaliSignalDisableAutomationsPushFxConsumedMode : FENTATIA.Model.Option
+    public class OptionLightDaliSignalDisableAutomationsPushFxConsumedMode : Option
     {
         /// <summary>
         /// Costruttore della classe

@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Options
     /// Opzioni COSUMED per la gestione della Disable automations da positi di comando Switch per funzione a luce DALI
     /// </summary>
     [System.Serializable]
-    public class OptionLightDaliSignalDisableAutomationsSwitchFxConsumedMode : FENTATIA.Model.Option
+    public class OptionLightDaliSignalDisableAutomationsSwitchFxConsumedMode : Option
     {
         /// <summary>
         /// Costruttore della classe

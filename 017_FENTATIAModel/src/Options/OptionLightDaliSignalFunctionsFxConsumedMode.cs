@@ -15,7 +15,7 @@ namespace FENTATIA.Model.Options
     /// Opzioni COSUMED per la gestione della reazione a switch dalle sorgenti di funzioni a luce DALI
     /// </summary>
     [System.Serializable]
-    public class OptionLightDaliSignalFunctionsFxConsumedMode : FENTATIA.Model.Option
+    public class OptionLightDaliSignalFunctionsFxConsumedMode : Option
     {
         /// <summary>
         /// Costruttore della classe

@@ -166,12 +166,12 @@ namespace FENTATIA.Model.PredefinedFunctions
             };
 
             #region modality to filter
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_PushButton);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_Button);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_Switch);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_PushButton);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Button);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Switch);
             // Scheduler level status signals may also drive the service input, besides the real
             // digital inputs.
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Status_Fx_Predefined_Scheduler_Level);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Status_Fx_Predefined_Scheduler_Level);
 
             //core signals
             block.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Dimmer_Interface);
@@ -241,10 +241,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             };
 
             #region modality to filter
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_PushButton);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_Button);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.In_Real_Digital_Switch);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Status_Fx_Predefined_Scheduler_Level);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_PushButton);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Button);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.In_Real_Digital_Switch);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Status_Fx_Predefined_Scheduler_Level);
 
             //core signals
             block.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Dimmer_Interface);
@@ -386,10 +386,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             block.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital_Motor_Rotation);
 
             //core signals
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Out_Real_Dimmer);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Out_Real_Dimmer_0_10);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Out_Real_Dimmer_Wireless);
-            block.SignalsToFilter.AddSignalCriteria(fromModalityID: SignalModalities.Out_Real_DimmerDali);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_Dimmer);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_Dimmer_0_10);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_Dimmer_Wireless);
+            block.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_DimmerDali);
             block.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Analogue_Temp_Sync);
             #endregion
 

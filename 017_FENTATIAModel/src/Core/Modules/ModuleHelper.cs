@@ -207,14 +207,14 @@ public static class ModuleHelper
     /// </summary>
     /// <param name="iMod">The module.</param>
     /// <param name="objTyp">The object type</param>
-    /// <param name="statusName">Name of the status name.</param>
-    /// <param name="globalName">Global Name.</param>
+    /// <param name="prop1">Name of the status property set (none when empty).</param>
+    /// <param name="prop2">Name of the module's global property set (none when empty).</param>
     /// <param name="pn">Tool part number (if not configured on info.cfg)</param>
     /// <param name="dev">Device created from the driver tool.</param>
     public static void CreateModuleProperties(IModule iMod,
         ObjectTypes.ObjEnum objTyp,
-        string statusName,
-        string globalName="" ,
+        string prop1,
+        string prop2="" ,
         string pn=null,
         DeviceInfo dev=null)
     {
@@ -236,15 +236,15 @@ public static class ModuleHelper
         var name = ObjectModel.OptionModels.Signals.NameProperty.PropertyNameHelper.CreateNameProperty(null, iMod.UId, defaultName, IdHelper.GetInstance(), OptionManager.Instance);
         iMod.SetNameProperty(name, true);
 
-        if (!string.IsNullOrEmpty(statusName))
+        if (!string.IsNullOrEmpty(prop1))
         {
-            var prop = ObjectModel.OptionModels.Modules.Status.StatusPropertyHelper.CreateProperty(statusName, null, iMod.UId, IdHelper.GetInstance(), OptionManager.Instance);
+            var prop = ObjectModel.OptionModels.Modules.Status.StatusPropertyHelper.CreateProperty(prop1, null, iMod.UId, IdHelper.GetInstance(), OptionManager.Instance);
             iMod.SetStatusProperty(prop);
         }
 
-        if (!string.IsNullOrEmpty(globalName))
+        if (!string.IsNullOrEmpty(prop2))
         {
-            var prop = ObjectModel.OptionModels.Modules.ModuleOptionHelper.CreateProperty(globalName, null, iMod.UId, IdHelper.GetInstance(), OptionManager.Instance);
+            var prop = ObjectModel.OptionModels.Modules.ModuleOptionHelper.CreateProperty(prop2, null, iMod.UId, IdHelper.GetInstance(), OptionManager.Instance);
             iMod.SetGlobalProperty(prop);
         }
     }

@@ -6,7 +6,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     using global::FENTATIA.Common;
     using global::FENTATIA.Model.Common;
     using global::FENTATIA.Model.Core.Modules.Dupline;
-    using global::FENTATIA.Model.Factories.FactorySignal;
+    using global::FENTATIA.Model.Factories;
     using global::FENTATIA.Model.Interfaces;
     using global::FENTATIA.Model.Options;
     using global::FENTATIA.Model.Templates;
@@ -98,17 +98,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.ProvidedSignals[SignalDirections.Input].Add(signal3);
             this.ProvidedSignals[SignalDirections.Input].Add(signal4);
 
-            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this as Module, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1));
-            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this as Module, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 5, 1));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, 6, 2));
             this.SignalOutput1.Relationship = "out_1";
             this.SignalOutput1.SystemName = "out_1";
             this.SignalOutput2.Relationship = "out_2";
             this.SignalOutput2.SystemName = "out_2";
 
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this as Module, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this as Module, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
             // The quality index is built by hand rather than through the add-then-name pattern,

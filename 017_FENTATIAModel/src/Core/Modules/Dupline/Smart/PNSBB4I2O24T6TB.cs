@@ -4,7 +4,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     using global::System.Linq;
     using global::FENTATIA.Common;
     using global::FENTATIA.Model.Common;
-    using global::FENTATIA.Model.Factories.FactorySignal;
+    using global::FENTATIA.Model.Factories;
     using global::FENTATIA.Model.Interfaces;
     using global::FENTATIA.Model.Options;
     using global::FENTATIA.Model.Templates;
@@ -89,17 +89,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Unlike PNSBB4I2O24B, each relay also receives a second option family with a value
             // edited in seconds. Signal numbers 5 and 6 map to channels 1 and 2.
-            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this as Module, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds, 5, 1));
-            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this as Module, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds, 6, 2));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds, 5, 1));
+            this.ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Rele, OptionFamilies.Signal_FailStateDefaultOpen, OptionFamilies.Signal_OptionIntSingleValueOnSpinEditSeconds, 6, 2));
             this.SignalOutput1.Relationship = "out_1";
             this.SignalOutput1.SystemName = "out_1";
             this.SignalOutput2.Relationship = "out_2";
             this.SignalOutput2.SystemName = "out_2";
 
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this as Module, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 7, 1));
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this as Module, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 8, 1));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
             // The analogue option must be attached to this signal before the Add; only after the
