@@ -7,7 +7,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.G5Server;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes.Commutators;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Element;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;

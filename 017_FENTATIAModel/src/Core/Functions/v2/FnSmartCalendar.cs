@@ -15,7 +15,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar.Rtc;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.Model.WebApi.Note;
 using IdHelper = FENTATIA.Model.Project.IdHelper;
 

@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Core.Modules.Smart
 {
     using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-    using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+    using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
     using FENTATIA.Model.Common;
 
     /// <summary>

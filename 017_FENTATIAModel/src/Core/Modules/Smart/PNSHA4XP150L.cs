@@ -2,7 +2,7 @@ namespace FENTATIA.Model.Core.Modules.Smart
 {
     using FENTATIA.Model.Common;
     using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-    using FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
+    using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
     /// <summary>
     /// Base element of Part Number SHA4XP150L

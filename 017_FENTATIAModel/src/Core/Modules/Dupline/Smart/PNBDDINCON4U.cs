@@ -90,14 +90,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
       //
       // Cast required only to make the relationship more intuitive
       //
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][2]).Relationship = "in_3";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][2]).SystemName = "in_3";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][3]).Relationship = "in_4";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Input][3]).SystemName = "in_4";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][0]).Relationship = "in_1";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][0]).SystemName = "in_1";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][1]).Relationship = "in_2";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][1]).SystemName = "in_2";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][2]).Relationship = "in_3";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][2]).SystemName = "in_3";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][3]).Relationship = "in_4";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Input][3]).SystemName = "in_4";
 
       //
       // Provided Signal output
@@ -108,8 +108,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
       //
       // Cast required only to make the relationship more intuitive
       //
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Output][0]).Relationship = "out_1";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Output][0]).SystemName = "out_1";
 
       //
       // Provided Diagnostic signals
@@ -148,12 +148,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
       // Cast required only to make the relationship more intuitive
       //
 
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).Relationship = "diagnostic_presence";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).SystemName = "diagnostic_presence";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).Relationship = "diagnostic_configuration_ok";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).SystemName = "diagnostic_configuration_ok";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).Relationship = "diagnostic_qi";
-      ((FENTATIA.Model.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).SystemName = "diagnostic_qi";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).Relationship = "diagnostic_presence";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][0]).SystemName = "diagnostic_presence";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).Relationship = "diagnostic_configuration_ok";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][1]).SystemName = "diagnostic_configuration_ok";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).Relationship = "diagnostic_qi";
+      ((FENTATIA.Model.Core.Signal)ProvidedSignals[SignalDirections.Diagnostic][2]).SystemName = "diagnostic_qi";
 
       // Cleared last so the module ends initialisation with no entries in Properties.
       Properties.Clear();
