@@ -20,6 +20,7 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using ResourceLoader.Images;
+using FENTATIA.UI.ModuleManager.DaliT8.Commands;
 
 
 namespace FENTATIA.UI.ModuleManager.DaliT8

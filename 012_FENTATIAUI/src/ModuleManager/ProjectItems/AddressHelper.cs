@@ -4,6 +4,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using System.Collections.Generic;
+using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
+using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

@@ -2,6 +2,8 @@ using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using FENTATIA.ObjectModel.OptionModels.Modules.Device;
+using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems

@@ -1,4 +1,5 @@
 using FENTATIA.UI.ModuleManager.DiscoveryHsbus;
+using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

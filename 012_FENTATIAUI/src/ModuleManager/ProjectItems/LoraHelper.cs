@@ -7,6 +7,7 @@ using FENTATIA.Model.Core.Modules.Lora;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.Model.WorkSpace;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
 
 using Keys = FENTATIA.Localization.Keys;
 

@@ -11,6 +11,11 @@ using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.Device;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstPir;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstPushButton;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
+using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstAnalogInput;
+using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstGeneric;
+using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.InstLux;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
 {

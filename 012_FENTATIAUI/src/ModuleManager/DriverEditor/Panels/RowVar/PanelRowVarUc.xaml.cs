@@ -4,6 +4,7 @@ using FENTATIA.DataAccess;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.ModbusDrivers;
 using System.Windows.Input;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.ScanDefinition;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
 {

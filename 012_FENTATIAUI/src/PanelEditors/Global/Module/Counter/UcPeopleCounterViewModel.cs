@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
+using FENTATIA.ObjectModel.OptionModels.Modules.PeopleCounter;
 using source = FENTATIA.Localization.Keys.Module.Properties;
 #endregion //
 

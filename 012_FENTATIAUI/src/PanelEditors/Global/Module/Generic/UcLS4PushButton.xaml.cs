@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Modules.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Generic
 {

@@ -1,5 +1,6 @@
 using DevExpress.Mvvm;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Lora
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Lora
 {

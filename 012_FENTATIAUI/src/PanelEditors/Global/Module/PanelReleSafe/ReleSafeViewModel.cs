@@ -4,6 +4,7 @@ using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
+using FENTATIA.ObjectModel.OptionModels.Modules.ReleSafe;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelReleSafe
 {

@@ -4,6 +4,7 @@ using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
+using FENTATIA.ObjectModel.OptionModels.Modules.ReleSafeTimeout;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelReleSafeTimeout
 {

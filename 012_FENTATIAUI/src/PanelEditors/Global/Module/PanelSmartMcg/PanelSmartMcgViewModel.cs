@@ -1,6 +1,7 @@
 using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Modules.SmartMcg;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelSmartMcg
 {

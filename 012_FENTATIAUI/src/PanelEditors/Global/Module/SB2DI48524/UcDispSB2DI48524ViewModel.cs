@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.SB2DI48524;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SB2DI48524
 {

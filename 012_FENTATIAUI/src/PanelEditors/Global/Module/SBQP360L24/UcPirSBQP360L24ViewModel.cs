@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L24;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L24
 {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Editors.Settings;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHSU;
 

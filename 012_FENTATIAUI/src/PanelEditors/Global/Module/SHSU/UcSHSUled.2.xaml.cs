@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHSU;
 

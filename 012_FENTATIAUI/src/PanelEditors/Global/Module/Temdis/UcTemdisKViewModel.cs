@@ -1,5 +1,6 @@
 using System.Windows;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 using static FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisLs2;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis;

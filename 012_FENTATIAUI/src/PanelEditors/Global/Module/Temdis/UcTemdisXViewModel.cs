@@ -6,6 +6,8 @@ using Word_1 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word1Enu
 using Word_0 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word0Enum;
 using System.Collections.Generic;
 using System.Windows;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis.Interfaces;
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

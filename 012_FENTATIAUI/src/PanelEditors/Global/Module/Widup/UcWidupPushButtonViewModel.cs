@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.EngUnit;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

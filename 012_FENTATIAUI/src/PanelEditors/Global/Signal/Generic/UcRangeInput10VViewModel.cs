@@ -1,5 +1,6 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 
 

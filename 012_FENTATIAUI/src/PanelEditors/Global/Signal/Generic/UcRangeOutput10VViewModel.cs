@@ -1,6 +1,7 @@
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

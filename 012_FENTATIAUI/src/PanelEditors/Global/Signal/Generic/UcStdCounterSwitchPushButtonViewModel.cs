@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

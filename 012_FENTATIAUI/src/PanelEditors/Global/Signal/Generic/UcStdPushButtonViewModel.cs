@@ -1,5 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

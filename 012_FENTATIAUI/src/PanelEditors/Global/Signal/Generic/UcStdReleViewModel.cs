@@ -2,6 +2,7 @@ using System;
 using FENTATIA.Assets;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

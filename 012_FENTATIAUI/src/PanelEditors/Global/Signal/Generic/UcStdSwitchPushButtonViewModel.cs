@@ -3,6 +3,7 @@ using FENTATIA.Assets;
 using System;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

@@ -1,6 +1,7 @@
 using FENTATIA.Assets;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

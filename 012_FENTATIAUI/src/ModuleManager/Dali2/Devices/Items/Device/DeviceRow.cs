@@ -13,6 +13,9 @@ using FENTATIA.Model.CtrlManager.Dali2Cmds;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.Remote.Tasks.Dali2Cmds;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
+using FENTATIA.ObjectModel.OptionModels.Projects.Groups;
 using Dali2Keys = FENTATIA.Localization.Keys.Dali2;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items.Device
