@@ -3,6 +3,7 @@ namespace FENTATIA.UI.Controls
     #region Using Directives
 
     using System.ComponentModel;
+    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Threading;
     using FENTATIA.UI.Extensions;
@@ -66,7 +67,7 @@ namespace FENTATIA.UI.Controls
         /// The enabled flag is read when the dispatched action runs, not when the notice is
         /// requested.
         /// </summary>
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             _dispatcher.InvokeIfRequired(
                 () =>

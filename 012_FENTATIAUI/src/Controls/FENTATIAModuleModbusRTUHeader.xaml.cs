@@ -3,7 +3,7 @@ namespace FENTATIA.UI.Controls
     #region Using Directives
 
     using System.Windows.Controls;
-    using FENTATIA.Localization.Keys.Application;
+    using static FENTATIA.Localization.Keys.Application;
     using FENTATIA.Model.Installation;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Extensions;

@@ -6,7 +6,7 @@ namespace FENTATIA.UI.Controls {
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
-    using FENTATIA.Localization.Keys.Application;
+    using static FENTATIA.Localization.Keys.Application;
     using FENTATIA.UI.Core.Wizards;
 
     #endregion

@@ -6,7 +6,7 @@ using System.Windows.Input;
 
 using FENTATIA.Common.Enumerations;
 using FENTATIA.Events.Classes;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Collections;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;

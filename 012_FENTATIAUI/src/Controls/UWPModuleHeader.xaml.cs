@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -10,7 +10,6 @@ using FENTATIA.Model.Networks;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
-using FENTATIA.UI.WizardHelpers;
 
 namespace FENTATIA.UI.Controls
 {

@@ -7,7 +7,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Commands;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Core.UWPMessageBoxService;
 using FENTATIA.UI.Utils;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Management;

@@ -1,13 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Events.Classes.Logger;
-using FENTATIA.Model.Collections;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Forms;
 
 namespace FENTATIA.UI.Controls
 {

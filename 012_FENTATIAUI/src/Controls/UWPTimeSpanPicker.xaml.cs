@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Types;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;

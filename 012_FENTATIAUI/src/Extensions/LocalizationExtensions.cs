@@ -1,7 +1,6 @@
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Localization.OldKeys;
-using FENTATIA.UI.Core.Localization;
 
 namespace FENTATIA.UI.Extensions
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using NLog;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Keys.Configuration.UserMessages.Warnings;
+using static FENTATIA.Localization.Keys.Configuration.UserMessages.Warnings;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Core.Functions;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model;
-using FENTATIA.Events.Core;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Extensions;
 

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;

@@ -11,7 +11,7 @@ namespace FENTATIA.UI.Finder
     using System.Windows.Controls;
     using System.ComponentModel;
     using FENTATIA.Localization;
-    using FENTATIA.Localization.Keys.Application;
+    using static FENTATIA.Localization.Keys.Application;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Models;

@@ -61,7 +61,7 @@ namespace FENTATIA.UI.Logs
 
             this.Observers = new List<ILogObserver>();
 
-            ConfigurationItemFactory.Default.Targets.RegisterDefinition("MemoryEvent", typeof(MemoryEventTarget));
+            LogManager.Setup().SetupExtensions(extensions => extensions.RegisterTarget<MemoryEventTarget>("MemoryEvent"));
 
             // Assumes an NLog configuration is already loaded; a null configuration fails here.
             var config = LogManager.Configuration;

@@ -1,4 +1,3 @@
-using DevExpress.Xpf.Editors.Flyout.Native;
 using DevExpress.Xpf.Grid;
 using System;
 using System.ComponentModel;

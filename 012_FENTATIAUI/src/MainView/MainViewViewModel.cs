@@ -4,8 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using DevExpress.Mvvm.Native;
-using FENTATIA.Common.Used;
+using static FENTATIA.Common.Used;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
 using FENTATIA.Model;
@@ -13,22 +12,12 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Excel;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.UcsProject;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
-using FENTATIA.Model.WorkSpace.UcsSettings;
-using FENTATIA.ObjectModel.Settings.Data.Objects.Global;
-using FENTATIA.Model.UcsProject.Modules.Converters;
-using FENTATIA.Model.UcsProject.Modules.Platforms.Uwp;
-using FENTATIA.Model.UcsProject.Modules.Subnetworks.Device;
-using FENTATIA.Model.UcsProject.Modules.Platforms.Uwp.UwpM;
-using FENTATIA.Model.UcsProject.Subnetworks.Device.ShBus;
-using FENTATIA.Model.Used;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Register;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers;
@@ -67,13 +56,13 @@ namespace FENTATIA.UI.MainView
 
         private static readonly NLog.Logger _log = LogManager.GetCurrentClassLogger();
 
-        public Dispatcher Dispatcher
+        public System.Windows.Threading.Dispatcher Dispatcher
         {
             get => _dispatcher;
             internal set { if (Equals(_dispatcher, value)) return; _dispatcher = value; OnPropertyChanged(); }
         }
 
-        private Dispatcher _dispatcher;
+        private System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Media;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.Model.CtrlManager.ServerBase;
 using FENTATIA.Remote;
 using FENTATIA.UI.Controls;
 

@@ -58,17 +58,23 @@ namespace DevExpress.Xpf.Editors
         public ControlTemplate EditTemplate { get => (ControlTemplate)GetValue(EditTemplateProperty); set => SetValue(EditTemplateProperty, value); }
         public string DisplayFormatString { get => (string)GetValue(DisplayFormatStringProperty); set => SetValue(DisplayFormatStringProperty, value); }
 
+        /// <summary>Routed, so a container can handle it for the editors inside (BaseEdit.EditValueChanging="...").</summary>
+        public static readonly RoutedEvent EditValueChangingEvent = EventManager.RegisterRoutedEvent(nameof(EditValueChanging), RoutingStrategy.Bubble,
+            typeof(EditValueChangingEventHandler), typeof(BaseEdit));
+
         public event EditValueChangedEventHandler EditValueChanged;
-        public event EditValueChangingEventHandler EditValueChanging;
+        public event EditValueChangingEventHandler EditValueChanging { add => AddHandler(EditValueChangingEvent, value); remove => RemoveHandler(EditValueChangingEvent, value); }
         public event ValidationEventHandler Validate;
+        /// <summary>Lets a handler set the text shown for a value; the stand-in shows no text, so nothing raises it.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
 
         static object CoerceEditValue(DependencyObject d, object value)
         {
             var edit = (BaseEdit)d;
             var old = edit.EditValue;
-            if (Equals(old, value) || edit.EditValueChanging == null) return value;
-            var e = new EditValueChangingEventArgs(old, value);
-            edit.EditValueChanging(edit, e);
+            if (Equals(old, value)) return value;
+            var e = new EditValueChangingEventArgs(old, value) { RoutedEvent = EditValueChangingEvent };
+            edit.RaiseEvent(e);
             return e.IsCancel ? old : value;
         }
 
@@ -436,6 +442,8 @@ namespace DevExpress.Xpf.Editors
         public object EditValue { get; set; }
         public string DisplayText { get; set; }
     }
+
+    public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
 
     /// <summary>The editors' strings: a table filled by <see cref="PopulateStringTable"/>, by default each id's name.</summary>
     public class EditorLocalizer

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
-using FENTATIA.Model.Delta;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
@@ -108,7 +107,7 @@ namespace FENTATIA.UI.Controls.BacnetManager
             }
         }
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         private static Installation CurrInstallation => Installation.GetInstance();
 

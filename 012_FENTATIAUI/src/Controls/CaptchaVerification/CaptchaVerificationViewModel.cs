@@ -3,8 +3,8 @@ using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls.CaptchaVerification.Commands;
-using FENTATIA.Localization.Keys.Controller.UserMessages.Questions;
-using FENTATIA.Localization.Keys.Windows;
+using static FENTATIA.Localization.Keys.Controller.UserMessages.Questions;
+using static FENTATIA.Localization.Keys.Windows;
 
 namespace FENTATIA.UI.Controls.CaptchaVerification {
     /// <summary>

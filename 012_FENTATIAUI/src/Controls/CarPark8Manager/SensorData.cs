@@ -1,4 +1,3 @@
-using DevExpress.Data.Async.Helpers;
 using DevExpress.Mvvm;
 
 using System;
@@ -9,7 +8,6 @@ using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using UWP.Utility;
 using FENTATIA.UI.Controls.CarPark8Manager.Commands.Row;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 

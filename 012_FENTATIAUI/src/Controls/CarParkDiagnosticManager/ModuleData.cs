@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using UWP.BusinessLogic.Base;
 using UWP.Browse.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Interfaces.OptionData;
-using FENTATIA.Model.Messages;
-using FENTATIA.Model.Messages.Base;
 using FENTATIA.Model.Messages.UI;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 using FENTATIA.UI.Common;

@@ -1267,11 +1267,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         #endregion
         #region Properties
 
-        /// <summary>
-        /// Each read returns Installation.GetInstance(); no instance is cached in this view model.
-        /// </summary>
-        private FENTATIA.Model.Installation.Installation CurrInstallation => FENTATIA.Model.Installation.Installation.GetInstance();
-
         #endregion Properties
     }
 }

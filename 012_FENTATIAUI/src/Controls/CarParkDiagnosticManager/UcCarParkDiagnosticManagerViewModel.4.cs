@@ -683,61 +683,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         }
 
         private GenerateChartsFileCommand cmdGenerateChartsFile;
-        public GenerateChartsFileCommand CmdGenerateChartsFile
-        {
-            get { return cmdGenerateChartsFile; }
-            set
-            {
-                if (Equals(cmdGenerateChartsFile, value))
-                {
-                    return;
-                }
-                cmdGenerateChartsFile = value;
-                OnPropertyChanged(nameof(CmdGenerateChartsFile));
-            }
-        }
         #endregion
 
         private AsyncObservableCollection<EchoData> echoArrayGraphsValues;
-        /// <summary>
-        /// Chart series are exposed as whole collections. Replacing the collection goes through
-        /// this setter and raises a notice for the property. Changing items inside the current
-        /// collection does not pass through here, so any refresh from item edits must come from the
-        /// collection type itself.
-        /// </summary>
-        public AsyncObservableCollection<EchoData> EchoArrayGraphsValues
-        {
-            get { return echoArrayGraphsValues; }
-            set
-            {
-                // If the same collection instance is assigned again after it has been cleared and
-                // refilled, this check returns early and no property notice is raised. A binding
-                // that only reacts to this property would keep showing what it had already
-                // rendered.
-                if (Equals(echoArrayGraphsValues, value))
-                {
-                    return;
-                }
-                echoArrayGraphsValues = value;
-                OnPropertyChanged(nameof(EchoArrayGraphsValues));
-            }
-        }
-
         private AsyncObservableCollection<EchoData> echoImageGraphsValues;
-        public AsyncObservableCollection<EchoData> EchoImageGraphsValues
-        {
-            get { return echoImageGraphsValues; }
-            set
-            {
-                if (Equals(echoImageGraphsValues, value))
-                {
-                    return;
-                }
-                echoImageGraphsValues = value;
-                OnPropertyChanged(nameof(EchoImageGraphsValues));
-            }
-        }
-        
         /// <summary>
         /// The mask series A to G, Height, MaxDistance and Main are separate properties, each with
         /// its own notice. Replacing one series leaves the others untouched. Code that rebuilds a
@@ -871,96 +820,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         /// this property has to cope with a null source.
         /// </summary>
         private AsyncObservableCollection<EchoData> echoMaskGraphsValuesMaxDistance;
-        public AsyncObservableCollection<EchoData> EchoMaskGraphsValuesMaxDistance
-        {
-            get { return echoMaskGraphsValuesMaxDistance; }
-            set
-            {
-                if (Equals(echoMaskGraphsValuesMaxDistance, value))
-                {
-                    return;
-                }
-                echoMaskGraphsValuesMaxDistance = value;
-                OnPropertyChanged(nameof(EchoMaskGraphsValuesMaxDistance));
-            }
-        }
-        
         private AsyncObservableCollection<EchoData> echoMaskGraphsValuesMain;
-        /// <summary>
-        /// Main is kept apart from the lettered mask series. Clearing the lettered series does not
-        /// clear this one unless it is assigned on its own.
-        /// </summary>
-        public AsyncObservableCollection<EchoData> EchoMaskGraphsValuesMain
-        {
-            get { return echoMaskGraphsValuesMain; }
-            set
-            {
-                if (Equals(echoMaskGraphsValuesMain, value))
-                {
-                    return;
-                }
-                echoMaskGraphsValuesMain = value;
-                OnPropertyChanged(nameof(EchoMaskGraphsValuesMain));
-            }
-        }
-
         private IDictionary<int, int> echoImageGraphsRaw;
-        /// <summary>
-        /// Bindings see a new raw map only when a different instance is assigned here. Adding,
-        /// changing or removing entries in the current dictionary never goes through this setter,
-        /// so it raises no notice; to refresh a bound view after an edit, assign a new dictionary.
-        /// </summary>
-        public IDictionary<int, int> EchoImageGraphsRaw
-        {
-            get { return echoImageGraphsRaw; }
-            set
-            {
-                if (Equals(echoImageGraphsRaw, value))
-                {
-                    return;
-                }
-                echoImageGraphsRaw = value;
-                OnPropertyChanged(nameof(EchoImageGraphsRaw));
-            }
-        }
-        
         private IDictionary<int, int> echoMaskGraphsRaw;
-        /// <summary>
-        /// This raw map for the mask sits beside the mask series but is stored on its own. Setting
-        /// one never updates the other, so callers that need both to match must assign both.
-        /// </summary>
-        public IDictionary<int, int> EchoMaskGraphsRaw
-        {
-            get { return echoMaskGraphsRaw; }
-            set
-            {
-                if (Equals(echoMaskGraphsRaw, value))
-                {
-                    return;
-                }
-                echoMaskGraphsRaw = value;
-                OnPropertyChanged(nameof(EchoMaskGraphsRaw));
-            }
-        }
-        
         private IDictionary<int, int> echoArrayGraphsRaw;
-        /// <summary>
-        /// The raw array map follows the same rule as the other raw maps: a notice is raised only
-        /// on a change of reference, never on in-place edits.
-        /// </summary>
-        public IDictionary<int, int> EchoArrayGraphsRaw
-        {
-            get { return echoArrayGraphsRaw; }
-            set
-            {
-                if (Equals(echoArrayGraphsRaw, value))
-                {
-                    return;
-                }
-                echoArrayGraphsRaw = value;
-                OnPropertyChanged(nameof(EchoArrayGraphsRaw));
-            }
-        }
         #endregion
     }
 

@@ -8,9 +8,7 @@ using FENTATIA.IO;
 using FENTATIA.IO.Events;
 using UWP.Logger;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Constants.Tasks.V2;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter;
@@ -23,9 +21,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
-using FENTATIA.ObjectModel.MainModuleModels;
 using FENTATIA.Localization.Keys;
-using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
 using FENTATIA.ObjectModel;
 
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager

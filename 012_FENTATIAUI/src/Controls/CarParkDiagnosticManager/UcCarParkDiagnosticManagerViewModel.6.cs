@@ -10,11 +10,9 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
@@ -315,21 +313,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             }
         }
 
-        public AsyncObservableCollection<ModuleData> SensorsSource
-        {
-            get => _sensorsSource;
-            set
-            {
-                if (_sensorsSource == value)
-                {
-                    return;
-                }
-
-                _sensorsSource = value;
-                OnPropertyChanged(nameof(SensorsSource));
-            }
-        }
-
         public ListCollectionView DiagnosticSourceViewSource
         {
             get => ijw;
@@ -345,62 +328,12 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             }
         }
 
-        public AsyncObservableCollection<DiagnosticModuleData> DiagnosticErrorSource
-        {
-            get => _diagnosticErrorSource;
-            set
-            {
-                if (_diagnosticErrorSource == value)
-                {
-                    return;
-                }
-
-                _diagnosticErrorSource = value;
-                OnPropertyChanged(nameof(DiagnosticErrorSource));
-            }
-        }
-
         /// <summary>
         /// This is computed, so the NumberOfSelectedModule setter raises its change notification as
         /// well.
         /// </summary>
         public string TxtNumberOfSelectedModules =>
             UILabels.SelectedModules.Localize() + ": " + NumberOfSelectedModule;
-
-        public int NumberOfSelectedModule
-        {
-            get => _numberOfSelectedModule;
-            set
-            {
-                if (_numberOfSelectedModule != value)
-                {
-                    _numberOfSelectedModule = value;
-                    OnPropertyChanged(nameof(NumberOfSelectedModule));
-                    OnPropertyChanged(nameof(TxtNumberOfSelectedModules));
-                    // The refresh is not forced, so the chart only reloads when the first selected
-                    // module id actually differs from LastSensorIdUpdate.
-                    ReFreshSensorData();
-                }
-            }
-        }
-
-        public List<ModuleData> CheckedModules
-        {
-            get => _checkedModules;
-            set
-            {
-                if (_checkedModules == value)
-                {
-                    return;
-                }
-
-                _checkedModules = value;
-                OnPropertyChanged(nameof(CheckedModules));
-                // PropertyGridControlIsEnabled depends on the checked modules, so it is notified
-                // with them.
-                OnPropertyChanged(nameof(PropertyGridControlIsEnabled));
-            }
-        }
 
         /// <summary>
         /// Marks the first selected module and rebuilds its chart data. It does nothing unless the
@@ -619,41 +552,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             }
         }
 
-        public bool IsControllerConnected
-        {
-            get => _isControllerConnected;
-            set
-            {
-                if (_isControllerConnected != value)
-                {
-                    _isControllerConnected = value;
-                    OnPropertyChanged(nameof(IsControllerConnected));
-                }
-            }
-        }
-
-        /// <summary>
-        /// Every computed property derived from IsWorking is notified here, because their getters
-        /// raise nothing themselves.
-        /// </summary>
-        public bool IsWorking
-        {
-            get => _isWorking;
-            set
-            {
-                if (_isWorking != value)
-                {
-                    _isWorking = value;
-                    OnPropertyChanged(nameof(PropertyGridControlIsEnabled));
-                    OnPropertyChanged(nameof(IsWorking));
-                    OnPropertyChanged(nameof(IsNotWorking));
-                    OnPropertyChanged(nameof(IsWorkingVisibility));
-                    OnPropertyChanged(nameof(IsNotWorkingVisibility));
-                    OnPropertyChanged(nameof(IsRotating));
-                }
-            }
-        }
-
         public bool IsNotWorking => !IsWorking;
         /// <summary>
         /// This mirrors IsWorking so the view can bind a spinner to its own name.
@@ -700,66 +598,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 {
                     _tabChartSelected = value;
                     OnPropertyChanged(nameof(TabChartSelected));
-                }
-            }
-        }
-
-        public string ChartTitle
-        {
-            get => _chartTitle;
-            set
-            {
-                if (_chartTitle != value)
-                {
-                    _chartTitle = value;
-                    OnPropertyChanged(nameof(ChartTitle));
-                }
-            }
-        }
-
-        public string AdditionalChartLabel
-        {
-            get => _additionalChartLabel;
-            set
-            {
-                if (_additionalChartLabel != value)
-                {
-                    _additionalChartLabel = value;
-                    OnPropertyChanged(nameof(AdditionalChartLabel));
-                }
-            }
-        }
-
-        public string TextBlockDuplineCommands
-        {
-            get => _textBlockDuplineCommands;
-            set
-            {
-                if (_textBlockDuplineCommands != value)
-                {
-                    _textBlockDuplineCommands = value;
-                    OnPropertyChanged(nameof(TextBlockDuplineCommands));
-                }
-            }
-        }
-
-        /// <summary>
-        /// The getter returns formatted text but the setter stores the raw count. For example, a
-        /// null or empty value reads as "Errors: 0", and setting "3" reads as "Errors: 3". Writing
-        /// a read value back would give "Errors: Errors: 3".
-        /// </summary>
-        public string SmartDuplineErrorCount
-        {
-            get => string.IsNullOrEmpty(_smartDuplineErrorCount)
-                ? "Errors: 0"
-                : "Errors: " + _smartDuplineErrorCount;
-            set
-            {
-                // The comparison uses the raw count, not the formatted text.
-                if (_smartDuplineErrorCount != value)
-                {
-                    _smartDuplineErrorCount = value;
-                    OnPropertyChanged(nameof(SmartDuplineErrorCount));
                 }
             }
         }

@@ -182,48 +182,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         }
 
         private bool _enableLocalCalibration;
-        public bool EnableLocalCalibration
-        {
-            get
-            {
-                return this._enableLocalCalibration;
-            }
-            set
-            {
-                if (this._enableLocalCalibration != value)
-                {
-                    this._enableLocalCalibration = value;
-                    this.OnPropertyChanged("EnableLocalCalibration");
-                }
-            }
-        }
-
         // In the setup form this section remains reserved for the BASIC OPTIONS *****************************************
         // ---------------------------------------------------------------------------------------------------------------
 
         private double _vacantDistance;
-        /// <summary>
-        /// This property is used to showcase the vacant distance setting which the user wants to set ONLY from
-        /// the setup form.
-        /// </summary>
-        public double VacantDistance
-        {
-            get
-            {
-                return this._vacantDistance;
-            }
-            set
-            {
-                // Doubles are compared exactly. Any tiny difference counts as a change, and a NaN
-                // value never equals itself, so assigning NaN notifies every time.
-                if (this._vacantDistance != value)
-                {
-                    this._vacantDistance = value;
-                    this.OnPropertyChanged("VacantDistance");
-                }
-            }
-        }
-
         private double _globalVacantDistance;
         /// <summary>
         /// This property is used to showcase the vacant distance setting which the user wants to set ONLY from
@@ -330,75 +292,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         }
 
         private int _sdResponse1;
-        public int SdResponse1
-        {
-            get { return this._sdResponse1; }
-            set
-            {
-                if (this._sdResponse1 != value)
-                {
-                    this._sdResponse1 = value;
-                    this.OnPropertyChanged("SdResponse1");
-                }
-            }
-        }
-
         private int _sdResponse2;
-        public int SdResponse2
-        {
-            get { return this._sdResponse2; }
-            set
-            {
-                if (this._sdResponse2 != value)
-                {
-                    this._sdResponse2 = value;
-                    this.OnPropertyChanged("SdResponse2");
-                }
-            }
-        }
-
         private int _sdResponse3;
-        public int SdResponse3
-        {
-            get { return this._sdResponse3; }
-            set
-            {
-                if (this._sdResponse3 != value)
-                {
-                    this._sdResponse3 = value;
-                    this.OnPropertyChanged("SdResponse3");
-                }
-            }
-        }
-
         private int _sdResponse4;
-        public int SdResponse4
-        {
-            get { return this._sdResponse4; }
-            set
-            {
-                if (this._sdResponse4 != value)
-                {
-                    this._sdResponse4 = value;
-                    this.OnPropertyChanged("SdResponse4");
-                }
-            }
-        }
-
         private int _sdResponse5;
-        public int SdResponse5
-        {
-            get { return this._sdResponse5; }
-            set
-            {
-                if (this._sdResponse5 != value)
-                {
-                    this._sdResponse5 = value;
-                    this.OnPropertyChanged("SdResponse5");
-                }
-            }
-        }
-        
         #region LINE CONFIGURATION FIELDS
 
         private Dictionary<AvailableModeSensor, string> _lineAvailableModes;
@@ -969,29 +866,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 
         #region DISTANCE MEASUREMENT SECTION
         private string _echoArrayDistanceMeasurement;
-        /// <summary>
-        /// This property is used to showcase the detected distance of an object in the graph and the latest full scan.
-        /// </summary>
-        public string EchoArrayDistanceMeasurement
-        {
-            get
-            {
-                // The getter wraps the stored value, while the setter compares the raw value. For
-                // example, "3.2" reads back as "Distance Measurement: 3.2 m", and null or empty
-                // reads back as "Distance Measurement: - ". Assigning the read-back text to this
-                // property would wrap it a second time.
-                return string.IsNullOrEmpty(_echoArrayDistanceMeasurement) ? "Distance Measurement: - " : "Distance Measurement: " + this._echoArrayDistanceMeasurement + " m";
-            }
-            set
-            {
-                if (this._echoArrayDistanceMeasurement != value)
-                {
-                    this._echoArrayDistanceMeasurement = value;
-                    this.OnPropertyChanged("EchoArrayDistanceMeasurement");
-                }
-            }
-        }
-
         private string _currentGraphDataInReading;
         /// <summary>
         /// This property is used to showcase the latest data in the graph to analyse the real time reading.

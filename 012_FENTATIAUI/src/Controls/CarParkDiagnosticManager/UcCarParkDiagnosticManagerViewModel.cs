@@ -41,7 +41,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     {
         #region Consts
         public const Int32 ModuleInizialized = 10;
-        public const Int32 ModuleAlignByField = 11;
         public const Int32 ModuleModified = 12;
         #endregion
 
@@ -183,29 +182,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         private String _filterObjectText;
 
         private readonly DispatcherTimer _inputDelayDiagnosticTimer;
-        private String _filterDiagnosticObjectText;
-
-        private ModuleData _selectedSensor;
-        private ObservableCollection<ModuleData> _selectedSensors;
-
         private Int32 _selectedDiagnosticInErrorIndex;
-        private Boolean _enableLocalCalibration;
-        private Double _vacantDistance;
-        private Double _globalVacantDistance;
-
         #region Smartdupline
-
-        private Int32 _sdNetwork;
-        private Int32 _sdData1;
-        private Int32 _sdData2;
-        private Int32 _sdData3;
-        private Int32 _sdData4;
-        private Int32 _sdData5;
-        private Int32 _sdResponse1;
-        private Int32 _sdResponse2;
-        private Int32 _sdResponse3;
-        private Int32 _sdResponse4;
-        private Int32 _sdResponse5;
 
         #endregion
 
@@ -218,70 +196,18 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         #endregion
 
         #region Apply Line
-        private AvailableModeSensor _lineSelectedMode;
-        private Boolean _lineSelectedBayWidth;
-        private AvailableFilter _lineSelectedFilters;
-        private Boolean _lineMainPeak;
-        private Boolean _lineCalLimit;
-        private Boolean _linePeaksZone;
-        private Boolean _linePeaksLimit;
-        private Double _lineVacantDistance;
-        private Double _lineOccupiedThreshold;
-        private Double _lineMaxDistance;
-        private Boolean _lineColorTable;
         #endregion
 
         #region Apply Counter
-        private AvailableFilter _counterSelectedFilters;
-        private Boolean _counterPeaksLimit;
-        private Double _counterVacantDistance;
-        private Double _counterOccupiedThreshold;
-        private Double _counterMaxDistance;
-        private Boolean _counterSelectedBayWidth;
-        private Boolean _counterPeaksZone;
-        private Boolean _counterCalLimit;
-        private Boolean _counterMainPeak;
-        private Boolean _counterColorTable;
         #endregion
 
         #endregion
 
         #region ProgressBarVisibility
-        private Int32 _progressBarValue;
-        private String _progressBarContent;
-        private Visibility _progressBarVisibility;
         #endregion
 
         #region Echo Array Field
-        private Boolean _echoArrayIsEnabled;
-        private Boolean _isEchoMaskEditShown;
-        private String _echoArrayDistanceMeasurement;
-        private String _currentGraphDataInReading;
-
-        private Double _customMaskA0;
-        private Double _customMaskA1;
-        private Double _customMaskB0;
-        private Double _customMaskB1;
-        private Double _customMaskC0;
-        private Double _customMaskC1;
-        private Double _customMaskD0;
-        private Double _customMaskD1;
-        private Double _customMaskE0;
-        private Double _customMaskE1;
-        private Double _customMaskF0;
-        private Double _customMaskF1;
-        private Double _customMaskG0;
-        private Double _customMaskG1;
-        private Double _customMaskHeight;
-        private Double _customMaskHA;
-        private Double _customMaskHB;
-        private Double _customMaskHC;
-        private Double _customMaskHD;
-        private Double _customMaskHE;
         #endregion
-
-        private List<Object> _selectedWorkMode;
-        private ObservableCollection<AvailableWorkMode> _obsWorkMode;
 
         #endregion
 

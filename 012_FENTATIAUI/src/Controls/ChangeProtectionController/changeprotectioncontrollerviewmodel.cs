@@ -58,7 +58,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         /// <summary>
         /// Dispatcher per modificare le label appena possibile
         /// </summary>
-        public Dispatcher Dispatcher { get; }
+        public System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         /// <summary>
         /// Se la finestra e' connessa con il controller o meno

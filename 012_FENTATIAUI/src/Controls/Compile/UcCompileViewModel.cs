@@ -8,7 +8,7 @@ using FENTATIA.UI.Controls.Compile.Commands;
 using FENTATIA.UI.Extensions;
 using ConfigurationCompile = FENTATIA.Model.Management.ConfigurationCompile;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Configuration.UserMessages;
+using static FENTATIA.Localization.Keys.Configuration.UserMessages;
 
 namespace FENTATIA.UI.Controls.Compile
 {
@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Controls.Compile
 
         #region Dispatcher object Declaration
 
-        readonly Dispatcher _dispatcher;
+        readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -252,7 +252,7 @@ namespace FENTATIA.UI.Controls.Compile
 
         #endregion
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

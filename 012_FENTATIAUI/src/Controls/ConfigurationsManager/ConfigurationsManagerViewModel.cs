@@ -32,10 +32,10 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager
         private static IRemoteDispatcherClient RemoteDispatcher => DispatcherClientFactory.GetRemoteDispatcherClient();
         private Scheduler Scheduler => Scheduler.GetInstance();
         private static ConfigurationModel ConfigurationModel => ConfigurationModel.Instance;
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         private int _timeoutTaskId;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #region Commands
 

@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Controls.ConverterManager
     public class ConverterManagerViewModel : BaseViewModel
     {
         private Localization _Locals;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         private AsyncObservableCollection _converterList;
         private ListCollectionView _converterManagerViewSource;
         private SaveCommand _saveCommand;
@@ -60,7 +60,7 @@ namespace FENTATIA.UI.Controls.ConverterManager
             }
         }
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
 
         public AsyncObservableCollection ConverterList

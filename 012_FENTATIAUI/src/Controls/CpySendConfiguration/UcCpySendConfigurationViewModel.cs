@@ -11,7 +11,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
     using FENTATIA.UI.Extensions;
     using DevExpress.Xpf.Bars;
     using System.Windows.Media.Animation;
-    using FENTATIA.Model.Management.CpyDataManager.Enums;
+    using static FENTATIA.Model.Management.CpyDataManager.Enums;
     using FENTATIA.Model.Management.CpyDataManager.Events;
     using FENTATIA.Localization.Keys;
     using FENTATIA.Localization;

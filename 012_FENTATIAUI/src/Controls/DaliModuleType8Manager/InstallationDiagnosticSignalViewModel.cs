@@ -4,11 +4,8 @@ using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
-using FENTATIA.DataAccess.Helpers;
 using FENTATIA.ObjectModel;
-using FENTATIA.UI.Controls.ItemDbManager;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Providers;
 using FENTATIA.UI.Remote;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager

@@ -110,7 +110,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         /// Filter debounce timer.
         /// </summary>
         private readonly DispatcherTimer _inputDelayTimer;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         private bool _notifyIsRunning;
 
         private ConfirmCommand _confirm;
@@ -995,7 +995,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         /// <summary>
         /// The dispatcher captured at construction.
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private int _moveToValue;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.MG;
 using FENTATIA.UI.Common.ComboBoxes;
 using FENTATIA.UI.Controls.DatabaseManager.Commands;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;

@@ -176,7 +176,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
     /// <summary>
     /// The current <see cref="System.Windows.Application"/> dispatcher.
     /// </summary>
-    private Dispatcher _dispatcher { get; }
+    private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
     private static Model.Installation.Installation CurrInstallation => Model.Installation.Installation.GetInstance();
 

@@ -43,8 +43,8 @@ namespace FENTATIA.UI.Controls.DiscoveryManager
             }
         }
 
-        protected Dispatcher Dispatcher => _dispatcher;
-        private readonly Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         private List<ModelNames> _mode;
         private DiscoverType _type;

@@ -267,7 +267,7 @@ namespace FENTATIA.UI.Controls.Download
 
         /// <summary>
         /// </summary>
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         ///     Get if download is done.
@@ -449,7 +449,7 @@ namespace FENTATIA.UI.Controls.Download
 
         #endregion
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

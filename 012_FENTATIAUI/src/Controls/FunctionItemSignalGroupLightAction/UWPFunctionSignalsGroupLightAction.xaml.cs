@@ -1,6 +1,6 @@
 using DevExpress.Data.Filtering;
 using System;
-using FENTATIA.Localization.Keys.Function;
+using static FENTATIA.Localization.Keys.Function;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
@@ -15,7 +15,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 
 namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
 {

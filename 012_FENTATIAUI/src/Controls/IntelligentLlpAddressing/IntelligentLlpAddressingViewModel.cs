@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.Management.IndicatorManager.Results;
 
 
 namespace FENTATIA.UI.Controls.IntelligentLlpAddressing

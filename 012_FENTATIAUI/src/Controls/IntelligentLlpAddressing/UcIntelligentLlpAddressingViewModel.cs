@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.Management.IndicatorManager.Results;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using System;
@@ -8,8 +7,7 @@ using System.Windows.Data;
 using FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands;
 using FENTATIA.UI.Controls.ModuleMatch;
 using FENTATIA.Events;
-using FENTATIA.ObjectModel.Events;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 using FENTATIA.Model.Management;

@@ -198,7 +198,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
         /// The dispatcher
         /// </summary>
         /// <value>The dispatcher.</value>
-        public Dispatcher Dispatcher { get; }
+        public System.Windows.Threading.Dispatcher Dispatcher { get; }
         /// <summary>
         /// Gets or sets the selected tab.
         /// </summary>

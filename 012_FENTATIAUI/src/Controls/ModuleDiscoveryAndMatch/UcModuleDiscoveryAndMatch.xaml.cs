@@ -3,12 +3,7 @@ using FENTATIA.UI.Controls.ModuleDiscovery;
 using FENTATIA.UI.Controls.ModuleMatch;
 using Dispatcher.Library.Json.Commands;
 using FENTATIA.Model.Discovery;
-using FENTATIA.Model.Discovery.RegistrationStateNew;
 using Dispatcher.Library.Json.Messages;
-using Dispatcher.Library.Json.Messages.GlobalModuleMessages;
-using Dispatcher.Library.Json.Messages.EventMessages;
-using Dispatcher.Library.Json.Messages.NetworkMessages;
-using Dispatcher.Library.Json.Tasks;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 
 namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch

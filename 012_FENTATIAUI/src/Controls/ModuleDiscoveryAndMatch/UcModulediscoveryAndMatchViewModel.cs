@@ -1,9 +1,3 @@
-using Dispatcher.Library.Json.Core;
-using Dispatcher.Library.Json.Messages.GlobalModuleMessages;
-using Dispatcher.Library.Json.Messages.NetworkMessages;
-using Dispatcher.Library.Json.Tasks;
-using Dispatcher.Library.Json.Topics;
-using FENTATIA.Remote.Events;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Tasks;
@@ -17,7 +11,6 @@ using FENTATIA.Model.Interfaces;
 using Dispatcher.Library.Json.Messages;
 using FENTATIA.Model.Installation;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-using FENTATIA.Model.Discovery.RegistrationStateNew;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands;
 using FENTATIA.UI.Extensions;
@@ -46,7 +39,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch
 
         #region properties
 
-        protected Dispatcher _dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         IRemoteDispatcherClient RemoteDispatcher => DispatcherClientFactory.GetRemoteDispatcherClient();
         internal static Installation CurrInstallation => Installation.GetInstance();

@@ -5,7 +5,6 @@ using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Components;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.ModuleMatch.Commands;
 

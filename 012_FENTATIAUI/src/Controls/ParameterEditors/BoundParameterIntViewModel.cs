@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.ParameterEditors
     using Model.Common;
     using Model.Interfaces;
 
-    using ObjectModel.Runtime.Interfaces.Providers;
 
     /// <summary>
     ///     Defines the <see cref="BoundParameterIntViewModel" />

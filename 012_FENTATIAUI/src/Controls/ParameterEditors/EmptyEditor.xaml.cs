@@ -9,7 +9,6 @@ using FENTATIA.IO.RemoteCommands;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.IO.LiveSignals;
 
-using FENTATIA.Remote.Request;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

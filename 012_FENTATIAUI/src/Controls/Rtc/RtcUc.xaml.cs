@@ -2,6 +2,7 @@ using DevExpress.Xpf.Editors;
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.Rtc
 {

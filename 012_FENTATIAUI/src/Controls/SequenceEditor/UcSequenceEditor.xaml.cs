@@ -6,8 +6,8 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Data;
-using FENTATIA.Localization.Keys.Application;
-using FENTATIA.Localization.Keys.Function.Sequence;
+using static FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Function.Sequence;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

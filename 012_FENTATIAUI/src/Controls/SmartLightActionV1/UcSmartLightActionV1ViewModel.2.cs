@@ -1,3 +1,4 @@
+using Keys = FENTATIA.Localization.Keys;
 namespace FENTATIA.UI.Controls.SmartLightActionV1
 {
     using System.Windows;
@@ -7,7 +8,6 @@ namespace FENTATIA.UI.Controls.SmartLightActionV1
 
     using ObjectModel.Extensions;
     using ObjectModel.OptionModels.Functions.FnSmartLight;
-    using ObjectModel.Runtime.LuaScripting;
 
     /// <summary>
     /// Defines the <see cref="UcSmartLightActionV1ViewModel" />.

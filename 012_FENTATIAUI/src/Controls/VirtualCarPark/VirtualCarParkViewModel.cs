@@ -74,7 +74,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
         private static VirtualCarParkManager _virtualCarParkManager => VirtualCarParkManager.Instance;
         private static Model.Installation.Installation _currInstallation => Model.Installation.Installation.GetInstance();
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         #endregion
 

@@ -15,7 +15,6 @@ using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.ViewUtils;
 
 namespace FENTATIA.UI.MainView.PrivacyAndSecurity;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpo;
 
 using ResourceLoader.Images;
 using FENTATIA.Extensions;

@@ -2,13 +2,10 @@ using DevExpress.Mvvm;
 using System;
 using System.Windows;
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Extension;
 using FENTATIA.DataAccess.Model;
-using FENTATIA.DataAccess.Model.View;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Logic.Utils;
-using FENTATIA.UI.Mvvm;
 using FENTATIA.Utilities.Logging;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions

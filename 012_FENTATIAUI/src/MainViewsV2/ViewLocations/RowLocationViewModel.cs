@@ -1,6 +1,5 @@
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Enumerables;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers.Commands;
 using FENTATIA.Model.Interfaces;

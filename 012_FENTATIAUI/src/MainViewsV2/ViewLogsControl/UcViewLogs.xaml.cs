@@ -1,5 +1,6 @@
 using FENTATIA.Localization;
 using System.Windows.Controls;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLogsControl
 {

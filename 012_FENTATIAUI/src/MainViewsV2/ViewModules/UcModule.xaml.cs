@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using FENTATIA.ObjectModel.EF6_POCO;
-using FENTATIA.ObjectModel.EF6_POCO.Bases;
 using FENTATIA.UI.LiveDataControls;
-using FENTATIA.UI.Modal;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules
 {

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using DevExpress.Data.Filtering;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.Addresses;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Reactive;

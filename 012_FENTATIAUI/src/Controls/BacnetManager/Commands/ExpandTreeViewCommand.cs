@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         #region Private Fields
 
         private readonly BacnetManagerViewModel _bacnetManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         #region Protected Properties
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         #region Private Fields
 
         private readonly BacnetManagerViewModel _bacnetManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -40,7 +40,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         protected static FENTATIA.Model.Installation.Installation CurrInstallation => Model.Installation.Installation.GetInstance();
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
     {
         #region private members
         private readonly BacnetManagerViewModel _bacnetManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion
 
         #region constructor
@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         #region properties
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

@@ -27,8 +27,8 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         private readonly BacnetManagerViewModel _bacnetManagerViewModel;
 
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion Properties
 

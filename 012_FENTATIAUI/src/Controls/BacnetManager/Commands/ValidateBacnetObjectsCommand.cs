@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Bacnet.UserMessages;
+using static FENTATIA.Localization.Keys.Bacnet.UserMessages;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.Bacnet;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
@@ -34,8 +34,8 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         private readonly BacnetManagerViewModel _bacnetManagerViewModel;
 
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion Properties
 

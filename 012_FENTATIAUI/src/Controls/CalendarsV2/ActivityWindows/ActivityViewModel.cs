@@ -10,8 +10,6 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
 
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Extensions;
-    using FENTATIA.ObjectModel.Activities;
-    using FENTATIA.ObjectModel.BaseModel;
     using FENTATIA.ObjectModel.Common;
     using FENTATIA.ObjectModel.Device;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

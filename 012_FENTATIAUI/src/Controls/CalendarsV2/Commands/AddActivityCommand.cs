@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
         /// When no WPF Application exists, this falls back to the dispatcher of the thread
         /// constructing the command.
         /// </summary>
-        private readonly Dispatcher _dispatcher = Application.Current != null
+        private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null
             ? Application.Current.Dispatcher
             : Dispatcher.CurrentDispatcher;
 
@@ -42,7 +42,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

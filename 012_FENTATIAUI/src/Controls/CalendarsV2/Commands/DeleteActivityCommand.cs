@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
         private readonly CalendarViewModel _calendarViewModel;
 
-        private readonly Dispatcher _dispatcher = System.Windows.Application.Current != null
+        private readonly System.Windows.Threading.Dispatcher _dispatcher = System.Windows.Application.Current != null
             ? System.Windows.Application.Current.Dispatcher
             : Dispatcher.CurrentDispatcher;
 
@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

@@ -1,7 +1,5 @@
-using UWP.Core.Enums.Calendars;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Extensions.Calendars;
 using FENTATIA.Model.Core.Functions;
 using System;
 using System.Collections.Generic;
@@ -10,12 +8,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Core.ConditionalFormatting;
-using FENTATIA.Extensions.UIExtensions.CommonBaseClasses;
-using FENTATIA.Model.Common.LevelCalendar;
 using FENTATIA.Model.Common.Signal;
 using FENTATIA.Model.Common.Signal.Simple;
-using FENTATIA.Model.Common.Signal.Simple.Int;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
@@ -40,10 +34,10 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
         #region PROPERTIES
 
         private readonly CalendarViewModel _calendarViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion //PROPERTIES
 

@@ -6,7 +6,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Live;
-using FENTATIA.Localization.Keys.Windows;
+using static FENTATIA.Localization.Keys.Windows;
 
 namespace FENTATIA.UI.Controls.CaptchaVerification.Commands {
     /// <summary>

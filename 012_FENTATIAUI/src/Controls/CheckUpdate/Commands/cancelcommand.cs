@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Controls.CheckUpdate.Commands
         /// <summary>
         ///     Get the not null dispatcher.
         /// </summary>
-        private Dispatcher Dispatcher { get; }
+        private System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         #endregion Private properties
 

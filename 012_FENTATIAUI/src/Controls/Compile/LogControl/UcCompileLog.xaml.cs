@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using FENTATIA.Localization.Keys.Configuration;
+using static FENTATIA.Localization.Keys.Configuration;
 
 namespace FENTATIA.UI.Controls.Compile.LogControl
 {

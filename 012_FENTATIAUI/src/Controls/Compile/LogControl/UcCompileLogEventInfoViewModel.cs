@@ -2,7 +2,7 @@ using System.Windows.Media;
 using NLog;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Logs;
-using FENTATIA.Localization.Keys.Configuration;
+using static FENTATIA.Localization.Keys.Configuration;
 
 namespace FENTATIA.UI.Controls.Compile.LogControl
 {

@@ -4,13 +4,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Common.PSUConstants;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Connections;
 using FENTATIA.Model.Enums;
-using FENTATIA.Model.Errors.ComunicationErrors;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.ObjectModel.Local.Variables;
 using static FENTATIA.Localization.Keys.Windows.Carpark.ManagerWindow.UserMessages.Warnings;
 using FENTATIA.UI.Helpers;
 using IPAddressTypes = FENTATIA.Model.Configurations.IPAddressTypes;
@@ -25,9 +21,9 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands
     public class ConfirmCommand : ICommand
     {
         private readonly ConfigurationsManagerViewModel _configurationManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public bool CanExecute(object parameter)
         {

@@ -9,7 +9,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword.Commands
     {
         private readonly ControllerPasswordViewModel _vm;
 
-        readonly Dispatcher _dispatcher;
+        readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Ocorre quando mudanças afetam se o comando deva ser executado ou não.

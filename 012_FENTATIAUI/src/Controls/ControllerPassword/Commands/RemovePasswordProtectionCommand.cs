@@ -9,7 +9,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword.Commands
     public class RemovePasswordProtectionCommand : ICommand
     {
         private readonly ControllerPasswordViewModel _vm;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
 
         public RemovePasswordProtectionCommand(ControllerPasswordViewModel vm)

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Management.Modbus.Converter;
-using FENTATIA.Model.Management.Modbus.Converter.Token.Response;
 using FENTATIA.UI.Common;
 
 namespace FENTATIA.UI.Controls.ConverterManager.Commands
@@ -17,8 +16,8 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
     public class AddCommand : ICommand
     {
         private readonly ConverterManagerViewModel _converterManagerViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private static FENTATIA.Model.Management.Modbus.Converter.ConverterManager ConverterManager { get { return FENTATIA.Model.Management.Modbus.Converter.ConverterManager.Instance; } }
 

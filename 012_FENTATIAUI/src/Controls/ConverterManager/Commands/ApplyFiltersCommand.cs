@@ -14,8 +14,8 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
     public class ApplyFiltersCommand : ICommand
     {
         private readonly ConverterManagerViewModel _converterManagerViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private static FENTATIA.Model.Management.Modbus.Converter.ConverterManager ConverterManager { get { return FENTATIA.Model.Management.Modbus.Converter.ConverterManager.Instance; } }
 

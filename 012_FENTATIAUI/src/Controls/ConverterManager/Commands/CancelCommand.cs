@@ -9,13 +9,13 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
     public class CancelCommand : ICommand
     {
         private readonly ConverterManagerViewModel _converterManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Ocorre quando mudanças afetam se o comando deva ser executado ou não.
         /// </summary>
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public CancelCommand(ConverterManagerViewModel converterManagerViewModel)
         {

@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
 
         private readonly UcCpySendConfigurationViewModel _cpySendConfigurationViewModel;
         protected static Logger _logger = LogManager.GetCurrentClassLogger();
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
         /// Gets the dispatcher.
         /// </summary>
         /// <value>The dispatcher.</value>
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -17,7 +17,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
         #region Fields
 
         private readonly UcCpySendConfigurationViewModel _cpySendConfigurationViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
         /// Gets the dispatcher.
         /// </summary>
         /// <value>The dispatcher.</value>
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Media;
 using FENTATIA.Events;
-using FENTATIA.ObjectModel.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public bool CanExecute(object parameter)
         {

@@ -19,7 +19,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        private Dispatcher Dispatcher { get; }
+        private System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public bool CanExecute(object parameter)
         {

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {

@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         /// <summary>
         /// Disabled when there is no view model, the item list is empty, or a background job is

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         /// <summary>
         /// Same rule as the other unpublish commands: it needs items in the list and no running

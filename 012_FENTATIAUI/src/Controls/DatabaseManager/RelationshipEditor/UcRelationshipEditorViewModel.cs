@@ -5,6 +5,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using FENTATIA.Localization;
 using FENTATIA.UI.Controls.DatabaseManager.Commands;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor
 {

@@ -7,7 +7,6 @@ using FENTATIA.UI.Controls.DisasterRecovery.PanelBackup;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
-using FENTATIA.UI.Controls.SystemTime;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Remote.DisasterRecovery;

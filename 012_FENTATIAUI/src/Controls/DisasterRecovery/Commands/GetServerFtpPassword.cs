@@ -6,7 +6,6 @@ using FENTATIA.UI.Controls.DisasterRecovery.PanelServer;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
-using FENTATIA.UI.Controls.SystemTime;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
 {

@@ -8,7 +8,7 @@ using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.UI.Controls.SystemTime;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Keys.Windows;
+using static FENTATIA.Localization.Keys.Windows;
 using FENTATIA.Localization.Keys.Windows.SystemTime;
 using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;

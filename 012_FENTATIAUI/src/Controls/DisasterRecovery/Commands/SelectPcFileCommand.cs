@@ -6,7 +6,6 @@ using FENTATIA.UI.Controls.DisasterRecovery.PanelRecover;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
-using FENTATIA.UI.Controls.SystemTime;
 using System.Windows.Forms;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands

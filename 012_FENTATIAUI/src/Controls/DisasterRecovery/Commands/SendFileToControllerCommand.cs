@@ -8,7 +8,6 @@ using FENTATIA.UI.Controls.DisasterRecovery.PanelRecover;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
-using FENTATIA.UI.Controls.SystemTime;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;

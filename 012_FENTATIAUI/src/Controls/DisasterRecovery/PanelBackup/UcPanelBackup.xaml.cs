@@ -7,7 +7,6 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
 using FENTATIA.UI.UserControls.Windows;
-using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 using FENTATIA.UI.Helpers;
 using FENTATIA.IO;
 using Dispatcher.Library.Extensions;

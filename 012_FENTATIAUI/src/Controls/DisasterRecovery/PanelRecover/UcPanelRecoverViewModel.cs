@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using Dispatcher.Library.Json.Messages;
 using DevExpress.Data;
 using DisasterRecoveryKeys = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
-using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Common;

@@ -1,9 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
+using static FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
 using FENTATIA.ObjectModel;
-using FENTATIA.UI.Core.Helpers;
 using FENTATIA.UI.Controls.DisasterRecovery.Commands;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelServer

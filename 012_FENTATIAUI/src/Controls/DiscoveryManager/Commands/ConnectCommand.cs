@@ -18,8 +18,8 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     {
         private readonly DiscoveryManagerViewModel _discoveryManagerViewModel;
 
-        protected Dispatcher Dispatcher => _dispatcher;
-        private readonly Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 

@@ -4,7 +4,7 @@ using FENTATIA.Extensions;
 using FENTATIA.IO;
 using FENTATIA.IO.Errors;
 using FENTATIA.IO.RemoteCommands.Controller;
-using FENTATIA.Localization.Keys.Common;
+using static FENTATIA.Localization.Keys.Common;
 using static FENTATIA.Localization.Keys.Controller.UserMessages.Warnings;
 using static FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 using FENTATIA.Model.Common;
@@ -55,9 +55,9 @@ namespace FENTATIA.UI.Controls.Download.Commands
         /// Execute reads this to decide whether to ask before aborting the running backup.
         /// </summary>
         public bool IsBackupRunning;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher => this._dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => this._dispatcher;
 
         /// <summary>
         /// This is disabled without a view model. Otherwise every listed view model and

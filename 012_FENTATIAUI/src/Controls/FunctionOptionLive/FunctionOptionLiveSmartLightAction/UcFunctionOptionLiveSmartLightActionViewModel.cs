@@ -3,8 +3,8 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.ObjectModel.Extensions;
-using FENTATIA.ObjectModel.OptionModels.BaseTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveSmartLightAction
 {

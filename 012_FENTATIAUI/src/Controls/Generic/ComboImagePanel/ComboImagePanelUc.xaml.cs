@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using DevExpress.Xpf.Editors.Flyout;
-using FENTATIA.DataAccess.UCExtenders.BaseExtenders;
 using System.Windows.Controls;
 
 namespace FENTATIA.UI.Controls.Generic.ComboImagePanel

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.DataAccess.UCExtenders.BaseExtenders;
 
 namespace FENTATIA.UI.Controls.Generic.CounterReset
 {

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Generic.PasswordEditor;
-using FENTATIA.DataAccess.UCExtenders.BaseExtenders;
 
 namespace FENTATIA.UI.Controls.Generic.PasswordEditor
 {

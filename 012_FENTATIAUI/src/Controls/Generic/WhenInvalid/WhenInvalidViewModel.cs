@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FENTATIA.Localization.Keys.Signal.Properties;
+using static FENTATIA.Localization.Keys.Signal.Properties;
 
 namespace FENTATIA.UI.Controls.Generic.WhenInvalid;
 

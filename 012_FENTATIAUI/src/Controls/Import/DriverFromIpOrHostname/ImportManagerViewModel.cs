@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname
     public class ImportManagerViewModel : BaseViewModel
     {
         private Localization _locals;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         private ImportCommand _import;
         private CancelCommand _cancel;
         private bool _isWorking;
@@ -38,7 +38,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname
             }
         }
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public ImportCommand Import
         {
@@ -154,7 +154,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname
 
         public ImportManagerViewModel()
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             Locals = new Localization();
             IsDone = false;

@@ -91,7 +91,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             _bwConfirm.RunWorkerCompleted += OnBwConfirmRunWorkerCompleted;
         }
 
-        private Dispatcher _dispatcher
+        private System.Windows.Threading.Dispatcher _dispatcher
         {
             get;
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using FENTATIA.UI.Annotations;
 using FENTATIA.UI.Controls.Import.LoRa.Commands;
 
 namespace FENTATIA.UI.Controls.Import.LoRa

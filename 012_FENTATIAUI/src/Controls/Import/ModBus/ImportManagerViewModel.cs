@@ -12,7 +12,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Response;
 using FENTATIA.Model.Management.Manager;
 using FENTATIA.Model.Utils;
 using FENTATIA.UI.Common;
@@ -32,7 +31,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus
 
         private Localization _locals;
 
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         private IList<MappedModbusDevice> _listMappedModbusDevice;
 
@@ -118,7 +117,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus
         /// <summary>
         /// Ui Dispatcher.
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public IList<MappedModbusDevice> ListMappedModbusDevice
         {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.Windows.ImportModuleSignalWindow;
+using static FENTATIA.Localization.Keys.Windows.ImportModuleSignalWindow;
 using FENTATIA.Model.Constants.Network;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Controls.Import.Network
     {
         #region Private Property(ies)
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         private int _evtServiceProgressionImportEventId;
 

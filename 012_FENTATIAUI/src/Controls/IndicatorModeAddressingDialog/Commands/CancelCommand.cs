@@ -13,11 +13,11 @@ namespace FENTATIA.UI.Controls.IndicatorModeAddressingDialog.Commands
     {
         private readonly UcIndicatorModeAddressingDialogViewModel _intelligentLlpAddressingVm;
 
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
 
         /// <summary>

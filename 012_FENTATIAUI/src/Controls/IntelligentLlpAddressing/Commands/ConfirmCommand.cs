@@ -13,8 +13,8 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
     public class ConfirmCommand : ICommand
     {
         private readonly UcIntelligentLlpAddressingViewModel _intelligentLlpAddressingVm;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         public bool CanExecute(object parameter)
         {
             return _intelligentLlpAddressingVm != null;
@@ -59,8 +59,8 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
     public class CancelCommand : ICommand
     {
         private readonly UcIntelligentLlpAddressingViewModel _intelligentLlpAddressingVm;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

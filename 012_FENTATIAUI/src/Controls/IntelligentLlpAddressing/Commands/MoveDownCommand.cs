@@ -12,8 +12,8 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
     public class MoveDownCommand : ICommand
     {
         private readonly UcIntelligentLlpAddressingViewModel _intelligentLlpAddressingVm;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         public bool CanExecute(object parameter)
         {
             if (_intelligentLlpAddressingVm == null)

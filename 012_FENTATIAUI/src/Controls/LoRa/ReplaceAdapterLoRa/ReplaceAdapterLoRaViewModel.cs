@@ -9,10 +9,6 @@ using System.Windows.Threading;
 using FENTATIA.Extensions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Management.Import.LoRa;
-using FENTATIA.Model.Management.Import.LoRa.Events;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
-using FENTATIA.Model.Management.Import.LoRa.Token.Response;
-using FENTATIA.Model.Measures;
 using FENTATIA.Events;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Common;
@@ -35,7 +31,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       /// <summary>
       /// The dispatcher of the view model
       /// </summary>
-      private Dispatcher _dispatcher { get; }
+      private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
        #region Background Worker
 

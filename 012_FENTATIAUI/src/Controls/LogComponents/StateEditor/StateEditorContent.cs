@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.UI.TaskUnits.Stateless.TreeNodes;
 using System.Windows.Markup;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using FENTATIA.UI.PanelEditors.Global;

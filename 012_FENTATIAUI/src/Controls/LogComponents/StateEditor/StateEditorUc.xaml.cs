@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.UI.TaskUnits.Stateless.TreeNodes;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 
 namespace FENTATIA.UI.Controls.LogComponents.StateEditor

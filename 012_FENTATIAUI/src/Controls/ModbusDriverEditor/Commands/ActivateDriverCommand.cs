@@ -17,7 +17,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         private UcDriverPanelListViewModel _vm;
 
         #region -- Constructors ------------------------------
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public ActivateDriverCommand(UcDriverPanelListViewModel vm)
         {
@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private void _viewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {

@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
     public class BridgeConnectCommand : ICommand
     {
         UcPanelDriverTestBridgeViewModel _vm;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public BridgeConnectCommand(UcPanelDriverTestBridgeViewModel vm)
         {
@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// Forwards only the address and password changes, the two inputs CanExecute reads, and

@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
     public class DriverTestStopCommand : ICommand
     {
         UcPanelDriverTestViewModel _vm;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public DriverTestStopCommand(UcPanelDriverTestViewModel vm)
         {
@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// CanExecute depends only on IsWorking, so only that notification is forwarded, raised

@@ -9,7 +9,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
     public class RollbackCommand : ICommand
     {
         PanelDriverList.UcDriverPanelListViewModel _vm;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public RollbackCommand(PanelDriverList.UcDriverPanelListViewModel vm)
         {
@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         }
 
         #region -- Constructors ------------------------------
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public XmlFileCommand(UcDriverPanelListViewModel vm)
         {
@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private void _viewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {

@@ -9,7 +9,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Media;
-    using FENTATIA.Localization.Keys.Windows.Modbus;
+    using static FENTATIA.Localization.Keys.Windows.Modbus;
     using FENTATIA.UI.Controls.ModbusDriverEditor.Commands;
     using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
     using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;

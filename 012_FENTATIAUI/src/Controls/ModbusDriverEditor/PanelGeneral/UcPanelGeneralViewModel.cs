@@ -5,7 +5,7 @@ using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTree;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using Installation = FENTATIA.Model.Installation.Installation;
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral

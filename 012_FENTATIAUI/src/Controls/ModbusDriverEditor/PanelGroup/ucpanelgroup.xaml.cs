@@ -1,9 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.Commands;
-using FENTATIA.UI.Common.Controls.Treeview;
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGroup
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
 using FENTATIA.UI.Common;

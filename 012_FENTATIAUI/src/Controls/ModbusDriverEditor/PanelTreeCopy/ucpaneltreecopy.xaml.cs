@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.Commands;
 

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.UI.Controls.Common.GroupBox;
-using FENTATIA.UI.StaticResources.AppStyle;
 
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew

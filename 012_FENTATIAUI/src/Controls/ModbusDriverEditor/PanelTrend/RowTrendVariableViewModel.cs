@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using System.Windows.Media;
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTrend

@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
     {
 
         private readonly UcModuleDiscoveryViewModel _moduleDiscoveryViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Stores the answer to the compatibility dialog for the rest of the run, so the user is
@@ -72,7 +72,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
             }
         }
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

@@ -22,14 +22,14 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
     {
 
         private readonly UcModuleDiscoveryViewModel _moduleDiscoveryViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Occurs when changes occur that affect whether the command should execute.
         /// </summary>
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

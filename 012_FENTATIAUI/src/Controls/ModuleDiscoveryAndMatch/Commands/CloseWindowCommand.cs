@@ -1,7 +1,4 @@
 using FENTATIA.UI.Controls.ModuleDiscoveryAndMatch;
-using Dispatcher.Library.Json.Messages.GlobalModuleMessages;
-using Dispatcher.Library.Json.Tasks;
-using FENTATIA.Model.Discovery.DiscoveryNew;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Tasks;
 using System;
@@ -9,7 +6,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Database.Recipes;
 
 namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands
 {
@@ -21,7 +17,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands
     {
         private readonly UcModulediscoveryAndMatchViewModel _modulediscoveryAndMatchViewModel;
 
-        readonly Dispatcher _dispatcher;
+        readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public CloseWindowCommand(UcModulediscoveryAndMatchViewModel modulediscoveryAndMatchViewModel)
         {
@@ -61,7 +57,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands
         }
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
         #endregion
 
         private void _modulediscoveryAndMatchViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)

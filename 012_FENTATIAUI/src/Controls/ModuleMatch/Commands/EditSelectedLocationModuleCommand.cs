@@ -17,10 +17,10 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     public class EditSelectedLocationModuleCommand : ICommand
     {
         private readonly LocationsModulesViewModel _locationsModulesViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public EditSelectedLocationModuleCommand(LocationsModulesViewModel locationsModulesViewModel)
         {

@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     public class IntelligentLlpAddressingCommand : ICommand
     {
         private readonly UcModuleMatchViewModel _moduleMatchViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
         /// <summary>
         /// Starts unsignalled. Each Set releases exactly one WaitOne in Waiter, then the event
@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
         /// </summary>
         private readonly AutoResetEvent _forceSyncSave = new AutoResetEvent(false);
 
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public IntelligentLlpAddressingCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {

@@ -12,10 +12,10 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     public class MoveDownCommand : ICommand
     {
         private readonly UcModuleMatchViewModel _moduleMatchViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public MoveDownCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {

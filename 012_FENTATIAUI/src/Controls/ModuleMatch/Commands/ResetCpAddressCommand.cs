@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Localization.Keys.Carpark.UserMessages;
+using static FENTATIA.Localization.Keys.Carpark.UserMessages;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Interfaces;
@@ -19,10 +18,10 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     public class ResetCpAddressCommand : ICommand
     {
         private readonly UcModuleMatchViewModel _moduleMatchViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public ResetCpAddressCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {

@@ -8,7 +8,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using Dispatcher.Library.Json.Messages;
     using FENTATIA.Events;
     using FENTATIA.Localization;
-    using FENTATIA.Localization.Keys.Controller.UserMessages;
+    using static FENTATIA.Localization.Keys.Controller.UserMessages;
     using FENTATIA.Model.Configurations;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Remote.Tasks;

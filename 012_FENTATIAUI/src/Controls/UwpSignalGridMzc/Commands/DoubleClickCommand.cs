@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
-using FENTATIA.Model.Cns;
-using FENTATIA.Model.CrossAction;
-using FENTATIA.Model.Details;
-using FENTATIA.Model.Flt1230;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
 using FENTATIA.UI.Controls.UwpUnlockEditor.Commands;
-using FENTATIA.UI.Controls.UwpViewModels;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Extensions;
 

@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
 
     public event EventHandler CanExecuteChanged;
 
-    protected Dispatcher Dispatcher { get; }
+    protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
     /// <summary>
     /// Without a WPF Application, the dispatcher of the constructing thread is used.

@@ -4,14 +4,11 @@ using ResourceLoader.Images;
 using System;
 using System.Windows;
 using System.ComponentModel;
-using FENTATIA.Events.ViewModels;
 using FENTATIA.ObjectModel;
 using FENTATIA.Localization;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
-using FENTATIA.Model.WorkSpace.Panel;
 using FENTATIA.Remote.CmtClient;
 using FENTATIA.UI.Controls;
 

@@ -27,7 +27,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands
             return true;
         }
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
         public void Execute(object parameter)
         {
             _ucFunctionViewModel.ForceSelectedItemFromGotFocus();

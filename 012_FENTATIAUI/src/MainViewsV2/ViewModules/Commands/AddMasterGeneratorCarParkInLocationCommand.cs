@@ -20,7 +20,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
         /// Falls back to the current thread's dispatcher when no WPF Application exists, so the
         /// command can still be built without a running app.
         /// </summary>
-        private readonly Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
         
         protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 

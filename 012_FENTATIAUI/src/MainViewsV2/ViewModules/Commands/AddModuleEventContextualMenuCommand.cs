@@ -9,8 +9,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Wizards;
-using FENTATIA.UI.Wizards.AddModule.Controls;
-using FENTATIA.UI.Wizards.AddModule.ViewModels;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
@@ -21,11 +19,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 	public class AddModuleEventContextualMenuCommand : ICommand
 	{
 		private readonly UcModuleViewModel _ucModuleViewModel;
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		public event EventHandler CanExecuteChanged;
 
-		protected Dispatcher Dispatcher => _dispatcher;
+		protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// No selection is needed; only live data and running tasks disable it.

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.Json;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
@@ -15,13 +14,13 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 	public class ContextByContextThisModuleCommand : ICommand
 	{
 		private readonly UcModuleViewModel _ucModuleViewModel;
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		public event EventHandler CanExecuteChanged;
 
 		private static Installation CurrInstallation => Installation.GetInstance();
 
-		protected Dispatcher Dispatcher => _dispatcher;
+		protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
 		public bool CanExecute(object parameter)
 		{

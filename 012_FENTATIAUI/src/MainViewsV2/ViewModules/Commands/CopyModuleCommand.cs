@@ -24,7 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
 		private static Installation CurrInstallation => Installation.GetInstance();
 
-		protected Dispatcher Dispatcher { get; }
+		protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
 		public KeyGesture Gesture { get; set; }
 

@@ -21,7 +21,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
         private static CopyPasteHelper CopyManager => CopyPasteHelper.GetInstance();
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public KeyGesture Gesture { get; set; }
 

@@ -16,7 +16,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
     public class MoveModuleUpCommand : ICommand
     {
         readonly UcModuleViewModel _ucModuleViewModel;
-        private readonly Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
         
         protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 

@@ -18,11 +18,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
     {
         private readonly UcModuleViewModel _ucModuleViewModel;
         private readonly RowModuleViewModel _rowModuleViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// Availability depends only on whether the list has a selected item.

@@ -20,7 +20,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 		/// <summary>
 		/// Falls back to the current thread's dispatcher when no WPF Application exists.
 		/// </summary>
-		private readonly Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
         
         protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 

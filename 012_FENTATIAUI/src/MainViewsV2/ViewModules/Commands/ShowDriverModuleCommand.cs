@@ -25,7 +25,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public string InputGestureText { get; set; }
 

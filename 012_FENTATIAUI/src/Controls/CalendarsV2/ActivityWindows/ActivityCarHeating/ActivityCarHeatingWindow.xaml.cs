@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 

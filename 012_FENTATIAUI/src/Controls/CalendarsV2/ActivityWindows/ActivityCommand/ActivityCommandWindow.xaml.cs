@@ -1,12 +1,9 @@
 using System;
 using System.Windows;
-using DevExpress.Xpf.Editors.Validation;
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.UI.Elements.ValidationRules;
-using FENTATIA.UI.Utility;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommand
 {

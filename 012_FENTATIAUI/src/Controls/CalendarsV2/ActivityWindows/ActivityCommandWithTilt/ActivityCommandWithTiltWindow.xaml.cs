@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;

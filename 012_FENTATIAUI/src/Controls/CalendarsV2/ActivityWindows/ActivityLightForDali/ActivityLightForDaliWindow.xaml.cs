@@ -1,5 +1,4 @@
 using System;
-using DevExpress.Xpf.Editors.Validation;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Core.Functions;

@@ -3,8 +3,6 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
-using FENTATIA.Messages;
 using FENTATIA.Model;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;

@@ -13,14 +13,14 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands
     public class CancelActivityCommand : ICommand
     {
         private readonly ActivityViewModel _activityCommandViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         ///     Événement qui se produit lorsque la commande devient disponible ou plus disponibilité.
         /// </summary>
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using FENTATIA.Model.Observables;
 
 namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
     /// <summary>

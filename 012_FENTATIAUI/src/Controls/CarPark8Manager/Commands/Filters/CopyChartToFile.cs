@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Observables;
 
 namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using FENTATIA.Assets;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Observables;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 
 namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using FENTATIA.Model.Observables;
 
 namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
     /// <summary>

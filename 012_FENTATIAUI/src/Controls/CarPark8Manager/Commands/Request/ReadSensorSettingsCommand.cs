@@ -5,10 +5,8 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using System.Collections.Generic;
 	using System.Linq;
 	using FENTATIA.ObjectModel.Interfaces;
-	using FENTATIA.Model.Clocks;
 	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Installation;
-	using FENTATIA.Model.Tasks.V1.SingleCommand;
 	using FENTATIA.Model.Tasks.V2;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 

@@ -8,11 +8,9 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using FENTATIA.Model;
 	using FENTATIA.Model.Configurations;
 	using FENTATIA.Model.Extensions;
-	using FENTATIA.Model.Instruments.Loggers;
 	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Tasks.V2;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
-	using UWP.Translation;
 
 	/// <summary>
 	/// UpdateChartValueCommand command used when a reference chart value is updated

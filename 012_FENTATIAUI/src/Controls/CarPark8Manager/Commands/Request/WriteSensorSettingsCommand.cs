@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Observables;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 

@@ -15,11 +15,11 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter
   public class ApplyCounterMainPeakCommand : ICommand
   {
     private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
-    private readonly Dispatcher _dispatcher;
+    private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
     public event EventHandler CanExecuteChanged;
 
-    protected Dispatcher Dispatcher => _dispatcher;
+    protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
     public bool CanExecute(object parameter)
     {

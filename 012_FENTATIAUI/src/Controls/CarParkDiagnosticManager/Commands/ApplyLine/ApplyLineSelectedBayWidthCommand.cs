@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.Model.Dispatcher;
-    using FENTATIA.Model.EventArguments;
     using FENTATIA.Model.Installation;
     using FENTATIA.ObjectModel;
 

@@ -15,13 +15,13 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
 	/// </summary>
 	public class ApplyLineVacantDistanceCommand : ICommand
 	{
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
 
 		public event EventHandler CanExecuteChanged;
 
-		protected Dispatcher Dispatcher
+		protected System.Windows.Threading.Dispatcher Dispatcher
 		{
 			get
 			{

@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.Extensions.CarPark;
-    using FENTATIA.Model.Assets;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;

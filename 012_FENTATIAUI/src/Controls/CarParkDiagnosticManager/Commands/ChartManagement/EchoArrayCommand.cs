@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
-using UWP.Log;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks;
@@ -25,7 +24,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         /// <summary>
         /// A dispatcher to be used for manipulating the parent view model properties
         /// </summary>
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Timer for timing of the carpark calibration command timout
@@ -74,7 +73,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         /// <summary>
         /// Returning dispatcher to be used for calls from child classes
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// Method for return of the command execution status

@@ -20,7 +20,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.Assets;
-    using FENTATIA.Model.Configurations.ConfigurationModel;
 
     /// <summary>
     /// Reads the graphs of all checked modules one at a time on a background thread and lays each

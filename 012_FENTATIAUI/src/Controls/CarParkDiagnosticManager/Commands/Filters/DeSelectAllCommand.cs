@@ -12,13 +12,13 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 	/// </summary>
 	public class DeSelectAllCommand : ICommand
 	{
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
 
 		public event EventHandler CanExecuteChanged;
 
-		protected Dispatcher Dispatcher
+		protected System.Windows.Threading.Dispatcher Dispatcher
 		{
 			get
 			{

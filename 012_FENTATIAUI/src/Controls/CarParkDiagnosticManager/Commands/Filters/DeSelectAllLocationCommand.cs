@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 	/// </summary>
 	public class DeSelectAllLocationCommand : ICommand
 	{
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
 
@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 
 		public event EventHandler CanExecuteChanged;
 
-		protected Dispatcher Dispatcher
+		protected System.Windows.Threading.Dispatcher Dispatcher
 		{
 			get
 			{

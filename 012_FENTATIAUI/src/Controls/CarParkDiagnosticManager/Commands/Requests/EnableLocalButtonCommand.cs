@@ -27,8 +27,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
         #region Fields
 
         private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         #endregion
 
         #region Constructors

@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 
 		#endregion
 
-		protected Dispatcher Dispatcher { get; }
+		protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
 		public event EventHandler CanExecuteChanged;
 

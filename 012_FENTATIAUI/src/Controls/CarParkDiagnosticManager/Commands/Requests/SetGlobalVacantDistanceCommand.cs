@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Core.Native;
-using FENTATIA.Localization.Dependency;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
@@ -25,7 +24,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 
 		#endregion
 
-		protected Dispatcher Dispatcher { get; }
+		protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
 		public event EventHandler CanExecuteChanged;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.EOTF;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -31,8 +30,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
         #region Fields
 
         private readonly UcCarParkDiagnosticManagerViewModel _carParkDiagnosticManagerViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         #endregion
 
         #region Constructors

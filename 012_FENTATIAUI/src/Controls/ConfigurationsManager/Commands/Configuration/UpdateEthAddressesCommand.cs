@@ -10,12 +10,12 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands.Configuration
     /// </summary>
     public class UpdateEthAddressesCommand : ICommand
     {
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         private ConfigurationsManagerViewModel _configurationsManagerViewModel;
         private ConfigurationViewModel _configurationViewModel;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -24,11 +24,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
     {
         private readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
         private readonly InstallationDiscoveredBallastViewModel _installationDiscoveredBallastViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         /// <summary>
         /// Only the other rows get IsFlashingBallast when this lamp starts flashing, so this row
         /// stays enabled and the same command can stop the flash.

@@ -19,10 +19,10 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
     {
         private readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
         private readonly InstallationDiscoveredBallastViewModel _installationDiscoveredBallastViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         /// <summary>
         /// The connection flags are not part of the gate because nothing is sent. It only needs a
         /// selected module, no discovery in progress, and this row not being blocked by another

@@ -16,11 +16,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 	public class IdentifyGroupMaxCommand : ICommand
 	{
 		readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		public event EventHandler CanExecuteChanged;
 
-		protected Dispatcher Dispatcher
+		protected System.Windows.Threading.Dispatcher Dispatcher
 		{
 			get
 			{

@@ -14,9 +14,9 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
     public class IdentifyGroupMinCommand : ICommand
     {
         private readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

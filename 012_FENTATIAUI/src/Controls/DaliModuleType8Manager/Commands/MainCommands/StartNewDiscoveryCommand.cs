@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Localization.Keys.Dali.UserMessages.Questions;
+using static FENTATIA.Localization.Keys.Dali.UserMessages.Questions;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
@@ -19,9 +19,9 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
     public class StartNewDiscoveryCommand : ICommand
     {
         private readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -16,9 +16,9 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
     public class ValidateConfigurationCommand : ICommand
     {
         private readonly UcDaliModuleType8ViewModel _ucDaliModuleType8ViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

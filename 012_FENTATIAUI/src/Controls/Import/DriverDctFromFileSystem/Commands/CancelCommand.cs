@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
 {
@@ -14,7 +15,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
         #region Fields
 
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher            _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher            _dispatcher;
 
         #endregion
 
@@ -29,7 +30,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
         /// <summary>
         /// Gets the dispatcher for the current thread
         /// </summary>
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
@@ -55,7 +56,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
         {
             // Application.Current is null outside a running WPF application, so the constructing
             // thread's dispatcher is used then.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _importManagerViewModel                  =  importManagerViewModel;
             // The view model must not be null, since subscribing dereferences it. The handler

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Response;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
 {
@@ -12,7 +13,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
         #region Constructor(s)
 
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         
         public ImportCommand(ImportManagerViewModel importManagerViewModel)
         {
@@ -20,7 +21,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
             // to the dispatcher of the thread building the command.
             _dispatcher = System.Windows.Application.Current != null
                           ? System.Windows.Application.Current.Dispatcher
-                          : Dispatcher.CurrentDispatcher;
+                          : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importManagerViewModel = importManagerViewModel;
             // CanExecute is only re-queried when IsWorking or FileName change, so a file deleted
             // after it was picked stays enabled until one of them changes.
@@ -41,7 +42,7 @@ namespace FENTATIA.UI.Controls.Import.DriverDctFromFileSystem.Commands
             }
         }
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

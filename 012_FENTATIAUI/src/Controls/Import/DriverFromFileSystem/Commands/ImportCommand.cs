@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
         #region Fields
 
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher            _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher            _dispatcher;
 
         #endregion
 
@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
         /// <summary>
         /// Gets the dispatcher for the current thread
         /// </summary>
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

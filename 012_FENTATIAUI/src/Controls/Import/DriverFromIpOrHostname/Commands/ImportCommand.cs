@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname.Commands
 {
@@ -17,7 +18,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname.Commands
         #region Fields
 
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher              _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher              _dispatcher;
 
         #endregion
 
@@ -32,7 +33,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname.Commands
         /// <summary>
         /// Gets the dispatcher for the current thread
         /// </summary>
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
@@ -63,7 +64,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromIpOrHostname.Commands
 
         public ImportCommand(ImportManagerViewModel importManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _importManagerViewModel                  =  importManagerViewModel;
             _importManagerViewModel.PropertyChanged += importManagerViewModel_PropertyChanged;

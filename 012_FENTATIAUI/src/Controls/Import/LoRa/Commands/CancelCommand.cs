@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         public CancelCommand(ImportModuleLoRaSignalViewModel viewModel)
         {

@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         public ConfirmCommand(ImportModuleLoRaSignalViewModel viewModel)
         {

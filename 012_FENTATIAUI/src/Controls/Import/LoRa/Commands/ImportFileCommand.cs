@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         public ImportFileCommand(ImportModuleLoRaSignalViewModel viewModel)
         {

@@ -13,11 +13,11 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
     public class UnPublishAllInstrumentCommand : ICommand
     {        
         private readonly ImportModuleLoRaSignalViewModel _importModuleLoRaSignalViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevExpress.Data.Filtering;
 using FENTATIA.UI.Logs;
 using NLog;
-using FENTATIA.UI.Annotations;
 
 namespace FENTATIA.UI.Controls.Import.LoRa.LogControl
 {

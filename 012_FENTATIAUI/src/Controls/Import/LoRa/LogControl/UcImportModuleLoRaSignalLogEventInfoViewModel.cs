@@ -1,7 +1,6 @@
 using NLog;
 using System.Windows.Media;
 using FENTATIA.UI.Logs;
-using FENTATIA.UI.Annotations;
 
 namespace FENTATIA.UI.Controls.Import.LoRa.LogControl
 {

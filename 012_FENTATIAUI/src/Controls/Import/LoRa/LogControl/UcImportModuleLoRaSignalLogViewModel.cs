@@ -3,7 +3,6 @@ using FENTATIA.UI.Logs;
 using System.ComponentModel;
 using DevExpress.Mvvm;
 using FENTATIA.Events;
-using FENTATIA.UI.Annotations;
 
 namespace FENTATIA.UI.Controls.Import.LoRa.LogControl
 {

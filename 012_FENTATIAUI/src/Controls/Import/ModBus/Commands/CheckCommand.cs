@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Response;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {

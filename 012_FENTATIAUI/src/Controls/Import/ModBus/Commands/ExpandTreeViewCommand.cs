@@ -6,10 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.UI.Common;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using System.Windows.Controls;
-using FENTATIA.Model.Interfaces.Import.ModBus;
 using NLog;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Response.UODat;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Importing.Complete;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
@@ -20,11 +17,11 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
     public class ExpandTreeViewCommand : ICommand
     {
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

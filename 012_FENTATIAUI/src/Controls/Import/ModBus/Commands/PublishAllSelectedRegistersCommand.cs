@@ -14,11 +14,11 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
     public class PublishAllSelectedRegistersCommand : ICommand
     {
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

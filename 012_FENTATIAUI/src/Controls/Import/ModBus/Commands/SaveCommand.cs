@@ -5,10 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.UI.Common;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using System.Windows.Controls;
-using FENTATIA.Model.Interfaces.Import.ModBus;
 using NLog;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Response.UODat;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Importing.Complete;
 using FENTATIA.UI.Extensions;
 using System.Linq;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
@@ -22,11 +19,11 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
     public class SaveCommand : ICommand
     {
         private readonly ImportManagerViewModel _importManagerViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

@@ -38,7 +38,7 @@ namespace FENTATIA.UI.Controls.Import.Network.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
         #endregion
 
         #region Methods

@@ -41,7 +41,7 @@ namespace FENTATIA.UI.Controls.Import.Network.Commands
         #region Event(s) Handler(s)
 
         public event EventHandler CanExecuteChanged;
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
         #endregion
 
         #region Methods

@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa.Commands
     public class CancelCommand : ICommand
     {
         private readonly ReplaceAdapterLoRaViewModel _replaceAdapterLoRaViewModel;
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         public event EventHandler CanExecuteChanged;
 

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa.Commands
     public class CheckEditCommand : ICommand
     {
         private readonly ReplaceAdapterLoRaViewModel _replaceAdapterLoRaViewModel;
-        private Dispatcher _dispatcher { get; }
+        private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
         public event EventHandler CanExecuteChanged;
 

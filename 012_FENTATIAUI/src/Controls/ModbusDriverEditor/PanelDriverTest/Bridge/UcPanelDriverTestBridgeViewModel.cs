@@ -6,8 +6,8 @@ using System.Windows.Media;
 
 using DevExpress.Xpf.Core;
 
-using FENTATIA.Localization.Keys.Controller;
-using FENTATIA.Localization.Keys.Windows.Modbus;
+using static FENTATIA.Localization.Keys.Controller;
+using static FENTATIA.Localization.Keys.Windows.Modbus;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.UI.Common;

@@ -1,4 +1,3 @@
-using FENTATIA.UI.MainViewsV2.ViewFunctions.Helpers;
 using FENTATIA.UI.Wizards;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu

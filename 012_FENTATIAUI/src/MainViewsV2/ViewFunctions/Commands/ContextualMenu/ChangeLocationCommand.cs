@@ -20,7 +20,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
         private readonly UcFunctionViewModel _ucFunctionViewModel;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public ChangeLocationCommand(UcFunctionViewModel ucFunctionViewModel)
         {

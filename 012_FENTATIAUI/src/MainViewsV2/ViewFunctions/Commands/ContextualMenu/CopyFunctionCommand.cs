@@ -47,7 +47,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
     #region ICommand interface implementation
 
     public event EventHandler CanExecuteChanged;
-    protected Dispatcher Dispatcher { get; }
+    protected System.Windows.Threading.Dispatcher Dispatcher { get; }
     public KeyGesture Gesture { get; set; }
     public string InputGestureText { get; set; }
 

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
     {
         private readonly UcFunctionViewModel _ucFunctionViewModel;
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
         protected static CopyPasteHelper CopyManager => CopyPasteHelper.GetInstance();
         private static Installation CurrInstallation => Installation.GetInstance();
         public KeyGesture Gesture { get; set; }

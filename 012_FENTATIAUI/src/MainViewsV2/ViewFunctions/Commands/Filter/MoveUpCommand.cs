@@ -25,7 +25,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
         #region VARIABILI
 
         private readonly UcFunctionViewModel _ucFunctionViewModel;
-        private readonly Dispatcher _dispatcher;   
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;   
 
         #endregion
 
@@ -37,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
 
         #region PROPRIETà
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

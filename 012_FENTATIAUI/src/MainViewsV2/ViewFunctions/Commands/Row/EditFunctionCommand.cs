@@ -11,7 +11,6 @@ using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Interfaces;
 using System.Windows;
-using UWP.Functions.OptionModels;
 using FENTATIA.Model;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 

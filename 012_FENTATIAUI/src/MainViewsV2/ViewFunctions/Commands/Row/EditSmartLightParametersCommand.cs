@@ -1,5 +1,4 @@
 using UWP.Functions;
-using UWP.Functions.OptionModels;
 using UWP.Language;
 using FENTATIA.Localization;
 using FENTATIA.Model.Extensions;

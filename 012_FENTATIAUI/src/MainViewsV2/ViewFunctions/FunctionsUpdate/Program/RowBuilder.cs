@@ -2,31 +2,25 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
 {
     #region
 
-    using UWP.Formatters;
-    using UWP.ModelManager;
 
     using FENTATIA.Model;
     using FENTATIA.Model.Common;
 
     using FENTATIA.Common;
     using FENTATIA.Extensions;
-    using FENTATIA.Model.Expressions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
-    using FENTATIA.Model.Parameters.v1.Events;
     using FENTATIA.Model.Parameters.v2;
     using FENTATIA.ObjectModel;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
 
-    using FENTATIA.ObjectModel.OptionModels.Functions.FnRange;
 
     using FENTATIA.Localization;
     using FENTATIA.UI.Controls;
     using System.Windows;
     using FENTATIA.UI.Helpers;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
-    using FENTATIA.UI.MainViewV2;
     using FENTATIA.Model.PredefinedFunctions;
 
     #endregion

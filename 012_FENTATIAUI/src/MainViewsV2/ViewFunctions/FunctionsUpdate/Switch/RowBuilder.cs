@@ -12,7 +12,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
-using FENTATIA.UI.MainViewsV2.HelperFunctions;
 
 #endregion
 

@@ -17,10 +17,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 	/// </summary>
 	public class AddModuleCommand : ICommand {
 		private readonly UcLocationViewModel _ucLocationViewModel;
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		public event EventHandler CanExecuteChanged;
-		protected Dispatcher Dispatcher {
+		protected System.Windows.Threading.Dispatcher Dispatcher {
 			get {
 				return _dispatcher;
 			}

@@ -13,7 +13,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 		protected UcLocationViewModel UcLocationViewModel {
 			get;
 		}
-		protected Dispatcher Dispatcher {
+		protected System.Windows.Threading.Dispatcher Dispatcher {
 			get;
 		}
 

@@ -21,10 +21,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 		}
 
 		private readonly UcLocationViewModel _ucLocationViewModel;
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		public event EventHandler CanExecuteChanged;
-		protected Dispatcher Dispatcher {
+		protected System.Windows.Threading.Dispatcher Dispatcher {
 			get {
 				return _dispatcher;
 			}

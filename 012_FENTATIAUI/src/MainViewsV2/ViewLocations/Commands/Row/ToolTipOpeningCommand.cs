@@ -15,11 +15,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row
     public class ToolTipOpeningCommand : ICommand
     {
         private readonly UcConsumedTooltipViewModel _ucConsumedTooltipViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -19,11 +19,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
     public class SetModuleSinAddressByDiscoveryCommand : ICommand
     {
         private readonly RowModuleViewModel _rowModuleViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Core.Requests;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
 
@@ -15,10 +14,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
     /// </summary>
     public class ResetCounterCommand : ICommand {
         private readonly UcSignalViewModel _ucSignalViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher {
+        protected System.Windows.Threading.Dispatcher Dispatcher {
             get { return _dispatcher; }
         }
 
@@ -26,7 +25,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
             if (_ucSignalViewModel == null) {
                 return false;
             }
-            return _ucSignalViewModel.IsLiveDataEnabled &&
+            return CurrInstallation.IsLiveDataEnabled &&
                    !CurrInstallation.IsTaskInProgress
                    && _ucSignalViewModel.SelectedItem != null
                    && !String.IsNullOrEmpty(_ucSignalViewModel.SelectedItem.AvailableRequests);

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Generic.Circuit;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.Addresses;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
@@ -29,12 +27,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu
         /// <summary>
         /// The Dispatcher to avoid cross thread exception call
         /// </summary>
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// The Dispatcher to avoid cross thread exception call
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

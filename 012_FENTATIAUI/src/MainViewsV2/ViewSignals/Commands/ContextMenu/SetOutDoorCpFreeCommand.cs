@@ -30,12 +30,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu
         /// <summary>
         /// The Dispatcher to avoid cross thread exception call
         /// </summary>
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// The Dispatcher to avoid cross thread exception call
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

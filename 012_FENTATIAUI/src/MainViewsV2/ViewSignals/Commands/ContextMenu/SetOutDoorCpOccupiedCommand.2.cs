@@ -16,10 +16,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
     /// </summary>
     public class SetOutDoorCpOccupiedCommand : ICommand {
         private readonly UcSignalViewModel _ucSignalViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher {
+        protected System.Windows.Threading.Dispatcher Dispatcher {
             get { return _dispatcher; }
         }
 

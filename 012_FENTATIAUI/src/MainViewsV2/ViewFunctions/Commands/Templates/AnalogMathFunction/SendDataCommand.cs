@@ -18,7 +18,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogMathFun
         /// CanExecute only tests that this reference was given; it does not look at the function.
         /// </summary>
         private readonly UcAnalogMathCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion [endregion]
 
@@ -33,7 +33,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogMathFun
         /// <summary>
         /// Protected Dispatcher
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion [endregion]
 

@@ -21,7 +21,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogueOutpu
         #region [rgion] Fields
 
         private readonly UcAnalogueOutputCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion [endregion]
 
@@ -36,7 +36,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogueOutpu
         /// <summary>
         /// Protected Dispatcher
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion [endregion]
 

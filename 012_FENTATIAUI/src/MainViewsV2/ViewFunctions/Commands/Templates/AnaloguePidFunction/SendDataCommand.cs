@@ -24,7 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnaloguePidFu
         /// the parameter.
         /// </summary>
         private readonly UcAnaloguePidCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion [endregion]
 
@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnaloguePidFu
         /// <summary>
         /// Protected Dispatcher
         /// </summary>
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion [endregion]
 

@@ -7,11 +7,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ComparatorFun
     public class SendDataCommand : ICommand
     {
         private readonly UcComparatorCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

@@ -9,7 +9,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctionCatalog;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ConstantLightFunction
@@ -30,7 +29,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ConstantLight
 
         #region Properties
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private static Installation CurrInstallation => Installation.GetInstance();
 
@@ -80,7 +79,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ConstantLight
         #region Fields
 
         private readonly UcConstantLightCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
     }

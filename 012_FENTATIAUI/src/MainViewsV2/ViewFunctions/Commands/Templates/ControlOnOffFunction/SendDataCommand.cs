@@ -9,11 +9,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctionCatalog;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.SignalSources.CompositeSignalSource;
-using FENTATIA.Model.SignalSources.SignalSource;
-using UWP.Resources.LanguageResources;
 using UWP.Service.CommandManager;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffFunction
@@ -38,7 +34,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffF
         #endregion
 
         #region Properties
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private static Installation CurrInstallation => Installation.GetInstance();
 
@@ -98,7 +94,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffF
         #region Fields
 
         private readonly UcControlOnOffCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
     }

@@ -18,10 +18,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DigitalTimerF
     public class SendDataCommand : ICommand
     {
         readonly UcDigitalTimerCommandViewModel _ucViewModel;
-        readonly Dispatcher _dispatcher;
+        readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

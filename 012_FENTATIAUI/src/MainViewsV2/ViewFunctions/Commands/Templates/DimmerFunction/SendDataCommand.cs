@@ -14,13 +14,13 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DimmerFunctio
 	public class SendDataCommand : ICommand {
 		private readonly UcDimmerCommandViewModel _ucViewModel;
 
-		private readonly Dispatcher _dispatcher;
+		private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
 		/// <summary>
 		/// Protected access to the UI-dispatcher which should be used in all classes working
 		/// on the UI.
 		/// </summary>
-		protected Dispatcher Dispatcher {
+		protected System.Windows.Threading.Dispatcher Dispatcher {
 			get { return this._dispatcher; }
 		}
 		public event EventHandler CanExecuteChanged;

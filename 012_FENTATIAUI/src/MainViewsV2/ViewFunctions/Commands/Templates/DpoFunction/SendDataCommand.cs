@@ -18,10 +18,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DpoFunction
     /// </summary>
     public class SendDataCommand : ICommand
     {
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         private readonly UcDpoCommandViewModel _ucViewModel;
 
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 

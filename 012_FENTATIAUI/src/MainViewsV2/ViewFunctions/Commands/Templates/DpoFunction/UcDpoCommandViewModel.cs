@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
-using FENTATIA.Localization.Infrastructure;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Models.ViewModels;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DpoFunction {
 	/// <summary>
 	/// Provides the view model for representing a DPO-function on the UI.

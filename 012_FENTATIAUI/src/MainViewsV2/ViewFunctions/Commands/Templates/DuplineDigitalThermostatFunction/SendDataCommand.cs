@@ -12,10 +12,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDigita
 {
     public class SendDataCommand : ICommand
     {
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
         private readonly UcDuplineDigitalThermostatCommandViewModel _ucViewModel;
 
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 

@@ -12,9 +12,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDimmer
   public class SendDataCommand : ICommand
   {
     private readonly UcDuplineDimmerCommandViewModel _ucViewModel;
-    private readonly Dispatcher _dispatcher;
+    private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-    protected Dispatcher Dispatcher
+    protected System.Windows.Threading.Dispatcher Dispatcher
     {
       get { return _dispatcher; }
     }

@@ -22,7 +22,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineRoller
   {
     private readonly UcDuplineRollerblindsCommandViewModel _ucViewModel;
 
-    protected Dispatcher Dispatcher { get; }
+    protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
     public event EventHandler CanExecuteChanged;
 

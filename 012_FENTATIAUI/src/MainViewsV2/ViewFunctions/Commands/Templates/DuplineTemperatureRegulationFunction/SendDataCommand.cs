@@ -11,9 +11,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineTemper
   public class SendDataCommand : ICommand
   {
     private readonly UcDuplineTemperatureRegulationCommandViewModel _ucViewModel;
-    private readonly Dispatcher _dispatcher;
+    private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-    protected Dispatcher Dispatcher
+    protected System.Windows.Threading.Dispatcher Dispatcher
     {
       get { return _dispatcher; }
     }

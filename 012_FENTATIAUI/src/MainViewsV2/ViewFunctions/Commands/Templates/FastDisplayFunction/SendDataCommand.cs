@@ -13,7 +13,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.FastDisplayFu
         #region Private Members
 
         private readonly UcFastDisplayCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -24,7 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.FastDisplayFu
         #endregion
         #region Properties
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
         #region Command Interface

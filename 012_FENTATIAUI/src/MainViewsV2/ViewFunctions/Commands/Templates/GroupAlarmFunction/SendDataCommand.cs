@@ -26,7 +26,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupAlarmFun
         #region Properties
 
         private static Model.Installation.Installation CurrInstallation => Model.Installation.Installation.GetInstance();
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
         
         #endregion
         #region Command Interface

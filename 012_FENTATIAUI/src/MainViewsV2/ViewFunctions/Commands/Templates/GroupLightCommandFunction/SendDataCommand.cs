@@ -28,7 +28,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupLightCom
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         private static Installation CurrInstallation => Installation.GetInstance();
 

@@ -24,7 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.HourCountingF
 
         private static Installation CurrInstallation => Installation.GetInstance();
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         #endregion
 

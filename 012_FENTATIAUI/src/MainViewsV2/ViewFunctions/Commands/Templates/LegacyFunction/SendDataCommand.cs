@@ -14,7 +14,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LegacyFunctio
         #region Fields
 
         private readonly UcLegacyCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         #endregion
 
@@ -22,7 +22,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LegacyFunctio
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

@@ -23,8 +23,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LightFunction
         #region PROPERTIES
 
         private readonly UcLightCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         private static Installation CurrInstallation => Installation.GetInstance();
 

@@ -21,8 +21,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.MultigateFunc
         #region PROPERTIES
 
         private readonly UcMultigateCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
-        protected Dispatcher Dispatcher => _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         #endregion
 

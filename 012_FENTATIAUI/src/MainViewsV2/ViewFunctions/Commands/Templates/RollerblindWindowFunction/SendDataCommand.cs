@@ -40,7 +40,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
         /// <summary>
         /// Dispacter of ViewModel
         /// </summary>
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         private readonly UcRollerblindWindowCommandViewModel _ucViewModel;
 

@@ -3,10 +3,6 @@ using System.Windows.Controls;
 using FENTATIA.Model.Extensions.IO;
 using FENTATIA.Model.Extensions.LiveCommands;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.UI.Core.Converters;
-using FENTATIA.UI.Core.GenericControls;
-using FENTATIA.UI.Core.GenericControls.CustomControls;
-using FENTATIA.UI.Core.GenericControls.Screens;
 using FENTATIA.UI.Properties;
 // ReSharper disable UseNameofExpression
 

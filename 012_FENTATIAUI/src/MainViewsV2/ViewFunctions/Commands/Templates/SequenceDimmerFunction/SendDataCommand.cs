@@ -15,9 +15,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimme
     {
         public event EventHandler CanExecuteChanged;
         private readonly UcSequenceDimmerCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

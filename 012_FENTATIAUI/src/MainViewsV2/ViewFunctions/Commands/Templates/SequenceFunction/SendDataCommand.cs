@@ -27,7 +27,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceFunct
             get { return FENTATIA.Model.Installation.Installation.GetInstance(); }
         }
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public bool CanExecute(object parameter)
         {

@@ -3,8 +3,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Remote.DuplineProtocol.Messages.v1;
-using FENTATIA.UI.Tools.Converters;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceFunction
 {

@@ -14,7 +14,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SirenFunction
     {
         #region Variables
         private readonly UcSirenCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion Variables
 
         #region ICommand Members
@@ -22,7 +22,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SirenFunction
         public event EventHandler CanExecuteChanged;
         #endregion ICommand Members
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -15,14 +15,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
     {
         #region Variables
         private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion Variables
 
         #region ICommand Members
         public event EventHandler CanExecuteChanged;
         #endregion ICommand Members
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
@@ -76,7 +76,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
     {
         #region Variables
         private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion Variables
 
         #region ICommand Members
@@ -84,7 +84,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         public event EventHandler CanExecuteChanged;
         #endregion ICommand Members
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
@@ -131,7 +131,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
     {
         #region Variables
         private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion Variables
 
         #region ICommand Members
@@ -139,7 +139,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         public event EventHandler CanExecuteChanged;
         #endregion ICommand Members
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
@@ -186,7 +186,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
     {
         #region Variables
         private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion Variables
 
         #region ICommand Members
@@ -194,7 +194,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         public event EventHandler CanExecuteChanged;
         #endregion ICommand Members
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

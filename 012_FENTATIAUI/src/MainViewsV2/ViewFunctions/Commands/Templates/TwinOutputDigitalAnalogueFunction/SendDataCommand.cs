@@ -7,7 +7,6 @@ using Dispatcher.Library;
 using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AmplifierFunction;
 using System.Windows.Controls;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDigitalAnalogueGroupFunction;
 
@@ -24,14 +23,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
         #region Properties
 
         private readonly UcTwinOutputDigitalAnalogueCommandViewModel _ucViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion
 
         #region ICommand Members
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object parameter)
         {

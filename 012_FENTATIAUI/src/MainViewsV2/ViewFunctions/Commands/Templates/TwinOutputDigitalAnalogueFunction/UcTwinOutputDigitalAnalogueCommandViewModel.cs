@@ -3,9 +3,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Core.MainViewsV2.ViewFunctions.Commands.Base;
 using System.Windows;
-using FENTATIA.UI.Core.MVVM;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDigitalAnalogueFunction
 {

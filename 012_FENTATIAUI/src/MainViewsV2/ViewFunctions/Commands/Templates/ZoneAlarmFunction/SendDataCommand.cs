@@ -50,7 +50,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ZoneAlarmFunc
 
         #region Async Command
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         #endregion
         public SendDataCommand(UcZoneAlarmCommandViewModel ucViewModel)

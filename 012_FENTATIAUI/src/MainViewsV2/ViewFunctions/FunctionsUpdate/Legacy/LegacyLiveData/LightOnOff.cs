@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using FENTATIA.Common;
-using FENTATIA.Common.LogManager;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Character;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

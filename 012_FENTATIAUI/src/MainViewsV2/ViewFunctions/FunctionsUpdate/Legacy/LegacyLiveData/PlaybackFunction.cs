@@ -1,8 +1,6 @@
 using System.Windows;
 using FENTATIA.Common;
-using FENTATIA.Common.LogManager;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Character;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;

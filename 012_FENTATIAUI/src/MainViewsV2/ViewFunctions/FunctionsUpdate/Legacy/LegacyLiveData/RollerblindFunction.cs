@@ -3,7 +3,7 @@ using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.IO;
-using FENTATIA.Localization.Keys.Windows.MainWindow;
+using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -14,7 +14,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Core.Interfaces;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

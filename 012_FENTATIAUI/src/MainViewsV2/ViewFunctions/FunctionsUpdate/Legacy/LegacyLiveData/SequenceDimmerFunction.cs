@@ -1,7 +1,7 @@
 using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Windows.MainWindow;
+using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;

@@ -1,14 +1,13 @@
 using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys.Windows.MainWindow;
+using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Get.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Core.Interfaces;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

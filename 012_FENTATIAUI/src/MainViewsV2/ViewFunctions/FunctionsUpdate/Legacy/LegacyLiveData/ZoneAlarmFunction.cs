@@ -1,10 +1,7 @@
 using System;
-using FENTATIA.UI.MainViews.ViewFunctions.FunctionImplementations;
 using FENTATIA.Model.Parameters;
 using FENTATIA.Common;
-using FENTATIA.UI.MainViews.ViewFunctions;
 using System.Windows;
-using UWP.Classes;
 using FENTATIA.Localization;
 using FENTATIA.Localization.OldKeys;
 using FENTATIA.Model.Parameters.v2.Events;

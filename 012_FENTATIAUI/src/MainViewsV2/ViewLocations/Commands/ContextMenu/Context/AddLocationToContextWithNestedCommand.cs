@@ -20,9 +20,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.Context
         /// </summary>
         public event EventHandler CanExecuteChanged;
         private readonly UcLocationViewModel _ucLocationViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }
