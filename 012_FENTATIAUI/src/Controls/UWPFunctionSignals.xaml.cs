@@ -11,7 +11,6 @@ using FENTATIA.Model.Data.Parameters;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.FromSourceLinker;
 using FENTATIA.Model.Utils;
 using FENTATIA.UI.Commands;

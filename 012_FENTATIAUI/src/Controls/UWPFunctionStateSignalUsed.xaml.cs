@@ -16,8 +16,6 @@ using DevExpress.Xpf.Bars;
 using FENTATIA.UI.Common;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.UI.Controls
 {

@@ -20,7 +20,6 @@ using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Common;

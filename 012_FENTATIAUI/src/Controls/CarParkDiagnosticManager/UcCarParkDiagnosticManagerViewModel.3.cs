@@ -19,7 +19,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.Options;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.FieldBusV2;

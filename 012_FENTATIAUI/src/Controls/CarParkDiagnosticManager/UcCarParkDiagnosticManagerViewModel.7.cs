@@ -25,7 +25,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using FENTATIA.Model.CommandModels;
     using FENTATIA.Model.Enums;
     using FENTATIA.Model.EventModels;
-    using FENTATIA.Model.Factories;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Language.CarPark;

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Management.Database;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.Model.Management.Database.Tokens.Response;
 using FENTATIA.Model.Management.LocalTable.Tokens.Response;

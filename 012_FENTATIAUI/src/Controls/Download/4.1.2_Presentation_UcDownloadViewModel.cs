@@ -15,7 +15,6 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ModulesEEprom;
 using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;

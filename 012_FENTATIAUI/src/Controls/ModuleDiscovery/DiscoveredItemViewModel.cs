@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Factories;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModuleDiscovery.Commands;

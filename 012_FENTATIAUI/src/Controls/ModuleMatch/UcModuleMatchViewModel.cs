@@ -6,7 +6,6 @@ using FENTATIA.Events;
 using FENTATIA.IO.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 using NLog;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.Installation;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.IO.RemoteCommands.Params;

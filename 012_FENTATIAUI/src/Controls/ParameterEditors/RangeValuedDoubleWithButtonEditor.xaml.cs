@@ -11,7 +11,6 @@ using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

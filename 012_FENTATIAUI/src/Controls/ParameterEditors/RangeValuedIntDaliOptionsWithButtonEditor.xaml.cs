@@ -12,7 +12,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.UI.SharedUIConverter;
 

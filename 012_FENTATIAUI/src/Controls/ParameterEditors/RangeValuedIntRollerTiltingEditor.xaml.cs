@@ -17,7 +17,6 @@ using FENTATIA.Model.Events.Types;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.Parameters.Categories;
 using FENTATIA.Remote.Request;
 

@@ -10,7 +10,6 @@ using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 using FENTATIA.UI.SharedUIConverter;
 
 namespace FENTATIA.UI.Controls.ParameterEditors

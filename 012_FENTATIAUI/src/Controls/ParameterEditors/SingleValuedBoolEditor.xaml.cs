@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 using NLog;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.Parameters.Categories;
 using FENTATIA.Model.Installation;
 using FENTATIA.IO;

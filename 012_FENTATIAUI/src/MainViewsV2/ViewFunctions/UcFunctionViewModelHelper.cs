@@ -15,7 +15,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Parameters.v2.Interfaces;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Widgets;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Helpers;

@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Database;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.Model.Management.Relationships;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;

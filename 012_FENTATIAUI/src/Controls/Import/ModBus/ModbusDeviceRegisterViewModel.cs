@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;

@@ -7,7 +7,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Import.LoRa;
 using FENTATIA.Model.Management.Import.LoRa.Events;
 using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
 using FENTATIA.Model.Management.Import.LoRa.Token.Response;

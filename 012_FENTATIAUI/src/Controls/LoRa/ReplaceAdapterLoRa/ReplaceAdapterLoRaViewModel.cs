@@ -8,7 +8,6 @@ using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.Extensions;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Model.Management.Import.LoRa;
 using FENTATIA.Events;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Common;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Localization;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 
 namespace FENTATIA.UI.Controls.LogComponents.StateEditor

@@ -9,7 +9,6 @@ using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

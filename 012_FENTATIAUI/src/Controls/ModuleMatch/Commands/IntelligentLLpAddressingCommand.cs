@@ -8,7 +8,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 using System.Threading;
-using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.UI.Windows.IntelligentLlpAddressing;
 using FENTATIA.UI.Controls.IntelligentLlpAddressing;
 using FENTATIA.Events;

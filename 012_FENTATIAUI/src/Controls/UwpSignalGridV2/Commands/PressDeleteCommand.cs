@@ -7,7 +7,6 @@ using FENTATIA.Model.Diagnostics;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.UI.Common;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands

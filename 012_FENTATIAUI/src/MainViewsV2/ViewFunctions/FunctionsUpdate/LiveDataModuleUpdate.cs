@@ -7,7 +7,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Parameters.v2.Events;
-using FENTATIA.Model.PredefinedFunctions;
 using DictionaryKeyBuilder = FENTATIA.UI.MainViewsV2.HelperFunctions.DictionaryKeyBuilder;
 
 #endregion

@@ -6,7 +6,6 @@ using Dispatcher.Library;
 using FENTATIA.Events.Interaction;
 using FENTATIA.Events.Interaction.CommandLine.Progress;
 using FENTATIA.ObjectModel;
-using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Network;
 

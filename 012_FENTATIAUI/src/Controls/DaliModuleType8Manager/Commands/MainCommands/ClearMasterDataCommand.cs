@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;

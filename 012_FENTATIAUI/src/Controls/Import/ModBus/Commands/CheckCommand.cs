@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using FENTATIA.Model.Management.Import.ModBus.Devices;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
-using FENTATIA.Model.Management.Import.ModBus.Devices;
 using System.Windows.Controls;
 using NLog;
 using FENTATIA.UI.Extensions;

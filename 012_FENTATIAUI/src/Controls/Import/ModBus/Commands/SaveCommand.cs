@@ -3,12 +3,10 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
-using FENTATIA.Model.Management.Import.ModBus.Devices;
 using System.Windows.Controls;
 using NLog;
 using FENTATIA.UI.Extensions;
 using System.Linq;
-using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {

@@ -4,13 +4,11 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
-using FENTATIA.Model.Management.Import.ModBus.Devices;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using NLog;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
-using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 

@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.PasteSpecial;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu

@@ -6,7 +6,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.MainViewsV2.EditParametersWindow.ViewFunctions;

@@ -8,7 +8,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;
 

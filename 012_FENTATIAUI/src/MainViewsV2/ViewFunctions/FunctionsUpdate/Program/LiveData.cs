@@ -17,7 +17,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Parameters.v2;
     using FENTATIA.Model.Parameters.v2.Events;
-    using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram;

@@ -16,7 +16,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Parameters.v2;
     using FENTATIA.Model.Parameters.v2.Events;
-    using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;

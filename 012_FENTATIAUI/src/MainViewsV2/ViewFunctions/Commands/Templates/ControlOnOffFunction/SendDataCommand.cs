@@ -9,7 +9,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using UWP.Service.CommandManager;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffFunction

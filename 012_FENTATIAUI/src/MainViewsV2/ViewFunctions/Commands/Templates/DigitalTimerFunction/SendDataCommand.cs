@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DigitalTimerFunction
 {

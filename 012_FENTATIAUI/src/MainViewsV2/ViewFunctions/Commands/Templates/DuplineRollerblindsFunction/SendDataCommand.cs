@@ -6,7 +6,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Events;
 using FENTATIA.Model.Enums;
 

@@ -2,7 +2,6 @@ using System;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.PredefinedFunctions.FnCodeGenerator.Parameters;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindowFunction

@@ -6,7 +6,6 @@ using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LightFunction
 {

@@ -2,7 +2,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.MzcFunction

@@ -7,7 +7,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Remote.DuplineProtocol.Messages.v1;
 using FENTATIA.UI.Tools.Converters;
 

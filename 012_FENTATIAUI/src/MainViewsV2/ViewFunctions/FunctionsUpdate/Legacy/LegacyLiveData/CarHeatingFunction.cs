@@ -3,7 +3,6 @@ using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Helpers;
 using System.Windows;
 using FENTATIA.Model.Installation;

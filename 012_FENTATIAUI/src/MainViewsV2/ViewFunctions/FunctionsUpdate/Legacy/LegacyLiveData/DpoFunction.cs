@@ -3,7 +3,6 @@ using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

@@ -2,9 +2,6 @@ using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

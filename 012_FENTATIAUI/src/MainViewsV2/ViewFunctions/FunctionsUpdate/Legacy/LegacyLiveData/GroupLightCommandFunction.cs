@@ -1,8 +1,6 @@
 using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

@@ -7,7 +7,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Get.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {

@@ -1,5 +1,4 @@
 using System;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Common;
 using System.Windows;
 using FENTATIA.Localization;
