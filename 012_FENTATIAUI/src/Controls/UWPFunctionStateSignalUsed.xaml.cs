@@ -3,27 +3,19 @@ using System.Windows;
 using System.Windows.Controls;
 
 using FENTATIA.Events.Classes.Logger;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
-using FENTATIA.UI.Core.Wizards.WizardPageViewModels;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Forms;
 using FENTATIA.UI.Helpers;
-using FENTATIA.UI.Services;
-using FENTATIA.UI.ViewModels.Projects.Forms;
 using FENTATIA.UI.Wizards;
-using FENTATIA.Model.Collections;
 using DevExpress.Xpf.Bars;
 using FENTATIA.UI.Common;
 using DevExpress.Xpf.Core;
-using FENTATIA.UI.EventArgsClass;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.UI.Controls
 {

@@ -15,7 +15,6 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ModulesEEprom;
 using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;
@@ -267,7 +266,7 @@ namespace FENTATIA.UI.Controls.Download
 
         /// <summary>
         /// </summary>
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         ///     Get if download is done.
@@ -449,7 +448,7 @@ namespace FENTATIA.UI.Controls.Download
 
         #endregion
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

@@ -3,13 +3,11 @@ using System.Windows.Controls;
 using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 using NLog;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.Installation;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.IO.LiveSignals;
 
-using FENTATIA.Remote.Request;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Database;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.Model.Management.Relationships;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;
@@ -28,7 +27,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public bool CanExecute(object parameter)
         {

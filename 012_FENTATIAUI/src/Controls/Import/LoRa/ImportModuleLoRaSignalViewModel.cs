@@ -17,7 +17,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
-using FENTATIA.Model.Management.Import.LoRa;
 using FENTATIA.Model.Management.Import.LoRa.Events;
 using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
 using FENTATIA.Model.Management.Import.LoRa.Token.Request;
@@ -91,7 +90,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             _bwConfirm.RunWorkerCompleted += OnBwConfirmRunWorkerCompleted;
         }
 
-        private Dispatcher _dispatcher
+        private System.Windows.Threading.Dispatcher _dispatcher
         {
             get;
         }

@@ -9,7 +9,6 @@ using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -29,7 +28,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
     {
 
         private readonly UcModuleDiscoveryViewModel _moduleDiscoveryViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         /// <summary>
         /// Stores the answer to the compatibility dialog for the rest of the run, so the user is
@@ -72,7 +71,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
             }
         }
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get
             {

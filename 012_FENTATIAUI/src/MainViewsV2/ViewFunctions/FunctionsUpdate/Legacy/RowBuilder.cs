@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using UWP.DeviceContext.BusinessObjects.Anagraphics;
-using UWP.DeviceContext.BusinessObjects.EntitiesExtensions;
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Machines;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;
 
