@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
@@ -26,6 +27,7 @@ namespace FENTATIA.Tests.ObjectModel
         {
             public readonly List<OptionBase> All = new List<OptionBase>();
             public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => All.FirstOrDefault(o => (o.GetManagedAsset("ParameterId") as AssetInt)?.Value == parameterId);
         }
 
         private static T Option<T>(Options options, string sysName) where T : FunctionOptionBase

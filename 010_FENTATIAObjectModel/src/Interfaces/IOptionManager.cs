@@ -8,5 +8,10 @@ namespace FENTATIA.ObjectModel.Interfaces
     public interface IOptionManager
     {
         void Add(OptionBase opt);
+
+        /// <summary>
+        /// The option registered under the parameter id, or null.
+        /// </summary>
+        OptionBase Get(int parameterId);
     }
 }

@@ -17,5 +17,9 @@ public enum GroupType
     TRIPHASE,
     DC,
     INVERTER,
-    NRG_SLAVE
+    NRG_SLAVE,
+    // The kinds the model gives the groups of its modules (ModuleHelper, ObjectTypeManager): the
+    // export groups of a Modbus driver pick the object types of their variables by their own tables.
+    Normal, Standard = Normal, Multi, MultiIn, Electrical, Load, UwpType2,
+    ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum
 }

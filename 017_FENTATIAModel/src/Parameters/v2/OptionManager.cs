@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Parameters.v2 {
     /// <summary>
     /// This class represent parameters management
     /// </summary>
-    public class OptionManager : IResettable {
+    public class OptionManager : IResettable, FENTATIA.ObjectModel.Interfaces.IOptionManager {
         #region Private Properties
 
         private static readonly Logger _logger = LogManager.GetCurrentClassLogger();
