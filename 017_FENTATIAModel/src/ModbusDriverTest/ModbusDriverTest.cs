@@ -5,10 +5,12 @@ using System.Linq;
 using System.Net.Sockets;
 using FENTATIA.Extensions;
 using FENTATIA.Helpers;
+using FENTATIA.Model.ModbusDriverTest.Common.Enums;
 using FENTATIA.Model.ModbusDriverTest.Helpers;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.Remote.ModbusClient;
+using static FENTATIA.Remote.ModbusClient.Common.Enums;
 
 namespace FENTATIA.Model.ModbusDriverTest
 {
@@ -309,8 +311,8 @@ namespace FENTATIA.Model.ModbusDriverTest
                     // Only variables with a parent are checked for duplicates, because the group
                     // lookup needs an ancestor.
                     if (drvVar.Parent != null &&
-                        ((drvVar.GetAncestorGroupNode().GroupType == GroupType.Digital ||
-                          drvVar.GetAncestorGroupNode().GroupType == GroupType.DigitalCoil) &&
+                        ((drvVar.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_IN ||
+                          drvVar.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_OUT) &&
                          rowList.FirstOrDefault(d => d.Address == drvVar.AddressHexGet()) != null)) continue;
                     rowList.Add(GetRowDataFromBuffer(drvVar, HexResponse, Request.StartAddress));
                 }
@@ -354,22 +356,22 @@ namespace FENTATIA.Model.ModbusDriverTest
             if (drvVar.SwapComb > 0)
             {
                 hexSwapVal = hexVal;
-                if (drvVar.SwapComb.HasFlag(SwapTypeBit.Bit16))
+                if (drvVar.SwapComb.HasFlag(SwapTypeBit.SWAP16))
                 {
                     swapStates.Add("16");
-                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.Bit16);
+                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.SWAP16);
                 }
 
-                if (drvVar.SwapComb.HasFlag(SwapTypeBit.Bit32))
+                if (drvVar.SwapComb.HasFlag(SwapTypeBit.SWAP32))
                 {
                     swapStates.Add("32");
-                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.Bit32);
+                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.SWAP32);
                 }
 
-                if (drvVar.SwapComb.HasFlag(SwapTypeBit.Bit64))
+                if (drvVar.SwapComb.HasFlag(SwapTypeBit.SWAP64))
                 {
                     swapStates.Add("64");
-                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.Bit64);
+                    hexSwapVal = ModbusRequestHelper.SwapHexString(hexSwapVal, SwapTypeBit.SWAP64);
                 }
             }
 
@@ -403,7 +405,7 @@ namespace FENTATIA.Model.ModbusDriverTest
             }
 
             if (drvVar.Parent != null)
-                row.IsDigital = drvVar.GetAncestorGroupNode().GroupType == GroupType.Digital || drvVar.GetAncestorGroupNode().GroupType == GroupType.DigitalCoil;
+                row.IsDigital = drvVar.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_IN || drvVar.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_OUT;
             row.BitfieldLabel = drvVar.DigitalBitfieldLabel;
             return row;
         }
@@ -581,18 +583,18 @@ namespace FENTATIA.Model.ModbusDriverTest
                 case 0x310: //784
                     {
                         var resultTotal = true;
-                        var writeFunction = WriteFunction.WriteMultipleRegisters;
+                        var writeFunction = WriteFunction.PresetMultipleRegisters;
 
                         if (Request.FunctionCode == 784)
-                            writeFunction = WriteFunction.WriteMultipleRegisters;
+                            writeFunction = WriteFunction.PresetMultipleRegisters;
                         else if (Request.FunctionCode == 774)
-                            writeFunction = WriteFunction.WriteSingleRegister;
+                            writeFunction = WriteFunction.PresetSingleRegister;
                         else if (Request.FunctionCode == 271)
-                            writeFunction = WriteFunction.WriteMultipleCoils;
+                            writeFunction = WriteFunction.ForceMultipleCoils;
                         else if (Request.FunctionCode == 261)
-                            writeFunction = WriteFunction.WriteSingleCoil;
+                            writeFunction = WriteFunction.ForceSingleCoil;
 
-                        if (writeFunction == WriteFunction.WriteSingleRegister)
+                        if (writeFunction == WriteFunction.PresetSingleRegister)
                         {
                             // In single-register mode, each row goes in its own request at
                             // StartAddress + j. Convert.ToUInt16 throws if that sum goes above
@@ -659,20 +661,20 @@ namespace FENTATIA.Model.ModbusDriverTest
         /// </summary>
         public ushort[] PerformBridgeRtuTcpReadModbusRequest(ModbusError error)
         {
-            var readFunction = ReadFunction.ReadHoldingRegisters;
+            var readFunction = ReadFunction.HoldingRegisters;
             switch (Request.FunctionCode)
             {
                 
                 case 0x04:
-                    readFunction = ReadFunction.ReadInputRegisters;
+                    readFunction = ReadFunction.InputRegisters;
                     break;
 
                 case 0x105://261
                 case 0x10F://271
-                    readFunction = ReadFunction.ReadCoils;
+                    readFunction = ReadFunction.ReadCoilStatus;
                     break;
                 default:
-                    readFunction = ReadFunction.ReadHoldingRegisters;
+                    readFunction = ReadFunction.HoldingRegisters;
                     break;
             }
 
@@ -696,19 +698,19 @@ namespace FENTATIA.Model.ModbusDriverTest
                 case 0x310: //784
                     {
                         var resultTotal = true;
-                        var writeFunction = WriteFunction.WriteMultipleRegisters;
+                        var writeFunction = WriteFunction.PresetMultipleRegisters;
 
                         if (Request.FunctionCode == 784)
-                            writeFunction = WriteFunction.WriteMultipleRegisters;
+                            writeFunction = WriteFunction.PresetMultipleRegisters;
                         else if (Request.FunctionCode == 774)
-                            writeFunction = WriteFunction.WriteSingleRegister;
+                            writeFunction = WriteFunction.PresetSingleRegister;
                         else if (Request.FunctionCode == 271)
-                            writeFunction = WriteFunction.WriteMultipleCoils;
+                            writeFunction = WriteFunction.ForceMultipleCoils;
                         else if (Request.FunctionCode == 261)
-                            writeFunction = WriteFunction.WriteSingleCoil;
+                            writeFunction = WriteFunction.ForceSingleCoil;
                             
 
-                        if (writeFunction == WriteFunction.WriteSingleRegister)
+                        if (writeFunction == WriteFunction.PresetSingleRegister)
                         {
                             for (var j = 0; j < writeRequests.Count(); j++)
                             {
@@ -759,17 +761,17 @@ namespace FENTATIA.Model.ModbusDriverTest
                 case 0x310: //784
                 {
                     var resultTotal = true;
-                    var writeFunction = WriteFunction.WriteMultipleRegisters;
+                    var writeFunction = WriteFunction.PresetMultipleRegisters;
                     if (Request.FunctionCode == 784)
-                        writeFunction = WriteFunction.WriteMultipleRegisters;
+                        writeFunction = WriteFunction.PresetMultipleRegisters;
                     else if (Request.FunctionCode == 774)
-                        writeFunction = WriteFunction.WriteSingleRegister;
+                        writeFunction = WriteFunction.PresetSingleRegister;
                     else if (Request.FunctionCode == 271)
-                        writeFunction = WriteFunction.WriteMultipleCoils;
+                        writeFunction = WriteFunction.ForceMultipleCoils;
                     else if (Request.FunctionCode == 261)
-                        writeFunction = WriteFunction.WriteSingleCoil;
+                        writeFunction = WriteFunction.ForceSingleCoil;
 
-                    if (writeFunction == WriteFunction.WriteSingleRegister)
+                    if (writeFunction == WriteFunction.PresetSingleRegister)
                     {
                         for (var j = 0; j < writeRequests.Count(); j++)
                         {
@@ -831,19 +833,19 @@ namespace FENTATIA.Model.ModbusDriverTest
         /// </summary>
         public ushort[] PerformRtuReadModbusRequest(ModbusError error)
         {
-            var readFunction = ReadFunction.ReadHoldingRegisters;
+            var readFunction = ReadFunction.HoldingRegisters;
             switch (Request.FunctionCode)
             {
                 case 0x04:
-                    readFunction = ReadFunction.ReadInputRegisters;
+                    readFunction = ReadFunction.InputRegisters;
                     break;
                 case 0x105:
                 case 0x10F:
-                    readFunction = ReadFunction.ReadCoils;
+                    readFunction = ReadFunction.ReadCoilStatus;
                     break;
                 case 0x306:
                 case 0x310:
-                    readFunction = ReadFunction.ReadHoldingRegisters;
+                    readFunction = ReadFunction.HoldingRegisters;
                     break;
                 default:
                     readFunction = (ReadFunction)(Request.FunctionCode);
@@ -866,19 +868,19 @@ namespace FENTATIA.Model.ModbusDriverTest
         {
             if (TcpClient == null)
                 return null;
-            var readFunction = ReadFunction.ReadHoldingRegisters;
+            var readFunction = ReadFunction.HoldingRegisters;
             switch (Request.FunctionCode)
             {
                 case 0x04:
-                    readFunction = ReadFunction.ReadInputRegisters;
+                    readFunction = ReadFunction.InputRegisters;
                     break;
                 case 0x105:
                 case 0x10F:
-                    readFunction = ReadFunction.ReadCoils;
+                    readFunction = ReadFunction.ReadCoilStatus;
                     break;
                 case 0x306:
                 case 0x310:
-                    readFunction = ReadFunction.ReadHoldingRegisters;
+                    readFunction = ReadFunction.HoldingRegisters;
                     break;
                 default:
                     readFunction = (ReadFunction)(Request.FunctionCode);
@@ -905,7 +907,7 @@ namespace FENTATIA.Model.ModbusDriverTest
             // reported as a communication error before anything is sent.
             if (serialPort == null)
             {
-                error.ExceptionCode = ExcCodes.CommunicationError;
+                error.ExceptionCode = ExcCodes.ErrorUnknown;
                 error.ErrorMessage = "Internal error";
                 return false;
             }
@@ -922,13 +924,13 @@ namespace FENTATIA.Model.ModbusDriverTest
                 (ushort) serialPort.ReadTimeout,
                 (ushort)comIdRut
             };
-            _ModbusClient.WriteRegistersTcp(TcpClient, GatewayCfgAddr, 0x0000, registerValue, WriteFunction.WriteMultipleRegisters,
+            _ModbusClient.WriteRegistersTcp(TcpClient, GatewayCfgAddr, 0x0000, registerValue, WriteFunction.PresetMultipleRegisters,
                 out var excCode, out var error_text);
             error.ExceptionCode = excCode;
             error.ErrorMessage = error_text;
             // Success means exactly CommunicationNoError. Any other code, including a timeout,
             // counts as failure.
-            if (error.ExceptionCode != ExcCodes.CommunicationNoError)
+            if (error.ExceptionCode != ExcCodes.None)
             {
                 return false;
             }
@@ -957,15 +959,15 @@ namespace FENTATIA.Model.ModbusDriverTest
         {
             switch (error.ExceptionCode)
             {
-                case ExcCodes.CommunicationNoError:
+                case ExcCodes.None:
                     return "Success";
-                case ExcCodes.InvalidDataAddress:
+                case ExcCodes.IllegalDataAddress:
                     return "Address Error";
-                case ExcCodes.InvalidData:
+                case ExcCodes.IllegalDataValue:
                     return "Data Error";
-                case ExcCodes.CommunicationTimeout:
+                case ExcCodes.ErrorCommunicationTimeout:
                     return "Timeout Error";
-                case ExcCodes.CommunicationInvalidCRC:
+                case ExcCodes.ErrorInvalidCrc:
                     return "CRC Error";
                 default:
                     return "Other Error";

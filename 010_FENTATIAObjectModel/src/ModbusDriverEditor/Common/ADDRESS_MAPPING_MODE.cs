@@ -1,9 +1,10 @@
 namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 
 /// <summary>
-/// Size of the unit a driver's addresses count in.
+/// Size of the unit a driver's addresses count in; the value is its length in bytes, so a WORD
+/// address steps over one 2-byte register.
 /// </summary>
 public enum ADDRESS_MAPPING_MODE
 {
-    WORD
+    WORD = 2
 }

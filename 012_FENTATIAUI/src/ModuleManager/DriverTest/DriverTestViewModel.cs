@@ -12,11 +12,13 @@ using FENTATIA.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.Model.ModbusDriverTest;
+using FENTATIA.Model.ModbusDriverTest.Common.Enums;
 using FENTATIA.Model.ModbusDriverTest.Helpers;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.Remote.ModbusClient;
+using static FENTATIA.Remote.ModbusClient.Common.Enums;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.DriverTest.Panels.TestSettings;
@@ -26,7 +28,6 @@ using BaseViewModel = FENTATIA.UI.Controls.BaseViewModel;
 using System.Windows;
 using FENTATIA.Model.Helpers.UwpBridge;
 using FENTATIA.Model.Helpers.UwpBridge.Enumerators;
-using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest;
 using static FENTATIA.Model.ModbusDriverTest.Helpers.TrafficLigth;
 #nullable enable
 
@@ -733,7 +734,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
                 // Variables of digital and bitfield groups can share one register address, so only
                 // the first variable at each address gets a row. This keeps the read and write
                 // grids at one row per address.
-                if (variable.GetAncestorGroupNode().GroupType == GroupType.DigitalGroup || variable.GetAncestorGroupNode().GroupType == GroupType.BitfieldGroup)
+                if (variable.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_IN || variable.GetAncestorGroupNode().GroupType == GroupType.DIGITAL_OUT)
                 {
                     isDigital = true;
                     //Check if already in list (bitfield)
@@ -794,10 +795,10 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
         /// </summary>
         internal void SetTestCommandsEnabling(TestTypeEnum testType)
         {
-            bool isBridgeMode = testType == TestTypeEnum.SecureBridge;
+            bool isBridgeMode = testType == TestTypeEnum.CG_SECURE_BRIDGE;
             bool portIsDefined = true;
 
-            if (testType == TestTypeEnum.RS232)
+            if (testType == TestTypeEnum.RTU_COM)
             {
                 portIsDefined = PanelTestSettings.PcComPort.IsNotNullOrEmpty();
             }
@@ -889,16 +890,16 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
 
             switch (selectedType)
             {
-                case TestTypeEnum.RS232:
+                case TestTypeEnum.RTU_COM:
                     driverTest = GetRtuTestInstance();
                     break;
-                case TestTypeEnum.TCPIP:
+                case TestTypeEnum.TCP_IP:
                     driverTest = GetTcpTestInstance();
                     break;
-                case TestTypeEnum.UwpGateway:
+                case TestTypeEnum.UWP_GATEWAY:
                     driverTest = GetGatewayTestInstance();
                     break;
-                case TestTypeEnum.SecureBridge:
+                case TestTypeEnum.CG_SECURE_BRIDGE:
                     driverTest = GetSecureBridgeTestInstance();
                     break;
                 default:
@@ -921,13 +922,13 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
             var selectedPort = string.Empty;
             switch (PanelTestSettings.TestTypeSelected.Type)
             {
-                case TestTypeEnum.SecureBridge:
+                case TestTypeEnum.CG_SECURE_BRIDGE:
                     selectedPort = PanelTestSettings.CgSecureBridgeSerial;
                     break;
-                case TestTypeEnum.UwpGateway:
+                case TestTypeEnum.UWP_GATEWAY:
                     selectedPort = PanelTestSettings.UwpGatewaySerial;
                     break;
-                case TestTypeEnum.RS232:
+                case TestTypeEnum.RTU_COM:
                     selectedPort = PanelTestSettings.PcComPort;
                     break;
             }
@@ -1021,15 +1022,15 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
 
             switch (PanelTestSettings.TestTypeSelected.Type)
             {
-                case TestTypeEnum.TCPIP:
+                case TestTypeEnum.TCP_IP:
                     ip = PanelTestSettings.TcpIpAddress;
                     port = PanelTestSettings.TcpIpPort;
                     break;
-                case TestTypeEnum.UwpGateway:
+                case TestTypeEnum.UWP_GATEWAY:
                     ip = PanelTestSettings.UwpGatewayAddress;
                     port = PanelTestSettings.UwpGatewayPort;
                     break;
-                case TestTypeEnum.SecureBridge:
+                case TestTypeEnum.CG_SECURE_BRIDGE:
                     if (PanelTestSettings.SecureBridgeTypeCode == TestSecureBridgeEnum.WIFI)
                     {
                         ip = PanelTestSettings.CgSecureBridgeUwpAddress;
@@ -1076,19 +1077,19 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
             NumberOfReads++;
             switch (error.ExceptionCode)
             {
-                case ExcCodes.IllegalDataAdddress:
+                case ExcCodes.IllegalDataAddress:
                     ErrorsAddress++;
                     break;
                 case ExcCodes.IllegalDataValue:
                     ErrorsData++;
                     break;
-                case ExcCodes.Timeout:
+                case ExcCodes.ErrorCommunicationTimeout:
                     ErrorsTimeout++;
                     break;
-                case ExcCodes.WrongCrc:
+                case ExcCodes.ErrorInvalidCrc:
                     ErrorsCrc++;
                     break;
-                case ExcCodes.NoError:
+                case ExcCodes.None:
                     break;
                 default:
                     ErrorsOther++;
@@ -1157,7 +1158,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
         /// </summary>
         internal bool StartModbusBridge(TestTypeEnum testType)
         {
-            if (testType != TestTypeEnum.SecureBridge)
+            if (testType != TestTypeEnum.CG_SECURE_BRIDGE)
             {
                 return true;
             }
@@ -1191,7 +1192,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
 
         internal void StopModbusBridge(TestTypeEnum testType)
         {
-            if (testType != TestTypeEnum.SecureBridge)
+            if (testType != TestTypeEnum.CG_SECURE_BRIDGE)
             {
                 return;
             }
