@@ -3,7 +3,7 @@ using NLog;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using FENTATIA.Remote;
+using FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands.RemoteCommands;
 using FENTATIA.Remote.SmartCommands;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.Tasks.MessageBodies;
