@@ -1,5 +1,7 @@
 using System.Net;
 using FENTATIA.Model.Management.Common.Device;
+using CommunicationProtocol = FENTATIA.Model.WorkSpace.Device.CommunicationProtocol;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 
 namespace FENTATIA.Model.Factories
 {
