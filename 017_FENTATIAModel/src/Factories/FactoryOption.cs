@@ -207,6 +207,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionSwitchSignalCommandsFxConsumedMode(owner);
                 case OptionFamilies.Signal_SwitchSignalCommandsProgramFx:
                     return new OptionSwitchSignalCommandsProgramFxConsumedMode(owner);
+                case OptionFamilies.Signal_TemdisInterfaceOptConsumeMode:
+                    return new OptionIglassTemdisInterface(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
 
