@@ -19,7 +19,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.Options;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.FieldBusV2;
@@ -1266,11 +1265,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         }
         #endregion
         #region Properties
-
-        /// <summary>
-        /// Each read returns Installation.GetInstance(); no instance is cached in this view model.
-        /// </summary>
-        private FENTATIA.Model.Installation.Installation CurrInstallation => FENTATIA.Model.Installation.Installation.GetInstance();
 
         #endregion Properties
     }

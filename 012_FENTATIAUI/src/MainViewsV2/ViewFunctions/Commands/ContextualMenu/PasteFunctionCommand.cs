@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Tasks.PasteSpecial;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
@@ -18,7 +17,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
     {
         private readonly UcFunctionViewModel _ucFunctionViewModel;
         public event EventHandler CanExecuteChanged;
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
         protected static CopyPasteHelper CopyManager => CopyPasteHelper.GetInstance();
         private static Installation CurrInstallation => Installation.GetInstance();
         public KeyGesture Gesture { get; set; }

@@ -6,7 +6,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Events;
 using FENTATIA.Model.Enums;
 
@@ -22,7 +21,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineRoller
   {
     private readonly UcDuplineRollerblindsCommandViewModel _ucViewModel;
 
-    protected Dispatcher Dispatcher { get; }
+    protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
     public event EventHandler CanExecuteChanged;
 
