@@ -182,7 +182,7 @@ namespace FENTATIA.Model.Core
         /// Sets or clears only the given bits. For example, Used 0b101 with val 0b010 and used true
         /// gives 0b111.
         /// </summary>
-        public static void UpdateUsedFlag(IElement iEle, UsedEnum val, bool used)
+        public static void UpdateUsedFlag(this IElement iEle, UsedEnum val, bool used)
         {
             if (iEle == null)
                 return;

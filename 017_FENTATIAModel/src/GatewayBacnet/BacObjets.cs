@@ -7,6 +7,7 @@ namespace FENTATIA.Model.GatewayBacnet
     using FENTATIA.Model.GatewayBacnet.Map;
     using FENTATIA.Model.GatewayBacnet.Note;
     using FENTATIA.Common;
+    using static FENTATIA.Common.Used;
     using FENTATIA.EngUnit;
 
     /// <summary>

@@ -12,6 +12,7 @@ namespace FENTATIA.Model.GatewayBacnet
         NA = 0,
         Ok = 1,
         MapConflict = 2,
+        IN_CONFLICT = MapConflict,
         OverRange = 3
     }
 }

@@ -17,6 +17,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Extensions;
+using static FENTATIA.Common.Used;
 using FENTATIA.ObjectModel.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus
@@ -260,13 +261,13 @@ namespace FENTATIA.Model.GatewayModbus
                     // Independent objects only update the flag when they are signals, while group
                     // objects always do.
                     if (obj.IsSignal)
-                        obj.Element.UpdateUsedFlag(UsedEnum.GatewayModbus, (uint)obj.Published != 0);
+                        obj.Element.UpdateUsedFlag(UsedEnum.Modbus, (uint)obj.Published != 0);
                 }
                 foreach (var grp in val.Value.Groups)
                 {
                     foreach (var obj in grp.Objects)
                     {
-                        obj.Element.UpdateUsedFlag(UsedEnum.GatewayModbus, (uint)obj.Published != 0);
+                        obj.Element.UpdateUsedFlag(UsedEnum.Modbus, (uint)obj.Published != 0);
                     }
                 }
             }

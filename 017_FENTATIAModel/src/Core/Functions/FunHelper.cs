@@ -29,7 +29,7 @@ public static class FunHelper
     public static T GetAsPredefinedTypedFunction<T>(IFunction fun)
         where T : FnBase => (T)GetAsPredefinedFunction(fun);
 
-    public static FnBase GetAsPredefinedFunction(IFunction fun)
+    public static FnBase GetAsPredefinedFunction(this IFunction fun)
     {
         if (fun == null)
         {

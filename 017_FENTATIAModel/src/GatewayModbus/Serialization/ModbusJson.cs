@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.Settings.Data;
+using FENTATIA.ObjectModel.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus.Serialization
 {
