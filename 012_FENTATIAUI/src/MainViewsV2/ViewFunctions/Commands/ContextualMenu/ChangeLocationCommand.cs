@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Finder;
@@ -20,7 +19,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
         private readonly UcFunctionViewModel _ucFunctionViewModel;
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         public ChangeLocationCommand(UcFunctionViewModel ucFunctionViewModel)
         {
