@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Controls;
 using FENTATIA.IO;
-using FENTATIA.Model.Conversion.LiveCommands;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;

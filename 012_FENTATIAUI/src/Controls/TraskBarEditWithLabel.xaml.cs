@@ -7,7 +7,6 @@ using System.Windows.Media;
 using DevExpress.Xpf.Editors;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Params;
-using FENTATIA.IO.Remote;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.Conversion.LiveCommands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using System.Linq.Expressions;
 

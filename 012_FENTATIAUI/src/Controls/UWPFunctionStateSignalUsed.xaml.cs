@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using FENTATIA.Events.Classes.Logger;
 using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;

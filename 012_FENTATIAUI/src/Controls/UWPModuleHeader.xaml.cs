@@ -6,7 +6,6 @@ using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Networks;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;

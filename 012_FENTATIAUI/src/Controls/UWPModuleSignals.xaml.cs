@@ -5,9 +5,7 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.UI.Commands;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Utils;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Management;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Events.Classes.Logger;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;

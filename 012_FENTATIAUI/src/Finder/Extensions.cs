@@ -2,7 +2,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Signal;
 using System.Linq;
 using FENTATIA.ObjectModel.Interfaces;
 namespace FENTATIA.UI.Finder

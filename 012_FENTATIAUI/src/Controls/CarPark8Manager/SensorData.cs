@@ -3,7 +3,6 @@ using DevExpress.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using FENTATIA.Events.Extensions;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Model.Extensions;

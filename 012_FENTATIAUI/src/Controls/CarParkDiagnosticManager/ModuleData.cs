@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using UWP.Browse.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Messages.UI;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters;

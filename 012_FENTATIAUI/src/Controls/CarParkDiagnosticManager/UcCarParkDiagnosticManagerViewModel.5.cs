@@ -6,7 +6,6 @@ using System.Threading;
 using FENTATIA.Events;
 using FENTATIA.IO;
 using FENTATIA.IO.Events;
-using UWP.Logger;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;

@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Helpers.Settings;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls.CheckUpdate.Commands;
 using FENTATIA.UwpRemoteClients;

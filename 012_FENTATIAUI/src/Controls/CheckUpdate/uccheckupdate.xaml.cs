@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using FENTATIA.Events;
 using FENTATIA.IO;
-using FENTATIA.Model.CheckUpdate;
 using FENTATIA.UI.Common;
 
 namespace FENTATIA.UI.Controls.CheckUpdate

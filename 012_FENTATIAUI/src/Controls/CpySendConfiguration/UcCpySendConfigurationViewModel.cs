@@ -1,7 +1,6 @@
 namespace FENTATIA.UI.Controls.CpySendConfiguration
 {
     using FENTATIA.UI.Common;
-    using FENTATIA.UI.Controls.Step;
     using System;
     using System.Linq;
     using System.IO;

@@ -6,7 +6,6 @@ using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Remote;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager
 {

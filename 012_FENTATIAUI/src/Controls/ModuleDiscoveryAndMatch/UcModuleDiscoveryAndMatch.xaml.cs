@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 using FENTATIA.UI.Controls.ModuleDiscovery;
 using FENTATIA.UI.Controls.ModuleMatch;
-using Dispatcher.Library.Json.Commands;
-using FENTATIA.Model.Discovery;
 using Dispatcher.Library.Json.Messages;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 

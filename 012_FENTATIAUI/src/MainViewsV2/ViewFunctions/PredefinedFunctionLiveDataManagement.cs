@@ -7,7 +7,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
     using FENTATIA.Model.Parameters.v2.Events;
     using FENTATIA.Model.Parameters.v2.Events.LiveDataOption;
     using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-    using FENTATIA.Model.Parameters.v2.Interfaces;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FunctionOptons = FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.UI.Core;

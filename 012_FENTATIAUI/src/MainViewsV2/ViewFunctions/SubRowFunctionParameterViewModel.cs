@@ -2,11 +2,8 @@ using DevExpress.Mvvm;
 using System;
 using System.Windows;
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Model;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Logic.Utils;
-using FENTATIA.Utilities.Logging;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions
 {

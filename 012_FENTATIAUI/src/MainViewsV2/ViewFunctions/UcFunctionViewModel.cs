@@ -28,6 +28,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
     using ObjectModel.CommonReference;
     using FENTATIA.ObjectModel.ConfigurationSettings;
     using FENTATIA.Model.Parameters.v2.Events;
+    using FENTATIA.Events;
 
     /// <summary>
     /// View model for the function grid. It owns filtering, grouping, selection, add-function
@@ -1906,6 +1907,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
         }
 
         public void NotifyControllerStatus(ControllerStatusInfoEventModel controllerStatus)
+        {
+        }
+
+        /// <summary>
+        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
+        /// such event reaches it.
+        /// </summary>
+        public void NotifyOther(IEventModel eventModel)
         {
         }
 

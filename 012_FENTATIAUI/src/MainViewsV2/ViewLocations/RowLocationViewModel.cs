@@ -1,17 +1,12 @@
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Helpers.Commands;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row;
 using FENTATIA.Helpers;
-using FENTATIA.Localization.Resources.Languages.Installation;
-using FENTATIA.UI.Models.Commands;
 using FENTATIA.Common;
 using System;
-using FENTATIA.Model.Enumerables.SmartDupline;
-using FENTATIA.Model.Extensions.SmartDupline;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations
 {

@@ -33,6 +33,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using FENTATIA;
 
     using Simple;
+    using FENTATIA.Events;
 
     /// <summary>
     /// View model behind the locations tree. It holds the flat row collection and the view over it,
@@ -1839,6 +1840,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
         public string ObserverName
         {
             get { return Name; }
+        }
+
+        /// <summary>
+        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
+        /// such event reaches it.
+        /// </summary>
+        public void NotifyOther(IEventModel eventModel)
+        {
         }
 
         /// <summary>

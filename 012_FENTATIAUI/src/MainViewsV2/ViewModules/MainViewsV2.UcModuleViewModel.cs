@@ -24,6 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.MainViewsV2.ViewModules.Commands;
     using FENTATIA.UI.Wizards;
+    using FENTATIA.Events;
 
     #endregion
 
@@ -1023,6 +1024,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
             UcModuleViewModelHelper.ManageNotifyLiveData(this, liveDataBaseEvent);
 
             this.IsProcessingEvent = false;
+        }
+
+        /// <summary>
+        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
+        /// such event reaches it.
+        /// </summary>
+        public void NotifyOther(IEventModel eventModel)
+        {
         }
 
         /// <summary>

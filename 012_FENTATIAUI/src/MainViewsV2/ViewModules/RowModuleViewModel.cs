@@ -13,7 +13,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Events;
 using FENTATIA.Localization;
 using FENTATIA.UI.Core;
-using FENTATIA.UI.Core.Common.Commands;
 using FENTATIA.UI.Helpers;
 using FENTATIA.Model.Extensions;
 using System.Windows.Threading;

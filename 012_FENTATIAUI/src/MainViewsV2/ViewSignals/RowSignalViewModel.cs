@@ -5,7 +5,6 @@ using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Entities.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;

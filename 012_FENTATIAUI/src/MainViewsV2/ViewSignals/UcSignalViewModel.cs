@@ -18,8 +18,8 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu;
 using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Configurations;
-using FENTATIA.UI.MainViewsV2.Cell;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row;
+using FENTATIA.Events;
 
 namespace FENTATIA.UI.MainViewsV2.ViewSignals
 {
@@ -576,6 +576,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
             UcSignalViewModelHelper.ManageNotifyLiveData(this, liveDataBaseEvent);
             // The flag is true only for the duration of the helper call.
             IsProcessingEvent = false;
+        }
+
+        /// <summary>
+        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
+        /// such event reaches it.
+        /// </summary>
+        public void NotifyOther(IEventModel eventModel)
+        {
         }
 
         public IList<string> GetOtherMessageNamesToSubscribe() => new List<string>();

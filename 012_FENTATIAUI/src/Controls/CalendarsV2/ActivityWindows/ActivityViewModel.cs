@@ -10,8 +10,6 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
 
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Extensions;
-    using FENTATIA.ObjectModel.Common;
-    using FENTATIA.ObjectModel.Device;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands;

@@ -8,8 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Model.Common.Signal;
-using FENTATIA.Model.Common.Signal.Simple;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Enums;
 using FENTATIA.Model.Interfaces;
 using static FENTATIA.Localization.Keys.Windows.Carpark.ManagerWindow.UserMessages.Warnings;
 using FENTATIA.UI.Helpers;

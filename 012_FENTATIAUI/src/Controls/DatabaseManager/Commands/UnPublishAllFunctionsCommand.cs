@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.DataAccess.DatabaseManager;
 using FENTATIA.ObjectModel;
-using FENTATIA.UI.Core.Devexpress.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {

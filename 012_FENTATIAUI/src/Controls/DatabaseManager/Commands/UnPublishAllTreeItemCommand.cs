@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.DataAccess.DatabaseManager;
-using FENTATIA.UI.Core.Devexpress.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {

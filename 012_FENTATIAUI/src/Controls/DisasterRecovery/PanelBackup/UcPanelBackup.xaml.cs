@@ -6,10 +6,8 @@ using Dispatcher.Library.Json.Messages;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
-using FENTATIA.UI.UserControls.Windows;
 using FENTATIA.UI.Helpers;
 using FENTATIA.IO;
-using Dispatcher.Library.Extensions;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
 {

@@ -12,8 +12,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
-using FENTATIA.Model.Management.Manager;
-using FENTATIA.Model.Utils;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Import.ModBus.Commands;
 using FENTATIA.UI.Extensions;

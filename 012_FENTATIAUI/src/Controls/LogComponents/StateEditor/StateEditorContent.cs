@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Signals;
 using System.Windows.Markup;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using FENTATIA.UI.PanelEditors.Global;
-using FENTATIA.ObjectModel.OptionModels.Signals.Common;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 
 namespace FENTATIA.UI.Controls.LogComponents.StateEditor

@@ -7,8 +7,6 @@ using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.Commands;
-using FENTATIA.UI.Controls.ModbusDriverEditor.UcModbusDriverCreator;
-using FENTATIA.UI.Models.ModbusDriverEditor;
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelNewDriver
 {

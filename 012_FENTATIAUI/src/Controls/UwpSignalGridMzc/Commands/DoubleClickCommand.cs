@@ -7,7 +7,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
-using FENTATIA.UI.Controls.UwpUnlockEditor.Commands;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Extensions;
 

@@ -7,7 +7,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Parameters.v2.Events;
-using DictionaryKeyBuilder = FENTATIA.UI.MainViewsV2.HelperFunctions.DictionaryKeyBuilder;
+using DictionaryKeyBuilder = FENTATIA.UI.MainViewsV2.ViewFunctions.DictionaryKeyBuilder;
 
 #endregion
 

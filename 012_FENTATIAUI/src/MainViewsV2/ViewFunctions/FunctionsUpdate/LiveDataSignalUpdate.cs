@@ -8,9 +8,6 @@ using FENTATIA.IO.LiveSignals;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.OptionModels.Inputs;
-using FENTATIA.ObjectModel.OptionModels.Inputs.InputOptions;
-using FENTATIA.ObjectModel.OptionModels.Inputs.SignalsCommandsAndStates;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
@@ -18,7 +15,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Parameters.v2.Events;
-using DictionaryKeyBuilder = FENTATIA.UI.MainViewsV2.HelperFunctions.DictionaryKeyBuilder;
+using DictionaryKeyBuilder = FENTATIA.UI.MainViewsV2.ViewFunctions.DictionaryKeyBuilder;
 
 #endregion
 

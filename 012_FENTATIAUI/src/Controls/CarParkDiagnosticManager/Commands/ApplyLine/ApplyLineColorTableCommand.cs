@@ -6,7 +6,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using FENTATIA.Model.Dispatcher;
 
     /// <summary>
     /// Copies the view model's LineColorTable onto every checked line module, on a worker thread.

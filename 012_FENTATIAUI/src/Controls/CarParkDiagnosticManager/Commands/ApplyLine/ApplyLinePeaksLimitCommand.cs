@@ -6,7 +6,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using FENTATIA.Model.Dispatcher;
     using FENTATIA.Model.Installation;
     using FENTATIA.ObjectModel;
 

@@ -6,12 +6,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using FENTATIA.Extensions.CarPark;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
-    using FENTATIA.UI.Core.Extensions;
 
     /// <summary>
     /// Copies the echo image, mask and array graphs of the view model to the clipboard as plain

@@ -5,13 +5,11 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using FENTATIA.Extensions.CarPark;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
-    using FENTATIA.UI.Core.Extensions;
 
     /// <summary>
     /// Asks the controller for all graphs of the single selected module. For some modules it also

@@ -1,7 +1,6 @@
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 {
     using System.ComponentModel;
-    using FENTATIA.Extensions.CarPark;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
@@ -9,7 +8,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Management.CarParkLlpManager;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
-    using FENTATIA.UI.Core.Extensions;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

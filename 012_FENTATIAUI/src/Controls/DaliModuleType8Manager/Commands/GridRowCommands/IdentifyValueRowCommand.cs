@@ -3,12 +3,9 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Dispatcher.Library;
-using FENTATIA.Events.Interaction;
-using FENTATIA.Events.Interaction.CommandLine.Progress;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Network;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands

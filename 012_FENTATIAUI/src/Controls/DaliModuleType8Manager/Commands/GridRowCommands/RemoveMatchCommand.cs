@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Dispatcher.Library;
-using FENTATIA.Events.Interaction;
-using FENTATIA.Events.Interaction.CommandLine.Progress;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Network;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {

@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Dispatcher.Library;
-using FENTATIA.Events.Interaction;
-using FENTATIA.Events.Interaction.CommandLine.Progress;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;

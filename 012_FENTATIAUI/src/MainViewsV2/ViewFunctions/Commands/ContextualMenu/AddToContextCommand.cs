@@ -1,4 +1,3 @@
-using FENTATIA.Model.Context;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 

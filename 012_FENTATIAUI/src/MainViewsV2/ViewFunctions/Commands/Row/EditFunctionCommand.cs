@@ -1,6 +1,4 @@
 using System;
-using UWP.Functions;
-using UWP.Language;
 using FENTATIA.Localization;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

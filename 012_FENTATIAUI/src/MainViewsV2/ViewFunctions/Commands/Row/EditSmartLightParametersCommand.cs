@@ -1,5 +1,3 @@
-using UWP.Functions;
-using UWP.Language;
 using FENTATIA.Localization;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

@@ -9,14 +9,11 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Derived;
 using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Model.Common;
 using System.Linq;
-using FENTATIA.ObjectModel.PredefinedFunctions;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.MainViews.ViewFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalClock
 {

@@ -22,8 +22,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
     using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Helpers;
-    using FENTATIA.UI.MainViewUserControls;
-    using FENTATIA.UI.MainViewV2;
 
     #endregion
 

@@ -1,11 +1,8 @@
 using System;
-using UWP.Root.Logging;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.Assets;
-using FENTATIA.Assets.Extensions;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Parameters.v2;
@@ -13,25 +10,15 @@ using FENTATIA.Model.Parameters.v2.Events;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using UWP.Models;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.SignalLinkerExtensions;
-using FENTATIA.Model.GlobalVariables;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.PreConfigurator;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.TestApi.Modes;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Controls.Popup;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.FloorConfig;
-using FENTATIA.UI.MainViewsV2.ViewFunctions.Abstract;
 using FENTATIA.UI.Helpers;
-using UWP.Utils.Extensions;
 using System.Windows.Threading;
-using FENTATIA.UI.Theme;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightStatus;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight

@@ -8,7 +8,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
-using FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Common;
 using FENTATIA.Assets;
 using Title = FENTATIA.Localization.Keys.Function.Light.SmartLight.LivePanel.Title;
 

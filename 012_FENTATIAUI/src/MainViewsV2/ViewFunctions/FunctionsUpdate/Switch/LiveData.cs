@@ -21,8 +21,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
     using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Helpers;
-    using FENTATIA.UI.MainViewUserControls;
-    using FENTATIA.UI.MainViewV2;
     using FENTATIA.Assets;
     using FENTATIA.Extensions;
 

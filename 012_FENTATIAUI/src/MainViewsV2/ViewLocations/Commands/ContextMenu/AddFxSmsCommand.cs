@@ -1,4 +1,3 @@
-using FENTATIA.UI.Common.Language;
 using FENTATIA.UI.Wizards;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu

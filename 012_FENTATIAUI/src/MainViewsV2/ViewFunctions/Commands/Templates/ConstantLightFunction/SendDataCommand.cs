@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Dispatcher.Library.Extensions;
 using FENTATIA.IO;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;

@@ -3,13 +3,11 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Dispatcher.Library;
-using Dispatcher.Library.Extensions;
 using FENTATIA.IO;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using UWP.Service.CommandManager;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffFunction
 {

@@ -7,7 +7,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Events;
-using FENTATIA.Model.Enums;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineRollerblindsFunction
 {

@@ -6,6 +6,7 @@ using FENTATIA.Model.PredefinedFunctions.FnCodeGenerator.Parameters;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindowFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// View model for the window/shutter panel. For each live command the function offers, it
     /// exposes a tooltip, an icon path and the Commands value the button sends. Property names do

@@ -6,6 +6,7 @@ using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupAlarmFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// View model for the intruder alarm group panel. For each of TurnOn, TurnOff, EnableAutomation
     /// and DisableAutomation that the function offers, it exposes a tooltip, an icon path and the

@@ -6,6 +6,7 @@ using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupLightCommandFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// View model for the group light panel. For each of Toggle, TurnOn and TurnOff that the
     /// function offers, it exposes a tooltip, an icon path and the Commands value that the button

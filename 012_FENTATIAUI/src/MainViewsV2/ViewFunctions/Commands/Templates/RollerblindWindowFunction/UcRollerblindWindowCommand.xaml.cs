@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Model.Extensions.IO;
-using FENTATIA.Model.Extensions.LiveCommands;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.UI.Properties;
 // ReSharper disable UseNameofExpression

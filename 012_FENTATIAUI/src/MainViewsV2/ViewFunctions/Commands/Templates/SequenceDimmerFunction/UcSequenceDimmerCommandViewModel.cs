@@ -7,6 +7,7 @@ using static FENTATIA.UI.Containers.ImagePathHelper;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimmerFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// View model for the buttons of an FnDimmerSequence001. EnableX and DisableX hold the
     /// enableAutomation and disableAutomation commands.

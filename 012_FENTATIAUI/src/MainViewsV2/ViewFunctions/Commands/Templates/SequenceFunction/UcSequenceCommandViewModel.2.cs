@@ -7,6 +7,7 @@ using static FENTATIA.UI.Containers.ImagePathHelper;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// View model for the buttons of an FnSequence001. Each live command the function offers gets a
     /// tooltip, an image path and the command value the button sends.

@@ -7,7 +7,6 @@ using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Get.Functions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

@@ -4,7 +4,6 @@ using FENTATIA.Extensions;
 using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Get.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 
