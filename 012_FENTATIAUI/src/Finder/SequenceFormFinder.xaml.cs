@@ -16,7 +16,6 @@ namespace FENTATIA.UI.Finder
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Models;
     using FENTATIA.Model.Utils;
-    using UWP.Runtime;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Extensions;
@@ -27,7 +26,6 @@ namespace FENTATIA.UI.Finder
     using System.Windows.Input;
     using FENTATIA.Model.ComponentModel;
     using FENTATIA.Model.Elements;
-    using UWP.Firebird.Service;
     using System.Windows.Data;
     using System.Text.RegularExpressions;
 

@@ -1,8 +1,6 @@
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Core;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement;
-using UWP.Resources.Dictionary.Version1.Language.View;
 
 using System;
 using FENTATIA.Model.Interfaces;

@@ -1,5 +1,4 @@
 using Dispatcher.Library;
-using DevExpress.Mvvm.POCO;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -5,22 +5,15 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using System.Linq;
     using System.Windows;
     using Ixritor.Data.Common.Abstraction;
-    using Dispatcher.Library.Nlog;
     using Ixritor.Shared.ResultObjects.Exceptions;
     using DevExpress.Xpf.Core;
-    using DevExpress.Xpf.Core.ConditionalFormatting;
     using DevExpress.Xpf.Core.Native;
     using Microsoft.Win32;
     using NLog;
-    using UWP.Auditor.Client;
-    using UWP.Core.Managers.Command;
-    using UWP.Core.Managers.Model;
-    using UWP.Core.Managers.Tokens;
     using FENTATIA.IO.Client;
     using FENTATIA.IO.Client.Abstractions;
     using FENTATIA.IO.Client.Abstractions.Tokens.FileReader;
     using FENTATIA.IO.Client.Mappers.Tokens;
-    using UWP.Installation;
     using FENTATIA.Model.CarParkCalibrationCommand;
     using FENTATIA.Model.CommandModels;
     using FENTATIA.Model.Enums;
@@ -44,8 +37,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using FENTATIA.ObjectModel.Dal.DalConfig;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
     using FENTATIA.Remote.Client;
-    using UWP.Tools;
-    using UWP.Tools.Commission.ManagementLocations.Dal;
     using FENTATIA.UI.Controls.DataTable;
     using FENTATIA.UI.Controls.PropertyEditor;
     using FENTATIA.UI.Formviews.Charts;
@@ -60,8 +51,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using FENTATIA.UI.Widgets.Base;
     using FENTATIA.UI.Widgets.MessageBox;
     using FENTATIA.UI.Widgets.NotificationManager;
-    using UWP.Utilities.FileHandlers;
-    using UWP.Utilities.PropertyEditor;
     using FENTATIA.UI.Controls.CarParkDiagnosticManager;
 
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, FENTATIA.Model.Interfaces.ILiveSubscriber

@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation.Native;
 using NLog;
 using System;
 using System.ComponentModel;

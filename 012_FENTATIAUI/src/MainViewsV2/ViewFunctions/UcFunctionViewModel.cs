@@ -17,7 +17,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
     using System.Runtime.CompilerServices;
     using System.Windows;
 
-    using FENTATIA.Model.Customizations;
 
     using Common;
     using FENTATIA.Model.Configurations;

@@ -8,9 +8,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using System.Windows.Data;
     using DevExpress.Data.Filtering;
 
-    using ModelHelpers;
 
-    using Model.Customizations;
     using Model.Extensions;
     using Model.Helpers;
     using Model.Interfaces;
@@ -23,7 +21,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using Common;
     using Controls;
 
-    using Detection;
 
     using MainViewsV2.ViewLocations.Commands;
     using MainViewsV2.ViewLocations.Commands.ContextMenu;
@@ -32,7 +29,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
 
     using FENTATIA;
 
-    using Simple;
     using FENTATIA.Events;
 
     /// <summary>

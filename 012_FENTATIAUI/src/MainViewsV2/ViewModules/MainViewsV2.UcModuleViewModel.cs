@@ -19,7 +19,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
     using FENTATIA.Model.Parameters.v2.Events;
     using FENTATIA.Model.Reactive;
     using FENTATIA.ObjectModel.ConfigurationSettings;
-    using FENTATIA.UI.Commands;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.MainViewsV2.ViewModules.Commands;
