@@ -172,6 +172,8 @@ namespace DevExpress.Xpf.Ribbon
     {
         public static readonly DependencyProperty CommandProperty = Dp.Reg<BackstageButtonItem, ICommand>(nameof(Command));
         public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
+        public static readonly DependencyProperty CommandParameterProperty = Dp.Reg<BackstageButtonItem, object>(nameof(CommandParameter));
+        public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
     }
 
     public class RibbonStatusBarControl : Control
