@@ -3,6 +3,8 @@ using System.Linq;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
 using Xunit;
@@ -64,6 +66,20 @@ namespace FENTATIA.Tests.ObjectModel
 
             Assert.Equal("Pump", prop.Name.Value);
             Assert.Equal("Fault", Assert.Single(prop.BitLabel.States).Label);
+        }
+    
+        [Fact]
+        public void Dali2GearRecordIsStoredWithItsKindAndSettings()
+        {
+            var sig = new Dali2GearSig(1, 7);
+            sig.Gear.Record = new RecordGearTc { DaliSa = 5, Groups = 0b101, TcMin = 153, FadeTime = 4, Scenes = { 10, 20 } };
+
+            var restored = new Dali2GearSig(1, 7);
+            restored.Gear.SetFromFormattedText(sig.Gear.GetAsFormattedText());
+
+            var tc = Assert.IsType<RecordGearTc>(restored.Gear.Record);
+            Assert.Equal((5, 0b101, 153, 4), (tc.DaliSa, tc.Groups, tc.TcMin, tc.FadeTime));
+            Assert.Equal(new[] { 10, 20 }, tc.Scenes);
         }
     }
 }

@@ -32,6 +32,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
                 case "ModbusComSettings": return new ModbusComSettings(id, ownerId);
                 case "MotorShx": return new MotorShx(id, ownerId);
                 case "SinSimple": return new BaseSin.BaseSin(id, ownerId, sysName);
+                case "GwDali2Dev": return new Dali2.Dali2Device(id, ownerId);
+                case "GwDali2Gear": return new Dali2.Dali2Gear(id, ownerId);
                 default: return null;
             }
         }

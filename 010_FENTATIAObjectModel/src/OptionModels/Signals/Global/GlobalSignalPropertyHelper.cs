@@ -1,4 +1,5 @@
 using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dimmer;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Lora;
@@ -37,6 +38,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global
                 case "DimmerSmart": return new DimmerSmart(id, ownerId);
                 case "Dimmer10V": return new DimmerSmart10V(id, ownerId);
                 case "LoraSignal": return new LoraSignal(id, ownerId);
+                case "GwDali2Instance": return new Dali2Instance(id, ownerId);
+                case "GwDali2GearSig": return new Dali2GearSig(id, ownerId);
+                case "GwDali2GearGrp": return new Dali2GearGrp(id, ownerId);
                 default: return null;
             }
         }

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Scheme = FENTATIA.Localization.Keys.Dali2.Instance.Evt.Scheme;
+using Priority = FENTATIA.Localization.Keys.Dali2.Instance.Evt.Priority;
+using LedMode = FENTATIA.Localization.Keys.Dali2.Instance.Calmeto.Pir.LedMode;
 
 namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 {
@@ -23,6 +26,54 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 		public int Type { get; set; }
 
 		public TypeEnum GetTypeEnum() => (TypeEnum)Type;
+
+		/// <summary>
+		/// The event schemes an instance reports its events with (0 to 4).
+		/// </summary>
+		public static IDictionary<int, string> GetSchemeList()
+		{
+			return Map(Scheme.S0, Scheme.S1, Scheme.S2, Scheme.S3, Scheme.S4);
+		}
+
+		/// <summary>
+		/// The event priorities, 2 (highest) to 5 (lowest); 0 and 1 are not given to instances.
+		/// </summary>
+		public static IDictionary<int, string> GetPriorityList()
+		{
+			return new Dictionary<int, string>
+			{
+				{ 2, Priority.P2.Localize() }, { 3, Priority.P3.Localize() }, { 4, Priority.P4.Localize() }, { 5, Priority.P5.Localize() }
+			};
+		}
+
+		/// <summary>
+		/// The instance groups 0 to 31, and 255 for an instance in no group.
+		/// </summary>
+		public static IDictionary<int, string> GetGroupList()
+		{
+			var map = new Dictionary<int, string>();
+			for (int g = 0; g < 32; g++)
+				map.Add(g, g.ToString());
+			map.Add(255, "-");
+			return map;
+		}
+
+		/// <summary>
+		/// The modes of the presence detector's LEDs (0 to 14).
+		/// </summary>
+		public static IDictionary<int, string> GetCalmetoPirLedModeList()
+		{
+			return Map(LedMode.S0, LedMode.S1, LedMode.S2, LedMode.S3, LedMode.S4, LedMode.S5, LedMode.S6, LedMode.S7,
+				LedMode.S8, LedMode.S9, LedMode.S10, LedMode.S11, LedMode.S12, LedMode.S13, LedMode.S14);
+		}
+
+		private static IDictionary<int, string> Map(params ResourceLoader.Keys.Key[] keys)
+		{
+			var map = new Dictionary<int, string>();
+			for (int i = 0; i < keys.Length; i++)
+				map.Add(i, keys[i].Localize());
+			return map;
+		}
 
 		/// <summary>
 		/// Decodes an instance record into the class of its type; an unknown type gives the base
