@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Management.Database;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.Model.Management.Database.Tokens.Response;
 using FENTATIA.Model.Management.LocalTable.Tokens.Response;
@@ -176,7 +175,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
     /// <summary>
     /// The current <see cref="System.Windows.Application"/> dispatcher.
     /// </summary>
-    private Dispatcher _dispatcher { get; }
+    private System.Windows.Threading.Dispatcher _dispatcher { get; }
 
     private static Model.Installation.Installation CurrInstallation => Model.Installation.Installation.GetInstance();
 

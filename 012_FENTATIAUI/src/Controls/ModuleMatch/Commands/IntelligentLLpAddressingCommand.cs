@@ -8,7 +8,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 using System.Threading;
-using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.UI.Windows.IntelligentLlpAddressing;
 using FENTATIA.UI.Controls.IntelligentLlpAddressing;
 using FENTATIA.Events;
@@ -22,7 +21,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     public class IntelligentLlpAddressingCommand : ICommand
     {
         private readonly UcModuleMatchViewModel _moduleMatchViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         public event EventHandler CanExecuteChanged;
         /// <summary>
         /// Starts unsignalled. Each Set releases exactly one WaitOne in Waiter, then the event
@@ -30,7 +29,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
         /// </summary>
         private readonly AutoResetEvent _forceSyncSave = new AutoResetEvent(false);
 
-        protected Dispatcher Dispatcher { get { return _dispatcher; } }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get { return _dispatcher; } }
 
         public IntelligentLlpAddressingCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Finder;
@@ -17,11 +16,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
     public class ChangeModuleLocationCommand : ICommand
     {
         private readonly UcModuleViewModel _ucModuleViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// Disabled when there is no view model, during live data, while a task runs, or when

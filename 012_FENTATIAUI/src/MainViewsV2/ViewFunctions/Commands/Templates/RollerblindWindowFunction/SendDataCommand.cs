@@ -7,7 +7,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;
 
@@ -40,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
         /// <summary>
         /// Dispacter of ViewModel
         /// </summary>
-        protected Dispatcher Dispatcher { get; }
+        protected System.Windows.Threading.Dispatcher Dispatcher { get; }
 
         private readonly UcRollerblindWindowCommandViewModel _ucViewModel;
 

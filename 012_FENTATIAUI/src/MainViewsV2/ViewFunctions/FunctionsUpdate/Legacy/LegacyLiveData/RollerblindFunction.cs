@@ -3,7 +3,7 @@ using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.IO;
-using FENTATIA.Localization.Keys.Windows.MainWindow;
+using static FENTATIA.Localization.Keys.Windows.MainWindow;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -11,10 +11,7 @@ using FENTATIA.Model.Get.Functions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
-using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.UI.Core.Interfaces;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {
