@@ -55,3 +55,59 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
         NotAvailable
     }
 }
+
+namespace FENTATIA.Model.Management.ConfigurationCompile
+{
+    /// <summary>
+    /// State of a compile step in the feedback the manager raises; the view names the end states
+    /// Done and InError.
+    /// </summary>
+    public enum Status
+    {
+        Running,
+        Completed,
+        Done = Completed,
+        Error,
+        InError = Error,
+        Aborted,
+        Warning,
+        BlockingWarning,
+        TimeOut
+    }
+
+    /// <summary>
+    /// The compile steps in the order they run (the view's progress is the step's value over the
+    /// number of steps), then the steps of the generation of the files sent to the controller.
+    /// </summary>
+    public enum Steps
+    {
+        None,
+        InizializingStructure,
+        CalculatingModbusMap,
+        CalculatingBacnetMap,
+        CalculatingLoRa,
+        CompileLoRa = CalculatingLoRa,
+        CalculatingSb2Cpy24Data,
+        WirelessParameters,
+        CalculatingGroups,
+        CalculatingDatabaseSignal,
+        CalculatingChannels,
+        ValidateConfiguration,
+        CalculatingDctMessages,
+        UpdatingConsumption,
+        CompilingModulesEEprom,
+        SavingConfigurationFile,
+        CopyingConfigurationFiles,
+        BackupOfConfigurationCfgFile,
+        ConfigurationCfgPreprocessing,
+        VariableClearing,
+        BalAndHotLinkedObjectsCreation,
+        BACnetCompilation,
+        GenerationOfSourceCodeFiles,
+        Compilation,
+        Validation,
+        ConfigurationFilesCreation,
+        ExportInformation_ExportNxvFiles,
+        MoveToController
+    }
+}
