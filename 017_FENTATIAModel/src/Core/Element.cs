@@ -4,17 +4,12 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.ToolBehaviour.G5Server;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.ToolBehaviour.ObjectTypes.Commutators;
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Element;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty;
-using FENTATIA.ObjectModel.Parser.System;
-using FENTATIA.ObjectModel.Signal;
-using UWP.Reveal.Dictionary;
 
 namespace FENTATIA.Model.Core
 {

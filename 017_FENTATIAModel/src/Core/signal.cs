@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.ComponentModel;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Maps;
 using FENTATIA.Model.Exceptions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
@@ -16,7 +15,6 @@ using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Localization;
 using FENTATIA.Common;
-using FENTATIA.Events.Extensions;
 
 namespace FENTATIA.Model.Core
 {

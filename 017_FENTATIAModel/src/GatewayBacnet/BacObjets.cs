@@ -1,3 +1,4 @@
+using static FENTATIA.Common.Used;
 namespace FENTATIA.Model.GatewayBacnet
 {
     using System;

@@ -3,6 +3,7 @@ using FENTATIA.Model.GatewayModbus.Map;
 using static FENTATIA.Model.GatewayModbus.RegEnum;
 using static FENTATIA.Model.GatewayModbus.Note.Note;
 using FENTATIA.Common;
+using static FENTATIA.Common.Used;
 
 namespace FENTATIA.Model.GatewayModbus
 {

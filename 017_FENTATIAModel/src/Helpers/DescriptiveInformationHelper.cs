@@ -6,7 +6,7 @@ using NLog;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Keys.Module;
+using static FENTATIA.Localization.Keys.Module;
 
 namespace FENTATIA.Model.Helpers
 {

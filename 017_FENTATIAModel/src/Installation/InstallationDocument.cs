@@ -4,7 +4,6 @@ using System.IO;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.NtpClient;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Helpers.CarPark;

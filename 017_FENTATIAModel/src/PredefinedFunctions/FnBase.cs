@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.Common;
-using UWP.DAL.DataModel;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
@@ -8,7 +7,6 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.ModbusParameters;
 using FENTATIA.Model.Options;
 using Function = FENTATIA.Model.Core.Function;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;

@@ -42,6 +42,7 @@ using FENTATIA.DataAccess;
 using FENTATIA.DataAccess.Migrations;
 using FENTATIA.DataAccess.Models.DbSettings;
 using FENTATIA.DataAccess.Models.DbTool;
+using FENTATIA.Model.Management.Common.Bacnet;
 
 namespace FENTATIA.Model.WorkSpace
 {

@@ -10,7 +10,7 @@ namespace FENTATIA.Model.Core.Functions;
 /// The raw function element. It is a SignalProvider that owns the block's signals and local signal
 /// groups.
 /// </summary>
-internal class Function : SignalProvider, IFunction
+internal class Function : Signals.SignalProvider, IFunction
 {
 
     /// <summary>

@@ -201,6 +201,14 @@ namespace FENTATIA.Model.Core.Functions
         }
 
         /// <summary>
+        /// A parameter has no state of its own to read, as for options.
+        /// </summary>
+        public IList<string> GetStateMemoryPaths()
+        {
+            return new List<string>();
+        }
+
+        /// <summary>
         /// Gets the measure unit; always unknown for a calendar
         /// </summary>
         public MeasureUnits MeasureUnit
@@ -221,7 +229,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <value>
         /// The provider.
         /// </value>
-        public IElement Provider
+        public Interfaces.IElement Provider
         {
             get { return OwnerFunction; }
         }

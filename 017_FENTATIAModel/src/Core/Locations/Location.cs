@@ -1,20 +1,8 @@
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Bacnets;
-using FENTATIA.Model.Core.Parameters;
-using FENTATIA.Model.Core.Relations;
-using FENTATIA.Model.Core.Bacnets.BacObjects.StaticObjects;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Element;
-using FENTATIA.ObjectModel.OptionModels.Bacnet.Bbmd;
-using FENTATIA.ObjectModel.OptionModels.Bacnet.NetworkInfo;
-using FENTATIA.Model.Core.Tools;
-using FENTATIA.ObjectModel.Common.Baud;
-using FENTATIA.Model.Core.Bacnets.Identify;
-using FENTATIA.Model.Core.Bacnets.Finders;
-using FENTATIA.Model.Core.Bacnets.DevChecker;
 using FENTATIA.Model.WebApi.Note;
-using FENTATIA.Model.ToolBehaviour.Page2Pages;
 using FENTATIA.Model.ToolBehaviour.Tags;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
@@ -23,7 +11,7 @@ namespace FENTATIA.Model.Core.Locations
     /// <summary>
     /// Project location element; its family index is shown with the IDE location prefix.
     /// </summary>
-    internal class Location : Element.Element, ILocation
+    internal class Location : Element, ILocation
     {
         ILocation _parent = null;
 

@@ -1,37 +1,13 @@
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
-using FENTATIA.ObjectModel.OptionModels.Modules.Nais.m9330a;
-using FENTATIA.ObjectModel.OptionModels.Modules.Nais.m9330p;
-using UWO.ObjectModel.OptionModels.Modules.Acrel.M2Plus;
-using UWO.ObjectModel.OptionModels.Modules.Acrel.m2lWifiA;
-using UWO.ObjectModel.OptionModels.Modules.Acrel.m2lWifiP;
 using FENTATIA.Common;
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.Localization;
-using FENTATIA.Logging;
-using FENTATIA.ObjectModel.CommonModels.Signals;
-using FENTATIA.ObjectModel.TreeNodes;
-using FENTATIA.Model.ModbusDrivers.Parser.DeviceData;
 using FENTATIA.Remote;
-using FENTATIA.Model.Core.Elements;
-using FENTATIA.Model.Core.LdsDesciber;
 using FENTATIA.ObjectModel.Element;
-using FENTATIA.Core.Result;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
-using FENTATIA.ObjectModel.OptionModels.Modules.Nais.m90;
-using UWO.Model.Core.Modules.Phoenix.FxOptuals;
-using FENTATIA.DataAccess.MeterProfilesDataSet;
 using FENTATIA.Model.Common;
-using FENTATIA.Core.Extensions;
-using UWO.ObjectModel.OptionModels.Modules.Phoenix.Tri400s;
-using FENTATIA.Wireless.Sona.Chaos;
 using static FENTATIA.ObjectModel.OptionModels.Modules.BaseSin.BaseSin;
-using FENTATIA.Modules.Acrel.m2lWifiPa;
-using FENTATIA.Model.ModbusDrivers.GenericModbus;
-using UWO.ObjectModel.OptionModels.Modules.Phoenix.FxReal;
-using FENTATIA.ObjectModel.OptionModels.Modules.Acrel.ARCControl;
-using UWO.ObjectModel.OptionModels.Modules.Acrel.dws9500Lsm_;
-using FENTATIA.ObjectModel.OptionModels.Modules.Nais.m96;
 using FENTATIA.Model.Core.Signals;
 
 namespace FENTATIA.Model.Core.Modules;
@@ -40,7 +16,7 @@ namespace FENTATIA.Model.Core.Modules;
 /// Base module type: subclasses customize setup, meter updates, consumption and minimum bus voltage
 /// by overriding the On* hooks, which do nothing or return 0 here.
 /// </summary>
-internal class Module : SignalProvider, IModule {
+internal class Module : Signals.SignalProvider, IModule {
     int _networkAdd;
     ModuleOptionBase _statusProperty;
     ModuleOptionBase _globalProperty;

@@ -1,4 +1,4 @@
-using FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.LogSignal;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 

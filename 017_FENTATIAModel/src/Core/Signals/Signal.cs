@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.LogSignal;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;
@@ -7,10 +7,7 @@ using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalAdvance;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
-using FENTATIA.ObjectModel.Parser.System;
-using UWP.Reveal.Dictionary;
 
 namespace FENTATIA.Model.Core.Signals
 {

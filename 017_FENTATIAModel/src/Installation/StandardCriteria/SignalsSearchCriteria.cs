@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Installation.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;

@@ -3,25 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Core.Devices;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.AlarmProperty;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.PresetProperty;
-using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.PresetProperty.PresetPropertyItem;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Input;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Input.Options;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Output;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Output.Options;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.Composition;
-using FENTATIA.ObjectModel.OptionModels.Functions.Composition.Options;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using System.Collections;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Counter;
 using AlarmType = FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType;
 
 

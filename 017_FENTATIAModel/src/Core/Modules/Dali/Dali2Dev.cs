@@ -1,6 +1,5 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Projects;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 

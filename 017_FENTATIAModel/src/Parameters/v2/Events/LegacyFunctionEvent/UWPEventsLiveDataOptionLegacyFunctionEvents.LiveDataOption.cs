@@ -43,7 +43,7 @@ namespace FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent
 
     public class LiveDataOptionLegacyFunctionDigitalTimer : LiveDataOptionLegacyFunction
     {
-        public BasicFunction.LiveSignalInfo_DigitalTimerFunction.TimerType? TimerType { get; internal set; }
+        public FENTATIA.IO.LiveSignals.LiveSignalInfoObject.BasicFunction.LiveSignalInfo_DigitalTimerFunction.TimerType? TimerType { get; internal set; }
 
         public double? DelayOnTimer { get; internal set; }
         public double? DelayOffTimer { get; internal set; }
