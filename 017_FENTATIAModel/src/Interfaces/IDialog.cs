@@ -70,7 +70,7 @@ namespace FENTATIA.Model.Interfaces {
         /// </summary>
         /// <param name="sccTimporTask"></param>
         /// <returns></returns>
-        Boolean GetSccElementToImport(Task sccTimporTask);
+        Boolean GetSccElementToImport(FENTATIA.Model.Tasks.ImportSccFile.Task sccTimporTask);
         /// <summary>
         /// Ottiene la finestra di log
         /// </summary>

@@ -28,6 +28,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals;
+using FENTATIA.ObjectModel.Element;
 
 namespace FENTATIA.Model.Project
 {

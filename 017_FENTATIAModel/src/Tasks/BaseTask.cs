@@ -179,9 +179,10 @@ namespace FENTATIA.Model.Tasks
 
         protected abstract void OnResume(BaseTaskParameters parameters);
 
-        protected abstract BaseActivity CreateActivity(string name, string mainDescription, int index, StatesEnum state = StatesEnum.Created);
+        // A task with activities makes them of its own Activity type; the V2 tasks have none.
+        protected virtual BaseActivity CreateActivity(string name, string mainDescription, int index, StatesEnum state = StatesEnum.Created) => null;
 
-        protected abstract BaseActivity CreateActivity(string name, string mainDescription, string subDescrption, int index, StatesEnum state = StatesEnum.Created);
+        protected virtual BaseActivity CreateActivity(string name, string mainDescription, string subDescrption, int index, StatesEnum state = StatesEnum.Created) => null;
         /// <summary>
         /// Activities are keyed by Name. A second one with the same name is ignored and gets no
         /// ParentTask.

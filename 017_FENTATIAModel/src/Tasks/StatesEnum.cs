@@ -46,7 +46,9 @@ namespace FENTATIA.Model.Tasks
         Success = 0b_00001010,
         Failure = 0b_00001100,
         Empty = 0b_00001101,
-        Terminated = 0b_00000111
+        Terminated = 0b_00000111,
+        // Held up by an error or warning the user must see (the Tasks set it with Error or Warning).
+        Blocked = 0b_00001011
 
 
     }

@@ -26,6 +26,7 @@ using FENTATIA.Model.Serializations;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace.Device;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.WorkSpace.Serialization;

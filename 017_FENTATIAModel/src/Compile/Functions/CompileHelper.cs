@@ -8,6 +8,7 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.SpecificAsset;
 
 namespace FENTATIA.Model.Compile.Functions
 {

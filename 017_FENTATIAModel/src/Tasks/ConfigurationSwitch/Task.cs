@@ -109,12 +109,12 @@ namespace FENTATIA.Model.Tasks.ConfigurationSwitch
 
         }
 
-        protected override FENTATIA.BaseObjectModel.Task.BaseActivity CreateActivity(string name, string mainDescription, int index, StatesEnum state = StatesEnum.Created)
+        protected override BaseActivity CreateActivity(string name, string mainDescription, int index, StatesEnum state = StatesEnum.Created)
         {
             return new Activity(name) { MainDescription = mainDescription, CurrentState = state, Percentage = 0, Index = index };
         }
 
-        protected override FENTATIA.BaseObjectModel.Task.BaseActivity CreateActivity(string name, string mainDescription, string subDescrption, int index, StatesEnum state = StatesEnum.Created)
+        protected override BaseActivity CreateActivity(string name, string mainDescription, string subDescrption, int index, StatesEnum state = StatesEnum.Created)
         {
             return new Activity(name) { MainDescription = mainDescription, SubDescription = subDescrption, CurrentState = state, Percentage = 0, Index = index };
         }

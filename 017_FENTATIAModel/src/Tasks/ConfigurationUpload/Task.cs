@@ -40,7 +40,7 @@ using FENTATIA.Remote.Tasks.MessageBodies;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-using static FENTATIA.IO.RemoteCommands.BaseCommand;
+using static FENTATIA.IO.RemoteCommands.BaseCommand.BaseCommand;
 
 namespace FENTATIA.Model.Tasks.ConfigurationUpload
 {

@@ -28,7 +28,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel;
-using Scheduler = FENTATIA.Model.Scheduler.Scheduler;
+using Scheduler = FENTATIA.Scheduler;
 
 namespace FENTATIA.Model.Tasks.ModulesDiscovery
 {

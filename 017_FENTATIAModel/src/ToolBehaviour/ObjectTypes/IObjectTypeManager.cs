@@ -10,6 +10,7 @@ using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;      
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
 {

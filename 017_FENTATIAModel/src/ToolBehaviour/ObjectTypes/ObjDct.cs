@@ -18,21 +18,21 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public const double DctVarDefVoltMin = 0;
         public const double DctVarDefVoltMax = 99999;
-        public const ResolutionEnum DctVarDefVoltResolution = ResolutionEnum.N2;
+        public const ResolutionEnum DctVarDefVoltResolution = ResolutionEnum.Dp2;
         /// <summary>
-        /// These default actions are Discard, while every factory below sets
+        /// These default actions are Default (the invalid value is not written), while every factory below sets
         /// KeepLastValuesAndSetInvalid directly on the signal. Changing a constant here does not
         /// change what the factories produce.
         /// </summary>
-        public const WhenInvalidActions DctVarDefVoltWhenInvalid = WhenInvalidActions.Discard;        
+        public const WhenInvalidActions DctVarDefVoltWhenInvalid = WhenInvalidActions.Default;        
         
         /// <summary>
         /// Current default range is 0 to 9999, one decade below the voltage ceiling of 99999.
         /// </summary>
         public const double DctVarDefCurrentMin = 0;
         public const double DctVarDefCurrentMax = 9999;
-        public const ResolutionEnum DctVarDefCurrentResolution = ResolutionEnum.N3;
-        public const WhenInvalidActions DctVarDefCurrentWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefCurrentResolution = ResolutionEnum.Dp3;
+        public const WhenInvalidActions DctVarDefCurrentWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// Power is the only quantity here with a symmetric range around zero, so it accepts
@@ -40,8 +40,8 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public const double DctVarDefPowerMin = -999999999;
         public const double DctVarDefPowerMax = 999999999;
-        public const ResolutionEnum DctVarDefPowerResolution = ResolutionEnum.N3;
-        public const WhenInvalidActions DctVarDefPowerWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefPowerResolution = ResolutionEnum.Dp3;
+        public const WhenInvalidActions DctVarDefPowerWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// Power factor is bounded to -1..1, so any reading with a magnitude above 1 is outside the
@@ -49,24 +49,24 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public const double DctVarDefPFMin = -1;
         public const double DctVarDefPFMax = 1;
-        public const ResolutionEnum DctVarDefPFResolution = ResolutionEnum.N2;
-        public const WhenInvalidActions DctVarDefPFWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefPFResolution = ResolutionEnum.Dp2;
+        public const WhenInvalidActions DctVarDefPFWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// Frequency shares the 0..9999 range used for current.
         /// </summary>
         public const double DctVarDefHzMin = 0;
         public const double DctVarDefHzMax = 9999;
-        public const ResolutionEnum DctVarDefHzResolution = ResolutionEnum.N2;
-        public const WhenInvalidActions DctVarDefHzWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefHzResolution = ResolutionEnum.Dp2;
+        public const WhenInvalidActions DctVarDefHzWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// THD has the smallest upper bound here at 999.
         /// </summary>
         public const double DctVarDefThdMin = 0;
         public const double DctVarDefThdMax = 999;
-        public const ResolutionEnum DctVarDefThdResolution = ResolutionEnum.N2;
-        public const WhenInvalidActions DctVarDefThdWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefThdResolution = ResolutionEnum.Dp2;
+        public const WhenInvalidActions DctVarDefThdWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// Energy, hour and generic counter totalizers all share 0..999999999. They differ only in
@@ -74,18 +74,18 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public const double DctVarDefTotalizerEnergyMin = 0;
         public const double DctVarDefTotalizerEnergyMax = 999999999;
-        public const ResolutionEnum DctVarDefTotalizerEnergyResolution = ResolutionEnum.N1;
-        public const WhenInvalidActions DctVarDefTotalizerEnergyWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefTotalizerEnergyResolution = ResolutionEnum.Dp1;
+        public const WhenInvalidActions DctVarDefTotalizerEnergyWhenInvalid = WhenInvalidActions.Default;
 
         public const double DctVarDefTotalizerHourMin = 0;
         public const double DctVarDefTotalizerHourMax = 999999999;
-        public const ResolutionEnum DctVarDefTotalizerHourResolution = ResolutionEnum.N2;
-        public const WhenInvalidActions DctVarDefTotalizerHourWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefTotalizerHourResolution = ResolutionEnum.Dp2;
+        public const WhenInvalidActions DctVarDefTotalizerHourWhenInvalid = WhenInvalidActions.Default;
 
         public const double DctVarDefGenericCounterMin = 0;
         public const double DctVarDefGenericCounterMax = 999999999;
-        public const ResolutionEnum DctVarDefGenericCounterResolution = ResolutionEnum.N1;
-        public const WhenInvalidActions DctVarDefGenericCounterWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefGenericCounterResolution = ResolutionEnum.Dp1;
+        public const WhenInvalidActions DctVarDefGenericCounterWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// The sequence range is -1..1 like power factor, but with resolution N0, so it carries no
@@ -93,8 +93,8 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public const double DctVarDefSeqMin = -1;
         public const double DctVarDefSeqMax = 1;
-        public const ResolutionEnum DctVarDefSeqResolution = ResolutionEnum.N0;
-        public const WhenInvalidActions DctVarDefSeqWhenInvalid = WhenInvalidActions.Discard;
+        public const ResolutionEnum DctVarDefSeqResolution = ResolutionEnum.Dp0;
+        public const WhenInvalidActions DctVarDefSeqWhenInvalid = WhenInvalidActions.Default;
 
         /// <summary>
         /// Icon path and part number are looked up elsewhere by these exact strings. Renaming them

@@ -19,6 +19,7 @@ using FENTATIA.DataAccess;
 
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;      
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
 
 

@@ -1,4 +1,5 @@
 namespace FENTATIA.Model.Compile.Modules.Dupline.DuplineItems;
+using System.Collections.Generic;
 
 /// <summary>
 /// Maps each of the 120 fast input slots (0 to 119) to the object ids placed in it; an empty set

@@ -1,4 +1,5 @@
 namespace FENTATIA.Model.Compile.Modules.Dupline.DuplineItems;
+using System.Collections.Generic;
 
 /// <summary>
 /// Maps each of the 111 fast output slots (0 to 110) to object ids; an empty set marks a free slot.
