@@ -118,6 +118,10 @@ namespace FENTATIA.Model.Serializations.SccConfigFile
 
         List<string> _lstGlobalSetup;
 
+        // The lines of the LOCATIONS and MODULES sections, as Deserialize split them.
+        internal IList<string> Locations => _lstLocations;
+        internal IList<string> Modules => _lstModules;
+
         bool isTagCycle = false;
         private void ParseControllerConfig(string configLine)
         {
