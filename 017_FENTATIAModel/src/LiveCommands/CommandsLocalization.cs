@@ -1,9 +1,9 @@
 namespace FENTATIA.Model.LiveCommands
 {
     /// <summary>
-    /// The text of a live command: each member names a key of the live-command labels
-    /// (FENTATIA.Localization.OldKeys.LiveCommands); a command without its own text takes the
-    /// member of its command's name.
+    /// The text shown for a live command: each name is a key of the live command texts
+    /// (LocalizationExtensions.Localize tries it with the function's part number first). A command
+    /// given no text of its own takes the one named like its <see cref="Commands"/> member.
     /// </summary>
     public enum CommandsLocalization
     {
@@ -52,6 +52,10 @@ namespace FENTATIA.Model.LiveCommands
         Start,
         StartMaster,
         StopMaster,
+        StartZone1,
+        StartZone2,
+        StopZone1,
+        StopZone2,
         DetectionStatus,
         EntryExitStatus,
         ExitStatus,
@@ -72,6 +76,6 @@ namespace FENTATIA.Model.LiveCommands
         LevelSet,
         OptionSet,
         ColorSet,
-        Fncommand_Position,
+        Fncommand_Position
     }
 }

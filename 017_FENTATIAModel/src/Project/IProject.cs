@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Project
 {
     /// <summary>
-    /// A sub-project of the workspace (Project implements it; nothing calls through it yet).
+    /// The project (<see cref="Project"/>): its elements and their stored data.
     /// </summary>
     public interface IProject
     {
