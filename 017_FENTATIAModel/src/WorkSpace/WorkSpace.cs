@@ -26,6 +26,7 @@ using FENTATIA.Model.Serializations;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace.Device;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.Management.Common.Bacnet;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.WorkSpace.Serialization;
@@ -42,7 +43,6 @@ using FENTATIA.DataAccess;
 using FENTATIA.DataAccess.Migrations;
 using FENTATIA.DataAccess.Models.DbSettings;
 using FENTATIA.DataAccess.Models.DbTool;
-using FENTATIA.Model.Management.Common.Bacnet;
 
 namespace FENTATIA.Model.WorkSpace
 {
