@@ -10,7 +10,6 @@ using FENTATIA.Model.Helpers.CopyPaste;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Serializations.ModuleConfiguration;
 
 namespace FENTATIA.Model.Core
 {

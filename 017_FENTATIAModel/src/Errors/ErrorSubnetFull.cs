@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Errors
 {
 	using FENTATIA.Model.Extensions;
-	using Localization.Keys.Configuration.UserMessages;
+	using static Localization.Keys.Configuration.UserMessages;
 
 	public class ErrorSubnetFull : Error
 	{

@@ -1,9 +1,7 @@
 using System.Linq;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Modules.Deports;
 using FENTATIA.Model.Core.Modules.Dupline;
 using FENTATIA.Model.Core.Modules.LoRa;
-using FENTATIA.Model.DataAccess.Entities.LoRa.Options;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

@@ -9,21 +9,14 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Services.Lora;
-using FENTATIA.DataAccess.Services.Quadro;
 using FENTATIA.EngUnit;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Shared;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Core.Signals.Core;
 using FENTATIA.Model.Lora;
 using FENTATIA.Model.Lora.Events;
 using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
-using FENTATIA.ObjectModel.UsrPref;
-using FENTATIA.Remote.Services.Queue;
 
 
 namespace FENTATIA.Model.Lora

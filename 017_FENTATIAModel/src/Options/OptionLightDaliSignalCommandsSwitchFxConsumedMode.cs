@@ -5,12 +5,9 @@ using System.Linq;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Groups;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 
-using FENTATIA.IO.Files;
-using FENTATIA.IO.Files.Xml;
 
 using Functions = FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

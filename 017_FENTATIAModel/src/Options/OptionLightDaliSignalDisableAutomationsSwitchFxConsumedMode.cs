@@ -2,10 +2,8 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.ModelHelpers;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FENTATIA.ObjectModel.OptionModels.Signal.Switch;
 
 namespace FENTATIA.Model.Options
 {

@@ -2,12 +2,8 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.ModelHelpers;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.SdkModelHelpers;
-using FENTATIA.ObjectModel.Localizables;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FENTATIA.ObjectModel.OptionModels.Signal.SmartLight;
 
 namespace FENTATIA.Model.Options
 {

@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Options
 {
     using System.Collections.Generic;
-    using FENTATIA.Localization.Keys.Wizards.Function.Light.Smart.Pages;
+    using static FENTATIA.Localization.Keys.Wizards.Function.Light.Smart.Pages;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Interfaces;
     

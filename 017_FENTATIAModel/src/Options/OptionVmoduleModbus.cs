@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
 using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens;
-using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Response;
 
 namespace FENTATIA.Model.Options
 {

@@ -12,7 +12,6 @@ namespace FENTATIA.Model.Parameters
     using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
     using FENTATIA.Model.Options;
     using FENTATIA.Model.PredefinedFunctions;
-    using FENTATIA.Model.PredefinedFunctions.BaseClasses;
 
     /// <summary>
     /// Internal static class for obtain the Function Additional groups when a FIOT is

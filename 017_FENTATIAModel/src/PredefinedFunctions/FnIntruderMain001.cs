@@ -2,22 +2,15 @@ namespace FENTATIA.Model.PredefinedFunctions
 {
     using System.Collections.Generic;
     using System.ComponentModel;
-    using Common.Exceptions;
     using Core.Functions;
     using Core;
-    using Core.Modalities;
     using Dispatcher.Library;
     using Factories;
-    using Function_Common;
-    using Function_Common.BlackBox;
-    using Function_Common.Complex;
-    using Function_Common.Functions;
     using Interfaces;
     using LiveCommands;
 
     using FENTATIA.Common;
     using FENTATIA.Model.Common;
-    using FENTATIA.Model.Common_Functions;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Options;
     using IFunction = FENTATIA.Model.Interfaces.IFunction;

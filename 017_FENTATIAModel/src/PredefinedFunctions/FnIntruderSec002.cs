@@ -1,15 +1,12 @@
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Compilers.CompilerOffline;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.DeviceConfiguration;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using System.Collections.Generic;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Remote.Model.Common;
 using Function = FENTATIA.Model.Core.Function;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 

@@ -1,19 +1,13 @@
 using System.Timers;
-using FENTATIA.DataAccess.Helpers;
 using FENTATIA.DataAccess.Models;
-using FENTATIA.Dispatcher.Models;
 using FENTATIA.IO.LiveSignals;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Functions;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.LinkUps;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.Wizards;
 using FENTATIA.ObjectModel;
-using FENTATIA.Util.CompilerServices;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

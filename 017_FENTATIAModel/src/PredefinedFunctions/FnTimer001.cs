@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.Common;
-using FENTATIA.Common.Log;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;

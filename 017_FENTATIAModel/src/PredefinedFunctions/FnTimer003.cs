@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Common;
-using FENTATIA.Localization.Keys.Function.Timer;
+using static FENTATIA.Localization.Keys.Function.Timer;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;

@@ -1,9 +1,6 @@
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Languages.Common;
-using FENTATIA.Model.DataAccess;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Connections;
 
 
 namespace FENTATIA.Model.PredefinedFunctions

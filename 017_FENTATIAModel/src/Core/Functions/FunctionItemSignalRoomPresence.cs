@@ -2,25 +2,17 @@ using System;
 using System.Collections.Generic;
 
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Components;
 using FENTATIA.Model.Exceptions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.Attributes;
 using FENTATIA.Localization;
 using NLog;
-using FENTATIA.ObjectModel.Core.Generics;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
-using FENTATIA.Model.Messages.Functions;
-using FENTATIA.Model.Dataflow.Functions;
 using FENTATIA.DataAccess;
-using static FENTATIA.ObjectModel.CommonOptions.CommonOptions;
-using static FENTATIA.ObjectModel.SystemOptions;
-using FENTATIA.Model.Messages;
 
 namespace FENTATIA.Model.Core.Functions
 {

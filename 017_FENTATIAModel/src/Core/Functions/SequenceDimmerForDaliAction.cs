@@ -4,13 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
-using FENTATIA.Model.FunctionStateLabelGenerators;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Interpolation;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
-using FENTATIA.Model.SequenceActionRanges;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 
 namespace FENTATIA.Model.Core.Functions

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.ObjectModel.OptionModels.Commutators;
 
 namespace FENTATIA.Model.Core.Signals
 {

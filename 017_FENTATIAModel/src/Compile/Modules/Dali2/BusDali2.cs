@@ -1,5 +1,4 @@
 namespace FENTATIA.Model.Compile.Modules.Dali2;
-using ObjectModel.OptionModels.Attachments.Dali;
 using ObjectModel.OptionModels.Modules.Dali2;
 using ObjectModel.OptionModels.Signals.Global.Dali2;
 using Core.Groups;

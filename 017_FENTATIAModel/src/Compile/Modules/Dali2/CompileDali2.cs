@@ -4,7 +4,6 @@ using System.Linq;
 
 using Common;
 using Core.Modules;
-using ObjectModel.OptionModels.Attachments.Dali;
 using ObjectModel.OptionModels.Modules.Dali2;
 using ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.Model.Core;

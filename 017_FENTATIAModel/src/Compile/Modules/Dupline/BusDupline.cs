@@ -5,7 +5,6 @@ using Core.Modules.Net;
 using DuplineItems;
 using Core.Modules;
 using Assets;
-using Core.CompHelpers;
 
 /// <summary>
 /// Field-bus master that owns the fast input and fast output slot maps, which are cleared on each

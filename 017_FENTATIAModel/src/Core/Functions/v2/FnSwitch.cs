@@ -5,7 +5,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.Project.v2;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals;
 using FENTATIA.Model.WebApi.Note;
@@ -18,8 +17,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Lin
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset.v3.DynamicCustomization;
-using UWP.v2.Assets.AssetClass;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {

@@ -1,12 +1,9 @@
-using FENTATIA.Localization.Keys.Carpark;
-using FENTATIA.Localization.OldKeys.Model;
+using static FENTATIA.Localization.Keys.Carpark;
+using static FENTATIA.Localization.OldKeys.Model;
 
 using FENTATIA.Common;
-using FENTATIA.Common.Devices;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules.Carpark;
-using FENTATIA.Model.Repositories;
-using FENTATIA.ObjectModel.ViewModelLib;
 
 using OldModelKeys = FENTATIA.Localization.OldKeys.Model;
 

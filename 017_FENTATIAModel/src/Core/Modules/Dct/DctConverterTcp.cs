@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.ModbusDrivers;
-using FENTATIA.Model.Projects;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 

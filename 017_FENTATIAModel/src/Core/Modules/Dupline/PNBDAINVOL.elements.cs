@@ -1,9 +1,8 @@
 using System.Xml.Serialization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Module.Entities;
-using FENTATIA.Model.Core.Signal;
+using static FENTATIA.Model.Core.Signal;
 using FENTATIA.Model.Core.Signal.Entities;
-using FENTATIA.Model.ToolBehaviour.DataAccess;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Dupline

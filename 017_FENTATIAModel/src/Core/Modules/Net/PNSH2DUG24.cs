@@ -6,14 +6,7 @@ using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
-using FENTATIA.ObjectModel.OptionModels.Modules.S4LP;
-using FENTATIA.ObjectModel.OptionModels.Modules.S8CP;
-using FENTATIA.ObjectModel.OptionModels.Modules.SI2AC230V2;
-using FENTATIA.ObjectModel.OptionModels.Modules.SIR;
-using FENTATIA.ObjectModel.OptionModels.Modules.SPIR230VD;
 using FENTATIA.ObjectModel.OptionModels.Signals;
-using FENTATIA.ObjectModel.OptionModels.Signals.Global.Register;
-using FENTATIA.ObjectModel.OptionModels.Signals.Local.Register;
 
 namespace FENTATIA.Model.Core.Modules.Net
 {

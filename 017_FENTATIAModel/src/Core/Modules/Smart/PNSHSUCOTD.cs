@@ -1,5 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
-using FENTATIA.ObjectModel.ToolBehaviour.ObjectProperties;
 using ObjT = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 namespace FENTATIA.Model.Core.Modules.Smart

@@ -1,8 +1,6 @@
-using FENTATIA.DataAccess.ToolSettings;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
-using FENTATIA.Model.Common.Modules.Widup.Tasomota.Enums;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Widup

@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Events;
-using FENTATIA.Model.Events.EventArgs;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Templates;
 using FENTATIA.Model.Exceptions;

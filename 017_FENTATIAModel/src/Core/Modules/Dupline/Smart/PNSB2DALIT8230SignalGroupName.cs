@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using NLog;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Helpers;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.Keys;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;

@@ -12,7 +12,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     using ObjectModel.OptionModels.FireDamper;
     using FENTATIA.Model.Templates;
     using FENTATIA.Model.Common;
-    using FENTATIA.Model.Common.Keys;
     using FENTATIA.Model.Factories;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Options;

@@ -3,17 +3,13 @@ using System;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 
-using Ixritor.Dispatcher.Enumerators;
 
-using FENTATIA.DataAccess.Dto.Utils;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Requests;
-using FENTATIA.Model.Requests.Dupline;
 
 using FENTATIA.Model.Templates;
 

@@ -4,19 +4,14 @@ using System;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 
-using Ixritor.Dispatcher.Enumerators;
 
-using FENTATIA.DataAccess.Dto.Utils;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Requests;
-using FENTATIA.Model.Requests.Dupline;
 
-using FENTATIA.Model.Shared;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart

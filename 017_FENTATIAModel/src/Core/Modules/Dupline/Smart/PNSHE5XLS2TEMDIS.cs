@@ -6,7 +6,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
-using static FENTATIA.Model.Common.SharedEnumerations;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {

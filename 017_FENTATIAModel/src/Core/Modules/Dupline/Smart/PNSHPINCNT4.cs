@@ -4,7 +4,6 @@ using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Core.Requests;
-using UWP.Interface.XmlConfiguration;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;

@@ -1,6 +1,5 @@
 using System;
 using FENTATIA.Common;
-using UWP.DAO.Tables;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Requests;

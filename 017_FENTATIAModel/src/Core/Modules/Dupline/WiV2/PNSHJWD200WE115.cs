@@ -9,7 +9,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
 using FENTATIA.Model.Templates;
-using static FENTATIA.Model.Core.Modules.Dupline.WiDupline.WiDuplineBase;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 {
