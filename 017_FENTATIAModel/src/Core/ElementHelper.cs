@@ -1,4 +1,4 @@
-using FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.LogSignal;
 using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
@@ -6,14 +6,9 @@ using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.ToolBehaviour.G5Server;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Element;
-using FENTATIA.ObjectModel.Parser.Intesis;
-using FENTATIA.ObjectModel.Parser.System;
-using FENTATIA.ObjectModel.Signal;
-using UWP.Reveal.Dictionary;
 
 namespace FENTATIA.Model.Core
 {

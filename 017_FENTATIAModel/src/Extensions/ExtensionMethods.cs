@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
+using ConfigurationTags = FENTATIA.Model.Serializations.ModuleConfiguration.ModuleConfigurationTags;
 
 namespace FENTATIA.Model.Extensions
 {

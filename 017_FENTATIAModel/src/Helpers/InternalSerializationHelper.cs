@@ -3,6 +3,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ConfigurationTags = FENTATIA.Model.Serializations.ModuleConfiguration.ModuleConfigurationTags;
 
 namespace FENTATIA.Model.Helpers
 {

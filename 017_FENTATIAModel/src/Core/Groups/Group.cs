@@ -1,16 +1,11 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Parameters;
-using FENTATIA.Model.Core.Relations;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Core.Bacnets.BacObjects.StaticObjects;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Element;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using FENTATIA.ObjectModel.OptionModels.Bacnet.NetworkInfo;
 using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
-using FENTATIA.Model.Core.Tools;
 using FENTATIA.Model.WebApi.Note;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.Tags;

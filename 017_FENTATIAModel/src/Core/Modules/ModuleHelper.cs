@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using UWP.BaseService.LiteDBLib;
 using static FENTATIA.Common.Used;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.Element;
@@ -12,16 +11,12 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ModbusDrivers;
-using FENTATIA.Model.ModbusInterface;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.Parameters.v3;
-using FENTATIA.ObjectModel.Core.Signals.Parameters;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Modules;
-using FENTATIA.ObjectModel.Element.Parameters.Tool;
 
 namespace FENTATIA.Model.Core.Modules;
 

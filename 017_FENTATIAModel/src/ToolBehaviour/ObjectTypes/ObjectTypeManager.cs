@@ -23,6 +23,7 @@ using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 
 
 using FENTATIA.Assets;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes

@@ -1,6 +1,5 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.Remote.SignalMapClasses;
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
