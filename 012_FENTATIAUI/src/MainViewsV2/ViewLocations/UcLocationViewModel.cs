@@ -8,9 +8,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using System.Windows.Data;
     using DevExpress.Data.Filtering;
 
-    using ModelHelpers;
 
-    using Model.Customizations;
     using Model.Extensions;
     using Model.Helpers;
     using Model.Interfaces;
@@ -23,7 +21,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using Common;
     using Controls;
 
-    using Detection;
 
     using MainViewsV2.ViewLocations.Commands;
     using MainViewsV2.ViewLocations.Commands.ContextMenu;
@@ -32,7 +29,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
 
     using FENTATIA;
 
-    using Simple;
+    using FENTATIA.Events;
 
     /// <summary>
     /// View model behind the locations tree. It holds the flat row collection and the view over it,
@@ -1839,6 +1836,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
         public string ObserverName
         {
             get { return Name; }
+        }
+
+        /// <summary>
+        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
+        /// such event reaches it.
+        /// </summary>
+        public void NotifyOther(IEventModel eventModel)
+        {
         }
 
         /// <summary>
