@@ -24,6 +24,7 @@ using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
 
 using FENTATIA.Assets;
+using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
