@@ -8,13 +8,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.BaseSin
     public class BaseSin : ModuleOptionBase
     {
         public const string AssetSin = "Sin";
+        public const string AssetSa = "Sa";
 
         public AssetInt Sin => GetManagedAsset(AssetSin) as AssetInt;
+
+        /// <summary>
+        /// Short address of the module on its bus.
+        /// </summary>
+        public AssetInt Sa => GetManagedAsset(AssetSa) as AssetInt;
 
         public BaseSin(int id, int ownerId, string sysName)
             : base(id, ownerId, sysName)
         {
             AddManagedAsset(new AssetInt(AssetSin, true, false));
+            AddManagedAsset(new AssetInt(AssetSa, true, false, 0, 255, 0));
         }
 
         /// <summary>
@@ -23,6 +30,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.BaseSin
         public static void GetSinJson(BaseSin source, BaseSinJson destination)
         {
             destination.Sin = source.Sin.Value;
+            destination.Sa = source.Sa.Value;
+        }
+
+        protected override JSonParameter OnGetSerializedParameter()
+        {
+            var json = new BaseSinJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value);
+            GetSinJson(this, json);
+            return json;
         }
     }
 
@@ -37,5 +52,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.BaseSin
 
         [Newtonsoft.Json.JsonProperty("sin")]
         public int Sin { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("sa")]
+        public int Sa { get; set; }
     }
 }

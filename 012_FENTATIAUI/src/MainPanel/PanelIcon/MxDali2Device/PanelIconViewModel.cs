@@ -5,6 +5,7 @@ using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Step;
 using System.Collections.Generic;
 using System.Linq;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dali2.Device;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.MxDali2Device
 {

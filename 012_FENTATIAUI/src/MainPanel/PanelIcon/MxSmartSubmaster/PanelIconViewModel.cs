@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Step;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Submaster;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.MxSmartSubmaster
 {

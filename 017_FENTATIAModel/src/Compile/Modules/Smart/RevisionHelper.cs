@@ -3,6 +3,7 @@ using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
 
 namespace FENTATIA.Model.Compile.Modules.Smart {
     public static class RevisionHelper {

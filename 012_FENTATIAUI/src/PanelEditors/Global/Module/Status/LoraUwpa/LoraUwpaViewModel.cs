@@ -1,5 +1,6 @@
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Lora.LoraUwpa;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.LoraUwpa;
 

@@ -1,6 +1,7 @@
 using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.SmartDevice;
 

@@ -4,6 +4,7 @@ using FENTATIA.EngUnit;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Submaster;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.SmartSubmaster {
     /// <summary>

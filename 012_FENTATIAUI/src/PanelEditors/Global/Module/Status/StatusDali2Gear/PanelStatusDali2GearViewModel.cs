@@ -7,6 +7,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gear
 	using DevExpress.Mvvm.UI;
 	using FENTATIA.Assets;
 	using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dali2.Gear;
 
 	#endregion using directives
 

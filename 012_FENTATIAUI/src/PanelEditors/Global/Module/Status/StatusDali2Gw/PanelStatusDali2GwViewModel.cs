@@ -11,6 +11,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status.StatusDali2Gw
 	using FENTATIA.Localization.Keys;
 	using FENTATIA.Model.Core.Modules;
 	using FENTATIA.Model.CtrlManager.Dali2Cmds;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dali2.Gw;
 
 	#endregion using directives
 

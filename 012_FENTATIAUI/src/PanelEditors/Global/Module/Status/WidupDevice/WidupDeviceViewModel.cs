@@ -3,6 +3,8 @@ using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Device;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.WidupDevice;
 

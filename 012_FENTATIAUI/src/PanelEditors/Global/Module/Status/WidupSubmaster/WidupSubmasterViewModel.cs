@@ -2,6 +2,8 @@ using System;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.WidupSubmaster;
 
