@@ -17,6 +17,7 @@ using FENTATIA.Model.Lora;
 using FENTATIA.Model.Lora.Events;
 using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
 
 
 namespace FENTATIA.Model.Lora

@@ -34,6 +34,36 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
                 case "SinSimple": return new BaseSin.BaseSin(id, ownerId, sysName);
                 case "GwDali2Dev": return new Dali2.Dali2Device(id, ownerId);
                 case "GwDali2Gear": return new Dali2.Dali2Gear(id, ownerId);
+                case "LS4PushButton": return new Common.Ls4PushButton(id, ownerId);
+                case "PirBlue": return new Common.PirBlue(id, ownerId);
+                case "PirRed": return new Common.PirRed(id, ownerId);
+                case "PirWhiteBlue": return new Common.PirWhiteBlue(id, ownerId);
+                case "PirSBQP360L7Mod": return new SBQP360L7.PirSbqp360L7(id, ownerId);
+                case "PirSBQP360L24Mod": return new SBQP360L24.PirSbqp360L24(id, ownerId);
+                case "SB2DI48524": return new SB2DI48524.DispSb2Di48524(id, ownerId);
+                case "ReleSafeMode": return new ReleSafe.ReleSafe(id, ownerId);
+                case "ReleSafeTimeout": return new ReleSafeTimeout.ReleSafeTimeout(id, ownerId);
+                case "ReleTimeout": return new ReleTimeout.ReleTimeout(id, ownerId);
+                case "PeopleCounter": return new PeopleCounter.PeopleCounter(id, ownerId);
+                case "SHSUdisp": return new SHSU.ShsuDisp(id, ownerId);
+                case "SHSUled": return new SHSU.ShsuLed(id, ownerId);
+                case "SmartMcg": return new SmartMcg.SmartMcg(id, ownerId);
+                case "TemdisX": return new Temdis.TemdisX(id, ownerId);
+                case "TemdisK": return new Temdis.TemdisK(id, ownerId);
+                case "TemdisLs2": return new Temdis.TemdisLs2(id, ownerId);
+                case "SHGpush": return new SHG.ShgPush(id, ownerId);
+                case "SHGtemdis": return new SHG.ShgTemdis(id, ownerId);
+                case "SHGdimmer": return new SHG.ShgDimmer(id, ownerId);
+                case "WidupDimmer": return new Widup.WidupDimmer(id, ownerId);
+                case "WidupRelay": return new Widup.WidupRelay(id, ownerId);
+                case "WidupInput": return new Widup.WidupInput(id, ownerId);
+                case "WidupRepeater": return new Widup.WidupRepeater(id, ownerId);
+                case "WidupPushButton": return new Widup.WidupPushButton(id, ownerId);
+                case "WidupTemperaturePushButton": return new Widup.WidupTemperaturePushButton(id, ownerId);
+                case "WidupWindowSensor": return new Widup.WidupWindowSensor(id, ownerId);
+                case "WidupSubmaster": return new Widup.WidupSubmaster(id, ownerId);
+                case "UwpA": return new Lora.UwpA.UwpA(id, ownerId);
+                case "UwpM": return new Lora.UwpM.UwpM(id, ownerId);
                 default: return null;
             }
         }

@@ -41,6 +41,25 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global
                 case "GwDali2Instance": return new Dali2Instance(id, ownerId);
                 case "GwDali2GearSig": return new Dali2GearSig(id, ownerId);
                 case "GwDali2GearGrp": return new Dali2GearGrp(id, ownerId);
+                case "StdPush": return new Common.StandardPush(id, ownerId);
+                case "StdSwitch": return new Common.StandardSwitch(id, ownerId);
+                case "StdSwitchPush": return new Common.StandardSwitchPush(id, ownerId);
+                case "StdCounterSwitchPush": return new Common.StandardCounterSwitchPush(id, ownerId);
+                case "StdGuideLed": return new Common.StandardGuideLed(id, ownerId);
+                case "StdPirAlarm": return new Common.StandardPirAlarm(id, ownerId);
+                case "StdPirMovement": return new Common.StandardPirMovement(id, ownerId);
+                case "StdPirPresence": return new Common.StandardPirPresence(id, ownerId);
+                case "StdRele": return new Common.StandardRele(id, ownerId);
+                case "SbbRele": return new Common.StandardSbbRele(id, ownerId);
+                case "RangeInput10V": return new Common.RangeInput10V(id, ownerId);
+                case "RangeInput20mA": return new Common.RangeInput20mA(id, ownerId);
+                case "RangeInputPotentiometer": return new Common.RangeInputPotentiometer(id, ownerId);
+                case "RangeInputNiPt": return new Common.RangeInputNiPt(id, ownerId);
+                case "RangeOutput10V": return new Common.RangeOutput10V(id, ownerId);
+                case "MotorX": return new Motor.MotorX(id, ownerId);
+                case "SGHdimmerInput": return new SHG.SHGDimmerInput(id, ownerId);
+                case "SGHtemdisInput": return new SHG.SHGTemdisInput(id, ownerId);
+                case "TemdisLs2Input": return new TemdisLs2.TemdisLs2Input(id, ownerId);
                 default: return null;
             }
         }

@@ -15,6 +15,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dimmer;
 using CfgFlagEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightEnum.CfgFlagEnum;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 
 namespace FENTATIA.Model.Compile.Modules.Smart
 {

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 
 namespace FENTATIA.Model.Compile.Modules.Smart;
 

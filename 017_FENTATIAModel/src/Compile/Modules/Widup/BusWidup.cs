@@ -12,6 +12,7 @@ using FENTATIA.Model.Compile.Modules.Smart;
 using FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.Model.Compile.Modules.Widup
 {

@@ -1,4 +1,5 @@
 using ObjT = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
 
 namespace FENTATIA.Model.Core.Modules.Smart
 {

@@ -2,6 +2,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.Smart;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHSU;
 
 namespace FENTATIA.Model.Core.Modules.Smart
 {

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 
 using FENTATIA.Model.Common;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Modules.Common;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Counter
 {

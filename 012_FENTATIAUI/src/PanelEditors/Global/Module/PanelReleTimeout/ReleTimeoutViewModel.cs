@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
+using FENTATIA.ObjectModel.OptionModels.Modules.ReleTimeout;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelReleTimeout
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Controls;
 using FENTATIA.UI.PanelEditors.Global;
+using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L7;
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
 

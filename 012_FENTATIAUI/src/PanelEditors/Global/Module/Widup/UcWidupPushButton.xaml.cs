@@ -3,6 +3,7 @@ using DevExpress.Xpf.Core;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

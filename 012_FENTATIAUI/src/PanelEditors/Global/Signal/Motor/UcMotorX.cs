@@ -2,6 +2,7 @@ using FENTATIA.Model.Common;
 using System;
 
 using System.Windows.Controls;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Motor;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Motor
 {

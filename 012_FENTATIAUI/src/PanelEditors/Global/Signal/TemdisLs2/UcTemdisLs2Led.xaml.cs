@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.TemdisLs2;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.TemdisLs2{
     /// <summary>

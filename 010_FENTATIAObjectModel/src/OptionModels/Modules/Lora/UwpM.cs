@@ -1,0 +1,52 @@
+using Newtonsoft.Json;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
+using RegionEnum = FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA.RegionEnum;
+
+namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM
+{
+    /// <summary>
+    /// Option of a LoRa master on the bus: its radio region (the nodes' region values), its radio
+    /// frequency index (0..6, one per master) and data rate.
+    /// </summary>
+    public class UwpM : BaseSin.BaseSin
+    {
+        public const string AssetRegion = "Region";
+        public const string AssetFrequency = "Frequency";
+        public const string AssetDataRate = "DataRate";
+
+        public AssetEnum<RegionEnum> Region => GetManagedAsset(AssetRegion) as AssetEnum<RegionEnum>;
+        public AssetInt Frequency => GetManagedAsset(AssetFrequency) as AssetInt;
+        public AssetInt DataRate => GetManagedAsset(AssetDataRate) as AssetInt;
+
+        public UwpM(int id, int ownerId) : base(id, ownerId, "UwpM")
+        {
+            AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other));
+            AddManagedAsset(new AssetInt(AssetFrequency, true, true, 0, 6, 0));
+            AddManagedAsset(new AssetInt(AssetDataRate, true, true, 0, 15, 0));
+        }
+
+        protected override JSonParameter OnGetSerializedParameter()
+        {
+            var json = new UwpMJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
+            {
+                Region = (int)Region.Value,
+                Frequency = Frequency.Value,
+                DataRate = DataRate.Value,
+            };
+            GetSinJson(this, json);
+            return json;
+        }
+    }
+
+    public class UwpMJson : BaseSinJson
+    {
+        public UwpMJson(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId)
+        {
+        }
+
+        [JsonProperty("region")] public int Region { get; set; }
+        [JsonProperty("frequency")] public int Frequency { get; set; }
+        [JsonProperty("datarate")] public int DataRate { get; set; }
+    }
+}

@@ -1,0 +1,41 @@
+using Newtonsoft.Json;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
+
+namespace FENTATIA.ObjectModel.OptionModels.Modules.ReleTimeout
+{
+    /// <summary>
+    /// Relay with a communication timeout (s).
+    /// </summary>
+    public class ReleTimeout : BaseSin.BaseSin
+    {
+        public const string AssetTimeout = "Timeout";
+
+        public AssetInt Timeout => GetManagedAsset(AssetTimeout) as AssetInt;
+
+        public ReleTimeout(int id, int ownerId) : base(id, ownerId, "ReleTimeout")
+        {
+            AddManagedAsset(new AssetInt(AssetTimeout, true, true, 0, 65535, 0));
+        }
+
+        protected override JSonParameter OnGetSerializedParameter()
+        {
+            var json = new ReleTimeoutJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
+            {
+                Timeout = Timeout.Value,
+            };
+            GetSinJson(this, json);
+            return json;
+        }
+    }
+
+    public class ReleTimeoutJson : BaseSinJson
+    {
+        public ReleTimeoutJson(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId)
+        {
+        }
+
+        [JsonProperty("timeout")]
+        public int Timeout { get; set; }
+    }
+}

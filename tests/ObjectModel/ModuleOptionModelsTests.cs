@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global;
+using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
+using Xunit;
+
+namespace FENTATIA.Tests.ObjectModel
+{
+    public class ModuleOptionModelsTests
+    {
+        private class Ids : IIdHelper
+        {
+            private int _next = 100;
+            public int GetNewId(bool? temp = false) => _next++;
+        }
+
+        private class Options : IOptionManager
+        {
+            public readonly List<OptionBase> All = new List<OptionBase>();
+            public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => All.FirstOrDefault(o => (o.GetManagedAsset("ParameterId") as AssetInt)?.Value == parameterId);
+        }
+
+        [Fact]
+        public void ModuleStatusReadsTheControllersLiveJsonAndIsFoundAgainByItsId()
+        {
+            var options = new Options();
+            var status = (StatusSmartDevice)StatusPropertyHelper.CreateProperty("StatusSmartDevice", null, 7, new Ids(), options);
+
+            status.UpdateFromSerializedObject("{\"sa\":12,\"fw\":\"1.4(3)\",\"vbus\":23.5,\"flags\":5}");
+
+            Assert.Equal((12, "1.4(3)", 23.5, 5), (status.Sa.CurrentValue, status.Fw.CurrentValue, status.Vbus.CurrentValue, status.Flags.CurrentValue));
+            Assert.Equal(0, status.Lqi.CurrentValue);
+            Assert.Same(status, StatusPropertyHelper.CreateProperty("StatusSmartDevice", status.ParameterId.Value, 7, new Ids(), options));
+            Assert.Null(StatusPropertyHelper.CreateProperty("NoSuchStatus", null, 7, new Ids(), options));
+        }
+
+        [Fact]
+        public void ModuleOptionGoesToTheControllerWithItsSinAndShortAddress()
+        {
+            var uwpm = (UwpM)ModuleOptionHelper.CreateProperty("UwpM", null, 9, new Ids(), new Options());
+            uwpm.Sin.Value = SinHelper.GetInt("012.034.056");
+            uwpm.Sa.Value = 3;
+            uwpm.Frequency.Value = 4;
+
+            var json = JObject.Parse(JsonConvert.SerializeObject(uwpm.GetSerializedParameter()));
+
+            Assert.Equal(("UwpM", 9, 4, 3), ((string)json["sys"], (int)json["ido"], (int)json["frequency"], (int)json["sa"]));
+            Assert.Equal("012.034.056", SinHelper.GetString((int)json["sin"]));
+            Assert.Equal((int)uwpm.Region.Value, (int)json["region"]);
+        }
+
+        [Theory]
+        [InlineData("000.000.001", 1)]
+        [InlineData("255.255.255", 0xFFFFFF)]
+        [InlineData("256.000.000", 0)]
+        [InlineData("12.34", 0)]
+        [InlineData("a.b.c", 0)]
+        [InlineData(null, 0)]
+        public void SinTextIsReadOnlyWhenItIsThreeBytes(string text, int expected)
+        {
+            Assert.Equal(expected, new SinObject(text).SinInt);
+        }
+
+        [Fact]
+        public void SignalOptionRestoresItselfFromItsOwnJson()
+        {
+            var options = new Options();
+            var push = (StandardPush)GlobalSignalPropertyHelper.CreateProperty("StdPush", null, 5, new Ids(), options);
+            push.TimeLong.Value = 2.5;
+            var json = JsonConvert.SerializeObject(push.GetSerializedParameter());
+
+            var other = (StandardPush)GlobalSignalPropertyHelper.CreateProperty("StdPush", null, 6, new Ids(), options);
+            other.UpdateFromSerializedObject(json);
+
+            Assert.Equal((2.5, push.TimeVeryLong.Default), (other.TimeLong.Value, other.TimeVeryLong.Value));
+        }
+    }
+}
