@@ -31,7 +31,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
             {
                 case "ModbusComSettings": return new ModbusComSettings(id, ownerId);
                 case "MotorShx": return new MotorShx(id, ownerId);
-                case "SinSimple": return new BaseSin.BaseSin(id, ownerId, sysName);
+                // Modules whose option holds their SIN and short address alone.
+                case "SinSimple":
+                case "DctBus":
+                case "GwDali2":
+                case "DaliT8":
+                case "SH8158SignalNumber":
+                    return new BaseSin.BaseSin(id, ownerId, sysName);
                 case "GwDali2Dev": return new Dali2.Dali2Device(id, ownerId);
                 case "GwDali2Gear": return new Dali2.Dali2Gear(id, ownerId);
                 case "LS4PushButton": return new Common.Ls4PushButton(id, ownerId);

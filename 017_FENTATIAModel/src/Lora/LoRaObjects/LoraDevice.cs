@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA;
+using static FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA;
 
 namespace FENTATIA.Model.Lora.LoRaObjects
 {
