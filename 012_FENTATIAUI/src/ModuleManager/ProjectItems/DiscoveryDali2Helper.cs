@@ -2,7 +2,6 @@ using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.UI.ModuleManager.ProjectItems;
-using FENTATIA.ObjectModel.OptionModels.Modules.Device;
 using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 

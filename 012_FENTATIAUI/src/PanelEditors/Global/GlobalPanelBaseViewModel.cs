@@ -20,10 +20,6 @@ using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.ModuleManager;
 using FENTATIA.UI.PanelEditors.Global.Module.Status;
 using System;
-using FENTATIA.ObjectModel.OptionModels.Modules.BaseDefaultName;
-using FENTATIA.ObjectModel.OptionModels.Modules.BaseFile;
-using FENTATIA.ObjectModel.OptionModels.Modules.BaseLogControl;
-using FENTATIA.ObjectModel.OptionModels.Modules.BaseProperties;
 
 namespace FENTATIA.UI.PanelEditors.Global;
 

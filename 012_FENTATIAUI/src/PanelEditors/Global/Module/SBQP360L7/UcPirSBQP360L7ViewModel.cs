@@ -5,7 +5,6 @@ using FENTATIA.Assets;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.PanelEditors.Global;
 using FENTATIA.ObjectModel.OptionModels;
-using FENTATIA.ObjectModel.OptionModels.Modules.Dupline.Smart.SH8158;
 using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L7

@@ -5,7 +5,6 @@ using FENTATIA.DataAccess;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.UI.PanelEditors.Global;
-using FENTATIA.ObjectModel.OptionModels.Modules.SH8158;
 using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
