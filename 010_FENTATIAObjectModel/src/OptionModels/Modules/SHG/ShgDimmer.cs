@@ -151,6 +151,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.SHG
         [Flags]
         public enum ConfigFlagEnum { None = 0, EnableDimmer1 = 1, EnableDimmer2 = 2, EnableDimmer3 = 4, EnableDimmer4 = 8 }
 
+        /// <summary>
+        /// The user's settings in Flags, on the bits above the dimmer enables.
+        /// </summary>
+        [Flags]
+        public enum FlagsEnum { None = 0, Buzzer = 16, BuzzerSlider = 32, Slider = 64 }
+
+        [Flags]
+        public enum ModeEnum { None = 0, AutoOffDisp = 1, AutoOffFxLed = 2, AutoOffLed = 4, AutoOffBacklight = 8, Backlight = 16 }
+
         protected override JSonParameter OnGetSerializedParameter()
         {
             var json = new ShgDimmerJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
