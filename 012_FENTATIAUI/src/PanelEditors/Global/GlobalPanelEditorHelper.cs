@@ -323,12 +323,12 @@ namespace FENTATIA.UI.PanelEditors.Global {
                     }
                     break;
 
-                case "FentatiaA": {
+                case "UwpA": {
                         gp = new UwpaUc();
                     }
                     break;
 
-                case "FentatiaM": {
+                case "UwpM": {
                         gp = new UwpmUc();
                     }
                     break;
