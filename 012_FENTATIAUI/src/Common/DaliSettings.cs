@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using FENTATIA.Model.Dali;
-using FENTATIA.Model.Plc;
 using FENTATIA.UI.Common;
-using FENTATIA.DataAccess.UCExtenders.BaseExtenders;
 using DevExpress.Xpf.Editors;
 
 namespace FENTATIA.UI.Common

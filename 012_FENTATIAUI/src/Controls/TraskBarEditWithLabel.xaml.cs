@@ -10,7 +10,6 @@ using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls

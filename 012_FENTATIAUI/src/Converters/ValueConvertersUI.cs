@@ -4,14 +4,10 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 
 using FENTATIA.DataAccess;
-using UWP.Logger;
-using UWP.Security;
 using FENTATIA.UI.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.UI.Resources;
-using FENTATIA.Model.IO;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Extensions;
 using DevExpress.Xpf.PropertyGrid;

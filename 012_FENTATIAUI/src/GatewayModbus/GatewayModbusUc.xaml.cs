@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Editors.Flyout.Native;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using FENTATIA.ObjectModel.GatewayModbus;

@@ -1,36 +1,16 @@
 using System.Collections.Generic;
 using System.IO;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
-using FENTATIA.DataAccess.DataDictionary;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.ExpandoObjectHelper;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.Model.CtrlManager.Datagrams.DevTable.Data;
-using FENTATIA.Model.CtrlManager.Datagrams.DevTable.Items;
 using FENTATIA.Model.CtrlManager.DiscoveryHsBus;
-using FENTATIA.Model.CtrlManager.NodeList;
-using FENTATIA.Model.CtrlManager.Scm.Items;
-using FENTATIA.Model.LogManager;
-using FENTATIA.Model.NetworkManager;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.TuneManager;
-using FENTATIA.Model.UpdateManager;
 using FENTATIA.Model.WorkSpace;
-using FENTATIA.ObjectModel.HmiLibrary;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.UI.Dialogs;
-using FENTATIA.UI.HmiView.Converters;
-using FENTATIA.UI.HmiView.Library;
-using FENTATIA.UI.TuneManager;
-using FENTATIA.WebHelp.DataDictionary;
-using FENTATIA.WebHelp.Loader;
-using FENTATIA.UI.ReportManager.WebApi;
 
 namespace FENTATIA.UI.ReportManager
 {

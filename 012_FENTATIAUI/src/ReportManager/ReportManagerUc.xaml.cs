@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FENTATIA.UI.Controls;
 using System.IO.Ports;
-using UWP.Communication.Protocols.Nmea;
 
 namespace FENTATIA.UI.ReportManager
 {

@@ -2,13 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using ResourceLoader.Images;
 using FENTATIA.Localization;
-using FENTATIA.Model.Core.ControlLibrary;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.ServerDataRecord;
-using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Core.Visu;
-using FENTATIA.Model.Core.Visu.Assets.Model;
 using FENTATIA.UI.FunctionManagers.FxSystem.Pages;
 using FENTATIA.UI.MainView;
 

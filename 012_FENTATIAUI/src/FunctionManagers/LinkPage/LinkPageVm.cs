@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Localization.Keys;

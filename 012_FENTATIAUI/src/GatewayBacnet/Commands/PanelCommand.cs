@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using FENTATIA.UI.Base;
 using FENTATIA.UI.GatewayBacnet;
 
 

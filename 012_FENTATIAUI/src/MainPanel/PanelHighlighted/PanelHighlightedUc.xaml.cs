@@ -3,7 +3,6 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model;
-using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.UI.MainPanel.PanelIcon;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.FlagIcon4;

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using ResourceLoader.Images;
-using FENTATIA.Localization.Keys.Settings.Common;
+using static FENTATIA.Localization.Keys.Settings.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.MultiProject.Panels.Backup;
 using FENTATIA.UI.MultiProject.Panels.Bacnet;

@@ -12,7 +12,6 @@ using FENTATIA.Extensions;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
-using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Options.CarParkCounterModuleOptions

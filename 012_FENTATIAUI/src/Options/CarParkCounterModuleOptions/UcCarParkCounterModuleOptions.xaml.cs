@@ -9,7 +9,6 @@ using FENTATIA.Assets;
 using FENTATIA.UI.Common;
 using FENTATIA.Model.Installation;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 

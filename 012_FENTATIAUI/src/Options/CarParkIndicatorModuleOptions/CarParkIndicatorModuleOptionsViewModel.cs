@@ -1,6 +1,5 @@
 using FENTATIA.Assets;
 using FENTATIA.Extensions;
-using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.WorkSpace;

@@ -1,6 +1,5 @@
 using System.Windows;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Modules.Smart;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Editors.Validation;
 
 using FENTATIA.UI.Controls.ControllerPassword;
 

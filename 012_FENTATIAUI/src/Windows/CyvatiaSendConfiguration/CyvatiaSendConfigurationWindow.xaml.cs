@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows;
-using FENTATIA.UI.Controls.CyvatiaSendConfiguration;
-using FENTATIA.Localization.Keys.Windows;
+using static FENTATIA.Localization.Keys.Windows;
 using FENTATIA.Localization.Keys;
 using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Core;

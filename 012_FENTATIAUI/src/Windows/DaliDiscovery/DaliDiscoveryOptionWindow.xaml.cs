@@ -1,7 +1,7 @@
 using System.Windows;
 using FENTATIA.Localization.Keys;
 using DevExpress.Xpf.Core;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

@@ -3,13 +3,10 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraPrinting.BarCode;
 using DevExpress.Xpf.Scheduler;
 
 using FENTATIA.UI.Windows.DctDriverVersioning;

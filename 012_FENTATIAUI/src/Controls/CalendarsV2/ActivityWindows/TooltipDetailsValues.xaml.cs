@@ -2,7 +2,6 @@ using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

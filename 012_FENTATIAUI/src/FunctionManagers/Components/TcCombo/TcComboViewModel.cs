@@ -1,5 +1,5 @@
 using System;
-using FENTATIA.Localization.Keys.Function;
+using static FENTATIA.Localization.Keys.Function;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorTableTc;
 

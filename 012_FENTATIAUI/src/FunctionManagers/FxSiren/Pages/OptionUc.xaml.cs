@@ -1,7 +1,6 @@
 using FENTATIA.UI.FunctionManagers.FxSiren.Editor;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 
 namespace FENTATIA.UI.FunctionManagers.FxSiren.Pages
 {

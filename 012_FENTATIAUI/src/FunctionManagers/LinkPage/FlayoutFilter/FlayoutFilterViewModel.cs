@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Localization.Keys.Generic;
+using static FENTATIA.Localization.Keys.Generic;
 using FENTATIA.Model.Extensions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.Settings.Data;

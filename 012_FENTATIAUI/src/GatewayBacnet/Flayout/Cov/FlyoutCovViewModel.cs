@@ -4,9 +4,7 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.UI.Base;
 using System.Windows.Input;
-using FENTATIA.UI.Base.Components.TreeViewHelper;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Cov
 {

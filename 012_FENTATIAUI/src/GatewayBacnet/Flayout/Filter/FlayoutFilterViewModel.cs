@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.ObjectModel.Components;
 using System.Net.NetworkInformation;
 using System.Windows;
-using FENTATIA.UI.Communication;
 using FENTATIA.ObjectModel.Settings.Data;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Filter

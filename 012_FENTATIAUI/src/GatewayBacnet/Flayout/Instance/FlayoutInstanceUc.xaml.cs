@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using System.Runtime.CompilerServices;
 using DevExpress.Mvvm;
-using FENTATIA.UI.AnalogValues;
 using FENTATIA.Localization;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Instance

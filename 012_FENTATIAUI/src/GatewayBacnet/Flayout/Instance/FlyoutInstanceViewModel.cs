@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.ObjectModel.Components;
 using System.Net.NetworkInformation;
 using System.Windows;
-using FENTATIA.UI.Communication;
 using FENTATIA.Localization;
 using FENTATIA.Model.GatewayBacnet;
 using FENTATIA.ObjectModel.GatewayBacnet;

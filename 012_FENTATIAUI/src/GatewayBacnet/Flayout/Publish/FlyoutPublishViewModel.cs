@@ -1,19 +1,11 @@
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
-using FENTATIA.Remote.IP;
-using FENTATIA.Remote.Serial.v2021;
-using FENTATIA.UI.Dialog;
-using FENTATIA.UI.LogEvents;
-using FENTATIA.UI.LogEvents.LogAnalogValuesEvents;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.UI.UIAction;
-using FENTATIA.UI.Utilities;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Publish
 {

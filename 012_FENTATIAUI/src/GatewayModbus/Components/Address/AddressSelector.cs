@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using FENTATIA.ObjectModel.GatewayModbus.RegEnum;
 
 namespace FENTATIA.UI.GatewayModbus.Components.Address
 {

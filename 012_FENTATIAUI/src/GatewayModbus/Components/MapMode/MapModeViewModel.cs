@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FENTATIA.Localization.Keys.GatewayModbus;
+using static FENTATIA.Localization.Keys.GatewayModbus;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.GatewayModbus.Components.MapMode

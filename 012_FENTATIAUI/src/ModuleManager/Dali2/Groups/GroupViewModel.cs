@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.Model.Core.Modules.Net;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.Dali2.FlyOut.AddGroup;

@@ -5,7 +5,6 @@ using System.Windows;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Logs;
-using FENTATIA.UI.ServiceGateways;
 
 namespace FENTATIA.UI.Tasks.ConfigurationUpload.UploadLogControl
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 {

@@ -3,7 +3,6 @@ using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.Model.Installation;
 using System.Linq;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 {

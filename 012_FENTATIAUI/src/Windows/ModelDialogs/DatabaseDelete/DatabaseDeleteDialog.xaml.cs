@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using FENTATIA.Localization.Keys.Application;
+using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Interfaces;
 

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 

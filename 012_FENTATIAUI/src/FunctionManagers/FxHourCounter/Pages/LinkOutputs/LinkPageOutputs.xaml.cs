@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Model.Core.Signals;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 
 namespace FENTATIA.UI.FunctionManagers.FxHourCounter.Pages.LinkOutputs

@@ -1,10 +1,8 @@
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
-using FENTATIA.ObjectModel.OptionModels.Functions.LocalGroupBase.Elements;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LinkInputs;
 
 namespace FENTATIA.UI.FunctionManagers.FxMultigate.Pages.Formula

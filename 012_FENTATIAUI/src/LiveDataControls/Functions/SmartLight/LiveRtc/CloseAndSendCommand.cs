@@ -4,7 +4,6 @@ namespace FENTATIA.UI.LiveDataControls.Functions.SmartLight.LiveRtc
   using System.Windows.Input;
   using FENTATIA.Model.Installation;
   using FENTATIA.Model.Parameters.v2;
-  using FENTATIA.Model.PredefinedFunctions;
   using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
   using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Commands;
   using FENTATIA.UI.Wizards.Functions.SmartLight;

@@ -1,6 +1,4 @@
 using DevExpress.Xpf.Bars;
-using MainApp.Business.LogicX;
-using MainApp.Business.View;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 

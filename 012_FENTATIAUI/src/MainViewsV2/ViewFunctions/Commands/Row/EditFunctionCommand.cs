@@ -5,7 +5,6 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Interfaces;
 using System.Windows;

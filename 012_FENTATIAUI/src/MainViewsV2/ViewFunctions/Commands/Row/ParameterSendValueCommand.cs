@@ -8,7 +8,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2;
-using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row;
