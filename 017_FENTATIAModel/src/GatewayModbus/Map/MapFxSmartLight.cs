@@ -3,6 +3,7 @@ using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using CfgFlagEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightEnum.CfgFlagEnum;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

@@ -6,7 +6,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
     /// Configuration flags of the smart light function and the rules that say which fields of a
     /// smart light action (ActionSmartLight) a configuration uses.
     /// </summary>
-    public static class SmartLightEnum
+    public static partial class SmartLightEnum
     {
         /// <summary>
         /// Configuration flags: flag Fnn is bit nn-1. The second names carry the bit value
@@ -41,6 +41,30 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             F4096SequenceA = F13SequenceA,
             F8192SequenceB = F14SequenceB,
             F16384StairwayLight = F15CorridorLight,
+
+            // Names of the other generations: FlagNN is bit NN, BitXx the bit of feature Xx, the
+            // CFG_FUNCTIONS_ names are the controller's. F02 (level from a local constant) and F16
+            // (no diagnostic signal) are the bits the v2 function reads beside the named ones.
+            F02LevelConstant = 0x0002,
+            F16NoDiagnostic = 0x8000,
+            OnOff = F01OnOff, OnOffOnly = F01OnOff, IsDigitalOut = F01OnOff,
+            Tc = F03Tc, Color = F03Tc, BitTc = F03Tc,
+            BitSoDs = F04Secondaries,
+            Lux = F06Constant, CtrlLux = F06Constant, BitLx = F06Constant, DayLightControl = F06Constant,
+            Flag06 = F07Constant1, SlaveOne = F07Constant1, Intensity2Zone = F07Constant1, Zone1Activation = F07Constant1,
+            Flag07 = F08Constant2, SlaveTwo = F08Constant2, Intensity3Zone = F08Constant2, Zone2Activation = F08Constant2,
+            Flag08 = F09RoomLight, RoomLight = F09RoomLight, BitRl = F09RoomLight, RoomLightControlEnabled = F09RoomLight,
+            Flag09 = F10EnergySave, EnergySave = F10EnergySave, BitEs = F10EnergySave, TimerEs = F10EnergySave,
+            Flag10 = F11Occupancy, RoomOccupancy = F11Occupancy, BitRo = F11Occupancy, OccupancyControl = F11Occupancy,
+            Flag11 = F12OutdoorLight, OutdoorLight = F12OutdoorLight, BitOl = F12OutdoorLight, OutdLightControlEnabled = F12OutdoorLight, SensorOutdoorLight = F12OutdoorLight,
+            Flag12 = F13SequenceA, SequenceA = F13SequenceA, BitCtrlSeqA = F13SequenceA, SequenceAEnabled = F13SequenceA,
+            Flag13 = F14SequenceB, SequenceB = F14SequenceB, BitCtrlSeqB = F14SequenceB, SequenceBEnabled = F14SequenceB,
+            Flag14 = F15CorridorLight, CorridorLight = F15CorridorLight, BitCl = F15CorridorLight, CorridorControlEnabled = F15CorridorLight,
+            CFG_FUNCTIONS_LOCAL_LEVEL_CONSTANT = F02LevelConstant,
+            CFG_FUNCTIONS_LOCAL_TC_CONSTANT = F03Tc,
+            CFG_FUNCTIONS_LOCAL_LEVEL_CTRL_LUX = F06Constant,
+            CFG_FUNCTIONS_ROOM_LIGHT_AUTO = F09RoomLight,
+            CFG_FUNCTIONS_DIAG = F16NoDiagnostic,
         }
 
         /// <summary>

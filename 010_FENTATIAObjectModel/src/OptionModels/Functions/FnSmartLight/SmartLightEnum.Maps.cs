@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
+{
+    /// <summary>
+    /// Maps, labels, default links and the command text of the smart light.
+    /// </summary>
+    public static partial class SmartLightEnum
+    {
+        private static string Label(IDictionary<int, string> map, int value)
+        {
+            return map.TryGetValue(value, out string label) ? label : value.ToString();
+        }
+
+        #region States and flags
+
+        public static IDictionary<int, string> GetStates() => Map<StateEnum>(LabelsState());
+        public static IDictionary<int, string> GetStateList() => GetStates();
+        public static string GetStateString(int state) => Label(GetStates(), state);
+
+        public static IDictionary<int, string> GetMapFlag() => Map<FlagEnum>(LabelsFlag());
+        public static IDictionary<int, string> GetMapFlagDis() => Map<FlagDisEnum>(LabelsFlagDis());
+        public static string GetFlagString(int flag) => Label(GetMapFlag(), flag);
+        public static string GetFlagDisString(int flag) => Label(GetMapFlagDis(), flag);
+
+        public static IDictionary<int, string> GetStateEnergySaveMap() => Map<StateEnergySaveEnum>(LabelsStateEnergySave());
+        public static IDictionary<int, string> GetStateOccupancyMap() => Map<StateOccupancyEnum>(LabelsStateOccupancy());
+        public static IDictionary<int, string> GetStateCompMap() => Map<StateCompEnum>(LabelsStateComp());
+        public static IDictionary<int, string> GetStateCtrlLuxMap() => Map<StateCtrlLuxEnum>(LabelsStateCtrlLux());
+        public static IDictionary<int, string> GetStateTableTcMap() => Map<StateTableTcEnum>(LabelsStateTableTc());
+        public static IDictionary<int, string> GetStateSequenceMap() => Map<StateSequenceEnum>(LabelsStateSequence());
+
+        public static string GetStateEnergySaveString(int state) => Label(GetStateEnergySaveMap(), state);
+        public static string GetStateOccupancyString(int state) => Label(GetStateOccupancyMap(), state);
+        public static string GetStateCompString(int state) => Label(GetStateCompMap(), state);
+        public static string GetStateCtrlLuxString(int state) => Label(GetStateCtrlLuxMap(), state);
+        public static string GetStateTableTcString(int state) => Label(GetStateTableTcMap(), state);
+        public static string GetStateSequenceString(int state) => Label(GetStateSequenceMap(), state);
+
+        /// <summary>
+        /// The function kind the configuration flags give: none until the output is either on/off
+        /// or dimmer (the flags carry at least one feature bit besides the on/off one).
+        /// </summary>
+        public static FunctionEnum GetFunctionEnum(int flags)
+        {
+            if (flags == 0)
+                return FunctionEnum.NoFunction;
+            return ((CfgFlagEnum)flags).HasFlag(CfgFlagEnum.F01OnOff) ? FunctionEnum.OnOff : FunctionEnum.Dimmer;
+        }
+
+        #endregion
+
+        #region Actions
+
+        /// <summary>
+        /// Basic commands the configuration allows: an on/off light has no delta and no forced
+        /// value.
+        /// </summary>
+        public static IDictionary<int, string> GetActionBasicMap(int flags)
+        {
+            var map = Map<ActionBasicEnum>(LabelsActionBasic());
+            if (((CfgFlagEnum)flags).HasFlag(CfgFlagEnum.F01OnOff))
+            {
+                map.Remove((int)ActionBasicEnum.A04Delta);
+                map.Remove((int)ActionBasicEnum.A08ForceValue);
+            }
+            return map;
+        }
+
+        public static IDictionary<int, string> GetActionSceneMap() => Map<SceneEnum>(LabelsScene());
+        public static IDictionary<int, string> GetActionSimpleSetMap() => Map<SetCmdEnum>(LabelsSetCmd());
+        public static IDictionary<int, string> GetDigitalCmdMap() => Map<DigitalCmdEnum>(LabelsDigitalCmd());
+        public static IDictionary<int, string> GetDisableCommandMap() => Map<DisableCmdEnum>(LabelsDisableCmd());
+        public static IDictionary<int, string> GetDisableFlagsMap() => Map<DisableFlagsEnum>(LabelsDisableFlags());
+        public static IDictionary<int, string> GetModeCtrlMap() => Map<ModeCtrlEnum>(LabelsModeCtrl());
+        public static IDictionary<int, string> GetModeTcMap() => Map<ModeTcEnum>(LabelsModeTc());
+        public static IDictionary<int, string> GetAdjModeMap() => Map<AdjModeEnum>(LabelsAdjMode());
+
+        /// <summary>
+        /// Adjustment targets: the zones exist only with secondary outputs.
+        /// </summary>
+        public static IDictionary<int, string> GetAdjTargetMap(int flags)
+        {
+            var map = Map<AdjTargetEnum>(LabelsAdjTarget());
+            if (!((CfgFlagEnum)flags).HasFlag(CfgFlagEnum.F04Secondaries))
+                return map.Where(m => m.Key <= (int)AdjTargetEnum.TargetMainGroupActionLastChange).ToDictionary(m => m.Key, m => m.Value);
+            return map;
+        }
+
+        /// <summary>
+        /// Web commands of the basic actions, in the order of ActionBasicEnum (entry i is action
+        /// i + 1).
+        /// </summary>
+        public static IList<string> GetMapActionWebApi()
+        {
+            return new List<string>
+            {
+                "On|{“sc”: <scene>}", "Off", "Toggle", "Delta|{“dl”: <level>, “dx”: <lux>, “dt”: <tc>}",
+                "ForceOn", "ForceOff", "ForceOnToggle", "ForceValue|{“val”: <value>}", "ForceRelease", "ForceOffToggle"
+            };
+        }
+
+        /// <summary>
+        /// Text of a smart light command: its basic action, with the scene it switches on to.
+        /// </summary>
+        public static string GetCommandText(BaseAction act, int workMode)
+        {
+            if (act is not ActionSmartLight cmd || cmd.ActionBasic <= 0)
+                return string.Empty;
+            string text = Label(GetActionBasicMap(workMode), cmd.ActionBasic);
+            if (GetValidActionScene((CfgFlagEnum)workMode, cmd.ActionBasic))
+                text += " " + Label(GetActionSceneMap(), cmd.ActionScene);
+            return text;
+        }
+
+        #endregion
+
+        #region Links
+
+        public static BaseLink GeDefaultLinkCommandPush(int workMode)
+        {
+            return new LinkPush
+            {
+                Inverted = false,
+                Rising = new ActionSmartLight(),
+                Click = new ActionSmartLight { ActionBasic = (int)ActionBasicEnum.A03Toggle },
+                Long = new ActionSmartLight(),
+                VeryLong = new ActionSmartLight(),
+            };
+        }
+
+        public static BaseLink GeDefaultLinkCommandSwitch(int workMode)
+        {
+            return new LinkSwitch
+            {
+                Inverted = false,
+                Rising = new ActionSmartLight { ActionBasic = (int)ActionBasicEnum.A01On },
+                Falling = new ActionSmartLight { ActionBasic = (int)ActionBasicEnum.A02Off },
+            };
+        }
+
+        public static BaseLink GeDefaultLinkCommandValue(int workMode)
+        {
+            return new LinkValue
+            {
+                Rising = new ActionSmartLight { ActionBasic = (int)ActionBasicEnum.A01On },
+                Falling = new ActionSmartLight { ActionBasic = (int)ActionBasicEnum.A02Off },
+            };
+        }
+
+        /// <summary>
+        /// The one default feedback shows the light on.
+        /// </summary>
+        public static IList<FeedbackItem> GetDefaultLinkFeedbacks()
+        {
+            return new List<FeedbackItem> { new FeedbackItem((int)FlagEnum.On, 3) };
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using FENTATIA.Assets;
+using FENTATIA.Localization.Interfaces;
+using Keys = FENTATIA.Localization.Keys.Function.SmartLight.Parameters.Scene;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
+{
+    /// <summary>
+    /// A scene (preset) of the smart light: level, lux of the constant light and colour
+    /// temperature (mirek; 0 keeps the automatic colour).
+    /// </summary>
+    public class SmartLightScene : SmartLightOptionBase
+    {
+        public const string AssetLevel = "Level";
+        public const string AssetLux = "Lux";
+        public const string AssetTc = "Tc";
+
+        public AssetInt Level => GetManagedAsset(AssetLevel) as AssetInt;
+        public AssetInt Lux => GetManagedAsset(AssetLux) as AssetInt;
+        public AssetInt Tc => GetManagedAsset(AssetTc) as AssetInt;
+
+        public SmartLightScene(int id, int ownerId, string systemName, ILocalizationKey locKey, int level = 100, int lux = 500)
+            : base(id, ownerId, systemName, locKey)
+        {
+            AddTagged("le", new AssetInt(AssetLevel, true, true, 0, 100, level, FormatEnum.NoFormat, "%", Keys.Level));
+            AddTagged("lu", new AssetInt(AssetLux, true, true, 0, 65535, lux, FormatEnum.NoFormat, "lx", Keys.Lux));
+            AddTagged("tc", new AssetInt(AssetTc, true, true, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", Keys.Tc));
+        }
+    }
+}
