@@ -8,6 +8,14 @@ using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CorridorLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.EnergySave;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.OutdoorLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomOccupancy;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Sequence;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -3,6 +3,14 @@ using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CorridorLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.EnergySave;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.OutdoorLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomOccupancy;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Sequence;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
 using CfgFlagEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightEnum.CfgFlagEnum;
 
 namespace FENTATIA.Model.GatewayModbus.Map

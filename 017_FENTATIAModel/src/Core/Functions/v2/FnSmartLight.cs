@@ -6,10 +6,8 @@ using System.Runtime.InteropServices.ComTypes;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.WebApi.Note;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.CountDown;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CorridorLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
@@ -23,7 +21,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
-using static FENTATIA.ObjectModel.OptionModels.Functions.Commands.BaseCommand;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {
@@ -344,7 +341,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// calendar. The string argument groups an entry with the matching feature, and an empty
         /// string leaves it ungrouped.
         /// </summary>
-        protected override IList<FENTATIA.Model.Common.ApiElements> OnGetOptionList()
+        protected override IList<ApiElements> OnGetOptionList()
         {
             // These notes are attached only to the Status entry, which explains its state and flag
             // values.
@@ -353,34 +350,34 @@ namespace FENTATIA.Model.Core.Functions.v2
             noteId.Add(Note.NoteEnum.FxSmartLightFlags);
             noteId.Add(Note.NoteEnum.FxSmartLightFlagsDis);
 
-            var lst = new List<Common.ApiElements>();
-            lst.Add(new Common.ApiElements(Status, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteId));
-            lst.Add(new Common.ApiElements(Action, Common.ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxSmartLightBasicAction, "", null));
-            lst.Add(new Common.ApiElements(EnergySaveStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "EnergySave", null));
-            lst.Add(new Common.ApiElements(RoomLightStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "RoomLight", null));
-            lst.Add(new Common.ApiElements(RoomOccupancyStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "RoomOccupancy", null));
-            lst.Add(new Common.ApiElements(OutdoorLightStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "OutdoorLight", null));
-            lst.Add(new Common.ApiElements(CtrlLuxStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "CtrlLux", null));
-            lst.Add(new Common.ApiElements(TableTcStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "TableTc", null));
-            lst.Add(new Common.ApiElements(SequenceAStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "SequenceA", null));
-            lst.Add(new Common.ApiElements(SequenceBStatus, Common.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "SequenceB", null));
+            var lst = new List<ApiElements>();
+            lst.Add(new ApiElements(Status, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteId));
+            lst.Add(new ApiElements(Action, ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxSmartLightBasicAction, "", null));
+            lst.Add(new ApiElements(EnergySaveStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "EnergySave", null));
+            lst.Add(new ApiElements(RoomLightStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "RoomLight", null));
+            lst.Add(new ApiElements(RoomOccupancyStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "RoomOccupancy", null));
+            lst.Add(new ApiElements(OutdoorLightStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "OutdoorLight", null));
+            lst.Add(new ApiElements(CtrlLuxStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "CtrlLux", null));
+            lst.Add(new ApiElements(TableTcStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "TableTc", null));
+            lst.Add(new ApiElements(SequenceAStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "SequenceA", null));
+            lst.Add(new ApiElements(SequenceBStatus, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "SequenceB", null));
 
             // Scene S0 is deliberately left out of the writable list; only S2 to S5 can be
             // written.
-            lst.Add(new Common.ApiElements(S2, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(S3, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(S4, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(S5, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(EnergySave, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "EnergySave", null));
-            lst.Add(new Common.ApiElements(RoomOccupancy, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "RoomOccupancy", null));
-            lst.Add(new Common.ApiElements(RoomLight, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "RoomLight", null));
-            lst.Add(new Common.ApiElements(OutdoorLight, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "OutdoorLight", null));
-            lst.Add(new Common.ApiElements(CorridorLight, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "CorridorLight", null));
-            lst.Add(new Common.ApiElements(CtrlLux, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "CtrlLux", null));
-            lst.Add(new Common.ApiElements(TableTc, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "TableTc", null));
-            lst.Add(new Common.ApiElements(TimerDisable, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(TimerRefresh, Common.ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
-            lst.Add(new Common.ApiElements(RtcLocal, Common.ApiElements.ApiTypeEnum.Calendar, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(S2, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(S3, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(S4, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(S5, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(EnergySave, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "EnergySave", null));
+            lst.Add(new ApiElements(RoomOccupancy, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "RoomOccupancy", null));
+            lst.Add(new ApiElements(RoomLight, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "RoomLight", null));
+            lst.Add(new ApiElements(OutdoorLight, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "OutdoorLight", null));
+            lst.Add(new ApiElements(CorridorLight, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "CorridorLight", null));
+            lst.Add(new ApiElements(CtrlLux, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "CtrlLux", null));
+            lst.Add(new ApiElements(TableTc, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "TableTc", null));
+            lst.Add(new ApiElements(TimerDisable, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(TimerRefresh, ApiElements.ApiTypeEnum.Write, Note.NoteEnum.None, "", null));
+            lst.Add(new ApiElements(RtcLocal, ApiElements.ApiTypeEnum.Calendar, Note.NoteEnum.None, "", null));
             return lst;
         }
     }
