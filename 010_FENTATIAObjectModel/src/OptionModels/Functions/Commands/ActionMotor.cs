@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace FENTATIA.ObjectModel.OptionModels.Functions.Commands
 {
     /// <summary>
@@ -16,13 +18,21 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Commands
             Position = position;
         }
 
+        [JsonProperty("val")]
         public int Action { get; set; }
+        [JsonProperty("p")]
         public int Position { get; set; }
+        [JsonProperty("t")]
         public int Tilt { get; set; }
+        [JsonProperty("s")]
         public int Step { get; set; }
+        [JsonProperty("da")]
         public int ActionDigital { get; set; }
+        [JsonProperty("dis")]
         public int Disable { get; set; }
+        [JsonProperty("df")]
         public int DisableFlags { get; set; }
+        [JsonProperty("en")]
         public int Enable { get; set; }
 
         /// <summary>

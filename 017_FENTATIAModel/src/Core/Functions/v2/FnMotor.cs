@@ -20,7 +20,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Lin
 using FENTATIA.Model.WebApi.Note;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
-using ApiElements = UWP.Parameter.API.Elements.v2.ApiElements;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {
