@@ -4,7 +4,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
 using FENTATIA.Model.GatewayModbus;
 using static FENTATIA.Model.GatewayModbus.RegEnum;
-using static FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 
 namespace FENTATIA.Model.GatewayModbus.Map

@@ -5,7 +5,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.ObjectModel.Helpers;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
