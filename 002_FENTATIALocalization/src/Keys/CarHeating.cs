@@ -2,7 +2,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class CarHeating
+        public static partial class CarHeating
         {
             /// <summary>
             /// FunctionType is also declared, as a separate Key, in Counter, HourCounting,
