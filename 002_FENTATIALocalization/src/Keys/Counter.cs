@@ -6,7 +6,7 @@ namespace FENTATIA.Localization.Keys
         /// Counter holds a FunctionType key and two Add keys. Its nested Actions and Add classes
         /// initialize their static fields separately from Counter's.
         /// </summary>
-        public static class Counter
+        public static partial class Counter
         {
             /// <summary>
             /// Of type Counter.Key; the same string in HourCounting or CarHeating is a separate
