@@ -4,6 +4,93 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
+        public static partial class Alarm
+        {
+            public static partial class Action
+            {
+                public static readonly Key AlarmAck = "AlarmAck";
+                public static readonly Key ForceOff = "ForceOff";
+                public static readonly Key ForceOn = "ForceOn";
+                public static readonly Key ResetPulse = "ResetPulse";
+            }
+
+            public static partial class AlarmType
+            {
+                public static readonly Key Generic = "Generic";
+                public static readonly Key Intrusion = "Intrusion";
+                public static readonly Key Smoke = "Smoke";
+                public static readonly Key TemperatureAlarm = "TemperatureAlarm";
+                public static readonly Key Water = "Water";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Ack = "Ack";
+                public static readonly Key AckOn = "AckOn";
+                public static readonly Key Alarm = "Alarm";
+                public static readonly Key AlarmOn = "AlarmOn";
+                public static readonly Key In_1 = "In_1";
+                public static readonly Key Reset = "Reset";
+                public static readonly Key ResetRunning = "ResetRunning";
+                public static readonly Key Siren = "Siren";
+                public static readonly Key SirenRunning = "SirenRunning";
+                public static readonly Key TestOffActivated = "TestOffActivated";
+                public static readonly Key TestOnActivated = "TestOnActivated";
+            }
+
+            public static partial class Isa
+            {
+                public static readonly Key ISA_A = "ISA_A";
+                public static readonly Key ISA_A1 = "ISA_A1";
+                public static readonly Key ISA_NONE = "ISA_NONE";
+                public static readonly Key ISA_W = "ISA_W";
+                public static readonly Key ISA_W1 = "ISA_W1";
+                public static readonly Key ISA_W5 = "ISA_W5";
+            }
+
+            public static partial class Lamp
+            {
+                public static readonly Key L00_Off = "L00_Off";
+                public static readonly Key L01_Alarm = "L01_Alarm";
+                public static readonly Key L02_AlarmAck = "L02_AlarmAck";
+                public static readonly Key L03_Reset = "L03_Reset";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key AutoReset = "AutoReset";
+                public static readonly Key AutoSiren = "AutoSiren";
+                public static readonly Key Diag1 = "Diag1";
+                public static readonly Key Diag2 = "Diag2";
+                public static readonly Key Isa = "Isa";
+                public static readonly Key OptionSignalDiag = "OptionSignalDiag";
+                public static readonly Key SignalType = "SignalType";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TimerSiren = "TimerSiren";
+                public static readonly Key TitleAlarm = "TitleAlarm";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Idle = "S01_Idle";
+                public static readonly Key S02_Alarm = "S02_Alarm";
+                public static readonly Key S03_AlarmAck = "S03_AlarmAck";
+                public static readonly Key S04_AlarmGone = "S04_AlarmGone";
+                public static readonly Key S05_Reset = "S05_Reset";
+                public static readonly Key S06_Disabled = "S06_Disabled";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key Lamp = "Lamp";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TimerSiren = "TimerSiren";
+                public static readonly Key UtcAlarmAck = "UtcAlarmAck";
+                public static readonly Key UtcAlarmOff = "UtcAlarmOff";
+                public static readonly Key UtcAlarmOn = "UtcAlarmOn";
+            }
+        }
+
         public static partial class Comparator
         {
             public static partial class Action
@@ -307,6 +394,382 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key UNIT_HOUR = "UNIT_HOUR";
                 public static readonly Key UNIT_MIN = "UNIT_MIN";
                 public static readonly Key UNIT_SEC = "UNIT_SEC";
+            }
+        }
+
+        public static partial class IntruderMain
+        {
+            public static partial class Action
+            {
+                public static readonly Key Ack = "Ack";
+                public static readonly Key Arming = "Arming";
+                public static readonly Key DisableOff = "DisableOff";
+                public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key Disarming = "Disarming";
+                public static readonly Key ResetTimeout = "ResetTimeout";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key AllArmed = "AllArmed";
+                public static readonly Key AllDisarmed = "AllDisarmed";
+                public static readonly Key AllDisarmedPartially = "AllDisarmedPartially";
+                public static readonly Key AllInTestOff = "AllInTestOff";
+                public static readonly Key AllInTestOn = "AllInTestOn";
+                public static readonly Key ArmedBatteryLow = "ArmedBatteryLow";
+                public static readonly Key ArmedBatteryLowToArming = "ArmedBatteryLowToArming";
+                public static readonly Key ArmedBatteryLowToDisarming = "ArmedBatteryLowToDisarming";
+                public static readonly Key ArmedInterconnectionOut = "ArmedInterconnectionOut";
+                public static readonly Key ArmedInterconnectionToArming = "ArmedInterconnectionToArming";
+                public static readonly Key ArmedInterconnectionToDisarming = "ArmedInterconnectionToDisarming";
+                public static readonly Key ArmedKeyOut = "ArmedKeyOut";
+                public static readonly Key ArmedKeyToArming = "ArmedKeyToArming";
+                public static readonly Key ArmedKeyToDisarming = "ArmedKeyToDisarming";
+                public static readonly Key ArmedTimeProgammedOut = "ArmedTimeProgammedOut";
+                public static readonly Key ArmedTimeProgammedToArming = "ArmedTimeProgammedToArming";
+                public static readonly Key ArmedTimeProgammedToDisarming = "ArmedTimeProgammedToDisarming";
+                public static readonly Key BlackBoxOut = "BlackBoxOut";
+                public static readonly Key BlackBoxToArming = "BlackBoxToArming";
+                public static readonly Key BlackBoxToDisarming = "BlackBoxToDisarming";
+                public static readonly Key DisarmedMultipeSector = "DisarmedMultipeSector";
+                public static readonly Key DisarmedOneSector = "DisarmedOneSector";
+                public static readonly Key OnSiren = "OnSiren";
+                public static readonly Key ResetAllOn = "ResetAllOn";
+                public static readonly Key ResetAllTimer = "ResetAllTimer";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key Diag1 = "Diag1";
+                public static readonly Key Diag2 = "Diag2";
+                public static readonly Key Diag3 = "Diag3";
+                public static readonly Key Diag4 = "Diag4";
+                public static readonly Key DiagOptions = "DiagOptions";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TitleAlarm = "TitleAlarm";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01 = "S01";
+                public static readonly Key S02 = "S02";
+                public static readonly Key S03 = "S03";
+                public static readonly Key S04 = "S04";
+                public static readonly Key S05 = "S05";
+                public static readonly Key S06 = "S06";
+                public static readonly Key S07 = "S07";
+                public static readonly Key S08 = "S08";
+                public static readonly Key S09 = "S09";
+                public static readonly Key S10 = "S10";
+                public static readonly Key S11 = "S11";
+                public static readonly Key S12 = "S12";
+                public static readonly Key S13 = "S13";
+                public static readonly Key S14 = "S14";
+                public static readonly Key S15 = "S15";
+                public static readonly Key S16 = "S16";
+                public static readonly Key S17 = "S17";
+                public static readonly Key S18 = "S18";
+                public static readonly Key S19 = "S19";
+                public static readonly Key S20 = "S20";
+                public static readonly Key S21 = "S21";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key TimerResetLive = "TimerResetLive";
+            }
+        }
+
+        public static partial class IntruderZone
+        {
+            public static partial class Action
+            {
+                public static readonly Key Ack = "Ack";
+                public static readonly Key Arming = "Arming";
+                public static readonly Key DisableOff = "DisableOff";
+                public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key Disarming = "Disarming";
+                public static readonly Key ResetTimeout = "ResetTimeout";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Ack = "Ack";
+                public static readonly Key Alarm = "Alarm";
+                public static readonly Key Armed = "Armed";
+                public static readonly Key Disabled = "Disabled";
+                public static readonly Key Siren = "Siren";
+                public static readonly Key TimerArming = "TimerArming";
+                public static readonly Key TimerDisarming = "TimerDisarming";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TimerSiren = "TimerSiren";
+            }
+
+            public static partial class Lamp
+            {
+                public static readonly Key L00_Off = "L00_Off";
+                public static readonly Key L01_Armed = "L01_Armed";
+                public static readonly Key L02_Alarm = "L02_Alarm";
+                public static readonly Key L03_AlarmAck = "L03_AlarmAck";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key AutoReset = "AutoReset";
+                public static readonly Key Diag1 = "Diag1";
+                public static readonly Key Diag2 = "Diag2";
+                public static readonly Key Diag3 = "Diag3";
+                public static readonly Key Diag4 = "Diag4";
+                public static readonly Key DiagOptions = "DiagOptions";
+                public static readonly Key TimerArming = "TimerArming";
+                public static readonly Key TimerDisarming = "TimerDisarming";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TimerSiren = "TimerSiren";
+                public static readonly Key TitleAlarm = "TitleAlarm";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01 = "S01";
+                public static readonly Key S02 = "S02";
+                public static readonly Key S03 = "S03";
+                public static readonly Key S04 = "S04";
+                public static readonly Key S05 = "S05";
+                public static readonly Key S06 = "S06";
+                public static readonly Key S07 = "S07";
+                public static readonly Key S08 = "S08";
+                public static readonly Key S09 = "S09";
+                public static readonly Key S10 = "S10";
+                public static readonly Key S11 = "S11";
+                public static readonly Key S12 = "S12";
+                public static readonly Key S13 = "S13";
+                public static readonly Key S14 = "S14";
+                public static readonly Key S15 = "S15";
+                public static readonly Key S16 = "S16";
+                public static readonly Key S17 = "S17";
+                public static readonly Key S18 = "S18";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key Lamp = "Lamp";
+                public static readonly Key TimerArmingLive = "TimerArmingLive";
+                public static readonly Key TimerDisarmingLive = "TimerDisarmingLive";
+                public static readonly Key TimerResetLive = "TimerResetLive";
+                public static readonly Key TimerSirenLive = "TimerSirenLive";
+            }
+        }
+
+        public static partial class Math
+        {
+            public static partial class Action
+            {
+                public static readonly Key Force1 = "Force1";
+                public static readonly Key Force2 = "Force2";
+                public static readonly Key Force3 = "Force3";
+                public static readonly Key Force4 = "Force4";
+                public static readonly Key Unforce1 = "Unforce1";
+                public static readonly Key Unforce2 = "Unforce2";
+                public static readonly Key Unforce3 = "Unforce3";
+                public static readonly Key Unforce4 = "Unforce4";
+            }
+
+            public static partial class ConfigFlag
+            {
+                public static readonly Key P1 = "P1";
+                public static readonly Key P2 = "P2";
+                public static readonly Key P3 = "P3";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Forced1 = "Forced1";
+                public static readonly Key Forced2 = "Forced2";
+                public static readonly Key Forced3 = "Forced3";
+                public static readonly Key Forced4 = "Forced4";
+                public static readonly Key Invalid1 = "Invalid1";
+                public static readonly Key Invalid2 = "Invalid2";
+                public static readonly Key Invalid3 = "Invalid3";
+                public static readonly Key Invalid4 = "Invalid4";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key Formula1 = "Formula1";
+                public static readonly Key Formula2 = "Formula2";
+                public static readonly Key Formula3 = "Formula3";
+                public static readonly Key Formula4 = "Formula4";
+                public static readonly Key Val1 = "Val1";
+                public static readonly Key Val2 = "Val2";
+                public static readonly Key Val3 = "Val3";
+                public static readonly Key Val4 = "Val4";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Ok = "S01_Ok";
+                public static readonly Key S02_Forced = "S02_Forced";
+                public static readonly Key S03_Error = "S03_Error";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key Force1 = "Force1";
+                public static readonly Key Force2 = "Force2";
+                public static readonly Key Force3 = "Force3";
+                public static readonly Key Force4 = "Force4";
+                public static readonly Key State1 = "State1";
+                public static readonly Key State2 = "State2";
+                public static readonly Key State3 = "State3";
+                public static readonly Key State4 = "State4";
+                public static readonly Key Value1 = "Value1";
+                public static readonly Key Value1Inv = "Value1Inv";
+                public static readonly Key Value2 = "Value2";
+                public static readonly Key Value2Inv = "Value2Inv";
+                public static readonly Key Value3 = "Value3";
+                public static readonly Key Value3Inv = "Value3Inv";
+                public static readonly Key Value4 = "Value4";
+                public static readonly Key Value4Inv = "Value4Inv";
+            }
+        }
+
+        public static partial class Multigate
+        {
+            public static partial class Action
+            {
+                public static readonly Key Toggle1ForceOff = "Toggle1ForceOff";
+                public static readonly Key Toggle1ForceOn = "Toggle1ForceOn";
+                public static readonly Key Toggle2ForceOff = "Toggle2ForceOff";
+                public static readonly Key Toggle2ForceOn = "Toggle2ForceOn";
+                public static readonly Key Toggle3ForceOff = "Toggle3ForceOff";
+                public static readonly Key Toggle3ForceOn = "Toggle3ForceOn";
+                public static readonly Key Toggle4ForceOff = "Toggle4ForceOff";
+                public static readonly Key Toggle4ForceOn = "Toggle4ForceOn";
+            }
+
+            public static partial class ConfigFlag
+            {
+                public static readonly Key Enable2 = "Enable2";
+                public static readonly Key Enable3 = "Enable3";
+                public static readonly Key Enable4 = "Enable4";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key ForceOff1 = "ForceOff1";
+                public static readonly Key ForceOff2 = "ForceOff2";
+                public static readonly Key ForceOff3 = "ForceOff3";
+                public static readonly Key ForceOff4 = "ForceOff4";
+                public static readonly Key ForceOn1 = "ForceOn1";
+                public static readonly Key ForceOn2 = "ForceOn2";
+                public static readonly Key ForceOn3 = "ForceOn3";
+                public static readonly Key ForceOn4 = "ForceOn4";
+                public static readonly Key Invalid1 = "Invalid1";
+                public static readonly Key Invalid2 = "Invalid2";
+                public static readonly Key Invalid3 = "Invalid3";
+                public static readonly Key Invalid4 = "Invalid4";
+                public static readonly Key OnOff1 = "OnOff1";
+                public static readonly Key OnOff2 = "OnOff2";
+                public static readonly Key OnOff3 = "OnOff3";
+                public static readonly Key OnOff4 = "OnOff4";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key Formula1 = "Formula1";
+                public static readonly Key Formula2 = "Formula2";
+                public static readonly Key Formula3 = "Formula3";
+                public static readonly Key Formula4 = "Formula4";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Off = "S01_Off";
+                public static readonly Key S02_On = "S02_On";
+            }
+
+            public static partial class StateFormula
+            {
+                public static readonly Key ForcedOff = "ForcedOff";
+                public static readonly Key ForcedOn = "ForcedOn";
+                public static readonly Key Invalid = "Invalid";
+                public static readonly Key Off = "Off";
+                public static readonly Key On = "On";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key State1 = "State1";
+                public static readonly Key State2 = "State2";
+                public static readonly Key State3 = "State3";
+                public static readonly Key State4 = "State4";
+            }
+        }
+
+        public static partial class Siren
+        {
+            public static partial class Action
+            {
+                public static readonly Key ToggleReset = "ToggleReset";
+                public static readonly Key ToggleTestOffSiren1 = "ToggleTestOffSiren1";
+                public static readonly Key ToggleTestOffSiren2 = "ToggleTestOffSiren2";
+                public static readonly Key ToggleTestOffSiren3 = "ToggleTestOffSiren3";
+                public static readonly Key ToggleTestOnSiren1 = "ToggleTestOnSiren1";
+                public static readonly Key ToggleTestOnSiren2 = "ToggleTestOnSiren2";
+                public static readonly Key ToggleTestOnSiren3 = "ToggleTestOnSiren3";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Group1 = "Group1";
+                public static readonly Key Group2 = "Group2";
+                public static readonly Key Group3 = "Group3";
+                public static readonly Key Input1 = "Input1";
+                public static readonly Key Input2 = "Input2";
+                public static readonly Key Input3 = "Input3";
+                public static readonly Key Reset = "Reset";
+                public static readonly Key ResetTimer = "ResetTimer";
+                public static readonly Key Siren1 = "Siren1";
+                public static readonly Key Siren2 = "Siren2";
+                public static readonly Key Siren3 = "Siren3";
+                public static readonly Key TestOff1 = "TestOff1";
+                public static readonly Key TestOff2 = "TestOff2";
+                public static readonly Key TestOff3 = "TestOff3";
+                public static readonly Key TestOn1 = "TestOn1";
+                public static readonly Key TestOn2 = "TestOn2";
+                public static readonly Key TestOn3 = "TestOn3";
+                public static readonly Key Timeout1 = "Timeout1";
+                public static readonly Key Timeout2 = "Timeout2";
+                public static readonly Key Timeout3 = "Timeout3";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key Diag1 = "Diag1";
+                public static readonly Key Diag2 = "Diag2";
+                public static readonly Key ForceOff = "ForceOff";
+                public static readonly Key OptionSignalDiag = "OptionSignalDiag";
+                public static readonly Key TimerReset = "TimerReset";
+                public static readonly Key TimerSiren1 = "TimerSiren1";
+                public static readonly Key TimerSiren2 = "TimerSiren2";
+                public static readonly Key TimerSiren3 = "TimerSiren3";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Off = "S01_Off";
+                public static readonly Key S02_SirenOn = "S02_SirenOn";
+                public static readonly Key S03_Reset = "S03_Reset";
+                public static readonly Key S04_TestOn = "S04_TestOn";
+                public static readonly Key S05_TestOff = "S05_TestOff";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key ResetTimerRunning = "ResetTimerRunning";
+                public static readonly Key SirenTimer1Running = "SirenTimer1Running";
+                public static readonly Key SirenTimer2Running = "SirenTimer2Running";
+                public static readonly Key SirenTimer3Running = "SirenTimer3Running";
             }
         }
 

@@ -17,7 +17,7 @@ namespace FENTATIA.Localization.Keys
         /// alarm kinds. The Key, StringKey and AllKey types declared here are hidden inside each
         /// child that redeclares them.
         /// </summary>
-        public static class Alarm
+        public static partial class Alarm
         {
             public static readonly AllKey AllKeys = new AllKey();
 

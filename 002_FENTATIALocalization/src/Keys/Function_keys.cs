@@ -437,7 +437,7 @@ namespace FENTATIA.Localization.Keys
         }
         #endregion
         #region MultiGate Server
-        public static class Multigate
+        public static partial class Multigate
         {
             /// <summary>
             /// Multigate declares no FunctionType key, only the aggregate and the Actions tree.

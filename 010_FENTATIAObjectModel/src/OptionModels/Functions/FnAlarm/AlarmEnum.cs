@@ -3,7 +3,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm
     /// <summary>
     /// Enumerations of the alarm function.
     /// </summary>
-    public static class AlarmEnum
+    public static partial class AlarmEnum
     {
         /// <summary>
         /// Sub type of an alarm function, stored as its number in the function's signal type

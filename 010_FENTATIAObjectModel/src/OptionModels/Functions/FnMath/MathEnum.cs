@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
+{
+    /// <summary>
+    /// Labels of the math function: actions, states, status flags and the enable bits of formulas 2 to 4. The integer keys of the maps are the values of the enums below.
+    /// </summary>
+    public static class MathEnum
+    {
+        // Actions of the function; the value is the action id sent to the controller
+        public enum Action
+        {
+            None = 0,
+            Force1 = 1,
+            Force2 = 2,
+            Force3 = 3,
+            Force4 = 4,
+            Unforce1 = 5,
+            Unforce2 = 6,
+            Unforce3 = 7,
+            Unforce4 = 8,
+        }
+
+        // States of the function, as the controller reports them
+        public enum State
+        {
+            S01_Ok = 1,
+            S02_Forced = 2,
+            S03_Error = 3,
+        }
+
+        // Bits of the status flags
+        [Flags]
+        public enum FlagEnum
+        {
+            None = 0,
+            Forced1 = 0x1,
+            Invalid1 = 0x2,
+            Forced2 = 0x10,
+            Invalid2 = 0x20,
+            Forced3 = 0x100,
+            Invalid3 = 0x200,
+            Forced4 = 0x1000,
+            Invalid4 = 0x2000,
+        }
+
+        // Bits of the Flags option: formula 2, 3 and 4 are in use (P1 to P3; Enable2 to Enable4 are the
+        // same bits)
+        [Flags]
+        public enum FlagEnable
+        {
+            None = 0,
+            P1 = 0x01,
+            P2 = 0x02,
+            P3 = 0x04,
+            Enable2 = P1,
+            Enable3 = P2,
+            Enable4 = P3,
+        }
+
+        private static IDictionary<int, string> _MapConfigFlag;
+
+        private static IDictionary<int, string> _MapAction;
+        private static IDictionary<int, string> _MapState;
+        private static IDictionary<int, string> _MapFlag;
+
+        // Returns the action map (action id -> label key); None has an empty label
+        public static IDictionary<int, string> GetMapAction()
+        {
+            if (_MapAction == null)
+            {
+                _MapAction = new Dictionary<int, string>();
+                _MapAction.Add((int)Action.None, string.Empty);
+                _MapAction.Add((int)Action.Force1, Localization.Keys.Function.Math.Action.Force1);
+                _MapAction.Add((int)Action.Force2, Localization.Keys.Function.Math.Action.Force2);
+                _MapAction.Add((int)Action.Force3, Localization.Keys.Function.Math.Action.Force3);
+                _MapAction.Add((int)Action.Force4, Localization.Keys.Function.Math.Action.Force4);
+                _MapAction.Add((int)Action.Unforce1, Localization.Keys.Function.Math.Action.Unforce1);
+                _MapAction.Add((int)Action.Unforce2, Localization.Keys.Function.Math.Action.Unforce2);
+                _MapAction.Add((int)Action.Unforce3, Localization.Keys.Function.Math.Action.Unforce3);
+                _MapAction.Add((int)Action.Unforce4, Localization.Keys.Function.Math.Action.Unforce4);
+            }
+
+            return _MapAction;
+        }
+
+        // Returns the WebApi commands: entry i is the command of action i + 1
+        public static IList<string> GetMapActionWebApi()
+        {
+            return new List<string>
+            {
+                "Force1|{\"v1\": <value>}",
+                "Force2|{\"v2\": <value>}",
+                "Force3|{\"v3\": <value>}",
+                "Force4|{\"v4\": <value>}",
+                "Unforce1",
+                "Unforce2",
+                "Unforce3",
+                "Unforce4",
+            };
+        }
+
+        // Returns the label of an action; the action of a command, when given, takes precedence over act
+        public static string GetActionString(int act = 0, BaseAction cmd = null)
+        {
+            int id = act;
+            if (cmd is ActionInt ai)
+            {
+                id = ai.Action;
+            }
+            else if (cmd is ActionWithArgument aa)
+            {
+                id = aa.Action;
+            }
+
+            IDictionary<int, string> map = GetMapAction();
+            return map.ContainsKey(id) ? map[id] : string.Empty;
+        }
+
+        // Returns the state map (state -> label key)
+        public static IDictionary<int, string> GetMapState()
+        {
+            if (_MapState == null)
+            {
+                _MapState = new Dictionary<int, string>();
+                _MapState.Add((int)State.S01_Ok, Localization.Keys.Function.Math.State.S01_Ok);
+                _MapState.Add((int)State.S02_Forced, Localization.Keys.Function.Math.State.S02_Forced);
+                _MapState.Add((int)State.S03_Error, Localization.Keys.Function.Math.State.S03_Error);
+            }
+
+            return _MapState;
+        }
+
+        // Returns the label of a state; an unknown state gives its number
+        public static string GetStateString(int state)
+        {
+            if (_MapState == null)
+            {
+                GetMapState();
+            }
+
+            if (_MapState.ContainsKey(state))
+            {
+                return _MapState[state];
+            }
+
+            return state.ToString();
+        }
+
+        // Returns the flag map (single flag -> text); a combined value has no entry
+        public static IDictionary<int, string> GetMapFlag()
+        {
+            if (_MapFlag == null)
+            {
+                _MapFlag = new Dictionary<int, string>();
+                _MapFlag.Add((int)FlagEnum.Forced1, Localization.Keys.Function.Math.Flag.Forced1.Localize());
+                _MapFlag.Add((int)FlagEnum.Invalid1, Localization.Keys.Function.Math.Flag.Invalid1.Localize());
+                _MapFlag.Add((int)FlagEnum.Forced2, Localization.Keys.Function.Math.Flag.Forced2.Localize());
+                _MapFlag.Add((int)FlagEnum.Invalid2, Localization.Keys.Function.Math.Flag.Invalid2.Localize());
+                _MapFlag.Add((int)FlagEnum.Forced3, Localization.Keys.Function.Math.Flag.Forced3.Localize());
+                _MapFlag.Add((int)FlagEnum.Invalid3, Localization.Keys.Function.Math.Flag.Invalid3.Localize());
+                _MapFlag.Add((int)FlagEnum.Forced4, Localization.Keys.Function.Math.Flag.Forced4.Localize());
+                _MapFlag.Add((int)FlagEnum.Invalid4, Localization.Keys.Function.Math.Flag.Invalid4.Localize());
+            }
+
+            return _MapFlag;
+        }
+
+        // Returns the text of a single flag; any other value gives its number
+        public static string GetFlagString(int flag)
+        {
+            if (_MapFlag == null)
+            {
+                GetMapFlag();
+            }
+
+            if (_MapFlag.ContainsKey(flag))
+            {
+                return _MapFlag[flag];
+            }
+
+            return flag.ToString();
+        }
+
+        // Returns the map of the Flags option bits (bit -> label key)
+        public static IDictionary<int, string> GetMapConfigFlag()
+        {
+            if (_MapConfigFlag == null)
+            {
+                _MapConfigFlag = new Dictionary<int, string>();
+                _MapConfigFlag.Add((int)FlagEnable.P1, Localization.Keys.Function.Math.ConfigFlag.P1);
+                _MapConfigFlag.Add((int)FlagEnable.P2, Localization.Keys.Function.Math.ConfigFlag.P2);
+                _MapConfigFlag.Add((int)FlagEnable.P3, Localization.Keys.Function.Math.ConfigFlag.P3);
+            }
+
+            return _MapConfigFlag;
+        }
+
+        // Returns the actions of the formulas in use (formula 1 always)
+        public static IDictionary<int, string> GetMapActionReal(int flags)
+        {
+            FlagEnable f = (FlagEnable)flags;
+            IDictionary<int, string> all = GetMapAction();
+            Dictionary<int, string> map = new Dictionary<int, string>();
+            foreach (KeyValuePair<int, string> item in all)
+            {
+                bool visible = true;
+                switch ((Action)item.Key)
+                {
+                    case Action.Force2:
+                    case Action.Unforce2:
+                        visible = f.HasFlag(FlagEnable.P1);
+                        break;
+                    case Action.Force3:
+                    case Action.Unforce3:
+                        visible = f.HasFlag(FlagEnable.P2);
+                        break;
+                    case Action.Force4:
+                    case Action.Unforce4:
+                        visible = f.HasFlag(FlagEnable.P3);
+                        break;
+                }
+
+                if (visible)
+                {
+                    map.Add(item.Key, item.Value);
+                }
+            }
+
+            return map;
+        }
+
+        // Returns the actions an action panel hides: those of the formulas not in use
+        public static IList<int> GetActionHideList(int flags)
+        {
+            IDictionary<int, string> real = GetMapActionReal(flags);
+            List<int> hide = new List<int>();
+            foreach (int key in GetMapAction().Keys)
+            {
+                if (key != (int)Action.None && !real.ContainsKey(key))
+                {
+                    hide.Add(key);
+                }
+            }
+
+            return hide;
+        }
+
+    }
+}
