@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class DctOutputAnalog
+        public static partial class DctOutputAnalog
         {
             public static class LiveIcon
             {

@@ -444,7 +444,7 @@ namespace FENTATIA.Localization.Keys
         /// This group declares no FunctionType of its own; Simple and Dimmer below each declare
         /// one. Its AllKeys is created without initializing either nested group.
         /// </summary>
-        public static class Sequence
+        public static partial class Sequence
         {
             /// <summary>
             /// This collector is separate from Simple.AllKeys and Dimmer.AllKeys.
@@ -938,7 +938,7 @@ namespace FENTATIA.Localization.Keys
         /// namespace. Code inside these classes must write global::System to reach the framework
         /// types.
         /// </summary>
-        public static class System
+        public static partial class System
         {
             /// <summary>
             /// This is typed as Function.System.Key, which is unrelated to Temperature.System.Key

@@ -324,6 +324,66 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
+        public static partial class DctOutputAnalog
+        {
+            public static partial class Action
+            {
+                public static readonly Key DisableOff = "DisableOff";
+                public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key ForceValue = "ForceValue";
+                public static readonly Key RequestReloadDataFromDevice = "RequestReloadDataFromDevice";
+                public static readonly Key SetValue = "SetValue";
+                public static readonly Key ToggleDisable = "ToggleDisable";
+                public static readonly Key ToggleForceControl = "ToggleForceControl";
+            }
+
+            public static partial class DisableMode
+            {
+                public static readonly Key Val0_DisableInput = "Val0_DisableInput";
+                public static readonly Key Val1_DisableCalendar = "Val1_DisableCalendar";
+                public static readonly Key Val2_DisableInputCalendar = "Val2_DisableInputCalendar";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key InputSignalOver = "InputSignalOver";
+                public static readonly Key InputSignalUnder = "InputSignalUnder";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key DefaultForce = "DefaultForce";
+                public static readonly Key DefaultInput = "DefaultInput";
+                public static readonly Key DisableMode = "DisableMode";
+                public static readonly Key InputMax = "InputMax";
+                public static readonly Key InputMin = "InputMin";
+                public static readonly Key InputMode = "InputMode";
+                public static readonly Key LabelUnit = "LabelUnit";
+                public static readonly Key Resolution = "Resolution";
+                public static readonly Key Settings = "Settings";
+                public static readonly Key TimerDisable = "TimerDisable";
+                public static readonly Key TimerRefresh = "TimerRefresh";
+                public static readonly Key TimerWaitForWrite = "TimerWaitForWrite";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Running = "S01_Running";
+                public static readonly Key S02_Disabled = "S02_Disabled";
+                public static readonly Key S03_Forced = "S03_Forced";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key TimerDisableLive = "TimerDisableLive";
+                public static readonly Key TimerRefreshLive = "TimerRefreshLive";
+                public static readonly Key ValueDisable = "ValueDisable";
+                public static readonly Key ValueForce = "ValueForce";
+                public static readonly Key ValueInput = "ValueInput";
+                public static readonly Key ValueOutput = "ValueOutput";
+            }
+        }
+
         public static partial class HourCounter
         {
             public static partial class Action
@@ -706,6 +766,66 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
+        public static partial class Sequence
+        {
+            public static partial class Action
+            {
+                public static readonly Key NextStep = "NextStep";
+                public static readonly Key Pause = "Pause";
+                public static readonly Key PreviousStep = "PreviousStep";
+                public static readonly Key Restore = "Restore";
+                public static readonly Key Start = "Start";
+                public static readonly Key StartStop = "StartStop";
+                public static readonly Key Stop = "Stop";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Disabled = "Disabled";
+                public static readonly Key Paused = "Paused";
+                public static readonly Key Recycle = "Recycle";
+                public static readonly Key Running = "Running";
+            }
+
+            public static partial class NewStartWorkMode
+            {
+                public static readonly Key FromCurrentStep = "FromCurrentStep";
+                public static readonly Key FromFirstStep = "FromFirstStep";
+                public static readonly Key Ignore = "Ignore";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key AutoRecycle = "AutoRecycle";
+                public static readonly Key DefaultStepDelay = "DefaultStepDelay";
+                public static readonly Key NewStartWorkMode = "NewStartWorkMode";
+                public static readonly Key Steps = "Steps";
+                public static readonly Key TimerDisable = "TimerDisable";
+                public static readonly Key TimerRecycle = "TimerRecycle";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Stopped = "S01_Stopped";
+                public static readonly Key S02_Running = "S02_Running";
+                public static readonly Key S03_Paused = "S03_Paused";
+                public static readonly Key S04_WaitingStep = "S04_WaitingStep";
+                public static readonly Key S05_Recycle = "S05_Recycle";
+                public static readonly Key S06_Disabled = "S06_Disabled";
+                public static readonly Key S07_DisabledTimeout = "S07_DisabledTimeout";
+                public static readonly Key S08_End = "S08_End";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key Step = "Step";
+                public static readonly Key Steps = "Steps";
+                public static readonly Key TimerDisableLive = "TimerDisableLive";
+                public static readonly Key TimerRecycleLive = "TimerRecycleLive";
+                public static readonly Key TimerStepLive = "TimerStepLive";
+            }
+        }
+
         public static partial class Siren
         {
             public static partial class Action
@@ -770,6 +890,90 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key SirenTimer1Running = "SirenTimer1Running";
                 public static readonly Key SirenTimer2Running = "SirenTimer2Running";
                 public static readonly Key SirenTimer3Running = "SirenTimer3Running";
+            }
+        }
+
+        public static partial class SmartCalendar
+        {
+            public static partial class Action
+            {
+                public static readonly Key DisableOff = "DisableOff";
+                public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key ToggleDisable = "ToggleDisable";
+                public static readonly Key ToggleDisableWithTimeout = "ToggleDisableWithTimeout";
+            }
+
+            public static partial class Parameters
+            {
+                public static readonly Key TimerDisable = "TimerDisable";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Running = "S01_Running";
+                public static readonly Key S02_Disabled = "S02_Disabled";
+                public static readonly Key S03_DisabledTimeout = "S03_DisabledTimeout";
+            }
+
+            public static partial class Status
+            {
+                public static readonly Key NextActivity = "NextActivity";
+                public static readonly Key NextTime = "NextTime";
+                public static readonly Key TimerDisableLive = "TimerDisableLive";
+            }
+
+            public static partial class Tooltip
+            {
+                public static readonly Key StatusDisable = "StatusDisable";
+                public static readonly Key StatusDisableTimeout = "StatusDisableTimeout";
+                public static readonly Key StatusRunning = "StatusRunning";
+            }
+        }
+
+        public static partial class Switch
+        {
+            public static partial class Action
+            {
+                public static readonly Key DisableOnToggle = "DisableOnToggle";
+                public static readonly Key DisableOnToggleTimeout = "DisableOnToggleTimeout";
+                public static readonly Key ForceOffToggle = "ForceOffToggle";
+                public static readonly Key ForceOnToggle = "ForceOnToggle";
+                public static readonly Key Toggle = "Toggle";
+                public static readonly Key TurnOff = "TurnOff";
+                public static readonly Key TurnOn = "TurnOn";
+                public static readonly Key TurnOnWithTimeout = "TurnOnWithTimeout";
+            }
+
+            public static partial class Flag
+            {
+                public static readonly Key Disable = "Disable";
+                public static readonly Key DisableTimer = "DisableTimer";
+                public static readonly Key EnergySave = "EnergySave";
+                public static readonly Key ForceOff = "ForceOff";
+                public static readonly Key ForceOn = "ForceOn";
+                public static readonly Key Switch = "Switch";
+            }
+
+            public static partial class State
+            {
+                public static readonly Key S01_Off = "S01_Off";
+                public static readonly Key S02_On = "S02_On";
+                public static readonly Key S03_OnTimeout = "S03_OnTimeout";
+                public static readonly Key S04_ForcedOff = "S04_ForcedOff";
+                public static readonly Key S05_ForcedOn = "S05_ForcedOn";
+                public static readonly Key S06_Disabled = "S06_Disabled";
+                public static readonly Key S07_DisabledTimeout = "S07_DisabledTimeout";
+            }
+        }
+
+        public static partial class System
+        {
+            public static partial class Parameters
+            {
+                public static readonly Key InternetConnectionServer = "InternetConnectionServer";
+                public static readonly Key TimeoutModbusRtu1 = "TimeoutModbusRtu1";
+                public static readonly Key TimeoutModbusRtu2 = "TimeoutModbusRtu2";
+                public static readonly Key TimeoutModbusTcp = "TimeoutModbusTcp";
             }
         }
 

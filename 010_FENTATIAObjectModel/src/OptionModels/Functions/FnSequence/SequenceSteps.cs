@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using FENTATIA.Assets;
+using FENTATIA.Localization.Interfaces;
+
+namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
+{
+    /// <summary>
+    /// The steps of the sequence, held as the Json text the step editor writes; saved with the project and sent to the controller.
+    /// </summary>
+    public class SequenceSteps : FunctionOptionBase
+    {
+        public const string AssetSteps = "Steps";
+
+        public AssetString Steps => GetManagedAsset(AssetSteps) as AssetString;
+
+        public SequenceSteps(int id, int ownerId, string systemName, ILocalizationKey locKey)
+            : base(id, ownerId, systemName, locKey)
+        {
+            AddManagedAsset(new AssetString(AssetSteps, true, true, string.Empty, Localization.Keys.Function.Sequence.Parameters.Steps));
+        }
+
+        protected override JSonParameter OnGetSerializedParameter()
+        {
+            return new SequenceStepsJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
+            {
+                Steps = Steps.Value,
+            };
+        }
+
+        protected override void OnUpdateFromSerializedObject(DeserializationInfo info)
+        {
+            SequenceStepsJson st = JsonConvert.DeserializeObject<SequenceStepsJson>(info.SerializedContent);
+
+            Steps.Value = st.Steps;
+        }
+    }
+
+    /// <summary>
+    /// Json of SequenceSteps: the controller's short keys.
+    /// </summary>
+    public class SequenceStepsJson : JSonParameter
+    {
+        public SequenceStepsJson(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId)
+        {
+        }
+
+        [JsonProperty("sts")]
+        public string Steps { get; set; }
+    }
+}
