@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows;
 
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Utils;
 using DevExpress.Xpf.Core;
 using DevExpress.XtraEditors;

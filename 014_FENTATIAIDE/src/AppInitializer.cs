@@ -1,8 +1,6 @@
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Core;
 
-using DevExpress.Xpf.Core.ConditionalAppearance;
 using DevExpress.Xpf.Core.Native;
 
 using ResourceLoader;

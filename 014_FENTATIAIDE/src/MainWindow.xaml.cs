@@ -30,6 +30,9 @@ namespace FENTATIA.IDE
 
             // Workspace dialogs are shown through this window.
             Model.WorkSpace.WorkSpace.DialogHelper = new DialogActivator() { DialogInvoker = this };
+
+            // The window's bindings and the main view it holds read this view model.
+            DataContext = new MainWindowViewModel();
         }
 
         private static Model.WorkSpace.WorkSpace WorkSpace

@@ -1,5 +1,7 @@
 using System;
 
+using Mono.Options;
+
 using ResourceLoader;
 
 namespace FENTATIA.IDE.CmdLineOptions

@@ -13,6 +13,15 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
 }
 
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Keeps the editors' UI automation setting; the stand-in has no WinForms editors that read it.</summary>
+    public static class WindowsFormsSettings
+    {
+        public static DevExpress.Utils.DefaultBoolean UseUIAutomation { get; set; }
+    }
+}
+
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public enum ErrorType { None, Default, Information, Warning, Critical }
