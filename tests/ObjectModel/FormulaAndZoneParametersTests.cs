@@ -1,5 +1,7 @@
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -41,6 +43,48 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(2.5, (double)jo["pb"]);
             Assert.Equal(900, (int)jo["soff"]);
             Assert.Equal(cp.AntiFreeze.Default, (double)jo["af"]);
+        }
+
+        [Fact]
+        public void LinkedDisplayOffersOnlyWhatTheZoneHasInTheLinksMode()
+        {
+            const int heating = (int)TemperatureZoneEnum.ControlTypeEnum.Heat, cooling = (int)TemperatureZoneEnum.ControlTypeEnum.Cool;
+            var zone = (int)(TemperatureZoneEnum.ConfigFlagsBit.USR0AsProbeHEAT | TemperatureZoneEnum.ConfigFlagsBit.USR0AsProbeCOOL
+                | TemperatureZoneEnum.ConfigFlagsBit.HAVE_SP_HEATING_S2 | TemperatureZoneEnum.ConfigFlagsBit.HAVE_SP_HEATING_SM);
+            var all1 = (int)(TemdisX.Word1Enum.ModeManual | TemdisX.Word1Enum.BackLight);
+            var all2 = (int)(TemdisX.Word2Enum.ShowSp | TemdisX.Word2Enum.AutoSpScreen);
+
+            // Heating has S2 and SM: the display keeps the user's choices.
+            var x = new TemdisX(1, 5);
+            (x.Config1.Value, x.Config2.Value) = (all1, all2);
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, x, heating);
+            Assert.Equal((all1, all2), (x.Config1.Value, x.Config2.Value));
+
+            // Cooling has one set point and no SM: selection and manual go, the rest stays.
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, x, cooling);
+            Assert.Equal(((int)TemdisX.Word1Enum.BackLight, (int)TemdisX.Word2Enum.AutoSpScreen), (x.Config1.Value, x.Config2.Value));
+
+            var k = new TemdisK(2, 5);
+            k.SetSelection.Value = k.ManualSet.Value = k.Resolution.Value = true;
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, k, cooling);
+            Assert.Equal((false, false, true), (k.SetSelection.Value, k.ManualSet.Value, k.Resolution.Value));
+
+            // Buttons: phase needs heating and cooling, fan speed needs fan coil.
+            var ls2 = new TemdisLs2(3, 5);
+            ls2.Byte0.Value = (int)TemdisLs2.PxEnum.Phase | (int)TemdisLs2.PxEnum.SpeedContr << 4;
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, ls2, (int)TemperatureZoneEnum.ControlTypeEnum.HeatCool);
+            Assert.Equal((int)TemdisLs2.PxEnum.Phase, ls2.Byte0.Value);
+            ls2.Byte0.Value = (int)TemdisLs2.PxEnum.Phase | (int)TemdisLs2.PxEnum.Hold << 4;
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, ls2, heating);
+            Assert.Equal((int)TemdisLs2.PxEnum.Hold << 4, ls2.Byte0.Value);
+
+            // Keys selecting T3 (and in cooling T2) become push button signals (5).
+            var shg = new ShgTemdis(4, 5);
+            (shg.Key1.Value, shg.Key2.Value, shg.Key3.Value, shg.Key4.Value) = (0, 1, 2, 3);
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, shg, heating);
+            Assert.Equal((0, 1, 5, 3), (shg.Key1.Value, shg.Key2.Value, shg.Key3.Value, shg.Key4.Value));
+            TemperatureZoneEnum.ConfigureTemdisModule(zone, shg, cooling);
+            Assert.Equal(5, shg.Key2.Value);
         }
     }
 }

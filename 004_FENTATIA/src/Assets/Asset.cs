@@ -167,6 +167,11 @@ namespace FENTATIA.Assets
         }
 
         /// <summary>
+        /// The value as the status panels show it (see AssetHelper.GetFormattedValue).
+        /// </summary>
+        public string GetFormattedValue() => AssetHelper.GetFormattedValue(this);
+
+        /// <summary>
         /// Does nothing when copying is disabled; a source of another type is left for the subclass
         /// to ignore.
         /// </summary>

@@ -4,6 +4,9 @@ using System.Linq;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
+using FENTATIA.ObjectModel.OptionModels.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 using Keys = FENTATIA.Localization.Keys.Function.TemperatureZone;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
@@ -310,6 +313,52 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
                 { (int)ConfigFlagsBit.HumidityProbe, Keys.ConfigFlag.HumidityProbe },
                 { (int)ConfigFlagsBit.Co2Probe, Keys.ConfigFlag.Co2Probe },
             };
+        }
+
+        /// <summary>
+        /// Fits the global option of a display module linked to the zone to the zone's
+        /// configuration. mode is the link's mode, a ControlTypeEnum value (heating, cooling, both,
+        /// shared). The display does not offer what the zone lacks in that mode: set point
+        /// selection (and the keys selecting T2, T3) beyond the zone's set points, the manual set
+        /// point without the zone's SM set point, the phase button without both heating and
+        /// cooling, the fan speed button without fan coil. The user's other choices stay.
+        /// </summary>
+        public static void ConfigureTemdisModule(int configFlags, ModuleOptionBase option, int mode)
+        {
+            var cf = (ConfigFlagsBit)configFlags;
+            bool heat = mode != (int)ControlTypeEnum.Cool;
+            bool cool = mode != (int)ControlTypeEnum.Heat;
+            int setPoints = 1 + Math.Max(heat ? GetSetPointsHeating(configFlags) : 0, cool ? GetSetPointsCooling(configFlags) : 0);
+            bool manual = (heat && cf.HasFlag(ConfigFlagsBit.HAVE_SP_HEATING_SM)) || (cool && cf.HasFlag(ConfigFlagsBit.HAVE_SP_COOLING_SM));
+            switch (option)
+            {
+                case TemdisX x:
+                    if (setPoints < 2) x.Config2.Value &= ~(int)TemdisX.Word2Enum.ShowSp;
+                    if (!manual) x.Config1.Value &= ~(int)TemdisX.Word1Enum.ModeManual;
+                    break;
+                case TemdisK k:
+                    if (setPoints < 2) k.SetSelection.Value = false;
+                    if (!manual) k.ManualSet.Value = false;
+                    break;
+                case TemdisLs2 ls2:
+                    // One push button a nibble of Byte0; a button the zone cannot serve measures.
+                    int byte0 = 0;
+                    for (int shift = 0; shift < 8; shift += 4)
+                    {
+                        var px = (TemdisLs2.PxEnum)((ls2.Byte0.Value >> shift) & 0x0f);
+                        if ((px == TemdisLs2.PxEnum.Phase && !(heat && cool)) || (px == TemdisLs2.PxEnum.SpeedContr && !cf.HasFlag(ConfigFlagsBit.FanCoil)))
+                            px = TemdisLs2.PxEnum.Meas;
+                        byte0 |= (int)px << shift;
+                    }
+                    ls2.Byte0.Value = byte0;
+                    break;
+                case ShgTemdis shg:
+                    // Keys 0..2 select T1..T3; a key selecting a set point the zone lacks becomes a
+                    // plain push button signal (5).
+                    foreach (var key in new[] { shg.Key1, shg.Key2, shg.Key3, shg.Key4 })
+                        if (key.Value < 3 && key.Value >= setPoints) key.Value = 5;
+                    break;
+            }
         }
 
         #endregion

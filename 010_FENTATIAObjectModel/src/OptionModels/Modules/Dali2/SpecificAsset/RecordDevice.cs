@@ -19,11 +19,36 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset
 		[JsonProperty("sa")]
 		public int DaliSa { get; set; }
 
+		[JsonProperty("rdn")]
+		public int DaliRdn { get; set; }
+
+		/// <summary>
+		/// The number of input instances of the device.
+		/// </summary>
+		[JsonProperty("ni")]
+		public int Instances { get; set; }
+
 		[JsonProperty("gtin")]
 		public IList<int> Gtin { get; set; }
 
 		[JsonProperty("id")]
 		public IList<int> Id { get; set; }
+
+		/// <summary>
+		/// Firmware and hardware versions, DALI standard versions and control device part, one
+		/// byte per item.
+		/// </summary>
+		[JsonProperty("fw")]
+		public IList<int> Fw { get; set; }
+
+		[JsonProperty("hw")]
+		public IList<int> Hw { get; set; }
+
+		[JsonProperty("std")]
+		public IList<int> Std { get; set; }
+
+		[JsonProperty("ctrl")]
+		public IList<int> Ctrl { get; set; }
 
 		[JsonProperty("cnts")]
 		public IList<int> Cnts { get; set; }

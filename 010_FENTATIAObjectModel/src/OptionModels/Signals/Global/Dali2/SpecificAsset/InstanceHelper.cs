@@ -108,6 +108,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 		[JsonProperty("sa")]
 		public int DaliSa { get; set; }
 
+		[JsonProperty("rdn")]
+		public int DaliRdn { get; set; }
+
 		[JsonProperty("idx")]
 		public int Index { get; set; }
 
@@ -117,6 +120,33 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 		[JsonProperty("ef")]
 		public int EvtFilter { get; set; }
 
+		/// <summary>
+		/// Event scheme (GetSchemeList) and priority (GetPriorityList).
+		/// </summary>
+		[JsonProperty("es")]
+		public int EvtScheme { get; set; }
+
+		[JsonProperty("ep")]
+		public int EvtPriority { get; set; }
+
+		/// <summary>
+		/// The instance groups (GetGroupList): 255 is no group.
+		/// </summary>
+		[JsonProperty("g0")]
+		public int Group0 { get; set; } = 255;
+
+		[JsonProperty("g1")]
+		public int Group1 { get; set; } = 255;
+
+		[JsonProperty("g2")]
+		public int Group2 { get; set; } = 255;
+
+		[JsonProperty("res")]
+		public int Resolution { get; set; }
+
+		[JsonProperty("st")]
+		public int Status { get; set; }
+
 		[JsonProperty("cnts")]
 		public IList<int> Cnts { get; set; }
 	}
@@ -124,6 +154,28 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 	public class RecordInstPushButton : RecordInstBase
 	{
 		public RecordInstPushButton() { Type = (int)TypeEnum.PushButton; }
+
+		/// <summary>
+		/// The push button timers in the device's units (20 ms; stuck in 1 s), with the lowest
+		/// short and double press times the device allows. A double press time of 0 is off.
+		/// </summary>
+		[JsonProperty("tsh")]
+		public int TimerShort { get; set; }
+
+		[JsonProperty("tshm")]
+		public int TimerShortMin { get; set; }
+
+		[JsonProperty("tdb")]
+		public int TimerDouble { get; set; }
+
+		[JsonProperty("tdbm")]
+		public int TimerDoubleMin { get; set; }
+
+		[JsonProperty("trp")]
+		public int TimerRepeat { get; set; }
+
+		[JsonProperty("tst")]
+		public int TimerStuck { get; set; }
 	}
 
 	public class RecordInstAnalogInput : RecordInstBase
