@@ -175,6 +175,10 @@ namespace FENTATIA.Model.Factories
                     return new ModSHJEMOption(owner);
                 case OptionFamilies.Module__SHJRE_option:
                     return new ModSHJREOption(owner);
+                case OptionFamilies.Module_Switch_Temp_Wireless:
+                    return new ModSHxxXWLS4XFTOption(owner);
+                case OptionFamilies.Module__SHJWINS04xxx_Wireless:
+                    return new ModSHJWINS04xxxOption(owner);
 
                 // Settings of a signal consumed by a function.
                 case OptionFamilies.Calendar_CalendarActivityV2:

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Keys;
+using static FENTATIA.Localization.Keys.Module.Dupline.Smart.SHQP360L7M;
 using FENTATIA.UI.PanelEditors.Global;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7;

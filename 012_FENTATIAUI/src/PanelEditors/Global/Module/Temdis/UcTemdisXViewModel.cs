@@ -1,13 +1,14 @@
 using OptionResolution= FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.Resolution;
 using OptionBackLight = FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.BackLight;
 using Intensity = FENTATIA.Localization.Keys.Module.Properties.Global.Intensity;
+using ShowText = FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.ShowText;
+using ShowTaux = FENTATIA.Localization.Keys.Module.Properties.Global.Temdis.ShowTaux;
 using Word_2 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word2Enum;
 using Word_1 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word1Enum;
 using Word_0 = FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisX.Word0Enum;
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
-using FENTATIA.ObjectModel.OptionModels.Modules.Temdis.Interfaces;
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
 {
     /// <summary>
