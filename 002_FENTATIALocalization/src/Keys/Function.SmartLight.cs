@@ -438,6 +438,94 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key S02Running = "S02Running";
                 public static readonly Key S03Paused = "S03Paused";
             }
+
+            public static class Live
+            {
+                public static class IconOnOff
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key DimmerOn = "DimmerOn";
+                    public static readonly Key DimmerOff = "DimmerOff";
+                    public static readonly Key DimmerTcOn = "DimmerTcOn";
+                    public static readonly Key DimmerTcOff = "DimmerTcOff";
+                    public static readonly Key DimmerTcManualOn = "DimmerTcManualOn";
+                    public static readonly Key DimmerTcManualOff = "DimmerTcManualOff";
+                    public static readonly Key ConstantOn = "ConstantOn";
+                    public static readonly Key ConstantOff = "ConstantOff";
+                    public static readonly Key ConstantTcOn = "ConstantTcOn";
+                    public static readonly Key ConstantTcOff = "ConstantTcOff";
+                    public static readonly Key ConstantTcManualOn = "ConstantTcManualOn";
+                    public static readonly Key ConstantTcManualOff = "ConstantTcManualOff";
+                }
+
+                public static class IconDigAut
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+
+                public static class IconTimerEs
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+
+                public static class IconRoomOccupancy
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+
+                public static class IconRoomLight
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+
+                public static class IconOutdoorLight
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+
+                public static class IconCorridorLight
+                {
+                    public static readonly Key On = "On";
+                    public static readonly Key Off = "Off";
+                    public static readonly Key OnDis = "OnDis";
+                    public static readonly Key OffDis = "OffDis";
+                }
+            }
+
+            public static class WorkMode
+            {
+                public static readonly Key M00OnOff = "M00OnOff";
+                public static readonly Key M01Dimmer = "M01Dimmer";
+                public static readonly Key M02Dimmer2Zones = "M02Dimmer2Zones";
+                public static readonly Key M03Dimmer3Zones = "M03Dimmer3Zones";
+                public static readonly Key M04Constant = "M04Constant";
+                public static readonly Key M05Constant2Zones = "M05Constant2Zones";
+                public static readonly Key M06Constant3Zones = "M06Constant3Zones";
+            }
+
+            public static class TemperatureMode
+            {
+                public static readonly Key M00None = "M00None";
+                public static readonly Key M01LocalTable = "M01LocalTable";
+                public static readonly Key M02ExternalTable = "M02ExternalTable";
+                public static readonly Key M03Constant = "M03Constant";
+            }
         }
     }
 }

@@ -42,7 +42,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
                 new SmartLightActionSimple(uidHlp.GetNewId(), fxId, "ActionSimpleSetSupport", Keys.ActionSimple.ActionSetCmd),
                 new SmartLightActionSimple(uidHlp.GetNewId(), fxId, "ActionSimpleConstantModeSupport", Keys.ActionSimple.ActionConstantMode),
                 new SmartLightActionSimple(uidHlp.GetNewId(), fxId, "ActionSimpleTcModeSupport", Keys.ActionSimple.ActionTcMode),
-                FunctionOptionHelper.GetOptionInt("WorkMode", fxId, uidHlp, 0, 0xFFFF, (int)SmartLightEnum.CfgFlagEnum.None, FormatEnum.Hexadecimal, string.Empty, Generic.Flags),
+                FunctionOptionHelper.GetOptionInt("WorkMode", fxId, uidHlp, 0, 0xFFFFF, (int)SmartLightEnum.CfgFlagEnum.None, FormatEnum.Hexadecimal, string.Empty, Generic.Flags),
                 new ModuleInfo(uidHlp.GetNewId(), fxId, "ModuleInfo", Keys.ModuleInfo),
                 new SmartLightScene(uidHlp.GetNewId(), fxId, "S0", Keys.Scene.Title, 0, 0),
                 new SmartLightScene(uidHlp.GetNewId(), fxId, "S2", Keys.Scene.Title),

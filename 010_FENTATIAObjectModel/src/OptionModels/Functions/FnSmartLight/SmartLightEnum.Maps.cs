@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
+using Keys = FENTATIA.Localization.Keys.Function.SmartLight;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 {
@@ -50,6 +52,109 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             if (flags == 0)
                 return FunctionEnum.NoFunction;
             return ((CfgFlagEnum)flags).HasFlag(CfgFlagEnum.F01OnOff) ? FunctionEnum.OnOff : FunctionEnum.Dimmer;
+        }
+
+        /// <summary>
+        /// The custom signal is built from the status flags the user picks.
+        /// </summary>
+        public static IDictionary<int, string> GetCustomStateList() => GetMapFlag();
+
+        /// <summary>
+        /// A live status whose flags hold a forced on, off or value.
+        /// </summary>
+        public static bool IsForced(int flags)
+        {
+            return ((FlagEnum)flags & (FlagEnum.ForceOn | FlagEnum.ForceOff | FlagEnum.ForceValue)) != 0;
+        }
+
+        #endregion
+
+        #region Work and colour temperature modes
+
+        /// <summary>
+        /// The bits the work mode owns: output kind, constant light control and zones.
+        /// </summary>
+        private const CfgFlagEnum WorkModeBits = CfgFlagEnum.F01OnOff | CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F04Secondaries
+                                                 | CfgFlagEnum.F06Constant | CfgFlagEnum.F07Constant1 | CfgFlagEnum.F08Constant2;
+
+        /// <summary>
+        /// Work mode i has the flags of entry i: on/off, dimmer, dimmer with 2 or 3 zones,
+        /// constant light, constant light with 2 or 3 zones.
+        /// </summary>
+        private static readonly CfgFlagEnum[] WorkModeFlags =
+        {
+            CfgFlagEnum.F01OnOff,
+            CfgFlagEnum.F02LevelConstant,
+            CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F04Secondaries | CfgFlagEnum.F07Constant1,
+            CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F04Secondaries | CfgFlagEnum.F07Constant1 | CfgFlagEnum.F08Constant2,
+            CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F06Constant,
+            CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F06Constant | CfgFlagEnum.F04Secondaries | CfgFlagEnum.F07Constant1,
+            CfgFlagEnum.F02LevelConstant | CfgFlagEnum.F06Constant | CfgFlagEnum.F04Secondaries | CfgFlagEnum.F07Constant1 | CfgFlagEnum.F08Constant2,
+        };
+
+        public static IDictionary<int, string> GetWorkModeMap() => new Dictionary<int, string>
+        {
+            { 0, Keys.WorkMode.M00OnOff },
+            { 1, Keys.WorkMode.M01Dimmer },
+            { 2, Keys.WorkMode.M02Dimmer2Zones },
+            { 3, Keys.WorkMode.M03Dimmer3Zones },
+            { 4, Keys.WorkMode.M04Constant },
+            { 5, Keys.WorkMode.M05Constant2Zones },
+            { 6, Keys.WorkMode.M06Constant3Zones },
+        };
+
+        /// <summary>
+        /// The work mode whose bits the flags carry; the dimmer where none matches.
+        /// </summary>
+        public static int GetWorkModeByFlags(CfgFlagEnum flags)
+        {
+            int mode = Array.IndexOf(WorkModeFlags, flags & WorkModeBits);
+            return mode < 0 ? 1 : mode;
+        }
+
+        /// <summary>
+        /// The flags with the work mode's bits replaced by those of the mode; the other bits stay.
+        /// </summary>
+        public static CfgFlagEnum GetFlagsFromWorkMode(CfgFlagEnum flags, int workMode)
+        {
+            if (workMode < 0 || workMode >= WorkModeFlags.Length)
+                return flags;
+            return (flags & ~WorkModeBits) | WorkModeFlags[workMode];
+        }
+
+        private const CfgFlagEnum TemperatureModeBits = CfgFlagEnum.F03Tc | CfgFlagEnum.F18TcLocalTable | CfgFlagEnum.F19TcConstant;
+
+        /// <summary>
+        /// Colour temperature mode i has the flags of entry i: none, local table, external table
+        /// (the table's signals are linked), one constant value.
+        /// </summary>
+        private static readonly CfgFlagEnum[] TemperatureModeFlags =
+        {
+            CfgFlagEnum.None,
+            CfgFlagEnum.F03Tc | CfgFlagEnum.F18TcLocalTable,
+            CfgFlagEnum.F03Tc,
+            CfgFlagEnum.F03Tc | CfgFlagEnum.F19TcConstant,
+        };
+
+        public static IDictionary<int, string> GetTemperatureModeMap() => new Dictionary<int, string>
+        {
+            { 0, Keys.TemperatureMode.M00None },
+            { 1, Keys.TemperatureMode.M01LocalTable },
+            { 2, Keys.TemperatureMode.M02ExternalTable },
+            { 3, Keys.TemperatureMode.M03Constant },
+        };
+
+        public static int GetTemperatureModeByFlags(CfgFlagEnum flags)
+        {
+            int mode = Array.IndexOf(TemperatureModeFlags, flags & TemperatureModeBits);
+            return mode < 0 ? 0 : mode;
+        }
+
+        public static CfgFlagEnum GetFlagsFromTemperatureMode(CfgFlagEnum flags, int temperatureMode)
+        {
+            if (temperatureMode < 0 || temperatureMode >= TemperatureModeFlags.Length)
+                return flags;
+            return (flags & ~TemperatureModeBits) | TemperatureModeFlags[temperatureMode];
         }
 
         #endregion

@@ -63,8 +63,35 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             CFG_FUNCTIONS_LOCAL_LEVEL_CONSTANT = F02LevelConstant,
             CFG_FUNCTIONS_LOCAL_TC_CONSTANT = F03Tc,
             CFG_FUNCTIONS_LOCAL_LEVEL_CTRL_LUX = F06Constant,
-            CFG_FUNCTIONS_ROOM_LIGHT_AUTO = F09RoomLight,
+            CFG_FUNCTIONS_ROOM_LIGHT_AUTO = F11Occupancy,
             CFG_FUNCTIONS_DIAG = F16NoDiagnostic,
+
+            // Bits beyond the controller's first word: the glass dimmer master (phase 2), the
+            // power supply relays, the two colour temperature sources besides the external table
+            // (local table, one constant value) and the manual assignment of the bus channels.
+            F05MasterGlass = 0x0010,
+            F17PowerSupply = 0x10000,
+            F18TcLocalTable = 0x20000,
+            F19TcConstant = 0x40000,
+            F20Manual = 0x80000,
+
+            // Names of the UI and the compile code. Each is the bit its readers test against the
+            // same signal, link group or page as another name (inferred from those uses).
+            Dimmer = F02LevelConstant, CfgIsDimmer = F02LevelConstant, IsDimmerOut = F02LevelConstant, OutputBalance = F02LevelConstant,
+            DaliT8 = F03Tc, BlocksColorTempOption = F03Tc, WebMode = F03Tc,
+            Control = F06Constant, BlocksRoomLight = F06Constant, ModeNightConstantlySoft = F06Constant,
+            ZonesBalance = F07Constant1,
+            SelectZone2First = F08Constant2,
+            ToleranceRoomLight = F09RoomLight,
+            ModeOccupancyActive = F11Occupancy,
+            ModeExInconstantMauve = F12OutdoorLight,
+            NightCorridorTemporary = F15CorridorLight,
+            DiagnosticEnabled = F16NoDiagnostic,
+            MasterGlass = F05MasterGlass, GlassDimmerPhase2 = F05MasterGlass,
+            PowerSupplyCtrlEnabled = F17PowerSupply,
+            CtrlA = F18TcLocalTable, WebModeWebMaster = F18TcLocalTable,
+            CtrlTUnique = F19TcConstant, WebModeWebMasterHdAccess = F19TcConstant,
+            ST_LIGHT_MANUAL = F20Manual,
         }
 
         /// <summary>

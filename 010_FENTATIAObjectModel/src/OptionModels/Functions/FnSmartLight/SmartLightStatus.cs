@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using FENTATIA.Assets;
@@ -8,10 +9,55 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 {
     /// <summary>
     /// Live, read-only general status of the smart light: state, flags, disable flags, levels and
-    /// the running timers, read from the controller with short keys.
+    /// the running timers, read from the controller with short keys. The first generation's
+    /// status (working and automation bit arrays, set points, levels, lux and timers) travels under
+    /// keys of its own and is read only where the Json carries them.
     /// </summary>
     public class SmartLightStatus : FunctionOptionBase
     {
+        /// <summary>
+        /// Working status bits of the first generation, in the order of the live panel's tooltips.
+        /// </summary>
+        [Flags]
+        public enum WorkingStatusEnum
+        {
+            None = 0,
+            PowerLine = 1 << 0,
+            ConstantMode = 1 << 1,
+            ManualTc = 1 << 2,
+            CalibrationMode = 1 << 3,
+            SequenceA = 1 << 4,
+            SequenceB = 1 << 5,
+            VirtualOff = 1 << 6,
+            NearPresence = 1 << 7,
+            Playback = 1 << 8,
+            ForceOn = 1 << 9,
+            ForceOff = 1 << 10,
+            StressTesting = 1 << 11,
+            StressTestingFlash = 1 << 12,
+            SafeModeConstant = 1 << 13,
+            DeviceError = 1 << 14,
+        }
+
+        /// <summary>
+        /// Automation status bits of the first generation: which automation last switched the light
+        /// and whether the automations are disabled.
+        /// </summary>
+        [Flags]
+        public enum AutomationStatusEnum
+        {
+            None = 0,
+            DisableDayTime = 1 << 0,
+            PresenceOn = 1 << 1,
+            PresenceOff = 1 << 2,
+            DayOn = 1 << 3,
+            DayOff = 1 << 4,
+            NightOn = 1 << 5,
+            NightOff = 1 << 6,
+            RtcOn = 1 << 7,
+            RtcOff = 1 << 8,
+        }
+
         public const string AssetState = "State";
         public const string AssetFlags = "Flags";
         public const string AssetFlagsDis = "FlagsDis";
@@ -32,9 +78,44 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         public AssetInt TimerDisableLive => GetManagedAsset(AssetTimerDisableLive) as AssetInt;
         public AssetInt TimerRefreshLive => GetManagedAsset(AssetTimerRefreshLive) as AssetInt;
 
+        public AssetEnum<WorkingStatusEnum> WorkingStatus => GetManagedAsset(nameof(WorkingStatus)) as AssetEnum<WorkingStatusEnum>;
+        public AssetEnum<AutomationStatusEnum> AutomationStatus => GetManagedAsset(nameof(AutomationStatus)) as AssetEnum<AutomationStatusEnum>;
+        public AssetInt DimmerSet => GetManagedAsset(nameof(DimmerSet)) as AssetInt;
+        public AssetInt ConstantSet => GetManagedAsset(nameof(ConstantSet)) as AssetInt;
+        public AssetInt TcSet => GetManagedAsset(nameof(TcSet)) as AssetInt;
+        public AssetInt MasterLevel => GetManagedAsset(nameof(MasterLevel)) as AssetInt;
+        public AssetInt Slave1Level => GetManagedAsset(nameof(Slave1Level)) as AssetInt;
+        public AssetInt Slave2Level => GetManagedAsset(nameof(Slave2Level)) as AssetInt;
+        public AssetInt Tc => GetManagedAsset(nameof(Tc)) as AssetInt;
+        public AssetInt LuxCurrent => GetManagedAsset(nameof(LuxCurrent)) as AssetInt;
+        public AssetInt LuxEstimated => GetManagedAsset(nameof(LuxEstimated)) as AssetInt;
+        public AssetInt LuxAutomation => GetManagedAsset(nameof(LuxAutomation)) as AssetInt;
+        public AssetInt EnergySaveTimer => GetManagedAsset(nameof(EnergySaveTimer)) as AssetInt;
+        public AssetInt DisableTimer => GetManagedAsset(nameof(DisableTimer)) as AssetInt;
+        public AssetInt ConstantTimer => GetManagedAsset(nameof(ConstantTimer)) as AssetInt;
+        public AssetInt ColourTimer => GetManagedAsset(nameof(ColourTimer)) as AssetInt;
+        public AssetInt RefreshTimer => GetManagedAsset(nameof(RefreshTimer)) as AssetInt;
+
         public SmartLightStatus(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
+            AddManagedAsset(new AssetEnum<WorkingStatusEnum>(nameof(WorkingStatus), false, false, 0, 0x7FFF, 0, StatusKeys.Name));
+            AddManagedAsset(new AssetEnum<AutomationStatusEnum>(nameof(AutomationStatus), false, false, 0, 0x1FF, 0, StatusKeys.Name));
+            AddManagedAsset(new AssetInt(nameof(DimmerSet), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.SetDimmer));
+            AddManagedAsset(new AssetInt(nameof(ConstantSet), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.SetConstant));
+            AddManagedAsset(new AssetInt(nameof(TcSet), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", StatusKeys.SetTc));
+            AddManagedAsset(new AssetInt(nameof(MasterLevel), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelMaster));
+            AddManagedAsset(new AssetInt(nameof(Slave1Level), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelSlave1));
+            AddManagedAsset(new AssetInt(nameof(Slave2Level), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelSlave2));
+            AddManagedAsset(new AssetInt(nameof(Tc), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", StatusKeys.LevelTc));
+            AddManagedAsset(new AssetInt(nameof(LuxCurrent), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxCurrent));
+            AddManagedAsset(new AssetInt(nameof(LuxEstimated), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxEstimated));
+            AddManagedAsset(new AssetInt(nameof(LuxAutomation), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxAutomaion));
+            AddManagedAsset(new AssetInt(nameof(EnergySaveTimer), false, false, 0, 24 * 3600 - 1, 0, FormatEnum.Engineering, "EngTimeSec", StatusKeys.TimerEnergySave));
+            AddManagedAsset(new AssetInt(nameof(DisableTimer), false, false, 0, 24 * 3600 - 1, 0, FormatEnum.Engineering, "EngTimeSec", StatusKeys.TimerDisable));
+            AddManagedAsset(new AssetInt(nameof(ConstantTimer), false, false, 0, 24 * 3600 - 1, 0, FormatEnum.Engineering, "EngTimeSec", StatusKeys.TimerConstant));
+            AddManagedAsset(new AssetInt(nameof(ColourTimer), false, false, 0, 24 * 3600 - 1, 0, FormatEnum.Engineering, "EngTimeSec", StatusKeys.TimerTc));
+            AddManagedAsset(new AssetInt(nameof(RefreshTimer), false, false, 0, 24 * 3600 - 1, 0, FormatEnum.Engineering, "EngTimeSec", StatusKeys.TimerRefresh));
             AddManagedAsset(new AssetInt(AssetState, false, false, 0, 0, 0, FormatEnum.NoFormat, "", Localization.Keys.Function.Generic.Parameters.State));
             AddManagedAsset(new AssetInt(AssetFlags, false, false, 0, 0, 0, FormatEnum.Hexadecimal, "", Localization.Keys.Function.Generic.Parameters.Flags));
             AddManagedAsset(new AssetInt(AssetFlagsDis, false, false, 0, 0, 0, FormatEnum.Hexadecimal, "", Localization.Keys.Function.Generic.Parameters.Flags));
@@ -75,6 +156,33 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             LastLevelBeforeForce.UpdateLiveData(st.LastLevelBeforeForce);
             TimerDisableLive.UpdateLiveData(st.TimerDisableLive);
             TimerRefreshLive.UpdateLiveData(st.TimerRefreshLive);
+
+            Update(WorkingStatus, st.WorkingStatus);
+            Update(AutomationStatus, st.AutomationStatus);
+            Update(DimmerSet, st.DimmerSet);
+            Update(ConstantSet, st.ConstantSet);
+            Update(TcSet, st.TcSet);
+            Update(MasterLevel, st.MasterLevel);
+            Update(Slave1Level, st.Slave1Level);
+            Update(Slave2Level, st.Slave2Level);
+            Update(Tc, st.Tc);
+            Update(LuxCurrent, st.LuxCurrent);
+            Update(LuxEstimated, st.LuxEstimated);
+            Update(LuxAutomation, st.LuxAutomation);
+            Update(EnergySaveTimer, st.EnergySaveTimer);
+            Update(DisableTimer, st.DisableTimer);
+            Update(ConstantTimer, st.ConstantTimer);
+            Update(ColourTimer, st.ColourTimer);
+            Update(RefreshTimer, st.RefreshTimer);
+        }
+
+        /// <summary>
+        /// A first-generation value is read only when the Json carries it.
+        /// </summary>
+        private static void Update(AssetInt asset, int? value)
+        {
+            if (value.HasValue)
+                asset.UpdateLiveData(value.Value);
         }
 
         protected override IList<TagJsonInfo> OnGetTagInfo(string customDesc)
@@ -112,5 +220,23 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         [JsonProperty("lsbf")] public int LastLevelBeforeForce { get; set; }
         [JsonProperty("td")] public int TimerDisableLive { get; set; }
         [JsonProperty("tr")] public int TimerRefreshLive { get; set; }
+
+        [JsonProperty("ws", NullValueHandling = NullValueHandling.Ignore)] public int? WorkingStatus { get; set; }
+        [JsonProperty("as", NullValueHandling = NullValueHandling.Ignore)] public int? AutomationStatus { get; set; }
+        [JsonProperty("ds", NullValueHandling = NullValueHandling.Ignore)] public int? DimmerSet { get; set; }
+        [JsonProperty("cs", NullValueHandling = NullValueHandling.Ignore)] public int? ConstantSet { get; set; }
+        [JsonProperty("ts", NullValueHandling = NullValueHandling.Ignore)] public int? TcSet { get; set; }
+        [JsonProperty("ml", NullValueHandling = NullValueHandling.Ignore)] public int? MasterLevel { get; set; }
+        [JsonProperty("s1l", NullValueHandling = NullValueHandling.Ignore)] public int? Slave1Level { get; set; }
+        [JsonProperty("s2l", NullValueHandling = NullValueHandling.Ignore)] public int? Slave2Level { get; set; }
+        [JsonProperty("tc", NullValueHandling = NullValueHandling.Ignore)] public int? Tc { get; set; }
+        [JsonProperty("lc", NullValueHandling = NullValueHandling.Ignore)] public int? LuxCurrent { get; set; }
+        [JsonProperty("le", NullValueHandling = NullValueHandling.Ignore)] public int? LuxEstimated { get; set; }
+        [JsonProperty("la", NullValueHandling = NullValueHandling.Ignore)] public int? LuxAutomation { get; set; }
+        [JsonProperty("tes", NullValueHandling = NullValueHandling.Ignore)] public int? EnergySaveTimer { get; set; }
+        [JsonProperty("tdis", NullValueHandling = NullValueHandling.Ignore)] public int? DisableTimer { get; set; }
+        [JsonProperty("tcon", NullValueHandling = NullValueHandling.Ignore)] public int? ConstantTimer { get; set; }
+        [JsonProperty("ttc", NullValueHandling = NullValueHandling.Ignore)] public int? ColourTimer { get; set; }
+        [JsonProperty("tref", NullValueHandling = NullValueHandling.Ignore)] public int? RefreshTimer { get; set; }
     }
 }
