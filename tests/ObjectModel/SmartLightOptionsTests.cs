@@ -7,6 +7,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -87,6 +88,81 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Contains((int)SmartLightEnum.ActionBasicEnum.A04Delta, dimmer.Keys);
             Assert.Equal(SmartLightEnum.FunctionEnum.NoFunction, SmartLightEnum.GetFunctionEnum(0));
             Assert.Equal(SmartLightEnum.FunctionEnum.OnOff, SmartLightEnum.GetFunctionEnum((int)SmartLightEnum.CfgFlagEnum.F01OnOff));
+        }
+
+        private class Uids : IUniqueIdentifierHelper
+        {
+            private int _next = 1;
+            public int GetNewId() => _next++;
+            public void RevertLastSnapshot() { }
+            public void TakeSnapshot() { }
+            public void RestoreUid(int restoredId, int? previousId = null) { }
+            public void Reset() => _next = 1;
+        }
+
+        [Fact]
+        public void FirstGenerationGetsEveryOptionItReadsWithItsDefaults()
+        {
+            var options = FnSmartLightOptionHelper.GetOptions(9, new Uids());
+            var byName = options.ToDictionary(o => o.Identifier.SystemName);
+
+            // Names and types as the first generation's function reads them back.
+            Assert.IsType<SmartLightStatus>(byName["SmartLightStatus"]);
+            Assert.IsType<SmartLightInfo>(byName["SmartLightInfo"]);
+            Assert.IsType<FunctionOptionEnum<SmartLightWorkModes>>(byName["SmartLightWorkMode"]);
+            foreach (var n in new[] { "S1Action", "S5Action", "EnergySaveActionA", "RoomPresenceOff", "DayOnAction", "NightOffAction" })
+                Assert.IsType<SmartLightAction>(byName["SmartLight" + n]);
+            foreach (var n in new[] { "SoftStartS3", "SoftStopS5", "Dali8FadeRate", "LuxCalLevel4", "ZoneCalSlave2Low", "NightOffDelay", "DisableTimeout" })
+                Assert.IsType<FunctionOptionInt>(byName["SmartLight" + n]);
+            Assert.IsType<FunctionOptionDouble>(byName["SmartLightLuxCalDayLightK"]);
+            Assert.IsType<SmartLightTableTc>(byName["SmartLightTableTc8"]);
+            Assert.IsType<SmartLightSequence>(byName["SmartLightSeqB4"]);
+
+            // The DALI type 8 limits start at the defaults the function falls back to.
+            Assert.Equal(254, ((FunctionOptionInt)byName["SmartLightDali8HighestLevel"]).Content.Value);
+            Assert.Equal(1, ((FunctionOptionInt)byName["SmartLightDali8LowestTc"]).Content.Value);
+            Assert.True(((FunctionOptionBool)byName["SmartLightFailStateWithMemory"]).Content.Value);
+
+            // Every option and additional id is a new id of the function's helper.
+            var ids = options.Select(o => (o.GetManagedAsset("ParameterId") as AssetInt).Value).ToList();
+            Assert.Equal(ids.Count, ids.Distinct().Count());
+            Assert.All(options, o => Assert.Equal(9, o.Identifier.OwnerId));
+        }
+
+        [Fact]
+        public void FirstGenerationStatusReadsItsOwnKeysOnly()
+        {
+            var status = new SmartLightStatus(1, 9, "SmartLightStatus", null);
+            status.UpdateFromSerializedObject("{\"s\":2,\"ws\":3,\"as\":8,\"ds\":60}");
+            Assert.True(status.WorkingStatus.CurrentValue.HasFlag(SmartLightStatus.WorkingStatusEnum.ConstantMode));
+            Assert.Equal(SmartLightStatus.AutomationStatusEnum.DayOn, status.AutomationStatus.CurrentValue);
+            Assert.Equal(60, status.DimmerSet.CurrentValue);
+            // A v2 Json carries none of them and leaves them as they were.
+            status.UpdateFromSerializedObject("{\"s\":1}");
+            Assert.Equal(60, status.DimmerSet.CurrentValue);
+        }
+
+        [Fact]
+        public void WorkAndTemperatureModesSetTheBitsTheCompileReads()
+        {
+            var flags = SmartLightEnum.CfgFlagEnum.EnergySave;
+            flags = SmartLightEnum.GetFlagsFromWorkMode(flags, 5);
+            flags = SmartLightEnum.GetFlagsFromTemperatureMode(flags, 2);
+
+            Assert.Equal(5, SmartLightEnum.GetWorkModeByFlags(flags));
+            Assert.Equal(2, SmartLightEnum.GetTemperatureModeByFlags(flags));
+            Assert.True(flags.HasFlag(SmartLightEnum.CfgFlagEnum.EnergySave));
+            // Constant light with two zones: outputs balanced, zone 1 required, zone 2 not.
+            Assert.True(flags.HasFlag(SmartLightEnum.CfgFlagEnum.OutputBalance) && flags.HasFlag(SmartLightEnum.CfgFlagEnum.ZonesBalance));
+            Assert.False(flags.HasFlag(SmartLightEnum.CfgFlagEnum.SelectZone2First));
+            // The external colour table: Tc on, neither local source.
+            Assert.True(flags.HasFlag(SmartLightEnum.CfgFlagEnum.WebMode));
+            Assert.False(flags.HasFlag(SmartLightEnum.CfgFlagEnum.WebModeWebMaster) || flags.HasFlag(SmartLightEnum.CfgFlagEnum.CtrlTUnique));
+
+            // Switching to on/off drops the dimmer bits and keeps the others.
+            flags = SmartLightEnum.GetFlagsFromWorkMode(flags, 0);
+            Assert.False(flags.HasFlag(SmartLightEnum.CfgFlagEnum.CfgIsDimmer) || flags.HasFlag(SmartLightEnum.CfgFlagEnum.Control));
+            Assert.True(flags.HasFlag(SmartLightEnum.CfgFlagEnum.Tc));
         }
     }
 }

@@ -19,6 +19,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         ActionType7_dayNight,
         ActionType8_RTC,
         ActionType9_corridor,
-        ActionType10_actionCommands
+        ActionType10_actionCommands,
+
+        // Kinds of action page of the other generations' signal options and live panels; they
+        // carry no controller code of their own.
+        Binary,
+        Analogue,
+        Rising,
+        Live
     }
 }

@@ -23,6 +23,25 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         ConstantWithColour_Dali8,
         BasicDimmer_Dupline,
         BasicDimmer_Doepke,
-        OnOff_Relay
+        OnOff_Relay,
+
+        // Names of the other generations: the same mode where one stands, else a mode of its own.
+        TWDMX,
+        Dali_Dimmer_LevelConstant,
+        Dali_Dimmer_LevelFromInputConstant,
+        Dupline_Dimmer_LevelConstant,
+        Dupline_Dimmer_LevelFromInputConstant,
+        Dupline_RGB,
+        TWDALI = DimmerWithColour_Dali8,
+        Dali_Type_8 = Dimmer_Dali8,
+        Dali_Type_8_WithLevelFromInput = Constant_Dali8,
+        Dali_Type_8_WithColourTempFromInput = DimmerWithColour_Dali8,
+        Dali_Type_8_WithBothLevelTcFromInput = ConstantWithColour_Dali8,
+        Dali_Dimmer = Dimmer_Dali,
+        Dali_Dimmer_LevelFromInput = Constant_Dali,
+        Dupline_Dimmer = Dimmer_SmartDupline,
+        Dupline_Dimmer_LevelFromInput = Constant_SmartDupline,
+        Dupline = BasicDimmer_Dupline,
+        Dupline_NoDim = OnOff_Relay
     }
 }
