@@ -24,8 +24,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         public AssetSmartLightCmd Action => GetManagedAsset(AssetAction) as AssetSmartLightCmd;
         public AssetInt Level => GetManagedAsset(AssetLevel) as AssetInt;
         public AssetInt Colour => GetManagedAsset(AssetColour) as AssetInt;
-        public AssetInt Option => GetManagedAsset(AssetOption) as AssetInt;
-        public AssetInt Enable => GetManagedAsset(AssetEnable) as AssetInt;
+        public AssetEnum<SmartLightOptionSet> Option => GetManagedAsset(AssetOption) as AssetEnum<SmartLightOptionSet>;
+        public AssetEnum<SmartLightEnableAutomationSet> Enable => GetManagedAsset(AssetEnable) as AssetEnum<SmartLightEnableAutomationSet>;
         public AssetInt ActionType => GetManagedAsset(AssetActionType) as AssetInt;
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             AddManagedAsset(new AssetSmartLightCmd(AssetAction, true, true, Keys.Title));
             AddTagged("level", new AssetInt(AssetLevel, true, true, -1, 5018, -1, FormatEnum.NoFormat, "", Keys.Level));
             AddTagged("tc", new AssetInt(AssetColour, true, true, -1, 65534, -1, FormatEnum.NoFormat, "", Keys.Colour));
-            AddTagged("option", new AssetInt(AssetOption, true, true, 0, 1023, 0, FormatEnum.Hexadecimal, "", Keys.Option));
-            AddTagged("enable", new AssetInt(AssetEnable, true, true, 0, 4095, 0, FormatEnum.Hexadecimal, "", Keys.Enable));
+            AddTagged("option", new AssetEnum<SmartLightOptionSet>(AssetOption, true, true, 0, 1023, 0, Keys.Option));
+            AddTagged("enable", new AssetEnum<SmartLightEnableAutomationSet>(AssetEnable, true, true, 0, 4095, 0, Keys.Enable));
             AddTagged("type", new AssetInt(AssetActionType, true, true, 0, (int)SmartLightActionTypes.ActionType10_actionCommands, 0, FormatEnum.NoFormat, "", Keys.ActionType));
         }
 

@@ -24,6 +24,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Enable8_NightTimeOff = 1 << 7,
         Enable9_RtcOn = 1 << 8,
         Enable10_RtcOff = 1 << 9,
-        Enable12_AndorOr = 1 << 11
+        Enable12_AndorOr = 1 << 11,
+
+        // Names of the UI: no enable, and the enables joined by OR.
+        None = Enable0_None,
+        ENA_OR_ENABLED = Enable12_AndorOr
     }
 }

@@ -22,6 +22,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Option7_ToggleAutoColourMode = 1 << 6,
         Option8_SetAutoColourMode = 1 << 7,
         Option9_ResetAutoColourMode = 1 << 8,
-        Option10_StartReturnToAutoColourModeTimer = 1 << 9
+        Option10_StartReturnToAutoColourModeTimer = 1 << 9,
+
+        // Names of the UI: no option, and the option that makes the level sent override the
+        // constant light regulation (chosen: set dimmer mode).
+        None = Option0_None,
+        OI_YOU_OVERRIDE = Option4_SetDimmerMode
     }
 }
