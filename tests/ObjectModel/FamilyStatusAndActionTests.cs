@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace FENTATIA.Tests.ObjectModel
+{
+    public class FamilyStatusAndActionTests
+    {
+        private class Ids : IIdHelper
+        {
+            private int _next = 100;
+            public int GetNewId(bool? temp = false) => _next++;
+        }
+
+        private class Options : IOptionManager
+        {
+            public readonly List<OptionBase> All = new List<OptionBase>();
+            public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => All.FirstOrDefault(o => (o.GetManagedAsset("ParameterId") as AssetInt)?.Value == parameterId);
+        }
+
+        [Fact]
+        public void CounterStatusReadsTheControllersLiveJson()
+        {
+            var options = new Options();
+            CounterOptionHelper.SetupOptions(5, new Ids(), options);
+            var status = options.All.OfType<CounterStatus>().Single();
+
+            status.UpdateFromSerializedObject("{\"s\":2,\"f\":1,\"vt\":12.5,\"vi\":3,\"vtn\":true,\"uf\":1700000000}", true);
+
+            Assert.Equal((int)CounterEnum.State.S02_Frozen, status.State.CurrentValue);
+            Assert.Equal(12.5, status.Value.CurrentValue);
+            Assert.Equal(3, status.ValueInput.CurrentValue);
+            Assert.True(status.ValueInv.CurrentValue);
+            Assert.Equal(1700000000, status.UtcFreeze.CurrentValue);
+            Assert.Equal(CounterEnum.GetMapState()[2], CounterEnum.GetStateString(status.State.CurrentValue));
+        }
+
+        [Fact]
+        public void CounterAlarmActionSendsItsSetPointsWithTheShortKeysAndReadsThemBack()
+        {
+            var action = new CounterAlarmAction(1, 5, "Action", null);
+            action.Action.Value = (int)CounterAlarmEnum.Action.SetCountAlarm;
+            action.CountAlarm.Value = 250;
+
+            var json = JObject.Parse(action.GetSerializedObject());
+            Assert.Equal((int)CounterAlarmEnum.Action.SetCountAlarm, (int)json["act"]);
+            Assert.Equal(250, (double)json["ca"]);
+
+            var read = new CounterAlarmAction(2, 5, "Action", null);
+            read.UpdateFromSerializedObject(json.ToString());
+            Assert.Equal(250, read.CountAlarm.Value);
+        }
+
+        [Fact]
+        public void ActionLabelsTakeTheCommandsActionAndUnknownStatesTheirNumber()
+        {
+            Assert.Equal(CounterEnum.GetMapAction()[(int)CounterEnum.Action.Freeze],
+                CounterEnum.GetActionString(0, new ActionWithArgument((int)CounterEnum.Action.Freeze, 0)));
+            Assert.Equal(string.Empty, CounterEnum.GetActionString(99));
+            Assert.Equal("9", CounterEnum.GetStateString(9));
+        }
+
+        [Fact]
+        public void CounterAlarmHidesTheSetPointsOfTheOtherModeAndTheOppositeOfACheckedStart()
+        {
+            var hide = CounterAlarmEnum.GetActionHideList((int)CounterAlarmEnum.Mode.Duration, new List<int> { (int)CounterAlarmEnum.Action.StartCounting });
+
+            Assert.Contains((int)CounterAlarmEnum.Action.SetCountAlarm, hide);
+            Assert.DoesNotContain((int)CounterAlarmEnum.Action.SetTimeAlarm, hide);
+            Assert.Contains((int)CounterAlarmEnum.Action.StopCounting, hide);
+        }
+    }
+}
