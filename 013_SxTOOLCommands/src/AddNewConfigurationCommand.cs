@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Configuration.UserMessages;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 

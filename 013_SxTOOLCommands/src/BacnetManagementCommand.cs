@@ -7,19 +7,10 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.Backup;
-using FENTATIA.Model.Management.Common.Controller;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
-using FENTATIA.Model.Management.Common.Download;
-using FENTATIA.Model.Management.Common.Upload;
-using FENTATIA.Model.Models.ComponentsModels.Modules;
-using FENTATIA.Model.Models.Connectivity.Modbus;
-using FENTATIA.ObjectModel.CommonReference.Manufacturer;
 using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Windows;
-using FENTATIA.UI.Windows.ApplicationManager.Bacnet;
 using FENTATIA.UI.Windows.BacnetManager;
 
 namespace SxTOOL.Commands

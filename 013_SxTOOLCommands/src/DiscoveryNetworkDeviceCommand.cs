@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
 using FENTATIA.UI.Windows.DiscoveryManager;
 
 namespace SxTOOL.Commands

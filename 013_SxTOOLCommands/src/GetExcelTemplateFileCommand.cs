@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Configuration.UserMessages;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Import.Network;

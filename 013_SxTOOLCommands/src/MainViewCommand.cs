@@ -14,11 +14,11 @@ namespace SxTOOL.Commands
     public abstract class MainViewCommand : CommandBase
     {
         private readonly MainViewViewModel _mainViewViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
         protected MainViewViewModel MainViewViewModel => _mainViewViewModel;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         /// <summary>
         /// Defaults to true with no property name, so a subclass that overrides neither is enabled

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using SxTOOL.Properties;
 using FENTATIA.UI.Helpers;
 
 namespace SxTOOL.Commands

@@ -4,12 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Configuration.UserMessages;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Input.Files.Json;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Tasks;
-using FENTATIA.UI.Wizards.ProjectAddinWizard.Dialogs;
 
 namespace SxTOOL.Commands
 {

@@ -1,5 +1,4 @@
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Common.Requests;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Windows.Databases;
 

@@ -7,7 +7,6 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
-using FENTATIA.UI.Windows.CpySendConfiguration;
 
 namespace SxTOOL.Commands
 {

@@ -1,17 +1,8 @@
-using SxTOOL.Resources;
 using FENTATIA.Events;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Language.Keys;
-using FENTATIA.Localization.Language.Model.Commons;
-using FENTATIA.Localization.Language.Model.Functions.Type01;
-using FENTATIA.Localization.Language.Model.SubMaster.Commons;
 using FENTATIA.Model;
-using FENTATIA.Model.Remote;
-using FENTATIA.Model.Remote.Functions;
-using FENTATIA.Model.Remote.Functions.Type01;
 
 using FENTATIA.UI.Wizards;
-using SxTOOL.Models;
 
 namespace SxTOOL.Commands
 {

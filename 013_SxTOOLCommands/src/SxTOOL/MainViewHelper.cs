@@ -9,7 +9,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
-using FENTATIA.Model.CommonServices;
 using FENTATIA.UI.Windows.SaveCfg;
 using FENTATIA.UI.Tasks;
 

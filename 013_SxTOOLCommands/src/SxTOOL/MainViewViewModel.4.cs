@@ -1,23 +1,12 @@
 namespace SxTOOL
 {
     using Dispatcher.Library;
-    using Helpers;
-    using Model;
     using NLog;
-    using SxTOOL.Properties;
-    using SxTOOL.Views;
     using SxTOOL.Commands;
     using System;
     using System.Collections.Concurrent;
     using System.Windows;
-    using UWP.Controls;
-    using UWP.Controls.Interfaces;
-    using UWP.Properties;
-    using UWP.Synchronizations.InMemory.Custom;
     using FENTATIA.UI.Controls;
-    using UWP.ViewModel;
-    using FunctionElement;
-    using UWP.Controls.Factories;
 
     public partial class MainViewViewModel : BaseViewModel
     {

@@ -9,25 +9,17 @@ using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Ribbon;
 using NLog;
 using SxTOOL.Commands;
-using SxTOOL.Extensions;
 using FENTATIA.Events;
 using FENTATIA.IO;
-using FENTATIA.IO.FirmwareDownload;
-using FENTATIA.IO.IWsServices;
-using FENTATIA.IO.IWsServices.Files;
 using FENTATIA.Localization;
 using FENTATIA.Model;
 using FENTATIA.Model.Customizations;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.SbpObjects;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.Remote;
-using FENTATIA.UI.ChildWindows;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Controls.MasterDetailViews;
 using FENTATIA.UI.Windows;
-using CommandParameter = SxTOOL.Commands.CommandParameter;
 
 #endregion
 

@@ -287,6 +287,9 @@ namespace SxTOOL {
                 case "IXRITOR.SxTool.Windows.Main.Command.Controller.CmdDatabaseManagement":
                     command = new DatabaseManagementCommand(this);
                     break;
+                case "IXRITOR.SxTool.Windows.Main.Command.Controller.CmdReadDatabase":
+                    command = new ReadDatabaseCommand(this);
+                    break;
                 case "IXRITOR.SxTool.Windows.Main.Command.Controller.CmdOpenWebUrlForReports":
                     command = new OpenWebUrlForReportsCommand(this);
                     break;

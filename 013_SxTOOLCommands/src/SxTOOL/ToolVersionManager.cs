@@ -15,7 +15,7 @@ namespace SxTOOL
             if (ToolVersionManager.Instance == null)
             {
                 ToolVersionManager.Instance = new ToolVersionManager();
-                ToolVersionManager.Instance.CurrentToolType = ToolVersionType.SxTool;
+                ToolVersionManager.Instance.CurrentToolType = ToolVersionType.UWP3TOOL;
             }
         }
         #endregion
