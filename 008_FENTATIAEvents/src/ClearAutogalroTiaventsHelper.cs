@@ -1,6 +1,6 @@
 namespace FENTATIA.Events {
   /// <summary>
-  /// Set by the programs' start from the command line's test-automation switch.
+  /// Switch set at start-up from the command line's test-automation flag.
   /// </summary>
   public static class ClearAutogalroTiaventsHelper {
     public static bool IsEnabled { get; set; }
