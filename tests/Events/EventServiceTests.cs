@@ -4,6 +4,9 @@ using FENTATIA.Events;
 using Xunit;
 
 namespace FENTATIA.Tests.Events {
+  // The event service numbers its observers with a plain counter: subscribers of tests that run side by
+  // side could draw the same number, so the tests that subscribe share one collection.
+  [Collection("EventService")]
   public class EventServiceTests {
     private class TestEvent : BaseEventModel {
       public TestEvent(string name) : base(name) { }

@@ -13,6 +13,7 @@ namespace FENTATIA.Tests.Model.Management
     /// The DALI type 8 gateway's notifications, as the controller sends them (JSON), turned by the
     /// response factory into the live-log and status events the setup window listens to.
     /// </summary>
+    [Collection("EventService")]
     public class DaliGatewayResponseTests
     {
         private static ConcurrentQueue<IEventModel> Publish(string json, out Dali8_Notify notify)
