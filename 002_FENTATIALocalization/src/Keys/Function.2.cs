@@ -317,7 +317,7 @@ namespace FENTATIA.Localization.Keys
             /// Switch parameter keys. The Status and CommandDisplay subgroups each have their own
             /// Key types.
             /// </summary>
-            public static class Parameters
+            public static partial class Parameters
             {
                 public static readonly Key Action = "Action";
 

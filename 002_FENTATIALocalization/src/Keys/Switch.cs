@@ -9,6 +9,12 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key OffAuto = "OffAuto";
             }
+
+            public static partial class Parameters
+            {
+                public static readonly Key TitleOff = "TitleOff";
+                public static readonly Key TitleOn = "TitleOn";
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -8,6 +8,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
 {
     using Model.Core.Functions;
     using Model.Core.Functions.v2;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 
     /// <summary>
     /// Bacnet mapping rules for Function Counter.

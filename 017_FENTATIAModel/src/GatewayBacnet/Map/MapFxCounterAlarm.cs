@@ -5,6 +5,7 @@ using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -5,6 +5,7 @@ using static FENTATIA.Model.GatewayBacnet.BacEnum;
 
 using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayBacnet.Note.Note;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

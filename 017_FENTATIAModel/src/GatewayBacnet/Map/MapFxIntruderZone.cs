@@ -4,6 +4,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 using ObjEnum = FENTATIA.Model.GatewayBacnet.BacEnum.Obj;
 
 namespace FENTATIA.Model.GatewayBacnet.Map;

@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 using ObjEnum = FENTATIA.Model.GatewayBacnet.BacEnum.Obj;
 
 namespace FENTATIA.Model.GatewayBacnet.Map;

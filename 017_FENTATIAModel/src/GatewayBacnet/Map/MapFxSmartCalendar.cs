@@ -8,6 +8,7 @@ using FENTATIA.Assets;
 using static FENTATIA.Model.GatewayBacnet.Note.Note;
 using System;
 using FENTATIA.Model.GatewayBacnet;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -6,6 +6,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
     using FENTATIA.Model.GatewayBacnet.Note;
     using FENTATIA.Model.GatewayBacnet;
     using FENTATIA.Model.Core.Functions.v2;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 
     /// <summary>
     /// Index is shared by BuildMap and GetRegisterStatus and reset on every call, so two BuildMap
@@ -61,7 +62,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         /// Each member takes the next index, in list order. Reordering the entries renumbers every
         /// object that follows.
         /// </summary>
-        static IList<BacnetInfoObject> GetRegisterStatus(FnSwitch.SwitchStatus s)
+        static IList<BacnetInfoObject> GetRegisterStatus(FnSwitchStatus s)
         {
             return new List<BacnetInfoObject>
             {

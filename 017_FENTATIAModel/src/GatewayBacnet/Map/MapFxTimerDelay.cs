@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

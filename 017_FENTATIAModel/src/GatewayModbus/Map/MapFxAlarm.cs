@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

@@ -5,6 +5,7 @@ using static FENTATIA.Model.GatewayModbus.RegEnum;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus.Note;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

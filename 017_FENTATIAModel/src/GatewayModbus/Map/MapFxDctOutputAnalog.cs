@@ -6,6 +6,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
 using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 using FENTATIA.Model.GatewayModbus.Note;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 
 namespace FENTATIA.Model.GatewayModbus.Map;
 

@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayModbus.Note.Note;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 
 namespace FENTATIA.Model.GatewayModbus.Map;

@@ -4,6 +4,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using static FENTATIA.Model.GatewayModbus.Note.Note;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 
 namespace FENTATIA.Model.GatewayModbus.Map;

@@ -9,6 +9,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using FENTATIA.Model.Core.Functions.v2;
     using FENTATIA.Model.GatewayModbus.Note;
     using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 
     /// <summary>
     /// Object map functions

@@ -8,6 +8,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.GatewayModbus.Note;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 using Fun = FENTATIA.Model.GatewayModbus.RegEnum.Fun;
 using DType = FENTATIA.Model.GatewayModbus.RegEnum.DType;
 using NodeType = FENTATIA.Model.GatewayModbus.RegEnum.NodeType;

@@ -6,6 +6,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 
 using static FENTATIA.Model.GatewayModbus.RegEnum;
 using static FENTATIA.Model.GatewayModbus.Map.Map;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {

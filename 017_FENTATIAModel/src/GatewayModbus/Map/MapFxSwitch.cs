@@ -71,7 +71,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// Order of these entries sets their indexes and must match the status layout; keys "s",
         /// "f", "to", "td" are the short names.
         /// </summary>
-        private static IList<ModbusInfoObject> GetRegisterStatus(SwitchStatus status)
+        private static IList<ModbusInfoObject> GetRegisterStatus(FnSwitchStatus status)
         {
             return new List<ModbusInfoObject>
             {

@@ -8,6 +8,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using FENTATIA.Model.Core.Functions.v2;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.GatewayModbus.Note;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
     /// <summary>
     /// Builds the Modbus register map for a delay timer function: one provider holding the status

@@ -8,6 +8,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using FENTATIA.Model.Core.Functions.v2;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.GatewayModbus.Note;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 
     /// <summary>
     /// Builds the Modbus register map for an interval timer function: status block, action register

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.v1;
 using Newtonsoft.Json.Linq;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using Newtonsoft.Json;
@@ -12,7 +11,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.LocalGroupHelpers;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
@@ -389,22 +387,22 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// Only status, action, the two timers, the two auto flags and the local calendar are
         /// published; the icon, note, title and Isa stay private.
         /// </summary>
-        protected override IList<WebApi.Note.ApiElements> OnGetOptionList()
+        protected override IList<ApiElements> OnGetOptionList()
         {
             IList<Note.NoteEnum> noteFeedback = new List<Note.NoteEnum>();
             noteFeedback.Add(Note.NoteEnum.FxAlarmState);
             noteFeedback.Add(Note.NoteEnum.FxAlarmFlag);
 
-            List<WebApi.Note.ApiElements> list = new List<WebApi.Note.ApiElements>();
+            List<ApiElements> list = new List<ApiElements>();
             // Status is read-only with no note of its own, and it reports the state and flag notes
             // as its feedback.
-            list.Add(new WebApi.Note.ApiElements(Status, WebApi.Note.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteFeedback));
-            list.Add(new WebApi.Note.ApiElements(Action, WebApi.Note.ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxAlarmAction));
-            list.Add(new WebApi.Note.ApiElements(ResetTimer, WebApi.Note.ApiElements.ApiTypeEnum.Write));
-            list.Add(new WebApi.Note.ApiElements(SirenTimer, WebApi.Note.ApiElements.ApiTypeEnum.Write));
-            list.Add(new WebApi.Note.ApiElements(AutoReset, WebApi.Note.ApiElements.ApiTypeEnum.Write));
-            list.Add(new WebApi.Note.ApiElements(AutoSiren, WebApi.Note.ApiElements.ApiTypeEnum.Write));
-            list.Add(new WebApi.Note.ApiElements(RtcLocal, WebApi.Note.ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(Status, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteFeedback));
+            list.Add(new ApiElements(Action, ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxAlarmAction));
+            list.Add(new ApiElements(ResetTimer, ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(SirenTimer, ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(AutoReset, ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(AutoSiren, ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(RtcLocal, ApiElements.ApiTypeEnum.Write));
             return list;
         }
 

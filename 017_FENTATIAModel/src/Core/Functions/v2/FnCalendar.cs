@@ -5,7 +5,6 @@
 #region using
 
 using System.Collections.Generic;
-using Logger;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using FENTATIA.Assets;
@@ -35,7 +34,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         public FnCalendar(IFunction fun = null, int? id = null) : base(fun, id) { }
 
 
-        public override ObjectModel.Interfaces.IFunction RawFunction
+        public override IFunction RawFunction
         {
             get { return _function; }
             // The `as` cast stores null when the value is not a Function, so RawFunction then

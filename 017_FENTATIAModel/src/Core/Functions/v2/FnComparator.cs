@@ -1,7 +1,7 @@
 namespace FENTATIA.Model.Core.Functions.v2
 {
     using System.Collections.Generic;
-    using FENTATIA.Common.Resolution;
+    using static FENTATIA.Common.Resolution;
     using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
     using FENTATIA.Model.Core.Signals;
     using FENTATIA.Model.Parameters.v2;

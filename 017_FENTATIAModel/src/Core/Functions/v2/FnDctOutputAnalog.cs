@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using UWP.Core.CoreInterfaces;
-using FENTATIA.Model.Core.Functions.ComponentsModel;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;

@@ -242,17 +242,17 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// Web interface options: status read-only with state and flag notes, action entry, and the
         /// warning and alarm limits writable. The other options are not exposed here.
         /// </summary>
-        protected override IList<WebApi.ApiElements> OnGetOptionList()
+        protected override IList<ApiElements> OnGetOptionList()
         {
             var NoteList1 = new List<WebApi.Note.Note.NoteEnum>();
             NoteList1.Add(WebApi.Note.Note.NoteEnum.FxHourCounterState);
             NoteList1.Add(WebApi.Note.Note.NoteEnum.FxHourCounterFlag);
 
-            var ret = new List<WebApi.ApiElements>();
-            ret.Add(new WebApi.ApiElements(Status, WebApi.ApiElements.ApiTypeEnum.ReadOnly, WebApi.Note.Note.NoteEnum.None, "", NoteList1));
-            ret.Add(new WebApi.ApiElements(Action, WebApi.ApiElements.ApiTypeEnum.Action, WebApi.Note.Note.NoteEnum.FxHourCounterAction, ""));
-            ret.Add(new WebApi.ApiElements(WarningLimit, WebApi.ApiElements.ApiTypeEnum.Write));
-            ret.Add(new WebApi.ApiElements(AlarmLimit, WebApi.ApiElements.ApiTypeEnum.Write));
+            var ret = new List<ApiElements>();
+            ret.Add(new ApiElements(Status, ApiElements.ApiTypeEnum.ReadOnly, WebApi.Note.Note.NoteEnum.None, "", NoteList1));
+            ret.Add(new ApiElements(Action, ApiElements.ApiTypeEnum.Action, WebApi.Note.Note.NoteEnum.FxHourCounterAction, ""));
+            ret.Add(new ApiElements(WarningLimit, ApiElements.ApiTypeEnum.Write));
+            ret.Add(new ApiElements(AlarmLimit, ApiElements.ApiTypeEnum.Write));
             return ret;
         }
     }

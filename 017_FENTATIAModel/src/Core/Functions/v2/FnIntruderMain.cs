@@ -8,6 +8,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {
@@ -92,7 +94,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         {
             return IntruderMainEnum.GeDefaultLinkOutputDigital();
         }
-        protected override IList<Links.Components.FeedbackItem> OnGetDefaultLinkFeedbacks()
+        protected override IList<FeedbackItem> OnGetDefaultLinkFeedbacks()
         {
             return IntruderMainEnum.GetDefaultFeedbacks();
         }
@@ -162,18 +164,18 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// Web interface options: status read-only with state and flag notes, integer action,
         /// writable TimerReset and the local calendar. The other options are not exposed here.
         /// </summary>
-        protected override IList<WebApi.ApiElements> OnGetOptionList()
+        protected override IList<ApiElements> OnGetOptionList()
         {
 
            var NoteList1 = new List<WebApi.Note.Note.NoteEnum>();
             NoteList1.Add(WebApi.Note.Note.NoteEnum.FxIntruderMainState);
             NoteList1.Add(WebApi.Note.Note.NoteEnum.FxIntruderMainFlag);
 
-            var ret = new List<WebApi.ApiElements>();
-            ret.Add(new WebApi.ApiElements(Status, WebApi.ApiElements.ApiTypeEnum.ReadOnly, WebApi.Note.Note.NoteEnum.None, "", NoteList1));
-            ret.Add(new WebApi.ApiElements(Action, WebApi.ApiElements.ApiTypeEnum.Action, WebApi.Note.Note.NoteEnum.FxIntruderMainAction, ""));
-            ret.Add(new WebApi.ApiElements(TimerReset, WebApi.ApiElements.ApiTypeEnum.Write));
-            ret.Add(new WebApi.ApiElements(RtcLocal, WebApi.ApiElements.ApiTypeEnum.Calendar));
+            var ret = new List<ApiElements>();
+            ret.Add(new ApiElements(Status, ApiElements.ApiTypeEnum.ReadOnly, WebApi.Note.Note.NoteEnum.None, "", NoteList1));
+            ret.Add(new ApiElements(Action, ApiElements.ApiTypeEnum.Action, WebApi.Note.Note.NoteEnum.FxIntruderMainAction, ""));
+            ret.Add(new ApiElements(TimerReset, ApiElements.ApiTypeEnum.Write));
+            ret.Add(new ApiElements(RtcLocal, ApiElements.ApiTypeEnum.Calendar));
             return ret;
         }
 

@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using FENTATIA.Assets;
 using FENTATIA.DataAccess;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.ObjectModel.OptionModels.Events;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;

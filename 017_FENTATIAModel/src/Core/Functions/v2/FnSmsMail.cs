@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.Project.v2;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals;
 using FENTATIA.Model.WebApi.Note;
@@ -16,8 +15,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset.v3.DynamicCustomization;
-using FENTATIA.ObjectModel.OptionModels.Signals.ValueProperty;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {

@@ -138,7 +138,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         public ISignal SigCustom1 => RawFunction.SignalList["002"];
 
         // options
-        public SwitchStatus Status => OptionManager.Instance.Get(RawFunction.UId, "Status") as SwitchStatus;
+        public FnSwitchStatus Status => OptionManager.Instance.Get(RawFunction.UId, "Status") as FnSwitchStatus;
         public FunctionOptionInt Action => OptionManager.Instance.Get(RawFunction.UId, "Action") as FunctionOptionInt;
         public FunctionOptionInt Printf => OptionManager.Instance.Get(RawFunction.UId, "Printf") as FunctionOptionInt;
         public FunctionOptionString Icon => OptionManager.Instance.Get(RawFunction.UId, "Icon") as FunctionOptionString;

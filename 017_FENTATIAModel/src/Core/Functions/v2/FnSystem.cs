@@ -3,14 +3,12 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.Project.v2;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSystem;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Signals.NameProperty.SpecificAsset;
-using UWP.v2.Assets.AssetClass;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {

@@ -11,8 +11,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
-using FENTATIA.Remote.Model;
-using FENTATIA.Remote.Model.Apis;
 using FENTATIA.Model.WebApi.Note;
 
 namespace FENTATIA.Model.Core.Functions.v2
