@@ -30,6 +30,11 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(900, received.Content.Value);
             Assert.Equal(900, Assert.IsType<FunctionOptionIntJSon>(stored).Value);
             Assert.Equal(("TimerOff", 3, 7), (stored.SystemName, stored.OwnerId, stored.UniqueId));
+
+            // The configuration file takes it as a parameter like the signal and module ones, under
+            // the function parameters' own names.
+            JSonParameter asParameter = sent.GetSerializedParameter();
+            Assert.Equal("{\"val\":900,\"uniqueId\":7,\"systemName\":\"TimerOff\",\"ownerId\":3}", JsonConvert.SerializeObject(asParameter));
         }
 
         [Fact]

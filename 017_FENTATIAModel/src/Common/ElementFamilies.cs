@@ -474,5 +474,6 @@ namespace FENTATIA.Model.Common
 		Function__Switch,
 		Function__Program,
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
+		Module__MasterLora,
 	}
 }

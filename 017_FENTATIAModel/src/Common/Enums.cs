@@ -673,7 +673,23 @@ namespace FENTATIA.Model.Common
         Signal_SwitchSignalCommandsProgramFx,
         Signal_DigitalTriggerAction,
         Module_Analogue_LoRa,
-        Module_Analogue_Rssi
+        Module_Analogue_Rssi,
+        // The link families of the functions' signal filters (LocalGroupHelper).
+        Signal_DigitalOutput,
+        Signal_Push,
+        Signal_Switch,
+        Signal_State,
+        Signal_Value,
+        Signal_ValueTemperatureZone,
+        Signal_Feedback,
+        Signal_AlarmDigital,
+        Signal_AlarmAnalog,
+        Signal_AlarmInputDigital,
+        Signal_Inverted_Small,
+        Trigger_Push,
+        Trigger_State,
+        Trigger_Switch,
+        Trigger_Value
     }
 
     /// <summary>

@@ -599,6 +599,15 @@ namespace FENTATIA.Model.Common
     {
         Visible   = 0,
         HiddenToTheUser = 1,
-        System = 2
+        System = 2,
+        // The names the newer functions and the views use for the same two states.
+        visible = Visible,
+        Enable = Visible,
+        Hidden = HiddenToTheUser,
+        Collapsed = HiddenToTheUser,
+        collapsed = HiddenToTheUser,
+        NotVisible = HiddenToTheUser,
+        Disable = HiddenToTheUser,
+        Deleted = HiddenToTheUser
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using static FENTATIA.Common.LogSignal;
 using static FENTATIA.Common.Used;
 using FENTATIA.Model.Common;

@@ -29,6 +29,10 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using FENTATIA.ObjectModel.Element;
+using Function = FENTATIA.Model.Core.Functions.Function;
+using Location = FENTATIA.Model.Core.Locations.Location;
+using Module = FENTATIA.Model.Core.Modules.Module;
+using Signal = FENTATIA.Model.Core.Signals.Signal;
 
 namespace FENTATIA.Model.Project
 {
@@ -256,7 +260,7 @@ namespace FENTATIA.Model.Project
                     // Duplicate detection compares the formatted text, so two modules whose Sin
                     // values format to the same "xxx.xxx.xxx" string both become Duplicate. The
                     // count is quadratic in the number of Sin modules.
-                    itm.Key.AddressStatus = mapSin.Count(o => o.Value.SinTxt == itm.Value.SinTxt) > 1 ? AddressStatusEnum.Duplicate : AddressStatusEnum.Valid;
+                    itm.Key.AddressStatus = mapSin.Count(o => o.Value.SinTxt == itm.Value.SinTxt) > 1 ? AddressStatusEnum.Duplicated : AddressStatusEnum.Ok;
                 }
             }
         }
@@ -380,7 +384,7 @@ namespace FENTATIA.Model.Project
                         // An address is a duplicate when another entry under the same master has
                         // the same key text. Groups are in the map as well, so a module key "3"
                         // and a group TmpIndex "3" count as a clash.
-                        ele.Key.AddressStatus = _mapAddress.Count(o => o.Value == ele.Value) > 1 ? AddressStatusEnum.Duplicate : AddressStatusEnum.Valid;
+                        ele.Key.AddressStatus = _mapAddress.Count(o => o.Value == ele.Value) > 1 ? AddressStatusEnum.Duplicated : AddressStatusEnum.Ok;
                     }
                 }
             }

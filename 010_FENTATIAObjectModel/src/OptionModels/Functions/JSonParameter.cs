@@ -4,16 +4,17 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
 {
     /// <summary>
     /// Base shape for the JSON written for each function parameter; the three identifiers are
-    /// omitted from the output when they hold their unset values.
+    /// omitted from the output when they hold their unset values. It is a parameter like the signal
+    /// and module ones, under its own Json names.
     /// </summary>
-    public abstract class JSonParameter
+    public abstract class JSonParameter : FENTATIA.ObjectModel.OptionModels.JSonParameter
     {
         /// <summary>
         /// Sets -1 as the value meaning "no unique id", which ShouldSerializeUniqueId checks for.
         /// </summary>
-        private JSonParameter(){ UniqueId = -1; }
+        private JSonParameter() : base(null, 0, -1) { UniqueId = -1; }
 
-        public JSonParameter(string sysName, int ownerId, int uId)
+        public JSonParameter(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId)
         {
             UniqueId = uId;
             SystemName = sysName;
@@ -26,13 +27,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
         }
 
         [JsonProperty("uniqueId")]
-        public virtual int UniqueId { get; protected set; }
+        public override int UniqueId { get; protected set; }
 
         [JsonProperty("systemName")]
-        public virtual string SystemName { get; protected set; }
+        public override string SystemName { get; protected set; }
 
         [JsonProperty("ownerId")]
-        public virtual int OwnerId { get; protected set; }
+        public override int OwnerId { get; protected set; }
 
         /// <summary>
         /// Json.NET calls ShouldSerialize methods by name convention, so renaming a property

@@ -147,7 +147,7 @@ public static class FunHelper
     /// This creates a new block of the given part number and returns its raw function, or null for
     /// an unknown part number.
     /// </summary>
-    public static IFunction GetFunction(string pn, int? id)
+    public static IFunction GetFunction(string pn, int? id = null)
     {
 
         FnBase? rf = null;

@@ -313,6 +313,31 @@ namespace FENTATIA.Model.Parameters.v2 {
         public IEnumerable<OptionBase> Options => OptionRepo.Options;
 
         /// <summary>
+        /// The main option (SignalProperty) of the signal with this id; null when it has none.
+        /// </summary>
+        public FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty GetSignalPropertyByOwnerId(int ownerId) {
+            return Options.OfType<FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty>().FirstOrDefault(o => o.Identifier.OwnerId == ownerId);
+        }
+
+        /// <summary>
+        /// Takes every option of a removed element out of the repository and the index.
+        /// </summary>
+        public void RemovePropertiesOfThisOwnerId(int ownerId) {
+            foreach (var opt in GetByOwner(ownerId)) {
+                Remove(opt);
+            }
+        }
+
+        /// <summary>
+        /// Once a project's elements are restored with their stored ids, their options take the
+        /// stored values and the parameter-id index is built again from them.
+        /// </summary>
+        public void RestoreItems() {
+            OptionRepo.LoadOtherproperties();
+            RebuildParametersIdCache();
+        }
+
+        /// <summary>
         /// Clears both the index and the repository. The queued live items and the constant-light
         /// cache are left as they are.
         /// </summary>

@@ -17,7 +17,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
     /// <summary>
     /// The object type catalogue as ObjectTypeManager.Instance hands it out.
     /// </summary>
-    public interface IObjectTypeManager
+    public interface IObjectTypeManager : FENTATIA.ObjectModel.Interfaces.IObjectTypeManagerObjectModel
     {
         IDictionary<ObjEnum, ObjectTypeInfo> GetObjDic();
         IList<ObjectLocationInfo> GetLocationInfos();

@@ -29,5 +29,30 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Commands
         {
             return Get<ActionTemperatureZone>(act, str);
         }
+
+        public static BaseAction GetActionWithArgument(BaseAction act, string str = null)
+        {
+            return Get<ActionWithArgument>(act, str);
+        }
+
+        public static BaseAction GetActionMultistate(BaseAction act, string str = null)
+        {
+            return Get<ActionMultistate>(act, str);
+        }
+
+        public static BaseAction GetActionComparator(BaseAction act, string str = null)
+        {
+            return Get<ActionComparator>(act, str);
+        }
+
+        public static BaseAction GetActionCounterAlarm(BaseAction act, string str = null)
+        {
+            return Get<ActionAlarmCounter>(act, str);
+        }
+
+        public static BaseAction GetActionMath(BaseAction act, string str = null)
+        {
+            return Get<ActionMath>(act, str);
+        }
     }
 }

@@ -100,8 +100,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
         private static IDictionary<int, string> _MapStateBit;
         private static IDictionary<int, string> _MapFlag;
 
-        // Returns the action map (action id -> label key); None has an empty label
-        public static IDictionary<int, string> GetMapAction()
+        // Returns the action map (action id -> label key); None has an empty label. The actions are
+        // the same in every input mode.
+        public static IDictionary<int, string> GetMapAction(int inputMode = 0)
         {
             if (_MapAction == null)
             {

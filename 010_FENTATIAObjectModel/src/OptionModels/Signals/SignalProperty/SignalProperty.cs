@@ -247,6 +247,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetLogRelationship = "LogRelationship";
         public const string AssetEnableRealTime = "EnableRealTime";
         public const string AssetPhaseId = "PhaseId";
+        public const string AssetMultiplier = "Multiplier";
+        public const string AssetDctVarName = "DctVarName";
+        public const string AssetDupChannel = "DupChannel";
+        public const string AssetDupGroup = "DupGroup";
         #endregion
 
         #region PrimaryAsset Properties
@@ -278,6 +282,19 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         /// Phase of the module group the signal belongs to (1 for signals outside a group).
         /// </summary>
         public AssetInt PhaseId => GetManagedAsset(AssetPhaseId) as AssetInt;
+        /// <summary>
+        /// Factor from the raw value to the shown one (1/3600 shows seconds as hours).
+        /// </summary>
+        public AssetDouble Multiplier => GetManagedAsset(AssetMultiplier) as AssetDouble;
+        /// <summary>
+        /// Name of the device variable a Dct or Modbus signal reads.
+        /// </summary>
+        public AssetString DctVarName => GetManagedAsset(AssetDctVarName) as AssetString;
+        /// <summary>
+        /// Dupline channel and group the compilation gives the signal (255 and 0: none).
+        /// </summary>
+        public AssetInt DupChannel => GetManagedAsset(AssetDupChannel) as AssetInt;
+        public AssetInt DupGroup => GetManagedAsset(AssetDupGroup) as AssetInt;
         #endregion
 
         /// <summary>
@@ -312,6 +329,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetString(AssetLogRelationship, true, true, string.Empty));
             AddManagedAsset(new AssetBool(AssetEnableRealTime, true, true, false));
             AddManagedAsset(new AssetInt(AssetPhaseId, true, true, 0, int.MaxValue, 1));
+            AddManagedAsset(new AssetDouble(AssetMultiplier, true, true, -ValueLimit, ValueLimit, 1));
+            AddManagedAsset(new AssetString(AssetDctVarName, true, true, string.Empty));
+            AddManagedAsset(new AssetInt(AssetDupChannel, true, false, 0, 255, 255));
+            AddManagedAsset(new AssetInt(AssetDupGroup, true, false, 0, int.MaxValue, 0));
             SetDefaults(new DefaultSettings());
         }
 
@@ -409,7 +430,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
                 LogEventDelta = LogEventDelta.Value,
                 LogRelationship = LogRelationship.Value,
                 EnableRealTime = EnableRealTime.Value,
-                PhaseId = PhaseId.Value
+                PhaseId = PhaseId.Value,
+                Multiplier = Multiplier.Value,
+                DctVarName = DctVarName.Value,
+                DupChannel = DupChannel.Value,
+                DupGroup = DupGroup.Value
             };
         }
 
@@ -447,6 +472,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             LogRelationship.Value = js.LogRelationship;
             EnableRealTime.Value = js.EnableRealTime;
             PhaseId.Value = js.PhaseId;
+            Multiplier.Value = js.Multiplier;
+            DctVarName.Value = js.DctVarName;
+            DupChannel.Value = js.DupChannel;
+            DupGroup.Value = js.DupGroup;
         }
     }
 }

@@ -61,5 +61,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public bool EnableRealTime { get; set; }
         [JsonProperty("ph")]
         public int PhaseId { get; set; }
+        [JsonProperty("mu")]
+        public double Multiplier { get; set; } = 1;
+        [JsonProperty("dv")]
+        public string DctVarName { get; set; }
+        [JsonProperty("dc")]
+        public int DupChannel { get; set; } = 255;
+        [JsonProperty("dg")]
+        public int DupGroup { get; set; }
     }
 }

@@ -563,7 +563,7 @@ namespace FENTATIA.Model.Core.Functions.LocalGroup
                 case OptionFamilies.Trigger_Value:
                     // A value trigger on a signal with state labels is linked as a state trigger;
                     // only unlabelled analog signals get a value trigger.
-                    if (iSig.GetSignalProperty().StateLabel.States.Any())
+                    if (iSig.PropName.StateLabel.States.Any())
                         newLink = new LinkTriggerState();
                     else
                         newLink = new LinkTriggerValue();

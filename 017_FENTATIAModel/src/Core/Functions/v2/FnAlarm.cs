@@ -71,9 +71,9 @@ namespace FENTATIA.Model.Core.Functions.v2
 
         protected override void OnSetupFunction(int? id)
         {
-            // The function is fetched by its type name with keepId false, and the signals created
+            // The function is fetched by its type name with temp false, and the signals created
             // below are read back by position keys "000" to "003".
-            _function = Function.GetInstance("FxAlarm", id, keepId: false);
+            _function = Function.GetInstance("FxAlarm", id, temp: false);
             FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnAlarm);
             // Signals are created in the order main, siren, custom 1, custom 2; the Sig properties
             // depend on that order, so changing it shifts every key.

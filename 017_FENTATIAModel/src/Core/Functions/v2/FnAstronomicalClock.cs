@@ -11,7 +11,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
-using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.LocalGroupHelpers;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {
@@ -45,9 +44,9 @@ namespace FENTATIA.Model.Core.Functions.v2
 
         protected override void OnSetupFunction(int? id)
         {
-            // keepId is false here as well, and the signals below are read back by position keys
+            // temp is false here as well, and the signals below are read back by position keys
             // "000" to "002".
-            _function = Function.GetInstance("FxAstronomicalClock", id, keepId: false);
+            _function = Function.GetInstance("FxAstronomicalClock", id, temp: false);
             FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnAstronomicalClock);
             // The creation order main, state, custom 1 sets keys "000", "001" and "002"; SigState
             // depends on state being second.
@@ -249,18 +248,18 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// Only status, action, compass and the disable timer are published; the icon, note, Printf
         /// and custom options are not.
         /// </summary>
-        protected override IList<WebApi.Note.ApiElements> OnGetOptionList()
+        protected override IList<ApiElements> OnGetOptionList()
         {
             IList<Note.NoteEnum> noteFeedback = new List<Note.NoteEnum>();
             noteFeedback.Add(Note.NoteEnum.FxAstronomicalClockState);
             noteFeedback.Add(Note.NoteEnum.FxAstronomicalClockFlag);
 
-            List<WebApi.Note.ApiElements> list = new List<WebApi.Note.ApiElements>();
+            List<ApiElements> list = new List<ApiElements>();
             // Status is read-only and reports the clock state and flag notes as its feedback.
-            list.Add(new WebApi.Note.ApiElements(Status, WebApi.Note.ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteFeedback));
-            list.Add(new WebApi.Note.ApiElements(Action, WebApi.Note.ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxAstronomicalClockAction));
-            list.Add(new WebApi.Note.ApiElements(Compass, WebApi.Note.ApiElements.ApiTypeEnum.Write));
-            list.Add(new WebApi.Note.ApiElements(TimerDisable, WebApi.Note.ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(Status, ApiElements.ApiTypeEnum.ReadOnly, Note.NoteEnum.None, "", noteFeedback));
+            list.Add(new ApiElements(Action, ApiElements.ApiTypeEnum.Action, Note.NoteEnum.FxAstronomicalClockAction));
+            list.Add(new ApiElements(Compass, ApiElements.ApiTypeEnum.Write));
+            list.Add(new ApiElements(TimerDisable, ApiElements.ApiTypeEnum.Write));
             return list;
         }
     }

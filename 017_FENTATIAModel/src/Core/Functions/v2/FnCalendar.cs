@@ -49,7 +49,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// </summary>
         protected override void OnSetupFunction(int? id)
         {
-            _function = Core.Functions.v2.Function.GetInstance("FxCalendar", id);
+            _function = Function.GetInstance("FxCalendar", id);
 
             FunHelper.CreateFunctionProperties(
                 RawFunction,

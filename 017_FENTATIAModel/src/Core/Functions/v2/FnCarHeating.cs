@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// </summary>
         protected override void OnSetupFunction(int? id)
         {
-            _function = Core.Functions.v2.Function.GetInstance("FxCarHeating", id);
+            _function = Function.GetInstance("FxCarHeating", id);
 
             FunHelper.CreateFunctionProperties(
                 RawFunction,

@@ -61,19 +61,19 @@ namespace FENTATIA.Model.Core.Functions.v2
             RawFunction = Function.GetInstance("FxDctOutputAnalog", id);
 
             // SETUP FUNCTION
-            Model.Core.Functions.v2.FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalog);
+            FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalog);
 
             // SETUP SIGNALS
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogState);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogState);
             // Signals are created in a fixed order; the Sig* properties below read them by keys
             // "000" to "004", so this order must match those keys.
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogValue);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogErrorWrite);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogErrorInput);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogCustom1);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogValue);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogErrorWrite);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogErrorInput);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputAnalogCustom1);
 
             // SETUP PROPERTIES
-            ObjectModel.OptionModels.Functions.FnDctOutputAnalog.DctOutputAnalogOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            ObjectModel.OptionModels.Functions.FnDctOutputAnalog.DctOutputAnalogOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
         }
 
         protected override string OnGetIconPath()

@@ -60,18 +60,18 @@ namespace FENTATIA.Model.Core.Functions.v2
             RawFunction = Function.GetInstance("FxDctOutputDigital", id);
 
             // SETUP FUNCTION
-            Model.Core.Functions.v2.FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigital);
+            FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigital);
 
             // SETUP SIGNALS
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalState);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalState);
             // Creation order sets the signal keys "000" to "004" that the Sig* properties read.
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalValue);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalErrorWrite);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalErrorInput);
-            Model.Core.Functions.v2.FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalCustom1);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalValue);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalErrorWrite);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalErrorInput);
+            FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnDctOutputDigitalCustom1);
 
             // SETUP PROPERTIES
-            ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
         }
 
         //---------------

@@ -10,19 +10,12 @@ using Newtonsoft.Json.Linq;
 using NLog;
 
 using FENTATIA.Assets;
-using FENTATIA.DataAccess.SqLite.WriteFunction;
-using UWP.JSON;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Network.Dc;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WebApi.Note;
 using FENTATIA.ObjectModel.Interfaces;
-using FENTATIA.ObjectModel.Objects.Functions;
-using FENTATIA.ObjectModel.Objects.RtcFunctions;
-using FENTATIA.ObjectModel.Objects.Types;
-using FENTATIA.ObjectModel.Objects.User;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
@@ -31,16 +24,13 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.Components;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
 
-using FENTATIA.ObjectModel.OptionModels.UserOptions;
-using FENTATIA.ObjectModel.Types;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.ObjectModel.OptionModels;
-using ApiElements = FENTATIA.ObjectModel.Objects.Functions.ApiElements;
 using DCTOutputMSEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.DctOutputMultistateEnum;
 using DCTOutputMSHelper = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate.DctOutputMultistateOptionHelper;
 using HelperRTC = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.RtcHelper;
-using IFunction = FENTATIA.Model.Functions.v2.IFunction;
 
 namespace FENTATIA.Model.Core.Functions.v2
 {

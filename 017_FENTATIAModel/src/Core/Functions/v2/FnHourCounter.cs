@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Core.Signals;
-using Function = FENTATIA.Model.Core.Functions.v2.FunProperties.Function;
+using Function = FENTATIA.Model.Core.Functions.Function;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 
             // Options are registered under this function's UId. Every option property below looks
             // them up by that UId and a name, and returns null if this has not run.
-            HourCounterOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            HourCounterOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
         }
         /// <summary>
         /// Runs after setup, so TimeUnit and Resolution options already exist when read here.
@@ -59,7 +59,7 @@ namespace FENTATIA.Model.Core.Functions.v2
             // untouched.
             if (sigProp != null)
             {
-                switch (TimeUnit.Content.Value)
+                switch ((HourCounterEnum.TimeUnitEnum)TimeUnit.Content.Value)
                 {
                     case HourCounterEnum.TimeUnitEnum.UNIT_MIN:
                     default:
@@ -88,7 +88,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 
                 // The stored integer option is cast straight to the resolution enum. The two must
                 // keep matching numeric values.
-                sigProp.Resolution.Value = (Common.Resolution.ResolutionEnum)Resolution.Content.Value;
+                sigProp.Resolution.Value = (FENTATIA.Common.Resolution.ResolutionEnum)Resolution.Content.Value;
             }
         }
 

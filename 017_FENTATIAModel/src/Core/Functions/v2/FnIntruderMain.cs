@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Core.Signals;
-using Function = FENTATIA.Model.Core.Functions.v2.FunProperties.Function;
+using Function = FENTATIA.Model.Core.Functions.Function;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
@@ -45,7 +45,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 
             // Registers this function's options under its UId. The option properties below return
             // null until this has run.
-            IntruderMainOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            IntruderMainOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
         }
 
         protected override string OnGetIconPath()
@@ -62,10 +62,10 @@ namespace FENTATIA.Model.Core.Functions.v2
         }
         protected override BaseAction OnGetAction(BaseAction act)
         {
-            CommandInt ret;
-            // The cast assumes the helper always returns a CommandInt. Any other type throws
+            ActionInt ret;
+            // The cast assumes the helper always returns an ActionInt. Any other type throws
             // InvalidCastException.
-            ret = (CommandInt)ActionHelper.GetCommandInt(act);
+            ret = (ActionInt)ActionHelper.GetCommandInt(act);
             return ret;
         }
 

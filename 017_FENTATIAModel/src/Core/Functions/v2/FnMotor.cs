@@ -56,7 +56,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 
             // Options are registered under this function's UId; every getter below looks them up
             // by that UId and a string name, so they return null until this has run.
-            MotorOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            MotorOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
           
         }
 

@@ -125,7 +125,7 @@ namespace FENTATIA.Model.Core.Functions.v2
             // Properties come first, then signals in the key order the accessors expect;
             // reordering these calls would make accessors such as SigPumpHeat return a different
             // signal.
-            _ = FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnTemperatureSystem);
+            FunHelper.CreateFunctionProperties(RawFunction, ObjectTypes.ObjEnum.FnTemperatureSystem);
             _ = FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnTemperatureSystemState);
             _ = FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnTemperatureSystemWinter);
             _ = FunHelper.CreateFunctionSignal(RawFunction, ObjectTypes.ObjEnum.FnTemperatureSystemSummer);
@@ -138,7 +138,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 
             // Options are registered under RawFunction.UId; every option accessor in this class
             // looks up by that UId and name, so they return null until this has run.
-            ObjectModels.Functions.FnTemperatureSystem.FnTemperatureSystemOptionHelper.SetupOptions(RawFunction.UId, Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
+            ObjectModels.Functions.FnTemperatureSystem.FnTemperatureSystemOptionHelper.SetupOptions(RawFunction.UId, FENTATIA.Model.Project.IdHelper.GetInstance(), Parameters.v2.OptionManager.Instance);
         }
         ///<inheritdoc />
         protected override string OnGetIconPath()

@@ -32,7 +32,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         #endregion
 
         #region override protected functions
-        public override FENTATIA.Model.Core.Functions.v2.IFunction RawFunction
+        public override IFunction RawFunction
         {
             get { return _function; }
             // The "as" cast turns any IFunction that is not a Function into null, leaving

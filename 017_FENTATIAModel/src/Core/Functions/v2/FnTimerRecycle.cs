@@ -61,16 +61,16 @@ namespace FENTATIA.Model.Core.Functions.v2
 
         /// <summary>
         /// Casts the Icon option content; this throws if the content is not an
-        /// AssetCoreClass&lt;string&gt;.
+        /// AssetString.
         /// </summary>
         protected override string OnGetIconPath()
-            => ((AssetCoreClass<string>) Icon.Content).Value;
+            => ((AssetString) Icon.Content).Value;
 
         /// <summary>
         /// The numeric current state is turned into display text through TimerRecycleEnum.
         /// </summary>
         protected override string OnGetLiveStatusString()
-            => TimerRecycleEnum.GetStateString(((AssetCoreStruct<int>) Status.State).CurrentValue);
+            => TimerRecycleEnum.GetStateString(((AssetInt) Status.State).CurrentValue);
 
         protected override IDictionary<int, string> OnGetListState()
             => TimerRecycleEnum.GetMapState();

@@ -1,6 +1,7 @@
 using System;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 using FENTATIA.ObjectModel.OptionModels;
 
 namespace FENTATIA.Model.Project.Serialization.Functions

@@ -5,6 +5,7 @@ using FENTATIA.DataAccess;
 using static FENTATIA.DataAccess.Extensions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 
 namespace FENTATIA.Model.Project.Serialization.Functions
 {
@@ -27,7 +28,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
             Project.GetInstance().AddToProperties(this, fun.Formula1);
 
             // Flags is an integer bit mask; with no enable bits set only Formula1 is written.
-            var enabledValues = (MultigateEnum.FlagEnable)((AssetCoreStruct<int>)fun.Flags.Content).Value;
+            var enabledValues = (MultigateEnum.FlagEnable)((AssetInt)fun.Flags.Content).Value;
             if (enabledValues.HasFlag(MultigateEnum.FlagEnable.Enable2))
                 Project.GetInstance().AddToProperties(this, fun.Formula2);
             if (enabledValues.HasFlag(MultigateEnum.FlagEnable.Enable3))
