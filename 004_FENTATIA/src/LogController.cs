@@ -10,7 +10,6 @@ namespace FENTATIA
     public const string TagSignalId = "signalId";
     public const string TagGroupId = "groupId";
     public const string TagVarName = "varName";
-    public const string TagElementId = "elementId";
     public const string TagLogFormat = " :{0};";
 
     public static void AddLogInfo(Logger targetLogger, string text, string[] tags)
@@ -59,7 +58,7 @@ namespace FENTATIA
       targetLogger.Log(entry);
     }
 
-    public static void AddLogError(Logger targetLogger, string text, string[] tags, Exception e = null, int? elementId = null)
+    public static void AddLogError(Logger targetLogger, string text, string[] tags, Exception e = null)
     {
       if (!LogManager.GetCurrentClassLogger().IsErrorEnabled)
         return;
@@ -70,8 +69,6 @@ namespace FENTATIA
       };
 
       entry.Properties[Tags] = GetFormattedTags(tags);
-      if (elementId != null)
-        entry.Properties[TagElementId] = elementId.Value;
 
       targetLogger.Log(entry);
 

@@ -17,13 +17,6 @@ namespace FENTATIA.Common
             EnableLogMax = 4, //as default 
             EnableEvent = 8, //enable event logging
             EnableLogSample = 16, //log sample (as digital)
-
-            // The names the element helper gives the same flags: the history modes, then events.
-            FireAlarm = EnableLogAvg,
-            OnChange = EnableLogMin,
-            OnTime = EnableLogMax,
-            Special = EnableLogSample,
-            Pwr = EnableEvent,
         }
 
         /// <summary>

@@ -20,7 +20,6 @@ namespace FENTATIA.Common
             Modbus = 16,
             Bacnet = 32,
             Router = 64,
-            SerializeOnly = 128,   //module written into the configuration file although it is no network
             
             Group = 0x010000,
             Module = 0x020000,     //when phlysical var are from UWP.Module 

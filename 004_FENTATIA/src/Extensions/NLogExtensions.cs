@@ -30,12 +30,6 @@ namespace FENTATIA.Extensions
             LogController.AddLogError(targetLogger, text, tags, e);
         }
 
-        // Callers that name the element the error is about.
-        public static void AddError(this Logger targetLogger, string text, string[] tags, Exception e, int elementId)
-        {
-            LogController.AddLogError(targetLogger, text, tags, e, elementId);
-        }
-
         // Callers that give a single tag.
         public static void AddError(this Logger targetLogger, string text, string tag)
         {

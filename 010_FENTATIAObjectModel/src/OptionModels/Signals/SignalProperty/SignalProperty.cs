@@ -240,6 +240,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetValueOffset = "ValueOffset";
         public const string AssetValueCheck = "ValueCheck";
         public const string AssetWorkMode = "WorkMode";
+        public const string AssetMultiplier = "Multiplier";
+        public const string AssetDupChannel = "DupChannel";
+        public const string AssetDupGroup = "DupGroup";
         public const string AssetPriority = "Priority";
         public const string AssetLogSetting = "LogSetting";
         public const string AssetLogAvgTime = "LogAvgTime";
@@ -247,10 +250,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetLogRelationship = "LogRelationship";
         public const string AssetEnableRealTime = "EnableRealTime";
         public const string AssetPhaseId = "PhaseId";
-        public const string AssetMultiplier = "Multiplier";
-        public const string AssetDctVarName = "DctVarName";
-        public const string AssetDupChannel = "DupChannel";
-        public const string AssetDupGroup = "DupGroup";
         #endregion
 
         #region PrimaryAsset Properties
@@ -272,6 +271,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public AssetDouble ValueOffset => GetManagedAsset(AssetValueOffset) as AssetDouble;
         public AssetDouble ValueCheck => GetManagedAsset(AssetValueCheck) as AssetDouble;
         public AssetInt WorkMode => GetManagedAsset(AssetWorkMode) as AssetInt;
+        /// <summary>
+        /// Factor from the raw value to the shown one (1/3600 shows seconds as hours).
+        /// </summary>
+        public AssetDouble Multiplier => GetManagedAsset(AssetMultiplier) as AssetDouble;
+        /// <summary>
+        /// Dupline channel and group the compilation gives the signal (255 and 0: none).
+        /// </summary>
+        public AssetInt DupChannel => GetManagedAsset(AssetDupChannel) as AssetInt;
+        public AssetInt DupGroup => GetManagedAsset(AssetDupGroup) as AssetInt;
         public AssetInt Priority => GetManagedAsset(AssetPriority) as AssetInt;
         public AssetEnum<LogSignalSettings> LogSetting => GetManagedAsset(AssetLogSetting) as AssetEnum<LogSignalSettings>;
         public AssetInt LogAvgTime => GetManagedAsset(AssetLogAvgTime) as AssetInt;
@@ -282,19 +290,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         /// Phase of the module group the signal belongs to (1 for signals outside a group).
         /// </summary>
         public AssetInt PhaseId => GetManagedAsset(AssetPhaseId) as AssetInt;
-        /// <summary>
-        /// Factor from the raw value to the shown one (1/3600 shows seconds as hours).
-        /// </summary>
-        public AssetDouble Multiplier => GetManagedAsset(AssetMultiplier) as AssetDouble;
-        /// <summary>
-        /// Name of the device variable a Dct or Modbus signal reads.
-        /// </summary>
-        public AssetString DctVarName => GetManagedAsset(AssetDctVarName) as AssetString;
-        /// <summary>
-        /// Dupline channel and group the compilation gives the signal (255 and 0: none).
-        /// </summary>
-        public AssetInt DupChannel => GetManagedAsset(AssetDupChannel) as AssetInt;
-        public AssetInt DupGroup => GetManagedAsset(AssetDupGroup) as AssetInt;
         #endregion
 
         /// <summary>
@@ -322,6 +317,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetDouble(AssetValueOffset, true, true, -ValueLimit, ValueLimit, 0));
             AddManagedAsset(new AssetDouble(AssetValueCheck, true, true, -ValueLimit, ValueLimit, 1));
             AddManagedAsset(new AssetInt(AssetWorkMode, true, true));
+            AddManagedAsset(new AssetDouble(AssetMultiplier, true, true, -ValueLimit, ValueLimit, 1));
+            AddManagedAsset(new AssetInt(AssetDupChannel, true, false, 0, 255, 255));
+            AddManagedAsset(new AssetInt(AssetDupGroup, true, false, 0, int.MaxValue, 0));
             AddManagedAsset(new AssetInt(AssetPriority, true, true));
             AddManagedAsset(new AssetEnum<LogSignalSettings>(AssetLogSetting, true));
             AddManagedAsset(new AssetInt(AssetLogAvgTime, true, true));
@@ -329,10 +327,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetString(AssetLogRelationship, true, true, string.Empty));
             AddManagedAsset(new AssetBool(AssetEnableRealTime, true, true, false));
             AddManagedAsset(new AssetInt(AssetPhaseId, true, true, 0, int.MaxValue, 1));
-            AddManagedAsset(new AssetDouble(AssetMultiplier, true, true, -ValueLimit, ValueLimit, 1));
-            AddManagedAsset(new AssetString(AssetDctVarName, true, true, string.Empty));
-            AddManagedAsset(new AssetInt(AssetDupChannel, true, false, 0, 255, 255));
-            AddManagedAsset(new AssetInt(AssetDupGroup, true, false, 0, int.MaxValue, 0));
             SetDefaults(new DefaultSettings());
         }
 
@@ -432,7 +426,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
                 EnableRealTime = EnableRealTime.Value,
                 PhaseId = PhaseId.Value,
                 Multiplier = Multiplier.Value,
-                DctVarName = DctVarName.Value,
                 DupChannel = DupChannel.Value,
                 DupGroup = DupGroup.Value
             };
@@ -473,7 +466,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             EnableRealTime.Value = js.EnableRealTime;
             PhaseId.Value = js.PhaseId;
             Multiplier.Value = js.Multiplier;
-            DctVarName.Value = js.DctVarName;
             DupChannel.Value = js.DupChannel;
             DupGroup.Value = js.DupGroup;
         }

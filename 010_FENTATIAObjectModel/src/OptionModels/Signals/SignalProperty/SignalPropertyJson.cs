@@ -63,8 +63,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public int PhaseId { get; set; }
         [JsonProperty("mu")]
         public double Multiplier { get; set; } = 1;
-        [JsonProperty("dv")]
-        public string DctVarName { get; set; }
         [JsonProperty("dc")]
         public int DupChannel { get; set; } = 255;
         [JsonProperty("dg")]
