@@ -15,7 +15,13 @@ namespace FENTATIA.Common
             Dp2,
             Dp3,
             // Decimals chosen from the signal; shown and stepped as Dp0.
-            Auto
+            Auto,
+            // The names the functions' object types give the same resolutions.
+            Default = Dp0,
+            Unit = Dp0,
+            Res0 = Dp0,
+            Res1 = Dp1,
+            Cent = Dp2
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace FENTATIA.Common
         public enum UsedEnum
         {
             NotUsed = 0, //not Used = 0 we need it when check flasgs
+            SerializeOnly = 0x0080, //module written into the configuration file although it is no network
 
             LogHystory = 1,
             LogEvent = 2,

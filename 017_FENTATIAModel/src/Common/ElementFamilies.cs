@@ -475,5 +475,6 @@ namespace FENTATIA.Model.Common
 		Function__Program,
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
 		Module__MasterLora,
+		Group,
 	}
 }

@@ -44,16 +44,16 @@ namespace FENTATIA.Model.Core.Functions
             _eraseSmsOnSimcardByRestart = FactoryOption.GetOption(OptionFamilies.SingleValuedBool, fun) as OptionSingleValued<bool>;
             _eraseSmsOnSimcardByRestart.CurrentValue = false;
             _eraseSmsOnSimcardByRestart.DisplayName = ModelLabels.EraseSmsOnSimcardByRestart.Localize();
-            _eraseSmsOnSimcardByRestart.MeasureUnit = MeasureUnits.Default;
+            _eraseSmsOnSimcardByRestart.MeasureUnit = MeasureUnits.None;
 
             _makeDialupBeforeSendingSms = FactoryOption.GetOption(OptionFamilies.SingleValuedBool, fun) as OptionSingleValued<bool>;
             _makeDialupBeforeSendingSms.CurrentValue = false;
             _makeDialupBeforeSendingSms.DisplayName = ModelLabels.MakeDialupBeforeSendingSms.Localize();
-            _makeDialupBeforeSendingSms.MeasureUnit = MeasureUnits.Default;
+            _makeDialupBeforeSendingSms.MeasureUnit = MeasureUnits.None;
             _inboundPassword = FactoryOption.GetOption(OptionFamilies.SingleValuedBool, fun) as OptionSingleValued<bool>;
             _inboundPassword.CurrentValue = false;
             _inboundPassword.DisplayName = ModelLabels.CheckInboundSMSForPassword.Localize();
-            _inboundPassword.MeasureUnit = MeasureUnits.Default;
+            _inboundPassword.MeasureUnit = MeasureUnits.None;
 
         }
 

@@ -33,7 +33,7 @@ namespace FENTATIA.Model.Core.Functions
             // option to whatever value the option itself treats as default.
             _optionOne.CurrentValue = defaultValue;
             _optionOne.DisplayName = optionDisplayName;
-            _optionOne.MeasureUnit = MeasureUnits.Default;
+            _optionOne.MeasureUnit = MeasureUnits.None;
         }
 
         #endregion Public Constructors

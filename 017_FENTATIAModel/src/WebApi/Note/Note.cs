@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 
 
 namespace FENTATIA.Model.WebApi.Note

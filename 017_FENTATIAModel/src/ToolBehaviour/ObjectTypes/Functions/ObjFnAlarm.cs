@@ -1,3 +1,5 @@
+using static FENTATIA.Localization.Keys.Function.Alarm;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {
@@ -33,7 +35,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
             };
 
             ObjectSignalInfo objSignalInfo = new ObjectSignalInfo();
-            objSignalInfo.sigProp.SigClass = (int)DataAccess.CfgDataAccess.TypeSignalEnum.Function;
+            objSignalInfo.sigProp.SigClass = (int)ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty.SignalClassEnum.Function;
 
             // An objType not listed leaves the signal with only its class set and no index, type
             // flag, modality or names.

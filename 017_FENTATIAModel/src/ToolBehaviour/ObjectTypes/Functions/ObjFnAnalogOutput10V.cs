@@ -1,3 +1,5 @@
+using static FENTATIA.Localization.Keys.Function.AnalogOutput10V;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {
@@ -29,7 +31,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
             };
 
             ObjectSignalInfo objSignalInfo = new ObjectSignalInfo();
-            objSignalInfo.sigProp.SigClass = (int)DataAccess.CfgDataAccess.TypeSignalEnum.Function;
+            objSignalInfo.sigProp.SigClass = (int)ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty.SignalClassEnum.Function;
 
             switch (objType)
             {

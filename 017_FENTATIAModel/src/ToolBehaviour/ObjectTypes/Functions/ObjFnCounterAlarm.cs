@@ -1,5 +1,7 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 
