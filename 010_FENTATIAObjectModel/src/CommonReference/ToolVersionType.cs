@@ -9,6 +9,12 @@ namespace FENTATIA.ObjectModel.CommonReference
         SBTOOL,
         SBPTOOL,
         SATOOL,
-        UWP3TOOL
+        UWP3TOOL,
+        // The tool types the installation's network limits name (seven networks, three for WIDUP).
+        VM1,
+        VM2,
+        VM3,
+        VM4,
+        WIDUP
     }
 }

@@ -6,7 +6,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+using static FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core

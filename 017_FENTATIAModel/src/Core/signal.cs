@@ -15,6 +15,7 @@ using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.Localization;
 using FENTATIA.Common;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.Core
 {

@@ -1,6 +1,8 @@
 using System.Linq;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.LoRaModels;
+using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
 
 namespace FENTATIA.Model.Extensions
 {
@@ -21,6 +23,23 @@ namespace FENTATIA.Model.Extensions
             if (signal?.Provider is IModuleLoRa)
                 return signal.AvailableOptionModels.SingleOrDefault(o => o is LoRaSignalOptions) as LoRaSignalOptions;
             return null;
+        }
+
+        /// <summary>
+        /// Part number of the LoRa sub-master serving a region: UWPMM1UL2X for North America,
+        /// UWPMM1UL1X for the others.
+        /// </summary>
+        public static string PartNumberSubmasterLoRa(this UwpA.RegionEnum region)
+        {
+            return region == UwpA.RegionEnum.NorthAmerica ? PartNumbersString.UWPMM1UL2X : PartNumbersString.UWPMM1UL1X;
+        }
+
+        /// <summary>
+        /// True for the part numbers of the LoRa sub-masters (UWPMM1UL1X, UWPMM1UL2X).
+        /// </summary>
+        public static bool IsLoRaSubmasterModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.UWPMM1UL1X || partNumber == PartNumbersString.UWPMM1UL2X;
         }
     }
 }

@@ -353,10 +353,10 @@ namespace FENTATIA.Model.Factories
 					: this()
 				{
 					this.SignalMode = mode;
-					// Only the first option is filtered against OptionFamilies.None. The chained
-					// constructors add option2..option5 unconditionally, so None passed there is
+					// Only the first option is filtered against OptionFamilies.Undefined. The chained
+					// constructors add option2..option5 unconditionally, so Undefined passed there is
 					// stored as an option.
-					if (option != OptionFamilies.None)
+					if (option != OptionFamilies.Undefined)
 					{
 						this.Options.Add(option);
 					}

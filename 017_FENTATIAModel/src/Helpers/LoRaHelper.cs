@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+using static FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA;
 
 namespace FENTATIA.Model.Helpers
 {
@@ -17,10 +17,10 @@ namespace FENTATIA.Model.Helpers
 
             switch (region)
             {
-                case RegionEnum.US915:
+                case RegionEnum.NorthAmerica:
                     availableFrequencies = Constants.LoraNorthAmericaFrequencies.ToList();
                     break;
-                case RegionEnum.EU868:
+                case RegionEnum.Eu868:
                     availableFrequencies = Constants.LoraFrequencies.ToList();
                     break;
             }

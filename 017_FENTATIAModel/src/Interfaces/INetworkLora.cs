@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+using static FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA;
 
 namespace FENTATIA.Model.Interfaces {
     /// <summary>

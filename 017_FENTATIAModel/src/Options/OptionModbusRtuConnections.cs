@@ -6,7 +6,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Import.ModBus.Instruments;
 using FENTATIA.Model.Management.Import.ModBus.Instruments.Connection;
-using FENTATIA.Model.Management.Import.ModBus.Instruments.ConnectionEnum;
+using static FENTATIA.Model.ModbusDrivers.ConnectionEnum;
 using FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Response;
 
 namespace FENTATIA.Model.Options

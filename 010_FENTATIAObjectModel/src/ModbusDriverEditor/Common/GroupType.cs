@@ -21,5 +21,8 @@ public enum GroupType
     // The kinds the model gives the groups of its modules (ModuleHelper, ObjectTypeManager): the
     // export groups of a Modbus driver pick the object types of their variables by their own tables.
     Normal, Standard = Normal, Multi, MultiIn, Electrical, Load, UwpType2,
-    ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum
+    ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum,
+    // The kinds the Modbus groups option tells apart (phases, sub-slave) for an instrument's groups.
+    AdvancedHeaders, AdvancedHeadersGrouped, AssociatedVariables, AssociatedVariablesGrouped,
+    AssociatedVariablesPhase, AssociatedVariablesDatalogger, Binary32Bit
 }

@@ -49,5 +49,9 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Modello non disponibile
         /// </summary>
         NONE,
+        /// <summary>
+        /// Modello UWP23WEB
+        /// </summary>
+        UWP23WEB,
     }
 }
