@@ -103,10 +103,10 @@ namespace FENTATIA.Model.Installation
         /// <summary>
         /// The signals of every module and function.
         /// </summary>
-        public IEnumerable<ISignal> AllSignals =>
+        public IList<ISignal> AllSignals =>
             AllModules.Cast<ISignalProvider>().Concat(AllFunctions)
                 .Where(p => p.ProvidedSignals != null)
-                .SelectMany(p => p.ProvidedSignals.Values.SelectMany(s => s));
+                .SelectMany(p => p.ProvidedSignals.Values.SelectMany(s => s)).ToList();
 
         public IEnumerable<ISignal> AllSignalsNotFunctionDiagnosable =>
             AllSignals.Where(s => !(s.Provider is IFunction && s is ISignalDiagnosable));
