@@ -70,6 +70,7 @@ namespace FENTATIA.Model.Factories
                 case OptionFamilies.Module_Analogue_PowVoltage:
                 case OptionFamilies.Module_Analogue_QualityIndex:
                 case OptionFamilies.Module_Analogue_Rssi:
+                case OptionFamilies.Module_Analogue_SubMaster:
                 case OptionFamilies.Module_Analogue_Temperature:
                 case OptionFamilies.Module_Analogue_Thermistor:
                 case OptionFamilies.Module_Analogue_V:
@@ -107,6 +108,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionAnalogueOutFailState(owner);
                 case OptionFamilies.Module__IglassDimmer_Options:
                     return new OptionIglassDimmer(owner);
+                case OptionFamilies.Module__IglassTemdis_Options:
+                    return new OptionIglassTemdis(owner);
                 case OptionFamilies.Module__LightSwitch_Sgn_Numbers:
                     return new OptionModuleLightSwitchSgnNumber(owner);
                 case OptionFamilies.Module_ModbusTcpIpConnectionOptions:
@@ -213,6 +216,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionSwitchSignalCommandsProgramFxConsumedMode(owner);
                 case OptionFamilies.Signal_TemdisInterfaceOptConsumeMode:
                     return new OptionIglassTemdisInterface(owner);
+                case OptionFamilies.Signal_DimmerInterfaceOptConsumeMode:
+                    return new OptionIglassDimmerInterface(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
 

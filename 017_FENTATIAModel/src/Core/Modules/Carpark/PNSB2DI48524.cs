@@ -3,12 +3,12 @@ namespace FENTATIA.Model.Core.Modules.CarPark
     using System.Linq;
 
     using FENTATIA.Model.Common;
+    using FENTATIA.Model.Core.Modules.Dupline;
     using FENTATIA.Model.Diagnostics;
     using FENTATIA.Model.Factories;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Options;
     using FENTATIA.Model.Templates;
-    using FENTATIA.ObjectModel.DataEntityModels;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 

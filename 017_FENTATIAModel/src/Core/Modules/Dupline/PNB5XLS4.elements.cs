@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Module.Entities;
 using static FENTATIA.Model.Core.Signal;
-using FENTATIA.Model.Core.Signal.Entities;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Dupline

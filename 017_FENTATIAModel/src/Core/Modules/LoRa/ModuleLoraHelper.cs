@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
-using FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.LogSignal;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Lora;

@@ -1,4 +1,5 @@
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Core.Modules.Net;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM;

@@ -1,4 +1,3 @@
-using FENTATIA.Model.Core.Dupline;
 
 namespace FENTATIA.Model.Core.Modules.Smart;
 

@@ -1,21 +1,7 @@
-using FENTATIA.DataAccess.ToolSettings;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Groups;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
-using FENTATIA.ObjectModel.ModbusDriverEditor.Model;
-using FENTATIA.DataAccess.Signal;
-using FENTATIA.DataAccess.Signal.Element;
-using CheckBox = FENTATIA.DataAccess.ModbusDriver.CheckBox;
-using Element = FENTATIA.Model.Core.Elements.Element;
-using PossibleValue = FENTATIA.ObjectModel.ModbusDriverEditor.Common.PossibleValue;
-using TextBox = FENTATIA.DataAccess.ModbusDriver.TextBox;
-using FENTATIA.Model.Common.Modules.Hwp.Enums;
-using FENTATIA.Model.Common.Modules.Widup.Tasomota.Enums;
-using FENTATIA.Model.Gateway;
-using FENTATIA.Model.Common.Modules.Hwp.Thermostats.Enums;
-using FENTATIA.Model.Common.Modules.Hwp.Heaters.Enums;
-using FENTATIA.Model.Common.Modules.Hwp.Ventilation.Enums;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 
 namespace FENTATIA.Model.Core.Modules.Widup

@@ -4,8 +4,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
     using System.Globalization;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Common.Attributes;
-    using FENTATIA.Model.Common.DescribedValues;
-    using FENTATIA.Model.Events;
     using FENTATIA.Model.Factories;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Options;

@@ -1,7 +1,6 @@
 using System;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Common.Attributes;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 

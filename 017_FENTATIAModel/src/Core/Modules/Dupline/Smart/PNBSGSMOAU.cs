@@ -7,11 +7,8 @@ using FENTATIA.Model.Diagnostics;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Panels.Dupline;
 using FENTATIA.Model.Templates;
 
-using Element = FENTATIA.Model.Templates.Element;
-using Signal = FENTATIA.Model.Templates.Signal;
 #endregion
 
 

@@ -11,7 +11,6 @@ using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.FireDamper;
-using _Localization = FENTATIA.Localization.Localization;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Globalization;
-using FENTATIA.Model.Localisation;
-using FENTATIA.Model.Adapters;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;

@@ -1,17 +1,12 @@
 using System;
 using System.Globalization;
 using FENTATIA.Common;
-using UWP.Errors;
 using FENTATIA.IO;
 using FENTATIA.Localization;
-using FENTATIA.Model.Api;
-using FENTATIA.Model.Bus;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Commons;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Subsystem;
 using FENTATIA.Model.Templates;
 
 

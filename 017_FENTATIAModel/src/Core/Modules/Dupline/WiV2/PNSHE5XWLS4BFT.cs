@@ -6,7 +6,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.WirelessModule;
-using FENTATIA.Model.Properties;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
