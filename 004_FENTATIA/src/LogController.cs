@@ -74,6 +74,17 @@ namespace FENTATIA
 
     }
 
+    public static void AddLogDebug(Logger targetLogger, string text, string[] tags)
+    {
+      if (!LogManager.GetCurrentClassLogger().IsDebugEnabled)
+        return;
+
+      var entry = new LogEventInfo(LogLevel.Debug, targetLogger.Name, text);
+      entry.Properties[Tags] = GetFormattedTags(tags);
+
+      targetLogger.Log(entry);
+    }
+
     public static void AddLogTrace(Logger targetLogger, string text, string[] tags)
     {
       if (!LogManager.GetCurrentClassLogger().IsTraceEnabled)

@@ -688,6 +688,102 @@ namespace FENTATIA.Localization.Keys
         }
 
         /// <summary>
+        /// The tool's About page: the state of the upgrade check, how often it runs and the copy
+        /// button.
+        /// </summary>
+        public static class About
+        {
+            public static readonly Key CopyToClipboard = "CopyToClipboard";
+
+            public static readonly AllKey AllKeys = new AllKey();
+
+            public static class State
+            {
+                public static readonly Key GettingVersion = "GettingVersion";
+                public static readonly Key ComparingVersion = "ComparingVersion";
+                public static readonly Key GettingReleaseNote = "GettingReleaseNote";
+                public static readonly Key UpToDate = "UpToDate";
+                public static readonly Key NewVersion = "NewVersion";
+                public static readonly Key ErrorFileJson = "ErrorFileJson";
+                public static readonly Key ErrorReleaseNote = "ErrorReleaseNote";
+                public static readonly Key GettingInstaller = "GettingInstaller";
+                public static readonly Key RunningInstaller = "RunningInstaller";
+                public static readonly Key ErrorInstaller = "ErrorInstaller";
+                public static readonly Key InstallerReady = "InstallerReady";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public static class CheckMode
+            {
+                public static readonly Key Manual = "Manual";
+                public static readonly Key StartUp = "StartUp";
+                public static readonly Key Dayly = "Dayly";
+                public static readonly Key Weekly = "Weekly";
+                public static readonly Key Monthly = "Monthly";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public class Key : BaseKey
+            {
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                public static implicit operator Key(string key) => new Key(key);
+            }
+
+            public class StringKey : BaseStringKey
+            {
+                public StringKey(string key, string str = null) : base(key, str) { }
+
+                public static implicit operator StringKey(string key) => new StringKey(key);
+            }
+
+            public class AllKey : AllKeysBase
+            {
+                public AllKey() : base(false) { }
+            }
+        }
+
+        /// <summary>
         /// Root-level key types. Nothing in Application declares a field of these types directly.
         /// </summary>
         public class Key : BaseKey

@@ -25,7 +25,7 @@ namespace FENTATIA.Localization.Keys {
 				}
 
 				/// <summary>
-				/// All four share Errors.Key, so passing one where a Warnings.Key or Infos.Key is
+				/// All of them share Errors.Key, so passing one where a Warnings.Key or Infos.Key is
 				/// expected fails to compile.
 				/// </summary>
 				public static readonly Key ConnectionError = "ConnectionError";
@@ -36,8 +36,10 @@ namespace FENTATIA.Localization.Keys {
 
 				public static readonly Key ModuleDiscoveryNeeded = "ModuleDiscoveryNeeded";
 
+				public static readonly Key DbResetCmdError = "DbResetCmdError";
+
 				/// <summary>
-				/// Last, so the four keys above are assigned before it is built.
+				/// Last, so the keys above are assigned before it is built.
 				/// </summary>
 				public static readonly AllKey AllKeys = new AllKey();
 			}

@@ -65,6 +65,8 @@ namespace FENTATIA.Localization.Keys {
 
 				public static readonly Key CommandEnd = "CommandEnd";
 
+				public static readonly Key DbResetCmdOk = "DbResetCmdOk";
+
 				/// <summary>
 				/// Static initializers run in order. The Discovery class's keys are initialized
 				/// only when that type is first used, independently of this list.

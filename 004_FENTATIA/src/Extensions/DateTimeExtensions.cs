@@ -44,6 +44,11 @@ public static class DateTimeExtensions
 		return (int)timeSpan.TotalSeconds;
 	}
 
+	public static string ToStringCurrentCulture(this DateTime dateTime)
+	{
+		return dateTime.ToString(CultureInfo.CurrentCulture);
+	}
+
 	public static DateTime GetDateTimeFromEpoch(this int epoch)
 	{
 		// The result is UTC-kind, so 0 gives 1970-01-01 00:00:00 UTC.

@@ -20,6 +20,11 @@ namespace FENTATIA.Extensions
             LogController.AddLogWarn(targetLogger, text, tags);
         }
 
+        public static void AddDebug(this Logger targetLogger, string text, params string[] tags)
+        {
+            LogController.AddLogDebug(targetLogger, text, tags);
+        }
+
         public static void AddTrace(this Logger targetLogger, string text, params string[] tags)
         {
             LogController.AddLogTrace(targetLogger, text, tags);
@@ -34,6 +39,12 @@ namespace FENTATIA.Extensions
         public static void AddError(this Logger targetLogger, string text, string tag)
         {
             LogController.AddLogError(targetLogger, text, new[] { tag }, null);
+        }
+
+        // Callers that name only the module.
+        public static void AddWarn(this Logger targetLogger, string text, string[] tags, int moduleId)
+        {
+            LogController.AddLogWarn(targetLogger, text, tags, moduleId, 0, 0, string.Empty);
         }
 
         public static void AddWarn(this Logger targetLogger, string text, string[] tags,

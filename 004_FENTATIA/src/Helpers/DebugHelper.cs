@@ -13,7 +13,8 @@ public class DebugHelper
 	{
 		Debug,
 		Warning,
-		Error
+		Error,
+		Disable
 	}
 
 	static readonly Logger _logger = LogManager.GetCurrentClassLogger();
@@ -36,7 +37,13 @@ public class DebugHelper
 
 	public static void PrintDebugLogPlain(string text, DebugLevel level = DebugLevel.Debug)
 	{
-		// Every level goes to the console; the NLog call below picks the matching log level.
+		// Disable writes nothing.
+		if (level is DebugLevel.Disable)
+		{
+			return;
+		}
+
+		// Every other level goes to the console; the NLog call below picks the matching log level.
 		Console.WriteLine(text);
 
 		if (level is DebugLevel.Debug)

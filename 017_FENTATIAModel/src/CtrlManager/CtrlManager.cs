@@ -50,14 +50,18 @@ using FENTATIA.Remote.Tasks.Activation;
 using FENTATIA.Model.Helpers.UwpBridge;
 using Body = FENTATIA.Remote.Live.MessageBodies;
 using CmtBody = FENTATIA.Remote.CmtClient.MessageBodies;
-using Errors = FENTATIA.Localization.Keys.Logger.Errors;
 using DialogChoices = FENTATIA.Model.WorkSpace.Dialog.DialogChoices;
 using ProfileElement = FENTATIA.ObjectModel.Settings.Data.Objects.Profile.ProfileElement;
 using FileInfo = System.IO.FileInfo;
+using DateTimeExtensions = FENTATIA.Extensions.DateTimeExtensions;
 
 
 namespace FENTATIA.Model.CtrlManager
 {
+    // Inside the namespace, so that it is found before the namespace FENTATIA.Model.Errors.
+    using Errors = FENTATIA.Localization.Keys.Logger.Errors;
+    using Controller = FENTATIA.Localization.Keys.Controller;
+
     public class CtrlManager : ICtrlManager
     {
         #region Private Properties
@@ -1761,7 +1765,7 @@ namespace FENTATIA.Model.CtrlManager
             }
             }
             
-            if (_ctrlData.BackupRunning.Operation == DisasterRecoveryOperationRunningEvent.OperationRunningEnum.NoOperation)
+            if (_ctrlData.BackupRunning.Operation == DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None)
             {
                 BarBackupRestore.IsVisble = false;
                 BarBackupRestore.Tooltip = string.Empty;

@@ -159,6 +159,15 @@ namespace FENTATIA.Model.Helpers
                 case Commands.WriteAvailableBays:
                     ret = "write_available_bays";
                     break;
+                case Commands.M1:
+                    ret = "m1";
+                    break;
+                case Commands.M2:
+                    ret = "m2";
+                    break;
+                case Commands.Playback:
+                    ret = "playback";
+                    break;
             }
 
             return ret;

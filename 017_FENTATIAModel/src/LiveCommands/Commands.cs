@@ -66,5 +66,8 @@ namespace FENTATIA.Model.LiveCommands {
         OptionSet,
         Position,
         ToggleDisable,
+        M1,
+        M2,
+        Playback,
     }
 }

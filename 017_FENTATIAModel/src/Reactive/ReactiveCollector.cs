@@ -65,13 +65,13 @@ namespace FENTATIA.Model.Reactive
 
 
             _evtObsIdLiveData = EvtService.Subscribe(OnEventLiveDataOption,
-                _evtObsIdLiveData_EventName, BaseEventFilter.FilterRules.StartWith);
+                _evtObsIdLiveData_EventName, BaseEventFilter.FilterRules.StartsWith);
 
             _evtObsIdConfigurations = EvtService.Subscribe(OnEventGeneric,
-                _evtObsIdConfigurations_EventName, BaseEventFilter.FilterRules.StartWith);
+                _evtObsIdConfigurations_EventName, BaseEventFilter.FilterRules.StartsWith);
 
             _evtObsIdInstallationChanged = EvtService.Subscribe(OnEventGeneric,
-                _evtObsIdInstallationChanged_EventName, BaseEventFilter.FilterRules.EqualsTo);
+                _evtObsIdInstallationChanged_EventName, BaseEventFilter.FilterRules.Match);
 
 
             // Plain events and live data are drained on separate loops, so slow live-data delivery
@@ -109,7 +109,7 @@ namespace FENTATIA.Model.Reactive
                     continue;
 
                 var inscriptionId = EvtService.Subscribe(OnEventGeneric,
-                    otherSupscribeEvtName, BaseEventFilter.FilterRules.EqualsTo);
+                    otherSupscribeEvtName, BaseEventFilter.FilterRules.Match);
 
                 _customEventsSubscriberId.Add(otherSupscribeEvtName, inscriptionId);
             }

@@ -43,6 +43,7 @@ using FENTATIA.DataAccess;
 using FENTATIA.DataAccess.Migrations;
 using FENTATIA.DataAccess.Models.DbSettings;
 using FENTATIA.DataAccess.Models.DbTool;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.WorkSpace
 {

@@ -599,6 +599,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
     public class CtrlDataGroup
     {
         protected static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        protected const string CtrlTags = "Ctrl";
         public bool DataReceived { get; set; }
 
         public DateTime SendTimeStampGet { get; set; }

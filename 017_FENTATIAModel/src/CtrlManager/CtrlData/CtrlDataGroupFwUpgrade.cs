@@ -65,13 +65,13 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
         }
 
         /// <summary>
-        /// Idle here means the prepare reply is awaited. After 3 seconds from TimeStampStartPrepare
-        /// it becomes PreparedTimeout. Any state other than Idle, Prepared or PreparedErr returns
+        /// Preparing means the prepare reply is awaited. After 3 seconds from TimeStampStartPrepare
+        /// it becomes PreparedTimeout. Any state other than Preparing, Prepared or PreparedErr returns
         /// false.
         /// </summary>
         public bool IsNotRunningPreparing()
         {
-            if (State == FwUpgradeEnum.Idle)
+            if (State == FwUpgradeEnum.Preparing)
             {
                 if ((DateTime.Now - TimeStampStartPrepare) > TimeSpan.FromSeconds(3)){State = FwUpgradeEnum.PreparedTimeout; return true;}
                 return false;

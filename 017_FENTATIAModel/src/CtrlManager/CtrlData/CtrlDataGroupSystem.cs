@@ -71,7 +71,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			AzureOn = body.AzureOn;
 			AwsOn = body.AwsOn;
 			EdpOn = body.EdpOn;
-			EnelXOn = body.EnelXOn;
+			EnelXOn = body.TeldeTorOn;
 			MqttOn = body.MqttOn;
 			Em2On = body.Em2On;
 			LanStatus = body.LanStatus;

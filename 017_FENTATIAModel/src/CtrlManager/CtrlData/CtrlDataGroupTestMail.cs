@@ -7,6 +7,8 @@ using FENTATIA.Remote.Tasks.TestMail;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData
 {
+    using Errors = FENTATIA.Localization.Keys.Logger.Errors;
+
 	/// <summary>
 	/// Progress of a mail test run by the controller.
 	/// </summary>

@@ -7,6 +7,8 @@ using FENTATIA.Remote.Tasks.TestModem;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData
 {
+    using Errors = FENTATIA.Localization.Keys.Logger.Errors;
+
 
 	/// <summary>
 	/// Progress of a modem test run by the controller.

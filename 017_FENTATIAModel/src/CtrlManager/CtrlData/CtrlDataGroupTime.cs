@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Remote.CmtClient.MessageBodies;
+using DateTimeExtensions = FENTATIA.Extensions.DateTimeExtensions;
 
 namespace FENTATIA.Model.CtrlManager.CtrlData
 {

@@ -34,6 +34,10 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// </summary>
         UWP30RSEXXX,
         /// <summary>
+        /// Modello UWP30RSPXXX
+        /// </summary>
+        UWP30RSPXXX,
+        /// <summary>
         /// Modello UWP30PRO
         /// </summary>
         UWP30PRO,
@@ -45,6 +49,14 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Modello UWP40SE
         /// </summary>
         UWP40SE,
+        /// <summary>
+        /// Modello UWP40XXX
+        /// </summary>
+        UWP40XXX,
+        /// <summary>
+        /// Modello UWP40SEXXX
+        /// </summary>
+        UWP40SEXXX,
         /// <summary>
         /// Modello non disponibile
         /// </summary>

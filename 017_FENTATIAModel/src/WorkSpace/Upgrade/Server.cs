@@ -15,6 +15,7 @@ using FENTATIA.Model.WorkSpace.Upgrade.JsonRule.V02;
 using FENTATIA.Remote.UwpSftpClient.Helpers;
 using A = Dispatcher.Library;
 using C = System.Console;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.WorkSpace.Upgrade
 {

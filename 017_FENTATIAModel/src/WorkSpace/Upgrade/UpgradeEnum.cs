@@ -1,4 +1,5 @@
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.WorkSpace.Upgrade
 {
