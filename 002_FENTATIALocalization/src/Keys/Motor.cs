@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class Motor
+        public static partial class Motor
         {
             public static class Action
             {
@@ -47,7 +47,7 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Idle = "Idle";
                 public static readonly Key Low = "Low";
             }
-            public static class DefaultNames
+            public static partial class DefaultNames
             {
                 public static readonly Key Name = "Name";
             }

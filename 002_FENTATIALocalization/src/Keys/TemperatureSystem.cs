@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class TemperatureSystem
+        public static partial class TemperatureSystem
         {
             public static class Action
             {
@@ -29,7 +29,7 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Or = "Or";
             }
 
-            public static class DefaultNames
+            public static partial class DefaultNames
             {
                 public static readonly Key Name = "Name";
             }

@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class TemperatureZone
+        public static partial class TemperatureZone
         {
             public static class Action
             {
@@ -69,7 +69,7 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key PID = "PID";
             }
 
-            public static class DefaultNames
+            public static partial class DefaultNames
             {
                 public static readonly Key Description = "Description";
                 public static readonly Key Name = "Name";

@@ -14,6 +14,7 @@ namespace FENTATIA.Remote.Live.MessageBodies
             SystemName = "JDecoderLiveBodies";
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveGetInfo").Using.Class<MsgBodyLiveGetInfo>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveSignalDetails").Using.Class<MsgBodyLiveSignalDetails>();
+            FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveCounterReset").Using.Class<MsgBodyCounterReset>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveLogElement").Using.Class<MsgBodyLiveLogElement>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveConnectionInfo").Using.Class<MsgBodyLiveConnectionInfo>();
             FluentJsonBodyDecoder.WillDecode(this).BodyOfMessage("LiveSystemInfo").Using.Class<MsgBodyLiveSystemInfo>();

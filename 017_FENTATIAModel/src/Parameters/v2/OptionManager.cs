@@ -32,6 +32,9 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using LiveSignalInfoObject = FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
+using Newtonsoft.Json;
+using FENTATIA.Remote.Live.MessageBodies;
+using FENTATIA.ObjectModel.OptionModels.Modules.Status;
 
 #endregion
 
@@ -1579,6 +1582,202 @@ namespace FENTATIA.Model.Parameters.v2 {
 
             Installation.GetInstance().CommunicationManager.SendCommand(cmd);
         }
+        #endregion
+
+        #region Live Notifications
+
+        /// <summary>
+        /// Live values of signals: each entry carries the signal id, the time of the reading and
+        /// the value in the LiveSignalJson form. Ids that are no signal of the project are
+        /// skipped; the others are announced together in one LiveDataOptionUpdateSignalEvent.
+        /// </summary>
+        public void ProcessLiveNotifySignals(MsgBodyLiveNotifySignals body) {
+            if (body?.MapS == null) {
+                return;
+            }
+
+            var evt = new LiveDataOptionUpdateSignalEvent();
+            foreach (var info in body.MapS) {
+                var signal = Project.Project.GetInstance().GetSignal(info.I) as Core.Signals.ISignal;
+                if (signal == null || info.S == null) {
+                    continue;
+                }
+
+                var live = info.S.ToObject<LiveSignalJson>();
+                var value = live.GetValueDouble();
+                // The time of the last change moves only when the value or the state differs from
+                // the one held.
+                if (value != signal.LiveValue || live.S != signal.LiveState) {
+                    signal.LiveTimeLastChange = info.T;
+                    signal.LiveTimeLastChangeTxt = GetLiveTimeTxt(info.T);
+                }
+                signal.LiveValue = value;
+                signal.LiveValueTxt = live.V;
+                signal.LiveState = live.S;
+                signal.LiveStateTxt = string.IsNullOrEmpty(live.L) ? live.S.ToString() : live.L;
+                signal.LiveDiag = live.Diag;
+                signal.LiveTc = live.Tc;
+                signal.LiveTimeLastUpdate = info.T;
+                signal.LiveTimeLastUpdateTxt = GetLiveTimeTxt(info.T);
+                evt.Add(info.I);
+            }
+
+            if (evt.Signals.Count > 0) {
+                EvtService.Publish(evt);
+            }
+        }
+
+        /// <summary>
+        /// Live status of modules: each entry updates the status option of that parameter id, and
+        /// the owning modules are announced in one LiveDataModuleStatusUpdateEvent.
+        /// </summary>
+        public void ProcessLiveNotifyStatusModules(MsgBodyLiveNotifyStatusModules body) {
+            if (body?.MapSM == null) {
+                return;
+            }
+
+            var evt = new LiveDataModuleStatusUpdateEvent();
+            foreach (var info in body.MapSM) {
+                var option = UpdateLiveOption(info);
+                if (option != null) {
+                    evt.Add(option.Identifier.OwnerId);
+                }
+            }
+
+            if (evt.ItemList.Count > 0) {
+                EvtService.Publish(evt);
+            }
+        }
+
+        /// <summary>
+        /// Live status of functions: each entry updates the status option of that parameter id;
+        /// the owning functions are announced with the status text in one
+        /// LiveDataStatusFlagsUpdateEvent.
+        /// </summary>
+        public void ProcessLiveNotifyStatusFunctions(MsgBodyLiveNotifyStatusFunctions body) {
+            if (body?.MapSF == null) {
+                return;
+            }
+
+            var evt = new LiveDataStatusFlagsUpdateEvent();
+            foreach (var info in body.MapSF) {
+                var option = UpdateLiveOption(info);
+                if (option != null) {
+                    evt.Add(option.Identifier.OwnerId, info.S.ToString(Formatting.None));
+                }
+            }
+
+            if (evt.ItemList.Count > 0) {
+                EvtService.Publish(evt);
+            }
+        }
+
+        /// <summary>
+        /// Live values of parameters: each entry updates the option of that parameter id, then the
+        /// whole list goes out in a LiveDataNotifyParameterEvent.
+        /// </summary>
+        public void ProcessLiveNotifyParameters(MsgBodyLiveNotifyParameters body) {
+            if (body?.MapP == null) {
+                return;
+            }
+
+            foreach (var info in body.MapP) {
+                UpdateLiveOption(info);
+            }
+            EvtService.Publish(new LiveDataNotifyParameterEvent(body.MapP));
+        }
+
+        /// <summary>
+        /// Parameters the controller changed since the configuration was written (read with the
+        /// configuration): each one updates the option of that parameter id.
+        /// </summary>
+        public void ManageAllChangedData(MsgBodyLiveNotifyChangedParameters body) {
+            if (body?.MapCP == null) {
+                return;
+            }
+
+            foreach (var info in body.MapCP) {
+                UpdateLiveOption(info);
+            }
+        }
+
+        /// <summary>
+        /// The controller's answer to a counter reset, handed on as a LiveCounterResetEvent.
+        /// </summary>
+        public void ProcessLiveCounterReset(MsgBodyCounterReset body) {
+            if (body == null) {
+                return;
+            }
+            EvtService.Publish(new LiveCounterResetEvent(body.Id, body.ReturnCode));
+        }
+
+        /// <summary>
+        /// The last changed and last updated values of one signal; each value is a LiveSignalJson
+        /// with its time.
+        /// </summary>
+        public void ProcessLiveSignalDetails(MsgBodyLiveSignalDetails body) {
+            if (body == null) {
+                return;
+            }
+
+            var evt = new LiveDataSignalDetailsEvent(body.Id);
+            foreach (var info in body.cl ?? new List<SignalInfo1>()) {
+                evt.AddToListChanged(GetValueItem(info));
+            }
+            foreach (var info in body.ul ?? new List<SignalInfo1>()) {
+                evt.AddToListUpdated(GetValueItem(info));
+            }
+            EvtService.Publish(evt);
+        }
+
+        /// <summary>
+        /// Updates the live option of one parameter id from its Json; returns null when the id
+        /// names no option that takes live data.
+        /// </summary>
+        private OptionBase UpdateLiveOption(ParameterInfo info) {
+            if (info?.S == null) {
+                return null;
+            }
+
+            var option = Get(info.I);
+            var json = info.S.ToString(Formatting.None);
+            switch (option) {
+                case FunctionOptionBase functionOption:
+                    functionOption.UpdateFromSerializedObject(json, true);
+                    break;
+                case ObjectModel.OptionModels.Signals.SignalOptionBase signalOption:
+                    signalOption.UpdateFromSerializedObject(json, true);
+                    break;
+                case ModuleStatusBase moduleStatus:
+                    moduleStatus.UpdateFromSerializedObject(json);
+                    break;
+                default:
+                    return null;
+            }
+            return option;
+        }
+
+        private static ValueItem GetValueItem(SignalInfo1 info) {
+            var live = string.IsNullOrEmpty(info.v) ? new LiveSignalJson() : JsonConvert.DeserializeObject<LiveSignalJson>(info.v);
+            return new ValueItem {
+                Timestamp = info.t,
+                TimestampTxt = GetLiveTimeTxt(info.t),
+                Value = live.GetValueDouble(),
+                State = live.S,
+                StateTxt = live.S.ToString(),
+                Label = live.L,
+                Diag = live.Diag,
+                Tc = live.Tc
+            };
+        }
+
+        /// <summary>
+        /// Live times are seconds since 1970 (UTC), shown in local time.
+        /// </summary>
+        private static string GetLiveTimeTxt(int epoch) {
+            return epoch.GetDateTimeFromEpoch().ToLocalTime().ToStringCurrentCulture();
+        }
+
         #endregion
 
         #region Private Methods

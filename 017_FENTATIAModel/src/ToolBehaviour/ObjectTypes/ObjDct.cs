@@ -21,7 +21,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         public const ResolutionEnum DctVarDefVoltResolution = ResolutionEnum.Dp2;
         /// <summary>
         /// These default actions are Default (the invalid value is not written), while every factory below sets
-        /// KeepLastValuesAndSetInvalid directly on the signal. Changing a constant here does not
+        /// LastValid directly on the signal. Changing a constant here does not
         /// change what the factories produce.
         /// </summary>
         public const WhenInvalidActions DctVarDefVoltWhenInvalid = WhenInvalidActions.Default;        
@@ -156,9 +156,9 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;            
-            // This overrides the class-level Discard default with KeepLastValuesAndSetInvalid for
+            // This overrides the class-level Default with LastValid for
             // this signal.
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             // -1 is passed as the ordinal; only the button and fast I/O factories pass a
             // caller-supplied ordinal.
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
@@ -173,7 +173,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -184,7 +184,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -195,7 +195,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -206,7 +206,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -217,7 +217,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -228,7 +228,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -239,7 +239,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -250,7 +250,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -261,7 +261,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -272,7 +272,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -283,7 +283,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -294,7 +294,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -305,7 +305,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -316,7 +316,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -327,7 +327,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -338,7 +338,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -349,7 +349,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -360,7 +360,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -371,7 +371,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -382,7 +382,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -393,7 +393,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -404,7 +404,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -415,7 +415,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -426,7 +426,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -437,7 +437,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -453,7 +453,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             // CanChangeSignalTag1 is set only on index-addressed factories, never on the
             // type-addressed measurement ones.
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
@@ -466,7 +466,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -477,7 +477,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -488,7 +488,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -499,7 +499,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -510,7 +510,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -521,7 +521,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -532,7 +532,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -543,7 +543,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -554,7 +554,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -565,7 +565,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarType = varType;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide);
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -581,7 +581,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Analog;
             osiV1.sigProp.SignalVarName = varName;
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
             typei.AddToModuleSignalObject(osiV1);
             return typei;
@@ -599,7 +599,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Digital;
             osiV1.sigProp.SignalVarName = "Switch";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -653,7 +653,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.DigitalOut;
             osiV1.sigProp.SignalVarName = "OutDig";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -669,7 +669,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.AnalogOut;
             osiV1.sigProp.SignalVarName = "AnaOut";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -684,7 +684,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.DigitalOut;
             osiV1.sigProp.SignalVarName = "OutDig";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = true };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -700,7 +700,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.Enum;
             osiV1.sigProp.SignalVarName = "EnumIn";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = false };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -716,7 +716,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SigClass = SigClass.EnumOut;
             osiV1.sigProp.SignalVarName = "EnumOut";
             osiV1.sigProp.SignalVarIndex = varIndex;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             var typei = new ObjectTypeInfo(providerObj, -1, ide) { CanChangeSignalTag1 = false };
 
             typei.AddToModuleSignalObject(osiV1);
@@ -735,12 +735,12 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SignalVarIndex = varIndex;
             // RequireFastInput is false on both signals even though the class is FastButtonIn.
             osiV1.RequireFastInput = false;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             ObjectSignalInfo osiV2 = ObjectTypeManager.Instance.GetObjectSignalInfoFromVarName("Switch");
             osiV2.sigProp.SignalVarName = "Switch";
             osiV2.sigProp.SignalVarIndex = varIndex;
             osiV2.RequireFastInput = false;
-            osiV2.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV2.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
 
             // The ordinal comes from the caller so several fast inputs of one provider stay
             // distinct.
@@ -763,12 +763,12 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             osiV1.sigProp.SignalVarName = "Led";
             osiV1.sigProp.SignalVarIndex = varIndex;
             osiV1.RequireFastInput = false;
-            osiV1.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV1.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
             ObjectSignalInfo osiV2 = ObjectTypeManager.Instance.GetObjectSignalInfoFromVarName("Rel");
             osiV2.sigProp.SignalVarName = "Rel";
             osiV2.sigProp.SignalVarIndex = varIndex;
             osiV2.RequireFastInput = false;
-            osiV2.sigProp.WhenInvalid = WhenInvalidActions.KeepLastValuesAndSetInvalid;
+            osiV2.sigProp.WhenInvalid = WhenInvalidActions.LastValid;
 
             // The ordinal is caller-supplied, as for the fast input.
             var typei = new ObjectTypeInfo(providerObj, ordinal, ide) { CanChangeSignalTag1 = true };

@@ -51,7 +51,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         protected IList<ObjectLocationInfo> _LocationList;
 
         #region publics
-        protected static WorkSpace.WorkSpace WorkSpace { get { return WorkSpace.WorkSpace.Instance; } }
+        protected static WorkSpace.WorkSpace WorkSpace { get { return Model.WorkSpace.WorkSpace.Instance; } }
         /// <summary>
         /// Created lazily on first access. There is no lock, so two threads touching Instance for
         /// the first time could each build their own manager.
@@ -600,7 +600,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// </summary>
         public ObjEnum GetObjectTypeFromDctVarName(string varName, MODBUS_READ_FN fn)
         {
-            if ((fn == MODBUS_READ_FN.WRITE_MULTIPLE_REGISTERS) || (fn == MODBUS_READ_FN.WRITE_SINGLE_REGISTER))
+            if ((fn == MODBUS_READ_FN.READWRITE_MULTIPLE_HOLDING_REGISTERS) || (fn == MODBUS_READ_FN.READWRITE_SINGLE_HOLDING_REGISTERS))
             {
                 switch (varName)
                 {
@@ -659,7 +659,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
                 }
             }
 
-            else if ((fn == MODBUS_READ_FN.WRITE_MULTIPLE_COILS) || (fn == MODBUS_READ_FN.WRITE_SINGLE_COIL))
+            else if ((fn == MODBUS_READ_FN.READWRITE_MULTIPLE_COIL_STATUS) || (fn == MODBUS_READ_FN.READWRITE_SINGLE_COIL_STATUS))
             {
                 switch (varName)
                 {
@@ -756,7 +756,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
                 }
             }
 
-            else if (fn == MODBUS_READ_FN.READ_DISCRETE_INPUT || fn == MODBUS_READ_FN.READ_COILS)
+            else if (fn == MODBUS_READ_FN.READ_DISCRETE_INPUTS || fn == MODBUS_READ_FN.READ_COILS)
             {
                 switch (varName)
                 {

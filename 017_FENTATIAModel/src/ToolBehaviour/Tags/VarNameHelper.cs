@@ -455,8 +455,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleAh", false);
                     // Resolution sets the number of decimal digits shown. Counters use one digit,
                     // kvarh uses three and Hour uses two.
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     // 999999999 is the largest nine-digit value. The counters share this ceiling,
                     // and so do the wide analog ranges below, either as plus or minus 999999999.
@@ -468,8 +468,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case kWh:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultInDigitalCounter;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKWh", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalogCounter";
@@ -479,8 +479,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case kVAh:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultInDigitalCounter;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKvah", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalogCounter";
@@ -492,8 +492,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // three decimal digits instead of one.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultInCounter;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKvarh", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ThreeDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp3;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalogCounter";
@@ -505,8 +505,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // Counter has no unit, and an empty label is set on purpose rather than left
                     // as the default.
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalogCounter";
@@ -518,8 +518,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // mode and counter icon.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultInDigitalLocal;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngTimeHour", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalogCounter";
@@ -535,8 +535,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // flags that apply can change with the module's work mode.
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 99999;
                     osi.sigProp.Modality = "InAnalog";
@@ -546,8 +546,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case A:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleA", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ThreeDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp3;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 9999;
                     osi.sigProp.Modality = "InAnalog";
@@ -557,8 +557,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case kW:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKw", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ThreeDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp3;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     // Power readings allow negative values, down to -999999999, so power flowing
                     // in the opposite direction can be shown. Voltage, current and frequency start
                     // at zero.
@@ -571,8 +571,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case kVA:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKva", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ThreeDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp3;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = -999999999;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalog";
@@ -582,8 +582,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case kvar:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleKvar", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ThreeDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp3;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = -999999999;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalog";
@@ -594,8 +594,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // PF sets no LabelUnit, so it keeps whatever default label ObjectSignalInfo
                     // has. Its range is -1 to 1, shown with two decimals, for example 0.95.
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = -1;
                     osi.sigProp.ValueMax = 1;
                     osi.sigProp.Modality = "InAnalog";
@@ -607,8 +607,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // decimals. Both the sign and zero therefore appear as whole values.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultInDigital;
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = -1;
                     osi.sigProp.ValueMax = 1;
                     osi.sigProp.Modality = "InDigital";
@@ -619,8 +619,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // Hz leaves out the Read flag that the other electric readings carry.
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.WorkModeDependant);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleHz", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 9999;
                     osi.sigProp.Modality = "InAnalog";
@@ -632,8 +632,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // The two THD values are percentages from 0 to 999, so values above 100
                     // percent can be shown.
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999;
                     osi.sigProp.Modality = "InAnalog";
@@ -643,8 +643,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case THDV:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999;
                     osi.sigProp.Modality = "InAnalog";
@@ -660,8 +660,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // unit.
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
-                    osi.sigProp.WhenInvalid = WhenInvalidActions.NaN;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
+                    osi.sigProp.WhenInvalid = WhenInvalidActions.Null;
                     osi.sigProp.ValueMin = -999999999;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalog";
@@ -672,7 +672,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 // default from ObjectSignalInfo.
                 case AnaIn:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -691,7 +691,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Hum:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalogUmidity";
@@ -701,7 +701,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Tem:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngTempC", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     // Temperature runs from -1000 to 1000 with one decimal, for example -12.5.
                     osi.sigProp.ValueMin = -1000;
                     osi.sigProp.ValueMax = 1000;
@@ -712,7 +712,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Lux:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngLux", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     // The lux range, 0 to 100000, is repeated by InstanceLux, so the two stay
                     // consistent.
@@ -724,7 +724,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Wind:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngSpeMetSec", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     // Wind runs from 0 to 25 with one decimal, for example 12.3.
                     osi.sigProp.ValueMax = 25;
@@ -735,7 +735,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case CO2:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPpm", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     // Several Variable names from here on share the 0 to 2000 range with zero
                     // decimals, and they differ only in unit.
@@ -746,7 +746,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
 
                 case Pieces:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 999999999;
                     osi.sigProp.Modality = "InAnalog";
@@ -756,7 +756,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Pressure:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPreBar", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -766,7 +766,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Flow:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngFlowMet3Sec", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -776,7 +776,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Speed:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngSpeMetSec", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -786,7 +786,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Acceleration:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngSpeMetSec", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -796,7 +796,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Density:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngDenKgMet3", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -806,7 +806,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Surface:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngAreMet2", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -816,7 +816,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Length:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngLenMet", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -826,7 +826,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Height:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngLenMet", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -836,7 +836,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Force:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngWeiN", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -846,7 +846,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Mass:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngWeiKg", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -856,7 +856,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Angle:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngDeg", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -866,7 +866,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Data:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngDatKb", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 2000;
                     osi.sigProp.Modality = "InAnalog";
@@ -878,7 +878,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
                     // Efficiency, Irradiation and Yield show two decimals, unlike the whole-number
                     // quantities above.
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -888,7 +888,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Irradiation:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngWm2", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 1200;
                     osi.sigProp.Modality = "InAnalog";
@@ -897,7 +897,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
 
                 case Yield:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -906,7 +906,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
 
                 case Error:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -1056,7 +1056,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case AnaInV10:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 10;
                     osi.sigProp.Modality = "InAnalog";
@@ -1066,7 +1066,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case AnaInA20:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleAm", false);
-                    osi.sigProp.Resolution = ResolutionEnum.TwoDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp2;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 20;
                     osi.sigProp.Modality = "InAnalog";
@@ -1076,7 +1076,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case AnaInPot:
                     osi.sigProp.TypeFlag = SignalTypeEnum.AnalogInput;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -1093,7 +1093,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // suggests.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultAnaOut10V | SignalTypeEnum.StateRealTime | SignalTypeEnum.WriteMem;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0.0;
                     osi.sigProp.ValueMax = 12.0;
                     osi.sigProp.Modality = "OutAnalog10V";
@@ -1105,7 +1105,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // the extra bits. Its range is 0 to 20 in the milliamp unit symbol.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultAnaOut10V;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleAm", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0.0;
                     osi.sigProp.ValueMax = 20.0;
                     osi.sigProp.Modality = "OutAnalog10V";
@@ -1117,7 +1117,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // no unit and a range of 0 to 1000000.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultAnaOut | SignalTypeEnum.StateRealTime | SignalTypeEnum.WriteMem | SignalTypeEnum.Read | SignalTypeEnum.Display;
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0.0;
                     osi.sigProp.ValueMax = 1000000.0;
                     osi.sigProp.Modality = "OutAnalogDisplay";
@@ -1131,7 +1131,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Dimmer:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultOutDimmer;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Icon = "Signals/Output/Dimmer.svg";
@@ -1142,7 +1142,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // defaults.
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultOutDimmer;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     break;
@@ -1150,7 +1150,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case DaliGroup:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultOutDimmer;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     // DaliGroup shares the dimmer flags and the 0 to 100 percent range, but has
@@ -1162,7 +1162,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case Motor:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultOutMotor;
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngPer", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "OutMotor";
@@ -1172,7 +1172,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case AnaOut:
                     osi.sigProp.TypeFlag = ObjectTypes.DefaultAnaOut;
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "OutAnalogDct";
@@ -1196,7 +1196,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // instead of the common default type flags.
                     osi.sigProp.TypeFlag = (SignalTypeEnum.Semantic | SignalTypeEnum.M_0100 | SignalTypeEnum.Work);
                     osi.sigProp.Modality = "InAnalog";
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.Icon = "Signals/Input/AnalogInput.svg";
                     break;
 
@@ -1213,7 +1213,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
 
                 case InstanceAnalogInput:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.Analog | SignalTypeEnum.M_0100 | SignalTypeEnum.Work);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100;
                     osi.sigProp.Modality = "InAnalog";
@@ -1234,7 +1234,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case InstanceLux:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.Analog | SignalTypeEnum.M_0100 | SignalTypeEnum.Work);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngLux", false);
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 100000;
                     osi.sigProp.Modality = "InAnalogLux";
@@ -1273,7 +1273,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case BusV:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     // The bus and repeater diagnostics have different ceilings. BusV and RepV go
                     // up to 10, BusP up to 40, and BusA and RepA up to 1000.
@@ -1285,7 +1285,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case BusA:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleAm", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 1000;
                     osi.sigProp.Modality = "InAnalogDiag";
@@ -1295,7 +1295,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case BusP:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 40;
                     osi.sigProp.Modality = "InAnalogDiag";
@@ -1341,7 +1341,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case BatLev:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     // The battery level runs from 0 to 5 V with one decimal.
                     osi.sigProp.ValueMax = 5;
@@ -1353,7 +1353,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // DefaultInBits is used without a prefix through the static import of
                     // ObjectTypes. Its range of 0 to 255 fits one byte.
                     osi.sigProp.TypeFlag = DefaultInBits;
-                    osi.sigProp.Resolution = ResolutionEnum.ZeroDigits;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp0;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 255;
                     osi.sigProp.Modality = "InDigitalDiag";
@@ -1413,7 +1413,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                     // 32767, the largest signed 16-bit value.
                     osi.sigProp.TypeFlag = (SignalTypeEnum.M_0100 | SignalTypeEnum.Display);
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 32767;
                     osi.sigProp.Modality = "InEnumDiag";
@@ -1423,7 +1423,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case DaliC:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.M_0100 | SignalTypeEnum.Display);
                     osi.sigProp.LabelUnit = "";
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 32767;
                     osi.sigProp.Modality = "InEnumDiag";
@@ -1453,7 +1453,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case RepV:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleV", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 10;
                     osi.sigProp.Modality = "InAnalogDiag";
@@ -1463,7 +1463,7 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
                 case RepA:
                     osi.sigProp.TypeFlag = (SignalTypeEnum.AnalogInput | SignalTypeEnum.Read | SignalTypeEnum.WorkModeDependant | SignalTypeEnum.StateRealTime);
                     osi.sigProp.LabelUnit = EngUnit.Instance.GetSymbol("EngEleAm", false);
-                    osi.sigProp.Resolution = ResolutionEnum.OneDigit;
+                    osi.sigProp.Resolution = ResolutionEnum.Dp1;
                     osi.sigProp.ValueMin = 0;
                     osi.sigProp.ValueMax = 1000;
                     osi.sigProp.Modality = "InAnalogDiag";

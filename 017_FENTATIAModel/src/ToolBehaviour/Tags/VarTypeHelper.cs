@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static FENTATIA.Localization.Keys.Tags.VarType;
 
 namespace FENTATIA.Model.ToolBehaviour.Tags
 {

@@ -288,7 +288,7 @@ namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
 
         /// <summary>
         /// Maps a bus type to a part number; unlisted types yield "ERROR", which
-        /// GetTypeByPartNumber turns back into CG24.
+        /// GetTypeByPartNumber turns back into S2W (the SH2MCG24).
         /// </summary>
         public static string GetPartNumberByType(SubMasterTypes subMasterTypes)
         {
@@ -296,25 +296,25 @@ namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
 
             switch (subMasterTypes)
             {
-                case SubMasterTypes.CG24:
+                case SubMasterTypes.S2W:
                     iResult = "SH2MCG24";
                     break;
-                case SubMasterTypes.BU230:
+                case SubMasterTypes.W1:
                     iResult = "SH2WBU230";
                     break;
-                case SubMasterTypes.DUG24:
+                case SubMasterTypes.D1:
                     iResult = "SH2DUG24";
                     break;
-                case SubMasterTypes.BU230N:
+                case SubMasterTypes.W2:
                     iResult = "SH2WBU230N";
                     break;
-                case SubMasterTypes.PushButton:
+                case SubMasterTypes.S3W:
                     iResult = "SBP2MCG324";
                     break;
-                case SubMasterTypes.Remote:
+                case SubMasterTypes.LEU:
                     iResult = "UWPMM1UL1X";
                     break;
-                case SubMasterTypes.NoPartNumber:
+                case SubMasterTypes.LNA:
                     iResult = "UWPMM1UL2X";
                     break;
                 default:
@@ -326,41 +326,41 @@ namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
         }
 
         /// <summary>
-        /// Unknown, null or "ERROR" part numbers fall back to CG24, so the request always carries a
+        /// Unknown, null or "ERROR" part numbers fall back to S2W (SH2MCG24), so the request always carries a
         /// valid type.
         /// </summary>
         public static SubMasterTypes GetTypeByPartNumber(string partNumber)
         {
-            var iResult = SubMasterTypes.CG24;
+            var iResult = SubMasterTypes.S2W;
 
             switch (partNumber)
             {
                 case "SH2MCG24":
-                    iResult = FENTATIA.Remote.SubMasterTypes.CG24;
+                    iResult = FENTATIA.Remote.SubMasterTypes.S2W;
                     break;
 
                 case "SH2WBU230":
-                    iResult = FENTATIA.Remote.SubMasterTypes.BU230;
+                    iResult = FENTATIA.Remote.SubMasterTypes.W1;
                     break;
 
                 case "SH2DUG24":
-                    iResult = FENTATIA.Remote.SubMasterTypes.DUG24;
+                    iResult = FENTATIA.Remote.SubMasterTypes.D1;
                     break;
 
                 case "SH2WBU230N":
-                    iResult = FENTATIA.Remote.SubMasterTypes.BU230N;
+                    iResult = FENTATIA.Remote.SubMasterTypes.W2;
                     break;
 
                 case "SBP2MCG324":
-                    iResult = FENTATIA.Remote.SubMasterTypes.PushButton;
+                    iResult = FENTATIA.Remote.SubMasterTypes.S3W;
                     break;
 
                 case "UWPMM1UL1X":
-                    iResult = FENTATIA.Remote.SubMasterTypes.Remote;
+                    iResult = FENTATIA.Remote.SubMasterTypes.LEU;
                     break;
 
                 case "UWPMM1UL2X":
-                    iResult = FENTATIA.Remote.SubMasterTypes.NoPartNumber;
+                    iResult = FENTATIA.Remote.SubMasterTypes.LNA;
                     break;
             }            
 

@@ -1,3 +1,5 @@
+using DefaultNames = FENTATIA.Localization.Keys.Function.Alarm.DefaultNames;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

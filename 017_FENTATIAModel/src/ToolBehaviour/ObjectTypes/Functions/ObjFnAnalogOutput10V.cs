@@ -1,3 +1,4 @@
+using DefaultNames = FENTATIA.Localization.Keys.Function.AnalogOutput10V.DefaultNames;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -1,6 +1,7 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

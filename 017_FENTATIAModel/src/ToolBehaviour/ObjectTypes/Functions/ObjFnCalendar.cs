@@ -1,6 +1,7 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

@@ -1,5 +1,7 @@
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
+using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

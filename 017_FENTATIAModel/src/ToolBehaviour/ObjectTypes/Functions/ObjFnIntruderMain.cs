@@ -1,4 +1,5 @@
 using FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

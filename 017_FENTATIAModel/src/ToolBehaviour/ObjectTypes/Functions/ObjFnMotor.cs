@@ -81,7 +81,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                     // The unit symbol is looked up by the "EngPer" key, and the range 0 to 100
                     // below goes with it.
                     signal.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngPer", false);
-                    signal.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Default;
+                    signal.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Auto;
                     signal.sigProp.ValueMin = 0;
                     signal.sigProp.ValueMax = 100;
                     signal.sigProp.Modality = "FxAnalog";
@@ -93,7 +93,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                     signal.sigProp.TypeFlag = ObjectTypes.DefaultFxAnalog;
                     // Tilt uses the same unit, resolution and 0 to 100 range as position.
                     signal.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngPer", false);
-                    signal.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Default;
+                    signal.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Auto;
                     signal.sigProp.ValueMin = 0;
                     signal.sigProp.ValueMax = 100;
                     signal.sigProp.Modality = "FxAnalog";

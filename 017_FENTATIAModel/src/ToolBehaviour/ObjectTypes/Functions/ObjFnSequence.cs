@@ -6,6 +6,7 @@ using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Localization.Keys;
 using FxSequence = FENTATIA.Localization.Keys.Function.Sequence;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -5,6 +5,7 @@ using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Localization.Keys;
 using FxSiren = FENTATIA.Localization.Keys.Function.Alarm.Siren;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

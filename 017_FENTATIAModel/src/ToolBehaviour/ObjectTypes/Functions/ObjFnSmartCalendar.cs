@@ -5,6 +5,7 @@ using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Localization.Keys;
 using FxSmartCalendar = FENTATIA.Localization.Keys.Function.SmartCalendar;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -89,7 +89,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                     sigObj.sigProp.TypeFlag = ObjectTypes.DefaultFxAnalog;
                     sigObj.sigProp.Modality = "FxAnalog";
                     sigObj.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngPer");
-                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Res0;
+                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Dp0;
                     sigObj.sigProp.ValueMin = 0;
                     sigObj.sigProp.ValueMax = 100;
                     sigObj.DefaultName = FxSmartLight.DefaultNames.FnSmartLightLevel.Name;
@@ -100,7 +100,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                     sigObj.sigProp.TypeFlag = ObjectTypes.DefaultFxAnalog;
                     sigObj.sigProp.Modality = "FxAnalog";
                     sigObj.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngPer");
-                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Res0;
+                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Dp0;
                     sigObj.sigProp.ValueMin = 0;
                     sigObj.sigProp.ValueMax = 100;
                     sigObj.DefaultName = FxSmartLight.DefaultNames.FnSmartLightTc.Name;
@@ -112,7 +112,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                     sigObj.sigProp.TypeFlag = ObjectTypes.DefaultFxAnalog;
                     sigObj.sigProp.Modality = "FxAnalog";
                     sigObj.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngLux");
-                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Res0;
+                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Dp0;
                     sigObj.sigProp.ValueMin = 0;
                     sigObj.sigProp.ValueMax = 5000;
                     sigObj.DefaultName = FxSmartLight.DefaultNames.FnSmartLightLux.Name;

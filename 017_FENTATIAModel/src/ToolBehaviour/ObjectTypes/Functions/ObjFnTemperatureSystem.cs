@@ -91,7 +91,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
                 case ObjectTypes.ObjEnum.FnTemperatureSysTemperatureOutdoorDmd:
                     sigObj.sigProp.SignalVarIndex = "05";
                     sigObj.sigProp.TypeFlag = ObjectTypes.DefaultFxAnalog;
-                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Res1;
+                    sigObj.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Dp1;
                     sigObj.sigProp.ValueMax = 80;
                     sigObj.sigProp.ValueMin = -50;
                     sigObj.sigProp.LabelUnit = EngUnit.EngUnit.Instance.GetSymbol("EngTempC");

@@ -91,7 +91,7 @@ public static class ObjFnTemperatureZone
                         .FnTemperatureZoneHeatState.Description;
                 break;
 
-            // Temperatures measured here are in degrees Celsius at Cent resolution, bounded to -50
+            // Temperatures measured here are in degrees Celsius at Dp2 resolution, bounded to -50
             // to 100. The auxiliary, room and outdoor temperatures use the same settings.
             case ObjectTypes.ObjEnum.FnTemperatureZoneHeatTemperature:
                 objectSignalInfo.sigProp.SignalVarIndex = "03";
@@ -100,7 +100,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -119,7 +119,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit =
                     EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -141,7 +141,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -20;
                 objectSignalInfo.sigProp.ValueMax = 250;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -178,7 +178,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -234,7 +234,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -284,7 +284,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -303,7 +303,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit =
                     EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -323,7 +323,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -20;
                 objectSignalInfo.sigProp.ValueMax = 250;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -356,7 +356,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -408,7 +408,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -441,7 +441,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -461,7 +461,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -480,7 +480,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -499,7 +499,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngTempC", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = -50;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -511,7 +511,7 @@ public static class ObjFnTemperatureZone
                         .FnTemperatureZoneTemperatureOutdoor.Description;
                 break;
 
-            // Humidity also uses the percent unit, but at Cent resolution, unlike the whole-unit
+            // Humidity also uses the percent unit, but at Dp2 resolution, unlike the whole-unit
             // percentage outputs.
             case ObjectTypes.ObjEnum.FnTemperatureZoneHumidity:
                 objectSignalInfo.sigProp.SignalVarIndex = "26";
@@ -520,7 +520,7 @@ public static class ObjFnTemperatureZone
                 objectSignalInfo.sigProp.LabelUnit
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPer", false);
-                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Cent;
+                objectSignalInfo.sigProp.Resolution = ResolutionEnum.Dp2;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 100;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";
@@ -541,7 +541,7 @@ public static class ObjFnTemperatureZone
                     = EngUnit.EngUnit.Instance
                         .GetSymbol("EngPpm", false);
                 objectSignalInfo.sigProp.Resolution
-                    = ResolutionEnum.Unit;
+                    = ResolutionEnum.Dp0;
                 objectSignalInfo.sigProp.ValueMin = 0;
                 objectSignalInfo.sigProp.ValueMax = 2000;
                 objectSignalInfo.sigProp.Modality = "FxAnalog";

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions;
 

@@ -49,9 +49,9 @@ public static class ObjSigAnalog
         objectSignalInfo.sigProp.TypeFlag |= SignalProperty.SignalTypeEnum.Online | SignalProperty.SignalTypeEnum.Custom1 | SignalProperty.SignalTypeEnum.CustomLua;
         objectSignalInfo.sigProp.ValueMin = min;
         objectSignalInfo.sigProp.ValueMax = max;
-        // Centi resolution is set only for temperatures built here. GetTempCP keeps the template's
+        // Dp2 resolution is set only for temperatures built here. GetTempCP keeps the template's
         // resolution.
-        objectSignalInfo.sigProp.Resolution = Resolution.ResolutionEnum.Centi;
+        objectSignalInfo.sigProp.Resolution = Resolution.ResolutionEnum.Dp2;
         // When providerObj is SHE5XWLS4WFT, Priority is not set here and keeps the template's
         // value.
         if (providerObj != ObjectTypes.ObjEnum.SHE5XWLS4WFT

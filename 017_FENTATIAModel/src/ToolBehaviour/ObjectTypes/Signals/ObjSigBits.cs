@@ -1,5 +1,8 @@
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using SP = FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty;
+using System.Collections.Generic;
+using System;
+using System.Linq;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals
 {

@@ -1,5 +1,6 @@
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using SP = FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty;
+using System.Collections.Generic;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals
 {

@@ -206,7 +206,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Signals
 
                 case "V":
                     // Voltage is the only case that also sets a display resolution.
-                    oi.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.V;
+                    oi.sigProp.Resolution = FENTATIA.Common.Resolution.ResolutionEnum.Dp2;
                     oi.sigProp.ValueMax = 300;
                     break;
 
