@@ -240,6 +240,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetValueOffset = "ValueOffset";
         public const string AssetValueCheck = "ValueCheck";
         public const string AssetWorkMode = "WorkMode";
+        public const string AssetMultiplier = "Multiplier";
+        public const string AssetDupChannel = "DupChannel";
+        public const string AssetDupGroup = "DupGroup";
         public const string AssetPriority = "Priority";
         public const string AssetLogSetting = "LogSetting";
         public const string AssetLogAvgTime = "LogAvgTime";
@@ -268,6 +271,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public AssetDouble ValueOffset => GetManagedAsset(AssetValueOffset) as AssetDouble;
         public AssetDouble ValueCheck => GetManagedAsset(AssetValueCheck) as AssetDouble;
         public AssetInt WorkMode => GetManagedAsset(AssetWorkMode) as AssetInt;
+        /// <summary>
+        /// Factor from the raw value to the shown one (1/3600 shows seconds as hours).
+        /// </summary>
+        public AssetDouble Multiplier => GetManagedAsset(AssetMultiplier) as AssetDouble;
+        /// <summary>
+        /// Dupline channel and group the compilation gives the signal (255 and 0: none).
+        /// </summary>
+        public AssetInt DupChannel => GetManagedAsset(AssetDupChannel) as AssetInt;
+        public AssetInt DupGroup => GetManagedAsset(AssetDupGroup) as AssetInt;
         public AssetInt Priority => GetManagedAsset(AssetPriority) as AssetInt;
         public AssetEnum<LogSignalSettings> LogSetting => GetManagedAsset(AssetLogSetting) as AssetEnum<LogSignalSettings>;
         public AssetInt LogAvgTime => GetManagedAsset(AssetLogAvgTime) as AssetInt;
@@ -305,6 +317,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetDouble(AssetValueOffset, true, true, -ValueLimit, ValueLimit, 0));
             AddManagedAsset(new AssetDouble(AssetValueCheck, true, true, -ValueLimit, ValueLimit, 1));
             AddManagedAsset(new AssetInt(AssetWorkMode, true, true));
+            AddManagedAsset(new AssetDouble(AssetMultiplier, true, true, -ValueLimit, ValueLimit, 1));
+            AddManagedAsset(new AssetInt(AssetDupChannel, true, false, 0, 255, 255));
+            AddManagedAsset(new AssetInt(AssetDupGroup, true, false, 0, int.MaxValue, 0));
             AddManagedAsset(new AssetInt(AssetPriority, true, true));
             AddManagedAsset(new AssetEnum<LogSignalSettings>(AssetLogSetting, true));
             AddManagedAsset(new AssetInt(AssetLogAvgTime, true, true));
@@ -409,7 +424,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
                 LogEventDelta = LogEventDelta.Value,
                 LogRelationship = LogRelationship.Value,
                 EnableRealTime = EnableRealTime.Value,
-                PhaseId = PhaseId.Value
+                PhaseId = PhaseId.Value,
+                Multiplier = Multiplier.Value,
+                DupChannel = DupChannel.Value,
+                DupGroup = DupGroup.Value
             };
         }
 
@@ -447,6 +465,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             LogRelationship.Value = js.LogRelationship;
             EnableRealTime.Value = js.EnableRealTime;
             PhaseId.Value = js.PhaseId;
+            Multiplier.Value = js.Multiplier;
+            DupChannel.Value = js.DupChannel;
+            DupGroup.Value = js.DupGroup;
         }
     }
 }
