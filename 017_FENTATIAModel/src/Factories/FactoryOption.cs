@@ -110,6 +110,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionIglassDimmer(owner);
                 case OptionFamilies.Module__IglassTemdis_Options:
                     return new OptionIglassTemdis(owner);
+                case OptionFamilies.Module_Motor_Running_Time:
+                    return new OptionMotorModule(owner);
                 case OptionFamilies.Module__LightSwitch_Sgn_Numbers:
                     return new OptionModuleLightSwitchSgnNumber(owner);
                 case OptionFamilies.Module_ModbusTcpIpConnectionOptions:
@@ -168,6 +170,10 @@ namespace FENTATIA.Model.Factories
                     return Owned(new OptionVmoduleModbus(), owner);
                 case OptionFamilies.Module_Switch_Wireless:
                     return new ModSHxxXWLS4Option(owner);
+                case OptionFamilies.Module_SBPSMWBAT_Wireless:
+                    return new ModSBPSMWBATOption(owner);
+                case OptionFamilies.Module__SBP2WREP230_option:
+                    return new ModSBP2WREP230Option(owner);
                 case OptionFamilies.Module_SHDWEM16A230_Wireless:
                     return new ModSHDWEM16A230Option(owner);
                 case OptionFamilies.Module_WindowsSensor_Wireless:

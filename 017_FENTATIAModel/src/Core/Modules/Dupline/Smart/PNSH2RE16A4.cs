@@ -64,8 +64,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // The base setup runs first so that Revision, ProvidedSignals and Properties exist
             // before this method fills them.
             base.OnInit();
-            Revision.TypeFamily = (uint)Common.Module_Type.SH2RE16A4;
-            Revision.TypeSubFamily = (uint)FamiliesSubFamiliesType.Module_ReleModule;
+            Revision.TypeFamily = (byte)Common.Module_Type.SH2RE16A4;
+            Revision.TypeSubFamily = (byte)FamiliesSubFamiliesType.Module_ReleModule;
             // Current and maximum firmware revision are both 3, but the compatibility list below
             // still reaches 4.
             Revision.Current = Revision.MaxFwRevision = 3;

@@ -82,8 +82,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         protected override void OnInit()
         {
             base.OnInit();
-            Revision.TypeFamily = (uint)Common.Module_Type.SH2RE1A424;
-            Revision.TypeSubFamily = (uint)FamiliesSubFamiliesType.Module_ReleModule;
+            Revision.TypeFamily = (byte)Common.Module_Type.SH2RE1A424;
+            Revision.TypeSubFamily = (byte)FamiliesSubFamiliesType.Module_ReleModule;
             // Firmware revision 1 is the current and maximum revision. The compatibility list adds
             // two groups, "0,1" and "2".
             Revision.Current = Revision.MaxFwRevision = 1;

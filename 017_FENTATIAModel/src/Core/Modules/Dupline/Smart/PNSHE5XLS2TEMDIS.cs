@@ -51,8 +51,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             #region Revision
 
-            this.Revision.TypeFamily = (byte)ModuleTypeFamily.PNS;
-            this.Revision.TypeSubFamily = (byte)ModuleTypeSubFamily.Smart;
+            // The family of the A4X variant (47); E5X is its second sub-family, as with the other
+            // A4X/E5X temperature-display pairs.
+            this.Revision.TypeFamily = 47;
+            this.Revision.TypeSubFamily = 32;
 
             // Current starts at the newest supported revision, so new instances show the external
             // temperature option on their pushbuttons.

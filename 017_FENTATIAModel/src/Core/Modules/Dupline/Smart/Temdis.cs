@@ -48,13 +48,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             // Revisions 0x0 and 0x1 form one compatibility group. SwitchToRevision also treats
             // them the same.
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -90,11 +90,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -129,11 +129,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -168,11 +168,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -301,11 +301,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
 
     }
@@ -352,11 +352,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -402,11 +402,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -453,11 +453,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
