@@ -11,6 +11,8 @@ namespace FENTATIA
     public const string TagGroupId = "groupId";
     public const string TagVarName = "varName";
     public const string TagLogFormat = " :{0};";
+    // Id of the element a message is about; the log monitor shows a jump button for it.
+    public const string TagId = "TagId";
 
     public static void AddLogInfo(Logger targetLogger, string text, string[] tags)
     {
@@ -72,6 +74,38 @@ namespace FENTATIA
 
       targetLogger.Log(entry);
 
+    }
+
+    public static void AddLogInfo(Logger targetLogger, string text, string[] tags, int tagId)
+    {
+      if (!LogManager.GetCurrentClassLogger().IsInfoEnabled)
+        return;
+
+      targetLogger.Log(GetEntryWithId(LogLevel.Info, targetLogger, text, tags, tagId, null));
+    }
+
+    public static void AddLogWarn(Logger targetLogger, string text, string[] tags, int tagId)
+    {
+      if (!LogManager.GetCurrentClassLogger().IsWarnEnabled)
+        return;
+
+      targetLogger.Log(GetEntryWithId(LogLevel.Warn, targetLogger, text, tags, tagId, null));
+    }
+
+    public static void AddLogError(Logger targetLogger, string text, string[] tags, Exception e, int tagId)
+    {
+      if (!LogManager.GetCurrentClassLogger().IsErrorEnabled)
+        return;
+
+      targetLogger.Log(GetEntryWithId(LogLevel.Error, targetLogger, text, tags, tagId, e));
+    }
+
+    private static LogEventInfo GetEntryWithId(LogLevel level, Logger targetLogger, string text, string[] tags, int tagId, Exception e)
+    {
+      var entry = new LogEventInfo(level, targetLogger.Name, text) { Exception = e };
+      entry.Properties[Tags] = GetFormattedTags(tags);
+      entry.Properties[TagId] = tagId;
+      return entry;
     }
 
     public static void AddLogTrace(Logger targetLogger, string text, string[] tags)

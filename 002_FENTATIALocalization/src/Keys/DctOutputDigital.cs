@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class DctOutputDigital
+        public static partial class DctOutputDigital
         {
             public static class Action
             {

@@ -3,7 +3,7 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
-        public static class DctOutputMultistate
+        public static partial class DctOutputMultistate
         {
             public static class Action
             {

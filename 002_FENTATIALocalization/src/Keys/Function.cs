@@ -320,7 +320,7 @@ namespace FENTATIA.Localization.Keys
             /// Siren follows the same layout as Water and Smoke. Each of the three has its own
             /// FunctionType field, Actions.Add pair and key types.
             /// </summary>
-            public static class Siren
+            public static partial class Siren
             {
                 public static readonly Key FunctionType = "FunctionType";
                 public static readonly AllKey AllKeys = new AllKey();

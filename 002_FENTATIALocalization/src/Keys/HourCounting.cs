@@ -6,7 +6,7 @@ namespace FENTATIA.Localization.Keys
         /// Same shape as Counter: one FunctionType key plus FromButton and FromContextMenu under
         /// Actions.Add.
         /// </summary>
-        public static class HourCounting
+        public static partial class HourCounting
         {
             /// <summary>
             /// A separate instance from Counter.FunctionType, typed by HourCounting.Key.

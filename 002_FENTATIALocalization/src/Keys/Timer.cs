@@ -17,7 +17,7 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Bit07SetOutOff = "Bit07SetOutOff";
             }
 
-            public static class Recycle
+            public static partial class Recycle
             {
                 public static class Parameters
                 {

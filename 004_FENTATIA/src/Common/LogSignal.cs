@@ -17,6 +17,14 @@ namespace FENTATIA.Common
             EnableLogMax = 4, //as default 
             EnableEvent = 8, //enable event logging
             EnableLogSample = 16, //log sample (as digital)
+
+            // Names the compile step reads (Compile.ResetSignalUsedFlags, ValidateMaxLogValue).
+            None = Disable,
+            OnData = 32,
+            OnAlarm = 64,
+            OnOverflow = 128,
+            OnChange = 256,
+            OnFrequent = 512,
         }
 
         /// <summary>

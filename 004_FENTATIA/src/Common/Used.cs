@@ -20,6 +20,14 @@ namespace FENTATIA.Common
             Modbus = 16,
             Bacnet = 32,
             Router = 64,
+
+            // Data collection flags that the compile step sets on signals and groups (Compile, BusHelper).
+            None = NotUsed,
+            DcU_UsedSignals = 0x0100,
+            DcU_UsedGroup = 0x0200,
+            DcU_RealTime = 0x0400,
+            DcU_LogEn = 0x0800,
+            DcU_LogNorm = 0x1000,
             
             Group = 0x010000,
             Module = 0x020000,     //when phlysical var are from UWP.Module 

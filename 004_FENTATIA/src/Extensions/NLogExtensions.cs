@@ -36,6 +36,22 @@ namespace FENTATIA.Extensions
             LogController.AddLogError(targetLogger, text, new[] { tag }, null);
         }
 
+        // Messages about one element (the compile step's LogHelper): tagId is the element's id.
+        public static void AddInfo(this Logger targetLogger, string text, string[] tags, int tagId)
+        {
+            LogController.AddLogInfo(targetLogger, text, tags, tagId);
+        }
+
+        public static void AddWarn(this Logger targetLogger, string text, string[] tags, int tagId)
+        {
+            LogController.AddLogWarn(targetLogger, text, tags, tagId);
+        }
+
+        public static void AddError(this Logger targetLogger, string text, string[] tags, Exception e, int tagId)
+        {
+            LogController.AddLogError(targetLogger, text, tags, e, tagId);
+        }
+
         public static void AddWarn(this Logger targetLogger, string text, string[] tags,
             int moduleId, int signalId, int groupId, string varName)
         {

@@ -78,7 +78,10 @@ namespace FENTATIA.Model.Common
         ModbusTCP = 4,
         SimpleDupline = 5,
         LoRaSubMaster = 6,
-        LoRa = 7
+        LoRa = 7,
+        // The newer modules' names (Core/Modules, Compile): Lora is the same family as LoRa.
+        Lora = LoRa,
+        Dali2 = 8
     }
 
     /// <summary>

@@ -33,6 +33,7 @@ using FENTATIA.ObjectModel.Settings;
 using FENTATIA.ObjectModel.Settings.Data;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.Compile
 {

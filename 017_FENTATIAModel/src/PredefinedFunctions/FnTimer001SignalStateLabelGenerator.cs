@@ -4,6 +4,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.PredefinedFunctions
 {

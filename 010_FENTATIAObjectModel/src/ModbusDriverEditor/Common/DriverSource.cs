@@ -8,5 +8,7 @@ public enum DriverSource
     IXRITOR,
     UCS,
     SD2DUG24,
-    DRIVER_SOURCE_ALD
+    DRIVER_SOURCE_ALD,
+    // Source name the compile step checks meters against (Compile.MakeJob).
+    Data
 }

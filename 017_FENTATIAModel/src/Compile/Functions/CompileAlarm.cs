@@ -3,6 +3,8 @@ using System.Linq;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Localization;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
+using FENTATIA.Model.Core.Functions;
 
 public static class CompileAlarm
 {
@@ -24,21 +26,21 @@ public static class CompileAlarm
             return;
 
         if (string.IsNullOrEmpty(_alarm.TitleAlarm.Content.Value))
-            Model.LogHelper.LogWarning(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.AlarmOnWebString, _alarm.RawFunction);
+            LogHelper.LogWarning(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.AlarmOnWebString, _alarm.RawFunction);
 
         // The input filter depends on the configured alarm type, so changing the type changes
         // which signals can link.
         if (!CompileHelper.CompileLinks(_alarm, _alarm.LocalAlarms, LocalGroupHelper.GetFilterAlarmSignals((AlarmEnum.AlarmType)_alarm.SignalType.Content.Value)))
-            Model.LogHelper.LogError(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoInputSignals, _alarm.RawFunction);
+            LogHelper.LogError(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoInputSignals, _alarm.RawFunction);
 
         if (!CompileHelper.CompileLinks(_alarm, _alarm.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false)))
-            Model.LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoCommandSignals, _alarm.RawFunction);
+            LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoCommandSignals, _alarm.RawFunction);
 
         if (!CompileHelper.CompileLinks(_alarm, _alarm.LocalOutputs, LocalGroupHelper.GetFilterOutputs()))
-            Model.LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoOutputSignals, _alarm.RawFunction);
+            LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoOutputSignals, _alarm.RawFunction);
 
         if (!CompileHelper.CompileLinks(_alarm, _alarm.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals()))
-            Model.LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoFeedbackSignals, _alarm.RawFunction);
+            LogHelper.LogInfo(FENTATIA.Localization.Keys.Compile.FunctionsWarnings.NoFeedbackSignals, _alarm.RawFunction);
 
         CompileHelper.CompileRtcLocal(_alarm, _alarm.RtcLocal.Acts.RtcList);
     }

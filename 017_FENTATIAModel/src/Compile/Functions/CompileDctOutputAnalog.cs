@@ -4,6 +4,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 
 namespace FENTATIA.Model.Compile.Functions;
 

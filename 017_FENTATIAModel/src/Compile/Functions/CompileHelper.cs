@@ -9,6 +9,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.SpecificAsset;
+using FENTATIA.Model.Common;
 
 namespace FENTATIA.Model.Compile.Functions
 {
@@ -22,8 +23,8 @@ namespace FENTATIA.Model.Compile.Functions
 
         /// <summary>
         /// Returns false when any argument is null or the group has no links; otherwise rewrites
-        /// the group keeping only links whose signal exists, has an enabled work mode and Freelink
-        /// visibility, and returns true even if none survive.
+        /// the group keeping only links whose signal exists, has an enabled work mode and is visible
+        /// (free to link), and returns true even if none survive.
         /// </summary>
         public static bool CompileLinks(FnBase fx, LocalGroupOptions linkGroup, LocalGroupSignals validSignals)
         {
@@ -59,7 +60,7 @@ namespace FENTATIA.Model.Compile.Functions
                 }
 
                 //Verificato se la visibilità del segnale è corretta
-                if (sig.Visibility != LocalGroupVisibility.Freelink)
+                if (sig.Visibility != Visibilities.Visible)
                 {
                     LogHelper.LogError((string)FunctionsWarnings.InvalidVisibility + item.Id, fx.RawFunction);
                     continue;

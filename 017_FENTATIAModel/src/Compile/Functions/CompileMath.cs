@@ -8,6 +8,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
+using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 
 namespace FENTATIA.Model.Compile.Functions
 {

@@ -6,6 +6,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
+using static FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate.MultigateEnum;
 
 namespace FENTATIA.Model.Compile.Functions
 {

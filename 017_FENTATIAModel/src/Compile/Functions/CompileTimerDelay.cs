@@ -48,6 +48,6 @@ namespace FENTATIA.Model.Compile.Functions
 		}
 
 		//***********************************PRIVATE HELPERS**************************************
-		private static Project.Project Project => Project.Project.GetInstance();
+		private static Project.Project Project => FENTATIA.Model.Project.Project.GetInstance();
 	}
 }

@@ -11,6 +11,7 @@ using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using FENTATIA.Assets;
 using NoteBac = FENTATIA.Model.GatewayBacnet.Note.Note.NoteBac;
 

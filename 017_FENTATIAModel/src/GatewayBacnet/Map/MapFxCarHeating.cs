@@ -5,6 +5,7 @@ using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
 using Fx = FENTATIA.Model.Core.Functions.v2.FnCarHeating;
 
 namespace FENTATIA.Model.GatewayBacnet.Map

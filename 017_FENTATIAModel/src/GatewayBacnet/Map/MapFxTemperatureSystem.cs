@@ -7,6 +7,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
     using FENTATIA.Model.GatewayBacnet.Note;
     using FENTATIA.Model.GatewayBacnet;
     using FENTATIA.Model.Core.Functions.v2;
+    using FnTemperatureSystem = FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 
     public static class MapFxTemperatureSystem
     {

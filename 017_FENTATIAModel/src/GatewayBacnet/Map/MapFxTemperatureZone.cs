@@ -4,7 +4,6 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.GatewayBacnet;
-using static FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 
 namespace FENTATIA.Model.GatewayBacnet.Map

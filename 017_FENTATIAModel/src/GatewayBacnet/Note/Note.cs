@@ -1,4 +1,4 @@
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,6 +8,22 @@ using System.Linq;
 namespace FENTATIA.Model.GatewayBacnet.Note
 {
 	using ObjectModel = FENTATIA.ObjectModel.OptionModels;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
+	using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 
 	/// <summary>
 	/// Builds and caches one NoteItem per NoteBac key. Each note pairs a value map from the

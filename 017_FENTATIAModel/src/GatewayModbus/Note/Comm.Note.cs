@@ -13,6 +13,23 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerRecycle;
 using Keys = FENTATIA.Localization.Keys.Function;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
+using Bit = FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone.TemperatureZoneEnum;
 
 namespace FENTATIA.Model.GatewayModbus.Note
 {
@@ -714,7 +731,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteState(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteState(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // One line per map entry, in the map's enumeration order. An empty map gives an empty
             // list, not null.
@@ -736,7 +753,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteFlag(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteFlag(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // Used for maps whose keys are single-bit masks. The printed number is the bit
             // position, not the mask.
@@ -764,7 +781,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteAction(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteAction(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // Action keys are printed as they are, padded to two digits. Action 3 reads
             // "Action=03".
@@ -785,7 +802,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteActionBit(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteActionBit(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // For maps keyed by bit number plus one rather than by mask.
             IList<String> content = new List<String>();
@@ -812,7 +829,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteConfigFlag(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteConfigFlag(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // This does the same bit-position conversion as GetNoteFlag; only the title suffix
             // differs.
@@ -836,7 +853,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteInputMode(NoteEnum key, IDictionary<int, String> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteInputMode(NoteEnum key, IDictionary<int, String> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // Mode keys are printed as they are, padded to two digits.
             IList<String> content = new List<String>();
@@ -855,7 +872,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <param name="map"></param>
         /// <param name="iLoc">Key to be used for description</param>
         /// <returns></returns>
-        public static NoteItem GetNoteFormulaState(NoteEnum key, IDictionary<int, string> map, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteFormulaState(NoteEnum key, IDictionary<int, string> map, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // Lines use the "State=" prefix; only the title separates this from GetNoteState.
             IList<String> content = new List<String>();
@@ -872,7 +889,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <summary>
         /// Gets a note with a value map, using the given field name and title
         /// </summary>
-        public static NoteItem GetNoteEnum(NoteEnum key, IDictionary<int, String> map, string field, string title, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteEnum(NoteEnum key, IDictionary<int, String> map, string field, string title, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // Generic form of the fixed-title builders. The field and title given by the caller
             // replace the built-in prefix and suffix.
@@ -890,7 +907,7 @@ namespace FENTATIA.Model.GatewayModbus.Note
         /// <summary>
         /// Gets a note with a bit map, using the given field name and title
         /// </summary>
-        public static NoteItem GetNoteBit(NoteEnum key, IDictionary<int, String> map, string field, string title, ResourceLoader.Interfaces.ILocalizationKey iLoc)
+        public static NoteItem GetNoteBit(NoteEnum key, IDictionary<int, String> map, string field, string title, FENTATIA.Localization.Interfaces.ILocalizationKey iLoc)
         {
             // The bit-field form of GetNoteEnum. Map keys are masks and are printed as bit
             // positions after the caller's field name.

@@ -59,6 +59,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             Enable2 = P1,
             Enable3 = P2,
             Enable4 = P3,
+            Formula2 = P1,
+            Formula3 = P2,
+            Formula4 = P3,
         }
 
         private static IDictionary<int, string> _MapConfigFlag;

@@ -68,6 +68,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate
             HasCommand2 = Enable2, HasCommand3 = Enable3, HasCommand4 = Enable4,
             FN_MULTIGATE_FORMULA_2 = Enable2, FN_MULTIGATE_FORMULA_3 = Enable3, FN_MULTIGATE_FORMULA_4 = Enable4,
             Formula2ComparatorVisible = Enable2, Formula3ComparatorVisible = Enable3, Formula4ComparatorVisible = Enable4,
+            Formula2 = Enable2, Formula3 = Enable3, Formula4 = Enable4,
         }
 
         // States of one formula

@@ -147,6 +147,6 @@ namespace FENTATIA.Model.Compile.Functions.TemperatureSystem
 		}
 
 		//***********************************PRIVATE HELPERS**************************************
-		private static Project.Project Project => Project.Project.GetInstance();
+		private static Project.Project Project => FENTATIA.Model.Project.Project.GetInstance();
 	}
 }

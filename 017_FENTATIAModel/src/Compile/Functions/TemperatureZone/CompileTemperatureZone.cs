@@ -144,6 +144,6 @@ namespace FENTATIA.Model.Compile.Functions.TemperatureZone
 		}
 
 		//***********************************PRIVATE HELPERS**************************************
-		private static Project.Project Project => Project.Project.GetInstance();
+		private static Project.Project Project => FENTATIA.Model.Project.Project.GetInstance();
 	}
 }

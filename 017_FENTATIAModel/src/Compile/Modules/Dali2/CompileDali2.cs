@@ -8,6 +8,7 @@ using ObjectModel.OptionModels.Modules.Dali2;
 using ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.Model.Core;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 public static class CompileDali2
 {

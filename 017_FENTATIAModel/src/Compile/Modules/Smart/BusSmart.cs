@@ -8,6 +8,7 @@ using static FENTATIA.Common.Used;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Signals;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.Compile.Modules.Smart
 {

@@ -4,6 +4,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.Model.Compile.Modules.Smart {
     public static class RevisionHelper {
