@@ -16,6 +16,8 @@ namespace FENTATIA.Common
             Null,
             DigLow,
             DigHigh,
+            // The value is reported as a fault (SizeBac.ManageInvalid).
+            Fault,
 
             // The name the signal defaults give Default: the value is left as it is.
             DoNotModify = Default

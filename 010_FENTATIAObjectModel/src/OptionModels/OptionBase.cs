@@ -26,5 +26,11 @@ namespace FENTATIA.ObjectModel.OptionModels
         /// Allows you to access the derived "Identifier" property without having to specify a particular cast
         /// </summary>
         public IOptionIdentifier Identifier => base.Identifier as OptionIdentifier;
+
+        /// <summary>
+        /// The id under which the option's parameter is stored and sent to the controller (the
+        /// "ParameterId" asset that function and module options add); null when the option has none.
+        /// </summary>
+        public AssetInt ParameterId => GetManagedAsset("ParameterId") as AssetInt;
     }
 }

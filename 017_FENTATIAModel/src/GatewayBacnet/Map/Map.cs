@@ -14,6 +14,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using FENTATIA.Assets;
 using NoteBac = FENTATIA.Model.GatewayBacnet.Note.Note.NoteBac;
+using FENTATIA.ObjectModel.GatewayBacnet;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {

@@ -8,6 +8,7 @@ using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
 using FENTATIA.WebHelp.Links;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
 {
@@ -94,7 +95,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorState),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultistateInput, status, status.Flags, new SizeBac(status.Flags), "f", Note.Note.NoteBac.FxMotorFlags),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Position, new SizeBac(status.Position), "p"),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Tilt, new SizeBac(status.Tilt), "t", notVisible:!tilt),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Tilt, new SizeBac(status.Tilt), "t", unvis:!tilt),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.TimerDisable, new SizeBac(status.TimerDisable), "td")
             };
         }
@@ -103,7 +104,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         /// The "unvis" value is forwarded as notVisible. A true value hides the state and every
         /// measurement and setpoint in this group.
         /// </summary>
-        private static IList<BacnetInfoObject> GetLightStatus(Light.LightStatus status, bool unvis)
+        private static IList<BacnetInfoObject> GetLightStatus(LightStatus status, bool unvis)
         {
             return new List<BacnetInfoObject>()
             {
@@ -115,7 +116,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             };
         }
         
-        private static IList<BacnetInfoObject> GetWindStatus(Wind.WindStatus status, bool unvis)
+        private static IList<BacnetInfoObject> GetWindStatus(WindStatus status, bool unvis)
         {
             return new List<BacnetInfoObject>()
             {
@@ -127,7 +128,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             };
         }
         
-        private static IList<BacnetInfoObject> GetTemperatureStatus(Temperature.TemperatureStatus status, bool unvis)
+        private static IList<BacnetInfoObject> GetTemperatureStatus(TemperatureStatus status, bool unvis)
         {
             return new List<BacnetInfoObject>()
             {
@@ -143,7 +144,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         /// Rain is a yes/no signal, so it becomes a BinaryInput, and it has separate on and off
         /// delays instead of low and high setpoints.
         /// </summary>
-        private static IList<BacnetInfoObject> GetRainStatus(Rain.RainStatus status, bool unvis)
+        private static IList<BacnetInfoObject> GetRainStatus(RainStatus status, bool unvis)
         {
             return new List<BacnetInfoObject>()
             {
@@ -154,7 +155,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             };
         }
         
-        private static IList<BacnetInfoObject> GetAnalogStatus(Analog.AnalogStatus status, bool unvis)
+        private static IList<BacnetInfoObject> GetAnalogStatus(AnalogStatus status, bool unvis)
         {
             return new List<BacnetInfoObject>()
             {
@@ -200,7 +201,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         /// <summary>
         /// TimeTilt is hidden unless tilt is true. At this call site tilt comes from the Hvac bit.
         /// </summary>
-        private static IList<BacnetInfoObject> GetMotorSettings(Motor.MotorSettings settings, bool tilt)
+        private static IList<BacnetInfoObject> GetMotorSettings(MotorSettings settings, bool tilt)
         {
             
             return new List<BacnetInfoObject>()

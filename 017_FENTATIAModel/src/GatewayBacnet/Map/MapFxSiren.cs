@@ -37,7 +37,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             _index = 0;
             BacnetInfoProvider bacNetInfoProvider = new BacnetInfoProvider();
             bacNetInfoProvider.Index = _index++;
-            bacNetInfoProvider.NodeType = ObjectModel.GatewayBacnet.BacEnum.NodeType.Function;
+            bacNetInfoProvider.NodeType = BacEnum.NodeType.Function;
             bacNetInfoProvider.Element = fx.RawFunction;
             bacNetInfoProvider.Id = fx.RawFunction.UId;
             bacNetInfoProvider.ParId = fx.RawFunction.ParentMod.UId;
@@ -51,17 +51,17 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             // three siren timers 9 to 11, ResetTimer 12 and ForceOff 13.
             Map.AddBacnetObject(_index++, bacNetInfoProvider, fx.RawFunction, fx.Status, GetRegisterStatus(fx.Status));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ai, bacNetInfoProvider, fx.RawFunction, fx.Action, new SizeBac(fx.Action.Content), NoteBac.FxSirenAction);
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ai, bacNetInfoProvider, fx.RawFunction, fx.Action, new SizeBac(fx.Action.Content), NoteBac.FxSirenAction);
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP1, new SizeBac(fx.SirenTimerP1.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP1, new SizeBac(fx.SirenTimerP1.Content));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP2, new SizeBac(fx.SirenTimerP2.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP2, new SizeBac(fx.SirenTimerP2.Content));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP3, new SizeBac(fx.SirenTimerP3.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.SirenTimerP3, new SizeBac(fx.SirenTimerP3.Content));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.ResetTimer, new SizeBac(fx.ResetTimer.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.ResetTimer, new SizeBac(fx.ResetTimer.Content));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bo, bacNetInfoProvider, fx.RawFunction, fx.ForceOff, new SizeBac(fx.ForceOff.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Bo, bacNetInfoProvider, fx.RawFunction, fx.ForceOff, new SizeBac(fx.ForceOff.Content));
 
             // The provider is handed to the gateway only after all of its objects are attached.
             GatewayBacnet.AddBacnetProvider(bacNetInfoProvider);
@@ -75,12 +75,12 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         {
             return new List<BacnetInfoObject>
             {
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Mi, s, s.State, new SizeBac(s.State), "s", NoteBac.FxSirenState),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Msi, s, s.Flags, new SizeBac(s.Flags), "f", NoteBac.FxSirenFlag),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.ResetTimerRunning, new SizeBac(s.ResetTimerRunning), "tr"),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.SirenTimer1Running, new SizeBac(s.SirenTimer1Running), "ts1"),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.SirenTimer2Running, new SizeBac(s.SirenTimer3Running), "ts2"),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.SirenTimer3Running, new SizeBac(s.SirenTimer3Running), "ts3")
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Mi, s, s.State, new SizeBac(s.State), "s", NoteBac.FxSirenState),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Msi, s, s.Flags, new SizeBac(s.Flags), "f", NoteBac.FxSirenFlag),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.ResetTimerRunning, new SizeBac(s.ResetTimerRunning), "tr"),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.SirenTimer1Running, new SizeBac(s.SirenTimer1Running), "ts1"),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.SirenTimer2Running, new SizeBac(s.SirenTimer3Running), "ts2"),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.SirenTimer3Running, new SizeBac(s.SirenTimer3Running), "ts3")
             };
         }
         #endregion

@@ -36,7 +36,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             _index = 0;
             BacnetInfoProvider bacNetInfoProvider = new BacnetInfoProvider();
             bacNetInfoProvider.Index = _index++;
-            bacNetInfoProvider.NodeType = ObjectModel.GatewayBacnet.BacEnum.NodeType.Function;
+            bacNetInfoProvider.NodeType = BacEnum.NodeType.Function;
             bacNetInfoProvider.Element = fx.RawFunction;
             bacNetInfoProvider.Id = fx.RawFunction.UId;
             bacNetInfoProvider.ParId = fx.RawFunction.ParentMod.UId;
@@ -48,9 +48,9 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             // TimerDisable 7.
             Map.AddBacnetObject(_index++, bacNetInfoProvider, fx.RawFunction, fx.Status, GetRegisterStatus(fx.Status));
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ai, bacNetInfoProvider, fx.RawFunction, fx.Action, new SizeBac(fx.Action.Content), NoteBac.FxSmartCalendarAction);
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ai, bacNetInfoProvider, fx.RawFunction, fx.Action, new SizeBac(fx.Action.Content), NoteBac.FxSmartCalendarAction);
 
-            Map.AddBacnetObject(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.TimerDisable, new SizeBac(fx.TimerDisable.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.Ao, bacNetInfoProvider, fx.RawFunction, fx.TimerDisable, new SizeBac(fx.TimerDisable.Content));
 
             // Registers the provider only after every object is attached.
             GatewayBacnet.AddBacnetProvider(bacNetInfoProvider);
@@ -64,10 +64,10 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         {
             return new List<BacnetInfoObject>
             {
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Mi, s, s.State, new SizeBac(s.State), "s", NoteBac.FxSmartCalendarState),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Msi, s, s.Flags, new SizeBac(s.Flags), "f", NoteBac.FxSmartCalendarFlag),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.NextTime, new SizeBac(s.NextTime), "nt"),
-                Map.GetBacnetObjetFromOpt(_index++, ObjectModel.GatewayBacnet.BacEnum.Obj.Bi, s, s.TimerDisableLive, new SizeBac(s.TimerDisableLive), "td")
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Mi, s, s.State, new SizeBac(s.State), "s", NoteBac.FxSmartCalendarState),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Msi, s, s.Flags, new SizeBac(s.Flags), "f", NoteBac.FxSmartCalendarFlag),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.NextTime, new SizeBac(s.NextTime), "nt"),
+                Map.GetBacnetObjetFromOpt(_index++, BacEnum.Obj.Bi, s, s.TimerDisableLive, new SizeBac(s.TimerDisableLive), "td")
             };
         }
         #endregion

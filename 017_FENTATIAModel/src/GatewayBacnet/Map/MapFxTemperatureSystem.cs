@@ -113,9 +113,9 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             {
                 Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueInt, status, status.State, new SizeBac(status.State), "s", Note.NoteBac.FxTemperatureSystemAlgorithmState, isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DmdShort, new SizeBac(status.DmdShort), "ds", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DmdShort, new SizeBac(status.DmdShort), "ds", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DmDLong, new SizeBac(status.DmDLong), "dl", isNotVisible: isNotVisible)
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DmDLong, new SizeBac(status.DmDLong), "dl", unvis: isNotVisible)
             };
         }
         
@@ -129,11 +129,11 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             {
                 Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueInt, status, status.State, new SizeBac(status.State), "s", Note.NoteBac.FxTemperatureSystemPumpState, isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.BinaryValue32, status, status.Flags, new SizeBac(status.Flags), "f", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.BinaryValue32, status, status.Flags, new SizeBac(status.Flags), "f", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DelayPumpLive, new SizeBac(status.DelayPumpLive), "tp", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DelayPumpLive, new SizeBac(status.DelayPumpLive), "tp", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DelayValveLive, new SizeBac(status.DelayValveLive), "tv", isNotVisible: isNotVisible)
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogInputSeconds, status, status.DelayValveLive, new SizeBac(status.DelayValveLive), "tv", unvis: isNotVisible)
             };
         }
         
@@ -144,9 +144,9 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         {
             return new List<BacnetInfoObject>
             {
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DelayPump, new SizeBac(p.DelayPump), "p", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DelayPump, new SizeBac(p.DelayPump), "p", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DelayValve, new SizeBac(p.DelayValve), "z", isNotVisible: isNotVisible)
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DelayValve, new SizeBac(p.DelayValve), "z", unvis: isNotVisible)
             };
         }
 
@@ -157,15 +157,15 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         {
             return new List<BacnetInfoObject>
             {
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SpWinter, new SizeBac(p.SpWinter), "sw", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SpWinter, new SizeBac(p.SpWinter), "sw", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SpSummer, new SizeBac(p.SpSummer), "ss", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SpSummer, new SizeBac(p.SpSummer), "ss", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DmdTime, new SizeBac(p.DmdTime), "dt", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.DmdTime, new SizeBac(p.DmdTime), "dt", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SampleShort, new SizeBac(p.SampleShort), "sh", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SampleShort, new SizeBac(p.SampleShort), "sh", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SampleLong, new SizeBac(p.SampleLong), "lo", isNotVisible: isNotVisible)
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SampleLong, new SizeBac(p.SampleLong), "lo", unvis: isNotVisible)
             };
         }
 
@@ -176,21 +176,21 @@ namespace FENTATIA.Model.GatewayBacnet.Map
         {
             return new List<BacnetInfoObject>
             {
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterStartDay, new SizeBac(p.WinterStartDay), "wsd", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterStartDay, new SizeBac(p.WinterStartDay), "wsd", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterStartMonth, new SizeBac(p.WinterStartMonth), "wsm", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterStartMonth, new SizeBac(p.WinterStartMonth), "wsm", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterEndDay, new SizeBac(p.WinterEndDay), "wed", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterEndDay, new SizeBac(p.WinterEndDay), "wed", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterEndMonth, new SizeBac(p.WinterEndMonth), "wem", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.WinterEndMonth, new SizeBac(p.WinterEndMonth), "wem", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerStartDay, new SizeBac(p.SummerStartDay), "ssd", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerStartDay, new SizeBac(p.SummerStartDay), "ssd", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerStartMonth, new SizeBac(p.SummerStartMonth), "ssm", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerStartMonth, new SizeBac(p.SummerStartMonth), "ssm", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerEndDay, new SizeBac(p.SummerEndDay), "sed", isNotVisible: isNotVisible),
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerEndDay, new SizeBac(p.SummerEndDay), "sed", unvis: isNotVisible),
 
-                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerEndMonth, new SizeBac(p.SummerEndMonth), "sem", isNotVisible: isNotVisible)
+                Map.GetBacnetObjetFromOpt(index++, BacEnum.Obj.AnalogValueSeconds, p, p.SummerEndMonth, new SizeBac(p.SummerEndMonth), "sem", unvis: isNotVisible)
             };
         }
 

@@ -14,6 +14,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
+using static FENTATIA.Common.Used;
 
 namespace FENTATIA.Model.GatewayModbus.Map
 {
@@ -207,7 +208,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
         //==================================================
         //  Aggiunta oggetto tipo RtcLocal alla mappa
         //==================================================
-        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, RtcActivities opt, Fun fun, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false)
+        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, RtcActivities opt, Fun fun = Fun.REG_WRITE, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false)
         {
             // unvis is given to the builder and then set again below; both set the same
             // IsNotVisible.
@@ -222,8 +223,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         //==================================================
         //  Get register to mappa from opt
         //==================================================
-        public static ModbusInfoObject GetRegisterFromOpt(int index, FunctionOptionBase opt, IAsset asset, string tag, Fun fun, SizeDynamic sd, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false)
+        public static ModbusInfoObject GetRegisterFromOpt(int index, FunctionOptionBase opt, IAsset asset, string tag, Fun fun = Fun.REG_READ, SizeDynamic sd = null, Note.Note.NoteEnum note = Note.Note.NoteEnum.None, bool unvis = false)
         {
+            // Without a layout the register takes the one of its asset.
+            sd ??= new SizeDynamic(asset);
             // SysName is built from the parameter id plus the asset name, for example 42 and
             // "State" give "42.State". That keeps the saved settings of each part of one option
             // apart.
@@ -237,7 +240,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
                 Function = (int)fun,
                 SizeInfo = sd,
                 DataTypeUser = (int)sd.DataType,
-                NoteReference = noteKey,
+                NoteReference = note,
                 IsNotVisible = unvis
             };
             // Saved user data is restored last, so it overrides the defaults set just above,

@@ -60,7 +60,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
 			// The index++ argument is read before GetRegisterActionWithArgument runs. With index
 			// 5, the action object takes 5 and its "val" and "arg" registers take 6 and 7.
-			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, GetRegisterActionWithArgument(fn.Action, sizeDynamic), writable: true);
+			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, GetRegisterActionWithArgument(fn.Action, sizeDynamic), isCommand: true);
 
 			//Properties
 			AddModbusObject(index++, provider, fn.RawFunction, fn.TimerDisable, Fun.RWPRO, new SizeDynamic(DType.Word), Note.Note.NoteEnum.None);

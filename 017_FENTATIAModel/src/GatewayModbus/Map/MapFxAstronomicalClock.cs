@@ -54,7 +54,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
 			// The command is a single writable byte whose codes are described by the clock's
 			// action note.
-			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxAstronomicalClockAction, writable: true);
+			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxAstronomicalClockAction, isCommand: true);
 
 			// Each compass object reads its index before GetRegisterCompass runs. The group then
 			// takes one index, and its four registers take the next four.

@@ -51,7 +51,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 			//Status
 			AddModbusObject(index++, provider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status));
 
-			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxCalendarAction, writable: true);
+			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxCalendarAction, isCommand: true);
 
 			//Properties
 			AddModbusObject(index++, provider, fn.RawFunction, fn.TimerDisable, Fun.RWPRO, new SizeDynamic(fn.TimerDisable.Content), Note.Note.NoteEnum.None);

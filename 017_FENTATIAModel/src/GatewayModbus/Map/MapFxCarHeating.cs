@@ -53,7 +53,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
 			// The command is a single writable byte whose codes are described by the car-heating
 			// action note.
-			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxCarHeatingAction, writable: true);
+			AddModbusObject(index++, provider, fn.RawFunction, fn.Action, Fun.RWPRO, new SizeDynamic(DType.Byte), Note.Note.NoteEnum.FxCarHeatingAction, isCommand: true);
 
 			// Each writable setting is sized from its own content. Changing a setting's type
 			// therefore changes its register width, and the indexes of all later objects stay the

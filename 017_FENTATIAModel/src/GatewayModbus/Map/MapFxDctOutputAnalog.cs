@@ -52,7 +52,7 @@ public static class MapFxDctOutputAnalog
             GetRegisterStatus(fn.Status, sizeDynamic));
         //Action
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action, 
-            GetRegisterActionWithArgument(fn.Action, sizeDynamic), writer: true);
+            GetRegisterActionWithArgument(fn.Action, sizeDynamic), isCommand: true);
         
         //TimerDisable, here used as exception, the register address allocate related to the SubOption 
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.TimerDisable, Fun.ReadWrite, new SizeDynamic(DType.UInt16));

@@ -41,7 +41,7 @@ public static class MapFxDctOutputDigital
         //Status
         AddModbusObject(index, modbusInfoProvider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status));
         //Action
-        AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action, GetRegisterActionWithArgument(fn.Action), writer:true);
+        AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action, GetRegisterActionWithArgument(fn.Action), isCommand:true);
         //TimerDisable, here used as exception, the register address allocate related to the SubOption 
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.TimerDisable, Fun.ReadWrite, new SizeDynamic(DType.UInt16));
         //TimerRefresh, here used as exception, the register address allocate related to the SubOption        

@@ -47,7 +47,7 @@ public static class MapFxHourCounter
             , GetRegisterStatus(fn.Status, sizedynamic));
         //Action
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action,
-            GetRegisterActionWithArgument(fn.Action, sizedynamic), writer: true);
+            GetRegisterActionWithArgument(fn.Action, sizedynamic), isCommand: true);
         
         //WarningLimit
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.WarningLimit, Fun.ReadWrite, sizedynamic);

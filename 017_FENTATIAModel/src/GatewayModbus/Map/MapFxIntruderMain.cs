@@ -43,7 +43,7 @@ public static class MapFxIntruderMain
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status));
         //Action
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action, Fun.ReadWrite
-            , new SizeDynamic(DType.Int16), NoteEnum.FxIntruderMainAction, writer: true);
+            , new SizeDynamic(DType.Int16), NoteEnum.FxIntruderMainAction, isCommand: true);
         
         //Timer Reset
         AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.TimerReset, Fun.ReadWrite,

@@ -19,7 +19,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// <summary>
         /// Fixed type and multiplier; no range check and no invalid handling.
         /// </summary>
-        public SizeDynamic(RegEnum.DType dt, double mul, String lab = null)
+        public SizeDynamic(RegEnum.DType dt, double mul = 1, String lab = null)
         {
             DataType = dt;
             Multiplier = mul;

@@ -37,6 +37,8 @@ using LiveSignalInfoObject = FENTATIA.IO.LiveSignals.LiveSignalInfoObject;
 
 namespace FENTATIA.Model.Parameters.v2 {
     using Installation = FENTATIA.Model.Installation.Installation;
+    using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
+    using FENTATIA.Model.Core;
 
     /// <summary>
     /// This class represent parameters management
@@ -225,7 +227,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// </summary>
         public void RebuildParametersIdCache() {
             _optionsByParameterId.Clear();
-            foreach (var item in OptionRepo.Options.ToList()) {
+            foreach (var item in Options.ToList()) {
                 var pId = (((AssetsAggregator)item).GetManagedAsset(nameof(item.ParameterId)) as AssetInt);
                 if (pId != null) {
                     if (pId.Value <= 0) {
@@ -278,7 +280,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         internal void ReplaceParameterId(int ownerId, int nextId, int previousId) {
-            OptionRepo.Options.Where(x => x.Identifier.OwnerId == ownerId).ToList().ForEach(a => {
+            Options.Where(x => x.Identifier.OwnerId == ownerId).ToList().ForEach(a => {
                 if (((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value == previousId) {
                     ((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value = nextId;
                 };
@@ -307,10 +309,26 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// share the same identifier, and returns null if none matches.
         /// </summary>
         public OptionBase Get(OptionIdentifier optId) {
-            return OptionRepo.Options.ToList().SingleOrDefault(o => o.Identifier == optId);
+            return Options.ToList().SingleOrDefault(o => o.Identifier == optId);
         }
 
-        public IEnumerable<OptionBase> Options => OptionRepo.Options;
+        public IEnumerable<OptionBase> Options => OptionRepo.Options.OfType<OptionBase>();
+
+        /// <summary>
+        /// Marks as Linked every signal of the project that a function's local group links to, and
+        /// clears the mark on the others, so the compile step and the buses see which signals the
+        /// functions use. The links are read as they stand, saved or not.
+        /// </summary>
+        public void UpdateAllSignalLinks() {
+            var linkedIds = new HashSet<int>(Options.OfType<LocalGroupOptions>()
+                .Where(o => o.LinksAsset != null)
+                .SelectMany(o => o.LinksList)
+                .Select(l => l.Id));
+
+            foreach (var sig in FENTATIA.Model.Project.Project.GetInstance().GetAllSignals()) {
+                sig.UpdateUsedFlag(Used.UsedEnum.Linked, linkedIds.Contains(sig.UId));
+            }
+        }
 
         /// <summary>
         /// Clears both the index and the repository. The queued live items and the constant-light
