@@ -1,4 +1,4 @@
-// Keys of the 0-10 V analog output function (010 AnalogOutput10VEnum, its options and signals); each field's
+// Keys of the 0-10 V analog output function (010 AnalogOutput10VEnum, and its options); each field's
 // key is its name.
 namespace FENTATIA.Localization.Keys
 {
@@ -68,39 +68,6 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key ValueDisable = "ValueDisable";
                 public static readonly Key TimerDisable = "TimerDisable";
                 public static readonly Key TimerRefresh = "TimerRefresh";
-            }
-
-            public static partial class DefaultNames
-            {
-                public static class FnAnalogOutput10VState
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnAnalogOutput10VValue
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnAnalogOutput10VErrorWrite
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnAnalogOutput10VErrorInput
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnAnalogOutput10VCustom1
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
             }
         }
     }

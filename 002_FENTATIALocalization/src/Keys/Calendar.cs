@@ -1,4 +1,4 @@
-// Keys of the calendar function (010 CalendarEnum and CalendarOptionHelper, its signals and live icons); each
+// Keys of the calendar function (010 CalendarEnum and CalendarOptionHelper, and its live icons); each
 // field's key is its name.
 namespace FENTATIA.Localization.Keys
 {
@@ -50,27 +50,6 @@ namespace FENTATIA.Localization.Keys
             public static partial class LiveIcon
             {
                 public static readonly Key Off = "Off";
-            }
-
-            public static partial class DefaultNames
-            {
-                public static class FnCalendarMain
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnCalendarState
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
-
-                public static class FnCalendarCustom1
-                {
-                    public static readonly Key Name = "Name";
-                    public static readonly Key Description = "Description";
-                }
             }
         }
     }

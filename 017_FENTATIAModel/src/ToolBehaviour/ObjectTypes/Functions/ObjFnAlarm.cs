@@ -1,4 +1,4 @@
-using static FENTATIA.Localization.Keys.Function.Alarm;
+using DefaultNames = FENTATIA.Localization.Keys.Function.Alarm.DefaultNames;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions

@@ -1,5 +1,4 @@
-using static FENTATIA.Localization.Keys.Function.AnalogOutput10V;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
+using DefaultNames = FENTATIA.Localization.Keys.Function.AnalogOutput10V.DefaultNames;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

@@ -1,5 +1,4 @@
 using FENTATIA.Localization.Keys;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {

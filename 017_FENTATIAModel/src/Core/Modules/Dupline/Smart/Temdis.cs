@@ -1,18 +1,13 @@
 using System;
 using System.Linq;
 using FENTATIA.Common;
-using UWP.Errors;
 using FENTATIA.IO;
 using FENTATIA.Localization;
-using FENTATIA.Model.Api;
-using FENTATIA.Model.Bus;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Commons;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Subsystem;
 using FENTATIA.Model.Templates;
 
 namespace FENTATIA.Model.Core.Modules.Dupline.Smart
@@ -53,13 +48,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             // Revisions 0x0 and 0x1 form one compatibility group. SwitchToRevision also treats
             // them the same.
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -95,11 +90,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -134,11 +129,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -173,11 +168,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLT;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -306,11 +301,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
 
     }
@@ -357,11 +352,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -407,11 +402,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 
@@ -458,11 +453,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLD;
             // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)Revision.FwRev._0x3);
+            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add((Byte)Revision.FwRev._0x0 + "," + (Byte)Revision.FwRev._0x1);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x2);
-            Revision.Compatibility.Add("" + (Byte)Revision.FwRev._0x3);
+            Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
+            Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x3);
         }
     }
 

@@ -1,13 +1,15 @@
-// Default names and descriptions of the functions' signals (the object types of ToolBehaviour/ObjectTypes/Functions:
-// Keys.Function.<family>.DefaultNames.<signal>.Name/Description); each field's key is its name.
+// Default names and status labels that the tool's object types (017 ToolBehaviour) show; each field's key is its name.
 namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
         public static partial class Alarm
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnAlarmCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -33,10 +35,13 @@ namespace FENTATIA.Localization.Keys
                 }
             }
 
-            public static partial class IntruderMain
+            public static class IntruderMain
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnIntruderMainCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -75,10 +80,13 @@ namespace FENTATIA.Localization.Keys
                 }
             }
 
-            public static partial class IntruderZone
+            public static class IntruderZone
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnIntruderZoneCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -119,8 +127,11 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class Siren
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnSirenCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -148,10 +159,52 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
+        public static partial class AnalogOutput10V
+        {
+            public static class DefaultNames
+            {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
+                public static class FnAnalogOutput10VCustom1
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnAnalogOutput10VErrorInput
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnAnalogOutput10VErrorWrite
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnAnalogOutput10VState
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnAnalogOutput10VValue
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+            }
+        }
+
         public static partial class AstronomicalClock
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnAstronomicalClockCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -172,10 +225,40 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
+        public static partial class Calendar
+        {
+            public static class DefaultNames
+            {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
+                public static class FnCalendarCustom1
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnCalendarMain
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+
+                public static class FnCalendarState
+                {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+                }
+            }
+        }
+
         public static partial class Comparator
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnComparatorAnalogOut
                 {
                     public static readonly Key Description = "Description";
@@ -222,8 +305,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Counter
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnCounterCustom
                 {
                     public static readonly Key Description = "Description";
@@ -264,8 +350,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class CounterAlarm
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnCounterAlarmAlarm
                 {
                     public static readonly Key Description = "Description";
@@ -324,8 +413,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class DctOutputAnalog
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnDctOutputAnalogCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -360,8 +452,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class DctOutputDigital
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnDctOutputDigitalCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -396,8 +491,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class DctOutputMultistate
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnDctOutputMultistateCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -426,8 +524,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class HourCounting
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnHourCounterAlarm
                 {
                     public static readonly Key Description = "Description";
@@ -462,8 +563,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Math
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnMathMain1
                 {
                     public static readonly Key Description = "Description";
@@ -494,6 +598,8 @@ namespace FENTATIA.Localization.Keys
         {
             public static partial class DefaultNames
             {
+                public static readonly Key Description = "Description";
+
                 public static class SigCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -540,8 +646,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Multigate
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnMultigateMain1
                 {
                     public static readonly Key Description = "Description";
@@ -570,8 +679,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Program
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnMainStatus
                 {
                     public static readonly Key Description = "Description";
@@ -582,8 +694,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Sequence
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnSequenceCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -612,8 +727,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class SmartCalendar
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnSmartCalendarCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -636,8 +754,11 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Switch
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class FnSwitchCustom1
                 {
                     public static readonly Key Description = "Description";
@@ -660,13 +781,25 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class System
         {
-            public static partial class DefaultNames
+            public static class DefaultNames
             {
+                public static readonly Key Description = "Description";
+                public static readonly Key Name = "Name";
+
                 public static class SigDiag
                 {
                     public static readonly Key Description = "Description";
                     public static readonly Key Name = "Name";
                 }
+            }
+
+            public static class DiagBits
+            {
+                public static readonly Key InternetConnection = "InternetConnection";
+                public static readonly Key ModbusRtu1 = "ModbusRtu1";
+                public static readonly Key ModbusRtu2 = "ModbusRtu2";
+                public static readonly Key ModbusTcp = "ModbusTcp";
+                public static readonly Key MqttService = "MqttService";
             }
         }
 
@@ -674,6 +807,8 @@ namespace FENTATIA.Localization.Keys
         {
             public static partial class DefaultNames
             {
+                public static readonly Key Description = "Description";
+
                 public static class FnTemperatureSysPumpCool
                 {
                     public static readonly Key Description = "Description";
@@ -890,8 +1025,11 @@ namespace FENTATIA.Localization.Keys
         {
             public static partial class Delay
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnTimerDelayCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -914,8 +1052,11 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class Interval
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnTimerIntervalCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -938,8 +1079,11 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class Recycle
             {
-                public static partial class DefaultNames
+                public static class DefaultNames
                 {
+                    public static readonly Key Description = "Description";
+                    public static readonly Key Name = "Name";
+
                     public static class FnTimerRecycleCustom1
                     {
                         public static readonly Key Description = "Description";
@@ -958,6 +1102,75 @@ namespace FENTATIA.Localization.Keys
                         public static readonly Key Name = "Name";
                     }
                 }
+            }
+        }
+    }
+
+    public static partial class Location
+    {
+        public class Key : BaseKey
+        {
+            public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+            public static implicit operator Key(string key) => new Key(key);
+        }
+
+        public static readonly Key Bathroom = "Bathroom";
+        public static readonly Key Box = "Box";
+        public static readonly Key Building = "Building";
+        public static readonly Key Cabinet = "Cabinet";
+        public static readonly Key Corridor = "Corridor";
+        public static readonly Key Default = "Default";
+        public static readonly Key EvChargingStation = "EvChargingStation";
+        public static readonly Key Flat = "Flat";
+        public static readonly Key Floor = "Floor";
+        public static readonly Key House = "House";
+        public static readonly Key Kitchen = "Kitchen";
+        public static readonly Key Livingroom = "Livingroom";
+        public static readonly Key MeetingRoom = "MeetingRoom";
+        public static readonly Key Office = "Office";
+        public static readonly Key Room = "Room";
+    }
+
+    public static partial class Module
+    {
+        public static partial class Status
+        {
+            public static readonly Key BatteryErr = "BatteryErr";
+            public static readonly Key ConfigErr = "ConfigErr";
+            public static readonly Key LowVoltage = "LowVoltage";
+            public static readonly Key NotConnected = "NotConnected";
+            public static readonly Key NotSinked = "NotSinked";
+            public static readonly Key Programming = "Programming";
+            public static readonly Key SomeErr = "SomeErr";
+            public static readonly Key SomeModuleErr = "SomeModuleErr";
+
+            public static class Lora
+            {
+                public static class Flag
+                {
+                    public static readonly Key DataReceiving = "DataReceiving";
+                    public static readonly Key DataTimeout = "DataTimeout";
+                    public static readonly Key JoinErr = "JoinErr";
+                    public static readonly Key Joining = "Joining";
+                    public static readonly Key MeterAutoscan = "MeterAutoscan";
+                    public static readonly Key MeterErrConf = "MeterErrConf";
+                    public static readonly Key MeterErrType = "MeterErrType";
+                    public static readonly Key MeterNotConected = "MeterNotConected";
+                    public static readonly Key PayloadErr = "PayloadErr";
+                }
+            }
+
+            public static class McgBitErr
+            {
+                public static readonly Key DupOverloadErr = "DupOverloadErr";
+                public static readonly Key DupOverloadWarning = "DupOverloadWarning";
+                public static readonly Key DupShort = "DupShort";
+                public static readonly Key DupVolt = "DupVolt";
+                public static readonly Key Hw = "Hw";
+                public static readonly Key ModuleInverted = "ModuleInverted";
+                public static readonly Key PosToPowShort = "PosToPowShort";
+                public static readonly Key PulldownErr = "PulldownErr";
             }
         }
     }
