@@ -26,7 +26,7 @@ public static class FunHelper
     /// This throws InvalidCastException if the part number maps to a different wrapper type. It
     /// returns null when the function is null or its part number is unknown.
     /// </summary>
-    public static T GetAsPredefinedTypedFunction<T>(IFunction fun)
+    public static T GetAsPredefinedTypedFunction<T>(this IFunction fun)
         where T : FnBase => (T)GetAsPredefinedFunction(fun);
 
     public static FnBase GetAsPredefinedFunction(this IFunction fun)
