@@ -6,6 +6,7 @@ using FENTATIA.Model.GatewayBacnet;
 using static FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using Fx = FENTATIA.Model.Core.Functions.v2.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.GatewayBacnet.Map
