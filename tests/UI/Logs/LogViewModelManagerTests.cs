@@ -21,7 +21,11 @@ namespace FENTATIA.Tests.UI.Logs
             public string[] AvoidTags => new string[0];
             public List<string> Messages { get; } = new List<string>();
 
-            public void Publish(LogEventInfo published) => Messages.Add(published.FormattedMessage);
+            // Other tests log in parallel: keep only this class's own logger.
+            public void Publish(LogEventInfo published)
+            {
+                if (published.LoggerName == "LogViewModelManagerTests") Messages.Add(published.FormattedMessage);
+            }
             public void Reset() => Messages.Clear();
         }
 
