@@ -12,7 +12,7 @@ namespace FENTATIA
     public const string TagVarName = "varName";
     public const string TagLogFormat = " :{0};";
 
-    public static void AddLogInfo(Logger targetLogger, string text, string[] tags)
+    public static void AddLogInfo(Logger targetLogger, string text, params string[] tags)
     {
       if(!LogManager.GetCurrentClassLogger().IsInfoEnabled)
         return;
@@ -31,7 +31,7 @@ namespace FENTATIA
       targetLogger.Log(entry);
     }
 
-    public static void AddLogWarn(Logger targetLogger, string text, string[] tags)
+    public static void AddLogWarn(Logger targetLogger, string text, params string[] tags)
     {
       if(!LogManager.GetCurrentClassLogger().IsWarnEnabled)
         return;
@@ -74,7 +74,7 @@ namespace FENTATIA
 
     }
 
-    public static void AddLogTrace(Logger targetLogger, string text, string[] tags)
+    public static void AddLogTrace(Logger targetLogger, string text, params string[] tags)
     {
       if (!LogManager.GetCurrentClassLogger().IsTraceEnabled)
         return;

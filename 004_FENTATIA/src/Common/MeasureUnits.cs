@@ -73,5 +73,10 @@ namespace FENTATIA.Common
         SquareMeters = 512,
         _ = None, MU_NONE = None,
         ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes, Hours = Hour,
+        // The names the BACnet unit helper gives units.
+        Mirek = MireK, Celsius = CelsiusDegrees, Fahrenheit = FahrenheitDegrees, MeterPerSecond = MetersPerSecond,
+        Hertz = Hz, MilliAmpere = Milliampere, KilowattHour = Kwh, Kilowatt = KW, VoltAmpere = VA, KilovoltAmpere = KVA,
+        VoltAmpereReactive = VAR, KilovoltAmpereReactive = kVAR, AmpereReactiveHour = VARh, KilovoltAmpereReactiveHour = kVARh,
+        PowerFactor = PF, Percent = Percentage, MeterCube = CubicMeters, Kilojoules = kJ, Kg = kg,
     }
 }

@@ -23,6 +23,10 @@ namespace FENTATIA.Common
             
             Group = 0x010000,
             Module = 0x020000,     //when phlysical var are from UWP.Module 
+
+            // The names the Modbus driver code gives the group and module bits.
+            Client = Group,
+            DCT = Module,
         }
     }
 }

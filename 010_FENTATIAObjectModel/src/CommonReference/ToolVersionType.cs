@@ -9,6 +9,15 @@ namespace FENTATIA.ObjectModel.CommonReference
         SBTOOL,
         SBPTOOL,
         SATOOL,
-        UWP3TOOL
+        UWP3TOOL,
+        // Tool types the model's managers compare against (BACnet options, configuration compile steps, groups).
+        SBPLus,
+        VMUC_8_4,
+        VMUC_8_5_EM,
+        VMUC_EM_TCP,
+        VMUC_EM_SER_TCP,
+        Overlay,
+        Offline,
+        Offline_fe
     }
 }

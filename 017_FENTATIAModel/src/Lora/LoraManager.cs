@@ -719,22 +719,22 @@ namespace FENTATIA.Model.Lora
 
             if (lora.Multiplier == 1)
             {
-                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Zero;
+                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Dp0;
             }
 
             if (lora.Multiplier == 0.1)
             {
-                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.One;
+                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Dp1;
             }
 
             if (lora.Multiplier == 0.01)
             {
-                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Two;
+                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Dp2;
             }
 
             if (lora.Multiplier == 0.001)
             {
-                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Three;
+                iSig.GetSignalProperty().Resolution.Value = Resolution.ResolutionEnum.Dp3;
             }
         }
         #endregion

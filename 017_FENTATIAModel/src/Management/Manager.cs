@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using NLog;
 using FENTATIA.Events;
 using FENTATIA.Model.Interfaces;
@@ -94,9 +95,8 @@ namespace FENTATIA.Model.Management
                     // finish.
                     foreach (EventHandler<FeedbackEventArgs> eh in FeedbackReady.GetInvocationList())
                     {
-                        // EndInvoke must be called for every BeginInvoke. The callback does that
-                        // and discards handler exceptions.
-                        eh.BeginInvoke(this, feedbackToNofiy, OnEndFeedbackAsyncEvent, null);
+                        // The continuation observes the task and discards handler exceptions.
+                        Task.Run(() => eh(this, feedbackToNofiy)).ContinueWith(OnEndFeedbackAsyncEvent);
                     }
                 }
                 else
@@ -112,22 +112,12 @@ namespace FENTATIA.Model.Management
         }
 
         /// <summary>
-        /// This is a callback, which is called by .Net when an "Event is Ready" to catch errors.
+        /// This is a callback, which is called when a handler started asynchronously ends, to catch errors.
         /// </summary>
-        private static void OnEndFeedbackAsyncEvent(IAsyncResult iar)
+        private static void OnEndFeedbackAsyncEvent(Task handlerTask)
         {
-            // This cast is valid because the callback is only given results from delegate
-            // BeginInvoke.
-            EventHandler<FeedbackEventArgs> eh = (EventHandler<FeedbackEventArgs>)((AsyncResult)iar).AsyncDelegate;
-
-            try
-            {
-                eh.EndInvoke(iar);
-            }
-            catch
-            {
-                //Nothing to do since someone else has had a problem
-            }
+            //Nothing to do since someone else has had a problem
+            _ = handlerTask.Exception;
         }
         #endregion Methods
 

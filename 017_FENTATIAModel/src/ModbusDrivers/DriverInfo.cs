@@ -25,7 +25,7 @@ namespace FENTATIA.Model.ModbusDrivers
         public DriverItem DriverItem { get; }
 
         /// <summary>Key of the driver in the driver list (the file signature, or the driver hash).</summary>
-        public string DriverKeyHash { get; }
+        public string DriverKeyHash { get; set; }
 
         /// <summary>Id and version of the driver; with a configuration id it keys a device.</summary>
         public string DriverKey => DriverItem?.DriverKey;

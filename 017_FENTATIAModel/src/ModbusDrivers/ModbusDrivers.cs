@@ -29,6 +29,9 @@ using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Signals;
+using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
+using SignalProperty = FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using static FENTATIA.Common.Used;
 using NLog;
 using DataObject = System.Windows.DataObject;
 
@@ -1560,7 +1563,7 @@ namespace FENTATIA.Model.ModbusDrivers
         {
             // Label languages are compared against the lower-cased enum name. A group with no
             // matching label is named "group".
-            DriverLabel label = grp.DeviceLabels.FirstOrDefault(l => l.Lang == VmucDriverLanguageType.ENG.ToString().ToLower());
+            DriverLabel label = grp.DeviceLabels.FirstOrDefault(l => l.Lang == VmucDriverLanguageType.ENGLISH.ToString().ToLower());
             grp.Name = label != null ? label.Desc : "group";
 
             // The message is logged for every group, whether or not a label was found.

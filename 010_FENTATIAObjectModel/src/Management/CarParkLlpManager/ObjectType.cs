@@ -12,6 +12,11 @@ namespace FENTATIA.ObjectModel.Management.CarParkLlpManager
         Root = 0,
         Lane = 1,
         Line = 2,
-        Module = 3
+        Module = 3,
+        // The names the lane/line/position manager gives the levels of the bays it places.
+        LaneStartWithCarPosition = Root,
+        CarLaneWithCarPosition = Lane,
+        LaneLineWithCarPosition = Line,
+        LaneLinePositionWithCarPosition = Module
     }
 }

@@ -8,6 +8,8 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common
     {
         SUM,
         SYSTEM,
-        METER
+        METER,
+        // Category of a group the tool adds to a driver.
+        Group
     }
 }

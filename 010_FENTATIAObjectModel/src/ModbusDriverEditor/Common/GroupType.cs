@@ -21,5 +21,9 @@ public enum GroupType
     // The kinds the model gives the groups of its modules (ModuleHelper, ObjectTypeManager): the
     // export groups of a Modbus driver pick the object types of their variables by their own tables.
     Normal, Standard = Normal, Multi, MultiIn, Electrical, Load, UwpType2,
-    ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum
+    ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum,
+    // The kinds the tool gives the groups it adds to a driver (ModbusDrivers).
+    Undef, SubDevice, SubDeviceComplex, SubDeviceConnectorFull1, SubDeviceConnectorFull2, SubDeviceConnectorFull3,
+    // The group types of a driver file by their position (DriverDctManager casts the file's type number).
+    SECOND = 1, THIRD = 2, FOURTH = 3, FIFTH = 4, SIXTH = 5, NINTH = 8, TENTH = 9
 }

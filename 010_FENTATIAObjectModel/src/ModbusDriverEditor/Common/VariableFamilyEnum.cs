@@ -10,5 +10,7 @@ public enum VariableFamilyEnum
     Control,
     Info,
     Digital,
-    MultiState
+    MultiState,
+    // A constant of the driver: never read from the device (NotReal).
+    Constant
 }

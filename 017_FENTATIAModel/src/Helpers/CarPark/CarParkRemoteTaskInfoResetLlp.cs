@@ -4,6 +4,7 @@ using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.Tasks.CP3ResetAddress;
 using FENTATIA.Remote.Tasks.MessageBodies;
+using FENTATIA.Remote.Tasks.MessageBodies.Tokens;
 
 namespace FENTATIA.Model.Helpers.CarPark
 {

@@ -6,6 +6,7 @@ namespace FENTATIA.Model.Management.Bacnet
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
+    using IElement = FENTATIA.Model.Interfaces.IElement;
     using FENTATIA.Model.Management.Bacnet.MemoryMaps;
     using FENTATIA.Model.Management.Bacnet.Providers;
 

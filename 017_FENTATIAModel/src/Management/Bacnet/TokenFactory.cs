@@ -33,8 +33,8 @@ namespace FENTATIA.Model.Management.Bacnet
                 BitStringValue = CurrInstallation.Document.BitStringInputStart,
                 AnalogueValue = CurrInstallation.Document.AnalogueValueStart,
                 UseAnalogueValueInsteadAnalogueInput = CurrInstallation.Document.UseAnalogueValueInsteadAnalogueInput,
-                IsSBToolorIsSBPTool = CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.SB
-                    || CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.SBP
+                IsSBToolorIsSBPTool = CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.SBTOOL
+                    || CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.SBPTOOL
                     || CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.SBPLus
             };
         }

@@ -159,8 +159,8 @@ namespace FENTATIA.Model.Management.CpyDataManager
                     // A null dialog result, such as a dismissed dialog, counts as "No" through
                     // GetValueOrDefault, so the existing tables are kept.
                     if (
-                        DialogHelper
-                            .ShowDialogInfo(Controller.UserMessages.Questions.Reset.CpyConfiguration, Interfaces.DialogChoices.YesNo)
+                        Configurations.ConfigurationModel.DialogHelper
+                            .ShowDialogInfo(FENTATIA.Localization.Keys.Controller.UserMessages.Questions.Reset.CpyConfiguration, Interfaces.DialogChoices.YesNo)
                             .GetValueOrDefault())
                     {
                         deleteAllTable = true;

@@ -285,8 +285,8 @@ namespace FENTATIA.Model.Management.Discovery
       }
       catch (Exception e)
       {
-        DialogHelper.ShowDialogError(FENTATIA.Localization.Keys.Controller.UserMessages.ActionResults.Discovery.Network.DiscoveryFailedPleaseRefresh, DialogChoices.Yes);
-        LogController.AddLogError(_logger, FENTATIA.Localization.Keys.Controller.UserMessages.ActionResults.Discovery.Network.DiscoveryFailed, "Model", "DiscoveryManager", e);
+        Configurations.ConfigurationModel.DialogHelper.ShowDialogError(FENTATIA.Localization.Keys.Controller.UserMessages.ActionResults.Discovery.Network.DiscoveryFailedPleaseRefresh, DialogChoices.Yes);
+        LogController.AddLogError(_logger, FENTATIA.Localization.Keys.Controller.UserMessages.ActionResults.Discovery.Network.DiscoveryFailed, new[] { "Model", "DiscoveryManager" }, e);
       }
       finally
       {

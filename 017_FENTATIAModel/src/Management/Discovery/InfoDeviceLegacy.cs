@@ -6,6 +6,7 @@ using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Controller;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 
 namespace FENTATIA.Model.Management.Discovery
 {
@@ -78,7 +79,7 @@ namespace FENTATIA.Model.Management.Discovery
         #region Events
 
         internal InstallationCommunicationManager Communication => InstallationCommunicationManager.GetInstance();
-        internal Installation.Installation Installation => Installation.Installation.GetInstance();
+        internal Installation.Installation Installation => Model.Installation.Installation.GetInstance();
 
         private void Communication_CommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {

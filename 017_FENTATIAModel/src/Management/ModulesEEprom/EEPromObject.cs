@@ -13,6 +13,18 @@ namespace FENTATIA.Model.Management.ModulesEEprom
 
         public bool IsChanged { get; set; }
 
+        /// <summary>
+        /// Marks the image changed when the new one differs from the one held; an equal image leaves
+        /// the flag as it was (it is cleared only when the image is downloaded).
+        /// </summary>
+        public void SetEepromIsChanged(string newEeprom)
+        {
+            if (!string.Equals(Eeprom, newEeprom ?? string.Empty, StringComparison.Ordinal))
+            {
+                IsChanged = true;
+            }
+        }
+
         /// <summary>The frame sent to the module to write the image.</summary>
         public byte[] CommandFrame { get; set; } = Array.Empty<byte>();
     }

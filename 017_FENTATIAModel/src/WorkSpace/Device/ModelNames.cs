@@ -49,5 +49,13 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Modello non disponibile
         /// </summary>
         NONE,
+        /// <summary>
+        /// Gateway legacy con immagine BACnet
+        /// </summary>
+        IG_BACNET,
+        /// <summary>
+        /// Gateway legacy con immagine Modbus
+        /// </summary>
+        IG_MODBUS,
     }
 }

@@ -22,12 +22,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA
         /// <summary>
         /// How the node joins the network: over the air, or with its session keys given.
         /// </summary>
-        public enum JoinEnum { OTAA = 0, ABP = 1 }
+        public enum JoinEnum { None = -1, OTAA = 0, ABP = 1 }
 
         /// <summary>
         /// Header table the node's variables come from.
         /// </summary>
-        public enum ContextEnum { Variable1p = 0, Variables3p = 1, Diagnostic = 2 }
+        public enum ContextEnum { None = -1, Variable1p = 0, Variables3p = 1, Diagnostic = 2 }
 
         public const string AssetUcsName = "UcsName";
         public const string AssetDevEui = "DevEui";

@@ -247,6 +247,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetLogRelationship = "LogRelationship";
         public const string AssetEnableRealTime = "EnableRealTime";
         public const string AssetPhaseId = "PhaseId";
+        public const string AssetDctVarName = "DctVarName";
+        public const string AssetBitMask = "BitMask";
         #endregion
 
         #region PrimaryAsset Properties
@@ -278,6 +280,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         /// Phase of the module group the signal belongs to (1 for signals outside a group).
         /// </summary>
         public AssetInt PhaseId => GetManagedAsset(AssetPhaseId) as AssetInt;
+        // Name of the driver variable a DCT signal reads, and the bit it takes of it (-1: the whole variable).
+        public AssetString DctVarName => GetManagedAsset(AssetDctVarName) as AssetString;
+        public AssetInt BitMask => GetManagedAsset(AssetBitMask) as AssetInt;
         #endregion
 
         /// <summary>
@@ -312,6 +317,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetString(AssetLogRelationship, true, true, string.Empty));
             AddManagedAsset(new AssetBool(AssetEnableRealTime, true, true, false));
             AddManagedAsset(new AssetInt(AssetPhaseId, true, true, 0, int.MaxValue, 1));
+            AddManagedAsset(new AssetString(AssetDctVarName, true, true, string.Empty));
+            AddManagedAsset(new AssetInt(AssetBitMask, true, true, -1, int.MaxValue, -1));
             SetDefaults(new DefaultSettings());
         }
 

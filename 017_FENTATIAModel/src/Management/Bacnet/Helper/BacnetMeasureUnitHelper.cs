@@ -50,9 +50,9 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                         return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_METERS_PER_SECOND;
                     }
 
-                case MeasureUnits.Percentage:
+                case MeasureUnits.Humidity:
                     {
-                        // Percentage maps to relative-humidity percent, while Percent maps to
+                        // Humidity maps to relative-humidity percent, while Percent maps to
                         // plain UNITS_PERCENT.
                         return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT_RELATIVE_HUMIDITY;
                     }
@@ -177,26 +177,7 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                         return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_KILOGRAMS;
                     }
 
-                // Star has a case of its own but yields the same UNITS_NO_UNITS as the default.
-                case MeasureUnits.Star:
-                    {
-                        return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
-                    }
-
-                // These listed values have no BACnet counterpart here and share the default
-                // result.
-                case MeasureUnits.Ton:
-                case MeasureUnits.x1000:
-                case MeasureUnits.XYPosition:
-                case MeasureUnits.Frame:
-                case MeasureUnits.AmberColor:
-                case MeasureUnits.RedColor:
-                case MeasureUnits.GreenColor:
-                case MeasureUnits.BlueColor:
-                case MeasureUnits.CyanColor:
-                case MeasureUnits.MagentaColor:
-                case MeasureUnits.YellowColor:
-                case MeasureUnits.WhileColor:
+                // Units with no BACnet counterpart here share the default result.
                 default:
                     return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
             }
@@ -217,7 +198,7 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                     }
 
                 // The string "Eu.Percentage" maps to plain UNITS_PERCENT, unlike the
-                // MeasureUnits.Percentage case, which maps to relative humidity.
+                // MeasureUnits.Humidity case, which maps to relative humidity.
                 case "Eu.Percentage":
                     {
                         return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT;
@@ -350,7 +331,7 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                         break;
                     }
 
-                case MeasureUnits.Percentage:
+                case MeasureUnits.Humidity:
                     {
                         mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT_RELATIVE_HUMIDITY;
 
@@ -486,14 +467,6 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                 case MeasureUnits.Percent:
                     {
                         mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT;
-
-                        break;
-                    }
-
-                // Star has a case of its own but yields the same UNITS_NO_UNITS as the default.
-                case MeasureUnits.Star:
-                    {
-                        mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
 
                         break;
                     }

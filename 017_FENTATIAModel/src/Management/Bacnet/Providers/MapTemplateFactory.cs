@@ -19,6 +19,7 @@ using FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Wi;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.WiV2;
 using FENTATIA.Model.PredefinedFunctions;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers
 {

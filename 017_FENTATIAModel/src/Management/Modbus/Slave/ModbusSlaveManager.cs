@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Interfaces;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps;
 using FENTATIA.Model.Management.Modbus.Slave.Tokens;

@@ -19,6 +19,7 @@ using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart;
 using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Wi;
 using FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.WiV2;
 using FENTATIA.Model.PredefinedFunctions;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
 {
