@@ -14,6 +14,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Function = Core.Function;
 
     /// <summary>
     /// MG default groupable provider.
@@ -128,7 +129,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                             if (sigLGT004 != null)
                             {
                                 var modLGT004 = sigLGT004.Provider as Module;
-                                isWiDuplineLGT004 = modLGT004 != null && modLGT004.NetFamily == Common.NetworkFamilies.WiDupline;
+                                isWiDuplineLGT004 = modLGT004 != null && modLGT004.NetFamily == Model.Common.NetworkFamilies.WiDupline;
                             }
                         }
 
@@ -170,7 +171,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                             if (sigSL != null)
                             {
                                 var modSL = sigSL.Provider as Module;
-                                isWiDuplineSL = modSL != null && modSL.NetFamily == Common.NetworkFamilies.WiDupline;
+                                isWiDuplineSL = modSL != null && modSL.NetFamily == Model.Common.NetworkFamilies.WiDupline;
                                 // This part number is checked against the controller output's
                                 // module. When it matches, the function is skipped entirely, even
                                 // when isWiDuplineSL is also true.
@@ -248,7 +249,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                 || CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.Offline_fe)
             {
                 //Bacnet signals
-                SignalsSearchCriteria ssc = new SignalsSearchCriteria { Direction = Common.SignalDirections.Out };
+                SignalsSearchCriteria ssc = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Out };
                 List<Signal> allSignals = CurrentInstallation.GetElement(ssc).OfType<Signal>().ToList();
                 foreach (Signal signal in allSignals)
                 {
@@ -257,7 +258,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                     // otherwise unclaimed published signals are added here.
                     if (_elements.FirstOrDefault(e => e.ElementId == signal.UId) == null)
                     {
-                        var resp = BacnetManager.ProcessToken(TokenFactory.GetBacnetObjectByInstallationId(signal.UId)) as GetBacnetObjectByInstallationIdResponse;
+                        var resp = BacnetManager.ProcessToken(Bacnet.TokenFactory.GetBacnetObjectByInstallationId(signal.UId)) as GetBacnetObjectByInstallationIdResponse;
                         // Only signals that have a BACnet object marked as published qualify. A
                         // null response or null object skips the signal.
                         if (resp != null && resp.BacnetObject != null && resp.BacnetObject.IsPublished)
@@ -273,7 +274,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
             }
 
             //Modbus signals
-            SignalsSearchCriteria ssc1 = new SignalsSearchCriteria { Direction = Common.SignalDirections.Out };
+            SignalsSearchCriteria ssc1 = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Out };
             List<Signal> allSignals1 = CurrentInstallation.GetElement(ssc1).OfType<Signal>().ToList();
             foreach (Signal signal in allSignals1)
             {
@@ -424,13 +425,13 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
         {
             // The work mode must be one of these output modalities. Any other mode excludes the
             // signal before the part number is even looked at.
-            return signal.CurrentWorkMode == Common.SignalModalities.Out_Real_DimmerDali
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Dimmer_0_10
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Dimmer
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Dimmer_Wireless
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Digital_Motor
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Analogue_0_10
-                || signal.CurrentWorkMode == Common.SignalModalities.Out_Real_Analogue_0_10;
+            return signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_DimmerDali
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Dimmer_0_10
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Dimmer
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Dimmer_Wireless
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Digital_Motor
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Analogue_0_10
+                || signal.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Analogue_0_10;
         }
 
         private string GetStringForSignal(int fxUid, string functionItemKey, string groupType)

@@ -27,6 +27,9 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
     using FENTATIA.Extensions;
     using FENTATIA.Remote;
     using FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Drivers;
+    using ConnectionEnum = FENTATIA.Model.ModbusDrivers.ConnectionEnum;
+    using def_configuration = Drivers.def_configuration;
+    using def_gruppo = Drivers.def_gruppo;
 
     #endregion
 
@@ -1006,7 +1009,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
                                 // whose phase id is not an integer are never listed.
                                 if (sVariable.varname == def_varnameEnum.ctrlvar
                                     || sVariable.varname == def_varnameEnum.infovar
-                                    || sVariable.clonedfrom != def_clonedfromEnum.Item0
+                                    || sVariable.clonedfrom != def_varnameEnum.NONE
                                     || !int.TryParse(variables.phaseid, out int currPhaseId))
                                 {
                                     continue;
@@ -1048,7 +1051,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
                                     // After the filter above, clonedfrom is always Item0 at this
                                     // point, so only the counter, frequency, neutral-current and
                                     // hour names reach this branch.
-                                    if (sVariable.clonedfrom != def_clonedfromEnum.Item0
+                                    if (sVariable.clonedfrom != def_varnameEnum.NONE
                                         || sVariable.varname == def_varnameEnum.counter1
                                         || sVariable.varname == def_varnameEnum.counter2
                                         || sVariable.varname == def_varnameEnum.counter3
@@ -1124,7 +1127,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
                                     IdGroup = group.Id,
                                     MeasureUnit = sVariable.unit,
                                     PhaseId = currPhaseId,
-                                    IsCounter = sVariable.varoptype == def_varoptypeEnum.Item0,
+                                    IsCounter = sVariable.varoptype == def_varoptypeEnum.Counter,
                                     DigitalPos = string.IsNullOrEmpty(sVariable.digitalPos) ? 0 : int.Parse(sVariable.digitalPos),
                                     DigitalBitfieldLabel = sVariable.digitalBitfieldLabel == null ? "" : sVariable.digitalBitfieldLabel,
                                 };
@@ -1158,7 +1161,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
         {
             // Cloned variables of the listed system names get a fixed label. Every other variable
             // falls through to its own label.
-            if (sVariables.clonedfrom != def_clonedfromEnum.Item0)
+            if (sVariables.clonedfrom != def_varnameEnum.NONE)
             {
                 switch (sVariables.varname)
                 {

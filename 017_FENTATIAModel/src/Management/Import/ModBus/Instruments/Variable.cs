@@ -1,5 +1,7 @@
 namespace FENTATIA.Model.Management.Import.ModBus.Instruments
 {
+    using FamilyEnum = FENTATIA.ObjectModel.ModbusDriverEditor.Common.VariableFamilyEnum;
+
     /// <summary>
     /// A measured variable. Setting VarName also recomputes Family, so Family is never set on its
     /// own and always follows the name.

@@ -6,7 +6,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
     using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
-    using PartialObjectName = Common.PartialObjectName;
+    using PartialObjectName = Bacnet.PartialObjectName;
 
     /// <summary>
     /// Publishes the status, timers, scene commands, sequence steps and settings of an FnSmartLight
@@ -123,13 +123,13 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
             // The four settings below use the fully qualified Common.PartialObjectName, and each
             // maps the Content member of its own predefined function rather than a field of a
             // shared block.
-            AddObject(GetObject(51, PredefinedFunction.SmartLightVirtualOffThreshold, PredefinedFunction.SmartLightVirtualOffThreshold.Content, FENTATIA.Model.Management.Common.PartialObjectName.VirtualOffThreshold, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off activation level"));
-            AddObject(GetObject(52, PredefinedFunction.SmartLightVirtualOffHysteresis, PredefinedFunction.SmartLightVirtualOffHysteresis.Content, FENTATIA.Model.Management.Common.PartialObjectName.VirtualOffHysteresis, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off hysteresis"));
-            AddObject(GetObject(53, PredefinedFunction.SmartLightVirtualOffDelayOn, PredefinedFunction.SmartLightVirtualOffDelayOn.Content, FENTATIA.Model.Management.Common.PartialObjectName.VirtualOffDelayOn, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off delay on"));
-            AddObject(GetObject(54, PredefinedFunction.SmartLightRoomLuxFailState, PredefinedFunction.SmartLightRoomLuxFailState.Content, FENTATIA.Model.Management.Common.PartialObjectName.RoomLuxFailState, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Output status if lux meter faulty"));
+            AddObject(GetObject(51, PredefinedFunction.SmartLightVirtualOffThreshold, PredefinedFunction.SmartLightVirtualOffThreshold.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.VirtualOffThreshold, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off activation level"));
+            AddObject(GetObject(52, PredefinedFunction.SmartLightVirtualOffHysteresis, PredefinedFunction.SmartLightVirtualOffHysteresis.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.VirtualOffHysteresis, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off hysteresis"));
+            AddObject(GetObject(53, PredefinedFunction.SmartLightVirtualOffDelayOn, PredefinedFunction.SmartLightVirtualOffDelayOn.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.VirtualOffDelayOn, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off delay on"));
+            AddObject(GetObject(54, PredefinedFunction.SmartLightRoomLuxFailState, PredefinedFunction.SmartLightRoomLuxFailState.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.RoomLuxFailState, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Output status if lux meter faulty"));
 
             // This entry passes index 51, the same index given to the virtual off threshold above.
-            AddObject(GetObject(51, PredefinedFunction.EnergySaveTimer, PredefinedFunction.EnergySaveTimer.Content, FENTATIA.Model.Management.Common.PartialObjectName.EnergySaveTimer, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Energy Save Timer"));
+            AddObject(GetObject(51, PredefinedFunction.EnergySaveTimer, PredefinedFunction.EnergySaveTimer.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.EnergySaveTimer, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Energy Save Timer"));
         }
     }
 }

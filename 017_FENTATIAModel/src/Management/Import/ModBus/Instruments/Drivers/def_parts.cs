@@ -3,10 +3,15 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments.Drivers
     // Parts of the driver document (EOS_driver) that the instrument import carries but does not
     // read: the XML serializer fills what it reads and skips the elements of these parts.
 
-    /// <remarks/>
+    /// <remarks>A label of a group in one language (the import reads the English one).</remarks>
     [System.SerializableAttribute()]
     public class def_language
     {
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string langid { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string langDesc { get; set; }
     }
 
     /// <remarks/>

@@ -239,6 +239,12 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Drivers
 			}
 		}
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public string digitalPos { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public string digitalBitfieldLabel { get; set; }
+
+		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public def_varoptypeEnum varoptype {
 			get {
 				return this.varoptypeField;
