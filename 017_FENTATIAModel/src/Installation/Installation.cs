@@ -101,6 +101,11 @@ namespace FENTATIA.Model.Installation
         public HashSet<ILocation> AllLocations { get; private set; }
 
         /// <summary>
+        /// The setup requests of the DCT instruments, kept with the configuration and sent with the download.
+        /// </summary>
+        public List<DctWebApiService.cfgInstrumentRequest> DctInstrumentsSetupRequests { get; } = new List<DctWebApiService.cfgInstrumentRequest>();
+
+        /// <summary>
         /// The signals of every module and function.
         /// </summary>
         public IEnumerable<ISignal> AllSignals =>
@@ -343,6 +348,7 @@ namespace FENTATIA.Model.Installation
             AllModules.Clear();
             AllFunctions.Clear();
             AllLocations.Clear();
+            DctInstrumentsSetupRequests.Clear();
             RootLocation = null;
             Document.Reset();
             IsNecessaryCompiling = false;

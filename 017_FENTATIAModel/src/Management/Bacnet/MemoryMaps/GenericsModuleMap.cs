@@ -45,7 +45,7 @@ namespace FENTATIA.Model.Management.Bacnet.MemoryMaps
         /// <summary>
         /// Get a generic BacnetMappables Object
         /// </summary>
-        protected MappedObject GetObject(int ordinal, ModuleSignal moduleSignal, BACnetEnums.BACNET_OBJECT_TYPE type, double? defaultValue = null)
+        protected MappedObject GetObject(int ordinal, ModuleSignal moduleSignal, BACnetEnums.BACNET_OBJECT_TYPE type = BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, double? defaultValue = null)
         {
             // Description and DeviceType fall back to null pieces when the provider is not an
             // IModule. The min and max values come from the signal's measure unit, always with

@@ -2,6 +2,7 @@ using NLog;
 
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 

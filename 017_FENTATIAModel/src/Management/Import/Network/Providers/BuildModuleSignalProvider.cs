@@ -5,6 +5,7 @@ using NLog;
 
 using FENTATIA.Extensions;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;

@@ -26,7 +26,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
         private void SetupMapRev()
         {
 
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString:"1: Off, 2: On" ));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note:"1: Off, 2: On" ));
 
 
             AddObject(GetObject(1, PredefinedFunction.AddStateRoomTemperature, PartialObjectName.Temperature_room, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0));
@@ -40,11 +40,11 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
  
             // This reports the set in use. Its state text is the same as the command's, so change
             // the two together.
-            AddObject(GetObject(4, PredefinedFunction.AddStateActiveTemperatureSet, PartialObjectName.Active_temperature_set, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString: "1 = Setpoint heat, 2 = Setpoint cool, 3 = Energy save heat, 4 = Energy save cool, 5 = Antifreeze"));
+            AddObject(GetObject(4, PredefinedFunction.AddStateActiveTemperatureSet, PartialObjectName.Active_temperature_set, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "1 = Setpoint heat, 2 = Setpoint cool, 3 = Energy save heat, 4 = Energy save cool, 5 = Antifreeze"));
 
-            AddObject(GetObject(5, PredefinedFunction.AddStateHeatingStatus, PartialObjectName.Heating_value, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString: "1: Off, 2: On"));
+            AddObject(GetObject(5, PredefinedFunction.AddStateHeatingStatus, PartialObjectName.Heating_value, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "1: Off, 2: On"));
 
-            AddObject(GetObject(6, PredefinedFunction.AddStateCoolingStatus, PartialObjectName.Cooling_value, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString: "1: Off, 2: On"));
+            AddObject(GetObject(6, PredefinedFunction.AddStateCoolingStatus, PartialObjectName.Cooling_value, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "1: Off, 2: On"));
 
             // The cooling and heating setpoints, normal and energy save, are analog values at
             // indexes 7 to 10, each with default 0.

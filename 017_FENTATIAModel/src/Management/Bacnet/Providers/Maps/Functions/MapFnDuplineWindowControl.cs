@@ -26,7 +26,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 
             // Four states are reported, but the command at index 3 offers only move up and move
             // down.
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString:"1: Off, 2: Reverse, 3: Move UP, 4: Move Down" ));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note:"1: Off, 2: Reverse, 3: Move UP, 4: Move Down" ));
 
 
             AddObject(GetObject(1, PredefinedFunction.AddStateTemperature, PartialObjectName.Temperature, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0));

@@ -26,7 +26,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 
             // In this state text 1 is On and 2 is Off, the reverse of the temperature regulation
             // map.
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString:"1: On, 2: Off" ));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note:"1: On, 2: Off" ));
 
 
             // The command is an analog output with default 2. The text lists value 1 for both On

@@ -26,7 +26,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
 
             // The running state is 2, as in the other maps, but not running is listed here as 0
             // instead of 1.
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString: "0: Not running, 2: Running"));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "0: Not running, 2: Running"));
 
 
             // The default is 2, so the state text lists 2 both as Stop and as the

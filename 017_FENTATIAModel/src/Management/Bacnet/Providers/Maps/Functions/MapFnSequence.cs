@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
         private void SetupMapRev()
         {
 
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString:"1: Not running, 2: Running, 3:Pause"));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note:"1: Not running, 2: Running, 3:Pause"));
 
             // The current step is read from the active output state.
             AddObject(GetObject(1, PredefinedFunction.AddStateActiveOutput, PartialObjectName.Step, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0));

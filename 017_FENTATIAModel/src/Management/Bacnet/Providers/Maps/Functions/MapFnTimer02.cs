@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
         private void SetupMapRev()
         {
 
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, stateString:"1: Not Running, 2:Running" ));
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note:"1: Not Running, 2:Running" ));
 
 
             // The default of 2 is listed both as Stop and as no pending command.

@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
         /// <summary>
         /// An input register (read only) of the function map.
         /// </summary>
-        protected ModbusRegister GetItemIR(int offset, IIdentificable item, int numOfWords, double? minValue, double? maxValue, double? error, string note = null)
+        protected ModbusRegister GetItemIR(int offset, IIdentificable item, int numOfWords, double? minValue = null, double? maxValue = null, double? error = null, string note = null)
         {
             return GetItem(offset, item, numOfWords, minValue, maxValue, error, note, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister);
         }
@@ -36,7 +36,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
         /// <summary>
         /// A holding register (read/write) of the function map.
         /// </summary>
-        protected ModbusRegister GetItemHR(int offset, IIdentificable item, int numOfWords, double? minValue, double? maxValue, double? error, string note = null)
+        protected ModbusRegister GetItemHR(int offset, IIdentificable item, int numOfWords, double? minValue = null, double? maxValue = null, double? error = null, string note = null)
         {
             return GetItem(offset, item, numOfWords, minValue, maxValue, error, note, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister);
         }

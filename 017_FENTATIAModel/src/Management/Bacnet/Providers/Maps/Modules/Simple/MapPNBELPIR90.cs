@@ -28,8 +28,8 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
 		{
 			// The provided signal list is indexed directly, so it must hold at least two OUT
 			// entries. The "as" cast gives null for an entry that is not a ModuleSignal.
-			AddObject( GetObject( 0, Module.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
-			AddObject( GetObject( 1, Module.ProvidedSignals[SignalDirections.OUT][1] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 1, Module.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
 			AddObject( GetObject( 0, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
 		}
 	}

@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
 		{
 			// The list needs at least one OUT entry. The "as" cast yields null for an entry that
 			// is not a ModuleSignal.
-			AddObject( GetObject( 0, Module.ProvidedSignals[SignalDirections.OUT][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
+			AddObject( GetObject( 0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
 			AddObject( GetObject( 0, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
 		}
 	}

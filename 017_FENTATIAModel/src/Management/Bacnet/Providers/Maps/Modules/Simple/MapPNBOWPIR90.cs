@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
         {
             // Takes the first entry of the OUTPUT list rather than a named property and presents
             // it as a read-only binary input.
-            this.AddObject(GetObject(0, base.Module.ProvidedSignals[SignalDirections.OUTPUT][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            this.AddObject(GetObject(0, base.Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
             // Instance 1 is used although this is the first binary output object.
             this.AddObject(GetObject(1, base.Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
         }

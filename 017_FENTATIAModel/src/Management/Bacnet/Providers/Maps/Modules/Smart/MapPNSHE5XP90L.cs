@@ -50,12 +50,12 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
             // The first four signals come by position from the forward signal list, which must
             // hold at least four entries; a non-ModuleSignal entry reaches GetObject as null
             // through the "as" cast.
-            this.AddObject(this.GetObject(0, this.Module.ProvidedSignals[SignalDirections.Forward][0] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
-            this.AddObject(this.GetObject(1, this.Module.ProvidedSignals[SignalDirections.Forward][1] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            this.AddObject(this.GetObject(0, this.Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            this.AddObject(this.GetObject(1, this.Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
             // Entry 2 is exposed as an analog input, unlike the binary entries around it.
-            this.AddObject(this.GetObject(2, this.Module.ProvidedSignals[SignalDirections.Forward][2] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+            this.AddObject(this.GetObject(2, this.Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
             // No object gets number 3 here; the fourth forward signal takes number 4.
-            this.AddObject(this.GetObject(4, this.Module.ProvidedSignals[SignalDirections.Forward][3] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            this.AddObject(this.GetObject(4, this.Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
             this.AddObject(this.GetObject(5, this.Module.SignalInput3VBus, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
             // The only writable object on this module.
             this.AddObject(this.GetObject(6, this.Module.SignalOutput1, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));

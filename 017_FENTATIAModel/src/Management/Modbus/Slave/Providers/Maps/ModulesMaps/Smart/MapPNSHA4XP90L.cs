@@ -36,12 +36,12 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 			{
 				// Indexes 0..3 of the In signal list must exist; a shorter list throws, and a
 				// signal of another type becomes null through the cast.
-				AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.In][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.In][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 				// Width 2 makes this item span offsets 2 and 3.
-				AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.In][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+				AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
 
-				AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.In][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 
 				AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 
@@ -53,11 +53,11 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 			}
 			else
 			{
-				AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.In][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.In][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.In][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+				AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
 
-				AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.In][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 
 				AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 

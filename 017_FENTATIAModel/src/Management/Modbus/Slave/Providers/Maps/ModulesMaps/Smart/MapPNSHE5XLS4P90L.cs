@@ -29,21 +29,21 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 		{
 			// Indexes 0..7 of the In signal list must exist; a shorter list throws, and a signal
 			// of another type becomes null through the cast.
-			AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.In][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-			AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.In][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-			AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.In][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-			AddInputRegisterItem(GetItem(3, Module.ProvidedSignals[SignalDirections.In][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+			AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+			AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+			AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+			AddInputRegisterItem(GetItem(3, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 			// Width 2 makes this item span offsets 4 and 5.
-			AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.In][4] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+			AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][4] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
 
 			// Default keeps the output alone at holding offset 0 and the diagnostics at 10..12;
 			// Packed puts the output at offset 10 and moves the diagnostics to 11..13. The inputs
 			// up to offset 9 are the same in both.
 			if (ModuleAddressMode == ModuleRegisterAddressingMode.Default) 
 			{
-				AddInputRegisterItem(GetItem(6, Module.ProvidedSignals[SignalDirections.In][5] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(7, Module.ProvidedSignals[SignalDirections.In][6] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(8, Module.ProvidedSignals[SignalDirections.In][7] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(6, Module.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(7, Module.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(8, Module.ProvidedSignals[SignalDirections.Input][7] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 				AddInputRegisterItem(GetItem(9, Module.SignalInputVBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 
 				AddInputRegisterItem(GetItem(10, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
@@ -54,9 +54,9 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 			}
 			else 
 			{
-				AddInputRegisterItem(GetItem(6, Module.ProvidedSignals[SignalDirections.In][5] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(7, Module.ProvidedSignals[SignalDirections.In][6] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
-				AddInputRegisterItem(GetItem(8, Module.ProvidedSignals[SignalDirections.In][7] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(6, Module.ProvidedSignals[SignalDirections.Input][5] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(7, Module.ProvidedSignals[SignalDirections.Input][6] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
+				AddInputRegisterItem(GetItem(8, Module.ProvidedSignals[SignalDirections.Input][7] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 				AddInputRegisterItem(GetItem(9, Module.SignalInputVBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister));
 
 				// In the holding table at offset 10, the word between the bus voltage at 9 and the
