@@ -15,6 +15,15 @@ namespace FENTATIA.ObjectModel.CommonReference
         VM2,
         VM3,
         VM4,
-        WIDUP
+        WIDUP,
+        // Tool types the model's managers compare against (BACnet options, configuration compile steps, groups).
+        SBPLus,
+        VMUC_8_4,
+        VMUC_8_5_EM,
+        VMUC_EM_TCP,
+        VMUC_EM_SER_TCP,
+        Overlay,
+        Offline,
+        Offline_fe
     }
 }

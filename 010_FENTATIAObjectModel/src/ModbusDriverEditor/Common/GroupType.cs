@@ -24,5 +24,9 @@ public enum GroupType
     ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum,
     // The kinds the Modbus groups option tells apart (phases, sub-slave) for an instrument's groups.
     AdvancedHeaders, AdvancedHeadersGrouped, AssociatedVariables, AssociatedVariablesGrouped,
-    AssociatedVariablesPhase, AssociatedVariablesDatalogger, Binary32Bit
+    AssociatedVariablesPhase, AssociatedVariablesDatalogger, Binary32Bit,
+    // The kinds the tool gives the groups it adds to a driver (ModbusDrivers).
+    Undef, SubDevice, SubDeviceComplex, SubDeviceConnectorFull1, SubDeviceConnectorFull2, SubDeviceConnectorFull3,
+    // The group types of a driver file by their position (DriverDctManager casts the file's type number).
+    SECOND = 1, THIRD = 2, FOURTH = 3, FIFTH = 4, SIXTH = 5, NINTH = 8, TENTH = 9
 }
