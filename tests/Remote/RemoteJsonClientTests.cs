@@ -125,6 +125,22 @@ namespace FENTATIA.Tests.Remote {
     }
 
     [Fact]
+    public async Task CounterResetReplyIsDecodedWithItsResultCode() {
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      try {
+        var message = await ReceiveFromController(listener,
+          ":->{\"type\":\"LiveCounterReset\",\"version\":1," + Header + ",\"body\":{\"i\":812,\"ReturnCode\":2}}<-:");
+
+        var body = Assert.IsType<MsgBodyCounterReset>(message.body);
+        Assert.Equal(812, body.Id);
+        Assert.Equal(2, body.ReturnCode);
+      } finally {
+        listener.Stop();
+      }
+    }
+
+    [Fact]
     public async Task ChangedParametersReplyIsDecodedWithItsActivities() {
       var listener = new TcpListener(IPAddress.Loopback, 0);
       listener.Start();

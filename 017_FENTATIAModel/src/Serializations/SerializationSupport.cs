@@ -10,6 +10,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 
 namespace FENTATIA.Model.Serializations
 {

@@ -91,7 +91,7 @@ namespace FENTATIA.Model.Tasks
             // activates it (BaseTask.Start does).
             if (delaySeconds != DISABLE_TIMEOUT_SCHEDULER_DELAY)
             {
-                _timeoutTaskId = Scheduler.AddScheduledTask(timeoutScheduleName, delaySeconds, new ElapsedSchedulerTask(SchedulerElapsed), Events.Scheduler.SchedulerTaskStatus.INACTIVE, Events.Scheduler.SchedulerTaskRepetitions.ONE_SHOT, 1);
+                _timeoutTaskId = Scheduler.AddScheduledTask(timeoutScheduleName, delaySeconds, new ElapsedSchedulerTask(SchedulerElapsed), Scheduler.SchedulerTaskStatus.Paused, Scheduler.SchedulerTaskRepetitions.Fixed, 1);
             }
             else
             {

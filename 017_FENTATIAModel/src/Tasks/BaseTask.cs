@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using FENTATIA.Events;
+using FENTATIA.Remote.TcpClients;
+using FENTATIA.Remote.TcpClients.Dispatcher;
 
 namespace FENTATIA.Model.Tasks
 {
@@ -46,6 +49,14 @@ namespace FENTATIA.Model.Tasks
         public IDictionary<string, BaseActivity> Activities { get; set; }
 
         public TaskLabels Labels { get; set; }
+
+        protected static IEventService EventSrv => FactoryEventService.GetEventService();
+
+        /// <summary>
+        /// The controller channel the tasks send on and listen to: the TLS one, as CtrlManager.Send
+        /// and the workspace use.
+        /// </summary>
+        protected static IRemoteDispatcherTlsClient RemoteDispatcher => DispatcherClientFactory.GetTlsRemoteDispatcherClient();
         #endregion
 
         #region Handler to notify state changed to upper layers
@@ -112,14 +123,14 @@ namespace FENTATIA.Model.Tasks
         {
             Installation.IsTaskInProgress = true;
             // Activates the one-shot timeout that the constructor created inactive.
-            Scheduler.SetTaskStatus(_timeoutTaskId, Events.Scheduler.SchedulerTaskStatus.ACTIVE);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Running);
             OnStart(parameters as BaseTaskParameters);
         }
         public override void Stop(AbstractParameters parameters = null)
         {
             // Order: unsubscribe, then disable the timeout, then run the subclass hook.
             base.Stop();
-            Scheduler.SetTaskStatus(_timeoutTaskId, Events.Scheduler.SchedulerTaskStatus.INACTIVE);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
             OnStop(parameters as BaseTaskParameters);
             if (!_alreadyDecremented)
             {

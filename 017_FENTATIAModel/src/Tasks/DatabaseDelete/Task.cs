@@ -7,6 +7,8 @@ using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.RemoteCommands.Report;
 using FENTATIA.Localization;
 using FENTATIA.Model.Interfaces;
+using Keys = FENTATIA.Localization.Keys;
+using OldKeys = FENTATIA.Localization.OldKeys;
 
 namespace FENTATIA.Model.Tasks.DatabaseDelete
 {

@@ -8,6 +8,8 @@ using FENTATIA.IO.RemoteCommands.BaseCommand;
 using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.Errors;
 using FENTATIA.IO.Extensions;
+using Keys = FENTATIA.Localization.Keys;
+using OldKeys = FENTATIA.Localization.OldKeys;
 
 namespace FENTATIA.Model.Tasks.DatabaseUpload
 {
@@ -330,7 +332,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
                     CurrentActivity.Percentage = 100;
                     // Disabling the timeout entry keeps OnSchedulerElapsed from raising a timeout
                     // after a finished upload.
-                    Scheduler.SetTaskStatus((int)_timeoutTaskId, Scheduler.SchedulerTaskStatus.Disabled);
+                    Scheduler.SetTaskStatus((int)_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
 
                     OnNotifyStateChanged();
                 }

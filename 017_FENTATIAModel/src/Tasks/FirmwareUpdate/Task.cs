@@ -117,7 +117,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
         protected override void OnStop(BaseTaskParameters parameters)
         {
             // The task has finished -> kill the timeout
-            this.Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Aborted);
+            this.Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
 
             var stopParam = parameters as StopParameter;
 
@@ -332,7 +332,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             }
 
             // Cancel the timeout of the update activity, wait for the response of the image generation
-            this.Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Aborted);
+            this.Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
 
             // The wait starts at the percentage left by the loop above (80 after fifteen steps of
             // 2). The step only stops when the feedback said false; a timeout with no feedback

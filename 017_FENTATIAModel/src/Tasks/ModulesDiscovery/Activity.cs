@@ -8,6 +8,9 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
+using IElement = FENTATIA.Model.Interfaces.IElement;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Tasks.ModulesDiscovery
 {

@@ -29,6 +29,9 @@ using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel;
 using Scheduler = FENTATIA.Scheduler;
+using IElement = FENTATIA.Model.Interfaces.IElement;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Tasks.ModulesDiscovery
 {
@@ -123,7 +126,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
         {
             _handleConnectionData = false;
 
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Suspended);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
 
             CurrentActivity.CurrentState |= StatesEnum.Error;
 
@@ -134,7 +137,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
         {
             _handleConnectionData = false;
 
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Suspended);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
 
             CurrentActivity.CurrentState = StatesEnum.Blocked;
 
@@ -181,7 +184,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
             ResetLabels();
 
             Scheduler.ResetTaskRemaining(_timeoutTaskId);
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Active);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Running);
 
 
             SwitchToActivity(ACT_DiscoverySubmasters, StatesEnum.Running, StatesEnum.Waiting);

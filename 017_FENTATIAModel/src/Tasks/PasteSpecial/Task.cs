@@ -19,6 +19,12 @@ using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Helpers.CopyPaste;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using Module = FENTATIA.Model.Core.Module;
+using TokenFactory = FENTATIA.Model.Management.ConfigurationCompile.TokenFactory;
 
 namespace FENTATIA.Model.Tasks.PasteSpecial
 {
@@ -452,7 +458,7 @@ namespace FENTATIA.Model.Tasks.PasteSpecial
                         {
                             var request = TokenFactory.GetConfigurationCompileSetAddressRequest(nw, m.UId, m.UId, KindOfRequest.ModuleAddress, string.Empty);
                             var token = ConfigurationCompileManager.Instance.ProcessToken(request) as ConfigurationCompileSetAddressResponse;
-                            if (token.Status == Process.Success)
+                            if (token.Status == AddressRequestStatuses.Assigned)
                             {
                                 ActivityAdditionalInfo activityInfo = new ActivityAdditionalInfo();
                                 // The copied master is found through the mapper. When that master

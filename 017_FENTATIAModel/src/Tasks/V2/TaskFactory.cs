@@ -32,7 +32,7 @@ namespace FENTATIA.Model.Tasks.V2
 
         public static BaseTask GetDatabaseDeleteCommand()
         {
-            return new DatabaseDelete.TaskDatabaseDelete();
+            return new DatabaseDelete.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.AllTables);
         }
 
         public static BaseTask GetImportSxWebTask()

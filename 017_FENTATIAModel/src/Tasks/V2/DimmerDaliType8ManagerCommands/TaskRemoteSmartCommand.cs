@@ -219,7 +219,7 @@ namespace FENTATIA.Model.Tasks.V2.DimmerDaliType8ManagerCommands
             CommandsInEnqueue += blockNumbers;
             // Request payload events are published only in debug mode. The message is sent either
             // way.
-            if (Installation.GetInstance().IsDebugMode)
+            if (Installation.IsDebugMode)
             {
                 TaskMessageBody messageBuffer = messageToSend.body as TaskMessageBody;
                 if (messageBuffer != null)
