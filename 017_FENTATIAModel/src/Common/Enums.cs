@@ -78,7 +78,10 @@ namespace FENTATIA.Model.Common
         ModbusTCP = 4,
         SimpleDupline = 5,
         LoRaSubMaster = 6,
-        LoRa = 7
+        LoRa = 7,
+        // The newer modules' names (Core/Modules, Compile): Lora is the same family as LoRa.
+        Lora = LoRa,
+        Dali2 = 8
     }
 
     /// <summary>
@@ -673,7 +676,23 @@ namespace FENTATIA.Model.Common
         Signal_SwitchSignalCommandsProgramFx,
         Signal_DigitalTriggerAction,
         Module_Analogue_LoRa,
-        Module_Analogue_Rssi
+        Module_Analogue_Rssi,
+        // The link families of the functions' signal filters (LocalGroupHelper).
+        Signal_DigitalOutput,
+        Signal_Push,
+        Signal_Switch,
+        Signal_State,
+        Signal_Value,
+        Signal_ValueTemperatureZone,
+        Signal_Feedback,
+        Signal_AlarmDigital,
+        Signal_AlarmAnalog,
+        Signal_AlarmInputDigital,
+        Signal_Inverted_Small,
+        Trigger_Push,
+        Trigger_State,
+        Trigger_Switch,
+        Trigger_Value
     }
 
     /// <summary>

@@ -40,6 +40,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.Status;
 
 namespace FENTATIA.Model.Parameters.v2 {
     using Installation = FENTATIA.Model.Installation.Installation;
+    using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
+    using FENTATIA.Model.Core;
 
     /// <summary>
     /// This class represent parameters management
@@ -228,7 +230,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// </summary>
         public void RebuildParametersIdCache() {
             _optionsByParameterId.Clear();
-            foreach (var item in OptionRepo.Options.ToList()) {
+            foreach (var item in Options.ToList()) {
                 var pId = (((AssetsAggregator)item).GetManagedAsset(nameof(item.ParameterId)) as AssetInt);
                 if (pId != null) {
                     if (pId.Value <= 0) {
@@ -281,7 +283,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         internal void ReplaceParameterId(int ownerId, int nextId, int previousId) {
-            OptionRepo.Options.Where(x => x.Identifier.OwnerId == ownerId).ToList().ForEach(a => {
+            Options.Where(x => x.Identifier.OwnerId == ownerId).ToList().ForEach(a => {
                 if (((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value == previousId) {
                     ((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value = nextId;
                 };
@@ -310,10 +312,51 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// share the same identifier, and returns null if none matches.
         /// </summary>
         public OptionBase Get(OptionIdentifier optId) {
-            return OptionRepo.Options.ToList().SingleOrDefault(o => o.Identifier == optId);
+            return Options.ToList().SingleOrDefault(o => o.Identifier == optId);
         }
 
-        public IEnumerable<OptionBase> Options => OptionRepo.Options;
+        public IEnumerable<OptionBase> Options => OptionRepo.Options.OfType<OptionBase>();
+
+        /// <summary>
+        /// Marks as Linked every signal of the project that a function's local group links to, and
+        /// clears the mark on the others, so the compile step and the buses see which signals the
+        /// functions use. The links are read as they stand, saved or not.
+        /// </summary>
+        public void UpdateAllSignalLinks() {
+            var linkedIds = new HashSet<int>(Options.OfType<LocalGroupOptions>()
+                .Where(o => o.LinksAsset != null)
+                .SelectMany(o => o.LinksList)
+                .Select(l => l.Id));
+
+            foreach (var sig in FENTATIA.Model.Project.Project.GetInstance().GetAllSignals()) {
+                sig.UpdateUsedFlag(Used.UsedEnum.Linked, linkedIds.Contains(sig.UId));
+            }
+        }
+
+        /// <summary>
+        /// The main option (SignalProperty) of the signal with this id; null when it has none.
+        /// </summary>
+        public FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty GetSignalPropertyByOwnerId(int ownerId) {
+            return Options.OfType<FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty>().FirstOrDefault(o => o.Identifier.OwnerId == ownerId);
+        }
+
+        /// <summary>
+        /// Takes every option of a removed element out of the repository and the index.
+        /// </summary>
+        public void RemovePropertiesOfThisOwnerId(int ownerId) {
+            foreach (var opt in GetByOwner(ownerId)) {
+                Remove(opt);
+            }
+        }
+
+        /// <summary>
+        /// Once a project's elements are restored with their stored ids, their options take the
+        /// stored values and the parameter-id index is built again from them.
+        /// </summary>
+        public void RestoreItems() {
+            OptionRepo.LoadOtherproperties();
+            RebuildParametersIdCache();
+        }
 
         /// <summary>
         /// Clears both the index and the repository. The queued live items and the constant-light

@@ -61,5 +61,9 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Modello non disponibile
         /// </summary>
         NONE,
+        /// <summary>
+        /// Modello UWP23WEB
+        /// </summary>
+        UWP23WEB,
     }
 }
