@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Installation;
-using IElement = FENTATIA.Model.Interfaces.IElement;
 using IModule = FENTATIA.Model.Interfaces.IModule;
 using Module = FENTATIA.Model.Core.Module;
 
@@ -237,7 +236,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
             {
                 return 0;
             }
-            IElement e = BoundElement;
+            ISignalProvider e = BoundElement;
             if (e.CurrentLocation == null)
             {
                 return 0;
@@ -251,7 +250,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
             {
                 return string.Empty;
             }
-            IElement e = BoundElement;
+            ISignalProvider e = BoundElement;
             if (e.CurrentLocation == null)
             {
                 return string.Empty;

@@ -32,7 +32,7 @@ namespace FENTATIA.Model.Tasks.V2
 
         public static BaseTask GetDatabaseDeleteCommand()
         {
-            return new DatabaseDelete.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.AllTables);
+            return new DatabaseDelete.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.All);
         }
 
         public static BaseTask GetImportSxWebTask()
