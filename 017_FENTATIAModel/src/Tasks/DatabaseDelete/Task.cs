@@ -160,7 +160,7 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
         protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {
             // If the device is connected but the command couldn't be send
-            if (e.Command != null && e.Command.ExecutionResult != CommandResult.Ok)
+            if (e.Command != null && e.Command.ExecutionResult != CommandResult.CommandExecutedOk)
             {
                 CurrentActivity.AddErrorMessage(e.Command.ExecutionResult.Localize());
                 CurrentActivity.CurrentState |= StatesEnum.Error;
@@ -203,9 +203,9 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
         /// </summary>
         private void ManageReceivedData(BaseCommand command)
         {
-            if (command.CommandState == CommandState.Completed)
+            if (command.CommandState == CommandState.Executed)
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     if (command is Report_ExecuteAction)
                     {
@@ -258,7 +258,7 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
             try
             {
                 // Se il delete è andato a buon fine mostra la schermata di conclusione. Il secondo controllo previene il kill del thread nel caso di skip forzato dalla toolbar
-                if (command.ExecutionResult == CommandResult.Ok && _currentActivityName != null)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk && _currentActivityName != null)
                 {
                     CurrentActivity.Percentage = 100;
                     CurrentActivity.CurrentState = StatesEnum.Terminated;

@@ -151,7 +151,7 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
         protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {
             // If the device is connected but the command couldn't be send
-            if (e.Command != null && e.Command.ExecutionResult != CommandResult.Ok)
+            if (e.Command != null && e.Command.ExecutionResult != CommandResult.CommandExecutedOk)
             {
                 CurrentActivity.AddErrorMessage(e.Command.ExecutionResult.Localize());
                 CurrentActivity.CurrentState |= StatesEnum.Error;
@@ -193,9 +193,9 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
         /// </summary>
         private void ManageReceivedData(BaseCommand command)
         {
-            if (command.CommandState == CommandState.Completed)
+            if (command.CommandState == CommandState.Executed)
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     if (command is Report_ExecuteAction)
                     {
@@ -253,7 +253,7 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
             {
                 // A null activity name is checked before CurrentActivity is used on a success
                 // reply.
-                if (command.ExecutionResult == CommandResult.Ok && _currentActivityName != null)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk && _currentActivityName != null)
                 {
                     CurrentActivity.Percentage = 100;
                     CurrentActivity.CurrentState = StatesEnum.Terminated;

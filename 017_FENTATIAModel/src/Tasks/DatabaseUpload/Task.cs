@@ -171,7 +171,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
         protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {
             // If the device is connected but the command couldn't be send
-            if (e.Command != null && e.Command.ExecutionResult != CommandResult.Ok)
+            if (e.Command != null && e.Command.ExecutionResult != CommandResult.CommandExecutedOk)
             {
                 // A command that failed to send is reported on the current activity while the task
                 // keeps running.
@@ -213,9 +213,9 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
         {
             // Commands that are not yet Completed are ignored, so only final replies change the
             // activity state.
-            if (command.CommandState == CommandState.Completed)
+            if (command.CommandState == CommandState.Executed)
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     if (command is Notify_ExecutionPercentage)
                     {
@@ -273,7 +273,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
             }
             try
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     // Only an Ok reply moves on to choosing a destination; any other result leaves
                     // the activity at the upload step.

@@ -209,7 +209,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
 
             // Any command that did not pass fails the whole task, before its notification state is
             // examined.
-            if(e.Command != null && e.Command.ExecutionResult != CommandResult.Passed) {
+            if(e.Command != null && e.Command.ExecutionResult != CommandResult.CommandExecutedOk) {
                 CurrentActivity.AddErrorMessage(e.Command.ExecutionResult.Localize());
                 base.Error();
                 return;
