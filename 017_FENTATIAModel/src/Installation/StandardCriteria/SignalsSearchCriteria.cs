@@ -268,7 +268,7 @@ namespace FENTATIA.Model.Installation.StandardCriteria
             if (ExcludeHiddenSignals)
             {
                 // Only signals visible both statically and dynamically remain.
-                IList<int> all2Exclude = all.Where(x => x.Visibility!=VisibilityType.StaticAndDynamic).Select(x => x.UId).Distinct().ToList();
+                IList<int> all2Exclude = all.Where(x => x.Visibility != Visibilities.Visible).Select(x => x.UId).Distinct().ToList();
                 allMatches.RemoveAll(all2Exclude.Contains);
             }
 
