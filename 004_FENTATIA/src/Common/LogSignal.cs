@@ -17,6 +17,11 @@ namespace FENTATIA.Common
             EnableLogMax = 4, //as default 
             EnableEvent = 8, //enable event logging
             EnableLogSample = 16, //log sample (as digital)
+            // Names the element helper reads (ElementHelper.UpdateUsedLog), beside the other modes.
+            FireAlarm = 0x0800,
+            OnTime = 0x1000,
+            Special = 0x2000,
+            Pwr = 0x4000,
 
             // Names the compile step reads (Compile.ResetSignalUsedFlags, ValidateMaxLogValue).
             None = Disable,
@@ -25,12 +30,6 @@ namespace FENTATIA.Common
             OnOverflow = 128,
             OnChange = 256,
             OnFrequent = 512,
-
-            // Names the element helper reads (ElementHelper.UpdateUsedLog).
-            FireAlarm = 1024,
-            OnTime = 2048,
-            Special = 4096,
-            Pwr = 8192,
         }
 
         /// <summary>
