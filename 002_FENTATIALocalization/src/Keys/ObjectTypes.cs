@@ -159,7 +159,7 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
-        public static class AnalogOutput10V
+        public static partial class AnalogOutput10V
         {
             public static class DefaultNames
             {
@@ -225,7 +225,7 @@ namespace FENTATIA.Localization.Keys
             }
         }
 
-        public static class Calendar
+        public static partial class Calendar
         {
             public static class DefaultNames
             {
