@@ -10,6 +10,12 @@ namespace FENTATIA.ObjectModel.CommonReference
         SBPTOOL,
         SATOOL,
         UWP3TOOL,
+        // The tool types the installation's network limits name (seven networks, three for WIDUP).
+        VM1,
+        VM2,
+        VM3,
+        VM4,
+        WIDUP,
         // Tool types the model's managers compare against (BACnet options, configuration compile steps, groups).
         SBPLus,
         VMUC_8_4,

@@ -22,6 +22,9 @@ public enum GroupType
     // export groups of a Modbus driver pick the object types of their variables by their own tables.
     Normal, Standard = Normal, Multi, MultiIn, Electrical, Load, UwpType2,
     ModbusDriverExportOutput, ModbusDriverExportOutputEnum, ModbusDriverExportInputEnum,
+    // The kinds the Modbus groups option tells apart (phases, sub-slave) for an instrument's groups.
+    AdvancedHeaders, AdvancedHeadersGrouped, AssociatedVariables, AssociatedVariablesGrouped,
+    AssociatedVariablesPhase, AssociatedVariablesDatalogger, Binary32Bit,
     // The kinds the tool gives the groups it adds to a driver (ModbusDrivers).
     Undef, SubDevice, SubDeviceComplex, SubDeviceConnectorFull1, SubDeviceConnectorFull2, SubDeviceConnectorFull3,
     // The group types of a driver file by their position (DriverDctManager casts the file's type number).

@@ -1,21 +1,20 @@
-namespace FENTATIA.Model.Management.Import.ModBus.Instruments
+namespace FENTATIA.Model.Management.Import.ModBus.Instruments.GeneralEnum
 {
     /// <summary>
-    /// Kinds read from the general section of a DCT driver.
+    /// How an instrument is reached: protocol code 0 of the driver file is RTU, 35 is TCP/IP.
     /// </summary>
-    public static class GeneralEnum
+    public enum ConnectionType
     {
-        /// <summary>How the instrument is reached: serial (protocol 0) or TCP/IP (protocol 35).</summary>
-        public enum ConnectionType
-        {
-            Rtu,
-            TcpIp
-        }
+        Rtu,
+        TcpIp
+    }
 
-        /// <summary>How the instrument's slave address is given, as the driver numbers it (0: fixed).</summary>
-        public enum SlaveAddessType
-        {
-            Fixed = 0
-        }
+    /// <summary>
+    /// How the instrument's slave addresses are given, as the driver file's slvaddrtype numbers it.
+    /// </summary>
+    public enum SlaveAddessType
+    {
+        Fixed = 0,
+        MasterSlave = 1
     }
 }
