@@ -9,7 +9,7 @@ namespace FENTATIA.Model.Helpers
         /// Throws InvalidCastException when the part number builds a wrapper other than T. A null
         /// function or an unknown part number gives null for T.
         /// </summary>
-        public static T GetAsPredefinedTypedFunction<T>(IFunction fun) where T : FnBase
+        public static T GetAsPredefinedTypedFunction<T>(this IFunction fun) where T : FnBase
         {
             return (T) GetAsPredefinedFunction(fun);
         }
