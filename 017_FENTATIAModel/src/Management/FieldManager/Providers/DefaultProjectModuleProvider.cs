@@ -6,6 +6,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.FieldManager;
 using FENTATIA.Model.Serializations;
+using FENTATIA.ObjectModel.OptionModels.CarParkModels;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 
 namespace FENTATIA.Model.Management.FieldManager.Providers
 {
@@ -50,14 +52,14 @@ namespace FENTATIA.Model.Management.FieldManager.Providers
                 {
                     // A parking sensor with no options yet is left out of the project list instead
                     // of being added with empty values.
-                    CarparkSensorModuleOptions carparkOptions = module.GetCarParkSensorModuleOptions();
+                    CarParkLaneModuleOptions carparkOptions = module.GetCarParkSensorModuleOptions();
                     if (carparkOptions == null)
                         continue;
                 }
                 else if (module.PartNumber.IsCarParkCounterModule())
                 {
                     // Same rule for parking counters: unconfigured ones are skipped.
-                    CarparkCounterModuleOptions carparkOptions = module.GetCarParkCounterModuleOptions();
+                    CarParkCounterModuleOptions carparkOptions = module.GetCarParkCounterModuleOptions();
                     if (carparkOptions == null)
                         continue;
                 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENTATIA.Model.Management.FieldManager.Tokens.Request;
-using DevExpress.XtraEditors.DXErrorProvider;
  
 
 namespace FENTATIA.Model.Management.FieldManager.Tokens.Response
