@@ -2,7 +2,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
 {
     using Core.Modules.Dupline.Smart;
     using MemoryMaps;
-    using FENTATIA.Model.Core.Modules.Smart;
 
     /// <summary>
     /// Six inputs and six outputs plus one two-word temperature reading. The slot is 20 words long.
