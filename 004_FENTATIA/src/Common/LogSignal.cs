@@ -25,6 +25,13 @@ namespace FENTATIA.Common
             OnOverflow = 128,
             OnChange = 256,
             OnFrequent = 512,
+
+            // Names the LoRa signal import gives a sampling type (ModuleLoraHelper.GetLogSettings).
+            LogInst = EnableLogSample,
+            LogAvg = EnableLogAvg,
+            LogMin = EnableLogMin,
+            LogMax = EnableLogMax,
+            LogCounter = 1024,
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace FENTATIA.Model.Factories
 		}
 
 
-		public static ISignalDiagnosable GetDiagnosticSignal(IModule provider, SignalDirections direction, SignalModalities mode, SchedulerPriority priority, DiagnosticInfo diagnostic, int prog, int progByType, bool isVisible = true)
+		public static ISignalDiagnosable GetDiagnosticSignal(IModule provider, SignalDirections direction, SignalModalities mode, SchedulerPriority priority, DiagnosticInfo diagnostic, int prog = 1, int progByType = 1, bool isVisible = true)
 		{
 			SignalSetupInfo optInfo = new SignalSetupInfo();
 			optInfo.Infos.Add(new SignalSetupInfo.SignalSetupInfoItem(mode));

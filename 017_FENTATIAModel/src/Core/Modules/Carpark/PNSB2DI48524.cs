@@ -58,8 +58,8 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                                                                 1.0, 
                                                                 0);
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
-                modality: SignalModalities.In_Real_Digital_Diagnostic_display_disconnected,
-                priority: SchedulerPriority.LOWEST_PRIORITY, diagInfo: diagInfoSign1));
+                mode: SignalModalities.In_Real_Digital_Diagnostic_display_disconnected,
+                priority: SchedulerPriority.LOWEST_PRIORITY, diagnostic: diagInfoSign1));
             // Set after the Add because the property reads IN[0], which must already exist.
             this.SignalDiagnosticDisplayIsConnected.Relationship = "diagnostic_display_disconnected";
 
@@ -74,8 +74,8 @@ namespace FENTATIA.Model.Core.Modules.CarPark
 
             // DIAGNOSTICS[signal]: diagnostic_configuration_ok
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
-                modality: SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
-                priority: SchedulerPriority.LOWEST_PRIORITY, cpaddress: 3));
+                mode: SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
+                priority: SchedulerPriority.LOWEST_PRIORITY, prog: 3));
             this.SignalDiagnosticConfigurationOk.Relationship = "diagnostic_configuration_ok";
 
             // DIAGNOSTICS[signal]: diagnostic_qi

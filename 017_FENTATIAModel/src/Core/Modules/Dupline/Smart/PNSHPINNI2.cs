@@ -75,7 +75,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // the second.
             Signal signal = FactorySignal.GetSignal(this, SignalDirections.Output,
                 SignalModalities.In_Real_Analogue_Thermistor,
-                OptionFamilies.Signal_ThermistorOptionCurve, applyOptions: true) as Signal;
+                OptionFamilies.Signal_ThermistorOptionCurve) as Signal;
             signal.Relationship = "temperature";            
             signal.SystemName = "temperature";
 
@@ -129,19 +129,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // position, so each one is only valid after its Add.
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, 
                 SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY,
-                address: 3));
+                prog: 3));
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, 
                 SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
-                SchedulerPriority.LOWEST_PRIORITY, address: 4));
+                SchedulerPriority.LOWEST_PRIORITY, prog: 4));
             this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             Signal diagQi = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic,
                 SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
-                SchedulerPriority.LOWEST_PRIORITY, address: 5) as Signal;
+                SchedulerPriority.LOWEST_PRIORITY, prog: 5) as Signal;
             
             OptionAnalogueSignal opt = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             opt.Min_Value = 0.0;
