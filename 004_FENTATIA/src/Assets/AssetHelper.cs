@@ -9,7 +9,7 @@ namespace FENTATIA.Assets
         /// Scale factor matching the number of decimals: Dp2 gives 100, so 12.34 maps to 1234. Null
         /// or other formats give 1.
         /// </summary>
-        public static double GetMultiplier(IAsset asset)
+        public static double GetMultiplier(this IAsset asset)
         {
             if (asset != null)
             {

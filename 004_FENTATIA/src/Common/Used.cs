@@ -28,6 +28,13 @@ namespace FENTATIA.Common
             DcU_RealTime = 0x0400,
             DcU_LogEn = 0x0800,
             DcU_LogNorm = 0x1000,
+            // A smart module used only through a link (a linked temperature display), and a wireless
+            // module that routes for others (BusSmart, BusWidup).
+            USED_SMART = 0x2000,
+            ISOLATED_MODULES_USED = 0x4000,
+            // A signal a function uses (linked by a function's local group): the gateway maps it
+            // read-only.
+            INTERNALUSED = Linked,
             
             Group = 0x010000,
             Module = 0x020000,     //when phlysical var are from UWP.Module 

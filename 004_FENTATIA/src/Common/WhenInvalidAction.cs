@@ -18,6 +18,9 @@ namespace FENTATIA.Common
             DigHigh,
             // The value is reported as a fault (SizeBac.ManageInvalid).
             Fault,
+            // The last value is kept until the Modbus timeout, then the register shows invalid
+            // (SizeDynamic.ManageInvalid).
+            KeepLastValueTimeoutModbus,
 
             // The name the signal defaults give Default: the value is left as it is.
             DoNotModify = Default

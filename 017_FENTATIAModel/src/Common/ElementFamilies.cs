@@ -474,5 +474,10 @@ namespace FENTATIA.Model.Common
 		Function__Switch,
 		Function__Program,
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
+		// Families of the newer smart modules (repeater, glass dimmer, motor), which the smart bus
+		// compile sorts by.
+		Module__Repeater,
+		Module__IGlassDimmer,
+		Module__MotorSmart,
 	}
 }

@@ -63,7 +63,13 @@ namespace FENTATIA.Model.GatewayBacnet
             BosMem,
             MsiInput,
             MsiOutput,
-            MultiStateFxFlag
+            MultiStateFxFlag,
+
+            // Names the smart light map gives the value objects by their data.
+            Value = ANALOG_VALUE,
+            Float = ANALOG_VALUE,
+            Int = AnalogValueInt,
+            Enumerated = MULTI_STATE_VALUE
         }
 
         /// <summary>

@@ -22,6 +22,8 @@ using FENTATIA.ObjectModel.GatewayModbus;
 
 namespace FENTATIA.Model.GatewayModbus
 {
+    using Errors = FENTATIA.Localization.Keys.Logger.Errors;
+
     public class GatewayModbus : IGatewayModbus
     {
         private FENTATIA.ObjectModel.GatewayModbus.ModbusModel _DataAccessRepository;

@@ -15,6 +15,14 @@ namespace FENTATIA.Model.GatewayModbus
         MapLimitOver = 8,
         ErrorMin = 16,
         ErrorMax = 32,
-        ErrorInvalid = 64
+        ErrorInvalid = 64,
+
+        // Names the register layout check gives them: the scaled range beyond the register type,
+        // and the invalid marker inside the range or at the type's limits.
+        InfMin = ErrorMin,
+        SupMax = ErrorMax,
+        InvalidConflictMinMax = ErrorInvalid,
+        InvalidConflictRegisterMin = ErrorInvalid,
+        InvalidConflictRegisterMax = ErrorInvalid,
     };
 }

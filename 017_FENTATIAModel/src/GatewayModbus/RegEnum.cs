@@ -97,5 +97,19 @@ namespace FENTATIA.Model.GatewayModbus
             GwModbus = 1,
             Publish = GwModbus
         }
+
+        /// <summary>
+        /// How a provider's registers get their addresses (the values the map mode editor offers):
+        /// automatically, from a manual start address, all by hand, as a virtual slave of its own,
+        /// or not at all.
+        /// </summary>
+        public enum MapMode
+        {
+            Auto = 0,
+            Manual = 1,
+            Virtual = 2,
+            Unmapped = 3,
+            FullManual = 4
+        }
     }
 }

@@ -21,5 +21,14 @@ public enum VARTYPE
     [Description("UBYTEHIGH [1w]")] UBYTEHIGH = 12,
     [Description("BYTELOW [1w]")] BYTELOW = 13,
     [Description("BYTEHIGH [1w]")] BYTEHIGH = 14,
-    [Description("DOUBLE [4w]")] DOUBLE = 15
+    [Description("DOUBLE [4w]")] DOUBLE = 15,
+
+    // Names of the gateway register layout (SizeDynamic), big-endian word order.
+    SHORT16_BE = INT16,
+    BINARY32_BE = UINT32,
+    LONG32_BE = INT32,
+    LONG64_BE = INT64,
+    FLOAT32_BE = FLOAT,
+    FLOAT64_BE = DOUBLE,
+    BINARY64_BE = UINT64
 }

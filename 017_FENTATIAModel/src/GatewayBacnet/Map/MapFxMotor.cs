@@ -109,10 +109,10 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>()
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorAutomationStates, unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Lux, new SizeBac(status.Lux), "l", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", notVisible: unvis)
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Lux, new SizeBac(status.Lux), "l", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", unvis: unvis)
             };
         }
         
@@ -121,10 +121,10 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>()
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorAutomationStates, unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Wind, new SizeBac(status.Wind), "w", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", notVisible: unvis)
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Wind, new SizeBac(status.Wind), "w", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", unvis: unvis)
             };
         }
         
@@ -133,10 +133,10 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>()
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorAutomationStates, unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Temperature, new SizeBac(status.Temperature), "t", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", notVisible: unvis)
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Temperature, new SizeBac(status.Temperature), "t", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", unvis: unvis)
             };
         }
         
@@ -149,9 +149,9 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>()
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorRainStates, unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.BinaryInput, status, status.Rain, new SizeBac(status.Rain), "r", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.DelayOn, new SizeBac(status.DelayOn), "dOn", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.DelayOff, new SizeBac(status.DelayOff), "dOff", notVisible:unvis)
+                Map.GetBacnetObjetFromOpt(_index++, Obj.BinaryInput, status, status.Rain, new SizeBac(status.Rain), "r", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.DelayOn, new SizeBac(status.DelayOn), "dOn", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.DelayOff, new SizeBac(status.DelayOff), "dOff", unvis:unvis)
             };
         }
         
@@ -160,10 +160,10 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>()
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue, status, status.State, new SizeBac(status.State), "s", Note.Note.NoteBac.FxMotorAutomationStates, unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Level, new SizeBac(status.Level), "a", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", notVisible:unvis),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", notVisible: unvis)
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Level, new SizeBac(status.Level), "a", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpLow, new SizeBac(status.SpLow), "sl", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.SpHigh, new SizeBac(status.SpHigh), "sh", unvis:unvis),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogInput, status, status.Delay, new SizeBac(status.Delay), "d", unvis: unvis)
             };
         }
 
@@ -210,7 +210,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogOutput, settings, settings.Time100To0, new SizeBac(settings.Time100To0), "t1"),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogOutput, settings, settings.MaxFreeTime, new SizeBac(settings.MaxFreeTime), "ft"),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogOutput, settings, settings.TimeReverse, new SizeBac(settings.TimeReverse), "tr"),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogOutput, settings, settings.TimeTilt, new SizeBac(settings.TimeTilt), "tt", notVisible: !tilt),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogOutput, settings, settings.TimeTilt, new SizeBac(settings.TimeTilt), "tt", unvis: !tilt),
             };
         }
         

@@ -170,11 +170,11 @@ namespace FENTATIA.Model.GatewayModbus.Map
         //==================================================
         //  Aggiunta oggetto tipo bool alla mappa
         //==================================================
-        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, FunctionOptionBool opt, Fun fun, SizeDynamic sd, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false)
+        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, FunctionOptionBool opt, Fun fun, SizeDynamic sd, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false, bool isEditable = true)
         {
             // Unlike the int and double overloads, Element is not set here, and iEle and sd are
-            // not used.
-            var reg = GetRegisterFromOptBool(opt, fun, noteKey);
+            // not used. A register that is not editable is only read by the Modbus master.
+            var reg = GetRegisterFromOptBool(opt, isEditable ? fun : Fun.REG_READ, noteKey);
             reg.Index = index;
             reg.NoteReference = noteKey;
             reg.IsNotVisible = unvis;
@@ -183,9 +183,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         //==================================================
         //  Aggiunta oggetto tipo int alla mappa
         //==================================================
-        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, FunctionOptionInt opt, Fun fun, SizeDynamic sd, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false, bool isCommand = false)
+        public static void AddModbusObject(int index, ModbusInfoProvider grp, IElement iEle, FunctionOptionInt opt, Fun fun, SizeDynamic sd, Note.Note.NoteEnum noteKey = Note.Note.NoteEnum.None, bool unvis = false, bool isCommand = false, bool isEditable = true)
         {
-            var reg = GetRegisterFromOptInt(opt, fun, sd, noteKey);
+            // A register that is not editable is only read by the Modbus master.
+            var reg = GetRegisterFromOptInt(opt, isEditable ? fun : Fun.REG_READ, sd, noteKey);
             reg.Index = index;
             reg.Element = iEle;
             reg.NoteReference = noteKey;
@@ -223,8 +224,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         //==================================================
         //  Get register to mappa from opt
         //==================================================
-        public static ModbusInfoObject GetRegisterFromOpt(int index, FunctionOptionBase opt, IAsset asset, string tag, Fun fun = Fun.REG_READ, SizeDynamic sd = null, Note.Note.NoteEnum note = Note.Note.NoteEnum.None, bool unvis = false)
+        public static ModbusInfoObject GetRegisterFromOpt(int index, FunctionOptionBase opt, IAsset asset, string tag, Fun fun = Fun.REG_READ, SizeDynamic sd = null, Note.Note.NoteEnum note = Note.Note.NoteEnum.None, bool unvis = false, bool isEditable = true)
         {
+            // A register that is not editable is only read by the Modbus master.
+            if (!isEditable) fun = Fun.REG_READ;
             // Without a layout the register takes the one of its asset.
             sd ??= new SizeDynamic(asset);
             // SysName is built from the parameter id plus the asset name, for example 42 and

@@ -7,7 +7,6 @@ namespace FENTATIA.Model.GatewayModbus.Map
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.Model.GatewayModbus.Note;
     using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
     using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 

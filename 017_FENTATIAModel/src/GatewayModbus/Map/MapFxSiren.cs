@@ -52,7 +52,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 			// take 2 to 7. Action then gets 8, the three siren timers 9 to 11, reset timer 12 and
 			// force-off 13.
 			AddModbusObject(index++, provider, fx.RawFunction, fx.Status, GetRegisterStatus(fx.Status));
-			AddModbusObject(index++, provider, fx.RawFunction, fx.Action, Fun.IN, new SizeDynamic(DType.FINE_INFO_U8), Note.Note.NoteEnum.FxSirenAction, restoreFromStork: true);
+			AddModbusObject(index++, provider, fx.RawFunction, fx.Action, Fun.IN, new SizeDynamic(DType.FINE_INFO_U8), Note.Note.NoteEnum.FxSirenAction);
 			AddModbusObject(index++, provider, fx.RawFunction, fx.SirenTimerP1, Fun.IN, new SizeDynamic(fx.SirenTimerP1.Content));
 			AddModbusObject(index++, provider, fx.RawFunction, fx.SirenTimerP2, Fun.IN, new SizeDynamic(fx.SirenTimerP2.Content));
 			AddModbusObject(index++, provider, fx.RawFunction, fx.SirenTimerP3, Fun.IN, new SizeDynamic(fx.SirenTimerP3.Content));

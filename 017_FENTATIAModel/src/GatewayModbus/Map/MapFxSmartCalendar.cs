@@ -48,7 +48,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 			// The status group takes index 1 and its four registers take 2 to 5. Action then gets
 			// 6 and timer disable 7.
 			AddModbusObject(index++, provider, fx.RawFunction, fx.Status, GetRegisterStatus(fx.Status));
-			AddModbusObject(index++, provider, fx.RawFunction, fx.Action, Fun.IN, new SizeDynamic(DType.FINE_INFO_U8), Note.Note.NoteEnum.FxSmartCalendarAction, restoreFromStork: true);
+			AddModbusObject(index++, provider, fx.RawFunction, fx.Action, Fun.IN, new SizeDynamic(DType.FINE_INFO_U8), Note.Note.NoteEnum.FxSmartCalendarAction);
 			AddModbusObject(index++, provider, fx.RawFunction, fx.TimerDisable, Fun.IN, new SizeDynamic(fx.TimerDisable.Content));
 
 			GatewayModbus.AddModbusProvider(provider);

@@ -147,7 +147,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
             Map.AddModbusObject(_index++, modInfoProvider, SmartLight.RawFunction, SmartLight.TableTc, GetTableTcParameter(SmartLight.TableTc), !_color, false);
 
             // Timer e RTC
-            Map.AddModbusObject(_index++, modInfoProvider, SmartLight.RawFunction, SmartLight.TimerDisable, RegEnum.Fun.Write, new SizeDynamic(SmartLight.TimerDisable.Content), isPersonalized: false);
+            Map.AddModbusObject(_index++, modInfoProvider, SmartLight.RawFunction, SmartLight.TimerDisable, RegEnum.Fun.Write, new SizeDynamic(SmartLight.TimerDisable.Content), unvis: false);
             // The refresh timer is marked disabled for on/off functions. The disable timer and RTC
             // are always published unmarked.
             Map.AddModbusObject(_index++, modInfoProvider, SmartLight.RawFunction, SmartLight.TimerRefresh, RegEnum.Fun.Write, new SizeDynamic(SmartLight.TimerRefresh.Content), Note.Note.NoteEnum.None, !_dimmer, false);
@@ -170,9 +170,9 @@ namespace FENTATIA.Model.GatewayModbus.Map
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightState),
             Map.GetRegisterFromOpt(_index++, status, status.Flags, "f", RegEnum.Fun.R, new SizeDynamic(status.Flags), Note.Note.NoteEnum.FxSmartLightFlags),
             Map.GetRegisterFromOpt(_index++, status, status.FlagsDis, "fd", RegEnum.Fun.R, new SizeDynamic(RegEnum.DType.Byte), Note.Note.NoteEnum.FxSmartLightFlagsDis),
-            Map.GetRegisterFromOpt(_index++, status, status.Level, "l", RegEnum.Fun.R, new SizeDynamic(status.Level), isPersonalized: !_dimmer),
-            Map.GetRegisterFromOpt(_index++, status, status.LevelOn, "lo", RegEnum.Fun.R, new SizeDynamic(status.LevelOn), isPersonalized: !_dimmer),
-            Map.GetRegisterFromOpt(_index++, status, status.LevelManual, "lm", RegEnum.Fun.R, new SizeDynamic(status.LevelManual), isPersonalized: !_dimmer),
+            Map.GetRegisterFromOpt(_index++, status, status.Level, "l", RegEnum.Fun.R, new SizeDynamic(status.Level), unvis: !_dimmer),
+            Map.GetRegisterFromOpt(_index++, status, status.LevelOn, "lo", RegEnum.Fun.R, new SizeDynamic(status.LevelOn), unvis: !_dimmer),
+            Map.GetRegisterFromOpt(_index++, status, status.LevelManual, "lm", RegEnum.Fun.R, new SizeDynamic(status.LevelManual), unvis: !_dimmer),
             Map.GetRegisterFromOpt(_index++, status, status.LastLevelBeforeForce, "lsbf", RegEnum.Fun.R, new SizeDynamic(status.LastLevelBeforeForce)),
             Map.GetRegisterFromOpt(_index++, status, status.TimerDisableLive, "td", RegEnum.Fun.R, new SizeDynamic(status.TimerDisableLive)),
             Map.GetRegisterFromOpt(_index++, status, status.TimerRefreshLive, "tr", RegEnum.Fun.R, new SizeDynamic(status.TimerRefreshLive))
@@ -186,29 +186,29 @@ namespace FENTATIA.Model.GatewayModbus.Map
         private static IList<ModbusInfoObject> GetEnergySaveStatus(SmartLightEnergySaveStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightEsStates, !_energySave),
-            Map.GetRegisterFromOpt(_index++, status, status.Timer, "t", RegEnum.Fun.R, new SizeDynamic(status.Timer), isPersonalized: !_energySave)
+            Map.GetRegisterFromOpt(_index++, status, status.Timer, "t", RegEnum.Fun.R, new SizeDynamic(status.Timer), unvis: !_energySave)
         };
 
         private static IList<ModbusInfoObject> GetRoomLightStatus(SmartLightRoomLightStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightRoomStates, !_roomLight),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayOnLive, "don", RegEnum.Fun.R, new SizeDynamic(status.DelayOnLive), isPersonalized: !_roomLight),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), isPersonalized: !_roomLight),
-            Map.GetRegisterFromOpt(_index++, status, status.Lux, "l", RegEnum.Fun.R, new SizeDynamic(status.Lux), isPersonalized: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayOnLive, "don", RegEnum.Fun.R, new SizeDynamic(status.DelayOnLive), unvis: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), unvis: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, status, status.Lux, "l", RegEnum.Fun.R, new SizeDynamic(status.Lux), unvis: !_roomLight),
         };
 
         private static IList<ModbusInfoObject> GetRoomOccupancyStatus(SmartLightRoomOccupancyStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightOccupancyStates, !_roomOccupancy),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), isPersonalized: !_roomOccupancy),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), unvis: !_roomOccupancy),
         };
 
         private static IList<ModbusInfoObject> GetOutdoorLightStatus(SmartLightOutdoorLightStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightOutdoorStates, !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayOnLive, "don", RegEnum.Fun.R, new SizeDynamic(status.DelayOnLive), isPersonalized: !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), isPersonalized: !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, status, status.Lux, "l", RegEnum.Fun.R, new SizeDynamic(status.Lux), isPersonalized: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayOnLive, "don", RegEnum.Fun.R, new SizeDynamic(status.DelayOnLive), unvis: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayOffLive, "doff", RegEnum.Fun.R, new SizeDynamic(status.DelayOffLive), unvis: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, status, status.Lux, "l", RegEnum.Fun.R, new SizeDynamic(status.Lux), unvis: !_outdoorLight),
         };
 
         /// <summary>
@@ -219,21 +219,21 @@ namespace FENTATIA.Model.GatewayModbus.Map
         private static IList<ModbusInfoObject> GetCtrlLuxStatus(CtrlLuxStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightLuxStates, !_lux),
-            Map.GetRegisterFromOpt(_index++, status, status.LuxTarget, "lt", RegEnum.Fun.R, new SizeDynamic(status.LuxTarget), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, status, status.LuxEstimated, "le", RegEnum.Fun.R, new SizeDynamic(status.LuxEstimated), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, status, status.Level, "lc", RegEnum.Fun.R, new SizeDynamic(status.Level), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, status, status.Level1, "l1", RegEnum.Fun.R, new SizeDynamic(status.Level1), isPersonalized: !_slave1),
-            Map.GetRegisterFromOpt(_index++, status, status.Level2, "l2", RegEnum.Fun.R, new SizeDynamic(status.Level2), isPersonalized: !_slave2),
-            Map.GetRegisterFromOpt(_index++, status, status.TimerManualLive, "td", RegEnum.Fun.R, new SizeDynamic(status.TimerManualLive), isPersonalized: !_lux)
+            Map.GetRegisterFromOpt(_index++, status, status.LuxTarget, "lt", RegEnum.Fun.R, new SizeDynamic(status.LuxTarget), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, status, status.LuxEstimated, "le", RegEnum.Fun.R, new SizeDynamic(status.LuxEstimated), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, status, status.Level, "lc", RegEnum.Fun.R, new SizeDynamic(status.Level), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, status, status.Level1, "l1", RegEnum.Fun.R, new SizeDynamic(status.Level1), unvis: !_slave1),
+            Map.GetRegisterFromOpt(_index++, status, status.Level2, "l2", RegEnum.Fun.R, new SizeDynamic(status.Level2), unvis: !_slave2),
+            Map.GetRegisterFromOpt(_index++, status, status.TimerManualLive, "td", RegEnum.Fun.R, new SizeDynamic(status.TimerManualLive), unvis: !_lux)
         };
 
         private static IList<ModbusInfoObject> GetTcStatus(TableTcStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightTcStates, !_color),
-            Map.GetRegisterFromOpt(_index++, status, status.Tc, "tc", RegEnum.Fun.R, new SizeDynamic(status.Tc), isPersonalized: !_color),
-            Map.GetRegisterFromOpt(_index++, status, status.TcAuto, "tca", RegEnum.Fun.R, new SizeDynamic(status.TcAuto), isPersonalized: !_color),
-            Map.GetRegisterFromOpt(_index++, status, status.TcManual, "tcm", RegEnum.Fun.R, new SizeDynamic(status.TcManual), isPersonalized: !_color),
-            Map.GetRegisterFromOpt(_index++, status, status.TimerDisableLive, "td", RegEnum.Fun.R, new SizeDynamic(status.TimerDisableLive), isPersonalized: !_color),
+            Map.GetRegisterFromOpt(_index++, status, status.Tc, "tc", RegEnum.Fun.R, new SizeDynamic(status.Tc), unvis: !_color),
+            Map.GetRegisterFromOpt(_index++, status, status.TcAuto, "tca", RegEnum.Fun.R, new SizeDynamic(status.TcAuto), unvis: !_color),
+            Map.GetRegisterFromOpt(_index++, status, status.TcManual, "tcm", RegEnum.Fun.R, new SizeDynamic(status.TcManual), unvis: !_color),
+            Map.GetRegisterFromOpt(_index++, status, status.TimerDisableLive, "td", RegEnum.Fun.R, new SizeDynamic(status.TimerDisableLive), unvis: !_color),
         };
 
         /// <summary>
@@ -243,17 +243,17 @@ namespace FENTATIA.Model.GatewayModbus.Map
         private static IList<ModbusInfoObject> GetSequenceAStatus(SmartLightSequenceStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightSequenceStates, !_sequenceA),
-            Map.GetRegisterFromOpt(_index++, status, status.Step, "p", RegEnum.Fun.R, new SizeDynamic(status.Step), isPersonalized: !_sequenceA),
-            Map.GetRegisterFromOpt(_index++, status, status.Steps, "ps", RegEnum.Fun.R, new SizeDynamic(status.Steps), isPersonalized: !_sequenceA),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayLive, "t", RegEnum.Fun.R, new SizeDynamic(status.DelayLive), isPersonalized: !_sequenceA),
+            Map.GetRegisterFromOpt(_index++, status, status.Step, "p", RegEnum.Fun.R, new SizeDynamic(status.Step), unvis: !_sequenceA),
+            Map.GetRegisterFromOpt(_index++, status, status.Steps, "ps", RegEnum.Fun.R, new SizeDynamic(status.Steps), unvis: !_sequenceA),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayLive, "t", RegEnum.Fun.R, new SizeDynamic(status.DelayLive), unvis: !_sequenceA),
         };
 
         private static IList<ModbusInfoObject> GetSequenceBStatus(SmartLightSequenceStatus status) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, status, status.State, "s", RegEnum.Fun.R, new SizeDynamic(status.State), Note.Note.NoteEnum.FxSmartLightSequenceStates, !_sequenceB),
-            Map.GetRegisterFromOpt(_index++, status, status.Step, "p", RegEnum.Fun.R, new SizeDynamic(status.Step), isPersonalized: !_sequenceB),
-            Map.GetRegisterFromOpt(_index++, status, status.Steps, "ps", RegEnum.Fun.R, new SizeDynamic(status.Steps), isPersonalized: !_sequenceB),
-            Map.GetRegisterFromOpt(_index++, status, status.DelayLive, "t", RegEnum.Fun.R, new SizeDynamic(status.DelayLive), isPersonalized: !_sequenceB),
+            Map.GetRegisterFromOpt(_index++, status, status.Step, "p", RegEnum.Fun.R, new SizeDynamic(status.Step), unvis: !_sequenceB),
+            Map.GetRegisterFromOpt(_index++, status, status.Steps, "ps", RegEnum.Fun.R, new SizeDynamic(status.Steps), unvis: !_sequenceB),
+            Map.GetRegisterFromOpt(_index++, status, status.DelayLive, "t", RegEnum.Fun.R, new SizeDynamic(status.DelayLive), unvis: !_sequenceB),
         };
 
         #endregion Summary
@@ -268,10 +268,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         {
             Map.GetRegisterFromOpt(_index++, action, action.ActionBasicCmd, "ab", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicCmd), Note.Note.NoteEnum.FxSmartLightBasicAction),
             Map.GetRegisterFromOpt(_index++, action, action.ActionBasicScene, "asc", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicScene), Note.Note.NoteEnum.FxSmartLightBasicActionScenes, !_dimmer),
-            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicLevel, "adl", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicLevel), isPersonalized: !_dimmer),
-            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicLux, "adx", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicLux), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicTc, "adt", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicTc), isPersonalized: !_color),
-            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicReloadEs, "are", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicReloadEs), isPersonalized: !_energySave)
+            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicLevel, "adl", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicLevel), unvis: !_dimmer),
+            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicLux, "adx", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicLux), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicTc, "adt", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicTc), unvis: !_color),
+            Map.GetRegisterFromOpt(_index++, action, action.ActionBasicReloadEs, "are", RegEnum.Fun.Write, new SizeDynamic(action.ActionBasicReloadEs), unvis: !_energySave)
         };
 
         private static IList<ModbusInfoObject> GetDigitalAutomationAction(SmartLightActionSimple action) => new List<ModbusInfoObject>
@@ -292,7 +292,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
         private static IList<ModbusInfoObject> GetSetAction(SmartLightActionSimple action) => new List<ModbusInfoObject>
         {
             Map.GetRegisterFromOpt(_index++, action, action.ActionSetCmd, "sc", RegEnum.Fun.Write, new SizeDynamic(action.ActionSetCmd), Note.Note.NoteEnum.FxSmartLightSetAction, !_dimmer),
-            Map.GetRegisterFromOpt(_index++, action, action.ActionSetValue, "sv", RegEnum.Fun.Write, new SizeDynamic(action.ActionSetValue), isPersonalized: !_dimmer)
+            Map.GetRegisterFromOpt(_index++, action, action.ActionSetValue, "sv", RegEnum.Fun.Write, new SizeDynamic(action.ActionSetValue), unvis: !_dimmer)
         };
 
         private static IList<ModbusInfoObject> GetConstantModeAction(SmartLightActionSimple action) => new List<ModbusInfoObject>
@@ -317,45 +317,45 @@ namespace FENTATIA.Model.GatewayModbus.Map
         {
             var res = new List<ModbusInfoObject>
             {
-                Map.GetRegisterFromOpt(_index++, scene, scene.Level, "le", RegEnum.Fun.Write, new SizeDynamic(scene.Level), isPersonalized: !_dimmer)
+                Map.GetRegisterFromOpt(_index++, scene, scene.Level, "le", RegEnum.Fun.Write, new SizeDynamic(scene.Level), unvis: !_dimmer)
             };
 
-            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Lux, "lu", RegEnum.Fun.Write, new SizeDynamic(scene.Lux), isPersonalized: !_dimmer && !_lux));
-            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Tc, "tc", RegEnum.Fun.Write, new SizeDynamic(scene.Tc), isPersonalized: !_color && !_dimmer));
+            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Lux, "lu", RegEnum.Fun.Write, new SizeDynamic(scene.Lux), unvis: !_dimmer && !_lux));
+            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Tc, "tc", RegEnum.Fun.Write, new SizeDynamic(scene.Tc), unvis: !_color && !_dimmer));
 
             return res;
         }
 
         private static IList<ModbusInfoObject> GetEnergySaveParameter(SmartLightEnergySave p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.Timer, "te", RegEnum.Fun.Write, new SizeDynamic(p.Timer), isPersonalized: !_energySave)
+            Map.GetRegisterFromOpt(_index++, p, p.Timer, "te", RegEnum.Fun.Write, new SizeDynamic(p.Timer), unvis: !_energySave)
         };
 
         private static IList<ModbusInfoObject> GetRoomOccupancyParameter(SmartLightOccupancy p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.Delay, "d", RegEnum.Fun.Write, new SizeDynamic(p.Delay), isPersonalized: !_roomOccupancy),
-            Map.GetRegisterFromOpt(_index++, p, p.ReloadEs, "res", RegEnum.Fun.Write, new SizeDynamic(p.ReloadEs), isPersonalized: !_roomOccupancy),
+            Map.GetRegisterFromOpt(_index++, p, p.Delay, "d", RegEnum.Fun.Write, new SizeDynamic(p.Delay), unvis: !_roomOccupancy),
+            Map.GetRegisterFromOpt(_index++, p, p.ReloadEs, "res", RegEnum.Fun.Write, new SizeDynamic(p.ReloadEs), unvis: !_roomOccupancy),
         };
 
         private static IList<ModbusInfoObject> GetRoomLightParameter(SmartLightRoomLight p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.SpOn, "son", RegEnum.Fun.Write, new SizeDynamic(p.SpOn), isPersonalized: !_roomLight),
-            Map.GetRegisterFromOpt(_index++, p, p.SpOff, "soff", RegEnum.Fun.Write, new SizeDynamic(p.SpOff), isPersonalized: !_roomLight),
-            Map.GetRegisterFromOpt(_index++, p, p.DelayOn, "don", RegEnum.Fun.Write, new SizeDynamic(p.DelayOn), isPersonalized: !_roomLight),
-            Map.GetRegisterFromOpt(_index++, p, p.DelayOff, "doff", RegEnum.Fun.Write, new SizeDynamic(p.DelayOff), isPersonalized: !_roomLight)
+            Map.GetRegisterFromOpt(_index++, p, p.SpOn, "son", RegEnum.Fun.Write, new SizeDynamic(p.SpOn), unvis: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, p, p.SpOff, "soff", RegEnum.Fun.Write, new SizeDynamic(p.SpOff), unvis: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, p, p.DelayOn, "don", RegEnum.Fun.Write, new SizeDynamic(p.DelayOn), unvis: !_roomLight),
+            Map.GetRegisterFromOpt(_index++, p, p.DelayOff, "doff", RegEnum.Fun.Write, new SizeDynamic(p.DelayOff), unvis: !_roomLight)
         };
 
         private static IList<ModbusInfoObject> GetOutdoorLightParameter(SmartLightOutdoorLight p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.SpOn, "son", RegEnum.Fun.Write, new SizeDynamic(p.SpOn), isPersonalized: !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, p, p.SpOff, "soff", RegEnum.Fun.Write, new SizeDynamic(p.SpOff), isPersonalized: !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, p, p.DelayOn, "don", RegEnum.Fun.Write, new SizeDynamic(p.DelayOn), isPersonalized: !_outdoorLight),
-            Map.GetRegisterFromOpt(_index++, p, p.DelayOff, "doff", RegEnum.Fun.Write, new SizeDynamic(p.DelayOff), isPersonalized: !_outdoorLight)
+            Map.GetRegisterFromOpt(_index++, p, p.SpOn, "son", RegEnum.Fun.Write, new SizeDynamic(p.SpOn), unvis: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, p, p.SpOff, "soff", RegEnum.Fun.Write, new SizeDynamic(p.SpOff), unvis: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, p, p.DelayOn, "don", RegEnum.Fun.Write, new SizeDynamic(p.DelayOn), unvis: !_outdoorLight),
+            Map.GetRegisterFromOpt(_index++, p, p.DelayOff, "doff", RegEnum.Fun.Write, new SizeDynamic(p.DelayOff), unvis: !_outdoorLight)
         };
 
         private static IList<ModbusInfoObject> GetCorridorLightParameter(SmartLightCorridorLight p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.ReloadEs, "res", RegEnum.Fun.Write, new SizeDynamic(p.ReloadEs), isPersonalized: !_corridorLight)
+            Map.GetRegisterFromOpt(_index++, p, p.ReloadEs, "res", RegEnum.Fun.Write, new SizeDynamic(p.ReloadEs), unvis: !_corridorLight)
         };
 
         /// <summary>
@@ -365,14 +365,14 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// </summary>
         private static IList<ModbusInfoObject> GetCtrlLuxParameter(CtrlLux p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.Top, "t", RegEnum.Fun.Write, new SizeDynamic(p.Top), isPersonalized: !_slave1),
-            Map.GetRegisterFromOpt(_index++, p, p.MasterMin, "m", RegEnum.Fun.Write, new SizeDynamic(p.MasterMin), isPersonalized: !_slave1),
-            Map.GetRegisterFromOpt(_index++, p, p.SlaveMin1, "s1", RegEnum.Fun.Write, new SizeDynamic(p.SlaveMin1), isPersonalized: !_slave1),
-            Map.GetRegisterFromOpt(_index++, p, p.SlaveMin2, "s2", RegEnum.Fun.Write, new SizeDynamic(p.SlaveMin2), isPersonalized: !_slave2),
-            Map.GetRegisterFromOpt(_index++, p, p.DayLightK, "k", RegEnum.Fun.Write, new SizeDynamic(p.DayLightK), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, p, p.FailState, "fs", RegEnum.Fun.Write, new SizeDynamic(p.FailState), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, p, p.TimerManual, "tm", RegEnum.Fun.Write, new SizeDynamic(p.TimerManual), isPersonalized: !_lux),
-            Map.GetRegisterFromOpt(_index++, p, p.DisableManualWhenOff, "dm", RegEnum.Fun.Write, new SizeDynamic(p.DisableManualWhenOff), isPersonalized: !_lux)
+            Map.GetRegisterFromOpt(_index++, p, p.Top, "t", RegEnum.Fun.Write, new SizeDynamic(p.Top), unvis: !_slave1),
+            Map.GetRegisterFromOpt(_index++, p, p.MasterMin, "m", RegEnum.Fun.Write, new SizeDynamic(p.MasterMin), unvis: !_slave1),
+            Map.GetRegisterFromOpt(_index++, p, p.SlaveMin1, "s1", RegEnum.Fun.Write, new SizeDynamic(p.SlaveMin1), unvis: !_slave1),
+            Map.GetRegisterFromOpt(_index++, p, p.SlaveMin2, "s2", RegEnum.Fun.Write, new SizeDynamic(p.SlaveMin2), unvis: !_slave2),
+            Map.GetRegisterFromOpt(_index++, p, p.DayLightK, "k", RegEnum.Fun.Write, new SizeDynamic(p.DayLightK), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, p, p.FailState, "fs", RegEnum.Fun.Write, new SizeDynamic(p.FailState), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, p, p.TimerManual, "tm", RegEnum.Fun.Write, new SizeDynamic(p.TimerManual), unvis: !_lux),
+            Map.GetRegisterFromOpt(_index++, p, p.DisableManualWhenOff, "dm", RegEnum.Fun.Write, new SizeDynamic(p.DisableManualWhenOff), unvis: !_lux)
         };
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// </summary>
         private static IList<ModbusInfoObject> GetTableTcParameter(TableTc p) => new List<ModbusInfoObject>
         {
-            Map.GetRegisterFromOpt(_index++, p, p.TimerDisable, "td", RegEnum.Fun.Write, new SizeDynamic(p.TimerDisable), isPersonalized: !_color)
+            Map.GetRegisterFromOpt(_index++, p, p.TimerDisable, "td", RegEnum.Fun.Write, new SizeDynamic(p.TimerDisable), unvis: !_color)
         };
 
         #endregion Parameters

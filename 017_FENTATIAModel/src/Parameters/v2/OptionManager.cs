@@ -39,6 +39,7 @@ namespace FENTATIA.Model.Parameters.v2 {
     using Installation = FENTATIA.Model.Installation.Installation;
     using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
     using FENTATIA.Model.Core;
+    using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 
     /// <summary>
     /// This class represent parameters management
@@ -331,6 +332,51 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
+        /// The function local groups that link the element with the given id.
+        /// </summary>
+        public IList<LocalGroupOptions> GetLinkedGroups(int elementId) {
+            return Options.OfType<LocalGroupOptions>()
+                .Where(o => o.LinksAsset != null && o.LinksList.Any(l => l.Id == elementId))
+                .ToList();
+        }
+
+        /// <summary>
+        /// Whether a function (a temperature zone) links the temperature display module with the
+        /// given id.
+        /// </summary>
+        public bool IsTemperatureDisplayLinked(int moduleId) {
+            return Options.OfType<LocalGroupOptions>()
+                .Any(o => o.LinksAsset != null && o.LinksList.OfType<LinkTemdis>().Any(l => l.Id == moduleId));
+        }
+
+        /// <summary>
+        /// Smart light function that links each glass dimmer channel signal, by signal id; built by
+        /// CreateIGlassDimmerMap before the glass dimmers are compiled.
+        /// </summary>
+        private readonly Dictionary<int, int> _iGlassDimmerMap = new Dictionary<int, int>();
+
+        public void CreateIGlassDimmerMap() {
+            _iGlassDimmerMap.Clear();
+            var project = FENTATIA.Model.Project.Project.GetInstance();
+            foreach (var grp in Options.OfType<LocalGroupOptions>().Where(o => o.LinksAsset != null)) {
+                if (project.GetFunction(grp.Identifier.OwnerId) is not Core.Functions.IFunction fun || fun.GetPartNumber() != "FxSmartLight")
+                    continue;
+                foreach (var link in grp.LinksList) {
+                    _iGlassDimmerMap.TryAdd(link.Id, fun.UId);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The smart light that drives the glass dimmer channel, or null when none links it.
+        /// </summary>
+        public Core.Functions.IFunction GetFunctionFromIGlassDimmer(Core.Signals.ISignal sgn) {
+            if (sgn == null || !_iGlassDimmerMap.TryGetValue(sgn.UId, out var funId))
+                return null;
+            return FENTATIA.Model.Project.Project.GetInstance().GetFunction(funId) as Core.Functions.IFunction;
+        }
+
+        /// <summary>
         /// Clears both the index and the repository. The queued live items and the constant-light
         /// cache are left as they are.
         /// </summary>
@@ -369,12 +415,12 @@ namespace FENTATIA.Model.Parameters.v2 {
         #region Live Events Handler
 
         /// <summary>
-        /// Only Open-state events carrying function live signals are handled; every other command
+        /// Only events of an open connection (Connected) carrying function live signals are handled; every other command
         /// or state is ignored.
         /// </summary>
         private void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e) {
             switch (e.State) {
-                case CommunicationManagerEventArgs.States.Open:
+                case CommunicationManagerEventArgs.States.Connected:
 
                     if (e.Command is Notify_FunctionLiveSignals) {
                         var notify = e.Command as Notify_FunctionLiveSignals;
@@ -1622,7 +1668,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// </summary>
         private void SetPushInterval() {
             TimeSpan timeSpan;
-            if (CurrentInstallation.AllSignals.Count > 2000) {
+            if (CurrentInstallation.AllSignals.Count() > 2000) {
                 timeSpan = new TimeSpan(0, 0, 0, 1, 0);
             } else {
                 timeSpan = new TimeSpan(0, 0, 0, 0, 500);

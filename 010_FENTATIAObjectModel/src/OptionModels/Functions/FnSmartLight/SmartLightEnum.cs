@@ -92,6 +92,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             CtrlA = F18TcLocalTable, WebModeWebMaster = F18TcLocalTable,
             CtrlTUnique = F19TcConstant, WebModeWebMasterHdAccess = F19TcConstant,
             ST_LIGHT_MANUAL = F20Manual,
+            // The compile step leaves the bus channels of such a light as they are.
+            NotManaged = F20Manual,
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA
         /// <summary>
         /// How the node joins the network: over the air, or with its session keys given.
         /// </summary>
-        public enum JoinEnum { OTAA = 0, ABP = 1 }
+        public enum JoinEnum { OTAA = 0, ABP = 1, Otaa = OTAA, Abp = ABP }
 
         /// <summary>
         /// Header table the node's variables come from.

@@ -1,7 +1,10 @@
 namespace FENTATIA.Model.Compile.Modules.Lora;
+using System.Collections.Generic;
 using System.Linq;
 using Common;
 using Core.Modules;
+using ObjectModel.OptionModels.Modules.Lora.UwpA;
+using ObjectModel.OptionModels.Modules.Lora.UwpM;
 
 /// <summary>
 /// Compile-stage checks for wireless gateway modules (networks of the Lora family) and the "UWPA"

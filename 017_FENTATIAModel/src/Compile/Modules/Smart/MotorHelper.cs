@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Modules.Motor;
 using FENTATIA.Model.Project;
+using FENTATIA.Model.Core.Functions;
 
 namespace FENTATIA.Model.Compile.Modules.Smart {
     /// <summary>

@@ -126,7 +126,7 @@ namespace FENTATIA.Model.Compile.Modules.Widup
 
                         // The used flag follows the router state, so a module that stops routing
                         // also loses the isolated-modules flag.
-                        ElementHelper.UpdateUsedFlag(module, Common.Used.UsedEnum.ISOLATED_MODULES_USED, isRouter);
+                        ElementHelper.UpdateUsedFlag(module, FENTATIA.Common.Used.UsedEnum.ISOLATED_MODULES_USED, isRouter);
 
                         var connectedMainChildren = BusHelper.GetModuleUsedSignals(module);
                         // A module that routes nothing and has no used signals needs no short
