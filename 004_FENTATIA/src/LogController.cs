@@ -76,20 +76,23 @@ namespace FENTATIA
 
     }
 
+    public static void AddLogDebug(Logger targetLogger, string text, string[] tags)
+    {
+      if (!LogManager.GetCurrentClassLogger().IsDebugEnabled)
+        return;
+
+      var entry = new LogEventInfo(LogLevel.Debug, targetLogger.Name, text);
+      entry.Properties[Tags] = GetFormattedTags(tags);
+
+      targetLogger.Log(entry);
+    }
+
     public static void AddLogInfo(Logger targetLogger, string text, string[] tags, int tagId)
     {
       if (!LogManager.GetCurrentClassLogger().IsInfoEnabled)
         return;
 
       targetLogger.Log(GetEntryWithId(LogLevel.Info, targetLogger, text, tags, tagId, null));
-    }
-
-    public static void AddLogWarn(Logger targetLogger, string text, string[] tags, int tagId)
-    {
-      if (!LogManager.GetCurrentClassLogger().IsWarnEnabled)
-        return;
-
-      targetLogger.Log(GetEntryWithId(LogLevel.Warn, targetLogger, text, tags, tagId, null));
     }
 
     public static void AddLogError(Logger targetLogger, string text, string[] tags, Exception e, int tagId)

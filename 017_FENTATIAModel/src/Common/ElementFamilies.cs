@@ -474,6 +474,7 @@ namespace FENTATIA.Model.Common
 		Function__Switch,
 		Function__Program,
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
+		Module__MasterLora,
 		// Families of the newer smart modules (repeater, glass dimmer, motor), which the smart bus
 		// compile sorts by.
 		Module__Repeater,

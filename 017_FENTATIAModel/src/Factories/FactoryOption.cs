@@ -70,6 +70,7 @@ namespace FENTATIA.Model.Factories
                 case OptionFamilies.Module_Analogue_PowVoltage:
                 case OptionFamilies.Module_Analogue_QualityIndex:
                 case OptionFamilies.Module_Analogue_Rssi:
+                case OptionFamilies.Module_Analogue_SubMaster:
                 case OptionFamilies.Module_Analogue_Temperature:
                 case OptionFamilies.Module_Analogue_Thermistor:
                 case OptionFamilies.Module_Analogue_V:
@@ -107,6 +108,10 @@ namespace FENTATIA.Model.Factories
                     return new OptionAnalogueOutFailState(owner);
                 case OptionFamilies.Module__IglassDimmer_Options:
                     return new OptionIglassDimmer(owner);
+                case OptionFamilies.Module__IglassTemdis_Options:
+                    return new OptionIglassTemdis(owner);
+                case OptionFamilies.Module_Motor_Running_Time:
+                    return new OptionMotorModule(owner);
                 case OptionFamilies.Module__LightSwitch_Sgn_Numbers:
                     return new OptionModuleLightSwitchSgnNumber(owner);
                 case OptionFamilies.Module_ModbusTcpIpConnectionOptions:
@@ -165,6 +170,10 @@ namespace FENTATIA.Model.Factories
                     return Owned(new OptionVmoduleModbus(), owner);
                 case OptionFamilies.Module_Switch_Wireless:
                     return new ModSHxxXWLS4Option(owner);
+                case OptionFamilies.Module_SBPSMWBAT_Wireless:
+                    return new ModSBPSMWBATOption(owner);
+                case OptionFamilies.Module__SBP2WREP230_option:
+                    return new ModSBP2WREP230Option(owner);
                 case OptionFamilies.Module_SHDWEM16A230_Wireless:
                     return new ModSHDWEM16A230Option(owner);
                 case OptionFamilies.Module_WindowsSensor_Wireless:
@@ -213,6 +222,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionSwitchSignalCommandsProgramFxConsumedMode(owner);
                 case OptionFamilies.Signal_TemdisInterfaceOptConsumeMode:
                     return new OptionIglassTemdisInterface(owner);
+                case OptionFamilies.Signal_DimmerInterfaceOptConsumeMode:
+                    return new OptionIglassDimmerInterface(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
 

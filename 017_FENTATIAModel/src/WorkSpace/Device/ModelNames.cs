@@ -34,6 +34,10 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// </summary>
         UWP30RSEXXX,
         /// <summary>
+        /// Modello UWP30RSPXXX
+        /// </summary>
+        UWP30RSPXXX,
+        /// <summary>
         /// Modello UWP30PRO
         /// </summary>
         UWP30PRO,
@@ -46,8 +50,20 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// </summary>
         UWP40SE,
         /// <summary>
+        /// Modello UWP40XXX
+        /// </summary>
+        UWP40XXX,
+        /// <summary>
+        /// Modello UWP40SEXXX
+        /// </summary>
+        UWP40SEXXX,
+        /// <summary>
         /// Modello non disponibile
         /// </summary>
         NONE,
+        /// <summary>
+        /// Modello UWP23WEB
+        /// </summary>
+        UWP23WEB,
     }
 }
