@@ -73,5 +73,10 @@ namespace FENTATIA.Common
         SquareMeters = 512,
         _ = None, MU_NONE = None,
         ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes, Hours = Hour,
+        // Names the older predefined functions give: raw converter values (ADU, ADC) are plain
+        // numbers, a value without unit is None, times are seconds, minutes or hours.
+        ADU = Number, ADC = Number, sign = SignedNumber, int_NA = None, NULL = None,
+        TIME_S = Seconds, DelayOffTime = Seconds, M = Minutes, szTimeHours = Hour,
+        PERCENTUAL_0_100 = Percentage,
     }
 }

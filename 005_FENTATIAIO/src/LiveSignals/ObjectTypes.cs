@@ -61,5 +61,17 @@ namespace FENTATIA.IO.LiveSignals
         ObjectType_FastDisplayFunction,
         ObjectType_GroupLightCommand,
         ObjectType_DimmerDaliCommand,
+
+        // Types the live parameter handlers compare against (OptionManager). The code names the
+        // newer astronomical clock 401, the 3xx number plus 100: the switch and program follow it;
+        // the numbers of the others are not in the code and stand apart from the known ranges.
+        Switch = 407,
+        Program = 408,
+        SmartLight = 450,
+        VideoCallElement = 451,
+        VirtualMessage = 452,
+        AudioCallWireless = 453,
+        AudioCallWireless2 = 454,
+        AppConnector = 455,
     }
 }
