@@ -8,6 +8,8 @@ using FENTATIA.IO.RemoteCommands.BaseCommand;
 using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.Errors;
 using FENTATIA.IO.Extensions;
+using Keys = FENTATIA.Localization.Keys;
+using OldKeys = FENTATIA.Localization.OldKeys;
 
 namespace FENTATIA.Model.Tasks.DatabaseUpload
 {
@@ -169,7 +171,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
         protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {
             // If the device is connected but the command couldn't be send
-            if (e.Command != null && e.Command.ExecutionResult != CommandResult.Ok)
+            if (e.Command != null && e.Command.ExecutionResult != CommandResult.CommandExecutedOk)
             {
                 // A command that failed to send is reported on the current activity while the task
                 // keeps running.
@@ -211,9 +213,9 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
         {
             // Commands that are not yet Completed are ignored, so only final replies change the
             // activity state.
-            if (command.CommandState == CommandState.Completed)
+            if (command.CommandState == CommandState.Executed)
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     if (command is Notify_ExecutionPercentage)
                     {
@@ -271,7 +273,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
             }
             try
             {
-                if (command.ExecutionResult == CommandResult.Ok)
+                if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                 {
                     // Only an Ok reply moves on to choosing a destination; any other result leaves
                     // the activity at the upload step.
@@ -330,7 +332,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
                     CurrentActivity.Percentage = 100;
                     // Disabling the timeout entry keeps OnSchedulerElapsed from raising a timeout
                     // after a finished upload.
-                    Scheduler.SetTaskStatus((int)_timeoutTaskId, Scheduler.SchedulerTaskStatus.Disabled);
+                    Scheduler.SetTaskStatus((int)_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
 
                     OnNotifyStateChanged();
                 }

@@ -65,5 +65,13 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Modello UWP23WEB
         /// </summary>
         UWP23WEB,
+        /// <summary>
+        /// Gateway legacy con immagine BACnet
+        /// </summary>
+        IG_BACNET,
+        /// <summary>
+        /// Gateway legacy con immagine Modbus
+        /// </summary>
+        IG_MODBUS,
     }
 }
