@@ -1,0 +1,116 @@
+using System;
+using FENTATIA.Common;
+using FENTATIA.Localization;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Parameters.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+using FENTATIA.Model.Parameters;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+  /// <summary>
+  /// Program function of the older generation: one virtual status signal and the program options
+  /// (status, times, action, running sequence) held by OptionManager.
+  /// </summary>
+  public class FnProgram
+    : FnBaseV2
+  {
+    #region VARS
+    /// <summary>
+    /// Index of each object the gateways publish for a program.
+    /// </summary>
+    public enum ObjType
+    {
+      Status,
+      StepTime,
+      StepRemainingTime,
+      TotalExecutionTime,
+      RemainingTime,
+      Cmd
+    }
+
+    /// <summary>
+    /// Commands a gateway client writes: the values of the published command object.
+    /// </summary>
+    public enum Instruction
+    {
+      Start = 1,
+      Stop = 2,
+      Pause = 3
+    }
+    #endregion VARS
+
+    #region CTOR
+    public FnProgram(IFunction fun = null)
+        : base(fun)
+    {
+    }
+    #endregion CTOR
+
+    #region STATE
+    private FENTATIA.Model.Core.Function _function;
+
+    public override IFunction RawFunction
+    {
+      get { return _function; }
+      protected set { _function = value as FENTATIA.Model.Core.Function; }
+    }
+
+    public override ISignal SignalStatus
+    {
+      get { return _function.ProvidedSignals[SignalDirections.State][0]; }
+    }
+    #endregion STATE
+
+    #region METHODS
+    protected override void OnSetupFunction()
+    {
+      _function = new FENTATIA.Model.Core.Function(FuncionTypes.FN__Program.ToString(),
+                              ElementFamilies.Function__Program,
+                              new FnProgramSignalStateLabelGenerator(),
+                              false);
+      _function.Visibility = Visibilities.Visible;
+
+      ISignalState functionSignal = FactorySignal.GetSignalState(_function,
+                                                                 SignalModalities.Status_Fx_Predefined_Digital_Program,
+                                                                 0,
+                                                                 MeasureUnits.UnknownUnit);
+      functionSignal.Visibility = Visibilities.Visible;
+      _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
+
+      foreach (FunctionOptionBase option in ProgramOptionHelper.GetOptions(RawFunction.UId, UniqueIdentifierHelper.GetInstance()))
+        OptionManager.Instance.Add(option);
+    }
+    #endregion METHODS
+
+    #region PROPERTIES
+    public ProgramStatus Status
+    {
+      get { return OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramStatus) as ProgramStatus; }
+    }
+    #endregion PROPERTIES
+  }
+
+  public class FnProgramSignalStateLabelGenerator : FunctionSignalStateLabelGenerator
+  {
+    protected override string OnGetEventLabel(double state)
+    {
+      return state.ToString(":00");
+    }
+
+    protected override string OnGetEventTiltLabel(double state)
+    {
+      return state.ToString(":00");
+    }
+
+    protected override string OnGetLevelLabel(double state)
+    {
+      return state.ToString(":00");
+    }
+  }
+}

@@ -1,0 +1,122 @@
+using System;
+using FENTATIA.Common;
+using FENTATIA.Localization;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Parameters.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+using FENTATIA.Model.Parameters;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+  /// <summary>
+  /// Switch function of the older generation: one virtual status signal (0 off, 1 on) and the
+  /// switch options held by OptionManager.
+  /// </summary>
+  public class FnSwitch
+    : FnBaseV2
+  {
+    #region VARS
+    /// <summary>
+    /// Index of each object the gateways publish for a switch.
+    /// </summary>
+    public enum ObjType
+    {
+      State,
+      DisableTimer,
+      TimerOff,
+      Cmd
+    }
+
+    /// <summary>
+    /// Commands a gateway client writes: the values of the published command object.
+    /// </summary>
+    public enum Instruction
+    {
+      ON = 1,
+      OFF = 2,
+      TOGGLE = 3,
+      AUTOMATION_ENABLE = 4,
+      AUTOMATION_DISABLE = 5,
+      AUTOMATION_TOGGLE = 6
+    }
+    #endregion VARS
+
+    #region CTOR
+    public FnSwitch(IFunction fun = null)
+        : base(fun)
+    {
+    }
+    #endregion CTOR
+
+    #region STATE
+    private FENTATIA.Model.Core.Function _function;
+
+    public override IFunction RawFunction
+    {
+      get { return _function; }
+      protected set { _function = value as FENTATIA.Model.Core.Function; }
+    }
+
+    public override ISignal SignalStatus
+    {
+      get { return _function.ProvidedSignals[SignalDirections.State][0]; }
+    }
+    #endregion STATE
+
+    #region METHODS
+    protected override void OnSetupFunction()
+    {
+      _function = new FENTATIA.Model.Core.Function(FuncionTypes.FN__Switch.ToString(),
+                              ElementFamilies.Function__Switch,
+                              new FnSwitchSignalStateLabelGenerator(),
+                              false);
+      _function.Visibility = Visibilities.Visible;
+
+      ISignalState functionSignal = FactorySignal.GetSignalState(_function,
+                                                                 SignalModalities.Status_Fx_Predefined_Digital_Switch,
+                                                                 0,
+                                                                 MeasureUnits.UnknownUnit);
+      functionSignal.Visibility = Visibilities.Visible;
+      _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
+
+      foreach (FunctionOptionBase option in SwitchOptionHelper.GetOptions(RawFunction.UId, UniqueIdentifierHelper.GetInstance()))
+        OptionManager.Instance.Add(option);
+    }
+    #endregion METHODS
+
+    #region PROPERTIES
+    public SwitchStatus Status
+    {
+      get { return OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchStatus) as SwitchStatus; }
+    }
+    #endregion PROPERTIES
+  }
+
+  public class FnSwitchSignalStateLabelGenerator : FunctionSignalStateLabelGenerator
+  {
+    /// <summary>
+    /// 0 is off, any other state on.
+    /// </summary>
+    protected override string OnGetEventLabel(double state)
+    {
+      return state == 0
+        ? FENTATIA.Localization.Keys.Function.Switch.Parameters.TitleOff.Localize()
+        : FENTATIA.Localization.Keys.Function.Switch.Parameters.TitleOn.Localize();
+    }
+
+    protected override string OnGetEventTiltLabel(double state)
+    {
+      return state.ToString(":00");
+    }
+
+    protected override string OnGetLevelLabel(double state)
+    {
+      return state.ToString(":00");
+    }
+  }
+}
