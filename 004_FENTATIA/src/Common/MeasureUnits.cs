@@ -73,5 +73,6 @@ namespace FENTATIA.Common
         SquareMeters = 512,
         _ = None, MU_NONE = None,
         ms = Milliseconds, s = Seconds, Min = Minutes, Minute = Minutes, Hours = Hour,
+        Default = None, Time = EmHour,
     }
 }

@@ -430,7 +430,7 @@ namespace FENTATIA.Model.Helpers
         /// Same mapping as the Sentilo variant, except UInt64, which becomes the literal "uint64"
         /// instead of the enum name. Unknown names give an empty string.
         /// </summary>
-        internal static string GetDataTypeAsStringForBtm(string dataType)
+        internal static string GetDataTypeAsStringForBtm(this string dataType)
         {
             string dataTypeResult = string.Empty;
             switch (dataType)

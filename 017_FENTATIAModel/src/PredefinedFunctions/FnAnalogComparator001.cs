@@ -4,17 +4,12 @@ namespace FENTATIA.Model.PredefinedFunctions
     using Common;
     using FENTATIA.Common;
     using FENTATIA.Model.Extensions;
-    using Common.PredefinedFunctionsV1;
     using Core;
-    using Core.Filters;
     using Core.Functions;
     using Events;
     using Factories;
     using Interfaces;
-    using LabelsGenerators.PredefinedFunctions;
     using Options;
-    using Rules;
-    using Rules.Functions;
     using Function = FENTATIA.Model.Core.Function;
     using IFunction = FENTATIA.Model.Interfaces.IFunction;
     

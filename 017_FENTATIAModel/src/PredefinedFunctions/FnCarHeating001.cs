@@ -11,7 +11,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Properties;
 using Function = FENTATIA.Model.Core.Function;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 

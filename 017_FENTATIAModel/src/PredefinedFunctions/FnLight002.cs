@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Considerations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -10,8 +9,6 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.PredefinedFunctions.Parameters;
-using UWP.ModelInterfaces;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.PredefinedFunctions

@@ -6,13 +6,11 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Events;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
-using FENTATIA.Model.Signals;
 using Function = FENTATIA.Model.Core.Function;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 

@@ -20,7 +20,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using System.Collections.Generic;
 using System.Linq;
-using FENTATIA.DataAccess.Installation;
 using Function = FENTATIA.Model.Core.Function;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 

@@ -1,18 +1,11 @@
 using System.ServiceModel;
 using FENTATIA.Common;
-using FENTATIA.DataAccess.Protocol.Entities;
-using FENTATIA.DataAccess.Protocol.Messages;
-using FENTATIA.LocalizationManager;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Core.Connections;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Utilities;
-using FENTATIA.Remote.Containers;
-using Log = FENTATIA.IO.Log;
 using System;
-using FENTATIA.ObjectModel.Event;
 using System.Security.Policy;
 
 namespace FENTATIA.Model.Core.Functions

@@ -1,0 +1,87 @@
+using System;
+using System.Linq;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Management.Import.ModBus.Instruments;
+
+namespace FENTATIA.Model.Extensions
+{
+    /// <summary>
+    /// What a part number says about its module: a Modbus instrument of a DCT driver (named after
+    /// the driver, its configuration and "_dct"), a meter of the older built-in RTU drivers, a
+    /// wireless Dupline module (first or second generation) or a car park module.
+    /// </summary>
+    public static class PartNumberExtensions
+    {
+        private const string DctSuffix = "_dct";
+
+        private static readonly string[] OldDriverDctRtuPrefixes = { "EM", "ET", "WM", "VMU", "DMD" };
+
+        private static readonly string[] WiV1Modules = { PartNumbersString.SHA4XWLS4, PartNumbersString.SHDWWISEN, PartNumbersString.SHDWWISENIN1, PartNumbersString.SHDWEM16A230 };
+
+        private static readonly string[] WiV2Modules = { "SBP2WREP230", "SBPSMWBAT", "SHE5XWLS4BF", "SHE5XWLS4BFT", "SHE5XWLS4WF", "SHE5XWLS4WFT", "SHJW", "SHWirelessDimmer" };
+
+        private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
+
+        /// <summary>
+        /// The part number of the instrument: driver name and configuration id, spaces and hyphens
+        /// as underscores, then "_dct".
+        /// </summary>
+        public static string GetPartNumber(this Instrument instrument)
+        {
+            return string.Format("{0}_{1}{2}", instrument.DriverName, instrument.IdConfiguration, DctSuffix).Replace(' ', '_').Replace('-', '_');
+        }
+
+        public static string GetPartNumberDisplay(this Instrument instrument)
+        {
+            return string.IsNullOrEmpty(instrument.ConfigurationName) ? instrument.DriverName : string.Format("{0} ({1})", instrument.DriverName, instrument.ConfigurationName);
+        }
+
+        public static bool IsDriverDct(this string partNumber)
+        {
+            return partNumber != null && partNumber.EndsWith(DctSuffix, StringComparison.InvariantCultureIgnoreCase);
+        }
+
+        /// <summary>
+        /// The driver's part of a DCT part number (what stands before the configuration id); any
+        /// other part number is given back as it is.
+        /// </summary>
+        public static string GetPartNumberDctBase(this string partNumber)
+        {
+            if (!partNumber.IsDriverDct())
+                return partNumber;
+            var name = partNumber.Substring(0, partNumber.Length - DctSuffix.Length);
+            var last = name.LastIndexOf('_');
+            return last > 0 && name.Substring(last + 1).All(char.IsDigit) ? name.Substring(0, last) : name;
+        }
+
+        public static bool IsOldDriverDctRtu(this string partNumber)
+        {
+            return partNumber != null && !partNumber.IsDriverDct() && OldDriverDctRtuPrefixes.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture));
+        }
+
+        public static bool IsWiV1Module(this string partNumber)
+        {
+            return WiV1Modules.Contains(partNumber);
+        }
+
+        public static bool IsWirelessModule(this string partNumber)
+        {
+            return partNumber != null && (partNumber.IsWiV1Module() || WiV2Modules.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture)));
+        }
+
+        public static bool IsCarParkSensorModule(this string partNumber)
+        {
+            return CarParkSensorModules.Contains(partNumber);
+        }
+
+        public static bool IsCarParkIndicatorModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPILED;
+        }
+
+        public static bool IsCarParkCounterModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPSUSCNT;
+        }
+    }
+}
