@@ -14,7 +14,7 @@ namespace FENTATIA
     // Id of the element a message is about; the log monitor shows a jump button for it.
     public const string TagId = "TagId";
 
-    public static void AddLogInfo(Logger targetLogger, string text, string[] tags)
+    public static void AddLogInfo(Logger targetLogger, string text, params string[] tags)
     {
       if(!LogManager.GetCurrentClassLogger().IsInfoEnabled)
         return;
@@ -33,7 +33,7 @@ namespace FENTATIA
       targetLogger.Log(entry);
     }
 
-    public static void AddLogWarn(Logger targetLogger, string text, string[] tags)
+    public static void AddLogWarn(Logger targetLogger, string text, params string[] tags)
     {
       if(!LogManager.GetCurrentClassLogger().IsWarnEnabled)
         return;
@@ -111,7 +111,7 @@ namespace FENTATIA
       return entry;
     }
 
-    public static void AddLogTrace(Logger targetLogger, string text, string[] tags)
+    public static void AddLogTrace(Logger targetLogger, string text, params string[] tags)
     {
       if (!LogManager.GetCurrentClassLogger().IsTraceEnabled)
         return;
