@@ -83,5 +83,6 @@ namespace FENTATIA.Common
         ADU = Number, ADC = Number, sign = SignedNumber, int_NA = None, NULL = None,
         TIME_S = Seconds, DelayOffTime = Seconds, M = Minutes, szTimeHours = Hour,
         PERCENTUAL_0_100 = Percentage,
+        Default = None, Time = EmHour,
     }
 }

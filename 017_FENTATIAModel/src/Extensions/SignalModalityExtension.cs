@@ -3,20 +3,22 @@ using FENTATIA.Model.Common;
 namespace FENTATIA.Model.Extensions
 {
     /// <summary>
-    /// Kinds of signal read from the name of their modality: the analogue modalities carry "Analogue"
-    /// in their name, the counting ones "Counter" or "Pulse".
+    /// Kinds of work mode, read from the names of SignalModalities: an analogue mode has
+    /// "_Analogue" in its name; a counter mode counts pulses or events (pulse inputs, counter
+    /// functions, the meters' counters), diagnostics aside.
     /// </summary>
     public static class SignalModalityExtension
     {
-        public static bool IsAnalog(this SignalModalities modality)
+        public static bool IsAnalog(this SignalModalities mode)
         {
-            return modality.ToString().Contains("Analogue");
+            return mode.ToString().Contains("_Analogue");
         }
 
-        public static bool IsCounter(this SignalModalities modality)
+        public static bool IsCounter(this SignalModalities mode)
         {
-            var name = modality.ToString();
-            return name.Contains("Counter") || name.Contains("Pulse");
+            var name = mode.ToString();
+            return mode == SignalModalities.In_Real_Analogue_Pulse
+                || (name.Contains("_Counter") && !name.StartsWith("Diagnostic") && !name.Contains("_Diagnostic_"));
         }
     }
 }
