@@ -84,5 +84,13 @@ namespace FENTATIA.Common
         TIME_S = Seconds, DelayOffTime = Seconds, M = Minutes, szTimeHours = Hour,
         PERCENTUAL_0_100 = Percentage,
         Default = None, Time = EmHour,
+        // Units of the Modbus (DCT) drivers that MeasureUnitConversionHelper gives limits, precision and
+        // scale; they had no code here and are numbered from 600, after the others.
+        insufficient_val = 600, balance_unit = 601, Celsius_10 = 602, deci_current = 603, current = 604, deci_perc = 605,
+        tenth_of_sec = 606, deci_currency = 607, centi_currency = 608, milli_u = 609, milli_m3_100 = 610, milli_ln = 611,
+        milli_currency = 612, scale = 613, centi_u = 614, k2_deg = 615, perc_per_min = 616, milli = 617,
+        deciper10 = 618, ml_m3 = 619, sngl = 620, degC_360 = 621, m3_ms = 622, scl = 623,
+        hu = 624, instant = 625, cent_volt = 626, centi_ln = 627, g_h = 628, clamp = 629,
+        deciMiliAmp = 630, pulses = 631, bcd = 632,
     }
 }

@@ -1,19 +1,18 @@
 using System;
 using System.Linq;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Import.ModBus.Instruments;
 
 namespace FENTATIA.Model.Extensions
 {
     /// <summary>
-    /// What a part number says about its module: a Modbus instrument of a DCT driver (named after
-    /// the driver, its configuration and "_dct"), a meter of the older built-in RTU drivers, a
+    /// What a part number says about its module: a Modbus instrument of a DCT driver (an instrument of
+    /// the driver manager), a meter of the older built-in RTU drivers, a
     /// wireless Dupline module (first or second generation) or a car park module.
     /// </summary>
     public static class PartNumberExtensions
     {
-        private const string DctSuffix = "_dct";
-
         private static readonly string[] OldDriverDctRtuPrefixes = { "EM", "ET", "WM", "VMU", "DMD" };
 
         private static readonly string[] WiV1Modules = { PartNumbersString.SHA4XWLS4, PartNumbersString.SHDWWISEN, PartNumbersString.SHDWWISENIN1, PartNumbersString.SHDWEM16A230 };
@@ -23,35 +22,30 @@ namespace FENTATIA.Model.Extensions
         private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
 
         /// <summary>
-        /// The part number of the instrument: driver name and configuration id, spaces and hyphens
-        /// as underscores, then "_dct".
+        /// The part number an instance parameter creates its element from: the one it was given.
         /// </summary>
-        public static string GetPartNumber(this Instrument instrument)
+        public static string GetPartNumber(this IInstanceParameter instParam, string partNumber)
         {
-            return string.Format("{0}_{1}{2}", instrument.DriverName, instrument.IdConfiguration, DctSuffix).Replace(' ', '_').Replace('-', '_');
-        }
-
-        public static string GetPartNumberDisplay(this Instrument instrument)
-        {
-            return string.IsNullOrEmpty(instrument.ConfigurationName) ? instrument.DriverName : string.Format("{0} ({1})", instrument.DriverName, instrument.ConfigurationName);
-        }
-
-        public static bool IsDriverDct(this string partNumber)
-        {
-            return partNumber != null && partNumber.EndsWith(DctSuffix, StringComparison.InvariantCultureIgnoreCase);
+            return partNumber;
         }
 
         /// <summary>
-        /// The driver's part of a DCT part number (what stands before the configuration id); any
-        /// other part number is given back as it is.
+        /// A part number of a module made from a DCT driver: an instrument the driver manager holds
+        /// under that name.
+        /// </summary>
+        public static bool IsDriverDct(this string partNumber)
+        {
+            return !string.IsNullOrEmpty(partNumber) && DriverDctManager.Instance.ProcessIsInstrument(partNumber)?.IsInstrument == true;
+        }
+
+        /// <summary>
+        /// The driver's part of a DCT part number (the instrument's driver name); any other part
+        /// number is given back as it is.
         /// </summary>
         public static string GetPartNumberDctBase(this string partNumber)
         {
-            if (!partNumber.IsDriverDct())
-                return partNumber;
-            var name = partNumber.Substring(0, partNumber.Length - DctSuffix.Length);
-            var last = name.LastIndexOf('_');
-            return last > 0 && name.Substring(last + 1).All(char.IsDigit) ? name.Substring(0, last) : name;
+            var instrument = partNumber.IsDriverDct() ? DriverDctManager.Instance.ProcessGetInstrument(partNumber)?.Instrument : null;
+            return instrument == null ? partNumber : instrument.DriverName;
         }
 
         public static bool IsOldDriverDctRtu(this string partNumber)
