@@ -241,12 +241,12 @@ namespace FENTATIA.Model.Options
         /// <summary>
         /// selected work mode
         /// </summary>
-        public Functions.FnSmartLight.SmartLightWorkModes SelectedWorkMode { get; set; }
+        public FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightWorkModes SelectedWorkMode { get; set; }
 
         /// <summary>
         /// page action type
         /// </summary>
-        public Functions.FnSmartLight.SmartLightActionTypes PageActionType { get; set; }
+        public FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightActionTypes PageActionType { get; set; }
 
 
         /// <summary>

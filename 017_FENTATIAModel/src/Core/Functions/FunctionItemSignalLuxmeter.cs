@@ -1,0 +1,54 @@
+using System;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Options;
+
+namespace FENTATIA.Model.Core.Functions
+{
+    /// <summary>
+    /// Signal item of the lux meters a light function follows: the night threshold with its hysteresis, the cloud filter delay, the meter offset, the events at night begin and end, and whether detectors work by day.
+    /// </summary>
+    [Serializable]
+    public class FunctionItemSignalLuxmeter : FunctionItemSignal
+    {
+        public FunctionItemSignalLuxmeter(Interfaces.IFunction function, int number, string itemText)
+            : base(function, number, itemText)
+        {
+            NightLevelThreshold = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            Hysteresys = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            DelayOn = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            IsPirEnabledDuringDay = new OptionRangeValued<bool>(function, OptionFamilies.SingleRangeBool);
+            EventOnNightBegin = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            EventOnNightEnd = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            LuxmeterOffset = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+        }
+
+        public OptionRangeValued<int> NightLevelThreshold { get; private set; }
+
+        public OptionRangeValued<int> Hysteresys { get; private set; }
+
+        /// <summary>
+        /// Cloud filter: how long the level must stay past the threshold.
+        /// </summary>
+        public OptionRangeValued<int> DelayOn { get; private set; }
+
+        public OptionRangeValued<bool> IsPirEnabledDuringDay { get; private set; }
+
+        public OptionRangeValued<int> EventOnNightBegin { get; private set; }
+
+        public OptionRangeValued<int> EventOnNightEnd { get; private set; }
+
+        public OptionRangeValued<int> LuxmeterOffset { get; private set; }
+
+        public override void Reset()
+        {
+            base.Reset();
+            NightLevelThreshold.Reset();
+            Hysteresys.Reset();
+            DelayOn.Reset();
+            IsPirEnabledDuringDay.Reset();
+            EventOnNightBegin.Reset();
+            EventOnNightEnd.Reset();
+            LuxmeterOffset.Reset();
+        }
+    }
+}
