@@ -475,6 +475,7 @@ namespace FENTATIA.Model.Common
 		Function__Program,
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
 		Module__MasterLora,
+		Group,
 		// Families of the newer smart modules (repeater, glass dimmer, motor), which the smart bus
 		// compile sorts by.
 		Module__Repeater,
