@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Project;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.Compile.Functions;
 

@@ -72,9 +72,8 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             // added to it.
             Map.RecoveryBacnetObjectUserData(provider);
 
-            // The cast assumes the flags content is an `AssetCoreStruct<int>`. Any other content
-            // type throws `InvalidCastException` before any point is added.
-            SmartLightEnum.CfgFlagEnum flags = (SmartLightEnum.CfgFlagEnum)((AssetCoreStruct<int>)fCloud.Flags.Content).Value;
+            // The flags content is an int asset holding the configuration bits.
+            SmartLightEnum.CfgFlagEnum flags = (SmartLightEnum.CfgFlagEnum)fCloud.Flags.Content.Value;
             _energySave = flags.HasFlag(SmartLightEnum.CfgFlagEnum.Flag09);
             _roomLight = flags.HasFlag(SmartLightEnum.CfgFlagEnum.Flag08);
             _roomOccupancy = flags.HasFlag(SmartLightEnum.CfgFlagEnum.Flag10);

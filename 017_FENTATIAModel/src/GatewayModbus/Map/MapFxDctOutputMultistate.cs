@@ -43,7 +43,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
             AddModbusObject(index, modbusInfoProvider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status, sizeDynamic));
             //Action
             AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.Action, GetRegisterActionWithArgument(fn.Action, sizeDynamic)
-                , writer:true);
+                , isCommand:true);
             //TimerDisable, here used as exception, the register address allocate related to the SubOption 
             AddModbusObject(index++, modbusInfoProvider, fn.RawFunction, fn.TimerDisable, Fun.ReadWrite, new SizeDynamic(DType.UInt16));
             //TimerRefresh, here used as exception, the register address allocate related to the SubOption        

@@ -66,7 +66,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
             // ConfigFlags content is read as an int and reinterpreted as flag bits; Tilt shows the
             // tilt registers, and each Jumper bit hides its whole automation group.
-            MotorEnum.ConfigFlagsBit flags = (MotorEnum.ConfigFlagsBit)((AssetCoreStruct<int>)fn.ConfigFlags.Content).Value;
+            MotorEnum.ConfigFlagsBit flags = (MotorEnum.ConfigFlagsBit)fn.ConfigFlags.Content.Value;
             bool tilt = flags.HasFlag(MotorEnum.ConfigFlagsBit.Tilt);
             // A set Jumper bit means the automation is hidden, so the Get*Status calls and
             // AddModbusObject receive the negation as their visibility argument.

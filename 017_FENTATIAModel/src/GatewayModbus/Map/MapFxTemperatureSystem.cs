@@ -30,9 +30,8 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
             index = 0;
 
-            // Config content is cast straight to AssetCoreStruct<int>; a different content type
-            // throws InvalidCastException here.
-            TemperatureSystemEnum.ConfigFlag config = (TemperatureSystemEnum.ConfigFlag)((AssetCoreStruct<int>)fn.Config.Content).Value;
+            // Config content is an int asset holding the configuration bits.
+            TemperatureSystemEnum.ConfigFlag config = (TemperatureSystemEnum.ConfigFlag)fn.Config.Content.Value;
             bool haveDualZone = config.HasFlag(TemperatureSystemEnum.ConfigFlag.IsDualZone);
             bool haveSummerAlgorithm = config.HasFlag(TemperatureSystemEnum.ConfigFlag.HaveSummerAlgorithm);
             // HavePump is read as the heating pump flag and HavePumpRefresh as the cooling pump

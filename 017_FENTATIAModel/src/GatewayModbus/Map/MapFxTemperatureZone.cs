@@ -41,7 +41,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
             index = 0;
             // The configuration flags are stored as an int and read here as the flags enum. Every
             // visibility decision below comes from this single value.
-            TemperatureZoneEnum.ConfigFlagsBit flagsBit = (TemperatureZoneEnum.ConfigFlagsBit)((AssetCoreStruct<int>)f.ConfigFlags.Content).Value;
+            TemperatureZoneEnum.ConfigFlagsBit flagsBit = (TemperatureZoneEnum.ConfigFlagsBit)f.ConfigFlags.Content.Value;
             
             var isHeating = TemperatureZoneEnum.GetIsHeating((int)flagsBit);
             var isHeatDynamic = isHeating && flagsBit.HasFlag(TemperatureZoneEnum.ConfigFlagsBit.EnHeatDynSp);

@@ -30,6 +30,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
 using Bit = FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone.TemperatureZoneEnum;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.GatewayModbus.Note
 {
