@@ -64,6 +64,8 @@ namespace FENTATIA.Common
         kcal = 521,
         NormalCubicMeters = 522,
         kg = 523,
+        // Flow, read from meters as a counter unit.
+        CubicMeterPerHour = 524,
 
         MireK = 550,
 

@@ -466,11 +466,18 @@ namespace FENTATIA.Model.Common
         In_Real_Digital_Diagnostic_Invalid_meter_setup = 465,
         In_Real_Analogue_Diagnostic_Rssi = 466,
         Status_Fx_Predefined_Digital_Modbus_Master_Status = 467,
+        Status_Fx_Predefined_Digital_Modbus_Slave_Status = 468,
+        // Status readings of LoRa E5 nodes (temperature, humidity, software and hardware versions)
+        // and the counter's bit time, which the database never logs.
+        In_Real_Temperature_LoraE5_Status = 469,
+        In_Real_Humidity_LoraE5_Status = 470,
+        In_Real_Integer_Version_Software_LoraE5_Status = 471,
+        In_Real_Integer_Version_Hardware_LoraE5_Status = 472,
         /// <summary>
-        /// The highest value defined so far. A new kind takes 469 or above, never a gap such as 41
+        /// The highest value defined so far. A new kind takes 474 or above, never a gap such as 41
         /// to 99.
         /// </summary>
-        Status_Fx_Predefined_Digital_Modbus_Slave_Status = 468,
+        In_Real_Counter_bittime_Status = 473,
     }
 
     /// <summary>
