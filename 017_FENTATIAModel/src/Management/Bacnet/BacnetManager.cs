@@ -51,7 +51,7 @@ namespace FENTATIA.Model.Management.Bacnet
                         .Where(o => byOwner.Uid.HasValue && o.OwnerId == byOwner.Uid).ToList());
                 case GetBacnetObjectByInstallationIdRequest byId:
                     return new GetBacnetObjectByInstallationIdResponse(byId, byId.Uid.HasValue
-                        ? GetBacnetObjects().FirstOrDefault(o => o.UId == byId.Uid.Value.ToString())
+                        ? GetBacnetObjects(byId.Uid.Value.ToString()).FirstOrDefault()
                         : null);
                 case SaveRequest save:
                     Save(save.BacnetObjectList);
@@ -166,12 +166,17 @@ namespace FENTATIA.Model.Management.Bacnet
             }
         }
 
-        /// <summary>The available objects of every map, in element and ordinal order, as the screens show them.</summary>
-        private List<BacnetObject> GetBacnetObjects()
+        /// <summary>
+        /// The available objects of every map (of one installation element when uid is given), in
+        /// element and ordinal order, as the screens show them.
+        /// </summary>
+        private List<BacnetObject> GetBacnetObjects(string uid = null)
         {
             return _mapTemplateList
                 .OrderBy(map => map.MappedElement.PrimaryUId)
-                .SelectMany(map => map.GetObjectAvailableList().Select(o => ToBacnetObject(map, o)))
+                .SelectMany(map => map.GetObjectAvailableList()
+                    .Where(o => uid == null || o.UId == uid)
+                    .Select(o => ToBacnetObject(map, o)))
                 .ToList();
         }
 
