@@ -15,7 +15,7 @@ namespace FENTATIA.Model.Management.VirtualCarPark
         /// </summary>
         /// <param name="aggregatorItemProvider">The aggregator item provider.</param>
         /// <returns></returns>
-        public static TokenRequest Compile(IAggregatorItemProvider aggregatorItemProvider)
+        public static TokenRequest Compile(IAggregatorItemProvider aggregatorItemProvider = null)
         {
             // Every factory method builds a new request on each call and returns it typed only as
             // TokenRequest.
