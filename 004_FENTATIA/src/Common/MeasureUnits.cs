@@ -80,5 +80,11 @@ namespace FENTATIA.Common
         Hertz = Hz, MilliAmpere = Milliampere, KilowattHour = Kwh, Kilowatt = KW, VoltAmpere = VA, KilovoltAmpere = KVA,
         VoltAmpereReactive = VAR, KilovoltAmpereReactive = kVAR, AmpereReactiveHour = VARh, KilovoltAmpereReactiveHour = kVARh,
         PowerFactor = PF, Percent = Percentage, MeterCube = CubicMeters, Kilojoules = kJ, Kg = kg,
+        // Names the older predefined functions give: raw converter values (ADU, ADC) are plain
+        // numbers, a value without unit is None, times are seconds, minutes or hours.
+        ADU = Number, ADC = Number, sign = SignedNumber, int_NA = None, NULL = None,
+        TIME_S = Seconds, DelayOffTime = Seconds, M = Minutes, szTimeHours = Hour,
+        PERCENTUAL_0_100 = Percentage,
+        Default = None, Time = EmHour,
     }
 }

@@ -1,23 +1,20 @@
 using System.Linq;
 using FENTATIA.Model.Core;
+using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
-using IElement = FENTATIA.Model.Interfaces.IElement;
-using ConsumedSignalObject = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject;
-using FENTATIA.Model.Management.ConsumedSignalsLinker;
-using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
-using ConsumedSignalsTokenFactory = FENTATIA.Model.Management.ConsumedSignalsLinker.TokenFactory;
+using FENTATIA.Model.Management.Database;
 
 namespace FENTATIA.Model.Helpers
 {
     /// <summary>
-    /// How many times a signal is used: the links by which functions (the database among them)
-    /// consume it, as the consumed-signals linker holds them.
+    /// How many times a signal is used: the function links of the consumed-signals linker, plus
+    /// the database manager's choices (history, event or real time) for it. UpdateCurrentObject
+    /// refreshes the count kept by a signal, or by each signal of a module or function, and writes
+    /// the signal back to the installation.
     /// </summary>
     public class UsedTimesHelper
     {
-        private const string DatabaseFunctionPartNumber = "FN__Database001";
-
-        private static readonly UsedTimesHelper _instance = new UsedTimesHelper();
+        private static readonly UsedTimesHelper _helper = new UsedTimesHelper();
 
         private UsedTimesHelper()
         {
@@ -25,51 +22,36 @@ namespace FENTATIA.Model.Helpers
 
         public static UsedTimesHelper GetInstance()
         {
-            return _instance;
+            return _helper;
         }
-
-        private static ConsumedSignalsLinkerManager Linker => ConsumedSignalsLinkerManager.Instance;
 
         public int GetUsedTimesForSignal(ISignal signal)
         {
-            return GetLinks(signal).Count();
-        }
-
-        /// <summary>The uses of the signal other than its logging by the database.</summary>
-        public int GetUsedTimesForSignalNoDatabaseManager(ISignal signal)
-        {
-            return GetLinks(signal).Count(l => l.FunctionPartNumber != DatabaseFunctionPartNumber);
+            var items = DatabaseManager.Instance.ProcessGetAggregatorItemDb()?.LstAggregatorItemDb;
+            var inDatabase = items == null ? 0 : items.SelectMany(a => a.GetLstItemDb())
+                .Count(i => i.UId == signal.UId && (i.IsInHistory || i.IsInEvent || i.IsInRealtime));
+            return GetUsedTimesForSignalNoDatabaseManager(signal) + inDatabase;
         }
 
         /// <summary>
-        /// Counts the uses of the element's signals again (the element's own when it is a signal),
-        /// so that their UsedTimes follow; forceNotify tells of every count, changed or not.
+        /// The function links only; the database manager calls it while it builds its own items.
         /// </summary>
-        public void UpdateCurrentObject(IElement element, bool forceNotify = false)
+        public int GetUsedTimesForSignalNoDatabaseManager(ISignal signal)
         {
-            if (element is Signal signal)
-            {
-                signal.RefreshUsedTimes(forceNotify);
-                return;
-            }
-            if (element is ISignalProvider provider && provider.ProvidedSignals != null)
-            {
-                foreach (var providedSignal in provider.ProvidedSignals.Values.SelectMany(s => s).OfType<Signal>())
-                {
-                    providedSignal.RefreshUsedTimes(forceNotify);
-                }
-            }
+            return signal.GetConsumedSignalUsed().Count;
         }
 
-        private static System.Collections.Generic.IEnumerable<ConsumedSignalObject> GetLinks(ISignal signal)
+        public void UpdateCurrentObject(Interfaces.IElement element, bool emitEvent = true)
         {
-            if (signal == null)
+            var signals = element is ISignalProvider provider
+                ? provider.ProvidedSignals.Values.SelectMany(l => l)
+                : new[] { element as ISignal };
+            var installation = Installation.Installation.GetInstance();
+            foreach (var signal in signals.OfType<Signal>())
             {
-                return Enumerable.Empty<ConsumedSignalObject>();
+                if (signal.RefreshUsedTimes())
+                    installation.Update(signal, null, emitEvent);
             }
-            var response = Linker.ProcessToken(ConsumedSignalsTokenFactory.GetConsumedSignalUsedLinkerManagerTokenRequest(signal.UId))
-                as GetConsumedSignalUsedLinkerManagerTokenResponse;
-            return response?.ResponseList ?? Enumerable.Empty<ConsumedSignalObject>();
         }
     }
 }

@@ -30,7 +30,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
             };
 
             ObjectSignalInfo objSignalInfo = new ObjectSignalInfo();
-            objSignalInfo.sigProp.SigClass = (int)DataAccess.CfgDataAccess.TypeSignalEnum.Function;
+            objSignalInfo.sigProp.SigClass = (int)ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty.SignalClassEnum.Function;
 
             switch (objType)
             {
