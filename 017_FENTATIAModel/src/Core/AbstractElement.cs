@@ -158,7 +158,7 @@ namespace FENTATIA.Model.Core
         /// <summary>
         /// Builds the element's name: automatic or given by the user.
         /// </summary>
-        public AbstractElementName NameDetails { get; protected set; }
+        public AbstractElementName NameDetails { get; internal set; }
 
         public string Name
         {
@@ -224,7 +224,7 @@ namespace FENTATIA.Model.Core
 
         public ElementRevision Revision { get; protected set; }
 
-        public bool IsEnabled { get; protected set; }
+        public bool IsEnabled { get; internal set; }
 
         public bool IsInContext
         {

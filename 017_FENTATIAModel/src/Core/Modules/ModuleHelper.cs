@@ -206,7 +206,7 @@ public static class ModuleHelper
     /// <param name="prop2">Name of the module's global property set (none when empty).</param>
     /// <param name="pn">Tool part number (if not configured on info.cfg)</param>
     /// <param name="dev">Device created from the driver tool.</param>
-    public static void CreateModuleProperties(IModule iMod,
+    public static void CreateModuleProperties(this IModule iMod,
         ObjectTypes.ObjEnum objTyp,
         string prop1,
         string prop2="" ,
@@ -339,12 +339,12 @@ public static class ModuleHelper
     /// <param name="iMod">The mod.</param>
     /// <param name="temp">if set to <c>true</c> [temp].</param>
     /// <param name="obj">The object.</param>
-    /// <param name="globalSysName">System name for global modules.</param>
+    /// <param name="group">System name for global modules.</param>
     /// <param name="iGrp">Group object.</param>
     /// <param name="phase">Group phase.</param>
     /// <param name="index">The index.</param>
     /// <returns>ISignal.</returns>
-    public static ISignal CreateModuleSignal(ISignalProvider iMod, bool? temp, ObjectTypes.ObjEnum obj, string globalSysName = null, ISignalProvider iGrp = null, int phase = 1, Int32? index = null)
+    public static ISignal CreateModuleSignal(this ISignalProvider iMod, bool? temp, ObjectTypes.ObjEnum obj, string group = null, ISignalProvider iGrp = null, int phase = 1, Int32? index = null)
     {
         if (iMod == null) return null;
         var iProv = iGrp == null ? iMod : iGrp;
@@ -386,9 +386,9 @@ public static class ModuleHelper
 
         newSignal.PropName.StateLabel.AddStateMap(sigInfo.sigProp.StateLabels,0);
         newSignal.PropName.BitLabel.AddBitMap(sigInfo.sigProp.BitLabels);
-        if (!String.IsNullOrEmpty(globalSysName))
+        if (!String.IsNullOrEmpty(group))
         {
-            var adv = ObjectModel.OptionModels.Signals.Global.GlobalSignalPropertyHelper.CreateProperty(globalSysName, null, newSignal.UId, IdHelper.GetInstance(), OptionManager.Instance);
+            var adv = ObjectModel.OptionModels.Signals.Global.GlobalSignalPropertyHelper.CreateProperty(group, null, newSignal.UId, IdHelper.GetInstance(), OptionManager.Instance);
             newSignal.SetSignalAdvanceProperty(adv);
         }
         AddToSignalMap(iProv, newSignal);

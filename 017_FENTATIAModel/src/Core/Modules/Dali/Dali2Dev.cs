@@ -37,7 +37,7 @@ namespace FENTATIA.Model.Core.Modules.Dali
         protected override void OnInitGroupAndSignals(bool? temp)
         {
             // Status signal takes sub-id 0, so instances start at 1.
-            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2DeviceStatus, null, null, idSg:0);
+            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2DeviceStatus, null, null, index: 0);
         
         }
 
@@ -49,7 +49,7 @@ namespace FENTATIA.Model.Core.Modules.Dali
         public ISignal GetOrCreateInstance(int index) {
             ObjectTypes.ObjEnum objType = (ObjectTypes.ObjEnum)(index + (int)ObjectTypes.ObjEnum.GwDali2InstanceStartAt);
             // Created as temporary regardless of the module's own temp flag.
-            ISignal s = this.CreateModuleSignal(true, objType, "GwDali2Instance", null, idSg: index+1);
+            ISignal s = this.CreateModuleSignal(true, objType, "GwDali2Instance", null, index: index+1);
             Dali2Instance instOpt=s?.GetSignalAdvanceProperty() as Dali2Instance;
             if (instOpt!=null) {
                 instOpt.ProjectIndex.Value = index;

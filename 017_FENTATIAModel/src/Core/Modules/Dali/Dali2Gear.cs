@@ -35,8 +35,8 @@ namespace FENTATIA.Model.Core.Modules.Dali
         protected override void OnInitGroupAndSignals(bool? temp)
         {
             // Status takes sub-id 0 and the gear configuration signal sub-id 1.
-            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2GearStatus, null, null, idSg: 0);
-            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2GearSig, "GwDali2GearSig", null, idSg: 1);
+            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2GearStatus, null, null, index: 0);
+            this.CreateModuleSignal(temp, ObjectTypes.ObjEnum.GwDali2GearSig, "GwDali2GearSig", null, index: 1);
         }
         public bool GetUsed()
         {

@@ -43,13 +43,13 @@ internal class PNSHJWRE10AEWLS230 : BaseWidup
 		// inputs, because they sit inside this block.
 		if (grpLoad != null)
 		{
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkWhl1Def, group: grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkWl1Def, group: grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkVAl1Def, group: grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230Dctkvarl1Def, group: grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctVl1nDef, group:grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctAl1Def, group:grpLoad);
-			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctPFl1Def, group:grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkWhl1Def, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkWl1Def, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctkVAl1Def, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230Dctkvarl1Def, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctVl1nDef, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctAl1Def, iGrp: grpLoad);
+			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DctPFl1Def, iGrp: grpLoad);
 			// The push buttons get no group argument, so they sit at module level even though they
 			// are created inside the load block.
 			ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230PushButtonIn1, "StdPush");

@@ -67,15 +67,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             inParam.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_Switch, OptionFamilies.Signal_SimpleDuplineFastIO));
 
             // --- Provided signal input :
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 1, 1, showDebugIndex: false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 1, 1));
             // The inputs use the values 1 to 4 with matching second values; the add order sets
             // indices 0 to 3.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 2, 2, showDebugIndex: false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 2, 2));
             // The third input lands at index 2, which SignalInput3 reads.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 3, 3, showDebugIndex: false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 3, 3));
             // The fourth input lands at index 3; this unit has no outputs, so nothing is added in
             // the Output direction.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 4, 4, showDebugIndex: false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 4, 4));
 
             // --- Set parameters :
             (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";

@@ -79,56 +79,56 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
                                              , sigInfo
                                              , 1
                                              , 1
-                                             , doCreateRelay: false));//hw channel = 1, 
+));//hw channel = 1, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 2
                                              , 2
-                                             , doCreateRelay: false));//hw channel = 2, 
+));//hw channel = 2, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 3
                                              , 3
-                                             , doCreateRelay: false));//hw channel = 3, 
+));//hw channel = 3, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 4
                                              , 4
-                                             , doCreateRelay: false));//hw channel = 4, 
+));//hw channel = 4, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 5
                                              , 5
-                                             , doCreateRelay: false));//hw channel = 5, 
+));//hw channel = 5, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 6
                                              , 6
-                                             , doCreateRelay: false));//hw channel = 6, 
+));//hw channel = 6, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 7
                                              , 7
-                                             , doCreateRelay: false));//hw channel = 7, 
+));//hw channel = 7, 
             this.ProvidedSignals[SignalDirections.Input]
                 .Add(FactorySignal.GetSignal(this
                                              , SignalDirections.Input
                                              , sigInfo
                                              , 8
                                              , 8
-                                             , doCreateRelay: false));//hw channel = 8, 
+));//hw channel = 8, 
 
             // The inputs are named by list position after all eight are added, so position k holds
             // in_(k+1), e.g. index 4 is in_5 on hardware channel 5.

@@ -70,9 +70,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             inParam.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_Switch, OptionFamilies.Signal_SimpleDuplineFastIO));
 
             // --- Provided signal input :
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 1, 1, showDebugIndex:false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 1, 1));
             // The second input uses the values 2 and 2, so each input's two numbers rise together.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 2, 2, showDebugIndex: false));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, inParam, 2, 2));
 
             // --- Set parameters :
             (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";

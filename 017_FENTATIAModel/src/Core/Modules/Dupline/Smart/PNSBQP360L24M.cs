@@ -61,8 +61,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
                                                                                   SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Pir_Presence,
-                                                                                  SignalNumber: 1,
-                                                                                  StartDataBit: 1));
+                                                                                  prog: 1,
+                                                                                  progByType: 1));
             // The property getters below read these lists by index, so the order of the Add calls
             // fixes which signal each getter returns; inserting or reordering an Add shifts every
             // later getter.
@@ -73,8 +73,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
                                                                                   SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Pir_Movment,
-                                                                                  SignalNumber: 2,
-                                                                                  StartDataBit: 1));
+                                                                                  prog: 2,
+                                                                                  progByType: 1));
             Signal sig2 = this.ProvidedSignals[SignalDirections.Input][1] as Signal;
             sig2.Relationship = "pir_mov";
             sig2.SystemName = "pir_mov";
@@ -82,8 +82,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this,
                                                                                   SignalDirections.Input,
                                                                                   SignalModalities.In_Real_Digital_Alarm,
-                                                                                  SignalNumber: 3,
-                                                                                  StartDataBit: 1));
+                                                                                  prog: 3,
+                                                                                  progByType: 1));
             Signal sig3 = this.ProvidedSignals[SignalDirections.Input][2] as Signal;
             sig3.Relationship = "pir_al";
             sig3.SystemName = "pir_al";
@@ -145,16 +145,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             outB2.Relationship = "out_2";
             outB2.SystemName = "out_2";
 
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, CreateOption: true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, 8, isVisible: true));
             // SignalDiagnostic1Presence reads DIAGNOSTIC[0], so these assignments only work after
             // the Add above has put the signal at that index.
             this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
-            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, CreateOption: true));
+            this.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, 9, isVisible: true));
             this.SignalDiagnostic2ConfigurationOk.Relationship = "diagnostic_configuration_ok";
             this.SignalDiagnostic2ConfigurationOk.SystemName = "diagnostic_configuration_ok";
 
-            Signal diagnostic3ConfigurationOk = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, CreateOption: true) as Signal;
+            Signal diagnostic3ConfigurationOk = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 10, isVisible: true) as Signal;
             OptionAnalogueSignal diagnostic3OptConfigurationOk = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             diagnostic3OptConfigurationOk.Min_Value = 0;
             diagnostic3OptConfigurationOk.Max_Value = 100;

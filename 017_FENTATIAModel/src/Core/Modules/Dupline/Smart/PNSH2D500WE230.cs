@@ -277,39 +277,39 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // All seven fault flags share the byte at address 0x0016 and differ only by bit
             // position; each flag is raised when its bit equals 1. Position 6 is never assigned
             // here.
-            var diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 0);
+            var diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 0);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 13));
             SignalDiagnostic4OverLoad.Relationship = "diagnostic_overload_warning";
             SignalDiagnostic4OverLoad.SystemName = "diagnostic_overload_warning";
 
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 1);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 1);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverVoltage, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 14));
             SignalDiagnostic5OverVoltage.Relationship = "diagnostic_overvoltage";
             SignalDiagnostic5OverVoltage.SystemName = "diagnostic_overvoltage";
 
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 2);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 2);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverTemperature, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 15));
             SignalDiagnostic6OverTemperature.Relationship = "diagnostic_over_temperature";
             SignalDiagnostic6OverTemperature.SystemName = "diagnostic_over_temperature";
 
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 3);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 3);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_HwError, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 16));
             SignalDiagnostic7HwError.Relationship = "diagnostic_hw_error";
             SignalDiagnostic7HwError.SystemName = "diagnostic_hw_error";
 
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 4);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 4);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_OverPeak, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 17));
             SignalDiagnostic8OverPeak.Relationship = "diagnostic_over_peak";
             SignalDiagnostic8OverPeak.SystemName = "diagnostic_over_peak";
 
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 5);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 5);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 18));
             SignalDiagnostic9LoadNotPresent.Relationship = "diagnostic_load_not_present";
             SignalDiagnostic9LoadNotPresent.SystemName = "diagnostic_load_not_present";
 
             // Short circuit uses bit 7, so a new flag at position 6 would not collide with this
             // one.
-            diagnosticInfo = new DiagnosticInfoDigitalModule(address: 0x0016, dataLength: DiagnosticInfoDigitalModule.DataLength.Byte, inputTargetValue: 1, position: 7);
+            diagnosticInfo = new DiagnosticInfoDigitalModule(memoryStartAddress: 0x0016, length: DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 7);
             ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit, SchedulerPriority.LOWEST_PRIORITY, diagnosticInfo, 19));
             SignalDiagnostic10ShortCircuit.Relationship = "diagnostic_short_circuit";
             SignalDiagnostic10ShortCircuit.SystemName = "diagnostic_short_circuit";

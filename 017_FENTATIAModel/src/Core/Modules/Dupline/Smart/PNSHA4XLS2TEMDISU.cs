@@ -94,7 +94,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       BusLoad = new BusLoad(2d, 4.5);
 
       // Sensore Temperatura Ambiente
-      var signalRoomTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, addToCollection: true) as Signal;
+      var signalRoomTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, isVisible: true) as Signal;
       signalRoomTemperature.Relationship = "temperature";
       signalRoomTemperature.SystemName = "temperature";
       var optionAnalogueSignalTRoom = FactoryOption.GetOption(OptionFamilies.Module_Temdis_Room, this) as FENTATIA.Model.Options.OptionAnalogueSignal;
@@ -114,7 +114,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
       optionAnalogueSignalTRoom.Unit_Exponent = 1;
       signalRoomTemperature.AnalogInfo = optionAnalogueSignalTRoom;
 
-      var optionInvertedFeedback = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, signalRoomTemperature, addToCollection: false);
+      var optionInvertedFeedback = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, signalRoomTemperature, isVisible: false);
       // This must remain RelatedSignals[0] of the room temperature, because SignalHiddenFeedback
       // reads it by that index.
       signalRoomTemperature.RelatedSignals.Add(optionInvertedFeedback);
@@ -122,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
 
 
       // IN-2 -  temperatura di sistema
-      var signalSystemTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, 2, 1, addToCollection: true) as Signal;
+      var signalSystemTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp_System, 2, 1, isVisible: true) as Signal;
       signalSystemTemperature.Relationship = "tsystem";
       signalSystemTemperature.SystemName = "tsystem";
       var optionAnalogueSignalTSystem = FactoryOption.GetOption(OptionFamilies.Module_Temdis_System, this) as FENTATIA.Model.Options.OptionAnalogueSignal;

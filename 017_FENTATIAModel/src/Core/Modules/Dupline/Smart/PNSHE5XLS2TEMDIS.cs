@@ -77,7 +77,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             #region Input: Signal 1.1: Analogue T Ambient
             // The room temperature must be the first input, since SignalInput1TRoom and
             // SignalHiddenFeedback read index 0.
-            Signal i1Ambient = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, null, shouldhaveEeprom: true) as Signal;
+            Signal i1Ambient = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Temp_Room, 1, 1, null, isVisible: true) as Signal;
 
             i1Ambient.Relationship = "temperature";
             i1Ambient.SystemName = "temperature";
@@ -103,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The hidden feedback signal is created once and attached to both temperature inputs.
             // SignalHiddenFeedback reads it back through the room input's first related signal.
-            ISignal i1AmbientHidden = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, i1Ambient, shouldhaveEeprom: false);
+            ISignal i1AmbientHidden = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Feedback, OptionFamilies.Signal_Inverted, 2, 1, i1Ambient, isVisible: false);
             i1Ambient.RelatedSignals.Add(i1AmbientHidden);
 
             this.ProvidedSignals[SignalDirections.Input].Add(i1Ambient);
@@ -112,7 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             #region Input: Signal 1.2: Analogue T System
             // The system temperature must be the second input (index 1). It is read from address
             // 12, next to the room value at 10, and both are 2 bytes wide.
-            Signal i1System = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Temp_System, 2, 1, null, shouldhaveEeprom: true) as Signal;
+            Signal i1System = FactorySignal.GetSignal(this, SignalDirections.Input, FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_Temp_System, 2, 1, null, isVisible: true) as Signal;
 
             i1System.Relationship = "tsystem";
             i1System.SystemName = "tsystem";
@@ -151,13 +151,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             this.ProvidedSignals[SignalDirections.Input].Add(
               FactorySignal.GetSignal(this, SignalDirections.Input, button1Option,
-              3, 1, null, shouldhaveEeprom: true, signalDescription: null
+              3, 1, null, isVisible: true, energyMeterMeasureTag: null
               , false));
 
 
             this.ProvidedSignals[SignalDirections.Input].Add(
               FactorySignal.GetSignal(this, SignalDirections.Input, button1Option,
-              4, 2, null, shouldhaveEeprom: true, signalDescription: null
+              4, 2, null, isVisible: true, energyMeterMeasureTag: null
               , false));
             // The button accessors read input slots 2 and 3. They are valid only once both
             // temperature signals and both buttons have been added in this order.
@@ -181,22 +181,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             this.ProvidedSignals[SignalDirections.Output].Add(
            FactorySignal.GetSignal(this, SignalDirections.Output, outDigOption,
-           5, 1, null, shouldhaveEeprom: true, signalDescription: null
+           5, 1, null, isVisible: true, energyMeterMeasureTag: null
            , false));
 
             this.ProvidedSignals[SignalDirections.Output].Add(
              FactorySignal.GetSignal(this, SignalDirections.Output, outDigOption,
-             6, 2, null, shouldhaveEeprom: true, signalDescription: null
+             6, 2, null, isVisible: true, energyMeterMeasureTag: null
              , false));
 
             this.ProvidedSignals[SignalDirections.Output].Add(
               FactorySignal.GetSignal(this, SignalDirections.Output, outDigOption,
-              7, 3, null, shouldhaveEeprom: true, signalDescription: null
+              7, 3, null, isVisible: true, energyMeterMeasureTag: null
               , false));
 
             this.ProvidedSignals[SignalDirections.Output].Add(
               FactorySignal.GetSignal(this, SignalDirections.Output, outDigOption,
-              8, 4, null, shouldhaveEeprom: true, signalDescription: null
+              8, 4, null, isVisible: true, energyMeterMeasureTag: null
               , false));
 
             // The LED accessors index the output list by position, so the four LEDs must be added

@@ -72,7 +72,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             beSignalSetupInput.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Analogue_Pulse));
             beSignalSetupInput.Infos.Add(new FactorySignal.SignalSetupInfo.SignalSetupInfoItem(SignalModalities.In_Real_Digital_PushButton, OptionFamilies.Signal_Normally_DefaultOpen, OptionFamilies.Signal_LongTwoClickActivation));
 
-            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 1, data: 1) as Signal;
+            Signal signalInput1 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 1, progByType: 1) as Signal;
             signalInput1.Relationship = "in_1";
             signalInput1.SystemName = "in_1";
             // Each input gets the callback so that its Relationship and SystemName follow its work
@@ -106,7 +106,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             signalInput1.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput1);
 
 
-            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 2, data: 2) as Signal;
+            Signal signalInput2 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 2, progByType: 2) as Signal;
             signalInput2.Relationship = "in_2";
             signalInput2.SystemName = "in_2";
             signalInput2.WorkModeChanged = OnSignalWorkModeChanged;
@@ -127,7 +127,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalInput2.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput2);
 
-			Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 3, data: 3) as Signal;
+			Signal signalInput3 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 3, progByType: 3) as Signal;
             signalInput3.Relationship = "in_3";
             signalInput3.SystemName = "in_3";
             signalInput3.WorkModeChanged = OnSignalWorkModeChanged;
@@ -148,7 +148,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
 			signalInput3.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(OptSigInput3);
 
-			Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 4, data: 4) as Signal;
+			Signal signalInput4 = FactorySignal.GetSignal(this, SignalDirections.Input, beSignalSetupInput, 4, progByType: 4) as Signal;
             signalInput4.Relationship = "in_4";
             signalInput4.SystemName = "in_4";
             signalInput4.WorkModeChanged = OnSignalWorkModeChanged;
@@ -177,7 +177,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // The bus voltage signal is added after the four inputs so that it lands at IN index
             // 4.
-            Signal signalInputVBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 8, data: 1) as Signal;
+            Signal signalInputVBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 8, progByType: 1) as Signal;
             OptionAnalogueSignal OptSigInputVBus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
             OptSigInputVBus.Min_Value = 0;
             OptSigInputVBus.Max_Value = 65535;
@@ -199,18 +199,18 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Presence, configuration and quality index are read from dataIn 5, 6 and 7, one byte
             // each.
-            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, dataIn: 5, sizeDataIn: 1, isFastSignal: true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_Presence, SchedulerPriority.LOWEST_PRIORITY, prog: 5, progByType: 1, isVisible: true));
             // This goes through the SignalDiagnostic1Presence getter, so it has to come after the
             // Add above. Setting the name first would read an index that does not exist yet.
             SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
             SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
-            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, dataIn: 6, sizeDataIn: 1, isFastSignal: true));
+            ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, SchedulerPriority.LOWEST_PRIORITY, prog: 6, progByType: 1, isVisible: true));
             // Same order rule as for presence, at diagnostic index 1.
             SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
-            Signal signalDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, dataIn: 7, sizeDataIn: 1, isFastSignal: true) as Signal;
+            Signal signalDiagnostic = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, prog: 7, progByType: 1, isVisible: true) as Signal;
             OptionAnalogueSignal OptSigDiagnosticQualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             OptSigDiagnosticQualityIndex.Min_Value = 0;
             // The quality index is read as one byte at address 3 with multiplier 1, so the raw

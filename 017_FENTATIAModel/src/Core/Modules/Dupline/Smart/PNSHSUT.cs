@@ -108,9 +108,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				SignalDirections.Diagnostic,
 				SignalModalities.In_Real_Digital_Diagnostic_Presence,
 				SchedulerPriority.LOWEST_PRIORITY,
-				dataAddress: 2,
-				num_bytes: 1,
-				isInput: true));
+				prog: 2,
+				progByType: 1,
+				isVisible: true));
 			// This property reads Diagnostic[0], so it only works once the presence signal above
 			// has been added.
 			this.SignalDiagnostic1Presence.Relationship = "diagnostic_presence";
@@ -121,9 +121,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				SignalDirections.Diagnostic,
 				SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk,
 				SchedulerPriority.LOWEST_PRIORITY,
-				dataAddress: 3,
-				num_bytes: 1,
-				isInput: true));
+				prog: 3,
+				progByType: 1,
+				isVisible: true));
 			// This reads Diagnostic[1], so the configuration-ok signal must be the second
 			// diagnostic added.
 			this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
@@ -136,9 +136,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				SignalDirections.Diagnostic,
 				SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex,
 				SchedulerPriority.LOWEST_PRIORITY,
-				dataAddress: 4,
-				num_bytes: 1,
-				isInput: true) as Signal;
+				prog: 4,
+				progByType: 1,
+				isVisible: true) as Signal;
 			var ai3_QualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 			ai3_QualityIndex.Min_Value = 0;
 			ai3_QualityIndex.Max_Value = 100;

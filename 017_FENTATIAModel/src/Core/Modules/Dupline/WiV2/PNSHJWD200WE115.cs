@@ -227,7 +227,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // IO signal 1 (SignalOutput1Iglass). It must stay second, after the dimmer, for
             // OnGetIglassSignal.
             ProvidedSignals[SignalDirections.Output].Add(
-                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, isMasterToDevice: false));
+                FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Dimmer_Iglass, 12, 1, isVisible: false));
 
             //SignalDiagnostic1Presence
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(

@@ -2,6 +2,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 {
   using System;
   using System.Globalization;
+  using FENTATIA.Model.Factories;
 
   /// <summary>
   /// Model of one wireless meter module: it declares eight measurement inputs, one relay output and
@@ -309,8 +310,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
       // Informazioni sui segnali diagnostici 
       // Diagnostica  di Network Presence (1 byte)
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_Presence, Common.SchedulerPriority.LOWEST_PRIORITY, 10, 1));
 
       // SignalDiagnostic1Presence reads diagnostic index 0, so it resolves to the signal added
       // just above. The same holds for each diagnostic getter that follows its Add.
@@ -318,17 +319,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       this.SignalDiagnostic1Presence.SystemName = "diagnostic_presence";
 
       // Diagnostica Configurazione (1 byte)
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk, Common.SchedulerPriority.LOWEST_PRIORITY, 11, 1));
 
       this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
       this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
       // Diagnostica di Network Quality Index Master(1 byte)
-      FENTATIA.Model.Options.OptionBaseSignal OptionQualityIndex;
+      FENTATIA.Model.Options.OptionAnalogueSignal OptionQualityIndex;
 
       Signal SignalDiagnostic3 = FactorySignal.GetDiagnosticSignal(
-            this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
+            this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 12, 1) as Signal;
 
       // This option only takes effect once it is assigned to SignalDiagnostic3.AnalogInfo below.
       // The variable is reused for the sub-master signal, but it receives a new GetOption result
@@ -349,14 +350,14 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The master and sub-master quality indexes are 1-byte values at read addresses 13 and 14,
       // both running from 0 to 100 percent with no scaling.
       SignalDiagnostic3.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic3);
 
       this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
       this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
       // Diagnostica di Network Quality SubMaster(1 byte)
       var SignalDiagnostic4 = FactorySignal.GetDiagnosticSignal(
-      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
+      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_WiDup_QualityIndex, Common.SchedulerPriority.LOWEST_PRIORITY, 13, 1) as Signal;
 
       // The option is fetched again here so this signal is not given the same object that was
       // configured for SignalDiagnostic3.
@@ -374,27 +375,27 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
 
       SignalDiagnostic4.AnalogInfo = OptionQualityIndex;
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(SignalDiagnostic4);
 
       this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
       this.SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 
       // Diagnostica di OverLoad Warning
-      FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoOverLoadWarning = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(offset: 22, dataLength: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, stateWhenTrue: 1, mask: 0);
+      FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoOverLoadWarning = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(memoryStartAddress: 22, length: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 0);
 
       // The overload and load-not-present diagnostics read the same byte at offset 22 and differ
       // only in their mask values, 0 and 5.
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoOverLoadWarning, 14, 1));
 
       this.SignalDiagnostic5OverLoad.Relationship = "diagnostic_overload_warning";
       this.SignalDiagnostic5OverLoad.SystemName = "diagnostic_overload_warning";
 
       // Diagnostica di Load Not Present (trasformatori amperometrici staccati)
-      FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoLoadNotPresent = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(offset: 22, dataLength: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, stateWhenTrue: 1, mask: 5);
+      FENTATIA.Model.Diagnostics.DiagnosticInfo digitalInfoLoadNotPresent = new FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule(memoryStartAddress: 22, length: FENTATIA.Model.Diagnostics.DiagnosticInfoDigitalModule.DataLength.Byte, errorValue: 1, bitValue: 5);
 
-      this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
-      this, Common.Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
+      this.ProvidedSignals[Common.SignalDirections.Diagnostic].Add(FactorySignal.GetDiagnosticSignal(
+      this, Common.SignalDirections.Diagnostic, Common.SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent, Common.SchedulerPriority.LOWEST_PRIORITY, digitalInfoLoadNotPresent, 15, 1));
 
       this.SignalDiagnostic6LoadNotPresent.Relationship = "diagnostic_load_not_present";
       this.SignalDiagnostic6LoadNotPresent.SystemName = "diagnostic_load_not_present";
@@ -538,7 +539,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
       }
     }
 
@@ -546,7 +547,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
       }
     }
 
@@ -554,7 +555,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
       }
     }
 
@@ -562,7 +563,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
       }
     }
 
@@ -570,7 +571,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][4] as ModuleSignalDiagnostic;
       }
     }
 
@@ -578,7 +579,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
     {
       get
       {
-        return this.ProvidedSignals[Common.Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
+        return this.ProvidedSignals[Common.SignalDirections.Diagnostic][5] as ModuleSignalDiagnostic;
       }
     }
 
