@@ -127,7 +127,7 @@ public static class ModuleHelper
         }
         var objInfo = ObjectTypeManager.Instance.GetObjectTypeInfo((int)(objTyp));
         if (objInfo == null) return null;
-        var signal = new SignalModule(iProv, objInfo.Ordinal, eInfo.Id);
+        var signal = new SignalModule(iProv, objInfo.Ordinal, eInfo.Id, null);
         signal.ToolElement = eInfo.Tool;
         signal.SetIdentifier(objInfo.Identity);
         signal.ObjectType = objTyp;
@@ -293,7 +293,7 @@ public static class ModuleHelper
 
         var objInfo = ObjectTypeManager.Instance.GetObjectTypeInfo((Int32)objTyp);
         if (objInfo == null) return null;
-        group = FactoryGroup.CreateGroupFromObjType(objTyp, null);
+        group = FactoryGroup.CreateGroupFromObjType(objTyp, null, temp);
         group.ObjectType = objTyp;
         group.Provider = iMod;
 

@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Modules
 
         public byte TypeSubFamily { get; set; }
 
-        public int MinFwRevision { get; set; }
+        public byte MinFwRevision { get; set; }
 
         public byte MaxFwRevision { get; set; }
 

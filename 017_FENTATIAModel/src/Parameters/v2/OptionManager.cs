@@ -204,6 +204,20 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
+        /// Indexes the option under its current ParameterId, as once a temporary element has taken
+        /// its permanent ids; an option not yet in the repository is registered first.
+        /// </summary>
+        public void AddToOptionDictionary(OptionBase opt) {
+            OptionRepo.RegisterOption(opt);
+            var pId = (((AssetsAggregator)opt).GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
+            if (pId == null || _optionsByParameterId.ContainsKey(pId.Value)) {
+                return;
+            }
+
+            _optionsByParameterId.Add(pId.Value, opt);
+        }
+
+        /// <summary>
         /// Mirrors Add: the index entry is removed only when the repository unregistered the option
         /// and it has an int ParameterId asset.
         /// </summary>

@@ -124,7 +124,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
         /// </summary>
         private int? GetFirstOutputChannel(ISignal signal, INetwork requestedNet)
         {
-            var module = signal.Provider as IModule;
+            var module = signal.Provider as Interfaces.IModule;
 
             if (module != null)
             {
@@ -143,7 +143,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
 
         private int? GetFirstInputChannel(ISignal signal, INetwork requestedNet)
         {
-            var module = signal.Provider as IModule;
+            var module = signal.Provider as Interfaces.IModule;
 
             if (module != null)
             {

@@ -1,6 +1,7 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 
 namespace FENTATIA.Model.Core.Modules.Widup;
 
@@ -38,7 +39,7 @@ internal class PNSHJWRE10AEWLS230 : BaseWidup
 		ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SHJWRE10AEWLS230DigOutReleDef);
 		// The load group is created before the metering signals because each of them is attached
 		// to it, and the group must exist first.
-		var grpLoad = ModuleHelper.CreateGroupProperty(this, this, temp, ObjectTypes.ObjEnum.GroupLoad, "Load", 0, 1);
+		var grpLoad = ModuleHelper.CreateGroupProperty(this, this, temp, ObjectTypes.ObjEnum.GroupLoad, "Load", 0, 1, GroupType.Load);
 		// When no group comes back, the metering signals are skipped, and so are both push-button
 		// inputs, because they sit inside this block.
 		if (grpLoad != null)

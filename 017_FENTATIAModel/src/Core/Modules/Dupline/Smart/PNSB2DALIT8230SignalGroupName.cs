@@ -15,7 +15,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     /// </summary>
     internal class PNSB2DALIT8230SignalGroupName : AbstractElementName
     {
-        public PNSB2DALIT8230SignalGroupName(Signal signal, int signalTypeCounter, string energyMeterMeasureTag) : base(signal)
+        public PNSB2DALIT8230SignalGroupName(Signal signal, int signalTypeCounter, string energyMeterMeasureTag = null) : base(signal)
         {
             this.EnergyMeterMeasureTag = energyMeterMeasureTag;
             this.SignalTypeCounter = signalTypeCounter;
@@ -75,7 +75,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 sb.Append(' ');
                 if (this.Signal.Provider is Module)
                 {
-                    var moduleName = ((Module)this.Signal.Provider).NameDetails as ModuleName;
+                    var moduleName = ((Core.Module)this.Signal.Provider).NameDetails as ModuleName;
                     if (moduleName != null && moduleName.IsDefaultName)
                     {
                         sb.Append(AbstractElementName.Namer.ModulePrefix);

@@ -239,7 +239,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             _optionId = new OptionIdentifier(UId, "Options.FireDamperModule", "ModuleProperty");
                
             AvailableOptions.Clear();
-            AvailableOptions.Add(OptionsFactory.Instance.GetOption<FireDamperModuleOptions>(_optionId, saveOptionIdInRegistry: true));
+            AvailableOptions.Add(OptionsFactory.Instance.GetOption<FireDamperModuleOptions>(_optionId, isPersistent: true));
         }
 
         public FireDamperModuleOptions ModuleOptions

@@ -81,8 +81,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                             SignalDirections.Input,
                             SignalModalities.In_Real_Analogue_Vbus,
                             PropertiesFamilyValues.Module_Analogue_VBus.GetHashCode(),
-                            1,
-                            supportsOverride: true) as Signal;
+                            1) as Signal;
             // The bus voltage reads two bytes from address 4 with a multiplier of 0.1, so a raw
             // 230 shows as 23.0 V. The range 0 to 65535 is the full span of two unsigned bytes.
             OptionAnalogueSignal optSigVbus = FactoryOption.GetOption(OptionFamilies.Module_Analogue_VBus, this) as OptionAnalogueSignal;
@@ -113,8 +112,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                             SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_1.GetHashCode(),
-                            1,
-                            supportsOverride: true));
+                            1));
 
             // OUT2
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -123,8 +121,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                             SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_2.GetHashCode(),
-                            2,
-                            supportsOverride: true));
+                            2));
 
             // OUT3
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -133,8 +130,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                             SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_3.GetHashCode(),
-                            3,
-                            supportsOverride: true));
+                            3));
 
             // OUT4
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -143,8 +139,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                             SignalDirections.Output,
                             SignalModalities.Out_Real_Digital_Rele,
                             PropertiesFamilyValues.Module_Rele_Out_4.GetHashCode(),
-                            4,
-                            supportsOverride: true));
+                            4));
 
             // The outputs are read back by position, so the Add calls above must stay in OUT1 to
             // OUT4 order. The SignalOutput properties use the same positions.

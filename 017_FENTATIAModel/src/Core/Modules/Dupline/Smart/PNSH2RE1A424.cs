@@ -101,8 +101,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                     SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_1.GetHashCode(),
-                                    1,
-                                    supportsOverride: true));
+                                    1));
 
             // OUT2
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -111,8 +110,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                     SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_2.GetHashCode(),
-                                    2,
-                                    supportsOverride: true));
+                                    2));
 
             // OUT3
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -121,8 +119,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                     SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_3.GetHashCode(),
-                                    3,
-                                    supportsOverride: true));
+                                    3));
 
             // OUT4
             this.ProvidedSignals[SignalDirections.Output].Add(
@@ -131,8 +128,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                                     SignalDirections.Output,
                                     SignalModalities.Out_Real_Digital_Rele,
                                     PropertiesFamilyValues.Module_Rele_Out_4.GetHashCode(),
-                                    4,
-                                    supportsOverride: true));
+                                    4));
 
             // These index reads depend on the four outputs being added in OUT1 to OUT4 order. The
             // SignalOutputNRele properties rely on the same order.
@@ -230,7 +226,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.Properties.Add(OptionFamilies.Module_Rele, optRele);
 
             // adds the available option so it can be managed by the OptionsManager
-            this.AvailableOptions.Add(OptionsFactory.Instance.GetOption<FireDamperModuleOptions>(_optionId, generateIfMissing: true));
+            this.AvailableOptions.Add(OptionsFactory.Instance.GetOption<FireDamperModuleOptions>(_optionId, isPersistent: true));
         }
 
         /// <summary>

@@ -12,12 +12,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
     internal class PNSHE5XLS2TEMDIS : SmartDuplineBase
     {
         #region Constructor
-        public PNSHE5XLS2TEMDIS() : base(elementName: "SHE5XLS2TEMDIS", ElementFamilies.Module__TempDisplay, network: FENTATIA.Model.Common.NetworkFamilies.SmartDupline)
+        public PNSHE5XLS2TEMDIS() : base(partNumber: "SHE5XLS2TEMDIS", ElementFamilies.Module__TempDisplay, nf: FENTATIA.Model.Common.NetworkFamilies.SmartDupline)
         {
 
         }
 
-        public PNSHE5XLS2TEMDIS(int idToRestore) : base(elementName: "SHE5XLS2TEMDIS", ElementFamilies.Module__TempDisplay, idToRestore, network: FENTATIA.Model.Common.NetworkFamilies.SmartDupline)
+        public PNSHE5XLS2TEMDIS(int idToRestore) : base(partNumber: "SHE5XLS2TEMDIS", ElementFamilies.Module__TempDisplay, idToRestore, nf: FENTATIA.Model.Common.NetworkFamilies.SmartDupline)
         {
         }
 
