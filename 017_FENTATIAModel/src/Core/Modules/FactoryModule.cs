@@ -24,7 +24,7 @@ namespace FENTATIA.Model.Core.Modules
             // class.
             get
             {
-                return Project.Project.GetInstance();
+                return Model.Project.Project.GetInstance();
             }
         }
 
@@ -79,10 +79,10 @@ namespace FENTATIA.Model.Core.Modules
                     module = Net.PNSH2WBU230N.GetInstance(id, temp);
                     break;
                 case "UWPMM1UL1X":
-                    module = Net.PNUWPMM1UL1X.GetInstance(id, temp);
+                    module = Lora.PNUWPMM1UL1X.GetInstance(id, temp);
                     break;
                 case "UWPMM1UL2X":
-                    module = Net.PNUWPMM1UL2X.GetInstance(id, temp);
+                    module = Lora.PNUWPMM1UL2X.GetInstance(id, temp);
                     break;
                 case "UWPA":
                     module = Lora.UWPA.GetInstance(id, temp);
@@ -540,7 +540,7 @@ namespace FENTATIA.Model.Core.Modules
                     return Dct.ModuleModbusRtu.GetInstance(pn, id, temp);
                 }
                 else if (deviceInfo?.DriverInfo?.DriverItem != null &&
-                    deviceInfo.DriverInfo.DriverItem.Protocol == PROTOCOL_TYPE.MODBUS_TCPIP)
+                    deviceInfo.DriverInfo.DriverItem.Protocol == PROTOCOL_TYPE.MODBUS_TCP)
                 {
                     return Dct.ModuleModbusTcpIp.GetInstance(pn, id, temp);
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FENTATIA.Assets;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
@@ -89,17 +90,17 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
         /// <summary>
         /// Sets the values the user may choose from and the value taken.
         /// </summary>
-        private void SetAvailable(AssetString asset, List<string> values, string value)
+        private void SetAvailable(AssetString asset, IList<string> values, string value)
         {
             var list = new AvailableStringListJson { StringList = values.ToArray() };
             ((AssetString)GetManagedAsset("Available" + asset.Name)).Value = Newtonsoft.Json.JsonConvert.SerializeObject(list);
             asset.Value = value;
         }
 
-        public void SetAvailableBaud(List<string> values, string value) => SetAvailable(Baud, values, value);
-        public void SetAvailableDataLength(List<string> values, string value) => SetAvailable(DataLenght, values, value);
-        public void SetAvailableParity(List<string> values, string value) => SetAvailable(Parity, values, value);
-        public void SetAvailableStopBit(List<string> values, string value) => SetAvailable(StopBit, values, value);
+        public void SetAvailableBaud(IList<string> values, string value) => SetAvailable(Baud, values, value);
+        public void SetAvailableDataLength(IList<string> values, string value) => SetAvailable(DataLenght, values, value);
+        public void SetAvailableParity(IList<string> values, string value) => SetAvailable(Parity, values, value);
+        public void SetAvailableStopBit(IList<string> values, string value) => SetAvailable(StopBit, values, value);
 
         public List<string> GetAvailableBaud() => GetAvailable(Baud);
         public List<string> GetAvailableDataLength() => GetAvailable(DataLenght);

@@ -23,7 +23,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
             PartNumber = "UWPMM1UL1X";
             Family = ElementFamilies.Module__MasterLora;
             NetFamily = NetworkFamilies.Lora;
-            Mode = SubMasterModes.Lora;
+            Mode = SubMasterModes.LoRa;
         }
         //=============================================================================
         protected override void OnInitProperties()
