@@ -29,6 +29,8 @@ namespace FENTATIA.Common
             DcU_RealTime = 0x0400,
             DcU_LogEn = 0x0800,
             DcU_LogNorm = 0x1000,
+            // The name the module helper gives the real-time flag a signal's EnableRealTime option sets.
+            RealtimeLog = DcU_RealTime,
             // A smart module used only through a link (a linked temperature display), and a wireless
             // module that routes for others (BusSmart, BusWidup).
             USED_SMART = 0x2000,

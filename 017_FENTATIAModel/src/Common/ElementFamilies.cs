@@ -481,5 +481,11 @@ namespace FENTATIA.Model.Common
 		Module__Repeater,
 		Module__IGlassDimmer,
 		Module__MotorSmart,
+		// Families the DALI-2 gateway and its devices, the Dupline motor modules and the car-park
+		// display name.
+		Module__MotorDupline,
+		Module__Dali2,
+		Module__GwDali,
+		Module__Display,
 	}
 }

@@ -20,7 +20,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
         protected override void OnInitModule()
         {
             PartNumber = "UWPA";
-            Family = ElementFamilies.Module__Lora;
+            Family = ElementFamilies.Module__LoRa;
             NetFamily = NetworkFamilies.Lora;
         }
         //=============================================================================
