@@ -19,6 +19,9 @@ namespace FENTATIA.Model.Extensions
 
         private static readonly string[] WiV2Modules = { "SBP2WREP230", "SBPSMWBAT", "SHE5XWLS4BF", "SHE5XWLS4BFT", "SHE5XWLS4WF", "SHE5XWLS4WFT", "SHJW", "SHWirelessDimmer" };
 
+        // The cabinet (DIN rail) modules, as the add-module wizard lists its Cabinets group.
+        private static readonly string[] CabinetModules = { "SH2D10V424", "SH2D500WE230", "SH2D500W1230", "SH2INDI424", "SH2RE16A2E230", "SH2EM16A230", "SH2RE16A4", "SH2RODC224", "SH2ROAC224", "SH2RE1A424", "SH2SSTRI424", "SB2DALI230", "SB2DALIT8230", "SB2REP230" };
+
         private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
 
         /// <summary>
@@ -76,6 +79,11 @@ namespace FENTATIA.Model.Extensions
         public static bool IsCarParkCounterModule(this string partNumber)
         {
             return partNumber == PartNumbersString.SBPSUSCNT;
+        }
+
+        public static bool IsPartNumberGroupCabinet(this string partNumber)
+        {
+            return CabinetModules.Contains(partNumber);
         }
     }
 }
