@@ -62,6 +62,15 @@ namespace FENTATIA.Remote.Tasks
             return Instance.GetTaskMessage("GetParameters", new GetParametersInputToken());
         }
 
+        /// <summary>
+        /// Starts the module discovery; the controller answers with DiscoveryModulesFeedbackToken
+        /// while it runs and DiscoveryModulesOutputToken at the end.
+        /// </summary>
+        public static IMessage GetDiscoveryModules()
+        {
+            return Instance.GetTaskMessage("DiscoveryModules", new DiscoveryModules.DiscoveryModulesInputToken());
+        }
+
         public static IMessage GetEthAddresses()
         {
             return Instance.GetTaskMessage("GetEthAddresses", new GetEthAddressesInputToken());

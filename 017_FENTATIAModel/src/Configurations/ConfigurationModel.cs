@@ -57,5 +57,18 @@ namespace FENTATIA.Model.Configurations
             }
             return WorkSpace.LoadProjectFile(new FileInfo(fileName));
         }
+
+        /// <summary>
+        /// Imports a saved configuration file (the SxWeb import task runs it off the UI thread):
+        /// announces the import, opens the file as the current configuration, announces the end.
+        /// </summary>
+        public bool ImportConfiguration(FileInfo fileToImport)
+        {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetImported(true));
+            var loaded = LoadConfiguration(fileToImport.FullName);
+            eventSrv.Publish(ConfigurationEventFactory.GetImported(false));
+            return loaded;
+        }
     }
 }

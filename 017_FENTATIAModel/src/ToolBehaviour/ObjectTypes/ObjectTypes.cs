@@ -54,6 +54,20 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         public static OG DefaultFxMath => (OG)2097216;
 
         /// <summary>
+        /// The defaults below have no number in any file; each is composed from the flags of the
+        /// ones above: an analogue input is Online | Analog, a counter Online | Counter, a counted
+        /// digital input DefaultInDigital | CounterIndex, a local digital input DefaultInLocal |
+        /// Digital, a dimmer output DefaultAnaOut | Online and a motor output DefaultOutDigital |
+        /// State.
+        /// </summary>
+        public static OG DefaultInAnalog => OG.Online | OG.Analog;
+        public static OG DefaultInCounter => OG.Online | OG.Counter;
+        public static OG DefaultInDigitalCounter => DefaultInDigital | OG.CounterIndex;
+        public static OG DefaultInDigitalLocal => DefaultInLocal | OG.Digital;
+        public static OG DefaultOutDimmer => DefaultAnaOut | OG.Online;
+        public static OG DefaultOutMotor => DefaultOutDigital | OG.State;
+
+        /// <summary>
         /// Turns off both event logging and alarm logging on one signal by setting the two "no log"
         /// bits on its type flags. A null argument does nothing.
         /// </summary>

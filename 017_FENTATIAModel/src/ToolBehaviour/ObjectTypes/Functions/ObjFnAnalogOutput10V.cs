@@ -1,4 +1,5 @@
 using DefaultNames = FENTATIA.Localization.Keys.Function.AnalogOutput10V.DefaultNames;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 
 namespace FENTATIA.Model.ToolBehaviour.ObjectTypes.Functions
 {
