@@ -476,5 +476,10 @@ namespace FENTATIA.Model.Common
 		FunctionItem__Signals__Dimmer__GroupAdjustment,
 		Module__MasterLora,
 		Group,
+		// Families of the newer smart modules (repeater, glass dimmer, motor), which the smart bus
+		// compile sorts by.
+		Module__Repeater,
+		Module__IGlassDimmer,
+		Module__MotorSmart,
 	}
 }

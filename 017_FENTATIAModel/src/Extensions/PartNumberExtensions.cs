@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Import.ModBus.Instruments;
+
+namespace FENTATIA.Model.Extensions
+{
+    /// <summary>
+    /// What a part number says about its module: a Modbus instrument of a DCT driver (an instrument of
+    /// the driver manager), a meter of the older built-in RTU drivers, a
+    /// wireless Dupline module (first or second generation) or a car park module.
+    /// </summary>
+    public static class PartNumberExtensions
+    {
+        private static readonly string[] OldDriverDctRtuPrefixes = { "EM", "ET", "WM", "VMU", "DMD" };
+
+        private static readonly string[] WiV1Modules = { PartNumbersString.SHA4XWLS4, PartNumbersString.SHDWWISEN, PartNumbersString.SHDWWISENIN1, PartNumbersString.SHDWEM16A230 };
+
+        private static readonly string[] WiV2Modules = { "SBP2WREP230", "SBPSMWBAT", "SHE5XWLS4BF", "SHE5XWLS4BFT", "SHE5XWLS4WF", "SHE5XWLS4WFT", "SHJW", "SHWirelessDimmer" };
+
+        private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
+
+        /// <summary>
+        /// The part number an instance parameter creates its element from: the one it was given.
+        /// </summary>
+        public static string GetPartNumber(this IInstanceParameter instParam, string partNumber)
+        {
+            return partNumber;
+        }
+
+        /// <summary>
+        /// A part number of a module made from a DCT driver: an instrument the driver manager holds
+        /// under that name.
+        /// </summary>
+        public static bool IsDriverDct(this string partNumber)
+        {
+            return !string.IsNullOrEmpty(partNumber) && DriverDctManager.Instance.ProcessIsInstrument(partNumber)?.IsInstrument == true;
+        }
+
+        /// <summary>
+        /// The driver's part of a DCT part number (the instrument's driver name); any other part
+        /// number is given back as it is.
+        /// </summary>
+        public static string GetPartNumberDctBase(this string partNumber)
+        {
+            var instrument = partNumber.IsDriverDct() ? DriverDctManager.Instance.ProcessGetInstrument(partNumber)?.Instrument : null;
+            return instrument == null ? partNumber : instrument.DriverName;
+        }
+
+        public static bool IsOldDriverDctRtu(this string partNumber)
+        {
+            return partNumber != null && !partNumber.IsDriverDct() && OldDriverDctRtuPrefixes.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture));
+        }
+
+        public static bool IsWiV1Module(this string partNumber)
+        {
+            return WiV1Modules.Contains(partNumber);
+        }
+
+        public static bool IsWirelessModule(this string partNumber)
+        {
+            return partNumber != null && (partNumber.IsWiV1Module() || WiV2Modules.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture)));
+        }
+
+        public static bool IsCarParkSensorModule(this string partNumber)
+        {
+            return CarParkSensorModules.Contains(partNumber);
+        }
+
+        public static bool IsCarParkIndicatorModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPILED;
+        }
+
+        public static bool IsCarParkCounterModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPSUSCNT;
+        }
+    }
+}
