@@ -19,8 +19,8 @@ namespace FENTATIA.Model.Configurations
 
         public static IDialog DialogHelper
         {
-            get => Model.WorkSpace.WorkSpace.DialogHelper;
-            set => Model.WorkSpace.WorkSpace.DialogHelper = value;
+            get => Model.WorkSpace.WorkSpace.DialogHelper as IDialog;
+            set => Model.WorkSpace.WorkSpace.DialogHelper = value as Model.WorkSpace.Dialog.IDialog;
         }
 
         public IDialog Dialog => DialogHelper;

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Text;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
+using Utils = FENTATIA.DataAccess.PlantDbManager.Common.Utils;
 
 namespace FENTATIA.Model.Serializations
 {

@@ -174,8 +174,7 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
                 // Device current connection status
                 switch (e.State)
                 {
-                    case CommunicationManagerEventArgs.States.NotConnected:
-                    case CommunicationManagerEventArgs.States.Closed:
+                    case CommunicationManagerEventArgs.States.Disconnected:
                         if (CurrentState == StatesEnum.Running)
                         {
                             Error(Keys.Controller.UserMessages.Warnings.NotConnected);
@@ -185,7 +184,7 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
                         }
                         break;
 
-                    case CommunicationManagerEventArgs.States.CommandReceived:
+                    case CommunicationManagerEventArgs.States.Connected:
                         if (e.Command != null && e.Command != null)
                         {
                             ManageReceivedData(e.Command);
@@ -213,16 +212,16 @@ namespace FENTATIA.Model.Tasks.DatabaseDelete
                         // Only Delete replies reach a handler; every other action is ignored.
                         switch (cmd.ReportAction)
                         {
-                            case ReportActions.Download:
+                            case ReportActions.Create:
                                 break;
-                            case ReportActions.Reset:
+                            case ReportActions.ResetDatabase:
                                 break;
-                            case ReportActions.Delete:
+                            case ReportActions.DeleteData:
                                 ManageReportDelete(cmd);   
                                 break;
-                            case ReportActions.GetSize:
+                            case ReportActions.CountData:
                                 break;
-                            case ReportActions.Upload:
+                            case ReportActions.GetLogs:
                                 break;
                         }
                     }

@@ -162,8 +162,7 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
                 // Device current connection status
                 switch (e.State)
                 {
-                    case CommunicationManagerEventArgs.States.NotConnected:
-                    case CommunicationManagerEventArgs.States.Closed:
+                    case CommunicationManagerEventArgs.States.Disconnected:
                         // A lost connection is an error only while the task is Running; a stopped
                         // or waiting task ignores it.
                         if (CurrentState == StatesEnum.Running)
@@ -174,7 +173,7 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
                         }
                         break;
 
-                    case CommunicationManagerEventArgs.States.CommandReceived:
+                    case CommunicationManagerEventArgs.States.Connected:
                         if (e.Command != null && e.Command != null)
                         {
                             ManageReceivedData(e.Command);
@@ -204,16 +203,16 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
                         // dropped.
                         switch (cmd.ReportAction)
                         {
-                            case ReportActions.Download:
+                            case ReportActions.Create:
                                 break;
-                            case ReportActions.Reset:
+                            case ReportActions.ResetDatabase:
                                 ManageReportReset(cmd);
                                 break;
-                            case ReportActions.Delete:
+                            case ReportActions.DeleteData:
                                 break;
-                            case ReportActions.GetSize:
+                            case ReportActions.CountData:
                                 break;
-                            case ReportActions.Upload:
+                            case ReportActions.GetLogs:
                                 break;
                         }
                     }

@@ -184,14 +184,13 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
                 // Device current connection status
                 switch (e.State)
                 {
-                    case CommunicationManagerEventArgs.States.NotConnected:
-                    case CommunicationManagerEventArgs.States.Closed:
+                    case CommunicationManagerEventArgs.States.Disconnected:
                         CurrentActivity.AddErrorMessage(Keys.Controller.UserMessages.Warnings.NotConnected);
                         CurrentActivity.CurrentState |= StatesEnum.Error;
                         OnNotifyStateChanged();
                         break;
 
-                    case CommunicationManagerEventArgs.States.CommandReceived:
+                    case CommunicationManagerEventArgs.States.Connected:
                         // Both sides of this test are the same null check.
                         if (e.Command != null && e.Command != null)
                         {
@@ -298,11 +297,11 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
                     {
                         // For any other format destinationFile stays null, so nothing is written
                         // but the task still finishes as Terminated.
-                        if (FileFormatRequestedForReport == ReportFileFormats.Excel)
+                        if (FileFormatRequestedForReport == ReportFileFormats.CSV)
                         {
                             destinationFile = ConfigurationModel.Dialog.GetSaveFileDialog(".csv", "(*.csv)|*.csv", reportFileName);
                         }
-                        else if (FileFormatRequestedForReport == ReportFileFormats.Xlsx)
+                        else if (FileFormatRequestedForReport == ReportFileFormats.XLSX)
                         {
                             destinationFile = ConfigurationModel.Dialog.GetSaveFileDialog(".xlsx", "(*.xlsx)|*.xlsx", reportFileName);
                         }
