@@ -19,8 +19,8 @@ namespace FENTATIA.Model.Configurations
 
         public static IDialog DialogHelper
         {
-            get => Model.WorkSpace.WorkSpace.DialogHelper;
-            set => Model.WorkSpace.WorkSpace.DialogHelper = value;
+            get => Model.WorkSpace.WorkSpace.DialogHelper as IDialog;
+            set => Model.WorkSpace.WorkSpace.DialogHelper = value as Model.WorkSpace.Dialog.IDialog;
         }
 
         public IDialog Dialog => DialogHelper;
@@ -56,6 +56,19 @@ namespace FENTATIA.Model.Configurations
                 File.WriteAllBytes(fileName, configuration.ToArray());
             }
             return WorkSpace.LoadProjectFile(new FileInfo(fileName));
+        }
+
+        /// <summary>
+        /// Imports a saved configuration file (the SxWeb import task runs it off the UI thread):
+        /// announces the import, opens the file as the current configuration, announces the end.
+        /// </summary>
+        public bool ImportConfiguration(FileInfo fileToImport)
+        {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetImported(true));
+            var loaded = LoadConfiguration(fileToImport.FullName);
+            eventSrv.Publish(ConfigurationEventFactory.GetImported(false));
+            return loaded;
         }
     }
 }
