@@ -359,4 +359,42 @@ public static class SmartDuplineCommandFactory {
     public static SmartDuplineCommand GetStopDiscoveryCommand(byte add) {
         return new SmartDuplineCommand(new int[]{add, 0x43, 0x00, 0x00, 0x00}, CommandReference.DaliDiscoveryStop);
     }
+    /// <summary>
+    /// The car park commands S5cpN take the 0xFC prefix, their number N as second value and then
+    /// the values given (two addresses and a value, or an address and two values); the value
+    /// missing from S5cp31 is sent as 0.
+    /// </summary>
+    public static SmartDuplineCommand GetS5cp2Command(byte add1, byte add2, byte com) {
+        return GetS5cpCommand(CommandReference.S5cp2, 2, add1, add2, com);
+    }
+    public static SmartDuplineCommand GetS5cp4Command(byte add1, byte add2, byte val) {
+        return GetS5cpCommand(CommandReference.S5cp4, 4, add1, add2, val);
+    }
+    public static SmartDuplineCommand GetS5cp24Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp24, 24, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp25Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp25, 25, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp26Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp26, 26, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp27Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp27, 27, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp28Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp28, 28, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp29Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp29, 29, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp30Command(byte add, byte val1, byte val2) {
+        return GetS5cpCommand(CommandReference.S5cp30, 30, add, val1, val2);
+    }
+    public static SmartDuplineCommand GetS5cp31Command(byte add, byte val1) {
+        return GetS5cpCommand(CommandReference.S5cp31, 31, add, val1, 0);
+    }
+    private static SmartDuplineCommand GetS5cpCommand(CommandReference reference, int number, byte val1, byte val2, byte val3) {
+        return new SmartDuplineCommand(new int[]{0xFC, number, val1, val2, val3}, reference);
+    }
 }

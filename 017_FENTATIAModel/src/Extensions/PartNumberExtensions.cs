@@ -74,6 +74,19 @@ namespace FENTATIA.Model.Extensions
             return CarParkSensorModules.Contains(partNumber);
         }
 
+        /// <summary>
+        /// The lane sensors whose options hold the parameters of firmware 8 (peaks, filters).
+        /// </summary>
+        public static bool IsCarParkSensorV8(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPSUSL || partNumber == PartNumbersString.SBPSUSL45;
+        }
+
+        public static bool IsCarParkDisplayModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBP2DI48524;
+        }
+
         public static bool IsCarParkIndicatorModule(this string partNumber)
         {
             return partNumber == PartNumbersString.SBPILED;

@@ -946,7 +946,7 @@ namespace FENTATIA.Model.Helpers
                                 // by its primary UId only to get a name. If the lookup fails, the
                                 // row carries just the content name, which makes it one column
                                 // shorter.
-                                IElement element = CurrentInstallation[register.OwnerMap.InstallationMappedElement.PrimaryUId];
+                                Interfaces.IElement element = CurrentInstallation[register.OwnerMap.InstallationMappedElement.PrimaryUId];
                                 if (element != null)
                                 {
                                     sw.WriteLine(
@@ -1001,17 +1001,17 @@ namespace FENTATIA.Model.Helpers
                 if (module is ModuleModbusRtu)
                 {
                     ModuleModbusRtu rtuModule = module as ModuleModbusRtu;
-                    if (rtuModule.Properties.ContainsKey(OptionFamilies.Module_ModbusRtuConnectionOptions))
+                    if (module.Properties.ContainsKey(OptionFamilies.Module_ModbusRtuConnectionOptions))
                     {
-                        var value = rtuModule.Properties[OptionFamilies.Module_ModbusRtuConnectionOptions] as OptionModbusRtuConnections;
+                        var value = module.Properties[OptionFamilies.Module_ModbusRtuConnectionOptions] as OptionModbusRtuConnections;
                         // Only IDs below 250 are recorded, because the bits array holds exactly
                         // 250 entries. A larger ID would index out of range.
                         if (value.ModbusId < 250)
                             bits[value.ModbusId] = true;
                     }
-                    else if (rtuModule.Properties.ContainsKey(OptionFamilies.Module_ModbusV5RtuConnectionOptions))
+                    else if (module.Properties.ContainsKey(OptionFamilies.Module_ModbusV5RtuConnectionOptions))
                     {
-                        var value = rtuModule.Properties[OptionFamilies.Module_ModbusV5RtuConnectionOptions] as OptionModbusV5RtuConnections;
+                        var value = module.Properties[OptionFamilies.Module_ModbusV5RtuConnectionOptions] as OptionModbusV5RtuConnections;
                         if (value.ModbusId < 250)
                             bits[value.ModbusId] = true;
                     }
@@ -1047,15 +1047,15 @@ namespace FENTATIA.Model.Helpers
                 if (module is ModuleModbusRtu)
                 {
                     ModuleModbusRtu rtuModule = module as ModuleModbusRtu;
-                    if (rtuModule.Properties.ContainsKey(OptionFamilies.Module_ModbusRtuConnectionOptions))
+                    if (module.Properties.ContainsKey(OptionFamilies.Module_ModbusRtuConnectionOptions))
                     {
-                        var value = rtuModule.Properties[OptionFamilies.Module_ModbusRtuConnectionOptions] as OptionModbusRtuConnections;
+                        var value = module.Properties[OptionFamilies.Module_ModbusRtuConnectionOptions] as OptionModbusRtuConnections;
                         if (value.ModbusId < 250)
                             bits[value.ModbusId] = true;
                     }
-                    else if (rtuModule.Properties.ContainsKey(OptionFamilies.Module_ModbusV5RtuConnectionOptions))
+                    else if (module.Properties.ContainsKey(OptionFamilies.Module_ModbusV5RtuConnectionOptions))
                     {
-                        var value = rtuModule.Properties[OptionFamilies.Module_ModbusV5RtuConnectionOptions] as OptionModbusV5RtuConnections;
+                        var value = module.Properties[OptionFamilies.Module_ModbusV5RtuConnectionOptions] as OptionModbusV5RtuConnections;
                         if (value.ModbusId < 250)
                             bits[value.ModbusId] = true;
                     }
@@ -1111,9 +1111,9 @@ namespace FENTATIA.Model.Helpers
                 if (module is ModuleModbusTcpIp)
                 {
                     ModuleModbusTcpIp rtuModule = module as ModuleModbusTcpIp;
-                    if (rtuModule.Properties.ContainsKey(OptionFamilies.Module_ModbusTcpIpConnectionOptions))
+                    if (module.Properties.ContainsKey(OptionFamilies.Module_ModbusTcpIpConnectionOptions))
                     {
-                        var value = rtuModule.Properties[OptionFamilies.Module_ModbusTcpIpConnectionOptions] as OptionModbusTcpIpConnections;
+                        var value = module.Properties[OptionFamilies.Module_ModbusTcpIpConnectionOptions] as OptionModbusTcpIpConnections;
                         if (value.ModbusId < 250)
                             bits[value.ModbusId] = true;
                     }

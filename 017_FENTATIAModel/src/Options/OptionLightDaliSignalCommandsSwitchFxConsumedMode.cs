@@ -9,7 +9,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 
 
-using Functions = FENTATIA.ObjectModel.OptionModels.Functions;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.Localization;
 
@@ -241,12 +241,12 @@ namespace FENTATIA.Model.Options
         /// <summary>
         /// selected work mode
         /// </summary>
-        public Functions.FnSmartLight.SmartLightWorkModes SelectedWorkMode { get; set; }
+        public SmartLightWorkModes SelectedWorkMode { get; set; }
 
         /// <summary>
         /// page action type
         /// </summary>
-        public Functions.FnSmartLight.SmartLightActionTypes PageActionType { get; set; }
+        public SmartLightActionTypes PageActionType { get; set; }
 
 
         /// <summary>

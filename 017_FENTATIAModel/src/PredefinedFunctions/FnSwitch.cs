@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Model.Factories;
@@ -7,6 +8,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Parameters;
@@ -94,6 +96,11 @@ namespace FENTATIA.Model.PredefinedFunctions
     {
       get { return OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchStatus) as SwitchStatus; }
     }
+
+    /// <summary>
+    /// The real-time clock activities, gathered by owner (any number, none included).
+    /// </summary>
+    public IList<FunctionOptionRtcActivity> RtcActivities => OptionManager.Instance.GetByOwner<FunctionOptionRtcActivity>(RawFunction.UId, "rtcActivity");
     #endregion PROPERTIES
   }
 

@@ -31,7 +31,7 @@ namespace FENTATIA.Model.Shell.Commands
             NotifyProgress("{0}; {1}; {2}; {3}; {4}; {5}; {6}; {7}; {8}; {9}; {10}; {11};",  "Fx Part Number", "Fx UId", "Fx Name", "Fx Step", "Signal UId", "Signal Name", "Signal Dup Ch", "Module UId", "Moduel Sin", "Module Name", "Module Address", "Module Network");
 
             var searchCriteria = new FunctionsSearchCriteria { };
-            foreach (var fx in CurrentInstallation.GetElement(searchCriteria).OfType<Function>())
+            foreach (var fx in CurrentInstallation.GetElement(searchCriteria).OfType<Core.Function>())
             {
                 var fxUid = fx.UId;
                 var fxName = fx.Name;

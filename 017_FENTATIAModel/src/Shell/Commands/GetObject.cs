@@ -57,7 +57,7 @@ namespace FENTATIA.Model.Shell.Commands
 
         protected override void OnExecute()
         {
-                var obj = CurrentInstallation.UIdRepository.Items.FirstOrDefault(x => x.UId == Uid);
+                var obj = CurrentInstallation.InstalledElements.FirstOrDefault(x => x.UId == Uid);
                 if (obj == null)
                 {
                     NotifyProgress("There is no object with UID={0} -> Exiting", Uid);

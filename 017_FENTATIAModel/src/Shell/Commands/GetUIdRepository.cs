@@ -14,7 +14,7 @@ namespace FENTATIA.Model.Shell.Commands
 
         protected override void OnExecute()
         {
-            foreach (var item in CurrentInstallation.IdentificableElements)
+            foreach (var item in CurrentInstallation.InstalledElements)
             {
                 this.NotifyProgress("IIdentificable {0} | {1} - {2}", item.UId, item.Name, item.Family);
             }

@@ -22,10 +22,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         ActionType10_actionCommands,
 
         // Kinds of action page of the other generations' signal options and live panels; they
-        // carry no controller code of their own.
+        // carry no controller code of their own. Empty: no page chosen yet.
         Binary,
         Analogue,
         Rising,
-        Live
+        Live,
+        Empty
     }
 }

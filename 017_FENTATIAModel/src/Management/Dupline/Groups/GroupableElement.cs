@@ -44,6 +44,12 @@ namespace FENTATIA.Model.Management.Dupline.Groups
         public int ConsumerId { get; }
         public string ConsumerSecondaryId { get; }
         public int SignalUid { get; }
+
+        /// <summary>
+        /// The installed element the group entry stands for: the signal.
+        /// </summary>
+        public int ElementId => SignalUid;
+
         public int ModuleUid { get; }
         public string PartNumber { get; }
         public AssignmentStrategy Strategy { get; }

@@ -249,7 +249,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                 || CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.Offline_fe)
             {
                 //Bacnet signals
-                SignalsSearchCriteria ssc = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Out };
+                SignalsSearchCriteria ssc = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Output };
                 List<Signal> allSignals = CurrentInstallation.GetElement(ssc).OfType<Signal>().ToList();
                 foreach (Signal signal in allSignals)
                 {
@@ -274,7 +274,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
             }
 
             //Modbus signals
-            SignalsSearchCriteria ssc1 = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Out };
+            SignalsSearchCriteria ssc1 = new SignalsSearchCriteria { Direction = Model.Common.SignalDirections.Output };
             List<Signal> allSignals1 = CurrentInstallation.GetElement(ssc1).OfType<Signal>().ToList();
             foreach (Signal signal in allSignals1)
             {
