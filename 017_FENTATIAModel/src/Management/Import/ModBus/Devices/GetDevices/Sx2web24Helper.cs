@@ -11,6 +11,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 using WinSCP;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
@@ -33,7 +34,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
 
         private static void LogWarn(string text)
         {
-            LogController.AddLogWarn(_logger, text, LogsLabels.Model, LogsLabels.ImportManager,
+            LogController.AddLogWarn(_logger, text, "Model", "ImportManager",
                 "ConnectionSx2web24Helper");
         }
 
@@ -151,9 +152,9 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
             catch (Exception e)
             {
                 LogWarn(e.ToString());
-                var error = string.Format(LocalizationExtensions.Localize(LogsLabels.ImportManagerModbusUnableToFindDriver),
+                var error = string.Format(LogsLabels.ImportManagerModbusUnableToFindDriver.Localize(),
                     infoDevice.IpOrHostname);
-                _logger.AddWarn(error, LogsLabels.Model, LogsLabels.ImportManager);
+                _logger.AddWarn(error, "Model", "ImportManager");
                 return new Result(null, error);
             }
         }

@@ -8,6 +8,7 @@ using FENTATIA.Model.Exceptions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Tasks.FirmwareUpdate;
+using FENTATIA.Model.WorkSpace.Device;
 using WinSCP;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
@@ -41,7 +42,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
                     var error = $"File {infoDevice.FileName} or FilePath {infoDevice.FilePath} not correct";
                     LogWarning(error);
                     return new Result(null, error);
-                case CommunicationProtocol.SFTP:
+                case CommunicationProtocol.Sftp:
                     {
                         if (!Directory.Exists(pathTemp))
                         {
@@ -95,9 +96,9 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
                         catch (Exception ex)
                         {
                             LogWarning(ex.ToString());
-                            var error = string.Format(LogsLabels.ImportManagerModbusUnableToFindDriver.Localize(), infoDevice.IpOrHostname);
-                            _logger.AddWarn(error, "Model", "ImportManager");
-                            return new Result(null, error);
+                            var message = string.Format(LogsLabels.ImportManagerModbusUnableToFindDriver.Localize(), infoDevice.IpOrHostname);
+                            _logger.AddWarn(message, "Model", "ImportManager");
+                            return new Result(null, message);
                         }
                     }
                 default:
