@@ -94,5 +94,7 @@ namespace FENTATIA.Common
         deciper10 = 618, ml_m3 = 619, sngl = 620, degC_360 = 621, m3_ms = 622, scl = 623,
         hu = 624, instant = 625, cent_volt = 626, centi_ln = 627, g_h = 628, clamp = 629,
         deciMiliAmp = 630, pulses = 631, bcd = 632,
+        // The unit the VMUC import gives its general counter variables (genvar...).
+        VMUC_CounterWR0 = 633,
     }
 }
