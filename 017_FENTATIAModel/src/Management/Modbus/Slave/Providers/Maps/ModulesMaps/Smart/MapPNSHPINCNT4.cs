@@ -1,0 +1,32 @@
+using FENTATIA.Model.Management.Common.ModBus;
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
+
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
+{
+    /// <summary>
+    /// Register map for the PNSHPINCNT4 module.
+    /// </summary>
+    internal class MapPNSHPINCNT4 : GenericsModuleMap<PNSHPINCNT4>
+    {
+        public MapPNSHPINCNT4(PNSHPINCNT4 module, ModuleRegisterAddressingMode mode = ModuleRegisterAddressingMode.Packed) : base(module, mode)
+        {
+            MapTemplateWordLenght = 8;
+        }
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+
+            // The layout follows the module's signals in order (as the BACnet map of the same module lists them), one address space for both modes.
+            AddInputRegisterItem(GetItem(0, Module.SignalInput1, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(1, Module.SignalInput2, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(2, Module.SignalInput3, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(3, Module.SignalInput4, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(4, Module.SignalInputVBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(6, Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(7, Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using FENTATIA.Model.Management.Common.ModBus;
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
+
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
+{
+    /// <summary>
+    /// Register map for the PNSHPINNI2 module.
+    /// </summary>
+    internal class MapPNSHPINNI2 : GenericsModuleMap<PNSHPINNI2>
+    {
+        public MapPNSHPINNI2(PNSHPINNI2 module, ModuleRegisterAddressingMode mode = ModuleRegisterAddressingMode.Packed) : base(module, mode)
+        {
+            MapTemplateWordLenght = 5;
+        }
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+
+            // The layout follows the module's signals in order (as the BACnet map of the same module lists them), one address space for both modes.
+            AddHoldingRegisterItem(GetItem(0, Module.SignalInput1Thermistor, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+            AddHoldingRegisterItem(GetItem(1, Module.SignalInput2Thermistor, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+            AddInputRegisterItem(GetItem(2, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(3, Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+        }
+    }
+}
