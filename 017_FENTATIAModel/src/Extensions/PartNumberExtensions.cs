@@ -53,6 +53,14 @@ namespace FENTATIA.Model.Extensions
             return partNumber != null && !partNumber.IsDriverDct() && OldDriverDctRtuPrefixes.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture));
         }
 
+        /// <summary>
+        /// The Modbus virtual module, whose signals the user defines.
+        /// </summary>
+        public static bool IsVModuleModbus(this string partNumber)
+        {
+            return partNumber == PartNumbersString.VMODULE_MODBUS_01;
+        }
+
         public static bool IsWiV1Module(this string partNumber)
         {
             return WiV1Modules.Contains(partNumber);

@@ -242,7 +242,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
                     // A bus diagnostic map exists only for submasters on a Smart network; a
                     // missing submaster or any other network type leaves the function without a
                     // map.
-                    if (subMaster != null && subMaster.GetNetwork().NetworkType == Common.NetworkTypes.Smart)
+                    if (subMaster != null && subMaster.GetNetwork().NetworkType == Model.Common.NetworkTypes.Smart)
                     {
                         ret = new MapFnBusDiagnosticFunction(fnBusDiagnostic);
                     }

@@ -1,0 +1,23 @@
+using FENTATIA.Model.PredefinedFunctions;
+
+namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.FunctionsMaps
+{
+    /// <summary>
+    /// Register map for FnBusDiagnostic.
+    /// </summary>
+    internal class MapFnBusDiagnosticFunction : GenericsFunctionMap<FnBusDiagnostic>
+    {
+        public MapFnBusDiagnosticFunction(FnBusDiagnostic function) : base(function)
+        {
+            MapTemplateWordLenght = 1;
+        }
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+
+            // The status, as the other v2 function maps hold it; the status assets have no register form here.
+            AddHoldingRegisterItem(GetItemHR(0, PredefinedFunction.SignalStatus, 1));
+        }
+    }
+}
