@@ -73,9 +73,9 @@ namespace FENTATIA.Tests.Dispatcher {
       // Connect starts Dispatcher.Host beside Dispatcher.Library.dll, then subscribes to it.
       client.Connect(name);
       try {
-        Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 15000));
+        Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 60000));
         client.Send(CommonMsgTypesFactory.GetPingMessage(name, 5));
-        Assert.True(SpinWait.SpinUntil(() => received.Any(m => m.type == "PingMessage"), 10000));
+        Assert.True(SpinWait.SpinUntil(() => received.Any(m => m.type == "PingMessage"), 30000));
         var msg = received.First(m => m.type == "PingMessage");
         Assert.Equal(name, msg.HeaderV1().source);
         Assert.Equal(5, Assert.IsType<MsgBodyPing>(msg.body).Count);

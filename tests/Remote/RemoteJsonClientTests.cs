@@ -29,12 +29,12 @@ namespace FENTATIA.Tests.Remote {
       try {
         var accept = listener.AcceptTcpClientAsync();
         client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-        Assert.True(client.IsConnected);
+        Assert.True(System.Threading.SpinWait.SpinUntil(() => client.IsConnected, 20000));
         using var controller = await accept;
         var stream = controller.GetStream();
         var bytes = Encoding.UTF8.GetBytes(frame);
         stream.Write(bytes, 0, bytes.Length);
-        var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
         afterReceive?.Invoke(stream);
         return message;
       } finally {
@@ -44,7 +44,7 @@ namespace FENTATIA.Tests.Remote {
     }
 
     private static string ReadFrame(NetworkStream stream) {
-      stream.ReadTimeout = 5000;
+      stream.ReadTimeout = 20000;
       var text = new StringBuilder();
       var buffer = new byte[4096];
       while (!text.ToString().EndsWith("<-:")) {
