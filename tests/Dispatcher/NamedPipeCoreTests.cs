@@ -14,6 +14,8 @@ using FENTATIA.Remote.TcpClients;
 using Xunit;
 
 namespace FENTATIA.Tests.Dispatcher {
+  // The dispatcher clients are singletons that share their message plumbing: these classes run one at a time.
+  [Collection("DispatcherClients")]
   public class NamedPipeCoreTests {
     // The endpoints the program gives its cores (Dispatcher.Host, InterProcessDispatcherClient):
     // named-pipe server pools and named-pipe clients.

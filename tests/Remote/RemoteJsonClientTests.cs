@@ -18,6 +18,8 @@ using Xunit;
 
 namespace FENTATIA.Tests.Remote {
   // The plain TCP client is a singleton: its tests run one after the other in this class.
+  // The dispatcher clients are singletons that share their message plumbing: these classes run one at a time.
+  [Collection("DispatcherClients")]
   public class RemoteJsonClientTests {
     private const string Header = "\"header\":{\"destination\":\"SxTool\",\"id\":7,\"source\":\"ctrl\",\"timestamp\":0,\"repId\":0,\"kind\":0,\"priority\":0}";
 

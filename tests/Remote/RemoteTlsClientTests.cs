@@ -14,6 +14,8 @@ using Xunit;
 
 namespace FENTATIA.Tests.Remote {
   // The TLS client is a singleton: its tests run one after the other in this class.
+  // The dispatcher clients are singletons that share their message plumbing: these classes run one at a time.
+  [Collection("DispatcherClients")]
   public class RemoteTlsClientTests {
     private const string Uuid = "4d2c-uuid";
 
