@@ -253,6 +253,20 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// Builds the output feedback item. It holds up to 50 digital outputs, such as LEDs and
         /// relays. Motor, dimmer and carpark display outputs are excluded.
         /// </summary>
+        /// <summary>
+        /// A signal item of the given family and direction, open to the signals under one root modality.
+        /// </summary>
+        internal static FunctionItemSignal GetFunctionItemBase_Signals(Function f, int idx, string name, ElementFamilies family, SignalDirections direction, int maxNumOfSignals, SignalModalities rootModality)
+        {
+            var fItem = new FunctionItemSignal(f, idx, name)
+            {
+                Family = family,
+                SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = maxNumOfSignals, Direction = direction, FunctionId = f.UId }
+            };
+            fItem.SignalsToFilter.AddRootModality(rootModality);
+            return fItem;
+        }
+
         internal static FunctionItem GetFunctionItemBase_Feedback(Function f, int idx, string name)
         {
             var fFb = new FunctionItemSignal(f, idx, name)

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Localization;
+using FENTATIA.Common;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+	public class FnCounter001 : FnBase
+	{
+		public enum FItems
+		{
+			Outputs,
+			FeedbackStatus,
+			OptionsCounter
+		}
+
+		private Core.Function _function;
+
+		public override IFunction RawFunction { get => _function; protected set => _function = value as Core.Function; }
+
+		public FnCounter001(IFunction fun = null) : base(fun) { }
+
+		protected override void OnSetupFunction()
+		{
+			_function = new Core.Function("FN__Counter001", ElementFamilies.Function__Counter, new FnCounter001SignalStateLabelGenerator());
+
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Analogue_Counter, 0));
+
+			_function.FunctionItems.Add(FItems.Outputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.Outputs.ToString(), ElementFamilies.FunctionItem__Signals_Counter_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.FeedbackStatus.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 1, FItems.FeedbackStatus.ToString()));
+			_function.FunctionItems.Add(FItems.OptionsCounter.ToString(), new FunctionItemCounterOption(_function, 2, FItems.OptionsCounter.ToString()));
+			_function.AdditionalStates.Add("reset_event", new FunctionAdditionalState(_function, "reset_event", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ResetValue.Localize()));
+			_function.AdditionalStates.Add("rollover_event", new FunctionAdditionalState(_function, "rollover_event", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.RolloverEvent.Localize()));
+		}
+
+		public FunctionItemSignal Outputs { get => _function.FunctionItems[FItems.Outputs.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal FeedbackStatus { get => _function.FunctionItems[FItems.FeedbackStatus.ToString()] as FunctionItemSignal; }
+		public FunctionItemCounterOption OptionsCounter { get => _function.FunctionItems[FItems.OptionsCounter.ToString()] as FunctionItemCounterOption; }
+		public IAdditionalState AddResetEvent { get => _function.AdditionalStates["reset_event"]; }
+		public IAdditionalState AddRolloverEvent { get => _function.AdditionalStates["rollover_event"]; }
+
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+	}
+}

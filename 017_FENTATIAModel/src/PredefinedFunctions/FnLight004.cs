@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Localization;
+using FENTATIA.Common;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+	public class FnLight004 : FnBase
+	{
+		public enum FItems
+		{
+			Outputs,
+			GlassSwitchInterface,
+			Luxmeter,
+			MotionDetection,
+			CorridorLight,
+			RecoverySignal,
+			EnergySaveTimeoutWithEvents,
+			Inputs_S2_InfoScenery,
+			Inputs_S3_InfoScenery,
+			Inputs_S4_InfoScenery,
+			Inputs_S5_InfoScenery,
+			Scheduler,
+			StopAutomation
+		}
+
+		private Core.Function _function;
+
+		public override IFunction RawFunction { get => _function; protected set => _function = value as Core.Function; }
+
+		public FnLight004(IFunction fun = null) : base(fun) { }
+
+		protected override void OnSetupFunction()
+		{
+			_function = new Core.Function("FN__LGT004", ElementFamilies.Function__LightWithDimmer, new FnLight004SignalStateLabelGenerator());
+
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Lux_Dimmer, 0));
+
+			_function.FunctionItems.Add(FItems.Outputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.Outputs.ToString(), ElementFamilies.FunctionItem__Signals_Output_Command, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital));
+			_function.FunctionItems.Add(FItems.GlassSwitchInterface.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.GlassSwitchInterface.ToString(), ElementFamilies.FunctionItem__Signals_GlassSwitchInterface_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			var fiLuxmeter = new FunctionItemSignalLuxmeter(_function, 2, FItems.Luxmeter.ToString()) { Family = ElementFamilies.FunctionItem__Signals_Analogue_Input_Luxmeter, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 50 } };
+			fiLuxmeter.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Lux);
+			_function.FunctionItems.Add(FItems.Luxmeter.ToString(), fiLuxmeter);
+			var fiMotionDetection = new FunctionItemSignalMotionDetection(_function, 3, FItems.MotionDetection.ToString()) { Family = ElementFamilies.FunctionItem__Signals_Digital_Input_Pir, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 50 } };
+			fiMotionDetection.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
+			_function.FunctionItems.Add(FItems.MotionDetection.ToString(), fiMotionDetection);
+			_function.FunctionItems.Add(FItems.CorridorLight.ToString(), new FunctionItemSignalWithTwoIntRange(_function, 4, FItems.CorridorLight.ToString(), FItems.CorridorLight.ToString(), 0, 100, MeasureUnits.Percentage, 0));
+			_function.FunctionItems.Add(FItems.RecoverySignal.ToString(), new FunctionItemSignalWithTwoIntRange(_function, 5, FItems.RecoverySignal.ToString(), FItems.RecoverySignal.ToString(), 0, 100, MeasureUnits.Percentage, 0));
+			_function.FunctionItems.Add(FItems.EnergySaveTimeoutWithEvents.ToString(), new FunctionItemValuedTimeSpanForDimmer(_function, 6, FItems.EnergySaveTimeoutWithEvents.ToString()) { Family = ElementFamilies.FunctionItem__EnergySaveTimer });
+			_function.FunctionItems.Add(FItems.Inputs_S2_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 7, FItems.Inputs_S2_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S3_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 8, FItems.Inputs_S3_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S4_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 9, FItems.Inputs_S4_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S5_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 10, FItems.Inputs_S5_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 11, FItems.Scheduler.ToString(), false));
+			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 12, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
+			_function.AdditionalStates.Add("energy_save_timer", new FunctionAdditionalState(_function, "energy_save_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.EnergySaveTimer.Localize()));
+			_function.AdditionalStates.Add("lux_value", new FunctionAdditionalState(_function, "lux_value", ParameterEditorTypes.SliderInt, MeasureUnits.Lux, ParameterDataType.unsignedInt, ModelLabels.LuxValue.Localize()));
+			_function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+			_function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
+			_function.AdditionalStates.Add("lux_interval_system_name", new FunctionAdditionalState(_function, "lux_interval_system_name", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.LuxIntervalSystemName.Localize()));
+		}
+
+		public FunctionItemSignal Outputs { get => _function.FunctionItems[FItems.Outputs.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal GlassSwitchInterface { get => _function.FunctionItems[FItems.GlassSwitchInterface.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalLuxmeter Luxmeter { get => _function.FunctionItems[FItems.Luxmeter.ToString()] as FunctionItemSignalLuxmeter; }
+		public FunctionItemSignalMotionDetection MotionDetection { get => _function.FunctionItems[FItems.MotionDetection.ToString()] as FunctionItemSignalMotionDetection; }
+		public FunctionItemSignalWithTwoIntRange CorridorLight { get => _function.FunctionItems[FItems.CorridorLight.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public FunctionItemSignalWithTwoIntRange RecoverySignal { get => _function.FunctionItems[FItems.RecoverySignal.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public FunctionItemValuedTimeSpanForDimmer EnergySaveTimeoutWithEvents { get => _function.FunctionItems[FItems.EnergySaveTimeoutWithEvents.ToString()] as FunctionItemValuedTimeSpanForDimmer; }
+		public FunctionItemValuedConstantScenery InputsS2InfoScenery { get => _function.FunctionItems[FItems.Inputs_S2_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
+		public FunctionItemValuedConstantScenery InputsS3InfoScenery { get => _function.FunctionItems[FItems.Inputs_S3_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
+		public FunctionItemValuedConstantScenery InputsS4InfoScenery { get => _function.FunctionItems[FItems.Inputs_S4_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
+		public FunctionItemValuedConstantScenery InputsS5InfoScenery { get => _function.FunctionItems[FItems.Inputs_S5_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
+		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
+		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public IAdditionalState AddStateEnergySaveTimer { get => _function.AdditionalStates["energy_save_timer"]; }
+		public IAdditionalState AddStateLuxmeter { get => _function.AdditionalStates["lux_value"]; }
+		public IAdditionalState AddStateDiagnosticFalgs { get => _function.AdditionalStates["diagnostic_flags"]; }
+		public IAdditionalState AddStateAutogalroTianableTimer { get => _function.AdditionalStates["automation_enable_timer"]; }
+		public IAdditionalState AddStateLuxIntervalSystemName { get => _function.AdditionalStates["lux_interval_system_name"]; }
+
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+	}
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Localization;
+using FENTATIA.Common;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+	public class FnRollerblind002 : FnBase
+	{
+		public enum FItems
+		{
+			ControlledOutput,
+			LuxSignal,
+			Scheduler,
+			StopAutomation
+		}
+
+		private Core.Function _function;
+
+		public override IFunction RawFunction { get => _function; protected set => _function = value as Core.Function; }
+
+		public FnRollerblind002(IFunction fun = null) : base(fun) { }
+
+		protected override void OnSetupFunction()
+		{
+			_function = new Core.Function("FN__Rollerblind002", ElementFamilies.Function__RollerblindNoTilt, new FnRollerblind002SignalStateLabelGenerator());
+
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Rollerblind_NoTilt, 0));
+
+			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.ControlledOutput.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital_Motor));
+			_function.FunctionItems.Add(FItems.LuxSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.LuxSignal.ToString(), ElementFamilies.FunctionItem__Rollerblind__Signals_Lux, SignalDirections.Input, 1, SignalModalities.In_Real_Analogue_Lux));
+			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 2, FItems.Scheduler.ToString(), false));
+			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 3, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
+			_function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+			_function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
+			_function.AdditionalStates.Add("lux_value", new FunctionAdditionalState(_function, "lux_value", ParameterEditorTypes.SliderInt, MeasureUnits.Lux, ParameterDataType.unsignedInt, ModelLabels.LuxValue.Localize()));
+			_function.AdditionalStates.Add("lux_interval_system_name", new FunctionAdditionalState(_function, "lux_interval_system_name", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.LuxIntervalSystemName.Localize()));
+			_function.AdditionalStates.Add("wind_value", new FunctionAdditionalState(_function, "wind_value", ParameterEditorTypes.SliderDouble, MeasureUnits.m3_ms, ParameterDataType.unsignedShort, ModelLabels.WindValue.Localize()));
+			_function.AdditionalStates.Add("wind_interval_system_name", new FunctionAdditionalState(_function, "wind_interval_system_name", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.WindIntervalSystemName.Localize()));
+			_function.AdditionalStates.Add("movement", new FunctionAdditionalState(_function, "movement", ParameterEditorTypes.SliderInt, MeasureUnits.Number, ParameterDataType.unsignedShort, ModelLabels.MovementPosition.Localize()));
+			_function.AdditionalStates.Add("movement_value", new FunctionAdditionalState(_function, "movement_value", ParameterEditorTypes.SliderInt, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.MovementValue.Localize()));
+			_function.AdditionalStates.Add("on_up", new FunctionAdditionalState(_function, "on_up", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnUp.Localize()));
+			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
+		}
+
+		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal LuxSignal { get => _function.FunctionItems[FItems.LuxSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
+		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public IAdditionalState AddStateDiagnosticFalgs { get => _function.AdditionalStates["diagnostic_flags"]; }
+		public IAdditionalState AddStateAutogalroTianableTimer { get => _function.AdditionalStates["automation_enable_timer"]; }
+		public IAdditionalState AddStateLuxmeter { get => _function.AdditionalStates["lux_value"]; }
+		public IAdditionalState AddStateLuxIntervalSystemName { get => _function.AdditionalStates["lux_interval_system_name"]; }
+		public IAdditionalState AddStateWindmeter { get => _function.AdditionalStates["wind_value"]; }
+		public IAdditionalState AddStateWindIntervalSystemName { get => _function.AdditionalStates["wind_interval_system_name"]; }
+		public IAdditionalState AddStateMovement { get => _function.AdditionalStates["movement"]; }
+		public IAdditionalState AddStateMovementValue { get => _function.AdditionalStates["movement_value"]; }
+		public IAdditionalState AddOnUp { get => _function.AdditionalStates["on_up"]; }
+		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
+
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+	}
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Localization;
+using FENTATIA.Common;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+	public class FnSystemFunction001 : FnBase
+	{
+		public enum FItems
+		{
+			
+		}
+
+		private Core.Function _function;
+
+		public override IFunction RawFunction { get => _function; protected set => _function = value as Core.Function; }
+
+		public FnSystemFunction001(IFunction fun = null) : base(fun) { }
+
+		protected override void OnSetupFunction()
+		{
+			_function = new Core.Function("FN__SystemFunction001", ElementFamilies.Function__SystemFunction, new FnBusDiagnosticSignalStateLabelGenerator());
+
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_System_Function, 0));
+
+			_function.AdditionalStates.Add("modbus_master", new FunctionAdditionalState(_function, "modbus_master", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMasterTCPIP.Localize()));
+			_function.AdditionalStates.Add("modbus_slave", new FunctionAdditionalState(_function, "modbus_slave", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMap.Localize()));
+		}
+
+		public IAdditionalState ModbusMasterStatus { get => _function.AdditionalStates["modbus_master"]; }
+		public IAdditionalState ModbusSlaveStatus { get => _function.AdditionalStates["modbus_slave"]; }
+
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+	}
+}

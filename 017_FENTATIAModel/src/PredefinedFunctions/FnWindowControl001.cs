@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Localization;
+using FENTATIA.Common;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+
+namespace FENTATIA.Model.PredefinedFunctions
+{
+	public class FnWindowControl001 : FnBase
+	{
+		public enum FItems
+		{
+			ControlledOutput,
+			Temperature,
+			Scheduler,
+			StopAutomation
+		}
+
+		private Core.Function _function;
+
+		public override IFunction RawFunction { get => _function; protected set => _function = value as Core.Function; }
+
+		public FnWindowControl001(IFunction fun = null) : base(fun) { }
+
+		protected override void OnSetupFunction()
+		{
+			_function = new Core.Function("FN__WindowControl001", ElementFamilies.Function__WindowControl, new FnWindowControl001SignalStateLabelGenerator());
+
+			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Window, 0));
+
+			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.ControlledOutput.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital_Motor));
+			_function.FunctionItems.Add(FItems.Temperature.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.Temperature.ToString(), ElementFamilies.FunctionItem__Window__Signals_Temperature, SignalDirections.Input, 1, SignalModalities.In_Real_Analogue_Temp));
+			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 2, FItems.Scheduler.ToString(), false));
+			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 3, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
+			_function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
+			_function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function, "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.AutogalroTianableTimer.Localize()));
+			_function.AdditionalStates.Add("wind_value", new FunctionAdditionalState(_function, "wind_value", ParameterEditorTypes.SliderDouble, MeasureUnits.m3_ms, ParameterDataType.unsignedShort, ModelLabels.WindValue.Localize()));
+			_function.AdditionalStates.Add("wind_interval_system_name", new FunctionAdditionalState(_function, "wind_interval_system_name", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.WindIntervalSystemName.Localize()));
+			_function.AdditionalStates.Add("movement", new FunctionAdditionalState(_function, "movement", ParameterEditorTypes.SliderInt, MeasureUnits.Number, ParameterDataType.unsignedShort, ModelLabels.MovementPosition.Localize()));
+			_function.AdditionalStates.Add("movement_value", new FunctionAdditionalState(_function, "movement_value", ParameterEditorTypes.SliderInt, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.MovementValue.Localize()));
+			_function.AdditionalStates.Add("temp_value", new FunctionAdditionalState(_function, "temp_value", ParameterEditorTypes.SliderDouble, MeasureUnits.CelsiusDegrees, ParameterDataType.@int, ModelLabels.Temperature.Localize()));
+			_function.AdditionalStates.Add("temp_interval_system_name", new FunctionAdditionalState(_function, "temp_interval_system_name", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.TemperatureIntervalSystemName.Localize()));
+			_function.AdditionalStates.Add("wind_sensor", new FunctionAdditionalState(_function, "wind_sensor", ParameterEditorTypes.SliderDouble, MeasureUnits.m3_ms, ParameterDataType.unsignedShort, ModelLabels.WindValue.Localize()));
+			_function.AdditionalStates.Add("on_up", new FunctionAdditionalState(_function, "on_up", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnUp.Localize()));
+			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
+		}
+
+		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Temperature { get => _function.FunctionItems[FItems.Temperature.ToString()] as FunctionItemSignal; }
+		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
+		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public IAdditionalState AddStateDiagnosticFalgs { get => _function.AdditionalStates["diagnostic_flags"]; }
+		public IAdditionalState AddStateAutogalroTianableTimer { get => _function.AdditionalStates["automation_enable_timer"]; }
+		public IAdditionalState AddStateWindmeter { get => _function.AdditionalStates["wind_value"]; }
+		public IAdditionalState AddStateWindIntervalSystemName { get => _function.AdditionalStates["wind_interval_system_name"]; }
+		public IAdditionalState AddStateMovement { get => _function.AdditionalStates["movement"]; }
+		public IAdditionalState AddStateMovementValue { get => _function.AdditionalStates["movement_value"]; }
+		public IAdditionalState AddStateTemperature { get => _function.AdditionalStates["temp_value"]; }
+		public IAdditionalState AddStateTemperatureIntervalSystemName { get => _function.AdditionalStates["temp_interval_system_name"]; }
+		public IAdditionalState AddStateWindSensor { get => _function.AdditionalStates["wind_sensor"]; }
+		public IAdditionalState AddOnUp { get => _function.AdditionalStates["on_up"]; }
+		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
+
+		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+	}
+}
