@@ -22,6 +22,14 @@ namespace FENTATIA.Model.Factories
 		}
 		
 		
+		/// <summary>
+		/// The same diagnostic signal at medium priority, under the argument names the light functions use.
+		/// </summary>
+		public static ISignalDiagnosable GetFunctionDiagnosticSignal(IFunction function, DiagnosticFamily diagnosticFamily, SignalModalities signalModality, int intNamePrefix, int referenceModalDiagnosticSignal, string diagnosticFeatureSystemName)
+		{
+			return GetFunctionDiagnosticSignal(function, diagnosticFamily, signalModality, SchedulerPriority.MEDIUM_PRIORITY, intNamePrefix, referenceModalDiagnosticSignal, diagnosticFeatureSystemName);
+		}
+
 		public static ISignalDiagnosable GetFunctionDiagnosticSignal(IFunction provider, DiagnosticFamily dFam, SignalSetupInfo optInfo, SchedulerPriority priority, int prog, int progByType, string relationshipName, bool isVisible = true)
 		{
 			// Diagnostic signals of functions are always read-direction; no direction parameter is

@@ -29,14 +29,14 @@ namespace FENTATIA.Model.PredefinedFunctions
     {
       // Ticks run 0 to 59 minutes; tickStep is 0 as given.
       FunctionItemSignalWithTwoIntRange fIDisables = new FunctionItemSignalWithTwoIntRange(
-                                        function: f,
-                                        number: itemNumber,
-                                        itemText: itemText,
-                                        itemLocalization: itemLocalization,
-                                        tickMin: 0,
-                                        tickMax: 59,
-                                        uom: MeasureUnits.Minutes,
-                                        tickStep: 0)
+                                        f,
+                                        itemNumber,
+                                        itemText,
+                                        itemLocalization,
+                                        0,
+                                        59,
+                                        MeasureUnits.Minutes,
+                                        0)
       {
         Family = ElementFamilies.FunctionItem__Signals__DisableAutomatis,
         SignalsToFilter =

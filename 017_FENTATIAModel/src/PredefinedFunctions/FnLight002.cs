@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
@@ -454,14 +455,14 @@ namespace FENTATIA.Model.PredefinedFunctions
 			// The energy-save range is 0..86399 s. 86399 is 24*3600 - 1, one second short of a
 			// full day, and 0 is the lower bound.
 			FunctionItemSignalWithTwoIntRange tmpFnItem = new FunctionItemSignalWithTwoIntRange(
-				function: f,
-				intFamilyOrderValue: 4,
-				intNamePrefix: FItems.EnergySaveTimeout.ToString(),
-				displayGroupName: ModelLabels.EnergySaveTimeout.Localize(),
-				minRangeValue: 0,
-				maxRangeValue: 86399,
-				measureUnit: MeasureUnits.TIME_S,
-				numberDecimals: 0
+				f,
+				4,
+				FItems.EnergySaveTimeout.ToString(),
+				ModelLabels.EnergySaveTimeout.Localize(),
+				0,
+				86399,
+				MeasureUnits.TIME_S,
+				0
 			)
 			{
 				IsInvolved = true,

@@ -140,19 +140,19 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Toggle is the only live command enabled at creation. TurnOn, TurnOff, Disable and
             // Enable are registered disabled.
             LiveCommand lCmdToggle = LiveCommandFactory.GetLiveCommand(_function, Commands.Toggle,
-                ParameterEditorTypes.PushButton, isEnabled: true);
+                ParameterEditorTypes.PushButton, isDefault: true);
             _function.AvailableLiveCommands.Add(Commands.Toggle, lCmdToggle);
 
             LiveCommand lCmdTurnOn = LiveCommandFactory.GetLiveCommand(_function, Commands.TurnOn,
-                ParameterEditorTypes.PushButton, isEnabled: false);
+                ParameterEditorTypes.PushButton, isDefault: false);
             _function.AvailableLiveCommands.Add(Commands.TurnOn, lCmdTurnOn);
 
             _function.AvailableLiveCommands.Add(Commands.TurnOff, LiveCommandFactory.GetLiveCommand(_function, Commands.TurnOff,
-                ParameterEditorTypes.PushButton, isEnabled: false));
+                ParameterEditorTypes.PushButton, isDefault: false));
             _function.AvailableLiveCommands.Add(Commands.Disable, LiveCommandFactory.GetLiveCommand(_function, Commands.Enable,
-                ParameterEditorTypes.PushButton, isEnabled: false));
+                ParameterEditorTypes.PushButton, isDefault: false));
             _function.AvailableLiveCommands.Add(Commands.Enable, LiveCommandFactory.GetLiveCommand(_function, Commands.Disable,
-                ParameterEditorTypes.PushButton, isEnabled: false));
+                ParameterEditorTypes.PushButton, isDefault: false));
             #endregion Live Commands Setup
         }
 

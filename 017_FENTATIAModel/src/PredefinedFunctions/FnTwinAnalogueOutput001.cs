@@ -97,13 +97,13 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.OutputsAnalogue.ToString(), GetFunctionItem_OutputsAnalogue(_function));
 
             // diagnostic signals
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Error_State, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 1, loadsequence: 1, labelKey: "error_state"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Error_State, SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, SchedulerPriority.MEDIUM_PRIORITY, 1, 1, "error_state"));
             // Multicast ids and load sequences run 1 to 5 in the order the diagnostics are added;
             // a new diagnostic needs a value not already used.
             _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Warning_Limit_Reached, SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimit, SchedulerPriority.MEDIUM_PRIORITY, 2, 2, "warning_limit"));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Counter, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 3, loadsequence: 3, labelKey: "work_hour_counter"));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Working_Time_Limit, modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 4, loadsequence: 4, labelKey: "workingtime_limit_changed"));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(function: _function, diagFamily: DiagnosticFamily.Work_Hour_Set, modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, priority: SchedulerPriority.MEDIUM_PRIORITY, multicastUID: 5, loadsequence: 5, labelKey: "work_hour_set"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Work_Hour_Counter, SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, SchedulerPriority.MEDIUM_PRIORITY, 3, 3, "work_hour_counter"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Working_Time_Limit, SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, SchedulerPriority.MEDIUM_PRIORITY, 4, 4, "workingtime_limit_changed"));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_function, DiagnosticFamily.Work_Hour_Set, SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, SchedulerPriority.MEDIUM_PRIORITY, 5, 5, "work_hour_set"));
 
             //Additional states
             _function.AdditionalStates.Add("error_state", new FunctionAdditionalState(_function, "error_state", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.@int, ModelLabels.ErrorState.Localize()));

@@ -73,17 +73,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The five diagnostic signals carry function and group indexes 1 to 5 in step. Keep
             // each pair unique and matching when adding or reordering signals.
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Error_State, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 1, _groupIndex: 1,
-                                                                                baseName: "error_state", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Warning_Limit_Reached, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimitReached, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 2, _groupIndex: 2,
-                                                                                 baseName: "warning_limit", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Counter, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 3, _groupIndex: 3,
-                                                                                 baseName: "work_hour_counter", hasLabel: false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(this._function, DiagnosticFamily.Error_State, SignalModalities.Diagnostic_Fx_Predefined_Analogue_ErrorState, SchedulerPriority.MEDIUM_PRIORITY, 1, 1,
+                                                                                "error_state", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(this._function, DiagnosticFamily.Warning_Limit_Reached, SignalModalities.Diagnostic_Fx_Predefined_Digital_WarningLimitReached, SchedulerPriority.MEDIUM_PRIORITY, 2, 2,
+                                                                                 "warning_limit", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(this._function, DiagnosticFamily.Work_Hour_Counter, SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter, SchedulerPriority.MEDIUM_PRIORITY, 3, 3,
+                                                                                 "work_hour_counter", false));
 
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Working_Time_Limit, _modality: SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 4, _groupIndex: 4,
-                                                                                 baseName: "workingtime_limit_changed", hasLabel: false));
-            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(_ctxFx: this._function, _family: DiagnosticFamily.Work_Hour_Set, _modality: SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, _priority: SchedulerPriority.MEDIUM_PRIORITY, _fIndex: 5, _groupIndex: 5,
-                                                                                 baseName: "work_hour_set", hasLabel: false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(this._function, DiagnosticFamily.Working_Time_Limit, SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkingTimeLimit, SchedulerPriority.MEDIUM_PRIORITY, 4, 4,
+                                                                                 "workingtime_limit_changed", false));
+            _function.ProvidedSignals[SignalDirections.Diagnostic].Add(FactorySignal.GetFunctionDiagnosticSignal(this._function, DiagnosticFamily.Work_Hour_Set, SignalModalities.Diagnostic_Fx_Predefined_Digital_WorkHourSet, SchedulerPriority.MEDIUM_PRIORITY, 5, 5,
+                                                                                 "work_hour_set", false));
             // These keys must match exactly the strings read by the AddState properties below. The
             // property reads have no fallback for a missing key.
             _function.AdditionalStates.Add("diagnostic_flags",

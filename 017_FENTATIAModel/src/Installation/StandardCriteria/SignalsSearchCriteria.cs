@@ -88,8 +88,17 @@ namespace FENTATIA.Model.Installation.StandardCriteria
         /// larger priority is passed; e.g. calls with null, 5, 40 give 10, 20, 40. Adding the same
         /// mode twice throws, because the dictionary key already exists.
         /// </summary>
-        public void AddSignalCriteria(SignalModalities mode, bool isRoot = false, int? priority = null, int? maxUsedTime = null, int? minUsedTime = null)
+        public void AddSignalCriteria(SignalModalities modality, bool isRoot = false, int? priority = null, int? maxUsedTime = null, int? minUsedTime = null, bool exclude = false, bool isExact = false)
         {
+            // exclude takes the modality out of the result instead; isExact keeps the match to the
+            // modality itself, not to the work modes under it.
+            if (exclude)
+            {
+                AddToModalitiesExclusionList(modality);
+                return;
+            }
+            isRoot = isRoot && !isExact;
+            var mode = modality;
             //Fast and simple way to sort them.
             if (priority != null)
                 _autoPriority = System.Math.Max(_autoPriority + 10, priority.Value);

@@ -14,7 +14,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 	/// <summary>
 	/// Maps light level states to light on and off labels; no live label is overridden.
 	/// </summary>
-	internal class FnLightLevel001SignalStateLabelGenerator : FunctionSignalStateLabelGenerator
+	public class FnLight002SignalStateLabelGenerator : FunctionSignalStateLabelGenerator
 	{
 		protected override string OnGetEventLabel(double state)
 		{
