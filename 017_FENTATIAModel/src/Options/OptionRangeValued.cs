@@ -45,6 +45,12 @@ namespace FENTATIA.Model.Options
         }
 
         /// <summary>
+        /// Gives the label of an event value (a select editor shows it), from the owner function's state labels.
+        /// </summary>
+        [field: NonSerialized]
+        public GetLabelDelegate EventStateLabelGetter { get; set; }
+
+        /// <summary>
         /// The first value assigned to CurrentValue.
         /// </summary>
         public T DefaultValue => _defaultValue;

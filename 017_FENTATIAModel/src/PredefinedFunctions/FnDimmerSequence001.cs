@@ -215,7 +215,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItem GetFunctionItem_Feedback(Function f)
         {
-            FunctionItemSignal statesLight = new FunctionItemSignal(owner: f, index: (int)FItems.Feedback, name: FItems.Feedback.ToString())
+            FunctionItemSignal statesLight = new FunctionItemSignal(f, (int)FItems.Feedback, FItems.Feedback.ToString())
             {
                 Family = ElementFamilies.FunctionItem__Signals_Output_Command,
                 SignalsToFilter = { MaxNumOfSignals = 50, MinNumOfSignals = 0, ExcludeUsedOutputs = true },
@@ -263,7 +263,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// </summary>
         private static FunctionItem GetFunctionItem_StartPauseInput(Function f, FItems fItem, ElementFamilies fItemFamily)
         {
-            FunctionItemSignal automationStop = new FunctionItemSignal(owner: f, index: (int)fItem, name: fItem.ToString())
+            FunctionItemSignal automationStop = new FunctionItemSignal(f, (int)fItem, fItem.ToString())
             {
                 Family = fItemFamily,
                 SignalsToFilter = { MaxNumOfSignals = 50, MinNumOfSignals = 1 },

@@ -16,7 +16,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			
+			Outputs
 		}
 
 		private Core.Function _function;
@@ -32,9 +32,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Siren, 0));
 
 			_function.AdditionalStates.Add("reset_timer", new FunctionAdditionalState(_function, "reset_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.ResetTimer.Localize()));
+			_function.FunctionItems.Add(FItems.Outputs.ToString(), new FunctionItemSignalSiren(_function, 0, FItems.Outputs.ToString()) { Family = ElementFamilies.FunctionItem__Signals__Siren__Output, SignalsToFilter = { Direction = SignalDirections.Output, FunctionId = _function.UId } });
+			Outputs.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
 		}
 
 		public IAdditionalState AddStateResetTimer { get => _function.AdditionalStates["reset_timer"]; }
+
+		public FunctionItemSignalSiren Outputs { get => _function.FunctionItems[FItems.Outputs.ToString()] as FunctionItemSignalSiren; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

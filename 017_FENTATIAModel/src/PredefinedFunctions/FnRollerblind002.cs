@@ -19,7 +19,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			ControlledOutput,
 			LuxSignal,
 			Scheduler,
-			StopAutomation
+			StopAutomation,
+			WindSpeed
 		}
 
 		private Core.Function _function;
@@ -48,6 +49,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("movement_value", new FunctionAdditionalState(_function, "movement_value", ParameterEditorTypes.SliderInt, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.MovementValue.Localize()));
 			_function.AdditionalStates.Add("on_up", new FunctionAdditionalState(_function, "on_up", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnUp.Localize()));
 			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
+			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
+			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
 		}
 
 		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
@@ -64,6 +67,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddStateMovementValue { get => _function.AdditionalStates["movement_value"]; }
 		public IAdditionalState AddOnUp { get => _function.AdditionalStates["on_up"]; }
 		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
+
+		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

@@ -19,7 +19,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			ControlledOutput,
 			Temperature,
 			Scheduler,
-			StopAutomation
+			StopAutomation,
+			WindSpeed
 		}
 
 		private Core.Function _function;
@@ -49,6 +50,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("wind_sensor", new FunctionAdditionalState(_function, "wind_sensor", ParameterEditorTypes.SliderDouble, MeasureUnits.m3_ms, ParameterDataType.unsignedShort, ModelLabels.WindValue.Localize()));
 			_function.AdditionalStates.Add("on_up", new FunctionAdditionalState(_function, "on_up", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnUp.Localize()));
 			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
+			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
+			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
 		}
 
 		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
@@ -66,6 +69,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddStateWindSensor { get => _function.AdditionalStates["wind_sensor"]; }
 		public IAdditionalState AddOnUp { get => _function.AdditionalStates["on_up"]; }
 		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
+
+		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}
