@@ -28,7 +28,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 			Shared_ExternalTemperatureTemdis,
 			Calendar_Heat,
 			Calendar_Cool,
-			StopAutomation
+			StopAutomation,
+			Shared_PreSetThresholds,
+			Shared_SafeSettings
 		}
 
 		private Core.Function _function;
@@ -68,6 +70,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("cool_out_value", new FunctionAdditionalState(_function, "cool_out_value", ParameterEditorTypes.SliderInt, MeasureUnits.Percentage, ParameterDataType.unsignedShort, ModelLabels.CoolOutValue.Localize()));
 			_function.AdditionalStates.Add("setpoint_heat", new FunctionAdditionalState(_function, "setpoint_heat", ParameterEditorTypes.SliderDouble, MeasureUnits.CelsiusDegrees, ParameterDataType.@int, ModelLabels.SetpointValueHeating.Localize()));
 			_function.AdditionalStates.Add("setpoint_cool", new FunctionAdditionalState(_function, "setpoint_cool", ParameterEditorTypes.SliderDouble, MeasureUnits.CelsiusDegrees, ParameterDataType.@int, ModelLabels.SetpointValueCooling.Localize()));
+			_function.FunctionItems.Add(FItems.Shared_PreSetThresholds.ToString(), new FunctionItemTemperaturePresetThresholds(_function, 13, FItems.Shared_PreSetThresholds.ToString()) { Family = ElementFamilies.FunctionItem__PresetThresholds });
+			_function.FunctionItems.Add(FItems.Shared_SafeSettings.ToString(), new FunctionItemTemperatureSafeFunction(_function, 14, FItems.Shared_SafeSettings.ToString()) { Family = ElementFamilies.FunctionItem__SafeFunction });
 		}
 
 		public FunctionItemSignal HeatTemperatureSystem { get => _function.FunctionItems[FItems.Heat_TemperatureSystem.ToString()] as FunctionItemSignal; }
@@ -95,6 +99,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddStateCoolOutValue { get => _function.AdditionalStates["cool_out_value"]; }
 		public IAdditionalState AddStateSetpointValueHeating { get => _function.AdditionalStates["setpoint_heat"]; }
 		public IAdditionalState AddStateSetpointValueCooling { get => _function.AdditionalStates["setpoint_cool"]; }
+
+		public FunctionItemTemperaturePresetThresholds SharedPreSetThresholds { get => _function.FunctionItems[FItems.Shared_PreSetThresholds.ToString()] as FunctionItemTemperaturePresetThresholds; }
+		public FunctionItemTemperatureSafeFunction SharedSafeSettings { get => _function.FunctionItems[FItems.Shared_SafeSettings.ToString()] as FunctionItemTemperatureSafeFunction; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}
