@@ -56,6 +56,14 @@ namespace FENTATIA.Model.Extensions
             return partNumber != null && !partNumber.IsDriverDct() && OldDriverDctRtuPrefixes.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture));
         }
 
+        /// <summary>
+        /// The Modbus virtual module, whose signals the user defines.
+        /// </summary>
+        public static bool IsVModuleModbus(this string partNumber)
+        {
+            return partNumber == PartNumbersString.VMODULE_MODBUS_01;
+        }
+
         public static bool IsWiV1Module(this string partNumber)
         {
             return WiV1Modules.Contains(partNumber);
@@ -69,6 +77,19 @@ namespace FENTATIA.Model.Extensions
         public static bool IsCarParkSensorModule(this string partNumber)
         {
             return CarParkSensorModules.Contains(partNumber);
+        }
+
+        /// <summary>
+        /// The lane sensors whose options hold the parameters of firmware 8 (peaks, filters).
+        /// </summary>
+        public static bool IsCarParkSensorV8(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBPSUSL || partNumber == PartNumbersString.SBPSUSL45;
+        }
+
+        public static bool IsCarParkDisplayModule(this string partNumber)
+        {
+            return partNumber == PartNumbersString.SBP2DI48524;
         }
 
         public static bool IsCarParkIndicatorModule(this string partNumber)

@@ -9,7 +9,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.PredefinedFunctions;
 
 
-using Functions = FENTATIA.ObjectModel.OptionModels.Functions;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.Localization;
 
