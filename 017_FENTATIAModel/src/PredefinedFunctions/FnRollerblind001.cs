@@ -20,7 +20,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			LuxSignal,
 			Scheduler,
 			StopAutomation,
-			WindSpeed
+			WindSpeed,
+			LuxOptions
 		}
 
 		private Core.Function _function;
@@ -52,6 +53,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
 			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
 			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
+			_function.FunctionItems.Add(FItems.LuxOptions.ToString(), new FunctionItemRollerblindLuxmeterOptions(_function, 5, FItems.LuxOptions.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__LuxThreshols });
 		}
 
 		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
@@ -71,6 +73,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
 
 		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
+
+		public FunctionItemRollerblindLuxmeterOptions LuxOptions { get => _function.FunctionItems[FItems.LuxOptions.ToString()] as FunctionItemRollerblindLuxmeterOptions; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

@@ -21,7 +21,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 			CoolingOutputs,
 			OutdoorTemperatureSensor,
 			HeatingOptions,
-			CoolingOptions
+			CoolingOptions,
+			TemperatureOptions
 		}
 
 		private Core.Function _function;
@@ -48,6 +49,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("active_temperature_set", new FunctionAdditionalState(_function, "active_temperature_set", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ActiveTemperatureSet.Localize()));
 			_function.AdditionalStates.Add("heating_status", new FunctionAdditionalState(_function, "heating_status", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.HeatingSetpointValue.Localize()));
 			_function.AdditionalStates.Add("cooling_status", new FunctionAdditionalState(_function, "cooling_status", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.CoolingSetpointValue.Localize()));
+			_function.FunctionItems.Add(FItems.TemperatureOptions.ToString(), new FunctionItemTemperatureRegulationSensorOption(_function, 6, FItems.TemperatureOptions.ToString()) { Family = ElementFamilies.FunctionItem__TemperatureOptions });
 		}
 
 		public FunctionItemSignal TemperatureSignals { get => _function.FunctionItems[FItems.TemperatureSignals.ToString()] as FunctionItemSignal; }
@@ -62,6 +64,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddStateActiveTemperatureSet { get => _function.AdditionalStates["active_temperature_set"]; }
 		public IAdditionalState AddStateHeatingStatus { get => _function.AdditionalStates["heating_status"]; }
 		public IAdditionalState AddStateCoolingStatus { get => _function.AdditionalStates["cooling_status"]; }
+
+		public FunctionItemTemperatureRegulationSensorOption TemperatureOptions { get => _function.FunctionItems[FItems.TemperatureOptions.ToString()] as FunctionItemTemperatureRegulationSensorOption; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

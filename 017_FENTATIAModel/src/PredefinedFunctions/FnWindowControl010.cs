@@ -16,7 +16,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			TemperatureSignal
+			TemperatureSignal,
+			WindSpeed,
+			TemperatureOptions
 		}
 
 		private Core.Function _function;
@@ -34,11 +36,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.TemperatureSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.TemperatureSignal.ToString(), ElementFamilies.FunctionItem__Window__Signals_Temperature, SignalDirections.Input, 1, SignalModalities.In_Real_Analogue_Temp));
 			_function.AdditionalStates.Add("temp_value", new FunctionAdditionalState(_function, "temp_value", ParameterEditorTypes.SliderDouble, MeasureUnits.CelsiusDegrees, ParameterDataType.@int, ModelLabels.Temperature.Localize()));
 			_function.AdditionalStates.Add("wind_value", new FunctionAdditionalState(_function, "wind_value", ParameterEditorTypes.SliderDouble, MeasureUnits.m3_ms, ParameterDataType.unsignedShort, ModelLabels.WindValue.Localize()));
+			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalCompatibilityRollerblindWindSpeed(_function, 1, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
+			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
+			_function.FunctionItems.Add(FItems.TemperatureOptions.ToString(), new FunctionItemWindowControlCompatibilityTempOptions(_function, 2, FItems.TemperatureOptions.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__TemperatureThreshols });
 		}
 
 		public FunctionItemSignal TemperatureSignal { get => _function.FunctionItems[FItems.TemperatureSignal.ToString()] as FunctionItemSignal; }
 		public IAdditionalState AddStateTemperature { get => _function.AdditionalStates["temp_value"]; }
 		public IAdditionalState AddStateWindmeter { get => _function.AdditionalStates["wind_value"]; }
+
+		public FunctionItemSignalCompatibilityRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalCompatibilityRollerblindWindSpeed; }
+		public FunctionItemWindowControlCompatibilityTempOptions TemperatureOptions { get => _function.FunctionItems[FItems.TemperatureOptions.ToString()] as FunctionItemWindowControlCompatibilityTempOptions; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}
