@@ -96,5 +96,7 @@ namespace FENTATIA.Common
         deciMiliAmp = 630, pulses = 631, bcd = 632,
         // The unit the VMUC import gives its general counter variables (genvar...).
         VMUC_CounterWR0 = 633,
+        // Distance (car park sensors), luminance and litres (pulse counters) had no code here; numbered after the others.
+        Meter = 634, cd_m2 = 635, Litri = 636,
     }
 }

@@ -45,6 +45,13 @@ namespace FENTATIA.Common
             // The names the Modbus driver code gives the group and module bits.
             Client = Group,
             DCT = Module,
+
+            // Flags of the module code with no bit here yet; each takes the next free bit above Module.
+            Done = 0x040000,                     // a DCT register signal whose bits were made into signals
+            UsedForSwDevelopment = 0x080000,
+            OptSmartFeatureDiagnostic = 0x100000,
+            UsedByDeviceStatus = 0x200000,
+            UsedBySignalStatus = 0x400000,
         }
     }
 }

@@ -543,7 +543,9 @@ namespace FENTATIA.Model.Common
         ModbusCom1MasterRTU      = 5,
         ModbusCom1SlaveRTU       = 6,
         ModbusSlaveTCPIP         = 7,
-        ModbusMasterTCPIP        = 8
+        ModbusMasterTCPIP        = 8,
+        // The DALI-2 gateway master; the next free code.
+        Dali2                    = 9
     }
     /// <summary>
     /// "None" is -1 so that 0 remains a real command (ForceOff); the default value of a field of

@@ -10,5 +10,8 @@ public enum DriverSource
     SD2DUG24,
     DRIVER_SOURCE_ALD,
     // Source name the compile step checks meters against (Compile.MakeJob).
-    Data
+    Data,
+    // Drivers read from the database XML and from CSV files (the module helpers treat their groups apart).
+    Db,
+    CSV
 }

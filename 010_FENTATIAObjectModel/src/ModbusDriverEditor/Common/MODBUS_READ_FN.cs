@@ -16,5 +16,7 @@ public enum MODBUS_READ_FN
     READWRITE_SINGLE_HOLDING_REGISTERS,
     READWRITE_MULTIPLE_HOLDING_REGISTERS,
     READWRITE_SINGLE_COIL_STATUS,
-    READWRITE_MULTIPLE_COIL_STATUS
+    READWRITE_MULTIPLE_COIL_STATUS,
+    // Written input registers: a DCT bit variable read with it is an output.
+    InputWrite
 }

@@ -12,5 +12,7 @@ public enum VAROPTYPE
     INFO = 7,
     DMD = 8,
     DIGITAL = 9,
-    MULTISTATE = 10
+    MULTISTATE = 10,
+    // A variable the device only reports (typed as an alert when digital); the next free code.
+    ReadOnly = 11
 }

@@ -457,7 +457,7 @@ public static class ModuleHelper
         if (dctVar.VarFamily == VariableFamilyEnum.Digital && dctVar.VarOpType == VAROPTYPE.ReadOnly)
         {
             iSig.GetSignalProperty().TypeFlag.Value = ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty.
-                SignalTypeEnum .Alert;
+                SignalTypeEnum .Alarm;
         }
     }
 

@@ -252,6 +252,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         public const string AssetPhaseId = "PhaseId";
         public const string AssetDctVarName = "DctVarName";
         public const string AssetBitMask = "BitMask";
+        public const string AssetStateLabel = "StateLabel";
+        public const string AssetIdRef = "IdRef";
         #endregion
 
         #region PrimaryAsset Properties
@@ -295,6 +297,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         // Name of the driver variable a DCT signal reads, and the bit it takes of it (-1: the whole variable).
         public AssetString DctVarName => GetManagedAsset(AssetDctVarName) as AssetString;
         public AssetInt BitMask => GetManagedAsset(AssetBitMask) as AssetInt;
+        // Labels of a state signal's values, and the UId of the register signal a bit signal is taken from (-1: none).
+        public SpecificAsset.AssetStateLabel StateLabel => GetManagedAsset(AssetStateLabel) as SpecificAsset.AssetStateLabel;
+        public AssetInt IdRef => GetManagedAsset(AssetIdRef) as AssetInt;
+        public void AddStateMap(System.Collections.Generic.IDictionary<int, string> map, int def = 0) => StateLabel.AddStateMap(map, def);
         #endregion
 
         /// <summary>
@@ -334,6 +340,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             AddManagedAsset(new AssetInt(AssetPhaseId, true, true, 0, int.MaxValue, 1));
             AddManagedAsset(new AssetString(AssetDctVarName, true, true, string.Empty));
             AddManagedAsset(new AssetInt(AssetBitMask, true, true, -1, int.MaxValue, -1));
+            AddManagedAsset(new SpecificAsset.AssetStateLabel(AssetStateLabel, true));
+            AddManagedAsset(new AssetInt(AssetIdRef, true, true, -1, int.MaxValue, -1));
             SetDefaults(new DefaultSettings());
         }
 

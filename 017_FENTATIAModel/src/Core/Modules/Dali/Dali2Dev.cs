@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Modules.Dali
         /// index 2 gives start+2 and sub-id 3.
         /// </summary>
         public ISignal GetOrCreateInstance(int index) {
-            ObjectTypes.ObjEnum objType = (ObjectTypes.ObjEnum)(index + (int)ObjectTypes.ObjEnum.GwDali2InstanceStartAt);
+            ObjectTypes.ObjEnum objType = (ObjectTypes.ObjEnum)(index + (int)ObjectTypes.ObjEnum.GwDali2Inst00);
             // Created as temporary regardless of the module's own temp flag.
             ISignal s = this.CreateModuleSignal(true, objType, "GwDali2Instance", null, index: index+1);
             Dali2Instance instOpt=s?.GetSignalAdvanceProperty() as Dali2Instance;

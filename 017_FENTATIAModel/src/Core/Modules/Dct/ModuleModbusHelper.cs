@@ -66,7 +66,7 @@ namespace FENTATIA.Model.Core.Modules.Dct
                 // the view function code.
                 var fr = IsFromDbXml && !group.IsOutputGroup ? sig.FuncR : sig.FuncRForView;
                 var t = ObjectTypeManager.Instance.GetObjectTypeFromDctVarName(sig.Name, fr);
-                if (t != ObjectTypes.ObjEnum.Unknown)
+                if (t != ObjectTypes.ObjEnum.Default)
                 {
                     string swType = "";
                     if (t == ObjectTypes.ObjEnum.DctFastInput)
@@ -81,7 +81,7 @@ namespace FENTATIA.Model.Core.Modules.Dct
                     #region TEMPLATE MANAGEMENT
                     // A normal variable whose phase differs from the parent group is remapped to
                     // the single-phase equivalent on the parent's phase.
-                    if (sig.PhaseId != fatherPhId && sig.VarFamily == VariableFamilyEnum.Normal)
+                    if (sig.PhaseId != fatherPhId && sig.VarFamily == VariableFamilyEnum.Electric)
                     {
                         var varName = DctVarHelper.GetEquivalentMonophase(iSig.GetIdentifier(), fatherPhId);
                         var objType = ObjectTypeManager.Instance.GetObjectTypeFromDctVarName(varName, GroupType.Normal);
@@ -106,14 +106,14 @@ namespace FENTATIA.Model.Core.Modules.Dct
                     IGroup iGrpBit = null;
                     if (sig.IsBitMode)
                     {
-                        bool isOut = ((sig.FuncRForView == MODBUS_READ_FN.HoldWrite) || (sig.FuncRForView == MODBUS_READ_FN.InputWrite));
+                        bool isOut = ((sig.FuncRForView == MODBUS_READ_FN.READWRITE_HOLDING_REGISTERS) || (sig.FuncRForView == MODBUS_READ_FN.InputWrite));
                         // For database-sourced drivers the output/input choice comes from the
                         // group, not from the function code.
                         bool toConsider = IsFromDbXml;
                         if (toConsider)
                             isOut = group.IsOutputGroup;
 
-                        iSig.GetSignalProperty().Resolution.Value = FENTATIA.Common.Resolution.ResolutionEnum.Zero;
+                        iSig.GetSignalProperty().Resolution.Value = FENTATIA.Common.Resolution.ResolutionEnum.Dp0;
 
                         var bitLabel = new Dictionary<int, string>();
                         int numOfObject = 0;
@@ -148,10 +148,10 @@ namespace FENTATIA.Model.Core.Modules.Dct
                                     }
                                 }
 
-                                int iOt = (int)ObjectTypes.ObjEnum.DctOutDigStartAt;
+                                int iOt = (int)ObjectTypes.ObjEnum.DctOutDig01;
                                 if (!isOut)
                                 {
-                                    iOt = toConsider ? (int)ObjectTypes.ObjEnum.DctSwitchStartAt : (int)ObjectTypes.ObjEnum.DctBinaryInStartAt;
+                                    iOt = (int)ObjectTypes.ObjEnum.DctInDig01;
                                 }
                                 // Bit signal types are consecutive from a start value, e.g. start
                                 // 500 with bit 3 gives type 503.
@@ -185,8 +185,8 @@ namespace FENTATIA.Model.Core.Modules.Dct
                                 // VarName and DctVarName get the same value.
                                 iSigB.GetSignalProperty().VarName.Value = iSigB.GetSignalProperty().DctVarName.Value = isOut ? "OutDig" : "Switch";
                                 iSigB.GetSignalProperty().StateLabel.States.Clear();
-                                iSigB.GetSignalProperty().StateLabel.States.Add(new SpecificAsset.MultistateItem(0, bit.LabelOff, false));
-                                iSigB.GetSignalProperty().StateLabel.States.Add(new SpecificAsset.MultistateItem(1, bit.LabelOn, false));
+                                iSigB.GetSignalProperty().StateLabel.States.Add(new FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset.MultistateItem(0, bit.LabelOff, false));
+                                iSigB.GetSignalProperty().StateLabel.States.Add(new FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset.MultistateItem(1, bit.LabelOn, false));
                                 // Links each bit signal back to its source register signal;
                                 // BitMask holds the bit number, not a mask.
                                 iSigB.GetSignalProperty().IdRef.Value = iSig.UId;

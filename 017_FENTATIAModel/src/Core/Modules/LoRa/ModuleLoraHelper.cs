@@ -57,7 +57,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
 
                 // Variables whose label maps to no known object type are skipped, so they get no
                 // signal.
-                if(objLora == ObjectTypes.ObjEnum.Empty)
+                if(objLora == ObjectTypes.ObjEnum.Default)
                 {
                     continue;
                 }
@@ -162,7 +162,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
             {
                 var objLora = LoraManager.GetObjEnumFromLoraVarKey(loraVar.Label);
 
-                if (objLora == ObjectTypes.ObjEnum.Empty)
+                if (objLora == ObjectTypes.ObjEnum.Default)
                 {
                     continue;
                 }
@@ -284,7 +284,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
             {
                 var objLora = LoraManager.GetObjEnumFromLoraVarKey(loraVar.Label);
 
-                if (objLora == ObjectTypes.ObjEnum.Empty)
+                if (objLora == ObjectTypes.ObjEnum.Default)
                 {
                     continue;
                 }

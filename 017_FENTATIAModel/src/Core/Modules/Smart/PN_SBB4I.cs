@@ -264,6 +264,50 @@ namespace FENTATIA.Model.Core.Modules.Smart
         }
     }
 
+    internal class PNSBB4I2O230T6TB : BaseSmart
+    {
+        public static PNSBB4I2O230T6TB GetInstance(int? id, bool? temp)
+        {
+            return new PNSBB4I2O230T6TB(id, temp);
+        }
+
+        public PNSBB4I2O230T6TB(int? id, bool? temp)
+            : base(id, temp) { }
+
+        protected override void OnInitModule()
+        {
+            PartNumber = "SBB4I2O230T6TB";
+            Family = ElementFamilies.Module__DecentralUnits;
+            NetFamily = NetworkFamilies.SmartDupline;
+        }
+
+        protected override void OnInitProperties()
+        {
+            ModuleHelper.CreateModuleProperties(this, ObjectTypes.ObjEnum.SBB4I2O230T6TB, "StatusSmartDevice", "ReleTimeout");
+        }
+
+        protected override void OnInitGroupAndSignals(bool? temp)
+        {
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBStatus);
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBSwitchIn1, "StdSwitch");
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBSwitchIn2, "StdSwitch");
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBSwitchIn3, "StdSwitch");
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBSwitchIn4, "StdSwitch");
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBDigOutReleOut1, "SbbRele");
+            ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O230T6TBDigOutReleOut2, "SbbRele");
+        }
+
+        protected override double OnGetConsumption()
+        {
+            return 3.2;
+        }
+
+        protected override double OnGetMinBusVoltage()
+        {
+            return 4.5;
+        }
+    }
+
     internal class PNSBB4I2O24 : BaseSmart
     {
         public static PNSBB4I2O24 GetInstance(int? id, bool? temp)
@@ -469,7 +513,7 @@ namespace FENTATIA.Model.Core.Modules.Smart
             ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O24T6TBSwitchIn2, "StdSwitch");
             ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O24T6TBSwitchIn3, "StdSwitch");
             ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O24T6TBSwitchIn4, "StdSwitch");
-            // Unlike every other relay variant, this model gives its outputs the dedicated relay
+            // Unlike the other relay variants (the 230 V TB model aside), this model gives its outputs the dedicated relay
             // behaviour rather than the standard one, so changes to standard relay handling do not
             // reach it.
             ModuleHelper.CreateModuleSignal(this, temp, ObjectTypes.ObjEnum.SBB4I2O24T6TBDigOutReleOut1, "SbbRele");

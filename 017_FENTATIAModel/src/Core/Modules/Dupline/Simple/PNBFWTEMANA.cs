@@ -88,7 +88,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             // and it is kept as invariant-culture text.
             _opSensor.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             _opSensor.WriteAddress = -1;
-            _opSensor.MeasureUnit = MeasureUnits.Celsius_Degree__Temperature_Denominator;
+            _opSensor.MeasureUnit = MeasureUnits.CelsiusDegrees;
 
             _sgnIn.AnalogInfo = _opSensor;
 

@@ -118,7 +118,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             _opTemperature.Num_bytes = 2;
             _opTemperature.InvalidValue = Convert.ToString(32767, CultureInfo.InvariantCulture);
             _opTemperature.Multiplier = 1.0d;
-            _opTemperature.MeasureUnit = MeasureUnits.Celsius_Degree__Temperature_Denominator;
+            _opTemperature.MeasureUnit = MeasureUnits.CelsiusDegrees;
             _opTemperature.Unit_Exponent = 1; 
 
             _sgnInTemp.AnalogInfo = _opTemperature;

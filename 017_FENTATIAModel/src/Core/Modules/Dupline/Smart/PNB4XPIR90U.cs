@@ -145,7 +145,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionQI.Num_bytes = 1;
             optionQI.Multiplier = 1;
             optionQI.Unit_Exponent = 1;
-            optionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Diag;
+            optionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalDiagnostic3qualityindex.AnalogInfo = optionQI;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3qualityindex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

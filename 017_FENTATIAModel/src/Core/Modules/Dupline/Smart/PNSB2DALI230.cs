@@ -167,7 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // A multiplier of 1 leaves the raw byte unscaled.
             opQualityIndex.Multiplier = 1;
             opQualityIndex.Unit_Exponent = 1;
-            opQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.SCORE;
+            opQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             qualityIndex.AnalogInfo = opQualityIndex;
             ProvidedSignals[SignalDirections.Diagnostic].Add(qualityIndex);
             // Reads INPUT index 2, so the Add above must come first.

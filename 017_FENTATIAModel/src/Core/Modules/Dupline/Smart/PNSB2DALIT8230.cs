@@ -251,7 +251,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			spDiagMaster.Num_bytes = 1;
 			spDiagMaster.Multiplier = 1;
 			spDiagMaster.Unit_Exponent = 1;
-			spDiagMaster.MeasureUnit = MeasureUnits.bit;
+			spDiagMaster.MeasureUnit = MeasureUnits.Number;
 			// Aggiungo informazioni di conversione del segnale
 
 			signalDiagnosticMaster.AnalogInfo = spDiagMaster;
@@ -283,7 +283,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				spDiagDali8Module.Num_bytes = 1;
 				spDiagDali8Module.Multiplier = 1;
 				spDiagDali8Module.Unit_Exponent = 1;
-				spDiagDali8Module.MeasureUnit = MeasureUnits.bit;
+				spDiagDali8Module.MeasureUnit = MeasureUnits.Number;
 				// Aggiungo informazioni di conversione del segnale
 
 				signalDiagDali8Module.AnalogInfo = spDiagDali8Module;

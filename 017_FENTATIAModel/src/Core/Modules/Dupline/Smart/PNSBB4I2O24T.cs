@@ -167,7 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt_qi.Num_bytes = 1;
             opt_qi.Multiplier = 1.0D;
             opt_qi.Unit_Exponent = 1;
-            opt_qi.MeasureUnit = Common.MeasureUnits.Percent;
+            opt_qi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
             signalQI.AnalogInfo = opt_qi;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalQI);
 

@@ -174,7 +174,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opt_qi.Num_bytes = 1;
             opt_qi.Multiplier = 1.0D;
             opt_qi.Unit_Exponent = 1;
-            opt_qi.MeasureUnit = Common.MeasureUnits.Percent;
+            opt_qi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percent;
             // The analogue info must be attached before the signal is added, so that it is
             // complete when it joins the list.
             signalQI.AnalogInfo = opt_qi;

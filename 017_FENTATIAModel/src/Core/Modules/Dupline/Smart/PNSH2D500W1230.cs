@@ -127,7 +127,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionQI.Num_bytes = 1;
             optionQI.Multiplier = 1;
             optionQI.Unit_Exponent = 1;
-            optionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Diag;
+            optionQI.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalDiagnostic3qualityindex.AnalogInfo = optionQI;
             // The analogue info is attached before the Add, so the signal is already complete when
             // it enters the list at Diagnostic index 2.

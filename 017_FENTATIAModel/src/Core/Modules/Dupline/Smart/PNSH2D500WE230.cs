@@ -218,7 +218,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
             optionSignalAnalog.Multiplier = 0.001;
             optionSignalAnalog.Unit_Exponent = 1;
-            optionSignalAnalog.MeasureUnit = MeasureUnits.PercentageCalcOver_1;
+            optionSignalAnalog.MeasureUnit = MeasureUnits.Percentage;
             signal.AnalogInfo = optionSignalAnalog;
             ProvidedSignals[SignalDirections.Input].Add(signal);
 

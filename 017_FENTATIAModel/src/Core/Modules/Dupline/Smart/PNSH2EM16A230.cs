@@ -284,7 +284,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOptionDia.Num_bytes = 1;
             analogOptionDia.Multiplier = 1;
             analogOptionDia.Unit_Exponent = 1;
-            analogOptionDia.MeasureUnit = FENTATIA.Common.MeasureUnits.In_Real_Analogue_TPI_QualityIndex;
+            analogOptionDia.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalan.AnalogInfo = analogOptionDia;
 
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalan);

@@ -127,7 +127,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Raw counts are multiplied by 0.1, so a raw 12345 shows as 1234.5.
             analogInfo1.Multiplier = 0.1;
             analogInfo1.Unit_Exponent = 1;
-            analogInfo1.MeasureUnit = MeasureUnits.kWh_100;
+            analogInfo1.MeasureUnit = MeasureUnits.Kwh;
 
             SignalInput1AnalogueWh.AnalogInfo = analogInfo1;
 

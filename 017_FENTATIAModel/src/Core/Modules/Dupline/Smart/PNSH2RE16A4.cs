@@ -210,7 +210,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optSigQualityIndex.Num_bytes = 1;
             optSigQualityIndex.Multiplier = 1;
             optSigQualityIndex.Unit_Exponent = 1;
-            optSigQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.PERCENTILE;
+            optSigQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             //// assigns option to the signal
             sig.AnalogInfo = optSigQualityIndex;

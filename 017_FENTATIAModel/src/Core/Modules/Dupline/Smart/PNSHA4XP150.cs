@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optB.Num_bytes = 1;
             optB.Multiplier = 1;
             optB.Unit_Exponent = 1;
-            optB.MeasureUnit = MeasureUnits.P;
+            optB.MeasureUnit = MeasureUnits.Percentage;
             signalDiag3.AnalogInfo = optB;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiag3);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             sigOptionQualityIndex.Num_bytes = 1;
             sigOptionQualityIndex.Multiplier = 1;
             sigOptionQualityIndex.Unit_Exponent = 1;
-            sigOptionQualityIndex.MeasureUnit = MeasureUnits.QI;
+            sigOptionQualityIndex.MeasureUnit = MeasureUnits.Percentage;
             sigDiagnosticQualityIndex.AnalogInfo = sigOptionQualityIndex;
             ProvidedSignals[SignalDirections.Diagnostic].Add(sigDiagnosticQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";

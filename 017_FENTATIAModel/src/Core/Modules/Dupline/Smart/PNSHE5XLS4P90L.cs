@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optD.Num_bytes = 1;
             optD.Multiplier = 1;
             optD.Unit_Exponent = 1;
-            optD.MeasureUnit = MeasureUnits.P;
+            optD.MeasureUnit = MeasureUnits.Percentage;
             signalDiag3.AnalogInfo = optD;
             ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiag3);
             // Named through the accessor, so it must follow the Add of signalDiag3 at position 2.

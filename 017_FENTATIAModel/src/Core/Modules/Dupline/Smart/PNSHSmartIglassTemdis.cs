@@ -79,7 +79,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // outside the valid range.
             tRoomOpt.Num_bytes = 2;
             tRoomOpt.InvalidValue = Convert.ToString(UInt16.MaxValue / 2, CultureInfo.InvariantCulture);
-            tRoomOpt.MeasureUnit = MeasureUnits.LSB_Celsius;
+            tRoomOpt.MeasureUnit = MeasureUnits.CelsiusDegrees;
             tRoomOpt.Multiplier = 0.1;
             tRoomOpt.Unit_Exponent = 1;
             tRoom.AnalogInfo = tRoomOpt;

@@ -98,7 +98,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optsQualityIndex.Num_bytes = 1;
             optsQualityIndex.Multiplier = 1;
             optsQualityIndex.Unit_Exponent = 1;
-            optsQualityIndex.MeasureUnit = MeasureUnits.QUALITY_INDEX;
+            optsQualityIndex.MeasureUnit = MeasureUnits.Percentage;
 
             signalQualityIndex.AnalogInfo = optsQualityIndex;
 
@@ -122,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optsQualityIndexSubMaster.Num_bytes = 1;
             optsQualityIndexSubMaster.Multiplier = 1;
             optsQualityIndexSubMaster.Unit_Exponent = 1;
-            optsQualityIndexSubMaster.MeasureUnit = MeasureUnits.QUALITY_INDEX;
+            optsQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percentage;
 
             signalQualityIndexSubMaster.AnalogInfo = optsQualityIndexSubMaster;
 

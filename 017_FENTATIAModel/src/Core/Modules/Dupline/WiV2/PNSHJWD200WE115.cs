@@ -110,7 +110,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // of 12345 shows as 1234.5.
             optionAnalogKwh.Multiplier = 0.1;
             optionAnalogKwh.Unit_Exponent = 1;
-            optionAnalogKwh.MeasureUnit = MeasureUnits.WhUnit;
+            optionAnalogKwh.MeasureUnit = MeasureUnits.Kwh;
 
             s1.AnalogInfo = optionAnalogKwh;
             this.ProvidedSignals[SignalDirections.Input].Add(s1);

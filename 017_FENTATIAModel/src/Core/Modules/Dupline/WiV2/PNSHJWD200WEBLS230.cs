@@ -257,7 +257,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optExcs.Num_bytes = 1;
             optExcs.Multiplier = 1;
             optExcs.Unit_Exponent = 1;
-            optExcs.MeasureUnit = FENTATIA.Common.MeasureUnits.quality_index;
+            optExcs.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             qi.AnalogInfo = optExcs;
             ProvidedSignals[SignalDirections.Diagnostic].Add(qi);
             this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
@@ -275,7 +275,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             optSubqi.Num_bytes = 1;
             optSubqi.Multiplier = 1;
             optSubqi.Unit_Exponent = 1;
-            optSubqi.MeasureUnit = FENTATIA.Common.MeasureUnits.quality_index;
+            optSubqi.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             qisubm.AnalogInfo = optSubqi;
             ProvidedSignals[SignalDirections.Diagnostic].Add(qisubm);
             this.SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";

@@ -187,7 +187,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // also gives 0.5.
             wdmDuplisysOpt.Multiplier = 0.0001d;
             wdmDuplisysOpt.Unit_Exponent = 1;
-            wdmDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.W_DMD;
+            wdmDuplisysOpt.MeasureUnit = FENTATIA.Common.MeasureUnits.Watt;
             wdmDuplisys.AnalogInfo = wdmDuplisysOpt;
             this.ProvidedSignals[SignalDirections.Input].Add(wdmDuplisys);
             #endregion

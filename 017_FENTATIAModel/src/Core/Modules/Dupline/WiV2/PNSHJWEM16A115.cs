@@ -306,7 +306,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option11.Num_bytes = 1;
             option11.Multiplier = 1.0;
             option11.Unit_Exponent = 1;
-            option11.MeasureUnit = MeasureUnits.QainStep;
+            option11.MeasureUnit = MeasureUnits.Percentage;
             signal11.AnalogInfo = option11;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal11);
             // Resolves to index 2 of ConfigDiagnosis, so signal11 has to be added before this line
@@ -333,7 +333,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option12.Num_bytes = 1;
             option12.Multiplier = 1.0;
             option12.Unit_Exponent = 1;
-            option12.MeasureUnit = MeasureUnits.QainStep;
+            option12.MeasureUnit = MeasureUnits.Percentage;
             signal12.AnalogInfo = option12;
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signal12);
             // Resolves to index 3 of ConfigDiagnosis, so signal12 must already be in the list when

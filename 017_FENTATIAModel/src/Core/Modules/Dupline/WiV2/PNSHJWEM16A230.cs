@@ -85,7 +85,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // compared in whatever units the option applies.
             optActiveEnergy.Multiplier = 0.1;
             optActiveEnergy.Unit_Exponent = 1;
-            optActiveEnergy.MeasureUnit = FENTATIA.Common.MeasureUnits.kW_Hor;
+            optActiveEnergy.MeasureUnit = FENTATIA.Common.MeasureUnits.Kwh;
             signalInput_Wh.AnalogInfo = optActiveEnergy;
             this.ProvidedSignals[Common.SignalDirections.Input].Add(signalInput_Wh);
 

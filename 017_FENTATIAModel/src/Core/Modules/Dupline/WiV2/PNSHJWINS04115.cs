@@ -108,7 +108,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newOption1.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             // Raw counts are scaled by 0.1 before display in m3.
             newOption1.Multiplier = 0.1;
-            newOption1.MeasureUnit = MeasureUnits.U_m3;
+            newOption1.MeasureUnit = MeasureUnits.CubicMeters;
             newOption1.Unit_Exponent = 1;
             newInput.AnalogInfo = newOption1;
             newInput.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption1);
@@ -130,7 +130,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newOption2.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             newOption2.Num_bytes = 4;
             newOption2.Multiplier = 0.1;
-            newOption2.MeasureUnit = MeasureUnits.U_m3;
+            newOption2.MeasureUnit = MeasureUnits.CubicMeters;
             newOption2.Unit_Exponent = 1;
             newInput1.AnalogInfo = newOption2;
             newInput1.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption2);
@@ -152,7 +152,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newOption3.PulseWeight = 10;
             newOption3.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             newOption3.Multiplier = 0.1;
-            newOption3.MeasureUnit = MeasureUnits.U_m3;
+            newOption3.MeasureUnit = MeasureUnits.CubicMeters;
             newOption3.Unit_Exponent = 1;
             newInput2.AnalogInfo = newOption3;
             newInput2.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption3);
@@ -174,7 +174,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             newOption4.PulseWeight = 10;
             newOption4.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             newOption4.Multiplier = 0.1;
-            newOption4.MeasureUnit = MeasureUnits.U_m3;
+            newOption4.MeasureUnit = MeasureUnits.CubicMeters;
             newOption4.Unit_Exponent = 1;
             newInput3.AnalogInfo = newOption4;
             newInput3.AvailableOptions[SignalModalities.In_Real_Analogue_Pulse].Add(newOption4);

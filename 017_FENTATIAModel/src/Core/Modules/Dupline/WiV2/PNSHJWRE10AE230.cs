@@ -302,7 +302,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             option.InvalidValue = Convert.ToString(0x7fff, CultureInfo.InvariantCulture);
             option.Multiplier = 0.001;
             option.Unit_Exponent = 1;
-            option.MeasureUnit = MeasureUnits.Volt_Amps;
+            option.MeasureUnit = MeasureUnits.VA;
 
             signal.AnalogInfo = option;
             ProvidedSignals[SignalDirections.Input].Add(signal);
