@@ -96,5 +96,8 @@ namespace FENTATIA.Common
         deciMiliAmp = 630, pulses = 631, bcd = 632,
         // The unit the VMUC import gives its general counter variables (genvar...).
         VMUC_CounterWR0 = 633,
+        // Names the older predefined functions give: text and enum states have no unit, a 24-bit value is a number,
+        // a work-hour counter counts hours like the meters' run hours.
+        STRING = None, Unit_ASCII = None, Custom = None, labelOnOff = None, ENUM_V = None, maximum_digits_of_24bit = Number, unheT = EmHour,
     }
 }

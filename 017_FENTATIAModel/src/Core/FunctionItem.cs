@@ -12,7 +12,7 @@ namespace FENTATIA.Model.Core
   /// master disposes its slaves.
   /// </summary>
   [Serializable]
-  public abstract class FunctionItem : AbstractElement, Interfaces.IResettable, IInvolveable
+  public abstract class FunctionItem : AbstractElement, Interfaces.IResettable, IInvolveable, FENTATIA.Model.PredefinedFunctions.IFunctionItem
   {
     #region Ctor
 

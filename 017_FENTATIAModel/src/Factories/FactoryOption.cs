@@ -226,6 +226,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionIglassDimmerInterface(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
+                case OptionFamilies.Signal_SMS:
+                    return new OptionSmsSignal(owner);
 
                 default:
                     throw new NotSupportedException("No option is built for the family " + family);

@@ -98,7 +98,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.Feedback.ToString(), GetFunctionItem_Feedback(_function));
             // The index and name come from the enum, so the item is keyed consistently with the
             // Scheduler shortcut property.
-            _function.FunctionItems.Add(FItems.Scheduler.ToString(), GetFunctionItemBase_Scheduler(_function, index: (int)FItems.Scheduler, name: FItems.Scheduler.ToString(), enableLinkedSchedulerSignal: true, enableLinkedSchedulerFunction: true, functionItemLabel: "scheduler"));
+            _function.FunctionItems.Add(FItems.Scheduler.ToString(), GetFunctionItemBase_Scheduler(_function, pos: (int)FItems.Scheduler, name: FItems.Scheduler.ToString(), enableLinkedSchedulerSignal: true, enableLinkedSchedulerFunction: true, functionItemLabel: "scheduler"));
             _function.FunctionItems.Add(FItems.FunctionStateSetNumber.ToString(), GetFunctionItemBase_FunctionStateSetNumber(_function, (int)FItems.FunctionStateSetNumber, FItems.FunctionStateSetNumber.ToString()));
 
             //-------------------------------------------------------

@@ -129,10 +129,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Create Provided Signals
             _function.ProvidedSignals[SignalDirections.State].Add(
                 FactorySignal.GetSignalState(
-                    function: _function,
+                    provider: _function,
                     mode: SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmMain,
-                    value: 0,
-                    measureUnit: FENTATIA.Common.MeasureUnits.None));
+                    defValue: 0,
+                    currentMeasureUnit: FENTATIA.Common.MeasureUnits.None));
 
             // The info event range is set to -1..1 with continuous selection, so any value between
             // the bounds can be picked. For example, -1, 0 and 1 are all valid settings.
@@ -151,12 +151,12 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.AdditionalStates.Add(
                 "diagnostic_flags",
                 new FunctionAdditionalState(
-                    function: _function,
-                    identifier: "diagnostic_flags",
+                    owner: _function,
+                    systemName: "diagnostic_flags",
                     editorType: FENTATIA.Model.Common.ParameterEditorTypes.TextBox,
                     measureUnit: FENTATIA.Common.MeasureUnits.None,
-                    dataType: FENTATIA.Model.Common.ParameterDataType.unsignedShort,
-                    label: ModelLabels.DiagnosticFlag.Localize()));
+                    dataFormat: FENTATIA.Model.Common.ParameterDataType.unsignedShort,
+                    displayName: ModelLabels.DiagnosticFlag.Localize()));
 
             // The key string here must match the one AddStateGroupAutogalroTianableTimer reads. A
             // change to one side alone breaks the property lookup. The value is an unsigned int in
@@ -164,12 +164,12 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.AdditionalStates.Add(
                 "group_automation_enable_timer",
                 new FunctionAdditionalState(
-                    function: _function,
-                    identifier: "group_automation_enable_timer",
+                    owner: _function,
+                    systemName: "group_automation_enable_timer",
                     editorType: FENTATIA.Model.Common.ParameterEditorTypes.Time,
                     measureUnit: FENTATIA.Common.MeasureUnits.Seconds,
-                    dataType: FENTATIA.Model.Common.ParameterDataType.unsignedInt,
-                    label: ModelLabels.AutogalroTianableTimer.Localize()));
+                    dataFormat: FENTATIA.Model.Common.ParameterDataType.unsignedInt,
+                    displayName: ModelLabels.AutogalroTianableTimer.Localize()));
 
             // ====== Function Items ========
             _function.FunctionItems.Add(
@@ -295,7 +295,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     Commands.TurnOn,
                     FENTATIA.Model.Common.ParameterEditorTypes.PushButton,
-                    lastRequiredFieldState: true));
+                    isDefault: true));
 
             // TurnOn is the only command created with lastRequiredFieldState set to true. TurnOff,
             // Enable and Disable all pass false.
@@ -305,7 +305,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     Commands.TurnOff,
                     FENTATIA.Model.Common.ParameterEditorTypes.PushButton,
-                    lastRequiredFieldState: false));
+                    isDefault: false));
 
             // Enable is a push-button command like TurnOn and TurnOff and is added to the same
             // command map.
@@ -315,7 +315,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     Commands.Enable,
                     FENTATIA.Model.Common.ParameterEditorTypes.PushButton,
-                    lastRequiredFieldState: false));
+                    isDefault: false));
 
             // Disable completes the four live commands. Each is keyed by its Commands value, so
             // each command can appear only once.
@@ -325,7 +325,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     _function,
                     Commands.Disable,
                     FENTATIA.Model.Common.ParameterEditorTypes.PushButton,
-                    lastRequiredFieldState: false));
+                    isDefault: false));
         }
 
         /// <summary>

@@ -217,7 +217,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // predefined-function status, scheduler levels and digital diagnostics are all
             // accepted.
             var fItem = new FunctionItemSignal(f,
-                sceneItemId: 0, name: FItems.ActivatedDeactivated.ToString())
+                0, FItems.ActivatedDeactivated.ToString())
             {
                 Family = ElementFamilies.FunctionItem__Signals_Digital_Input_Command,
                 SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 50 }
@@ -277,7 +277,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         private static FunctionItemSignalTemperature GetFunctionItem_Temperature(FENTATIA.Model.Core.Function f)
         {
             var fItem = new FunctionItemSignalTemperature(f,
-                sceneItemId: 3, name: FItems.Temperature.ToString())
+                3, FItems.Temperature.ToString())
             {
                 Family = ElementFamilies.FunctionItem__Window__Signals_Temperature
             };
@@ -341,10 +341,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             // Only one analogue output can be linked. The reference defaults to 100 percent within
             // a range of 0 to 100.
             var fItem = new FunctionItemSignalWithTwoIntRange(f,
-                sceneItemId: 4,
-                name: FItems.CoolAnalogOutput.ToString(),
-                displayName: LocalizationExtensions.Localize(ModelLabels.ReferencePerc),
-                minValueOne: 0, maxValueOne: 100, measureUnitOne: MeasureUnits.Percentage, currentValueOne: 100)
+                4,
+                FItems.CoolAnalogOutput.ToString(),
+                LocalizationExtensions.Localize(ModelLabels.ReferencePerc),
+                0, 100, MeasureUnits.Percentage, 100)
             {
                 Family = ElementFamilies.FunctionItem__Signals_Analogue_Output,
                 SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 1, FunctionId = f.UId, ExcludeUsedOutputs = true }

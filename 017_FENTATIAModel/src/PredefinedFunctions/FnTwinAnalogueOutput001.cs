@@ -116,7 +116,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.AvailableLiveCommands.Add(Commands.Toggle, LiveCommandFactory.GetLiveCommand(_function, Commands.Toggle, ParameterEditorTypes.PushButton, true));
             // Set work hour is built by the twin factory with a double slider and kept out of the
             // detail view, unlike toggle.
-            LiveCommand lc = LiveCommandFactory.GetLiveCommandTwin(_function, Commands.SetWorkHour, ParameterEditorTypes.SliderDouble, isDetailView: false);
+            LiveCommand lc = LiveCommandFactory.GetLiveCommandTwin(_function, Commands.SetWorkHour, ParameterEditorTypes.SliderDouble, isDefault: false);
             _function.AvailableLiveCommands.Add(Commands.SetWorkHour, lc);
         }
 

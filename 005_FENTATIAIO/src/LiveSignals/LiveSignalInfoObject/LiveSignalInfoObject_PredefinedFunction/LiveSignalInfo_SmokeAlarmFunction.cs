@@ -27,6 +27,8 @@ namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_Pred
             /// The alarm function has been disarmed from UCM.
             /// </summary>
             Disabled = 2,
+            // The names the water alarm's label generator gives the same states.
+            SmokeAlarmArmed = Armed, SmokeAlarmActive = Active, SmokeAlarmDisabled = Disabled,
         }
         #endregion
 
