@@ -215,7 +215,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Both lists are rebuilt from scratch on every call, so entries for signals no longer
             // consumed disappear; the clearing above must stay before these loops.
-            foreach (ConsumedSignal.ConsumedSignalObject consumedSignalDB in DataEvent.ConsumedSignals())
+            foreach (Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject consumedSignalDB in DataEvent.ConsumedSignals())
             {
                 Signal signal = Installation.Installation.GetInstance()[consumedSignalDB.SignalId] as Signal;
                 // Signal ids that no longer resolve to a Signal in the installation are skipped
@@ -247,7 +247,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 }
             }
 
-            foreach (ConsumedSignal.ConsumedSignalObject consumedSignalDB in DataHistory.ConsumedSignals())
+            foreach (Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject consumedSignalDB in DataHistory.ConsumedSignals())
             {
                 Signal signal = Installation.Installation.GetInstance()[consumedSignalDB.SignalId] as Signal;
                 if (signal != null)

@@ -104,7 +104,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             // every type 8 dimmer on its module. Any other signal is read as a dimmer itself.
             if (this.ControllerOutput.ConsumedSignalsCount() > 0)
             {
-                foreach (ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject cso in this.ControllerOutput.ConsumedSignals())
+                foreach (Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject cso in this.ControllerOutput.ConsumedSignals())
                 {
                     var sig = Installation.Installation.GetInstance()[cso.SignalId] as FENTATIA.Model.Interfaces.ISignal;
 

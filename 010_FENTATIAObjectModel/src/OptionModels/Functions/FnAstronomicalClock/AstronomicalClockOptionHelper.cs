@@ -48,9 +48,34 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
         /// </remarks>
         public static void SetupOptions(Int32 fxId, IIdHelper uidHlp, IOptionManager optionManager)
         {
+            // The manager is set after Add, so an option sees its manager only once registered.
+            foreach (FunctionOptionBase op in GetOptions(fxId, uidHlp))
+            {
+                optionManager.Add(op);
+                op.OptionManager = optionManager;
+            }
+        }
+
+        /// <summary>
+        /// The options of one function, with ids from the model's unique identifier helper.
+        /// </summary>
+        public static IList<FunctionOptionBase> GetOptions(Int32 fxId, IUniqueIdentifierHelper uidHlp)
+        {
+            return GetOptions(fxId, new UniqueIds(uidHlp));
+        }
+
+        private sealed class UniqueIds : IIdHelper
+        {
+            private readonly IUniqueIdentifierHelper _uidHlp;
+            public UniqueIds(IUniqueIdentifierHelper uidHlp) { _uidHlp = uidHlp; }
+            public int GetNewId(bool? temp = false) { return _uidHlp.GetNewId(); }
+        }
+
+        private static IList<FunctionOptionBase> GetOptions(Int32 fxId, IIdHelper uidHlp)
+        {
             // Each option takes a fresh id from uidHlp; the helper options receive uidHlp to do
             // the same.
-            List<FunctionOptionBase> listOption = new List<FunctionOptionBase>()
+            return new List<FunctionOptionBase>()
             {
                 // Status
                 new AstronomicalClockStatus
@@ -82,13 +107,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
                 // Local feadbacks
                 new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalFeedbacks),
             };
-
-            // The manager is set after Add, so an option sees its manager only once registered.
-            foreach (FunctionOptionBase op in listOption)
-            {
-                optionManager.Add(op);
-                op.OptionManager = optionManager;
-            }
         }
     }
 }
