@@ -10,7 +10,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 {
     /// <summary>
     /// Wall-mount 360 degree motion and presence sensor on Smart Dupline, with the signal layout of
-    /// PNSHE5XP90L and a sub-family of its own (0x50) in the same family. Accessors read fixed list
+    /// PNSHE5XP90L, its own sub-family (0x80) and the blue LED option. Accessors read fixed list
     /// positions, so the order in OnInit matters.
     /// </summary>
     internal class PNSHSQP360L : SmartDuplineBase
@@ -42,7 +42,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
         #region overrides
         /// <summary>
-        /// Fills revision data, bus load, signals and the Pir U option. Inputs must be added as
+        /// Fills revision data, bus load, signals and the blue LED option. Inputs must be added as
         /// presence, movement, light, alarm, vbus to match the index-based accessors.
         /// </summary>
         protected override void OnInit()
@@ -50,7 +50,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             //revision
             base.OnInit();
             this.Revision.TypeFamily = 0X0A;
-            this.Revision.TypeSubFamily = 0X50;
+            this.Revision.TypeSubFamily = 0X80; // FW010S128 in FactoryModule.GetModulePartNumber
             // Current starts at the highest firmware revision, 4, so a new element gets the newest
             // feature set until SwitchToRevision is called.
             this.Revision.Current = (byte)(this.Revision.MaxFwRevision = (byte)(0x04));
@@ -153,9 +153,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             (this.SignalDiagnostic3QualityIndex).SystemName = "diagnostic_qi";
             //properties
             this.Properties.Clear();
-            // Properties is cleared first so only Pir U remains, and the OptionPirU getter finds
-            // it by this key.
-            this.Properties.Add(OptionFamilies.Module_Pir_U, FactoryOption.GetOption(OptionFamilies.Module_Pir_U, this));
+            // Properties is cleared first so only the blue LED option that ConfiguratorPirs reads
+            // remains, and the OptionPirBLueLed getter finds it by this key.
+            this.Properties.Add(OptionFamilies.Module_Blue_Led_Pir, FactoryOption.GetOption(OptionFamilies.Module_Blue_Led_Pir, null));
         }
         /// <summary>
         /// The base switch runs first. Revisions 0 to 2 hide and disable the alarm and turn off the
@@ -170,20 +170,20 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 case (0):
                 case (1):
                 case (2):
-                    OptionPirU.IsLowIntensityEnabled = false;
-                    OptionPirU.IsHighIntensityEnabled = false;
-                    OptionPirU.IsAutoIntensityEnabled = false;
+                    OptionPirBLueLed.IsLowIntensityEnabled = false;
+                    OptionPirBLueLed.IsHighIntensityEnabled = false;
+                    OptionPirBLueLed.IsAutoIntensityEnabled = false;
                     FENTATIA.Model.Installation.Installation.GetInstance().HideSignal(this.SignalInput2Alarm);
                     this.SignalInput2Alarm.IsEnabled = false;
-                    OptionPirU.IsAlarmOptionEnabled = false;
+                    OptionPirBLueLed.IsAlarmOptionEnabled = false;
                     break;
                 default:
-                    OptionPirU.IsLowIntensityEnabled = true;
-                    OptionPirU.IsHighIntensityEnabled = true;
+                    OptionPirBLueLed.IsLowIntensityEnabled = true;
+                    OptionPirBLueLed.IsHighIntensityEnabled = true;
                     // Auto intensity stays off on every revision.
-                    OptionPirU.IsAutoIntensityEnabled = false;
+                    OptionPirBLueLed.IsAutoIntensityEnabled = false;
                     this.SignalInput2Alarm.IsEnabled = true;
-                    OptionPirU.IsAlarmOptionEnabled = true;
+                    OptionPirBLueLed.IsAlarmOptionEnabled = true;
                     break;
             }
         }
@@ -223,12 +223,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         }
         #region UDefProperties
         /// <summary>
-        /// Returns null if the Pir U entry is missing or of another type. SwitchToRevision would
+        /// Returns null if the LED entry is missing or of another type. SwitchToRevision would
         /// then throw.
         /// </summary>
-        public OptionPirUModule OptionPirU
+        public OptionPirBLueLedModule OptionPirBLueLed
         {
-            get { return this.Properties[OptionFamilies.Module_Pir_U] as OptionPirUModule; }
+            get { return this.Properties[OptionFamilies.Module_Blue_Led_Pir] as OptionPirBLueLedModule; }
         }
         #endregion
         #endregion

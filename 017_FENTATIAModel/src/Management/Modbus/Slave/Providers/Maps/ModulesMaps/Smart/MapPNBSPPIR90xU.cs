@@ -3,7 +3,6 @@ using System;
 using Math = System.Math;
 
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
@@ -38,12 +37,12 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             // offsets stay the same as in the packed layout.
             if (ModuleAddressMode == MemoryMaps.ModuleRegisterAddressingMode.Byte)
             {
-                // The first three inputs are taken by position from the module's FromModule signal
+                // The first three inputs are taken by position from the module's Input signal
                 // list. That list must hold at least three entries, in this order. The `as` cast
                 // yields null for any entry that is not a ModuleSignal.
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Common.SignalDirections.FromModule][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Common.SignalDirections.FromModule][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Common.SignalDirections.FromModule][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Model.Common.SignalDirections.Input][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Model.Common.SignalDirections.Input][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Model.Common.SignalDirections.Input][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(3, Module.SignalInput3VBus, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic1Presence, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic2Configuration, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
@@ -58,9 +57,9 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             }
 
             // Packed
-            AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Common.SignalDirections.FromModule][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-            AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Common.SignalDirections.FromModule][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-            AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Common.SignalDirections.FromModule][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Model.Common.SignalDirections.Input][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Model.Common.SignalDirections.Input][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Model.Common.SignalDirections.Input][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(3, Module.SignalInput3VBus, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic1Presence, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic2Configuration, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));

@@ -5,7 +5,6 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
     using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
     using FENTATIA.Model.Core.Modules.Dupline.Smart;
     using System.Windows;
-    using FENTATIA.Model.Core.Modules.Smart;
 
     internal class MapPNSHE5XLS2TEMDISU : GenericsModuleMap<PNSHE5XLS2TEMDISU>
     {

@@ -4,7 +4,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
@@ -36,12 +35,12 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
                 // These read output-direction signals by position 0 to 3, so the order of
                 // ProvidedSignals fixes which signal lands at each offset. A cast that does not
                 // yield a ModuleSignal gives null.
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 // The third signal takes two words, offsets 2 and 3, which is why the next item
                 // starts at 4.
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
-                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
 
                 AddInputRegisterItem(GetItem(6, Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
@@ -53,10 +52,10 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             else
             {
                 // The first five items match the packed layout offset for offset.
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
-                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
+                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));                
 
                 // In unpacked mode the output takes offset 6 in the module's shared range, so the

@@ -3,7 +3,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
@@ -44,18 +43,18 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             // of the mode in force.
             if (ModuleAddressMode == ModuleRegisterAddressingMode.Packed)
             {
-                // The four output signals are taken by position from the output list, so its order
+                // The four input signals are taken by position from the input list, so its order
                 // decides which reading lands at which offset. The as-cast yields null for an
                 // entry that is not a ModuleSignal.
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal,
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal,
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 // This signal spans two words (offsets 2 and 3), which is why the following item
                 // begins at offset 4 and not 3.
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal,
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
-                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal,
+                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input,
                     ModbusFunctionCode.ReadInputRegister, 1));
@@ -72,13 +71,13 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             }
             else
             {
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Output][0] as ModuleSignal,
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[SignalDirections.Input][0] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Output][1] as ModuleSignal,
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[SignalDirections.Input][1] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Output][2] as ModuleSignal,
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[SignalDirections.Input][2] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
-                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Output][3] as ModuleSignal,
+                AddInputRegisterItem(GetItem(4, Module.ProvidedSignals[SignalDirections.Input][3] as ModuleSignal,
                     ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalInput3VBus, ModbusRegisters.Input,
                     ModbusFunctionCode.ReadInputRegister, 1));
