@@ -101,5 +101,8 @@ namespace FENTATIA.Common
         // Names the older predefined functions give: text and enum states have no unit, a 24-bit value is a number,
         // a work-hour counter counts hours like the meters' run hours.
         STRING = None, Unit_ASCII = None, Custom = None, labelOnOff = None, ENUM_V = None, maximum_digits_of_24bit = Number, unheT = EmHour,
+        // Names the model gives: a value with no unit, a unit not recognised, and the state units of the
+        // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others).
+        dimensionless = None, Unknown = UnknownUnit, LGT005State = 637, HourState = 638,
     }
 }

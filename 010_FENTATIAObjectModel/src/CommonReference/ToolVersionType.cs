@@ -24,6 +24,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         VMUC_EM_SER_TCP,
         Overlay,
         Offline,
-        Offline_fe
+        Offline_fe,
+        // The tool type of a controller in TOOL-BIU mode (module discovery hides modules it cannot link).
+        TOOL_BIU
     }
 }

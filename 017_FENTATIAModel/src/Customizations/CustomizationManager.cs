@@ -51,19 +51,19 @@ namespace FENTATIA.Model.Customizations
             ICustomizationInfoDataProvider result = null;
             switch (toolVersionType)
             {
-                case ToolVersionType.SHTool:
+                case ToolVersionType.SHTOOL:
                     result = new ShDataProvider();
                     break;
-                case ToolVersionType.SbTool:
+                case ToolVersionType.SBTOOL:
                     result = new SbDataProvider();
                     break;
-                case ToolVersionType.SbpTool:
+                case ToolVersionType.SBPTOOL:
                     result = new SbpDataProvider();
                     break;
-                case ToolVersionType.SaTool:
+                case ToolVersionType.SATOOL:
                     result = new SaDataProvider();
                     break;
-                case ToolVersionType.Uwp3:
+                case ToolVersionType.UWP3TOOL:
                     result = new Uwp3DataProvider();
                     break;
             }

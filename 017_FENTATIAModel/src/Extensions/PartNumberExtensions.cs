@@ -102,6 +102,14 @@ namespace FENTATIA.Model.Extensions
             return partNumber == PartNumbersString.SBPSUSCNT;
         }
 
+        /// <summary>
+        /// A module of the car park bus: a lane sensor, the display, the indicator or the counter.
+        /// </summary>
+        public static bool IsCarParkModule(this string partNumber)
+        {
+            return partNumber.IsCarParkSensorModule() || partNumber.IsCarParkDisplayModule() || partNumber.IsCarParkIndicatorModule() || partNumber.IsCarParkCounterModule();
+        }
+
         public static bool IsPartNumberGroupCabinet(this string partNumber)
         {
             return CabinetModules.Contains(partNumber);

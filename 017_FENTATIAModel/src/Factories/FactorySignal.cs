@@ -161,7 +161,7 @@ namespace FENTATIA.Model.Factories
 			return sig;
 		}
 
-		public static ISignal GetSignalState(IFunction provider, SignalSetupInfo optInfo, int prog, int progByType, bool isVisible, string energyMeterMeasureTag = null)
+		public static ISignal GetSignalState(IFunction provider, SignalSetupInfo optInfo, int prog = 0, int progByType = 0, bool isVisible = true, string energyMeterMeasureTag = null)
 		{
 			FunctionSignalState sig = new FunctionSignalState(provider, optInfo, prog, progByType, energyMeterMeasureTag);
 

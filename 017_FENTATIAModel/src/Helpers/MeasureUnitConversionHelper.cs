@@ -247,7 +247,7 @@ namespace FENTATIA.Model.Helpers
         /// Every listed unit, and the default, maps to int, so the result is currently int for any
         /// unit.
         /// </summary>
-        public static Common.ParameterDataType ManageDatatypeByMeasureUnit(MeasureUnits measureUnit)
+        public static Common.ParameterDataType ManageDatatypeByMeasureUnit(this MeasureUnits measureUnit)
         {
             var dataType = Common.ParameterDataType.@int;
             switch (measureUnit)
@@ -297,7 +297,7 @@ namespace FENTATIA.Model.Helpers
         /// should match the scale factor from GetMultiplierForCurrentMeasureUnit: 1 place for
         /// "0.1", 2 for "0.01", 3 for "0.001", 4 for "0.0001".
         /// </summary>
-        public static int GetPadRightValueForCurrenMeasureUnit(MeasureUnits measureUnit)
+        public static int GetPadRightValueForCurrenMeasureUnit(this MeasureUnits measureUnit)
         {
             int decimals = 0;
             switch (measureUnit)

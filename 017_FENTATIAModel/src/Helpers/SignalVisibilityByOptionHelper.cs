@@ -392,17 +392,17 @@ namespace FENTATIA.Model.Helpers {
             }
             else if (module.PartNumber.IsOldDriverDctRtu()) {
 
-                var DctDriver = FENTATIA.Model.Management.Import.ModBus.Instruments.V5.DriverDctManager.Instance;
+                var DctDriver = FENTATIA.Model.Management.Import.ModBus.Instruments.DriverDctManager.Instance;
 
                 if (module.Properties[OptionFamilies.Module_ModbusGroupOptions] is OptionModbusGroups optionModbusGroups) {
                     foreach (var group in optionModbusGroups.ListGroups) {
                         // This older driver variant looks variables up by part number and group
                         // only, with no phase handling, unlike the driver branch above.
-                        var variablesResponse = DctDriver.ProcessToken(FENTATIA.Model.Management.Import.ModBus.Instruments.V5.TokenFactory.GetVariablesRequest
-                            (module.PartNumber, group.IdGroup)) as FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Tokens.Response.GetVariablesResponse;
+                        var variablesResponse = DctDriver.ProcessToken(FENTATIA.Model.Management.Import.ModBus.Instruments.TokenFactory.GetVariablesRequest
+                            (module.PartNumber, group.IdGroup)) as FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Response.GetVariablesResponse;
 
                         if (variablesResponse != null) {
-                            foreach (FENTATIA.Model.Management.Import.ModBus.Instruments.V5.Variable variable in variablesResponse.Variables) {
+                            foreach (FENTATIA.Model.Management.Import.ModBus.Instruments.Variable variable in variablesResponse.Variables) {
                                 // SingleOrDefault throws if two output signals share the same
                                 // VarName and IdGroup, and returns null when none matches. That
                                 // null is then passed straight to ShowSignal or HideSignal.

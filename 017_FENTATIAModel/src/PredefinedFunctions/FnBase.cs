@@ -191,7 +191,7 @@ namespace FENTATIA.Model.PredefinedFunctions
         /// initial value, and systemName becomes the parameter's system name. parameterModbusOffset
         /// is not read here.
         /// </summary>
-        internal static FunctionItemSignalWithTwoIntRange GetFunctionItemBase_DisableAutomatism(Function f, int idx, string name, int parameterModbusOffset, int minResetValue = 00, int currentResetValue = 0, string systemName="automation_enable_delay")
+        internal static FunctionItemSignalWithTwoIntRange GetFunctionItemBase_DisableAutomatism(Function f, int idx, string name, int parameterModbusOffset = 0, int minResetValue = 00, int currentResetValue = 0, string systemName="automation_enable_delay")
         {
             var fTotalCycles = new FunctionItemSignalWithTwoIntRange(f, idx, name, ModelLabels.DisableTimeoutMin.Localize(), 
                                                                      minResetValue, 59, MeasureUnits.Minutes, currentResetValue)

@@ -36,12 +36,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.Outputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.Outputs.ToString(), ElementFamilies.FunctionItem__Signals_Counter_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
 			_function.FunctionItems.Add(FItems.FeedbackStatus.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 1, FItems.FeedbackStatus.ToString()));
 			_function.FunctionItems.Add(FItems.OptionsCounter.ToString(), new FunctionItemCounterOption(_function, 2, FItems.OptionsCounter.ToString()));
+			_function.AdditionalStates.Add("feedback_status", new FunctionAdditionalState(_function, "feedback_status", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.FeedbackStatus.Localize()));
 			_function.AdditionalStates.Add("reset_event", new FunctionAdditionalState(_function, "reset_event", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ResetValue.Localize()));
 			_function.AdditionalStates.Add("rollover_event", new FunctionAdditionalState(_function, "rollover_event", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.RolloverEvent.Localize()));
 		}
 
 		public FunctionItemSignal Outputs { get => _function.FunctionItems[FItems.Outputs.ToString()] as FunctionItemSignal; }
-		public FunctionItemSignal FeedbackStatus { get => _function.FunctionItems[FItems.FeedbackStatus.ToString()] as FunctionItemSignal; }
+		public IAdditionalState FeedbackStatus { get => _function.AdditionalStates["feedback_status"]; }
 		public FunctionItemCounterOption OptionsCounter { get => _function.FunctionItems[FItems.OptionsCounter.ToString()] as FunctionItemCounterOption; }
 		public IAdditionalState AddResetEvent { get => _function.AdditionalStates["reset_event"]; }
 		public IAdditionalState AddRolloverEvent { get => _function.AdditionalStates["rollover_event"]; }

@@ -39,6 +39,14 @@ namespace FENTATIA.Model.PredefinedFunctions
         }
 
         /// <summary>
+        /// Parameter system names of the sequence's function items.
+        /// </summary>
+        private enum s_SequenceFunctionItemLabels
+        {
+            automation_enable_delay
+        }
+
+        /// <summary>
         /// Backing store for RawFunction; the setter keeps it only when the value is a Function,
         /// otherwise it becomes null.
         /// </summary>
@@ -98,7 +106,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.FunctionItems.Add(FItems.Feedback.ToString(), GetFunctionItem_Feedback(_function));
             // The index and name come from the enum, so the item is keyed consistently with the
             // Scheduler shortcut property.
-            _function.FunctionItems.Add(FItems.Scheduler.ToString(), GetFunctionItemBase_Scheduler(_function, pos: (int)FItems.Scheduler, name: FItems.Scheduler.ToString(), enableLinkedSchedulerSignal: true, enableLinkedSchedulerFunction: true, functionItemLabel: "scheduler"));
+            _function.FunctionItems.Add(FItems.Scheduler.ToString(), GetFunctionItemBase_Scheduler(_function, pos: (int)FItems.Scheduler, name: FItems.Scheduler.ToString(), isContinuousSelection: true, isSteadySelectionEnabled: true, paramSystemName: "scheduler"));
             _function.FunctionItems.Add(FItems.FunctionStateSetNumber.ToString(), GetFunctionItemBase_FunctionStateSetNumber(_function, (int)FItems.FunctionStateSetNumber, FItems.FunctionStateSetNumber.ToString()));
 
             //-------------------------------------------------------

@@ -121,10 +121,9 @@ namespace FENTATIA.Model.PredefinedFunctions
         {
             // initialize Function
             _function = new FENTATIA.Model.Core.Function(
-            identifier: "FN__IntruderMain001",
+            partNumber: "FN__IntruderMain001",
             family: ElementFamilies.Function__IntruderAlarmMain,
-            labelGenerator: new FnIntruderMain001SignalStateLabelGenerator(),
-            fillFunctionItems: false);
+            labelGenerator: new FnIntruderMain001SignalStateLabelGenerator());
 
             // Create Provided Signals
             _function.ProvidedSignals[SignalDirections.State].Add(
@@ -266,27 +265,27 @@ namespace FENTATIA.Model.PredefinedFunctions
             // ====== Provided Signals ========
             _function.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetFunctionDiagnosticSignal(
-                    function: _function,
-                    family: DiagnosticFamily.Override_High_Active,
+                    provider: _function,
+                    dFam: DiagnosticFamily.Override_High_Active,
                     mode: SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive_Alarm_Intruder,
-                    schedulerPriority: SchedulerPriority.MEDIUM_PRIORITY,
-                    valueIfActive: 1,
-                    valueIfInactive: 1,
-                    fillLabelWithDate: false,
-                    identifier: "ovr_high_active"));
+                    priority: SchedulerPriority.MEDIUM_PRIORITY,
+                    prog: 1,
+                    progByType: 1,
+                    isVisible: false,
+                    relationshipName: "ovr_high_active"));
 
             // The two override diagnostics differ in family, modality, identifier and active
             // value: high reports 1 when active and low reports 2. Both report 1 when inactive.
             _function.ProvidedSignals[SignalDirections.Diagnostic].Add(
                 FactorySignal.GetFunctionDiagnosticSignal(
-                    function: _function,
-                    family: DiagnosticFamily.Override_Low_Active,
+                    provider: _function,
+                    dFam: DiagnosticFamily.Override_Low_Active,
                     mode: SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive_Alarm_Intruder,
-                    schedulerPriority: SchedulerPriority.MEDIUM_PRIORITY,
-                    valueIfActive: 2,
-                    valueIfInactive: 1,
-                    fillLabelWithDate: false,
-                    identifier: "ovr_low_active"));
+                    priority: SchedulerPriority.MEDIUM_PRIORITY,
+                    prog: 2,
+                    progByType: 1,
+                    isVisible: false,
+                    relationshipName: "ovr_low_active"));
 
             // Live commands
             _function.AvailableLiveCommands.Add(

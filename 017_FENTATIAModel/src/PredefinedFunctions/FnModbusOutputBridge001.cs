@@ -46,8 +46,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             this._function = new Function(
                 "FN__ModbusOutputBridge001",
                 ElementFamilies.Function__ModbusOutputBridge,
-                new FnModbusOutputBridge001SignalStateLabelGenerator(),
-                callbackAnalyzer:null
+                new FnModbusOutputBridge001SignalStateLabelGenerator()
                 );
 
             // Provided signals.

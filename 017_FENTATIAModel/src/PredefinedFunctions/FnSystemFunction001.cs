@@ -16,7 +16,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			
+			FunctionItemSystemFunctionOptions
 		}
 
 		private Core.Function _function;
@@ -31,10 +31,12 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_System_Function, 0));
 
+			_function.FunctionItems.Add(FItems.FunctionItemSystemFunctionOptions.ToString(), new FunctionItemSystemFunctionOptions(_function, (int)FItems.FunctionItemSystemFunctionOptions, FItems.FunctionItemSystemFunctionOptions.ToString()));
 			_function.AdditionalStates.Add("modbus_master", new FunctionAdditionalState(_function, "modbus_master", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMasterTCPIP.Localize()));
 			_function.AdditionalStates.Add("modbus_slave", new FunctionAdditionalState(_function, "modbus_slave", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMap.Localize()));
 		}
 
+		public FunctionItemSystemFunctionOptions FunctionItemSystemFunctionOptions { get => _function.FunctionItems[FItems.FunctionItemSystemFunctionOptions.ToString()] as FunctionItemSystemFunctionOptions; }
 		public IAdditionalState ModbusMasterStatus { get => _function.AdditionalStates["modbus_master"]; }
 		public IAdditionalState ModbusSlaveStatus { get => _function.AdditionalStates["modbus_slave"]; }
 

@@ -107,11 +107,10 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The stop-automation item is built before it is added because both override items
             // take it as a parameter. It must exist before GetFunctionItemBase_OverrideHigh and
-            // GetFunctionItemBase_OverrideLow run. Four empty calendar items are created at start,
-            // with state 0 as the calendar default.
+            // GetFunctionItemBase_OverrideLow run.
             var stopAutomation = GetFunctionItemBase_DisableAutomatism(_function, (int)FItems.StopAutomation, 
-                FItems.StopAutomation.ToString(), calendarStartNumEmptyItems:4, calendarDefaultStateId: 0, 
-                addStateAutogalroTianableDelay: "automation_enable_delay");
+                FItems.StopAutomation.ToString(), parameterModbusOffset: 4, minResetValue: 0, 
+                systemName: "automation_enable_delay");
             _function.FunctionItems.Add(FItems.StopAutomation.ToString(), stopAutomation);
             // Both override items receive the same stopAutomation instance that is registered
             // under StopAutomation, so they refer to the registered item rather than a separate

@@ -34,7 +34,7 @@ namespace FENTATIA.Model.Compile.Functions
                 return;
 
             //Controlla gli steps
-            if (!fx.Steps.SeqSteps.SequenceList.Any())
+            if (string.IsNullOrEmpty(fx.Steps.Steps.Value))
                 LogHelper.LogWarning(FunctionsWarnings.NoStepAction, fx.RawFunction);
 
             //Controlla i comandi

@@ -34,13 +34,9 @@ namespace FENTATIA.Model.Compile.Functions
             if (fun == null)
                 return;
 
-            // Activities must be loaded before the emptiness check, otherwise the list may not
-            // reflect the stored calendar.
-            fun.RtcSmart.LoadActivities();
-
             // An empty calendar is only a warning; the command and feedback links are still
             // compiled.
-            if (!fun.RtcSmart.Activities.Any())
+            if (!fun.RtcSmart.Acts.RtcList.Any())
                 LogHelper.LogWarning(FunctionsWarnings.NoCalendarActivity, fun.RawFunction);
 
             if (!CompileHelper.CompileLinks(fun, fun.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false)))

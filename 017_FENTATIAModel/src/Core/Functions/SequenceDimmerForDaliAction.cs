@@ -338,7 +338,7 @@ namespace FENTATIA.Model.Core.Functions
         /// <param name="fun"></param>
         /// <param name="ordinalCounter"></param>
         /// <param name="name"></param>
-        public SequenceDimmerForDaliAction(IFunction fun, int ordinalCounter, string name)
+        public SequenceDimmerForDaliAction(Interfaces.IFunction fun, int ordinalCounter, string name)
         {
             AvailableOptions = new Dictionary<int, string>();
             AvailableOptionsSet = new Dictionary<SmartLightOptionSet, string>();

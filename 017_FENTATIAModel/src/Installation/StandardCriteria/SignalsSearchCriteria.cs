@@ -21,6 +21,13 @@ namespace FENTATIA.Model.Installation.StandardCriteria
 
             public int? MaxUsedTimes { get; set; }
             public int? MinUsedTimes { get; set; }
+
+            // Per-modality narrowing: only signals no module provides, no diagnostic signals,
+            // none of the function's own signals, only state signals.
+            public bool IncludeOnlyVirtualSignals { get; set; }
+            public bool NoDiagnostic { get; set; }
+            public bool NoInternal { get; set; }
+            public bool IsEditableSignal { get; set; }
         }
 
         public SignalsSearchCriteria()
@@ -88,7 +95,8 @@ namespace FENTATIA.Model.Installation.StandardCriteria
         /// larger priority is passed; e.g. calls with null, 5, 40 give 10, 20, 40. Adding the same
         /// mode twice throws, because the dictionary key already exists.
         /// </summary>
-        public void AddSignalCriteria(SignalModalities modality, bool isRoot = false, int? priority = null, int? maxUsedTime = null, int? minUsedTime = null, bool exclude = false, bool isExact = false)
+        public void AddSignalCriteria(SignalModalities modality, bool isRoot = false, int? priority = null, int? maxUsedTime = null, int? minUsedTime = null, bool exclude = false, bool isExact = false,
+            bool includeOnlyVirtualSignals = false, bool noDiagnostic = false, bool noInternal = false, bool isEditableSignal = false)
         {
             // exclude takes the modality out of the result instead; isExact keeps the match to the
             // modality itself, not to the work modes under it.
@@ -111,7 +119,11 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                     IsRootModality = isRoot,
                     Priority = _autoPriority,
                     MaxUsedTimes = maxUsedTime,
-                    MinUsedTimes = minUsedTime
+                    MinUsedTimes = minUsedTime,
+                    IncludeOnlyVirtualSignals = includeOnlyVirtualSignals,
+                    NoDiagnostic = noDiagnostic,
+                    NoInternal = noInternal,
+                    IsEditableSignal = isEditableSignal
                 });
 
             if (isRoot && !RootModalities.Contains(mode))
@@ -208,6 +220,9 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                     cycleMatches = newMatches;
                 }
 
+                cycleMatches.RemoveAll(id => all.Any(x => x.UId == id && ((criteria.IncludeOnlyVirtualSignals && x.Provider is IModule)
+                    || (criteria.NoDiagnostic && x is ISignalDiagnosable) || (criteria.NoInternal && x.Provider.UId == FunctionId)
+                    || (criteria.IsEditableSignal && !(x is ISignalState)))));
                 allMatches.AddRange(cycleMatches.Distinct());
 
 

@@ -303,7 +303,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             // Ping is paused before the upgrade starts and only resumed after the reboot wait. An
             // early return above leaves it paused.
             Installation.CommunicationManager.PausePing();
-            this.CurrentActivity.AddInfoMessage(Notify_ControllerUpgrade.ControllerUpgradeStates.Uploading.Localize());
+            this.CurrentActivity.AddInfoMessage(Notify_ControllerUpgrade.ControllerUpgradeStates.DownloadStart.Localize());
             this.OnNotifyStateChanged();
 
             bool useSecureUpdateForOldFirmware = CurrInstallation.UseSecureUpdateForOldFirmware;
@@ -344,7 +344,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
 
             //==========================================================================
             this.SwitchToActivity(ACT_Reboot, StatesEnum.Running, StatesEnum.Terminated);    // SE reboot is done
-            this.CurrentActivity.AddInfoMessage(Notify_ControllerUpgrade.ControllerUpgradeStates.RebootingController.Localize());
+            this.CurrentActivity.AddInfoMessage(Notify_ControllerUpgrade.ControllerUpgradeStates.Reboot.Localize());
             this.OnNotifyStateChanged();
 
             // Busy-wait of 60 seconds for the controller to reboot before ping is resumed. No

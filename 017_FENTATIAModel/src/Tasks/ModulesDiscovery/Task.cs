@@ -216,12 +216,11 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
             }
 
             switch(e.State) {
-                case CommunicationManagerEventArgs.States.Faulted:
-                case CommunicationManagerEventArgs.States.NoModulesFound:
+                case CommunicationManagerEventArgs.States.Error:
                     base.Error();
                     break;
 
-                case CommunicationManagerEventArgs.States.CommandNotified:
+                case CommunicationManagerEventArgs.States.Connected:
                     if(e.Command != null) {
                         if(e.Command is Notify_SearchSubnets)
                             ManageFieldData(e.Command as Notify_SearchSubnets);
@@ -242,7 +241,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
                 String.Format(_communicationChangedMngFieldDataSubnets, response.CommandCounter, response.SearchStatus.ToString()),
                 new string[] { "Model", "Task", "Discovery", "Module", "Tool" });
 
-            if(response.SearchStatus == Notify_SearchSubnets.SearchStatusType.SearchSubnetsInProgress)
+            if(response.SearchStatus == Notify_SearchSubnets.SearchStatusType.InProgress)
             {
                 if(_currentActivityName != ACT_DiscoverySubmasters) {
                     SwitchToActivity(ACT_DiscoverySubmasters, StatesEnum.Running, StatesEnum.Terminated);
@@ -286,7 +285,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
                 }
                 OnNotifyStateChanged();
             }
-            else if(response.SearchStatus == Notify_SearchSubnets.SearchStatusType.SearchModulesCompleted)
+            else if(response.SearchStatus == Notify_SearchSubnets.SearchStatusType.Completed)
             {
                 CurrentActivity.SubDescription = String.Format("{0} " + ModelLabels.NetworksSynchronized.Localize(), response.NumSubmasters);
                 CurrentActivity.Percentage = 100;
@@ -777,7 +776,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
                 addedModule.SinHigh = Convert.ToByte(d.SinH);
                 addedModule.SinMed = Convert.ToByte(d.SinM);
                 addedModule.SinLow = Convert.ToByte(d.SinL);
-                addedModule.SwitchToRevision(d.FirmwareRevision);
+                addedModule.SwitchToRevision(d.GetFirmwareRevision());
 
                 ActivityAdditionalInfo addInfo = new ActivityAdditionalInfo();
                 addInfo.RequestedNetwork = d.Network;
@@ -942,7 +941,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
                     // In case the controller is in TOOL-BIU: don't display UBIT2 modules
                     // WiSafe 1 has to be accepted. Otherwise the user cannot link those modules with a TOOL-TM in a safe way
                     // Car Park Modules should not be displayed
-                    if (global::FENTATIA.Model.Installation.Installation.GetInstance().CurrentToolVersion.ToolType == CommonReference.ToolVersionType.TOOL_BIU)
+                    if (global::FENTATIA.Model.Installation.Installation.GetInstance().CurrentToolVersion.ToolType == FENTATIA.ObjectModel.CommonReference.ToolVersionType.TOOL_BIU)
                     {
                         if ((submaster.PartNumber == "SH2WBU230" && !dModule.PartNumber.IsWiV1Module()) || (submaster.PartNumber != "SBP2MCG324" && dModule.PartNumber.IsCarParkModule()) || submaster.Modules.Contains(dModule))
                         {
@@ -996,23 +995,23 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
             ret.FirmwareRevision = currentSubnet.SubMasterFw;
 
             //attach the part number to SubMasters, the only ones for which the partnumber is transmitted in the info
-            if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.DepTool)
+            if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Widup)
             {
                 ret.PartNumber = "SH2WBU230";
             }
-            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.DepTool_WiSRT)
+            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.WidupV2)
             {
                 ret.PartNumber = "SH2WBU230N";
             }
-            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Oc_Pb)
+            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Smart)
             {
                 ret.PartNumber = "SH2MCG24";
             }
-            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Oc_RS232)
+            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Dupline)
             {
                 ret.PartNumber = "SH2DUG24";
             }
-            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.Oc_CanOpen)
+            else if (currentSubnet.SubnetType == Notify_SearchModules.SubnetType.CarPark)
             {
                 ret.PartNumber = "SBP2MCG324";
             }

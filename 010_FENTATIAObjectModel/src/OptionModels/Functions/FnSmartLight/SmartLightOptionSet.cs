@@ -24,6 +24,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Option9_ResetAutoColourMode = 1 << 8,
         Option10_StartReturnToAutoColourModeTimer = 1 << 9,
 
+        // Options of a step of a DALI dimmer sequence (chosen bits, above the action options so
+        // that no name of those shares a value).
+        CurvePropagation = 1 << 10,
+        AddDelayBeforeLighting = 1 << 11,
+        AddDelayAfterLighting = 1 << 12,
+        FadingEffect = 1 << 13,
+        BlinkingEffect = 1 << 14,
+        BypassEffect = 1 << 15,
+        Memorization = 1 << 16,
+
         // Names of the UI: no option, and the option that makes the level sent override the
         // constant light regulation (chosen: set dimmer mode).
         None = Option0_None,

@@ -53,6 +53,15 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
             return new Tokens.Request.GetVariablesRequest(idDriver, idConfiguration, driverVersion, idGroup);
         }
         /// <summary>
+        /// The variables of a group of the instrument a part number names (the modules of the
+        /// older RTU drivers give only their part number).
+        /// </summary>
+        public static TokenRequest GetVariablesRequest(string partNumber, int idGroup)
+        {
+            var instrument = DriverDctManager.Instance.ProcessGetInstrument(partNumber)?.Instrument;
+            return GetVariablesRequest(instrument?.IdDriver, instrument?.IdConfiguration, instrument?.DriverVersion, idGroup);
+        }
+        /// <summary>
         /// Looks the instrument up by part number alone. The driver id, configuration and version
         /// fields stay unset.
         /// </summary>
