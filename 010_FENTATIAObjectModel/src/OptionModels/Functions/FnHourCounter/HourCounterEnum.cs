@@ -93,9 +93,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
             CountWhenOff = 1,
         }
 
-        // The input mode the gateway notes list the actions for
-        public const int ForTest = (int)InputModeEnum.CountWhenOn;
-
         private static IDictionary<int, string> _MapInputMode;
 
         private static IDictionary<int, string> _MapAction;
