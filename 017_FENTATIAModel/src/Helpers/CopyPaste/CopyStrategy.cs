@@ -150,6 +150,14 @@ namespace FENTATIA.Model.Helpers.CopyPaste
             }
         }
 
+        /// <summary>
+        /// The copy takes the database logging choices of the source's signals.
+        /// </summary>
+        public static void CopyAggregators(Interfaces.IFunction source, Interfaces.IFunction copy, bool pasteLinks)
+        {
+            Management.Database.DatabaseManager.Instance.CopyAggregator(source as AbstractElement, copy as AbstractElement, SignalCopyMatch);
+        }
+
         private static void CopySignalSettings(SignalProvider source, SignalProvider copy)
         {
             foreach (var direction in source.ProvidedSignals)

@@ -57,6 +57,33 @@ namespace FENTATIA.Model.Management.Database
             return ProcessToken(TokenFactory.Save(lstUserAggregatorItemDb));
         }
 
+        /// <summary>
+        /// Gives the copy of an element the source's logging choices (history, events, real time)
+        /// on the signals copied from the source's; a source not compiled yet has none to give.
+        /// </summary>
+        public void CopyAggregator(Core.AbstractElement source, Core.AbstractElement copy, IDictionary<int, int> signalCopyMatch)
+        {
+            var from = _lstAggregatorItemDb.FirstOrDefault(a => a.UId == source.UId);
+            var to = from == null ? null : AggregatorItemDbFactory.GetAggregatorItemDb(copy);
+            if (to == null)
+                return;
+            foreach (var item in from.GetLstItemDb())
+            {
+                var target = signalCopyMatch.TryGetValue(item.UId, out var copyUId) ? to.GetItemDb(copyUId) : null;
+                if (target == null)
+                    continue;
+                target.IsInHistory = item.IsInHistory;
+                target.IsInEvent = item.IsInEvent;
+                target.IsInRealtime = item.IsInRealtime;
+                var hp = item.GetHistoryProperty();
+                if (hp != null && !target.IsSetHistoryBySystem)
+                    target.HistoryProperty = new HistoryProperty(hp.Dmd, hp.EnableMin, hp.EnableMax, hp.EnableNumOfSamples);
+                UpdateHistoryUIds(target);
+            }
+            _lstAggregatorItemDb.RemoveAll(a => a.UId == to.UId);
+            _lstAggregatorItemDb.Add(to);
+        }
+
         #endregion Calls
 
         /// <summary>
