@@ -79,6 +79,7 @@ namespace FENTATIA.Model.Options.WirelessModule
         public void UpdateReadAddress()
         {
             (Owner as Core.Modules.Dupline.WiV2.PNSHJWINS04115)?.UpdateAnalogueVariableReadAddress();
+            (Owner as Core.Modules.Dupline.WiV2.PNSHJWINS04230)?.UpdateAnalogueVariableReadAddress();
         }
 
         private void Set<T>(ref T field, ref T? recorded, T value, [CallerMemberName] string name = null) where T : struct

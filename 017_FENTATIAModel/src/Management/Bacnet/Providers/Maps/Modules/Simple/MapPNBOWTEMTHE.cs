@@ -3,7 +3,6 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Simple;
 using FENTATIA.Model.Management.Bacnet.Providers.Maps;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Core.Modules.Dupline;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple

@@ -3,7 +3,6 @@
 using FENTATIA.Model.Core.Modules.Dupline.WiV2;
 using FENTATIA.Model.Management.Common.Bacnet;
 using static FENTATIA.Model.Management.Common.Bacnet.BACnetEnums;
-using FENTATIA.Model.Core.Modules.Widup;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 #endregion

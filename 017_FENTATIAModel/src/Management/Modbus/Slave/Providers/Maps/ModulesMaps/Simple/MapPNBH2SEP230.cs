@@ -1,6 +1,5 @@
 using FENTATIA.Model.Core.Modules.Dupline.Simple;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
-using FENTATIA.Model.Core.Modules.Dupline;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simple
 {
