@@ -168,8 +168,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
         ///  TypeSubFamily = 16;
         ///  FW version 0 --> 0.0
         ///  FW version 1 --> 1.0
-        ///  FW version 2 --> 2.0
-        ///  FW version 3 --> 3.0
+        ///  FW version 2 --> 2.0 (the highest FactoryModule.GetModuleMaxFwRevision gives)
         /// </remarks>
         protected override void OnInit()
         {
@@ -177,9 +176,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
 
             Revision.TypeFamily = 33;
             Revision.TypeSubFamily = 16;
-            Revision.MaxFwRevision = Revision.Current = 3;
+            Revision.MaxFwRevision = Revision.Current = 2;
             Revision.MinFwRevision = 0;
-            Revision.Compatibility.Add("0,1,2,3");
+            Revision.Compatibility.Add("0,1,2");
 
             this.BusLoad = new BusLoad(0.0, 0.0);
 
