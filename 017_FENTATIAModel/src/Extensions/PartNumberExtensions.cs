@@ -15,7 +15,7 @@ namespace FENTATIA.Model.Extensions
     {
         private static readonly string[] OldDriverDctRtuPrefixes = { "EM", "ET", "WM", "VMU", "DMD" };
 
-        private static readonly string[] WiV1Modules = { PartNumbersString.SHA4XWLS4, PartNumbersString.SHDWWISEN, PartNumbersString.SHDWWISENIN1, PartNumbersString.SHDWEM16A230 };
+        private static readonly string[] WiV1Modules = { PartNumbersString.SHA4XWLS4, PartNumbersString.SHE5XWLS4, PartNumbersString.SHDWRE16AE230, PartNumbersString.SHDWWISEN, PartNumbersString.SHDWWISENIN1, PartNumbersString.SHDWEM16A230 };
 
         private static readonly string[] WiV2Modules = { "SBP2WREP230", "SBPSMWBAT", "SHE5XWLS4BF", "SHE5XWLS4BFT", "SHE5XWLS4WF", "SHE5XWLS4WFT", "SHJW", "SHWirelessDimmer" };
 
