@@ -57,7 +57,7 @@ namespace FENTATIA.Model.Common
     public enum Module_Type : byte
     {
         SH2RE16A4 = 0x07,
-        SH2RE1A424 = 0x08
+        SH2RE1A424 = 0x0D
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Common
     /// </summary>
     public enum FamiliesSubFamiliesType : byte
     {
-        Module_ReleModule = 0x10
+        Module_ReleModule = 0x20
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
 using FENTATIA.Model.Management.Common.Bacnet;
-using FENTATIA.Model.Core.Modules.Smart;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart

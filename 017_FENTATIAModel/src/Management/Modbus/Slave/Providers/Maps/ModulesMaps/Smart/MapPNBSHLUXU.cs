@@ -3,7 +3,6 @@ using System;
 using Math = System.Math;
 
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {

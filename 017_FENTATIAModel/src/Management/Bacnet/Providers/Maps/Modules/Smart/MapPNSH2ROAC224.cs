@@ -1,0 +1,26 @@
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Common.Bacnet;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
+{
+    /// <summary>
+    /// BACnet objects of the PNSH2ROAC224 module.
+    /// </summary>
+    internal class MapPNSH2ROAC224 : GenericsModuleMap<PNSH2ROAC224>
+    {
+        public MapPNSH2ROAC224(PNSH2ROAC224 module) : base(module)
+        {
+        }
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+
+            // The objects follow the module's signals in order (as the Modbus map of the same module lists them).
+            AddObject(GetObject(0, Module.SignalDiagnostic1Presence, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(1, Module.SignalDiagnostic2Configuration, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(2, Module.SignalDiagnostic3QualityIndex, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+        }
+    }
+}

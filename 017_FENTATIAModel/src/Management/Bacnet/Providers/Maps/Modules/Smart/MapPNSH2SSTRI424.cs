@@ -1,0 +1,30 @@
+using FENTATIA.Model.Core.Modules.Dupline.Smart;
+using FENTATIA.Model.Management.Common.Bacnet;
+using FENTATIA.Model.Management.Bacnet.MemoryMaps;
+
+namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
+{
+    /// <summary>
+    /// BACnet objects of the PNSH2SSTRI424 module.
+    /// </summary>
+    internal class MapPNSH2SSTRI424 : GenericsModuleMap<PNSH2SSTRI424>
+    {
+        public MapPNSH2SSTRI424(PNSH2SSTRI424 module) : base(module)
+        {
+        }
+
+        public override void SetupMap()
+        {
+            base.SetupMap();
+
+            // The objects follow the module's signals in order (as the Modbus map of the same module lists them).
+            AddObject(GetObject(0, Module.SignalDiagnostic1Presence, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(1, Module.SignalDiagnostic2Configuration, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(2, Module.SignalDiagnostic3QualityIndex, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+            AddObject(GetObject(3, Module.SignalOutput1Rele, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(4, Module.SignalOutput2Rele, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(5, Module.SignalOutput3Rele, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(6, Module.SignalOutput4Rele, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+        }
+    }
+}
