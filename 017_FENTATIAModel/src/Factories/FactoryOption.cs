@@ -174,6 +174,8 @@ namespace FENTATIA.Model.Factories
                     return new ModSBPSMWBATOption(owner);
                 case OptionFamilies.Module__SBP2WREP230_option:
                     return new ModSBP2WREP230Option(owner);
+                case OptionFamilies.Module_SBP2DIW48524_Wireless:
+                    return new ModSBP2DIW48524Option(owner);
                 case OptionFamilies.Module_SHDWEM16A230_Wireless:
                     return new ModSHDWEM16A230Option(owner);
                 case OptionFamilies.Module_WindowsSensor_Wireless:
