@@ -220,9 +220,10 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                     cycleMatches = newMatches;
                 }
 
-                cycleMatches.RemoveAll(id => all.Any(x => x.UId == id && ((criteria.IncludeOnlyVirtualSignals && x.Provider is IModule)
+                var narrowedOut = new HashSet<int>(all.Where(x => (criteria.IncludeOnlyVirtualSignals && x.Provider is IModule)
                     || (criteria.NoDiagnostic && x is ISignalDiagnosable) || (criteria.NoInternal && x.Provider.UId == FunctionId)
-                    || (criteria.IsEditableSignal && !(x is ISignalState)))));
+                    || (criteria.IsEditableSignal && !(x is ISignalState))).Select(x => x.UId));
+                cycleMatches.RemoveAll(narrowedOut.Contains);
                 allMatches.AddRange(cycleMatches.Distinct());
 
 
