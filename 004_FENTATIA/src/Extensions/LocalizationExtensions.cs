@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using FENTATIA.Assets;
 using FENTATIA.Common;
 using FENTATIA.Localization;
@@ -49,8 +50,11 @@ namespace FENTATIA.Extensions
 
         private static ILocalizationKey ToLocalizationKey(this MeasureUnits enumValue)
         {
-            string enumValueStr = enumValue.ToString();
-            return OldKeys.MeasureUnits.AllKeys.Search(enumValueStr);
+            // Several names share a value (the aliases), and ToString gives any one of them: the
+            // key is the first of the value's names that the key table holds.
+            var held = Enum.GetNames(typeof(MeasureUnits)).Where(n => Enum.Parse<MeasureUnits>(n) == enumValue)
+                           .Select(n => OldKeys.MeasureUnits.AllKeys.Search(n)).FirstOrDefault(k => !(k is Localization.Keys.MissingTranslationKey));
+            return held ?? OldKeys.MeasureUnits.AllKeys.Search(enumValue.ToString());
         }
 
         public static string Localize(this MeasureUnits enumValue)
