@@ -51,13 +51,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 			var fiMotionDetection = new FunctionItemSignalMotionDetection(_function, 3, FItems.MotionDetection.ToString()) { Family = ElementFamilies.FunctionItem__Signals_Digital_Input_Pir, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 50 } };
 			fiMotionDetection.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
 			_function.FunctionItems.Add(FItems.MotionDetection.ToString(), fiMotionDetection);
-			_function.FunctionItems.Add(FItems.CorridorLight.ToString(), new FunctionItemSignalWithTwoIntRange(_function, 4, FItems.CorridorLight.ToString(), FItems.CorridorLight.ToString(), 0, 100, MeasureUnits.Percentage, 0));
+			_function.FunctionItems.Add(FItems.CorridorLight.ToString(), new FunctionItemSignalWithFourDoubleRange(_function, 4, FItems.CorridorLight.ToString(), FItems.CorridorLight.ToString(), 0, 100, MeasureUnits.Percentage, FItems.CorridorLight.ToString(), 0, 100, MeasureUnits.Percentage, FItems.CorridorLight.ToString(), 0, 100, MeasureUnits.Percentage));
 			_function.FunctionItems.Add(FItems.RecoverySignal.ToString(), new FunctionItemSignalWithTwoIntRange(_function, 5, FItems.RecoverySignal.ToString(), FItems.RecoverySignal.ToString(), 0, 100, MeasureUnits.Percentage, 0));
 			_function.FunctionItems.Add(FItems.EnergySaveTimeoutWithEvents.ToString(), new FunctionItemValuedTimeSpanForDimmer(_function, 6, FItems.EnergySaveTimeoutWithEvents.ToString()) { Family = ElementFamilies.FunctionItem__EnergySaveTimer });
-			_function.FunctionItems.Add(FItems.Inputs_S2_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 7, FItems.Inputs_S2_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
-			_function.FunctionItems.Add(FItems.Inputs_S3_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 8, FItems.Inputs_S3_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
-			_function.FunctionItems.Add(FItems.Inputs_S4_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 9, FItems.Inputs_S4_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
-			_function.FunctionItems.Add(FItems.Inputs_S5_InfoScenery.ToString(), new FunctionItemValuedConstantScenery(_function, 10, FItems.Inputs_S5_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S2_InfoScenery.ToString(), new FunctionItemValuedDimmerScenery(_function, 7, FItems.Inputs_S2_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S3_InfoScenery.ToString(), new FunctionItemValuedDimmerScenery(_function, 8, FItems.Inputs_S3_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S4_InfoScenery.ToString(), new FunctionItemValuedDimmerScenery(_function, 9, FItems.Inputs_S4_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
+			_function.FunctionItems.Add(FItems.Inputs_S5_InfoScenery.ToString(), new FunctionItemValuedDimmerScenery(_function, 10, FItems.Inputs_S5_InfoScenery.ToString()) { Family = ElementFamilies.FunctionItem__Dimmer__SceneryInfo });
 			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 11, FItems.Scheduler.ToString(), false));
 			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 12, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
 			_function.AdditionalStates.Add("energy_save_timer", new FunctionAdditionalState(_function, "energy_save_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt, ModelLabels.EnergySaveTimer.Localize()));
@@ -71,13 +71,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal GlassSwitchInterface { get => _function.FunctionItems[FItems.GlassSwitchInterface.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignalLuxmeter Luxmeter { get => _function.FunctionItems[FItems.Luxmeter.ToString()] as FunctionItemSignalLuxmeter; }
 		public FunctionItemSignalMotionDetection MotionDetection { get => _function.FunctionItems[FItems.MotionDetection.ToString()] as FunctionItemSignalMotionDetection; }
-		public FunctionItemSignalWithTwoIntRange CorridorLight { get => _function.FunctionItems[FItems.CorridorLight.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public FunctionItemSignalWithFourDoubleRange CorridorLight { get => _function.FunctionItems[FItems.CorridorLight.ToString()] as FunctionItemSignalWithFourDoubleRange; }
 		public FunctionItemSignalWithTwoIntRange RecoverySignal { get => _function.FunctionItems[FItems.RecoverySignal.ToString()] as FunctionItemSignalWithTwoIntRange; }
 		public FunctionItemValuedTimeSpanForDimmer EnergySaveTimeoutWithEvents { get => _function.FunctionItems[FItems.EnergySaveTimeoutWithEvents.ToString()] as FunctionItemValuedTimeSpanForDimmer; }
-		public FunctionItemValuedConstantScenery InputsS2InfoScenery { get => _function.FunctionItems[FItems.Inputs_S2_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
-		public FunctionItemValuedConstantScenery InputsS3InfoScenery { get => _function.FunctionItems[FItems.Inputs_S3_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
-		public FunctionItemValuedConstantScenery InputsS4InfoScenery { get => _function.FunctionItems[FItems.Inputs_S4_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
-		public FunctionItemValuedConstantScenery InputsS5InfoScenery { get => _function.FunctionItems[FItems.Inputs_S5_InfoScenery.ToString()] as FunctionItemValuedConstantScenery; }
+		public FunctionItemValuedDimmerScenery InputsS2InfoScenery { get => _function.FunctionItems[FItems.Inputs_S2_InfoScenery.ToString()] as FunctionItemValuedDimmerScenery; }
+		public FunctionItemValuedDimmerScenery InputsS3InfoScenery { get => _function.FunctionItems[FItems.Inputs_S3_InfoScenery.ToString()] as FunctionItemValuedDimmerScenery; }
+		public FunctionItemValuedDimmerScenery InputsS4InfoScenery { get => _function.FunctionItems[FItems.Inputs_S4_InfoScenery.ToString()] as FunctionItemValuedDimmerScenery; }
+		public FunctionItemValuedDimmerScenery InputsS5InfoScenery { get => _function.FunctionItems[FItems.Inputs_S5_InfoScenery.ToString()] as FunctionItemValuedDimmerScenery; }
 		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
 		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }
 		public IAdditionalState AddStateEnergySaveTimer { get => _function.AdditionalStates["energy_save_timer"]; }

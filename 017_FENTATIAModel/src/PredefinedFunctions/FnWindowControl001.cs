@@ -36,7 +36,18 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Window, 0));
 
 			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.ControlledOutput.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital_Motor));
-			_function.FunctionItems.Add(FItems.Temperature.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.Temperature.ToString(), ElementFamilies.FunctionItem__Window__Signals_Temperature, SignalDirections.Input, 1, SignalModalities.In_Real_Analogue_Temp));
+			var fiTemperature = new FunctionItemSignalTemperature(_function, 1, FItems.Temperature.ToString()) { Family = ElementFamilies.FunctionItem__Window__Signals_Temperature, SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 1, Direction = SignalDirections.Input, FunctionId = _function.UId } };
+			fiTemperature.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Temp);
+			// Thresholds in degrees, actions as a position (-1 for none), delay in seconds, as the slave map bounds them.
+			fiTemperature.HighTemperatureThreshold.MinValue = fiTemperature.LowTemperatureThreshold.MinValue = -50;
+			fiTemperature.HighTemperatureThreshold.MaxValue = fiTemperature.LowTemperatureThreshold.MaxValue = 150;
+			fiTemperature.HighTemperatureAction.MinValue = fiTemperature.LowTemperatureAction.MinValue = -1;
+			fiTemperature.HighTemperatureAction.MaxValue = fiTemperature.LowTemperatureAction.MaxValue = 100;
+			fiTemperature.HighTemperatureAction.CurrentValue = fiTemperature.LowTemperatureAction.CurrentValue = -1;
+			fiTemperature.Delay.MinValue = 0;
+			fiTemperature.Delay.MaxValue = 600;
+			fiTemperature.Delay.MeasureUnit = MeasureUnits.Seconds;
+			_function.FunctionItems.Add(FItems.Temperature.ToString(), fiTemperature);
 			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 2, FItems.Scheduler.ToString(), false));
 			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 3, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
 			_function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function, "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.DiagnosticFlag.Localize()));
@@ -55,7 +66,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 		}
 
 		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
-		public FunctionItemSignal Temperature { get => _function.FunctionItems[FItems.Temperature.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalTemperature Temperature { get => _function.FunctionItems[FItems.Temperature.ToString()] as FunctionItemSignalTemperature; }
 		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
 		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }
 		public IAdditionalState AddStateDiagnosticFalgs { get => _function.AdditionalStates["diagnostic_flags"]; }

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.Common;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Options;
 
@@ -20,6 +21,8 @@ namespace FENTATIA.Model.Core.Functions
             EventOnNightBegin = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             EventOnNightEnd = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             LuxmeterOffset = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            RangeOne = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt) { MeasureUnit = MeasureUnits.Lux };
+            RangeTwo = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt) { MeasureUnit = MeasureUnits.Lux };
         }
 
         public OptionRangeValued<int> NightLevelThreshold { get; private set; }
@@ -39,6 +42,16 @@ namespace FENTATIA.Model.Core.Functions
 
         public OptionRangeValued<int> LuxmeterOffset { get; private set; }
 
+        /// <summary>
+        /// Low lux limit: below it the meter reports night.
+        /// </summary>
+        public OptionRangeValued<int> RangeOne { get; private set; }
+
+        /// <summary>
+        /// High lux limit: above it the meter reports day.
+        /// </summary>
+        public OptionRangeValued<int> RangeTwo { get; private set; }
+
         public override void Reset()
         {
             base.Reset();
@@ -49,6 +62,8 @@ namespace FENTATIA.Model.Core.Functions
             EventOnNightBegin.Reset();
             EventOnNightEnd.Reset();
             LuxmeterOffset.Reset();
+            RangeOne.Reset();
+            RangeTwo.Reset();
         }
     }
 }

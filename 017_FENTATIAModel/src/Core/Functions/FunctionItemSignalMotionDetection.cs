@@ -15,6 +15,8 @@ namespace FENTATIA.Model.Core.Functions
         {
             AllowPirToSwitchOn = new OptionSingleValued<bool>(function, OptionFamilies.SingleValuedBool);
             EventOnAllDay = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            EventOnNightBegin = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            EventOnNightEnd = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             PirRetriggersOnlyIfDimmerIsOff = new OptionSingleValued<bool>(function, OptionFamilies.SingleValuedBool);
         }
 
@@ -29,6 +31,16 @@ namespace FENTATIA.Model.Core.Functions
         public OptionRangeValued<int> EventOnAllDay { get; private set; }
 
         /// <summary>
+        /// The event a detection gives from night begin.
+        /// </summary>
+        public OptionRangeValued<int> EventOnNightBegin { get; private set; }
+
+        /// <summary>
+        /// The event a detection gives at night end.
+        /// </summary>
+        public OptionRangeValued<int> EventOnNightEnd { get; private set; }
+
+        /// <summary>
         /// A detection starts the light again only while the dimmer is off.
         /// </summary>
         public OptionSingleValued<bool> PirRetriggersOnlyIfDimmerIsOff { get; private set; }
@@ -38,6 +50,8 @@ namespace FENTATIA.Model.Core.Functions
             base.Reset();
             AllowPirToSwitchOn.Reset();
             EventOnAllDay.Reset();
+            EventOnNightBegin.Reset();
+            EventOnNightEnd.Reset();
             PirRetriggersOnlyIfDimmerIsOff.Reset();
         }
     }

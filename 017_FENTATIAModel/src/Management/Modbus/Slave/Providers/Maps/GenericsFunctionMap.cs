@@ -26,19 +26,21 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
         protected T PredefinedFunction { get; }
 
         /// <summary>
-        /// An input register (read only) of the function map.
+        /// An input register (read only) of the function map, one word unless told otherwise;
+        /// defaultValue is the value the register holds while there is no reading (for example
+        /// int.MaxValue, outside the range, for a missing sensor).
         /// </summary>
-        protected ModbusRegister GetItemIR(int offset, IIdentificable item, int numOfWords, double? minValue = null, double? maxValue = null, double? error = null, string note = null)
+        protected ModbusRegister GetItemIR(int offset, IIdentificable item, int numOfWords = 1, double? minValue = null, double? maxValue = null, double? defaultValue = null, string note = null)
         {
-            return GetItem(offset, item, numOfWords, minValue, maxValue, error, note, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister);
+            return GetItem(offset, item, numOfWords, minValue, maxValue, defaultValue, note, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister);
         }
 
         /// <summary>
         /// A holding register (read/write) of the function map.
         /// </summary>
-        protected ModbusRegister GetItemHR(int offset, IIdentificable item, int numOfWords, double? minValue = null, double? maxValue = null, double? error = null, string note = null)
+        protected ModbusRegister GetItemHR(int offset, IIdentificable item, int numOfWords = 1, double? minValue = null, double? maxValue = null, double? defaultValue = null, string note = null)
         {
-            return GetItem(offset, item, numOfWords, minValue, maxValue, error, note, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister);
+            return GetItem(offset, item, numOfWords, minValue, maxValue, defaultValue, note, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister);
         }
 
         private ModbusRegister GetItem(int offset, IIdentificable item, int numOfWords, double? minValue, double? maxValue, double? error, string note,

@@ -49,7 +49,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
             // order the collection yields them. Their object numbers depend on that order and on
             // which signals are in that mode when the map is built. If none match, only the five
             // fixed objects exist.
-            foreach (var signal in Module.ProvidedSignals[SignalDirections.PROVIDER]
+            foreach (var signal in Module.ProvidedSignals[SignalDirections.Diagnostic]
                 .Where(p => p.CurrentWorkMode == SignalModalities.In_Real_Analogue_Diagnostic_Dali8Diagnostic))
             {
                 AddObject(GetObject(index, (ModuleSignal)signal, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));

@@ -87,7 +87,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.LoRa
                             // In Separated mode, outputs get their own numbering from 0. Otherwise
                             // they continue after the inputs on the shared cursor, so their
                             // offsets depend on every input counted before them.
-                            if (ModuleAddressMode == ModuleMapsAdressMode.Separated)
+                            if (ModuleAddressMode == ModuleRegisterAddressingMode.Sequential)
                             {
                                 this.AddHoldingRegisterItem(this.GetItem(ouptputOffset, s as ModuleSignal, ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, regs));
                                 ouptputOffset += regs;

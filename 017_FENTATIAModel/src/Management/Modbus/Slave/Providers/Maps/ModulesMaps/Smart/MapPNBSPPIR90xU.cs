@@ -41,9 +41,9 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
                 // The first three inputs are taken by position from the module's FromModule signal
                 // list. That list must hold at least three entries, in this order. The `as` cast
                 // yields null for any entry that is not a ModuleSignal.
-                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Common.SignalDirections.FromModule][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Common.SignalDirections.FromModule][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Common.SignalDirections.FromModule][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Model.Common.SignalDirections.Input][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Model.Common.SignalDirections.Input][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Model.Common.SignalDirections.Input][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(3, Module.SignalInput3VBus, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic1Presence, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
                 AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic2Configuration, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
@@ -58,9 +58,9 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             }
 
             // Packed
-            AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Common.SignalDirections.FromModule][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-            AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Common.SignalDirections.FromModule][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-            AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Common.SignalDirections.FromModule][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Model.Common.SignalDirections.Input][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(1, Module.ProvidedSignals[Model.Common.SignalDirections.Input][1] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+            AddInputRegisterItem(GetItem(2, Module.ProvidedSignals[Model.Common.SignalDirections.Input][2] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(3, Module.SignalInput3VBus, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(4, Module.SignalDiagnostic1Presence, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             AddInputRegisterItem(GetItem(5, Module.SignalDiagnostic2Configuration, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
