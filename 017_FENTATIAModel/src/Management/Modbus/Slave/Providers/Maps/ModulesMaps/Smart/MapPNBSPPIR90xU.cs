@@ -3,7 +3,6 @@ using System;
 using Math = System.Math;
 
 using FENTATIA.Model.Core.Modules.Dupline.Smart;
-using FENTATIA.Model.Core.Modules.Smart;
 
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smart
 {
@@ -38,7 +37,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Smar
             // offsets stay the same as in the packed layout.
             if (ModuleAddressMode == MemoryMaps.ModuleRegisterAddressingMode.Byte)
             {
-                // The first three inputs are taken by position from the module's FromModule signal
+                // The first three inputs are taken by position from the module's Input signal
                 // list. That list must hold at least three entries, in this order. The `as` cast
                 // yields null for any entry that is not a ModuleSignal.
                 AddInputRegisterItem(GetItem(0, Module.ProvidedSignals[Model.Common.SignalDirections.Input][0] as Core.ModuleSignal, MemoryMaps.ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
