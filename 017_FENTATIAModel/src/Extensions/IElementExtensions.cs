@@ -75,6 +75,15 @@ namespace FENTATIA.Model.Extensions
             return elementFamilies == ElementFamilies.Module__WeatherStation || elementFamilies == ElementFamilies.Module__EnergyMeter || elementFamilies == ElementFamilies.Module__Modbus_Rtu || elementFamilies == ElementFamilies.Module__Modbus_TcpIp || elementFamilies == ElementFamilies.Module__Climatix;
         }
 
+        /// <summary>
+        /// A master generator (a Dupline generator or the LoRa master) heads its own network: it
+        /// is its own parent and provider.
+        /// </summary>
+        public static bool IsMasterGenerator(this ElementFamilies elementFamilies)
+        {
+            return elementFamilies == ElementFamilies.Module__MasterGenerator || elementFamilies == ElementFamilies.Module__MasterLora;
+        }
+
         public static bool IsLocation(this ElementFamilies elementFamilies)
         {
             // This relies on naming: every family whose name starts with "Location" matches, so

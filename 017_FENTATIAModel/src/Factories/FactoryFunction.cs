@@ -1,10 +1,24 @@
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.Model.Factories
 {
 	public static class FactoryFunction
 	{
+		/// <summary>
+		/// A new function of the part number, named as the user chose (else by default); null for
+		/// an unknown part number. The caller inserts it in the installation.
+		/// </summary>
+		public static IElement GetFunction(IInstanceParameter instParam)
+		{
+			var fun = PredefinedFunctionHelper.GetPredefinedFunction(instParam.PartNumber, null)?.RawFunction;
+			if (fun is Core.Element element && !string.IsNullOrEmpty(instParam.UserSelectedName))
+				element.Name = instParam.UserSelectedName;
+			return fun;
+		}
+
 		/// <summary>
 		/// The state label generator that the predefined function of this part number is built with
 		/// (a sequence action keeps its owner's part number to label its steps); null for an unknown one.

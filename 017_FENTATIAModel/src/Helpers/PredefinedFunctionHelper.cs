@@ -21,16 +21,25 @@ namespace FENTATIA.Model.Helpers
         /// </summary>
         public static FnBase GetAsPredefinedFunction(IFunction fun)
         {
-            FnBase ret = null;
             if (fun == null)
             {
                 return null;
             }
 
+            return GetPredefinedFunction(fun.PartNumber, fun);
+        }
+
+        /// <summary>
+        /// The wrapper of the part number around fun; with fun null, around a new function of that
+        /// part number. Null for an unlisted part number.
+        /// </summary>
+        internal static FnBase GetPredefinedFunction(string partNumber, IFunction fun)
+        {
+            FnBase ret = null;
             // The part number is matched exactly and case-sensitively. Prefixes are not uniform,
             // for example "FN_LightGroupCommand001" and "FN_Mail001" use one underscore while most
             // use two, so copy them verbatim.
-            switch (fun.PartNumber)
+            switch (partNumber)
             {
                 case "FN__LGT002":
                     ret = new FnLight002(fun);

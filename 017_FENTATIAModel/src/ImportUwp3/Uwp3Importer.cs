@@ -412,7 +412,7 @@ namespace FENTATIA.Model.ImportUwp3
                     var obj = provider.Objects.FirstOrDefault(o => o.Index == reg.Index);
                     if (obj != null)
                     {
-                        obj.Published = reg.IsPublished ? FENTATIA.ObjectModel.GatewayModbus.RegEnum.PublishMode.Publish : FENTATIA.ObjectModel.GatewayModbus.RegEnum.PublishMode.UnPublish;
+                        obj.Published = reg.IsPublished ? RegEnum.PublishMode.Publish : RegEnum.PublishMode.UnPublish;
                         report.ModbusRegistersApplied++;
                     }
                 }

@@ -204,7 +204,7 @@ namespace FENTATIA.Model.Configurations.Helpers
                         // When the culture reports OEM code page 1, entry names fall back to code
                         // page 850.
                         if (Thread.CurrentThread.CurrentCulture.TextInfo.OEMCodePage == 1)
-                            ZipConstants.DefaultCodePage = 850; // Set default encoding (OEM multilingual Latin 1)
+                            ZipStrings.CodePage = 850; // Set default encoding (OEM multilingual Latin 1)
 
                         Crc32 crc = new Crc32();
                         ZipEntry zEntry = new ZipEntry(fileName);
@@ -418,7 +418,7 @@ namespace FENTATIA.Model.Configurations.Helpers
 
             string[] fileIterator = Directory.GetFiles(currentFolder);
             foreach (string file in fileIterator)
-                if (!FileListToAvoidSerialize.Contains(Path.GetFileName(file)))
+                if (!FENTATIA.Constants.FileListToAvoidSerialize.Contains(Path.GetFileName(file)))
                     AddFileToZip(zStream, relativePath, file);
         }
 

@@ -304,7 +304,7 @@ namespace FENTATIA.Model.Controller.Commands
         {
             switch (e.State)
             {
-                case CommunicationManagerEventArgs.States.InService:
+                case CommunicationManagerEventArgs.States.Connected:
                     if (e.Command is Notify_Dali8)
                     {
                         // The raw notify data is parsed through the response factory, and only the
@@ -319,13 +319,13 @@ namespace FENTATIA.Model.Controller.Commands
                     }
                     break;
 
-                case CommunicationManagerEventArgs.States.OnError:
+                case CommunicationManagerEventArgs.States.Error:
                     while (QueueEvent.TryDequeue(out KeyValuePair<BaseRequest, IBaseCommand> sendingError)) ;
                     _forceSyncSave.Set();
                     FactoryEventService.GetEventService().Publish(new Dali8NotifyEvent(ModelLabels.Error.Localize(), "Error", false, false));
                     break;
 
-                case CommunicationManagerEventArgs.States.OnTimeout:
+                case CommunicationManagerEventArgs.States.Disconnected:
                     while (QueueEvent.TryDequeue(out KeyValuePair<BaseRequest, IBaseCommand> sendingTimeout)) ;
                     _forceSyncSave.Set();
                     FactoryEventService.GetEventService().Publish(new Dali8NotifyEvent(ModelLabels.Disconnected.Localize(), "Disconnected", false, false));

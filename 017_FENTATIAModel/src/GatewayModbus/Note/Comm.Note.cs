@@ -20,6 +20,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
+using HourAction = FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter.HourCounterEnum;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;

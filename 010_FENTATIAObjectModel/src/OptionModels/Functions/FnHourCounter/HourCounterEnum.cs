@@ -100,6 +100,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
         private static IDictionary<int, string> _MapStateBit;
         private static IDictionary<int, string> _MapFlag;
 
+        // The input mode the tool's lists ask the action map with (maps, notes, action lists).
+        public const int ForTest = 2;
+
         // Returns the action map (action id -> label key); None has an empty label. The actions are
         // the same in every input mode.
         public static IDictionary<int, string> GetMapAction(int inputMode = 0)
