@@ -1,5 +1,6 @@
 using System.IO;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Import.Network.Tokens.Response;
 
 namespace FENTATIA.Model.Management.Import.Network
 {
