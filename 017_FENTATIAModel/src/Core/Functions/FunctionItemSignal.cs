@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Core.Functions
         public FunctionItemSignal(Interfaces.IFunction function, int number, string itemText)
             : base(function, number, itemText)
         {
-            SignalsToFilter = new SignalsSearchCriteria();
+            SignalsToFilter = new SignalsSearchCriteria { OwnerFunctionId = function?.UId };
             OptionsByMode = new Dictionary<SignalModalities, IList<Option>>();
             OptionsByRootMode = new Dictionary<SignalModalities, IList<Option>>();
         }

@@ -81,6 +81,12 @@ namespace FENTATIA.Model.Installation.StandardCriteria
 
         public int? FunctionId { get; set; }
 
+        /// <summary>
+        /// The function whose item filters with these criteria: its own signals are the internal
+        /// ones a criterion with noInternal leaves out.
+        /// </summary>
+        public int? OwnerFunctionId { get; set; }
+
         public bool AllowMutipleSubnetResult { get; set; }
 
         public bool AllowMultipleWorkModeResult { get; set; }
@@ -220,10 +226,6 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                     cycleMatches = newMatches;
                 }
 
-                var narrowedOut = new HashSet<int>(all.Where(x => (criteria.IncludeOnlyVirtualSignals && x.Provider is IModule)
-                    || (criteria.NoDiagnostic && x is ISignalDiagnosable) || (criteria.NoInternal && x.Provider.UId == FunctionId)
-                    || (criteria.IsEditableSignal && !(x is ISignalState))).Select(x => x.UId));
-                cycleMatches.RemoveAll(narrowedOut.Contains);
                 allMatches.AddRange(cycleMatches.Distinct());
 
 
@@ -250,6 +252,18 @@ namespace FENTATIA.Model.Installation.StandardCriteria
             }
 
             allMatches = allMatches.Distinct().ToList();
+
+            // A criterion's flags narrow every signal of its modality, whichever rule brought it in
+            // (a root adds signals of the same modalities).
+            foreach (var criteria in SignalCriteria.Values.Where(c => c.IncludeOnlyVirtualSignals || c.NoDiagnostic || c.NoInternal || c.IsEditableSignal))
+            {
+                var modality = criteria.Modality.ToString();
+                var narrowedOut = new HashSet<int>(all.Where(x => x.CurrentWorkMode.ToString().StartsWith(modality)
+                    && ((criteria.IncludeOnlyVirtualSignals && x.Provider is IModule) || (criteria.NoDiagnostic && x is ISignalDiagnosable)
+                        || (criteria.NoInternal && x.Provider.UId == (FunctionId ?? OwnerFunctionId)) || (criteria.IsEditableSignal && !(x is ISignalState))))
+                    .Select(x => x.UId));
+                allMatches.RemoveAll(narrowedOut.Contains);
+            }
 
             //Exclude modalities
             if (_modalitiesToExclude.Count > 0)

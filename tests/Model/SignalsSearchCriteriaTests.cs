@@ -1,0 +1,40 @@
+using System.Linq;
+using FENTATIA.Model.Common;
+using FENTATIA.ObjectModel.ConfigurationSettings;
+using Constants = FENTATIA.Constants;
+using FENTATIA.Model.PredefinedFunctions;
+using Xunit;
+
+namespace FENTATIA.Tests.Model
+{
+    /// <summary>
+    /// The signals a function item offers to link: a dimmer sequence's start/pause input takes
+    /// the status of other predefined functions, never its own (noInternal).
+    /// </summary>
+    [Collection("EventService")]
+    public class SignalsSearchCriteriaTests
+    {
+        [Fact]
+        public void StartInputOffersOtherFunctionsStatusButNotItsOwn()
+        {
+            // A loaded project has an active sub-project, whose settings the installation's document reads.
+            var settings = ConfigurationSettingsModel.Instance;
+            if (settings.CurrentSubProjectSettings == null)
+            {
+                var subProject = new SubProjectSettingsModel(1, Constants.SUBPROJECTSETTINGSMODEL);
+                subProject.IsActive.Value = true;
+                settings.SubProjectSettings.Add(subProject);
+            }
+            var installation = FENTATIA.Model.Installation.Installation.GetInstance();
+            var sequence = new FnDimmerSequence001();
+            var other = new FnDimmerSequence001();
+            installation.Insert(sequence.RawFunction);
+            installation.Insert(other.RawFunction);
+
+            var offered = sequence.StartPauseInput.SignalsToFilter.GetMatchingMemebers();
+
+            Assert.Contains(other.SignalStatus.UId, offered);
+            Assert.DoesNotContain(sequence.SignalStatus.UId, offered);
+        }
+    }
+}
