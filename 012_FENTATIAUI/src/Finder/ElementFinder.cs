@@ -6,7 +6,7 @@ using NLog;
 using FENTATIA.Localization;
 using static FENTATIA.Localization.Keys.Configuration.UserMessages.Warnings;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Configurations.ConfigurationModel;
+using static FENTATIA.Model.Configurations.ConfigurationModel;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

@@ -19,7 +19,6 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel;
-using FENTATIA.ObjectModel.ModelComparison;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
 using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;

@@ -5,6 +5,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.MainViewsV2
 {

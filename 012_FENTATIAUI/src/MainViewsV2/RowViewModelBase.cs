@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;

@@ -51,6 +51,22 @@ namespace FENTATIA.Model.Helpers
             }
         }
 
+        /// <summary>
+        /// The location row selected last; the add commands put new elements there.
+        /// </summary>
+        public ILocation LastSelectedLocation
+        {
+            get { return _lastSelectedLocation; }
+            set
+            {
+                if (_lastSelectedLocation == value)
+                    return;
+                _lastSelectedLocation = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(LastSelectedLocation)));
+            }
+        }
+        private ILocation _lastSelectedLocation;
+
         public bool IsInContext(int uId)
         {
             return _elementsInContext.Any(e => e.UId == uId);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Media;

@@ -12,9 +12,9 @@ namespace FENTATIA.UI.MainPanel.DetailFunction
         /// </summary>
         public event EventHandler? CanExecuteChanged;
         private readonly DetailFunctionBase vm;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
-        protected Dispatcher Dispatcher => _dispatcher;
+        protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 
         public bool CanExecute(object? parameter)
         {
@@ -32,7 +32,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction
         {
             // Uses the application dispatcher when an application exists, such as in the running
             // UI. Otherwise, as in tests or tools, it uses the creating thread's dispatcher.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
            this.vm = vm;
         }
 

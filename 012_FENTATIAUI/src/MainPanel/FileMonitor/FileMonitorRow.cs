@@ -6,8 +6,7 @@ using System.Windows.Media;
 
 namespace FENTATIA.UI.MainPanel.FileMonitor
 {
-    using Common;
-    using Localization.MainPanel;
+    using FENTATIA.Common;
 
     public class FileMonitorRow : BaseViewModel
     {

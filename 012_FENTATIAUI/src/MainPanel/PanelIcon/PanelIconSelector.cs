@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.Model.Core.Signals;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon
 {

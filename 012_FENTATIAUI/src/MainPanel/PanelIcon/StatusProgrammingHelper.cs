@@ -1,3 +1,4 @@
+using static FENTATIA.Localization.Keys.Download.ToolTipFeedback;
 
 
 namespace FENTATIA.UI.MainPanel.PanelIcon

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using DevExpress.Xpf.Bars;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
+using static FENTATIA.Localization.Keys.ModuleManager;
 
 namespace FENTATIA.UI.MainPanel.PanelProject
 {

@@ -251,6 +251,32 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
             };
         }
 
+        /// <summary>
+        /// Builds one state sub-row per signal; the live value stays empty until live data fills it.
+        /// A diagnosable signal gives a function state row its diagnostic family.
+        /// </summary>
+        protected static IEnumerable<T> GetRowFunctionStates<T>(IEnumerable<ISignal> signals, bool isFunctionState, bool isAdditional = false) where T : SubRowFunctionStateBaseViewModel, new()
+        {
+            foreach (ISignal signal in signals)
+            {
+                var state = new T
+                {
+                    DictionaryKey = DictionaryKeyBuilder.GetKey(signal, isAdditional),
+                    SignalId = signal.UId,
+                    Name = signal.Name,
+                    MeasureUnit = signal.GenericMeasureUnit,
+                    LiveValue = string.Empty,
+                    IsSignalVisible = true,
+                    IsFunctionState = isFunctionState
+                };
+                if (!isAdditional && signal is IDiagnosable diagnosable)
+                {
+                    state.SystemName = diagnosable.DiagnosticFamily;
+                }
+                yield return state;
+            }
+        }
+
         //* Loaded once, functions update without SCP so consumed signals don't need any Sin feedback, only selected values of selectors
         protected static IEnumerable<SubRowFunctionConsumedSignalViewModel> GetRowFunctionConsumedSignals(FnBase fnBase)
         {

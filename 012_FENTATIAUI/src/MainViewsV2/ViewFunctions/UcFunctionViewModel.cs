@@ -3,7 +3,6 @@ using DevExpress.Data.Filtering;
 using FENTATIA.IO.Events;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.MainViewsV2.Parameters;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter;

@@ -2,6 +2,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
 {
     #region
 
+    using FENTATIA.UI.Extensions;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -24,6 +25,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
     using FENTATIA.UI.MainViewsV2.ViewModules.Commands;
     using FENTATIA.UI.Wizards;
     using FENTATIA.Events;
+using ICommand = System.Windows.Input.ICommand;
 
     #endregion
 

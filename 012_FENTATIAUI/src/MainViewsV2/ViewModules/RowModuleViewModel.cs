@@ -22,6 +22,7 @@ using FENTATIA.UI.MainViewsV2;
 using FENTATIA.UI.MainViewsV2.ReactiveEvents;
 using FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row;
 using FENTATIA.UI.MainViewsV2.ViewModules.Commands;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules
 {

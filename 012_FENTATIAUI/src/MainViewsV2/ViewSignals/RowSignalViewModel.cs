@@ -16,7 +16,6 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.MainViewsV2.ReactiveEvents;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row;
-using AddressExtensions = FENTATIA.Model.Extensions.AddressExtensions;
 using DateTime = System.DateTime;
 using DuplineFastIOTranslatorExtension = FENTATIA.Model.Extensions.DuplineFastIOTranslatorExtension;
 using Format = System.String;

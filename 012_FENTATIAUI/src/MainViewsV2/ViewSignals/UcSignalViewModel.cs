@@ -20,6 +20,7 @@ using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Configurations;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row;
 using FENTATIA.Events;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewSignals
 {

@@ -5,6 +5,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.UI.Controls;
+using static FENTATIA.Common.Used;
 
 namespace FENTATIA.UI.MainPanel.Components.UsedStatus
 {

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm;
 using System;
 using System.Windows;
 

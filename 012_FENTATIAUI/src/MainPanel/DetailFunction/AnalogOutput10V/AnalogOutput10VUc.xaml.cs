@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 using System;
 using System.Windows;
 using FENTATIA.Extensions;

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
 using System;
 using System.Windows;
 using FENTATIA.Extensions;

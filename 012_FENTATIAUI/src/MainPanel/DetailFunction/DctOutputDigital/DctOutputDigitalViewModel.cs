@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using System.Windows;
 using FENTATIA.Assets;

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions;

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 using System.Globalization;
 using System.Windows;
 using FENTATIA.EngUnit;

@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 using System.Windows;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

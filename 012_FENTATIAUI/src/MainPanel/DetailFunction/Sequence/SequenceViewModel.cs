@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;

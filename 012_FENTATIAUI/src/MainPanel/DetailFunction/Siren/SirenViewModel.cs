@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 using System.Windows;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.UI.FunctionManagers.FxSiren.LiveEditor;

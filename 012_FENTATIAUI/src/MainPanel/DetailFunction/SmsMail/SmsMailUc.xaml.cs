@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -2,6 +2,7 @@ using System;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using AlarmEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum;
+using static FENTATIA.Localization.Keys.Function;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxAlarm
 {

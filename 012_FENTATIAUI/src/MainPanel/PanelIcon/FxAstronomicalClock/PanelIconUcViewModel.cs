@@ -3,6 +3,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.MainPanel.PanelIcon;
 using AstronomicalClockEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock.AstronomicalClockEnum;
+using static FENTATIA.Localization.Keys.Function;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxAstronomicalClock
 {

@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Assets;
 
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating.CarHeatingEnum;
+using static FENTATIA.Localization.Keys.Function;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxCarHeating
 

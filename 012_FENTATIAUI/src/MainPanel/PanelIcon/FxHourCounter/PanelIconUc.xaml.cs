@@ -2,6 +2,7 @@ using System.Windows.Controls;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxHourCounter
 {

@@ -2,6 +2,8 @@ using System;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderMain;
+using static FENTATIA.Localization.Keys.Function.Alarm.IntruderMain;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxIntruderMain
 {

@@ -5,6 +5,10 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxIntruderZone
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
     using static FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone.IntruderZoneEnum;
+    using static FENTATIA.Localization.Keys.Function;
+    using static FENTATIA.Localization.Keys.Function.Alarm;
+    using static FENTATIA.Localization.Keys.Function.Alarm.IntruderZone;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 
     /// <summary>
     /// View model for the live status icons of an intruder alarm zone, each icon driven by one bit

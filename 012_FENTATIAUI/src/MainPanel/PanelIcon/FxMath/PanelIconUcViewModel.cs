@@ -5,6 +5,9 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMath
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
     using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
+    using static FENTATIA.Localization.Keys.Function;
+    using static FENTATIA.Localization.Keys.Function.Math;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 
 
     /// <summary>

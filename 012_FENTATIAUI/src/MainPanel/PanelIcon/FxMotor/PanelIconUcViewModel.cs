@@ -3,6 +3,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.Model.Core.Functions.v2;
 using FnMotorModel = FENTATIA.Model.Core.Functions.v2.FnMotor;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor

@@ -3,6 +3,8 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMultigate
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using FENTATIA.Model.Core.Functions.v2;
+    using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
+    using static FENTATIA.Localization.Keys.Function.Multigate;
 
     public partial class PanelIconUc
     {

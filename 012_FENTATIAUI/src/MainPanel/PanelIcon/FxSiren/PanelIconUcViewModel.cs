@@ -11,6 +11,7 @@ using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSiren
 {

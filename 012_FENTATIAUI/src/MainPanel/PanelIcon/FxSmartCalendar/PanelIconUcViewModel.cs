@@ -10,6 +10,7 @@ using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.Core.Functions.v2;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSmartCalendar
 {

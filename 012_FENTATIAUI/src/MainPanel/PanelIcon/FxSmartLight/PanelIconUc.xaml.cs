@@ -1,3 +1,4 @@
+using System.Windows.Controls;
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSmartLight;
 
 public partial class PanelIconUc : UserControl

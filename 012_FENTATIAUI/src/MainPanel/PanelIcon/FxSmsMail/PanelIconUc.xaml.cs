@@ -1,4 +1,7 @@
+using System.Windows.Controls;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSmsMail;
 

@@ -1,5 +1,7 @@
+using System.Windows.Controls;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxSwitch;
 

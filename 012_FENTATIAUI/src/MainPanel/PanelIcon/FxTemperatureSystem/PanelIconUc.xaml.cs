@@ -1,4 +1,6 @@
+using System.Windows.Controls;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxTemperatureSystem;
 

@@ -2,6 +2,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerDelay;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerDelay;
 

@@ -3,6 +3,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using System;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnTimerInterval;
+using static FENTATIA.Localization.Keys.Function.Timers.Live;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerInterval
 {

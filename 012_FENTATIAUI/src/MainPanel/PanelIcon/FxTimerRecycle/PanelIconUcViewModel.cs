@@ -4,6 +4,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using System;
+using static FENTATIA.Localization.Keys.Function.Timers.Live;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerRecycle
 {

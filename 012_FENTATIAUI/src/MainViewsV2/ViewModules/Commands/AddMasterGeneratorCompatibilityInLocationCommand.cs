@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -7,6 +8,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
@@ -20,7 +22,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
         /// Falls back to the current thread's dispatcher when no WPF Application exists, so the
         /// command can still be built without a running app.
         /// </summary>
-        private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
         
         protected System.Windows.Threading.Dispatcher Dispatcher => _dispatcher;
 

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -9,6 +10,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Wizards;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
@@ -41,7 +43,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
         }
 		public AddModuleEventContextualMenuCommand(UcModuleViewModel ucModuleViewModel)
 		{
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucModuleViewModel = ucModuleViewModel;
 			_ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 		}

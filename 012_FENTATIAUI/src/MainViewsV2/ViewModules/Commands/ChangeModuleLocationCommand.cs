@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -7,6 +8,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Finder;
+using ICommand = System.Windows.Input.ICommand;
+using FENTATIA.Model.Installation.StandardCriteria;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
@@ -41,7 +44,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
         public ChangeModuleLocationCommand(UcModuleViewModel ucModuleViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucModuleViewModel = ucModuleViewModel;
             _ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
         }

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 		}
 		public ContextByContextThisModuleCommand(UcModuleViewModel ucModuleViewModel)
 		{
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucModuleViewModel = ucModuleViewModel;
 			_ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 		}

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -9,6 +10,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
@@ -33,7 +35,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 		public ExportLoRaFileCommand(UcModuleViewModel ucModuleViewModel)
 		{
 			// Falls back to the current thread's dispatcher when no WPF Application exists.
-			Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucModuleViewModel = ucModuleViewModel;
 			_ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 			// Also listens to the context so that a change of LastSelectedElement re-queries the

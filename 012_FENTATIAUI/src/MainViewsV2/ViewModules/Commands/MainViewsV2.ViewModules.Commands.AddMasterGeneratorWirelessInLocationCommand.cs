@@ -2,6 +2,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 {
     #region
 
+    using FENTATIA.UI.Extensions;
     using System;
     using System.ComponentModel;
     using System.Windows;

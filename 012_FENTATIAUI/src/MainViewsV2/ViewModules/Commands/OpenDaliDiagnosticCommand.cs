@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -36,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
         public OpenDaliDiagnosticCommand(UcModuleViewModel ucModuleViewModel, RowModuleViewModel rowModuleViewModel)
         {
             // Uses the current thread's dispatcher when no WPF Application object exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucModuleViewModel = ucModuleViewModel;
             _rowModuleViewModel = rowModuleViewModel;
             _ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;

@@ -7,6 +7,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Windows.Import.LoRa;
+using ICommand = System.Windows.Input.ICommand;
 using Installation = FENTATIA.Model.Installation.Installation;
 
 namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands

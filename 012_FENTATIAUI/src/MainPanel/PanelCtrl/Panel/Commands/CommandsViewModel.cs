@@ -1,7 +1,6 @@
 using System;
 using FENTATIA.Model.CtrlManager.CtrlData;
 using Dispatcher.Library.Json.Messages;
-using DataModel.Messages.AlarmMng.Responses;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Localization;
 using Loc = FENTATIA.Localization.Keys;

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using ResourceLoader;
 using ResourceLoader.Images;
 using FENTATIA.UI.Controls;
+using static FENTATIA.Localization.Keys.MainPanel;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.StateIcon
 {

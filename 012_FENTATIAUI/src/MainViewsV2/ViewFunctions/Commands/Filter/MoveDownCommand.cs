@@ -9,6 +9,7 @@ using FENTATIA.UI.Controls;
 
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
 {

@@ -13,6 +13,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates
 
         #endregion
 
+        /// <summary>
+        /// The installation the panels' functions are looked up in.
+        /// </summary>
+        protected static FENTATIA.Model.Installation.Installation CurrInstallation => FENTATIA.Model.Installation.Installation.GetInstance();
+
         #region public properties
 
         public int FxId

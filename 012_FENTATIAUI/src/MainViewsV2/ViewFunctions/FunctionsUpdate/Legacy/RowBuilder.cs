@@ -10,6 +10,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;
+using FnBase = FENTATIA.Model.PredefinedFunctions.FnBase;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy
 {

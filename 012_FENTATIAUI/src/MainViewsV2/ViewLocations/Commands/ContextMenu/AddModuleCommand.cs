@@ -9,6 +9,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Wizards;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 	/// <summary>

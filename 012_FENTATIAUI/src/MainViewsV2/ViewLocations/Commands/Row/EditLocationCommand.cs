@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Wizards;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row
 {

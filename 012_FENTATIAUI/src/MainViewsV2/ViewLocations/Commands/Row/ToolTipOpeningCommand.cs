@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.Remote;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Wizards;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row
 {
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row
         {
             _dispatcher = System.Windows.Application.Current != null ?
                             System.Windows.Application.Current.Dispatcher :
-                            Dispatcher.CurrentDispatcher;
+                            System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucConsumedTooltipViewModel = ucConsumedTooltipViewModel;
         }

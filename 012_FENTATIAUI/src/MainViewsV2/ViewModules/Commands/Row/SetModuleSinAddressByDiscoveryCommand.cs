@@ -1,9 +1,11 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks.V2;
@@ -37,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
         public SetModuleSinAddressByDiscoveryCommand(RowModuleViewModel rowModuleViewModel)
         {
 
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _rowModuleViewModel = rowModuleViewModel;
             _rowModuleViewModel.PropertyChanged += _rowModuleViewModel_PropertyChanged;
         }

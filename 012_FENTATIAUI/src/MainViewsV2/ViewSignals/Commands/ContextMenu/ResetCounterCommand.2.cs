@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
     /// <summary>

@@ -1,5 +1,6 @@
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup.Logs
 {
+    using FENTATIA.UI.Extensions;
     using System;
     using System.Collections.Generic;
     using System.Windows.Input;

@@ -8,10 +8,12 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ConstantLightFunction
 {
     using Commands = global::FENTATIA.Model.LiveCommands.Commands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     public class SendDataCommand : ICommand
     {
@@ -20,7 +22,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ConstantLight
         public SendDataCommand(UcConstantLightCommandViewModel ucViewModel)
         {
             _ucViewModel = ucViewModel;
-            _dispatcher = Application.Current == null ? Dispatcher.CurrentDispatcher : Application.Current.Dispatcher;
+            _dispatcher = Application.Current == null ? System.Windows.Threading.Dispatcher.CurrentDispatcher : Application.Current.Dispatcher;
         }
 
         #endregion

@@ -8,10 +8,12 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffFunction
 {
     using Commands = global::FENTATIA.Model.LiveCommands.Commands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     /// <summary>
     /// send command button
@@ -24,7 +26,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ControlOnOffF
         {
             _dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

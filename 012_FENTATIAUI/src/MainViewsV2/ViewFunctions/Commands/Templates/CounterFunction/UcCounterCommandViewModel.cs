@@ -2,6 +2,7 @@ using System;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using FENTATIA.Model.PredefinedFunctions;
 using ToposPredefinedFunctionHelper = FENTATIA.Model.Helpers.PredefinedFunctionHelper;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.CounterFunction

@@ -9,6 +9,7 @@ using FENTATIA.Model.LiveCommands;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DigitalTimerFunction
 {
     using Commands = FENTATIA.Model.LiveCommands.Commands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     /// <summary>
     /// Sends a live command from the digital timer panel to the bus. The command parameter is the
@@ -36,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DigitalTimerF
             // thread's dispatcher is taken instead.
             _dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucViewModel = ucViewModel;
         }

@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDigita
             // for example when the view model is built outside a running WPF app.
             _dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucViewModel = ucViewModel;
         }

@@ -8,6 +8,7 @@ using FENTATIA.Model.Options;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDimmerFunction
 {
     using FENTATIA.Model.LiveCommands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     /// <summary>
     /// View model for the dimmer command panel. It exposes a tooltip, image path and command

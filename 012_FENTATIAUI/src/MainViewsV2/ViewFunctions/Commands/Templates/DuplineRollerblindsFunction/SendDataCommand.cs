@@ -7,6 +7,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Events;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineRollerblindsFunction
 {

@@ -43,7 +43,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.FastDisplayFu
         {
             // Uses the application's dispatcher when Application.Current exists, otherwise the
             // dispatcher of the constructing thread.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucViewModel = ucViewModel;
         }

@@ -42,7 +42,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupAlarmFun
 
         public SendDataCommand(UcGroupAlarmCommandViewModel ucViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -45,7 +45,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupLightCom
             // dispatcher.
             Dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -35,7 +35,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LegacyFunctio
             // dispatcher.
             _dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

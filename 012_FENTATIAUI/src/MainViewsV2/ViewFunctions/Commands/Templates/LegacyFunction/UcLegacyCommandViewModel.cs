@@ -6,6 +6,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LegacyFunction
 {

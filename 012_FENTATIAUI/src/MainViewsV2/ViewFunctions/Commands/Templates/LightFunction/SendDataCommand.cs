@@ -6,10 +6,12 @@ using FENTATIA.IO;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LightFunction
 {
     using Commands = FENTATIA.Model.LiveCommands.Commands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     public class SendDataCommand : ICommand
     {
@@ -46,7 +48,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LightFunction
 
         public SendDataCommand(UcLightCommandViewModel ucViewModel)
         {
-            _dispatcher = Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

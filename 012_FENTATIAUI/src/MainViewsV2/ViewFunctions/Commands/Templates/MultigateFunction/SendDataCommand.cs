@@ -44,7 +44,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.MultigateFunc
         public SendDataCommand(UcMultigateCommandViewModel ucViewModel)
         {
             // Falls back to the calling thread's dispatcher when no WPF Application exists.
-            _dispatcher = Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -9,6 +9,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWindowFunction
 {

@@ -229,4 +229,106 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         #endregion
     }
     #endregion
+
+    #region SendDataCommandToggleSequenceB
+    /// <summary>
+    /// Same as the sequence A toggle, but sends level 5006 (sequence B start/stop).
+    /// </summary>
+    public class SendDataCommandToggleSequenceB : ICommand
+    {
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+
+        public event EventHandler CanExecuteChanged;
+
+        public SendDataCommandToggleSequenceB(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return _ucSmartLightCommandViewModel != null;
+        }
+
+        public void Execute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5006;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+    }
+    #endregion
+
+    #region SendDataCommandToggleForceOn
+    /// <summary>
+    /// Same as the sequence A toggle, but sends level 5012 (force 100% on/off).
+    /// </summary>
+    public class SendDataCommandToggleForceOn : ICommand
+    {
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+
+        public event EventHandler CanExecuteChanged;
+
+        public SendDataCommandToggleForceOn(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return _ucSmartLightCommandViewModel != null;
+        }
+
+        public void Execute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5012;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+    }
+    #endregion
+
+    #region SendDataCommandToggleForceOff
+    /// <summary>
+    /// Same as the sequence A toggle, but sends level 5015 (force 0% on/off).
+    /// </summary>
+    public class SendDataCommandToggleForceOff : ICommand
+    {
+        private readonly UcSmartLightCommandViewModel _ucSmartLightCommandViewModel;
+
+        public event EventHandler CanExecuteChanged;
+
+        public SendDataCommandToggleForceOff(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
+        {
+            _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return _ucSmartLightCommandViewModel != null;
+        }
+
+        public void Execute(object parameter)
+        {
+            if (_ucSmartLightCommandViewModel.CurrentFunction != null)
+            {
+                _ucSmartLightCommandViewModel.Level = 5015;
+                _ucSmartLightCommandViewModel.Colour = -1;
+                _ucSmartLightCommandViewModel.Option = SmartLightOptionSet.None;
+                _ucSmartLightCommandViewModel.Enable = SmartLightEnableAutomationSet.None;
+                _ucSmartLightCommandViewModel.SendToController();
+            }
+        }
+    }
+    #endregion
 }

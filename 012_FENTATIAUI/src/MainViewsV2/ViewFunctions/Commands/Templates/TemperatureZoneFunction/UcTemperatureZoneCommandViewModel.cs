@@ -6,6 +6,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TemperatureZo
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.LiveCommands;
+    using FENTATIA.Model.PredefinedFunctions;
 
     /// <summary>
     /// Exposes, for each heating and cooling preset command and for Enable and Disable, a tooltip,

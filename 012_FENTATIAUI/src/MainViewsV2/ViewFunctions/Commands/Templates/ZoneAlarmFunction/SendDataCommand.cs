@@ -55,7 +55,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ZoneAlarmFunc
         #endregion
         public SendDataCommand(UcZoneAlarmCommandViewModel ucViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

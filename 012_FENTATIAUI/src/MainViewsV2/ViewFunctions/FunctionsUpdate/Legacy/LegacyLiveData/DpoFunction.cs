@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData

@@ -3,6 +3,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 
+using FENTATIA.Model.Parameters.v2.Events;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {
     /// <summary>

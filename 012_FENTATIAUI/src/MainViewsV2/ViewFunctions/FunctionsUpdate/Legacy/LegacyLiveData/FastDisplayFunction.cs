@@ -2,6 +2,7 @@ using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 
+using FENTATIA.Model.Parameters.v2.Events;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {
     /// <summary>

@@ -6,6 +6,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData

@@ -10,6 +10,7 @@ using FENTATIA.Model.Tasks.PasteSpecial;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Tasks.PasteSpecial;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPaste
 {
