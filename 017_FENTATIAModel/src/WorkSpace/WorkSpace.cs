@@ -31,6 +31,7 @@ using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.WorkSpace.Serialization;
 using FENTATIA.Model.WorkSpace.Upgrade;
+using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.Settings;
 using FENTATIA.ObjectModel.Settings.Data;
@@ -1800,6 +1801,16 @@ namespace FENTATIA.Model.WorkSpace
                 _RecoverySettings = setting.Elements.FirstOrDefault(o => o.DataType == DataEnum.DataType.Recovery) as DataRecovery;
 
             }
+            // The installation's document and the older callers read the loaded sub-project's
+            // settings as the active one of the settings model: one is kept per sub-project.
+            var subProjects = ConfigurationSettingsModel.Instance.SubProjectSettings;
+            if (!subProjects.Any(s => s.Identifier.Id == pNum))
+            {
+                var subProject = new SubProjectSettingsModel(pNum, FENTATIA.Constants.SUBPROJECTSETTINGSMODEL);
+                subProject.Index.Value = pNum;
+                subProjects.Add(subProject);
+            }
+            foreach (var subProject in subProjects) subProject.IsActive.Value = subProject.Identifier.Id == pNum;
         }
 
         /// <summary>
