@@ -159,6 +159,7 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Invalid = "Invalid";
                     public static readonly Key OutMax = "OutMax";
                     public static readonly Key OutMin = "OutMin";
+                    public static readonly Key Level = "Level";
                 }
                 public static class Control
                 {

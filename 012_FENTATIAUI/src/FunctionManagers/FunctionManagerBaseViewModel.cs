@@ -14,7 +14,6 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.Model.Parameters.v2.EventArgs;
 using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.UI.Common;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Input;
 
 namespace FENTATIA.UI.FunctionManagers;

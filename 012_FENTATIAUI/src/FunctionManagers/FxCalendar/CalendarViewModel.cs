@@ -14,11 +14,7 @@ using FENTATIA.UI.FunctionManagers.LocalCalendarLevel;
 using FENTATIA.UI.MainView;
 using ResourceLoader.Images;
 using FENTATIA.Assets;
-using FENTATIA.Assets.AssetTypes;
-using FENTATIA.ObjectModel.Models;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
-using FENTATIA.Project.Core.Project.Interface;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimer;
 
 namespace FENTATIA.UI.FunctionManagers.FxCalendar;
 

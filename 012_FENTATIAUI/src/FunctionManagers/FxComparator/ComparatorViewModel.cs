@@ -19,7 +19,6 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
-using UWP.Resources.Common;
 using FENTATIA.UI.FunctionManagers.FxComparator.Editor;
 using FENTATIA.UI.FunctionManagers.FxComparator.Pages;
 using FENTATIA.UI.FunctionManagers.LinkPage;

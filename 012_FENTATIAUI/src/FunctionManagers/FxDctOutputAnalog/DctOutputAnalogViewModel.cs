@@ -6,8 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using ResourceLoader.Images;
 using FENTATIA.Common;
-using FENTATIA.Localization.Keys.DropDowns;
-using FENTATIA.Localization.Keys.Function.DctOutputAnalog;
+using static FENTATIA.Localization.Keys.Function.DctOutputAnalog;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
@@ -18,7 +17,6 @@ using FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.Pages;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.FunctionManagers.LocalCalendar;
 using FENTATIA.UI.MainView;
-using FENTATIA.UI.Windows.Tools;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog.DctOutputAnalogEnum;
 
 namespace FENTATIA.UI.FunctionManagers.FxDctOutputAnalog

@@ -14,7 +14,6 @@ using FENTATIA.UI.FunctionManagers.FxSiren.Editor;
 using FENTATIA.UI.FunctionManagers.FxSiren.Pages;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.MainView;
-using FENTATIA.UI.Modals;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSiren;
 
 namespace FENTATIA.UI.FunctionManagers.FxSiren

@@ -9,7 +9,6 @@ using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.LocalGroup;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.UI.FunctionManagers.Components.FunctionSignals;
 using FENTATIA.UI.FunctionManagers.Components.MailReceiver;
 using FENTATIA.UI.FunctionManagers.Components.SmsReceiver;
 using FENTATIA.UI.FunctionManagers.FxSmsMail.CmdEditor;

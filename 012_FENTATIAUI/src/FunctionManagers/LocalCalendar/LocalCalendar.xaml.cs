@@ -4,23 +4,14 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 
-using FENTATIA.UI.ViewControl;
 using FENTATIA.Model.ToolBehaviour;
-using FENTATIA.Model.Localization;
-using FENTATIA.Model.Localization.Data;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Events;
 using FENTATIA.Events;
-using FENTATIA.Utils;
 using FENTATIA.UI.Common;
-using static FENTATIA.Utils.Utils;
 using FENTATIA.UI.Controls;
 using FENTATIA.Assets;
 using FENTATIA.Model;
-using FENTATIA.Model.IO;
-using AlarmUtils = FENTATIA.ObjectModel.Functions.PK3.AlarmUtils;
-using StString = FENTATIA.Utils.String;
 
 namespace FENTATIA.UI.FunctionManagers.LocalCalendar
 {

@@ -2,34 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using FENTATIA.Model.IO.InputOutput;
 using FENTATIA.Model.Core.Locations;
-using FENTATIA.Model.Core.ColEl;
-using FENTATIA.Model.Core.Schematic;
-using FENTATIA.Model.Core.IndexNameManagers;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.Core.Modules;
-using FENTATIA.Model.IO;
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
-using LocalUtils = FENTATIA.Utils.Utils;
 using FENTATIA.Model.ToolBehaviour;
 using FENTATIA.Events;
 using FENTATIA.Localization;
 using FENTATIA.UI.FunctionManagers;
 using FENTATIA.Assets;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.ViewControl;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.Location;
-using FENTATIA.UI.FunctionManagers.RTC;
 using FENTATIA.UI.FunctionManagers.Location.Commands;
 using FENTATIA.UI.MainView;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Control;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Utils;
 
 
 namespace FENTATIA.UI.FunctionManagers.Location

@@ -3,7 +3,6 @@ using System.Linq;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.Controls;
-using FENTATIA.ObjectModel.OptionModels.Functions.LogEnable;
 
 namespace FENTATIA.UI.FunctionManagers.Components.LogEnable
 {

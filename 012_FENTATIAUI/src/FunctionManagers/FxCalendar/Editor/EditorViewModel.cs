@@ -3,7 +3,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnTimer;
 
 namespace FENTATIA.UI.FunctionManagers.FxCalendar.Editor;
 

@@ -1,9 +1,7 @@
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.IO;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.ObjectModel.Models;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 using FENTATIA.UI.FunctionManagers.FxComparator.Editor;

@@ -3,7 +3,6 @@ using System.Windows;
 using DevExpress.Data;
 using DevExpress.Xpf.Core;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.View;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 

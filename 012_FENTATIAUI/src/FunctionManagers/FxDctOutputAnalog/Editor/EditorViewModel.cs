@@ -1,7 +1,4 @@
-using FENTATIA.Model.AssetContainers.Containers;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.Structs;
-using FENTATIA.Model.Keys;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.Editor;

@@ -3,9 +3,7 @@ using ResourceLoader.Images;
 using FENTATIA.Assets;
 using FENTATIA.Events;
 using FENTATIA.Localization;
-using FENTATIA.Model.Communication;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.Inclusions.v2;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
 using FENTATIA.UI.FunctionManagers.FxDctOutputAnalog.Editor;
 

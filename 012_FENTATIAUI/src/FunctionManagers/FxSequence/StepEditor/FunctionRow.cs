@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.ToolBehaviour.ObjectType;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.UI.Controls;

@@ -3,6 +3,7 @@ using System.Windows.Media;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
+using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using static FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Helpers;

@@ -9,23 +9,16 @@ using System.Windows.Input;
 using System.Windows.Media;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.ExcellShapeManager;
-using FENTATIA.Model.ExcellShapeManager.Model;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
-using FENTATIA.ObjectModel.OptionModels.Functions.MeterLink;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Common.Converters;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.FunctionManagers.Common;
 using FENTATIA.UI.FunctionManagers.LinkPage;
-using FENTATIA.UI.IODebugger.IoCore;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.PanelEditors.Link;
-using FENTATIA.UI.PanelEditors.VksSection.SectionList;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmsMail.CmdEditor
 {

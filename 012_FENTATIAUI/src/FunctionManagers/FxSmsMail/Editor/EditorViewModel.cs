@@ -6,7 +6,6 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Assets;
-using FENTATIA.Model.Core.Functions.v2.Helper;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 

@@ -2,7 +2,6 @@ using System;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.Model.Core.ServerDataRecord;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxSystem.Editor

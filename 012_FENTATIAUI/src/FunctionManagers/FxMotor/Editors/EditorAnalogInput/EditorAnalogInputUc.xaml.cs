@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Assets;
-using FENTATIA.ObjectModel.Devices;
-using FENTATIA.ObjectModel.FxOptType.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Analog;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.WebHelp;

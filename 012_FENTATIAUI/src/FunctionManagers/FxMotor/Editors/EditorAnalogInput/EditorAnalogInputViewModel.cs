@@ -6,10 +6,8 @@ using FENTATIA.Common;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.UI.BaseClasses;
 using FENTATIA.UI.Controls.LogComponents.LabelUnitSelector;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.Network;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorAnalogInput
 {

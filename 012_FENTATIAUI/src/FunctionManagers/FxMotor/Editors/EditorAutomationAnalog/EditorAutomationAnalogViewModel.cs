@@ -5,12 +5,9 @@ using System.Dynamic;
 using System.Linq;
 using System.Windows;
 using FENTATIA.Assets;
-using FENTATIA.Events.Helpers;
 using FENTATIA.Localization;
-using FENTATIA.ObjectModel.FxOptType.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCalendar;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSunDoor;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
@@ -18,8 +15,7 @@ using FENTATIA.UI.PanelEditors.Link;
 using FnMotorModel = FENTATIA.Model.Core.Functions.v2.FnMotor;
 using AnalogItem = FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Analog.TableAnalog.AnalogItem;
 using ActionMotor = FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionMotor;
-using AnalogParameters = FENTATIA.Localization.Keys.Function.Motor.Parameters.Analog;
-using AbstractParameters=FENTATIA.Localization.Keys.Function.Motor.Parameters.Abstract;
+using AnalogParameters = FENTATIA.Localization.Keys.Function.Motor.Parameters.AnalogInput;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorAutomationAnalog;
 

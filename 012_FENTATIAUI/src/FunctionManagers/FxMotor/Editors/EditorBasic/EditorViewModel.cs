@@ -5,17 +5,11 @@ using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.Ids.Functions.v2.FnMotorIds;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.EnergyConsumption;
-using FENTATIA.ObjectModel.OptionModels.RealTimeDataRecorders;
-using FENTATIA.ObjectModel.OptionModels.EventRecorders;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Light.TableLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Light;
 using System.Windows.Markup;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
-using FENTATIA.ObjectModel.OptionModels.Functions.Commands.Content;
-using FENTATIA.ObjectModel.OptionModels.ControllerCommunication;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorBasic

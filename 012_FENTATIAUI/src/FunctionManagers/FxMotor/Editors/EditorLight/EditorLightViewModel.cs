@@ -15,10 +15,7 @@ using FENTATIA.UI.PanelEditors.ActionPanels;
 using System;
 using System.Windows.Markup;
 using FENTATIA.Assets;
-using FENTATIA.ControllerCommunication.Opt;
-using FENTATIA.Devices;
 using FENTATIA.Localization;
-using FENTATIA.LocalizedStrings;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorLight

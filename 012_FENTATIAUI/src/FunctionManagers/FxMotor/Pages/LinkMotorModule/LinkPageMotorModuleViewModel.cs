@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using FENTATIA.Model.Commands;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;

@@ -1,10 +1,6 @@
 using FENTATIA.Assets;
-using FENTATIA.Model.Common.Memory.Class;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Core.Functions.v1;
 using FENTATIA.Model.Core.Functions.v2;
-using FENTATIA.ObjectModel.OptionModels.Functions.Fn;
-using FENTATIA.ObjectModel.OptionModels.Functions.Fn.FnIec61850;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 

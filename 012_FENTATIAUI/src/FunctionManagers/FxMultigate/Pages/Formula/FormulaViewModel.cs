@@ -7,13 +7,14 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using DevExpress.Xpf.Editors;
-using FENTATIA.Localization.Keys.Function.Multigate;
+using static FENTATIA.Localization.Keys.Function.Multigate;
 using FENTATIA.Model.Common.ExpressionParserEngine;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LinkInputs;
 using FENTATIA.UI.FunctionManagers.LinkPage;
+using LinkPageViewModel = FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LinkInputs.LinkPageViewModel;
 
 namespace FENTATIA.UI.FunctionManagers.FxMultigate.Pages.Formula
 {

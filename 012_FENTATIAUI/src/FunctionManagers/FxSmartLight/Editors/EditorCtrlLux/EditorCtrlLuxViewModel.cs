@@ -13,8 +13,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
-using UWP.Resources.Types.Functions.FunctionOption;
-using UWP.SettingsManager.DataProvider;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;

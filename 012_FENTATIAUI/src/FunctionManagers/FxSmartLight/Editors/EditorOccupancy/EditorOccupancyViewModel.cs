@@ -7,11 +7,8 @@ using FENTATIA.Assets;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.Commands.Agents;
-using FENTATIA.ObjectModel.Utils.Descriptions;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
-using Assets;
 using DevExpress.Xpf.Grid;
 using System.Runtime.Intrinsics.X86;
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.Sequence;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
 using FENTATIA.UI.Common;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
-using FENTATIA.Model.Core.Functions.v2.Enumerations;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;

@@ -2,7 +2,6 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.LiveEditors.LiveEditorBasic
 {
     using System;
     using FENTATIA.Model.Core.Functions.v2;
-    using FENTATIA.Model.JsonValues.FunctionParams.FuncSmartLight;
     using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
     using FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorBasic;
 

@@ -11,7 +11,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
-using FENTATIA.Symbols.HwModules;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.MainPanel;

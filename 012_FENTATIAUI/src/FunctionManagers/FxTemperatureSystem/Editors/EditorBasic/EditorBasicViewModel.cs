@@ -4,9 +4,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
-using FENTATIA.Model.ToolBehaviour.Reports;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
-using FENTATIA.UI.Controls.CustomGrid;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorBasic

@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
-using FENTATIA.UI.Functionmanagers.FunctionManager.Common;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorPump;
 

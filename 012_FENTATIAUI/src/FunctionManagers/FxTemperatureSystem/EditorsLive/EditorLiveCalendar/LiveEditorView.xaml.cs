@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Xpf.Core;
-using FENTATIA.DataAccess.StorageAccess.ModelAccess;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;

@@ -1,11 +1,9 @@
 using System.Windows;
 using DevExpress.Xpf.Core;
-using FENTATIA.DataAccess.StorageAccess.ModelAccess;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseLiveEditor;
-using FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAntiblocking;
 using FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorPump;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.EditorsLive.EditorLivePump

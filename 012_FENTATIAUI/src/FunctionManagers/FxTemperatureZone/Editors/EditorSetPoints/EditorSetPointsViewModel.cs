@@ -5,7 +5,6 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorSetPoints.Set;
-using Panel = FENTATIA.UI.FunctionManagers.BaseEditor.Panel;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorSetPoints;
 

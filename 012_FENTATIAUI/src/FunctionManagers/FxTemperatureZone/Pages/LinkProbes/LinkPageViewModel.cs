@@ -4,6 +4,8 @@ using FENTATIA.UI.FunctionManagers.LinkPage;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Pages.LinkProbes;
 
+using LinkProbes = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.LinkProbes;
+
 /// <summary>
 /// Probe link page: one row per signal, each marking which probe roles the signal fills for the
 /// temperature zone.

@@ -6,6 +6,8 @@ using FENTATIA.UI.FunctionManagers.LinkPage;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Pages.LinkProbes;
 
+using LinkProbes = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.LinkProbes;
+
 /// <summary>
 /// Row of the probe page holding editable copies of the probe flags; they reach the link only when
 /// the page saves.

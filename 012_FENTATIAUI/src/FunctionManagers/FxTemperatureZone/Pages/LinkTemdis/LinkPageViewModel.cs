@@ -12,7 +12,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.FunctionManagers;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.PanelEditors.Global;
-using FENTATIA.UI.PanelEditors.Local;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Pages.LinkTemdis

@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Languages;
 using FENTATIA.Localization;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorSetPoints.Set
