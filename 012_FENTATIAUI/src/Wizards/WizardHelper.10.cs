@@ -4,6 +4,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;

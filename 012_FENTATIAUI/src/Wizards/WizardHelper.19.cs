@@ -150,7 +150,7 @@ namespace FENTATIA.UI.Wizards
         /// This builds the Dpo wizard steps for both add and edit, so the two modes always show the
         /// same pages.
         /// </summary>
-        private static IList<WizardStepPage> GetPages_Dpo001(UWP.Model.PredefinedFunctions.FnDpo001 vModel)
+        private static IList<WizardStepPage> GetPages_Dpo001(Model.PredefinedFunctions.FnDpo001 vModel)
         {
             // List order is the order in which the wizard shows its steps. The location step stays
             // last and works on the same RawFunction that is later inserted or updated.
@@ -260,7 +260,7 @@ namespace FENTATIA.UI.Wizards
         /// This builds the Mzc wizard steps for both add and edit, so the two modes always show the
         /// same pages.
         /// </summary>
-        private static IList<WizardStepPage> GetPages_Mzc001(UWP.Model.PredefinedFunctions.FnMzc001 vModel)
+        private static IList<WizardStepPage> GetPages_Mzc001(Model.PredefinedFunctions.FnMzc001 vModel)
         {
             // The Dpo entry/exit link comes first, followed by the overwrite inputs, options,
             // increment/decrement inputs and the calendar. Signal status and location come last.
@@ -377,7 +377,7 @@ namespace FENTATIA.UI.Wizards
         /// This builds the fast display wizard steps for both add and edit, so the two modes always
         /// show the same pages.
         /// </summary>
-        private static IList<WizardStepPage> GetPages_FastDisplay001(UWP.Model.PredefinedFunctions.FnFastDisplay001 vModel)
+        private static IList<WizardStepPage> GetPages_FastDisplay001(Model.PredefinedFunctions.FnFastDisplay001 vModel)
         {
             // The counter signals are linked before the display signals. The displays step takes
             // signals that each carry two integer ranges.
@@ -474,7 +474,7 @@ namespace FENTATIA.UI.Wizards
         /// This builds the indicator wizard steps for both add and edit, so the two modes always
         /// show the same pages.
         /// </summary>
-        private static IList<WizardStepPage> GetPages_Indicator001(UWP.Model.PredefinedFunctions.FnIndicator001 vModel)
+        private static IList<WizardStepPage> GetPages_Indicator001(Model.PredefinedFunctions.FnIndicator001 vModel)
         {
             // The sensor signals are linked before the indicator signals. Both links pass false
             // for both flags, as the single-list links do in the other wizards.
@@ -508,7 +508,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             // Create FnViewModel
-            var fxModel = new UWP.Model.PredefinedFunctions.FnAstronomicalClock(null);
+            var fxModel = new Model.PredefinedFunctions.FnAstronomicalClock(null);
             // The parent location is assigned before the view model is created. This lets
             // GetNewViewModelForAdd and the later steps see where the clock will be placed.
             fxModel.RawFunction.CurrentLocation = parent;

@@ -6,6 +6,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Wizards.TemperatureZone001;
 using FENTATIA.UI.Wizards.Events;

@@ -15,6 +15,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.IO;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using DevExpress.Xpf.Grid;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureSystemCool001;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureSystemHeat002;

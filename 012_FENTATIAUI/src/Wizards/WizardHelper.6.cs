@@ -8,8 +8,6 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.SharedSteps;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
-using static FENTATIA.UI.Core.Wizards.IWizardController;
-using static FENTATIA.UI.Wizards.AddModule.ConnectionProvider.IConnectionProvider;
 using WizardKeys = FENTATIA.Localization.Keys.Wizards;
 
 namespace FENTATIA.UI.Wizards

@@ -7,6 +7,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;

@@ -17,6 +17,8 @@ namespace FENTATIA.Model.Common
         /// <summary>
         /// A wizard's modality before it is opened to create or edit.
         /// </summary>
-        NotDefined
+        NotDefined,
+        // The defaults the wizards' view models and the Databases window name.
+        None, Normal, Offline, Local, Standard, Write, ReadWrite, Run, Off, Web, InUse, Interactive, ModbusIP
     }
 }

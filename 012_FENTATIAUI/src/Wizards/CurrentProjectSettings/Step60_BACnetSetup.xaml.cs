@@ -18,17 +18,11 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
     using DevExpress.XtraReports.UI;
     using System.Drawing.Printing;
     using Orientation = System.Windows.Controls.Orientation;
-    using ObjectComparer;
-    using static FENTATIA.UI.Core.Common.UIConstValue;
-    using OpenBACnet;
     using DevExpress.Xpf.Gauges;
     using System.Windows.Interop;
     using DevExpress.Utils;
-    using ToastNotifications.Enums;
     using Markdig;
-    using ToastNotifications.Messages;
     using System.ComponentModel.DataAnnotations.Schema;
-    using ControlzEx.Standard;
     using Keys = System.Windows.Input.Key;
     using FENTATIA.UI.Controls;
     using DevExpress.Xpf.Grid;

@@ -6,6 +6,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Options;

@@ -1,5 +1,6 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Core.Functions;

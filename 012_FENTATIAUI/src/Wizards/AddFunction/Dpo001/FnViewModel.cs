@@ -1,6 +1,7 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core;

@@ -9,6 +9,7 @@ using DevExpress.Xpf.Editors;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel;
 

@@ -3,6 +3,7 @@ using System;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Core.Functions;
@@ -16,7 +17,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 {
 	public class FnViewModel : FnViewModelBase<FnLight004>
 	{
-		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+		private static readonly NLog.Logger logger = LogManager.GetCurrentClassLogger();
 
 
 		public FnViewModel(IFunction function, Modalities modality = Modalities.NotDefined)

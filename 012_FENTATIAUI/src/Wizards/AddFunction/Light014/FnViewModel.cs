@@ -3,6 +3,7 @@ using NLog;
 using FENTATIA.Localization;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;

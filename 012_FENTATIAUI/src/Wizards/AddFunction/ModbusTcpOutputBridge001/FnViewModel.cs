@@ -4,13 +4,13 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Options;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Core.Wizards;
 using DevExpress.Xpf.Editors;
-using System.Linq.Dynamic;
 
 
 

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Common;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Core.Wizards;

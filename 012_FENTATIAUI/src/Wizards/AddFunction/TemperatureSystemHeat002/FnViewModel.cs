@@ -2,6 +2,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TemperatureSystemHeat002

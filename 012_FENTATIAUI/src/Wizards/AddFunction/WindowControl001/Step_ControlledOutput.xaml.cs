@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
         /// Page for choosing the controlled outputs and their output options; it edits the passed
         /// signal item, which is registered as this step's function item.
         /// </summary>
-        public Step_ControlledOutput(FunctionItemSignalRollerblindControlledOutput functionItemSignal, Keys.BaseKey header)
+        public Step_ControlledOutput(FunctionItemSignalRollerblindControlledOutput functionItemSignal, Localization.Keys.BaseKey header)
         {
             InitializeComponent();
             UIStepName = header;

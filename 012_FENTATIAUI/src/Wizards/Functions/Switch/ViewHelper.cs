@@ -24,6 +24,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;

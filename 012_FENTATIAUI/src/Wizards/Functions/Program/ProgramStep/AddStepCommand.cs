@@ -10,6 +10,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.ProgramStep
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Adds a step numbered one past the highest existing ordinal. The command is disabled once
     /// Steps holds MAXSTEPS entries.

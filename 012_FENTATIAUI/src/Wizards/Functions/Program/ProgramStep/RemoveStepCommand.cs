@@ -8,6 +8,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.ProgramStep
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Removes the selected step. The command is enabled only while a step is selected.
     /// </summary>

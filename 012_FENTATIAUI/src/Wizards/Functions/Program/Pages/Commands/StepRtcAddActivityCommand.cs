@@ -7,6 +7,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Program.Pages.Commands
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Adds a blank RTC activity. The command is enabled whenever a view model was supplied.
     /// </summary>

@@ -7,6 +7,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages.Commands
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Command that appends a new, empty activity to the view model's RTC activity list.
     /// </summary>

@@ -8,6 +8,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages.Commands
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Command that removes the selected activity and discards its parameter option if that option
     /// has not been saved yet.

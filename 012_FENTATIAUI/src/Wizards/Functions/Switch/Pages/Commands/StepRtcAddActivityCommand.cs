@@ -6,6 +6,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Switch.Pages.Commands
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Appends a new RtcActivityViewModel to the wizard's RTC activity list. It is enabled whenever
     /// a view model was supplied.

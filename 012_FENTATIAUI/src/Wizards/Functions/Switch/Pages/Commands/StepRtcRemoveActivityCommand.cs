@@ -7,6 +7,8 @@ using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.Wizards.Functions.Switch.Pages.Commands
 {
+    using Dispatcher = System.Windows.Threading.Dispatcher;
+
     /// <summary>
     /// Removes the selected RTC activity and is enabled only while SelectedRtcActivity is set. It
     /// subscribes and raises CanExecuteChanged the same way as StepRtcAddActivityCommand.

@@ -1,0 +1,15 @@
+using FENTATIA.UI.Core.Wizards;
+
+namespace FENTATIA.UI.Wizards.Functions
+{
+    /// <summary>
+    /// The model of a function wizard whose optional steps the user switches on or off
+    /// (SharedSignalLink reads and sets them by step name).
+    /// </summary>
+    public abstract class FnViewModelBase : BaseWizardViewModel
+    {
+        public abstract void IsInvolvedStepSet(string stepName, bool involved);
+
+        public abstract bool IsInvolvedStepGet(string stepName);
+    }
+}
