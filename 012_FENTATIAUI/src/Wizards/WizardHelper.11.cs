@@ -21,6 +21,10 @@ namespace FENTATIA.UI.Wizards
 
         #region Wizard Pages
 
+        // Another version of GetPages_RollerblindNoTilt002, for a FnRollerblindNoTilt002 that no part holds;
+        // WizardHelper.10 builds the fuller one, for the FnRollerblind002 the wizard wraps.
+#if FnRollerblindNoTilt002
+
         /// <summary>
         /// Gets the function-specific wizard pages to add to the general wizard 
         /// </summary>
@@ -87,6 +91,7 @@ namespace FENTATIA.UI.Wizards
             return pages;
         }
 
+#endif
         #endregion
 
         #region Wizard API

@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
-using static FENTATIA.Model.Constants.FunctionConstants;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Helpers;
 using Localize = FENTATIA.UI.Extensions.LocalizationExtensions;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using FENTATIA.Model.Management.Modbus.Master.Connections;
 
 namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
 {
