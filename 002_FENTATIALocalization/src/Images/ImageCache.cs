@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 namespace ResourceLoader.Images
@@ -65,6 +66,34 @@ namespace ResourceLoader.Images
                     bitmapImage.DecodePixelWidth = imgSize;
                 }
 
+                bitmapImage.EndInit();
+                return bitmapImage;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Loads an image by its path under the images folder (e.g. "Command/FileSave.svg") at the
+        /// given size. Returns null when the image cannot be created (the art is not shipped, and
+        /// WPF decodes no SVG); image bindings then show nothing.
+        /// </summary>
+        public static ImageSource SvgToImage(string path, int width, int height)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return null;
+            }
+
+            try
+            {
+                BitmapImage bitmapImage = new BitmapImage();
+                bitmapImage.BeginInit();
+                bitmapImage.UriSource = new Uri($"pack://application:,,,/UWP.Localization;component/Images/{path}");
+                bitmapImage.DecodePixelWidth = width;
+                bitmapImage.DecodePixelHeight = height;
                 bitmapImage.EndInit();
                 return bitmapImage;
             }
