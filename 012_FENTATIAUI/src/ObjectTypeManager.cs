@@ -184,6 +184,11 @@ namespace FENTATIA.UI
             return _objTypeManagerModel.GetOrdinal(objId);
         }
 
+        public DefaultSettings GetPropertySignalDefaultSettings(int objId)
+        {
+            return _objTypeManagerModel.GetPropertySignalDefaultSettings(objId);
+        }
+
         public List<ObjectLocationInfo> GetLocationList(ObjectTypes.LocIndexEnum index)
         {
             return _objTypeManagerModel.GetLocationList(index);
@@ -415,15 +420,15 @@ namespace FENTATIA.UI
         /// </summary>
         public ImageSource GetLocationIconFromIndex(int index)
         {
-            // Location icons come only from the RxTxModule entry's location list.
-            if (_objTypeManagerModel.GetObjDic().ContainsKey(ObjectTypes.ObjEnum.RxTxModule))
+            // Location icons come only from the Location entry's location list.
+            if (_objTypeManagerModel.GetObjDic().ContainsKey(ObjectTypes.ObjEnum.Location))
             {
                 // An index past the list falls back to the first location, which assumes the list
                 // holds at least one entry and the index is not negative.
-                if (_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.RxTxModule].Locations.Count > index)
-                    return LoadImage(_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.RxTxModule].Locations[index].IconPath);
+                if (_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.Location].Locations.Count > index)
+                    return LoadImage(_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.Location].Locations[index].IconPath);
 
-                return LoadImage(_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.RxTxModule].Locations[0].IconPath);
+                return LoadImage(_objTypeManagerModel.GetObjDic()[ObjectTypes.ObjEnum.Location].Locations[0].IconPath);
             }
 
             // Missing RxTxModule entry uses a location-specific default, not the module fallback.
@@ -438,7 +443,7 @@ namespace FENTATIA.UI
         {
             ObjectTypeInfo objData;
             // Without an RxTxModule entry the location infos are left unchanged.
-            if (!_objTypeManagerModel.GetObjDic().TryGetValue(ObjectTypes.ObjEnum.RxTxModule, out objData))
+            if (!_objTypeManagerModel.GetObjDic().TryGetValue(ObjectTypes.ObjEnum.Location, out objData))
                 return;
 
             var i = 0;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;

@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.UI.PanelEditors.Link.AlarmAnalog;

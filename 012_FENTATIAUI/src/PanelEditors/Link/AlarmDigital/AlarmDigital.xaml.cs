@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.Localization;
+using EditorDigital = FENTATIA.Localization.Keys.Function.Common.EditorDigital;
 
 namespace FENTATIA.UI.PanelEditors.Link.AlarmDigital
 {

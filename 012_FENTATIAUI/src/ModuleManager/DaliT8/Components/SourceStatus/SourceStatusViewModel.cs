@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.ModuleManager.DaliT8.Components.SourceStatus

@@ -8,6 +8,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.WebHelp;
+using Links = FENTATIA.WebHelp.Links;
 using ComparatorEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnComparator.ComparatorEnum;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelComparator;
