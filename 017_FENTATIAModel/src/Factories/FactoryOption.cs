@@ -45,7 +45,24 @@ namespace FENTATIA.Model.Factories
                 case OptionFamilies.Signal_MotorRotation:
                     return GetBoolSelection(family, owner, ModelLabels.MotorDirection, ModelLabels.Clockwise, ModelLabels.Anticlockwise);
                 case OptionFamilies.Signal_FailStateDefaultOpen:
+                case OptionFamilies.Signal_Normally_DefaultOpen:
                     return GetBoolSelection(family, owner, ModelLabels.InputType, ModelLabels.NormalyClose, ModelLabels.NormalyOpen);
+                case OptionFamilies.Signal_Guide_Light:
+                case OptionFamilies.Signal_Guide_Light_lsTemdis:
+                    return GetBoolSelection(family, owner, ModelLabels.GuideLight, ModelLabels.GuideLightOff, ModelLabels.GuideLightOn);
+                case OptionFamilies.Signal_Filter_0_15:
+                    // The input filters the module configurators encode.
+                    var filter = new OptionExclusiveSelectionValued<int>(owner, family) { DisplayName = ModelLabels.Filter.Localize() };
+                    foreach (var value in new[] { 0, 5, 15 })
+                        filter.AddOption(value, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    filter.SelectedIndex = 0;
+                    return filter;
+                case OptionFamilies.Signal_LongTwoClickActivation:
+                    // Long and very long press times in seconds (0 to 60, 1 and 5 at first), as the
+                    // newer signal models keep them.
+                    var times = new OptionTwoRangeValued<double>(1, 5, family, owner);
+                    times.One.MaxValue = times.Two.MaxValue = 60;
+                    return times;
 
                 case OptionFamilies.FunctionState:
                     return new OptionFunctionState(owner);

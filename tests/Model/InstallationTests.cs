@@ -1,0 +1,104 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using FENTATIA.Events;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Installation.Events;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.Model.Templates;
+using FENTATIA.ObjectModel.ConfigurationSettings;
+using Xunit;
+using Constants = FENTATIA.Constants;
+using Installation = FENTATIA.Model.Installation.Installation;
+
+namespace FENTATIA.Tests.Model
+{
+    /// <summary>
+    /// A module made by part number and a predefined function, put in the installation and linked
+    /// as the program does it; every change is announced to the installation's subscribers.
+    /// </summary>
+    [Collection("EventService")]
+    public class InstallationTests
+    {
+        internal static Installation StartedInstallation()
+        {
+            // A loaded project has an active sub-project, whose settings the installation's document reads.
+            var settings = ConfigurationSettingsModel.Instance;
+            if (settings.CurrentSubProjectSettings == null)
+            {
+                var subProject = new SubProjectSettingsModel(1, Constants.SUBPROJECTSETTINGSMODEL);
+                subProject.IsActive.Value = true;
+                settings.SubProjectSettings.Add(subProject);
+            }
+            return Installation.GetInstance();
+        }
+
+        [Fact]
+        public void ModuleInputLinkedToAFunctionIsUsedAndNoLongerOffered()
+        {
+            var installation = StartedInstallation();
+            var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
+            var dpo = new FnDpo001();
+            installation.Insert((IElement)module);
+            installation.Insert(dpo.RawFunction);
+
+            Assert.Equal("Switch", ((IElement)module).Name);
+            Assert.Equal(4, module.ProvidedSignals[SignalDirections.Input].Count);
+            var push = module.ProvidedSignals[SignalDirections.Input][0];
+            Assert.Equal(SignalModalities.In_Real_Digital_PushButton, push.AvailableModes.SelectedValue);
+            Assert.Contains(push.UId, dpo.InputsFirst.SignalsToFilter.GetMatchingMemebers());
+
+            var link = dpo.InputsFirst.AddConsumedSignalTokenRequest(push.UId, new List<Option>());
+
+            Assert.Equal((dpo.RawFunction.UId, push.UId), (link.FuntionId, link.SignalId));
+            Assert.Equal(1, dpo.InputsFirst.ConsumedSignalsCount());
+            Assert.Equal(1, push.UsedTimes);
+            Assert.Single(push.GetConsumedSignalUsed());
+            Assert.DoesNotContain(push.UId, dpo.InputsFirst.SignalsToFilter.GetMatchingMemebers());
+        }
+
+        [Fact]
+        public void AddingAndRemovingElementsIsAnnouncedAndARemovedModuleTakesItsSignals()
+        {
+            var installation = StartedInstallation();
+            var events = new ConcurrentQueue<InstallationChanged>();
+            var service = FactoryEventService.GetEventService();
+            int id = service.Subscribe(ea => events.Enqueue((InstallationChanged)ea.Event), InstallationChanged.Name, BaseEventFilter.FilterRules.Match);
+            try
+            {
+                var module = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
+                var function = new FnDpo001().RawFunction;
+                var signals = ((ISignalProvider)module).ProvidedSignals.Values.SelectMany(s => s).Select(s => s.UId).ToList();
+
+                installation.Insert(module);
+                installation.Insert(function);
+                Assert.Equal(module, installation[module.UId]);
+                installation.Delete(module);
+                installation.Delete(function);
+                installation.Delete(function);
+                SpinWait.SpinUntil(() => events.Count >= 4, 5000);
+                Thread.Sleep(100);
+
+                var got = events.ToArray();
+                Assert.Equal(new[] { Installation.Actions.Insert, Installation.Actions.Insert, Installation.Actions.Remove, Installation.Actions.Remove },
+                    got.Select(e => e.NotifiedAction));
+                Assert.Equal(new[] { module.UId }, got[0].ModulesId);
+                Assert.Equal(new[] { function.UId }, got[1].FunctionsId);
+                Assert.Equal(new[] { module.UId }, got[2].ModulesId);
+                Assert.Equal(signals.OrderBy(s => s), got[2].SignalsId.OrderBy(s => s));
+                Assert.Null(installation[signals[0]]);
+                Assert.DoesNotContain(module, installation.AllModules);
+                Assert.DoesNotContain(function, installation.AllFunctions);
+            }
+            finally
+            {
+                service.UnSubscribe(id);
+            }
+        }
+    }
+}

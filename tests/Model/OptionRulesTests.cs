@@ -1,0 +1,58 @@
+using System;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Templates;
+using Xunit;
+
+namespace FENTATIA.Tests.Model
+{
+    /// <summary>
+    /// The rules the options keep: a selection names one of its choices, a range knows whether its
+    /// value lies within its bounds, and the first value is the default Reset goes back to.
+    /// </summary>
+    [Collection("EventService")]
+    public class OptionRulesTests
+    {
+        [Fact]
+        public void WorkModeSelectionIgnoresAnIndexOutsideItsChoicesAndResetsToItsDefault()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
+            var modes = module.ProvidedSignals[SignalDirections.Input][0].AvailableModes;
+            int first = modes.SelectedIndex;
+            Assert.InRange(first, 0, modes.Options.Count - 1);
+
+            modes.SelectedIndex = modes.Options.Count;
+            modes.SelectedIndex = -1;
+            Assert.Equal(first, modes.SelectedIndex);
+
+            modes.SelectedIndex = modes.Options.Count - 1 - first;
+            modes.Reset();
+            Assert.Equal((first, SignalModalities.In_Real_Digital_PushButton), (modes.SelectedIndex, modes.SelectedValue));
+        }
+
+        [Fact]
+        public void RangeKnowsAValueOutsideItsBoundsAndResetRestoresTheDefault()
+        {
+            var range = new OptionOneRangeValued(null, OptionFamilies.Undefined, 0, 100, 20);
+            Assert.True(range.IsInRange);
+
+            range.RangeOneValueCurrentValue = 150;
+            Assert.False(range.IsInRange);
+            range.RangeOneValueCurrentValue = 100;
+            Assert.True(range.IsInRange);
+
+            range.Reset();
+            Assert.Equal(20, range.RangeOneValueCurrentValue);
+            Assert.Equal("<Undefined value=\"20\"/>", range.GetAsTag());
+            Assert.Throws<ArgumentException>(() => new OptionOneRangeValued(null, OptionFamilies.Undefined, 10, 5, 7));
+
+            var valued = new OptionRangeValued<int> { MinValue = 1, MaxValue = 9, CurrentValue = 3 };
+            valued.CurrentValue = 7;
+            valued.Reset();
+            Assert.Equal((3, 3), (valued.CurrentValue, valued.DefaultValue));
+        }
+    }
+}
