@@ -9,7 +9,6 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;

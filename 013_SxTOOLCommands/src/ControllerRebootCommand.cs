@@ -3,6 +3,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
 {

@@ -1,5 +1,6 @@
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 
 namespace SxTOOL.Commands
 {

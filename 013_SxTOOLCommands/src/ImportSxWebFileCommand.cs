@@ -1,6 +1,10 @@
 using System;
+using System.IO;
 using Microsoft.Win32;
 using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Tasks.V2;
+using FENTATIA.Model.Tasks.V2.ImportSxWeb;
 
 namespace SxTOOL.Commands
 {
@@ -12,6 +16,28 @@ namespace SxTOOL.Commands
     {
         public ImportSxWebFileCommand(MainViewViewModel mainViewViewModel) : base(mainViewViewModel)
         {
+        }
+
+        /// <summary>
+        /// Imports the file given as parameter (the command line's sxfile=), else the one the user picks, as the
+        /// current configuration through the SxWeb import task.
+        /// </summary>
+        public override void Execute(Object parameter)
+        {
+            var fileName = parameter as String;
+            if (String.IsNullOrEmpty(fileName))
+            {
+                var dialog = new OpenFileDialog { Filter = MergeFileFilters(FileFilterString("SxWeb", ToolVersionHelper.Instance.GetFileExtensionFilter())) };
+                if (dialog.ShowDialog() != true)
+                {
+                    return;
+                }
+                fileName = dialog.FileName;
+            }
+
+            var task = TaskFactory.GetImportSxWebTask();
+            task.Init();
+            task.Start(TaskParameterFactory.GetImportSxWebStartParameters(new FileInfo(fileName)));
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace SxTOOL.Commands
     /// </summary>
     internal abstract class MainViewExecuteGenericCommand : MainViewCommand
     {
-        public MainViewExecuteGenericCommand(MainViewViewModel mainViewViewModel) : base(mainViewViewModel)
+        public MainViewExecuteGenericCommand(MainViewViewModel mainApp) : base(mainApp)
         {
         }
 

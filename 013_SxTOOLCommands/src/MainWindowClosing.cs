@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using SxTOOL.Properties;
 using FENTATIA.UI.Helpers;
 
 namespace SxTOOL.Commands

@@ -9,6 +9,7 @@ using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Windows;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
 {

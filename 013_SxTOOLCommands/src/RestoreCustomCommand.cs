@@ -2,6 +2,7 @@ using System.IO;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.Model.Interfaces;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
 {

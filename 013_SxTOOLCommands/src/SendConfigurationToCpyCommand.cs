@@ -7,6 +7,7 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
 {

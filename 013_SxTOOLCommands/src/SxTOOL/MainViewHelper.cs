@@ -11,6 +11,7 @@ using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.UI.Windows.SaveCfg;
 using FENTATIA.UI.Tasks;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 
 
 namespace SxTOOL

@@ -22,6 +22,7 @@ using FENTATIA.UI.Wizards.Events;
 using FENTATIA.UI.Windows.ModelDialogs.ControllerPassword;
 using ControllerInfoKeys = FENTATIA.Localization.Keys.Windows.MainWindow.StatusBar.ControllerInfoGroup;
 using LocalizationKeys = FENTATIA.Localization.Keys;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace SxTOOL
 {

@@ -20,6 +20,7 @@ using FENTATIA.ObjectModel.Extensions;
 using FENTATIA.Remote;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Windows;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 #endregion
 

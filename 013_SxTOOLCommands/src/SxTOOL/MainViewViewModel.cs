@@ -398,9 +398,8 @@ namespace SxTOOL
             // Normal priority on Dispatcher.CurrentDispatcher.
             WPFControlThreadingExtensions.InvokeIfRequired(System.Windows.Threading.Dispatcher.CurrentDispatcher, new Action(delegate
             {
-                // nameof yields only the last member name, "LastSelectedLocation". Any property
-                // with that name raised by this sender's context triggers the refresh.
-                if (e.PropertyName.Equals(nameof(CurrInstallation.Document.LastSelectedLocation)))
+                // The context raises "LastSelectedLocation" when another location is selected.
+                if (e.PropertyName.Equals(nameof(Context.LastSelectedLocation)))
                 {
                     // Update Buttons
                     RaiseExecuteFx();

@@ -36,6 +36,7 @@ using FENTATIA.UI.Windows;
 using FENTATIA.IO;
 using System.Windows.Threading;
 using DevExpress.Xpf.LayoutControl;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL
 {
@@ -44,7 +45,7 @@ namespace SxTOOL
     /// </summary>
     public partial class MainWindow : IDialogInvoker
     {
-        private static readonly Logger _logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger _logger = LogManager.GetCurrentClassLogger();
         private static IEventService EvtService = null;
         private static IReactiveCollector reactiveCollector = null;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.ObjectModel.ConfigurationSettings;
+using FENTATIA.ObjectModel.Settings;
 using FENTATIA.Model.Interfaces;
 
 namespace FENTATIA.Model.Configurations
@@ -55,7 +56,12 @@ namespace FENTATIA.Model.Configurations
                 Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 File.WriteAllBytes(fileName, configuration.ToArray());
             }
-            return WorkSpace.LoadProjectFile(new FileInfo(fileName));
+            var loaded = WorkSpace.LoadProjectFile(new FileInfo(fileName));
+            if (loaded)
+            {
+                IsChanged = false;
+            }
+            return loaded;
         }
 
         /// <summary>
@@ -69,6 +75,108 @@ namespace FENTATIA.Model.Configurations
             var loaded = LoadConfiguration(fileToImport.FullName);
             eventSrv.Publish(ConfigurationEventFactory.GetImported(false));
             return loaded;
+        }
+
+        /// <summary>
+        /// Unsaved edits: set by the editors (SetIsChanged), cleared when a configuration is created, opened or saved.
+        /// </summary>
+        public bool IsChanged { get; private set; }
+
+        public void SetIsChanged(bool isChanged)
+        {
+            IsChanged = isChanged;
+        }
+
+        public bool NeedToBeSaved()
+        {
+            return IsChanged;
+        }
+
+        /// <summary>
+        /// The file the configuration was last opened from or saved to; null while it has none.
+        /// </summary>
+        public FileInfo LastFileInfo
+        {
+            get
+            {
+                var path = WorkSpace.GetGlobalSettings().PathUser;
+                return string.IsNullOrEmpty(path) ? null : new FileInfo(path);
+            }
+        }
+
+        public void CreateNewConfiguration()
+        {
+            WorkSpace.CreateNewPakage();
+            IsChanged = false;
+        }
+
+        public bool Save(FileInfo file)
+        {
+            var saved = WorkSpace.SaveSteps(file);
+            if (saved)
+            {
+                IsChanged = false;
+            }
+            return saved;
+        }
+
+        /// <summary>
+        /// Sub-project 1 always exists; sub-projects 2 to 10 exist while their bit of the global settings is set.
+        /// </summary>
+        public bool GetIfSubconfigurationIsAvailable(int subProject)
+        {
+            return subProject == 1 || (subProject >= 2 && subProject <= 10 && WorkSpace.GetGlobalSettings().ProjectBits.HasFlag(ProjectBit(subProject)));
+        }
+
+        /// <summary>
+        /// True while another sub-project can still be added (not all ten exist).
+        /// </summary>
+        public bool GetIfMaxAvailableConfiguration()
+        {
+            return AddableSubProject() != null;
+        }
+
+        /// <summary>
+        /// Turns on the first sub-project not in use and gives its number; null when all ten are in use.
+        /// </summary>
+        public int? AddNewSubProject()
+        {
+            var subProject = AddableSubProject();
+            if (subProject != null)
+            {
+                WorkSpace.GetGlobalSettings().ProjectBits |= ProjectBit(subProject.Value);
+                SetIsChanged(true);
+            }
+            return subProject;
+        }
+
+        /// <summary>
+        /// Deletes this session's workspace folder (the unpacked configuration) when the program closes.
+        /// </summary>
+        public void RemoveTempFolder()
+        {
+            var folder = Model.WorkSpace.WorkSpaceFileHelper.PathTempWorkspace;
+            if (folder != null && Directory.Exists(folder))
+            {
+                Model.WorkSpace.WorkSpaceFileHelper.DeleteDirectory(folder);
+            }
+        }
+
+        private static DataEnum.PrjEnBit ProjectBit(int subProject)
+        {
+            return (DataEnum.PrjEnBit)(1 << (subProject - 2));
+        }
+
+        private int? AddableSubProject()
+        {
+            for (int subProject = 2; subProject <= 10; subProject++)
+            {
+                if (!GetIfSubconfigurationIsAvailable(subProject))
+                {
+                    return subProject;
+                }
+            }
+            return null;
         }
     }
 }

@@ -19,6 +19,7 @@ namespace FENTATIA.Model.Helpers
 
         private readonly List<IElement> _elementsInContext = new List<IElement>();
         private IElement _lastSelectedElement;
+        private ILocation _lastSelectedLocation;
 
         private ContextHelper()
         {
@@ -48,6 +49,22 @@ namespace FENTATIA.Model.Helpers
                     return;
                 _lastSelectedElement = value;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(LastSelectedElement)));
+            }
+        }
+
+        /// <summary>
+        /// The location last selected in the locations view: where the add-module and add-function commands
+        /// put what they create.
+        /// </summary>
+        public ILocation LastSelectedLocation
+        {
+            get { return _lastSelectedLocation; }
+            set
+            {
+                if (_lastSelectedLocation == value)
+                    return;
+                _lastSelectedLocation = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(LastSelectedLocation)));
             }
         }
 

@@ -52,6 +52,10 @@ namespace FENTATIA.Model.Installation
         private bool _isNecessaryCompiling;
         private bool _isTaskInProgress;
         private bool _isControllerBusy;
+        private bool _isWebServerEnabled;
+        private bool _wiredDownload;
+        private bool _wirelessDownload;
+        private bool _remindUpdateUwpTool;
 
         private Installation()
         {
@@ -195,6 +199,61 @@ namespace FENTATIA.Model.Installation
         public bool IsSmsAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__FnSms001");
 
         public bool IsMailAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN_Mail001");
+
+        public bool IsDatabaseAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__Database001");
+
+        public bool IsPlaybackAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__Playback001");
+
+        public bool IsModbusMasterDctAlreadyAdded => AllModules.Any(m => m.PartNumber == "TCPIPMASTERDCT");
+
+        /// <summary>
+        /// Whether the controller's web server (the cloud update) is on, as the last enable/disable command set it.
+        /// </summary>
+        public bool IsWebServerEnabled
+        {
+            get { return _isWebServerEnabled; }
+            set { SetFlag(ref _isWebServerEnabled, value); }
+        }
+
+        /// <summary>
+        /// The networks a download programs: the wired modules, the wireless ones (the user's choice, kept
+        /// in the user settings).
+        /// </summary>
+        public bool WiredDownload
+        {
+            get { return _wiredDownload; }
+            set { SetFlag(ref _wiredDownload, value); }
+        }
+
+        public bool WirelessDownload
+        {
+            get { return _wirelessDownload; }
+            set { SetFlag(ref _wirelessDownload, value); }
+        }
+
+        /// <summary>
+        /// A download reprograms every module, changed or not.
+        /// </summary>
+        public bool ForceReprogramming { get; set; }
+
+        /// <summary>
+        /// The connected controller's image revision, read from its status.
+        /// </summary>
+        public UWP3Version ControllerImageVersion { get; } = new UWP3Version();
+
+        /// <summary>
+        /// Set when the controller's firmware does not fit this tool; a download then waits for a firmware update.
+        /// </summary>
+        public bool FirmwareNotCompatible { get; set; }
+
+        /// <summary>
+        /// A newer tool release was found and the user asked to be reminded of it.
+        /// </summary>
+        public bool GetRemindUpdateUwpTool
+        {
+            get { return _remindUpdateUwpTool; }
+            set { SetFlag(ref _remindUpdateUwpTool, value); }
+        }
 
         #endregion
 
