@@ -90,12 +90,12 @@ namespace SxTOOL.Commands
                 // parentLocation.
                 if (MainViewHelper.GetAvailableNetworks().Count > 0)
                 {
-                    WizardHelper.AddModule("NONE", Context.LastSelectedLocation, ElementFamilies.SimpleModbusRtuModule);
+                    WizardHelper.AddModule("NONE", Context.LastSelectedLocation, ElementFamilies.Module);
                 }
             }
             else
             {
-                WizardHelper.AddModule("NONE", Context.LastSelectedLocation, ElementFamilies.SimpleModbusRtuModule);
+                WizardHelper.AddModule("NONE", Context.LastSelectedLocation, ElementFamilies.Module);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsLiveDataEnabled = false;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(
-                    BaseCommand.LiveServerCategories.FullVisualization));
+                    BaseCommand.LiveServerCategories.LiveSignalsServer));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsWebServerEnabled = false;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(
-                    BaseCommand.LiveServerCategories.UpdateCloud));
+                    BaseCommand.LiveServerCategories.LiveWebServer));
         }
     }
 }

@@ -30,8 +30,8 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsWebServerEnabled = true;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsAddAll(
-                    BaseCommand.LiveServerCategories.UpdateCloud,
-                    BaseCommand.LiveSignalsCategory.AllLiveSignals));
+                    BaseCommand.LiveServerCategories.LiveWebServer,
+                    BaseCommand.LiveSignalsCategory.LiveTypeAll));
         }
     }
 }

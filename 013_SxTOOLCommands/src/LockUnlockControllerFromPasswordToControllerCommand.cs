@@ -4,6 +4,7 @@ using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.Tasks.SetProtection;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
+using FENTATIA.Helpers;
 
 namespace SxTOOL.Commands
 {

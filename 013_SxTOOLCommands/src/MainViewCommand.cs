@@ -49,7 +49,7 @@ namespace SxTOOL.Commands
         {
             // Falls back to the current thread's dispatcher when there is no WPF Application, so
             // the command can still be built.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _mainViewViewModel = mainViewViewModel;
         }
 

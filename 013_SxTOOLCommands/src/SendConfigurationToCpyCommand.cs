@@ -50,7 +50,7 @@ namespace SxTOOL.Commands
                 {
                     // The abort message goes out before the send window opens, so the backup stops
                     // first.
-                    IMessage message = DisasterRecoveryMessageFactory.DisasterRecoveryBackupAbortCommandMsg();
+                    IMessage message = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
                     DispatcherClientFactory.GetRemoteDispatcherClient().Send(message);
                 }
             }

@@ -26,6 +26,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         Offline,
         Offline_fe,
         // The tool type of a controller in TOOL-BIU mode (module discovery hides modules it cannot link).
-        TOOL_BIU
+        TOOL_BIU,
+        // The controller's firmware image (the version its status reports).
+        Image
     }
 }

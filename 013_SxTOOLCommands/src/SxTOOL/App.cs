@@ -79,9 +79,9 @@ namespace SxTOOL
             FENTATIA.Localization.Culture.Instance.LocalizationNotFoundMode = FENTATIA.Localization.LocalizationNotFoundMode.DisplayAsMessageLocalized;
             ReactiveCollector.Instance.Start();
 
-            // The language comes from the template settings, which is why it is read only after
+            // The language comes from the master project settings, which is why it is read only after
             // the configuration model is initialized.
-            var language = ConfigurationModel.Instance.TemplateSettings.SystemLanguage.Value;
+            var language = ConfigurationModel.Instance.MasterProjectSettings.SystemLanguage.Value;
             FENTATIA.Localization.Culture.Instance.ChangeLanguage(language);
 
             base.OnStartup(e);

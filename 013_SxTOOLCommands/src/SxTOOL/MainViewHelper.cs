@@ -87,7 +87,7 @@ namespace SxTOOL
             CurrInstallation.IsLiveDataEnabled = false;
             // The flag is cleared before the remove-all command goes out, so nothing reading the
             // flag keeps treating live data as active while the controller stops it.
-            CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(BaseCommand.LiveServerCategories.LiveValueServer));
+            CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(BaseCommand.LiveServerCategories.LiveSignalsServer));
         }
 
         internal static void UiDisconnected(MainViewViewModel mainViewViewModel)

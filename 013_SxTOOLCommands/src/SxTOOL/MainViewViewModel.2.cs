@@ -38,7 +38,7 @@ namespace SxTOOL
         {
             // Property changes can arrive off the UI thread, so the handling is marshalled to the
             // dispatcher before any bound property is touched.
-            Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
             {
                 // Compatibility mode controls which compatibility commands and reports the window
                 // shows. Each dependent visibility binding is re-raised here because none of them
@@ -122,6 +122,27 @@ namespace SxTOOL
                     ((Collection<RecentItem>)RecentItems).Add(recentItem);
                 }
             }
+        }
+
+        /// <summary>
+        /// Handles the configuration's events: when a load, creation, import, save or sub-project change ends, the
+        /// window title, the recent files and the commands that depend on the configuration are refreshed.
+        /// </summary>
+        private void OnEventConfigurationProcess(IEventArgs eventArgs)
+        {
+            var configurationEvent = eventArgs.Event as FENTATIA.Model.Configurations.ConfigurationEventBase;
+            if (configurationEvent == null || configurationEvent.State != FENTATIA.Model.Configurations.ConfigurationEventBase.States.End)
+            {
+                return;
+            }
+            Application.Current.Dispatcher.InvokeIfRequired(() =>
+            {
+                UpdateMainTitleAndRecent();
+                RaiseExecuteFx();
+                RaiseExecuteSubMaster();
+                RaiseExecuteLocation();
+                RaiseExecuteModule();
+            }, DispatcherPriority.Normal);
         }
 
         /// <summary>
@@ -254,7 +275,7 @@ namespace SxTOOL
                         InternetStatusLanContent = "Images/Icons/connerror.png";
                         InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.NotPresent;
                         break;
-                    case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndOk:
+                    case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/ethernetcon2.png";
@@ -275,7 +296,7 @@ namespace SxTOOL
                         InternetStatusModemContent = "Images/Icons/connerror.png";
                         InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.NotPresent;
                         break;
-                    case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndOk:
+                    case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/modemcon.png";

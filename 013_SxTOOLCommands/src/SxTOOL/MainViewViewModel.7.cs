@@ -346,13 +346,13 @@ namespace SxTOOL
         /// </summary>
         public MainViewViewModel()
         {
-            _configurationEventObserverId = EvtService.Subscribe(OnEventConfigurationProcess, "UWP.Model.Configurations.Events", BaseEventFilter.FilterRules.EventEnds);
-            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.EventUpdated);
-            _eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(OnEventPublished, ControllerConnectionStatusEventModel.Name, BaseEventFilter.FilterRules.EventUpdated);
-            _eventServiceConfiguredNetworksRepositoryEventModelId = EvtService.Subscribe(OnEventPublished, ConfiguredNetworksRepositoryEventModel.Name, BaseEventFilter.FilterRules.EventUpdated);
-            _eventServiceDevicesImportModBusId = EvtService.Subscribe(OnDevicesImportModBus, "UWP.Model.Management.Common.Events.Import.Devices.ModBus.ImportCustomDriver", BaseEventFilter.FilterRules.EventUpdated);
-            _eventServiceWizardSettingsChanged = EvtService.Subscribe(OnEventPublished, "UWP.UI.Wizards.Events.WizardSettingsChanged", BaseEventFilter.FilterRules.EventUpdated);
-            _eventInstallationCommunicationChanged = EvtService.Subscribe(OnEventPublished, "UWP.Model.Installation.Events.InstallationCommunicationChangedEvent", BaseEventFilter.FilterRules.EventUpdated);
+            _configurationEventObserverId = EvtService.Subscribe(OnEventConfigurationProcess, "UWP.Model.Configurations.Events", BaseEventFilter.FilterRules.StartsWith);
+            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.Match);
+            _eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(OnEventPublished, ControllerConnectionStatusEventModel.Name, BaseEventFilter.FilterRules.Match);
+            _eventServiceConfiguredNetworksRepositoryEventModelId = EvtService.Subscribe(OnEventPublished, ConfiguredNetworksRepositoryEventModel.Name, BaseEventFilter.FilterRules.Match);
+            _eventServiceDevicesImportModBusId = EvtService.Subscribe(OnDevicesImportModBus, "UWP.Model.Management.Common.Events.Import.Devices.ModBus.ImportCustomDriver", BaseEventFilter.FilterRules.Match);
+            _eventServiceWizardSettingsChanged = EvtService.Subscribe(OnEventPublished, "UWP.UI.Wizards.Events.WizardSettingsChanged", BaseEventFilter.FilterRules.Match);
+            _eventInstallationCommunicationChanged = EvtService.Subscribe(OnEventPublished, "UWP.Model.Installation.Events.InstallationCommunicationChangedEvent", BaseEventFilter.FilterRules.Match);
 
             Locals = new Localization();
 

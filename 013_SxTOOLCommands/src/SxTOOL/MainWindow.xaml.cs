@@ -52,7 +52,7 @@ namespace SxTOOL
         public MainWindow()
         {
             // Closing this window ends the application even if other windows are still open.
-            Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
+            System.Windows.Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
             InitializeComponent();
             // The designer also creates this window. Model, controller and network setup only run
             // in a real process.
@@ -61,7 +61,7 @@ namespace SxTOOL
                 BindViews();
                 Installation.PropertyChanged += Installation_PropertyChanged;
 
-                string x = Installation.RootLocation;
+                var x = Installation.RootLocation;
 
                 Loaded += MainWindow_Loaded;
                 ConfigurationModel.Instance.CreateNewConfiguration();

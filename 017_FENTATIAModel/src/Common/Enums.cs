@@ -81,7 +81,12 @@ namespace FENTATIA.Model.Common
         LoRa = 7,
         // The newer modules' names (Core/Modules, Compile): Lora is the same family as LoRa.
         Lora = LoRa,
-        Dali2 = 8
+        Dali2 = 8,
+        // The SxTOOL generation's names: Lite is the wired Smart Dupline, Wireless the wireless Dupline,
+        // CompatibilitySimpleDupline the simple Dupline.
+        Lite = SmartDupline,
+        Wireless = WiDupline,
+        CompatibilitySimpleDupline = SimpleDupline
     }
 
     /// <summary>

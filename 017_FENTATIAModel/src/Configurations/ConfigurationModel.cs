@@ -151,6 +151,34 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
+        /// The MAC address of the controller the tool connects to, as the last discovery gave it; cleared when
+        /// the connection is reset.
+        /// </summary>
+        public string controllerMacAddressConn;
+
+        /// <summary>
+        /// A discovered controller becomes the current sub-project's controller: its WAN and LAN addresses and its
+        /// MAC address (the callers pass 0, the current sub-project).
+        /// </summary>
+        public void UpdateControllerInfosOnConnect(int subProject, string wanIpAddress, string lanIpAddress, string macAddress)
+        {
+            var settings = CurrentSubProjectSettings;
+            settings.WanIpAddress.Value = wanIpAddress;
+            settings.LanIpAddress.Value = lanIpAddress;
+            settings.MacAddress.Value = macAddress;
+            controllerMacAddressConn = macAddress;
+            SetIsChanged(true);
+        }
+
+        /// <summary>
+        /// The started tool's version becomes the release the update check compares the server's releases with.
+        /// </summary>
+        public void SetStartUpUwp3VersionInfo()
+        {
+            WorkSpace.CreateServerUpgrade(new Model.WorkSpace.Upgrade.ToolRelease(CurrentToolVersion.FullVersionString));
+        }
+
+        /// <summary>
         /// Deletes this session's workspace folder (the unpacked configuration) when the program closes.
         /// </summary>
         public void RemoveTempFolder()

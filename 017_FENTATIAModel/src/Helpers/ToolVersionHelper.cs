@@ -12,6 +12,12 @@ namespace FENTATIA.Model.Helpers
         private const string ConfigurationExtension = "uwp";
         private const string FirmwareSuffix = "_signed.bin";
 
+        /// <summary>
+        /// Names of the user manuals in the program's Help folder, before the three-letter language code and ".pdf".
+        /// </summary>
+        public const string ManualPrefix = "Manual_";
+        public const string ManualCarParkPrefix = "ManualCarPark_";
+
         public static ToolVersionHelper Instance { get; } = new ToolVersionHelper();
 
         private ToolVersionHelper()
@@ -44,6 +50,22 @@ namespace FENTATIA.Model.Helpers
         {
             string description = string.IsNullOrEmpty(currentVersion) ? "Firmware" : $"Firmware (current {currentVersion})";
             return $"{description} (*{FirmwareSuffix})|*{FirmwareSuffix}";
+        }
+
+        /// <summary>
+        /// Main window title: {0} the unsaved-changes mark, {1} the project, {2} the tool version.
+        /// </summary>
+        public string GetMainWindowTitle()
+        {
+            return "{0}{1} - {2}";
+        }
+
+        /// <summary>
+        /// File of the user's own panel layout, in the user's project folder.
+        /// </summary>
+        public string GetCustomLayoutName()
+        {
+            return "CustomLayout.xml";
         }
 
         /// <summary>
