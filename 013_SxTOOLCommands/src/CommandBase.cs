@@ -118,7 +118,7 @@ namespace SxTOOL.Commands
         {
             // Routed through the application dispatcher at Background priority, so callers on
             // other threads can use it. Application.Current must be non-null when this runs.
-            FENTATIA.UI.Controls.WPFControlThreadingExtensions.InvokeIfRequired(System.Windows.Application.Current.Dispatcher,
+            FENTATIA.UI.Extensions.WPFControlThreadingExtensions.InvokeIfRequired(System.Windows.Application.Current.Dispatcher,
                 () => { OnCanExecuteChanged(new EventArgs()); }, System.Windows.Threading.DispatcherPriority.Background);
         }
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace SxTOOL.Commands
 {

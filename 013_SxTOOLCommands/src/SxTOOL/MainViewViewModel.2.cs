@@ -23,6 +23,7 @@ using FENTATIA.UI.Windows.ModelDialogs.ControllerPassword;
 using ControllerInfoKeys = FENTATIA.Localization.Keys.Windows.MainWindow.StatusBar.ControllerInfoGroup;
 using LocalizationKeys = FENTATIA.Localization.Keys;
 using CommonReference = FENTATIA.ObjectModel.CommonReference;
+using FENTATIA.UI.Extensions;
 
 namespace SxTOOL
 {

@@ -11,6 +11,7 @@ using SxTOOL.Commands;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 #endregion Using Directives
 

@@ -37,6 +37,7 @@ using FENTATIA.IO;
 using System.Windows.Threading;
 using DevExpress.Xpf.LayoutControl;
 using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.UI.Extensions;
 
 namespace SxTOOL
 {
