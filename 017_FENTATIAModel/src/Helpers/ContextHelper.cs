@@ -19,7 +19,6 @@ namespace FENTATIA.Model.Helpers
 
         private readonly List<IElement> _elementsInContext = new List<IElement>();
         private IElement _lastSelectedElement;
-        private ILocation _lastSelectedLocation;
 
         private ContextHelper()
         {
@@ -53,8 +52,7 @@ namespace FENTATIA.Model.Helpers
         }
 
         /// <summary>
-        /// The location last selected in the locations view: where the add-module and add-function commands
-        /// put what they create.
+        /// The location row selected last; the add commands put new elements there.
         /// </summary>
         public ILocation LastSelectedLocation
         {
@@ -67,6 +65,7 @@ namespace FENTATIA.Model.Helpers
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(LastSelectedLocation)));
             }
         }
+        private ILocation _lastSelectedLocation;
 
         public bool IsInContext(int uId)
         {
