@@ -1,5 +1,6 @@
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 
 namespace SxTOOL.Commands
 {
@@ -29,7 +30,7 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsLiveDataEnabled = false;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(
-                    BaseCommand.LiveServerCategories.FullVisualization));
+                    BaseCommand.LiveServerCategories.LiveSignalsServer));
         }
     }
 }
