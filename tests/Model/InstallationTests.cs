@@ -35,15 +35,22 @@ namespace FENTATIA.Tests.Model
                 subProject.IsActive.Value = true;
                 settings.SubProjectSettings.Add(subProject);
             }
-            return Installation.GetInstance();
+            var installation = Installation.GetInstance();
+            if (installation.RootLocation == null)
+                installation.Insert(FactoryMain.GetElement(new LocationInstanceParameter("LC__LOC000", "Building", null)));
+            return installation;
         }
+
+        /// <summary>A predefined function made by part number in the building.</summary>
+        internal static FnDpo001 NewFunction(Installation installation) =>
+            new FnDpo001((IFunction)FactoryFunction.GetFunction(new InstanceParameter("FN__Dpo001", string.Empty, installation.RootLocation)));
 
         [Fact]
         public void ModuleInputLinkedToAFunctionIsUsedAndNoLongerOffered()
         {
             var installation = StartedInstallation();
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
-            var dpo = new FnDpo001();
+            var dpo = NewFunction(installation);
             installation.Insert((IElement)module);
             installation.Insert(dpo.RawFunction);
 
@@ -60,6 +67,8 @@ namespace FENTATIA.Tests.Model
             Assert.Equal(1, push.UsedTimes);
             Assert.Single(push.GetConsumedSignalUsed());
             Assert.DoesNotContain(push.UId, dpo.InputsFirst.SignalsToFilter.GetMatchingMemebers());
+            installation.Delete((IElement)module);
+            installation.Delete(dpo.RawFunction);
         }
 
         [Fact]
@@ -72,7 +81,7 @@ namespace FENTATIA.Tests.Model
             try
             {
                 var module = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
-                var function = new FnDpo001().RawFunction;
+                var function = NewFunction(installation).RawFunction;
                 var signals = ((ISignalProvider)module).ProvidedSignals.Values.SelectMany(s => s).Select(s => s.UId).ToList();
 
                 installation.Insert(module);

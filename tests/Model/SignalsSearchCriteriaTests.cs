@@ -35,6 +35,8 @@ namespace FENTATIA.Tests.Model
 
             Assert.Contains(other.SignalStatus.UId, offered);
             Assert.DoesNotContain(sequence.SignalStatus.UId, offered);
+            installation.Delete(sequence.RawFunction);
+            installation.Delete(other.RawFunction);
         }
     }
 }

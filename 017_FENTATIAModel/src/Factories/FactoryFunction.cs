@@ -8,12 +8,14 @@ namespace FENTATIA.Model.Factories
 	public static class FactoryFunction
 	{
 		/// <summary>
-		/// A new function of the part number, named as the user chose (else by default); null for
-		/// an unknown part number. The caller inserts it in the installation.
+		/// A new function of the part number in the given location, named as the user chose (else by
+		/// default); null for an unknown part number. The caller inserts it in the installation.
 		/// </summary>
 		public static IElement GetFunction(IInstanceParameter instParam)
 		{
 			var fun = PredefinedFunctionHelper.GetPredefinedFunction(instParam.PartNumber, null)?.RawFunction;
+			if (fun != null && instParam.Location != null)
+				fun.CurrentLocation = instParam.Location;
 			if (fun is Core.Element element && !string.IsNullOrEmpty(instParam.UserSelectedName))
 				element.Name = instParam.UserSelectedName;
 			return fun;
