@@ -1,0 +1,83 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using FENTATIA.DataAccess;
+using FENTATIA.Model.CtrlManager;
+using FENTATIA.Model.WorkSpace;
+using FENTATIA.Model.CtrlManager.Download;
+using FENTATIA.Remote.TcpClients;
+using Xunit;
+
+namespace FENTATIA.Tests.Model
+{
+    /// <summary>
+    /// The activation step of a configuration download: the controller's task replies, sent by a
+    /// listener on 127.0.0.1, reach the controller manager through the program's dispatcher client
+    /// and move the download to the state the step waits for.
+    /// </summary>
+    // Runs alone (the DataAccess collection), as it uses the workspace and the shared dispatcher client.
+    [Collection("DataAccess")]
+    public class ControllerActivationTests
+    {
+        private const string Header = "\"header\":{\"destination\":\"SxTool\",\"id\":7,\"source\":\"ctrl\",\"timestamp\":0,\"repId\":0,\"kind\":0,\"priority\":0}";
+        private static readonly Lazy<CtrlManager> Manager = new Lazy<CtrlManager>(() =>
+        {
+            // The program starts the controller manager once the workspace settings are loaded.
+            WorkSpaceFileHelper.CreateNewWorkspace(false);
+            DataAccessLayer.Instance.Init(WorkSpaceFileHelper.PathTempWorkGlobal);
+            WorkSpace.Instance.LoadSettingsFromDb();
+            CtrlManager.Instance.Init();
+            return CtrlManager.Instance;
+        });
+
+        private static string Token(string token) =>
+            ":->{\"type\":\"TaskMessage\",\"version\":1," + Header + ",\"body\":{\"SystemName\":\"Activation\",\"Token\":" + token + "}}<-:";
+
+        private static string Progress(int activity) => Token("{\"TokenType\":\"ActivationProgressToken\",\"a\":" + activity + ",\"s\":2,\"t\":5,\"p\":40,\"e\":0,\"m\":\"copying\"}");
+
+        private const string End = "{\"TokenType\":\"ActivationEndToken\",\"ErrorCode\":0,\"ErrorInfo\":\"\"}";
+
+        /// <summary>One connection (a fresh session of the manager) and the download state after each reply.</summary>
+        private static DownloadEnum[] Session(params string[] frames)
+        {
+            var manager = Manager.Value;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = DispatcherClientFactory.GetRemoteDispatcherClient();
+            try
+            {
+                var accept = listener.AcceptTcpClientAsync();
+                client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                using var controller = accept.Result;
+                Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 20000));
+                Thread.Sleep(200);
+                var download = manager.GetCtrlData().Download;
+                var stream = controller.GetStream();
+                return frames.Select(frame =>
+                {
+                    var before = download.TimeStampActivating;
+                    var bytes = Encoding.UTF8.GetBytes(frame);
+                    stream.Write(bytes, 0, bytes.Length);
+                    Assert.True(SpinWait.SpinUntil(() => download.TimeStampActivating != before, 20000));
+                    return download.State;
+                }).ToArray();
+            }
+            finally
+            {
+                client.Disconnect();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ProgressThenEndActivatesAndAFailedActivityEndsInError()
+        {
+            Assert.Equal(new[] { DownloadEnum.Activating, DownloadEnum.Activated }, Session(Progress(3), Token(End)));
+
+            Assert.Equal(new[] { DownloadEnum.Activating, DownloadEnum.ActivatedErr, DownloadEnum.ActivatedErr }, Session(Progress(3), Progress(17), Token(End)));
+        }
+    }
+}
