@@ -75,9 +75,8 @@ namespace FENTATIA.Tests.Model
         [Fact]
         public void ProgressThenEndActivatesAndAFailedActivityEndsInError()
         {
-            Assert.Equal(new[] { DownloadEnum.Activating, DownloadEnum.Activated }, Session(Progress(3), Token(End)));
-
-            Assert.Equal(new[] { DownloadEnum.Activating, DownloadEnum.ActivatedErr, DownloadEnum.ActivatedErr }, Session(Progress(3), Progress(17), Token(End)));
+            Assert.Equal(new[] { DownloadEnum.Activating, DownloadEnum.Activated, DownloadEnum.Activating, DownloadEnum.ActivatedErr, DownloadEnum.ActivatedErr },
+                Session(Progress(3), Token(End), Progress(3), Progress(17), Token(End)));
         }
     }
 }
