@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.PredefinedFunctions;
 namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.FunctionsMaps
 {

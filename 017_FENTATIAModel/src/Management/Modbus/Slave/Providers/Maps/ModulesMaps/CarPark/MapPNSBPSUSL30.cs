@@ -1,4 +1,3 @@
-using FENTATIA.Model.Management.Common.ModBus;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Modules.CarPark;
