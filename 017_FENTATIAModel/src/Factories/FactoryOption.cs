@@ -70,6 +70,9 @@ namespace FENTATIA.Model.Factories
                 // Module settings.
                 case OptionFamilies.Module_Analogue:
                 case OptionFamilies.Module_Analogue_A:
+                case OptionFamilies.Module_Analogue_Anemometer:
+                case OptionFamilies.Module_Analogue_BusCurrentRepetead:
+                case OptionFamilies.Module_Analogue_BusVoltageRepetead:
                 case OptionFamilies.Module_Analogue_BatteryLevel:
                 case OptionFamilies.Module_Analogue_Co2:
                 case OptionFamilies.Module_Analogue_DVoltage:

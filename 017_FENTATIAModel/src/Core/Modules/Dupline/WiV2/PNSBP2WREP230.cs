@@ -172,7 +172,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.Diagnostic][0] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Input][0] as ModuleSignalDiagnostic;
             }
         }
 
@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.Diagnostic][1] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Input][1] as ModuleSignalDiagnostic;
             }
         }
 
@@ -188,7 +188,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.Diagnostic][2] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Input][2] as ModuleSignalDiagnostic;
             }
         }
 
@@ -196,7 +196,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             get
             {
-                return ProvidedSignals[Common.SignalDirections.Diagnostic][3] as ModuleSignalDiagnostic;
+                return ProvidedSignals[Common.SignalDirections.Input][3] as ModuleSignalDiagnostic;
             }
         }
     }
