@@ -1,5 +1,6 @@
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 
 namespace SxTOOL.Commands
 {
@@ -29,8 +30,8 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsWebServerEnabled = true;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsAddAll(
-                    BaseCommand.LiveServerCategories.UpdateCloud,
-                    BaseCommand.LiveSignalsCategory.AllLiveSignals));
+                    BaseCommand.LiveServerCategories.LiveWebServer,
+                    BaseCommand.LiveSignalsCategory.LiveTypeAll));
         }
     }
 }

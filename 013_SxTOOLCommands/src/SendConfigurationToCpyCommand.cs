@@ -7,6 +7,7 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
 {
@@ -49,7 +50,7 @@ namespace SxTOOL.Commands
                 {
                     // The abort message goes out before the send window opens, so the backup stops
                     // first.
-                    IMessage message = DisasterRecoveryMessageFactory.DisasterRecoveryBackupAbortCommandMsg();
+                    IMessage message = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
                     DispatcherClientFactory.GetRemoteDispatcherClient().Send(message);
                 }
             }
