@@ -617,6 +617,8 @@ namespace FENTATIA.Model.Common
         collapsed = HiddenToTheUser,
         NotVisible = HiddenToTheUser,
         Disable = HiddenToTheUser,
-        Deleted = HiddenToTheUser
+        Deleted = HiddenToTheUser,
+        Show = Visible,
+        Hide = HiddenToTheUser
     }
 }

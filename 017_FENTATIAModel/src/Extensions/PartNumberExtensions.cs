@@ -110,6 +110,15 @@ namespace FENTATIA.Model.Extensions
             return partNumber.IsCarParkSensorModule() || partNumber.IsCarParkDisplayModule() || partNumber.IsCarParkIndicatorModule() || partNumber.IsCarParkCounterModule();
         }
 
+        /// <summary>
+        /// A module placed by line, lane and position (its LLP token): a car park bus module, which
+        /// goes in a module line location.
+        /// </summary>
+        public static bool IsLlpModule(this string partNumber)
+        {
+            return partNumber.IsCarParkModule();
+        }
+
         public static bool IsPartNumberGroupCabinet(this string partNumber)
         {
             return CabinetModules.Contains(partNumber);

@@ -506,7 +506,15 @@ namespace DevExpress.Xpf.Grid
 
         static object Value(object row, string field) => row == null ? null : TypeDescriptor.GetProperties(row)[field]?.GetValue(row);
 
-        public TreeListNode FocusedNode => GetNodeByRowHandle(FocusedRowHandle);
+        public TreeListNode FocusedNode
+        {
+            get => GetNodeByRowHandle(FocusedRowHandle);
+            set
+            {
+                var index = value == null || DataControl == null ? -1 : DataControl.Rows.IndexOf(value.Content);
+                FocusedRowHandle = index < 0 ? DataControlBase.InvalidRowHandle : index;
+            }
+        }
 
         /// <summary>The node whose content is the row of <paramref name="rowHandle"/>.</summary>
         public TreeListNode GetNodeByRowHandle(int rowHandle)

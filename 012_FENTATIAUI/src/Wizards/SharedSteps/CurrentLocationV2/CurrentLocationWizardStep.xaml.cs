@@ -2,6 +2,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
+using static FENTATIA.Localization.Keys.Application;
 using System.Linq;
 
 namespace FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2
