@@ -15,6 +15,7 @@ using FENTATIA.UI.Core;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.IO;
+using static FENTATIA.Localization.Keys.Wizards.Controller.SetDateAndTime;
 
 namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 {

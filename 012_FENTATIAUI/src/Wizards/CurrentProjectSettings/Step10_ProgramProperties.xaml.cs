@@ -4,6 +4,7 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
 using DevExpress.Xpf.Core;
+using static FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {

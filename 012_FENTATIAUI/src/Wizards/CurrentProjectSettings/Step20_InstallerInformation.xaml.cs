@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
+using static FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {

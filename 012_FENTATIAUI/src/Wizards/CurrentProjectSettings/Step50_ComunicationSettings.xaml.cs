@@ -27,6 +27,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
     using FENTATIA.UI.Controls;
     using DevExpress.Xpf.Grid;
     using System.Windows.Markup;
+    using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 
     /// <summary>

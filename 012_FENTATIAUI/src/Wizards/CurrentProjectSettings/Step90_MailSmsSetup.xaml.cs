@@ -12,6 +12,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using DevExpress.Xpf.Editors;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {

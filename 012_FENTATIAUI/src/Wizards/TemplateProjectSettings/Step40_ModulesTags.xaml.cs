@@ -2,6 +2,7 @@ using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Core.Wizards;
 using System.Windows;
 using System.Windows.Controls;
+using static FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 
 namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 {

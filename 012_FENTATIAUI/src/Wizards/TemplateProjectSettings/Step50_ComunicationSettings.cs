@@ -7,6 +7,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 {

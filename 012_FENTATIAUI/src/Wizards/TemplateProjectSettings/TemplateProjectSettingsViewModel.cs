@@ -14,6 +14,7 @@ using FENTATIA.UI.Common.ComboBoxes;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.DataSources;
 using FENTATIA.UI.Extensions;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 {
