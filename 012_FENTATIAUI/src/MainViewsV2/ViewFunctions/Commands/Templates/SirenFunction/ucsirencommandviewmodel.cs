@@ -2,8 +2,6 @@ using System.Windows;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Remote.DuplineProtocol.Messages.v1;
-using FENTATIA.UI.Tools.Converters;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SirenFunction
