@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Controls;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.Localization;

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -62,7 +63,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu
         public AddToContextCommand(UcSignalViewModel ucSignalViewModel)
         {
             // Falls back to the current thread's dispatcher when Application.Current is null.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucSignalViewModel = ucSignalViewModel;
             // The view model keeps a reference to this command until DeregisterEvents removes the

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -62,7 +63,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu
         public ContextSignalCommand(UcSignalViewModel ucSignalViewModel)
         {
             // With no WPF Application, the constructing thread's dispatcher is used.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucSignalViewModel = ucSignalViewModel;
             // The handler keeps this command referenced by the view model until DeregisterEvents

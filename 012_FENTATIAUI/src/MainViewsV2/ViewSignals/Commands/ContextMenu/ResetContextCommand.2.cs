@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -31,7 +32,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
         public ResetContextCommand(UcSignalViewModel ucSignalViewModel) {
             // Using the application's dispatcher lets the view model raise PropertyChanged from
             // any thread. Without an Application, the constructing thread's dispatcher is used.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSignalViewModel = ucSignalViewModel;
             _ucSignalViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
         }

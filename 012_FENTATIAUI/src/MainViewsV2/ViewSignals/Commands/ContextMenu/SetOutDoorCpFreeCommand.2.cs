@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -35,7 +36,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
         }
 
         public SetOutDoorCpFreeCommand(UcSignalViewModel ucSignalViewModel) {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSignalViewModel = ucSignalViewModel;
             _ucSignalViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
         }

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -57,7 +58,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row
         public EditLocationCommand(UcSignalViewModel ucSignalViewModel)
         {
             // When no WPF Application exists, the dispatcher of the constructing thread is used.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucSignalViewModel = ucSignalViewModel;
             // This subscription keeps the command referenced by the view model; DeregisterEvents

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -58,7 +59,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row
         public EditProviderCommand(UcSignalViewModel ucSignalViewModel)
         {
             // Without a WPF Application, the current thread's dispatcher is used instead.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucSignalViewModel = ucSignalViewModel;
             // The view model holds this handler, keeping the command alive until DeregisterEvents

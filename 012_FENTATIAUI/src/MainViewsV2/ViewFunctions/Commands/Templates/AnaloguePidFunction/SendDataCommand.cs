@@ -60,7 +60,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnaloguePidFu
         {
             // Application.Current is null when no WPF Application object exists, so the dispatcher
             // of the constructing thread is used instead.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

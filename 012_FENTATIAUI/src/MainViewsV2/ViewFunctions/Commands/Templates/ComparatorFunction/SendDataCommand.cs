@@ -36,7 +36,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ComparatorFun
         {
             // Without a WPF Application, as in tests, this falls back to the dispatcher of the
             // constructing thread.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -34,7 +34,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.CounterFuncti
         {
             _dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucViewModel = ucViewModel;
         }

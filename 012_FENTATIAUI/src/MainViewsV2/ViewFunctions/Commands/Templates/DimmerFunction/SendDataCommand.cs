@@ -47,7 +47,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DimmerFunctio
 			// Falls back to the calling thread's dispatcher when no WPF Application object exists.
 			this._dispatcher = Application.Current != null
 				? Application.Current.Dispatcher
-				: Dispatcher.CurrentDispatcher;
+				: System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			this._ucViewModel = ucViewModel;
 		}
 		/// <summary>

@@ -41,7 +41,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DpoFunction {
 			// The installation is indexed by function id. A function that is not an FnDpo001
 			// leaves this view model without a current function.
 			var unknown = Installation.GetInstance()[fxId] as IFunction;
-			var fn = unknown.GetAsPredefinedFunction() as FnDpo001;
+			var fn = PredefinedFunctionHelper.GetAsPredefinedFunction(unknown) as FnDpo001;
 			// On this early return, CurrentFunction and SendData both stay null. Every counter
 			// property keeps its default: null for texts and zero for limits and values.
 			if (fn == null) {

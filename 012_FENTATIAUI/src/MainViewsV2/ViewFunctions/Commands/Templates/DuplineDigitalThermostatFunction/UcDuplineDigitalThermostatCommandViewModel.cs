@@ -24,7 +24,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDigita
         public UcDuplineDigitalThermostatCommandViewModel(int fxId)
         {
             FxId = fxId;
-            var currentFunction = (Installation.GetInstance()[fxId] as IFunction).GetAsPredefinedFunction() as FnDigitalThermostat010;
+            var currentFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnDigitalThermostat010;
             if (currentFunction == null) return;
             CurrentFunction = currentFunction;
             // The command keeps a reference to this view model and reads CurrentFunction when

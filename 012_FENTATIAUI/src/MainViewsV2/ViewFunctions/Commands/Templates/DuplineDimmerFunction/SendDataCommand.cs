@@ -35,7 +35,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDimmer
     {
       // Uses the application's dispatcher when a WPF Application exists, otherwise the one of the
       // constructing thread.
-      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _ucViewModel = ucViewModel;
     }
 

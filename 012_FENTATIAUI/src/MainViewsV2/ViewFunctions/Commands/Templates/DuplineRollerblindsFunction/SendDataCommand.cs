@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineRoller
     {
       // Uses the application's dispatcher when a WPF Application exists, otherwise the one of the
       // constructing thread.
-      Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _ucViewModel = ucViewModel;
     }
 

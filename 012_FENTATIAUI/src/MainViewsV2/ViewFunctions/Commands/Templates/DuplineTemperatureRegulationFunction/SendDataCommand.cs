@@ -34,7 +34,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineTemper
     {
       // Uses the application's dispatcher when a WPF Application exists, otherwise the dispatcher
       // of the constructing thread.
-      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _ucViewModel = ucViewModel;
     }
 

@@ -29,7 +29,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.FastDisplayFu
             FxId = fxId;
             // The "as" cast yields null instead of throwing when the function is another
             // predefined type.
-            FnFastDisplay001 fnFd = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnFastDisplay001;
+            FnFastDisplay001 fnFd = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnFastDisplay001;
             if (fnFd == null) return;
             CurrentFunction = fnFd;
 

@@ -43,7 +43,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupAlarmFun
             FxId = fxId;
             // The "as" cast yields null instead of throwing when the function is another
             // predefined type.
-            FnIntruderMain001 fnIntruderMain = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnIntruderMain001;
+            FnIntruderMain001 fnIntruderMain = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnIntruderMain001;
             if (fnIntruderMain == null) return;
 
             CurrentFunction = fnIntruderMain;

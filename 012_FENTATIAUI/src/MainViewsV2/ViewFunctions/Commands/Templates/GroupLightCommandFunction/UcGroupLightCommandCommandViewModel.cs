@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.GroupLightCom
             FxId = fxId; 
             // The "as" cast yields null instead of throwing when the function is another
             // predefined type.
-            FnGroupLightCommand001 fnGl = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnGroupLightCommand001;
+            FnGroupLightCommand001 fnGl = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnGroupLightCommand001;
             if (fnGl == null) return;
             CurrentFunction = fnGl;
 

@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.HourCountingF
         {
             Dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -69,7 +69,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
         {
             // Without a running WPF application (for example under a test host), this falls back
             // to the dispatcher of the thread creating the command.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucViewModel = ucViewModel;
         }

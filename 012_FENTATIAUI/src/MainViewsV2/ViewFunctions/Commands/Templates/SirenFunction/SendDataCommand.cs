@@ -49,7 +49,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SirenFunction
         #region Constructor,Initialize
         public SendDataCommand(UcSirenCommandViewModel ucViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
         #endregion

@@ -45,7 +45,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         public SendDataCommandToggleSequenceA(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF application is running.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
         }
         #endregion
@@ -102,7 +102,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         #region Constructor,Initialize
         public SendDataCommandToggleDisable(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
         }
         #endregion
@@ -157,7 +157,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         #region Constructor,Initialize
         public SendDataCommandToggleCalibration(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
         }
         #endregion
@@ -212,7 +212,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
         #region Constructor,Initialize
         public SendDataCommand(UcSmartLightCommandViewModel ucSmartLightCommandViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSmartLightCommandViewModel = ucSmartLightCommandViewModel;
         }
         #endregion

@@ -31,7 +31,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TemperatureZo
         {
             // When no WPF Application exists, the dispatcher of the constructing thread is used
             // instead.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
         public void Execute(object parameter)

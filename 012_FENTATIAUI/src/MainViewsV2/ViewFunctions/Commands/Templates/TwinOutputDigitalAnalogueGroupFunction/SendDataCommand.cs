@@ -50,7 +50,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
         #endregion
         public SendDataCommand(UcTwinOutputDigitalAnalogueGroupCommandViewModel ucViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

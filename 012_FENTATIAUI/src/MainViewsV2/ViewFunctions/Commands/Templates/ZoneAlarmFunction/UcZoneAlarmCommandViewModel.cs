@@ -21,7 +21,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ZoneAlarmFunc
             // If the function at fxId is not an FnIntruderSec002, the constructor stops here.
             // CurrentFunction and SendData then stay null and every button property keeps its
             // default.
-            FnIntruderSec002 currTempPreFunction = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnIntruderSec002;
+            FnIntruderSec002 currTempPreFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnIntruderSec002;
             if (currTempPreFunction == null)
                 return;
             CurrentFunction = currTempPreFunction;
