@@ -26,7 +26,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineDimmer
             // FxId is set before the type check, so it is kept even when the function is not a
             // dimmer.
             FxId = fxId;
-            var currentFunction = (Installation.GetInstance()[fxId] as IFunction).GetAsPredefinedFunction() as FnLight014;
+            var currentFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(Installation.GetInstance()[fxId] as IFunction) as FnLight014;
             if (currentFunction == null) return;
             CurrentFunction = currentFunction;
             // SendData is created only after CurrentFunction is set, so a non-null SendData always

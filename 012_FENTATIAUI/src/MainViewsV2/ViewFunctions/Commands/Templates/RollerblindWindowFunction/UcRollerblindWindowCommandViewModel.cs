@@ -71,7 +71,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
             // every parameter keeps the default Commands value.
             if (f.PartNumber == "FN__Rollerblind001")
             {
-                FnRollerblind001 r = f.GetAsPredefinedFunction() as FnRollerblind001;
+                FnRollerblind001 r = PredefinedFunctionHelper.GetAsPredefinedFunction(f) as FnRollerblind001;
                 if (r != null)
                 {
                     CurrentFunctionRollerblind001 = r;
@@ -79,7 +79,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
             }
             else if (f.PartNumber == "FN__Rollerblind002")
             {
-                FnRollerblind002 r = f.GetAsPredefinedFunction() as FnRollerblind002;
+                FnRollerblind002 r = PredefinedFunctionHelper.GetAsPredefinedFunction(f) as FnRollerblind002;
                 if (r != null)
                 {
                     CurrentFunctionRollerblind002 = r;
@@ -87,7 +87,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
             }
             else if (f.PartNumber == "FN__WindowControl001")
             {
-                FnWindowControl001 r = f.GetAsPredefinedFunction() as FnWindowControl001;
+                FnWindowControl001 r = PredefinedFunctionHelper.GetAsPredefinedFunction(f) as FnWindowControl001;
                 if (r != null)
                 {
                     CurrentWindowControl001 = r;

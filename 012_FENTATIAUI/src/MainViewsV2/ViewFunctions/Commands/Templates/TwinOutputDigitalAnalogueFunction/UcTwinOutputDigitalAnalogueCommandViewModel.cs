@@ -176,7 +176,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
             // This is an exact, case-sensitive string comparison against the part number.
             if (tempFunction.PartNumber == "FN__TwinAnalogueOutput001")
             {
-                FnTwinAnalogueOutput001 function = tempFunction.GetAsPredefinedFunction() as FnTwinAnalogueOutput001;
+                FnTwinAnalogueOutput001 function = PredefinedFunctionHelper.GetAsPredefinedFunction(tempFunction) as FnTwinAnalogueOutput001;
                 // The as-cast yields null when the predefined function is of another type. In that
                 // case the property keeps its null value.
                 if (function != null)
@@ -184,7 +184,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
             }
             else if (tempFunction.PartNumber == "FN__TwinDigitalOutput001")
             {
-                FnTwinDigitalOutput001 function = tempFunction.GetAsPredefinedFunction() as FnTwinDigitalOutput001;
+                FnTwinDigitalOutput001 function = PredefinedFunctionHelper.GetAsPredefinedFunction(tempFunction) as FnTwinDigitalOutput001;
                 if (function != null)
                     this.CurrentFunctionTwinDigitalOutput = function;
             }

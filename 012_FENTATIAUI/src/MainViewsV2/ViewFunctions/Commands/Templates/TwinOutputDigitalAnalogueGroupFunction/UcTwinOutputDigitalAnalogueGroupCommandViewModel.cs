@@ -26,7 +26,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
             {
                 // If the function cannot be read as this type, the cast gives null and nothing is
                 // set.
-                FnTwinAnalogueOutputGroup001 currTempPreFunction = fxTemp.GetAsPredefinedFunction() as FnTwinAnalogueOutputGroup001;
+                FnTwinAnalogueOutputGroup001 currTempPreFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(fxTemp) as FnTwinAnalogueOutputGroup001;
                 if (currTempPreFunction != null)
                 {
                     CurrentFunctionTwinAnalogueOutputGroup = currTempPreFunction;
@@ -45,7 +45,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
             }
             else if (fxTemp.PartNumber == "FN__TwinDigitalOutputGroup001")
             {
-                FnTwinDigitalOutputGroup001 currTempPreFunction = fxTemp.GetAsPredefinedFunction() as FnTwinDigitalOutputGroup001;
+                FnTwinDigitalOutputGroup001 currTempPreFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(fxTemp) as FnTwinDigitalOutputGroup001;
                 if (currTempPreFunction != null)
                 {
                     CurrentFunctionTwinDigitalOutputGroup = currTempPreFunction;
