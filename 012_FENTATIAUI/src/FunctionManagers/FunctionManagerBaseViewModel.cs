@@ -22,6 +22,7 @@ using FENTATIA.UI.FunctionManagers.Location;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.MainView;
 using FENTATIA.UI.PanelEditors.Global;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers;
 

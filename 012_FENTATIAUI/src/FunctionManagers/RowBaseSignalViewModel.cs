@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Model.Core;
@@ -74,6 +76,27 @@ public class RowBaseSignalViewModel : BaseViewModel {
         VisibilityNameFixed = Visibility.Hidden;
         VisibilityCustomField = Visibility.Hidden;
         VisibilityTestValue = Visibility.Hidden;
+    }
+
+    /// <summary>
+    /// Row of one of the function's own signals. The flags select the entries of the custom list
+    /// (for example flags 5 with entries 1, 2 and 4 select 1 and 4), which GetFlags reads back; with
+    /// no list the field is hidden. A signal whose name may not be edited shows it as a fixed name.
+    /// </summary>
+    public RowBaseSignalViewModel( FunctionManagerBaseViewModel vm, ISignal iSig, int flags = 0, IDictionary<int, string> customList = null, bool nameEditable = true ) {
+        Element = iSig;
+        Signal = iSig;
+        _vm = vm;
+        RowId = iSig.UId;
+        RowKey = iSig.UId.ToString();
+        Name = iSig.Name;
+        NameOriginal = Name;
+        NameFixed = Name;
+        VisibilityName = nameEditable ? Visibility.Visible : Visibility.Hidden;
+        VisibilityNameFixed = nameEditable ? Visibility.Hidden : Visibility.Visible;
+        VisibilityTestValue = Visibility.Hidden;
+        UpdateCustomList( customList );
+        Selected = CustomList.Keys.Where( k => ( flags & k ) != 0 ).Cast<object>().ToList();
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.Components.LogEnable;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers.BaseEditor
 {

@@ -22,6 +22,7 @@ using FENTATIA.UI.FunctionManagers.FxAnalogOutput10V.Pages;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.FunctionManagers.LocalCalendar;
 using FENTATIA.UI.MainView;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers.FxAnalogOutput10V
 {

@@ -147,6 +147,15 @@ namespace FENTATIA.UI.FunctionManagers.LocalCalendar
         }
 
         /// <summary>
+        /// Lets go of the rows when the function manager closes its pages.
+        /// </summary>
+        public void Unbind()
+        {
+            CurrentActivity = null;
+            RtcActivities.Clear();
+        }
+
+        /// <summary>
         /// Exchanges the current row with the drop target, then numbers the rows from 1 in display order.
         /// </summary>
         public void MoveSteps(RowActivityViewModel dest)

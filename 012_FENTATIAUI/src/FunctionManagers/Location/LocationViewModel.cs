@@ -20,6 +20,7 @@ using FENTATIA.UI.MainView;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
+using Keys = FENTATIA.Localization.Keys;
 
 
 namespace FENTATIA.UI.FunctionManagers.Location

@@ -9,6 +9,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnMultigate;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.UI.FunctionManagers.LinkPage;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers.FxMultigate.Pages.LinkOutputs
 {
