@@ -1,5 +1,6 @@
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
 
 namespace SxTOOL.Commands
 {
@@ -28,7 +29,7 @@ namespace SxTOOL.Commands
             CommandBase.CurrInstallation.IsWebServerEnabled = false;
             CommandBase.CurrInstallation.CommunicationManager.SendCommand(
                 CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(
-                    BaseCommand.LiveServerCategories.UpdateCloud));
+                    BaseCommand.LiveServerCategories.LiveWebServer));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace SxTOOL.Commands
 {
@@ -49,7 +50,7 @@ namespace SxTOOL.Commands
         {
             // Falls back to the current thread's dispatcher when there is no WPF Application, so
             // the command can still be built.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _mainViewViewModel = mainViewViewModel;
         }
 
