@@ -44,6 +44,47 @@ namespace FENTATIA.Localization.Keys
                 {
                 }
             }
+
+            /// <summary>
+            /// Captions of the analog alarm link editor (levels, hysteresis, comparator modes).
+            /// </summary>
+            public static class EditorAnalog
+            {
+                public static readonly Key ComparatorMode = "ComparatorMode";
+                public static readonly Key DelayOff = "DelayOff";
+                public static readonly Key DelayOn = "DelayOn";
+                public static readonly Key Dp0 = "Dp0";
+                public static readonly Key Dp1 = "Dp1";
+                public static readonly Key Dp2 = "Dp2";
+                public static readonly Key Dp3 = "Dp3";
+                public static readonly Key DpPosition = "DpPosition";
+                public static readonly Key Function = "Function";
+                public static readonly Key HysteresysHigh = "HysteresysHigh";
+                public static readonly Key HysteresysLow = "HysteresysLow";
+                public static readonly Key LevelHigh = "LevelHigh";
+                public static readonly Key LevelLow = "LevelLow";
+                public static readonly Key ModeHigheHysPercentage = "ModeHigheHysPercentage";
+                public static readonly Key ModeHigherHysLowLevel = "ModeHigherHysLowLevel";
+                public static readonly Key ModeInside = "ModeInside";
+                public static readonly Key ModeLowerHysHighLevel = "ModeLowerHysHighLevel";
+                public static readonly Key ModeLowerHysPercentage = "ModeLowerHysPercentage";
+                public static readonly Key ModeOutside = "ModeOutside";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey)
+                    {
+                    }
+
+                    public static implicit operator Key(string key) => new Key(key, null);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                }
+            }
         }
     }
 }

@@ -10,6 +10,7 @@ using FENTATIA.UI.PanelEditors.Link.Switch;
 using FENTATIA.UI.PanelEditors.Link.Value;
 using FENTATIA.UI.PanelEditors.Link.ValueTemperatureZone;
 using FENTATIA.UI.PanelEditors.Link.DigitalOutput;
+using FENTATIA.UI.PanelEditors.Link.Feedback;
 using FENTATIA.UI.PanelEditors.Link.AlarmDigital;
 using FENTATIA.UI.PanelEditors.Link.AlarmAnalog;
 using System.Windows;

@@ -4,6 +4,7 @@ using System.Linq;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
+using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
 using FENTATIA.UI.Common;
 
 namespace FENTATIA.UI.PanelEditors.Link.State

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using FENTATIA.UI.Controls;
+using Diag = FENTATIA.Localization.Keys.ModuleManager.DaliT8.Diag;
 
 namespace FENTATIA.UI.ModuleManager.DaliT8.Components.DiagStatus;
 
