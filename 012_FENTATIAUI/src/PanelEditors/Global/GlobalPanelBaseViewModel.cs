@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Core;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Modules;

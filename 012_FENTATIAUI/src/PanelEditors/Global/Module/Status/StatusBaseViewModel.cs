@@ -1,6 +1,7 @@
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.CtrlManager;
+using FENTATIA.Model.Core.Modules;
 using FENTATIA.UI.Controls;
 using System.Windows;
 using System.Windows.Media;
