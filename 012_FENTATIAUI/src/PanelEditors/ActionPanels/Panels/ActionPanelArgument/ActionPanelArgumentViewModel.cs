@@ -8,6 +8,10 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FnAnalogOutput10V = FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V;
+using FnCounter = FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
+using FnDctOutputAnalog = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
+using FnHourCounter = FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 

@@ -5,6 +5,8 @@ using System.Windows;
 using DevExpress.Mvvm;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FnDctOutputDigital = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
+using FnDctOutputMultistate = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
 using FENTATIA.UI.Common;
 using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions;

@@ -5,6 +5,7 @@ using System.Windows;
 using DevExpress.Xpf.Editors;
 
 using FENTATIA.ObjectModel.OptionModels.Functions;
+using FnTemperatureZone = FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZone
