@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
-using FENTATIA.Localization.Keys.GatewayBacnet;
+using static FENTATIA.Localization.Keys.GatewayBacnet;
 using FENTATIA.Model.Core;
-using FENTATIA.Model.Core.Behaviour;
-using FENTATIA.Model.Core.Behaviour.ElementModel;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.GatewayBacnet;
 using FENTATIA.Model.GatewayBacnet.Map;

@@ -14,7 +14,6 @@ using NLog;
 using FENTATIA.Events;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.GatewayBacnet;
-using FENTATIA.Model.Train;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.ObjectModel.GatewayBacnet;
 using FENTATIA.UI.Common;
@@ -28,9 +27,10 @@ using FENTATIA.UI.GatewayBacnet.Flayout.Publish;
 using FENTATIA.UI.GatewayBacnet.Flayout.Filter;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.ReportManager.Bacnet;
-using BacEnum = FENTATIA.ObjectModel.GatewayBacnet.BacEnum;
+using BacEnum = FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using GatewayBacnet = FENTATIA.Model.GatewayBacnet.GatewayBacnet;
+using PanelCommand = FENTATIA.UI.GatewayBacnet.Commands.PanelCommand;
 
 namespace FENTATIA.UI.GatewayBacnet
 {

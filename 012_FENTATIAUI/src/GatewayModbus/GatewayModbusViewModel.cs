@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
 using DevExpress.Data.Filtering;
-using DevExpress.Utils.Extensions;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
@@ -31,6 +30,7 @@ using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.MainView;
 using FENTATIA.UI.ReportManager.Modbus;
+using PanelCommand = FENTATIA.UI.GatewayModbus.Commands.PanelCommand;
 
 namespace FENTATIA.UI.GatewayModbus
 {
@@ -333,8 +333,8 @@ namespace FENTATIA.UI.GatewayModbus
             foreach (var pItem in list)
             {
                 // User and UserDynamic providers are never shown on this page.
-                if (pItem.Value.Element.ObjectType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.ElementType.User ||
-                    pItem.Value.Element.ObjectType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.ElementType.UserDynamic)
+                if (pItem.Value.Element.ObjectType == FENTATIA.Model.GatewayModbus.RegEnum.ElementType.User ||
+                    pItem.Value.Element.ObjectType == FENTATIA.Model.GatewayModbus.RegEnum.ElementType.UserDynamic)
                     continue;
 
                 var pr = new GatewayModbusRowViewModel(pItem.Value, this)
@@ -362,7 +362,7 @@ namespace FENTATIA.UI.GatewayModbus
                 foreach (var gItem in pItem.Value.Groups)
                 {
 
-                    AddGroup(gItem, pItem.Value, pItem.Value.NodeType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Fik);
+                    AddGroup(gItem, pItem.Value, pItem.Value.NodeType == FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Fik);
                 }
 
                 // Rows of one provider (header, objects, nested groups) are gathered in _rows and
@@ -454,16 +454,16 @@ namespace FENTATIA.UI.GatewayModbus
                     GatewayModbusUcReference.ShowSearchPanel();
                     break;
                 case "SelectModules":
-                    CheckUncheckedItems(FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Provider, true);
+                    CheckUncheckedItems(FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Provider, true);
                     break;
                 case "UnSelectModules":
-                    CheckUncheckedItems(FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Provider, false);
+                    CheckUncheckedItems(FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Provider, false);
                     break;
                 case "SelectFunctions":
-                    CheckUncheckedItems(FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Fik, true);
+                    CheckUncheckedItems(FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Fik, true);
                     break;
                 case "UnSelectFunctions":
-                    CheckUncheckedItems(FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Fik, false);
+                    CheckUncheckedItems(FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Fik, false);
                     break;
                 case "RiAssign":
                     RiAssignAddress();
@@ -491,7 +491,7 @@ namespace FENTATIA.UI.GatewayModbus
         /// <summary>
         /// Applies to every row of the node type, including rows hidden by the filter.
         /// </summary>
-        private void CheckUncheckedItems(FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType nd, bool check)
+        private void CheckUncheckedItems(FENTATIA.Model.GatewayModbus.RegEnum.NodeType nd, bool check)
         {
 
             foreach (var o in ItemList.Where(o => o.NodeType == nd))
@@ -1095,31 +1095,31 @@ namespace FENTATIA.UI.GatewayModbus
         /// </summary>
         private void SaveRegisters(bool bRegBase = false)
         {
-            var providers = ItemList.Where(o => o.NodeType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Provider || o.NodeType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Fik);
-            var objs = ItemList.Where(o => o.NodeType == FENTATIA.ObjectModel.GatewayModbus.RegEnum.NodeType.Obj);
+            var providers = ItemList.Where(o => o.NodeType == FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Provider || o.NodeType == FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Fik);
+            var objs = ItemList.Where(o => o.NodeType == FENTATIA.Model.GatewayModbus.RegEnum.NodeType.Obj);
             _actualProgressBar = 0;
             _maxProgressBar = providers.Count() + objs.Count();
 
             ProgressBarVisibility = Visibility.Visible;
             foreach (var provider in providers)
             {
-                provider.ModbusInfoProvider.Published = (int)FENTATIA.ObjectModel.GatewayModbus.RegEnum.PublishMode.NotPublished;
+                provider.ModbusInfoProvider.Published = (int)FENTATIA.Model.GatewayModbus.RegEnum.PublishMode.NotPublished;
 
                 provider.ModbusInfoProvider.MapMode = provider.AddressProvider.MapMode;
-                if (provider.AddressProvider.MapMode == (int)FENTATIA.ObjectModel.GatewayModbus.RegEnum.AddressMode.Auto)
+                if (provider.AddressProvider.MapMode == (int)FENTATIA.Model.GatewayModbus.RegEnum.AddressMode.Auto)
                 {
                     provider.ModbusInfoProvider.AddressAuto = provider.AddressProvider.RegAddress;
                 }
-                else if (provider.AddressProvider.MapMode == (int)FENTATIA.ObjectModel.GatewayModbus.RegEnum.AddressMode.Man)
+                else if (provider.AddressProvider.MapMode == (int)FENTATIA.Model.GatewayModbus.RegEnum.AddressMode.Man)
                 {
                     provider.ModbusInfoProvider.AddressManual = provider.AddressProvider.RegAddress;
 
                 }
-                else if (provider.AddressProvider.MapMode == (int)FENTATIA.ObjectModel.GatewayModbus.RegEnum.AddressMode.Fixed)
+                else if (provider.AddressProvider.MapMode == (int)FENTATIA.Model.GatewayModbus.RegEnum.AddressMode.Fixed)
                 {
                     provider.ModbusInfoProvider.AddressFullManual = provider.AddressProvider.RegAddress;
                 }
-                else if (provider.AddressProvider.MapMode == (int)FENTATIA.ObjectModel.GatewayModbus.RegEnum.AddressMode.SlaveAddress)
+                else if (provider.AddressProvider.MapMode == (int)FENTATIA.Model.GatewayModbus.RegEnum.AddressMode.SlaveAddress)
                 {
                     provider.ModbusInfoProvider.SlaveAdddress = provider.AddressProvider.SlaveAddress;
                 }
@@ -1133,9 +1133,9 @@ namespace FENTATIA.UI.GatewayModbus
                 {
                     // Objects of a provider that is not used are always saved as not published,
                     // whatever the row shows.
-                    if (obj.ModbusInfoProvider.MapMode == (int) FENTATIA.ObjectModel.GatewayModbus.RegEnum.AddressMode.NotUsed)
+                    if (obj.ModbusInfoProvider.MapMode == (int) FENTATIA.Model.GatewayModbus.RegEnum.AddressMode.NotUsed)
                     {
-                        obj.Published = FENTATIA.ObjectModel.GatewayModbus.RegEnum.PublishMode.NotPublished;
+                        obj.Published = FENTATIA.Model.GatewayModbus.RegEnum.PublishMode.NotPublished;
                     }
 
                     obj.ModbusInfoObject.Published = obj.Published;

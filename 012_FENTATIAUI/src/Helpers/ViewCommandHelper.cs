@@ -1,4 +1,5 @@
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 using FENTATIA.UI.Windows.DiscoveryManager;
 using FENTATIA.UI.Windows.Import.ModBus;
 using System.Collections.Generic;

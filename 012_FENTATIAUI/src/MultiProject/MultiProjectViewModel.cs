@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.WorkSpace.Dialog;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.MainView;
 using FENTATIA.UI.MultiProject.Panels.App;

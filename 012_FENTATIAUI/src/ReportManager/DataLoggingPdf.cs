@@ -1,12 +1,10 @@
 using DevExpress.XtraPrinting;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.LogSignal;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;

@@ -4,31 +4,16 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using FENTATIA.Assets;
-using FENTATIA.Hmi.Xaml.Manager;
-using FENTATIA.Hmi;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.ExpandoObjectHelper;
-using FENTATIA.Model.Common.Utility;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.Model.LogManager;
-using FENTATIA.Model.NetworkManager;
 using FENTATIA.Model.Project;
-using FENTATIA.Model.TuneManager;
-using FENTATIA.Model.UpdateManager;
 using FENTATIA.Model.WorkSpace;
-using FENTATIA.ObjectModel.HmiLibrary;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.UI.Dialogs;
-using FENTATIA.UI.TuneManager;
-using FENTATIA.UI.HmiView.Converters;
-using FENTATIA.UI.HmiView.Library;
 
 namespace FENTATIA.UI.ReportManager
 {

@@ -4,15 +4,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using FENTATIA.Localization.Keys;
 
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Common.ExpandoObjectHelper;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.CtrlManager;
-using FENTATIA.Model.CtrlManager.NodeList;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using FENTATIA.Localization.Keys;
-using DevExpress.Office.Utils;
-using DevExpress.XtraRichEdit.API.Native;
 using PdfReportKeys = FENTATIA.Localization.Keys.PdfReport;
 
 namespace FENTATIA.UI.ReportManager;

@@ -5,15 +5,11 @@ using FENTATIA;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.MainView;
 using static FENTATIA.Model.WorkSpace.WorkSpace;
-using UWP.Utils;
 using System.Threading.Tasks;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.WorkSpace.Dialog;
-using FENTATIA.DataAccess.Measure;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
-using DevExpress.Xpo;
-using UWP.Communication.Protocols.Nmea;
 using reportpdf = DevExpress.Xpo;
 using DevExpress.XtraPrinting;
 

@@ -1,7 +1,7 @@
 using DevExpress.XtraReports.UI;
 using System;
 using FENTATIA.Localization;
-using FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
+using static FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;

@@ -9,7 +9,6 @@ namespace FENTATIA.UI.Reports
     using DevExpress.XtraPrinting;
     using DevExpress.XtraReports.UI;
 
-    using Models.Reports;
 
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Installation;

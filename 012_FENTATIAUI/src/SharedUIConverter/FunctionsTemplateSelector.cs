@@ -1,29 +1,7 @@
-using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Grid;
-using FENTATIA.Model.Events;
-using FENTATIA.Remote.FxAbstractLibrary.LocalDevices;
-using FENTATIA.UI.Controls;
 using FENTATIA.UI.MainViewsV2.ViewFunctions;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.Localization;
-using FENTATIA.Model;
-using FENTATIA.Model.Constants.Plant;
-using FENTATIA.Model.Converters;
-using FENTATIA.Model.Domotics.Functions;
-using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Products;
-using FENTATIA.UI.Common;
-using FENTATIA.UI.MainViewsV2.Base;
-using FENTATIA.UI.MainViewsV2.ViewLogicalLayer;
-using FENTATIA.UI.MainViewsV2.ViewLogicalLayer.LocalListLogicalLayer;
-using FENTATIA.UI.MainViewsV2.ViewNetworkDevices;
-using FENTATIA.UI.MainViewsV2.ViewUserRoom;
-using FENTATIA.UI.Remote.Telemrc;
-using FENTATIA.UI.WizardGenerateFunctions;
-using FENTATIA.UI.WizardNewPlant;
-using MessageBox = DevExpress.Xpf.Core.MessageBox;
 
 namespace FENTATIA.UI.SharedUIConverter
 {

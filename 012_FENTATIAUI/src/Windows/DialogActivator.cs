@@ -239,7 +239,7 @@ namespace FENTATIA.UI.Windows
             return null;
         }
 
-        public bool GetSccElementToImport(Task sccTimporTask)
+        public bool GetSccElementToImport(Model.Tasks.ImportSccFile.Task sccTimporTask)
         {
             return WizardHelper.GetSccUserSelectedElement(sccTimporTask);
         }

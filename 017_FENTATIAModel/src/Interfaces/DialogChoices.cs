@@ -5,6 +5,9 @@ namespace FENTATIA.Model.Interfaces {
     public enum DialogChoices {
         Yes,
         YesNo,
-        YesNoCancel
+        YesNoCancel,
+        Ok,
+        OK = Ok,
+        Cancel
     }
 }

@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using FENTATIA.Localization.Keys.Settings.Common;
+using static FENTATIA.Localization.Keys.Settings.Common;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 using FENTATIA.UI.Controls;
 using WpfImageCache = ResourceLoader.Images.ImageCache;
 

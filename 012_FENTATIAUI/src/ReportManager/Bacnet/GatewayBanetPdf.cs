@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using DevExpress.XtraRichEdit;
 using FENTATIA.Model.GatewayBacnet;
 using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.WorkSpace.Dialog;
 using Dev = DevExpress.XtraRichEdit.API.Native;
-using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraPrinting;
 using System.Drawing;
 using System;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.GatewayModbus.Note;
 using FENTATIA.Model.WorkSpace;

@@ -13,7 +13,6 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Tasks;
     using FENTATIA.UI.Controls;
-    using FENTATIA.UI.ServiceGateways;
     using FENTATIA.UI.Tasks.ViewCommands;
 
     public partial class TaskView : DXWindow, ITaskView

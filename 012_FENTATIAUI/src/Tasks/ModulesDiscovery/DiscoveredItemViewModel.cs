@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Threading;
 using DevExpress.Data;
 
-using FENTATIA.ObjectModel.Persistence;
-using FENTATIA.ObjectModel.Persistence.Tasks.ModulesDiscovery;
 using System.Collections.ObjectModel;
 
 using FENTATIA.UI.Controls;
@@ -14,7 +12,6 @@ using FENTATIA.Model.Tasks;
 
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Factories;
-using FENTATIA.Model.Persistence.FinderLibrary;
 
 using FENTATIA.Model.Tasks.ModulesDiscovery;
 using FENTATIA.Model.Helpers;

@@ -8,20 +8,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using FENTATIA.UI.Extensions;
-using UWP.Global;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.StandardCriteria;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Tasks.ViewCommands;
 using FENTATIA.UI.Finder;
-using UWP.Lookup;
 using FENTATIA.UI.Controls;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using Keys = FENTATIA.Localization.Keys;
-using FENTATIA.Model.Installations;
-using FENTATIA.Model.Items.Navigation;
 using DevExpress.Xpf.Editors;
 
 namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery

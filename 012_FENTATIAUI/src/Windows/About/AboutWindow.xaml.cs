@@ -7,7 +7,6 @@ using DevExpress.Xpf.Core;
 using FENTATIA.IO;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Helpers.CheckUpdate;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Common;

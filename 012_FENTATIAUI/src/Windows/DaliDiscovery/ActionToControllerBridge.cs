@@ -1,7 +1,4 @@
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Installation;
-using FENTATIA.Remote.Dali;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery
 {

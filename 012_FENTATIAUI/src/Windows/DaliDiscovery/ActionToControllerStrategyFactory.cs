@@ -1,5 +1,3 @@
-using FENTATIA.Model.Device;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery
 {

@@ -16,8 +16,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Options;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Installation;
-using FENTATIA.Remote.Dali;
 using FENTATIA.UI.Options;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery

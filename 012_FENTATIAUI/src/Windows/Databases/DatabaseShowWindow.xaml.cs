@@ -6,7 +6,6 @@ using System.CodeDom.Compiler;
 using System.IO;
 using System.Windows.Controls;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Groups;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Shell;
 

@@ -1,15 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Remote;
-using FENTATIA.Remote.Management;
 using FENTATIA.UI.Controls.DiscoveryManager;
 using System.ComponentModel;
 using FENTATIA.ObjectModel;
-using FENTATIA.UI.Controls.SubmasterDiagnostic;
 
 namespace FENTATIA.UI.Windows.DiagnosticManager
 {

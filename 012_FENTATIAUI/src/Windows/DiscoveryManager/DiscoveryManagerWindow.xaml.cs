@@ -5,11 +5,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using DevExpress.Xpf.Core;
-using FENTATIA.Model.Device;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Common.Device;
-using FENTATIA.Model.Management.Common.Discovery;
-using FENTATIA.Remote.Management;
+using FENTATIA.Model.Management.Discovery;
+using FENTATIA.Model.WorkSpace.Device;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Controls.DiscoveryManager;
 

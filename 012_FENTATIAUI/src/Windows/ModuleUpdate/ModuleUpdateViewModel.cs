@@ -6,7 +6,6 @@ using FENTATIA.Model.Core.Groups;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ModbusDrivers;
-using FENTATIA.Model.Users;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;

@@ -11,7 +11,6 @@ using FENTATIA.IO.RemoteCommands.Controller;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Serializations.NetworkParams;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

@@ -2,7 +2,6 @@
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
-using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Extensions;
@@ -13,7 +12,7 @@ using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using FENTATIA.Remote.Live;
 using System.Windows.Controls;
-using FENTATIA.Localization.Keys.Windows;
+using static FENTATIA.Localization.Keys.Windows;
 using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.UI.Controls;
 using System.Windows.Threading;

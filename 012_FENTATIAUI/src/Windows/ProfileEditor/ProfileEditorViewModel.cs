@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Xml.Serialization;
-using FENTATIA.Events.EventPart;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Settings;

@@ -11,7 +11,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.LocalCalendar;
-using FENTATIA.UI.Windows.RtcLocalEditor.Commands;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditor;
 

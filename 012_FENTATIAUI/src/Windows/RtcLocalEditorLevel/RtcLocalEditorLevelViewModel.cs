@@ -9,8 +9,6 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.FunctionManagers.LocalCalendarLevel;
-using FENTATIA.UI.Windows.RtcLocalEditorLevel.Commands;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditorLevel;
 

@@ -7,8 +7,6 @@ using FENTATIA.Events;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor;
-using FENTATIA.UI.Windows.RtcSmartEditor.Commands;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar.Rtc;
 
 namespace FENTATIA.UI.Windows.RtcSmartEditor;
 

@@ -14,7 +14,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Configurations.Events;
 using FENTATIA.UI.Controls;
 using System.Windows.Threading;
-using FENTATIA.UI.Model;
 using DevExpress.Xpf.Core.Native;
 
 namespace FENTATIA.UI.Windows.SaveCfg

@@ -9,7 +9,6 @@ using FENTATIA.UI.Controls;
 using IECSequenceModel = FENTATIA.ObjectModel.OptionModels.Functions.FnSequence.SequenceSteps;
 using StandardSequenceSteps = FENTATIA.Model.Core.Functions.v2.FnSequence;
 using FENTATIA.UI.FunctionManagers.FxSequence.StepEditor;
-using FENTATIA.UI.Windows.SequenceStepEditor.Commands;
 
 namespace FENTATIA.UI.Windows.SequenceStepEditor
 {

@@ -4,11 +4,10 @@ using System.Linq;
 using FENTATIA.ObjectModel.GatewayModbus;
 using FENTATIA.ObjectModel.Settings.Data;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using FENTATIA.Localization.Keys.GatewayModbus;
+using static FENTATIA.Localization.Keys.GatewayModbus;
 using FENTATIA.Localization.Keys;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpo.DB;
-using RegEnum = FENTATIA.ObjectModel.GatewayModbus.RegEnum;
+using RegEnum = FENTATIA.Model.GatewayModbus.RegEnum;
 
 namespace FENTATIA.UI.GatewayModbus.Flayout.Filter
 {

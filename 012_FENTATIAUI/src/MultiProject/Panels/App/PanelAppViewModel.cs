@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using Localization;
 using ObjectModel.Settings.Data;
-using ObjectModel.Settings.DataEnum;
+using static ObjectModel.Settings.DataEnum;
 using Model.WorkSpace;
 using Controls.Rtc;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Windows;
 using DevExpress.Xpf.LayoutControl;
-using FENTATIA.Localization.Keys.Settings;
+using static FENTATIA.Localization.Keys.Settings;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 using LayoutGroupView = DevExpress.Xpf.LayoutControl.LayoutGroupView;
 
 namespace FENTATIA.UI.MultiProject.Panels.Bacnet;

@@ -4,7 +4,7 @@ using System.Windows;
 using DevExpress.Mvvm;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Ide
 {

@@ -1,6 +1,6 @@
 using System;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Info;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using FENTATIA.ObjectModel.Settings.Data;
 using FENTATIA.ObjectModel.Settings.Data.Objects.Mail;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Mail;
 

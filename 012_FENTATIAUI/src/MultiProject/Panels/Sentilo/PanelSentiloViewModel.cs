@@ -1,7 +1,7 @@
 using System.Windows;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Settings.Data;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Sentilo
 {

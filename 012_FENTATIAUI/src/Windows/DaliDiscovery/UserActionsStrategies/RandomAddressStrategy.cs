@@ -3,7 +3,6 @@ using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 {

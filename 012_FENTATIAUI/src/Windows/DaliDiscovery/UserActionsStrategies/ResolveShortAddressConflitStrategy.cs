@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
-using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 {

@@ -14,7 +14,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Options;
-using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 {

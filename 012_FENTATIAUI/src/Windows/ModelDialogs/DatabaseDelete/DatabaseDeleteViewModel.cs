@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Tasks;
-using FENTATIA.Model.Tasks.V2.DatabaseDelete;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete.Commands;
 

@@ -17,14 +17,14 @@ namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
     {
         #region Fields
         private readonly ModuleDiscoveryMatchViewModel _moduleDiscoveryMatchViewModel;
-        private readonly Dispatcher _dispatcher;
+        private readonly System.Windows.Threading.Dispatcher _dispatcher;
         #endregion
 
         #region ICommand Members
 
         public event EventHandler CanExecuteChanged;
 
-        protected Dispatcher Dispatcher
+        protected System.Windows.Threading.Dispatcher Dispatcher
         {
             get { return _dispatcher; }
         }

@@ -10,7 +10,7 @@ using System.Net.Sockets;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.Events;
-using FENTATIA.Localization.Keys.Logger;
+using static FENTATIA.Localization.Keys.Logger;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Device;
 using FENTATIA.Model.WorkSpace.Events;

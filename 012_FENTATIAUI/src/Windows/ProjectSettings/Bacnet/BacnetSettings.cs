@@ -3,8 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.MultiProject.Panels.Bacnet;
-using FENTATIA.ObjectModel.Settings.DataEnum;
-using FENTATIA.UI.Windows.ProjectSettings.Bacnet.Commands;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.Windows.ProjectSettings.Bacnet
 {

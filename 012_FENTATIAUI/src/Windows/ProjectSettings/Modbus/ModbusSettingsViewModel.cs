@@ -1,11 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using FENTATIA.ObjectModel.Settings.DataEnum;
+using static FENTATIA.ObjectModel.Settings.DataEnum;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.MultiProject.Panels.Modbus;
-using FENTATIA.UI.Windows.ProjectSettings.Modbus.Commands;
 
 namespace FENTATIA.UI.Windows.ProjectSettings.Modbus;
 

@@ -1,6 +1,6 @@
 using System.Windows;
 using FENTATIA.UI.Controls;
-using MapModeType = FENTATIA.ObjectModel.GatewayModbus.RegEnum.MapMode;
+using MapModeType = FENTATIA.Model.GatewayModbus.RegEnum.MapMode;
 
 namespace FENTATIA.UI.GatewayModbus.Components.Address.AddressRegister
 {
