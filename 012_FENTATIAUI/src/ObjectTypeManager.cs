@@ -234,11 +234,6 @@ namespace FENTATIA.UI
             return _objTypeManagerModel.GetIsVbusModule(ele);
         }
 
-        public DefaultSettings GetPropertySignalDefaultSettings(int objId)
-        {
-            return _objTypeManagerModel.GetPropertySignalDefaultSettings(objId);
-        }
-
         #endregion
 
         #region Testing Helpers

@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Common
                 {
                     if (nh.Target is DispatcherObject dispatcherObject)
                     {
-                        Dispatcher context = dispatcherObject.Dispatcher;
+                        System.Windows.Threading.Dispatcher context = dispatcherObject.Dispatcher;
                         if (context != null && !context.CheckAccess())
                         {
                             // A handler owned by another thread's DispatcherObject gets an

@@ -2,6 +2,7 @@ using System.Windows;
 using FENTATIA.UI.Windows.Notifications;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Windows;
+using FENTATIA.UI.Extensions;
 using System.Windows.Media;
 
 namespace FENTATIA.UI.Helpers

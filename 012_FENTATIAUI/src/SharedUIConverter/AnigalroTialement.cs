@@ -4,6 +4,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.SharedUIConverter
 {

@@ -212,6 +212,29 @@ namespace FENTATIA.UI.Windows.Notifications
             Close();
         }
 
+        private void NotificationWindowClosed(object sender, EventArgs e)
+        {
+            Application.Current.MainWindow.Closing -= MainWindowClosing;
+        }
+
+        /// <summary>
+        /// Puts this window in the bottom-right corner of the work area, above the other open lists.
+        /// </summary>
+        private void AdjustWindows()
+        {
+            lock (lockObject)
+            {
+                double top = SystemParameters.WorkArea.Bottom;
+                foreach (Window item in Application.Current.Windows)
+                {
+                    if (item != this && item.GetType().Name.Equals(name) && item.IsVisible)
+                        top = Math.Min(top, item.Top);
+                }
+                Left = SystemParameters.WorkArea.Right - ActualWidth;
+                Top = top - ActualHeight;
+            }
+        }
+
         private void MainWindowClosing(object sender, CancelEventArgs e)
         {
             foreach (Window item in Application.Current.Windows)
