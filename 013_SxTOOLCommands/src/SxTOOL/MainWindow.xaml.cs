@@ -36,6 +36,8 @@ using FENTATIA.UI.Windows;
 using FENTATIA.IO;
 using System.Windows.Threading;
 using DevExpress.Xpf.LayoutControl;
+using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.UI.Extensions;
 
 namespace SxTOOL
 {
@@ -44,14 +46,14 @@ namespace SxTOOL
     /// </summary>
     public partial class MainWindow : IDialogInvoker
     {
-        private static readonly Logger _logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger _logger = LogManager.GetCurrentClassLogger();
         private static IEventService EvtService = null;
         private static IReactiveCollector reactiveCollector = null;
 
         public MainWindow()
         {
             // Closing this window ends the application even if other windows are still open.
-            Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
+            System.Windows.Application.Current.ShutdownMode = ShutdownMode.OnMainWindowClose;
             InitializeComponent();
             // The designer also creates this window. Model, controller and network setup only run
             // in a real process.
@@ -60,7 +62,7 @@ namespace SxTOOL
                 BindViews();
                 Installation.PropertyChanged += Installation_PropertyChanged;
 
-                string x = Installation.RootLocation;
+                var x = Installation.RootLocation;
 
                 Loaded += MainWindow_Loaded;
                 ConfigurationModel.Instance.CreateNewConfiguration();
