@@ -9,7 +9,6 @@ using System.Windows.Controls.Primitives;
 using FENTATIA.Events;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
-using FENTATIA.Model.Entities;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
@@ -20,7 +19,6 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Interfaces;
 using FENTATIA.UI.Options;
-using FENTATIA.UI.ViewModels.Grid.Rows;
 
 namespace FENTATIA.UI.Controls
 {
@@ -34,12 +32,12 @@ namespace FENTATIA.UI.Controls
             typeof(FENTATIAOptionContainer), new UIPropertyMetadata(false));
 
         public static readonly DependencyProperty SignalViewModelProperty = DependencyProperty.Register("SignalViewModel",
-            typeof(FENTATIASignalGridRowBaseViewModel), typeof(FENTATIAOptionContainer),
+            typeof(UWPSignalGridRowBaseViewModel), typeof(FENTATIAOptionContainer),
             new UIPropertyMetadata(signalViewModelChangedCallback));
 
         private readonly List<IEditor> _optionEditors = new List<IEditor>();
         private readonly List<IEditableView> _optionEditorsView = new List<IEditableView>();
-        private FENTATIASignalGridRowSignalConsumedViewModel _consumedSignalViewModel;
+        private UWPSignalGridRowSignalConsumedViewModel _consumedSignalViewModel;
 
         private ISignal _signal;
         private ExclusiveSelection _workModesEditor;
@@ -136,7 +134,7 @@ namespace FENTATIA.UI.Controls
             pnlContainer.Children.Clear();
         }
 
-        private void SetupUIForConsumedSignal(FENTATIASignalGridRowSignalConsumedViewModel consumedSignalViewModel)
+        private void SetupUIForConsumedSignal(UWPSignalGridRowSignalConsumedViewModel consumedSignalViewModel)
         {
             btnApplyAll.Visibility = Visibility.Collapsed;
             scrViewer.Visibility = Visibility.Visible;
@@ -367,9 +365,9 @@ namespace FENTATIA.UI.Controls
             ApplyAllSignals();
         }
 
-        public FENTATIASignalGridRowBaseViewModel SignalViewModel
+        public UWPSignalGridRowBaseViewModel SignalViewModel
         {
-            get => (FENTATIASignalGridRowBaseViewModel)GetValue(SignalViewModelProperty);
+            get => (UWPSignalGridRowBaseViewModel)GetValue(SignalViewModelProperty);
             set => SetValue(SignalViewModelProperty, value);
         }
 
@@ -379,21 +377,21 @@ namespace FENTATIA.UI.Controls
         /// </summary>
         private static void signalViewModelChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var viewModel = e.NewValue as FENTATIASignalGridRowBaseViewModel;
+            var viewModel = e.NewValue as UWPSignalGridRowBaseViewModel;
             var container = d as FENTATIAOptionContainer;
 
             if (viewModel == null)
                 container.Reset();
-            else if (viewModel is FENTATIASignalGridRowSignalConsumedViewModel) container.Bind(viewModel as FENTATIASignalGridRowSignalConsumedViewModel);
-            else if (viewModel is FENTATIASignalGridRowSignalViewModel) container.Bind(viewModel as FENTATIASignalGridRowSignalViewModel);
+            else if (viewModel is UWPSignalGridRowSignalConsumedViewModel) container.Bind(viewModel as UWPSignalGridRowSignalConsumedViewModel);
+            else if (viewModel is UWPSignalGridRowSignalViewModel) container.Bind(viewModel as UWPSignalGridRowSignalViewModel);
         }
 
-        public void Bind(FENTATIASignalGridRowSignalConsumedViewModel consumedSignalViewModel)
+        public void Bind(UWPSignalGridRowSignalConsumedViewModel consumedSignalViewModel)
         {
             SetupUIForConsumedSignal(consumedSignalViewModel);
         }
 
-        public void Bind(FENTATIASignalGridRowSignalViewModel signalViewModel)
+        public void Bind(UWPSignalGridRowSignalViewModel signalViewModel)
         {
             SetupUIForSignal(signalViewModel.IModel);
         }

@@ -77,14 +77,14 @@ namespace FENTATIA.UI.Controls {
 
         #region DependencyProperty
 
-        public FENTATIASignalGridRowBaseViewModel SelectedSignalViewModelDeD
+        public UWPSignalGridRowBaseViewModel SelectedSignalViewModelDeD
         {
-            get { return (FENTATIASignalGridRowBaseViewModel)GetValue(SelectedSignalViewModelProperty); }
+            get { return (UWPSignalGridRowBaseViewModel)GetValue(SelectedSignalViewModelProperty); }
             set { SetValue(SelectedSignalViewModelProperty, value); }
         }
 
         public static readonly DependencyProperty SelectedSignalViewModelProperty =
-            DependencyProperty.Register("SelectedSignalViewModelDeD", typeof(FENTATIASignalGridRowBaseViewModel), typeof(FENTATIASignalGrid),
+            DependencyProperty.Register("SelectedSignalViewModelDeD", typeof(UWPSignalGridRowBaseViewModel), typeof(FENTATIASignalGrid),
             new UIPropertyMetadata(signalViewModelChangedCallback));
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace FENTATIA.UI.Controls {
         private static void signalViewModelChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // incase the new value is null set back the SelectedSignalViewModelDeD as null
-            if (!(e.NewValue is FENTATIASignalGridRowBaseViewModel))
+            if (!(e.NewValue is UWPSignalGridRowBaseViewModel))
             {
                 FENTATIASignalGridWithDeD grid = d as FENTATIASignalGridWithDeD;
                 if (grid != null)
@@ -123,24 +123,24 @@ namespace FENTATIA.UI.Controls {
             IList selectedRows = dtgSignalsView.SelectedItems;
             // Only consumed-signal rows are gathered; selected rows of any other type are left
             // out.
-            List<FENTATIASignalGridRowSignalConsumedViewModel> selectedRowsToDelete = new List<FENTATIASignalGridRowSignalConsumedViewModel>();
+            List<UWPSignalGridRowSignalConsumedViewModel> selectedRowsToDelete = new List<UWPSignalGridRowSignalConsumedViewModel>();
             foreach (var row in selectedRows)
             {
-                FENTATIASignalGridRowSignalConsumedViewModel c = row as FENTATIASignalGridRowSignalConsumedViewModel;
+                UWPSignalGridRowSignalConsumedViewModel c = row as UWPSignalGridRowSignalConsumedViewModel;
                 if (null != c)
                 {
                     selectedRowsToDelete.Add(c);
                 }
             }
 
-            foreach (FENTATIASignalGridRowSignalConsumedViewModel viewModel in selectedRowsToDelete)
+            foreach (UWPSignalGridRowSignalConsumedViewModel viewModel in selectedRowsToDelete)
             {
-                if (selectedRows[0] is FENTATIASignalGridRowSignalConsumedViewModel)
+                if (selectedRows[0] is UWPSignalGridRowSignalConsumedViewModel)
                 {
                     // The items source is used through dynamic, so its runtime type must offer a
                     // Remove method that accepts the row, or a runtime binder exception is thrown.
                     dynamic myDataSource = dtgSignalsView.ItemsSource;
-                    dynamic myRow = selectedRows[0] as FENTATIASignalGridRowSignalConsumedViewModel;
+                    dynamic myRow = selectedRows[0] as UWPSignalGridRowSignalConsumedViewModel;
                     myDataSource.Remove(myRow);
                 }
             }
@@ -151,7 +151,7 @@ namespace FENTATIA.UI.Controls {
         /// </summary>
         private void dtgSignalsViewView_FocusedRowHandleChanged(object sender, FocusedRowHandleChangedEventArgs e)
         {
-            SelectedSignalViewModelDeD = dtgSignalsView.GetFocusedRow() as FENTATIASignalGridRowBaseViewModel;
+            SelectedSignalViewModelDeD = dtgSignalsView.GetFocusedRow() as UWPSignalGridRowBaseViewModel;
         }
         /// <summary>
         /// The filter is rebuilt only when update is true, so a call with the default does nothing.

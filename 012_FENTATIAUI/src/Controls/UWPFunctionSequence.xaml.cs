@@ -4,26 +4,18 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 
-using FENTATIA.Common.Enumerations;
-using FENTATIA.Events.Classes;
 using static FENTATIA.Localization.Keys.Application;
-using FENTATIA.Model.Collections;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.Services;
-using FENTATIA.UI.ViewModels.Projects.Forms;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid;
 using System.Collections.Generic;
-using FENTATIA.Model.Interfaces.Installations;
 using FENTATIA.Model.Core.Signals;
-using FENTATIA.UI.UI.Tools;
 using FENTATIA.UI.Helpers;
-using FENTATIA.Model.Middleware;
 using System.Collections;
 using DevExpress.Xpf.Core;
 using FENTATIA.UI.Finder;
@@ -31,8 +23,6 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
-using FENTATIA.UI.Forms;
-using FENTATIA.Events.Classes.Logger;
 
 namespace FENTATIA.UI.Controls
 {

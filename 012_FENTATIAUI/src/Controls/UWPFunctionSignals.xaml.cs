@@ -7,17 +7,13 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
-using FENTATIA.Model.Data.Parameters;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.FromSourceLinker;
-using FENTATIA.Model.Utils;
-using FENTATIA.UI.Commands;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Finder;
-using FENTATIA.UI.Utils;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls

@@ -16,19 +16,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
-using FENTATIA.UI.ViewModels;
-using FENTATIA.UI.ViewModels.ChannelQuality;
-using FENTATIA.UI.ViewModels.CreateProject;
-using FENTATIA.UI.ViewModels.Function;
-using FENTATIA.UI.ViewModels.Function.Sequence.Common;
-using FENTATIA.UI.ViewModels.Function.Utility;
-using FENTATIA.UI.ViewModels.Function.Utility.EditSignal;
-using FENTATIA.UI.ViewModels.Function.Utility.Monitoring;
-using FENTATIA.UI.ViewModels.ProjectExecution;
-using FENTATIA.UI.ViewModels.ProjectExecution.RunFunction.Monitoring;
-using FENTATIA.UI.ViewModels.Simple;
-using FENTATIA.UI.ViewModels.User.Function;
-using FENTATIA.UI.Views;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls
 {
@@ -173,9 +161,9 @@ namespace FENTATIA.UI.Controls
                 // Reads a non-public Dispatcher field by reflection; a count above zero means
                 // dispatcher processing is suspended, and DoDragDrop is skipped because starting a
                 // drag loop then would fail.
-                var isDispatcherProcessingDisabled = (int)typeof(Dispatcher)
+                var isDispatcherProcessingDisabled = (int)typeof(System.Windows.Threading.Dispatcher)
                         .GetField("_disableProcessingCount", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .GetValue(Dispatcher.CurrentDispatcher) > 0;
+                        .GetValue(System.Windows.Threading.Dispatcher.CurrentDispatcher) > 0;
 
                 if (dragSource != null && !isDispatcherProcessingDisabled)
                 {

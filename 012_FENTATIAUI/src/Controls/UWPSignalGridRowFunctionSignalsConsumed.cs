@@ -559,6 +559,14 @@ namespace FENTATIA.UI.Controls
         public override string Name
         {
             get { return IModel.GetConsumedSignal().Name; }
+            set
+            {
+                if (IModel.GetConsumedSignal().Name != value)
+                {
+                    IModel.GetConsumedSignal().Name = value;
+                    OnPropertyChanged("Name");
+                }
+            }
         }
         public override string Description
         {

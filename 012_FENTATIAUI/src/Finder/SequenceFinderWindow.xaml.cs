@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Finder
 		int rowIndexFromFunctionGrid = -1;
 		ISearchCriteria _seachCriteria;
 		private List<GridItemViewModel> _items;
-		FENTATIASignalGridViewModel GridViewModel { get; set; }
+		UWPSignalGridViewModel GridViewModel { get; set; }
 
 		/// <summary>
 		/// Construttore column on sequenze column to set and re-arrange column order
@@ -252,12 +252,12 @@ namespace FENTATIA.UI.Finder
 			{
 				this.grdSequenceSignal.isDragBetweenTheTwoWindow = false;
 				int rowIndex = (int)e.Data.GetData(typeof(int));
-				var draggedRow = this.grdControlSignals.GetRow(rowIndex) as FENTATIASignalGridRowBaseViewModel;
+				var draggedRow = this.grdControlSignals.GetRow(rowIndex) as UWPSignalGridRowBaseViewModel;
 				if (draggedRow != null)
 				{
 					var targetRowHandle = this.viewFunction.GetRowHandleByTreeElement(e.OriginalSource as DependencyObject);
 					var targetListIndex = this.grdControlSignals.GetListIndexByRowHandle(targetRowHandle);
-					FENTATIASignalGridRowBaseViewModel targetRow = draggedRow;
+					UWPSignalGridRowBaseViewModel targetRow = draggedRow;
 					if (targetRow != null)
 					{
 						this.GridViewModel.AddToConsumedSignals(targetRow as ISignal);
@@ -284,7 +284,7 @@ namespace FENTATIA.UI.Finder
 		/// </summary>
 		/// <param name="dataSetFinder">The dataset of signals and locations</param>
 		/// <param name="gridViewModel">The view model of the sequence grid</param>
-		public SequenceFinderWindow(DsFinder dataSetFinder, FENTATIASignalGridViewModel gridViewModel) : this()
+		public SequenceFinderWindow(DsFinder dataSetFinder, UWPSignalGridViewModel gridViewModel) : this()
 		{
 			this.GridViewModel = gridViewModel;
 			this.grdControlSignals.DataContext = this;

@@ -334,10 +334,10 @@ namespace FENTATIA.Model.Extensions
         }
 
         public static void EditSequenceOptions(this ConsumedSignalObject cso,
-            double? sequenceRequestedState,
-            int? sequenceDelaySeconds,
-            int? newOrdinal,
-            int? oldOrdinal)
+            double? sequenceRequestedState = null,
+            int? sequenceDelaySeconds = null,
+            int? newOrdinal = null,
+            int? oldOrdinal = null)
         {
             Linker.ProcessToken(
                 TokenFactory.EditSequenceParameterLinkerManagerTokenRequest(

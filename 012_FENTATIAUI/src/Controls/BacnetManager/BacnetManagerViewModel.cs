@@ -612,7 +612,7 @@ namespace FENTATIA.UI.Controls.BacnetManager
             // dispatcher of the current thread is used instead.
             Dispatcher = Application.Current != null
                 ? Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             IsDone = false;
             IsWorking = false;
             LblError = Visibility.Collapsed;

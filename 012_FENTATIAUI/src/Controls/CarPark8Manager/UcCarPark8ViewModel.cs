@@ -27,7 +27,6 @@ using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Common.ViewModels;
 using FENTATIA.UI.Controls.CarPark8Manager.Commands;
 using FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters;
 using FENTATIA.UI.Controls.CarPark8Manager.Commands.Request;

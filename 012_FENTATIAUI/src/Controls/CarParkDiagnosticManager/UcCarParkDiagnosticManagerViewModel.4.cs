@@ -2,17 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using AutoMapper;
 using DevExpress.Xpf.Core;
-using FENTATIA.Events.MappingProfiles;
-using FENTATIA.IO.Excel;
 using FENTATIA.Localization;
-using FENTATIA.Model.Enums;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Models.Chart3D;
-using FENTATIA.Model.Runtime;
-using FENTATIA.ObjectModel.Enums;
-using FENTATIA.ObjectModel.MaintenancesGate;
-using FENTATIA.ObjectModel.Runtime.VehicleDiagnostic;
-using FENTATIA.Runtime.NotificationCenter;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine;
@@ -20,7 +11,6 @@ using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager;
-using FENTATIA.UI.Controls.DLL;
 
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 {

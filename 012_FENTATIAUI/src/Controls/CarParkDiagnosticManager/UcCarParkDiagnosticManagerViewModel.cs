@@ -34,7 +34,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement;
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters;
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests;
-    using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
     using FENTATIA.UI.Extensions;
 
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, ILiveSubscriber

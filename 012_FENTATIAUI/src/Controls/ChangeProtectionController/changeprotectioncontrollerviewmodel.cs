@@ -12,8 +12,10 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ChangeProtectionController.Commands;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ChangeProtectionController
 {
@@ -330,7 +332,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
             WaitingControllerString = ((BaseKey)Windows.ControllerPassword.WaitingController).Localize(null);
             // Falls back to the current thread's dispatcher when no WPF Application exists, so
             // Dispatcher is never null.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             SendToController      = new SendToControllerCommand(this);
             CloseWindow           = new CloseWindowCommand(this);

@@ -156,7 +156,7 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager
         public ConfigurationsManagerViewModel()
         {
             IsConfirmButtonVisible = Visibility.Visible;
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             IsDone = false;
             IsWorking = false;
 

@@ -8,7 +8,6 @@ using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.Model.Management.Modbus.Converter;
-using FENTATIA.Model.Management.Modbus.Converter.Token.Response;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ConverterManager.Commands;
 using FENTATIA.UI.Extensions;

@@ -20,7 +20,6 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
     using Model.Management.DisasterRecovery;
     using Model.Management.DisasterRecovery.Tokens;
     using PanelBackup;
-    using PanelLogs;
     using PanelRecover;
     using PanelServer;
     using Remote;

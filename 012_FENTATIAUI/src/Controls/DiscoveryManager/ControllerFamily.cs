@@ -1,4 +1,5 @@
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 
 namespace FENTATIA.UI.Controls.DiscoveryManager
 {

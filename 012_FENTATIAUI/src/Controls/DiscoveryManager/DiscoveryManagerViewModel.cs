@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 using FENTATIA.Model.Management.Discovery;
 using FENTATIA.Model.Management.Discovery.Tokens.Response;
 using FENTATIA.UI.Common;
@@ -399,7 +400,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager
             _mode = new List<ModelNames>();
             // Without a WPF Application, as in the designer, the dispatcher of the constructing
             // thread is used.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _obsdeviceList = new AsyncObservableCollection<DeviceViewModel>();
             DeviceList = new List<DeviceViewModel>();
             _dicNetwork = new Dictionary<NetworkViewModel, string>();

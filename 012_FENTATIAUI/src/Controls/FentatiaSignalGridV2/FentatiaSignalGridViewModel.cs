@@ -10,9 +10,9 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Common;
-using FENTATIA.UI.Controls.FentatiaSignalGridV2.Commands;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
+using FENTATIA.UI.Controls.UwpSignalGridV2.Commands;
 
 namespace FENTATIA.UI.Controls.FentatiaSignalGridV2
 {

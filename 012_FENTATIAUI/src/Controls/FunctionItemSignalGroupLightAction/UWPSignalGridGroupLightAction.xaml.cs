@@ -11,6 +11,7 @@ using static FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.UI.Core.Wizards;
 using DevExpress.Xpf.Grid;
 using FENTATIA.UI.Extensions;

@@ -4,7 +4,7 @@ using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.FunctionSignalDouble
 {
-    using UwpSignalGridV2;
+    using FentatiaSignalGridV2;
 
     /// <summary>
     /// Class that permit to represent the view model in the functionsignaldouble controls. 
@@ -16,8 +16,8 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble
         /// </summary>
         /// <param name="uwpSignalGridViewModelFirst">The signalgrid viewmodelfirst.</param>
         /// <param name="uwpSignalGridViewModelSecond">The signalgrid viewmodelsecond.</param>
-        public UwpFunctionSignalDoubleViewModel(UwpSignalGridViewModel uwpSignalGridViewModelFirst,
-            UwpSignalGridViewModel uwpSignalGridViewModelSecond)
+        public UwpFunctionSignalDoubleViewModel(FentatiaSignalGridViewModel uwpSignalGridViewModelFirst,
+            FentatiaSignalGridViewModel uwpSignalGridViewModelSecond)
         {
             _uwpSignalGridViewModelFirst = uwpSignalGridViewModelFirst;
             _uwpSignalGridViewModelSecond = uwpSignalGridViewModelSecond;
@@ -60,8 +60,8 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble
         /// Both grid view models are fixed for the life of this object. The commands hold these
         /// same references.
         /// </summary>
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelFirst;
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelSecond;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelFirst;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelSecond;
         private Commands.MoveRightCommand _moveRight;
         private Commands.MoveLeftCommand _moveLeft;
         private Commands.MoveLeftDownCommand _moveLeftDown;

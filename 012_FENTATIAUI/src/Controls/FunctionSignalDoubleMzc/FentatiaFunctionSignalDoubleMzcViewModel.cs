@@ -1,4 +1,3 @@
-using FENTATIA.UI.Controls.FentatiaSignalGridMzc;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands;
@@ -11,8 +10,8 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc
     /// </summary>
     public class FentatiaFunctionSignalDoubleMzcViewModel : BaseViewModel
     {
-        private readonly FentatiaSignalGridMzcViewModel _fentatiaSignalGridViewModelFirst;
-        private readonly FentatiaSignalGridMzcViewModel _fentatiaSignalGridViewModelSecond;
+        private readonly UwpSignalGridMzcViewModel _fentatiaSignalGridViewModelFirst;
+        private readonly UwpSignalGridMzcViewModel _fentatiaSignalGridViewModelSecond;
 
         #region Attributes
 
@@ -122,7 +121,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc
 
         #region Constructors
 
-        public FentatiaFunctionSignalDoubleMzcViewModel(FentatiaSignalGridMzcViewModel fentatiaSignalGridViewModelFirst, FentatiaSignalGridMzcViewModel fentatiaSignalGridViewModelSecond)
+        public FentatiaFunctionSignalDoubleMzcViewModel(UwpSignalGridMzcViewModel fentatiaSignalGridViewModelFirst, UwpSignalGridMzcViewModel fentatiaSignalGridViewModelSecond)
         {
 
             _fentatiaSignalGridViewModelFirst = fentatiaSignalGridViewModelFirst;

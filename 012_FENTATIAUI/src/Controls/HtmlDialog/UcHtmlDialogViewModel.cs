@@ -8,6 +8,7 @@ namespace FENTATIA.UI.Controls.HtmlDialog
     using FENTATIA.Model.Configurations;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
+    using ICommand = System.Windows.Input.ICommand;
     using FENTATIA.Remote.TcpClients;
     using FENTATIA.Remote.TcpClients.Dispatcher;
     using FENTATIA.UI.Controls.HtmlDialog.Commands;

@@ -6,7 +6,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing
     /// One row of the addressing tree. Id and ParentId are the tree view's key and parent fields,
     /// and IsEnabledIndex, ImagePath and Llp fill its columns.
     /// </summary>
-    public class IntelligentLlpAddressingViewModel : Common.BaseViewModel
+    public class IntelligentLlpAddressingViewModel : BaseViewModel
     {
         #region Attributes
         /// <summary>

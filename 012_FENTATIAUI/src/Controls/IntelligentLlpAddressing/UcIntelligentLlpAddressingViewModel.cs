@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing
     /// Lists the installation's Function locations with their LLP addresses, along with
     /// addressing-mode and location choices. Everything is loaded in the constructor.
     /// </summary>
-    public class UcIntelligentLlpAddressingViewModel : Common.BaseViewModel
+    public class UcIntelligentLlpAddressingViewModel : BaseViewModel
     {
         #region Attributes
 

@@ -27,8 +27,6 @@ using FENTATIA.UI.Controls.ModbusDriverEditor.PanelTrend;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeCopy;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable;
-using FENTATIA.UI.Controls.ModbusDriverEditor.ProgressBar;
-using FENTATIA.UI.Controls.ModbusDriverEditor.TreeViewHelper;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Windows.ModbusDriverEditor.Events;
 using FENTATIA.Model.Management.Import.ModBus.Instruments;
@@ -36,7 +34,6 @@ using FENTATIA.Model.Management.Import.ModBus.Instruments.Tokens.Response;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using FENTATIA.UI.Controls.ModbusDriverEditor.BridgeConnection;
 
 namespace FENTATIA.UI.Controls.ModbusDriverEditor
 {

@@ -6,6 +6,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
 
     using Model.Common;
     using Model.Interfaces;
+    using MeasureUnits = FENTATIA.Common.MeasureUnits;
 
 
     /// <summary>

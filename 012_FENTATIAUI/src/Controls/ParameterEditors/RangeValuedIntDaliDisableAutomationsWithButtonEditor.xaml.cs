@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using NLog;
+using FENTATIA.Model.Parameters;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Configurations;
@@ -14,6 +15,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.UI.SharedUIConverter;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

@@ -7,17 +7,15 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Converters;
+using FENTATIA.Model.Parameters;
 using FENTATIA.IO;
 using FENTATIA.IO.LiveSignals;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model;
-using FENTATIA.Model.Events;
-using FENTATIA.Model.Events.Types;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Parameters.Categories;
-using FENTATIA.Remote.Request;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

@@ -5,11 +5,13 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using DevExpress.Xpf.Editors;
 using NLog;
+using FENTATIA.Model.Parameters;
 using FENTATIA.Common;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

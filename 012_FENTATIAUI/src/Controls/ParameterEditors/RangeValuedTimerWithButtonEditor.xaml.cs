@@ -5,12 +5,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using NLog;
+using FENTATIA.Model.Parameters;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.SharedUIConverter;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

@@ -1,18 +1,18 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using FENTATIA.Model.Parameters;
 using FENTATIA.Model;
 using FENTATIA.Model.Interfaces;
 using NLog;
-using FENTATIA.Model.Parameters.Categories;
 using FENTATIA.Model.Installation;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
 using FENTATIA.IO.RemoteCommands.Params;
 using System.ComponentModel;
 using FENTATIA.IO.LiveSignals;
+using FENTATIA.UI.Extensions;
 
-using FENTATIA.Remote.Request;
 
 namespace FENTATIA.UI.Controls.ParameterEditors
 {

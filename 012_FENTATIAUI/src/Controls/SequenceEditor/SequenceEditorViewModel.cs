@@ -436,7 +436,7 @@ namespace FENTATIA.UI.Controls.SequenceEditor
         /// Fill the items that have been previosuly configured
         /// </summary>
         /// <param name="gridViewModel"></param>
-        internal void FillAlreadyConfiguredItems(FENTATIASignalGridViewModel gridViewModel)
+        internal void FillAlreadyConfiguredItems(UWPSignalGridViewModel gridViewModel)
         {
             // The installation instance is indexed by uid to resolve signals, providers and
             // locations. A lookup that yields the wrong type leaves the related fields at their
@@ -445,7 +445,7 @@ namespace FENTATIA.UI.Controls.SequenceEditor
             foreach (var row in gridViewModel.GridRowsCollection)
             {
                 // Only consumed-signal rows become sequence items; other row types are skipped.
-                if (row is FENTATIASignalGridRowSignalConsumedViewModel signalItem)
+                if (row is UWPSignalGridRowSignalConsumedViewModel signalItem)
                 {
                     var sequenceItem = new SequenceEditorItemViewModel
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
-using FENTATIA.Model.Cns;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
@@ -12,11 +11,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
-using FENTATIA.Model.Management.EditSequenceCommands;
-using FENTATIA.ObjectModel.Enums;
 using FENTATIA.UI.Controls.UwpSignalGridMzc.Commands;
-using FENTATIA.UI.Controls.UwpViewModels;
-using FENTATIA.UI.Dialog;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
@@ -25,9 +20,6 @@ using FENTATIA.UI.Finder;
 
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using FENTATIA.UI.Common.Enums;
-using FENTATIA.UI.Core.Manager;
-using FENTATIA.UI.Views;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridMzc
 {

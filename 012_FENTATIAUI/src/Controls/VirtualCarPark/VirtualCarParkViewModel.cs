@@ -15,7 +15,6 @@ using DevExpress.Xpf.Grid.TreeList;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.VirtualCarPark;
 using FENTATIA.Model.Management.VirtualCarPark.Item;
@@ -710,7 +709,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
         {
             // Uses the application dispatcher when there is one. Without a running Application, it
             // falls back to the dispatcher of the thread building this view model.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             IsWorking = false;
             IsDone = false;

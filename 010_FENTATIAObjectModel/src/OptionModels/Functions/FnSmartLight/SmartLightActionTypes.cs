@@ -27,6 +27,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Analogue,
         Rising,
         Live,
-        Empty
+        Empty,
+        // The default kind of the smart-light action editors: a level (and colour) to set.
+        Level
     }
 }

@@ -32,6 +32,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Dupline_Dimmer_LevelConstant,
         Dupline_Dimmer_LevelFromInputConstant,
         Dupline_RGB,
+        // The default of the smart-light action editors: an action applied once, at its time.
+        Punctual,
         TWDALI = DimmerWithColour_Dali8,
         Dali_Type_8 = Dimmer_Dali8,
         Dali_Type_8_WithLevelFromInput = Constant_Dali8,

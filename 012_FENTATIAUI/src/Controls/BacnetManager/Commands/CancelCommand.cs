@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;
 
@@ -53,7 +52,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         {
             // With no WPF Application running, it uses the dispatcher of the thread creating the
             // command, so the field is never null.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             _bacnetManagerViewModel.BacnetObjectList.CollectionChanged += OnBacnetObjectListCollectionChanged;
             _bacnetManagerViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

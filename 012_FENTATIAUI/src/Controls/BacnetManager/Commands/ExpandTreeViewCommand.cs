@@ -51,7 +51,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         public ExpandTreeViewCommand(BacnetManagerViewModel bacnetManagerViewModel)
         {
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             _bacnetManagerViewModel.BacnetObjectList.CollectionChanged += OnBacnetObjectListCollectionChanged;
             _bacnetManagerViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.BacnetManager.Commands
 {
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         {
             // Without a WPF Application, this falls back to the dispatcher of the thread that
             // builds the command.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             _bacnetManagerViewModel.BacnetObjectList.CollectionChanged += OnBacnetObjectListCollectionChanged;
             _bacnetManagerViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Bacnet;
 using FENTATIA.Model.Management.Bacnet.Tokens.Response;
 using FENTATIA.UI.Core;
@@ -16,6 +15,7 @@ using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.BacnetManager.Commands
 {
     using System.Windows;
+    using Keys = FENTATIA.Localization.Keys;
 
     /// <summary>
     /// Asks for confirmation, then resets the BACnet objects on a background thread and reloads the
@@ -62,7 +62,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         public ResetCommand(BacnetManagerViewModel bacnetManagerViewModel)
         {
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             // Only IsWorking changes trigger a re-query, since the list contents never affect
             // CanExecute here.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;
 
@@ -58,7 +57,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         public UnPublishAllFunctionsCommand(BacnetManagerViewModel bacnetManagerViewModel)
         {
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             _bacnetManagerViewModel.BacnetObjectList.CollectionChanged += OnBacnetObjectListCollectionChanged;
             _bacnetManagerViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.BacnetManager.Commands
 {
@@ -70,7 +71,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         {
             // Without a running WPF Application, this falls back to the constructing thread's
             // dispatcher, which is created for that thread if it has none.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             // The view model must not be null here, even though CanExecute tolerates null. These
             // two subscriptions are what make CanExecute re-evaluate.

@@ -12,6 +12,7 @@ using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.Bacnet;
 using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 using FENTATIA.Model.Management.Bacnet.Tokens.Response;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.BacnetManager.Commands
 {
@@ -70,7 +71,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         /// </param>
         public ValidateBacnetObjectsCommand(BacnetManagerViewModel bacnetManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _bacnetManagerViewModel = bacnetManagerViewModel;
             _bacnetManagerViewModel.BacnetObjectList.CollectionChanged += OnBacnetObjectListCollectionChanged;
             _bacnetManagerViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

@@ -4,6 +4,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
 {

@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using Action = System.Action;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows;
@@ -15,6 +14,7 @@ using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLevel;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCarHeating;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDali;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDaliDisable;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 {
@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
         /// </summary>
         private readonly System.Windows.Threading.Dispatcher _dispatcher = Application.Current != null
             ? Application.Current.Dispatcher
-            : Dispatcher.CurrentDispatcher;
+            : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
         #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using Action = System.Action;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.Commands
@@ -16,7 +17,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
         private readonly System.Windows.Threading.Dispatcher _dispatcher = System.Windows.Application.Current != null
             ? System.Windows.Application.Current.Dispatcher
-            : Dispatcher.CurrentDispatcher;
+            : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
         #endregion
 

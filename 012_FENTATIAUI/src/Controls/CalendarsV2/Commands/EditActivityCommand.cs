@@ -18,6 +18,7 @@ using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommandWithTilt;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLevel;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDali;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDaliDisable;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 {
@@ -66,7 +67,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
         {
             // Uses the application's dispatcher when an Application exists; otherwise it uses the
             // dispatcher of the thread that constructs the command.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _calendarViewModel = compileManagerViewModel;
             _calendarViewModel.PropertyChanged += _calendarViewModel_PropertyChanged;
         }

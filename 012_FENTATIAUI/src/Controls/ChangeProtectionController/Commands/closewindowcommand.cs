@@ -6,7 +6,6 @@ using FENTATIA.Events;
 using FENTATIA.IO;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ChangeProtectionController;
 

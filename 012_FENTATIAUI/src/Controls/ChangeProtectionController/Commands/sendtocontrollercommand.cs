@@ -3,9 +3,9 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ChangeProtectionController;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ChangeProtectionController.Commands
 {

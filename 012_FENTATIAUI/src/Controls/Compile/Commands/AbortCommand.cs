@@ -7,6 +7,7 @@ namespace FENTATIA.UI.Controls.Compile.Commands
     using System.Windows.Threading;
     using FENTATIA.Model.Management;
     using FENTATIA.Model.Management.ConfigurationCompile;
+    using FENTATIA.UI.Extensions;
 
     /// <summary>
     /// Abort is enabled only while the compile view model reports IsWorking, and it follows that

@@ -11,6 +11,7 @@ namespace FENTATIA.UI.Controls.Compile.Commands
     using FENTATIA.Model.Management.ConfigurationCompile;
     using FENTATIA.UI.Controls.Compile.LogControl;
     using FENTATIA.UI.Logs;
+    using FENTATIA.UI.Extensions;
 
     /// <summary>
     /// Starts a compile and maps each feedback event from the compile manager onto the step rows

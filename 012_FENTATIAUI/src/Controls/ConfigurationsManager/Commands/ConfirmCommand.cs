@@ -5,10 +5,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
 using static FENTATIA.Localization.Keys.Windows.Carpark.ManagerWindow.UserMessages.Warnings;
 using FENTATIA.UI.Helpers;
-using IPAddressTypes = FENTATIA.Model.Configurations.IPAddressTypes;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands
@@ -35,7 +33,7 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands
 
         public ConfirmCommand(ConfigurationsManagerViewModel locatorManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _configurationManagerViewModel = locatorManagerViewModel;
             _configurationManagerViewModel.PropertyChanged += _locatorManagerViewModel_PropertyChanged;
         }

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands
 {

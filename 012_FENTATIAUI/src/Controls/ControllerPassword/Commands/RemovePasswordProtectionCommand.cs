@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword.Commands
             _vm.PropertyChanged += OnVmPropertyChanged;
             // Uses the application's UI dispatcher, or the constructing thread's dispatcher when
             // no Application exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
         }
 
         private void OnVmPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

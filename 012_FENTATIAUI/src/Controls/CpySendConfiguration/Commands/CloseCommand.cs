@@ -43,7 +43,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
 
         public CloseCommand(UcCpySendConfigurationViewModel cpySendConfigurationViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _cpySendConfigurationViewModel = cpySendConfigurationViewModel;
         }
 

@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.CpyDataManager;
 using FENTATIA.UI.Controls.CpySendConfiguration;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
 {
@@ -45,7 +46,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
         public SendConfigurationCommand(UcCpySendConfigurationViewModel cpySendConfigurationViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _cpySendConfigurationViewModel = cpySendConfigurationViewModel;
 
             _cpySendConfigurationViewModel.PropertyChanged += _cpySendConfigurationViewModel_PropertyChanged;

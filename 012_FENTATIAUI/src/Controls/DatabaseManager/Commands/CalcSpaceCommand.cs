@@ -7,8 +7,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Management.Relationships;
 using Res = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Questions;
 using ResFailed = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Failed;
 

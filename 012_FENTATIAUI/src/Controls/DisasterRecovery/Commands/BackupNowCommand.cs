@@ -8,7 +8,6 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Remote.DisasterRecovery;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 

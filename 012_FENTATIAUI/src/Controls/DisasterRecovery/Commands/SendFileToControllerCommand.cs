@@ -9,7 +9,6 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
 using System.IO;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;

@@ -7,7 +7,6 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Remote.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands

@@ -8,8 +8,6 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.DisasterRecovery.Commands;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
-using FENTATIA.UI.Controls.DisasterRecovery.Extensions;
-using FENTATIA.UI.Controls.Helpers;
 using FENTATIA.UI.Helpers;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup

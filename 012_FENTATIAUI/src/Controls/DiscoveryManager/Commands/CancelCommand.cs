@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
 {
@@ -30,7 +31,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
 
         public CancelCommand(DiscoveryManagerViewModel discoveryManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _discoveryManagerViewModel = discoveryManagerViewModel;
             _discoveryManagerViewModel.PropertyChanged += _discoveryManagerViewModel_PropertyChanged;

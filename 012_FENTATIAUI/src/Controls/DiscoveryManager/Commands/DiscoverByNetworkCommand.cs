@@ -10,6 +10,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     using Model.Management.Discovery;
     using Model.Management.Discovery.Tokens.Response;
     using FENTATIA.UI.Common;
+    using FENTATIA.UI.Extensions;
     using ComponentModel = System.ComponentModel;
 
     /// <summary>

@@ -8,6 +8,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     using System.Windows.Threading;
     using FENTATIA.UI.Common;
     using Model.Management.Common.Device;
+    using FENTATIA.UI.Extensions;
 
     /// <summary>
     /// Command to get the devices by model name.

@@ -7,6 +7,7 @@ using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Discovery;
 using FENTATIA.Model.Management.Discovery.Tokens.Response;
 using FENTATIA.UI.Helpers;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
 {
@@ -45,7 +46,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
 
         public ImportCommand(DiscoveryManagerViewModel discoveryManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _discoveryManagerViewModel = discoveryManagerViewModel;
             _discoveryManagerViewModel.PropertyChanged += _discoveryManagerViewModel_PropertyChanged;

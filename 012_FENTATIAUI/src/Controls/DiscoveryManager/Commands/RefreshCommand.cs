@@ -9,6 +9,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.UI.Common;
+    using FENTATIA.UI.Extensions;
 
     /// <summary>
     /// Command to refresh the discovery list of devices.

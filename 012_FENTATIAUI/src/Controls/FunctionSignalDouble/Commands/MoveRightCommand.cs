@@ -4,8 +4,9 @@ using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.FentatiaSignalGridV2;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
 {
@@ -17,7 +18,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
     {
         private readonly FentatiaSignalGridViewModel _fentatiaSignalGridViewModelFirst;
         private readonly FentatiaSignalGridViewModel _fentatiaSignalGridViewModelSecond;
-        private readonly FentatiaFunctionSignalDoubleViewModel _fentatiaFunctionSignalDoubleViewModel;
+        private readonly UwpFunctionSignalDoubleViewModel _fentatiaFunctionSignalDoubleViewModel;
 
         private Installation CurrInstallation
         {
@@ -33,7 +34,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
             return _fentatiaSignalGridViewModelFirst != null && _fentatiaSignalGridViewModelFirst.CurrentSelectedItem != null;
         }
 
-        public MoveRightCommand(FentatiaSignalGridViewModel fentatiaSignalGridViewModelFirst, FentatiaSignalGridViewModel fentatiaSignalGridViewModelSecond, FentatiaFunctionSignalDoubleViewModel fentatiaFunctionSignalDoubleViewModel)
+        public MoveRightCommand(FentatiaSignalGridViewModel fentatiaSignalGridViewModelFirst, FentatiaSignalGridViewModel fentatiaSignalGridViewModelSecond, UwpFunctionSignalDoubleViewModel fentatiaFunctionSignalDoubleViewModel)
         {
             _fentatiaSignalGridViewModelFirst = fentatiaSignalGridViewModelFirst;
             _fentatiaSignalGridViewModelSecond = fentatiaSignalGridViewModelSecond;

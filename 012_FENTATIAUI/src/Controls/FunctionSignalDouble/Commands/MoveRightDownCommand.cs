@@ -1,8 +1,10 @@
 using System;
 using System.Windows.Input;
+using FENTATIA.UI.Controls.FentatiaSignalGridV2;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.UwpSignalGridV2;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
 {
@@ -14,8 +16,8 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
         /// <summary>
         /// The first grid is stored but is not used by this command.
         /// </summary>
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelFirst;
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelSecond;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelFirst;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelSecond;
         private readonly UwpFunctionSignalDoubleViewModel _uwpFunctionSignalDoubleViewModel;
         /// <summary>
         /// This is the event to tells when the canexecute is on execute. 
@@ -39,7 +41,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
         /// <param name="uwpSignalGridViewModelFirst"></param>
         /// <param name="uwpSignalGridViewModelSecond"></param>
         /// <param name="uwpFunctionSignalDoubleViewModel"></param>
-        public MoveRightDownCommand(UwpSignalGridViewModel uwpSignalGridViewModelFirst, UwpSignalGridViewModel uwpSignalGridViewModelSecond,UwpFunctionSignalDoubleViewModel uwpFunctionSignalDoubleViewModel)
+        public MoveRightDownCommand(FentatiaSignalGridViewModel uwpSignalGridViewModelFirst, FentatiaSignalGridViewModel uwpSignalGridViewModelSecond,UwpFunctionSignalDoubleViewModel uwpFunctionSignalDoubleViewModel)
         {
             _uwpSignalGridViewModelFirst = uwpSignalGridViewModelFirst;
             _uwpSignalGridViewModelSecond = uwpSignalGridViewModelSecond;

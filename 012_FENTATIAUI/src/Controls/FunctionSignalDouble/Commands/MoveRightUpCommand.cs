@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.Windows.Input;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.FentatiaSignalGridV2;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
 {
@@ -16,7 +17,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
     {
         private readonly FentatiaSignalGridViewModel _fentatiaSignalGridViewModelFirst;
         private readonly FentatiaSignalGridViewModel _fentatiaSignalGridViewModelSecond;
-        private readonly FentatiaFunctionSignalDoubleViewModel _fentatiaFunctionSignalDoubleViewModel;
+        private readonly UwpFunctionSignalDoubleViewModel _fentatiaFunctionSignalDoubleViewModel;
 
         private Installation CurrInstallation
         {
@@ -33,7 +34,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
                    _fentatiaSignalGridViewModelSecond.CurrentSelectedItem.Ordinal > 1;
         }
 
-        public MoveRightUpCommand(FentatiaSignalGridViewModel fentatiaSignalGridViewModelFirst, FentatiaSignalGridViewModel fentatiaSignalGridViewModelSecond, FentatiaFunctionSignalDoubleViewModel fentatiaFunctionSignalDoubleViewModel)
+        public MoveRightUpCommand(FentatiaSignalGridViewModel fentatiaSignalGridViewModelFirst, FentatiaSignalGridViewModel fentatiaSignalGridViewModelSecond, UwpFunctionSignalDoubleViewModel fentatiaFunctionSignalDoubleViewModel)
         {
             _fentatiaSignalGridViewModelFirst = fentatiaSignalGridViewModelFirst;
             _fentatiaSignalGridViewModelSecond = fentatiaSignalGridViewModelSecond;

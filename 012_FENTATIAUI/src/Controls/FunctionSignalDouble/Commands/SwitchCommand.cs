@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
+using FENTATIA.UI.Controls.FentatiaSignalGridV2;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.UwpSignalGridV2;
 using FENTATIA.Model.Extensions;
 
@@ -20,8 +20,8 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
     /// </summary>
     public class SwitchCommand : ICommand
     {
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelFirst;
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModelSecond;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelFirst;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModelSecond;
         private readonly UwpFunctionSignalDoubleViewModel _uwpFunctionSignalDoubleViewModel;
         /// <summary>
         /// Event used to tell when the canexecute has to handle the execution of the command. 
@@ -44,7 +44,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble.Commands
         /// <param name="uwpSignalGridViewModelFirst"></param>
         /// <param name="uwpSignalGridViewModelSecond"></param>
         /// <param name="uwpFunctionSignalDoubleViewModel"></param>
-        public SwitchCommand(UwpSignalGridViewModel uwpSignalGridViewModelFirst, UwpSignalGridViewModel uwpSignalGridViewModelSecond, UwpFunctionSignalDoubleViewModel uwpFunctionSignalDoubleViewModel)
+        public SwitchCommand(FentatiaSignalGridViewModel uwpSignalGridViewModelFirst, FentatiaSignalGridViewModel uwpSignalGridViewModelSecond, UwpFunctionSignalDoubleViewModel uwpFunctionSignalDoubleViewModel)
         {
             _uwpSignalGridViewModelFirst = uwpSignalGridViewModelFirst;
             _uwpSignalGridViewModelSecond = uwpSignalGridViewModelSecond;

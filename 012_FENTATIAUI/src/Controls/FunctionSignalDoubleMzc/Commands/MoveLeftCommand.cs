@@ -7,7 +7,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Localization;
 using FENTATIA.UI.Controls.UwpSignalGridMzc;
 
@@ -22,7 +21,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 		private static Installation CurrInstallation => Installation.GetInstance();
 		private readonly UwpSignalGridMzcViewModel _uwpSignalGridViewModelFirst;
 		private readonly UwpSignalGridMzcViewModel _uwpSignalGridViewModelSecond;
-		private readonly UwpFunctionSignalDoubleMzcViewModel _uwpFunctionSignalDoubleViewModel;
+		private readonly FentatiaFunctionSignalDoubleMzcViewModel _uwpFunctionSignalDoubleViewModel;
 
 		public event EventHandler CanExecuteChanged;
 
@@ -31,7 +30,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 			return _uwpSignalGridViewModelSecond != null && _uwpSignalGridViewModelSecond.CurrentSelectedItem != null;
 		}
 
-		public MoveLeftCommand(UwpSignalGridMzcViewModel uwpSignalGridViewModelFirst, UwpSignalGridMzcViewModel uwpSignalGridViewModelSecond, UwpFunctionSignalDoubleMzcViewModel uwpFunctionSignalDoubleViewModel)
+		public MoveLeftCommand(UwpSignalGridMzcViewModel uwpSignalGridViewModelFirst, UwpSignalGridMzcViewModel uwpSignalGridViewModelSecond, FentatiaFunctionSignalDoubleMzcViewModel uwpFunctionSignalDoubleViewModel)
 		{
 			_uwpSignalGridViewModelFirst = uwpSignalGridViewModelFirst;
 			_uwpSignalGridViewModelSecond = uwpSignalGridViewModelSecond;

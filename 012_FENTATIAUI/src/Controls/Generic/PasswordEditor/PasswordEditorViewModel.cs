@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Generic.PasswordEditor;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.Generic.PasswordEditor
 {

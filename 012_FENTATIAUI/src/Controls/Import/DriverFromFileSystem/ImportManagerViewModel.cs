@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows;
 using NLog;
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands;
 using FENTATIA.UI.Extensions;

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
 using NLog;
+using Logger = NLog.Logger;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Management.Common.Device;
@@ -552,7 +553,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists, such
             // as in the designer.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _deviceModbusRegisterViewModelList = new AsyncObservableCollection<ModbusDeviceRegisterViewModel>();
             // The view source wraps the same collection that FillDevice fills, so rows appear
             // through the view without reassignment.

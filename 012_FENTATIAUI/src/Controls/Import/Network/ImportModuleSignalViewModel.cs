@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using static FENTATIA.Localization.Keys.Windows.ImportModuleSignalWindow;
-using FENTATIA.Model.Constants.Network;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -15,6 +14,7 @@ using FENTATIA.Model.Management.Import.Network.Events;
 using FENTATIA.Model.Management.Import.Network.Tokens.Response;
 using FENTATIA.UI.Controls.Import.Network.Commands;
 using FENTATIA.UI.Controls.Import.Network.LogControl;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.Network
 {
@@ -284,7 +284,7 @@ namespace FENTATIA.UI.Controls.Import.Network
         {
             _dispatcher = System.Windows.Application.Current != null ? 
                 System.Windows.Application.Current.Dispatcher : 
-                Dispatcher.CurrentDispatcher;
+                System.Windows.Threading.Dispatcher.CurrentDispatcher;
             Cancel = new CancelCommand(this);
             Confirm = new ConfirmCommand(this);
             ImportFile = new ImportFileCommand(this);

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 

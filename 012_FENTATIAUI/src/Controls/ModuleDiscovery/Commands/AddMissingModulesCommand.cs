@@ -11,7 +11,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Controls.ModuleDiscovery.Events;

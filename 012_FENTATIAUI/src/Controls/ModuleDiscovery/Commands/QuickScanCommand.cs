@@ -8,7 +8,6 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.Dialogs;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Tasks.ModulesDiscovery;
 

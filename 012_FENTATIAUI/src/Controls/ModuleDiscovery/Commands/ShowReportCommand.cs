@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Controls.ModuleDiscovery;
 using FENTATIA.UI.Reports;

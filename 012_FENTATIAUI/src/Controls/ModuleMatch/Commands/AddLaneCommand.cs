@@ -6,7 +6,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using System.Windows.Threading;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
 
     /// <summary>
     /// Adds a lane under the selected location together with its first line, so a new lane is never

@@ -6,7 +6,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using System.Windows.Threading;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
 
     /// <summary>
     /// Adds one line directly under the selected Location, with no dialog.

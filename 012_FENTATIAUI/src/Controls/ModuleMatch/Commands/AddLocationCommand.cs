@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.UI.Wizards;
 
     /// <summary>

@@ -8,7 +8,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.Model.Common;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Management;
     using FENTATIA.Model.Management.CarParkLlpManager;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;

@@ -9,7 +9,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using Dispatcher.Library.Json.Messages;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.Remote.Tasks;
     using FENTATIA.Remote.Tasks.SendSmartDuplineCommands;
     using FENTATIA.Remote.TcpClients;

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.ModuleMatch.Events;
 
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands

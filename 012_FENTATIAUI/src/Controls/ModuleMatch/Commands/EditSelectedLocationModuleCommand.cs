@@ -4,9 +4,11 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.ModuleDiscovery.Events;
 using FENTATIA.UI.Wizards;
+using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
@@ -24,7 +26,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 
         public EditSelectedLocationModuleCommand(LocationsModulesViewModel locationsModulesViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _locationsModulesViewModel = locationsModulesViewModel;
             _locationsModulesViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
         }

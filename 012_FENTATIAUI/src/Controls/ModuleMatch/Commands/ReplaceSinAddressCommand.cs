@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls.ModuleMatch.Events;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
@@ -21,7 +22,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 
         public ReplaceSinAddressCommand(LocationsModulesViewModel locationsModulesViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _locationsModulesViewModel = locationsModulesViewModel;
             _locationsModulesViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
         }

@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using static FENTATIA.Localization.Keys.Carpark.UserMessages;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 

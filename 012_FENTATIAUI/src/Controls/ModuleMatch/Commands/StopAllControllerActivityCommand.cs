@@ -10,7 +10,6 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Localization;
     using static FENTATIA.Localization.Keys.Controller.UserMessages;
     using FENTATIA.Model.Configurations;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.Remote.Tasks;
     using FENTATIA.Remote.TcpClients;
     using FENTATIA.Remote.TcpClients.Dispatcher;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 
 using FENTATIA.Model.Installation;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.TemplateManager.Commands
 {

@@ -3,6 +3,7 @@ namespace FENTATIA.UI.Controls.UnLockController.Commands
     using System;
     using System.Windows.Input;
     using System.Windows.Threading;
+    using FENTATIA.UI.Extensions;
 
     /// <summary>
     /// SendToController command for the unlock controller dialog.

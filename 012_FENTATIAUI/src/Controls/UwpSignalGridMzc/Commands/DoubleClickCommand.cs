@@ -4,11 +4,12 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridMzc.Commands
 {

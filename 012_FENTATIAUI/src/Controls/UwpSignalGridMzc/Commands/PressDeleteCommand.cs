@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridMzc.Commands
 {

@@ -4,16 +4,17 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using FENTATIA.UI.Controls.FentatiaSignalGridV2;
 using FENTATIA.Model;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Diagnostics;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
-using FENTATIA.UI.UserInteraction;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
 {
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
     /// </summary>
     public class DoubleClickCommand : ICommand
     {
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModel;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModel;
         /// <summary>
         /// Is the event to determine when the canxecute method is  called. 
         /// </summary>
@@ -41,7 +42,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
         /// Constructor of the command. 
         /// </summary>
         /// <param name="uwpSignalGridViewModel"></param>
-        public DoubleClickCommand(UwpSignalGridViewModel uwpSignalGridViewModel)
+        public DoubleClickCommand(FentatiaSignalGridViewModel uwpSignalGridViewModel)
         {
             _uwpSignalGridViewModel = uwpSignalGridViewModel;
             _uwpSignalGridViewModel.ConsumedSignalsRowSource.CollectionChanged += OnDiagnosticManagerListCollectionChanged;
@@ -73,7 +74,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
         /// </summary>
         /// <param name="uwpSignalGridViewModel"></param>
         /// <returns></returns>
-        private List<int> AddItemsTocheck(UwpSignalGridViewModel uwpSignalGridViewModel)
+        private List<int> AddItemsTocheck(FentatiaSignalGridViewModel uwpSignalGridViewModel)
         {
             var idsToCheck = new List<int>();
             if (uwpSignalGridViewModel == null)

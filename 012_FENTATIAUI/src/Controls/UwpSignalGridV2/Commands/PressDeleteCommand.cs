@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
+using FENTATIA.UI.Controls.FentatiaSignalGridV2;
 using FENTATIA.Model.Diagnostics;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
 {
@@ -18,7 +20,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
     /// </summary>
     public class PressDeleteCommand : ICommand
     {
-        private readonly UwpSignalGridViewModel _uwpSignalGridViewModel;
+        private readonly FentatiaSignalGridViewModel _uwpSignalGridViewModel;
         /// <summary>
         /// Is when the Canexecute gets called.
         /// </summary> 
@@ -36,7 +38,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
         /// Its inizialization.
         /// </summary>
         /// <param name="uwpSignalGridViewModel"></param>
-        public PressDeleteCommand(UwpSignalGridViewModel uwpSignalGridViewModel)
+        public PressDeleteCommand(FentatiaSignalGridViewModel uwpSignalGridViewModel)
         {
             _uwpSignalGridViewModel = uwpSignalGridViewModel;
             _uwpSignalGridViewModel.ConsumedSignalsRowSource.CollectionChanged += OnDiagnosticManagerListCollectionChanged;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
-using FENTATIA.Model.Interfaces;
 using GuiUserMessage = FENTATIA.Localization.Keys.Windows.VirtualCarPark.UserMessage;
 
 namespace FENTATIA.UI.Controls.VirtualCarPark.Commands

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
 {
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
       // Get UI thread dispatcher
       Dispatcher = Application.Current != null
         ? Application.Current.Dispatcher
-        : Dispatcher.CurrentDispatcher;
+        : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _vm = vm;
       _vm.RowViewModelSource.CollectionChanged += OnCollectionChanged;
       _vm.PropertyChanged += VmPropertyChanged;

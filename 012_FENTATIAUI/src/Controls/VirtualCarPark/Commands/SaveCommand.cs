@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
 {
@@ -23,7 +24,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
       // Get UI thread dispatcher
       Dispatcher = Application.Current != null
         ? Application.Current.Dispatcher
-        : Dispatcher.CurrentDispatcher;
+        : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _vm = vm;
       _vm.RowViewModelSource.CollectionChanged += OnItemListChanged;
       _vm.PropertyChanged += VmPropertyChanged;

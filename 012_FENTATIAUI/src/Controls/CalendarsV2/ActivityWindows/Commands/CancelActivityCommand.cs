@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Events;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands
 {
@@ -49,7 +50,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands
         {
             // Uses the same dispatcher choice as the confirm command: the application dispatcher,
             // or the current thread's.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _activityCommandViewModel = compileManagerViewModel;
             _activityCommandViewModel.PropertyChanged += _activityCommandViewModel_PropertyChanged;

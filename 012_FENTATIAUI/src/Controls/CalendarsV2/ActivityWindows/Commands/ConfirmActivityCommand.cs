@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands
 {
@@ -46,7 +47,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.Commands
         {
             // Uses the application dispatcher when one exists, otherwise the current thread's, so
             // CanExecuteChanged is raised on the UI thread.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _activityCommandViewModel = compileManagerViewModel;
             // This subscription lets the view model hold a reference to the command for as long as

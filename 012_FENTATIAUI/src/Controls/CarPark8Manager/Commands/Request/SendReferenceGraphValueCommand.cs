@@ -6,7 +6,6 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using System.Windows;
 	using System.Windows.Input;
 	using System.Windows.Threading;
-	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
 	/// <summary>

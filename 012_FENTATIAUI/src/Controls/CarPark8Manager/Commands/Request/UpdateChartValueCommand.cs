@@ -8,7 +8,6 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using FENTATIA.Model;
 	using FENTATIA.Model.Configurations;
 	using FENTATIA.Model.Extensions;
-	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
 	/// <summary>

@@ -9,7 +9,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
 
     /// <summary>
     /// Copies the echo image, mask and array graphs of the view model to the clipboard as plain

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;

@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Threading;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 

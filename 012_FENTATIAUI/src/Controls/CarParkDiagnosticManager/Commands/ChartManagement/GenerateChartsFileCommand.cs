@@ -4,7 +4,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Management.CarParkLlpManager;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;

@@ -7,7 +7,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Input;
     using System.Windows.Threading;
     using FENTATIA.Model.Installation;
-    using FENTATIA.Model.Interfaces;
 
     /// <summary>
     /// Fills the custom mask values of the view model from 15 values on the clipboard, one per

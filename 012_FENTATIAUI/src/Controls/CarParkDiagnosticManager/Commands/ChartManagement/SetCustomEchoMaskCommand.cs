@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Core.Native;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Tasks;
 
 // ReSharper disable once CheckNamespace

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Interfaces;
 
 // ReSharper disable once CheckNamespace
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests

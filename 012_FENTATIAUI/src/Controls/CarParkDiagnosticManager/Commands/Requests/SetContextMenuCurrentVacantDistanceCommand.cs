@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Core.Native;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;

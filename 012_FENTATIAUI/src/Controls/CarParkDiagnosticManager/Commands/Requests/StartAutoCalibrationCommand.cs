@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Tasks;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.WarningWindow;
 

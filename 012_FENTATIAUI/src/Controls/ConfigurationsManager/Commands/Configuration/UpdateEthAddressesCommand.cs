@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.IO;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands.Configuration
 {
@@ -25,7 +26,7 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands.Configuration
         {
             _dispatcher = System.Windows.Application.Current != null
                 ? System.Windows.Application.Current.Dispatcher
-                : Dispatcher.CurrentDispatcher;
+                : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _configurationsManagerViewModel = configurationsManagerViewModel;
             _configurationViewModel = configurationViewModel;

@@ -6,6 +6,7 @@ using Dispatcher.Library;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
@@ -47,7 +48,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
         public IdentifyColourValueRowCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel, InstallationDiscoveredBallastViewModel installationDiscoveredBallastViewModel)
         {
             // Falls back to the constructing thread's dispatcher when no WPF Application exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher; // If it is not set, let's get the current value      
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher; // If it is not set, let's get the current value      
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
             _installationDiscoveredBallastViewModel = installationDiscoveredBallastViewModel;
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {
@@ -44,7 +45,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
         {
             // With no WPF Application it falls back to the dispatcher of the thread that builds
             // the command. CanExecuteChanged is raised through this dispatcher.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
             _installationDiscoveredBallastViewModel = installationDiscoveredBallastViewModel;
             // From here the view model holds a reference to this command until DeregisterEvents

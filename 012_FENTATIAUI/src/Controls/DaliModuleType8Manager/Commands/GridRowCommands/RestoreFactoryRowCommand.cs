@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {
@@ -40,7 +41,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 
         public RestoreFactoryRowCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel, InstallationDiscoveredBallastViewModel installationDiscoveredBallastViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
             _installationDiscoveredBallastViewModel = installationDiscoveredBallastViewModel;
             // Subscribing ties this command's lifetime to the view model until DeregisterEvents is

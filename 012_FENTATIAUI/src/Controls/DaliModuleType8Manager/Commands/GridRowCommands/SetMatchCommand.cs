@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using Dispatcher.Library;
 using FENTATIA.ObjectModel;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {
@@ -42,7 +43,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
         /// </summary>
         public SetMatchCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel, InstallationDiscoveredBallastViewModel installationDiscoveredBallastViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher; // If it is not set, let's get the current value      
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher; // If it is not set, let's get the current value      
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
             _installationDiscoveredBallastViewModel = installationDiscoveredBallastViewModel;
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

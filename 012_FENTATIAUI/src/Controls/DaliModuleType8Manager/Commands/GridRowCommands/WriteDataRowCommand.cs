@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {
@@ -41,7 +42,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
         public WriteDataRowCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel, InstallationDiscoveredBallastViewModel installationDiscoveredBallastViewModel)
         {
             // With no WPF Application it falls back to the dispatcher of the constructing thread.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
             _installationDiscoveredBallastViewModel = installationDiscoveredBallastViewModel;
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Controls.DaliModuleType8Manager;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {

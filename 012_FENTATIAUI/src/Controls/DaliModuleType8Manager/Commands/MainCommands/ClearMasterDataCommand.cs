@@ -3,8 +3,10 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
+using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Interfaces;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands

@@ -6,6 +6,7 @@ using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.ObjectModel;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 
 		public IdentifyGroupFlashCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel)
 		{
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
 			_ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 			_ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -7,6 +7,7 @@ using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.ObjectModel;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -41,7 +42,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 		public IdentifyGroupOffCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel)
 		{
 			// Outside a running Application, the constructing thread's dispatcher is used.
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
 			_ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 			_ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -42,7 +43,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
         {
             // With no WPF Application running, the dispatcher of the constructing thread is used
             // instead.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 
             // While this subscription exists, the view model holds a reference to this command.

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {

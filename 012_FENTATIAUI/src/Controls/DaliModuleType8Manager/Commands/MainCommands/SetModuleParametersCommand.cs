@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -41,7 +42,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
         {
             // Outside a running WPF Application, the constructing thread's dispatcher is used
             // instead.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 
             // This handler keeps the command reachable from the view model until DeregisterEvents

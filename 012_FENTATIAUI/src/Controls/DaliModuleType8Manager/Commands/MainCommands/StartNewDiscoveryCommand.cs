@@ -9,6 +9,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Controls.DaliModuleType8Manager;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -43,7 +44,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
         public StartNewDiscoveryCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel)
         {
             // When no WPF Application is available, the current thread's dispatcher is used.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -40,7 +41,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
         public UpdateParametersCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel)
         {
             // With no WPF Application, the constructing thread's dispatcher is kept.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Controls.DaliModuleType8Manager;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 {
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
         public ValidateConfigurationCommand(UcDaliModuleType8ViewModel carParkDiagnosticManagerViewModel)
         {
             // When no Application exists, the dispatcher of the constructing thread is used.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucDaliModuleType8ViewModel = carParkDiagnosticManagerViewModel;
 
             _ucDaliModuleType8ViewModel.PropertyChanged += UcDaliModuleType8ViewModel_PropertyChanged;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 {
@@ -56,7 +57,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
         {
             // Application.Current is null outside a running WPF application; the constructing
             // thread's dispatcher is used then.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _importManagerViewModel                  =  importManagerViewModel;
             // Needs a non-null view model, because the subscription dereferences it. The handler

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 {
@@ -57,7 +58,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
         {
             // Application.Current is null outside a running WPF application; the constructing
             // thread's dispatcher is used then.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _importManagerViewModel                  =  importManagerViewModel;
             // The view model must be non-null. The subscription keeps this command reachable while

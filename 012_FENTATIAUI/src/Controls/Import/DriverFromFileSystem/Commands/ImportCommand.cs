@@ -10,6 +10,7 @@ using FENTATIA.Model.Management.Common.Device;
 
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 {
@@ -72,7 +73,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 
         public ImportCommand(ImportManagerViewModel importManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _importManagerViewModel                  =  importManagerViewModel;
             _importManagerViewModel.PropertyChanged += importManagerViewModel_PropertyChanged;

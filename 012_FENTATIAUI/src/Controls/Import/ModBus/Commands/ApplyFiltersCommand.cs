@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands{
     /// <summary>

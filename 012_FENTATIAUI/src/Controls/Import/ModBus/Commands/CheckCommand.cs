@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {

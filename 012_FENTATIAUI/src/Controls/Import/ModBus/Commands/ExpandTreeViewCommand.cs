@@ -38,7 +38,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
         {
             // Uses the current thread's dispatcher when there is no WPF Application, so the
             // command can still be built outside a running app.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importManagerViewModel = importManagerViewModel;
             _importManagerViewModel.DeviceModbusRegisterViewModelList.CollectionChanged += DeviceModbusRegisterViewModelList_CollectionChanged;
             _importManagerViewModel.PropertyChanged += _importManagerViewModel_PropertyChanged;

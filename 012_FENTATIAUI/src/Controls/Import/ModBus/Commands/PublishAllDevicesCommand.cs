@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
 using System.Linq;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {
@@ -32,7 +33,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 
         public PublishAllDevicesCommand(ImportManagerViewModel importManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importManagerViewModel = importManagerViewModel;
             _importManagerViewModel.DeviceModbusRegisterViewModelList.CollectionChanged += DeviceModbusRegisterViewModelList_CollectionChanged;
             _importManagerViewModel.PropertyChanged += _importManagerViewModel_PropertyChanged;

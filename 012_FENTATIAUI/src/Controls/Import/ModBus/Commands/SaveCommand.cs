@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 
         public SaveCommand(ImportManagerViewModel importManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importManagerViewModel = importManagerViewModel;
             _importManagerViewModel.DeviceModbusRegisterViewModelList.CollectionChanged += DeviceModbusRegisterViewModelList_CollectionChanged;
             _importManagerViewModel.PropertyChanged += _importManagerViewModel_PropertyChanged;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using NLog;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
-using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
@@ -36,7 +35,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 
         public SetLocationCommand(ImportManagerViewModel importManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importManagerViewModel = importManagerViewModel;
             _importManagerViewModel.DeviceModbusRegisterViewModelList.CollectionChanged += DeviceModbusRegisterViewModelList_CollectionChanged;
             _importManagerViewModel.PropertyChanged += _importManagerViewModel_PropertyChanged;

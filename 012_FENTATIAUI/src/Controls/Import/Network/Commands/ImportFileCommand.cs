@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Helpers;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.Network.Commands
 {
@@ -20,7 +21,7 @@ namespace FENTATIA.UI.Controls.Import.Network.Commands
         {
             _dispatcher = System.Windows.Application.Current != null
                           ? System.Windows.Application.Current.Dispatcher
-                          : Dispatcher.CurrentDispatcher;
+                          : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _importModuleSignalViewModel = importModuleSignalViewModel;
             _importModuleSignalViewModel.PropertyChanged += _importModuleSignalViewModel_PropertyChanged;
         }
