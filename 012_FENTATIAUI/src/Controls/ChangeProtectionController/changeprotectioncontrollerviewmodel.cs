@@ -332,7 +332,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
             WaitingControllerString = ((BaseKey)Windows.ControllerPassword.WaitingController).Localize(null);
             // Falls back to the current thread's dispatcher when no WPF Application exists, so
             // Dispatcher is never null.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            Dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             SendToController      = new SendToControllerCommand(this);
             CloseWindow           = new CloseWindowCommand(this);

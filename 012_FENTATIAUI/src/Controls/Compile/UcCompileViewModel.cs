@@ -67,7 +67,7 @@ namespace FENTATIA.UI.Controls.Compile
 
             // With no WPF Application running, the dispatcher of the constructing thread is used,
             // so step updates still marshal to a single thread.
-            _dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            _dispatcher = (System.Windows.Application.Current != null) ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             IsDone = false;
             IsWorking = false;

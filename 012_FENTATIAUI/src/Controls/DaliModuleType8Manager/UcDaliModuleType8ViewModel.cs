@@ -849,7 +849,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
             // Makes sure the command manager exists.
             CommandManager.GetInstance();
             // Falls back to the current thread's dispatcher when there is no WPF application.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             ProgressNoStateVisibility = System.Windows.Visibility.Collapsed;
             // Default value 1.
             IdentifyGroupValue = 1;

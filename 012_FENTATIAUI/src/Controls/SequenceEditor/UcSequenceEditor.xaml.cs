@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using static FENTATIA.Localization.Keys.Application;
 using static FENTATIA.Localization.Keys.Function.Sequence;
+using Sequence = FENTATIA.Localization.Keys.Function.Sequence;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 

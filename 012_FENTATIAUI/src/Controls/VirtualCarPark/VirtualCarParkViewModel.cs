@@ -709,7 +709,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
         {
             // Uses the application dispatcher when there is one. Without a running Application, it
             // falls back to the dispatcher of the thread building this view model.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             IsWorking = false;
             IsDone = false;

@@ -8,6 +8,7 @@ using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Discovery;
 using FENTATIA.Model.Management.Discovery.Tokens.Response;
 using FENTATIA.UI.Extensions;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 
 namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
 {

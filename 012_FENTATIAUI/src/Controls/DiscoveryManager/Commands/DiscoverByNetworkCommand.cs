@@ -12,6 +12,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Extensions;
     using ComponentModel = System.ComponentModel;
+    using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 
     /// <summary>
     /// Command to get the devices by network.
