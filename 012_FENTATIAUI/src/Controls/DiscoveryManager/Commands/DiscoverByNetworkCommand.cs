@@ -10,7 +10,9 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
     using Model.Management.Discovery;
     using Model.Management.Discovery.Tokens.Response;
     using FENTATIA.UI.Common;
+    using FENTATIA.UI.Extensions;
     using ComponentModel = System.ComponentModel;
+    using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
 
     /// <summary>
     /// Command to get the devices by network.
