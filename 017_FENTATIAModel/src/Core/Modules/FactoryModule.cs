@@ -1307,5 +1307,42 @@ namespace FENTATIA.Model.Core.Modules
 
             return modFwRevMax;
         }
+
+        /// <summary>
+        /// The measure unit of a unit label that an energy meter driver (VMUC export) gives its
+        /// variables; a label that names no unit here is UnknownUnit.
+        /// </summary>
+        public static FENTATIA.Common.MeasureUnits CreateMeasureUnitFromEnergyDriver(string unit)
+        {
+            switch ((unit ?? string.Empty).Trim().ToLowerInvariant())
+            {
+                case "v": return FENTATIA.Common.MeasureUnits.Volt;
+                case "a": return FENTATIA.Common.MeasureUnits.Ampere;
+                case "ma": return FENTATIA.Common.MeasureUnits.Milliampere;
+                case "w": return FENTATIA.Common.MeasureUnits.Watt;
+                case "kw": return FENTATIA.Common.MeasureUnits.KW;
+                case "va": return FENTATIA.Common.MeasureUnits.VA;
+                case "kva": return FENTATIA.Common.MeasureUnits.KVA;
+                case "var": return FENTATIA.Common.MeasureUnits.VAR;
+                case "kvar": return FENTATIA.Common.MeasureUnits.kVAR;
+                case "varh": return FENTATIA.Common.MeasureUnits.VARh;
+                case "kvarh": return FENTATIA.Common.MeasureUnits.kVARh;
+                case "kwh": return FENTATIA.Common.MeasureUnits.Kwh;
+                case "kvah": return FENTATIA.Common.MeasureUnits.kVAh;
+                case "pf": return FENTATIA.Common.MeasureUnits.PF;
+                case "hz": return FENTATIA.Common.MeasureUnits.Hz;
+                case "%": return FENTATIA.Common.MeasureUnits.Percentage;
+                case "h": return FENTATIA.Common.MeasureUnits.EmHour;
+                case "m3": return FENTATIA.Common.MeasureUnits.CubicMeters;
+                case "m3/h": return FENTATIA.Common.MeasureUnits.CubicMeterPerHour;
+                case "l": return FENTATIA.Common.MeasureUnits.Litri;
+                case "kg": return FENTATIA.Common.MeasureUnits.kg;
+                case "kj": return FENTATIA.Common.MeasureUnits.kJ;
+                case "kcal": return FENTATIA.Common.MeasureUnits.kcal;
+                case "°c": return FENTATIA.Common.MeasureUnits.CelsiusDegrees;
+                case "°f": return FENTATIA.Common.MeasureUnits.FahrenheitDegrees;
+                default: return FENTATIA.Common.MeasureUnits.UnknownUnit;
+            }
+        }
     }
 }

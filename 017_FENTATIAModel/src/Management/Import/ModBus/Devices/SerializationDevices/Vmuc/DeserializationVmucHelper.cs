@@ -52,7 +52,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.SerializationDevices.V
             modbusRegister.SystemName = sVar.Varname;
             modbusRegister.Relationship = sVar.Varname;
             modbusRegister.MeasureUnit = sVar.Unit;
-            modbusRegister.MeasureUnitInvariant = Factories.FactoryModule.CreateMeasureUnitFromEnergyDriver(sVar.Unit);
+            modbusRegister.MeasureUnitInvariant = Core.Modules.FactoryModule.CreateMeasureUnitFromEnergyDriver(sVar.Unit);
             modbusRegister.CreateHoldingRegister = false; 
             if (sVar.Varname.StartsWith("genvar"))
                 modbusRegister.MeasureUnit = FENTATIA.Common.MeasureUnits.VMUC_CounterWR0.ToString();
