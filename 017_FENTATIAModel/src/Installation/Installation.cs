@@ -247,6 +247,18 @@ namespace FENTATIA.Model.Installation
         public bool FirmwareNotCompatible { get; set; }
 
         /// <summary>
+        /// The firmware update sends plain .bin images to a controller whose old firmware does not
+        /// take signed ones, and tells the controller so when the upgrade starts.
+        /// </summary>
+        public bool UseSecureUpdateForOldFirmware { get; set; }
+
+        /// <summary>
+        /// The connected controller is a secure edition (its part number ends in "SE"); its
+        /// firmware images are kept in the FirmwareSE folder. False before any controller data.
+        /// </summary>
+        public bool IsControllerSecure => FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData()?.System?.GetIsSecureEdition() ?? false;
+
+        /// <summary>
         /// A newer tool release was found and the user asked to be reminded of it.
         /// </summary>
         public bool GetRemindUpdateUwpTool

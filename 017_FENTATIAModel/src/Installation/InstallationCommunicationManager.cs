@@ -1,4 +1,5 @@
 using FENTATIA.IO;
+using FENTATIA.Remote.TcpClients;
 
 namespace FENTATIA.Model.Installation
 {
@@ -36,6 +37,22 @@ namespace FENTATIA.Model.Installation
         public void RequestGetInfo()
         {
             SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());
+        }
+
+        /// <summary>
+        /// Stops the keep-alive pings to the controller, which is offline while its firmware is upgraded.
+        /// </summary>
+        public void PausePing()
+        {
+            DispatcherClientFactory.GetRemoteDispatcherClient().PausePing();
+        }
+
+        /// <summary>
+        /// Starts the keep-alive pings to the controller again.
+        /// </summary>
+        public void ResumePing()
+        {
+            DispatcherClientFactory.GetRemoteDispatcherClient().ResumePing();
         }
     }
 }

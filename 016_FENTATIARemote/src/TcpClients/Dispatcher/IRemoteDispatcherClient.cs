@@ -8,6 +8,15 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
     /// </summary>
     public interface IRemoteDispatcherClient : IRemoteDispatcherJsonClient
     {
+        /// <summary>
+        /// Stops the keep-alive pings while the controller cannot answer (firmware upgrade and reboot).
+        /// </summary>
+        void PausePing();
+
+        /// <summary>
+        /// Starts the keep-alive pings again, when the client is connected.
+        /// </summary>
+        void ResumePing();
     }
 
     public interface IRemoteDispatcherJsonClient : IDispatcherJsonClient

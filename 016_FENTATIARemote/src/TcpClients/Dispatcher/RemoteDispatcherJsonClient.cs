@@ -35,6 +35,19 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
             AddBodyDecoder(new JDecoderToolBodies());
         }
 
+        public void PausePing()
+        {
+            PingStrategy.StopPinging();
+        }
+
+        public void ResumePing()
+        {
+            if (IsConnected)
+            {
+                PingStrategy.StartPinging();
+            }
+        }
+
         // For remote connection only
         private IRemoteTcpBaseConnector? RemoteConnector => Connector as IRemoteTcpBaseConnector;
         /// <summary>
