@@ -246,6 +246,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionIglassTemdisInterface(owner);
                 case OptionFamilies.Signal_DimmerInterfaceOptConsumeMode:
                     return new OptionIglassDimmerInterface(owner);
+                case OptionFamilies.Signal_RollerblindWindowWorkMode:
+                    return new OptionRollerblindWindowWorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
