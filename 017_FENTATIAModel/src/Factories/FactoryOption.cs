@@ -248,6 +248,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionIglassDimmerInterface(owner);
                 case OptionFamilies.Signal_RollerblindWindowWorkMode:
                     return new OptionRollerblindWindowWorkMode(owner);
+                case OptionFamilies.Signal_PushButtonType2WorkMode:
+                    return new OptionPushButtonType2WorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
