@@ -250,6 +250,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionRollerblindWindowWorkMode(owner);
                 case OptionFamilies.Signal_PushButtonType2WorkMode:
                     return new OptionPushButtonType2WorkMode(owner);
+                case OptionFamilies.Signal_PushButtonType2OnlyToggleWorkMode:
+                    return new OptionPushButtonType2OnlyToggleWorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
