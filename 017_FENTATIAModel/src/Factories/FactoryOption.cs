@@ -252,6 +252,10 @@ namespace FENTATIA.Model.Factories
                     return new OptionPushButtonType2WorkMode(owner);
                 case OptionFamilies.Signal_PushButtonType2OnlyToggleWorkMode:
                     return new OptionPushButtonType2OnlyToggleWorkMode(owner);
+                case OptionFamilies.Signal_DigitalInputAndFunctionType1WorkMode:
+                    return new OptionDigitalInputAndFunctionType1WorkMode(owner);
+                case OptionFamilies.Signal_DigitalInputAndFunctionType1OnlyToggleWorkMode:
+                    return new OptionDigitalInputAndFunctionType1OnlyToggleWorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
