@@ -256,6 +256,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionDigitalInputAndFunctionType1WorkMode(owner);
                 case OptionFamilies.Signal_DigitalInputAndFunctionType1OnlyToggleWorkMode:
                     return new OptionDigitalInputAndFunctionType1OnlyToggleWorkMode(owner);
+                case OptionFamilies.Signal_ResetOptionsActionWorkMode:
+                    return new OptionResetOptionsActionWorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
