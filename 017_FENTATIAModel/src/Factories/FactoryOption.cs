@@ -160,6 +160,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionDimmerWirelessModule(owner);
                 case OptionFamilies.Module_DimmerDaliTypeEight:
                     return new OptionDimmerDaliTypeEightModule(owner);
+                case OptionFamilies.Module_DimmerDaliMapping:
+                    return new OptionDaliDimmerMapping(owner);
                 case OptionFamilies.Module_DimmerDaliType8Mapping:
                     return new OptionDaliDimmerType8Mapping(owner);
                 case OptionFamilies.Module_Diagnostic_Status:
