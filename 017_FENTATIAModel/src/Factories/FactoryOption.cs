@@ -160,6 +160,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionDimmerWirelessModule(owner);
                 case OptionFamilies.Module_DimmerDaliTypeEight:
                     return new OptionDimmerDaliTypeEightModule(owner);
+                case OptionFamilies.Module_DimmerDaliMapping:
+                    return new OptionDaliDimmerMapping(owner);
                 case OptionFamilies.Module_DimmerDaliType8Mapping:
                     return new OptionDaliDimmerType8Mapping(owner);
                 case OptionFamilies.Module_Diagnostic_Status:
@@ -246,6 +248,18 @@ namespace FENTATIA.Model.Factories
                     return new OptionIglassTemdisInterface(owner);
                 case OptionFamilies.Signal_DimmerInterfaceOptConsumeMode:
                     return new OptionIglassDimmerInterface(owner);
+                case OptionFamilies.Signal_RollerblindWindowWorkMode:
+                    return new OptionRollerblindWindowWorkMode(owner);
+                case OptionFamilies.Signal_PushButtonType2WorkMode:
+                    return new OptionPushButtonType2WorkMode(owner);
+                case OptionFamilies.Signal_PushButtonType2OnlyToggleWorkMode:
+                    return new OptionPushButtonType2OnlyToggleWorkMode(owner);
+                case OptionFamilies.Signal_DigitalInputAndFunctionType1WorkMode:
+                    return new OptionDigitalInputAndFunctionType1WorkMode(owner);
+                case OptionFamilies.Signal_DigitalInputAndFunctionType1OnlyToggleWorkMode:
+                    return new OptionDigitalInputAndFunctionType1OnlyToggleWorkMode(owner);
+                case OptionFamilies.Signal_ResetOptionsActionWorkMode:
+                    return new OptionResetOptionsActionWorkMode(owner);
                 case OptionFamilies.Signal_Temdis_Button_Options:
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
