@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens;
+using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens.Response;
 
 namespace FENTATIA.Model.Management.Import.ModBus.Devices
 {
