@@ -37,6 +37,12 @@ namespace FENTATIA.Common
             LogMin = EnableLogMin,
             LogMax = EnableLogMax,
             LogCounter = 1024,
+
+            // Names the module manager's log settings fly-out sets (average, minimum, maximum, event).
+            Avg = EnableLogAvg,
+            Min = EnableLogMin,
+            Max = EnableLogMax,
+            Event = EnableEvent,
         }
 
         /// <summary>

@@ -31,6 +31,8 @@ namespace FENTATIA.Common
             DcU_LogNorm = 0x1000,
             // The name the module helper gives the real-time flag a signal's EnableRealTime option sets.
             RealtimeLog = DcU_RealTime,
+            // The name the module manager's log settings fly-out gives the same flag.
+            Log = DcU_RealTime,
             // A smart module used only through a link (a linked temperature display), and a wireless
             // module that routes for others (BusSmart, BusWidup).
             USED_SMART = 0x2000,

@@ -36,7 +36,6 @@ using FENTATIA.UI.ModuleManager.ProjectItems;
 using System.Xml.Serialization;
 using FENTATIA.Extensions;
 using NLog;
-using FENTATIA.UI.ModuleManager.Wmh;
 using Application = System.Windows.Application;
 using Warnings = FENTATIA.Localization.Keys.ModuleManager.Warnings;
 

@@ -7,6 +7,10 @@ namespace FENTATIA.Model.Common
     {
         Ok,
         NotValid,
-        Duplicated
+        Duplicated,
+        // Names the module manager's address checks use for the same states.
+        Default = Ok,
+        ModbusIdInvalid = NotValid,
+        ModbusIdInUse = Duplicated
     }
 }

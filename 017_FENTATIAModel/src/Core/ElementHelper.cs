@@ -193,7 +193,7 @@ namespace FENTATIA.Model.Core
         /// and bit 2 is set for Pwr. Other bits are kept. Returns true only if the value actually
         /// changed.
         /// </summary>
-        public static bool UpdateUsedLog(IElement iEle, LogSignalSettings val)
+        public static bool UpdateUsedLog(this IElement iEle, LogSignalSettings val)
         {
             if (iEle == null)
                 return false;

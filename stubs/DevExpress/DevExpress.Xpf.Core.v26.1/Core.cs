@@ -148,7 +148,7 @@ namespace DevExpress.Xpf.Core
 
     public class DragRecordEventArgsBase : RoutedEventArgs
     {
-        public object Data { get; set; }
+        public IDataObject Data { get; set; }
         public DragDropEffects Effects { get; set; }
         public object TargetRecord { get; set; }
         public int TargetRowHandle { get; set; }
@@ -179,6 +179,14 @@ namespace DevExpress.Xpf.Core
     }
 
     public enum DropPosition { Before, After, Inside, Append }
+
+    /// <summary>
+    /// The dragged records, as the drag data of a grid or tree list carries them.
+    /// </summary>
+    public class RecordDragDropData
+    {
+        public object[] Records { get; set; }
+    }
 
     public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
     public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);

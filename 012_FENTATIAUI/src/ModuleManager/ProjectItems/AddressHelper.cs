@@ -1,11 +1,12 @@
 using System.Diagnostics;
+using System.Linq;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.OptionModels.Modules.GroupProperty;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
+using ObjEnum = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 
@@ -61,7 +62,7 @@ public static class AddressHelper
         {
             // When no submaster exists for the line, BuildModbusIdList returns without touching
             // the list, so the check below runs on whatever the list still holds.
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485A);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485A);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -72,7 +73,7 @@ public static class AddressHelper
 
         if (rs485B)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485B);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485B);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -83,7 +84,7 @@ public static class AddressHelper
 
         if (tcpIp)
         {
-            var rows = vm.ModuleList.Where(o => o.IsModule && (o.Module!.ObjectType == EnumModuleObjectType.Rio4X || o.Module.ObjectType == EnumModuleObjectType.Rio8X || o.Module.ObjectType == EnumModuleObjectType.Rio16X)).ToList();
+            var rows = vm.ModuleList.Where(o => o.IsModule && (o.Module!.ObjectType == ObjEnum.Rio4X || o.Module.ObjectType == ObjEnum.Rio8X || o.Module.ObjectType == ObjEnum.Rio16X)).ToList();
             foreach (var row in rows)
             {
                 if (string.IsNullOrEmpty(row.AddressTxt))
@@ -126,7 +127,7 @@ public static class AddressHelper
 
         if (rs485A)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485A);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485A);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -138,7 +139,7 @@ public static class AddressHelper
 
         if (rs485B)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485B);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485B);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -150,7 +151,7 @@ public static class AddressHelper
 
         if (tcpIp)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineTcpIp);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTTCPIPMASTER);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -172,7 +173,7 @@ public static class AddressHelper
 
         if (rs485A)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485A);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485A);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -191,7 +192,7 @@ public static class AddressHelper
 
         if (rs485B)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485B);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485B);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -210,7 +211,7 @@ public static class AddressHelper
 
         if (tcpIp)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineTcpIp);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTTCPIPMASTER);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -239,7 +240,7 @@ public static class AddressHelper
 
         if (rs485A)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485A);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485A);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -257,7 +258,7 @@ public static class AddressHelper
 
         if (rs485B)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineRs485B);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTMASTERRS485B);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {
@@ -275,7 +276,7 @@ public static class AddressHelper
 
         if (tcpIp)
         {
-            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == EnumModuleObjectType.LineTcpIp);
+            var master = vm.ModuleList.FirstOrDefault(o => o.IsSubmaster && o.Module!.ObjectType == ObjEnum.DCTTCPIPMASTER);
             BuildModbusIdList(master, vm);
             if (_modbusIdRows != null)
             {

@@ -1,8 +1,8 @@
+using System.Linq;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.UI.ModuleManager.ProjectItems;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems

@@ -1,5 +1,5 @@
+using System.Linq;
 using FENTATIA.UI.ModuleManager.DiscoveryHsbus;
-using FENTATIA.UI.ModuleManager.MainLines.ModuleManager;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems;
 

@@ -2475,6 +2475,15 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             DugOut62,
             DugOut63,
             DugOut64,
+            /// <summary>
+            /// Module types the module manager names (Modbus TCP remote I/O, and the two types a
+            /// module is never cloned from); no module of this generation is of them yet.
+            /// </summary>
+            Rio4X,
+            Rio8X,
+            Rio16X,
+            IEM,
+            SOG,
         }
 
         /// <summary>

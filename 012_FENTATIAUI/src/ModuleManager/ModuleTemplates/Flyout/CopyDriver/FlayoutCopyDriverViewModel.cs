@@ -3,6 +3,7 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.ModuleTemplates.Flyout.CopyDriver
 {

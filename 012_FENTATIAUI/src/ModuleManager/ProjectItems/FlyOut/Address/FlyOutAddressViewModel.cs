@@ -5,6 +5,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using ObjEnum = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
 {
@@ -59,9 +60,9 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
         /// </summary>
         protected override void OnOpenPanel()
         {
-            TcpIpEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjectType.TCPIP);
-            Rs485AEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjectType.RS485_A);
-            Rs485BEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjectType.RS485_B);
+            TcpIpEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjEnum.DCTTCPIPMASTER);
+            Rs485AEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjEnum.DCTMASTERRS485A);
+            Rs485BEnable = _vm.ModuleList.Any(o => o.IsSubmaster && o.Module.ObjectType == ObjEnum.DCTMASTERRS485B);
             SinEnable    = _vm.ModuleList.Any(o => o.IsModule     && o.Module.GetGlobalProperty() is BaseSin);
             _disableUpdate = false;
             UpdateVisibility();

@@ -11,6 +11,9 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+using static FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.Used;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.LogSettings;
 

@@ -20,7 +20,6 @@ using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
-using PageMargins = DevExpress.XtraPrinting.PageMargins;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Paste
 {
@@ -699,12 +698,12 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Paste
 				return false;
 			}
 
-			if (_vm.CurrentItem.Module.ObjectType == ObjectType.IEM)
+			if (_vm.CurrentItem.Module.ObjectType == Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum.IEM)
 			{
 				return false;
 			}
 
-			if (_vm.CurrentItem.Module.ObjectType == ObjectType.SOG)
+			if (_vm.CurrentItem.Module.ObjectType == Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum.SOG)
 			{
 				return false;
 			}
