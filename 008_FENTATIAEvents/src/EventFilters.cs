@@ -15,7 +15,9 @@ namespace FENTATIA.Events {
       Match,
       StartsWith,
       EndsWith,
-      Contains
+      Contains,
+      // Events are delivered as they are published, never queued twice: it matches like Match.
+      OnlyOneTimeInQueue
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -41,7 +43,8 @@ namespace FENTATIA.Events {
       switch (FilterRule) {
         // All accepts every event regardless of FilterEventSystemName.
         case FilterRules.All: apply = true; break;
-        case FilterRules.Match: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Match:
+        case FilterRules.OnlyOneTimeInQueue: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

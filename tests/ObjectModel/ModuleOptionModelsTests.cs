@@ -7,6 +7,7 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
+using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
@@ -72,6 +73,16 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(expected, new SinObject(text).SinInt);
         }
 
+        [Theory]
+        [InlineData("000.000.000", true, false)]
+        [InlineData("001.002.003", true, true)]
+        [InlineData("1.2", false, false)]
+        public void ImportedSinIsValidOnlyAsThreeBytesAndZeroIsKeptApart(string text, bool valid, bool notZero)
+        {
+            var sin = new SinObject(text);
+            Assert.Equal((valid, notZero), (sin.Valid, sin.NotZero));
+        }
+
         [Fact]
         public void SignalOptionRestoresItselfFromItsOwnJson()
         {
@@ -84,6 +95,23 @@ namespace FENTATIA.Tests.ObjectModel
             other.UpdateFromSerializedObject(json);
 
             Assert.Equal((2.5, push.TimeVeryLong.Default), (other.TimeLong.Value, other.TimeVeryLong.Value));
+        }
+
+        [Fact]
+        public void PastedModuleOptionsTakeTheSourcesCopyableValuesButNotItsAddress()
+        {
+            var source = new ModbusComSettings(10, 1);
+            var dest = new ModbusComSettings(20, 2);
+            source.Type.Value = ModbusComSettings.ModbusComTypeEnum.Ethernet;
+            source.Baud.Value = "19200";
+            source.Timeout.Value = 1500;
+            source.Address.Value = 7;
+            dest.Address.Value = 9;
+
+            dest.UpdateFromSerializedObject(source.GetSerializedObject(null), false);
+
+            Assert.Equal((ModbusComSettings.ModbusComTypeEnum.Ethernet, "19200", 1500), (dest.Type.Value, dest.Baud.Value, dest.Timeout.Value));
+            Assert.Equal((9, 20), (dest.Address.Value, dest.ParameterId.Value));
         }
     }
 }

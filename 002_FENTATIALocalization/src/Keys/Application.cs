@@ -804,5 +804,176 @@ namespace FENTATIA.Localization.Keys
         {
             public AllKey() : base(false) { }
         }
+
+        /// <summary>
+        /// Messages of the main view and the module manager: information, questions, errors and
+        /// warnings shown in dialogs.
+        /// </summary>
+        public static class Message
+        {
+            public static readonly AllKey AllKeys = new AllKey();
+
+            public static class Error
+            {
+                public static readonly Key LocationNotEmpty = "LocationNotEmpty";
+                public static readonly Key MissingTranslation = "MissingTranslation";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public static class Info
+            {
+                public static readonly Key Save = "Save";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public static class Questions
+            {
+                public static readonly Key BackupIsRunningAbort = "BackupIsRunningAbort";
+                public static readonly Key ChangesWillBeSaved = "ChangesWillBeSaved";
+                public static readonly Key ConfigurationReset = "ConfigurationReset";
+                public static readonly Key FactoryReset = "FactoryReset";
+                public static readonly Key MasterReset = "MasterReset";
+                public static readonly Key PasswordChangeDisconnect = "PasswordChangeDisconnect";
+                public static readonly Key Reboot = "Reboot";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public static class Warning
+            {
+                public static readonly Key SignalInitAll = "SignalInitAll";
+
+                public static readonly AllKey AllKeys = new AllKey();
+
+                public class Key : BaseKey
+                {
+                    public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                    public static implicit operator Key(string key) => new Key(key);
+                }
+
+                public class StringKey : BaseStringKey
+                {
+                    public StringKey(string key, string str = null) : base(key, str) { }
+
+                    public static implicit operator StringKey(string key) => new StringKey(key);
+                }
+
+                public class AllKey : AllKeysBase
+                {
+                    public AllKey() : base(false) { }
+                }
+            }
+
+            public class Key : BaseKey
+            {
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                public static implicit operator Key(string key) => new Key(key);
+            }
+
+            public class StringKey : BaseStringKey
+            {
+                public StringKey(string key, string str = null) : base(key, str) { }
+
+                public static implicit operator StringKey(string key) => new StringKey(key);
+            }
+
+            public class AllKey : AllKeysBase
+            {
+                public AllKey() : base(false) { }
+            }
+        }
+
+        /// <summary>
+        /// Tooltips of the log monitor's level toggles.
+        /// </summary>
+        public static class Log
+        {
+            public static readonly Key ShowCyclicalInfo = "ShowCyclicalInfo";
+            public static readonly Key ShowErrors = "ShowErrors";
+            public static readonly Key ShowInfo = "ShowInfo";
+            public static readonly Key ShowWarnings = "ShowWarnings";
+
+            public static readonly AllKey AllKeys = new AllKey();
+
+            public class Key : BaseKey
+            {
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                public static implicit operator Key(string key) => new Key(key);
+            }
+
+            public class StringKey : BaseStringKey
+            {
+                public StringKey(string key, string str = null) : base(key, str) { }
+
+                public static implicit operator StringKey(string key) => new StringKey(key);
+            }
+
+            public class AllKey : AllKeysBase
+            {
+                public AllKey() : base(false) { }
+            }
+        }
     }
 }

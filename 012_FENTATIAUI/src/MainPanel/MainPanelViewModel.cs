@@ -12,12 +12,14 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Locations;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.CtrlManager;
+using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.Project;
 using FENTATIA.UI.Common;
 using FENTATIA.Common;
 using DevExpress.Xpf.Core;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.MainPanel.Components.LogStatus;
 using FENTATIA.UI.MainPanel.DetailFunction;
@@ -143,6 +145,8 @@ namespace FENTATIA.UI.MainPanel
         /// Live values are shown while the controller's live task runs.
         /// </summary>
         public bool LiveDataEnabled => CtrlManager.GetInstallationStateTaskLive();
+
+        private static ICtrlManager CtrlManager => FENTATIA.Model.CtrlManager.CtrlManager.Instance;
 
         #endregion
 
@@ -272,6 +276,15 @@ namespace FENTATIA.UI.MainPanel
         {
             LoadAllItems(false);
             ReloadPanelDetails();
+        }
+
+        /// <summary>
+        /// Selects a function's row (the log monitor finds the element of a log line).
+        /// </summary>
+        public void SelectFuction(int id)
+        {
+            var row = ItemList.FirstOrDefault(o => o.IsFunction && o.Id == id);
+            if (row != null) SelectedItemFun = row;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace FENTATIA.UI.MainView
         }
 
         private static DevExpress.Xpf.Core.SplashScreenManager? _ssi;
-        public static void SetWaiting(bool onoff, string txt)
+        public static void SetWaiting(bool onoff, string txt = "")
         {
 
             // This code creates and displays a wait indicator.

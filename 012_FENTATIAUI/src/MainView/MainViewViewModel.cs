@@ -43,6 +43,8 @@ using FunctionManagerCommand = FENTATIA.UI.MainView.Commands.FunctionManagerComm
 using Keys = FENTATIA.Localization.Keys;
 using LogManager = NLog.LogManager;
 using Task = System.Threading.Tasks.Task;
+using Application = System.Windows.Application;
+using FENTATIA.UI.Extensions;
 using FENTATIA.UI.MainView.PrivacyAndSecurity;
 using CtrlData = FENTATIA.Model.CtrlManager.CtrlData.CtrlData;
 
@@ -77,7 +79,7 @@ namespace FENTATIA.UI.MainView
         {
             // Outside a running WPF application (for example when constructed in tests) the
             // current thread's dispatcher is used instead.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             ToolAbout = new ToolAboutViewModel(this);
             LogMonitor = new LogMonitorViewModel(this);
@@ -161,7 +163,7 @@ namespace FENTATIA.UI.MainView
             // Open analysis file in CMD
             if (!string.IsNullOrEmpty(WorkSpace.CmdOpenFile))
             {
-                MainPanel.FileRequest(FileRequestEnum.OpenProject, WorkSpace.CmdOpenFile);
+                MainPanel.FileRequest(FileRequestEnum.FileOpen, WorkSpace.CmdOpenFile);
             }
             else
             {
@@ -530,7 +532,7 @@ namespace FENTATIA.UI.MainView
 
                         if (!string.IsNullOrEmpty(OpenFileName))
                         {
-                            MainPanel.FileRequest(FileRequestEnum.OpenProject, OpenFileName);
+                            MainPanel.FileRequest(FileRequestEnum.FileOpen, OpenFileName);
                             OpenFileName = string.Empty;
                         }
                     }
@@ -1891,11 +1893,11 @@ namespace FENTATIA.UI.MainView
                     // A cancelled dialog returns an empty path, and nothing is sent.
                     if (string.IsNullOrEmpty(pathProject))
                         break;
-                    MainPanel.FileRequest(FileRequestEnum.CntrlFw, pathProject);
+                    MainPanel.FileRequest(FileRequestEnum.FirmwareUpgrade, pathProject);
                     break;
 
                 case "ControllerReadConfiguration":
-                    MainPanel.FileRequest(FileRequestEnum.UploadFromController);
+                    MainPanel.FileRequest(FileRequestEnum.FileReadFromCntrl);
                     break;
                 case "ToggleLive":
                     CtrlManager.ToggleLive();
@@ -2769,11 +2771,11 @@ namespace FENTATIA.UI.MainView
                 // logging is on. It also logs the count of configured signals.
                 case "Compile":
 
-                    MainPanel.FileRequest(FileRequestEnum.ProjectVerify);
+                    MainPanel.FileRequest(FileRequestEnum.FileCompile);
 
                     HashSet<ISignal> allSignal = Project.GetAllSignals();
 
-                    var signalCanLog = allSignal.Where(o => o.LogSettings != Signal.LogSettingEnum.Off).ToList();
+                    var signalCanLog = allSignal.Where(o => o.LogSettings != FENTATIA.Common.LogSignal.LogSignalSettings.Disable).ToList();
 
                     if (signalCanLog.Count > 0)
                     {
@@ -2820,7 +2822,7 @@ namespace FENTATIA.UI.MainView
                         break;
                     }
                         
-                    MainPanel.FileRequest(FileRequestEnum.DownloadFirmware, null, GetDownloadOptions());
+                    MainPanel.FileRequest(FileRequestEnum.FileDownload, null, GetDownloadOptions());
                     break;
 
             }
@@ -3141,6 +3143,17 @@ namespace FENTATIA.UI.MainView
             }
         }
 
+        /// <summary>
+        /// A backup or restore started or ended on the controller: the status bar shows it.
+        /// </summary>
+        private void OnDisasterRecoveryOperationRunning(IEventArgs ea)
+        {
+            if (ea.Event is FENTATIA.Model.CtrlManager.Events.DisasterRecoveryOperationRunningEvent)
+            {
+                BarBackupRestore.Update(CtrlManager.BarBackupRestore);
+            }
+        }
+
         private void OnGatewayBacnetCloseDoneEvent(IEventArgs ea)
         {
             if (ea.Event is GatewayBacnetCloseDoneEvent )
@@ -3182,20 +3195,20 @@ namespace FENTATIA.UI.MainView
             switch (cmd)
             {
                 case "ProjectNew":
-                    MainPanel.FileRequest(FileRequestEnum.NewProject);
+                    MainPanel.FileRequest(FileRequestEnum.FileOpenNew);
                     break;
                 case "ProjectOpen":
-                    MainPanel.FileRequest(FileRequestEnum.OpenProject);
+                    MainPanel.FileRequest(FileRequestEnum.FileOpen);
 
                     break;
                 case "ProjectImportUwp3":
-                    MainPanel.FileRequest(FileRequestEnum.ImportUwp3);
+                    MainPanel.FileRequest(FileRequestEnum.FileImportUwp3);
                     break;
                 case "ProjectSave":
-                    MainPanel.FileRequest(FileRequestEnum.Save);
+                    MainPanel.FileRequest(FileRequestEnum.FileSave);
                     break;
                 case "ProjectSaveAs":
-                    MainPanel.FileRequest(FileRequestEnum.SaveAs);
+                    MainPanel.FileRequest(FileRequestEnum.FileSaveAs);
                     break;
             }
         }

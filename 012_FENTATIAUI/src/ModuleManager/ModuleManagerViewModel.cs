@@ -19,6 +19,8 @@ using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.MainView;
@@ -752,12 +754,12 @@ namespace FENTATIA.UI.ModuleManager
             DriverEditor.Reload(dev.DriverInfo);
             DriverTest.Reload(dev.DriverInfo);
             DriverEditorVisibility = Visibility.Visible;
-            // The test view is shown only for pending or verified drivers, with or without script.
+            // The test view is shown only for built (not yet tested) or active drivers.
             // Every other status hides it.
-            if (dev.DriverInfo.DriverItem.DriverStatus == DriverStatusEnum.Pending
-                || dev.DriverInfo.DriverItem.DriverStatus == DriverStatusEnum.PendingNoScript 
-                || dev.DriverInfo.DriverItem.DriverStatus==DriverStatusEnum.Verified
-                || dev.DriverInfo.DriverItem.DriverStatus == DriverStatusEnum.VerifiedNoScript)
+            if (dev.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.Built
+                || dev.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.AutoBuilt 
+                || dev.DriverInfo.DriverItem.DriverStatus==StatusCodeEnum.Active
+                || dev.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.DriverActive)
             {
                 DriverTestVisibility = Visibility.Visible;
                 return;

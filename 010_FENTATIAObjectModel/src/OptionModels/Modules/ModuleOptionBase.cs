@@ -1,3 +1,6 @@
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using FENTATIA.Assets;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules
@@ -35,6 +38,43 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
         {
             return OnGetSerializedParameter();
         }
+
+        /// <summary>
+        /// Returns the values of the copyable assets as a Json object keyed by asset name (the
+        /// module manager pastes module options through it).
+        /// </summary>
+        public string GetSerializedObject(Functions.SerializationInfo info = null)
+        {
+            var obj = new JObject();
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            {
+                var value = ValueProperty(asset)?.GetValue(asset);
+                obj[asset.Name] = value == null ? JValue.CreateNull() : JToken.FromObject(value);
+            }
+            return obj.ToString(Formatting.None);
+        }
+
+        /// <summary>
+        /// Loads the values of a Json object written by GetSerializedObject; the assets it does not
+        /// name keep theirs.
+        /// </summary>
+        public void UpdateFromSerializedObject(string jSonText, bool liveDataStore = false)
+        {
+            var obj = JObject.Parse(jSonText);
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            {
+                var prop = ValueProperty(asset);
+                var token = obj[asset.Name];
+                if (token == null || prop == null || !prop.CanWrite)
+                    continue;
+                prop.SetValue(asset, token.Type == JTokenType.Null ? null : token.ToObject(prop.PropertyType));
+            }
+            if (liveDataStore)
+                LiveDataStore();
+        }
+
+        private static System.Reflection.PropertyInfo ValueProperty(Asset asset) =>
+            asset.GetType().GetProperties().FirstOrDefault(o => o.Name == "Value");
 
         /// <summary>
         /// Code created for each derived class

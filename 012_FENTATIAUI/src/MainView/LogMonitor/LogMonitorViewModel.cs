@@ -18,6 +18,8 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Logs;
 using FENTATIA.UI.MainView.FlyOut.Psw;
+using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.MainView.LogMonitor
 {

@@ -50,7 +50,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
 
             // The checks run in a fixed order and the first failure wins: the module row and all
             // its signal rows get the same error state and nothing further is checked.
-            if (erow.ObjEnum == ObjEnum.NOTDEFINED)
+            if (erow.ObjEnum == ObjEnum.Default)
             {
                 erow.State = ExcelRowState.S01PnErr;
                 foreach (ExcelImportRow e in childs)
@@ -102,7 +102,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                 {
                     // With no matching module every signal is new, unless its object type is
                     // undefined.
-                    e.State = e.ObjEnum == ObjEnum.NOTDEFINED ? ExcelRowState.S13SigErr : ExcelRowState.S09SigNew;
+                    e.State = e.ObjEnum == ObjEnum.Default ? ExcelRowState.S13SigErr : ExcelRowState.S10SigNew;
                 }
                 return;
             }
@@ -138,7 +138,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
 
             foreach (ExcelImportRow e in childs)
             {
-                if (e.ObjEnum == ObjEnum.NOTDEFINED)
+                if (e.ObjEnum == ObjEnum.Default)
                 {
                     e.State = ExcelRowState.S13SigErr;
                     continue;
@@ -191,12 +191,12 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                 return;
             }
 
-            // A non-location selection inside a LonWorks subnet keeps that submaster and ends
+            // A non-location selection inside a Smart Dupline subnet keeps that submaster and ends
             // here; every other path resets _rowSub first.
             if (!mmvm.SelectedLocation.IsLocation)
             {
                 _rowSub = mmvm.GetRowParentSubmaster(mmvm.CurrentItem);
-                if (_rowSub != null && _rowSub.NetFamily == NetworkFamilies.LonWorks)
+                if (_rowSub != null && _rowSub.NetFamily == NetworkFamilies.SmartDupline)
                 {
                     return;
                 }
@@ -204,7 +204,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
 
             _rowSub = null;
 
-            List<ProjectItem> subItems = mmvm.ModuleList.Where(o => o.IsSubmaster && o.NetFamily == NetworkFamilies.LonWorks).ToList();
+            List<ProjectItem> subItems = mmvm.ModuleList.Where(o => o.IsSubmaster && o.NetFamily == NetworkFamilies.SmartDupline).ToList();
             if (!subItems.Any())
             {
                 // Submasters of these three part numbers do not count towards the limit of 7; at 7
@@ -219,7 +219,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                 return;
             }
 
-            // Up to 7 LonWorks submasters, a selected submaster is used, otherwise the first one;
+            // Up to 7 Smart Dupline submasters, a selected submaster is used, otherwise the first one;
             // above 7 only a warning is shown and _rowSub stays null, so AddModule adds nothing.
             if (subItems.Count <= 7)
             {
@@ -274,7 +274,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             module.Name = erow.Name;
             foreach (ExcelImportRow c in childs)
             {
-                if (c.ObjEnum != ObjEnum.NOTDEFINED)
+                if (c.ObjEnum != ObjEnum.Default)
                 {
                     // Only the first signal of each object type in the new module gets the
                     // imported name.
@@ -383,7 +383,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                 return;
             }
 
-            if (obj == ObjEnum.NOTDEFINED)
+            if (obj == ObjEnum.Default)
             {
                 return;
             }

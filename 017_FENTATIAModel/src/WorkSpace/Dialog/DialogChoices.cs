@@ -11,6 +11,9 @@ namespace FENTATIA.Model.WorkSpace.Dialog
         /// </summary>
         Yes,
         YesNo,
-        YesNoCancel
+        YesNoCancel,
+        // A single OK button, and OK with Cancel (the main view's save question).
+        Ok,
+        CancelOk
     }
 }

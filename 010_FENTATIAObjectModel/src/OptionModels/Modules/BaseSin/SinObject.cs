@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace FENTATIA.ObjectModel.OptionModels.Modules.BaseSin
 {
     /// <summary>
@@ -9,17 +11,27 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.BaseSin
         public SinObject(int sin)
         {
             SinInt = sin;
+            Valid = true;
         }
 
         /// <summary>
-        /// From the text form; a text that is no SIN gives 0.
+        /// From the text form; a text that is no SIN gives 0 and is not Valid.
         /// </summary>
         public SinObject(string sinTxt)
         {
             SinInt = SinHelper.GetInt(sinTxt);
+            Valid = SinInt != 0 || (sinTxt ?? "").Trim().Split('.') is { Length: 3 } parts
+                && parts.All(o => int.TryParse(o, out var b) && b == 0);
         }
 
         public int SinInt { get; set; }
+
+        /// <summary>
+        /// The text was a SIN (three bytes); "000.000.000" is valid but not NotZero.
+        /// </summary>
+        public bool Valid { get; }
+
+        public bool NotZero => SinInt != 0;
 
         public string SinTxt => SinHelper.GetString(SinInt);
     }
