@@ -54,7 +54,7 @@ namespace FENTATIA.UI.Helpers
                 // Families with both an activated and a deactivated image supply a black-and-white
                 // variant for the deactivated state. The other families set only ImgActivated, and
                 // the deactivated getter mirrors it.
-                case OptionFamilies.ENABLE_DISABLE:
+                case OptionFamilies.SingleValuedBool:
                     switch (col)
                     {
                         case 0:
@@ -69,16 +69,12 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.ADD_FUNCTION:
-                    imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case OptionFamilies.NONE:
+                case OptionFamilies.Undefined:
                     imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
                     break;
 
                 // Column 0 is left rotation and column 1 is right rotation.
-                case OptionFamilies.KNX_OUTPUT_STATUS:
+                case OptionFamilies.Signal_MotorRotation:
                     switch (col)
                     {
                         case 0:
@@ -92,8 +88,7 @@ namespace FENTATIA.UI.Helpers
                     break;
 
                 // Both roller window families share the open (0) and close (1) icons.
-                case OptionFamilies.ROLLER_WINDOW:
-                case OptionFamilies.ROLLER_WINDOW_ENCODER:
+                case OptionFamilies.Signal_RollerblindWindowWorkMode:
                     switch (col)
                     {
                         case 0:
@@ -106,7 +101,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.FILTER:
+                case OptionFamilies.Signal_Filter_0_15:
                     // Columns 0, 1 and 2 select the low, medium and high filter icons.
                     switch (col)
                     {
@@ -124,7 +119,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.FEEDBACK:
+                case OptionFamilies.Signal_Autofeedback:
                     switch (col)
                     {
                         case 0:
@@ -137,7 +132,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.DISABLE_PROBE:
+                case OptionFamilies.Signal_WorkMode:
                     // Only exclusive-selection options over signal modalities are handled. Any
                     // other option type in this family leaves the icon empty, so the generic icon
                     // is used.
@@ -152,9 +147,9 @@ namespace FENTATIA.UI.Helpers
                             // Thermistor and one-wire probes are shown by the current measure unit
                             // passed in, not by their modality. With the default of
                             // MeasureUnits.None, the empty unit image results.
-                            if (selectable.OptionValue == SignalModalities.INPUT_THERMISTOR || selectable.OptionValue == SignalModalities.INPUT_THERMISTOR_T9
-                                || selectable.OptionValue == SignalModalities.INPUT_THERMISTOR_T10 || selectable.OptionValue == SignalModalities.INPUT_THERMISTOR_B2T
-                                || selectable.OptionValue == SignalModalities.INPUT_THERMISTOR_B2B || selectable.OptionValue == SignalModalities.INPUT_THERMISTOR_B2L || selectable.OptionValue == SignalModalities.INPUT_DALLASONEWIREBUS)
+                            if (selectable.OptionValue == SignalModalities.In_Real_Analogue_Thermistor || selectable.OptionValue == SignalModalities.In_Real_Analogue_Temp_Indoor
+                                || selectable.OptionValue == SignalModalities.In_Real_Analogue_Temp_Outdoor || selectable.OptionValue == SignalModalities.In_Real_Analogue_Temp_Room
+                                || selectable.OptionValue == SignalModalities.In_Real_Analogue_TempDat || selectable.OptionValue == SignalModalities.In_Real_Analogue_Temp_System || selectable.OptionValue == SignalModalities.In_Real_Analogue_Temp)
                             {
                                 // This break leaves the whole switch, so the modality lookup below
                                 // is skipped for probe inputs.
@@ -173,49 +168,30 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.DISABLE_ACTION:
+                case OptionFamilies.Signal_AvailableWorkMode_PushSwitchAlarm:
                     switch (col)
                     {
                         case 0:
                             // Action columns map to fixed modalities: 0 button, 1 INPUT_PM, 2
                             // tenant. Other columns fall to the generic icon.
-                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.INPUT_BUTTON, null, null);
+                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.In_Real_Digital_PushButton, null, null);
                             break;
 
                         case 1:
-                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.INPUT_PM, null, null);
+                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.In_Real_Digital_Switch, null, null);
                             break;
 
                         case 2:
-                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.INPUT_TENANT, null, null);
+                            imgResult.ImgActivated = GetImageFileInfo(SignalModalities.In_Real_Digital_Alarm, null, null);
                             break;
                     }
                     break;
 
-                case OptionFamilies.VOLTAGE_SWITCH:
+                case OptionFamilies.Signal_VoltOptionsRange:
                     imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                // The auxiliary enable/disable families mirror ENABLE_DISABLE exactly, including
-                // the black-and-white deactivated images.
-                case OptionFamilies.ENABLE_DISABLE_AUX:
-                case OptionFamilies.ENABLE_DISABLE_AUX_EXT:
-                case OptionFamilies.ENABLE_DISABLE_AUX_2:
-                    switch (col)
-                    {
-                        case 0:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/enable_bw.png";
-                            break;
-
-                        case 1:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/disable_bw.png";
-                            break;
-                    }
-                    break;
-
-                case OptionFamilies.DUPLINE_MODE:
+                case OptionFamilies.Signal_SimpleDuplineFastIO:
                     switch (col)
                     {
                         case 0:
@@ -228,7 +204,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case OptionFamilies.GUIDE_LIGHT:
+                case OptionFamilies.Signal_Guide_Light:
                     switch (col)
                     {
                         case 0:
@@ -237,86 +213,6 @@ namespace FENTATIA.UI.Helpers
 
                         case 1:
                             imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/sign_guidelight_off.png";
-                            break;
-                    }
-                    break;
-
-                case OptionFamilies.ENABLE_DISABLE_SWITCH:
-                    // Unlike ENABLE_DISABLE, this family has no black-and-white variant, so the
-                    // deactivated image equals the activated one.
-                    switch (col)
-                    {
-                        case 0:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
-                            break;
-
-                        case 1:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
-                            break;
-                    }
-                    break;
-
-                case OptionFamilies.INTEGRATION_MODE:
-                    imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case OptionFamilies.FILL_TIME_CONF:
-                    imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case OptionFamilies.ONOFF_CONTROL:
-                    // Columns 0, 3 and 4 show the generic icon, while columns 1 and 2 share the
-                    // LED icon. Other columns also end up generic through the check below.
-                    switch (col)
-                    {
-                        case 0:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                            break;
-
-                        case 1:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/sign_led.png";
-                            break;
-
-                        case 2:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/sign_led.png";
-                            break;
-
-                        case 3:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                            break;
-
-                        case 4:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                            break;
-                    }
-                    break;
-
-                case OptionFamilies.DUPLINE_POWER:
-                    switch (col)
-                    {
-                        case 0:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/enable_bw.png";
-                            break;
-
-                        case 1:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/disable_bw.png";
-                            break;
-                    }
-                    break;
-
-                case OptionFamilies.OCCUPANCY_REACTION:
-                    switch (col)
-                    {
-                        case 0:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/enable_bw.png";
-                            break;
-
-                        case 1:
-                            imgResult.ImgActivated = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
-                            imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/disable_bw.png";
                             break;
                     }
                     break;
@@ -348,7 +244,7 @@ namespace FENTATIA.UI.Helpers
                 // the icon of their configured measure unit. Other function providers go straight
                 // to the mode lookup. A non-function provider breaks out to the common call at the
                 // end.
-                case SignalModalities.OUT_MATH:
+                case SignalModalities.Status_Fx_Predefined_Analogue_MathAnalogue:
 
                     if (signal.Provider is IFunction)
                     {
@@ -384,7 +280,7 @@ namespace FENTATIA.UI.Helpers
 
                 // Loop-on signals from "FN__Switch" show the switch function's own element icon,
                 // which may be a custom icon. Any other provider falls through to the mode lookup.
-                case SignalModalities.PROGRAM_LOOP_ON:
+                case SignalModalities.Status_Fx_Predefined_Digital_Switch:
                     if (signal.Provider is IFunction iFunctionSwitch && signal.Provider.PartNumber.Equals("FN__Switch"))
                     {
                         if (PredefinedFunctionHelper.GetAsPredefinedFunction(signal.Provider as IFunction) is FnSwitch function)
@@ -398,7 +294,7 @@ namespace FENTATIA.UI.Helpers
 
                 // Same pattern as the loop-on case, for "FN__Program" providers of loop-off
                 // signals.
-                case SignalModalities.PROGRAM_LOOP_OFF:
+                case SignalModalities.Status_Fx_Predefined_Digital_Program:
                     if (signal.Provider is IFunction iFunctionProgram && signal.Provider.PartNumber.Equals("FN__Program"))
                     {
                         if (PredefinedFunctionHelper.GetAsPredefinedFunction(signal.Provider as IFunction) is FnProgram function)
@@ -445,12 +341,12 @@ namespace FENTATIA.UI.Helpers
             {
                 #region Buses
 
-                case SignalModalities.INPUT_THERMISTORT4M30C85:
-                case SignalModalities.INPUT_THERMISTOR_T9:
-                case SignalModalities.INPUT_THERMISTOR_T10:
-                case SignalModalities.INPUT_THERMISTOR_B2T:
-                case SignalModalities.INPUT_THERMISTOR:
-                case SignalModalities.INPUT_DALLASONEWIREBUS:
+                case SignalModalities.In_Real_Analogue_Temp_System:
+                case SignalModalities.In_Real_Analogue_Temp_Indoor:
+                case SignalModalities.In_Real_Analogue_Temp_Outdoor:
+                case SignalModalities.In_Real_Analogue_Temp_Room:
+                case SignalModalities.In_Real_Analogue_Thermistor:
+                case SignalModalities.In_Real_Analogue_Temp:
                     // Temperature-type inputs take their icon from the signal's measure unit, not
                     // from the mode. Without a signal, img stays empty and the part-number
                     // fallback, or an empty result, applies.
@@ -461,79 +357,75 @@ namespace FENTATIA.UI.Helpers
 
                     break;
 
-                case SignalModalities.SHORT_V:
+                case SignalModalities.In_Real_Analogue_V:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.VOLTAGE_LEVEL_BUS:
+                case SignalModalities.In_Real_Analogue_Vbus:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.VOLTAGE_DROP_POWER:
+                case SignalModalities.In_Real_Analogue_Diagnostic_powvoltage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.VOLTAGE_DROP_DUPLINE:
+                case SignalModalities.In_Real_Analogue_Diagnostic_dvoltage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.VOLTAGE_BUS:
+                case SignalModalities.In_Real_Analogue_Diagnostic_VBus:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.VOLTAGE_BUS_REPEAT:
+                case SignalModalities.In_Real_Analogue_VoltageBusRepeated:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.SHORT_I:
+                case SignalModalities.In_Real_Analogue_A:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_a.png";
                     break;
 
-                case SignalModalities.SHORT_I_2:
+                case SignalModalities.In_Real_Analogue_Modbus_A_L1:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_a.png";
                     break;
 
-                case SignalModalities.CURRENT_BUS:
+                case SignalModalities.In_Real_Analogue_CurrentBusRepeated:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_a.png";
                     break;
 
-                case SignalModalities.SHORT_W:
+                case SignalModalities.In_Real_Analogue_kW:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_w.png";
                     break;
 
-                case SignalModalities.SHORT_W_2:
+                case SignalModalities.In_Real_Analogue_Modbus_W_L1:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_w.png";
                     break;
 
-                case SignalModalities.POWER_BUS:
+                case SignalModalities.In_Real_Analogue_kWdmd:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_w.png";
                     break;
 
-                case SignalModalities.SHORT_WH:
+                case SignalModalities.In_Real_Analogue_KWh:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_wh.png";
                     break;
 
-                case SignalModalities.SHORT_WH_2:
+                case SignalModalities.In_Real_Analogue_Modbus_kWh_TOT:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_wh.png";
                     break;
 
-                case SignalModalities.ENERGY_BUS:
+                case SignalModalities.In_Real_Analogue_Modbus_kWh_L1:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_wh.png";
                     break;
 
-                case SignalModalities.BOOL_WH_2:
+                case SignalModalities.In_Real_Analogue_Modbus_EnergyMeter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_wh.png";
                     break;
 
-                case SignalModalities.PT100:
+                case SignalModalities.In_Real_Analogue:
                     img = "pack://application:,,,/UWP.UI;component/Resources/other.png";
                     break;
 
-                case SignalModalities.PY1000:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case SignalModalities.VOLT_0_10:
+                case SignalModalities.In_Real_Analogue_Volt_010:
                     img = "pack://application:,,,/UWP.UI;component/Resources/other.png";
                     break;
 
@@ -541,11 +433,11 @@ namespace FENTATIA.UI.Helpers
 
                 #region Inputs
 
-                case SignalModalities.INPUT_BUTTON:
+                case SignalModalities.In_Real_Digital_PushButton:
                     // Front plugin families always use the plain push icon and ignore both
                     // suffixes. The null-conditional covers a null signal, but a signal whose
                     // Provider is null would throw here.
-                    if (signal?.Provider.Family is ElementFamilies.FXFRONT_PLUGIN or ElementFamilies.FXFRONT_PLUGIN_ADVANCED)
+                    if (signal?.Provider.Family is ElementFamilies.Module__Display or ElementFamilies.Module__TouchScreen)
                     {
                         img = "pack://application:,,,/UWP.UI;component/Resources/sign_push.png";
                     }
@@ -557,58 +449,46 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_OPTION:
+                case SignalModalities.Out_Real_Option:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_option_led{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.OUTPUT_OPTION_:
+                case SignalModalities.In_Real_Option:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_option{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.INPUT_AUTO_MANUAL:
-                case SignalModalities.INPUT_SWITCH:
+                case SignalModalities.In_Real_Digital_Switch:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_switch.png";
                     break;
 
-                case SignalModalities.INPUT_PIR_AUX:
+                case SignalModalities.In_Real_Digital_Pir_Movment_Dx:
                     // The auxiliary PIR modes always use the "_1" suffix whatever the signal's own
                     // ordinal is. The part number suffix is still applied.
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_pir{partNumberName}{"_1"}.png";
                     break;
 
-                case SignalModalities.INPUT_PIR_AUX2:
+                case SignalModalities.In_Real_Digital_Pir_Movment_Sx:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_pir{partNumberName}{"_1"}.png";
                     break;
 
-                case SignalModalities.INPUT_ALARM_FUNCTION:
+                case SignalModalities.In_Real_Digital_Alarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_alarm.png";
                     break;
 
-                case SignalModalities.INPUT_PIR:
-                case SignalModalities.INPUT_PIR_AUTOMATIC:
+                case SignalModalities.In_Real_Digital_Pir:
+                case SignalModalities.In_Real_Digital_Pir_Movment:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_pir{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.INPUT_SENSOR_FXTEMPSYSCOOL:
+                case SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Cooling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempsyscool.png";
                     break;
 
-                case SignalModalities.INPUT_SENSOR_FXTEMPSYSHEAT:
+                case SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Heating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempsysheat.png";
                     break;
 
-                case SignalModalities.INPUT_PHASE:
-                case SignalModalities.INPUT_WIND:
-                    img = $"pack://application:,,,/UWP.UI;component/Resources/sign_pir{partNumberName}{ordinal}.png";
-                    break;
-
-                case SignalModalities.OUTPUT_OPTION_REG0:
-                    // Uses the empty measure-unit image, so this mode shows a blank icon rather
-                    // than the generic one.
-                    img = $"pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_empty.png";
-                    break;
-
-                case SignalModalities.OUTPUT_PUSHBUTTON:
+                case SignalModalities.In_Real_Digital_Button:
                     // The generic push icon is chosen only when both suffixes are empty. With
                     // either one present, the specific name is composed. The else branch would
                     // produce the same name when both are empty, so the split only makes that case
@@ -623,15 +503,15 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_DIMMER_INTERFACE:
+                case SignalModalities.In_Real_Digital_Dimmer_Interface:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_diminterface{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.OUTPUT_TEMDIS_INTERFACE:
+                case SignalModalities.In_Real_Digital_Temdis_Interface:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_temdisinterface{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.OUTPUT_LED_WHITE:
+                case SignalModalities.Out_Real_Digital_Led_White:
                     // Same rule as the push button: without suffixes the white LED uses a
                     // different base name ("circle") than the suffixed variant.
                     if (string.IsNullOrEmpty(partNumberName) && string.IsNullOrEmpty(ordinal))
@@ -644,7 +524,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_LED_BLUE:
+                case SignalModalities.Out_Real_Digital_Led_Blue:
                     // Same split as the white LED, for the blue variant.
                     if (string.IsNullOrEmpty(partNumberName) && string.IsNullOrEmpty(ordinal))
                     {
@@ -656,11 +536,11 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_INDICATOR:
+                case SignalModalities.Out_Real_Digital_Indicator:
                     img = $"pack://application:,,,/UWP.UI;component/Resources/sign_indicator{partNumberName}{ordinal}.png";
                     break;
 
-                case SignalModalities.OUTPUT_LED:
+                case SignalModalities.Out_Real_Digital_Led:
                     // Same split for the plain LED: "sign_led_circle.png" when there are no
                     // suffixes, "sign_led{part}{ordinal}.png" otherwise.
                     if (string.IsNullOrEmpty(partNumberName) && string.IsNullOrEmpty(ordinal))
@@ -673,99 +553,67 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_PREDOWN_DISPLAY:
+                case SignalModalities.Out_Real_Digital_Carpark_Predown_Display:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_predown_display.png";
                     break;
 
-                case SignalModalities.OUTPUT_RELE:
-                // This product-specific mode shares the relay icon with the generic relay output.
-                case SignalModalities.XHTOUCH2L_RELEHT101I1_FUNCTION:
+                case SignalModalities.Out_Real_Digital_Rele:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_rele.png";
                     break;
 
-                case SignalModalities.OUTPUT_MOTOR:
-                case SignalModalities.OUTPUT_MOTOR_RIGHT:
-                case SignalModalities.OUTPUT_MOTOR_LEFT:
+                case SignalModalities.Out_Real_Digital_Motor:
+                case SignalModalities.Out_Real_Digital_Dupline_Motor_Up:
+                case SignalModalities.Out_Real_Digital_Dupline_Motor_Down:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_motor.png";
                     break;
 
-                case SignalModalities.OUTPUT_DIMMER:
-                case SignalModalities.OUTPUT_TRAVEL_DIMMER:
-                case SignalModalities.ENABLE_DIMMER_MODBUS:
-                case SignalModalities.INPUT_VALUE_RVD2:
-                case SignalModalities.OUTPUT_LED_WDALI:
-                case SignalModalities.OUTPUT_SWITCH_WDALI:
-                case SignalModalities.OUTPUT_TUNABLEWHITE_WDALI:
-                case SignalModalities.OUTPUT_HUETUNABLE_WDALI:
-                case SignalModalities.BALLAST_LEVEL_WDALI:
-                case SignalModalities.OUTPUT_DIMMER_DALI:
-                case SignalModalities.OUTPUT_DIMMER_0_10V:
-                case SignalModalities.OUTPUT_RGB_WDALI:
-                case SignalModalities.OUTPUT_COLOUR_WDALI:
+                case SignalModalities.Out_Real_Dimmer:
+                case SignalModalities.Out_Real_Dimmer_Dupline_Dim:
+                case SignalModalities.Out_Real_DimmerDaliType8:
+                case SignalModalities.Out_Real_DimmerDaliGroup:
+                case SignalModalities.Out_Real_DimmerDaliMaster:
+                case SignalModalities.Out_Real_DimmerDali:
+                case SignalModalities.Out_Real_Dimmer_0_10:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_dimmer.png";
                     break;
 
-                case SignalModalities.OUT_V:
+                case SignalModalities.Out_Real_Analogue_Volt:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_volt.png";
                     break;
 
-                case SignalModalities.OUTPUT_ROOM_STATUS:
-                case SignalModalities.OUTPUT_ROOM_SENSOR:
+                case SignalModalities.Diagnostic_Fx_Predefined_Analogue_TRoom:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_troom.png";
                     break;
 
-                case SignalModalities.OUTPUT_PROGRESS:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
-                    break;
-
-                case SignalModalities.OUTPUT_PY1000:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_led_red.png";
-                    break;
-
-                case SignalModalities.OUTPUT_TROOM:
-                case SignalModalities.OUTPUT_TROOM_:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_troom.png";
-                    break;
-
-                case SignalModalities.OUTPUT_TSYSTEM:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_tsystem.png";
-                    break;
-
-                case SignalModalities.OUTPUT_LUX:
+                case SignalModalities.In_Real_Analogue_Lux:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_lux.png";
                     break;
 
-                case SignalModalities.OUTPUT_BUZZER:
+                case SignalModalities.Out_Real_Digital_Buzzer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_buzzer.png";
                     break;
 
-                case SignalModalities.OUTPUT_KEY_KEYPAD:
+                case SignalModalities.In_Real_Digital_KeyPad_Bell:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_keypadbell.png";
                     break;
 
-                case SignalModalities.OUTPUT_ATTEMPTS_KEYPAD:
+                case SignalModalities.In_Real_Digital_KeyPad_Lock:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_keypadlock.png";
                     break;
 
-                case SignalModalities.OUTPUT_WATER:
+                case SignalModalities.In_Real_Digital_Alarm_Water:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_water.png";
                     break;
 
-                case SignalModalities.OUTPUT_HUMIDITY:
+                case SignalModalities.In_Real_Analogue_Humidity:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhumidity-32x32.png";
                     break;
 
-                case SignalModalities.OUTPUT_HUMIDITY_R:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_thermistor.png";
-                    break;
-
-                case SignalModalities.OUTPUT_PENTAGON:
+                case SignalModalities.In_Real_Analogue_Potentiometer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_potentiometer.png";
                     break;
 
-                case SignalModalities.OUTPUT_PERCENTAGE:
-                case SignalModalities.OUTPUT_CPERCENTAGE:
-                case SignalModalities.OUT_PERCENTAGE_RVD2:
+                case SignalModalities.Out_Real_Analogue_Percentage:
                     // Percentage outputs also depend on the signal's measure unit. A null signal
                     // leaves img empty, just as for the temperature inputs.
                     if (signal != null)
@@ -774,295 +622,246 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.OUTPUT_FLOW:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_vdmd.png";
-                    break;
-
-                case SignalModalities.OUTPUT_EW:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_wh.png";
-                    break;
-
-                case SignalModalities.OUTPUT_P:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_w.png";
-                    break;
-
-                case SignalModalities.OUTPUT_S:
+                case SignalModalities.In_Real_Analogue_kVA:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_va.png";
                     break;
 
-                case SignalModalities.OUTPUT_Q:
+                case SignalModalities.In_Real_Analogue_kVAr:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_var.png";
                     break;
 
-                case SignalModalities.OUTPUT_I:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_a.png";
-                    break;
-
-                case SignalModalities.OUTPUT_PF:
+                case SignalModalities.In_Real_Analogue_PF:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_pfact.png";
                     break;
 
-                case SignalModalities.OUTPUT_SMOKE:
+                case SignalModalities.In_Real_Digital_Alarm_Smoke:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_smoke.png";
                     break;
 
-                case SignalModalities.OUTPUT_CO2:
+                case SignalModalities.In_Real_Analogue_Co2:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_co2.png";
                     break;
 
-                case SignalModalities.ON_BOOL_AUX:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case SignalModalities.ACT_SIREN:
+                case SignalModalities.Status_Fx_Predefined_Digital_Siren:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxsiren.png";
                     break;
 
-                case SignalModalities.ACT_LIGHT_GROUP:
+                case SignalModalities.Status_Fx_Predefined_Digital_LightGroupCommand:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-32x32.png";
                     break;
 
-                case SignalModalities.ACT_DIMMER_FXDIMMER:
+                case SignalModalities.Status_Fx_Predefined_Digital_Lux_Dimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxdimmer.png";
                     break;
 
-                case SignalModalities.OUT_DIMMER_DIRECTIONCOMPATIBILITY:
+                case SignalModalities.Status_Fx_Predefined_Digital_Lux_Compatibility_Dimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmercompatibility_32x32.png";
                     break;
 
-                case SignalModalities.OUT_TEMP_DIGITALTHERMOSTAT_COMPATIBILITY:
+                case SignalModalities.In_Real_Digital_Thermostat:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitalthermostat-32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_ALARM:
-                case SignalModalities.OUT_STATUS_ALARM_2:
+                case SignalModalities.Status_Fx_Predefined_Digital_Window:
+                case SignalModalities.Status_Fx_Predefined_Analogue_WindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxwindow.png";
                     break;
 
-                case SignalModalities.ACT_ROLLERBLIND:
-                case SignalModalities.OUT_STATUS_ALARM_BLIND:
-                case SignalModalities.OUT_STATUS_MODBUSROLLERBLIND:
+                case SignalModalities.Status_Fx_Predefined_Digital_Rollerblind:
+                case SignalModalities.Status_Fx_Predefined_Digital_Rollerblind_NoTilt:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxrollerblind.png";
                     break;
 
-                case SignalModalities.OUTPUT_STATUS_FXSMOKEALARM:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Smoke:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxsmokealarm.png";
                     break;
 
-                case SignalModalities.OUTPUT_STATUS_FXWATER:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Water:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxwater.png";
                     break;
 
-                case SignalModalities.OUTPUT_STATUS_FXINTRUDERSECONDARY:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Secondary:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png";
                     break;
 
-                case SignalModalities.OUTPUT_STATUS_FXINTRUDERMAIN:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Main:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_INTRUDER_PRE1:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Main_PreAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_LIGHTING:
+                case SignalModalities.Status_Fx_Predefined_Digital_Lux:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxlight.png";
                     break;
 
-                case SignalModalities.OUTPUT_STATUS_FXLIGHTWITHENERGYSAVE:
-                case SignalModalities.MIDDLE_START_LIGHT:
-                case SignalModalities.STOP_LIGHT:
-                case SignalModalities.START_HOUR_LIGHTWITHENERGYSAVE:
+                case SignalModalities.Status_Fx_Predefined_Digital_Lux_Constant:
                     img = "pack://application:,,,/UWP.UI;component/Resources/lightwithenergysave-32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_FXLIGHTDALI:
+                case SignalModalities.Status_Fx_Predefined_Digital_Lux_Dali:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightdali-32x32.png";
                     break;
 
-                case SignalModalities.SCHEDULE:
+                case SignalModalities.Status_Fx_Predefined_Scheduler:
                     img = "pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_AIR:
+                case SignalModalities.Status_Fx_Predefined_Digital_CarHeating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxcarheating.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_HUMIDITY:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Humidity:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxhumidity.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_MULTIGATE:
+                case SignalModalities.Status_Fx_Predefined_Digital_Multigate:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxmultigate.png";
                     break;
 
-                case SignalModalities.MULTI_LIGHT_SET_ACTUAL_LEVEL:
+                case SignalModalities.Status_Fx_Predefined_Digital_Dimmer_Sequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmersequence-32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_FXSEQUENCE:
+                case SignalModalities.Status_Fx_Predefined_Digital_Sequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxsequence.png";
                     break;
 
-                case SignalModalities.OUT_TEMP_COOL:
+                case SignalModalities.Diagnostic_Fx_Predefined_Digital_Cooling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempcooling.png";
                     break;
 
-                case SignalModalities.ACT_FX_MODBUS_OUTPUT:
+                case SignalModalities.Status_Fx_Predefined_Analogue_RemoteModbusVariable:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
                     break;
 
-                case SignalModalities.OUT_BLUE_MODBUS:
+                case SignalModalities.Status_Fx_Predefined_Digital_ModbusOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_blue_32x32.png";
                     break;
 
-                case SignalModalities.OUT_ORANGE_MODBUS:
+                case SignalModalities.Status_Fx_Predefined_Digital_ModbusTcpOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_orange_32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_TEMPERATURE_GENERAL:
+                case SignalModalities.Status_Fx_Predefined_Digital_Temp_Regulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempregulation.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_FXTEMPSYSHEAT:
+                case SignalModalities.Diagnostic_Fx_Predefined_Digital_Heating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempsysheat.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_TIMER:
+                case SignalModalities.Status_Fx_Predefined_Digital_Timer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtimer.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_FXSIMULATEDHABITATION:
+                case SignalModalities.Status_Fx_Predefined_Simulated_Habitation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxsimabitant.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_FXANALOGUECOMPARATOR:
+                case SignalModalities.Status_Fx_Predefined_Digital_AnalogueComparator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxanaloguecomparator.png";
                     break;
 
-                case SignalModalities.OUT_DATE:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxcalendar.png";
-                    break;
-
-                case SignalModalities.OUTPUT_STATUS_FXINTRUDERPRE1:
+                case SignalModalities.Status_Fx_Predefined_Digital_Alarm_Zone_PreAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png";
                     break;
 
-                case SignalModalities.ACT_INTRUDER_MAIN:
+                case SignalModalities.Status_Fx_Predefined_Digital_IntruderAlarmMain:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxintruder.png";
                     break;
 
-                case SignalModalities.ACT_MULTIPULSE:
+                case SignalModalities.In_Real_Analogue_Pulse:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_pulse.png";
                     break;
 
-                case SignalModalities.OUT_VELW:
-                case SignalModalities.OUT_ROSEW:
+                case SignalModalities.In_Real_Analogue_Wind:
+                case SignalModalities.Status_Fx_Predefined_Analogue_WindSpeed:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_wind.png";
                     break;
 
-                case SignalModalities.OUT_BUZZER_MODBUS:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_buzzer.png";
-                    break;
-
-                case SignalModalities.OUT_STATUS_FXDIGITALTHERMOSTAT:
+                case SignalModalities.Status_Fx_Predefined_Digital_Thermostat:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitalthermostat-32x32.png";
                     break;
 
-                case SignalModalities.ACT_TWINOUT:
+                case SignalModalities.Out_Real_Digital_Triac:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_triac.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_CARBONMONOXIDE:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/fx_luxmeter_night.png";
-                    break;
-
-                case SignalModalities.OUT_TEMP_WINDOW_COMPATIBILITY:
+                case SignalModalities.Status_Fx_Predefined_Digital_Compatibility_WindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwindowcompatibility-32x32.png";
                     break;
 
-                case SignalModalities.OUTPUT_TEMP_ROLLERBLIND_COMPATIBILITY:
+                case SignalModalities.Status_Fx_Predefined_Digital_Compatibility_Rollerblind:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxrollerblindcompatibility-32x32.png";
                     break;
 
-                case SignalModalities.INT_DELAY_HOUR:
+                case SignalModalities.Status_Fx_Predefined_Digital_Timer_Delay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/delay-32x32.png";
                     break;
 
-                case SignalModalities.RHYTHM_INTERVAL_HOUR:
+                case SignalModalities.Status_Fx_Predefined_Digital_Timer_Interval:
                     img = "pack://application:,,,/UWP.UI;component/Resources/interval-32x32.png";
                     break;
 
-                case SignalModalities.INT_OSCILLATOR_HOUR:
+                case SignalModalities.Status_Fx_Predefined_Digital_Timer_Recycling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/oscillator-32x32.png";
                     break;
 
-                case SignalModalities.OUT_MATH_ANALOG:
+                case SignalModalities.Status_Fx_Predefined_Analogue_MathAnalogue:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-32x32.png";
                     break;
 
-                case SignalModalities.OUT_LOCK_COMPATIBILITY:
+                case SignalModalities.Status_Fx_Predefined_Digital_TemperatureRegulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitaltermostatcompatibility-32x32.png";
                     break;
 
-                case SignalModalities.OUT_OPENPAUSECLOSE:
-                case SignalModalities.OUTPUT_DATE:
-                case SignalModalities.OUTPUT_TIME:
+                case SignalModalities.Status_Fx_Predefined_Scheduler_Command:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxcalendar.png";
                     break;
 
-                case SignalModalities.OUT_COUNTER_HOURS:
-                case SignalModalities.OUTPUT_COUNTER:
-                case SignalModalities.SET_COUNTER:
-                case SignalModalities.COUNTER:
-                case SignalModalities.CNT:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Counter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcounter-32x32.png";
                     break;
 
-                case SignalModalities.OUT_PID_ANALOGUE:
-                case SignalModalities.OUT_PID_DIGITAL:
-                case SignalModalities.OUT_PID_HUMIDITY:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Pid:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Pid_value:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Pid_input_value:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanaloguepid-32x32.png";
                     break;
 
-                case SignalModalities.OUT_ANALOGUE_COLOR:
-                case SignalModalities.OUT_ANALOGUE_COLOR_TW:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Output:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanalogueoutput-32x32.png";
                     break;
 
-                case SignalModalities.OUT_TWIN_ANALOGUE:
+                case SignalModalities.Status_Fx_Predefined_Analogue_TwinOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanalogueoutput-32x32.png";
                     break;
 
-                case SignalModalities.OUT_TWIN_DIGITAL:
+                case SignalModalities.Status_Fx_Predefined_Digital_TwinOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwindigitaloutput-32x32.png";
                     break;
 
-                case SignalModalities.OUT_TWINANALOGUEGROUP_TEMPERATURE:
+                case SignalModalities.Status_Fx_Predefined_Analogue_TwinAnalogueOutputGroup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-32x32.png";
                     break;
 
-                case SignalModalities.OUT_STATUS_TWIN_VALUE:
-                case SignalModalities.OUT_STATUS_TWIN_STATUS:
+                case SignalModalities.Status_Fx_Predefined_Analogue_HourCounter:
+                case SignalModalities.Diagnostic_Fx_Predefined_Analogue_WorkHourCounter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-32x32.png";
                     break;
 
-                case SignalModalities.OUTPUT_ACTUAL_HOUR:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
-                    break;
-
-                case SignalModalities.OUT_MATH_ANALOGUE:
-                case SignalModalities.OUT_MATH_DIGITAL:
-                case SignalModalities.OUT_MATH_HOUR:
-                case SignalModalities.OUT_MATH_ANALOGUE_RECURRENT:
-                case SignalModalities.OUT_MATH_DIGITAL_RECURRENT:
-                case SignalModalities.OUT_MATH_SCALING:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Min_Input:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Max_Input:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Diff_ab_Input:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Avg_OffsetConverted:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Delta_value:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Rollover_event:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-32x32.png";
                     break;
 
-                case SignalModalities.OUT_PHR_RE1_RE2:
-                case SignalModalities.OUT_PHR_RE_1_RE_2:
-                case SignalModalities.OUT_PHR_RN1_RN2:
+                case SignalModalities.Status_Fx_Predefined_Analogue_TwinDigitalOutputGroup:
                     // A twin analogue output provider gets the analogue icon. Every other
                     // provider, and a null signal, gets the digital one. This line reads
                     // signal.Provider.PartNumber, so the provider must be non-null whenever signal
@@ -1077,17 +876,12 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case SignalModalities.FP_ON_OFF_NIGHT:
-                case SignalModalities.FP_ON_OFF_NIGHT_ECO:
-                case SignalModalities.FP_ON_OFF_NIGHT_ECO_PRE:
-                case SignalModalities.FP_ON_OFF_NIGHT_PRE:
-                case SignalModalities.FP_NIGHT_ECO:
-                case SignalModalities.FP_NIGHT_PRE:
+                case SignalModalities.Status_Fx_Predefined_Temp_Zone:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_status_fxtempregulation.png";
                     break;
 
-                case SignalModalities.ASTRO:
-                case SignalModalities.CALENDAR:
+                case SignalModalities.Status_Fx_Predefined_Digital_AutomationDisable:
+                case SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable:
                     // The automation icon applies only when no part number was passed, as for the
                     // DISABLE_ACTION and DISABLE_PROBE option paths. With a part number, img stays
                     // empty and the part-number table picks the icon, so a calendar signal from
@@ -1099,7 +893,7 @@ namespace FENTATIA.UI.Helpers
 
                     break;
 
-                case SignalModalities.OUT_OVERRIDE_ON:
+                case SignalModalities.Status_Fx_Predefined_Digital_Override_On:
                     // Same rule: the override icon is used only without a part number. Otherwise
                     // the provider's part number decides.
                     if (partNumber == null)
@@ -1109,7 +903,7 @@ namespace FENTATIA.UI.Helpers
 
                     break;
 
-                case SignalModalities.OUT_OVERRIDE_OFF:
+                case SignalModalities.Status_Fx_Predefined_Digital_Override_Off:
                     // Same rule as OUT_OVERRIDE_ON, for the off state.
                     if (partNumber == null)
                     {
@@ -1118,243 +912,210 @@ namespace FENTATIA.UI.Helpers
 
                     break;
 
-                case SignalModalities.OUT_STATUS_DIGITALTHERMISTAT_COMPATIBILITY:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitaltermostatcompatibility-32x32.png";
-                    break;
-
-                case SignalModalities.OUT_AUTOFILL_COMPATIBILITY:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitaltermostatcompatibility-32x32.png";
-                    break;
-
-                case SignalModalities.OUT_MODULE_PRESENT:
+                case SignalModalities.In_Real_Digital_Diagnostic_Presence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/module_is_present.png";
                     break;
 
-                case SignalModalities.OUT_MODULE_CONFIGURED:
+                case SignalModalities.In_Real_Digital_Diagnostic_ConfigurationOk:
                     img = "pack://application:,,,/UWP.UI;component/Resources/module_is_configured.png";
                     break;
 
-                case SignalModalities.OUT_SERVICE_DISCONNECTED_FAULT:
+                case SignalModalities.In_Real_Digital_Diagnostic_display_disconnected:
                     img = "pack://application:,,,/UWP.UI;component/Resources/display_disconnected.png";
                     break;
 
-                case SignalModalities.OUT_SERVICE_BAD_FAULT:
+                case SignalModalities.In_Real_Digital_Diagnostic_display_not_correct:
                     img = "pack://application:,,,/UWP.UI;component/Resources/display_not_correct.png";
                     break;
                 // Several voltage diagnostics share one bus voltage image.
                 // DIAGNOSTIC_PEAK_OVERSUPPLY further down also reuses it.
-                case SignalModalities.DIAG_V:
-                case SignalModalities.DEVICE_VOLTAGE:
-                case SignalModalities.DIAGNOSTIC_BUS_VOLTAGE:
-                case SignalModalities.DIAGNOSTIC_BUS_VOLTAGE_REPEAT:
+                case SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_Voltage:
+                case SignalModalities.In_Real_Analogue_Diagnostic_VSupply:
                     img = "pack://application:,,,/UWP.UI;component/Resources/V_bus-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_BUS_CURRENT:
+                case SignalModalities.In_Real_Analogue_Diagnostic_SubMaster_Current:
                     img = "pack://application:,,,/UWP.UI;component/Resources/I_bus-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_OVL_WARN:
+                case SignalModalities.In_Real_Digital_Diagnostic_OverLoadWarning:
                     img = "pack://application:,,,/UWP.UI;component/Resources/overload-warning-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_OVL_PROT:
+                case SignalModalities.In_Real_Digital_Diagnostic_OverLoadProtection:
                     img = "pack://application:,,,/UWP.UI;component/Resources/overload-protection-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_HW_ERROR:
+                case SignalModalities.In_Real_Digital_Diagnostic_HwError:
                     img = "pack://application:,,,/UWP.UI;component/Resources/HW_error-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_PEAK:
+                case SignalModalities.In_Real_Digital_Diagnostic_PeakOverSupply:
                     img = "pack://application:,,,/UWP.UI;component/Resources/peak_oversupply-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_OVT:
+                case SignalModalities.In_Real_Digital_Diagnostic_OverTemperature:
                     img = "pack://application:,,,/UWP.UI;component/Resources/over_temperature-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_NOLOAD:
+                case SignalModalities.In_Real_Digital_Diagnostic_LoadNotPresent:
                     img = "pack://application:,,,/UWP.UI;component/Resources/load_not_present-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_SHORTCIRCUIT:
+                case SignalModalities.In_Real_Digital_Diagnostic_ShortCircuit:
                     img = "pack://application:,,,/UWP.UI;component/Resources/shortcircuit-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_WV:
-                case SignalModalities.DIAGNOSTIC_DP_VOLTAGE_REPEAT:
+                case SignalModalities.In_Real_Analogue_Diagnostic_VoltageBusRepeated:
                     img = "pack://application:,,,/UWP.UI;component/Resources/voltage_bus_repeated-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_WI:
-                case SignalModalities.DIAGNOSTIC_DP_CURRENT_REPEAT:
+                case SignalModalities.In_Real_Analogue_Diagnostic_CurrentBusRepeated:
                     img = "pack://application:,,,/UWP.UI;component/Resources/bus_current_repeated-32x32.png";
                     break;
 
-                case SignalModalities.MODULE_DUP_BUS_INVERTED:
+                case SignalModalities.In_Real_Digital_Diagnostic_WrongConnection:
                     img = "pack://application:,,,/UWP.UI;component/Resources/module_dup_bus_inverted.png";
                     break;
 
-                case SignalModalities.DIAG_OVER_PEAK:
+                case SignalModalities.In_Real_Digital_Diagnostic_OverPeak:
                     img = "pack://application:,,,/UWP.UI;component/Resources/overpeak-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_BATTERY_LOW:
+                case SignalModalities.In_Real_Digital_Diagnostic_BatteryLow:
                     img = "pack://application:,,,/UWP.UI;component/Resources/batterylow.png";
                     break;
 
-                case SignalModalities.DIAG_OVER_1_SPIKE:
+                case SignalModalities.In_Real_Digital_Diagnostic_OverVoltage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/overvoltagespike.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_DIRTY_SENSOR:
+                case SignalModalities.In_Real_Digital_Diagnostic_SensorDirty:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sensor_dirty-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_DUPLINE_BUS:
-                case SignalModalities.DIAGNOSTIC_DUPLINE_BUS_VOLTAGE:
-                case SignalModalities.DIAGNOSTIC_DUPLINE_BUS_CURRENT:
+                case SignalModalities.In_Real_Digital_Diagnostic_SubMaster_Errors:
                     img = "pack://application:,,,/UWP.UI;component/Resources/dupline_bus-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_RESULT_DO:
-                case SignalModalities.DIAGNOSTIC_RESULT_DO2:
+                case SignalModalities.In_Real_Digital_Diagnostic:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LAMP_FAILURE:
+                case SignalModalities.In_Real_Digital_Diagnostic_Dali_Lamp_Failure:
                     img = "pack://application:,,,/UWP.UI;component/Resources/DALI_lamp-failure-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_BUS_SHORT_CIRCUIT:
+                case SignalModalities.In_Real_Digital_Diagnostic_Dali_Network_Shorted:
                     img = "pack://application:,,,/UWP.UI;component/Resources/DALI_bus-short-circuit-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_BALLAST_NOT_RESPONDING:
+                case SignalModalities.In_Real_Digital_Diagnostic_Dali_Ballast_No_Answer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/DALI_ballast-not-answering-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_BATTERY:
+                case SignalModalities.In_Real_Digital_Diagnostic_BatteryNotPresent:
                     img = "pack://application:,,,/UWP.UI;component/Resources/no_battery-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_BATTERY_FULL:
+                case SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level:
                     img = "pack://application:,,,/UWP.UI;component/Resources/batteryfull.png";
                     break;
 
-                case SignalModalities.DIAG_FXDPO_MANOUVRIG:
+                case SignalModalities.Status_Fx_Predefined_Digital_Dpo:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdpo-32x32.png";
                     break;
 
-                case SignalModalities.OUTPUT_AUDIO_BROADCAST:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Mzc:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmzc-32x32.png";
                     break;
 
-                case SignalModalities.OUT_FAST_DISPLAY_PV_PARAMETER:
+                case SignalModalities.Status_Fx_Predefined_Digital_FastDisplay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_FX_SYSTEM_FUNCTION:
+                case SignalModalities.Status_Fx_Predefined_System_Function:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-32x32.png";
                     break;
 
-                case SignalModalities.DIAG_FX_INDICATOR_FUNCTION:
+                case SignalModalities.Status_Fx_Predefined_Digital_Indicator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxindicator-32x32.png";
                     break;
 
-                case SignalModalities.CONFIGURATION_MODE_COMPLETED:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/other.png";
-                    break;
-
-                case SignalModalities.CONFIGURATION_MODE_IN_PROGRESS:
+                case SignalModalities.In_Real_Digital_Diagnostic_startup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_startup-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_CROSSTALK:
+                case SignalModalities.In_Real_Digital_Diagnostic_crosstalk:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_crosstalk-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_BUS_UNSTABLE:
+                case SignalModalities.In_Real_Digital_Diagnostic_unstable:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_sign_unstable-32x32.png";
                     break;
 
-                case SignalModalities.INPUT_VOLTAGE_LEVEL:
+                case SignalModalities.In_Real_Digital_Diagnostic_powvoltage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_power-voltage-level-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_POWER_VOLTAGE_DROP:
+                case SignalModalities.In_Real_Digital_Diagnostic_powvoltage_drop:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_power-voltage-drop-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_DUPLINE_VOLTAGE_DROP:
+                case SignalModalities.In_Real_Digital_Diagnostic_dvoltage_drop:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_dupline-voltage-drop-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_REMOTE_CALIBRATION_MODE:
+                case SignalModalities.In_Real_Digital_Diagnostic_remote_calibration:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_remote-calibration-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LOCAL_CALIBRATION_MODE:
+                case SignalModalities.In_Real_Digital_Diagnostic_local_calibration:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_local-calibration-32x32.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_CURRENT_LEVEL:
+                case SignalModalities.In_Real_Digital_Carpark:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_car.png";
                     break;
 
-                case SignalModalities.DEVICE_CURRENT:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/sign_car.png";
-                    break;
-
-                case SignalModalities.DIAGNOSTIC_BASE_HOLDER_FAULT:
+                case SignalModalities.In_Real_Digital_Diagnostic_base_holder_fault:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_base_holder_fault.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LOCAL_BUTTON_FAULT:
+                case SignalModalities.In_Real_Digital_Diagnostic_local_button_fault:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_local_button_fault.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_CALIBRATION_ERROR:
+                case SignalModalities.In_Real_Digital_Diagnostic_calibration_error:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_calibration_error.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_PEAK_OVERSUPPLY:
+                case SignalModalities.In_Real_Digital_Diagnostic_dvoltage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/V_bus-32x32.png";
                     break;
 
-                case SignalModalities.SENSOR_ERROR:
+                case SignalModalities.In_Real_Digital_Diagnostic_sensorerror:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sign_sensor_error.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LORA_AUTOSCAN_IN_PROGRESS:
+                case SignalModalities.In_Real_Digital_Diagnostic_Autoscan_in_progress:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic_lora_autoscan_in_progress.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LORA_NO_METER_CONNECTED:
+                case SignalModalities.In_Real_Digital_Diagnostic_No_meter_connected:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic_lora_no_meter_connected.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LORA_INVALID_METER:
+                case SignalModalities.In_Real_Digital_Diagnostic_Invalid_meter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic_lora_invalid_meter.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LORA_INVALID_METER_SETUP:
+                case SignalModalities.In_Real_Digital_Diagnostic_Invalid_meter_setup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic_lora_invalid_meter_setup.png";
                     break;
 
-                case SignalModalities.DIAGNOSTIC_LORA_SIGNAL_STRENGTH:
+                case SignalModalities.In_Real_Analogue_Diagnostic_Rssi:
                     img = "pack://application:,,,/UWP.UI;component/Resources/diagnostic_lora_rssi.png";
-                    break;
-
-                case SignalModalities.OUT_STATUS_INTERVAL:
-                    // Same rule: the interval icon only without a part number; otherwise the
-                    // part-number table applies.
-                    if (partNumber == null)
-                    {
-                        img = "pack://application:,,,/UWP.UI;component/Resources/fx_temp_interval_low_small.png";
-                    }
-
                     break;
 
                     #endregion Inputs
@@ -1668,297 +1429,293 @@ namespace FENTATIA.UI.Helpers
 
             switch (element.Family)
             {
-                case ElementFamilies.NONE:
+                case ElementFamilies.Undefined:
                     img = "pack://application:,,,/UWP.UI;component/Resources/logo_calmeto.png";
                     break;
 
-                case ElementFamilies.LOCATION_BUILDING:
+                case ElementFamilies.Location__Building:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
                     break;
 
-                case ElementFamilies.LOCATION_HOUSE:
+                case ElementFamilies.Location__House:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_house.png";
                     break;
 
-                case ElementFamilies.LOCATION_INDUSTRIAL_ESTABLISHEMT:
-                    img = "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
-                    break;
-
-                case ElementFamilies.LOCATION_FLOOR:
+                case ElementFamilies.Location__Floor:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_floor.png";
                     break;
 
-                case ElementFamilies.LOCATION_FLAT:
+                case ElementFamilies.Location__Flat:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_flat.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOMS:
+                case ElementFamilies.Location__Rooms:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_rooms.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOM:
+                case ElementFamilies.Location__Room:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_room.png";
                     break;
 
-                case ElementFamilies.LOCATION_GARAGE:
+                case ElementFamilies.Location__Garage:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_garage.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALLS:
+                case ElementFamilies.Location__Walls:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_walls.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALL:
+                case ElementFamilies.Location__Wall:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_wall.png";
                     break;
 
-                case ElementFamilies.LOCATION_CABINET:
+                case ElementFamilies.Location__Cabinet:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_cabinet.png";
                     break;
 
-                case ElementFamilies.LOCATION_BOX:
+                case ElementFamilies.Location__Box:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_box.png";
                     break;
 
-                case ElementFamilies.LOCATION_LINE:
+                case ElementFamilies.Location__Line:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_line.png";
                     break;
 
-                case ElementFamilies.LOCATION_STREET:
+                case ElementFamilies.Location__Lane:
                     img = "pack://application:,,,/UWP.UI;component/Resources/loc_lane.png";
                     break;
 
-                case ElementFamilies.ON_OFF_LIGHT:
+                case ElementFamilies.Function__Light:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightitem_bn.png";
                     break;
 
-                case ElementFamilies.LED_LIGHT:
+                case ElementFamilies.Function__LightConstant:
                     img = "pack://application:,,,/UWP.UI;component/Resources/lightwithenergysave-32x32_bn.png";
                     break;
 
                 #region Predefined functions
 
-                case ElementFamilies.LIGHT_GROUP:
+                case ElementFamilies.Function__LightGroupCommand:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-32x32.png";
                     break;
 
-                case ElementFamilies.LIGHT_DALI:
+                case ElementFamilies.Function__LightDali:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightdali-32x32_bn.png";
                     break;
 
-                case ElementFamilies.ASTRONOMICAL_CLOCK:
+                case ElementFamilies.Function__AstronomicalClock:
                     img = "pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.32x32.png";
                     break;
 
-                case ElementFamilies.DIMMER_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityLightWithDimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmercompatibility_32x32_bn.png";
                     break;
 
-                case ElementFamilies.DIMMER:
+                case ElementFamilies.Function__LightWithDimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation_bn.png";
                     break;
 
-                case ElementFamilies.CAR_HEATING:
+                case ElementFamilies.Function__CarHeating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcarheating-32x32_bn.png";
                     break;
 
-                case ElementFamilies.CHRONO_PROGRAM:
+                case ElementFamilies.Function__Database:
                     img = "pack://application:,,,/UWP.UI;component/Resources/database-32x32.png";
                     break;
 
-                case ElementFamilies.DIMMER_SEQUENCE:
+                case ElementFamilies.Function__DimmerSequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmersequence-32x32_bn.png";
                     break;
 
-                case ElementFamilies.FUNCTION_SEQUENCE:
+                case ElementFamilies.Function__Sequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsequence-32x32_bn.png";
                     break;
 
-                case ElementFamilies.INTRUDER_MAIN:
+                case ElementFamilies.Function__IntruderAlarmMain:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderMain_bn.png";
                     break;
 
-                case ElementFamilies.INTRUDER_SECONDARY:
+                case ElementFamilies.Function__IntruderAlarmSecondary:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary_bn.png";
                     break;
 
-                case ElementFamilies.WINDOW_CONTROL:
+                case ElementFamilies.Function__WindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwindowcontrol-32x32_bn.png";
                     break;
 
-                case ElementFamilies.ROLLER_BLINDS_CONTROL or ElementFamilies.ROLLER_BLINDS_CONTROL_ADVANCED:
+                case ElementFamilies.Function__Rollerblind or ElementFamilies.Function__RollerblindNoTilt:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxrollerblind-32x32_bn.png";
                     break;
 
-                case ElementFamilies.SMOKE_ALARM:
+                case ElementFamilies.Function__SmokeAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsmokealarm-32x32_bn.png";
                     break;
 
-                case ElementFamilies.WATER_ALARM_MANAGEMENT:
+                case ElementFamilies.Function__WaterAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwateralarm-32x32_bn.png";
                     break;
 
-                case ElementFamilies.HUMIDITY_CONTROL:
+                case ElementFamilies.Function__HumidityLevel:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhumidity-32x32_bn.png";
                     break;
 
-                case ElementFamilies.SIREN:
+                case ElementFamilies.Function__Siren:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsiren-32x32_bn.png";
                     break;
 
-                case ElementFamilies.SIMULATED_HABITATION or ElementFamilies.SIMULATED_HABITATION_ADVANCED:
+                case ElementFamilies.Function__SimulatedHabitation or ElementFamilies.Function__Playback:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsimulatedhabitation-32x32_bn.png";
                     break;
 
-                case ElementFamilies.MULTIGATE:
+                case ElementFamilies.Function__Multigate:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmultigate-32x32_bn.png";
                     break;
 
-                case ElementFamilies.TIMER:
+                case ElementFamilies.Function__Timer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtimer-32x32_bn.png";
                     break;
 
-                case ElementFamilies.SMS_PLUGIN:
+                case ElementFamilies.Function__Sms:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sms-32x32_bn.png";
                     break;
 
-                case ElementFamilies.EMAIL_PLUGIN:
+                case ElementFamilies.Function__Mail:
                     img = "pack://application:,,,/UWP.UI;component/Resources/mail-32x32_bn.png";
                     break;
 
-                case ElementFamilies.ANALOG_COMPARATOR:
+                case ElementFamilies.Function__AnalogComparator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcomparator-32x32_bn.png";
                     break;
 
-                case ElementFamilies.SCHEDULER:
+                case ElementFamilies.Function__Scheduler:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxscheduler-32x32_bn.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_SYSTEM_COOL:
+                case ElementFamilies.Function__TemperatureSystemCooling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32_bn.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_SYSTEM_HEAT:
+                case ElementFamilies.Function__TemperatureSystemHeating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32_bn.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_REGULATOR:
+                case ElementFamilies.Function__TemperatureRegulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulation-32x32_bn.png";
                     break;
 
-                case ElementFamilies.FX_TEMPSYSCOOL:
+                case ElementFamilies.Function__TempSysCoolingOnly:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
 
-                case ElementFamilies.FX_TEMPSYSHEAT:
+                case ElementFamilies.Function__TempSysHeatOnly:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
 
-                case ElementFamilies.FAN_TEMPERATURE_REGULATION:
+                case ElementFamilies.Function__TempRegulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulation-32x32.png";
                     break;
 
-                case ElementFamilies.OSCILLATOR_INT_BY_HOUR:
+                case ElementFamilies.Function__TimerInterval:
                     img = "pack://application:,,,/UWP.UI;component/Resources/interval-32x32_bn.png";
                     break;
 
-                case ElementFamilies.INTEGRATION_RHYTHM_INTERVAL_HOUR:
+                case ElementFamilies.Function__TimerRecycling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/oscillator-32x32_bn.png";
                     break;
 
-                case ElementFamilies.INTERVAL_INT_BY_HOUR:
+                case ElementFamilies.Function__TimerDelay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/delay-32x32_bn.png";
                     break;
 
-                case ElementFamilies.COUNTER:
+                case ElementFamilies.Function__Counter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcounter-32x32.png";
                     break;
 
-                case ElementFamilies.MATH_ANALOG:
+                case ElementFamilies.Function__MathAnalogue:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-32x32.png";
                     break;
 
-                case ElementFamilies.FX_ANALOG_PID:
+                case ElementFamilies.Function__AnaloguePid:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanaloguepid-32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_OUTPUT_BRIDGE:
+                case ElementFamilies.Function__ModbusOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_blue_32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_TCP_OUTPUT_BRIDGE:
+                case ElementFamilies.Function__ModbusTcpOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_orange_32x32.png";
                     break;
 
-                case ElementFamilies.REMOTE_MODBUS_VARIABLE:
+                case ElementFamilies.Function__RemoteModbusVariable:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
                     break;
 
-                case ElementFamilies.DIGITAL_THERMOSTAT:
+                case ElementFamilies.Function__DigitalThermostat:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitalthermostat-32x32.png";
                     break;
 
-                case ElementFamilies.ANALOGUE_OUTPUT:
+                case ElementFamilies.Function__AnalogueOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanalogueoutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_ANALOGUE_OUTPUT:
+                case ElementFamilies.Function__TwinAnalogueOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanalogueoutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_DIGITAL_OUTPUT:
+                case ElementFamilies.Function__TwinDigitalOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwindigitaloutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_ANALOGUE_OUTPUT_GROUP:
+                case ElementFamilies.Function__TwinAnalogueOutputGroup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_DIGITAL_OUTPUT_GROUP:
+                case ElementFamilies.Function__TwinDigitalOutputGroup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-32x32.png";
                     break;
 
-                case ElementFamilies.HOUR_COUNTING:
+                case ElementFamilies.Function__HourCounting:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_OUTPUT_VARIABLE:
+                case ElementFamilies.Function__Base_Modbus:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
                     break;
 
-                case ElementFamilies.ROLLER_BLINDS_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityRollerblind:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxrollerblindcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.WINDOW_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityWindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwindowcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_REGULATION_COMPATIBILITY:
+                case ElementFamilies.Function__TemperatureZone:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulationcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.DPO:
+                case ElementFamilies.Function__Dpo:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdpo-32x32.png";
                     break;
 
-                case ElementFamilies.MZC:
+                case ElementFamilies.Function__Mzc:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmzc-32x32.png";
                     break;
 
-                case ElementFamilies.FAST_DISPLAY:
+                case ElementFamilies.Function__FastDisplay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-32x32.png";
                     break;
 
-                case ElementFamilies.SYSTEM_FUNCTION:
+                case ElementFamilies.Function__SystemFunction:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-32x32.png";
                     break;
 
-                case ElementFamilies.INDICATOR:
+                case ElementFamilies.Function__Indicator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxindicator-32x32.png";
                     break;
 
-                case ElementFamilies.PROGRAM:
+                case ElementFamilies.Function__Program:
                     // The cast must produce a program function. The returned function and its
                     // Info.CustomIcon are dereferenced without a check, so a failed conversion
                     // would throw here. The icon name gets ".BW" appended and is requested at size
@@ -1967,7 +1724,7 @@ namespace FENTATIA.UI.Helpers
                     img = ImageCache.ToImageUri("CustomIcons/" + fnProgram.Info.CustomIcon.Value + ".BW", 32);
                     break;
 
-                case ElementFamilies.SWITCH:
+                case ElementFamilies.Function__Switch:
                     // Same as the program case, reading the switch's CustomIcon.Content. The ".BW"
                     // suffix selects the black-and-white custom icon.
                     var fnSwitch = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FnSwitch>(element as IFunction);
@@ -1993,330 +1750,326 @@ namespace FENTATIA.UI.Helpers
 
             switch (element.Family)
             {
-                case ElementFamilies.NONE:
+                case ElementFamilies.Undefined:
                     img = "pack://application:,,,/UWP.UI;component/Resources/logo_calmeto.png";
                     break;
 
-                case ElementFamilies.LOCATION_BUILDING:
+                case ElementFamilies.Location__Building:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_building-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
                     break;
 
-                case ElementFamilies.LOCATION_HOUSE:
+                case ElementFamilies.Location__House:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_house-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_house.png";
                     break;
 
-                case ElementFamilies.LOCATION_INDUSTRIAL_ESTABLISHEMT:
-                    img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_building-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
-                    break;
-
-                case ElementFamilies.LOCATION_FLOOR:
+                case ElementFamilies.Location__Floor:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_floor-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_floor.png";
                     break;
 
-                case ElementFamilies.LOCATION_FLAT:
+                case ElementFamilies.Location__Flat:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_flat-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_flat.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOMS:
+                case ElementFamilies.Location__Rooms:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_rooms-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_rooms.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOM:
+                case ElementFamilies.Location__Room:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_room-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_room.png";
                     break;
 
-                case ElementFamilies.LOCATION_GARAGE:
+                case ElementFamilies.Location__Garage:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_garage-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_garage.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALLS:
+                case ElementFamilies.Location__Walls:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_walls-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_walls.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALL:
+                case ElementFamilies.Location__Wall:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_wall-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_wall.png";
                     break;
 
-                case ElementFamilies.LOCATION_CABINET:
+                case ElementFamilies.Location__Cabinet:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_cabinet-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_cabinet.png";
                     break;
 
-                case ElementFamilies.LOCATION_BOX:
+                case ElementFamilies.Location__Box:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_box-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_box.png";
                     break;
 
-                case ElementFamilies.LOCATION_LIVING_ROOM:
+                case ElementFamilies.Location__Livingroom:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_livingroom-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_livingroom.png";
                     break;
 
-                case ElementFamilies.LOCATION_BATHROOM:
+                case ElementFamilies.Location__Bathroom:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom.png";
                     break;
 
-                case ElementFamilies.LOCATION_SHOWERBATH:
+                case ElementFamilies.Location__Bathroom2:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom2-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom2.png";
                     break;
 
-                case ElementFamilies.LOCATION_GARDEN:
+                case ElementFamilies.Location__Garden:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_garden-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_garden.png";
                     break;
 
-                case ElementFamilies.LOCATION_OFFICE:
+                case ElementFamilies.Location__Office:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_office-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_office.png";
                     break;
 
-                case ElementFamilies.LOCATION_LEVEL:
+                case ElementFamilies.Location__Level:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_level-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_level.png";
                     break;
 
-                case ElementFamilies.LOCATION_KITCHEN:
+                case ElementFamilies.Location__Kitchen:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_kitchen-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_kitchen.png";
                     break;
 
-                case ElementFamilies.LOCATION_LINE:
+                case ElementFamilies.Location__Line:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_line-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_line.png";
                     break;
 
-                case ElementFamilies.LOCATION_STREET:
+                case ElementFamilies.Location__Lane:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_lane-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_lane.png";
                     break;
 
-                case ElementFamilies.ON_OFF_LIGHT:
+                case ElementFamilies.Function__Light:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightitem.png";
                     break;
 
-                case ElementFamilies.DIMMER:
+                case ElementFamilies.Function__LightWithDimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation.png";
                     break;
 
-                case ElementFamilies.LED_LIGHT:
+                case ElementFamilies.Function__LightConstant:
                     img = "pack://application:,,,/UWP.UI;component/Resources/lightwithenergysave-32x32.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_SYSTEM_COOL:
+                case ElementFamilies.Function__TemperatureSystemCooling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_SYSTEM_HEAT:
+                case ElementFamilies.Function__TemperatureSystemHeating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_REGULATOR:
+                case ElementFamilies.Function__TemperatureRegulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulation-32x32.png";
                     break;
 
-                case ElementFamilies.CAR_HEATING:
+                case ElementFamilies.Function__CarHeating:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcarheating-32x32.png";
                     break;
 
-                case ElementFamilies.CHRONO_PROGRAM:
+                case ElementFamilies.Function__Database:
                     img = "pack://application:,,,/UWP.UI;component/Resources/database-32x32.png";
                     break;
 
-                case ElementFamilies.DIMMER_SEQUENCE:
+                case ElementFamilies.Function__DimmerSequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmersequence-32x32.png";
                     break;
 
-                case ElementFamilies.FUNCTION_SEQUENCE:
+                case ElementFamilies.Function__Sequence:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsequence-32x32.png";
                     break;
 
-                case ElementFamilies.INTRUDER_MAIN:
+                case ElementFamilies.Function__IntruderAlarmMain:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderMain.png";
                     break;
 
-                case ElementFamilies.INTRUDER_SECONDARY:
+                case ElementFamilies.Function__IntruderAlarmSecondary:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png";
                     break;
 
-                case ElementFamilies.WINDOW_CONTROL:
+                case ElementFamilies.Function__WindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwindowcontrol-32x32.png";
                     break;
 
-                case ElementFamilies.ROLLER_BLINDS_CONTROL or ElementFamilies.ROLLER_BLINDS_CONTROL_ADVANCED:
+                case ElementFamilies.Function__Rollerblind or ElementFamilies.Function__RollerblindNoTilt:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxrollerblind-32x32.png";
                     break;
 
-                case ElementFamilies.SMOKE_ALARM:
+                case ElementFamilies.Function__SmokeAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsmokealarm-32x32.png";
                     break;
 
-                case ElementFamilies.WATER_ALARM_MANAGEMENT:
+                case ElementFamilies.Function__WaterAlarm:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwateralarm-32x32.png";
                     break;
 
-                case ElementFamilies.HUMIDITY_CONTROL:
+                case ElementFamilies.Function__HumidityLevel:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhumidity-32x32.png";
                     break;
 
-                case ElementFamilies.SIREN:
+                case ElementFamilies.Function__Siren:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsiren-32x32.png";
                     break;
 
-                case ElementFamilies.SIMULATED_HABITATION or ElementFamilies.SIMULATED_HABITATION_ADVANCED:
+                case ElementFamilies.Function__SimulatedHabitation or ElementFamilies.Function__Playback:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsimulatedhabitation-32x32.png";
                     break;
 
-                case ElementFamilies.COUNTER:
+                case ElementFamilies.Function__Counter:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcounter-32x32.png";
                     break;
 
-                case ElementFamilies.MULTIGATE:
+                case ElementFamilies.Function__Multigate:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmultigate-32x32.png";
                     break;
 
-                case ElementFamilies.TIMER:
+                case ElementFamilies.Function__Timer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtimer-32x32.png";
                     break;
 
-                case ElementFamilies.SMS_PLUGIN:
+                case ElementFamilies.Function__Sms:
                     img = "pack://application:,,,/UWP.UI;component/Resources/sms-32x32.png";
                     break;
 
-                case ElementFamilies.EMAIL_PLUGIN:
+                case ElementFamilies.Function__Mail:
                     img = "pack://application:,,,/UWP.UI;component/Resources/mail-32x32.png";
                     break;
 
-                case ElementFamilies.ANALOG_COMPARATOR:
+                case ElementFamilies.Function__AnalogComparator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxcomparator-32x32.png";
                     break;
 
-                case ElementFamilies.SCHEDULER:
+                case ElementFamilies.Function__Scheduler:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxscheduler-32x32.png";
                     break;
 
-                case ElementFamilies.FX_TEMPSYSCOOL:
+                case ElementFamilies.Function__TempSysCoolingOnly:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
 
-                case ElementFamilies.FX_TEMPSYSHEAT:
+                case ElementFamilies.Function__TempSysHeatOnly:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
 
-                case ElementFamilies.FAN_TEMPERATURE_REGULATION:
+                case ElementFamilies.Function__TempRegulation:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulation-32x32.png";
                     break;
 
-                case ElementFamilies.INTERVAL_INT_BY_HOUR:
+                case ElementFamilies.Function__TimerDelay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/delay-32x32.png";
                     break;
 
-                case ElementFamilies.OSCILLATOR_INT_BY_HOUR:
+                case ElementFamilies.Function__TimerInterval:
                     img = "pack://application:,,,/UWP.UI;component/Resources/interval-32x32.png";
                     break;
 
-                case ElementFamilies.INTEGRATION_RHYTHM_INTERVAL_HOUR:
+                case ElementFamilies.Function__TimerRecycling:
                     img = "pack://application:,,,/UWP.UI;component/Resources/oscillator-32x32.png";
                     break;
 
-                case ElementFamilies.MATH_ANALOG:
+                case ElementFamilies.Function__MathAnalogue:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-32x32.png";
                     break;
 
-                case ElementFamilies.FX_ANALOG_PID:
+                case ElementFamilies.Function__AnaloguePid:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanaloguepid-32x32.png";
                     break;
 
-                case ElementFamilies.DIMMER_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityLightWithDimmer:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdimmercompatibility_32x32.png";
                     break;
 
-                case ElementFamilies.LIGHT_GROUP:
+                case ElementFamilies.Function__LightGroupCommand:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-32x32.png";
                     break;
 
-                case ElementFamilies.LIGHT_DALI:
+                case ElementFamilies.Function__LightDali:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxlightdali-32x32.png";
                     break;
 
-                case ElementFamilies.ASTRONOMICAL_CLOCK:
+                case ElementFamilies.Function__AstronomicalClock:
                     img = "pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.32x32.png";
                     break;
 
-                case ElementFamilies.ROLLER_BLINDS_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityRollerblind:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxrollerblindcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.WINDOW_COMPATIBILITY:
+                case ElementFamilies.Function__CompatibilityWindowControl:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxwindowcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_OUTPUT_BRIDGE:
+                case ElementFamilies.Function__ModbusOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_blue_32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_TCP_OUTPUT_BRIDGE:
+                case ElementFamilies.Function__ModbusTcpOutputBridge:
                     img = "pack://application:,,,/UWP.UI;component/Resources/modbus_orange_32x32.png";
                     break;
 
-                case ElementFamilies.REMOTE_MODBUS_VARIABLE:
+                case ElementFamilies.Function__RemoteModbusVariable:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
                     break;
 
-                case ElementFamilies.ANALOGUE_OUTPUT:
+                case ElementFamilies.Function__AnalogueOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxanalogueoutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_ANALOGUE_OUTPUT:
+                case ElementFamilies.Function__TwinAnalogueOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanalogueoutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_DIGITAL_OUTPUT:
+                case ElementFamilies.Function__TwinDigitalOutput:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwindigitaloutput-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_ANALOGUE_OUTPUT_GROUP:
+                case ElementFamilies.Function__TwinAnalogueOutputGroup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-32x32.png";
                     break;
 
-                case ElementFamilies.TWIN_DIGITAL_OUTPUT_GROUP:
+                case ElementFamilies.Function__TwinDigitalOutputGroup:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-32x32.png";
                     break;
 
-                case ElementFamilies.HOUR_COUNTING:
+                case ElementFamilies.Function__HourCounting:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-32x32.png";
                     break;
 
-                case ElementFamilies.MODBUS_OUTPUT_VARIABLE:
+                case ElementFamilies.Function__Base_Modbus:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-32x32.png";
                     break;
 
-                case ElementFamilies.DIGITAL_THERMOSTAT:
+                case ElementFamilies.Function__DigitalThermostat:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdigitalthermostat-32x32.png";
                     break;
 
-                case ElementFamilies.TEMPERATURE_REGULATION_COMPATIBILITY:
+                case ElementFamilies.Function__TemperatureZone:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureregulationcompatibility-32x32.png";
                     break;
 
-                case ElementFamilies.DPO:
+                case ElementFamilies.Function__Dpo:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxdpo-32x32.png";
                     break;
 
-                case ElementFamilies.MZC:
+                case ElementFamilies.Function__Mzc:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxmzc-32x32.png";
                     break;
 
-                case ElementFamilies.FAST_DISPLAY:
+                case ElementFamilies.Function__FastDisplay:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-32x32.png";
                     break;
 
-                case ElementFamilies.SYSTEM_FUNCTION:
+                case ElementFamilies.Function__SystemFunction:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-32x32.png";
                     break;
 
-                case ElementFamilies.INDICATOR:
+                case ElementFamilies.Function__Indicator:
                     img = "pack://application:,,,/UWP.UI;component/Resources/fxindicator-32x32.png";
                     break;
 
-                case ElementFamilies.PROGRAM:
+                case ElementFamilies.Function__Program:
                     // Same conversion as the "_bn" variant, without the ".BW" suffix, so the
                     // colour custom icon is used at size 32.
                     var fnProgram = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FnProgram>(element as IFunction);
                     img = ImageCache.ToImageUri("CustomIcons/" + fnProgram.Info.CustomIcon.Value, 32);
                     break;
 
-                case ElementFamilies.SWITCH:
+                case ElementFamilies.Function__Switch:
                     var fnSwitch = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FnSwitch>(element as IFunction);
                     img = ImageCache.ToImageUri("CustomIcons/" + fnSwitch.CustomIcon.Content.Value, 32);
                     break;
@@ -2338,91 +2091,87 @@ namespace FENTATIA.UI.Helpers
 
             switch (elementFamilies)
             {
-                case ElementFamilies.NONE:
+                case ElementFamilies.Undefined:
                     img = "pack://application:,,,/UWP.UI;component/Resources/logo_calmeto.png";
                     break;
 
-                case ElementFamilies.LOCATION_BUILDING:
+                case ElementFamilies.Location__Building:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_building-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
                     break;
 
-                case ElementFamilies.LOCATION_HOUSE:
+                case ElementFamilies.Location__House:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_house-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_house.png";
                     break;
 
-                case ElementFamilies.LOCATION_INDUSTRIAL_ESTABLISHEMT:
-                    img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_building-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_building.png";
-                    break;
-
-                case ElementFamilies.LOCATION_FLOOR:
+                case ElementFamilies.Location__Floor:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_floor-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_floor.png";
                     break;
 
-                case ElementFamilies.LOCATION_FLAT:
+                case ElementFamilies.Location__Flat:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_flat-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_flat.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOMS:
+                case ElementFamilies.Location__Rooms:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_rooms-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_rooms.png";
                     break;
 
-                case ElementFamilies.LOCATION_ROOM:
+                case ElementFamilies.Location__Room:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_room-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_room.png";
                     break;
 
-                case ElementFamilies.LOCATION_GARAGE:
+                case ElementFamilies.Location__Garage:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_garage-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_garage.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALLS:
+                case ElementFamilies.Location__Walls:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_walls-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_walls.png";
                     break;
 
-                case ElementFamilies.LOCATION_WALL:
+                case ElementFamilies.Location__Wall:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_wall-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_wall.png";
                     break;
 
-                case ElementFamilies.LOCATION_CABINET:
+                case ElementFamilies.Location__Cabinet:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_cabinet-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_cabinet.png";
                     break;
 
-                case ElementFamilies.LOCATION_BOX:
+                case ElementFamilies.Location__Box:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_box-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_box.png";
                     break;
 
-                case ElementFamilies.LOCATION_LIVING_ROOM:
+                case ElementFamilies.Location__Livingroom:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_livingroom-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_livingroom.png";
                     break;
 
-                case ElementFamilies.LOCATION_BATHROOM:
+                case ElementFamilies.Location__Bathroom:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom.png";
                     break;
 
-                case ElementFamilies.LOCATION_SHOWERBATH:
+                case ElementFamilies.Location__Bathroom2:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom2-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_bathroom2.png";
                     break;
 
-                case ElementFamilies.LOCATION_GARDEN:
+                case ElementFamilies.Location__Garden:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_garden-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_garden.png";
                     break;
 
-                case ElementFamilies.LOCATION_OFFICE:
+                case ElementFamilies.Location__Office:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_office-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_office.png";
                     break;
 
-                case ElementFamilies.LOCATION_LEVEL:
+                case ElementFamilies.Location__Level:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_level-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_level.png";
                     break;
 
-                case ElementFamilies.LOCATION_KITCHEN:
+                case ElementFamilies.Location__Kitchen:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_kitchen-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_kitchen.png";
                     break;
 
-                case ElementFamilies.LOCATION_LINE:
+                case ElementFamilies.Location__Line:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_line-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_line.png";
                     break;
 
-                case ElementFamilies.LOCATION_STREET:
+                case ElementFamilies.Location__Lane:
                     img = isBigIcon ? "pack://application:,,,/UWP.UI;component/Resources/loc_lane-80x80.png" : "pack://application:,,,/UWP.UI;component/Resources/loc_lane.png";
                     break;
             }
@@ -2441,18 +2190,14 @@ namespace FENTATIA.UI.Helpers
             switch (measureUnits)
             {
                 case MeasureUnits.None:
-                case MeasureUnits.Steps:
                 case MeasureUnits.Hours:
-                case MeasureUnits.Day:
-                case MeasureUnits.Second:
-                case MeasureUnits.Minute:
                 case MeasureUnits.Milliseconds:
                     // Assigning both keeps the pair explicit, although the deactivated getter
                     // would mirror the activated one anyway.
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_empty.png";
                     break;
 
-                case MeasureUnits.Temperature:
+                case MeasureUnits.CelsiusDegrees:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_temperature.png";
                     break;
 
@@ -2460,15 +2205,15 @@ namespace FENTATIA.UI.Helpers
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_farenait.png";
                     break;
 
-                case MeasureUnits.Ppm:
+                case MeasureUnits.PartsPerMillion:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_ppm.png";
                     break;
 
-                case MeasureUnits.MeterForSeconds:
+                case MeasureUnits.MetersPerSecond:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_meterforseconds.png";
                     break;
 
-                case MeasureUnits.RelativeHumidity:
+                case MeasureUnits.Humidity:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_rh.png";
                     break;
 
@@ -2484,31 +2229,28 @@ namespace FENTATIA.UI.Helpers
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_lux.png";
                     break;
 
-                case MeasureUnits.Amperes:
-                case MeasureUnits.Amperes10So:
+                case MeasureUnits.Ampere:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_ampere.png";
                     break;
 
-                case MeasureUnits.Volts:
+                case MeasureUnits.Volt:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_volt.png";
                     break;
 
-                case MeasureUnits.EnergyWh:
+                case MeasureUnits.Kwh:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_wh.png";
                     break;
 
-                case MeasureUnits.EnergyWs1So:
-                case MeasureUnits.Power:
-                case MeasureUnits.KiloWatt:
+                case MeasureUnits.Watt:
+                case MeasureUnits.KW:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_w.png";
                     break;
 
-                case MeasureUnits.EnergyVAh:
+                case MeasureUnits.VA:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_va.png";
                     break;
 
-                case MeasureUnits.EnergyVARh:
-                case MeasureUnits.EnergyVAr1So:
+                case MeasureUnits.VAR:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_var.png";
                     break;
 
@@ -2521,20 +2263,13 @@ namespace FENTATIA.UI.Helpers
                     break;
 
                 case MeasureUnits.Milliampere:
-                case MeasureUnits.Megaampere:
-                case MeasureUnits.Ah:
-                case MeasureUnits.MilliAh:
-                case MeasureUnits.Variation:
-                case MeasureUnits.Microsecond:
                 // These units have no dedicated image and share the empty one with the default
                 // case.
-                case MeasureUnits.SecondsSo2:
-                case MeasureUnits.Delta:
-                case MeasureUnits.Wm2:
+                case MeasureUnits.WM:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_empty.png";
                     break;
 
-                case MeasureUnits.KVAh:
+                case MeasureUnits.kVAh:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_kvah.png";
                     break;
 
@@ -2542,19 +2277,19 @@ namespace FENTATIA.UI.Helpers
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_kva.png";
                     break;
 
-                case MeasureUnits.KiloJoule:
+                case MeasureUnits.kJ:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_kj.png";
                     break;
 
-                case MeasureUnits.KiloCalorie:
+                case MeasureUnits.kcal:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_kcal.png";
                     break;
 
-                case MeasureUnits.NM3:
+                case MeasureUnits.NormalCubicMeters:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_nm3.png";
                     break;
 
-                case MeasureUnits.Kilogram:
+                case MeasureUnits.kg:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_kg.png";
                     break;
 
@@ -2562,20 +2297,19 @@ namespace FENTATIA.UI.Helpers
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_metercube.png";
                     break;
 
-                case MeasureUnits.DP22Hz:
+                case MeasureUnits.Hz:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_hz.png";
                     break;
 
-                case MeasureUnits.Varh:
-                case MeasureUnits.DP34VARH:
+                case MeasureUnits.VARh:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_varh.png";
                     break;
 
-                case MeasureUnits.AzimutSolar:
+                case MeasureUnits.Degrees:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_azimut.png";
                     break;
 
-                case MeasureUnits.Mireds:
+                case MeasureUnits.MireK:
                     imgResult.ImgActivated = imgResult.ImgDeactivated = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_mirek.png";
                     break;
 

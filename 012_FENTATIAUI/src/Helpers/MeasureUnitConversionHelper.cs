@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Helpers
                 case MeasureUnits.Volt:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_volt.png";
                     break;
-                case MeasureUnits.WattHour:
+                case MeasureUnits.Kwh:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_wh.png";
                     break;
                 case MeasureUnits.VARh:
@@ -45,17 +45,17 @@ namespace FENTATIA.UI.Helpers
                 case MeasureUnits.Watt:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_w.png";
                     break;
-                case MeasureUnits.ReactivePower:
+                case MeasureUnits.kVAR:
                     // ReactivePower reuses the VoltAmpereReactive icon.
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_var.png";
                     break;
                 case MeasureUnits.PF:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_pf.png";
                     break;
-                case MeasureUnits.Temperature:
+                case MeasureUnits.CelsiusDegrees:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_temperature.png";
                     break;
-                case MeasureUnits.Farenait:
+                case MeasureUnits.FahrenheitDegrees:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_farenait.png";
                     break;
                 case MeasureUnits.Lux:
@@ -64,7 +64,7 @@ namespace FENTATIA.UI.Helpers
                 case MeasureUnits.Humidity:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_rh.png";
                     break;
-                case MeasureUnits.Second:
+                case MeasureUnits.Seconds:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_second.png";
                     break;
                 case MeasureUnits.Minute:
@@ -76,10 +76,10 @@ namespace FENTATIA.UI.Helpers
                 case MeasureUnits.Percentage:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_percentage.png";
                     break;
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_ppm.png";
                     break;
-                case MeasureUnits.Meterforseconds:
+                case MeasureUnits.MetersPerSecond:
                     iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_meterforseconds.png";
                     break;
                 case MeasureUnits.Mirek:
@@ -131,11 +131,8 @@ namespace FENTATIA.UI.Helpers
             switch (measureUnits)
             {
 
-                case MeasureUnits.VAh:
-                case MeasureUnits.CurrentTransformerRatio:
-                case MeasureUnits.W:
+                case MeasureUnits.kVAh:
                 case MeasureUnits.None:
-                case MeasureUnits.VoltTransformerRatio:
                     {
                         spinEdit.IsFloatValue = true;
                         spinEdit.Increment = new decimal(0.1);
@@ -155,10 +152,10 @@ namespace FENTATIA.UI.Helpers
                     break;
 
                 case MeasureUnits.Ampere:
-                case MeasureUnits.ReactivePower:
+                case MeasureUnits.kVAR:
                 case MeasureUnits.VARh:
                 case MeasureUnits.Volt:
-                case MeasureUnits.WattHour:
+                case MeasureUnits.Kwh:
                 case MeasureUnits.VoltAmpere:
                 case MeasureUnits.VoltAmpereReactive:
                 case MeasureUnits.PF:
@@ -174,7 +171,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case MeasureUnits.Temperature:
+                case MeasureUnits.CelsiusDegrees:
                     {
                         spinEdit.Increment = new decimal(0.1);
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
@@ -185,7 +182,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case MeasureUnits.Farenait:
+                case MeasureUnits.FahrenheitDegrees:
                     {
                         spinEdit.Increment = new decimal(0.1);
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
@@ -217,7 +214,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case MeasureUnits.Second:
+                case MeasureUnits.Seconds:
                     {
                         spinEdit.Increment = decimal.One;
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
@@ -247,42 +244,6 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                // These units all share the same setup: a 0.1 step and the fraction mode that
-                // comes from the pad value.
-                case MeasureUnits.None2:
-                case MeasureUnits.OpenendorClosed:
-                case MeasureUnits.Other2:
-                    {
-                        spinEdit.Increment = new decimal(0.1);
-                        spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
-
-                        spinEdit.MaxValue = (decimal)ModelMeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(measureUnits, false);
-                        spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
-                    }
-                    break;
-
-                case MeasureUnits.Temperature2:
-                case MeasureUnits.Farenait2:
-                    {
-
-                        spinEdit.Increment = new decimal(0.1);
-                        spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
-
-                        spinEdit.MaxValue = (decimal)ModelMeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(measureUnits, false);
-                        spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
-                    }
-                    break;
-
-                case MeasureUnits.Voltage:
-                    {
-                        spinEdit.Increment = new decimal(0.1);
-                        spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
-
-                        spinEdit.MaxValue = (decimal)ModelMeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(measureUnits, false);
-                        spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
-                    }
-                    break;
-
                 case MeasureUnits.Percentage:
                     {
                         spinEdit.Increment = decimal.One;
@@ -292,7 +253,7 @@ namespace FENTATIA.UI.Helpers
                         spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
                     }
                     break;
-                case MeasureUnits.ppm:
+                case MeasureUnits.PartsPerMillion:
                     {
                         spinEdit.Increment = decimal.One;
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
@@ -302,7 +263,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case MeasureUnits.Meterforseconds:
+                case MeasureUnits.MetersPerSecond:
                     {
                         spinEdit.Increment = new decimal(0.1);
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
@@ -312,27 +273,7 @@ namespace FENTATIA.UI.Helpers
                     }
                     break;
 
-                case MeasureUnits.m3:
-                    {
-                        spinEdit.Increment = new decimal(0.1);
-                        spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
-
-                        spinEdit.MaxValue = (decimal)ModelMeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(measureUnits, false);
-                        spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
-                    }
-                    break;
-
-                case MeasureUnits.DifferentVolt:
-                    {
-                        spinEdit.Increment = new decimal(0.1);
-                        spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);
-
-                        spinEdit.MaxValue = (decimal)ModelMeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(measureUnits, false);
-                        spinEdit.MinValue = (decimal)ModelMeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(measureUnits, false);
-                    }
-                    break;
-
-                case MeasureUnits.hz:
+                case MeasureUnits.Hz:
                     {
                         spinEdit.Increment = new decimal(0.1);
                         spinEdit.Value = ModelMeasureUnitConversionHelper.SetCurrentValueForMeasureUnit(currentValue, measureUnits, spinEdit.IsFloatValue);

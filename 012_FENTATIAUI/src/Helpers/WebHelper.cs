@@ -4,6 +4,8 @@ using FENTATIA.WebHelp.Links;
 
 namespace FENTATIA.UI.Helpers;
 
+using Modules = FENTATIA.WebHelp.Links.Modules;
+
 /// <summary>
 /// Maps a page name or device model code to its online help topic and opens it. The mapping is a
 /// flat string table: every variant code that should reach a topic needs its own case label.

@@ -86,7 +86,12 @@ namespace FENTATIA.Model.Common
         // CompatibilitySimpleDupline the simple Dupline.
         Lite = SmartDupline,
         Wireless = WiDupline,
-        CompatibilitySimpleDupline = SimpleDupline
+        CompatibilitySimpleDupline = SimpleDupline,
+        // Networks the UI's serial-number rule (SubnetStatusHelper.IsSinVisible) names; no module class here is on them.
+        EnOcean = 9,
+        KnxTpSemantic = 10,
+        WiredBreakerRCBO = 11,
+        OneWire = 12
     }
 
     /// <summary>

@@ -24,9 +24,23 @@ namespace FENTATIA.Model.Options
         public void AddOption(T value, string displayName, string tooltip = null)
         {
             _values.Add(value);
-            Options.Add(new ExclusiveSelectionItem(displayName, tooltip));
+            Options.Add(new Selectable<T>(value, displayName, tooltip));
         }
 
         public T SelectedValue => SelectedIndex < 0 ? default(T) : _values[SelectedIndex];
+    }
+
+    /// <summary>
+    /// A choice of a valued exclusive selection, with the value it stands for.
+    /// </summary>
+    public class Selectable<T> : OptionExclusiveSelection.ExclusiveSelectionItem
+    {
+        public Selectable(T optionValue, string optionDisplayName, string optionDisplayTooltip = null)
+            : base(optionDisplayName, optionDisplayTooltip)
+        {
+            OptionValue = optionValue;
+        }
+
+        public T OptionValue { get; private set; }
     }
 }

@@ -96,6 +96,8 @@ namespace FENTATIA.Model.PredefinedFunctions
       get { return OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramStatus) as ProgramStatus; }
     }
 
+    public ProgramInfo Info => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramInfo) as ProgramInfo;
+
     /// <summary>
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>

@@ -97,6 +97,8 @@ namespace FENTATIA.Model.PredefinedFunctions
       get { return OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchStatus) as SwitchStatus; }
     }
 
+    public FunctionOptionString CustomIcon => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchCustomIcon) as FunctionOptionString;
+
     /// <summary>
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>
