@@ -236,7 +236,7 @@ namespace FENTATIA.UI.Helpers
         /// </summary>
         /// <param name="signal">The signal.</param>
         /// <returns></returns>
-        internal static string GetImageFileInfo(ISignal signal)
+        internal static string GetImageFileInfo(this ISignal signal)
         {
             switch (signal.CurrentWorkMode)
             {
@@ -1744,7 +1744,7 @@ namespace FENTATIA.UI.Helpers
         /// <param name="element">The element.</param>
         /// <param name="isBigIcon">True to obtain the image in greater resolution</param>
         /// <returns></returns>
-        internal static string GetImageFileInfo(IElement element, bool isBigIcon = false)
+        internal static string GetImageFileInfo(this IElement element, bool isBigIcon = false)
         {
             string img = null;
 

@@ -487,5 +487,9 @@ namespace FENTATIA.Model.Common
 		Module__Dali2,
 		Module__GwDali,
 		Module__Display,
+		// The family the project tree gives functions (System) and that of function states, which the
+		// function wizards' grouping rows (DummyElement) also take.
+		System,
+		State,
 	}
 }
