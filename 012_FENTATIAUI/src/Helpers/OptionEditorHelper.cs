@@ -1,5 +1,6 @@
 using NLog;
 using System;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
@@ -111,16 +112,14 @@ namespace FENTATIA.UI.Helpers
                     // A non-null Owner is expected to implement IModule. The part-number checks
                     // below read module without testing it for null.
                     var module = sb.Owner as IModule;
-                    // The part numbers are compared by the enum member's name, using ordinal and
-                    // case-sensitive string equality. Renaming an NMParts member changes which
-                    // modules get the counter-scale editor, even if no PartNumber string changes.
+                    // The part numbers are compared with ordinal, case-sensitive string equality.
                     // The helper checks on the module or on PartNumber are joined with the part
                     // list by "||", so any one match is enough.
-                    if (module.PartNumber == NMParts.SH2INDI424.ToString() ||
-                        module.PartNumber == NMParts.SHPINCNT4.ToString() ||
-                        module.PartNumber == NMParts.SHPINCNTS04.ToString() ||
-                        module.PartNumber == NMParts.SHJWINS04230.ToString() ||
-                        module.PartNumber == NMParts.SHJWINS04115.ToString() ||
+                    if (module.PartNumber == PartNumbersString.SH2INDI424.ToString() ||
+                        module.PartNumber == PartNumbersString.SHPINCNT4.ToString() ||
+                        module.PartNumber == PartNumbersString.SHPINCNTS04.ToString() ||
+                        module.PartNumber == PartNumbersString.SHJWINS04230.ToString() ||
+                        module.PartNumber == PartNumbersString.SHJWINS04115.ToString() ||
                         module.IsDriverDct() ||
                         module.PartNumber.IsVModuleModbus() ||
                         module.PartNumber.IsOldDriverDctRtu() ||
@@ -130,7 +129,7 @@ namespace FENTATIA.UI.Helpers
                         editor.Bind(sb as OptionAnalogueSignal);
                         ret = editor;
                     }
-                    else if (module.PartNumber == NMParts.G34396470230.ToString())
+                    else if (module.PartNumber == PartNumbersString.G34396470230.ToString())
                     {
                         var editor = new DuplineAnalogueOutputOptionModule();
                         editor.Bind(sb as OptionAnalogueSignal);

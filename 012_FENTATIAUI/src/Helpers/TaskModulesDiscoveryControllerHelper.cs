@@ -5,6 +5,7 @@ namespace FENTATIA.UI.Helpers
 	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Configurations;
 	using FENTATIA.Localization;
+	using Keys = FENTATIA.Localization.Keys;
 
 	/// <summary>
 	/// Holds one shared discovery controller for the whole UI; every entry point reuses it instead
@@ -47,7 +48,7 @@ namespace FENTATIA.UI.Helpers
 			{
 				DiscoveryController.ModuleToPair = null;
 			}
-			_ = ConfigurationModel.DialogHelper.ShowDialogInfo(Keys.BaseKey + Keys.Controller.UserMessages.Infos.Discovery.CantExecuteCmdWhileDiscoveryIsRunning, DialogChoices.YesNo);
+			_ = ConfigurationModel.DialogHelper.ShowDialogInfo((string)(Keys.BaseKey)Keys.Controller.UserMessages.Infos.Discovery.CantExecuteCmdWhileDiscoveryIsRunning, DialogChoices.YesNo);
 		}
 
 		internal static void ShowFieldCandidates(IModule module)
@@ -61,13 +62,13 @@ namespace FENTATIA.UI.Helpers
 				// straight to candidates for this module.
 				DiscoveryController.DiscoverTask.SkipUserMatchingActivity = true;
 				DiscoveryController.ModuleToPair = module;
-				_ = DiscoveryController.ShowDialog();
+				DiscoveryController.ShowDialog();
 				return;
 			}
 			// Existing wizard is reused; only the target module changes before jumping to
 			// candidates.
 			DiscoveryController.ModuleToPair = module;
-			_ = DiscoveryController.ShowFieldCandidate();
+			DiscoveryController.ShowFieldCandidate();
 		}
 
 		public static void ShowDialog()
@@ -81,16 +82,14 @@ namespace FENTATIA.UI.Helpers
 				DiscoveryController = TasksFactory.GetTaskModulesDiscovery(false) as FENTATIA.UI.Tasks.ModulesDiscovery.TaskController;
 				DiscoveryController.DiscoverTask.SkipUserMatchingActivity = false;
 				DiscoveryController.ModuleToPair = null;
-				_ = DiscoveryController.ShowDialog();
+				DiscoveryController.ShowDialog();
 				return;
 			}
 			// Reset pairing state so a resumed wizard does not keep the module from a previous
 			// ShowFieldCandidates call.
 			DiscoveryController.ModuleToPair = null;
 			DiscoveryController.DiscoverTask.SkipUserMatchingActivity = false;
-			// Fire-and-forget: the result is discarded and callers continue before resume
-			// completes.
-			_ = DiscoveryController.Resume();
+			DiscoveryController.Resume();
 #pragma warning restore CS4014 // Since this call is not awaited, execution of the current method continues before the call is completed
 		}
 	}

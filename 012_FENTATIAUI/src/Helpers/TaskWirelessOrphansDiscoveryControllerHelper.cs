@@ -1,4 +1,5 @@
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
