@@ -245,6 +245,7 @@ namespace FENTATIA.UI.Helpers
                 // to the mode lookup. A non-function provider breaks out to the common call at the
                 // end.
                 case SignalModalities.Status_Fx_Predefined_Analogue_MathAnalogue:
+                case SignalModalities.Status_Fx_Predefined_Analogue_Counter:
 
                     if (signal.Provider is IFunction)
                     {
