@@ -82,7 +82,7 @@ namespace FENTATIA.UI.Controls {
         /// </summary>
         private void fentatiaTsPicker_UserSelectionChanged(object sender, System.EventArgs e) {
             // A sender of any other type leaves the tab visibility unchanged.
-            var fentatiaTsPicker = sender as FENTATIATimeSpanPicker;
+            var fentatiaTsPicker = sender as UWPTimeSpanPicker;
 
             if (fentatiaTsPicker != null) {
                 if (fentatiaTsPicker.TotalSeconds != 0) {
