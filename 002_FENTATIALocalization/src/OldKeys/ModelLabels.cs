@@ -4233,6 +4233,29 @@ namespace FENTATIA.Localization.OldKeys
         /// </summary>
         public static readonly Key RtcOn = nameof(RtcOn);
         public static readonly Key RtcOff = nameof(RtcOff);
+        // Labels of the DALI light option bits, the dimmer colour sets and the calendar's smart-light actions.
+        public static readonly Key B01_Enable = nameof(B01_Enable);
+        public static readonly Key B04_TDO1_OK_light = nameof(B04_TDO1_OK_light);
+        public static readonly Key B05_TDO2_OK_light = nameof(B05_TDO2_OK_light);
+        public static readonly Key B06_TDO3_OK_light = nameof(B06_TDO3_OK_light);
+        public static readonly Key B07_TDO4_OK_light = nameof(B07_TDO4_OK_light);
+        public static readonly Key B08_TDO5_OK_light = nameof(B08_TDO5_OK_light);
+        public static readonly Key B09_TDO6_OK_light = nameof(B09_TDO6_OK_light);
+        public static readonly Key B10_TDO7_OK_light = nameof(B10_TDO7_OK_light);
+        public static readonly Key B11_Driver_lamp_failure = nameof(B11_Driver_lamp_failure);
+        public static readonly Key B12_Driver_communication_failure = nameof(B12_Driver_communication_failure);
+        public static readonly Key B13_Driver_not_compatible = nameof(B13_Driver_not_compatible);
+        public static readonly Key B02_B01_Ilumination_intensity = nameof(B02_B01_Ilumination_intensity);
+        public static readonly Key B05_B04_B03_Actual_ilumination_intensity = nameof(B05_B04_B03_Actual_ilumination_intensity);
+        public static readonly Key B07_B06_B05_Driver_type = nameof(B07_B06_B05_Driver_type);
+        public static readonly Key B10_B09_B08_TDO_type = nameof(B10_B09_B08_TDO_type);
+        public static readonly Key ColourTemperature = nameof(ColourTemperature);
+        public static readonly Key OptionOn = nameof(OptionOn);
+        public static readonly Key RGB = nameof(RGB);
+        public static readonly Key EnableAutomationSignal = nameof(EnableAutomationSignal);
+        public static readonly Key SmartLightSetLevel = nameof(SmartLightSetLevel);
+        public static readonly Key SmartLightSetTemperature = nameof(SmartLightSetTemperature);
+        public static readonly Key SmartLightOption = nameof(SmartLightOption);
 
         /// <summary>
         /// This nested class holds the device command and response messages, with its own Key and

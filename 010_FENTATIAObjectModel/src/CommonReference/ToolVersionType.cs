@@ -28,6 +28,11 @@ namespace FENTATIA.ObjectModel.CommonReference
         // The tool type of a controller in TOOL-BIU mode (module discovery hides modules it cannot link).
         TOOL_BIU,
         // The controller's firmware image (the version its status reports).
-        Image
+        Image,
+        // The tool types the compile step shows its BACnet, car-park and DCT steps by.
+        Pannello_XTree,
+        Colibrì,
+        BACnet_GateWay_IB,
+        Etere
     }
 }

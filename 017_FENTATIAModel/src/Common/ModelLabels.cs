@@ -1521,11 +1521,30 @@ namespace FENTATIA.Model.Common
         AntiTailgatingEnabled,
         [TextValue("Modbus master timeout (sec)")]
         ModbusMasterTimeout,
-        /// <summary>
-        /// This is the last member and so holds the highest value. Append new labels after it to
-        /// keep every existing value unchanged.
-        /// </summary>
         [TextValue("Modbus slave timeout (sec)")]
-        ModbusSlaveTimeout
+        ModbusSlaveTimeout,
+        // Labels of the DALI light option bits, the dimmer colour sets and the calendar's smart-light actions.
+        B01_Enable,
+        B04_TDO1_OK_light,
+        B05_TDO2_OK_light,
+        B06_TDO3_OK_light,
+        B07_TDO4_OK_light,
+        B08_TDO5_OK_light,
+        B09_TDO6_OK_light,
+        B10_TDO7_OK_light,
+        B11_Driver_lamp_failure,
+        B12_Driver_communication_failure,
+        B13_Driver_not_compatible,
+        B02_B01_Ilumination_intensity,
+        B05_B04_B03_Actual_ilumination_intensity,
+        B07_B06_B05_Driver_type,
+        B10_B09_B08_TDO_type,
+        ColourTemperature,
+        OptionOn,
+        RGB,
+        EnableAutomationSignal,
+        SmartLightSetLevel,
+        SmartLightSetTemperature,
+        SmartLightOption
     }
 }

@@ -16,14 +16,14 @@ namespace FENTATIA.Model.Helpers
 
         /// <summary>
         /// The single element that matches, default when none matches; when more than one matches,
-        /// errorMessage is logged under logTag and default is returned.
+        /// errorMessage is logged (under logTag, where the caller gives one) and default is returned.
         /// </summary>
-        public static TSource GetSingleOrDefault<TSource>(this IEnumerable<TSource> source, Func<TSource, bool> predicate, string errorMessage, string logTag)
+        public static TSource GetSingleOrDefault<TSource>(this IEnumerable<TSource> source, Func<TSource, bool> predicate, string errorMessage, string logTag = null)
         {
             var list = source as IList<TSource> ?? source.ToList();
             if (list.Count(predicate) > 1)
             {
-                string[] tags = { "Model", "Token", logTag, "Tool" };
+                string[] tags = logTag == null ? new[] { "Model", "Token", "Tool" } : new[] { "Model", "Token", logTag, "Tool" };
                 _logger.AddError(errorMessage, tags);
                 return default(TSource);
             }

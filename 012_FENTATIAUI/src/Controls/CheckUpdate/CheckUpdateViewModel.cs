@@ -15,6 +15,7 @@ using FENTATIA.Events;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls.CheckUpdate.Commands;
+using FENTATIA.UI.Extensions;
 using FENTATIA.UwpRemoteClients;
 
 

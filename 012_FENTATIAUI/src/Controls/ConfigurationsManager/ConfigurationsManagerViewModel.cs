@@ -231,8 +231,8 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager
             RemoteDispatcher.Send(getEthAddressesMsg);
 
             _timeoutTaskId = Scheduler.AddScheduledTask(nameof(GetEthAddressesOutputToken), 10, SchedulerElapsed,
-                Scheduler.SchedulerTaskStatus.WaitingToStart, Scheduler.SchedulerTaskRepetitions.Single, 1);
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Started);
+                Scheduler.SchedulerTaskStatus.Paused, Scheduler.SchedulerTaskRepetitions.Fixed, 1);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Running);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager
 
             // The timeout is completed before any checks, so the warning is suppressed once a
             // reply arrives, even if the reply is then discarded.
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Completed);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
             
             IsWorking = false;
 
@@ -305,7 +305,7 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager
         /// </summary>
         public void Close()
         {
-            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Completed);
+            Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
         }
         #endregion
     }

@@ -1,5 +1,6 @@
 using Dispatcher.Library.Json.Messages;
 using FENTATIA.Events;
+using FENTATIA.Helpers;
 using FENTATIA.IO.Helpers;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation.Events;
@@ -218,10 +219,10 @@ namespace FENTATIA.UI.Controls.ControllerPassword
             {
                 var commProgres = model as InstallationCommunicationChangedEvent;
 
-                if (commProgres.Type == InstallationCommunicationChangedEvent.TypeEnum.Progress)
+                if (commProgres.Type == InstallationCommunicationChangedEvent.TypeEnum.Protection)
                 {
-                    if (commProgres.Action == (int)TaskActionEnum.REMOVE_PROTECTION ||
-                        commProgres.Action == (int)TaskActionEnum.CHANGE_PROTECTION)
+                    if (commProgres.Action == (int)ProtectionActionEnum.RemoveAll ||
+                        commProgres.Action == (int)ProtectionActionEnum.ChangePassword)
                     {
                         Password = ConfirmPassword = OldPassword = string.Empty;
                     }
@@ -239,7 +240,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword
                 Password = Md5CalculationHelper.GetMd5Hash(OldPassword),
                 NewPassword = Md5CalculationHelper.GetMd5Hash(Password),
                 NewProtectionFlags = GetProtectionInt(),
-                Action = (int)TaskActionEnum.CHANGE_PROTECTION
+                Action = (int)ProtectionActionEnum.ChangePassword
             });
 
 
@@ -253,7 +254,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword
                 Password = Md5CalculationHelper.GetMd5Hash(Password),
                 NewPassword = Md5CalculationHelper.GetMd5Hash(Password),
                 NewProtectionFlags = GetProtectionInt(),
-                Action = (int)TaskActionEnum.SET_PROTECTION
+                Action = (int)ProtectionActionEnum.ChangeProtectionFlags
             });
 
             _dispatcher.Send(msg);
@@ -266,7 +267,7 @@ namespace FENTATIA.UI.Controls.ControllerPassword
                 Password = Md5CalculationHelper.GetMd5Hash(Password),
                 NewPassword = string.Empty,
                 NewProtectionFlags = 0,
-                Action = (int)TaskActionEnum.REMOVE_PROTECTION
+                Action = (int)ProtectionActionEnum.RemoveAll
             });
 
             _dispatcher.Send(msg);
@@ -286,43 +287,43 @@ namespace FENTATIA.UI.Controls.ControllerPassword
 
         private void SetCheckBoxFlags()
         {
-            ProtectionFlag = ProtectionFlagEnum.none;
-            if (CurrentControllerProtectionFlag == ProtectionFlagEnum.none)
+            ProtectionFlag = ProtectionFlagEnum.None;
+            if (CurrentControllerProtectionFlag == ProtectionFlagEnum.None)
             {
                 EnableProtectionConfigurationWriting = false;
                 EnableProtectionConfigurationReading = false;
                 EnableProtectionControllerCommands = false;
             }
-            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.reading) == ProtectionFlagEnum.reading)
+            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.ProtectCfgUpload) == ProtectionFlagEnum.ProtectCfgUpload)
             {
                 EnableProtectionConfigurationReading = true;
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.reading;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectCfgUpload;
             }
-            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.writing) == ProtectionFlagEnum.writing)
+            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.ProtectCfgDownload) == ProtectionFlagEnum.ProtectCfgDownload)
             {
                 EnableProtectionConfigurationWriting = true;
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.writing;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectCfgDownload;
             }
-            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.commands) == ProtectionFlagEnum.commands)
+            if ((CurrentControllerProtectionFlag & ProtectionFlagEnum.ProtectControllerCommand) == ProtectionFlagEnum.ProtectControllerCommand)
             {
                 EnableProtectionControllerCommands = true;
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.commands;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectControllerCommand;
             }
         }
         public int GetProtectionInt()
         {
-            ProtectionFlag = ProtectionFlagEnum.none;
+            ProtectionFlag = ProtectionFlagEnum.None;
             if (EnableProtectionConfigurationWriting)
             {
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.writing;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectCfgDownload;
             }
             if (EnableProtectionConfigurationReading)
             {
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.reading;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectCfgUpload;
             }
             if (EnableProtectionControllerCommands)
             {
-                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.commands;
+                ProtectionFlag = ProtectionFlag | ProtectionFlagEnum.ProtectControllerCommand;
             }
             return (int)ProtectionFlag;
         }

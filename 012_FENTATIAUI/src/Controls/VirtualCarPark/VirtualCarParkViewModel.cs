@@ -19,8 +19,10 @@ using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.VirtualCarPark;
 using FENTATIA.Model.Management.VirtualCarPark.Item;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Controls.VirtualCarPark.Commands;
 using VirtualCarParkKeys = FENTATIA.Localization.Keys.Windows.VirtualCarPark;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 
 namespace FENTATIA.UI.Controls.VirtualCarPark
 {

@@ -11,6 +11,7 @@ using FENTATIA.Model.Management.Bacnet;
 using FENTATIA.Model.Management.Bacnet.Tokens.Response;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Extensions;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 
 namespace FENTATIA.UI.Controls.BacnetManager.Commands
 {
@@ -112,7 +113,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
 
         private void Exec()
         {
-            var bacnetManager = BacnetManager.Instance;
+            var bacnetManager = Model.Management.Bacnet.BacnetManager.Instance;
             // The order matters: the manager resets first, the view-model list is emptied, then
             // the fresh list is fetched. This way the screen shows only post-reset objects.
             bacnetManager.ProcessReset();

@@ -88,7 +88,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
             
             _bacnetManagerViewModel.IsWorking = true;
             
-            var bacnetManager = BacnetManager.Instance;
+            var bacnetManager = Model.Management.Bacnet.BacnetManager.Instance;
             var bacnetObjectList = new System.Collections.Generic.List<BacnetObject>();
             
             var index = 0;
@@ -125,7 +125,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
                 _bacnetManagerViewModel.LblError = Visibility.Visible;
                 // Filled with the number of published node objects and 500, e.g. 512 published
                 // nodes give a message with 512 and 500.
-                _bacnetManagerViewModel.Locals.LblErrorMaxObjectNumberReached = string.Format(Localization.Keys.Bacnet.UserMessages.Errors.MaxNumberBacnetObjectReached, _bacnetManagerViewModel.BacnetObjectList.Count(p => p.IsPublished && p.IsNode), 500);
+                _bacnetManagerViewModel.Locals.LblErrorMaxObjectNumberReached = string.Format(FENTATIA.Localization.Keys.Bacnet.UserMessages.Errors.MaxNumberBacnetObjectReached, _bacnetManagerViewModel.BacnetObjectList.Count(p => p.IsPublished && p.IsNode), 500);
                 _bacnetManagerViewModel.LblErrorMaxObjectNumberReached = maxObjectNumberReached ? Visibility.Visible : Visibility.Collapsed;
                 _bacnetManagerViewModel.TimerLabelCheck.Start();
                 // On error, IsWorking goes back to false so the user can correct rows and save

@@ -85,7 +85,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
         {
             // Only the Module family is cleared. Functions and other families keep their current
             // IsPublished value.
-            foreach (var bacnetObjectViewModel in _bacnetManagerViewModel.BacnetObjectList.Where(bacnetObjectViewModel => bacnetObjectViewModel.Family == FENTATIA.Model.Interfaces.ObjectFamilies.Module))
+            foreach (var bacnetObjectViewModel in _bacnetManagerViewModel.BacnetObjectList.Where(bacnetObjectViewModel => bacnetObjectViewModel.Family == ObjectFamilies.Module))
             {
                 bacnetObjectViewModel.IsPublished = false;
             }

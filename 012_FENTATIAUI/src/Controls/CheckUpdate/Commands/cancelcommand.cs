@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.CheckUpdate.Commands
 {
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.Controls.CheckUpdate.Commands
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists, so
             // Dispatcher is never null.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _viewModel = viewModel;
             _viewModel.PropertyChanged += _viewModel_PropertyChanged;
         }

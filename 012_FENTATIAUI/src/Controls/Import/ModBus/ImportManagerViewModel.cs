@@ -13,6 +13,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Model.Management.Import.ModBus.Devices;
 using FENTATIA.Model.Management.Import.ModBus.Devices.Mapped;
+using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Import.ModBus.Commands;
 using FENTATIA.UI.Extensions;

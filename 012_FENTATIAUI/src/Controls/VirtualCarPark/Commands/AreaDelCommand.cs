@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
 using GuiUserMessage = FENTATIA.Localization.Keys.Windows.VirtualCarPark.UserMessage;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 
 namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
 {

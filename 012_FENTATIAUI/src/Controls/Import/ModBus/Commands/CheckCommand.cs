@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using FENTATIA.Model.Management.Import.ModBus.Devices;
+using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands

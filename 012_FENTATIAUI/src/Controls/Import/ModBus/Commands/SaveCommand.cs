@@ -5,6 +5,8 @@ using System.Windows.Threading;
 using FENTATIA.UI.Common;
 using System.Windows.Controls;
 using NLog;
+using FENTATIA.Model.Management.Import.ModBus.Devices;
+using FENTATIA.Model.Management.Import.ModBus.Devices.Tokens;
 using FENTATIA.UI.Extensions;
 using System.Linq;
 
