@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.Rtc
 {

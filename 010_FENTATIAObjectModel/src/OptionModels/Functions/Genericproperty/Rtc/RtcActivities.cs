@@ -36,6 +36,40 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc
             Acts.RtcList.Add(new Activity(idx, enable, time, days, months, weekDays, description, action, level));
         }
 
+        /// <summary>
+        /// The smart calendar's activities while its editor works on them: LoadActivities takes them
+        /// from the stored list, ClearActivities and AddToActivities rebuild them, SaveActivities
+        /// stores them back.
+        /// </summary>
+        public IList<FnSmartCalendar.Rtc.Activity> Activities { get; private set; } = new List<FnSmartCalendar.Rtc.Activity>();
+
+        /// <summary>
+        /// An activity stored without commands (as the controller's text reads back) comes with none.
+        /// </summary>
+        public void LoadActivities()
+        {
+            Activities = Acts.RtcList.Select(o => o as FnSmartCalendar.Rtc.Activity
+                ?? new FnSmartCalendar.Rtc.Activity(o.Idx, o.Enable, o.Time, o.Days, o.Months, o.WeekDays, o.Description, null)).ToList();
+        }
+
+        public void ClearActivities()
+        {
+            Activities.Clear();
+        }
+
+        public void AddToActivities(int idx, bool enable, int time, int days, int months, int weekDays,
+            string description, IList<FnSmartCalendar.Rtc.FxCommand> commands)
+        {
+            Activities.Add(new FnSmartCalendar.Rtc.Activity(idx, enable, time, days, months, weekDays, description, commands));
+        }
+
+        public void SaveActivities()
+        {
+            Acts.RtcList.Clear();
+            foreach (FnSmartCalendar.Rtc.Activity act in Activities)
+                Acts.RtcList.Add(act);
+        }
+
         protected override JSonParameter OnGetSerializedParameter()
         {
             return new RtcActivitiesJSon(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
