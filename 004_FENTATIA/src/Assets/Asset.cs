@@ -154,6 +154,19 @@ namespace FENTATIA.Assets
 
         #endregion
 
+        #region Read Only Methods
+
+        public string GetLabelWithUnit()
+        {
+            // With no localization key the result is just the unit symbol.
+            string localizedString = LocalizationKey?.Localize() ?? string.Empty;
+            string engUnitSymbol = FENTATIA.EngUnit.EngUnit.Instance.GetSymbol(UnitLabel, true);
+
+            return localizedString + engUnitSymbol;
+        }
+
+        #endregion
+
         #region Public methods
 
         /// <summary>

@@ -120,18 +120,5 @@ namespace FENTATIA.Assets
         /// Falls back to the edited value only when no live reading is held.
         /// </summary>
         public T CurrentValue => LiveValue ?? Value;
-
-        #region Read Only Methods
-
-        public string GetLabelWithUnit()
-        {
-            // With no localization key the result is just the unit symbol.
-            string localizedString = LocalizationKey?.Localize() ?? string.Empty;
-            string engUnitSymbol = FENTATIA.EngUnit.EngUnit.Instance.GetSymbol(UnitLabel, true);
-
-            return localizedString + engUnitSymbol;
-        }
-
-        #endregion
     }
 }

@@ -84,6 +84,21 @@ namespace FENTATIA.UI.Controls
         {
             OnPropertyChanged(propertyName);
         }
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged for the calling property, only when it changes.
+        /// </summary>
+        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
         #endregion
     }
 }

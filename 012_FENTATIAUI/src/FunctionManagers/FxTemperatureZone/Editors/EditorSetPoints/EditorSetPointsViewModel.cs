@@ -31,9 +31,9 @@ public class EditorSetPointsViewModel : EditorVm
     public EditorSetPointsViewModel(FnBase fun, FunctionManagerBaseViewModel fvm = null, int type = 0, bool functionManagerMode = true) : base(fun, fvm, type, functionManagerMode) { }
 
 
-    public FnTemperatureZone FxModel { get => _FxModel; set => SetValue(ref _FxModel, value); }
+    public FnTemperatureZone FxModel { get => _FxModel; set => SetField(ref _FxModel, value); }
 
-    public TemperatureZoneViewModel FunctionTemperatoreViewModel { get => _FunctionTemperatoreViewModel; set => SetValue(ref _FunctionTemperatoreViewModel, value); }
+    public TemperatureZoneViewModel FunctionTemperatoreViewModel { get => _FunctionTemperatoreViewModel; set => SetField(ref _FunctionTemperatoreViewModel, value); }
 
     #region override method
 
@@ -303,21 +303,21 @@ public class EditorSetPointsViewModel : EditorVm
     #endregion
 
 
-    public TemperatureSetViewModel TsetHeatingS1 { get => _TsetHeatingS1; set => SetValue(ref _TsetHeatingS1, value); }
-    public TemperatureSetViewModel TsetHeatingS2 { get => _TsetHeatingS2; set => SetValue(ref _TsetHeatingS2, value); }
-    public TemperatureSetViewModel TsetHeatingS3 { get => _TsetHeatingS3; set => SetValue(ref _TsetHeatingS3, value); }
-    public TemperatureSetViewModel TsetHeatingSm { get => _TsetHeatingSm; set => SetValue(ref _TsetHeatingSm, value); }
+    public TemperatureSetViewModel TsetHeatingS1 { get => _TsetHeatingS1; set => SetField(ref _TsetHeatingS1, value); }
+    public TemperatureSetViewModel TsetHeatingS2 { get => _TsetHeatingS2; set => SetField(ref _TsetHeatingS2, value); }
+    public TemperatureSetViewModel TsetHeatingS3 { get => _TsetHeatingS3; set => SetField(ref _TsetHeatingS3, value); }
+    public TemperatureSetViewModel TsetHeatingSm { get => _TsetHeatingSm; set => SetField(ref _TsetHeatingSm, value); }
 
 
-    public TemperatureSetViewModel TsetCoolingS1 { get => _TsetCoolingS1; set => SetValue(ref _TsetCoolingS1, value); }
-    public TemperatureSetViewModel TsetCoolingS2 { get => _TsetCoolingS2; set => SetValue(ref _TsetCoolingS2, value); }
-    public TemperatureSetViewModel TsetCoolingS3 { get => _TsetCoolingS3; set => SetValue(ref _TsetCoolingS3, value); }
-    public TemperatureSetViewModel TsetCoolingSm { get => _TsetCoolingSm; set => SetValue(ref _TsetCoolingSm, value); }
+    public TemperatureSetViewModel TsetCoolingS1 { get => _TsetCoolingS1; set => SetField(ref _TsetCoolingS1, value); }
+    public TemperatureSetViewModel TsetCoolingS2 { get => _TsetCoolingS2; set => SetField(ref _TsetCoolingS2, value); }
+    public TemperatureSetViewModel TsetCoolingS3 { get => _TsetCoolingS3; set => SetField(ref _TsetCoolingS3, value); }
+    public TemperatureSetViewModel TsetCoolingSm { get => _TsetCoolingSm; set => SetField(ref _TsetCoolingSm, value); }
 
 
 
-    public Visibility VisibilityControlHeating { get => _VisibilityControlHeating; set => SetValue(ref _VisibilityControlHeating, value); }
-    public Visibility VisibilityControlCooling { get => _VisibilityControlCooling; set => SetValue(ref _VisibilityControlCooling, value); }
+    public Visibility VisibilityControlHeating { get => _VisibilityControlHeating; set => SetField(ref _VisibilityControlHeating, value); }
+    public Visibility VisibilityControlCooling { get => _VisibilityControlCooling; set => SetField(ref _VisibilityControlCooling, value); }
 
     #region private function
     /// <summary>
