@@ -125,7 +125,7 @@ namespace FENTATIA.UI.Wizards
 
             // Live mode wraps the existing function instead of creating a new one, so page edits
             // apply to the function already in the installation, and Update commits them.
-            var wzModel = new AddFunction.WaterAlarm001.FnViewModel(function, Model.Common.Modalities.LiveMode);
+            var wzModel = new AddFunction.WaterAlarm001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_WaterAlarm001(wzModel.CurrentFunction));
 
@@ -273,7 +273,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.LogicGates.FunctionType;
 
-            var wzModel = new AddFunction.Multigate001.FnViewModel(function, Model.Common.Modalities.LiveMode);
+            var wzModel = new AddFunction.Multigate001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Multigate001(wzModel.CurrentFunction));
 
@@ -296,7 +296,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Playback.FunctionType;
 
-            var wzModel = new AddFunction.Playback001.FnViewModel(function, Model.Common.Modalities.LiveMode);
+            var wzModel = new AddFunction.Playback001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Playback001(wzModel.CurrentFunction));
 
@@ -366,7 +366,7 @@ namespace FENTATIA.UI.Wizards
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Sms.FunctionType;
 
-            var wzModel = new AddFunction.Sms001.FnViewModel(function, Model.Common.Modalities.LiveMode);
+            var wzModel = new AddFunction.Sms001.FnViewModel(function, Model.Common.Modalities.Edit);
             _currentWizardController = new WizardController(wzFormParameters, wzModel);
             _currentWizardController.SetupPages(GetPages_Sms001(wzModel.CurrentFunction));
 

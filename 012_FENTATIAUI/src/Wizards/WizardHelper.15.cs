@@ -74,7 +74,7 @@ namespace FENTATIA.UI.Wizards
             };
 
             
-            var wzViewModel = new AddFunction.Counter001.FnViewModel(parent, Model.Common.Modalities.Configuration);
+            var wzViewModel = new AddFunction.Counter001.FnViewModel(parent, Model.Common.Modalities.Add);
             // The controller is kept in a static field, so only one wizard at a time is expected;
             // a second wizard would replace this reference.
             _currentWizardController = new WizardController(wizard, wzViewModel);
@@ -188,7 +188,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.AnalogPid.FunctionType,
             };
 
-            var wzViewModel = new AddFunction.AnaloguePid001.FnViewModel(parent, Model.Common.Modalities.Configuration);
+            var wzViewModel = new AddFunction.AnaloguePid001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_AnaloguePid001(wzViewModel.CurrentFunction));
@@ -286,7 +286,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.Modbus.Bridge.FunctionType,
             };
 
-            var wzViewModel = new AddFunction.ModbusOutputBridge001.FnViewModel(parent, Model.Common.Modalities.Configuration);
+            var wzViewModel = new AddFunction.ModbusOutputBridge001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_ModbusOutputBridge001(wzViewModel.CurrentFunction));
@@ -378,7 +378,7 @@ namespace FENTATIA.UI.Wizards
                 WizardSubTitle = Keys.Function.Modbus.TcpBridge.FunctionType,
             };
 
-            var wzViewModel = new AddFunction.ModbusTcpOutputBridge001.FnViewModel(parent, Model.Common.Modalities.Configuration);
+            var wzViewModel = new AddFunction.ModbusTcpOutputBridge001.FnViewModel(parent, Model.Common.Modalities.Add);
             _currentWizardController = new WizardController(wizard, wzViewModel);
             //setup pages for it and launch it 
             _currentWizardController.SetupPages(GetPages_ModbusTcpOutputBridge001(wzViewModel.CurrentFunction));

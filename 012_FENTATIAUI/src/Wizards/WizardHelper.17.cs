@@ -11,6 +11,7 @@ using FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001;
 using FENTATIA.UI.Wizards.SharedSteps;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;

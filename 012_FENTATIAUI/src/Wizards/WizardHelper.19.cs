@@ -41,13 +41,13 @@ namespace FENTATIA.UI.Wizards
 
             // The third constructor argument is true in every add wizard and false in every edit
             // wizard. Keep that pairing when adding a new function type.
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdpo-80x80.png", false, true)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdpo-80x80.png", false, true)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Dpo.FunctionType
             };
 
-            AddFunction.Dpo001.FnViewModel fnViewModel = new AddFunction.Dpo001.FnViewModel(parent, UWP.Model.Common.Modalities.AddElement);
+            AddFunction.Dpo001.FnViewModel fnViewModel = new AddFunction.Dpo001.FnViewModel(parent, FENTATIA.Model.Common.Modalities.Add);
 
             // _currentWizardController is a single static field that every wizard here overwrites.
             // The result is read back through its WzModel, so only one of these wizards can be
@@ -113,15 +113,15 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdpo-80x80.png", false, false)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdpo-80x80.png", false, false)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Dpo.FunctionType
             };
 
             // In edit mode the view model is built from the existing function rather than from a
             // parent location.
-            AddFunction.Dpo001.FnViewModel fnViewModel = new AddFunction.Dpo001.FnViewModel(function, UWP.Model.Common.Modalities.EditElement);
+            AddFunction.Dpo001.FnViewModel fnViewModel = new AddFunction.Dpo001.FnViewModel(function, FENTATIA.Model.Common.Modalities.Edit);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -156,8 +156,8 @@ namespace FENTATIA.UI.Wizards
             // last and works on the same RawFunction that is later inserted or updated.
             List<WizardStepPage> steps = new List<WizardStepPage>
             {
-                new UWP.UI.Wizards.AddFunction.Dpo001.SignalLinkFirstSecond(vModel.InputsFirst, vModel.InputsSecond, UILabels.CounterSignals.ToLocalizationKey(), (string)UILabels.InputFirst.ToLocalizationKey(), (string)UILabels.InputSecond.ToLocalizationKey(), false),
-                new AddFunction.Dpo001.Step_Options(vModel.Options, UWP.Localization.Keys.Wizards.CommonEntries.Options),
+                new FENTATIA.UI.Wizards.AddFunction.Dpo001.SignalLinkFirstSecond(vModel.InputsFirst, vModel.InputsSecond, UILabels.CounterSignals.ToLocalizationKey(), (string)UILabels.InputFirst.ToLocalizationKey(), (string)UILabels.InputSecond.ToLocalizationKey(), false),
+                new AddFunction.Dpo001.Step_Options(vModel.Options, FENTATIA.Localization.Keys.Wizards.CommonEntries.Options),
                 new SharedSteps.FunctionSignalStatus(),
                 new SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(vModel.RawFunction)
             };
@@ -173,13 +173,13 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmzc-80x80.png", false, true)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmzc-80x80.png", false, true)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Mzc.FunctionType
             };
 
-            AddFunction.Mzc001.FnViewModel fnViewModel = new AddFunction.Mzc001.FnViewModel(parent, UWP.Model.Common.Modalities.AddElement);
+            AddFunction.Mzc001.FnViewModel fnViewModel = new AddFunction.Mzc001.FnViewModel(parent, FENTATIA.Model.Common.Modalities.Add);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -220,13 +220,13 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmzc-80x80.png", false, false)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmzc-80x80.png", false, false)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Mzc.FunctionType
             };
 
-            AddFunction.Mzc001.FnViewModel fnViewModel = new AddFunction.Mzc001.FnViewModel(function, UWP.Model.Common.Modalities.EditElement);
+            AddFunction.Mzc001.FnViewModel fnViewModel = new AddFunction.Mzc001.FnViewModel(function, FENTATIA.Model.Common.Modalities.Edit);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -268,15 +268,15 @@ namespace FENTATIA.UI.Wizards
             // argument, while the other links pass false.
             List<WizardStepPage> pages = new List<WizardStepPage>
             {
-                new UWP.UI.Wizards.AddFunction.Mzc001.SignalLinkEntryExit(vModel.DpoEntry, vModel.DpoExit, UWP.Localization.Keys.Function.CarPark.Dpo.FunctionType, (string)UILabels.DpoEntrySignals.ToLocalizationKey(), (string)UILabels.DpoExitSignals.ToLocalizationKey(), false),
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.OverwriteInputs, UILabels.OverwriteInputsSignals.ToLocalizationKey(), false, false),
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.OverwriteAnalogueInputs, UILabels.OverwriteAnalogueInputsSignals.ToLocalizationKey(), false, false),
-                new AddFunction.Mzc001.Step_Options(vModel.Options, UWP.Localization.Keys.Wizards.CommonEntries.Options),
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.InputsIncrement, UILabels.InputsIncrement.ToLocalizationKey(), true, false),
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.InputsDecrement, UILabels.InputsDecrement.ToLocalizationKey(), true, false),
-                new SharedSteps.CalendarV2(vModel.Scheduler, UWP.Localization.Keys.Wizards.CommonEntries.Calendars, true, false),
-                new UWP.UI.Wizards.SharedSteps.FunctionSignalStatus(),
-                new UWP.UI.Wizards.SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(vModel.RawFunction)
+                new FENTATIA.UI.Wizards.AddFunction.Mzc001.SignalLinkEntryExit(vModel.DpoEntry, vModel.DpoExit, FENTATIA.Localization.Keys.Function.CarPark.Dpo.FunctionType, (string)UILabels.DpoEntrySignals.ToLocalizationKey(), (string)UILabels.DpoExitSignals.ToLocalizationKey(), false),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.OverwriteInputs, UILabels.OverwriteInputsSignals.ToLocalizationKey(), false, false),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.OverwriteAnalogueInputs, UILabels.OverwriteAnalogueInputsSignals.ToLocalizationKey(), false, false),
+                new AddFunction.Mzc001.Step_Options(vModel.Options, FENTATIA.Localization.Keys.Wizards.CommonEntries.Options),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.InputsIncrement, UILabels.InputsIncrement.ToLocalizationKey(), true, false),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.InputsDecrement, UILabels.InputsDecrement.ToLocalizationKey(), true, false),
+                new SharedSteps.CalendarV2(vModel.Scheduler, FENTATIA.Localization.Keys.Wizards.CommonEntries.Calendars, true, false),
+                new FENTATIA.UI.Wizards.SharedSteps.FunctionSignalStatus(),
+                new FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(vModel.RawFunction)
             };
 
             return pages;
@@ -290,13 +290,13 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-80x80.png", false, true)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-80x80.png", false, true)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.FastDisplay.FunctionType
             };
 
-            AddFunction.FastDisplay001.FnViewModel fnViewModel = new AddFunction.FastDisplay001.FnViewModel(parent, UWP.Model.Common.Modalities.AddElement);
+            AddFunction.FastDisplay001.FnViewModel fnViewModel = new AddFunction.FastDisplay001.FnViewModel(parent, FENTATIA.Model.Common.Modalities.Add);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -337,13 +337,13 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-80x80.png", false, false)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxfastdisplay-80x80.png", false, false)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.FastDisplay.FunctionType
             };
 
-            AddFunction.FastDisplay001.FnViewModel fnViewModel = new AddFunction.FastDisplay001.FnViewModel(function, UWP.Model.Common.Modalities.EditElement);
+            AddFunction.FastDisplay001.FnViewModel fnViewModel = new AddFunction.FastDisplay001.FnViewModel(function, FENTATIA.Model.Common.Modalities.Edit);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -383,8 +383,8 @@ namespace FENTATIA.UI.Wizards
             // signals that each carry two integer ranges.
             List<WizardStepPage> steps = new List<WizardStepPage>
             {
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.Counters, UILabels.CounterSignals.ToLocalizationKey(), false, false),
-                new UWP.UI.Wizards.SharedSteps.FunctionSignalsWithTwoIntRange(vModel.Displays, UILabels.DisplaySignals.ToLocalizationKey(), false),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.Counters, UILabels.CounterSignals.ToLocalizationKey(), false, false),
+                new FENTATIA.UI.Wizards.SharedSteps.FunctionSignalsWithTwoIntRange(vModel.Displays, UILabels.DisplaySignals.ToLocalizationKey(), false),
                 new SharedSteps.FunctionSignalStatus(),
                 new SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(vModel.RawFunction)
             };
@@ -399,13 +399,13 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxindicator-80x80.png", false, true)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxindicator-80x80.png", false, true)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Indicator.FunctionType
             };
 
-            AddFunction.Indicator001.FnViewModel fnViewModel = new AddFunction.Indicator001.FnViewModel(parent, UWP.Model.Common.Modalities.AddElement);
+            AddFunction.Indicator001.FnViewModel fnViewModel = new AddFunction.Indicator001.FnViewModel(parent, FENTATIA.Model.Common.Modalities.Add);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -442,13 +442,13 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxindicator-80x80.png", false, false)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxindicator-80x80.png", false, false)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Function.CarPark.Indicator.FunctionType
             };
 
-            AddFunction.Indicator001.FnViewModel fnViewModel = new AddFunction.Indicator001.FnViewModel(function, UWP.Model.Common.Modalities.EditElement);
+            AddFunction.Indicator001.FnViewModel fnViewModel = new AddFunction.Indicator001.FnViewModel(function, FENTATIA.Model.Common.Modalities.Edit);
 
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
 
@@ -480,9 +480,9 @@ namespace FENTATIA.UI.Wizards
             // for both flags, as the single-list links do in the other wizards.
             List<WizardStepPage> steps = new List<WizardStepPage>
             {
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.SensorSignals, UILabels.SensorSignals.ToLocalizationKey(), false, false),
-                new UWP.UI.Wizards.SharedSteps.SignalLink(vModel.IndicatorSignals, UILabels.IndicatorSignals.ToLocalizationKey(), false, false),
-                new UWP.UI.Wizards.SharedSteps.FunctionSignalStatus(),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.SensorSignals, UILabels.SensorSignals.ToLocalizationKey(), false, false),
+                new FENTATIA.UI.Wizards.SharedSteps.SignalLink(vModel.IndicatorSignals, UILabels.IndicatorSignals.ToLocalizationKey(), false, false),
+                new FENTATIA.UI.Wizards.SharedSteps.FunctionSignalStatus(),
                 new SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(vModel.RawFunction)
             };
 
@@ -501,10 +501,10 @@ namespace FENTATIA.UI.Wizards
             // Because of wizard, we need to register invoker event handlers manually to support cross thread communication (wedos and mtm)
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            IWizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.80x80.png", false, true)
+            Wizard3 modelParemeters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.80x80.png", false, true)
             {
-                WizardTitle = UWP.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
-                WizardSubTitle = UWP.Localization.Keys.Function.AstronomicalClock.FunctionType
+                WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
+                WizardSubTitle = FENTATIA.Localization.Keys.Function.AstronomicalClock.FunctionType
             };
 
             // Create FnViewModel
@@ -512,7 +512,7 @@ namespace FENTATIA.UI.Wizards
             // The parent location is assigned before the view model is created. This lets
             // GetNewViewModelForAdd and the later steps see where the clock will be placed.
             fxModel.RawFunction.CurrentLocation = parent;
-            UWP.UI.Wizards.Functions.AstronomicalClock.FnViewModel fnViewModel = UWP.UI.Wizards.Functions.AstronomicalClock.ViewHelper.GetNewViewModelForAdd(fxModel);
+            FENTATIA.UI.Wizards.Functions.AstronomicalClock.FnViewModel fnViewModel = FENTATIA.UI.Wizards.Functions.AstronomicalClock.ViewHelper.GetNewViewModelForAdd(fxModel);
 
             // Create WizardController
             _currentWizardController = new WizardController(modelParemeters, fnViewModel);
@@ -521,10 +521,10 @@ namespace FENTATIA.UI.Wizards
             fnViewModel.WizardController = _currentWizardController;
 
             // Set steps
-            UWP.UI.Wizards.Functions.AstronomicalClock.ViewHelper.UpdateViewModelFromModel(fnViewModel, fxModel);
+            FENTATIA.UI.Wizards.Functions.AstronomicalClock.ViewHelper.UpdateViewModelFromModel(fnViewModel, fxModel);
             // The pages are built from fxModel only after the view model has been filled from it,
             // so both start from the same state.
-            var steps = UWP.UI.Wizards.Functions.AstronomicalClock.ViewHelper.GetWizardPages(fxModel);
+            var steps = FENTATIA.UI.Wizards.Functions.AstronomicalClock.ViewHelper.GetWizardPages(fxModel);
             _currentWizardController.SetupPages(steps);
 
             IFunction currentFunction = null;
@@ -533,10 +533,10 @@ namespace FENTATIA.UI.Wizards
 
             if (_currentWizardController.ShowDialog() == true)
             {
-                UWP.UI.Wizards.Functions.AstronomicalClock.FnViewModel resultParameters = (UWP.UI.Wizards.Functions.AstronomicalClock.FnViewModel)_currentWizardController.WzModel;
+                FENTATIA.UI.Wizards.Functions.AstronomicalClock.FnViewModel resultParameters = (FENTATIA.UI.Wizards.Functions.AstronomicalClock.FnViewModel)_currentWizardController.WzModel;
                 // Changes made in the view model must be copied back into fxModel before the
                 // insert. Otherwise the saved function would not contain what the user entered.
-                UWP.UI.Wizards.Functions.AstronomicalClock.ViewHelper.UpdateModelFromViewModel(fxModel, resultParameters);
+                FENTATIA.UI.Wizards.Functions.AstronomicalClock.ViewHelper.UpdateModelFromViewModel(fxModel, resultParameters);
                 // The insert uses resultParameters.FxModel.RawFunction. This is the astronomical
                 // clock's counterpart of CurrentFunction.RawFunction in the car-park wizards.
                 currentFunction = CurrInstallation.Insert(resultParameters.FxModel.RawFunction, null) as IFunction;

@@ -146,46 +146,6 @@ namespace FENTATIA.UI.Wizards
         }
 
         /// <summary>
-        /// Setup the wizard to set the date and time of the controller
-        /// </summary>
-        public static ApplicationData SetControllerDateAndTime(ApplicationData appData = null)
-        {
-            RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-
-            System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
-
-            //create a wizard (a 3 column wizard)
-            Wizard3 wiz = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/time.png", false, false)
-            { WizardTitle = SetDateAndTime.WizardTitle, WizardSubTitle = SetDateAndTime.WizardSubtitle };
-
-            //create a wizard hold to hold and control data for it
-            Wizards.ControllerDateAndTime.ControllerDateAndTime wzModel = new Wizards.ControllerDateAndTime.ControllerDateAndTime();
-
-            //and finaly add a controller which controls a single Winwizard with wpHolder to hold data
-            _currentWizardController = new WizardController(wiz, wzModel);
-
-            //create an IList of pages to see
-            IList<WizardStepPage> pages = new List<WizardStepPage>();
-
-
-            //add steps in order
-            pages.Add(new Wizards.ControllerDateAndTime.Step10_ControllerDateTime());
-
-            // The date and time wizard has a single step.
-            _currentWizardController.SetupPages(pages);
-
-            System.Windows.Input.Mouse.OverrideCursor = null;
-            //start the wizard
-            _currentWizardController.ShowDialog();
-
-            UnregisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-
-            // This method always returns null. Whatever the dialog returns is not passed back to
-            // the caller.
-            return null;
-        }
-
-        /// <summary>
         /// Opens the wizard that adds a temperature-zone function under the given location. Returns
         /// the inserted function, or null when the wizard is cancelled.
         /// </summary>

@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards
             {
                 var model = _currentWizardController.WzModel as AddFunction.TemperatureSystemHeat002.FnViewModel;
                 ret =
-                    CurrInstallation.Insert(((FnBase)model.CurrentFunction).RawFunction) as IFunction;
+                    CurrInstallation.Insert(((Model.PredefinedFunctions.FnBase)model.CurrentFunction).RawFunction) as IFunction;
             }
             else
             {
@@ -149,7 +149,7 @@ namespace FENTATIA.UI.Wizards
                 // Edit passes the view model's additional info along with the raw function,
                 // whereas add inserts only the raw function.
                 ret =
-                    CurrInstallation.Update(((FnBase)model.CurrentFunction).RawFunction, model.AdditionaInfo) as
+                    CurrInstallation.Update(((Model.PredefinedFunctions.FnBase)model.CurrentFunction).RawFunction, model.AdditionaInfo) as
                     IFunction;
             }
 
@@ -195,40 +195,6 @@ namespace FENTATIA.UI.Wizards
             });
 
             return wizardPages;
-        }
-
-        #endregion
-
-        #region DynDNS
-
-        /// <summary>
-        /// The appData argument is never read, and the method always returns null whatever the
-        /// dialog result. The view model is a controller date and time model hosting the single
-        /// dynamic DNS step.
-        /// </summary>
-        public static ApplicationData SetDynDns(ApplicationData appData = null)
-        {
-            // Unlike the other helpers, this one registers the handlers before setting the wait
-            // cursor. The dialog result is ignored.
-            RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-
-            Mouse.OverrideCursor = Cursors.Wait;
-
-            var controllerNameModel = new ControllerDateAndTime.ControllerDateAndTime();
-            var wiz = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/dyndns-80x80.png", false, false)
-            {
-                WizardTitle = Wizards.Controller.SetDynamicDns.WizardTitle,
-                WizardSubTitle = BaseKey.Empty
-            };
-            _currentWizardController = new WizardController(wiz, controllerNameModel);
-            IList<WizardStepPage> wzPages = new List<WizardStepPage> { new DynDns.Step10_DynDns() };
-            _currentWizardController.SetupPages(wzPages);
-
-            Mouse.OverrideCursor = null;
-            _currentWizardController.ShowDialog();
-
-            UnregisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            return null;
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Wizards
             // _currentWizardController is a static field that each edit method overwrites. Only
             // one edit wizard is expected at a time. Modality M is passed so the view model works
             // on the existing module.
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
 
@@ -68,7 +68,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Slave.Port2;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
 
@@ -98,7 +98,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Master.Port2;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
 
@@ -132,7 +132,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.Master;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             // This view model is seeded from the stored connection so that the first step opens
             // with the current address, port, timing, word remaps and word order. The same object
@@ -233,7 +233,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.MasterDct;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
 
@@ -263,7 +263,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.Slave;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
 
@@ -300,7 +300,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
 			wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
 			wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
 			IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
             
@@ -335,7 +335,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
             wizardPageDefintions.Add(new Step1_NameAndMode("SBP2MCG324"));
@@ -374,7 +374,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
             wizardPageDefintions.Add(new Step1_NameAndMode("SH2WBU230"));
@@ -413,7 +413,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
             wizardPageDefintions.Add(new Step1_NameAndMode("SH2WBU230N"));
@@ -456,7 +456,7 @@ namespace FENTATIA.UI.Wizards
             var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
-            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.M));
+            _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
 
             IList<WizardStepPage> wizardPageDefintions = new List<WizardStepPage>();
             wizardPageDefintions.Add(new Step1_NameAndMode("UWPMM1UL1X"));

@@ -20,75 +20,6 @@ namespace FENTATIA.UI.Wizards
 {
     public static partial class WizardHelper
     {
-        private static Installation CurrInstallation
-        {
-            get { return FENTATIA.Model.Installation.Installation.GetInstance(); }
-        }
-        private static ConfigurationModel ConfigurationModel
-        {
-            get { return ConfigurationModel.Instance; }
-        }
-        private static IEventService EventSrv
-        {
-            get { return FactoryEventService.GetEventService(); }
-        }
-
-        /// <summary>
-        /// Runs each time the dialog invoker window gains focus; it assumes a wizard is open,
-        /// because handlers are registered only while a wizard runs.
-        /// </summary>
-        private static void OnDialogInvokerActivated(object sender, EventArgs e)
-        {
-            // Bring the invoker window back into view before reshowing the wizard so both come
-            // forward together.
-            if (sender is Window) (sender as Window).BringIntoView();
-            _currentWizardController.ShowCurrentView();
-        }
-
-        /// <summary>
-        /// Runs when the invoker loses focus; it can fire after the controller was cleared, hence
-        /// the null check.
-        /// </summary>
-        private static void OnDialogInvokerDeactivated(object sender, EventArgs e)
-        {
-            if (_currentWizardController == null) return;
-            // Hide the wizard only when neither the invoker nor the wizard view has focus, so
-            // switching between the two does not make the wizard vanish.
-            if (!ConfigurationModel.Dialog.DialogInvoker.IsActive && !_currentWizardController.IsFocusedCurrentView())
-            {
-                _currentWizardController.HideCurrentView();
-            }
-            else _currentWizardController.ShowCurrentView();
-        }
-
-        /// <summary>
-        /// Every wizard must pair this call with UnregisterInvokerHandlers, or the handlers stay
-        /// attached to the shared invoker and act on the next wizard's controller.
-        /// </summary>
-        private static void RegisterInvokerHandlers(IDialogInvoker dInv)
-        {
-            dInv.Activated += OnDialogInvokerActivated;
-            dInv.Deactivated += OnDialogInvokerDeactivated;
-        }
-
-        /// <summary>
-        /// Detaches the handlers before disposing the controller, so no focus event reaches a
-        /// disposed controller. There is a single static controller, so only one wizard can be open
-        /// at a time.
-        /// </summary>
-        private static void UnregisterInvokerHandlers(IDialogInvoker dInv)
-        {
-            dInv.Activated -= OnDialogInvokerActivated;
-            dInv.Deactivated -= OnDialogInvokerDeactivated;
-            if (_currentWizardController != null) _currentWizardController.Dispose();
-            _currentWizardController = null;
-        }
-        /// <summary>
-        /// Shared by every wizard in this class; set when a wizard starts and cleared in
-        /// UnregisterInvokerHandlers.
-        /// </summary>
-        private static WizardController _currentWizardController;
-
         /// <summary>
         /// Add wizard for the "SH2MCG24" module. Unlike the wired-bus, wireless and LoRa wizards,
         /// it shows no message about a missing free network, so that case is left to Insert.
@@ -219,7 +150,7 @@ namespace FENTATIA.UI.Wizards
         {
             // Stop before opening any UI when no wired-bus network is free, so the user gets a
             // message instead of a wizard whose insert cannot succeed.
-            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.Dupline).Count <= 0)
+            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.SimpleDupline).Count <= 0)
             {
                 ConfigurationModel.Dialog.ShowDialogInfo(Keys.Configuration.UserMessages.Infos.NoMoreAvailableSubmasters, DialogChoices.Ok);
                 return null;
@@ -459,7 +390,7 @@ namespace FENTATIA.UI.Wizards
                 // Set after the dialog closes so the user cannot change it: the module is always
                 // bound to the serial family and the COM_1 network. Insert must receive these
                 // values, so they have to be set before it runs.
-                Wzmodel.AdditionaInfo.NetFamilyToManage = NetworkFamilies.Serial;
+                Wzmodel.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                 Wzmodel.AdditionaInfo.RequestedNetwork = "COM_1";
                 aModuleMaster = CurrInstallation.Insert(Wzmodel.Module, Wzmodel.AdditionaInfo) as IModuleSubMaster;
             }

@@ -33,6 +33,15 @@ namespace FENTATIA.Model.Extensions
         }
 
         /// <summary>
+        /// The part number as the model writes it: the catalogue and the devices write it with
+        /// dashes, the model's part numbers with underscores.
+        /// </summary>
+        public static string ToModelString(this string partNumber)
+        {
+            return partNumber.Replace('-', '_');
+        }
+
+        /// <summary>
         /// A part number of a module made from a DCT driver: an instrument the driver manager holds
         /// under that name.
         /// </summary>

@@ -8,6 +8,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation.Events;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.Model.Installation
@@ -69,6 +70,26 @@ namespace FENTATIA.Model.Installation
         public static Installation GetInstance()
         {
             return _instance;
+        }
+
+        /// <summary>
+        /// Takes back the links from the function's items to signals, as a cancelled add wizard
+        /// leaves them, and refreshes how often each of those signals is used.
+        /// </summary>
+        public static void DeleteFunctionConsumedSignals(IFunction function)
+        {
+            var linker = ConsumedSignalsLinkerManager.Instance;
+            var links = linker.ProcessConsumedSignalsByFunctionToken(function)?.Consumed
+                        ?? new List<Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject>();
+            linker.ProcessToken(TokenFactory.RemoveAllFunctionConsumedSignalTokenRequest(function.PartNumber, function.UId));
+            foreach (var link in links)
+            {
+                if (_instance[link.SignalId] is Core.Signal signal)
+                {
+                    signal.RefreshUsedTimes();
+                    _instance.Update(signal);
+                }
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -77,11 +77,11 @@ namespace FENTATIA.UI.Wizards.AddModule
             {
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.LightSwitches));
+                    result.Add(new ModuleListItem(ModuleGroups.Light_Switches));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.MotionDetector));
+                    result.Add(new ModuleListItem(ModuleGroups.Motion_Detectors));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
@@ -89,27 +89,27 @@ namespace FENTATIA.UI.Wizards.AddModule
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.Sensors));
+                    result.Add(new ModuleListItem(ModuleGroups.Sensor_Modules));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.AlarmProducts));
+                    result.Add(new ModuleListItem(ModuleGroups.Alarm_Products));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.Decentrals));
+                    result.Add(new ModuleListItem(ModuleGroups.Decentral_Units));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.Cabinets));
+                    result.Add(new ModuleListItem(ModuleGroups.Cabinet_Modules));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.GlassSwitches));
+                    result.Add(new ModuleListItem(ModuleGroups.Glass_Switches));
                 }
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.GlassTemperatures));
+                    result.Add(new ModuleListItem(ModuleGroups.Glass_Temperature_Display));
                 }
 
                 // Unlike the query above, this loop reads SubMaster without a null check, so a
@@ -174,7 +174,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             {
                 if (!CurrentModuleLocation.IsLineLocation() && !CurrentModuleLocation.IsLaneLocation())
                 {
-                    result.Add(new ModuleListItem(ModuleGroups.Drivers));
+                    result.Add(new ModuleListItem(ModuleGroups.DriverList));
                     
                     if (networks.ContainsKey("COM_2") || networks.ContainsKey("COM_1"))
                     {
@@ -194,7 +194,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             }
             
             // AddAllModulesProductListItem
-            result.Add(new ModuleListItem(ModuleGroups.All));
+            result.Add(new ModuleListItem(ModuleGroups.View_All));
 
             return result;
         }
@@ -209,28 +209,28 @@ namespace FENTATIA.UI.Wizards.AddModule
 
             switch (groups)
             {
-                case ModuleGroups.LightSwitches:
+                case ModuleGroups.Light_Switches:
                     result = GetLightSwitches();
                     break;
-                case ModuleGroups.MotionDetector:
+                case ModuleGroups.Motion_Detectors:
                     result = GetMotionDetector();
                     break;
                 case ModuleGroups.Temperature:
                     result = GetTemperature();
                     break;
-                case ModuleGroups.AlarmProducts:
+                case ModuleGroups.Alarm_Products:
                     result = GetAlarmProduct();
                     break;
-                case ModuleGroups.Decentrals:
+                case ModuleGroups.Decentral_Units:
                     result = GetDecentralUnits();
                     break;
-                case ModuleGroups.Cabinets:
+                case ModuleGroups.Cabinet_Modules:
                     result = GetCabinetModules();
                     break;
-                case ModuleGroups.Sensors:
+                case ModuleGroups.Sensor_Modules:
                     result = GetSensorModules();
                     break;
-                case ModuleGroups.Drivers:
+                case ModuleGroups.DriverList:
                     // RTU entries are listed first here, but the final sort by Key reorders them
                     // among the TCP/IP entries.
                     if (this._availableNetworks.HasFlag(AvailableNetworkTypes.DriverRtu))
@@ -248,10 +248,10 @@ namespace FENTATIA.UI.Wizards.AddModule
                         }
                     }
                     break;
-                case ModuleGroups.GlassSwitches:
+                case ModuleGroups.Glass_Switches:
                     result = GetGlassSwitches();
                     break;
-                case ModuleGroups.GlassTemperatures:
+                case ModuleGroups.Glass_Temperature_Display:
                     result = GetGlassTemperatureDisplay();
                     break;
                 case ModuleGroups.CarPark:
@@ -277,7 +277,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 case ModuleGroups.SimpleDupline:
                     result = GetSimpleDuplineModules();
                     break;
-                case ModuleGroups.All:
+                case ModuleGroups.View_All:
                     result = GetAll();
                     break;
             }

@@ -283,7 +283,7 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 			this.Dispatcher.BeginInvoke(new Action(() =>
 			{
 				this.Cursor = Cursors.Arrow;
-				if (buffer == CommunicationManagerEventArgs.States.Recieved)
+				if (buffer == CommunicationManagerEventArgs.States.Connected)
 				{
 					if (e.Command is Controller_GetInfo)
 					{

@@ -87,7 +87,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
                 {
                     Cursor = Cursors.Arrow;
 
-                    if (state == CommunicationManagerEventArgs.States.Success)
+                    if (state == CommunicationManagerEventArgs.States.Connected)
                     {
                         // A controller info reply only updates the cached identity; it is not also
                         // treated as a log message.

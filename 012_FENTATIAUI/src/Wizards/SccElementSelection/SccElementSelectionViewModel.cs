@@ -267,32 +267,32 @@ namespace FENTATIA.UI.Wizards.SccElementSelection
         private string OnGetImagePath()
         {
             string locationImagePath = string.Empty;
-            // Unknown and Building share one image, and PhysicalLocationDetail and Cubicle share
+            // Undefined and Building share one image, and Cabinet and Subcabinet share
             // another. Any other type gives an empty path.
             switch (LocType)
             {
-                case SccLocation.SccLocationType.SccLocationTypeUnknown:
+                case SccLocation.SccLocationType.Undefined:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_building.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeLogicalNetwork:
+                case SccLocation.SccLocationType.Root:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/calmeto-32x32.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeBuilding:
+                case SccLocation.SccLocationType.Building:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_building.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeFloor:
+                case SccLocation.SccLocationType.Floor:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_floor.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeRoom:
+                case SccLocation.SccLocationType.Room:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_room.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeSection:
+                case SccLocation.SccLocationType.Location:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_location.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypePhysicalLocationDetail:
+                case SccLocation.SccLocationType.Cabinet:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_cabinet.png";
                     break;
-                case SccLocation.SccLocationType.SccLocationTypeCubicle:
+                case SccLocation.SccLocationType.Subcabinet:
                     locationImagePath = @"pack://application:,,,/UWP.UI;component/Resources/loc_comp_cabinet.png";
                     break;
                 default:

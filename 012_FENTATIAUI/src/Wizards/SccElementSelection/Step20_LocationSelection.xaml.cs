@@ -8,6 +8,7 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Localization.Keys;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Wizards.SccElementSelection
 {

@@ -66,7 +66,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             {
                 // Any communication event resets the cursor, whatever its state or command.
                 Cursor = Cursors.Arrow;
-                if (state == CommunicationManagerEventArgs.States.Received)
+                if (state == CommunicationManagerEventArgs.States.Connected)
                 {
                     if (e.Command is FENTATIA.IO.RemoteCommands.Controller.Controller_GetInfo)
                     {

@@ -2233,7 +2233,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
                 DefinedLocation DinLoc = new DefinedLocation
                 {
                     CustomName = cLocInfos.CustomName,
-                    ElementFam = Utils.ConvertToEnum<ElementFamilies>(cLocInfos.ElementFam),
+                    ElementFam = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(cLocInfos.ElementFam),
                     KeyIndex = cLocInfos.KeyIndex
 
                 };
