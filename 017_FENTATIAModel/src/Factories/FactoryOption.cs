@@ -264,6 +264,20 @@ namespace FENTATIA.Model.Factories
                     return new OptionTemdisPushButtonConsumedMode(owner);
                 case OptionFamilies.Signal_SMS:
                     return new OptionSmsSignal(owner);
+                case OptionFamilies.Signal_ConnectedOutputTypePidWorkMode:
+                    return new OptionConnectedOutputTypePid(owner);
+                case OptionFamilies.Module_SMS:
+                    return new OptionSmsModule(owner);
+                case OptionFamilies.Signal_LightDaliSignalCommandsPush:
+                    return new OptionLightDaliSignalCommandsPushFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalCommandsSwitch:
+                    return new OptionLightDaliSignalCommandsSwitchFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalFunctions:
+                    return new OptionLightDaliSignalFunctionsFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalDisableAutomationsPush:
+                    return new OptionLightDaliSignalDisableAutomationsPushFxConsumedMode(owner);
+                case OptionFamilies.Signal_LightDaliSignalDisableAutomationsSwitch:
+                    return new OptionLightDaliSignalDisableAutomationsSwitchFxConsumedMode(owner);
 
                 default:
                     throw new NotSupportedException("No option is built for the family " + family);

@@ -32,6 +32,7 @@ namespace DevExpress.Xpf.Grid
     public enum TreeListFilteringMode { Auto, Default, None, Nodes, ParentBranch, EntireBranch, Smart, Filtered, FilteredPopup, FilterNodesStrict, FilterNodesNoAutoExpand, FilterNodesPopup }
     public enum DropTargetType { None, DataArea, Before, After, BeforeTargetItem, AfterTargetItem, IntoNode, InsertRowsBefore, InsertRowsAfter, InsertRowsIntoNode, InsertRowsIntoGroup, Group, GroupRow }
     public enum TableDragIndicatorPosition { NoIndicator, DataArea }
+    public enum EditorShowMode { Default, MouseDown, MouseUp, MouseUpFocused }
 
     public abstract class ColumnBase : FrameworkContentElement
     {
@@ -429,6 +430,24 @@ namespace DevExpress.Xpf.Grid
         public bool ShowFixedTotalSummary { get => (bool)GetValue(ShowFixedTotalSummaryProperty); set => SetValue(ShowFixedTotalSummaryProperty, value); }
         public TotalSummaryPosition TotalSummaryPosition { get => (TotalSummaryPosition)GetValue(TotalSummaryPositionProperty); set => SetValue(TotalSummaryPositionProperty, value); }
         public VerticalScrollingMode VerticalScrollingMode { get => (VerticalScrollingMode)GetValue(VerticalScrollingModeProperty); set => SetValue(VerticalScrollingModeProperty, value); }
+        public static readonly DependencyProperty ShowValidationAttributeErrorMessagesProperty = Dp.Reg<TableView, bool>(nameof(ShowValidationAttributeErrorMessages), true);
+        public static readonly DependencyProperty ShowSearchPanelCloseButtonProperty = Dp.Reg<TableView, bool>(nameof(ShowSearchPanelCloseButton), true);
+        public static readonly DependencyProperty ShowSearchPanelFindButtonProperty = Dp.Reg<TableView, bool>(nameof(ShowSearchPanelFindButton));
+        public static readonly DependencyProperty AllowDragMultipleRowsProperty = Dp.Reg<TableView, bool>(nameof(AllowDragMultipleRows));
+        public static readonly DependencyProperty AllowProportionalColumnsProperty = Dp.Reg<TableView, bool>(nameof(AllowProportionalColumns));
+        public static readonly DependencyProperty UseOptimizedFilteringProperty = Dp.Reg<TableView, bool>(nameof(UseOptimizedFiltering));
+        public static readonly DependencyProperty EditorShowModeProperty = Dp.Reg<TableView, EditorShowMode>(nameof(EditorShowMode));
+        public static readonly DependencyProperty ShowCriteriaInAutoFilterRowProperty = Dp.Reg<TableView, bool>(nameof(ShowCriteriaInAutoFilterRow));
+        public static readonly DependencyProperty ShowAutoFilterRowProperty = Dp.Reg<TableView, bool>(nameof(ShowAutoFilterRow));
+        public bool ShowValidationAttributeErrorMessages { get => (bool)GetValue(ShowValidationAttributeErrorMessagesProperty); set => SetValue(ShowValidationAttributeErrorMessagesProperty, value); }
+        public bool ShowSearchPanelCloseButton { get => (bool)GetValue(ShowSearchPanelCloseButtonProperty); set => SetValue(ShowSearchPanelCloseButtonProperty, value); }
+        public bool ShowSearchPanelFindButton { get => (bool)GetValue(ShowSearchPanelFindButtonProperty); set => SetValue(ShowSearchPanelFindButtonProperty, value); }
+        public bool AllowDragMultipleRows { get => (bool)GetValue(AllowDragMultipleRowsProperty); set => SetValue(AllowDragMultipleRowsProperty, value); }
+        public bool AllowProportionalColumns { get => (bool)GetValue(AllowProportionalColumnsProperty); set => SetValue(AllowProportionalColumnsProperty, value); }
+        public bool UseOptimizedFiltering { get => (bool)GetValue(UseOptimizedFilteringProperty); set => SetValue(UseOptimizedFilteringProperty, value); }
+        public EditorShowMode EditorShowMode { get => (EditorShowMode)GetValue(EditorShowModeProperty); set => SetValue(EditorShowModeProperty, value); }
+        public bool ShowCriteriaInAutoFilterRow { get => (bool)GetValue(ShowCriteriaInAutoFilterRowProperty); set => SetValue(ShowCriteriaInAutoFilterRowProperty, value); }
+        public bool ShowAutoFilterRow { get => (bool)GetValue(ShowAutoFilterRowProperty); set => SetValue(ShowAutoFilterRowProperty, value); }
         public ObservableCollection<FormatCondition> FormatConditions { get; } = new ObservableCollection<FormatCondition>();
 
         public event GridRowValidationEventHandler ValidateRow;

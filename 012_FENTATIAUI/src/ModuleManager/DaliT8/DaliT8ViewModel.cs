@@ -20,7 +20,6 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using ResourceLoader.Images;
-using FENTATIA.UI.ModuleManager.DaliT8.Commands;
 
 
 namespace FENTATIA.UI.ModuleManager.DaliT8

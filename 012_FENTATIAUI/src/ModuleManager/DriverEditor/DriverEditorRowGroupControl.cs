@@ -1,7 +1,6 @@
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.ObjectModel.ModbusDriverEditor;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using Enums = FENTATIA.ObjectModel.ModbusDriverEditor.Models.Enums;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor
 {

@@ -1,6 +1,5 @@
 using FENTATIA.ObjectModel.ModbusDriverEditor;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
-using Enums = FENTATIA.ObjectModel.ModbusDriverEditor.Models.Enums;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor
 {

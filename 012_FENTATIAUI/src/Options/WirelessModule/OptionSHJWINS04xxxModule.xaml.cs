@@ -15,6 +15,7 @@ namespace FENTATIA.UI.Options.WirelessModule
     using Model.Installation;
     using Model.Interfaces;
     using Model.Options;
+    using Model.Options.WirelessModule;
     using NLog;
     using ObjectModel.Interfaces;
     using FENTATIA.Common;

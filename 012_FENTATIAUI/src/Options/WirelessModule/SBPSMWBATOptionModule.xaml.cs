@@ -21,7 +21,6 @@ using FENTATIA.UI.Extensions;
 using NLog;
 using FENTATIA.ObjectModel.Management;
 using System.Collections.Generic;
-using ReleParameter = FENTATIA.ObjectModel.Configuration.ReleParameter;
 
 namespace FENTATIA.UI.Options.WirelessModule
 {

@@ -12,8 +12,6 @@ using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.Remote.Tasks.Dali2Cmds;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
-using FENTATIA.UI.ModuleManager.Dali2.Devices.Helper;
-using FENTATIA.UI.ModuleManager.Dali2.Devices.ViewModels;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
 {

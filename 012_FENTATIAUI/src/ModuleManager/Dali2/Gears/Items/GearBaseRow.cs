@@ -507,7 +507,7 @@ public class GearBaseRow : BaseViewModel
     /// Writes the edited values back into Rec, the same object that is given to the asset, so the
     /// record is updated in place. A null asset leaves Rec untouched.
     /// </summary>
-    public void Save(AssetGear asset)
+    public void Save(AssetDali2Record<RecordGearBase> asset)
     {
         if (asset == null)
             return;

@@ -4,7 +4,6 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar.VarNameEditor;
-using FENTATIA.UI.ModuleManager.DriverEditor.Components.DriverTree;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar;
 

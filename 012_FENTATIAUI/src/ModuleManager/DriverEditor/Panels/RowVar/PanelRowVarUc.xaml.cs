@@ -4,7 +4,6 @@ using FENTATIA.DataAccess;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.ModbusDrivers;
 using System.Windows.Input;
-using FENTATIA.UI.ModuleManager.DriverEditor.Panels.ScanDefinition;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
 {

@@ -4,8 +4,6 @@ using DevExpress.Mvvm;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
-using FENTATIA.ObjectModel.OptionModels.Global.GlobalInformation;
-using FENTATIA.ObjectModel.OptionModels.Global.General.Output;
 using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup

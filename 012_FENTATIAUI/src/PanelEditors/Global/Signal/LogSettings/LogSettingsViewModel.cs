@@ -8,7 +8,6 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Core;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.UI.Controls;
-using static DevExpress.Data.Helpers.FindSearchInfo;
 using static FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.LogSettings

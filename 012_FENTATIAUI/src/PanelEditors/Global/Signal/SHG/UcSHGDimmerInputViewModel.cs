@@ -2,7 +2,6 @@ using FENTATIA.Localization;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Properties;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.SHG

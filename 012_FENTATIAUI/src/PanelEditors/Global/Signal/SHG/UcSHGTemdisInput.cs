@@ -5,7 +5,6 @@ using System.Windows;
 using FENTATIA.Localization;
 
 using System.Windows.Controls;
-using FENTATIA.ObjectModel.OptionModels.Properties;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.SHG

@@ -15,7 +15,6 @@ using FENTATIA.Remote.Tasks.Dali2Cmds;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
 using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
-using FENTATIA.ObjectModel.OptionModels.Projects.Groups;
 using Dali2Keys = FENTATIA.Localization.Keys.Dali2;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items.Device

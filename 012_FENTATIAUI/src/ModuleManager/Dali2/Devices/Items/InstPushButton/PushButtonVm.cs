@@ -5,8 +5,6 @@ using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
-using FENTATIA.ObjectModel.OptionModels.Signals.Group;
-using FENTATIA.ObjectModel.OptionModels.Signals.Group.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 

@@ -13,7 +13,6 @@ using AsyncRuleList = FENTATIA.UI.Common.AsyncObservableCollection<FENTATIA.UI.M
 using RuleList = System.Collections.Generic.ICollection<FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.RuleEditor.RuleRow>;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using System.ComponentModel.DataAnnotations;
-using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.ReadWrite;
 
 #endregion
 

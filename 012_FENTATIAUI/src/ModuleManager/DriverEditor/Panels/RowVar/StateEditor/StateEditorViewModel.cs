@@ -8,7 +8,6 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.ReadWrite;
 using AsyncStateList = FENTATIA.UI.Common.AsyncObservableCollection<FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.StateEditor.StateRow>;
 using StateList = System.Collections.Generic.ICollection<FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.StateEditor.StateRow>;
 using BitArray = System.Collections.BitArray;
