@@ -804,5 +804,37 @@ namespace FENTATIA.Localization.Keys
         {
             public AllKey() : base(false) { }
         }
+
+        /// <summary>
+        /// Texts of the message boxes the panels show, by kind of message.
+        /// </summary>
+        public static class Message
+        {
+            public static class Info
+            {
+                public static readonly Key Save = "Save";
+            }
+
+            public static class Questions
+            {
+                public static readonly Key BackupIsRunningAbort = "BackupIsRunningAbort";
+                public static readonly Key ChangesWillBeSaved = "ChangesWillBeSaved";
+                public static readonly Key ConfigurationReset = "ConfigurationReset";
+                public static readonly Key FactoryReset = "FactoryReset";
+                public static readonly Key MasterReset = "MasterReset";
+                public static readonly Key PasswordChangeDisconnect = "PasswordChangeDisconnect";
+                public static readonly Key Reboot = "Reboot";
+            }
+
+            public static class Error
+            {
+                public static readonly Key LocationNotEmpty = "LocationNotEmpty";
+            }
+
+            public static class Warning
+            {
+                public static readonly Key SignalInitAll = "SignalInitAll";
+            }
+        }
     }
 }

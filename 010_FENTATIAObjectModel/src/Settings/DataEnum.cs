@@ -63,6 +63,7 @@ namespace FENTATIA.ObjectModel.Settings
         [Flags]
         public enum PrjEnBit
         {
+            None                = 0,
             P02                 = 0x01,
             P03                 = 0x02,
             P04                 = 0x04, 

@@ -9,6 +9,7 @@ using DevExpress.Xpf.Editors.Flyout;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using FENTATIA.ObjectModel.GatewayBacnet;
+using FENTATIA.Model.GatewayBacnet;
 using FENTATIA.UI.GatewayBacnet.Flayout.Cov;
 using FENTATIA.UI.GatewayBacnet.Flayout.Filter;
 using FENTATIA.UI.GatewayBacnet.Flayout.Instance;
@@ -63,8 +64,8 @@ public partial class GatewayBacnetUc : UserControl, IGatewayBacnet
 
             if (bvc != null)
             {
-                if (bvc.NodeType == NodeType.BacnetDevice
-                    || bvc.NodeType == NodeType.ModbusDevice)
+                if (bvc.NodeType == BacEnum.NodeType.MODULE
+                    || bvc.NodeType == BacEnum.NodeType.FullMod)
                 {
                     iterator.Current.IsExpanded = true;
                 }

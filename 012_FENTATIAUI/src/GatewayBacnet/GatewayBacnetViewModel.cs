@@ -29,6 +29,7 @@ using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.ReportManager.Bacnet;
 using BacEnum = FENTATIA.Model.GatewayBacnet.BacEnum;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+using Keys = FENTATIA.Localization.Keys;
 using GatewayBacnet = FENTATIA.Model.GatewayBacnet.GatewayBacnet;
 using PanelCommand = FENTATIA.UI.GatewayBacnet.Commands.PanelCommand;
 
@@ -256,11 +257,6 @@ namespace FENTATIA.UI.GatewayBacnet
 
             foreach (var provider in GatewayBacnet.GetBacnetProviders().ToList())
             {
-                // Providers of these two designators get no rows in the grid.
-                if (provider.Value.Element.ObjectType == EnumBacDesignator.EDE ||
-                     provider.Value.Element.ObjectType == EnumBacDesignator.TapparellaSyncronized)
-                    continue;
-
                 var row = new GatewayBacnetRowViewModel(provider.Value, this);
                 _rows.Add(row);
 
@@ -631,6 +627,26 @@ namespace FENTATIA.UI.GatewayBacnet
             foreach (var o in list)
             {
                 o.Priority = p;
+            }
+        }
+
+        /// <summary>
+        /// Each checked, visible row that shows change-of-value settings gets the threshold of its
+        /// resolution level (0 to 3) when that level is set; like priority, it reaches the objects
+        /// on the next SaveRegisters.
+        /// </summary>
+        public void FlayoutCovCommand(bool setR0, double covR0, bool setR1, double covR1, bool setR2, double covR2, bool setR3, double covR3)
+        {
+            var set = new[] { setR0, setR1, setR2, setR3 };
+            var cov = new[] { covR0, covR1, covR2, covR3 };
+            var list = ItemList.Where(o => o.IsChecked.GetValueOrDefault() && o.CovVisibility == Visibility.Visible && !o.IsNotVisible && o.BacnetInfoObject != null);
+            foreach (var o in list)
+            {
+                int res = o.BacnetInfoObject.SizeInfo.Resolution;
+                if (res >= 0 && res <= 3 && set[res])
+                {
+                    o.Cov = cov[res];
+                }
             }
         }
         #endregion

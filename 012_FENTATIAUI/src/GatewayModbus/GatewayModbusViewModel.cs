@@ -30,6 +30,7 @@ using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.MainView;
 using FENTATIA.UI.ReportManager.Modbus;
+using Keys = FENTATIA.Localization.Keys;
 using PanelCommand = FENTATIA.UI.GatewayModbus.Commands.PanelCommand;
 
 namespace FENTATIA.UI.GatewayModbus

@@ -96,7 +96,7 @@ namespace FENTATIA.UI.MultiProject
       if (isOpen) { LoadProjects();  return; }
 
       if(_enableUpdate && GetChangeCheck()) {
-        var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Settings.SaveSettings.Localize(), DialogChoices.YesNoChoice);
+        var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Settings.SaveSettings.Localize(), DialogChoices.YesNo);
         // A dismissed dialog (null result) is treated like Yes and falls through to Save.
         if(r.HasValue && !r.Value) return;
 
@@ -126,15 +126,15 @@ namespace FENTATIA.UI.MultiProject
       ProjectBits   = WorkSpace.GetGlobalSettings().ProjectBits;
       ProjectLoaded = WorkSpace.GetGlobalSettings().ProjectLoaded;
 
-      P02.Enable = ProjectBits.HasFlag(PrjEnBit.Project02Enable);
-      P03.Enable = ProjectBits.HasFlag(PrjEnBit.Project03Enable);
-      P04.Enable = ProjectBits.HasFlag(PrjEnBit.Project04Enable);
-      P05.Enable = ProjectBits.HasFlag(PrjEnBit.Project05Enable);
-      P06.Enable = ProjectBits.HasFlag(PrjEnBit.Project06Enable);
-      P07.Enable = ProjectBits.HasFlag(PrjEnBit.Project07Enable);
-      P08.Enable = ProjectBits.HasFlag(PrjEnBit.Project08Enable);
-      P09.Enable = ProjectBits.HasFlag(PrjEnBit.Project09Enable);
-      P10.Enable = ProjectBits.HasFlag(PrjEnBit.Project10Enable);
+      P02.Enable = ProjectBits.HasFlag(PrjEnBit.P02);
+      P03.Enable = ProjectBits.HasFlag(PrjEnBit.P03);
+      P04.Enable = ProjectBits.HasFlag(PrjEnBit.P04);
+      P05.Enable = ProjectBits.HasFlag(PrjEnBit.P05);
+      P06.Enable = ProjectBits.HasFlag(PrjEnBit.P06);
+      P07.Enable = ProjectBits.HasFlag(PrjEnBit.P07);
+      P08.Enable = ProjectBits.HasFlag(PrjEnBit.P08);
+      P09.Enable = ProjectBits.HasFlag(PrjEnBit.P09);
+      P10.Enable = ProjectBits.HasFlag(PrjEnBit.P10);
       // The P01 control strip is shown only when at least one extra project is enabled; with
       // PrjEnBit.None it is collapsed.
       P01.CntrlViewModel.CntrlVisibility = ProjectBits == PrjEnBit.None ? Visibility.Collapsed : Visibility.Visible;
@@ -269,7 +269,7 @@ namespace FENTATIA.UI.MultiProject
     {
       if(!px.Enable || px.Loaded) return ;  
 
-      var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Showdlg.InfoSettingsChanges.Localize(), DialogChoices.YesNoChoice);
+      var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Showdlg.InfoSettingsChanges.Localize(), DialogChoices.YesNo);
       if(r.HasValue && !r.Value) return ;
 
       // Cleared so that later Enable or Language changes during the reload do not write back until
@@ -279,7 +279,7 @@ namespace FENTATIA.UI.MultiProject
 
       if (_vm != null)
       {
-        _vm.MainPanel.FileRequest(FileRequestEnum.LoadFromProject, null, 0, px.Number);
+        _vm.MainPanel.FileRequest(FileRequestEnum.FileChangeActiveProject, null, 0, px.Number);
         _vm.ApplicationMenuIsOpen = false;
       }
     }
@@ -290,11 +290,11 @@ namespace FENTATIA.UI.MultiProject
     /// </summary>
     public void ResetProjectLoaded()
     {
-      var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Showdlg.InfoDoYouWanteReset.Localize(), DialogChoices.YesNoChoice);
+      var r = WorkSpace.Dialog.ShowDialogInfo(Localization.Keys.Showdlg.InfoDoYouWanteReset.Localize(), DialogChoices.YesNo);
       if(r.HasValue && !r.Value) return ;
       Save();
 
-      _vm.MainPanel.FileRequest(FileRequestEnum.ProjectReset, null, 0, 0);
+      _vm.MainPanel.FileRequest(FileRequestEnum.Reset, null, 0, 0);
       _vm.ApplicationMenuIsOpen = false;
     }
     #endregion
@@ -377,15 +377,15 @@ namespace FENTATIA.UI.MultiProject
       if(_enableUpdate)
       {
         var p = PrjEnBit.None;
-        p |= P02.Enable ? PrjEnBit.Project02Enable : PrjEnBit.None;
-        p |= P03.Enable ? PrjEnBit.Project03Enable : PrjEnBit.None;
-        p |= P04.Enable ? PrjEnBit.Project04Enable : PrjEnBit.None;
-        p |= P05.Enable ? PrjEnBit.Project05Enable : PrjEnBit.None;
-        p |= P06.Enable ? PrjEnBit.Project06Enable : PrjEnBit.None;
-        p |= P07.Enable ? PrjEnBit.Project07Enable : PrjEnBit.None;
-        p |= P08.Enable ? PrjEnBit.Project08Enable : PrjEnBit.None;
-        p |= P09.Enable ? PrjEnBit.Project09Enable : PrjEnBit.None;
-        p |= P10.Enable ? PrjEnBit.Project10Enable : PrjEnBit.None;
+        p |= P02.Enable ? PrjEnBit.P02 : PrjEnBit.None;
+        p |= P03.Enable ? PrjEnBit.P03 : PrjEnBit.None;
+        p |= P04.Enable ? PrjEnBit.P04 : PrjEnBit.None;
+        p |= P05.Enable ? PrjEnBit.P05 : PrjEnBit.None;
+        p |= P06.Enable ? PrjEnBit.P06 : PrjEnBit.None;
+        p |= P07.Enable ? PrjEnBit.P07 : PrjEnBit.None;
+        p |= P08.Enable ? PrjEnBit.P08 : PrjEnBit.None;
+        p |= P09.Enable ? PrjEnBit.P09 : PrjEnBit.None;
+        p |= P10.Enable ? PrjEnBit.P10 : PrjEnBit.None;
         P01.CntrlViewModel.CntrlVisibility = p == PrjEnBit.None ? Visibility.Collapsed : Visibility.Visible;
 
         ProjectBits = p;
@@ -657,7 +657,7 @@ namespace FENTATIA.UI.MultiProject
           // stored setting actually changes.
           if(_enableUpdate && (Language != WorkSpace.GetToolSettings().Language)) {
             WorkSpace.GetToolSettings().Language = Language;
-            WorkSpace.Dialog.ShowDialogWarning(Localization.Keys.Showdlg.WarnPleaseRestart.Localize(), DialogChoices.OkChoice);
+            WorkSpace.Dialog.ShowDialogWarning(Localization.Keys.Showdlg.WarnPleaseRestart.Localize(), DialogChoices.Yes);
           }
         }
       }
@@ -932,7 +932,7 @@ namespace FENTATIA.UI.MultiProject
           break;
 
         case "AutomationFunctions":
-          var saf = new AutomaticAdder();
+          var saf = new ImportOldConfigurations();
           saf.AddFunction();
 
           if (_vm != null)
@@ -956,7 +956,7 @@ namespace FENTATIA.UI.MultiProject
           break;
 
         case "AutomationModules":
-          var sam = new AutomaticAdder();
+          var sam = new ImportOldConfigurations();
           sam.AddModule();
 
           if (_vm != null)
@@ -968,7 +968,7 @@ namespace FENTATIA.UI.MultiProject
           break;
 
         case "AutomationLocations":
-          var sl = new AutomaticAdder();
+          var sl = new ImportOldConfigurations();
           sl.AddLocation();
 
           if (_vm != null)
@@ -1001,9 +1001,9 @@ namespace FENTATIA.UI.MultiProject
           {
             case DataType.Ide: Template.IdeViewModel.CopyFrom(p); break;
             case DataType.App: Template.AppViewModel.CopyFrom(p); break;
-            case DataType.Config: Template.InfoViewModel.CopyFrom(p); break;
+            case DataType.Info: Template.InfoViewModel.CopyFrom(p); break;
             case DataType.Modem: Template.ModemViewModel.CopyFrom(p); break;
-            case DataType.Backnet: Template.BacnetViewModel.CopyFrom(p); break;
+            case DataType.Bacnet: Template.BacnetViewModel.CopyFrom(p); break;
             case DataType.Mail: Template.MailViewModel.CopyFrom(p); break;
             case DataType.Modbus: Template.ModbusViewModel.CopyFrom(p); break;
             case DataType.Sentilo: Template.SentiloViewModel.CopyFrom(p); break;
@@ -1016,9 +1016,9 @@ namespace FENTATIA.UI.MultiProject
           {
             case DataType.Ide: p.CopyFrom(Template.IdeViewModel); break;
             case DataType.App: p.CopyFrom(Template.AppViewModel); break;
-            case DataType.Config: p.CopyFrom(Template.InfoViewModel); break;
+            case DataType.Info: p.CopyFrom(Template.InfoViewModel); break;
             case DataType.Modem: p.CopyFrom(Template.ModemViewModel); break;
-            case DataType.Backnet: p.CopyFrom(Template.BacnetViewModel); break;
+            case DataType.Bacnet: p.CopyFrom(Template.BacnetViewModel); break;
             case DataType.Mail: p.CopyFrom(Template.MailViewModel); break;
             case DataType.Modbus: p.CopyFrom(Template.ModbusViewModel); break;
             case DataType.Sentilo: p.CopyFrom(Template.SentiloViewModel); break;

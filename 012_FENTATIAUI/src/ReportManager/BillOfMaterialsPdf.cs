@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 using static FENTATIA.Localization.Keys.PdfReport;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;

@@ -1,4 +1,6 @@
 using DevExpress.XtraPrinting;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,6 +18,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ReportManager;
 

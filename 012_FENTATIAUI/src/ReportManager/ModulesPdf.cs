@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;

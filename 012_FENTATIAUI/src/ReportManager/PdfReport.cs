@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using FENTATIA.Localization.Keys;
 using PdfReportKeys = FENTATIA.Localization.Keys.PdfReport;
+using DevExpress.XtraRichEdit.API.Native;
 
 namespace FENTATIA.UI.ReportManager;
 

@@ -10,7 +10,6 @@ using FENTATIA.UI.Controls;
 using FENTATIA.Model.WorkSpace.Dialog;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
-using reportpdf = DevExpress.Xpo;
 using DevExpress.XtraPrinting;
 
 namespace FENTATIA.UI.ReportManager
@@ -99,7 +98,7 @@ namespace FENTATIA.UI.ReportManager
                 //if file already opened, dialog asking again to overWrite
                 while (pdfmanager.IsFileLocked(pdfFi))
                 {
-                    if ((bool?)WS.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.AbortRetryIgnore) == false)
+                    if ((bool?)WS.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo) == false)
                     {
                         return;
                     }
@@ -121,11 +120,11 @@ namespace FENTATIA.UI.ReportManager
 
                 if (result > 0)
                 {
-                    WS.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSavedOk.Localize(), DialogChoices.OK);
+                    WS.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSavedOk.Localize(), DialogChoices.Yes);
                 }
                 if (result < 0)
                 {
-                    WS.Dialog.ShowDialogError(FENTATIA.Localization.Keys.PdfReport.FileSaveKo.Localize(), DialogChoices.OK);
+                    WS.Dialog.ShowDialogError(FENTATIA.Localization.Keys.PdfReport.FileSaveKo.Localize(), DialogChoices.Yes);
                 }
             }
 

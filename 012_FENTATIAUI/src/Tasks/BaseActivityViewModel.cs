@@ -97,7 +97,7 @@ namespace FENTATIA.UI.Tasks
                     this.OnPropertyChanged("CurrentState");
 
                     // InProgress and Resumed set the rotating flag; every other state clears it.
-                    if (this._currentState == StatesEnum.InProgress ||
+                    if (this._currentState == StatesEnum.Running ||
                         this._currentState == StatesEnum.Resumed)
                     {
                         this.IsRotating = true;
@@ -226,7 +226,7 @@ namespace FENTATIA.UI.Tasks
         {
             get
             {
-                return this.CurrentState == StatesEnum.InProgress;
+                return this.CurrentState == StatesEnum.Running;
             }
             set
             {

@@ -31,16 +31,16 @@ namespace FENTATIA.UI.Tasks
             {
                 switch (currStates)
                 {
-                    case StatesEnum.Disabled:
+                    case StatesEnum.Idle:
                         path = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png";
                         break;
-                    case StatesEnum.InProgress:
+                    case StatesEnum.Running:
                         path = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                         break;
-                    case StatesEnum.Finished:
+                    case StatesEnum.Terminated:
                         path = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                         break;
-                    case StatesEnum.Paused:
+                    case StatesEnum.Suspended:
                         path = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                         break;
                     case StatesEnum.Resumed:

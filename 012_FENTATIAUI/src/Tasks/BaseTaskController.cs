@@ -194,7 +194,7 @@ namespace FENTATIA.UI.Tasks
             {
                 // Error and warning flags are ignored here, so a task that finished with errors
                 // still counts as completed.
-                return this._task.CurrentState.GetStateWithoutErrorOrWarning() == StatesEnum.Finished;
+                return this._task.CurrentState.GetStateWithoutErrorOrWarning() == StatesEnum.Terminated;
             }
         }
 
@@ -208,7 +208,7 @@ namespace FENTATIA.UI.Tasks
                 // removed, is InProgress.
                 foreach(var activity in this._task.Activities)
                 {
-                    isRunning = activity.Value.CurrentState.GetStateWithoutErrorOrWarning() == StatesEnum.InProgress;
+                    isRunning = activity.Value.CurrentState.GetStateWithoutErrorOrWarning() == StatesEnum.Running;
 
                     if(isRunning)
                     {

@@ -245,7 +245,7 @@ namespace FENTATIA.UI.Tasks
 
             // The secure firmware model is used when the installation asks for secure update,
             // including for old firmware; otherwise TaskOld.
-            if (CurrInstallation.IsSecureFwUpdate || CurrInstallation.UseSecureUpdateForOldFirmware)
+            if (CurrInstallation.IsControllerSecure || CurrInstallation.UseSecureUpdateForOldFirmware)
             {
                 taskModel = new Model.Tasks.FirmwareUpdate.Task();
             }

@@ -22,6 +22,7 @@ namespace FENTATIA.UI.Windows
     using FENTATIA.UI.Windows.UserNotifyLog;
     using FENTATIA.UI.Wizards;
     using Model.Tasks.ImportSccFile;
+    using FENTATIA.UI.Extensions;
 
     public class DialogActivator : IDialog
     {

@@ -64,12 +64,25 @@ namespace FENTATIA.Model.GatewayBacnet
             MsiInput,
             MsiOutput,
             MultiStateFxFlag,
+            // A point whose type the user chooses (the BACnet gateway's rows); published as an
+            // analog value when overwritten.
+            UserType,
 
             // Names the smart light map gives the value objects by their data.
             Value = ANALOG_VALUE,
             Float = ANALOG_VALUE,
             Int = AnalogValueInt,
-            Enumerated = MULTI_STATE_VALUE
+            Enumerated = MULTI_STATE_VALUE,
+
+            // Names the BACnet gateway panel gives them.
+            AI = ANALOG_INPUT,
+            Input = ANALOG_INPUT,
+            AV = ANALOG_VALUE,
+            Command = ANALOG_VALUE,
+            BI = BINARY_INPUT,
+            MI = MULTI_STATE_INPUT,
+            BitStringValue = BITSTRING_VALUE,
+            USERTYPE = UserType
         }
 
         /// <summary>
@@ -85,7 +98,39 @@ namespace FENTATIA.Model.GatewayBacnet
             Group,
             Giu,
             Node,
-            OptMulti
+            OptMulti,
+            // A data point row of the gateway tree (no provider or group has it).
+            Register,
+
+            // Names the BACnet gateway panel gives them.
+            MODULE = Module,
+            FUNCTION = Function,
+            GROUP = Group,
+            SUBGROUP = Giu,
+            REGISTER = Register
+        }
+
+        /// <summary>
+        /// The BACnet designator of the standard type an object is published as, e.g. "AV" for an
+        /// analog value or for the gateway's AovMem; "USER" for a point whose type the user chooses.
+        /// </summary>
+        public static string GetObjectTypeString(Obj obj)
+        {
+            switch (GatewayBacnet.GetBaseObject(obj))
+            {
+                case Obj.ANALOG_INPUT: return "AI";
+                case Obj.ANALOG_OUTPUT: return "AO";
+                case Obj.ANALOG_VALUE: return "AV";
+                case Obj.BINARY_INPUT: return "BI";
+                case Obj.BINARY_OUTPUT: return "BO";
+                case Obj.BINARY_VALUE: return "BV";
+                case Obj.MULTI_STATE_INPUT: return "MI";
+                case Obj.MULTI_STATE_OUTPUT: return "MO";
+                case Obj.MULTI_STATE_VALUE: return "MV";
+                case Obj.BITSTRING_VALUE: return "BSV";
+                case Obj.LargeAnalogValue: return "LAV";
+                default: return "USER";
+            }
         }
     }
 }

@@ -180,6 +180,26 @@ namespace FENTATIA.Model.GatewayBacnet
                 AddGroupObjects(sub, res);
         }
 
+        /// <summary>
+        /// The name of the group that holds the object with the given id, nested groups included;
+        /// the provider's own name for its own objects, and "" when the provider does not hold it.
+        /// </summary>
+        public string FindGroupNameByObjId(BacnetInfoProvider prov, int objId)
+        {
+            if (prov == null)
+                return "";
+            if (prov.Objects.Any(o => o.Id == objId))
+                return prov.Name;
+            return prov.Groups.Select(g => FindGroupName(g, objId)).FirstOrDefault(n => n != null) ?? "";
+        }
+
+        private static string FindGroupName(BacnetInfoGroup grp, int objId)
+        {
+            if (grp.Objects.Any(o => o.Id == objId))
+                return grp.Name;
+            return grp.Groups.Select(g => FindGroupName(g, objId)).FirstOrDefault(n => n != null);
+        }
+
         private IEnumerable<BacnetInfoObject> AllObjects()
         {
             return _BacnetProviderRepository.Values.SelectMany(GetProviderObjectsOrdered);

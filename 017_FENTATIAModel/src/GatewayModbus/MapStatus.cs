@@ -24,5 +24,7 @@ namespace FENTATIA.Model.GatewayModbus
         InvalidConflictMinMax = ErrorInvalid,
         InvalidConflictRegisterMin = ErrorInvalid,
         InvalidConflictRegisterMax = ErrorInvalid,
+        // The Modbus gateway panel's name of it.
+        Invalid = ErrorInvalid,
     };
 }

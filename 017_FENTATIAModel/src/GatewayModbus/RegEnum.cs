@@ -56,6 +56,7 @@ namespace FENTATIA.Model.GatewayModbus
             Int32 = 3,
             U64 = 4,
             Uint64 = U64,
+            UInt64 = U64,
             Double = 5,
             LReal = 6,
             Binary64_BE = 7,
@@ -84,7 +85,20 @@ namespace FENTATIA.Model.GatewayModbus
             OPTION = 4,
             ITEM = 5,
             Ut = 6,
-            RegisterOnly = 7
+            RegisterOnly = 7,
+
+            // Names the Modbus gateway panel gives the rows of its tree: providers (modules, and
+            // functions as drivers), group rows and register rows.
+            Provider = Module,
+            Root = Module,
+            First = Module,
+            Fik = Function,
+            Driver = Function,
+            Node = 8,
+            Obj = 9,
+            Object = Obj,
+            Property = Obj,
+            Setting = Obj
         }
 
         /// <summary>
@@ -94,8 +108,13 @@ namespace FENTATIA.Model.GatewayModbus
         public enum PublishMode
         {
             UnPublish = 0,
+            NotPublished = UnPublish,
             GwModbus = 1,
-            Publish = GwModbus
+            Publish = GwModbus,
+            // Also read by the generated DCT drivers A, B and C (the Modbus gateway panel's columns).
+            DriverA = 2,
+            DriverB = 4,
+            DriverC = 8
         }
 
         /// <summary>
@@ -109,7 +128,26 @@ namespace FENTATIA.Model.GatewayModbus
             Manual = 1,
             Virtual = 2,
             Unmapped = 3,
-            FullManual = 4
+            FullManual = 4,
+
+            // Names the address editors of the Modbus gateway panel give them.
+            Automatic = Auto,
+            VirtualReal = Virtual,
+            VirtualUseReal = FullManual
+        }
+
+        /// <summary>
+        /// The map mode of a provider (stored as an int) under the names the Modbus gateway panel
+        /// gives it: Fixed maps each register by hand, SlaveAddress gives the provider its own
+        /// (virtual) slave address, NotUsed leaves it unmapped.
+        /// </summary>
+        public enum AddressMode
+        {
+            Auto = (int)MapMode.Auto,
+            Man = (int)MapMode.Manual,
+            SlaveAddress = (int)MapMode.Virtual,
+            NotUsed = (int)MapMode.Unmapped,
+            Fixed = (int)MapMode.FullManual
         }
     }
 }

@@ -259,6 +259,12 @@ namespace FENTATIA.Model.Installation
         public bool IsControllerSecure => FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData()?.System?.GetIsSecureEdition() ?? false;
 
         /// <summary>
+        /// A tool release that must be installed before the controller's firmware may be updated; the null
+        /// version while none is known (nothing sets one yet).
+        /// </summary>
+        public IUWP3Version MandatoryReleaseVersion { get; set; } = new UWP3NullVersion();
+
+        /// <summary>
         /// A newer tool release was found and the user asked to be reminded of it.
         /// </summary>
         public bool GetRemindUpdateUwpTool

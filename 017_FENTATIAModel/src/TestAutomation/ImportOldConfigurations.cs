@@ -234,6 +234,19 @@ namespace FENTATIA.Model.TestAutomation
             }
         }
 
+        public void AddModule()
+        {
+            var loc = Prj.GetAllLocations().FirstOrDefault();
+            foreach (var pn in Common.PartNumbersString.PartNumbers.Where(p => !p.ToUpper().StartsWith("FN_")))
+            {
+                var module = FactoryModule.GetNewModule(pn, null, false);
+                if (module == null) continue;
+                module.ParentLoc = loc;
+                Prj.Insert(module);
+                Prj.AddToBeRefreshed(module.UId);
+            }
+        }
+
         public void AddFunction()
         {
             try

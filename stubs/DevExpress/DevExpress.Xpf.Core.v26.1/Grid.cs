@@ -571,6 +571,7 @@ namespace DevExpress.Xpf.Grid
 
         public event PropertyChangedEventHandler PropertyChanged;
         protected void OnPropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        protected void RaisePropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
     }
 
     /// <summary>Walks nodes depth first, parents before their children.</summary>

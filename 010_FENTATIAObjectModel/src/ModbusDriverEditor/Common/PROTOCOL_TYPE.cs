@@ -8,5 +8,8 @@ public enum PROTOCOL_TYPE
     // No protocol chosen; the database never holds it.
     NONE = -1,
     MODBUS_RTU,
-    MODBUS_TCP
+    MODBUS_TCP,
+    // Names the Modbus gateway panel gives them (the gateway is read over its serial port or as a TCP slave).
+    RTU_SERIAL = MODBUS_RTU,
+    TCP_IP_SLAVE = MODBUS_TCP
 }

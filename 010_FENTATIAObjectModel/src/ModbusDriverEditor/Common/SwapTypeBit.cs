@@ -12,5 +12,9 @@ public enum SwapTypeBit
     SWAP32 = 2,
     SWAP64 = 4,
     NONE = 0,
-    ALL = SWAP16 | SWAP32 | SWAP64
+    ALL = SWAP16 | SWAP32 | SWAP64,
+    // Names the Modbus gateway panel gives them.
+    Swap16 = SWAP16,
+    Swap32 = SWAP32,
+    Swap64 = SWAP64
 }

@@ -14,5 +14,7 @@ public enum VAROPTYPE
     DIGITAL = 9,
     MULTISTATE = 10,
     // A variable the device only reports (typed as an alert when digital); the next free code.
-    ReadOnly = 11
+    ReadOnly = 11,
+    // A variable the driver both reads and writes (the Modbus gateway's registers); the next free code.
+    READ_WRITE = 12
 }

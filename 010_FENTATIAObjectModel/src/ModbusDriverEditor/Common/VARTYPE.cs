@@ -30,5 +30,12 @@ public enum VARTYPE
     LONG64_BE = INT64,
     FLOAT32_BE = FLOAT,
     FLOAT64_BE = DOUBLE,
-    BINARY64_BE = UINT64
+    BINARY64_BE = UINT64,
+    // Names the Modbus gateway panel gives them when it builds a driver of its registers.
+    INTEGER_UNSIGNED = UINT16,
+    INTEGER = INT16,
+    LONG_UNSIGNED = UINT32,
+    LONG = INT32,
+    LONG64_UNSIGNED = UINT64,
+    LONG64 = INT64
 }

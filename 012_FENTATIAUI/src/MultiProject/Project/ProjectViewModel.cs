@@ -64,7 +64,7 @@ namespace FENTATIA.UI.MultiProject.Project
             BacnetViewModel = new PanelBacnetViewModel(ObjectModel.Settings.DataEnum.DataType.Bacnet, Number, vm);
             MailViewModel = new PanelMailViewModel(ObjectModel.Settings.DataEnum.DataType.Mail, Number, vm);
             ModbusViewModel = new PanelModbusViewModel(ObjectModel.Settings.DataEnum.DataType.Modbus, Number, vm);
-            BackupViewModel = new PanelBackupViewModel(ObjectModel.Settings.DataEnum.DataType.Backup, Number, vm);
+            BackupViewModel = new PanelBackupViewModel(ObjectModel.Settings.DataEnum.DataType.Recovery, Number, vm);
             CntrlViewModel = new PanelCntrlViewModel(ObjectModel.Settings.DataEnum.DataType.Cntrl, Number, vm);
             SentiloViewModel = new PanelSentiloViewModel(ObjectModel.Settings.DataEnum.DataType.Sentilo, Number, vm);
 
@@ -328,10 +328,10 @@ namespace FENTATIA.UI.MultiProject.Project
         /// The tooltips are localized on every read, so they follow the current language when a
         /// binding is refreshed.
         /// </summary>
-        public string TooltipCopyPrjToTmp => Common.All.CopyPrjToTemplate.Localize();
-        public string TooltipCopyTmpToPrj => Common.All.CopyTemplateToPrj.Localize();
-        public string TooltipUndo => Common.All.Undo.Localize();
-        public string TooltipRestore => Common.All.Default.Localize();
+        public string TooltipCopyPrjToTmp => All.CopyPrjToTemplate.Localize();
+        public string TooltipCopyTmpToPrj => All.CopyTemplateToPrj.Localize();
+        public string TooltipUndo => All.Undo.Localize();
+        public string TooltipRestore => All.Default.Localize();
 
         /// <summary>
         /// The icons are rendered at 20 by 20 from the image cache on every read.

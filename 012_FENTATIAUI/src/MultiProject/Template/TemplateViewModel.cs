@@ -47,7 +47,7 @@ namespace FENTATIA.UI.MultiProject.Template
             BacnetViewModel = new PanelBacnetViewModel(ObjectModel.Settings.DataEnum.DataType.Bacnet, 0, vm);
             MailViewModel = new PanelMailViewModel(ObjectModel.Settings.DataEnum.DataType.Mail, 0, vm);
             ModbusViewModel = new PanelModbusViewModel(ObjectModel.Settings.DataEnum.DataType.Modbus, 0, vm);
-            BackupViewModel = new PanelBackupViewModel(ObjectModel.Settings.DataEnum.DataType.Backup, 0, vm);
+            BackupViewModel = new PanelBackupViewModel(ObjectModel.Settings.DataEnum.DataType.Recovery, 0, vm);
             SentiloViewModel = new PanelSentiloViewModel(ObjectModel.Settings.DataEnum.DataType.Sentilo, 0, vm);
         }
 

@@ -4,6 +4,8 @@ using FENTATIA.Model.GatewayBacnet.Note;
 using FENTATIA.Model.WorkSpace.Dialog;
 using Dev = DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 using System.Drawing;
 using System;
 using System.IO;
@@ -201,11 +203,11 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 				// cancelled.
 				if (iRet > 0)
 				{
-					WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSavedOk.Localize(), DialogChoices.OK);
+					WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSavedOk.Localize(), DialogChoices.Yes);
 				}
 				else
 				{
-					WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSaveKo.Localize(), DialogChoices.OK);
+					WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSaveKo.Localize(), DialogChoices.Yes);
 				}
 			}
 			// Removes the intermediate Word file on every path that reaches here, including after
@@ -478,10 +480,10 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 			IC++;
 
 			// Object type
-			var cat = ObjectModel.GatewayBacnet.BacEnum.GetObjectTypeString(obj.BacnetObject);
+			var cat = BacEnum.GetObjectTypeString(obj.BacnetObject);
 			if (obj.OverwriteBacnetObject)
 			{
-				cat = ObjectModel.GatewayBacnet.BacEnum.GetObjectTypeString(BacEnum.Obj.ANALOG_VALUE);
+				cat = BacEnum.GetObjectTypeString(BacEnum.Obj.ANALOG_VALUE);
 			}
 
 			doc.InsertSingleLineText(tab[row, IC].Range.Start, cat.ToString());

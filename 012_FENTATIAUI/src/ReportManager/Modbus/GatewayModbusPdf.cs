@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 using FENTATIA.Model.GatewayModbus;
 using FENTATIA.Model.GatewayModbus.Note;
 using FENTATIA.Model.WorkSpace;
@@ -20,11 +22,11 @@ public class GatewayModbusPdf
 {
     #region MEMBER VARIABLES
     private IList<NoteItem> _notesModbus;
-    private GatewayModbus _gatewayModbus;
+    private Model.GatewayModbus.GatewayModbus _gatewayModbus;
     #endregion
     #region METHODS
 
-    public void CreateReportPdf(FileInfo fileToSave, GatewayModbus gatewayModbus)
+    public void CreateReportPdf(FileInfo fileToSave, Model.GatewayModbus.GatewayModbus gatewayModbus)
     {
         if (fileToSave == null)
         {
@@ -198,11 +200,11 @@ public class GatewayModbusPdf
         {
             if (fileSavedResult > 0)
             {
-                WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.FileSavedOk.Localize(), DialogChoices.btnOK);
+                WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.FileSavedOk.Localize(), DialogChoices.Yes);
             }
             else
             {
-                WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.FileSaveKo.Localize(), DialogChoices.btnOK);
+                WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.FileSaveKo.Localize(), DialogChoices.Yes);
             }
         }
 

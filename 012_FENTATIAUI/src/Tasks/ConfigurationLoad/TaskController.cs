@@ -63,7 +63,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
                 }
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
-                    case StatesEnum.NotStarted:
+                    case StatesEnum.Created:
                         // A new activity is first seen in the NotStarted state, which is when its
                         // row is added.
                         commandsForAllViews.Enqueue(
@@ -73,7 +73,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
                                 TargetViewName = TaskView.VIEW_NAME
                             });
                         break;
-                    case StatesEnum.Failed:
+                    case StatesEnum.Failure:
                         // A failure forces the window visible even if it had been hidden.
                         commandsForAllViews.Enqueue(
                             new ChangeVisibility()
@@ -83,8 +83,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
                             });
                         
                         break;
-                    case StatesEnum.Stopped:
-                    case StatesEnum.InProgress:
+                    case StatesEnum.Terminated:
+                    case StatesEnum.Running:
                         commandsForAllViews.Enqueue(
                             new Update()
                             {

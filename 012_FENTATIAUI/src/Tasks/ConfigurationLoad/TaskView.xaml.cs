@@ -11,6 +11,7 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks.ConfigurationLoad.LoadLogControl;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Tasks.ConfigurationLoad
 {
@@ -250,8 +251,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
             switch (tState.GetStateWithoutErrorOrWarning())
             {
                 case StatesEnum.Completed:
-                case StatesEnum.Failed:
-                case StatesEnum.Stopped:
+                case StatesEnum.Failure:
+                case StatesEnum.Terminated:
                     return Visibility.Visible;
                 default:
                     return Visibility.Hidden;

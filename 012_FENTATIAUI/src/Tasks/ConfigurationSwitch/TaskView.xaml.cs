@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.UI.Extensions;
 using Installation = FENTATIA.Model.Installation.Installation;
 
 namespace FENTATIA.UI.Tasks.ConfigurationSwitch

@@ -43,7 +43,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
 
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
-                    case StatesEnum.Init:
+                    case StatesEnum.Created:
                         var cmdAdd = new ViewCommands.Add
                         {
                             ActivityItemViewToAdd = this.GetItemViewModel(e.InvolvedActivity),
@@ -52,7 +52,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
                         commandQueue.Enqueue(cmdAdd);
                         break;
 
-                    case StatesEnum.Started:
+                    case StatesEnum.Waiting:
                         var cmdAcVisible = new ViewCommands.ChangeVisibility
                         {
                             TargetViewName = "Default_List_View",
@@ -62,7 +62,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
                         break;
 
                     case StatesEnum.Running:
-                    case StatesEnum.Finished:
+                    case StatesEnum.Terminated:
                         var cmdUpdate = new ViewCommands.Update
                         {
                             TargetViewName = "Default_List_View"
@@ -74,7 +74,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
                         commandQueue.Enqueue(cmdUpdate);
                         break;
 
-                    case StatesEnum.Aborted:
+                    case StatesEnum.Blocked:
                         var cmdEnd = new ViewCommands.Update
                         {
                             TargetViewName = "Default_List_View"

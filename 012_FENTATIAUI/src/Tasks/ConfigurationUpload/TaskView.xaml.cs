@@ -14,6 +14,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
     using FENTATIA.Model.Tasks;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Tasks.ViewCommands;
+    using FENTATIA.UI.Extensions;
 
     public partial class TaskView : DXWindow, ITaskView
     {
@@ -281,8 +282,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
 
             switch (cState)
             {
-                case StatesEnum.Finished:
-                case StatesEnum.Canceled:
+                case StatesEnum.Terminated:
+                case StatesEnum.Blocked:
                 case StatesEnum.Warning:
                     return Visibility.Visible;
                 default:

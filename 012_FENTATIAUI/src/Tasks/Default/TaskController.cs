@@ -52,14 +52,14 @@ namespace FENTATIA.UI.Tasks.Default
                 {
                     // A new activity is added to the list once, on its first non-initialised
                     // notice; later notices only update it.
-                    case StatesEnum.NonInitialized:
+                    case StatesEnum.Created:
                         var taskViewCommandAdd = new Add();
                         taskViewCommandAdd.ActivityItemViewToAdd = GetItemViewModel(e.InvolvedActivity); 
                         taskViewCommandAdd.TargetViewName = TaskView.VIEW_NAME;
                         viewCommandQueue.Enqueue(taskViewCommandAdd);
                         break;
                     // The window is shown only once the task is waiting to run.
-                    case StatesEnum.WaitingRun:
+                    case StatesEnum.Waiting:
                         var changeVisibilityFormWaitingRun = new ChangeVisibility();
                         changeVisibilityFormWaitingRun.TargetViewName = TaskView.VIEW_NAME;
                         changeVisibilityFormWaitingRun.VisiblityToSet = System.Windows.Visibility.Visible;
@@ -75,7 +75,7 @@ namespace FENTATIA.UI.Tasks.Default
                         }
                         viewCommandQueue.Enqueue(taskViewCommandUpdateEndTrigger);
                         break;
-                    case StatesEnum.Canceled:
+                    case StatesEnum.Blocked:
                         var taskViewCommandUpdateEndTriggerWithCancled = new Update();
                         taskViewCommandUpdateEndTriggerWithCancled.TargetViewName = TaskView.VIEW_NAME;
                         if (e.InvolvedActivity != null)

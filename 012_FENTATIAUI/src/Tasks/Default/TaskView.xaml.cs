@@ -11,6 +11,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Tasks.Default
 {
@@ -231,11 +232,11 @@ namespace FENTATIA.UI.Tasks.Default
 
                 return Visibility.Visible;
 
-            case StatesEnum.Canceled:
+            case StatesEnum.Blocked:
 
                 return Visibility.Visible;
 
-            case StatesEnum.WaitingRun:
+            case StatesEnum.Waiting:
 
                 return Visibility.Visible;
 

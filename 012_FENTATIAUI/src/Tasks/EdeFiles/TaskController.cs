@@ -44,7 +44,7 @@ namespace FENTATIA.UI.Tasks.EdeFiles
 
                     // Only WaitingForAction adds a row. Paused, Aborted and any other state update
                     // the existing row.
-                    case Model.Tasks.StatesEnum.WaitingForAction:
+                    case Model.Tasks.StatesEnum.Created:
                         output.Enqueue(new Add()
                         {
                             ActivityItemViewToAdd = GetItemViewModel(e.InvolvedActivity),
@@ -56,11 +56,11 @@ namespace FENTATIA.UI.Tasks.EdeFiles
                         output.Enqueue(new ChangeVisibility() { TargetViewName = "Default_List_View", VisiblityToSet = Visibility.Visible });
                         break;
 
-                    case Model.Tasks.StatesEnum.Paused:
+                    case Model.Tasks.StatesEnum.Suspended:
                         output.Enqueue(new Update() { TargetViewName = "Default_List_View", ActivityToUpdate = e.InvolvedActivity });
                         break;
 
-                    case Model.Tasks.StatesEnum.Aborted:
+                    case Model.Tasks.StatesEnum.Blocked:
                         output.Enqueue(new Update() { TargetViewName = "Default_List_View", ActivityToUpdate = e.InvolvedActivity });
                         break;
 

@@ -73,18 +73,18 @@ namespace FENTATIA.UI.Tasks.ExportDriver
                             new Add() { ActivityItemViewToAdd = GetItemViewModel(e.InvolvedActivity), TargetViewName = TARGET_VIEW_NAME });
                         break;
 
-                    case StatesEnum.Executing:
+                    case StatesEnum.Running:
                         cmdQueue.Enqueue(
                              new ChangeVisibility() { TargetViewName = TARGET_VIEW_NAME, VisiblityToSet = Visibility.Visible });
                         break;
 
                     case StatesEnum.Error:
-                    case StatesEnum.Skipped:
+                    case StatesEnum.Empty:
                         cmdQueue.Enqueue(
                             new Update() { TargetViewName = TARGET_VIEW_NAME, ActivityToUpdate = e.InvolvedActivity });
                         break;
 
-                    case StatesEnum.Done:
+                    case StatesEnum.Terminated:
                         cmdQueue.Enqueue(
                             new Update() { TargetViewName = TARGET_VIEW_NAME, ActivityToUpdate = e.InvolvedActivity });
 

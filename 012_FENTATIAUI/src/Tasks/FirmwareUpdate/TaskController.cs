@@ -47,7 +47,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                 // is handled by its base state.
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
-                    case StatesEnum.Init:
+                    case StatesEnum.Created:
                         var cmdAdd = new ViewCommands.Add
                         {
                             ActivityItemViewToAdd = this.GetItemViewModel(e.InvolvedActivity),
@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                         commandQueue.Enqueue(cmdAdd);
                         break;
 
-                    case StatesEnum.Started:
+                    case StatesEnum.Waiting:
                         var cmdAcVisible = new ViewCommands.ChangeVisibility
                         {
                             TargetViewName = TaskView.VIEW_NAME,
@@ -73,7 +73,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                             this.StopTask();
                         break;
 
-                    case StatesEnum.Finished:
+                    case StatesEnum.Terminated:
                         var cmdUpdate = new ViewCommands.Update
                         {
                             TargetViewName = TaskView.VIEW_NAME
@@ -87,7 +87,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                         commandQueue.Enqueue(cmdUpdate);
                         break;
 
-                    case StatesEnum.Aborted:
+                    case StatesEnum.Blocked:
                         var cmdEnd = new ViewCommands.Update
                         {
                             TargetViewName = TaskView.VIEW_NAME

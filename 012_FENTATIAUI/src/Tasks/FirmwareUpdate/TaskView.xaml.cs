@@ -240,9 +240,9 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
             switch (StatesEnumExtensionMethods.GetStateWithoutErrorOrWarning(tState))
             {
                 case StatesEnum.Running:
-                case StatesEnum.Finished:
-                case StatesEnum.Aborted:
-                case StatesEnum.Started:
+                case StatesEnum.Terminated:
+                case StatesEnum.Blocked:
+                case StatesEnum.Waiting:
                     return Visibility.Visible;
                 default:
                     return Visibility.Hidden;

@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Tasks.ImportSccConfiguration
                 // by its base state.
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
-                    case FENTATIA.Model.Tasks.StatesEnum.NotStarted:
+                    case FENTATIA.Model.Tasks.StatesEnum.Created:
                         var add = new ViewCommands.Add
                         {
                             ActivityItemViewToAdd = GetItemViewModel(e.InvolvedActivity),
@@ -76,7 +76,7 @@ namespace FENTATIA.UI.Tasks.ImportSccConfiguration
                         commandQueue.Enqueue(cmdVisibility);
                         break;
                     case FENTATIA.Model.Tasks.StatesEnum.Failure:
-                    case FENTATIA.Model.Tasks.StatesEnum.Paused:
+                    case FENTATIA.Model.Tasks.StatesEnum.Suspended:
                         var update = new ViewCommands.Update
                         {
                             TargetViewName = "Default_List_View",

@@ -10,6 +10,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks.ImportSccConfiguration.SccLogControl;
 using FENTATIA.UI.Tasks.ViewCommands;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 using static FENTATIA.UI.Extensions.LocalizationExtensions;
 
 namespace FENTATIA.UI.Tasks.ImportSccConfiguration
@@ -257,7 +258,7 @@ namespace FENTATIA.UI.Tasks.ImportSccConfiguration
             {
                 case StatesEnum.Success:
                 case StatesEnum.Failure:
-                case StatesEnum.Canceled:
+                case StatesEnum.Blocked:
                     return Visibility.Visible;
                 default:
                     return Visibility.Hidden;

@@ -16,6 +16,7 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Tasks.ModulesDiscovery;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Extensions;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Tasks.ModulesDiscovery
 {

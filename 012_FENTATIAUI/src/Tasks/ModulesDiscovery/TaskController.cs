@@ -15,6 +15,8 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
     using Task = FENTATIA.Model.Tasks.ModulesDiscovery.Task;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Localization;
+    using FENTATIA.UI.Extensions;
+    using Keys = FENTATIA.Localization.Keys;
 
     public class TaskController : BaseTaskController
     {
@@ -59,7 +61,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
                     // Add the activity to the views each time an activity is initiated
-                    case StatesEnum.Initiated:
+                    case StatesEnum.Created:
                         var addCommand = new Add();
                         addCommand.ActivityItemViewToAdd = this.GetItemViewModel(e.InvolvedActivity);
                         // The Add command carries an empty view name, unlike the default-list
@@ -67,16 +69,16 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                         addCommand.TargetViewName = string.Empty;
                         viewCommandsToSend.Enqueue(addCommand);
                         break;
-                    case StatesEnum.PreExecuting:
+                    case StatesEnum.Initialized:
                         viewCommandsToSend.Enqueue(hideFoundModulesCommand);
                         viewCommandsToSend.Enqueue(showDefaultListCommand);
                         viewCommandsToSend.Enqueue(updateDefaultListCommand);
                         break;
-                    case StatesEnum.Finished:
+                    case StatesEnum.Terminated:
                         viewCommandsToSend.Enqueue(hideFoundModulesCommand);
                         viewCommandsToSend.Enqueue(hideDefaultListCommand);
                         break;
-                    case StatesEnum.Executing:
+                    case StatesEnum.Running:
                         if (e.InvolvedActivity.Name == "DiscoverySubmasters")
                         {
                             viewCommandsToSend.Enqueue(hideFoundModulesCommand);
@@ -96,7 +98,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                         }
                         viewCommandsToSend.Enqueue(updateDefaultListCommand);
                         break;
-                    case StatesEnum.Aborted:
+                    case StatesEnum.Blocked:
                         var abortedUpdate = new Update();
                         if (e.InvolvedActivity != null)
                             abortedUpdate.ActivityToUpdate = e.InvolvedActivity;
@@ -121,7 +123,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
             if (e.InvolvedActivity != null &&
                 DiscoverTask.SkipUserMatchingActivity &&
                 e.InvolvedActivity.Name == "UserMatching" &&
-                e.InvolvedActivity.CurrentState == StatesEnum.Executing)
+                e.InvolvedActivity.CurrentState == StatesEnum.Running)
             {
                 ShowFieldCandidate();
             }
@@ -195,7 +197,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         {
             // The state is set before base.Resume runs, so the resumed task starts from
             // PreExecuting.
-            _task.CurrentState = StatesEnum.PreExecuting;
+            _task.CurrentState = StatesEnum.Initialized;
             base.Resume();
         }
 

@@ -242,7 +242,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         private Visibility GetButtonCloseVisibility(StatesEnum tState)
         {
             if (!tState.IsInErrorOrWarning() && tState.GetStateWithoutErrorOrWarning() != StatesEnum.Error &&
-                tState.GetStateWithoutErrorOrWarning() != StatesEnum.Done)
+                tState.GetStateWithoutErrorOrWarning() != StatesEnum.Terminated)
             {
                 return Visibility.Hidden;
             }

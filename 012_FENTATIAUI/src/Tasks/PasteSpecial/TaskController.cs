@@ -45,7 +45,7 @@ namespace FENTATIA.UI.Tasks.PasteSpecial
                 // Do something, like for example update or add the item to be viewed...
                 switch (e.InvolvedActivity.CurrentState.GetStateWithoutErrorOrWarning())
                 {
-                    case Model.Tasks.StatesEnum.WaitingForAction:
+                    case Model.Tasks.StatesEnum.Created:
                         output.Enqueue(new Add() { ActivityItemViewToAdd = this.GetItemViewModel(e.InvolvedActivity), TargetViewName = "Default_List_View" });
                         break;
 
@@ -55,11 +55,11 @@ namespace FENTATIA.UI.Tasks.PasteSpecial
 
                     // Success and Paused both update the row in place.
                     case Model.Tasks.StatesEnum.Success:
-                    case Model.Tasks.StatesEnum.Paused:
+                    case Model.Tasks.StatesEnum.Suspended:
                         output.Enqueue(new Update() { TargetViewName = "Default_List_View", ActivityToUpdate = e.InvolvedActivity });
                         break;
 
-                    case Model.Tasks.StatesEnum.Aborted:
+                    case Model.Tasks.StatesEnum.Blocked:
                         output.Enqueue(new Update() { TargetViewName = "Default_List_View", ActivityToUpdate = e.InvolvedActivity });
                         break;
 

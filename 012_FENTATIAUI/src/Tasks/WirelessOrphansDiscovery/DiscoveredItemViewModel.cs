@@ -7,6 +7,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Tasks.WirelessOrphansDiscovery;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
 {

@@ -13,6 +13,8 @@ using FENTATIA.UI.Core;
 using FENTATIA.UI.Finder;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
 {
@@ -95,7 +97,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                 {
                     // The Add has an empty target name, so every view that accepts Add gets the
                     // new item; the full view keeps it only if it is a user matching view model.
-                    case StatesEnum.Starting:
+                    case StatesEnum.Waiting:
                         commands.Enqueue(new Add
                         {
                             ActivityItemViewToAdd = GetItemViewModel(e.InvolvedActivity),
@@ -108,13 +110,13 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                         commands.Enqueue(updateCmd);
                         break;
                     // Live hides both windows.
-                    case StatesEnum.Live:
+                    case StatesEnum.Processing:
                         commands.Enqueue(visFullScanViewHidden);
                         commands.Enqueue(visDefaultViewHidden);
                         break;
                     // Only the submasters discovery activity brings the default list back on exit;
                     // other activities just refresh it.
-                    case StatesEnum.Exiting:
+                    case StatesEnum.Terminated:
                         {
                             if (e.InvolvedActivity.Name == "WiDupDiscoverySubmasters")
                             {

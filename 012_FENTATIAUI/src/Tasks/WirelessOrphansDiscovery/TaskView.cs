@@ -8,6 +8,7 @@ using System.Windows.Threading;
 
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
 {

@@ -8,6 +8,7 @@ using DevExpress.Xpf.Core;
 using FENTATIA.UI.Controls.CheckUpdate;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Windows.CheckUpdate
 {

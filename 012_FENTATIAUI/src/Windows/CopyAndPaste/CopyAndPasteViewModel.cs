@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Localization;
 using FENTATIA.UI.Controls;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.CopyAndPaste
 {

@@ -21,6 +21,7 @@ using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery
 {

@@ -25,6 +25,7 @@ using FENTATIA.Model.Management.Modbus.Slave.Tokens;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.ModbusManagement
 {

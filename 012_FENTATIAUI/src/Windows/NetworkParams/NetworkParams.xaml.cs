@@ -13,6 +13,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.NetworkParams
 {

@@ -10,7 +10,9 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.Model.Core;
 using FENTATIA.UI.FunctionManagers.LocalCalendar;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditor;
 

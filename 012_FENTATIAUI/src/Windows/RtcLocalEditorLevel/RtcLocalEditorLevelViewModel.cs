@@ -9,6 +9,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.Model.Core;
+using FENTATIA.UI.FunctionManagers.LocalCalendarLevel;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditorLevel;
 

@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Windows.SaveCfg
             var stepLst = new ObservableCollection<SaveCfgStep>();
             SaveCfgStep src = new SaveCfgStep()
             {
-                CurrentState = StatesEnum.Executing,
+                CurrentState = StatesEnum.Running,
                 IsRotating = true,
                 Index = 0,
                 MainDescription = UILabels.SavingTheConfiguration.Localize(),
@@ -266,7 +266,7 @@ namespace FENTATIA.UI.Windows.SaveCfg
 
                     // Rotation follows the state: Executing or Running spins, every other state
                     // stops it.
-                    if (_currentState == StatesEnum.Executing || _currentState == StatesEnum.Running)
+                    if (_currentState == StatesEnum.Running || _currentState == StatesEnum.Running)
                     {
                         IsRotating = true;
                     }

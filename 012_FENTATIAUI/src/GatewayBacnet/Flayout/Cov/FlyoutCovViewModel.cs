@@ -5,6 +5,7 @@ using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using System.Windows.Input;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Cov
 {

@@ -7,6 +7,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.GatewayBacnet;
 using FENTATIA.ObjectModel.GatewayBacnet;
 using System.Windows.Controls;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Instance
 {

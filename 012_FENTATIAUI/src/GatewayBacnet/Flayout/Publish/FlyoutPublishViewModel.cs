@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.GatewayBacnet.Flayout.Publish
 {

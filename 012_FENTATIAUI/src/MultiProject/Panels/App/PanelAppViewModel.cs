@@ -3,6 +3,7 @@ namespace FENTATIA.UI.MultiProject.Panels.App;
 using System.Collections.Generic;
 using System.Windows;
 using Localization;
+using Keys = FENTATIA.Localization.Keys;
 using ObjectModel.Settings.Data;
 using static ObjectModel.Settings.DataEnum;
 using Model.WorkSpace;

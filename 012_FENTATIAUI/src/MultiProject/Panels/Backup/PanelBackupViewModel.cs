@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using FENTATIA.ObjectModel.Settings.Data;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Backup

@@ -4,6 +4,7 @@ using System.Windows;
 using DevExpress.Mvvm;
 using FENTATIA.Localization.Keys;
 using FENTATIA.ObjectModel.Settings.Data;
+using Keys = FENTATIA.Localization.Keys;
 using static FENTATIA.ObjectModel.Settings.DataEnum;
 
 namespace FENTATIA.UI.MultiProject.Panels.Ide
@@ -547,7 +548,7 @@ namespace FENTATIA.UI.MultiProject.Panels.Ide
 
             var f1 = (FilterPrjEnum)FilterOptPrj;
 
-            OnlyUsedPrj = f1.HasFlag(FilterPrjEnum.OnlyUsed);
+            OnlyUsedPrj = f1.HasFlag(FilterPrjEnum.OnlyUsedSignal);
             ShowFunctionsPrj = f1.HasFlag(FilterPrjEnum.ShowFunctions);
             ShowModulesPrj = f1.HasFlag(FilterPrjEnum.ShowModules);
             ShowDeletePrj = f1.HasFlag(FilterPrjEnum.ShowDelete);
@@ -584,7 +585,7 @@ namespace FENTATIA.UI.MultiProject.Panels.Ide
             // OnlyUsed and ShowPath on give the bitwise OR of those two flags and nothing else.
             var f = FilterPrjEnum.None;
             
-            f |= OnlyUsedPrj ? FilterPrjEnum.OnlyUsed : FilterPrjEnum.None;
+            f |= OnlyUsedPrj ? FilterPrjEnum.OnlyUsedSignal : FilterPrjEnum.None;
             f |= ShowFunctionsPrj ? FilterPrjEnum.ShowFunctions : FilterPrjEnum.None;
             f |= ShowModulesPrj ? FilterPrjEnum.ShowModules : FilterPrjEnum.None;
             f |= ShowDeletePrj ? FilterPrjEnum.ShowDelete : FilterPrjEnum.None;

@@ -53,7 +53,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete
 
             // Only the Done state sets IsDone. Other states leave it unchanged, including after an
             // abort.
-            if(args.CurrentState == StatesEnum.Done)
+            if(args.CurrentState == StatesEnum.Terminated)
             {
                IsDone = true; 
             }
@@ -334,7 +334,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete
         {
             // Only the Executing state counts as running, so closing in any other state skips the
             // confirmation.
-            return _dbDeleteTask.CurrentState == StatesEnum.Executing;
+            return _dbDeleteTask.CurrentState == StatesEnum.Running;
         }
         #endregion
     }

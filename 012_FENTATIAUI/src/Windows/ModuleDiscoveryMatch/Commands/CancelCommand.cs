@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
 {

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
 {

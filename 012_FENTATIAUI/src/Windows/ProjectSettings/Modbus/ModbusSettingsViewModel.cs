@@ -33,7 +33,7 @@ public class ModbusSettingsViewModel : BaseViewModel
         // The panel's group view and hidden command bar let this dialog's own Save button drive
         // it.
         ModbusViewModel = new PanelModbusViewModel(
-            DataType.p_ModbusSettings, WorkSpace.GetProjectLoaded(), null)
+            DataType.Modbus, WorkSpace.GetProjectLoaded(), null)
         {
             GroupViewMode = DevExpress.Xpf.LayoutControl.LayoutGroupView.Group,
             CommandVisibility = Visibility.Collapsed

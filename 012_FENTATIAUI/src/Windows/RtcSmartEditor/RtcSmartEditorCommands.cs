@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Input;
+
+namespace FENTATIA.UI.Windows.RtcSmartEditor
+{
+    /// <summary>
+    /// Exit and panel commands of RtcSmartEditorViewModel, as the live editors have them: always enabled, so
+    /// CanExecuteChanged is never raised; the view model has no panel commands of its own.
+    /// </summary>
+    public class ExitCommand : ICommand
+    {
+        private readonly RtcSmartEditorViewModel _vm;
+        public ExitCommand(RtcSmartEditorViewModel vm) => _vm = vm;
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) => _vm.BeforeExit();
+        public event EventHandler CanExecuteChanged;
+    }
+    public class PanelCommand : ICommand
+    {
+        private readonly RtcSmartEditorViewModel _vm;
+        public PanelCommand(RtcSmartEditorViewModel vm) => _vm = vm;
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) { }
+        public event EventHandler CanExecuteChanged;
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Input;
+
+namespace FENTATIA.UI.Windows.SequenceStepEditor
+{
+    /// <summary>
+    /// Exit and panel commands of SequenceStepEditorWindowViewModel, as the live editors have them: always enabled, so
+    /// CanExecuteChanged is never raised; the view model has no panel commands of its own.
+    /// </summary>
+    public class ExitCommand : ICommand
+    {
+        private readonly SequenceStepEditorWindowViewModel _vm;
+        public ExitCommand(SequenceStepEditorWindowViewModel vm) => _vm = vm;
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) => _vm.BeforeExit();
+        public event EventHandler CanExecuteChanged;
+    }
+    public class PanelCommand : ICommand
+    {
+        private readonly SequenceStepEditorWindowViewModel _vm;
+        public PanelCommand(SequenceStepEditorWindowViewModel vm) => _vm = vm;
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) { }
+        public event EventHandler CanExecuteChanged;
+    }
+}
