@@ -12,6 +12,7 @@ using FENTATIA.UI.GatewayModbus.Flayout.SetMapMode;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.MainView;
+using FENTATIA.Model.GatewayModbus;
 
 
 namespace FENTATIA.UI.GatewayModbus

@@ -115,7 +115,7 @@ namespace FENTATIA.UI.GatewayModbus
                 var task = new System.Threading.Tasks.Task(() =>
                 {
                     BuildList();
-                    GatewayModbus.MapCheck();
+                    GatewayModbus.MapCheck(true, false);
                     MapConflictIsVisible = GatewayModbus.IsMapInConflict();
                 });
                 task.Start();
@@ -333,11 +333,6 @@ namespace FENTATIA.UI.GatewayModbus
             _rows.Clear();
             foreach (var pItem in list)
             {
-                // User and UserDynamic providers are never shown on this page.
-                if (pItem.Value.Element.ObjectType == FENTATIA.Model.GatewayModbus.RegEnum.ElementType.User ||
-                    pItem.Value.Element.ObjectType == FENTATIA.Model.GatewayModbus.RegEnum.ElementType.UserDynamic)
-                    continue;
-
                 var pr = new GatewayModbusRowViewModel(pItem.Value, this)
                 {
                     StatusVirtual = GatewayModbus.MapGetVirtualStatus(pItem.Value.Id)
@@ -1199,10 +1194,10 @@ namespace FENTATIA.UI.GatewayModbus
                 _disableUpdateMapping = true;
                 // Update SCA changes
                 var items = ItemList.Where(o => o.AddressProvider != null && o.MapMode == (int)RegEnum.AddressMode.Auto);
-                items.ForEach(o => o.AddressProvider.RegAddress = -1);
+                items.ToList().ForEach(o => o.AddressProvider.RegAddress = -1);
                 SaveRegisters();
                 GatewayModbus.UpdateObjectOffsetAddress();
-                GatewayModbus.MapCheck();
+                GatewayModbus.MapCheck(true, false);
                 MapConflictIsVisible = GatewayModbus.IsMapInConflict();
 
                 Reload();
@@ -1247,7 +1242,7 @@ namespace FENTATIA.UI.GatewayModbus
                 IsWorking = true;
 
                 SaveRegisters();
-                GatewayModbus.MapCheck();
+                GatewayModbus.MapCheck(true, false);
                 MapConflictIsVisible = GatewayModbus.IsMapInConflict();
                 Reload();
 
@@ -1288,7 +1283,7 @@ namespace FENTATIA.UI.GatewayModbus
                     IsWorking = true;
 
                     SaveRegisters();
-                    GatewayModbus.MapCheck();
+                    GatewayModbus.MapCheck(true, false);
                     MapConflictIsVisible = GatewayModbus.IsMapInConflict();
 
                     var rep = new GatewayModbusPdf();
@@ -1335,7 +1330,7 @@ namespace FENTATIA.UI.GatewayModbus
                     IsWorking = true;
 
                     SaveRegisters();
-                    GatewayModbus.MapCheck();
+                    GatewayModbus.MapCheck(true, false);
                     MapConflictIsVisible = GatewayModbus.IsMapInConflict();
 
                     string fileName = null;
@@ -1370,14 +1365,14 @@ namespace FENTATIA.UI.GatewayModbus
                 switch (GatewayModbus.RtuParity)
                 {
                     case 0:
-                        return ParityEnum.None.GetDescription();
+                        return ParityEnum.NONE.GetDescription();
                     case 1:
-                        return ParityEnum.Even.GetDescription();
+                        return ParityEnum.EVEN.GetDescription();
                     case 2:
-                        return ParityEnum.Odd.GetDescription();
+                        return ParityEnum.ODD.GetDescription();
                 }
 
-                return ParityEnum.None.GetDescription();
+                return ParityEnum.NONE.GetDescription();
             }
         }
 
@@ -1497,21 +1492,21 @@ namespace FENTATIA.UI.GatewayModbus
             // CheckDriverDowload just set is reused as the warning text.
             if (type == DriverType.DriverA && !CheckDownloadDriverA())
             {
-                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverA, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Ok);
+                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverA, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Yes);
 
                 return;
             }
 
             if (type == DriverType.DriverB && !CheckDownloadDriverB())
             {
-                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverB, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Ok);
+                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverB, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Yes);
 
                 return;
             }
 
             if (type == DriverType.DriverC && !CheckDownloadDriverC())
             {
-                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverC, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Ok);
+                WorkSpace.Dialog.ShowDialogWarning(MainViewViewModel.TooltipDriverC, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Yes);
 
                 return;
             }
@@ -1751,7 +1746,7 @@ namespace FENTATIA.UI.GatewayModbus
                 // exported, and no name is committed.
                 if (runningIndex > 25)
                 {
-                    WorkSpace.Dialog.ShowDialogWarning(Keys.Showdlg.WarnMaxExported.Localize() + ' ' + runningIndex + ' ' + (string)Keys.Showdlg.WarnOutOf25, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Ok);
+                    WorkSpace.Dialog.ShowDialogWarning(Keys.Showdlg.WarnMaxExported.Localize() + ' ' + runningIndex + ' ' + (string)Keys.Showdlg.WarnOutOf25, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Yes);
                     return;
                 }
                 foreach (var item in itemGroup)
@@ -1904,7 +1899,7 @@ namespace FENTATIA.UI.GatewayModbus
             FENTATIA.DataAccess.DriverEditorEngine.Engine.DriverModelManager.Instance.Build(driverInfo.DriverItem);
             if (FENTATIA.Model.ModbusDrivers.ModbusDrivers.Instance.ExportCustomDriver(driverItem))
             {
-                WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoSettingsChanges.Localize(), FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Ok);
+                WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoSettingsChanges.Localize(), FENTATIA.Model.WorkSpace.Dialog.DialogChoices.Yes);
                 // Generated names become permanent (VarName1/2/3) only when ExportCustomDriver
                 // reports success. A failed export leaves the stored names unchanged, so the same
                 // numbers are offered again next time.
@@ -1995,10 +1990,10 @@ namespace FENTATIA.UI.GatewayModbus
             _disableUpdateMapping = true;
             // Update SCA changes
             var items = ItemList.Where(o => o.AddressProvider != null && o.MapMode == (int)RegEnum.AddressMode.SlaveAddress);
-            items.ForEach(o => o.AddressProvider.RegAddress = -1);
+            items.ToList().ForEach(o => o.AddressProvider.RegAddress = -1);
             SaveRegisters(true);
             GatewayModbus.UpdateObjectOffsetAddress();
-            GatewayModbus.MapCheck();
+            GatewayModbus.MapCheck(true, false);
             MapConflictIsVisible = GatewayModbus.IsMapInConflict();
             Reload();
             _disableUpdateMapping = false;

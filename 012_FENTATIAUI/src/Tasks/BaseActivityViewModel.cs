@@ -250,7 +250,7 @@ namespace FENTATIA.UI.Tasks
         /// The handler is copied to a local so an unsubscribe between the null check and the call
         /// cannot leave it null.
         /// </summary>
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             var propertyChanged = this.PropertyChanged;
             if (propertyChanged != null)

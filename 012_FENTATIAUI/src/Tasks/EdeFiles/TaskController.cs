@@ -3,6 +3,7 @@ using System.Windows;
 
 using FENTATIA.UI.Tasks.Default;
 using FENTATIA.UI.Tasks.ViewCommands;
+using FENTATIA.Model.Tasks;
 
 namespace FENTATIA.UI.Tasks.EdeFiles
 {

@@ -1,5 +1,6 @@
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Tasks.Default;
+using FENTATIA.Model.Tasks;
 
 namespace FENTATIA.UI.Tasks.ImportSccConfiguration
 {

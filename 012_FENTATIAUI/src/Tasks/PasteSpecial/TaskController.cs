@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FENTATIA.Model.Tasks.PasteSpecial;
 using FENTATIA.UI.Tasks.ViewCommands;
 using System.Windows;
+using FENTATIA.Model.Tasks;
 
 namespace FENTATIA.UI.Tasks.PasteSpecial
 {

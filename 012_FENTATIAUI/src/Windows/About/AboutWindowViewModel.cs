@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Windows.About
             _subscriptionId = EvtService.Subscribe(
                 OnStatusEvent,
                 CtrlDataEvent.Name,
-                BaseEventFilter.FilterRules.SkipAllIdentifierFilters);
+                BaseEventFilter.FilterRules.Match);
         }
 
         public string Title { get => _title; set { if (string.Equals(_title, value, StringComparison.Ordinal)) return; _title = value; OnPropertyChanged(); } }

@@ -70,7 +70,7 @@ public class RtcLocalEditorViewModel : BaseViewModel
         if (_eventServiceId1 < 0)
         {
             var eventArgs = CtrlDataEvent.Name;
-            var filterRule = BaseEventFilter.FilterRules.SingleByContent;
+            var filterRule = BaseEventFilter.FilterRules.Match;
             _eventServiceId1 = EvtService.Subscribe(OnInstallationStatusEvent, eventArgs, filterRule);
         }
 

@@ -34,7 +34,7 @@ public class RtcSmartEditorViewModel : BaseViewModel
         CommandDescription = "Save";
         IsLoading = true;
         var eventArgs = CtrlDataEvent.Name;
-        var filterRule = BaseEventFilter.FilterRules.SingleByContent;
+        var filterRule = BaseEventFilter.FilterRules.Match;
         _evt1 = EvtService.Subscribe(OnInstallationStatusEvent, eventArgs, filterRule);
 
         UpdateLiveStatus();

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
+using NodeType = FENTATIA.Model.GatewayModbus.RegEnum.NodeType;
 
 namespace FENTATIA.UI.GatewayModbus.Components.Address
 {

@@ -94,7 +94,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.CopyPaste
     {
       this.windowParameterAccess.Title = UILabels.CopyPasteOptions.Localize();
       this.btnClose.Content = UILabels.Close.Localize();
-      this.btnConfirm.Content = Localization.Keys.Application.CommonEntries.Button.Ok;
+      this.btnConfirm.Content = FENTATIA.Localization.Keys.Application.CommonEntries.Button.Ok;
       this.rbIsPasteLoctionTree.YesCaption = UILabels.PasteLocationTree.Localize();
       this.rbIsPasteModules.YesCaption = UILabels.PasteModules.Localize();
       this.rbIsPasteFuntion.YesCaption = UILabels.PasteFunctions.Localize();

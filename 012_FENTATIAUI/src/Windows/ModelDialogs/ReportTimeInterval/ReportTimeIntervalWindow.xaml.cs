@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.ReportTimeInterval
       this.Title = UILabels.ReportTimeInterval.Localize();
       this.lblReportFrom.Content = UILabels.ReportTimeIntervalFrom.Localize();
       this.lblReportTo.Content = UILabels.ReportTimeIntervalTo.Localize();
-      this.btnDone.Content = Localization.Keys.Application.CommonEntries.Button.Ok;
+      this.btnDone.Content = FENTATIA.Localization.Keys.Application.CommonEntries.Button.Ok;
     }
     private void OnBtnDoneClicked(object sender, RoutedEventArgs e)
     {

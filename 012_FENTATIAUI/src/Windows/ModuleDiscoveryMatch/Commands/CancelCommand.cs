@@ -39,7 +39,7 @@ namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
 
         public CancelCommand(ModuleDiscoveryMatchViewModel moduleDiscoveryMatchViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryMatchViewModel = moduleDiscoveryMatchViewModel;
             _moduleDiscoveryMatchViewModel.PropertyChanged += new PropertyChangedEventHandler(CarParkDiagnosticManagerViewModel_PropertyChanged);
         }

@@ -44,7 +44,7 @@ namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
         {
             // Without a running Application, falls back to the dispatcher of the constructing
             // thread.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryMatchViewModel = moduleDiscoveryMatchViewModel;
             _moduleDiscoveryMatchViewModel.PropertyChanged += new PropertyChangedEventHandler(CarParkDiagnosticManagerViewModel_PropertyChanged);
         }

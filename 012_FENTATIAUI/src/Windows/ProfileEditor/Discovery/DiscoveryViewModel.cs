@@ -55,7 +55,7 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
 
             // The subscription id is kept so that UnscribeEvents can release it. Without that call
             // the event service keeps holding this instance.
-            _eventServiceId1 = EvtService.Subscribe(OnDiscoveryCntrlEvent, DiscoveryCntrlEvent.Name, BaseEventFilter.FilterRules.Type);
+            _eventServiceId1 = EvtService.Subscribe(OnDiscoveryCntrlEvent, DiscoveryCntrlEvent.Name, BaseEventFilter.FilterRules.Match);
         }
 
         public bool IsWorking {

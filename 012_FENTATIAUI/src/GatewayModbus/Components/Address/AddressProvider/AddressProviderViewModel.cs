@@ -175,7 +175,7 @@ namespace FENTATIA.UI.GatewayModbus.Components.Address.AddressProvider
                     FullManualVisibility = Visibility.Hidden;
                 }
                     break;
-                case MapModeType.Virtual:
+                case MapModeType.Unmapped:
                 {
                     VirtualVisibility = Visibility.Hidden;
                     RealVisibility = Visibility.Hidden;

@@ -194,7 +194,7 @@ namespace FENTATIA.UI.GatewayModbus.Components.Address.AddressRegister
                     break;
                 }
                 // Virtual mode hides every address field.
-                case MapModeType.Virtual:
+                case MapModeType.Unmapped:
                 {
                     VirtualVisibility = Visibility.Hidden;
                     RealVisibility = Visibility.Hidden;
