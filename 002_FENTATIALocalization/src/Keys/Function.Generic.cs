@@ -17,6 +17,10 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Status = "Status";
                 public static readonly Key UserNote = "UserNote";
             }
+
+            // The live editors' command: sent to the controller while live, else saved to the project.
+            public static readonly Key SendToCtrl = "SendToCtrl";
+            public static readonly Key SaveToPrj = "SaveToPrj";
         }
     }
 }

@@ -300,7 +300,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
         {
             StatesEnum cState = tState.GetStateWithoutErrorOrWarning();
             // HttpEnabled is read with .Value and throws if it has no value.
-            if (cState == StatesEnum.Warning && Installation.GetInstance().CurrentSubProjectSettings.HttpEnabled.Value)
+            if (cState == StatesEnum.Warning && FENTATIA.Model.Configurations.ConfigurationModel.Instance.CurrentSubProjectSettings.HttpEnabled.Value)
             {
                 return Visibility.Visible;
             }

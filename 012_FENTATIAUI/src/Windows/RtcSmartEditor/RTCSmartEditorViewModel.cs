@@ -6,6 +6,7 @@ using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Events;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor;
 
 namespace FENTATIA.UI.Windows.RtcSmartEditor;

@@ -52,7 +52,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad.LoadLogControl
                 }
                 {
                     bsv = value;
-                    OnPropertyChanged();
+                    OnPropertyChanged(nameof(TickForCurrentDate));
                 }
             }
         }

@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery.DiscoveryLogControl
                 }
 
                 this.tickForCurrentDate = value;
-                this.OnPropertyChanged();
+                this.OnPropertyChanged(nameof(TickForCurrentDate));
             }
         }
 
