@@ -14,6 +14,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
     using FENTATIA.Model.Tasks;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Tasks.ViewCommands;
+    using FENTATIA.UI.Extensions;
 
     public partial class TaskView : DXWindow, ITaskView
     {
@@ -281,8 +282,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
 
             switch (cState)
             {
-                case StatesEnum.Finished:
-                case StatesEnum.Canceled:
+                case StatesEnum.Terminated:
+                case StatesEnum.Blocked:
                 case StatesEnum.Warning:
                     return Visibility.Visible;
                 default:
@@ -299,7 +300,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
         {
             StatesEnum cState = tState.GetStateWithoutErrorOrWarning();
             // HttpEnabled is read with .Value and throws if it has no value.
-            if (cState == StatesEnum.Warning && Installation.GetInstance().CurrentSubProjectSettings.HttpEnabled.Value)
+            if (cState == StatesEnum.Warning && FENTATIA.Model.Configurations.ConfigurationModel.Instance.CurrentSubProjectSettings.HttpEnabled.Value)
             {
                 return Visibility.Visible;
             }
