@@ -1,5 +1,6 @@
 using System;
 using FENTATIA.Localization.Interfaces;
+using FENTATIA.Localization;
 using FENTATIA.Memento;
 using FENTATIA.Measurement;
 using FENTATIA.Assets.Commands;
@@ -170,6 +171,15 @@ namespace FENTATIA.Assets
         /// The value as the status panels show it (see AssetHelper.GetFormattedValue).
         /// </summary>
         public string GetFormattedValue() => AssetHelper.GetFormattedValue(this);
+
+        public string GetLabelWithUnit()
+        {
+            // With no localization key the result is just the unit symbol.
+            string localizedString = LocalizationKey?.Localize() ?? string.Empty;
+            string engUnitSymbol = FENTATIA.EngUnit.EngUnit.Instance.GetSymbol(UnitLabel, true);
+
+            return localizedString + engUnitSymbol;
+        }
 
         /// <summary>
         /// Does nothing when copying is disabled; a source of another type is left for the subclass

@@ -121,17 +121,5 @@ namespace FENTATIA.Assets
         /// </summary>
         public T CurrentValue => LiveValue ?? Value;
 
-        #region Read Only Methods
-
-        public string GetLabelWithUnit()
-        {
-            // With no localization key the result is just the unit symbol.
-            string localizedString = LocalizationKey?.Localize() ?? string.Empty;
-            string engUnitSymbol = FENTATIA.EngUnit.EngUnit.Instance.GetSymbol(UnitLabel, true);
-
-            return localizedString + engUnitSymbol;
-        }
-
-        #endregion
     }
 }

@@ -80,6 +80,14 @@ namespace FENTATIA.UI.Controls
                 });
         }
 
+        /// <summary>
+        /// The form that names the property by a lambda, () => Name.
+        /// </summary>
+        protected void OnPropertyChanged<T>(System.Linq.Expressions.Expression<System.Func<T>> property)
+        {
+            OnPropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+        }
+
         public void NotifyPropertyChanged(string propertyName)
         {
             OnPropertyChanged(propertyName);

@@ -14,18 +14,12 @@ namespace FENTATIA.UI.Finder
     using static FENTATIA.Localization.Keys.Application;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
-    using FENTATIA.Model.Models;
-    using FENTATIA.Model.Utils;
     using FENTATIA.UI.Common;
     using FENTATIA.UI.Controls;
     using FENTATIA.UI.Extensions;
-    using static FENTATIA.Model.GlobalConstants;
-    using static FENTATIA.UI.Core.EventHandlerHelper;
     using DevExpress.Xpf.Grid;
     using DevExpress.Xpf.Grid.TreeList;
     using System.Windows.Input;
-    using FENTATIA.Model.ComponentModel;
-    using FENTATIA.Model.Elements;
     using System.Windows.Data;
     using System.Text.RegularExpressions;
 

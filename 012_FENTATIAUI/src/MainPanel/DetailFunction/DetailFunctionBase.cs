@@ -264,7 +264,7 @@ public abstract class DetailFunctionBase : BaseViewModel
     /// </summary>
     public string GetValueStr(IAsset asset, IAsset invalid = null)
     {
-        if (invalid is AssetBool assetBool && ((AssetCoreStruct<bool>)assetBool).CurrentValue)
+        if (invalid is AssetBool assetBool && assetBool.CurrentValue)
             return "NA";
         return AssetHelper.GetFormattedValue(asset);
     }

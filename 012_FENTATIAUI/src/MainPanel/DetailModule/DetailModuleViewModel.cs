@@ -1,4 +1,5 @@
 using System.Windows;
+using System;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.Project;

@@ -1,4 +1,6 @@
 using System;
+using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Common;

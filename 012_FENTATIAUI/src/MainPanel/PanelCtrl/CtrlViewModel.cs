@@ -1,4 +1,5 @@
 using Dispatcher.Library.Json.Messages;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
 using FENTATIA.Localization;

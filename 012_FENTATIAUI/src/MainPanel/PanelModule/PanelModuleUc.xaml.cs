@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FENTATIA.UI.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

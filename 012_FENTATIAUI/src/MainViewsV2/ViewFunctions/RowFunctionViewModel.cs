@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -1,4 +1,5 @@
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using DevExpress.Data.Filtering;
 using FENTATIA.IO.Events;
 using FENTATIA.Model.Extensions;
@@ -1543,7 +1544,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
         {
             // Uses the dispatcher of the calling thread, not the application dispatcher as
             // elsewhere in this class.
-            Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
                                                           {
                                                               switch (e.PropertyName)
                                                               {
@@ -1564,7 +1565,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
         /// </summary>
         private void CurrInstallation_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
                                                           {
                                                               switch (e.PropertyName)
                                                               {

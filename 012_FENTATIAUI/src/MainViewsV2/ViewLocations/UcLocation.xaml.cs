@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,7 @@
 namespace FENTATIA.UI.MainViewsV2.ViewLocations
 {
     using System;
+    using FENTATIA.UI.Extensions;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;

@@ -1,4 +1,5 @@
 using DevExpress.Mvvm;
+using Keys = FENTATIA.Localization.Keys;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
@@ -8,6 +9,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.UI.FunctionManagers.FxMath.Pages.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
+using static FENTATIA.Common.Resolution;
 
 using System;
 using System.Windows;
@@ -424,7 +426,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.MathFx
         }
 
         /// <summary>
-        /// Maps a signal resolution to the step size of a numeric input. NONE and any value not
+        /// Maps a signal resolution to the step size of a numeric input. Dp0 and any value not
         /// listed give a step of 1.0, so a new resolution member falls back to whole steps until it
         /// is added here.
         /// </summary>
@@ -432,13 +434,13 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.MathFx
         {
             switch (resolution)
             {
-                case ResolutionEnum.NONE:
+                case ResolutionEnum.Dp0:
                     return 1.0;
-                case ResolutionEnum.R__0_1:
+                case ResolutionEnum.Dp1:
                     return 0.1;
-                case ResolutionEnum.R__0_01:
+                case ResolutionEnum.Dp2:
                     return 0.01;
-                case ResolutionEnum.R__0_001:
+                case ResolutionEnum.Dp3:
                     return 0.001;
                 default:
                     return 1.0;

@@ -1,4 +1,5 @@
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
+using Keys = FENTATIA.Localization.Keys;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;

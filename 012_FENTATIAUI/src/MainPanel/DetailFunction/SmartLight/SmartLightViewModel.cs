@@ -1,4 +1,5 @@
 using System.Windows;
+using Keys = FENTATIA.Localization.Keys;
 using System.Xml.Serialization;
 using FENTATIA.ObjectModel;
 using FENTATIA.ObjectModel.OptionModels.Functions;

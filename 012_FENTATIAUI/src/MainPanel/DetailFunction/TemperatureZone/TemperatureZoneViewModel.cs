@@ -2,6 +2,7 @@
 #region USING
 
 using System.Windows;
+using System;
 using DevExpress.Mvvm;
 using FENTATIA;
 using FENTATIA.DataAccess;

@@ -69,7 +69,7 @@ public class LiveCommandViewModel :    BaseViewModel
     {
       // Assigning Offset after OffsetOld means the comparison in UpdateSaveButtonVisibility sees
       // equal values and hides the button.
-      OffsetOld = Offset = ((AssetCoreStruct<double>)_iSig.GetSignalProperty().ValueOffset).CurrentValue;
+      OffsetOld = Offset = (_iSig.GetSignalProperty().ValueOffset).CurrentValue;
       SaveButtonVisibility = Visibility.Collapsed;
             
       // Editor bounds are fixed here rather than taken from the signal property.
@@ -91,12 +91,12 @@ public class LiveCommandViewModel :    BaseViewModel
   /// </summary>
   public void SaveCommand()
   {
-    if (((object)_iSig != null && (AssetsAggregator)_iSig.GetSignalProperty() != (AssetsAggregator)null && ((AssetCoreStruct<double>)_iSig.GetSignalProperty().ValueOffset).Value != Offset))
+    if (((object)_iSig != null && (AssetsAggregator)_iSig.GetSignalProperty() != (AssetsAggregator)null && (_iSig.GetSignalProperty().ValueOffset).Value != Offset))
     {
-      ((AssetCoreStruct<double>)_iSig.GetSignalProperty().ValueOffset).Value = Offset;
+      (_iSig.GetSignalProperty().ValueOffset).Value = Offset;
       // The value must be written into the property before sending, because the send is addressed
       // by parameter id and carries no value of its own.
-      OptManager.SendParameterDataToController(((AssetCoreStruct<int>)((SignalOptionBase)_iSig.GetSignalProperty()).ParameterId).Value);
+      OptManager.SendParameterDataToController((((SignalOptionBase)_iSig.GetSignalProperty()).ParameterId).Value);
     }
 
     IsDone = true;

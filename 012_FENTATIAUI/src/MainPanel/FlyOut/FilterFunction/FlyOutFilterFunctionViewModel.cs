@@ -1,4 +1,5 @@
 using DevExpress.Data.Filtering;
+using Keys = FENTATIA.Localization.Keys;
 using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;

@@ -713,9 +713,9 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
                         settings |= InputAnalogAvg ? LogSignalSettings.RealTime : LogSignalSettings.None;
                         settings |= InputAnalogEvent ? LogSignalSettings.Event : LogSignalSettings.None;
                         property.LogSetting.Value = settings;
-                        ((AssetCoreStruct<int>)property.LogAvgTime).Value = InputAnalogTime;
-                        ((AssetCoreStruct<double>)property.LogEventDelta).Value = InputAnalogDelta;
-                        ((AssetCoreStruct<bool>)property.EnableRealTime).Value = InputAnalogRealTime;
+                        property.LogAvgTime.Value = InputAnalogTime;
+                        property.LogEventDelta.Value = InputAnalogDelta;
+                        property.EnableRealTime.Value = InputAnalogRealTime;
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.InputCounter))
                     {
@@ -726,9 +726,9 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
                         settings |= InputCounterAvg ? LogSignalSettings.Snapshot : LogSignalSettings.None;
                         settings |= InputCounterEvent ? LogSignalSettings.Event : LogSignalSettings.None;
                         property.LogSetting.Value = settings;
-                        ((AssetCoreStruct<int>)property.LogAvgTime).Value = InputCounterTime;
-                        ((AssetCoreStruct<double>)property.LogEventDelta).Value = InputCounterDelta;
-                        ((AssetCoreStruct<bool>)property.EnableRealTime).Value = InputCounterRealTime;
+                        property.LogAvgTime.Value = InputCounterTime;
+                        property.LogEventDelta.Value = InputCounterDelta;
+                        property.EnableRealTime.Value = InputCounterRealTime;
                         
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.InputDemand))
@@ -740,25 +740,25 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
                         settings |= InputDmdAvg ? LogSignalSettings.Snapshot : LogSignalSettings.None;
                         settings |= InputDmdEvent ? LogSignalSettings.Event : LogSignalSettings.None;
                         property.LogSetting.Value = settings;
-                        ((AssetCoreStruct<int>)property.LogAvgTime).Value = InputDmdTime;
-                        ((AssetCoreStruct<double>)property.LogEventDelta).Value = InputDmdDelta;
+                        property.LogAvgTime.Value = InputDmdTime;
+                        property.LogEventDelta.Value = InputDmdDelta;
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.InputDigital) || typeFlag.HasFlag(SignalProperty.SignalTypeEnum.BiInputDigital))
                     {
                         // Digital signals get only the Event flag or None. No averaging time or
                         // delta is written.
                         property.LogSetting.Value = InputDigitalEvent ? LogSignalSettings.Event : LogSignalSettings.None;
-                        ((AssetCoreStruct<bool>)property.EnableRealTime).Value = InputDigitalRealTime;
+                        property.EnableRealTime.Value = InputDigitalRealTime;
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.InputEnum))
                     {
                         property.LogSetting.Value = InputEnumEvent ? LogSignalSettings.Event : LogSignalSettings.None;
-                        ((AssetCoreStruct<bool>)property.EnableRealTime).Value = InputEnumRealTime;
+                        property.EnableRealTime.Value = InputEnumRealTime;
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.BiOutputDigital))
                     {
                         property.LogSetting.Value = OutputDigitalEvent ? LogSignalSettings.Event: LogSignalSettings.None;
-                        ((AssetCoreStruct<bool>)property.EnableRealTime).Value = OutputDigitalRealTime;
+                        property.EnableRealTime.Value = OutputDigitalRealTime;
                     }
                     else if (typeFlag.HasFlag(SignalProperty.SignalTypeEnum.BiOutputEnum))
                     {
@@ -777,8 +777,8 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
                         settings |= OutputAnalogAvg ? LogSignalSettings.Snapshot : LogSignalSettings.None;
                         settings |= OutputAnalogEvent ? LogSignalSettings.Event : LogSignalSettings.None;
                         property.LogSetting.Value = settings;
-                        ((AssetCoreStruct<int>)property.LogAvgTime).Value = OutputAnalogTime;
-                        ((AssetCoreStruct<double>)property.LogEventDelta).Value = OutputAnalogDelta;
+                        property.LogAvgTime.Value = OutputAnalogTime;
+                        property.LogEventDelta.Value = OutputAnalogDelta;
                     }
                     
                     // After Signal Property Set LogSetting
@@ -787,7 +787,7 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
                     // This runs after the branch has written the property, so the used flags
                     // reflect the new log mode. For types that do not set EnableRealTime, it reads
                     // the value the signal already had.
-                    ElementHelper.UpdateUsedFlag(item.BoundElement, UsedEnum.UsedRealTime, ((AssetCoreStruct<bool>)property.EnableRealTime).Value);
+                    ElementHelper.UpdateUsedFlag(item.BoundElement, UsedEnum.UsedRealTime, property.EnableRealTime.Value);
 
                     // The row is refreshed after the used flags change so that its display matches
                     // the stored settings.

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Keys = FENTATIA.Localization.Keys;
 using System.Windows;
 using System.Collections.Generic;
 using System.Linq;

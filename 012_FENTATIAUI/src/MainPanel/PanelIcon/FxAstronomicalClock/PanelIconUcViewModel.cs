@@ -29,7 +29,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxAstronomicalClock
             // Both casts yield null instead of throwing when the element is not an astronomical
             // clock function; OnReload then leaves every icon unchanged.
             _FxModel = FENTATIA.Model.Core.Functions.FunHelper.GetAsPredefinedFunction(iEle as FENTATIA.Model.Core.Functions.IFunction) as FENTATIA.Model.Core.Functions.v2.FnAstronomicalClock;
-            // Two-image icon: the first image and tooltip go with a set D_N bit and the second
+            // Two-image icon: the first image and tooltip go with a set DayNight bit and the second
             // with a clear one, so the night and day arguments must stay in this order.
             DayNight = new IconItem("MainPanel/Functions/Status/AstronomicalClock/Night.svg",
                                                                      "MainPanel/Functions/Status/AstronomicalClock/Day.svg", 
@@ -37,11 +37,11 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxAstronomicalClock
                                                                      AstronomicalClock.LiveIcon.Day.Localize());
             // Tooltips for single-state icons come from the flag enum's own text, so each icon
             // reads the same flag name that OnReload tests.
-            Error = new IconItem("MainPanel/Functions/Status/AstronomicalClock/Error.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.GestErr));
-            Disable = new IconItem("MainPanel/Functions/Status/Generali/DisableAutomation3.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.GestBlock));
-            DisableTimer = new IconItem("MainPanel/Functions/Status/AstronomicalClock/DisableTimerRunning.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.BlockTimerRunning));
-            ForceNight = new IconItem("MainPanel/Functions/Status/AstronomicalClock/ForceNightOn.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.ForceN));
-            ForceDay = new IconItem("MainPanel/Functions/Status/AstronomicalClock/ForceDayOn.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.ForceD));
+            Error = new IconItem("MainPanel/Functions/Status/AstronomicalClock/Error.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.Error));
+            Disable = new IconItem("MainPanel/Functions/Status/Generali/DisableAutomation3.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.Disable));
+            DisableTimer = new IconItem("MainPanel/Functions/Status/AstronomicalClock/DisableTimerRunning.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.TimerDisableLive));
+            ForceNight = new IconItem("MainPanel/Functions/Status/AstronomicalClock/ForceNightOn.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.NightForced));
+            ForceDay = new IconItem("MainPanel/Functions/Status/AstronomicalClock/ForceDayOn.svg", AstronomicalClockEnum.GetFlagString((int)AstronomicalClockEnum.FlagEnum.DayForced));
         }
 
         #region --- Method ---
@@ -58,12 +58,12 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxAstronomicalClock
             AstronomicalClockEnum.FlagEnum StatFlag = (AstronomicalClockEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
             // HasFlag is true only when every bit of the tested member is set, so a member that
             // combined several bits would need all of them.
-            DayNight.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.D_N);
-            Error.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.GestErr);
-            Disable.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.GestBlock);
-            DisableTimer.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.BlockTimerRunning);
-            ForceNight.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.ForceN);
-            ForceDay.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.ForceD);
+            DayNight.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.DayNight);
+            Error.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.Error);
+            Disable.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.Disable);
+            DisableTimer.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.TimerDisableLive);
+            ForceNight.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.NightForced);
+            ForceDay.Bit = StatFlag.HasFlag(AstronomicalClockEnum.FlagEnum.DayForced);
         }
         #endregion
 

@@ -81,7 +81,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxSiren
 
             // Unlike the other panels, Flags is cast to AssetCoreStruct<int> before reading
             // CurrentValue; the int is then cast to the flag enum without range checks.
-            SirenEnum.FlagEnum flags = (SirenEnum.FlagEnum)((AssetCoreStruct<int>)_FxModel.Status.Flags).CurrentValue;
+            SirenEnum.FlagEnum flags = (SirenEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
             // Each HasFlag test is independent, so any mix of groups, timeouts, inputs and test
             // states can show at once, e.g. Group1 with Timeout1 both lit.
             Group1.Bit = flags.HasFlag(SirenEnum.FlagEnum.Group1);

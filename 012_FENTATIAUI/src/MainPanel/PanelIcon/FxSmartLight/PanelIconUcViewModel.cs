@@ -49,7 +49,7 @@ public class PanelIconUcViewModel : PanelIconBaseViewModel
         // The configuration flags are read once, here. They decide which of the optional input
         // icons exist on this panel at all. A change to the configuration after construction does
         // not change their visibility, because OnReload updates only their state.
-        var cfgFlags = (SmartLightEnum.CfgFlagEnum)((AssetCoreStruct<int>)_fxModel.Flags.Content).Value;
+        var cfgFlags = (SmartLightEnum.CfgFlagEnum)_fxModel.Flags.Content.Value;
 
         // The fixed icons take their tooltip from the flag text of the bit they show, so icon and
         // tooltip stay tied to one enum member. Their Bit is set on every reload.
@@ -163,8 +163,8 @@ public class PanelIconUcViewModel : PanelIconBaseViewModel
         // these snapshots. FlagsDis holds sequence, calendar, timer and sensor bits, while Flags
         // holds lamp mode, on state, forced states and running jobs. Each HasFlag test must use
         // the word its enum belongs to.
-        var flagsDis = (SmartLightEnum.FlagDisEnum)((AssetCoreStruct<int>)_fxModel.Status.FlagsDis).Value;
-        var flags = (SmartLightEnum.FlagEnum)((AssetCoreStruct<int>)_fxModel.Status.Flags).Value;
+        var flagsDis = (SmartLightEnum.FlagDisEnum)_fxModel.Status.FlagsDis.Value;
+        var flags = (SmartLightEnum.FlagEnum)_fxModel.Status.Flags.Value;
         // The same on bit selects between the on and off image in every lamp mode below.
         var isOn = flags.HasFlag(SmartLightEnum.FlagEnum.On);
 

@@ -15,7 +15,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands
         public ForceSelectedItemCommand(UcFunctionViewModel ucFunctionViewModel)
         {
             // Uses the current thread's dispatcher when no WPF Application exists.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
         }
         #region ICommand Members

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -55,7 +56,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
         public CopyModuleCommand(UcModuleViewModel ucModuleViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucModuleViewModel = ucModuleViewModel;
             _ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 

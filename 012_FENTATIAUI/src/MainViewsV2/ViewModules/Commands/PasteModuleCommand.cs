@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -48,7 +49,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
         public PasteModuleCommand(UcModuleViewModel ucModuleViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucModuleViewModel = ucModuleViewModel;
             // CanExecute is re-queried only on selection and live-data changes of the view model.

@@ -1,4 +1,5 @@
 using System;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Localization;
 using FENTATIA.Model.CtrlManager.CtrlData;
 using FENTATIA.Model.Project;

@@ -1,6 +1,7 @@
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Acl
 {
     using System;
+    using Keys = FENTATIA.Localization.Keys;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using Keys = FENTATIA.Localization.Keys;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
 using FENTATIA.Model.CtrlManager.CtrlData;
+using System;
 
 namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Services;
 

@@ -1,4 +1,5 @@
 using System;
+using Keys = FENTATIA.Localization.Keys;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Model;

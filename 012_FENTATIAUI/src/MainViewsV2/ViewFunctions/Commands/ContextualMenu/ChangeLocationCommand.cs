@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
@@ -25,7 +26,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
         public ChangeLocationCommand(UcFunctionViewModel ucFunctionViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
             _ucFunctionViewModel.PropertyChanged += UcFunctionViewModelOnPropertyChanged;
         }

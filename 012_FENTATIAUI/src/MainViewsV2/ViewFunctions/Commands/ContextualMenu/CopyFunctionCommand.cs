@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -32,7 +33,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
     {
       // Application.Current is null when no WPF application is running, so the creating thread's
       // dispatcher is used instead.
-      Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
       _ucFunctionViewModel = ucFunctionViewModel;
       // Listening to the view model lets the command re-announce its state when the inputs checked

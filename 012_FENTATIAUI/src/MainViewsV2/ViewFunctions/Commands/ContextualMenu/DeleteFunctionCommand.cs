@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -29,7 +30,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
 
         public DeleteFunctionCommand(UcFunctionViewModel ucFunctionViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
             _ucFunctionViewModel.PropertyChanged += UcFunctionViewModelOnPropertyChanged;
             InputGestureText = "Alt+Canc";

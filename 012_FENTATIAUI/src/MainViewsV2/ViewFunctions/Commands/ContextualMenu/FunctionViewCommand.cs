@@ -1,6 +1,7 @@
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
 {
     using System;
+    using FENTATIA.UI.Extensions;
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Threading;

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
@@ -26,7 +27,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
 
         public PasteFunctionCommand(UcFunctionViewModel ucFunctionViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
             _ucFunctionViewModel.PropertyChanged += UcFunctionViewModelOnPropertyChanged;
             // Also listens to the copy helper singleton, because IsPasteEnable changes there. That

@@ -53,7 +53,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
         public ClearDataCommand(UcFunctionViewModel ucFunctionViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
         }
 

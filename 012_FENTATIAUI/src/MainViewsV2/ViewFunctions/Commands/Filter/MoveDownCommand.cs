@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
@@ -57,7 +58,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
 
         public MoveDownCommand(UcFunctionViewModel ucFunctionViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucFunctionViewModel = ucFunctionViewModel;
             // The handler is never unsubscribed, so the view model keeps this command alive.
             _ucFunctionViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;

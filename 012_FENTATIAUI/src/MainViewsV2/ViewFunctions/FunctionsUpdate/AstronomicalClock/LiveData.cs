@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Model.Helpers;
@@ -44,7 +45,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                         // onto the UI dispatcher.
                         Application.Current.Dispatcher.InvokeIfRequired(() =>
                         {
-                            this.UpdateParameterIconWorkingStatus(workingStatus.StatusFlag, functionViewModel, functionRaw, rowCache);
+                            this.UpdateParameterIconWorkingStatus(workingStatus.Flags, functionViewModel, functionRaw, rowCache);
                         }, DispatcherPriority.Normal);
                     }
                 }
@@ -96,7 +97,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
         /// Maps the status flags onto the row icons; error takes precedence over day and night, and
         /// disable and the overrides are shown independently of it.
         /// </summary>
-        private void UpdateParameterIconWorkingStatus(AssetEnum<AstronomicalClockStatus.AstronomicalClockStatusEnum> workingStatus, UcFunctionViewModel functionViewModel, IFunction functionRaw, Dictionary<string, RowFunctionBaseViewModel> rowCache)
+        private void UpdateParameterIconWorkingStatus(AssetInt workingStatus, UcFunctionViewModel functionViewModel, IFunction functionRaw, Dictionary<string, RowFunctionBaseViewModel> rowCache)
         {
             Model.PredefinedFunctions.FnAstronomicalClock functionOptimized = PredefinedFunctionHelper.GetAsPredefinedFunction(functionRaw) as Model.PredefinedFunctions.FnAstronomicalClock;
             if (functionOptimized == null)
@@ -108,10 +109,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                 RowFunctionViewModel row = rowCache[statusRowKey] as RowFunctionViewModel;
                 if (row == null)
                     return;
+                var flags = (AstronomicalClockEnum.FlagEnum)workingStatus.CurrentValue;
 
                 // On error both day and night icons are hidden, but the state text still reads
                 // Night.
-                if (workingStatus.CurrentValue.HasFlag(AstronomicalClockStatus.AstronomicalClockStatusEnum.StatusError))
+                if (flags.HasFlag(AstronomicalClockEnum.FlagEnum.Error))
                 {
                     row.LuxmeterNightVisibility = Visibility.Collapsed;
                     row.LuxmeterDayVisibility = Visibility.Collapsed;
@@ -121,7 +123,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                 else
                 {
                     row.AstronomicalClockIconStatusErrorVisibility = Visibility.Collapsed;
-                    if (workingStatus.CurrentValue.HasFlag(AstronomicalClockStatus.AstronomicalClockStatusEnum.StatusInNight))
+                    if (flags.HasFlag(AstronomicalClockEnum.FlagEnum.DayNight))
                     {
                         row.LuxmeterNightVisibility = Visibility.Visible;
                         row.LuxmeterDayVisibility = Visibility.Collapsed;
@@ -135,7 +137,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                     }
                 }
 
-                if (workingStatus.CurrentValue.HasFlag(AstronomicalClockStatus.AstronomicalClockStatusEnum.StatusDisable))
+                if (flags.HasFlag(AstronomicalClockEnum.FlagEnum.Disable))
                 {
                     row.DisableOnVisibility = Visibility.Visible;
                 }
@@ -144,7 +146,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                     row.DisableOnVisibility = Visibility.Collapsed;
                 }
 
-                if (workingStatus.CurrentValue.HasFlag(AstronomicalClockStatus.AstronomicalClockStatusEnum.SatusOverrideOn))
+                if (flags.HasFlag(AstronomicalClockEnum.FlagEnum.NightForced))
                 {
                     row.OverrideOnActiveVisibility = Visibility.Visible;
                 }
@@ -153,7 +155,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                     row.OverrideOnActiveVisibility = Visibility.Collapsed;
                 }
 
-                if (workingStatus.CurrentValue.HasFlag(AstronomicalClockStatus.AstronomicalClockStatusEnum.StatusOverrideOff))
+                if (flags.HasFlag(AstronomicalClockEnum.FlagEnum.DayForced))
                 {
                     row.OverrideOffActiveVisibility = Visibility.Visible;
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Keys = FENTATIA.Localization.Keys;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;

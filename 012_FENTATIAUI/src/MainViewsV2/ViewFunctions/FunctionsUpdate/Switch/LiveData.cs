@@ -3,6 +3,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
     #region
 
     using System;
+    using FENTATIA.UI.Extensions;
+    using Keys = FENTATIA.Localization.Keys;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows;

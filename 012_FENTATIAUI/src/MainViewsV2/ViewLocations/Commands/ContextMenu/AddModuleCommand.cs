@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -56,7 +57,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 		}
 
 		public AddModuleCommand(UcLocationViewModel ucLocationViewModel) {
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucLocationViewModel = ucLocationViewModel;
 			_ucLocationViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 			_ucLocationViewModel.Context.PropertyChanged += Context_PropertyChanged;

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
@@ -60,7 +61,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 
 		public ExportLoRaFileCommand(UcLocationViewModel ucLocationViewModel) {
 			// Falls back to the current thread's dispatcher when no WPF Application object exists.
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucLocationViewModel = ucLocationViewModel;
 			_ucLocationViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
 			_ucLocationViewModel.Context.PropertyChanged += Context_PropertyChanged;

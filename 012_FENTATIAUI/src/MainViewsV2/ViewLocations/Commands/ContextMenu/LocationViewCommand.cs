@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
@@ -35,7 +36,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 
 		public LocationViewCommand(UcLocationViewModel ucLocationViewModel) : base(ucLocationViewModel) {
 			// Falls back to the current thread's dispatcher when no WPF Application object exists.
-			Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			UcLocationViewModel = ucLocationViewModel;
 		}
 

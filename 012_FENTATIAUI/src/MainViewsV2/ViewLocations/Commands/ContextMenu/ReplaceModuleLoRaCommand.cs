@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu {
 		}
 
 		public ReplaceModuleLoRaCommand(UcLocationViewModel ucModuleViewModel) {
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 			_ucLocationViewModel = ucModuleViewModel;
 			// Only view model changes are observed here, so CanExecute is re-queried only when
 			// SelectedItem or IsLiveDataEnabled changes.

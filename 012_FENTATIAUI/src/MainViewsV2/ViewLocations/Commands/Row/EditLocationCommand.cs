@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.Row
             // is used instead.
             _dispatcher = System.Windows.Application.Current != null ?
                             System.Windows.Application.Current.Dispatcher :
-                            Dispatcher.CurrentDispatcher;
+                            System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _ucLocationViewModel = ucLocationViewModel;
             // This subscription keeps the command reachable from the view model until

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -36,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
 
         public EditLocationCommand(UcModuleViewModel ucModuleViewModel, RowModuleViewModel rowModuleViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _rowModuleViewModel = rowModuleViewModel;
             _ucModuleViewModel = ucModuleViewModel;
             _ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;

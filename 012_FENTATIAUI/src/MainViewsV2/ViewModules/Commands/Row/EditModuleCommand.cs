@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
@@ -36,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
         {
 
             // Uses the current thread's dispatcher when Application.Current is null.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _rowModuleViewModel = rowModuleViewModel;
             _ucModuleViewModel = ucModuleViewModel;
             _ucModuleViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;

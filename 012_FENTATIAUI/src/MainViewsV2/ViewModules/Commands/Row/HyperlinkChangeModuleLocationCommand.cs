@@ -34,7 +34,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
         public HyperlinkChangeModuleLocationCommand(RowModuleViewModel rowModuleViewModel)
         {
 
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _rowModuleViewModel = rowModuleViewModel;
             _rowModuleViewModel.PropertyChanged += _rowModuleViewModel_PropertyChanged;
         }

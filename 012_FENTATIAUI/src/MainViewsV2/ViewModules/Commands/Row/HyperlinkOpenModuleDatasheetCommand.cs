@@ -33,7 +33,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
         public HyperlinkOpenModuleDatasheetCommand(RowModuleViewModel rowModuleViewModel)
         {
 
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _rowModuleViewModel = rowModuleViewModel;
             // rowModuleViewModel must not be null, because it is dereferenced here before
             // CanExecute can check it.

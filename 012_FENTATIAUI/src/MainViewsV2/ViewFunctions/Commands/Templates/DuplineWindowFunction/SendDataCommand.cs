@@ -44,7 +44,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindow
 
         public SendDataCommand(UcDuplineWindowCommandViewModel ucViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
 

@@ -2,7 +2,6 @@ using System;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
-using FENTATIA.Model.PredefinedFunctions.FnCodeGenerator.Parameters;
 using FENTATIA.Model.PredefinedFunctions;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindowFunction
@@ -18,7 +17,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindow
         #region Private Members
 
         private SendDataCommand _sendData;
-        private FnDupLineWindow001 _currentFunction;
+        private FnWindowControl010 _currentFunction;
         private string _turnUpTooltip;
         private string _turnOnTooltip;
         private string _stopTooltip;
@@ -59,7 +58,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindow
         #endregion
 
         /// <summary>
-        /// Resolves fxId in the installation. If that entry is not an FnDupLineWindow001,
+        /// Resolves fxId in the installation. If that entry is not an FnWindowControl010,
         /// construction stops here, leaving CurrentFunction and SendData null and nothing else set.
         /// </summary>
         public UcDuplineWindowCommandViewModel(Int32 fxId)
@@ -67,7 +66,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindow
             FxId = fxId;
             // The "as" cast yields null instead of throwing when the function is another
             // predefined type.
-            FnDupLineWindow001 fnDupWin = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnDupLineWindow001;
+            FnWindowControl010 fnDupWin = Installation.GetInstance()[fxId].GetAsPredefinedFunction() as FnWindowControl010;
             if (fnDupWin == null) return;
 
             CurrentFunction = fnDupWin;
@@ -173,7 +172,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DuplineWindow
         /// Compared with Equals here, unlike the reference check used by the group light and fast
         /// display panels.
         /// </summary>
-        public FnDupLineWindow001 CurrentFunction
+        public FnWindowControl010 CurrentFunction
         {
             get => _currentFunction;
             set

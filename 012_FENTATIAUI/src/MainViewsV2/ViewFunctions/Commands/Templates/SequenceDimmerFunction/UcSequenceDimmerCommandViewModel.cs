@@ -3,7 +3,6 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Helpers;
-using static FENTATIA.UI.Containers.ImagePathHelper;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimmerFunction
 {

@@ -38,7 +38,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceFunct
         public SendDataCommand(UcSequenceCommandViewModel ucViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF application is running.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucViewModel = ucViewModel;
         }
         #endregion

@@ -1,4 +1,5 @@
 using System.Windows;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Common;

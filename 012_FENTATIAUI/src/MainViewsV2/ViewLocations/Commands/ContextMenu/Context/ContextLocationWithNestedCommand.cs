@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -55,7 +56,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.Context
             // Without a WPF Application, the dispatcher of the constructing thread is used.
             _dispatcher = Application.Current != null
                            ? Application.Current.Dispatcher
-                           : Dispatcher.CurrentDispatcher;
+                           : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucLocationViewModel = ucLocationViewModel;
             // DeregisterEvents must undo this subscription, or the view model keeps the command
             // alive.

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -81,7 +82,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
             // events then run on that thread.
             _dispatcher = Application.Current != null
                           ? Application.Current.Dispatcher
-                          : Dispatcher.CurrentDispatcher;
+                          : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucLocationViewModel = ucLocationViewModel;
             // These subscriptions keep the command reachable from the view model and its Context,
             // so call DeregisterEvents when the menu is dropped. Context must be non-null here.

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
@@ -88,7 +89,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
         {
             _dispatcher = Application.Current != null
                           ? Application.Current.Dispatcher
-                          : Dispatcher.CurrentDispatcher;
+                          : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucLocationViewModel = ucLocationViewModel;
             _ucLocationViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
             _ucLocationViewModel.Context.PropertyChanged += Context_PropertyChanged;

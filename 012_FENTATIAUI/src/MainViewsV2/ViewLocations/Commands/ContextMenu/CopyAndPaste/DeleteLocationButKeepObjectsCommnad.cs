@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -108,7 +109,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
             // Without a WPF Application, the dispatcher of the constructing thread is used.
             _dispatcher = Application.Current != null
                           ? Application.Current.Dispatcher
-                          : Dispatcher.CurrentDispatcher;
+                          : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucLocationViewModel = ucLocationViewModel;
             // Both subscriptions must be undone through DeregisterEvents, otherwise the view model
             // and its Context keep this command alive.
