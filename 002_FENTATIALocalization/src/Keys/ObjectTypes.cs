@@ -35,7 +35,7 @@ namespace FENTATIA.Localization.Keys
                 }
             }
 
-            public static class IntruderMain
+            public static partial class IntruderMain
             {
                 public static class DefaultNames
                 {
@@ -80,7 +80,7 @@ namespace FENTATIA.Localization.Keys
                 }
             }
 
-            public static class IntruderZone
+            public static partial class IntruderZone
             {
                 public static class DefaultNames
                 {

@@ -14,6 +14,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Icon_On = "Icon_On";
                     public static readonly Key Icon_PauseDelayOff = "Icon_PauseDelayOff";
                     public static readonly Key Icon_PauseDelayOn = "Icon_PauseDelayOn";
+                    public static readonly Key Icon_Off = "Icon_Off";
+                    public static readonly Key Icon_Pause = "Icon_Pause";
                 }
             }
         }

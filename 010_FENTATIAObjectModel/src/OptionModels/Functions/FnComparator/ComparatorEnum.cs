@@ -67,6 +67,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
             DelayOnRunning = 0x2,
             DelayOffRunning = 0x4,
             InputInvalid = 0x8,
+            // The names the main panel's status icons read: the same bits, and the stop, disable
+            // and external states this flag word does not carry (they stay clear).
+            OnRun = Output,
+            DelayOn = DelayOnRunning,
+            DelayOff = DelayOffRunning,
+            Invalid = InputInvalid,
+            OffStop = 0x10,
+            Disable = 0x20,
+            External = 0x40,
         }
 
         // Bits of the ConfigFlags option

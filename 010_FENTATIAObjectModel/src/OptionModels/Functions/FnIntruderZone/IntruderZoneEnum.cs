@@ -86,6 +86,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone
             TimerDisarming = 0x40,
             TimerSiren = 0x80,
             TimerReset = 0x100,
+            // The names the main panel's status icons read: the same bits, and the input and test
+            // states this flag word does not carry (they stay clear).
+            ArInDarmedFlag = Armed,
+            InAcknowledge = Ack,
+            InArming = TimerArming,
+            InDearming = TimerDisarming,
+            InReset = Disabled,
+            InResetTimer = TimerReset,
+            InSiren = Siren,
+            InSirenTimer = TimerSiren,
+            InOn = 0x200,
+            InWasOn = 0x400,
+            InTestOnFlag = 0x800,
+            InTestOffFlag = 0x1000,
         }
 
         // States of the alarm lamp

@@ -45,6 +45,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             Invalid3 = 0x200,
             Forced4 = 0x1000,
             Invalid4 = 0x2000,
+            // The names the main panel's status icons read: forced and input error are the bits
+            // above; the formula errors this flag word does not carry (they stay clear).
+            F1Forced = Forced1,
+            F1Error1 = Invalid1,
+            F2Forced = Forced2,
+            F2Error1 = Invalid2,
+            F3Forced = Forced3,
+            F3Error1 = Invalid3,
+            F4Forced = Forced4,
+            F4Error1 = Invalid4,
+            F1Error2 = 0x10000,
+            F2Error2 = 0x20000,
+            F3Error2 = 0x40000,
+            F4Error2 = 0x80000,
         }
 
         // Bits of the Flags option: formula 2, 3 and 4 are in use (P1 to P3; Enable2 to Enable4 are the
@@ -62,6 +76,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             Formula2 = P1,
             Formula3 = P2,
             Formula4 = P3,
+            F2Enable = P1,
+            F3Enable = P2,
+            F4Enable = P3,
         }
 
         private static IDictionary<int, string> _MapConfigFlag;

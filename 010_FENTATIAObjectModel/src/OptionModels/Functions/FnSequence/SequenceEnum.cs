@@ -63,6 +63,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
             Paused = 0x2,
             Recycle = 0x4,
             Disabled = 0x8,
+            // The names the main panel's status icons read: the same bits, and the off, delay and
+            // disable-timer states this flag word does not carry (they stay clear).
+            On = Running,
+            Pause = Paused,
+            Disable = Disabled,
+            Off = 0x10000,
+            Delay = 0x20000,
+            DisableTimer = 0x40000,
         }
 
         // Values of the NewStartWorkMode option: where a new start begins

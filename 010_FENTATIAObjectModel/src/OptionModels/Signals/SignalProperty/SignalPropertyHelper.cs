@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using FENTATIA.Localization;
 using FENTATIA.ObjectModel.Interfaces;
+using StateKeys = FENTATIA.Localization.Keys.Signal.State;
 
 namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
 {
@@ -23,6 +26,28 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             optionManager.Add(prop);
             prop.OptionManager = optionManager;
             return prop;
+        }
+
+        /// <summary>
+        /// The text of each state a signal's live value can be in, by its code (0 valid to 14
+        /// counter decreased).
+        /// </summary>
+        public static IDictionary<int, string> GetStatusLabel()
+        {
+            var keys = new[]
+            {
+                StateKeys.S00Valid, StateKeys.S01LimitedOver, StateKeys.S02LimitedUnder, StateKeys.S03ReplacedByDefault,
+                StateKeys.S04ReplacedByMinMax, StateKeys.S05ReplacedByMin, StateKeys.S06ReplacedByMax,
+                StateKeys.S07ReplacedBylastValid, StateKeys.S08ReplacedByZero, StateKeys.S09ReplacedByLow,
+                StateKeys.S10ReplacedByHigh, StateKeys.S11Invalid, StateKeys.S12WritePending, StateKeys.S13WriteError,
+                StateKeys.S14CounterDecreased
+            };
+            var labels = new Dictionary<int, string>();
+            for (var code = 0; code < keys.Length; code++)
+            {
+                labels.Add(code, keys[code].Localize());
+            }
+            return labels;
         }
     }
 }

@@ -134,16 +134,16 @@ namespace FENTATIA.UI.MainPanel.Components.LogStatus
                 if (prop.TypeFlag.Value.HasFlag(SignalProperty.SignalTypeEnum.Analog) ||
                     prop.TypeFlag.Value.HasFlag(SignalProperty.SignalTypeEnum.Complex))
                 {
-                    this.R1 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.AnalogAvg) ? 1 : 0;
-                    this.R2 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.AnalogMax) ? 1 : 0;
-                    this.R3 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.AnalogMin) ? 1 : 0;
-                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.Event) ? 1 : 0;
+                    this.R1 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableLogAvg) ? 1 : 0;
+                    this.R2 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableLogMax) ? 1 : 0;
+                    this.R3 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableLogMin) ? 1 : 0;
+                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableEvent) ? 1 : 0;
                 }
                 else if (prop.TypeFlag.Value.HasFlag(SignalProperty.SignalTypeEnum.Counter))
                 {
-                    // Counters take R4 from the AnalogAvg flag, the same flag Analog uses for R1.
-                    this.R4 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.AnalogAvg) ? 1 : 0;
-                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.Event) ? 1 : 0;
+                    // Counters take R4 from the EnableLogAvg flag, the same flag Analog uses for R1.
+                    this.R4 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableLogAvg) ? 1 : 0;
+                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableEvent) ? 1 : 0;
                 }
                 else if (prop.TypeFlag.Value.HasFlag(SignalProperty.SignalTypeEnum.String))
                 {
@@ -154,16 +154,16 @@ namespace FENTATIA.UI.MainPanel.Components.LogStatus
                 }
                 else
                 {
-                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.Event) ? 1 : 0;
+                    this.R5 = signal.LogSettings.HasFlag(FENTATIA.Common.LogSignal.LogSignalSettings.EnableEvent) ? 1 : 0;
                 }
 
                 // R6–R9 come from the used-status flags for every signal type; only R0 has a
                 // class-based exception.
                 var usedStatus = signal.GetUsedStatus();
                 this.R6 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.Linked) ? 1 : 0;
-                this.R7 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.Mobus) ? 1 : 0;
+                this.R7 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.Modbus) ? 1 : 0;
                 this.R8 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.Bacnet) ? 1 : 0;
-                this.R9 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.OnlyRead) ? 1 : 0;
+                this.R9 = usedStatus.HasFlag(FENTATIA.Common.Used.UsedEnum.INTERNALUSED) ? 1 : 0;
                 SignalVisibility = Visibility.Visible;
                 // Gateway rows are collapsed, not hidden, when the provider is a function, so they
                 // take no layout space.

@@ -86,12 +86,12 @@ namespace FENTATIA.UI.MainPanel.Components.UsedStatus
             UsedEnum used = _iEle.GetUsedStatus();
 
             // Each indicator is 1 when its flag is set and 0 otherwise, so several can be 1 at
-            // once; a value with Linked and EventMode set gives R0 = 1, R2 = 1 and the rest 0.
+            // once; a value with Linked and LogEvent set gives R0 = 1, R2 = 1 and the rest 0.
             R0 = used.HasFlag(UsedEnum.Linked) ? 1 : 0;
-            R1 = used.HasFlag(UsedEnum.HystoryMode) ? 1 : 0;
-            R2 = used.HasFlag(UsedEnum.EventMode) ? 1 : 0;
-            R3 = used.HasFlag(UsedEnum.ModbusRegister) ? 1 : 0;
-            R4 = used.HasFlag(UsedEnum.BACnetObject) ? 1 : 0;
+            R1 = used.HasFlag(UsedEnum.LogHystory) ? 1 : 0;
+            R2 = used.HasFlag(UsedEnum.LogEvent) ? 1 : 0;
+            R3 = used.HasFlag(UsedEnum.Modbus) ? 1 : 0;
+            R4 = used.HasFlag(UsedEnum.Bacnet) ? 1 : 0;
             // HasFlag is true for a zero flag on any value, so if Default equals 0, R5 is always
             // 1.
             R5 = used.HasFlag(UsedEnum.Default) ? 1 : 0;

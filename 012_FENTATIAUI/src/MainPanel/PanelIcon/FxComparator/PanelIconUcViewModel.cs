@@ -24,15 +24,15 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxComparator
 
             // Tooltips come from the flag names via GetFlagString, so renaming a FlagEnum member
             // changes the text shown to the user.
-            On = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", GetFlagString(FlagEnum.OnRun));
-            Off = new IconItem("MainPanel/Functions/Status/Generali/OffStop.svg", GetFlagString(FlagEnum.OffStop));
-            DelayOn = new IconItem("MainPanel/Functions/Status/Timers/DelayOn.svg", GetFlagString(FlagEnum.DelayOn));
-            DelayOff = new IconItem("MainPanel/Functions/Status/Timers/DelayOff.svg", GetFlagString(FlagEnum.DelayOff));
+            On = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", GetFlagString((int)FlagEnum.OnRun));
+            Off = new IconItem("MainPanel/Functions/Status/Generali/OffStop.svg", GetFlagString((int)FlagEnum.OffStop));
+            DelayOn = new IconItem("MainPanel/Functions/Status/Timers/DelayOn.svg", GetFlagString((int)FlagEnum.DelayOn));
+            DelayOff = new IconItem("MainPanel/Functions/Status/Timers/DelayOff.svg", GetFlagString((int)FlagEnum.DelayOff));
             // Disable and External reuse the alarm reset and acknowledge artwork; only the image
             // is shared, the flag each one follows is still its own.
-            Disable = new IconItem("MainPanel/Functions/Status/Alarm/ResetStatus.svg", GetFlagString(FlagEnum.Disable));
-            External = new IconItem("MainPanel/Functions/Status/Alarm/Acknowledged.svg", GetFlagString(FlagEnum.External));
-            Invalid = new IconItem("MainPanel/SignalStatus/InvalidSignal.svg", GetFlagString(FlagEnum.Invalid));
+            Disable = new IconItem("MainPanel/Functions/Status/Alarm/ResetStatus.svg", GetFlagString((int)FlagEnum.Disable));
+            External = new IconItem("MainPanel/Functions/Status/Alarm/Acknowledged.svg", GetFlagString((int)FlagEnum.External));
+            Invalid = new IconItem("MainPanel/SignalStatus/InvalidSignal.svg", GetFlagString((int)FlagEnum.Invalid));
         }
 
 

@@ -26,13 +26,13 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxDctOutputDigital
 
             // Icons are created once here, and OnReload only flips their Bit, so the tooltips come
             // from the flag names and never change after construction.
-            Running = new IconItem(@"MainPanel/Functions/Status/Generali/OnRun.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.Running));
-            Forced = new IconItem(@"MainPanel/Functions/Status/Generali/StatusForceOn.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.Forced));
-            Disabled = new IconItem(@"MainPanel/Functions/Status/AnalogOutput/ResetStatus.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.Disabled));
-            TimerDisable = new IconItem(@"MainPanel/Functions/Status/Generali/DisableTimerRunning.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.TimerDisable));
-            // The ErrorWrite icon is driven by the Fault flag, not by a flag of the same name.
-            ErrorWrite = new IconItem(@"MainPanel/Functions/Status/Generali/Error.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.Fault));
-            ErrorInputNull = new IconItem(@"MainPanel/Functions/Status/AnalogOutput/InputSignalError.svg", DctOutputDigitalEnum.GetFlagString(DctOutputDigitalEnum.FlagEnum.InputSignalNull));
+            Running = new IconItem(@"MainPanel/Functions/Status/Generali/OnRun.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.Running));
+            Forced = new IconItem(@"MainPanel/Functions/Status/Generali/StatusForceOn.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.Forced));
+            Disabled = new IconItem(@"MainPanel/Functions/Status/AnalogOutput/ResetStatus.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.Disabled));
+            TimerDisable = new IconItem(@"MainPanel/Functions/Status/Generali/DisableTimerRunning.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.TimerDisable));
+            // The ErrorWrite icon is driven by the ErrorWrite flag.
+            ErrorWrite = new IconItem(@"MainPanel/Functions/Status/Generali/Error.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.ErrorWrite));
+            ErrorInputNull = new IconItem(@"MainPanel/Functions/Status/AnalogOutput/InputSignalError.svg", DctOutputDigitalEnum.GetFlagString((int)DctOutputDigitalEnum.FlagEnum.ErrorInputNull));
         }
 
         protected override void OnReload()
@@ -50,8 +50,8 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxDctOutputDigital
             Forced.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.Forced);
             Disabled.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.Disabled);
             TimerDisable.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.TimerDisable);
-            ErrorWrite.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.Fault);
-            ErrorInputNull.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.InputSignalNull);
+            ErrorWrite.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.ErrorWrite);
+            ErrorInputNull.Bit = flags.HasFlag(DctOutputDigitalEnum.FlagEnum.ErrorInputNull);
         }
 
         private IconItem _Running;

@@ -44,23 +44,23 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxDctOutputMultistate
             _FxModel = FunHelper.GetAsPredefinedFunction(iEle as IFunction) as FnDctOutputMultistate;
 
             // 켜집니다.
-            Running = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", DctOutputMultistateEnum.GetFlagString(DctOutputMultistateEnum.FlagEnum.ControlOn));
+            Running = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", DctOutputMultistateEnum.GetFlagString((int)DctOutputMultistateEnum.FlagEnum.Running));
 
             // 강제로 작동되었습니다.
-            Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", DctOutputMultistateEnum.GetFlagString(DctOutputMultistateEnum.FlagEnum.ForceOn));
+            Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", DctOutputMultistateEnum.GetFlagString((int)DctOutputMultistateEnum.FlagEnum.Forced));
 
             // 강제로 비활성화합니다.
-            Disabled = new IconItem("MainPanel/Functions/Status/AnalogOutput/ResetStatus.svg", DctOutputMultistateEnum.GetFlagString(DctOutputMultistateEnum.FlagEnum.ForceOff));
+            Disabled = new IconItem("MainPanel/Functions/Status/AnalogOutput/ResetStatus.svg", DctOutputMultistateEnum.GetFlagString((int)DctOutputMultistateEnum.FlagEnum.Disabled));
 
             // 타이머를 비활성화합니다.
-            TimerDisable = new IconItem("MainPanel/Functions/Status/Generali/DisableTimerRunning.svg", DctOutputMultistateEnum.GetFlagString(DctOutputMultistateEnum.FlagEnum.DisableTimer));
+            TimerDisable = new IconItem("MainPanel/Functions/Status/Generali/DisableTimerRunning.svg", DctOutputMultistateEnum.GetFlagString((int)DctOutputMultistateEnum.FlagEnum.TimerDisable));
 
             // Write errors use the shared generic error image, with the flag text as its tooltip.
-            ErrorWrite = new IconItem("MainPanel/Functions/Status/Generali/Error.svg", DctOutputMultistateEnum.GetFlagString(DctOutputMultistateEnum.FlagEnum.ErrorWrite));
+            ErrorWrite = new IconItem("MainPanel/Functions/Status/Generali/Error.svg", DctOutputMultistateEnum.GetFlagString((int)DctOutputMultistateEnum.FlagEnum.ErrorWrite));
         }
 
         /// <summary>
-        /// Copies each output flag into its icon one to one; ForceOn and ForceOff are tested
+        /// Copies each output flag into its icon one to one; Forced and Disabled are tested
         /// independently, so both icons light if the device reports both.
         /// </summary>
         protected override void OnReload()
@@ -69,10 +69,10 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxDctOutputMultistate
                 return;
 
             var flags = (DctOutputMultistateEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
-            Running.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.ControlOn);
-            Forced.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.ForceOn);
-            Disabled.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.ForceOff);
-            TimerDisable.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.DisableTimer);
+            Running.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.Running);
+            Forced.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.Forced);
+            Disabled.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.Disabled);
+            TimerDisable.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.TimerDisable);
             ErrorWrite.Bit = flags.HasFlag(DctOutputMultistateEnum.FlagEnum.ErrorWrite);
         }
     }

@@ -3,6 +3,8 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter;
+using FENTATIA.Localization;
+using static FENTATIA.Localization.Keys.Function.HourCounter.LiveIcon;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxHourCounter
 {

@@ -27,21 +27,21 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxIntruderZone
             // state of the armed flag, so it is always visible and switches between armed and
             // disarmed.
             this.ArmedDisarmed = new IconItem("MainPanel/Functions/Status/Alarm/Armed.svg", "MainPanel/Functions/Status/Alarm/Disarmed.svg",
-                                              GetFlagString(FlagEnum.ArInDarmedFlag), StatusDisarmed.Localize());
-            this.On = new IconItem("MainPanel/Functions/Status/Alarm/InOn.svg", GetFlagString(FlagEnum.InOn));
-            this.WasOn = new IconItem("MainPanel/Functions/Status/Alarm/InWasOn.svg", GetFlagString(FlagEnum.InWasOn));
+                                              GetFlagString((int)FlagEnum.ArInDarmedFlag), StatusDisarmed.Localize());
+            this.On = new IconItem("MainPanel/Functions/Status/Alarm/InOn.svg", GetFlagString((int)FlagEnum.InOn));
+            this.WasOn = new IconItem("MainPanel/Functions/Status/Alarm/InWasOn.svg", GetFlagString((int)FlagEnum.InWasOn));
             // Alarm has no flag bit of its own. It takes a localized text and is derived in
             // OnReload.
             this.Alarm = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", StatusAlarm.Localize());
-            this.AlarmAck = new IconItem("MainPanel/Functions/Status/Alarm/Acknowledged.svg", GetFlagString(FlagEnum.InAcknowledge));
-            this.Arming = new IconItem("MainPanel/Functions/Status/Alarm/Arming.svg", GetFlagString(FlagEnum.InArming));
-            this.Disarming = new IconItem("MainPanel/Functions/Status/Alarm/Disarming.svg", GetFlagString(FlagEnum.InDearming));
-            this.Reset = new IconItem("MainPanel/Functions/Status/Alarm/ResetStatus.svg", GetFlagString(FlagEnum.InReset));
-            this.ResetTimer = new IconItem("MainPanel/Functions/Status/Alarm/AlarmResetRunning.svg", GetFlagString(FlagEnum.InResetTimer));
-            this.TestOn = new IconItem("MainPanel/Functions/Status/Alarm/TestOnActivated.svg", GetFlagString(FlagEnum.InTestOnFlag));
-            this.TestOff = new IconItem("MainPanel/Functions/Status/Alarm/TestOffActivated.svg", GetFlagString(FlagEnum.InTestOffFlag));
-            this.Siren = new IconItem("MainPanel/Functions/Status/Alarm/SirenOn.svg", GetFlagString(FlagEnum.InSiren));
-            this.SirenTimer = new IconItem("MainPanel/Functions/Status/Alarm/AlarmSirenRunning.svg", GetFlagString(FlagEnum.InSirenTimer));
+            this.AlarmAck = new IconItem("MainPanel/Functions/Status/Alarm/Acknowledged.svg", GetFlagString((int)FlagEnum.InAcknowledge));
+            this.Arming = new IconItem("MainPanel/Functions/Status/Alarm/Arming.svg", GetFlagString((int)FlagEnum.InArming));
+            this.Disarming = new IconItem("MainPanel/Functions/Status/Alarm/Disarming.svg", GetFlagString((int)FlagEnum.InDearming));
+            this.Reset = new IconItem("MainPanel/Functions/Status/Alarm/ResetStatus.svg", GetFlagString((int)FlagEnum.InReset));
+            this.ResetTimer = new IconItem("MainPanel/Functions/Status/Alarm/AlarmResetRunning.svg", GetFlagString((int)FlagEnum.InResetTimer));
+            this.TestOn = new IconItem("MainPanel/Functions/Status/Alarm/TestOnActivated.svg", GetFlagString((int)FlagEnum.InTestOnFlag));
+            this.TestOff = new IconItem("MainPanel/Functions/Status/Alarm/TestOffActivated.svg", GetFlagString((int)FlagEnum.InTestOffFlag));
+            this.Siren = new IconItem("MainPanel/Functions/Status/Alarm/SirenOn.svg", GetFlagString((int)FlagEnum.InSiren));
+            this.SirenTimer = new IconItem("MainPanel/Functions/Status/Alarm/AlarmSirenRunning.svg", GetFlagString((int)FlagEnum.InSirenTimer));
         }
 
         /// <summary>

@@ -27,24 +27,24 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMath
             // The valid icon uses a localized status text, while the error and forced icons use
             // the text tied to their own flag bit.
             this.F1Valid = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", S1_1Valid.Localize());
-            this.F1ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString(FlagEnum.F1Error1));
-            this.F1ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString(FlagEnum.F1Error2));
-            this.F1Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString(FlagEnum.F1Forced));
+            this.F1ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString((int)FlagEnum.F1Error1));
+            this.F1ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString((int)FlagEnum.F1Error2));
+            this.F1Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString((int)FlagEnum.F1Forced));
 
             this.F2Valid = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", S1_2Valid.Localize());
-            this.F2ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString(FlagEnum.F2Error1));
-            this.F2ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString(FlagEnum.F2Error2));
-            this.F2Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString(FlagEnum.F2Forced));
+            this.F2ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString((int)FlagEnum.F2Error1));
+            this.F2ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString((int)FlagEnum.F2Error2));
+            this.F2Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString((int)FlagEnum.F2Forced));
 
             this.F3Valid = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", S1_3Valid.Localize());
-            this.F3ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString(FlagEnum.F3Error1));
-            this.F3ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString(FlagEnum.F3Error2));
-            this.F3Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString(FlagEnum.F3Forced));
+            this.F3ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString((int)FlagEnum.F3Error1));
+            this.F3ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString((int)FlagEnum.F3Error2));
+            this.F3Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString((int)FlagEnum.F3Forced));
 
             this.F4Valid = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", S1_4Valid.Localize());
-            this.F4ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString(FlagEnum.F4Error1));
-            this.F4ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString(FlagEnum.F4Error2));
-            this.F4Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString(FlagEnum.F4Forced));
+            this.F4ErrInput = new IconItem("MainPanel/Functions/Status/Math/InputSignalError.svg", GetFlagString((int)FlagEnum.F4Error1));
+            this.F4ErrFormula = new IconItem("MainPanel/Functions/Status/Math/CalculationError.svg", GetFlagString((int)FlagEnum.F4Error2));
+            this.F4Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", GetFlagString((int)FlagEnum.F4Forced));
         }
 
         /// <summary>

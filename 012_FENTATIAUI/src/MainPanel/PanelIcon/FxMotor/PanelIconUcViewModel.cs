@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FnMotorModel = FENTATIA.Model.Core.Functions.v2.FnMotor;
+using MotorEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.MotorEnum;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
 {
@@ -45,13 +46,13 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
             _FxModel = FunHelper.GetAsPredefinedFunction(iEle as IFunction) as FnMotorModel;
             // This is the only icon with separate on and off images and its own localized tooltip.
             // The other single icons get one image and take their tooltip text from the flag name.
-            Working = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", "MainPanel/Functions/Status/Generali/OffStop.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.Working), Localization.Keys.Function.Motor.LiveIcon.Steady.Localize());
-            Running100 = new IconItem("MainPanel/Functions/Status/Motor/Running100.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.Running100));
-            Running0 = new IconItem("MainPanel/Functions/Status/Motor/Running0.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.Running0));
-            FreeTime = new IconItem("MainPanel/Functions/Status/Motor/RunningFreeTime.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.FreeTime));
-            Emergency = new IconItem("MainPanel/Functions/Status/Motor/EmergencyOn.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.Emergency));
-            Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.Forced));
-            DisableTimer = new IconItem("MainPanel/Functions/Status/Motor/DisableTimerRunning.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.DisableTimer));
+            Working = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg", "MainPanel/Functions/Status/Generali/OffStop.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.Working), Localization.Keys.Function.Motor.LiveIcon.Steady.Localize());
+            Running100 = new IconItem("MainPanel/Functions/Status/Motor/Running100.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.Running100));
+            Running0 = new IconItem("MainPanel/Functions/Status/Motor/Running0.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.Running0));
+            FreeTime = new IconItem("MainPanel/Functions/Status/Motor/RunningFreeTime.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.FreeTime));
+            Emergency = new IconItem("MainPanel/Functions/Status/Motor/EmergencyOn.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.Emergency));
+            Forced = new IconItem("MainPanel/Functions/Status/Generali/StatusForceOn.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.Forced));
+            DisableTimer = new IconItem("MainPanel/Functions/Status/Motor/DisableTimerRunning.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.DisableTimer));
 
             // Four-state icon with off, on, off-disabled and on-disabled images and tooltips.
             // Visibility starts as true and is later governed by the configuration flags for every
@@ -136,7 +137,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
 
             // Created last to match its refresh at the end of OnReload. The order only affects
             // readability, not behaviour.
-            HwError = new IconItem("MainPanel/Functions/Status/Motor/HWError.svg", FnMotor.MotorEnum.GetFlagString(FnMotor.MotorEnum.FlagEnum.HWError));
+            HwError = new IconItem("MainPanel/Functions/Status/Motor/HWError.svg", MotorEnum.GetFlagString(MotorEnum.FlagEnum.HWError));
         }
 
         /// <summary>
@@ -154,15 +155,15 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
 
             // Flags are read once into a local value, so every icon in this pass is set from the
             // same value.
-            var flags = (FnMotor.MotorEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
+            var flags = (MotorEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
 
-            Working.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.Working);
-            Running100.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.Running100);
-            Running0.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.Running0);
-            FreeTime.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.FreeTime);
-            Emergency.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.Emergency);
-            Forced.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.Forced);
-            DisableTimer.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.DisableTimer);
+            Working.Bit = flags.HasFlag(MotorEnum.FlagEnum.Working);
+            Running100.Bit = flags.HasFlag(MotorEnum.FlagEnum.Running100);
+            Running0.Bit = flags.HasFlag(MotorEnum.FlagEnum.Running0);
+            FreeTime.Bit = flags.HasFlag(MotorEnum.FlagEnum.FreeTime);
+            Emergency.Bit = flags.HasFlag(MotorEnum.FlagEnum.Emergency);
+            Forced.Bit = flags.HasFlag(MotorEnum.FlagEnum.Forced);
+            DisableTimer.Bit = flags.HasFlag(MotorEnum.FlagEnum.DisableTimer);
 
             // Zero means no configuration bit is set. When the dynamic settings are not blinds
             // settings, the five configurable automation icons below are hidden rather than left
@@ -185,17 +186,17 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
             // The digital automation icon has no configuration bit, so it keeps the visibility set
             // in the constructor and is always shown. Each SetFlags call takes the live on bit
             // first and the disabled bit second.
-            AutomationDigital.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationDigitalOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationDigitalDisabled));
-            AutomationLight.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationLightOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationLightDisabled));
-            AutomationWind.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationWindOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationWindDisabled));
-            AutomationTemperature.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationTemperatureOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationTemperatureDisabled));
-            AutomationRain.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationRainOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationRainDisabled));
+            AutomationDigital.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalDisabled));
+            AutomationLight.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationLightOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationLightDisabled));
+            AutomationWind.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindDisabled));
+            AutomationTemperature.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureDisabled));
+            AutomationRain.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationRainOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationRainDisabled));
             // The analogue icon is driven by the AutomationWindPower on and disabled flags.
-            AutomationAnalog.SetFlags(flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationWindPowerOn), flags.HasFlag(FnMotor.MotorEnum.FlagEnum.AutomationWindPowerDisabled));
+            AutomationAnalog.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerDisabled));
 
             // The hardware error icon is set after the automation icons but reads the same flag
             // value, so the order of these steps does not change the result.
-            HwError.Bit = flags.HasFlag(FnMotor.MotorEnum.FlagEnum.HWError);
+            HwError.Bit = flags.HasFlag(MotorEnum.FlagEnum.HWError);
         }
 
         /// <summary>

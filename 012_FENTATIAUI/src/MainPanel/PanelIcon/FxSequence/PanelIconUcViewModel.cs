@@ -62,15 +62,15 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxSequence
 
             // The raw flag value is cast to the enum unchecked; undefined bits simply match no
             // icon.
-            SequenceStatus.SequenceFlagsEnum flags = (SequenceStatus.SequenceFlagsEnum)_FxModel.Status.Flags.CurrentValue;
+            SequenceEnum.FlagEnum flags = (SequenceEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
             // On and Off are tested as separate bits, so both or neither may be lit; nothing here
             // forces them to be exclusive.
-            On.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.On);
-            Off.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.Off);
-            Pause.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.Pause);
-            Delay.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.Delay);
-            Disable.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.Disable);
-            DisableTimer.Bit = flags.HasFlag(SequenceStatus.SequenceFlagsEnum.DisableTimer);
+            On.Bit = flags.HasFlag(SequenceEnum.FlagEnum.On);
+            Off.Bit = flags.HasFlag(SequenceEnum.FlagEnum.Off);
+            Pause.Bit = flags.HasFlag(SequenceEnum.FlagEnum.Pause);
+            Delay.Bit = flags.HasFlag(SequenceEnum.FlagEnum.Delay);
+            Disable.Bit = flags.HasFlag(SequenceEnum.FlagEnum.Disable);
+            DisableTimer.Bit = flags.HasFlag(SequenceEnum.FlagEnum.DisableTimer);
         }
         #endregion
         #region Icon Item

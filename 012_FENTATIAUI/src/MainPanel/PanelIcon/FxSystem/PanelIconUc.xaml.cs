@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Controls;
 using FENTATIA.UI.MainPanel.PanelIcon.Component.Flag;
 using FENTATIA.Localization;

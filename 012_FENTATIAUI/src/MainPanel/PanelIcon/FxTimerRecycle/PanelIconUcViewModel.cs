@@ -25,22 +25,22 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerRecycle
             // state is shown too.
             OnOff = new IconItem("MainPanel/Functions/Status/Generali/OnRun.svg"
                 , "MainPanel/Functions/Status/Generali/OffStop.svg"
-                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.RUN_STOP)
+                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.OutputState)
                 , IconTooltip.Icon_Off.Localize());
 
             RunningOn = new IconItem("MainPanel/Functions/Status/Timers/DelayOn.svg"
-                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.DELAY_ON));
+                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.TimeOnRunning));
 
             RunningOff = new IconItem("MainPanel/Functions/Status/Timers/DelayOff.svg"
-                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.DELAY_OFF));
+                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.TimeOffRunning));
 
             // Both pause icons use the same image and differ only in tooltip and in the bit they
             // track.
             PauseDelOff = new IconItem("MainPanel/Functions/Status/Timers/Pause.svg"
-                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.PAUSE_DELOFF));
+                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.TimeOffPaused));
 
             PauseDelOn = new IconItem("MainPanel/Functions/Status/Timers/Pause.svg"
-                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.PAUSE_DELON));
+                , TimerRecycleEnum.GetFlagString((int)TimerRecycleEnum.FlagEnum.TimeOnPaused));
         }
 
         private IconItem _onOff;
@@ -58,11 +58,11 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxTimerRecycle
             var _Value = (TimerRecycleEnum.FlagEnum)_FxModel.Status.Flags.CurrentValue;
 
             // HasFlag is true only when all bits of the member are set.
-            OnOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.RUN_STOP);
-            RunningOn.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.DELAY_ON);
-            RunningOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.DELAY_OFF);
-            PauseDelOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.PAUSE_DELOFF);
-            PauseDelOn.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.PAUSE_DELON);
+            OnOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.OutputState);
+            RunningOn.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.TimeOnRunning);
+            RunningOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.TimeOffRunning);
+            PauseDelOff.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.TimeOffPaused);
+            PauseDelOn.Bit = _Value.HasFlag(TimerRecycleEnum.FlagEnum.TimeOnPaused);
         }
 
         public IconItem OnOff

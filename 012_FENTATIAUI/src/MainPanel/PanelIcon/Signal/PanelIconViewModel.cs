@@ -28,7 +28,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.Signal
             var canHaveTest = sigClass == SignalProperty.SignalClassEnum.House || sigClass == SignalProperty.SignalClassEnum.Alarm || sigClass == SignalProperty.SignalClassEnum.Trouble;
             // Bit 0x10 of the type flag marks a hybrid signal; flag 14 is shown only when it is
             // set, e.g. a type flag of 0x12 gives 0x10 and so shows it.
-            var isHybrid = (sp.TypeFlag.Value & 0x10) > 0;
+            var isHybrid = ((int)sp.TypeFlag.Value & 0x10) > 0;
             
             var sl = SignalPropertyHelper.GetStatusLabel();
 

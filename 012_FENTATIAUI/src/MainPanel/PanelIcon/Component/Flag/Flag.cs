@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using NLog;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.MainPanel.PanelHighlighted;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.Step
 {

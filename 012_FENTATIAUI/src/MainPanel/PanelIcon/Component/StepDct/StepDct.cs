@@ -1,6 +1,5 @@
 using System;
 using FENTATIA.UI.Controls;
-using FENTATIA.UI.MainPanel.PanelHighlighted;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.StepDct
 {

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using FENTATIA.UI.MainPanel.PanelHighlighted;
 
 namespace FENTATIA.UI.MainPanel.PanelIcon.Component.StepDct
 {
