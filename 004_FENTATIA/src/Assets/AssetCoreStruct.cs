@@ -120,6 +120,5 @@ namespace FENTATIA.Assets
         /// Falls back to the edited value only when no live reading is held.
         /// </summary>
         public T CurrentValue => LiveValue ?? Value;
-
     }
 }
