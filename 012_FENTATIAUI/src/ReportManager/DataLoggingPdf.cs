@@ -100,8 +100,8 @@ public class DataLoggingPdf
                 {
                     foreach (var signal in mod.SignalList)
                     {
-                        // Signals left at LogSignalSettings.Default are not logged and get no row.
-                        if (signal.Value.LogSettings != LogSignalSettings.Default)
+                        // Signals left at LogSignalSettings.Disable are not logged and get no row.
+                        if (signal.Value.LogSettings != LogSignalSettings.Disable)
                         {
                             SignalProperty signalToAdd = signal.Value.GetSignalProperty();
                             lstSignalName.Add(signal.Value.Name.ToString());
@@ -123,7 +123,7 @@ public class DataLoggingPdf
                             {
                                 foreach (var signal in group.Value.SignalList)
                                 {
-                                    if (signal.Value.LogSettings != LogSignalSettings.Default)
+                                    if (signal.Value.LogSettings != LogSignalSettings.Disable)
                                     {
                                         SignalProperty signalToAdd = signal.Value.GetSignalProperty();
                                         lstSignalName.Add(signal.Value.Name.ToString());
@@ -157,7 +157,7 @@ public class DataLoggingPdf
                     lstDeltaTime.Clear();
                     foreach (var signal in function.SignalList)
                     {
-                        if (signal.Value.LogSettings != LogSignalSettings.Default)
+                        if (signal.Value.LogSettings != LogSignalSettings.Disable)
                         {
                             SignalProperty signalToAdd = signal.Value.GetSignalProperty();
                             lstSignalName.Add(signal.Value.Name.ToString());
@@ -175,7 +175,7 @@ public class DataLoggingPdf
                             {
                                 foreach (var signal in group.Value.SignalList)
                                 {
-                                    if (signal.Value.LogSettings != LogSignalSettings.Default)
+                                    if (signal.Value.LogSettings != LogSignalSettings.Disable)
                                     {
                                         SignalProperty signalToAdd = signal.Value.GetSignalProperty();
                                         lstSignalName.Add(signal.Value.Name.ToString());
@@ -347,24 +347,24 @@ public class DataLoggingPdf
         var setting = (LogSignalSettings)signalToCheck.LogSetting.Value;
         if (type.HasFlag(SignalProperty.SignalTypeEnum.Read) || type.HasFlag(SignalProperty.SignalTypeEnum.Write) || type.HasFlag(SignalProperty.SignalTypeEnum.Cal))
         {
-            if (setting.HasFlag(LogSignalSettings.CalcAvg))
+            if (setting.HasFlag(LogSignalSettings.EnableLogAvg))
             {
                 // Adds a separator only when text is already present, so the list never starts
                 // with a comma.
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "AVG";
             }
-            if (setting.HasFlag(LogSignalSettings.CalcMin))
+            if (setting.HasFlag(LogSignalSettings.EnableLogMin))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "MIN";
             }
-            if (setting.HasFlag(LogSignalSettings.CalcMax))
+            if (setting.HasFlag(LogSignalSettings.EnableLogMax))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "MAX";
             }
-            if (setting.HasFlag(LogSignalSettings.LogEvent))
+            if (setting.HasFlag(LogSignalSettings.EnableEvent))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "Event";
@@ -373,12 +373,12 @@ public class DataLoggingPdf
         else if (type.HasFlag(SignalProperty.SignalTypeEnum.Equation))
         {
             // For Equation signals the CalcAvg flag is shown as "MAX, DELTA", not "AVG".
-            if (setting.HasFlag(LogSignalSettings.CalcAvg))
+            if (setting.HasFlag(LogSignalSettings.EnableLogAvg))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "MAX, DELTA";
             }
-            if (setting.HasFlag(LogSignalSettings.LogEvent))
+            if (setting.HasFlag(LogSignalSettings.EnableEvent))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "Event";
@@ -386,7 +386,7 @@ public class DataLoggingPdf
         }
         else if (type.HasFlag(SignalProperty.SignalTypeEnum.IOCalc) || type.HasFlag(SignalProperty.SignalTypeEnum.GM) || type.HasFlag(SignalProperty.SignalTypeEnum.PantographMixed) || type.HasFlag(SignalProperty.SignalTypeEnum.Dclcom) || type.HasFlag(SignalProperty.SignalTypeEnum.NetFunction))
         {
-            if (setting.HasFlag(LogSignalSettings.LogEvent))
+            if (setting.HasFlag(LogSignalSettings.EnableEvent))
             {
                 outString += string.IsNullOrEmpty(outString) ? "" : ", ";
                 outString += "Event";
@@ -406,7 +406,7 @@ public class DataLoggingPdf
         var setting = (LogSignalSettings)signalToCheck.LogSetting.Value;
         if (type.HasFlag(SignalProperty.SignalTypeEnum.Read) || type.HasFlag(SignalProperty.SignalTypeEnum.Write) || type.HasFlag(SignalProperty.SignalTypeEnum.Cal))
         {
-            if (setting.HasFlag(LogSignalSettings.LogEvent))
+            if (setting.HasFlag(LogSignalSettings.EnableEvent))
             {
                 outString = signalToCheck.LogEventDelta.Value.ToString();
             }

@@ -12,6 +12,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Project;
+using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
@@ -49,7 +50,7 @@ namespace FENTATIA.UI.ReportManager
 			var moduleList = CurrInstallation.GetAllModules();
 			// Sub modules hanging under an RS485 Modbus port; only their count is used, to size
 			// the table.
-			var subList = moduleList.Where(m => m.Family == ElementFamilies.Sub && (m.ParentMod.ObjectType == ModuleTypes.ModbusRs485A || m.ParentMod.ObjectType == ModuleTypes.ModbusRs485B)).ToList();
+			var subList = moduleList.Where(m => m.Family == ElementFamilies.Sub && (m.ParentMod.ObjectType == ObjectTypes.ObjEnum.DCTMASTERRS485A || m.ParentMod.ObjectType == ObjectTypes.ObjEnum.DCTMASTERRS485B)).ToList();
 
 			// Rows are grouped by network family so modules of the same bus appear together.
 			ModuleList = moduleList.OrderBy(m => m.NetFamily).ToList();
@@ -182,12 +183,12 @@ namespace FENTATIA.UI.ReportManager
 							doc.InsertText(tbl[iRow, 3].Range.Start, "");
 							// The empty text is inserted first and the port label goes to the same
 							// cell start; a parent on neither port leaves the cell empty.
-							if (mod.ParentMod.ObjectType == ModuleTypes.ModbusRs485A)
+							if (mod.ParentMod.ObjectType == ObjectTypes.ObjEnum.DCTMASTERRS485A)
 							{
 								doc.InsertText(tbl[iRow, 3].Range.Start, "RS485A");
 							}
 
-							if (mod.ParentMod.ObjectType == ModuleTypes.ModbusRs485B)
+							if (mod.ParentMod.ObjectType == ObjectTypes.ObjEnum.DCTMASTERRS485B)
 							{
 								doc.InsertText(tbl[iRow, 3].Range.Start, "RS485B");
 							}
