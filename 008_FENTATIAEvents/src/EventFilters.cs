@@ -16,8 +16,10 @@ namespace FENTATIA.Events {
       StartsWith,
       EndsWith,
       Contains,
-      // Events are delivered as they are published, never queued twice: it matches like Match.
-      OnlyOneTimeInQueue
+      // Events are delivered as they are published, once each and never queued twice: these
+      // match like Match.
+      OnlyOneTimeInQueue,
+      Once
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -44,7 +46,8 @@ namespace FENTATIA.Events {
         // All accepts every event regardless of FilterEventSystemName.
         case FilterRules.All: apply = true; break;
         case FilterRules.Match:
-        case FilterRules.OnlyOneTimeInQueue: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.OnlyOneTimeInQueue:
+        case FilterRules.Once: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

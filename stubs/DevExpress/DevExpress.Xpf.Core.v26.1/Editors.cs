@@ -557,3 +557,12 @@ namespace DevExpress.Xpf.Editors.Flyout
         }
     }
 }
+
+namespace DevExpress.Xpf.Editors
+{
+    /// <summary>The search box of a grid view: the text it filters the rows by.</summary>
+    public class SearchControl : System.Windows.Controls.Control
+    {
+        public string SearchText { get; set; }
+    }
+}

@@ -38,7 +38,7 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty FieldNameProperty = Dp.Reg<ColumnBase, string>(nameof(FieldName));
         public static readonly DependencyProperty HeaderProperty = Dp.Reg<ColumnBase, object>(nameof(Header));
         public static readonly DependencyProperty VisibleProperty = Dp.Reg<ColumnBase, bool>(nameof(Visible), true);
-        public static readonly DependencyProperty WidthProperty = Dp.Reg<ColumnBase, double>(nameof(Width), double.NaN);
+        public static readonly DependencyProperty WidthProperty = Dp.Reg<ColumnBase, GridColumnWidth>(nameof(Width), GridColumnWidth.Auto);
         public static readonly DependencyProperty MinWidthProperty = Dp.Reg<ColumnBase, double>(nameof(MinWidth));
         public static readonly DependencyProperty MaxWidthProperty = Dp.Reg<ColumnBase, double>(nameof(MaxWidth), double.PositiveInfinity);
         public static readonly DependencyProperty FixedWidthProperty = Dp.Reg<ColumnBase, bool>(nameof(FixedWidth));
@@ -68,7 +68,7 @@ namespace DevExpress.Xpf.Grid
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public bool Visible { get => (bool)GetValue(VisibleProperty); set => SetValue(VisibleProperty, value); }
         [TypeConverter(typeof(LengthConverter))]
-        public double Width { get => (double)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
+        public GridColumnWidth Width { get => (GridColumnWidth)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
         public double MinWidth { get => (double)GetValue(MinWidthProperty); set => SetValue(MinWidthProperty, value); }
         public double MaxWidth { get => (double)GetValue(MaxWidthProperty); set => SetValue(MaxWidthProperty, value); }
         public bool FixedWidth { get => (bool)GetValue(FixedWidthProperty); set => SetValue(FixedWidthProperty, value); }
@@ -368,7 +368,7 @@ namespace DevExpress.Xpf.Grid
         public void ScrollIntoView(object rowOrHandle) { }
 
         /// <summary>The search box of the view; the stand-in shows none.</summary>
-        public Control SearchControl { get; set; }
+        public DevExpress.Xpf.Editors.SearchControl SearchControl { get; set; }
 
         public bool PrintAutoWidth { get; set; } = true;
 
@@ -774,4 +774,46 @@ namespace DevExpress.Xpf.Grid.TreeList
     public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
     public delegate void TreeListNodeChangedEventHandler(object sender, TreeListNodeChangedEventArgs e);
     public delegate void TreeListNodeFilterEventHandler(object sender, TreeListNodeFilterEventArgs e);
+}
+
+namespace DevExpress.Xpf.Grid
+{
+    /// <summary>A column's width: pixels, Auto (best fit) or a star share ("*", "2*").</summary>
+    [TypeConverter(typeof(GridColumnWidthConverter))]
+    public struct GridColumnWidth
+    {
+        public GridColumnWidth(double value, GridColumnUnitType unitType = GridColumnUnitType.Pixel)
+        {
+            Value = value;
+            UnitType = unitType;
+        }
+
+        public double Value { get; }
+        public GridColumnUnitType UnitType { get; }
+        public bool IsAuto => UnitType == GridColumnUnitType.Auto;
+        public static GridColumnWidth Auto => new GridColumnWidth(double.NaN, GridColumnUnitType.Auto);
+
+        public static implicit operator GridColumnWidth(double value) => new GridColumnWidth(value);
+        public static implicit operator double(GridColumnWidth width) => width.Value;
+    }
+
+    public enum GridColumnUnitType { Pixel, Auto, Star }
+
+    /// <summary>Reads a column width written in XAML: a number, "Auto", or a star share.</summary>
+    public class GridColumnWidthConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (!(value is string text))
+                return base.ConvertFrom(context, culture, value);
+            text = text.Trim();
+            if (string.Equals(text, "Auto", StringComparison.OrdinalIgnoreCase))
+                return GridColumnWidth.Auto;
+            if (text.EndsWith("*"))
+                return new GridColumnWidth(text.Length == 1 ? 1 : double.Parse(text.TrimEnd('*'), System.Globalization.CultureInfo.InvariantCulture), GridColumnUnitType.Star);
+            return new GridColumnWidth(double.Parse(text, System.Globalization.CultureInfo.InvariantCulture));
+        }
+    }
 }

@@ -438,7 +438,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
         /// <summary>
         /// Maps each upgrade step to progress, version text and button states. The check phase uses
-        /// a 4-step bar, e.g. Metadata shows 2 of 4.
+        /// a 4-step bar, e.g. ComparingVersion shows 2 of 4.
         /// </summary>
         private void OnUpgradeEvent(IEventArgs ea)
         {
@@ -450,7 +450,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
             switch (upgradeEvent.Step)
             {
-                case UpgradeEnum.Step.Check:
+                case UpgradeEnum.Step.GettingVersion:
 
                     // Clear Version
                     ReleaseNote = String.Empty;
@@ -469,7 +469,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
                     CmdCheckEnable = false;
 
                     break;
-                case UpgradeEnum.Step.Metadata:
+                case UpgradeEnum.Step.ComparingVersion:
 
                     // Clear Version
                     ReleaseNote = String.Empty;
@@ -484,7 +484,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
                     CmdCheckEnable = false;
 
                     break;
-                case UpgradeEnum.Step.Download:
+                case UpgradeEnum.Step.GettingReleaseNote:
 
                     // Clear Version
                     ReleaseNote = String.Empty;
@@ -500,7 +500,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.UpToDate:
+                case UpgradeEnum.Step.NewVersion:
 
                     NewVersionMain = WorkSpace.ServerUpgrade.NewRelease.MainTxt;
                     NewVersionDate = WorkSpace.ServerUpgrade.NewRelease.DateTxt;
@@ -519,7 +519,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.NoUpdateNeeded:
+                case UpgradeEnum.Step.UpToDate:
 
                     NewVersionMain = String.Empty;
                     NewVersionDate = String.Empty;
@@ -535,7 +535,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.LastCheckSoon:
+                case UpgradeEnum.Step.ErrorFileJson:
 
                     NewVersionMain = String.Empty;
                     NewVersionDate = String.Empty;
@@ -552,7 +552,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.LastCheck:
+                case UpgradeEnum.Step.ErrorReleaseNote:
                     
                     NewVersionMain = String.Empty;
                     NewVersionDate = String.Empty;
@@ -569,7 +569,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
 
 
-                case UpgradeEnum.Step.DownloadFile:
+                case UpgradeEnum.Step.GettingInstaller:
 
                     NewVersionMain = WorkSpace.ServerUpgrade.NewRelease.MainTxt;
                     NewVersionDate = WorkSpace.ServerUpgrade.NewRelease.DateTxt;
@@ -588,7 +588,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.Unzip:
+                case UpgradeEnum.Step.RunningInstaller:
 
                     NewVersionMain = WorkSpace.ServerUpgrade.NewRelease.MainTxt;
                     NewVersionDate = WorkSpace.ServerUpgrade.NewRelease.DateTxt;
@@ -605,7 +605,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
 
                     break;
 
-                case UpgradeEnum.Step.InstallStarted:
+                case UpgradeEnum.Step.InstallerReady:
 
                     NewVersionMain = WorkSpace.ServerUpgrade.NewRelease.MainTxt;
                     NewVersionDate = WorkSpace.ServerUpgrade.NewRelease.DateTxt;
@@ -622,7 +622,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
                     CmdCheckEnable = true;
 
                 break;
-                case UpgradeEnum.Step.InstallFailed:
+                case UpgradeEnum.Step.ErrorInstaller:
 
                     NewVersionMain = WorkSpace.ServerUpgrade.NewRelease.MainTxt;
                     NewVersionDate = WorkSpace.ServerUpgrade.NewRelease.DateTxt;
