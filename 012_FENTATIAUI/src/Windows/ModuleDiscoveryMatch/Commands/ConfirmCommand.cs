@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
 {
@@ -43,7 +44,7 @@ namespace FENTATIA.UI.Windows.ModuleDiscoveryMatch.Commands
         {
             // Without a running Application, falls back to the dispatcher of the constructing
             // thread.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryMatchViewModel = moduleDiscoveryMatchViewModel;
             _moduleDiscoveryMatchViewModel.PropertyChanged += new PropertyChangedEventHandler(CarParkDiagnosticManagerViewModel_PropertyChanged);
         }
