@@ -17,6 +17,8 @@ using FENTATIA.UI.Options.CarParkIndicatorModuleOptions;
 using FENTATIA.UI.Options.CarParkLaneModuleOptions;
 using FENTATIA.UI.Options.CarParkCounterModuleOptions;
 using FENTATIA.UI.Options.DigitalTriggerAction;
+using FENTATIA.UI.Options.FireDamperModuleOptions;
+using FENTATIA.UI.Options.LoRaModuleOptions;
 using FENTATIA.UI.Options.WirelessModule;
 
 namespace FENTATIA.UI.Helpers
