@@ -39,6 +39,8 @@ namespace FENTATIA.Localization.Keys
 
                 public static class SignalModeInput
                 {
+                    public static readonly Key And = "And";
+                    public static readonly Key Or = "Or";
                     public static readonly Key Title = "Title";
                 }
             }

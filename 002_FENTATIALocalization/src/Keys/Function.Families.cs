@@ -121,6 +121,8 @@ namespace FENTATIA.Localization.Keys
             public static partial class Parameters
             {
                 public static readonly Key ConfigFlags = "ConfigFlags";
+                public static readonly Key LimitMax = "LimitMax";
+                public static readonly Key LimitMin = "LimitMin";
                 public static readonly Key DelayOff = "DelayOff";
                 public static readonly Key DelayOn = "DelayOn";
                 public static readonly Key InDef = "InDef";
@@ -622,6 +624,20 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Math
         {
+            public static partial class Parameters
+            {
+                public static class DintTime
+                {
+                    public static readonly Key S00_DintTime5m = "S00_DintTime5m";
+                    public static readonly Key S01_DintTime10m = "S01_DintTime10m";
+                    public static readonly Key S02_DintTime15m = "S02_DintTime15m";
+                    public static readonly Key S03_DintTime20m = "S03_DintTime20m";
+                    public static readonly Key S04_DintTime30m = "S04_DintTime30m";
+                    public static readonly Key S05_DintTime60m = "S05_DintTime60m";
+                    public static readonly Key S06_DintTime1h = "S06_DintTime1h";
+                }
+            }
+
             public static partial class Action
             {
                 public static readonly Key Force1 = "Force1";
@@ -695,6 +711,23 @@ namespace FENTATIA.Localization.Keys
 
         public static partial class Multigate
         {
+            public static class Interface
+            {
+                public static readonly Key FormulaOutput1 = "FormulaOutput1";
+                public static readonly Key FormulaOutput2 = "FormulaOutput2";
+                public static readonly Key FormulaOutput3 = "FormulaOutput3";
+                public static readonly Key FormulaOutput4 = "FormulaOutput4";
+                public static readonly Key AndLogic = "AndLogic";
+                public static readonly Key NandLogic = "NandLogic";
+                public static readonly Key OrLogic = "OrLogic";
+                public static readonly Key NorLogic = "NorLogic";
+                public static readonly Key NotLogic = "NotLogic";
+                public static readonly Key XorLogic = "XorLogic";
+                public static readonly Key XnorLogic = "XnorLogic";
+                public static readonly Key MaskAll = "MaskAll";
+                public static readonly Key MaskAny = "MaskAny";
+            }
+
             public static partial class Action
             {
                 public static readonly Key Toggle1ForceOff = "Toggle1ForceOff";

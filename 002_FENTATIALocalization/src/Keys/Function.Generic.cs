@@ -3,11 +3,22 @@ namespace FENTATIA.Localization.Keys
 {
     public static partial class Function
     {
+        public static class LogEnable
+        {
+            public static readonly Key Title = "Title";
+        }
+
         public static class Generic
         {
+            public static readonly Key PanelLocation = "PanelLocation";
+            public static readonly Key PanelUserNote = "PanelUserNote";
+            public static readonly Key SaveToPrj = "SaveToPrj";
+            public static readonly Key SendToCtrl = "SendToCtrl";
+
             public static class Parameters
             {
                 public static readonly Key Action = "Action";
+                public static readonly Key Editor = "Editor";
                 public static readonly Key ActionAction = "ActionAction";
                 public static readonly Key Flags = "Flags";
                 public static readonly Key Icon = "Icon";

@@ -15,6 +15,7 @@ namespace FENTATIA.Localization.Keys
             public static readonly Key Calendar = "Calendar";
             public static readonly Key Co2 = "Co2";
             public static readonly Key Command = "Command";
+            public static readonly Key CompFunction = "CompFunction";
             public static readonly Key Corridor = "Corridor";
             public static readonly Key Counter = "Counter";
             public static readonly Key DayLight = "DayLight";

@@ -5,6 +5,15 @@ namespace FENTATIA.Localization.Keys
     {
         public static class SmartLight
         {
+            public static class TcTooltip
+            {
+                public static readonly Key Available = "Available";
+                public static readonly Key Warmest = "Warmest";
+                public static readonly Key Coldest = "Coldest";
+                public static readonly Key Selected = "Selected";
+                public static readonly Key Warning = "Warning";
+            }
+
             public static class Module
             {
                 public static class Dali
@@ -19,6 +28,25 @@ namespace FENTATIA.Localization.Keys
 
                 public static class Dimmer
                 {
+                    public static class LoadWidup
+                    {
+                        public static readonly Key Rlc = "Rlc";
+                        public static readonly Key Led1 = "Led1";
+                        public static readonly Key Led2 = "Led2";
+                        public static readonly Key Led3 = "Led3";
+                        public static readonly Key Led4 = "Led4";
+                        public static readonly Key Led5 = "Led5";
+                        public static readonly Key Range0 = "Range0";
+                        public static readonly Key Range1 = "Range1";
+                        public static readonly Key Range2 = "Range2";
+                        public static readonly Key Range3 = "Range3";
+                        public static readonly Key Range4 = "Range4";
+                        public static readonly Key Range5 = "Range5";
+                        public static readonly Key Range6 = "Range6";
+                        public static readonly Key Range7 = "Range7";
+                        public static readonly Key Range8 = "Range8";
+                    }
+
                     public static readonly Key LevelMax = "LevelMax";
                     public static readonly Key LevelMin = "LevelMin";
                     public static readonly Key ProtectionHw = "ProtectionHw";
@@ -35,11 +63,20 @@ namespace FENTATIA.Localization.Keys
 
                     public static class LoadMode
                     {
+                        public static readonly Key Auto = "Auto";
+                        public static readonly Key Trailing = "Trailing";
+                        public static readonly Key Leading = "Leading";
                         public static readonly Key Title = "Title";
                     }
 
                     public static class LoadType
                     {
+                        public static readonly Key Rlc = "Rlc";
+                        public static readonly Key Led1 = "Led1";
+                        public static readonly Key Led2 = "Led2";
+                        public static readonly Key Led3 = "Led3";
+                        public static readonly Key Led4 = "Led4";
+                        public static readonly Key Led5 = "Led5";
                         public static readonly Key Title = "Title";
                     }
                 }

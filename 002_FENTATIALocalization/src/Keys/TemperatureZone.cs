@@ -191,6 +191,12 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key ActionDisable = "ActionDisable";
 
+                public static class ControlMode
+                {
+                    public static readonly Key Heating = "Heating";
+                    public static readonly Key Cooling = "Cooling";
+                }
+
                 public static class Aux
                 {
                     public static readonly Key AuxDelay = "AuxDelay";
@@ -200,6 +206,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key AuxNull = "AuxNull";
                     public static readonly Key AuxOff = "AuxOff";
                     public static readonly Key AuxOn = "AuxOn";
+                    public static readonly Key Heating = "Heating";
+                    public static readonly Key Cooling = "Cooling";
                 }
             }
 

@@ -52,6 +52,8 @@ namespace FENTATIA.Common
             OptSmartFeatureDiagnostic = 0x100000,
             UsedByDeviceStatus = 0x200000,
             UsedBySignalStatus = 0x400000,
+            UsedDaliMaster = 0x800000,           // a DALI or EnOcean master/gateway signal already taken by a link
+            UsedEnoceanMaster = 0x1000000,
         }
     }
 }

@@ -18,6 +18,7 @@ using FENTATIA.Model.Project;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 using FENTATIA.UI.FunctionManagers.Location;
 using FENTATIA.UI.FunctionManagers.LinkPage;
 using FENTATIA.UI.MainView;

@@ -86,7 +86,11 @@ namespace FENTATIA.Model.Common
         // CompatibilitySimpleDupline the simple Dupline.
         Lite = SmartDupline,
         Wireless = WiDupline,
-        CompatibilitySimpleDupline = SimpleDupline
+        CompatibilitySimpleDupline = SimpleDupline,
+        // The link pages' names: Dali is the DALI-2 family; no module of this generation is of the
+        // EnOcean family, which takes the next number.
+        Dali = Dali2,
+        Enocean = 9
     }
 
     /// <summary>

@@ -21,6 +21,8 @@ using FENTATIA.UI.PanelEditors.Global;
 
 namespace FENTATIA.UI.FunctionManagers.LinkPage;
 
+using PanelCommand = FENTATIA.UI.FunctionManagers.LinkPage.Commands.PanelCommand;
+
 /// <summary>
 /// Base of the link pages of the function manager: one row per signal that the page's signal group
 /// admits, the checked rows are the links of the local group. Derived pages create, load and save
@@ -95,7 +97,7 @@ public abstract class LinkPageViewModelBase : LinkPageVm
     /// <summary>
     /// The checked signal rows, in the order they were linked.
     /// </summary>
-    protected List<LinkPageViewModelRowBase> LinkedList { get; }
+    public List<LinkPageViewModelRowBase> LinkedList { get; }
 
     public AsyncObservableCollection<LinkPageViewModelRowBase> RowsList { get; }
 

@@ -25,6 +25,8 @@ using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers.Location
 {
+    using PanelCommand = FENTATIA.UI.FunctionManagers.Location.Commands.PanelCommand;
+
     /// <summary>
     /// This class represnts a ViewModel for the Location User Control. Holds all locations in a async collection(locationList)
     /// and the logic in case of pressing the buttons "add", "addinside", "apply" and "delete"

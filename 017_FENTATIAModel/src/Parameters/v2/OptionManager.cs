@@ -383,6 +383,59 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
+        /// Whether a local group of another function than the given one links the element.
+        /// </summary>
+        public bool GetIfLinkedButNotInThisFunction(int elementId, Core.Functions.IFunction fun) {
+            return GetLinkedGroups(elementId).Any(o => o.Identifier.OwnerId != fun?.UId);
+        }
+
+        /// <summary>
+        /// Whether a local group of the given function links the element.
+        /// </summary>
+        public bool GetIfLinkedInThisFunction(int elementId, Core.Functions.IFunction fun) {
+            return fun != null && GetLinkedGroups(elementId).Any(o => o.Identifier.OwnerId == fun.UId);
+        }
+
+        /// <summary>
+        /// Whether another function than funId links the temperature display module.
+        /// </summary>
+        public bool IsTemperatureDisplayAlreadyLinked(int moduleId, int funId) {
+            return Options.OfType<LocalGroupOptions>()
+                .Any(o => o.Identifier.OwnerId != funId && o.LinksAsset != null && o.LinksList.OfType<LinkTemdis>().Any(l => l.Id == moduleId));
+        }
+
+        /// <summary>
+        /// Whether another function than funId links the motor module or one of its two relay
+        /// signals (-1 for a missing one).
+        /// </summary>
+        public bool IsMotorModuleAlreadyLinked(int moduleId, int funId, int signalIdForward, int signalIdReverse) {
+            var ids = new[] { moduleId, signalIdForward, signalIdReverse }.Where(id => id >= 0).ToList();
+            return Options.OfType<LocalGroupOptions>()
+                .Any(o => o.Identifier.OwnerId != funId && o.LinksAsset != null && o.LinksList.Any(l => ids.Contains(l.Id)));
+        }
+
+        /// <summary>
+        /// Whether another temperature system than funId links the temperature zone function.
+        /// </summary>
+        public bool IsLinkedInOtherTemperatureSystemFunctions(int zoneId, int funId) {
+            var project = FENTATIA.Model.Project.Project.GetInstance();
+            return GetLinkedGroups(zoneId).Any(o => o.Identifier.OwnerId != funId
+                && project.GetFunction(o.Identifier.OwnerId) is Core.Functions.IFunction fun && fun.GetPartNumber() == "FxTemperatureSystem");
+        }
+
+        /// <summary>
+        /// Ids of the glass dimmer channel signals that smart lights other than funId link.
+        /// </summary>
+        public HashSet<int> GetIGlassDimmerAlreadyLinked(int funId) {
+            var project = FENTATIA.Model.Project.Project.GetInstance();
+            return new HashSet<int>(Options.OfType<LocalGroupOptions>()
+                .Where(o => o.Identifier.OwnerId != funId && o.LinksAsset != null
+                    && project.GetFunction(o.Identifier.OwnerId) is Core.Functions.IFunction fun && fun.GetPartNumber() == "FxSmartLight")
+                .SelectMany(o => o.LinksList)
+                .Select(l => l.Id));
+        }
+
+        /// <summary>
         /// Whether a function (a temperature zone) links the temperature display module with the
         /// given id.
         /// </summary>

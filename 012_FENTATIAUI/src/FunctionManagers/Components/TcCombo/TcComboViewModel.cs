@@ -252,7 +252,7 @@ public class TcComboViewModel : BaseViewModel
         // Linear map from percent to Kelvin. Example: MinK 2000, MaxK 6535, PValue 50: 50 * 4535 /
         // 100 = 2267.5, which Math.Round makes 2268, so KValue is 4268.
         double val = this.PValue * (this.MaxK - this.MinK);
-        val = this.MinK + Math.Round(val / 100);
+        val = this.MinK + System.Math.Round(val / 100);
         if (val < this.MinK)
             val = this.MinK;
         if (val > this.MaxK)

@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.WebHelp;
 using FENTATIA.WebHelp.Links;
+using Links = FENTATIA.WebHelp.Links;
 using ICommand = System.Windows.Input.ICommand;
 namespace FENTATIA.UI.FunctionManagers.FxAstronomicalClock.Editor;
 /// <summary>

@@ -21,12 +21,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Cmd
         public ActionMotor Cmd { get; set; }
 
         /// <summary>
-        /// Takes a copy of the values of the given command
+        /// Takes a copy of the values of the given command (the motor editors' action panels hand it
+        /// on as a BaseAction); any other command leaves the defaults.
         /// </summary>
-        public void SetFromCmd(ActionMotor cmd)
+        public void SetFromCmd(BaseAction cmd)
         {
             var copy = new ActionMotor();
-            copy.Load(cmd);
+            copy.Load(cmd as ActionMotor);
             Cmd = copy;
         }
 

@@ -12,5 +12,8 @@ public enum LinkFilterEnum
     ShowProviders = 1,
     ShowLocations = 2,
     HideModuleSignals = 4,
-    HideFunctionSignals = 8
+    HideFunctionSignals = 8,
+    // The link pages' filter names.
+    FilterProviders = ShowProviders,
+    FilterLocals = ShowLocations
 }

@@ -17,6 +17,7 @@ using System.Windows.Markup;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.UI.Controls;
+using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 
 namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorLight
 {

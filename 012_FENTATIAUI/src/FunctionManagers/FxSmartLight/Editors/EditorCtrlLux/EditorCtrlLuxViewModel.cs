@@ -18,6 +18,7 @@ using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
 using FENTATIA.WebHelp;
 using FENTATIA.WebHelp.Links;
+using Links = FENTATIA.WebHelp.Links;
 
 namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorCtrlLux;
 

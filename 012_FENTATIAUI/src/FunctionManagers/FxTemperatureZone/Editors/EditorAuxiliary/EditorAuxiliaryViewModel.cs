@@ -5,6 +5,7 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.FunctionManagers.BaseEditor;
 using FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorAuxiliary.AuxiliaryParameters;
+using static FENTATIA.Localization.Keys.Function.TemperatureZone;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorAuxiliary;
 
