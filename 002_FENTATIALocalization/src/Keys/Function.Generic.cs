@@ -12,8 +12,6 @@ namespace FENTATIA.Localization.Keys
         {
             public static readonly Key PanelLocation = "PanelLocation";
             public static readonly Key PanelUserNote = "PanelUserNote";
-            public static readonly Key SaveToPrj = "SaveToPrj";
-            public static readonly Key SendToCtrl = "SendToCtrl";
 
             public static class Parameters
             {
@@ -28,6 +26,10 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Status = "Status";
                 public static readonly Key UserNote = "UserNote";
             }
+
+            // The live editors' command: sent to the controller while live, else saved to the project.
+            public static readonly Key SendToCtrl = "SendToCtrl";
+            public static readonly Key SaveToPrj = "SaveToPrj";
         }
     }
 }

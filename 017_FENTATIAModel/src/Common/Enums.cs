@@ -87,10 +87,14 @@ namespace FENTATIA.Model.Common
         Lite = SmartDupline,
         Wireless = WiDupline,
         CompatibilitySimpleDupline = SimpleDupline,
-        // The link pages' names: Dali is the DALI-2 family; no module of this generation is of the
-        // EnOcean family, which takes the next number.
+        // Networks the UI's serial-number rule (SubnetStatusHelper.IsSinVisible) names; no module class here is on them.
+        EnOcean = 9,
+        KnxTpSemantic = 10,
+        WiredBreakerRCBO = 11,
+        OneWire = 12,
+        // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
-        Enocean = 9
+        Enocean = EnOcean
     }
 
     /// <summary>
