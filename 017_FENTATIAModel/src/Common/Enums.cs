@@ -91,7 +91,10 @@ namespace FENTATIA.Model.Common
         EnOcean = 9,
         KnxTpSemantic = 10,
         WiredBreakerRCBO = 11,
-        OneWire = 12
+        OneWire = 12,
+        // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
+        Dali = Dali2,
+        Enocean = EnOcean
     }
 
     /// <summary>
