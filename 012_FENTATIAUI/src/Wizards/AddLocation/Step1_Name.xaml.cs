@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 		{
 			// Update the image file for the icon
 			if (value != null) 
-				return ImageLoaderHelper.GetImageFileInfo(Model.Common.Utils.ConvertToEnum<ElementFamilies>(value.ToString()));
+				return ImageLoaderHelper.GetImageFileInfo(FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(value.ToString()));
 			// A null key passes through unchanged, leaving the image empty.
 			return value;
 		}

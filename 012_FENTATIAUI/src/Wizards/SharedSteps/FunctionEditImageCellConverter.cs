@@ -46,9 +46,9 @@ namespace FENTATIA.UI.Wizards.SharedSteps
 
                     if (dummyElement != null)
                     {
-                        // The header row built by FunctionSignalStatus has family FunctionStatus
+                        // The header row built by FunctionSignalStatus has family State
                         // and gets state.png. Any other dummy element gets diagnostic.png.
-                        if (dummyElement.Family == Model.Common.ElementFamilies.FunctionStatus)
+                        if (dummyElement.Family == Model.Common.ElementFamilies.State)
                         {
                             return "pack://application:,,,/UWP.UI;component/Resources/state.png";
                         }

@@ -105,7 +105,7 @@ namespace FENTATIA.UI.Wizards.SharedSteps
 
                 DummyElement dummyFunctionState = new DummyElement();
                 dummyFunctionState.Name = UILabels.Functions.Localize();
-                dummyFunctionState.Family = ElementFamilies.FunctionStatus;
+                dummyFunctionState.Family = ElementFamilies.State;
 
                 IList<IFunction> dummyFunctionInvolved = new List<IFunction>();
 

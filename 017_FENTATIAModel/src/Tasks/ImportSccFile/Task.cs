@@ -55,7 +55,12 @@ namespace FENTATIA.Model.Tasks.ImportSccFile
                 Error(OldLoc.LogsLabels.SccParsingFailed.Localize());
                 return;
             }
-            SccRootLocation = new SccLocation(SccLocation.SccLocationType.Root.ToString(), Path.GetFileNameWithoutExtension(file));
+            // The root stands for the file; its line is its name, since the selection wizard keys every
+            // location by its line.
+            SccRootLocation = new SccLocation(SccLocation.SccLocationType.Root.ToString(), Path.GetFileNameWithoutExtension(file))
+            {
+                SourceLine = Path.GetFileNameWithoutExtension(file)
+            };
             foreach (string line in deserializer.Locations)
                 SccRootLocation.Leafs.Add(new SccLocation { SourceLine = line, Name = line, Parent = SccRootLocation });
             SccModules.Clear();

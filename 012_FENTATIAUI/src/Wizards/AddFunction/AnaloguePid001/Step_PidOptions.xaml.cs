@@ -64,16 +64,16 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnaloguePid001
             // Each enum value must map to exactly one button here and back again in OnBeforeHide.
             switch (this.FIFunctionPidOptions.PidWorkMode)
             {
-                case Model.Common.PidWorkMode.ASCENDING:
+                case Model.Common.PidWorkMode.Ascending:
                     this.rbAscending.IsChecked = true;
                     break;
-                case Model.Common.PidWorkMode.DESCENDING:
+                case Model.Common.PidWorkMode.Descending:
                     this.rbDescending.IsChecked = true;
                     break;
-                case Model.Common.PidWorkMode.BALANCED_ASCENDING:
+                case Model.Common.PidWorkMode.BalancedAscending:
                     this.rbBalancedAscending.IsChecked = true;
                     break;
-                case Model.Common.PidWorkMode.BALANCED_DESCENDING:
+                case Model.Common.PidWorkMode.BalancedDescending:
                     this.rbBalancedDescending.IsChecked = true;
                     break;
                 default:
@@ -94,19 +94,19 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnaloguePid001
             // value.
             if (this.rbAscending.IsChecked.HasValue && this.rbAscending.IsChecked.Value)
             {
-                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.ASCENDING;
+                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.Ascending;
             }
             else if (this.rbDescending.IsChecked.HasValue && this.rbDescending.IsChecked.Value)
             {
-                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.DESCENDING;
+                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.Descending;
             }
             else if (this.rbBalancedAscending.IsChecked.HasValue && this.rbBalancedAscending.IsChecked.Value)
             {
-                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.BALANCED_ASCENDING;
+                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.BalancedAscending;
             }
             else if (this.rbBalancedDescending.IsChecked.HasValue && this.rbBalancedDescending.IsChecked.Value)
             {
-                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.BALANCED_DESCENDING;
+                this.FIFunctionPidOptions.PidWorkMode = Model.Common.PidWorkMode.BalancedDescending;
             }
         }
         #endregion

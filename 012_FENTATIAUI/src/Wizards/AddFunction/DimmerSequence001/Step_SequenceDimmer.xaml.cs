@@ -341,8 +341,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
                 // DoDragDrop runs a nested message loop, which the dispatcher does not allow while
                 // processing is disabled.
                 bool processingCountLessThanZero =
-                             (int)typeof(Dispatcher).GetField("_disableProcessingCount",
-                             BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dispatcher.CurrentDispatcher) > 0;
+                             (int)typeof(System.Windows.Threading.Dispatcher).GetField("_disableProcessingCount",
+                             BindingFlags.Instance | BindingFlags.NonPublic).GetValue(System.Windows.Threading.Dispatcher.CurrentDispatcher) > 0;
 
                 if (targetItem != null && !processingCountLessThanZero)
                 {

@@ -277,7 +277,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             _isDragAndDropDisabled = true;
             var newAction = new FunctionItemSignalSequenceDimmer.SequenceDimmerAction
             {
-                LabelGeneratorPartNumber = ((ISignalProvider) ((FnBase) WizardViewModel.CurrentFunction).RawFunction).PartNumber,
+                LabelGeneratorPartNumber = ((ISignalProvider) ((Model.PredefinedFunctions.FnBase) WizardViewModel.CurrentFunction).RawFunction).PartNumber,
                 Delay = 2,
                 MinSetPercentage = FiActions.MinSetPercentage,
                 MaxSetPercentage = FiActions.MaxSetPercentage,

@@ -12,6 +12,7 @@ using FENTATIA.Remote;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
+using Frame = FENTATIA.Model.Core.Functions.Frame;
 
 namespace FENTATIA.UI.Wizards.AddFunction.ModbusOutputBridge001
 {
@@ -86,7 +87,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.ModbusOutputBridge001
 
             ModulesSearchCriteria modulesSearchCriteria = new ModulesSearchCriteria();
             // Only modules on the Modbus network family are offered.
-            var modules = from p in this.Installation.AllModules where p.NetFamily == NetworkFamilies.Modbus select p;
+            var modules = from p in this.Installation.AllModules where p.NetFamily == NetworkFamilies.ModbusRTU select p;
 
             foreach (var module in modules)
             {

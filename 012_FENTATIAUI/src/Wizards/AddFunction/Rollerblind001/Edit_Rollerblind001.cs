@@ -73,6 +73,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
     /// </summary>
     public partial class Step_WindSpeedOptions
     {
+        private static readonly NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// False while OnBeforeShow fills the spin editors, so the EditValueChanged handlers do not
         /// write those values back into the model.

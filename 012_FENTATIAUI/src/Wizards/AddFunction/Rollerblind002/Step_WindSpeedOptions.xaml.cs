@@ -20,6 +20,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind002
     /// </summary>
     public partial class Step_WindSpeedOptions : WizardStepPage
     {
+        private static readonly NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// False while OnBeforeShow fills the editors, so the EditValueChanged handlers do not copy
         /// those values back into the model.

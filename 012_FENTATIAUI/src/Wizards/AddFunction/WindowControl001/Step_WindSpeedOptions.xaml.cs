@@ -15,6 +15,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
     /// </summary>
     public partial class Step_WindSpeedOptions : WizardStepPage
     {
+        private static readonly NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// Set false while the spinners are loaded from the model, so their change handlers do not
         /// write the loaded values back.

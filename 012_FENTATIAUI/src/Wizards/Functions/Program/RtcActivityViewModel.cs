@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.UI.Controls;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Wizards.Functions.Program
 {
@@ -70,37 +71,37 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             this.MonthDaysCollection = new System.Collections.ObjectModel.ObservableCollection<MonthDaysItem>();
             this.MonthDaysList = new List<object>();
 
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day01, Text = Keys.Wizards.CommonEntries.Day01 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day02, Text = Keys.Wizards.CommonEntries.Day02 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day03, Text = Keys.Wizards.CommonEntries.Day03 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day04, Text = Keys.Wizards.CommonEntries.Day04 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day05, Text = Keys.Wizards.CommonEntries.Day05 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day06, Text = Keys.Wizards.CommonEntries.Day06 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day07, Text = Keys.Wizards.CommonEntries.Day07 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day08, Text = Keys.Wizards.CommonEntries.Day08 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day09, Text = Keys.Wizards.CommonEntries.Day09 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day10, Text = Keys.Wizards.CommonEntries.Day10 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day11, Text = Keys.Wizards.CommonEntries.Day11 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day12, Text = Keys.Wizards.CommonEntries.Day12 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day13, Text = Keys.Wizards.CommonEntries.Day13 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day14, Text = Keys.Wizards.CommonEntries.Day14 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day15, Text = Keys.Wizards.CommonEntries.Day15 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day16, Text = Keys.Wizards.CommonEntries.Day16 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day17, Text = Keys.Wizards.CommonEntries.Day17 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day18, Text = Keys.Wizards.CommonEntries.Day18 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day19, Text = Keys.Wizards.CommonEntries.Day19 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day20, Text = Keys.Wizards.CommonEntries.Day20 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day21, Text = Keys.Wizards.CommonEntries.Day21 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day22, Text = Keys.Wizards.CommonEntries.Day22 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day23, Text = Keys.Wizards.CommonEntries.Day23 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day24, Text = Keys.Wizards.CommonEntries.Day24 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day25, Text = Keys.Wizards.CommonEntries.Day25 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day26, Text = Keys.Wizards.CommonEntries.Day26 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day27, Text = Keys.Wizards.CommonEntries.Day27 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day28, Text = Keys.Wizards.CommonEntries.Day28 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day29, Text = Keys.Wizards.CommonEntries.Day29 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day30, Text = Keys.Wizards.CommonEntries.Day30 });
-            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.Day31, Text = Keys.Wizards.CommonEntries.Day31 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d01, Text = Keys.Wizards.CommonEntries.Day01 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d02, Text = Keys.Wizards.CommonEntries.Day02 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d03, Text = Keys.Wizards.CommonEntries.Day03 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d04, Text = Keys.Wizards.CommonEntries.Day04 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d05, Text = Keys.Wizards.CommonEntries.Day05 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d06, Text = Keys.Wizards.CommonEntries.Day06 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d07, Text = Keys.Wizards.CommonEntries.Day07 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d08, Text = Keys.Wizards.CommonEntries.Day08 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d09, Text = Keys.Wizards.CommonEntries.Day09 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d10, Text = Keys.Wizards.CommonEntries.Day10 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d11, Text = Keys.Wizards.CommonEntries.Day11 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d12, Text = Keys.Wizards.CommonEntries.Day12 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d13, Text = Keys.Wizards.CommonEntries.Day13 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d14, Text = Keys.Wizards.CommonEntries.Day14 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d15, Text = Keys.Wizards.CommonEntries.Day15 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d16, Text = Keys.Wizards.CommonEntries.Day16 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d17, Text = Keys.Wizards.CommonEntries.Day17 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d18, Text = Keys.Wizards.CommonEntries.Day18 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d19, Text = Keys.Wizards.CommonEntries.Day19 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d20, Text = Keys.Wizards.CommonEntries.Day20 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d21, Text = Keys.Wizards.CommonEntries.Day21 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d22, Text = Keys.Wizards.CommonEntries.Day22 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d23, Text = Keys.Wizards.CommonEntries.Day23 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d24, Text = Keys.Wizards.CommonEntries.Day24 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d25, Text = Keys.Wizards.CommonEntries.Day25 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d26, Text = Keys.Wizards.CommonEntries.Day26 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d27, Text = Keys.Wizards.CommonEntries.Day27 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d28, Text = Keys.Wizards.CommonEntries.Day28 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d29, Text = Keys.Wizards.CommonEntries.Day29 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d30, Text = Keys.Wizards.CommonEntries.Day30 });
+            MonthDaysCollection.Add(new MonthDaysItem() { Key = FunctionOptionRtcActivity.MonthDaysEnum.d31, Text = Keys.Wizards.CommonEntries.Day31 });
 
             this.MonthsCollection = new System.Collections.ObjectModel.ObservableCollection<MonthsItem>();
             this.MonthsList = new List<object>();
@@ -347,129 +348,129 @@ namespace FENTATIA.UI.Wizards.Functions.Program
 
                 // One test per day from Day01 to Day31, each adding a single-flag value, so list
                 // order is day order regardless of how the bits were set.
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day01))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d01))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day01);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d01);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day02))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d02))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day02);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d02);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day03))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d03))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day03);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d03);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day04))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d04))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day04);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d04);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day05))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d05))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day05);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d05);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day06))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d06))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day06);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d06);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day07))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d07))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day07);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d07);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day08))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d08))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day08);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d08);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day09))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d09))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day09);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d09);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day10))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d10))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day10);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d10);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day11))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d11))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day11);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d11);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day12))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d12))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day12);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d12);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day13))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d13))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day13);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d13);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day14))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d14))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day14);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d14);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day15))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d15))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day15);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d15);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day16))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d16))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day16);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d16);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day17))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d17))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day17);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d17);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day18))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d18))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day18);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d18);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day19))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d19))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day19);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d19);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day20))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d20))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day20);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d20);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day21))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d21))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day21);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d21);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day22))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d22))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day22);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d22);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day23))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d23))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day23);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d23);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day24))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d24))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day24);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d24);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day25))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d25))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day25);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d25);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day26))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d26))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day26);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d26);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day27))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d27))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day27);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d27);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day28))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d28))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day28);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d28);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day29))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d29))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day29);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d29);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day30))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d30))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day30);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d30);
                 }
-                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.Day31))
+                if (value.HasFlag(FunctionOptionRtcActivity.MonthDaysEnum.d31))
                 {
-                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.Day31);
+                    this.MonthDaysList.Add(FunctionOptionRtcActivity.MonthDaysEnum.d31);
                 }
                 // Only the derived property is announced, since the list instance stays the same.
                 OnPropertyChanged("MonthDaysArray");

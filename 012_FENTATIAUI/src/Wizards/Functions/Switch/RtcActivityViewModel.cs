@@ -54,53 +54,53 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
 
             // There are 31 entries whether or not a given month has that many days; this list only
             // holds the flags.
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M01, Text = Keys.Wizards.CommonEntries.Day01 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M02, Text = Keys.Wizards.CommonEntries.Day02 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M03, Text = Keys.Wizards.CommonEntries.Day03 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M04, Text = Keys.Wizards.CommonEntries.Day04 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M05, Text = Keys.Wizards.CommonEntries.Day05 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M06, Text = Keys.Wizards.CommonEntries.Day06 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M07, Text = Keys.Wizards.CommonEntries.Day07 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M08, Text = Keys.Wizards.CommonEntries.Day08 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M09, Text = Keys.Wizards.CommonEntries.Day09 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M10, Text = Keys.Wizards.CommonEntries.Day10 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M11, Text = Keys.Wizards.CommonEntries.Day11 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M12, Text = Keys.Wizards.CommonEntries.Day12 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M13, Text = Keys.Wizards.CommonEntries.Day13 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M14, Text = Keys.Wizards.CommonEntries.Day14 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M15, Text = Keys.Wizards.CommonEntries.Day15 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M16, Text = Keys.Wizards.CommonEntries.Day16 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M17, Text = Keys.Wizards.CommonEntries.Day17 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M18, Text = Keys.Wizards.CommonEntries.Day18 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M19, Text = Keys.Wizards.CommonEntries.Day19 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M20, Text = Keys.Wizards.CommonEntries.Day20 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M21, Text = Keys.Wizards.CommonEntries.Day21 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M22, Text = Keys.Wizards.CommonEntries.Day22 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M23, Text = Keys.Wizards.CommonEntries.Day23 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M24, Text = Keys.Wizards.CommonEntries.Day24 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M25, Text = Keys.Wizards.CommonEntries.Day25 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M26, Text = Keys.Wizards.CommonEntries.Day26 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M27, Text = Keys.Wizards.CommonEntries.Day27 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M28, Text = Keys.Wizards.CommonEntries.Day28 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M29, Text = Keys.Wizards.CommonEntries.Day29 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M30, Text = Keys.Wizards.CommonEntries.Day30 });
-            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.M31, Text = Keys.Wizards.CommonEntries.Day31 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d01, Text = Keys.Wizards.CommonEntries.Day01 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d02, Text = Keys.Wizards.CommonEntries.Day02 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d03, Text = Keys.Wizards.CommonEntries.Day03 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d04, Text = Keys.Wizards.CommonEntries.Day04 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d05, Text = Keys.Wizards.CommonEntries.Day05 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d06, Text = Keys.Wizards.CommonEntries.Day06 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d07, Text = Keys.Wizards.CommonEntries.Day07 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d08, Text = Keys.Wizards.CommonEntries.Day08 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d09, Text = Keys.Wizards.CommonEntries.Day09 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d10, Text = Keys.Wizards.CommonEntries.Day10 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d11, Text = Keys.Wizards.CommonEntries.Day11 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d12, Text = Keys.Wizards.CommonEntries.Day12 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d13, Text = Keys.Wizards.CommonEntries.Day13 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d14, Text = Keys.Wizards.CommonEntries.Day14 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d15, Text = Keys.Wizards.CommonEntries.Day15 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d16, Text = Keys.Wizards.CommonEntries.Day16 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d17, Text = Keys.Wizards.CommonEntries.Day17 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d18, Text = Keys.Wizards.CommonEntries.Day18 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d19, Text = Keys.Wizards.CommonEntries.Day19 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d20, Text = Keys.Wizards.CommonEntries.Day20 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d21, Text = Keys.Wizards.CommonEntries.Day21 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d22, Text = Keys.Wizards.CommonEntries.Day22 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d23, Text = Keys.Wizards.CommonEntries.Day23 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d24, Text = Keys.Wizards.CommonEntries.Day24 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d25, Text = Keys.Wizards.CommonEntries.Day25 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d26, Text = Keys.Wizards.CommonEntries.Day26 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d27, Text = Keys.Wizards.CommonEntries.Day27 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d28, Text = Keys.Wizards.CommonEntries.Day28 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d29, Text = Keys.Wizards.CommonEntries.Day29 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d30, Text = Keys.Wizards.CommonEntries.Day30 });
+            MonthDaysCollection.Add(new MonthDaysItem { Key = MonthDaysEnum.d31, Text = Keys.Wizards.CommonEntries.Day31 });
 
             MonthsCollection = new ObservableCollection<MonthsItem>();
             MonthsList = new List<object>();
 
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M01, Text = Keys.Wizards.CommonEntries.January });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M02, Text = Keys.Wizards.CommonEntries.February });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M03, Text = Keys.Wizards.CommonEntries.March });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M04, Text = Keys.Wizards.CommonEntries.April });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M05, Text = Keys.Wizards.CommonEntries.May });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M06, Text = Keys.Wizards.CommonEntries.June });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M07, Text = Keys.Wizards.CommonEntries.July });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M08, Text = Keys.Wizards.CommonEntries.August });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M09, Text = Keys.Wizards.CommonEntries.September });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M10, Text = Keys.Wizards.CommonEntries.October });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M11, Text = Keys.Wizards.CommonEntries.November });
-            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.M12, Text = Keys.Wizards.CommonEntries.December });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.January, Text = Keys.Wizards.CommonEntries.January });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.February, Text = Keys.Wizards.CommonEntries.February });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.March, Text = Keys.Wizards.CommonEntries.March });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.April, Text = Keys.Wizards.CommonEntries.April });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.May, Text = Keys.Wizards.CommonEntries.May });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.June, Text = Keys.Wizards.CommonEntries.June });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.July, Text = Keys.Wizards.CommonEntries.July });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.August, Text = Keys.Wizards.CommonEntries.August });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.September, Text = Keys.Wizards.CommonEntries.September });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.October, Text = Keys.Wizards.CommonEntries.October });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.November, Text = Keys.Wizards.CommonEntries.November });
+            MonthsCollection.Add(new MonthsItem { Key = MonthsEnum.December, Text = Keys.Wizards.CommonEntries.December });
 
             // Dictionary.Add throws on a repeated key, so every request key below must be unique.
             AvailableRequest = new Dictionary<string, string>();
@@ -286,129 +286,129 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
                 // already exist. Days are added in M01-to-M31 order; bits outside the 31 named
                 // days are dropped.
                 MonthDaysList.Clear();
-                if (value.HasFlag(MonthDaysEnum.M01))
+                if (value.HasFlag(MonthDaysEnum.d01))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M01);
+                    MonthDaysList.Add(MonthDaysEnum.d01);
                 }
-                if (value.HasFlag(MonthDaysEnum.M02))
+                if (value.HasFlag(MonthDaysEnum.d02))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M02);
+                    MonthDaysList.Add(MonthDaysEnum.d02);
                 }
-                if (value.HasFlag(MonthDaysEnum.M03))
+                if (value.HasFlag(MonthDaysEnum.d03))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M03);
+                    MonthDaysList.Add(MonthDaysEnum.d03);
                 }
-                if (value.HasFlag(MonthDaysEnum.M04))
+                if (value.HasFlag(MonthDaysEnum.d04))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M04);
+                    MonthDaysList.Add(MonthDaysEnum.d04);
                 }
-                if (value.HasFlag(MonthDaysEnum.M05))
+                if (value.HasFlag(MonthDaysEnum.d05))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M05);
+                    MonthDaysList.Add(MonthDaysEnum.d05);
                 }
-                if (value.HasFlag(MonthDaysEnum.M06))
+                if (value.HasFlag(MonthDaysEnum.d06))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M06);
+                    MonthDaysList.Add(MonthDaysEnum.d06);
                 }
-                if (value.HasFlag(MonthDaysEnum.M07))
+                if (value.HasFlag(MonthDaysEnum.d07))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M07);
+                    MonthDaysList.Add(MonthDaysEnum.d07);
                 }
-                if (value.HasFlag(MonthDaysEnum.M08))
+                if (value.HasFlag(MonthDaysEnum.d08))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M08);
+                    MonthDaysList.Add(MonthDaysEnum.d08);
                 }
-                if (value.HasFlag(MonthDaysEnum.M09))
+                if (value.HasFlag(MonthDaysEnum.d09))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M09);
+                    MonthDaysList.Add(MonthDaysEnum.d09);
                 }
-                if (value.HasFlag(MonthDaysEnum.M10))
+                if (value.HasFlag(MonthDaysEnum.d10))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M10);
+                    MonthDaysList.Add(MonthDaysEnum.d10);
                 }
-                if (value.HasFlag(MonthDaysEnum.M11))
+                if (value.HasFlag(MonthDaysEnum.d11))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M11);
+                    MonthDaysList.Add(MonthDaysEnum.d11);
                 }
-                if (value.HasFlag(MonthDaysEnum.M12))
+                if (value.HasFlag(MonthDaysEnum.d12))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M12);
+                    MonthDaysList.Add(MonthDaysEnum.d12);
                 }
-                if (value.HasFlag(MonthDaysEnum.M13))
+                if (value.HasFlag(MonthDaysEnum.d13))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M13);
+                    MonthDaysList.Add(MonthDaysEnum.d13);
                 }
-                if (value.HasFlag(MonthDaysEnum.M14))
+                if (value.HasFlag(MonthDaysEnum.d14))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M14);
+                    MonthDaysList.Add(MonthDaysEnum.d14);
                 }
-                if (value.HasFlag(MonthDaysEnum.M15))
+                if (value.HasFlag(MonthDaysEnum.d15))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M15);
+                    MonthDaysList.Add(MonthDaysEnum.d15);
                 }
-                if (value.HasFlag(MonthDaysEnum.M16))
+                if (value.HasFlag(MonthDaysEnum.d16))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M16);
+                    MonthDaysList.Add(MonthDaysEnum.d16);
                 }
-                if (value.HasFlag(MonthDaysEnum.M17))
+                if (value.HasFlag(MonthDaysEnum.d17))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M17);
+                    MonthDaysList.Add(MonthDaysEnum.d17);
                 }
-                if (value.HasFlag(MonthDaysEnum.M18))
+                if (value.HasFlag(MonthDaysEnum.d18))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M18);
+                    MonthDaysList.Add(MonthDaysEnum.d18);
                 }
-                if (value.HasFlag(MonthDaysEnum.M19))
+                if (value.HasFlag(MonthDaysEnum.d19))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M19);
+                    MonthDaysList.Add(MonthDaysEnum.d19);
                 }
-                if (value.HasFlag(MonthDaysEnum.M20))
+                if (value.HasFlag(MonthDaysEnum.d20))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M20);
+                    MonthDaysList.Add(MonthDaysEnum.d20);
                 }
-                if (value.HasFlag(MonthDaysEnum.M21))
+                if (value.HasFlag(MonthDaysEnum.d21))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M21);
+                    MonthDaysList.Add(MonthDaysEnum.d21);
                 }
-                if (value.HasFlag(MonthDaysEnum.M22))
+                if (value.HasFlag(MonthDaysEnum.d22))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M22);
+                    MonthDaysList.Add(MonthDaysEnum.d22);
                 }
-                if (value.HasFlag(MonthDaysEnum.M23))
+                if (value.HasFlag(MonthDaysEnum.d23))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M23);
+                    MonthDaysList.Add(MonthDaysEnum.d23);
                 }
-                if (value.HasFlag(MonthDaysEnum.M24))
+                if (value.HasFlag(MonthDaysEnum.d24))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M24);
+                    MonthDaysList.Add(MonthDaysEnum.d24);
                 }
-                if (value.HasFlag(MonthDaysEnum.M25))
+                if (value.HasFlag(MonthDaysEnum.d25))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M25);
+                    MonthDaysList.Add(MonthDaysEnum.d25);
                 }
-                if (value.HasFlag(MonthDaysEnum.M26))
+                if (value.HasFlag(MonthDaysEnum.d26))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M26);
+                    MonthDaysList.Add(MonthDaysEnum.d26);
                 }
-                if (value.HasFlag(MonthDaysEnum.M27))
+                if (value.HasFlag(MonthDaysEnum.d27))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M27);
+                    MonthDaysList.Add(MonthDaysEnum.d27);
                 }
-                if (value.HasFlag(MonthDaysEnum.M28))
+                if (value.HasFlag(MonthDaysEnum.d28))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M28);
+                    MonthDaysList.Add(MonthDaysEnum.d28);
                 }
-                if (value.HasFlag(MonthDaysEnum.M29))
+                if (value.HasFlag(MonthDaysEnum.d29))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M29);
+                    MonthDaysList.Add(MonthDaysEnum.d29);
                 }
-                if (value.HasFlag(MonthDaysEnum.M30))
+                if (value.HasFlag(MonthDaysEnum.d30))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M30);
+                    MonthDaysList.Add(MonthDaysEnum.d30);
                 }
-                if (value.HasFlag(MonthDaysEnum.M31))
+                if (value.HasFlag(MonthDaysEnum.d31))
                 {
-                    MonthDaysList.Add(MonthDaysEnum.M31);
+                    MonthDaysList.Add(MonthDaysEnum.d31);
                 }
                 OnPropertyChanged("MonthDaysArray");
             }
@@ -439,53 +439,53 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
                 // Refilled in place, so only MonthsArray is notified and MonthsList must be
                 // non-null. Months are added in M01-to-M12 order; any other bits are dropped.
                 MonthsList.Clear();
-                if (value.HasFlag(MonthsEnum.M01))
+                if (value.HasFlag(MonthsEnum.January))
                 {
-                    MonthsList.Add(MonthsEnum.M01);
+                    MonthsList.Add(MonthsEnum.January);
                 }
-                if (value.HasFlag(MonthsEnum.M02))
+                if (value.HasFlag(MonthsEnum.February))
                 {
-                    MonthsList.Add(MonthsEnum.M02);
+                    MonthsList.Add(MonthsEnum.February);
                 }
-                if (value.HasFlag(MonthsEnum.M03))
+                if (value.HasFlag(MonthsEnum.March))
                 {
-                    MonthsList.Add(MonthsEnum.M03);
+                    MonthsList.Add(MonthsEnum.March);
                 }
-                if (value.HasFlag(MonthsEnum.M04))
+                if (value.HasFlag(MonthsEnum.April))
                 {
-                    MonthsList.Add(MonthsEnum.M04);
+                    MonthsList.Add(MonthsEnum.April);
                 }
-                if (value.HasFlag(MonthsEnum.M05))
+                if (value.HasFlag(MonthsEnum.May))
                 {
-                    MonthsList.Add(MonthsEnum.M05);
+                    MonthsList.Add(MonthsEnum.May);
                 }
-                if (value.HasFlag(MonthsEnum.M06))
+                if (value.HasFlag(MonthsEnum.June))
                 {
-                    MonthsList.Add(MonthsEnum.M06);
+                    MonthsList.Add(MonthsEnum.June);
                 }
-                if (value.HasFlag(MonthsEnum.M07))
+                if (value.HasFlag(MonthsEnum.July))
                 {
-                    MonthsList.Add(MonthsEnum.M07);
+                    MonthsList.Add(MonthsEnum.July);
                 }
-                if (value.HasFlag(MonthsEnum.M08))
+                if (value.HasFlag(MonthsEnum.August))
                 {
-                    MonthsList.Add(MonthsEnum.M08);
+                    MonthsList.Add(MonthsEnum.August);
                 }
-                if (value.HasFlag(MonthsEnum.M09))
+                if (value.HasFlag(MonthsEnum.September))
                 {
-                    MonthsList.Add(MonthsEnum.M09);
+                    MonthsList.Add(MonthsEnum.September);
                 }
-                if (value.HasFlag(MonthsEnum.M10))
+                if (value.HasFlag(MonthsEnum.October))
                 {
-                    MonthsList.Add(MonthsEnum.M10);
+                    MonthsList.Add(MonthsEnum.October);
                 }
-                if (value.HasFlag(MonthsEnum.M11))
+                if (value.HasFlag(MonthsEnum.November))
                 {
-                    MonthsList.Add(MonthsEnum.M11);
+                    MonthsList.Add(MonthsEnum.November);
                 }
-                if (value.HasFlag(MonthsEnum.M12))
+                if (value.HasFlag(MonthsEnum.December))
                 {
-                    MonthsList.Add(MonthsEnum.M12);
+                    MonthsList.Add(MonthsEnum.December);
                 }
                 OnPropertyChanged("MonthsArray");
             }
