@@ -9,6 +9,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.Model.Core;
+using FENTATIA.UI.FunctionManagers.LocalCalendarLevel;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditorLevel;
 
@@ -62,7 +64,7 @@ public class RtcLocalEditorLevelViewModel : BaseViewModel
         if (_eventServiceId1 < 0)
         {
             var eventArgs = CtrlDataEvent.Name;
-            var filterRule = BaseEventFilter.FilterRules.SingleByContent;
+            var filterRule = BaseEventFilter.FilterRules.Match;
             _eventServiceId1 = EvtService.Subscribe(OnInstallationStatusEvent, eventArgs, filterRule);
         }
 

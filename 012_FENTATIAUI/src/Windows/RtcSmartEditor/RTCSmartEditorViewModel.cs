@@ -6,6 +6,7 @@ using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Events;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor;
 
 namespace FENTATIA.UI.Windows.RtcSmartEditor;
@@ -34,7 +35,7 @@ public class RtcSmartEditorViewModel : BaseViewModel
         CommandDescription = "Save";
         IsLoading = true;
         var eventArgs = CtrlDataEvent.Name;
-        var filterRule = BaseEventFilter.FilterRules.SingleByContent;
+        var filterRule = BaseEventFilter.FilterRules.Match;
         _evt1 = EvtService.Subscribe(OnInstallationStatusEvent, eventArgs, filterRule);
 
         UpdateLiveStatus();
