@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using NLog;
-using FENTATIA.Localization.Keys;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
@@ -84,15 +84,15 @@ namespace FENTATIA.UI.Options
             // rising and falling edge.
             if (_currentOption.IsPushButtonSignal)
             {
-                lblShort.Content = Wizards.CommonEntries.ActionOn.ShortPulse;
-                lblLong.Content = Wizards.CommonEntries.ActionOn.VeryLongPulse;
+                lblShort.Content = Keys.Wizards.CommonEntries.ActionOn.ShortPulse;
+                lblLong.Content = Keys.Wizards.CommonEntries.ActionOn.VeryLongPulse;
 
                 lblStepShort.Content = UILabels.StepValue.Localize();
             }
             else
             {
-                lblShort.Content = Wizards.CommonEntries.ActionOn.Rising;
-                lblLong.Content = Wizards.CommonEntries.ActionOn.Falling;
+                lblShort.Content = Keys.Wizards.CommonEntries.ActionOn.Rising;
+                lblLong.Content = Keys.Wizards.CommonEntries.ActionOn.Falling;
 
                 lblStepShort.Content = UILabels.StepValue.Localize();
             }
@@ -142,7 +142,7 @@ namespace FENTATIA.UI.Options
 
         /// <summary>
         /// This writes both combos' selections back to the option and decides which step controls
-        /// show. Position0, Position100, Tilt0 and Tilt100 show the step combo with the stored step
+        /// show. The short step actions (position and tilt to 0 or 100) show the step combo with the stored step
         /// preselected. The command actions show the XXYY spin panel. Any other action, or no
         /// selection, shows nothing. Both halves are recomputed on every call.
         /// </summary>
@@ -154,10 +154,10 @@ namespace FENTATIA.UI.Options
                 // RollerblindWindowsOptions.
                 _currentOption.SelectedShortOption = (RollerblindWindowsOptions)cmbShortOpt.SelectedValue;
 
-                if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Position0 ||
-                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Position100 ||
-                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Tilt0 ||
-                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Tilt100)
+                if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo0 ||
+                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo100 ||
+                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo0 ||
+                    (RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo100)
                 {
                     lblStepShort.Visibility = Visibility.Visible;
                     cmbStepShortOpt.Visibility = Visibility.Visible;
@@ -167,16 +167,16 @@ namespace FENTATIA.UI.Options
 
                     // Setting the step combo can raise cmbStepShortOpt_SelectionChanged, which
                     // stores the same value back into the same field.
-                    if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Position0)
+                    if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo0)
                         cmbStepShortOpt.SelectedValue = _currentOption.StepPosition0;
-                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Position100)
+                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo100)
                         cmbStepShortOpt.SelectedValue = _currentOption.StepPosition100;
-                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Tilt0)
+                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo0)
                         cmbStepShortOpt.SelectedValue = _currentOption.StepTilt0;
-                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Tilt100)
+                    else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo100)
                         cmbStepShortOpt.SelectedValue = _currentOption.StepTilt100;
                 }
-                else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.CommandToPosition)
+                else if ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue == RollerblindWindowsOptions.Short_MovementToXXYY)
                 {
                     lblStepShort.Visibility = Visibility.Visible;
                     cmbStepShortOpt.Visibility = Visibility.Collapsed;
@@ -203,10 +203,10 @@ namespace FENTATIA.UI.Options
             {
                 _currentOption.SelectedLongOption = (RollerblindWindowsOptions)cmbLongOpt.SelectedValue;
 
-                if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Position0 ||
-                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Position100 ||
-                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Tilt0 ||
-                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Tilt100)
+                if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo0 ||
+                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo100 ||
+                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo0 ||
+                    (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo100)
                 {
                     lblStepLong.Visibility = Visibility.Visible;
                     cmbStepLongOpt.Visibility = Visibility.Visible;
@@ -215,17 +215,16 @@ namespace FENTATIA.UI.Options
                     lblStepLong.Content = UILabels.StepValue.Localize();
 
                     // This matches the short side but reads the Long* step fields.
-                    if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Position0)
+                    if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo0)
                         cmbStepLongOpt.SelectedValue = _currentOption.LongStepPosition0;
-                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Position100)
+                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepPositionTo100)
                         cmbStepLongOpt.SelectedValue = _currentOption.LongStepPosition100;
-                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Tilt0)
+                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo0)
                         cmbStepLongOpt.SelectedValue = _currentOption.LongStepTilt0;
-                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Tilt100)
+                    else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Short_StepTiltTo100)
                         cmbStepLongOpt.SelectedValue = _currentOption.LongStepTilt100;
                 }
-                else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.CommandToPosition ||
-                         (RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.CommandToTilt)
+                else if ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue == RollerblindWindowsOptions.Long_MovementToXXYY)
                 {
                     lblStepLong.Content = UILabels.MovementToXXYY.Localize();
                     stkMovementXXYYLong.Visibility = Visibility.Visible;
@@ -273,19 +272,19 @@ namespace FENTATIA.UI.Options
 
             switch ((RollerblindWindowsOptions)cmbShortOpt.SelectedValue)
             {
-                case RollerblindWindowsOptions.Position0:
+                case RollerblindWindowsOptions.Short_StepPositionTo0:
                     _currentOption.StepPosition0 = (int)cmbStepShortOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Position100:
+                case RollerblindWindowsOptions.Short_StepPositionTo100:
                     _currentOption.StepPosition100 = (int)cmbStepShortOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Tilt0:
+                case RollerblindWindowsOptions.Short_StepTiltTo0:
                     _currentOption.StepTilt0 = (int)cmbStepShortOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Tilt100:
+                case RollerblindWindowsOptions.Short_StepTiltTo100:
                     _currentOption.StepTilt100 = (int)cmbStepShortOpt.SelectedValue;
                     break;
 
@@ -309,19 +308,19 @@ namespace FENTATIA.UI.Options
 
             switch ((RollerblindWindowsOptions)cmbLongOpt.SelectedValue)
             {
-                case RollerblindWindowsOptions.Position0:
+                case RollerblindWindowsOptions.Short_StepPositionTo0:
                     _currentOption.LongStepPosition0 = (int)cmbStepLongOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Position100:
+                case RollerblindWindowsOptions.Short_StepPositionTo100:
                     _currentOption.LongStepPosition100 = (int)cmbStepLongOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Tilt0:
+                case RollerblindWindowsOptions.Short_StepTiltTo0:
                     _currentOption.LongStepTilt0 = (int)cmbStepLongOpt.SelectedValue;
                     break;
 
-                case RollerblindWindowsOptions.Tilt100:
+                case RollerblindWindowsOptions.Short_StepTiltTo100:
                     _currentOption.LongStepTilt100 = (int)cmbStepLongOpt.SelectedValue;
                     break;
 
