@@ -80,9 +80,32 @@ namespace FENTATIA.UI.Controls
                 });
         }
 
+        /// <summary>
+        /// The form that names the property by a lambda, () => Name.
+        /// </summary>
+        protected void OnPropertyChanged<T>(System.Linq.Expressions.Expression<System.Func<T>> property)
+        {
+            OnPropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+        }
+
         public void NotifyPropertyChanged(string propertyName)
         {
             OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged for the calling property, only when it changes.
+        /// </summary>
+        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
         }
         #endregion
     }

@@ -97,7 +97,7 @@ namespace FENTATIA.UI.Tasks
                     this.OnPropertyChanged("CurrentState");
 
                     // InProgress and Resumed set the rotating flag; every other state clears it.
-                    if (this._currentState == StatesEnum.InProgress ||
+                    if (this._currentState == StatesEnum.Running ||
                         this._currentState == StatesEnum.Resumed)
                     {
                         this.IsRotating = true;
@@ -226,7 +226,7 @@ namespace FENTATIA.UI.Tasks
         {
             get
             {
-                return this.CurrentState == StatesEnum.InProgress;
+                return this.CurrentState == StatesEnum.Running;
             }
             set
             {
@@ -250,7 +250,7 @@ namespace FENTATIA.UI.Tasks
         /// The handler is copied to a local so an unsubscribe between the null check and the call
         /// cannot leave it null.
         /// </summary>
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             var propertyChanged = this.PropertyChanged;
             if (propertyChanged != null)

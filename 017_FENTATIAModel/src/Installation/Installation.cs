@@ -8,6 +8,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation.Events;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.Model.Installation
@@ -69,6 +70,26 @@ namespace FENTATIA.Model.Installation
         public static Installation GetInstance()
         {
             return _instance;
+        }
+
+        /// <summary>
+        /// Takes back the links from the function's items to signals, as a cancelled add wizard
+        /// leaves them, and refreshes how often each of those signals is used.
+        /// </summary>
+        public static void DeleteFunctionConsumedSignals(IFunction function)
+        {
+            var linker = ConsumedSignalsLinkerManager.Instance;
+            var links = linker.ProcessConsumedSignalsByFunctionToken(function)?.Consumed
+                        ?? new List<Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject>();
+            linker.ProcessToken(TokenFactory.RemoveAllFunctionConsumedSignalTokenRequest(function.PartNumber, function.UId));
+            foreach (var link in links)
+            {
+                if (_instance[link.SignalId] is Core.Signal signal)
+                {
+                    signal.RefreshUsedTimes();
+                    _instance.Update(signal);
+                }
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -257,6 +278,12 @@ namespace FENTATIA.Model.Installation
         /// firmware images are kept in the FirmwareSE folder. False before any controller data.
         /// </summary>
         public bool IsControllerSecure => FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData()?.System?.GetIsSecureEdition() ?? false;
+
+        /// <summary>
+        /// A tool release that must be installed before the controller's firmware may be updated; the null
+        /// version while none is known (nothing sets one yet).
+        /// </summary>
+        public IUWP3Version MandatoryReleaseVersion { get; set; } = new UWP3NullVersion();
 
         /// <summary>
         /// A newer tool release was found and the user asked to be reminded of it.

@@ -10,7 +10,9 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.Model.CtrlManager.Events;
 using FENTATIA.UI.Controls;
+using FENTATIA.Model.Core;
 using FENTATIA.UI.FunctionManagers.LocalCalendar;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.RtcLocalEditor;
 
@@ -68,7 +70,7 @@ public class RtcLocalEditorViewModel : BaseViewModel
         if (_eventServiceId1 < 0)
         {
             var eventArgs = CtrlDataEvent.Name;
-            var filterRule = BaseEventFilter.FilterRules.SingleByContent;
+            var filterRule = BaseEventFilter.FilterRules.Match;
             _eventServiceId1 = EvtService.Subscribe(OnInstallationStatusEvent, eventArgs, filterRule);
         }
 
