@@ -7,6 +7,7 @@ namespace FENTATIA.UI.Controls {
 
 	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Core.Functions;
+	using IFunction = FENTATIA.Model.Interfaces.IFunction;
 	using DevExpress.Xpf.Core;
 
 	/// <summary>

@@ -634,6 +634,39 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
             }
         }
 
+        private bool _isWorking;
+
+        /// <summary>
+        /// True while the manager is busy; the commands re-query whether they can run when it changes.
+        /// </summary>
+        public bool IsWorking
+        {
+            get
+            {
+                return _isWorking;
+            }
+            set
+            {
+                if (_isWorking != value)
+                {
+                    _isWorking = value;
+                    OnPropertyChanged("IsWorking");
+                }
+            }
+        }
+
+        /// <summary>
+        /// True while a ballast of the grid is flashing; the rows raise its change through
+        /// NotifyIsFlashingBallast.
+        /// </summary>
+        public bool IsFlashingBallast
+        {
+            get
+            {
+                return InstallationBallastSource != null && InstallationBallastSource.Any(b => b.IsFlashingBallast);
+            }
+        }
+
         private bool _isInDiscovery;
 
         public bool IsInDiscovery

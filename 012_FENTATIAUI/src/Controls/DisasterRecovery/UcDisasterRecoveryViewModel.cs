@@ -134,7 +134,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
                 ControllerConnectionStatusEventModel.Name,
                 BaseEventFilter.FilterRules.Error);
             // request logs
-            IMessage DialogRequestCtMsg = DisasterRecoveryMessageFactory.DisasterRecoveryGetBackupLogCommandMsg();
+            IMessage DialogRequestCtMsg = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetBackupLogCommandMsg();
             // The initial log request fills TmpLogsList, so that the last-operation summary can
             // appear on a later status event.
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(DialogRequestCtMsg);

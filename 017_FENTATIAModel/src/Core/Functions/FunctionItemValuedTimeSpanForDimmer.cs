@@ -6,22 +6,19 @@ using FENTATIA.Model.Options;
 namespace FENTATIA.Model.Core.Functions
 {
     /// <summary>
-    /// Energy saving of a dimmer function: the delay after which it acts, and the action it takes
-    /// (a level, or -1 for none) at any time of day, by day or by night.
+    /// Energy saving of a dimmer function: the delay after which it acts (the time span it is), and
+    /// the action it takes (a level, or -1 for none) at any time of day, by day or by night.
     /// </summary>
     [Serializable]
-    public class FunctionItemValuedTimeSpanForDimmer : FunctionItemValued
+    public class FunctionItemValuedTimeSpanForDimmer : FunctionItemValuedTimeSpan
     {
         public FunctionItemValuedTimeSpanForDimmer(Interfaces.IFunction fun, int ordinalCounter, string name)
             : base(fun, ordinalCounter, name)
         {
-            DelayTimeSpan = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             ActionOnAllDayTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             ActionOnDayTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             ActionOnNightTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
         }
-
-        public OptionRangeValued<int> DelayTimeSpan { get; private set; }
 
         public OptionRangeValued<int> ActionOnAllDayTime { get; private set; }
 
@@ -32,7 +29,6 @@ namespace FENTATIA.Model.Core.Functions
         public override void Reset()
         {
             base.Reset();
-            DelayTimeSpan.Reset();
             ActionOnAllDayTime.Reset();
             ActionOnDayTime.Reset();
             ActionOnNightTime.Reset();

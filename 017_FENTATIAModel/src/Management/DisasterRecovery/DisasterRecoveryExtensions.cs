@@ -1,3 +1,4 @@
+using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 
 namespace FENTATIA.Model.Management.DisasterRecovery
 {

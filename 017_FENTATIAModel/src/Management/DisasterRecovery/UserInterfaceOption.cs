@@ -1,4 +1,4 @@
-namespace FENTATIA.Model.Management.DisasterRecovery
+namespace FENTATIA.Model.Management.DisasterRecovery.Tokens
 {
     /// <summary>
     /// The disaster-recovery settings the user edits (backup service, schedule, storage and the

@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                     {
                         // The storage is sent as the enum member name for the selected index, so
                         // the storage list order must match StorageDeviceEnum.
-                        IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryBackupExecuteCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex));
+                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupExecuteCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex));
                         DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                     }
                 }

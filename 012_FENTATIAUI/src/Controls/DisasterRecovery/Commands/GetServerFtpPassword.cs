@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                 return;
             }
 
-            IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryFtpServerPasswordGetCommandMsg();
+            IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryFtpServerPasswordGetCommandMsg();
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
         }
     }

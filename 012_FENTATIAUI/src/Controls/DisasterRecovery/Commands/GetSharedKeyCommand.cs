@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
         /// </summary>
         public void Execute(object parameter)
         {
-            IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryGeneratePreSharedKeyCommandMsg(false);
+            IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGeneratePreSharedKeyCommandMsg(false);
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
 
             _vm.IsCmdRunning = true;

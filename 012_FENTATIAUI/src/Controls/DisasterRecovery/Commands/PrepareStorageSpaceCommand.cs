@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                 if (_vm.StorageSelectedIndex == (int)StorageDeviceEnum.MicroSd || _vm.StorageSelectedIndex == (int)StorageDeviceEnum.Usb)
                 {
                     string storage = Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex);
-                    IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryPrepareStorageSpaceCommandMsg(storage, 1);
+                    IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryPrepareStorageSpaceCommandMsg(storage, 1);
                     DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                 }
             }

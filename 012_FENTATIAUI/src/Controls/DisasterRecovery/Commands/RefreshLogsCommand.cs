@@ -7,7 +7,6 @@ using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Localization;
 using static FENTATIA.Localization.Keys.Windows;
-using FENTATIA.Localization.Keys.Windows.SystemTime;
 using FENTATIA.Model;
 using FENTATIA.Model.Configurations;
 using FENTATIA.UI.Helpers;
@@ -46,7 +45,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
         /// </summary>
         public static void DoRefresh()
         {
-            IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryGetBackupLogCommandMsg();
+            IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetBackupLogCommandMsg();
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
         }
     }

@@ -55,7 +55,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
             // Only an explicit true counts; false or null sends nothing.
             if (dlgResult == true)
             {
-                IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryRestoreExecuteCommandMsg(_vm.RecoverFileSelectedItem.OriginalPath);
+                IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg(_vm.RecoverFileSelectedItem.OriginalPath);
                 DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
             }
         }

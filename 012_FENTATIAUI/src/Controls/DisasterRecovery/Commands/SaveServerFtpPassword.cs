@@ -40,7 +40,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                 pass = _vm.Password;
             }
 
-            IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryFtpServerPasswordSaveCommandMsg(pass);
+            IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryFtpServerPasswordSaveCommandMsg(pass);
             DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
 
             // The busy flag and the view model's timer are set only after the message has been

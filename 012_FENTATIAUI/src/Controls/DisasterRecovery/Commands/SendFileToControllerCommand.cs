@@ -124,7 +124,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                         // /mnt/usb/site.bck for a USB target.
                         file = file + Path.GetFileName(_vm.SelectedFileToSend);
 
-                        IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryRestoreExecuteCommandMsg(file);
+                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg(file);
                         DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                     }
                     _vm.SelectedFileToSend = "";

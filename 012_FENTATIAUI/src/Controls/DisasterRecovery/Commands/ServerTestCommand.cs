@@ -39,7 +39,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                 // Protocol and authentication are sent as enum member names taken from the
                 // selected indexes. The address is sent as host:port, e.g. "host" with port 21
                 // gives "host:21".
-                IMessage send = DisasterRecoveryMessageFactory.DisasterRecoveryServerTestCommandMsg(
+                IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryServerTestCommandMsg(
                                                     Enum.GetName(typeof(Common.ProtocolTypeEnum), _vm.ProtocolTypeIndex),
                                                     Enum.GetName(typeof(Common.AuthenticationModeEnum), _vm.AuthenticationModeIndex),
                                                     _vm.ServerAddress + ":" + _vm.ServerPort.ToString(),

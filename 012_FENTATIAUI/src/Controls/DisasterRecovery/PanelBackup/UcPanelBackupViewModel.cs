@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
                 {
                     // Converts the index back to a device name for the request. This depends on
                     // R_MICROSD and R_USB matching StorageDeviceEnum values.
-                    var request = DisasterRecoveryMessageFactory.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
+                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
                     Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
                 }
                 // While DisasterEnableOp is false, the run log is refreshed on every tick as well.
@@ -895,7 +895,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             }
             else
             {
-                Dispatcher.Library.Json.Messages.IMessage request = DisasterRecoveryMessageFactory.DisasterRecoveryGetBackupEstimationCommandMsg();
+                Dispatcher.Library.Json.Messages.IMessage request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetBackupEstimationCommandMsg();
                 Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
 
             }
@@ -994,7 +994,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
                 {
                     // Uses StorageSelectedIndex rather than the storageIndex parameter; the two
                     // are equal whenever this is called from the StorageSelectedIndex setter.
-                    var request = DisasterRecoveryMessageFactory.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
+                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
                     Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
                 }
             }

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Dispatcher.Library.Json.Messages;
 using DevExpress.Data;
 using DisasterRecoveryKeys = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
+using FENTATIA.Model.Management.DisasterRecovery.Tokens;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Common;
@@ -425,7 +426,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelRecover
             var source = Enum.GetName(typeof(StorageDeviceEnum), SelectedRecoverSource);
             if (source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.Remote) || source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.MicroSd) || source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.Usb))
             {
-                IMessage msg = DisasterRecoveryMessageFactory.DisasterRecoveryGetRecoveryListCommandMsg(source);
+                IMessage msg = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetRecoveryListCommandMsg(source);
                 DispatcherClientFactory.GetRemoteDispatcherClient().Send(msg);
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using FENTATIA.Model.Controller.Commands;
+using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Extensions;
 

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Controller.Commands;
+using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Extensions;
 

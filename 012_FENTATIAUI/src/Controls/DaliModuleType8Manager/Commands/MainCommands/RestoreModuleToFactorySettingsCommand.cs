@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
+using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Extensions;
 

@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using static FENTATIA.Localization.Keys.Dali.UserMessages.Questions;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Controller.Commands;
+using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Controls.DaliModuleType8Manager;
 using FENTATIA.UI.Extensions;
