@@ -13,6 +13,8 @@ namespace FENTATIA.UI.Controls.Rtc
     /// </summary>
     public class RtcViewModel : BaseViewModel
     {
+        private readonly FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar.Rtc.Activity _act1;
+
         private readonly FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.SpecificAsset.Activity _act2;
 
         private Visibility _RtcVisibility;
@@ -52,6 +54,25 @@ namespace FENTATIA.UI.Controls.Rtc
             PanelCmd = new PanelCommand(this);
         }
 
+        /// <summary>
+        /// Only one of the two activity fields is ever set, and the other stays null, so Reload
+        /// reads from whichever one was given.
+        /// </summary>
+        public RtcViewModel(FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar.Rtc.Activity act)
+        {
+            _act1 = act;
+            RtcVisibility = _act1 == null ? Visibility.Collapsed : Visibility.Visible;
+
+            PanelCmd = new PanelCommand(this);
+
+            WeekDaysMap = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.RtcHelper.GetWeekDaysMap();
+            DaysMap = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.RtcHelper.GetDaysMap();
+            MonthsMap = FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.RtcHelper.GetMonthsMap();
+
+            // Reload runs after the maps are assigned, so the masks are filled before any binding
+            // reads them.
+            Reload();
+        }
         public RtcViewModel(FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.SpecificAsset.Activity act)
         {
             _act2 = act;
@@ -77,10 +98,19 @@ namespace FENTATIA.UI.Controls.Rtc
             }
         }
         /// <summary>
-        /// Copies time and masks from the bound activity. With no activity, nothing changes.
+        /// Copies time and masks from the bound activity. With no activity, nothing changes. If
+        /// both were set, the second activity would win.
         /// </summary>
         public void Reload()
         {
+            if (_act1 != null)
+            {
+                DayTime = _act1.Time;
+                WeekDaysBits = _act1.WeekDays;
+                DaysBits = _act1.Days;
+                MonthsBits = _act1.Months;
+            }
+
             if (_act2 != null)
             {
                 DayTime = _act2.Time;
