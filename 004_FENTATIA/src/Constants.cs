@@ -65,5 +65,8 @@ namespace FENTATIA
         });
 
         public static IList<string> FileListToAvoidSerialize = new List<string>() { @"installation_databasemanager.xml", @"installation_modbus.xml" };
+
+        // The DynDNS services the controller's updater knows (the DynDNS wizard's server list).
+        public static readonly IList<string> DynDnsProviders = new List<string>() { "dyndns.it", "dyndns.org", "freedns.afraid.org", "zoneedit.com", "no-ip.com", "easydns.com", "3322.org", "sitelutions.com", "dnsomatic.com", "tunnelbroker.net", "dhis.org" };
     }
 }

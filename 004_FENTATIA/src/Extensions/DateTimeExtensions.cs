@@ -96,7 +96,7 @@ public static class DateTimeExtensions
 		return TimeZoneInfo.ConvertTimeToUtc(EpochToLocalTime(timestamp));
 	}
 
-	public static DateTime EpochToLocalTime(int timestamp)
+	public static DateTime EpochToLocalTime(this int timestamp)
 	{
 		return DateTimeOffset.FromUnixTimeSeconds(timestamp).DateTime.ToLocalTime();
 	}

@@ -619,6 +619,8 @@ namespace FENTATIA.Model.Common
         Disable = HiddenToTheUser,
         Deleted = HiddenToTheUser,
         Show = Visible,
-        Hide = HiddenToTheUser
+        Hide = HiddenToTheUser,
+        Normal = Visible,
+        Showable = Visible
     }
 }

@@ -24,5 +24,13 @@ namespace FENTATIA.Model.Extensions
         {
             return toConvert.ToString(CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// Whether text holds value, compared as comparison says (the time-zone search ignores case).
+        /// </summary>
+        public static bool ContainsInvariant(this string text, string value, System.StringComparison comparison)
+        {
+            return text.IndexOf(value, comparison) >= 0;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using Dispatcher.Library.Json.Messages;
+using DialogChoices = FENTATIA.Model.WorkSpace.Dialog.DialogChoices;
 using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
@@ -472,7 +473,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             // Subscribing here, before Database is created, means OnStatusEvent dereferences
             // Database unconditionally. The subscription should only be raised after the
             // constructor finishes; otherwise Database may still be null.
-            EvtService.Subscribe(OnStatusEvent, CtrlDataEvent.Name, BaseEventFilter.FilterRules.Any);
+            EvtService.Subscribe(OnStatusEvent, CtrlDataEvent.Name, BaseEventFilter.FilterRules.All);
 
             this.Database = new DatabaseViewModel(this);
         }
@@ -955,7 +956,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             }
             if (!string.IsNullOrEmpty(path))
             {
-                _mpvm.FileRequest(FileRequestEnum.SoftwareUpdate, path, 0, 0);
+                _mpvm.FileRequest(FileRequestEnum.FirmwareUpgrade, path, 0, 0);
             }
         }
 
@@ -981,7 +982,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                 if (ctrlData.BackupRunning.Operation != DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None)
                 {
                     dialogResult = WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.BackupIsRunningAbort,
-                            WorkSpace.Dialog.DialogChoices.YesNo) == true;
+                            DialogChoices.YesNo) == true;
                     if (dialogResult)
                     {
                         var mBackupAbortMessage = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
@@ -994,7 +995,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             if (dialogResult)
             {
                 if (WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.ConfigurationReset,
-                        WorkSpace.Dialog.DialogChoices.YesNo) == true)
+                        DialogChoices.YesNo) == true)
                 {
                     IMessage message = CmtClientMessageFactory.Instance.GetToolResetConfigurationMsg();
                     CtrlManager.Send(message);
@@ -1016,7 +1017,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                 if (ctrlData.BackupRunning.Operation != DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None)
                 {
                     dialogResult = WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.BackupIsRunningAbort,
-                            WorkSpace.Dialog.DialogChoices.YesNo) == true;
+                            DialogChoices.YesNo) == true;
                     if (dialogResult)
                     {
                         var mBackupAbortMessage = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
@@ -1028,7 +1029,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             if (dialogResult)
             {
                 if (WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.FactoryReset,
-                        WorkSpace.Dialog.DialogChoices.YesNo) == true)
+                        DialogChoices.YesNo) == true)
                 {
                     IMessage message = CmtClientMessageFactory.Instance.GetToolFactoryResetMsg();
                     CtrlManager.Send(message);
@@ -1044,7 +1045,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
         public void MasterReset()
         {
             if (WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.MasterReset,
-                    WorkSpace.Dialog.DialogChoices.YesNo) == true)
+                    DialogChoices.YesNo) == true)
             {
                 IMessage message = TaskMessageFactory.Instance.GetMasterReset();
                 CtrlManager.Send(message);
@@ -1067,7 +1068,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                 if (ctrlData.BackupRunning.Operation != DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None)
                 {
                     dialogResult = WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.BackupIsRunningAbort,
-                             WorkSpace.Dialog.DialogChoices.YesNo) == true;
+                             DialogChoices.YesNo) == true;
                     if (dialogResult)
                     {
                         var mBackupAbortMessage = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
@@ -1078,7 +1079,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             if (dialogResult)
             {
                 if (WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.Reboot,
-                        WorkSpace.Dialog.DialogChoices.YesNo) == true)
+                        DialogChoices.YesNo) == true)
                 {
                     IMessage message = CmtClientMessageFactory.Instance.GetToolHardwareResetMsg();
                     CtrlManager.Send(message);
@@ -1170,7 +1171,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                 if (ctrlData.BackupRunning.Operation != DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None)
                 {
                     dialogResultService = WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.BackupIsRunningAbort,
-                            WorkSpace.Dialog.DialogChoices.YesNo) == true;
+                            DialogChoices.YesNo) == true;
                     if (dialogResultService)
                     {
                         var mBackupAbortMessage = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
@@ -1184,7 +1185,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
             if (ctrlData.ResetDbStatus.Resetting)
             {
                 WorkSpace.Dialog.ShowDialogError(Keys.Database.DatabaseCommands.ResetAlreadyRun,
-                         WorkSpace.Dialog.DialogChoices.Ok);
+                         DialogChoices.Ok);
                 dialogResultService = false;
             }
             if (dialogResultService)
@@ -1194,7 +1195,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                 if ((StartPeriod == 0) && (StopPeriod == 0))
                 {
                     if (WorkSpace.Dialog.ShowDialogWarning(Keys.Application.Message.Questions.Reboot,
-                            WorkSpace.Dialog.DialogChoices.YesNo) == false)
+                            DialogChoices.YesNo) == false)
                     {
                         dialogResultConfig = false;
                     }
@@ -1205,7 +1206,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl
                     // table choices and both period values, so even an all-false selection is sent
                     // if confirmed.
                     if (WorkSpace.Dialog.ShowDialogWarning(Keys.Database.DatabaseCommands.ResetConfirmDeletion,
-                            WorkSpace.Dialog.DialogChoices.YesNo) == true)
+                            DialogChoices.YesNo) == true)
                     {
                         IMessage message = CmtClientMessageFactory.Instance.ToolResetDbMsg(EnableResetHistory, EnableResetEvents, 
                                 EnableResetAlarms, StartPeriod, StopPeriod);

@@ -1,4 +1,5 @@
 using System;
+using Application = System.Windows.Application;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -231,7 +232,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                 {
                     var notifyStatus = liveDataOption as LiveDataOptionNotifyStatus;
                     // Any status other than On turns live data off.
-                    functionViewModel.IsLiveDataEnabled = notifyStatus.Status == LiveDataOptionNotifyStatus.LiveDataStatus.On;
+                    functionViewModel.IsLiveDataEnabled = notifyStatus.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Enabled;
                     // When live data turns off, icons, images and state text are reset so values
                     // from the last live update are not left on screen.
                     if (!functionViewModel.IsLiveDataEnabled)

@@ -1,4 +1,6 @@
 using System;
+using Utils = FENTATIA.DataAccess.PlantDbManager.Common.Utils;
+using FENTATIA.Model.Factories;
 using FENTATIA.UI.Extensions;
 using System.Linq;
 using System.Windows;

@@ -434,7 +434,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
                     if (item is LiveDataOptionNotifyStatus)
                     {
                         LiveDataOptionNotifyStatus liveDataEvent = item as LiveDataOptionNotifyStatus;
-                        locationViewModel.IsLiveDataEnabled = liveDataEvent.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Started;
+                        locationViewModel.IsLiveDataEnabled = liveDataEvent.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Enabled;
                     }
                 }
             },

@@ -196,11 +196,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
                     LiveDataOptionNotifyStatus evtIds = notifyItem as LiveDataOptionNotifyStatus;
                     Application.Current.InvokeIfNotNullAndRequired(() =>
                     {
-                        viewModel.IsLiveDataEnabled = evtIds.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Active;
+                        viewModel.IsLiveDataEnabled = evtIds.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Enabled;
 
                         // Going inactive discards the collected DALI flags, so old faults are not
                         // carried into the next live session.
-                        if (viewModel.DicDaliFlags != null && evtIds.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Inactive)
+                        if (viewModel.DicDaliFlags != null && evtIds.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Disabled)
                         {
                             viewModel.DicDaliFlags.Clear();
                         }

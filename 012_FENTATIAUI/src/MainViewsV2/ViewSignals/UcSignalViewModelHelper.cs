@@ -108,7 +108,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
                     Application.Current.InvokeIfNotNullAndRequired(() =>
                     {
                         var result = liveDataOptionBase as LiveDataOptionNotifyStatus;
-                        signalViewModel.IsLiveDataEnabled = result!.Status == LiveDataOptionNotifyStatus.LiveDataStatus.On;
+                        signalViewModel.IsLiveDataEnabled = result!.Status == LiveDataOptionNotifyStatus.LiveDataStatus.Enabled;
                         signalViewModel.UpdateFilterCriteria();
                     }, DispatcherPriority.Normal);
                 }

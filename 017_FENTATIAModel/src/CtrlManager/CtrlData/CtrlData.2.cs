@@ -47,6 +47,20 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
         Idlle,
         Waiting,
         Received,
-        Timeout
+        Timeout,
+        // The names the controller panels give the same states: nothing pending, a request sent,
+        // a reply to read, no reply.
+        None = Idlle,
+        Free = Idlle,
+        STANDBY = Idlle,
+        Request = Waiting,
+        Ok = Received,
+        OK = Received,
+        Success = Received,
+        Done = Received,
+        TO_INTERPRETATE = Received,
+        Fail = Timeout,
+        Error = Timeout,
+        CANCEL_REASON = Timeout
     }
 }

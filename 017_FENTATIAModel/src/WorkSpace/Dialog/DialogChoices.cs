@@ -14,6 +14,8 @@ namespace FENTATIA.Model.WorkSpace.Dialog
         YesNoCancel,
         // A single OK button, and OK with Cancel (the main view's save question).
         Ok,
-        CancelOk
+        CancelOk,
+        // The name the controller panels give OK with Cancel.
+        OkCancel = CancelOk
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using static FENTATIA.Localization.Keys.Ctrl.Panel;
 using System.Windows;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.CtrlManager.CtrlData;
@@ -301,11 +302,11 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel
 
     /// <summary>
     /// Status updates are ignored unless a read or write is pending, so unsolicited updates leave
-    /// the panel as it is. force bypasses this check.
+    /// the panel as it is. isRefreshData bypasses this check.
     /// </summary>
-    public void StatusEvent(CtrlData d, bool force = false)
+    public void StatusEvent(CtrlData d, bool isRefreshData = false)
     {
-      if ((GetInProgress || SetInProgress) || force)
+      if ((GetInProgress || SetInProgress) || isRefreshData)
         OnStatusEvent(d);
     }
 

@@ -1,6 +1,7 @@
 #region
 
 using System.Linq;
+using OldKeys = FENTATIA.Localization.OldKeys;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Interfaces;

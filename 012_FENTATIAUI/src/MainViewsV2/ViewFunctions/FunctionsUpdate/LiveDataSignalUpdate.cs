@@ -1,6 +1,7 @@
 #region
 
 using System;
+using OldKeys = FENTATIA.Localization.OldKeys;
 using System.Globalization;
 using System.Linq;
 using FENTATIA.Common;

@@ -60,10 +60,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
             // Enabled only when live data is off, no task is running, both a wireless and a
             // Dupline network are available, and the last selected location is not a line
             // location.
-            return this.CurrInstallation.IsLiveDataEnabled == false &&
-                   this.CurrInstallation.IsTaskInProgress == false && 
-                   this.CurrInstallation.NetRepos.IsAvailableNetwork(FENTATIA.Model.Common.NetworkFamilies.Wireless) &&
-                this.CurrInstallation.NetRepos.IsAvailableDuplineNetwork() &&
+            return CurrInstallation.IsLiveDataEnabled == false &&
+                   CurrInstallation.IsTaskInProgress == false && 
+                   CurrInstallation.NetRepos.IsAvailableNetwork(FENTATIA.Model.Common.NetworkFamilies.Wireless) &&
+                CurrInstallation.NetRepos.IsAvailableDuplineNetwork() &&
                 !this._ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation();
         }
 

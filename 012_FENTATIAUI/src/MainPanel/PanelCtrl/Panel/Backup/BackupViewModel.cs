@@ -713,7 +713,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             BackupStatus = string.Empty;
             switch (op)
             {
-                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.IDLE:
+                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.None:
                     if (oldValue == Keys.Ctrl.Backup.Planned.StatusRestoreInProgress)
                         BackupStatus = Keys.Ctrl.Backup.Planned.Rebooting;
                     else
@@ -721,13 +721,13 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                         BackupStatus = Keys.Ctrl.Backup.Planned.StatusIdle;
                     }
                     break;
-                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.BACKING_UP:
+                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.Backup:
                     BackupStatus = Keys.Ctrl.Backup.Planned.StatusBackupInProgress;
                     break;
-                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.FAST_BACKING_UP:
+                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.FastBackup:
                     BackupStatus = Keys.Ctrl.Backup.Planned.StatusBackupFastInProgress;
                     break;
-                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.RESTORING:
+                case DisasterRecoveryOperationRunningEvent.OperationRunningEnum.Restore:
                     BackupStatus = Keys.Ctrl.Backup.Planned.StatusRestoreInProgress;
                     break;
             }
@@ -1285,7 +1285,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             }
             if (d.RemoteServer.ReceivedPassword)
             {
-                ServerPresent = d.RemoteServer.RemoteServer != ELinkType_t.NONE;
+                ServerPresent = d.RemoteServer.RemoteServer != FENTATIA.Remote.DisasterRecovery.MessageBodies.MsgBodyDisasterRecoveryFtpServerPasswordGet.ResmoteServerType.None;
             }
 
             // Backups can be created only on SD or USB; restores may also come from the server or
@@ -1380,9 +1380,9 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                     BackupBarProgress = int.Parse(log.P);
                     ProgressBarMonitoring(true);
                     LogStatus logState = log.GetStatus();
-                    // Only start and abort entries carry a message worth showing on the bar; other
+                    // Only running (started) and abort entries carry a message worth showing on the bar; other
                     // states clear it.
-                    if (logState == LogStatus.Start || logState == LogStatus.Abort)
+                    if (logState == LogStatus.Running || logState == LogStatus.Abort)
                     {
                         BackupBarMsg = log.E;
                     }

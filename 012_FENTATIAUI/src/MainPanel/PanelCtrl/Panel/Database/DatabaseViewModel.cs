@@ -442,7 +442,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Database
             DateTimeStop = DateTime.Now;
             // The culture name is captured once here and is not updated if the culture changes
             // later.
-            CurrentMaskCulture = Localization.ResourceLoader.Culture.Instance.CurrentCulture.ToString();
+            CurrentMaskCulture = FENTATIA.Localization.Culture.Instance.CurrentCulture.ToString();
             this.DbIntegrity = "---";
             // Placeholder dates shown until the device reports real values.
             this.DbFirstSample = "01-01-2023 00:00:00";

@@ -354,7 +354,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Psw
 
             _disableUpdate = true;
 
-            var ctrlData = FENTATIA.Model.CtrlManager.CtrlManager.GetCtrlData();
+            var ctrlData = FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData();
             // Without device data nothing is derived, but the guard must still be released.
             // Otherwise every later update would be silently skipped.
             if (ctrlData is null)
@@ -447,10 +447,10 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Psw
         /// </summary>
         protected override void OnCommandSet()
         {
-            if (!FENTATIA.Model.WorkSpace.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.Application.Message.Questions.PasswordChangeDisconnect, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo).GetValueOrDefault())
+            if (!WorkSpace.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.Application.Message.Questions.PasswordChangeDisconnect, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo).GetValueOrDefault())
                 return;
 
-            var uuid = FENTATIA.Model.CtrlManager.CtrlManager.GetCtrlData().Psw.Uuid;
+            var uuid = FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData().Psw.Uuid;
             // Both hashes use the device Uuid and identical numeric arguments, so the old and new
             // values differ only by the password entered. Plain text is never put into the
             // message.

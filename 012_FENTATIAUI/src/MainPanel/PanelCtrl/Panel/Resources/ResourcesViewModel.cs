@@ -1,4 +1,5 @@
 using System;
+using static FENTATIA.Localization.Keys.Ctrl;
 using System.Windows;
 using Dispatcher.Library.Json.Messages;
 using FENTATIA.Model.CtrlManager.CtrlData;

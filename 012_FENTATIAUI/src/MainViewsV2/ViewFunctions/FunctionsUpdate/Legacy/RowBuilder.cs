@@ -1,4 +1,5 @@
 using System;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

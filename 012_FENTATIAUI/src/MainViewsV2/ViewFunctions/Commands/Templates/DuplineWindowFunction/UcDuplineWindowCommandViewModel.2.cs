@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;

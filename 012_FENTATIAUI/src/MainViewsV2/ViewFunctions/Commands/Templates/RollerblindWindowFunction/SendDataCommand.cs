@@ -1,4 +1,5 @@
 using System;
+using Application = System.Windows.Application;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;

@@ -8,6 +8,7 @@ using FENTATIA.Model.LiveCommands;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimmerFunction
 {
+    using Commands = FENTATIA.Model.LiveCommands.Commands;
     /// <summary>
     /// Sends the live command that a button of the dimmer sequence view passes as its parameter.
     /// </summary>

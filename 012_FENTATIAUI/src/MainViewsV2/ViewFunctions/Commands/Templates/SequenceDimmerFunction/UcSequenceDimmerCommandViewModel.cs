@@ -67,32 +67,32 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimme
                         // label for the dictionary value, and the image from the command plus the
                         // part number. The parameter is the key itself, which Execute looks up
                         // again in AvailableLiveCommands.
-                        case Commands.turnOn:
+                        case Commands.TurnOn:
                             TurnOnTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            TurnOnImagePath = GetImagePath(Commands.turnOn, CurrentFunction.RawFunction.PartNumber);
-                            TurnOnParameter = Commands.turnOn;
+                            TurnOnImagePath = GetImagePath(Commands.TurnOn, CurrentFunction.RawFunction.PartNumber);
+                            TurnOnParameter = Commands.TurnOn;
                             break;
-                        case Commands.turnOff:
+                        case Commands.TurnOff:
                             TurnOffTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            TurnOffImagePath = GetImagePath(Commands.turnOff, CurrentFunction.RawFunction.PartNumber);
-                            TurnOffParameter = Commands.turnOff;
+                            TurnOffImagePath = GetImagePath(Commands.TurnOff, CurrentFunction.RawFunction.PartNumber);
+                            TurnOffParameter = Commands.TurnOff;
                             break;
-                        case Commands.pause:
+                        case Commands.Pause:
                             PauseTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            PauseImagePath = GetImagePath(Commands.pause, CurrentFunction.RawFunction.PartNumber);
-                            PauseParameter = Commands.pause;
+                            PauseImagePath = GetImagePath(Commands.Pause, CurrentFunction.RawFunction.PartNumber);
+                            PauseParameter = Commands.Pause;
                             break;
                         // The shorter Enable and Disable names still carry the automation
                         // commands.
-                        case Commands.enableAutomation:
+                        case Commands.EnableAutomation:
                             EnableTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            EnableImagePath = GetImagePath(Commands.enableAutomation, CurrentFunction.RawFunction.PartNumber);
-                            EnableParameter = Commands.enableAutomation;
+                            EnableImagePath = GetImagePath(Commands.EnableAutomation, CurrentFunction.RawFunction.PartNumber);
+                            EnableParameter = Commands.EnableAutomation;
                             break;
-                        case Commands.disableAutomation:
+                        case Commands.DisableAutomation:
                             DisableTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            DisableImagePath = GetImagePath(Commands.disableAutomation, CurrentFunction.RawFunction.PartNumber);
-                            DisableParameter = Commands.disableAutomation;
+                            DisableImagePath = GetImagePath(Commands.DisableAutomation, CurrentFunction.RawFunction.PartNumber);
+                            DisableParameter = Commands.DisableAutomation;
                             break;
                     }
                 }

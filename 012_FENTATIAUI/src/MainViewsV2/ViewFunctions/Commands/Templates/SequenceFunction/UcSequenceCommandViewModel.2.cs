@@ -64,30 +64,30 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceFunct
                         // label for the dictionary value, and the image from the command plus the
                         // part number. The parameter is the key itself, so it matches the
                         // dictionary key again on click.
-                        case Commands.turnOn:
+                        case Commands.TurnOn:
                             TurnOnTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            TurnOnImagePath = GetImagePath(Commands.turnOn, CurrentFunction.RawFunction.PartNumber);
-                            TurnOnParameter = Commands.turnOn;
+                            TurnOnImagePath = GetImagePath(Commands.TurnOn, CurrentFunction.RawFunction.PartNumber);
+                            TurnOnParameter = Commands.TurnOn;
                             break;
-                        case Commands.turnOff:
+                        case Commands.TurnOff:
                             TurnOffTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            TurnOffImagePath = GetImagePath(Commands.turnOff, CurrentFunction.RawFunction.PartNumber);
-                            TurnOffParameter = Commands.turnOff;
+                            TurnOffImagePath = GetImagePath(Commands.TurnOff, CurrentFunction.RawFunction.PartNumber);
+                            TurnOffParameter = Commands.TurnOff;
                             break;
-                        case Commands.pause:
+                        case Commands.Pause:
                             PauseTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            PauseImagePath = GetImagePath(Commands.pause, CurrentFunction.RawFunction.PartNumber);
-                            PauseParameter = Commands.pause;
+                            PauseImagePath = GetImagePath(Commands.Pause, CurrentFunction.RawFunction.PartNumber);
+                            PauseParameter = Commands.Pause;
                             break;
-                        case Commands.enableAutomation:
+                        case Commands.EnableAutomation:
                             EnableAutomationTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            EnableAutomationImagePath = GetImagePath(Commands.enableAutomation, CurrentFunction.RawFunction.PartNumber);
-                            EnableAutomationParameter = Commands.enableAutomation;
+                            EnableAutomationImagePath = GetImagePath(Commands.EnableAutomation, CurrentFunction.RawFunction.PartNumber);
+                            EnableAutomationParameter = Commands.EnableAutomation;
                             break;
-                        case Commands.disableAutomation:
+                        case Commands.DisableAutomation:
                             DisableAutomationTooltip = CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(commands.Value);
-                            DisableAutomationImagePath = GetImagePath(Commands.disableAutomation, CurrentFunction.RawFunction.PartNumber);
-                            DisableAutomationParameter = Commands.disableAutomation;
+                            DisableAutomationImagePath = GetImagePath(Commands.DisableAutomation, CurrentFunction.RawFunction.PartNumber);
+                            DisableAutomationParameter = Commands.DisableAutomation;
                             break;
                     }
                 }

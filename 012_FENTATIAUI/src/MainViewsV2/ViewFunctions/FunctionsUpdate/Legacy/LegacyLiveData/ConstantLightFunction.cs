@@ -1,4 +1,5 @@
 using Collections = System.Collections;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using System.Collections.Generic;
 using FENTATIA.Common;
 using FENTATIA.Model.Common;

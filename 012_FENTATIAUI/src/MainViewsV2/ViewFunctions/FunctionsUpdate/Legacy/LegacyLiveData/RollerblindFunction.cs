@@ -1,4 +1,5 @@
 using System;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 using System.Windows;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
