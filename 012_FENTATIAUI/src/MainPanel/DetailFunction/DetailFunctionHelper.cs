@@ -98,21 +98,21 @@ namespace FENTATIA.UI.MainPanel.DetailFunction
                 // below keeps the "N0" default.
                 if (res >= 0) fmt = (FormatEnum) res;
 
-                // The default also covers formats outside _0.._3, which are shown as whole
+                // The default also covers formats outside Dp0..Dp3, which are shown as whole
                 // numbers.
                 string cnv = "N0";
                 switch (fmt)
                 {
-                    case FormatEnum._0:
+                    case FormatEnum.Dp0:
                         cnv = "N0";
                         break;
-                    case FormatEnum._1:
+                    case FormatEnum.Dp1:
                         cnv = "N1";
                         break;
-                    case FormatEnum._2:
+                    case FormatEnum.Dp2:
                         cnv = "N2";
                         break;
-                    case FormatEnum._3:
+                    case FormatEnum.Dp3:
                         cnv = "N3";
                         break;
                 }

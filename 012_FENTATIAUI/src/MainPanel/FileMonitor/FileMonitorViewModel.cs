@@ -447,7 +447,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         var timeStart = DateTime.Now;
                         // The LoadViews row is driven directly from this task rather than from a
                         // published event. DeltaTime -1 means no time is shown yet.
-                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.LoadViews, -1, string.Empty,
+                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
                             StatusEnum.InProgress, -1));
                         _mpvm.RefreshAll();
                         _mpvm.ReloadPanelDetails();
@@ -456,7 +456,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         // 2.35, which is shown as "2.35 s". The Done state then adds Ready and
                         // clears the waiting state.
                         var timeSpan = (DateTime.Now - timeStart).TotalMilliseconds / 1000;
-                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.LoadViews, -1, string.Empty,
+                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
                             StatusEnum.Done, timeSpan));
                     });
                     tt8.Start();
@@ -570,27 +570,27 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
             // an upload loads the items.
             switch (msg.Step)
             {
-                case FileMonitorEvent.StepEnum.CreateWorkspace:
-                case FileMonitorEvent.StepEnum.CreatingNew:
+                case FileMonitorEvent.StepEnum.S41_CreateWorkspace:
+                case FileMonitorEvent.StepEnum.S81_CreateNew:
                     _mpvm.ResetPanels();
                     break;
-                case FileMonitorEvent.StepEnum.EndDownload:
+                case FileMonitorEvent.StepEnum.S79_EndDownload:
                     _mpvm.ReloadPanelDetails();
                     _mpvm.MainViewViewModel.ResetWaiting();
                     break;
-                case FileMonitorEvent.StepEnum.EndUploading:
+                case FileMonitorEvent.StepEnum.S38_EndUploading:
                     _mpvm.LoadAllItems(true);
                     break;
                 // Only the Done state finishes the job. An InProgress LoadViews event must not add
                 // Ready or clear the waiting state.
-                case FileMonitorEvent.StepEnum.LoadViews:
+                case FileMonitorEvent.StepEnum.S90_LoadViews:
                     if (msg.State == StatusEnum.Done)
                     {
                         AddReady();
                         _mpvm.MainViewViewModel.ResetWaiting();
                     }
                     break;
-                case FileMonitorEvent.StepEnum.FirmwareReboot:
+                case FileMonitorEvent.StepEnum.S104_FirmwareReboot:
                     if (msg.State == StatusEnum.Done)
                     {
                         AddReady();
@@ -604,8 +604,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
             foreach (var atmr in MsgList)
             {
                 atmr.IsRotating = atmr.State == StatusEnum.InProgress;
-                if (atmr.MsgId == (int)FileMonitorEvent.StepEnum.Ready ||
-                    atmr.MsgId == (int) FileMonitorEvent.StepEnum.EndDownload)
+                if (atmr.MsgId == (int)FileMonitorEvent.StepEnum.S1000_Ready ||
+                    atmr.MsgId == (int) FileMonitorEvent.StepEnum.S79_EndDownload)
                     atmr.VisProgress = Visibility.Collapsed;
             }
             // The last row is made current so the view follows the newest step.
@@ -618,11 +618,11 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
         /// </summary>
         private void AddReady()
         {
-            var row = MsgList.FirstOrDefault(o => o.MsgId == (int) FileMonitorEvent.StepEnum.Ready);
+            var row = MsgList.FirstOrDefault(o => o.MsgId == (int) FileMonitorEvent.StepEnum.S1000_Ready);
             if (row != null)
                 MsgList.Remove(row);
             else
-                row = new FileMonitorRow(FileMonitorEvent.StepEnum.Ready, GetGroupId(), this);
+                row = new FileMonitorRow(FileMonitorEvent.StepEnum.S1000_Ready, GetGroupId(), this);
 
             MsgList.Add(row);
             CurrentRow = MsgList.LastOrDefault();
@@ -649,16 +649,16 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
             {
                 switch ((DataAccessProgressEvent.StepEnum) msg.Step)
                 {
-                    case DataAccessProgressEvent.StepEnum.FindItems:
-                        UpdateProgress(FileMonitorEvent.StepEnum.FindItems, msg.Total, msg.Done);
+                    case DataAccessProgressEvent.StepEnum.S46_FindItems:
+                        UpdateProgress(FileMonitorEvent.StepEnum.S46_FindItems, msg.Total, msg.Done);
                         break;
-                    case DataAccessProgressEvent.StepEnum.CreateItems:
-                        UpdateProgress(FileMonitorEvent.StepEnum.CreateItems, msg.Total, msg.Done);
+                    case DataAccessProgressEvent.StepEnum.S48_CreateItems:
+                        UpdateProgress(FileMonitorEvent.StepEnum.S48_CreateItems, msg.Total, msg.Done);
                         break;
-                    case DataAccessProgressEvent.StepEnum.PrepareData:
+                    case DataAccessProgressEvent.StepEnum.S49_PrepareData:
                         // The data layer's PrepareData progress is shown on the SaveProperties
                         // row, not on the PrepareData row.
-                        UpdateProgress(FileMonitorEvent.StepEnum.SaveProperties, msg.Total, msg.Done);
+                        UpdateProgress(FileMonitorEvent.StepEnum.S26_SaveProperties, msg.Total, msg.Done);
                         break;
                 }
             }
@@ -685,79 +685,79 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
         {
             switch ((FileMonitorEvent.StepEnum) stepInt)
             {
-                case FileMonitorEvent.StepEnum.GroupCompiling:
-                case FileMonitorEvent.StepEnum.Dct:
-                case FileMonitorEvent.StepEnum.Networks:
-                case FileMonitorEvent.StepEnum.Modbus:
-                case FileMonitorEvent.StepEnum.Bacnet:
-                case FileMonitorEvent.StepEnum.Validation:
-                    return FileMonitorEvent.StepEnum.GroupCompiling;
-                case FileMonitorEvent.StepEnum.GroupUploading:
-                case FileMonitorEvent.StepEnum.Preparing:
-                case FileMonitorEvent.StepEnum.CreatingKey:
-                case FileMonitorEvent.StepEnum.FileTransferring:
-                case FileMonitorEvent.StepEnum.DeletingKey:
-                case FileMonitorEvent.StepEnum.DeletingTemporary:
-                case FileMonitorEvent.StepEnum.OpeningFile:
-                case FileMonitorEvent.StepEnum.GatheringChangedData:
-                case FileMonitorEvent.StepEnum.EndUploading:
-                    return FileMonitorEvent.StepEnum.GroupUploading;
-                case FileMonitorEvent.StepEnum.GroupSaving:
-                case FileMonitorEvent.StepEnum.BackupFirst:
-                case FileMonitorEvent.StepEnum.SaveFileReference:
-                case FileMonitorEvent.StepEnum.SaveConfigurationSettings:
-                case FileMonitorEvent.StepEnum.SaveProjectFiles:
-                case FileMonitorEvent.StepEnum.SaveDrivers:
-                case FileMonitorEvent.StepEnum.SaveProperties:
-                case FileMonitorEvent.StepEnum.ZipFiles:
-                case FileMonitorEvent.StepEnum.BackupSecond:
-                    return FileMonitorEvent.StepEnum.GroupSaving;
-                case FileMonitorEvent.StepEnum.GroupLoading:
-                case FileMonitorEvent.StepEnum.CreateWorkspace:
-                case FileMonitorEvent.StepEnum.UnzipFiles:
-                case FileMonitorEvent.StepEnum.OpendDb:
-                case FileMonitorEvent.StepEnum.LoadConfigurationSettings:
-                case FileMonitorEvent.StepEnum.LoadDrivers:
-                case FileMonitorEvent.StepEnum.FindItems:
-                case FileMonitorEvent.StepEnum.RestoreItems:
-                case FileMonitorEvent.StepEnum.CreateItems:
-                case FileMonitorEvent.StepEnum.PrepareData:
-                    return FileMonitorEvent.StepEnum.GroupLoading;
-                case FileMonitorEvent.StepEnum.GroupDownloading:
-                case FileMonitorEvent.StepEnum.KeyCreating:
-                case FileMonitorEvent.StepEnum.DeloadKeyCreating:
-                case FileMonitorEvent.StepEnum.KeyDelating:
-                case FileMonitorEvent.StepEnum.Opening:
-                case FileMonitorEvent.StepEnum.Deleting:
-                case FileMonitorEvent.StepEnum.LoadingElements:
-                case FileMonitorEvent.StepEnum.LoadingFunction:
-                case FileMonitorEvent.StepEnum.Linking:
-                case FileMonitorEvent.StepEnum.Restoring:
-                case FileMonitorEvent.StepEnum.LoadingModbus:
-                case FileMonitorEvent.StepEnum.Storage:
-                case FileMonitorEvent.StepEnum.WebServer:
-                case FileMonitorEvent.StepEnum.Services:
-                case FileMonitorEvent.StepEnum.AddressingHsBus:
-                case FileMonitorEvent.StepEnum.ProgrammingHsBus:
-                case FileMonitorEvent.StepEnum.ProgrammingDct:
-                case FileMonitorEvent.StepEnum.Gathering:
-                case FileMonitorEvent.StepEnum.Reporting:
-                case FileMonitorEvent.StepEnum.EndDownload:
-                    return FileMonitorEvent.StepEnum.GroupDownloading;
-                case FileMonitorEvent.StepEnum.GroupCreateNew:
-                case FileMonitorEvent.StepEnum.CreatingNew:
-                case FileMonitorEvent.StepEnum.CreateNewReady:
-                    return FileMonitorEvent.StepEnum.GroupCreateNew;
-                case FileMonitorEvent.StepEnum.LoadViews:
-                    return FileMonitorEvent.StepEnum.LoadViews;
-                case FileMonitorEvent.StepEnum.FirmwareUpgrade:
-                case FileMonitorEvent.StepEnum.FirmwarePrepare:
-                case FileMonitorEvent.StepEnum.FirmwareDownload:
-                case FileMonitorEvent.StepEnum.StartFirmwareUpgrade:
-                case FileMonitorEvent.StepEnum.FirmwareReboot:
-                    return FileMonitorEvent.StepEnum.FirmwareUpgrade;
+                case FileMonitorEvent.StepEnum.S00_GroupCompiling:
+                case FileMonitorEvent.StepEnum.S01_Dct:
+                case FileMonitorEvent.StepEnum.S03_Networks:
+                case FileMonitorEvent.StepEnum.S04_Modbus:
+                case FileMonitorEvent.StepEnum.S05_Bacnet:
+                case FileMonitorEvent.StepEnum.S06_Validation:
+                    return FileMonitorEvent.StepEnum.S00_GroupCompiling;
+                case FileMonitorEvent.StepEnum.S30_GroupUploading:
+                case FileMonitorEvent.StepEnum.S31_Preparing:
+                case FileMonitorEvent.StepEnum.S32_CreatingKey:
+                case FileMonitorEvent.StepEnum.S33_FileTransferring:
+                case FileMonitorEvent.StepEnum.S34_DeletingKey:
+                case FileMonitorEvent.StepEnum.S35_DeletingTemporary:
+                case FileMonitorEvent.StepEnum.S36_OpeningFile:
+                case FileMonitorEvent.StepEnum.S37_GatheringChangedData:
+                case FileMonitorEvent.StepEnum.S38_EndUploading:
+                    return FileMonitorEvent.StepEnum.S30_GroupUploading;
+                case FileMonitorEvent.StepEnum.S20_GroupSaving:
+                case FileMonitorEvent.StepEnum.S21_BackupFirst:
+                case FileMonitorEvent.StepEnum.S22_SaveFileReference:
+                case FileMonitorEvent.StepEnum.S23_SaveConfigurationSettings:
+                case FileMonitorEvent.StepEnum.S24_SaveProjectFiles:
+                case FileMonitorEvent.StepEnum.S25_SaveDrivers:
+                case FileMonitorEvent.StepEnum.S26_SaveProperties:
+                case FileMonitorEvent.StepEnum.S27_ZipFiles:
+                case FileMonitorEvent.StepEnum.S28_BackupSecond:
+                    return FileMonitorEvent.StepEnum.S20_GroupSaving;
+                case FileMonitorEvent.StepEnum.S40_GroupLoading:
+                case FileMonitorEvent.StepEnum.S41_CreateWorkspace:
+                case FileMonitorEvent.StepEnum.S42_UnzipFiles:
+                case FileMonitorEvent.StepEnum.S43_OpendDb:
+                case FileMonitorEvent.StepEnum.S44_LoadConfigurationSettings:
+                case FileMonitorEvent.StepEnum.S45_LoadDrivers:
+                case FileMonitorEvent.StepEnum.S46_FindItems:
+                case FileMonitorEvent.StepEnum.S47_RestoreItems:
+                case FileMonitorEvent.StepEnum.S48_CreateItems:
+                case FileMonitorEvent.StepEnum.S49_PrepareData:
+                    return FileMonitorEvent.StepEnum.S40_GroupLoading;
+                case FileMonitorEvent.StepEnum.S60_GroupDownloading:
+                case FileMonitorEvent.StepEnum.S61_KeyCreating:
+                case FileMonitorEvent.StepEnum.S62_FileTransferring:
+                case FileMonitorEvent.StepEnum.S63_KeyDelating:
+                case FileMonitorEvent.StepEnum.S65_Opening:
+                case FileMonitorEvent.StepEnum.S66_Deleting:
+                case FileMonitorEvent.StepEnum.S67_LoadingElements:
+                case FileMonitorEvent.StepEnum.S68_LoadingFunction:
+                case FileMonitorEvent.StepEnum.S68_Linking:
+                case FileMonitorEvent.StepEnum.S69_Restoring:
+                case FileMonitorEvent.StepEnum.S70_LoadingModbus:
+                case FileMonitorEvent.StepEnum.S71_Storage:
+                case FileMonitorEvent.StepEnum.S72_WebServer:
+                case FileMonitorEvent.StepEnum.S73_Services:
+                case FileMonitorEvent.StepEnum.S74_AddressingHsBus:
+                case FileMonitorEvent.StepEnum.S75_ProgrammingHsBus:
+                case FileMonitorEvent.StepEnum.S76_ProgrammingDct:
+                case FileMonitorEvent.StepEnum.S77_Gathering:
+                case FileMonitorEvent.StepEnum.S78_Reporting:
+                case FileMonitorEvent.StepEnum.S79_EndDownload:
+                    return FileMonitorEvent.StepEnum.S60_GroupDownloading;
+                case FileMonitorEvent.StepEnum.S80_GroupCreateNew:
+                case FileMonitorEvent.StepEnum.S81_CreateNew:
+                case FileMonitorEvent.StepEnum.S82_CreateNewReady:
+                    return FileMonitorEvent.StepEnum.S80_GroupCreateNew;
+                case FileMonitorEvent.StepEnum.S90_LoadViews:
+                    return FileMonitorEvent.StepEnum.S90_LoadViews;
+                case FileMonitorEvent.StepEnum.S100_FirmwareUpgrade:
+                case FileMonitorEvent.StepEnum.S101_FirmwarePrepare:
+                case FileMonitorEvent.StepEnum.S102_FirmwareDownload:
+                case FileMonitorEvent.StepEnum.S103_StartFirmwareUpgrade:
+                case FileMonitorEvent.StepEnum.S104_FirmwareReboot:
+                    return FileMonitorEvent.StepEnum.S100_FirmwareUpgrade;
                 default:
-                    return FileMonitorEvent.StepEnum.Ready;
+                    return FileMonitorEvent.StepEnum.S1000_Ready;
             }
         }
         /// <summary>
@@ -768,137 +768,137 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
         {
             switch ((FileMonitorEvent.StepEnum) stepInt)
             {
-                case FileMonitorEvent.StepEnum.GroupCompiling:
+                case FileMonitorEvent.StepEnum.S00_GroupCompiling:
                     return Keys.FileMonitor.Compile.GroupCompiling;
-                case FileMonitorEvent.StepEnum.Dct:
+                case FileMonitorEvent.StepEnum.S01_Dct:
                     return Keys.FileMonitor.Compile.Dct;
-                case FileMonitorEvent.StepEnum.Functions:
+                case FileMonitorEvent.StepEnum.S02_Functions:
                     return Keys.FileMonitor.Compile.Functions;
-                case FileMonitorEvent.StepEnum.Networks:
+                case FileMonitorEvent.StepEnum.S03_Networks:
                     return Keys.FileMonitor.Compile.Networks;
-                case FileMonitorEvent.StepEnum.Modbus:
+                case FileMonitorEvent.StepEnum.S04_Modbus:
                     return Keys.FileMonitor.Compile.Modbus;
-                case FileMonitorEvent.StepEnum.Bacnet:
+                case FileMonitorEvent.StepEnum.S05_Bacnet:
                     return Keys.FileMonitor.Compile.Bacnet;
-                case FileMonitorEvent.StepEnum.Validation:
+                case FileMonitorEvent.StepEnum.S06_Validation:
                     return Keys.FileMonitor.Compile.Validation;
-                case FileMonitorEvent.StepEnum.GroupUploading:
+                case FileMonitorEvent.StepEnum.S30_GroupUploading:
                     return Keys.FileMonitor.Upload.GroupUploading;
-                case FileMonitorEvent.StepEnum.Preparing:
+                case FileMonitorEvent.StepEnum.S31_Preparing:
                     return Keys.FileMonitor.Upload.Preparing;
-                case FileMonitorEvent.StepEnum.CreatingKey:
+                case FileMonitorEvent.StepEnum.S32_CreatingKey:
                     return Keys.FileMonitor.Upload.CreatingKey;
-                case FileMonitorEvent.StepEnum.FileTransferring:
+                case FileMonitorEvent.StepEnum.S33_FileTransferring:
                     return Keys.FileMonitor.Upload.FileTransferring;
-                case FileMonitorEvent.StepEnum.DeletingKey:
+                case FileMonitorEvent.StepEnum.S34_DeletingKey:
                     return Keys.FileMonitor.Upload.DeletingKey;
-                case FileMonitorEvent.StepEnum.DeletingTemporary:
+                case FileMonitorEvent.StepEnum.S35_DeletingTemporary:
                     return Keys.FileMonitor.Upload.DeletingTemporary;
-                case FileMonitorEvent.StepEnum.OpeningFile:
+                case FileMonitorEvent.StepEnum.S36_OpeningFile:
                     return Keys.FileMonitor.Upload.OpeningFile;
-                case FileMonitorEvent.StepEnum.GatheringChangedData:
+                case FileMonitorEvent.StepEnum.S37_GatheringChangedData:
                     return Keys.FileMonitor.Upload.GatheringChangedData;
-                case FileMonitorEvent.StepEnum.EndUploading:
+                case FileMonitorEvent.StepEnum.S38_EndUploading:
                     return Keys.FileMonitor.Upload.EndUploading;
-                case FileMonitorEvent.StepEnum.GroupSaving:
+                case FileMonitorEvent.StepEnum.S20_GroupSaving:
                     return Keys.FileMonitor.Save.GroupSaving;
-                case FileMonitorEvent.StepEnum.BackupFirst:
+                case FileMonitorEvent.StepEnum.S21_BackupFirst:
                     return Keys.FileMonitor.Save.BackupFirst;
-                case FileMonitorEvent.StepEnum.SaveFileReference:
+                case FileMonitorEvent.StepEnum.S22_SaveFileReference:
                     return Keys.FileMonitor.Save.SaveFileReference;
-                case FileMonitorEvent.StepEnum.SaveConfigurationSettings:
+                case FileMonitorEvent.StepEnum.S23_SaveConfigurationSettings:
                     return Keys.FileMonitor.Save.SaveConfigurationSettings;
-                case FileMonitorEvent.StepEnum.SaveProjectFiles:
+                case FileMonitorEvent.StepEnum.S24_SaveProjectFiles:
                     return Keys.FileMonitor.Save.SaveProjectFiles;
-                case FileMonitorEvent.StepEnum.SaveDrivers:
+                case FileMonitorEvent.StepEnum.S25_SaveDrivers:
                     return Keys.FileMonitor.Save.SaveDrivers;
-                case FileMonitorEvent.StepEnum.SaveProperties:
+                case FileMonitorEvent.StepEnum.S26_SaveProperties:
                     return Keys.FileMonitor.Save.SaveProperties;
-                case FileMonitorEvent.StepEnum.ZipFiles:
+                case FileMonitorEvent.StepEnum.S27_ZipFiles:
                     return Keys.FileMonitor.Save.ZipFiles;
-                case FileMonitorEvent.StepEnum.BackupSecond:
+                case FileMonitorEvent.StepEnum.S28_BackupSecond:
                     return Keys.FileMonitor.Save.BackupSecond;
-                case FileMonitorEvent.StepEnum.GroupLoading:
+                case FileMonitorEvent.StepEnum.S40_GroupLoading:
                     return Keys.FileMonitor.Load.GroupLoading;
-                case FileMonitorEvent.StepEnum.CreateWorkspace:
+                case FileMonitorEvent.StepEnum.S41_CreateWorkspace:
                     return Keys.FileMonitor.Load.CreateWorkspace;
-                case FileMonitorEvent.StepEnum.UnzipFiles:
+                case FileMonitorEvent.StepEnum.S42_UnzipFiles:
                     return Keys.FileMonitor.Load.UnzipFiles;
-                case FileMonitorEvent.StepEnum.OpendDb:
+                case FileMonitorEvent.StepEnum.S43_OpendDb:
                     return Keys.FileMonitor.Load.OpendDb;
-                case FileMonitorEvent.StepEnum.LoadConfigurationSettings:
+                case FileMonitorEvent.StepEnum.S44_LoadConfigurationSettings:
                     return Keys.FileMonitor.Load.LoadConfigurationSettings;
-                case FileMonitorEvent.StepEnum.LoadDrivers:
+                case FileMonitorEvent.StepEnum.S45_LoadDrivers:
                     return Keys.FileMonitor.Load.LoadDrivers;
-                case FileMonitorEvent.StepEnum.FindItems:
+                case FileMonitorEvent.StepEnum.S46_FindItems:
                     return Keys.FileMonitor.Load.FindItems;
-                case FileMonitorEvent.StepEnum.RestoreItems:
+                case FileMonitorEvent.StepEnum.S47_RestoreItems:
                     return Keys.FileMonitor.Load.RestoreItems;
-                case FileMonitorEvent.StepEnum.CreateItems:
+                case FileMonitorEvent.StepEnum.S48_CreateItems:
                     return Keys.FileMonitor.Load.CreateItems;
-                case FileMonitorEvent.StepEnum.PrepareData:
+                case FileMonitorEvent.StepEnum.S49_PrepareData:
                     return Keys.FileMonitor.Load.PrepareData;
-                case FileMonitorEvent.StepEnum.LoadViews:
+                case FileMonitorEvent.StepEnum.S90_LoadViews:
                     return Keys.FileMonitor.Load.LoadViews;
-                case FileMonitorEvent.StepEnum.GroupDownloading:
+                case FileMonitorEvent.StepEnum.S60_GroupDownloading:
                     return Keys.FileMonitor.Download.GroupDownloading;
-                case FileMonitorEvent.StepEnum.KeyCreating:
+                case FileMonitorEvent.StepEnum.S61_KeyCreating:
                     return Keys.FileMonitor.Download.KeyCreating;
-                case FileMonitorEvent.StepEnum.DeloadKeyCreating:
+                case FileMonitorEvent.StepEnum.S62_FileTransferring:
                     return Keys.FileMonitor.Download.FileTransferring;
-                case FileMonitorEvent.StepEnum.KeyDelating:
+                case FileMonitorEvent.StepEnum.S63_KeyDelating:
                     return Keys.FileMonitor.Download.KeyDelating;
-                case FileMonitorEvent.StepEnum.FilePreparing:
+                case FileMonitorEvent.StepEnum.S64_FilePreparing:
                     return Keys.FileMonitor.Download.FilePreparing;
-                case FileMonitorEvent.StepEnum.Opening:
+                case FileMonitorEvent.StepEnum.S65_Opening:
                     return Keys.FileMonitor.Download.Opening;
-                case FileMonitorEvent.StepEnum.Deleting:
+                case FileMonitorEvent.StepEnum.S66_Deleting:
                     return Keys.FileMonitor.Download.Deleting;
-                case FileMonitorEvent.StepEnum.LoadingElements:
+                case FileMonitorEvent.StepEnum.S67_LoadingElements:
                     return Keys.FileMonitor.Download.LoadingElements;
-                case FileMonitorEvent.StepEnum.LoadingFunction:
+                case FileMonitorEvent.StepEnum.S68_LoadingFunction:
                     return Keys.FileMonitor.Download.LoadingFunction;
-                case FileMonitorEvent.StepEnum.Linking:
+                case FileMonitorEvent.StepEnum.S68_Linking:
                     return Keys.FileMonitor.Download.Linking;
-                case FileMonitorEvent.StepEnum.Restoring:
+                case FileMonitorEvent.StepEnum.S69_Restoring:
                     return Keys.FileMonitor.Download.Restoring;
-                case FileMonitorEvent.StepEnum.LoadingModbus:
+                case FileMonitorEvent.StepEnum.S70_LoadingModbus:
                     return Keys.FileMonitor.Download.LoadingModbus;
-                case FileMonitorEvent.StepEnum.Storage:
+                case FileMonitorEvent.StepEnum.S71_Storage:
                     return Keys.FileMonitor.Download.Storage;
-                case FileMonitorEvent.StepEnum.WebServer:
+                case FileMonitorEvent.StepEnum.S72_WebServer:
                     return Keys.FileMonitor.Download.WebServer;
-                case FileMonitorEvent.StepEnum.Services:
+                case FileMonitorEvent.StepEnum.S73_Services:
                     return Keys.FileMonitor.Download.Services;
-                case FileMonitorEvent.StepEnum.AddressingHsBus:
+                case FileMonitorEvent.StepEnum.S74_AddressingHsBus:
                     return Keys.FileMonitor.Download.AddressingHsBus;
-                case FileMonitorEvent.StepEnum.ProgrammingHsBus:
+                case FileMonitorEvent.StepEnum.S75_ProgrammingHsBus:
                     return Keys.FileMonitor.Download.ProgrammingHsBus;
-                case FileMonitorEvent.StepEnum.ProgrammingDct:
+                case FileMonitorEvent.StepEnum.S76_ProgrammingDct:
                     return Keys.FileMonitor.Download.ProgrammingDct;
-                case FileMonitorEvent.StepEnum.Gathering:
+                case FileMonitorEvent.StepEnum.S77_Gathering:
                     return Keys.FileMonitor.Download.Gathering;
-                case FileMonitorEvent.StepEnum.Reporting:
+                case FileMonitorEvent.StepEnum.S78_Reporting:
                     return Keys.FileMonitor.Download.Reporting;
-                case FileMonitorEvent.StepEnum.EndDownload:
+                case FileMonitorEvent.StepEnum.S79_EndDownload:
                     return Keys.FileMonitor.Download.EndDownload;
-                case FileMonitorEvent.StepEnum.GroupCreateNew:
+                case FileMonitorEvent.StepEnum.S80_GroupCreateNew:
                     return Keys.FileMonitor.Create.GroupCreateNew;
-                case FileMonitorEvent.StepEnum.CreatingNew:
+                case FileMonitorEvent.StepEnum.S81_CreateNew:
                     return Keys.FileMonitor.Create.CreatingNew;
-                case FileMonitorEvent.StepEnum.CreateNewReady:
+                case FileMonitorEvent.StepEnum.S82_CreateNewReady:
                     return Keys.FileMonitor.Create.CreateNewReady;
-                case FileMonitorEvent.StepEnum.FirmwareUpgrade:
+                case FileMonitorEvent.StepEnum.S100_FirmwareUpgrade:
                     return Keys.FileMonitor.Firmware.FirmwareUpgrade;
-                case FileMonitorEvent.StepEnum.FirmwarePrepare:
+                case FileMonitorEvent.StepEnum.S101_FirmwarePrepare:
                     return Keys.FileMonitor.Firmware.FirmwarePrepare;
-                case FileMonitorEvent.StepEnum.FirmwareDownload:
+                case FileMonitorEvent.StepEnum.S102_FirmwareDownload:
                     return Keys.FileMonitor.Firmware.FirmwareDownload;
-                case FileMonitorEvent.StepEnum.StartFirmwareUpgrade:
+                case FileMonitorEvent.StepEnum.S103_StartFirmwareUpgrade:
                     return Keys.FileMonitor.Firmware.StartFirmwareUpgrade;
-                case FileMonitorEvent.StepEnum.FirmwareReboot:
+                case FileMonitorEvent.StepEnum.S104_FirmwareReboot:
                     return Keys.FileMonitor.Firmware.FirmwareReboot;
-                case FileMonitorEvent.StepEnum.Ready:
+                case FileMonitorEvent.StepEnum.S1000_Ready:
                     return Keys.FileMonitor.GroupReady.Ready;
                 default:
                     return String.Empty;

@@ -97,6 +97,22 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             EnableConsensorCo2 = ByBit19,
             EnCo2 = ByBit19,
             Co2Probe = ByBit19,
+            // The names the main panel's zone detail reads: heating, cooling, probes and set points.
+            SeHeat = ByBit0,
+            SeCool = ByBit1,
+            SeTOut = ByBit3,
+            SeHSet1 = Bit16Set1,
+            SeHSet2 = Bit32Set2,
+            SeHSet3 = Bit64Set3,
+            SeHSetM = Bit128SetM,
+            SeCSet1 = Bit256CoolSet1,
+            SeCSet2 = Bit512CoolSet2,
+            SeCSet3 = Bit1024CoolSet3,
+            SeCSetM = Bit2048CoolSetM,
+            SeAuxH = ByBit12,
+            SeFanCoilH = ByBit13,
+            SeHumidity = ByBit18,
+            SeCo2 = ByBit19,
         }
 
         // Bits of the Action value: bit n is action An

@@ -111,15 +111,15 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.AstronomicalClock
                 // "DisableToggleWithTimeout"; the XAML must use this exact text or the click does
                 // nothing.
                 case "DisableToggleTimeout":
-                    Send(AstronomicalClockEnum.Action.DisableWithTimeoutToggle);
+                    Send(AstronomicalClockEnum.Action.A04_DisableToggleTimeout);
                     break;
 
                 case "ForceOnToggle":
-                    Send(AstronomicalClockEnum.Action.ForceOnToggle);
+                    Send(AstronomicalClockEnum.Action.A07_ForceOnToggle);
                     break;
 
                 case "ForceOffToggle":
-                    Send(AstronomicalClockEnum.Action.ForceOffToggle);
+                    Send(AstronomicalClockEnum.Action.A10_ForceOffToggle);
                     break;
 
                 #endregion PreDefined commands

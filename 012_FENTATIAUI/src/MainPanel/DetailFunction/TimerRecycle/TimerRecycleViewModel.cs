@@ -50,22 +50,22 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.TimerRecycle
                     frm.ShowDialog();
                     break;
                 case "Start":
-                    Send(TimerRecycleEnum.Action.StartNow);
+                    Send(TimerRecycleEnum.Action.A00Start);
                     break;
                 case "Stop":
-                    Send(TimerRecycleEnum.Action.StopNow);
+                    Send(TimerRecycleEnum.Action.A01Stop);
                     break;
                 case "Pause":
-                    Send(TimerRecycleEnum.Action.Pause);
+                    Send(TimerRecycleEnum.Action.A03Pause);
                     break;
                 case "Restore":
-                    Send(TimerRecycleEnum.Action.Restore);
+                    Send(TimerRecycleEnum.Action.A04Restore);
                     break;
                 case "SetOn":
-                    Send(TimerRecycleEnum.Action.ForceOn);
+                    Send(TimerRecycleEnum.Action.A06SetOutOn);
                     break;
                 case "SetOff":
-                    Send(TimerRecycleEnum.Action.ForceOff);
+                    Send(TimerRecycleEnum.Action.A07SetOutOff);
                     break;
                 // Only values above zero are sent, so a zero or negative custom action is ignored
                 // without any message.
