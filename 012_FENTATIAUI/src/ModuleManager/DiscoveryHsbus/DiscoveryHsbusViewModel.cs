@@ -13,6 +13,7 @@ using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.DiscoveryHsbus.Commands;
+using PanelCommand = FENTATIA.UI.ModuleManager.DiscoveryHsbus.Commands.PanelCommand;
 using FENTATIA.UI.ModuleManager.ProjectItems;
 using FENTATIA.UI.ReportManager;
 using System.Collections.Generic;

@@ -26,6 +26,9 @@ public class DriverEditorRowVar : DriverEditorRowBase
     private bool _TwinMode;
     private int _TwinGroup;
     private string _TwinVar;
+    private string _DefaultNameTagVarName;
+    private string _DefaultNameTagVarType;
+    private string _DefaultNameTagVarIndex;
     private bool _WriteEnable;
     private bool _IsStateMode;
     private ObservableCollection<StateRow> _StateLabelList;
@@ -257,6 +260,42 @@ public class DriverEditorRowVar : DriverEditorRowBase
 
 
             OnPropertyChanged(nameof(TwinVar));
+        }
+    }
+
+    public string DefaultNameTagVarName
+    {
+        get => _DefaultNameTagVarName;
+        set
+        {
+            if (_DefaultNameTagVarName == value)
+                return;
+            _DefaultNameTagVarName = value;
+            OnPropertyChanged(nameof(DefaultNameTagVarName));
+        }
+    }
+
+    public string DefaultNameTagVarType
+    {
+        get => _DefaultNameTagVarType;
+        set
+        {
+            if (_DefaultNameTagVarType == value)
+                return;
+            _DefaultNameTagVarType = value;
+            OnPropertyChanged(nameof(DefaultNameTagVarType));
+        }
+    }
+
+    public string DefaultNameTagVarIndex
+    {
+        get => _DefaultNameTagVarIndex;
+        set
+        {
+            if (_DefaultNameTagVarIndex == value)
+                return;
+            _DefaultNameTagVarIndex = value;
+            OnPropertyChanged(nameof(DefaultNameTagVarIndex));
         }
     }
 

@@ -1181,7 +1181,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
                 BridgeErrorMsg = string.Format(UserMessages.DriverTestBridgeCheckConnectionSettings, UserMessages.DriverTestBridgeConnectionFailure);
                 return false;
             }
-            else if(status?.status != START_STATUS.SUCCESS)
+            else if(status?.status != START_STATUS.OK)
             {
                 BridgeErrorMsg = string.Format(UserMessages.DriverTestBridgeCheckConnectionSettings, status.error);
                 return false;

@@ -2,6 +2,7 @@ using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.Common;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
+using static FENTATIA.Common.Resolution;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {
@@ -250,15 +251,15 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         // Device catalog.
         private static readonly SensorInfo[] SensorCatalog = new[]
         {
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkLuxA, Min = 5, Max = 5000, Unit = "lux", Res = ResolutionEnum.Integer },    // 0 Illuminance A
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkLuxB, Min = 3000, Max = 300000, Unit = "lux", Res = ResolutionEnum.Integer }, // 1 Illuminance B
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkWindSpeed, Min = 0, Max = 25, Unit = "m/s", Res = ResolutionEnum.OneDecimal }, // 2 Wind
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkHumidity, Min = 5, Max = 95, Unit = "%rH", Res = ResolutionEnum.OneDecimal }, // 3 Humidity
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkTemp1035, Min = 10, Max = 35, Unit = "°C", Res = ResolutionEnum.OneDecimal }, // 4 Temp 10-35
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkTemp0050, Min = 0, Max = 50, Unit = "°C", Res = ResolutionEnum.OneDecimal }, // 5 Temp 0-50
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkG432111120, Min = 0.1, Max = 94700, Unit = "lux", Res = ResolutionEnum.OneDecimal }, // 6 D102/G432111120
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkBsiTemana, Min = -30, Max = 60, Unit = "°C", Res = ResolutionEnum.OneDecimal }, // 7 BSI Temana
-            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkRaw, Min = 0, Max = 255, Unit = "", Res = ResolutionEnum.Integer },          // 8 Raw-255
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkLuxA, Min = 5, Max = 5000, Unit = "lux", Res = ResolutionEnum.Dp0 },    // 0 Illuminance A
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkLuxB, Min = 3000, Max = 300000, Unit = "lux", Res = ResolutionEnum.Dp0 }, // 1 Illuminance B
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkWindSpeed, Min = 0, Max = 25, Unit = "m/s", Res = ResolutionEnum.Dp1 }, // 2 Wind
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkHumidity, Min = 5, Max = 95, Unit = "%rH", Res = ResolutionEnum.Dp1 }, // 3 Humidity
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkTemp1035, Min = 10, Max = 35, Unit = "°C", Res = ResolutionEnum.Dp1 }, // 4 Temp 10-35
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkTemp0050, Min = 0, Max = 50, Unit = "°C", Res = ResolutionEnum.Dp1 }, // 5 Temp 0-50
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkG432111120, Min = 0.1, Max = 94700, Unit = "lux", Res = ResolutionEnum.Dp1 }, // 6 D102/G432111120
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkBsiTemana, Min = -30, Max = 60, Unit = "°C", Res = ResolutionEnum.Dp1 }, // 7 BSI Temana
+            new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkRaw, Min = 0, Max = 255, Unit = "", Res = ResolutionEnum.Dp0 },          // 8 Raw-255
             new SensorInfo { Label = FENTATIA.Localization.Keys.PanelComboBox.AnalinkCustom, UserScaled = true },                          // 9 Custom Device Defined (user-defined min/max/label)
         };
 
