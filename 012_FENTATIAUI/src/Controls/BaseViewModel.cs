@@ -107,6 +107,8 @@ namespace FENTATIA.UI.Controls
             OnPropertyChanged(propertyName);
             return true;
         }
+
+        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null) => SetField(ref field, value, propertyName);
         #endregion
     }
 }
