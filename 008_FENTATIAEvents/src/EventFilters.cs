@@ -19,7 +19,9 @@ namespace FENTATIA.Events {
       // Events are delivered as they are published, once each and never queued twice: these
       // match like Match.
       OnlyOneTimeInQueue,
-      Once
+      Once,
+      // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
+      ThisInstanceOnly
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -47,7 +49,8 @@ namespace FENTATIA.Events {
         case FilterRules.All: apply = true; break;
         case FilterRules.Match:
         case FilterRules.OnlyOneTimeInQueue:
-        case FilterRules.Once: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Once:
+        case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

@@ -64,6 +64,83 @@ namespace FENTATIA.Localization.Keys
 						public static readonly Key S2 = "S2";
 					}
 				}
+
+				/// <summary>
+				/// Choices of the LS2 temperature display: home page and its timeout, set point
+				/// resolution, back light, buttons and LEDs.
+				/// </summary>
+				public static class Temdis1
+				{
+					public static class Home
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+
+					public static class Resolution
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+
+					public static class HomeTimeout
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+						public static readonly Key S2 = "S2";
+					}
+
+					public static class BackLightMode
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+						public static readonly Key S2 = "S2";
+						public static readonly Key S3 = "S3";
+					}
+
+					public static class BackLightColor
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+
+					public static class BackLightTimeout
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+						public static readonly Key S2 = "S2";
+						public static readonly Key S3 = "S3";
+						public static readonly Key S4 = "S4";
+						public static readonly Key S5 = "S5";
+					}
+
+					public static class ButtonMode
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+						public static readonly Key S2 = "S2";
+						public static readonly Key S3 = "S3";
+						public static readonly Key S4 = "S4";
+					}
+
+					public static class LedMode
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+
+					public static class LedColor
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+
+					public static class LedGuideLight
+					{
+						public static readonly Key S0 = "S0";
+						public static readonly Key S1 = "S1";
+					}
+				}
 			}
 		}
 	}

@@ -55,6 +55,42 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Vbus = "Vbus";
                 public static readonly Key Vint = "Vint";
             }
+
+            // Labels and tooltips of the smart modules' resource figures (SmartMcg and SIN module panels).
+            public static class Resources
+            {
+                public static readonly Key NumEstimatedAMod = "NumEstimatedAMod";
+                public static readonly Key NumMinBusVoltage = "NumMinBusVoltage";
+                public static readonly Key NumResources = "NumResources";
+                public static readonly Key TooltipNumEstimatedA2w = "TooltipNumEstimatedA2w";
+                public static readonly Key TooltipNumEstimatedA3w = "TooltipNumEstimatedA3w";
+                public static readonly Key TooltipNumEstimatedAMod = "TooltipNumEstimatedAMod";
+                public static readonly Key TooltipNumFastInputs = "TooltipNumFastInputs";
+                public static readonly Key TooltipNumFastOutputs = "TooltipNumFastOutputs";
+                public static readonly Key TooltipNumGroupAnalogOutput = "TooltipNumGroupAnalogOutput";
+                public static readonly Key TooltipNumGroupDimmer = "TooltipNumGroupDimmer";
+                public static readonly Key TooltipNumGroupLightT8 = "TooltipNumGroupLightT8";
+                public static readonly Key TooltipNumGroupMotor = "TooltipNumGroupMotor";
+                public static readonly Key TooltipNumMinBusVoltage = "TooltipNumMinBusVoltage";
+                public static readonly Key TooltipNumSa = "TooltipNumSa";
+            }
+
+            // Tooltips of the sub-master status panels (smart and wireless).
+            public static readonly Key TooltipSaTxt = "TooltipSaTxt";
+            public static readonly Key TooltipFwTxt = "TooltipFwTxt";
+            public static readonly Key TooltipLqiTxt = "TooltipLqiTxt";
+            public static readonly Key TooltipSyncChannelTxt = "TooltipSyncChannelTxt";
+            public static readonly Key TooltipBusErrAddTxt = "TooltipBusErrAddTxt";
+            public static readonly Key TooltipBusErrCrcTxt = "TooltipBusErrCrcTxt";
+            public static readonly Key TooltipBusErrByteTxt = "TooltipBusErrByteTxt";
+            public static readonly Key TooltipBusErrTimeoutTxt = "TooltipBusErrTimeoutTxt";
+            public static readonly Key TooltipBusMaxTreplayTxt = "TooltipBusMaxTreplayTxt";
+            public static readonly Key TooltipBusATxt = "TooltipBusATxt";
+            public static readonly Key TooltipBusVTxt = "TooltipBusVTxt";
+            public static readonly Key TooltipBusVlowTxt = "TooltipBusVlowTxt";
+            public static readonly Key TooltipBusVhTxt = "TooltipBusVhTxt";
+            public static readonly Key TooltipVintTxt = "TooltipVintTxt";
+            public static readonly Key TooltipBusTimeoutProtectionTxt = "TooltipBusTimeoutProtectionTxt";
         }
     }
 }

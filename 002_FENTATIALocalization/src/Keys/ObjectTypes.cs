@@ -1171,6 +1171,18 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key ModuleInverted = "ModuleInverted";
                 public static readonly Key PosToPowShort = "PosToPowShort";
                 public static readonly Key PulldownErr = "PulldownErr";
+                // The flag labels and tooltips of the smart sub-master status panel.
+                public static readonly Key PulldownErrShort = "PulldownErrShort";
+                public static readonly Key DupShortTooltip = "DupShortTooltip";
+                public static readonly Key DupVoltTooltip = "DupVoltTooltip";
+                public static readonly Key DupOverloadErrTooltip2w = "DupOverloadErrTooltip2w";
+                public static readonly Key DupOverloadErrTooltip3w = "DupOverloadErrTooltip3w";
+                public static readonly Key DupOverloadWarningTooltip2w = "DupOverloadWarningTooltip2w";
+                public static readonly Key DupOverloadWarningTooltip3w = "DupOverloadWarningTooltip3w";
+                public static readonly Key PulldownErrTooltip = "PulldownErrTooltip";
+                public static readonly Key ModuleInvertedTooltip = "ModuleInvertedTooltip";
+                public static readonly Key PosToPowShortTooltip = "PosToPowShortTooltip";
+                public static readonly Key HwTooltip = "HwTooltip";
             }
         }
     }

@@ -43,6 +43,8 @@ namespace FENTATIA.Common
             Min = EnableLogMin,
             Max = EnableLogMax,
             Event = EnableEvent,
+            // The name a signal's log settings popup gives the average flag.
+            Average = EnableLogAvg,
         }
 
         /// <summary>

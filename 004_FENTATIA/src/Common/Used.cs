@@ -33,6 +33,8 @@ namespace FENTATIA.Common
             RealtimeLog = DcU_RealTime,
             // The name the module manager's log settings fly-out gives the same flag.
             Log = DcU_RealTime,
+            // The name a signal's log settings popup gives the same flag.
+            LogRealTime = DcU_RealTime,
             // The name the main view's compile check gives the signals the configuration uses.
             CfgSignal = DcU_UsedSignals,
             // A smart module used only through a link (a linked temperature display), and a wireless

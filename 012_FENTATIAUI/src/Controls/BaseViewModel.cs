@@ -109,6 +109,17 @@ namespace FENTATIA.UI.Controls
         }
 
         protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null) => SetField(ref field, value, propertyName);
+
+        /// <summary>
+        /// The forms of SetField the module panels call: the property named by a lambda, () => Name,
+        /// or by name for a class or a struct field.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, System.Linq.Expressions.Expression<System.Func<T>> property)
+            => SetField(ref field, value, ((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+
+        protected bool SetClassField<T>(ref T field, T value, string propertyName) where T : class => SetField(ref field, value, propertyName);
+
+        protected bool SetStructField<T>(ref T field, T value, string propertyName) where T : struct => SetField(ref field, value, propertyName);
         #endregion
     }
 }

@@ -36,7 +36,9 @@ namespace FENTATIA.Model.CtrlManager
           DisasterRecovery = 512,
           TestModem = 1024,
           TestMail = 2048,
-          TestSms = 4096
+          TestSms = 4096,
+          // The task the module status panels need for their download area and Stop command.
+          UserDiagnostic = 8192
 
         }
         

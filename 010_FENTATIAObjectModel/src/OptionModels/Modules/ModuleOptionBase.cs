@@ -73,6 +73,31 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
                 LiveDataStore();
         }
 
+        private string _snapshot = string.Empty;
+
+        /// <summary>
+        /// Keeps the option's values (as GetSerializedObject gives them) for RestoreSnapshot; the
+        /// module's editor panel makes it when it opens.
+        /// </summary>
+        public void CreateSnapshot(bool force = false)
+        {
+            _snapshot = GetSerializedObject();
+        }
+
+        /// <summary>
+        /// Puts back the values of the last snapshot, if one was made.
+        /// </summary>
+        public void RestoreSnapshot()
+        {
+            if (IsSnapshotCreated())
+                UpdateFromSerializedObject(_snapshot);
+        }
+
+        public bool IsSnapshotCreated()
+        {
+            return !string.IsNullOrEmpty(_snapshot);
+        }
+
         private static System.Reflection.PropertyInfo ValueProperty(Asset asset) =>
             asset.GetType().GetProperties().FirstOrDefault(o => o.Name == "Value");
 

@@ -34,10 +34,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
                 // Modules whose option holds their SIN and short address alone.
                 case "SinSimple":
                 case "DctBus":
-                case "GwDali2":
                 case "DaliT8":
                 case "SH8158SignalNumber":
                     return new BaseSin.BaseSin(id, ownerId, sysName);
+                case "GwDali2": return new Dali2.Dali2Gateway(id, ownerId);
                 case "GwDali2Dev": return new Dali2.Dali2Device(id, ownerId);
                 case "GwDali2Gear": return new Dali2.Dali2Gear(id, ownerId);
                 case "LS4PushButton": return new Common.Ls4PushButton(id, ownerId);

@@ -363,7 +363,7 @@ namespace FENTATIA.Model.CtrlManager.Dali2Cmds {
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(devSa * 2 + 1, instNum, opCode, 8));
 		}
 
-		public static void SendAction(int gwSin, int act, int actSa, int actLevel, int actScene, int tc, int tout) {
+		public static void SendAction(int gwSin, int act, int actSa, int actLevel = 0, int actScene = 0, int tc = 0, int tout = 0) {
 			// actSa is a key from GetMapActionSa, not a bus address. It is converted before
 			// sending.
 			var addr = GetAddFromMapActionSa(actSa);

@@ -390,6 +390,14 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
+        /// Whether the signal's work mode may be changed in its editor panel: not while a local
+        /// group of another function than the given one links it.
+        /// </summary>
+        public bool GetWorkModeIsEnable(Core.Signals.ISignal sig, Core.Functions.IFunction fun) {
+            return sig != null && !GetIfLinkedButNotInThisFunction(sig.UId, fun);
+        }
+
+        /// <summary>
         /// Whether a local group of the given function links the element.
         /// </summary>
         public bool GetIfLinkedInThisFunction(int elementId, Core.Functions.IFunction fun) {

@@ -2484,6 +2484,39 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             Rio16X,
             IEM,
             SOG,
+            /// <summary>
+            /// People counter modules and their paired inputs 6 to 9 that the people counter
+            /// panel names; no module of this generation is of them yet.
+            /// </summary>
+            ModulePeopleCounterRct,
+            ModulePeopleCounterNtr,
+            ModulePeopleCounterEvo,
+            SignalRctInput6,
+            SignalRctInput7,
+            SignalRctInput8,
+            SignalRctInput9,
+            SignalNtrInput6,
+            SignalNtrInput7,
+            SignalNtrInput8,
+            SignalNtrInput9,
+            SignalEvoInput6,
+            SignalEvoInput7,
+            SignalEvoInput8,
+            SignalEvoInput9,
+            /// <summary>
+            /// Wireless input modules and their paired digital inputs and outputs that the Widup
+            /// input panel names; no module of this generation is of them yet.
+            /// </summary>
+            WT4,
+            WT4_DIGITAL_INPUT1,
+            WT4_DIGITAL_OUTPUT1,
+            WT4_DIGITAL_INPUT2,
+            WT4_DIGITAL_OUTPUT2,
+            TS4,
+            TS4_DIGITAL_INPUT1,
+            TS4_DIGITAL_OUTPUT1,
+            TS4_DIGITAL_INPUT2,
+            TS4_DIGITAL_OUTPUT2,
         }
 
         /// <summary>

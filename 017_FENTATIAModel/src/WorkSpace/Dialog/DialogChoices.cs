@@ -16,6 +16,8 @@ namespace FENTATIA.Model.WorkSpace.Dialog
         Ok,
         CancelOk,
         // The name the controller panels give OK with Cancel.
-        OkCancel = CancelOk
+        OkCancel = CancelOk,
+        // The name the module status panels give Yes with No.
+        YN = YesNo
     }
 }

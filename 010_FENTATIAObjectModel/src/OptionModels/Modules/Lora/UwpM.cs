@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
@@ -24,6 +25,26 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM
             AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other));
             AddManagedAsset(new AssetInt(AssetFrequency, true, true, 0, 6, 0));
             AddManagedAsset(new AssetInt(AssetDataRate, true, true, 0, 15, 0));
+        }
+
+        /// <summary>
+        /// The frequency indexes a master may take, 0 to 6, labelled by their number; the masters
+        /// of one bus each take their own (the compile step moves duplicates to a free one).
+        /// </summary>
+        public static IDictionary<int, string> GetFrequencyMap(UwpM opt)
+        {
+            var res = new Dictionary<int, string>();
+            for (var i = 0; i < 7; i++)
+                res.Add(i, i.ToString());
+            return res;
+        }
+
+        /// <summary>
+        /// The frequency's tooltip: two masters must not share a frequency.
+        /// </summary>
+        public static string GetFrequencyMessage(UwpM opt)
+        {
+            return FENTATIA.Localization.Keys.Configuration.UserMessages.Errors.DuplicatedFrequencyLora;
         }
 
         protected override JSonParameter OnGetSerializedParameter()

@@ -4,6 +4,16 @@ using FENTATIA.Assets;
 namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Common
 {
     /// <summary>
+    /// The work modes of a counter, switch or push button input, by the value its panel stores.
+    /// </summary>
+    public enum StandardCounterSwitchPushModel
+    {
+        Counter,
+        Switch,
+        PushButton
+    }
+
+    /// <summary>
     /// Counter, switch or push button input: contact, filter, press times (s) and pulse weight.
     /// </summary>
     public class StandardCounterSwitchPush : SignalOptionBase

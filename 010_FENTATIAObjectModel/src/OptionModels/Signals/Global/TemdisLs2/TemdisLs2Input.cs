@@ -4,7 +4,8 @@ using FENTATIA.Assets;
 namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.TemdisLs2
 {
     /// <summary>
-    /// Input of a two-input temperature display: type, action and press times (s).
+    /// Input of a two-input temperature display: type (the display's variant letter, "U" for the
+    /// U models), action (0 to 4, as its panel lists them) and press times (s).
     /// </summary>
     public class TemdisLs2Input : SignalOptionBase
     {
@@ -13,15 +14,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.TemdisLs2
         public const string AssetTimeLong = "TimeLong";
         public const string AssetTimeVeryLong = "TimeVeryLong";
 
-        public AssetInt Type => GetManagedAsset(AssetType) as AssetInt;
+        public AssetString Type => GetManagedAsset(AssetType) as AssetString;
         public AssetInt Action => GetManagedAsset(AssetAction) as AssetInt;
         public AssetDouble TimeLong => GetManagedAsset(AssetTimeLong) as AssetDouble;
         public AssetDouble TimeVeryLong => GetManagedAsset(AssetTimeVeryLong) as AssetDouble;
 
         public TemdisLs2Input(int id, int ownerId) : base(id, ownerId, "TemdisLs2Input", "")
         {
-            AddManagedAsset(new AssetInt(AssetType, true, true, 0, 3, 0));
-            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 2, 0));
+            AddManagedAsset(new AssetString(AssetType, true, true, string.Empty));
+            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 4, 0));
             AddManagedAsset(new AssetDouble(AssetTimeLong, true, true, 0, 60, 1));
             AddManagedAsset(new AssetDouble(AssetTimeVeryLong, true, true, 0, 60, 5));
         }
@@ -59,7 +60,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.TemdisLs2
         }
 
         [JsonProperty("type")]
-        public int Type { get; set; }
+        public string Type { get; set; }
 
         [JsonProperty("action")]
         public int Action { get; set; }

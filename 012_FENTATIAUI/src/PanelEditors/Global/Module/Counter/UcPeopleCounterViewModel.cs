@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Modules.PeopleCounter;
 using source = FENTATIA.Localization.Keys.Module.Properties;
+using UwpObjectType = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 #endregion //
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Counter

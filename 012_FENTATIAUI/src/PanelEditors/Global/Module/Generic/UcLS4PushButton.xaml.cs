@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using FENTATIA.Model.Common;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Modules.Common;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Generic
 {

@@ -5,6 +5,7 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.OptionModels.Modules.ReleSafeTimeout;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelReleSafeTimeout
 {

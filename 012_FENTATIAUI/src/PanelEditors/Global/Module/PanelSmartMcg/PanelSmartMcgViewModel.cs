@@ -2,6 +2,7 @@ using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Modules.SmartMcg;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.PanelSmartMcg
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L24;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SBQP360L24
 {

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
 

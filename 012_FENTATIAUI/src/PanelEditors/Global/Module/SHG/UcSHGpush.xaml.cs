@@ -6,6 +6,7 @@ using DevExpress.Xpf.Editors.Settings;
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
 using FENTATIA.ObjectModel.OptionModels.Modules.SHG;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.SHG;
 

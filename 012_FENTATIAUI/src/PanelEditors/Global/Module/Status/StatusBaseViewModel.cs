@@ -2,7 +2,10 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.Model.WorkSpace.Dialog;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Core.Modules;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
 using FENTATIA.UI.Controls;
+using static FENTATIA.Model.CtrlManager.CtrlEnum;
+using UwpWorkSpace = FENTATIA.Model.WorkSpace.WorkSpace;
 using System.Windows;
 using System.Windows.Media;
 

@@ -4,6 +4,8 @@ using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Modules.Temdis;
 using static FENTATIA.ObjectModel.OptionModels.Modules.Temdis.TemdisLs2;
+using Temdis1 = FENTATIA.Localization.Keys.Module.Properties.Global.Temdis1;
+using Intensity = FENTATIA.Localization.Keys.Module.Properties.Global.Intensity;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis;
 

@@ -5,6 +5,7 @@ using FENTATIA.Assets;
 using FENTATIA.Localization;
 using FENTATIA.EngUnit;
 using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {

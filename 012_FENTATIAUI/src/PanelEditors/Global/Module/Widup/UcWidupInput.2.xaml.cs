@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.ObjectModel.OptionModels.Modules.Widup;
+using ElementType = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 {
@@ -232,23 +233,23 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 
                 // Only WT4 and TS4 modules have their signals looked up. For any other type all
                 // four stay null, so both pairs end up cleared and disabled.
-                if (widup.ObjectType == Model.ElementType.WT4)
+                if (widup.ObjectType == ElementType.WT4)
                 {
                     // FirstOrDefault on a dictionary returns a default pair when nothing matches.
                     // Its Value is then null, and the null checks below treat that as "not
                     // pairable".
-                    sigInput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.WT4_DIGITAL_INPUT1).Value;
-                    sigOutput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.WT4_DIGITAL_OUTPUT1).Value;
-                    sigInput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.WT4_DIGITAL_INPUT2).Value;
-                    sigOutput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.WT4_DIGITAL_OUTPUT2).Value;
+                    sigInput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.WT4_DIGITAL_INPUT1).Value;
+                    sigOutput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.WT4_DIGITAL_OUTPUT1).Value;
+                    sigInput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.WT4_DIGITAL_INPUT2).Value;
+                    sigOutput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.WT4_DIGITAL_OUTPUT2).Value;
                 }
 
-                if (widup.ObjectType == Model.ElementType.TS4)
+                if (widup.ObjectType == ElementType.TS4)
                 {
-                    sigInput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.TS4_DIGITAL_INPUT1).Value;
-                    sigOutput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.TS4_DIGITAL_OUTPUT1).Value;
-                    sigInput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.TS4_DIGITAL_INPUT2).Value;
-                    sigOutput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == Model.ElementType.TS4_DIGITAL_OUTPUT2).Value;
+                    sigInput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.TS4_DIGITAL_INPUT1).Value;
+                    sigOutput1 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.TS4_DIGITAL_OUTPUT1).Value;
+                    sigInput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.TS4_DIGITAL_INPUT2).Value;
+                    sigOutput2 = widup.SignalList.FirstOrDefault(o => o.Value.ObjectType == ElementType.TS4_DIGITAL_OUTPUT2).Value;
                 }
 
                 if (sigInput1 != null && sigOutput1 != null && sigInput1.GetWorkModeIndex() == 0 && sigOutput1.GetWorkModeIndex() == 0)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

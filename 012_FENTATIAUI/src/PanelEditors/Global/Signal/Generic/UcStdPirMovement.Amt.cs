@@ -3,6 +3,7 @@ using FENTATIA.Assets;
 using FENTATIA.EngUnit;
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Common;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

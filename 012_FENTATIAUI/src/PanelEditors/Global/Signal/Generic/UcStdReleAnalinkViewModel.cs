@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {

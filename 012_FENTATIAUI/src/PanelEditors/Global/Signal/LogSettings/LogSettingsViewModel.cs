@@ -9,6 +9,9 @@ using FENTATIA.Model.Core;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using FENTATIA.UI.Controls;
 using static FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SignalProperty;
+using static FENTATIA.Common.LogSignal;
+using static FENTATIA.Common.Used;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.LogSettings
 {

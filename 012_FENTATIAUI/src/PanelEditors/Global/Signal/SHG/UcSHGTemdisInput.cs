@@ -6,6 +6,7 @@ using FENTATIA.Localization;
 
 using System.Windows.Controls;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Signal.SHG
 {

@@ -1,6 +1,7 @@
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Lora.LoraUwpm;
+using System;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.LoraUwpm;
 

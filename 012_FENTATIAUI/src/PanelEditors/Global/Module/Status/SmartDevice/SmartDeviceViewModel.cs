@@ -2,6 +2,7 @@ using System.Windows;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Device;
+using System;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.SmartDevice;
 

@@ -5,6 +5,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Smart.Submaster;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.SmartSubmaster {
     /// <summary>

@@ -122,7 +122,7 @@ using FENTATIA.ObjectModel.OptionModels.Modules.Status.Dali2.Gw;
 			{
 				// The collection is bound to the UI, so it is rebuilt on the UI thread; Invoke
 				// blocks the event thread until the rebuild finishes.
-				Application.Current.Dispatcher.Invoke(() =>
+				System.Windows.Application.Current.Dispatcher.Invoke(() =>
 				{
 					// Each event replaces the whole list rather than merging, so counters missing
 					// from the newest message disappear from the panel.

@@ -4,6 +4,7 @@ using FENTATIA.Localization;
 using FENTATIA.Model.Core.Modules;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status;
 using FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Status.WidupSubmaster;
 
