@@ -563,6 +563,22 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key M02ExternalTable = "M02ExternalTable";
                 public static readonly Key M03Constant = "M03Constant";
             }
+
+            // The enable command's choices (off/on) and how several enables combine (or/and), as
+            // the action panels list them.
+            public static class Action
+            {
+                public static class Enable
+                {
+                    public static class Choice
+                    {
+                        public static readonly Key Off = "Off";
+                        public static readonly Key On = "On";
+                        public static readonly Key Or = "Or";
+                        public static readonly Key And = "And";
+                    }
+                }
+            }
         }
     }
 }

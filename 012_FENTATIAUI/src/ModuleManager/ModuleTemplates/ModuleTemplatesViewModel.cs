@@ -280,6 +280,15 @@ namespace FENTATIA.UI.ModuleManager.ModuleTemplates
             if (device != null) SelectedDevice = Devices.FirstOrDefault(o => o.DeviceKeyHash == device.DeviceKeyHash) ?? device;
         }
 
+        /// <summary>
+        /// The known drivers of the given id, one per version (a module's panel offers the update
+        /// when there is more than one).
+        /// </summary>
+        public IEnumerable<DriverInfo> GetDriverVersions(string driverId)
+        {
+            return Drivers.Drivers.Values.Where(o => o.DriverItem != null && o.DriverItem.IdDriver.ToString() == driverId).ToList();
+        }
+
         public void UpdateDriverStatus(string driverKeyHash, StatusCodeEnum status)
         {
             foreach (var dev in Devices.Where(o => o.DriverInfo.DriverKeyHash == driverKeyHash))

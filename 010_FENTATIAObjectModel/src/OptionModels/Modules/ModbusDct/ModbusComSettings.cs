@@ -53,6 +53,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
         public AssetInt DelayOnTcpReConnectionMax => GetManagedAsset(nameof(DelayOnTcpReConnectionMax)) as AssetInt;
         public AssetInt FrameRepetitionOnError => GetManagedAsset(nameof(FrameRepetitionOnError)) as AssetInt;
 
+        /// <summary>
+        /// The driver and the device of it the module was made from, as the module's panel shows
+        /// them; they are the module's own and are not pasted onto another one.
+        /// </summary>
+        public AssetString DriverName => GetManagedAsset(nameof(DriverName)) as AssetString;
+        public AssetString DriverId => GetManagedAsset(nameof(DriverId)) as AssetString;
+        public AssetString DriverVersion => GetManagedAsset(nameof(DriverVersion)) as AssetString;
+        public AssetString DeviceName => GetManagedAsset(nameof(DeviceName)) as AssetString;
+        public AssetString DeviceId => GetManagedAsset(nameof(DeviceId)) as AssetString;
+
         public ModbusComSettings(int id, int ownerId)
             : base(id, ownerId, "ModbusComSettings")
         {
@@ -78,6 +88,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
             AddTiming(nameof(TcpConnectionTimeout), 500, 0, 500);
             AddTiming(nameof(DelayOnTcpReConnection), 5, 0, 5);
             AddManagedAsset(new AssetInt(nameof(FrameRepetitionOnError), true, true, 0, 10, 3));
+            foreach (var name in new[] { nameof(DriverName), nameof(DriverId), nameof(DriverVersion), nameof(DeviceName), nameof(DeviceId) })
+                AddManagedAsset(new AssetString(name, true, false));
         }
 
         private void AddTiming(string name, int value, int min, int max)

@@ -7,6 +7,7 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.LayoutControl;
 using ResourceLoader.Images;
 using FENTATIA.Model.Common;
+using static FENTATIA.Localization.Keys.Compile;
 
 namespace FENTATIA.UI.PanelEditors.Global.Module.Generic
 {
