@@ -113,5 +113,23 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((ModbusComSettings.ModbusComTypeEnum.Ethernet, "19200", 1500), (dest.Type.Value, dest.Baud.Value, dest.Timeout.Value));
             Assert.Equal((9, 20), (dest.Address.Value, dest.ParameterId.Value));
         }
+
+        [Fact]
+        public void ModulePanelUndoGoesBackToTheSnapshotTakenWhenItOpened()
+        {
+            var opt = (ModbusComSettings)ModuleOptionHelper.CreateProperty("ModbusComSettings", null, 5, new Ids(), new Options());
+            opt.Baud.Value = "19200";
+            Assert.False(opt.IsSnapshotCreated());
+            opt.RestoreSnapshot();
+            Assert.Equal("19200", opt.Baud.Value);
+
+            opt.CreateSnapshot(false);
+            opt.Baud.Value = "4800";
+            opt.Timeout.Value = 900;
+            opt.RestoreSnapshot();
+
+            Assert.True(opt.IsSnapshotCreated());
+            Assert.Equal(("19200", 500), (opt.Baud.Value, opt.Timeout.Value));
+        }
     }
 }

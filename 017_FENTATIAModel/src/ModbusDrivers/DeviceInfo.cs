@@ -29,6 +29,12 @@ namespace FENTATIA.Model.ModbusDrivers
 
         public string DeviceKeyHash => DriverInfo.DriverKeyHash + DeviceKey;
 
+        /// <summary>
+        /// Part number of the module the device becomes: driver and configuration names joined by an
+        /// underscore, as a DCT instrument's (InstrumentExtensions.GetPartNumber).
+        /// </summary>
+        public string PartNumber => DriverInfo?.Name + "_" + Device?.Name;
+
         public override string ToString() => Device?.Name;
     }
 }

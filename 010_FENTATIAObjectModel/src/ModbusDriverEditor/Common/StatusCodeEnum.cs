@@ -11,6 +11,10 @@ public enum StatusCodeEnum
     ReadyToUse,
     ComissioningEnable,
     ComissioningEnableWithWarnings,
+    // The names the module update window gives the three release levels of a driver record.
+    OFFICIAL = ReadyToUse,
+    RELEASE = ComissioningEnable,
+    TEST = ComissioningEnableWithWarnings,
 
     // Editing and building a driver
     New,

@@ -19,6 +19,8 @@ using FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address;
 using FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.LogSettings;
 using FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Paste;
 using FENTATIA.UI.PanelEditors.Global;
+using FENTATIA.UI.Windows.ModuleUpdate;
+using FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct;
 using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.ProjectItems
@@ -665,6 +667,68 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
         {
             var row = ModuleList.FirstOrDefault(o => o.IsSignal && o.RowId == signal?.UId);
             if (row != null && name != null) row.Name = name;
+        }
+
+        /// <summary>
+        /// The module takes another device of its driver (the module update window): its driver
+        /// reference and the driver fields of its panel follow the device, and the differences the
+        /// user ticked are applied: the serial frame and timing options of the new driver, a group's
+        /// name, a signal's label (its name) or unit. An unknown device changes nothing.
+        /// </summary>
+        public bool UpdateModuleDriver(IModule module, string deviceKeyHash, IList<RowModuleCompare> changes)
+        {
+            var device = FENTATIA.Model.ModbusDrivers.ModbusDrivers.Instance.GetDevices().Values.FirstOrDefault(o => o.DeviceKeyHash == deviceKeyHash);
+            var driver = device?.DriverInfo?.DriverItem;
+            if (module == null || driver == null) return false;
+
+            module.UpdateMeter(device);
+            var com = module.GetGlobalProperty() as ModbusComSettings;
+            if (com != null)
+            {
+                com.DriverName.Value = driver.Name;
+                com.DriverId.Value = driver.IdDriver.ToString();
+                com.DriverVersion.Value = driver.Version;
+                com.DeviceName.Value = device.Device.Name;
+                com.DeviceId.Value = device.Device.IdDrvConfig.ToString();
+            }
+
+            foreach (var change in changes ?? new List<RowModuleCompare>())
+            {
+                if (change.Type == RowType.Driver && com != null)
+                {
+                    switch (change.Property)
+                    {
+                        case "BaudRate": com.Baud.Value = change.Description2; break;
+                        case "DataBits": com.DataLenght.Value = change.Description2; break;
+                        case "Parity": com.Parity.Value = change.Description2; break;
+                        case "StopBit": com.StopBit.Value = change.Description2; break;
+                        case "DriverOpt":
+                            if (com.GetManagedAsset(change.Identifier) is FENTATIA.Assets.AssetInt opt && int.TryParse(change.Description2, out var val))
+                                opt.Value = val;
+                            break;
+                    }
+                    continue;
+                }
+
+                var group = module.GroupListFull.FirstOrDefault(o => o.GetGroupProperty()?.GroupId.Value == change.GroupId);
+                if (change.Type != RowType.Variable || group == null) continue;
+                IElement element = group;
+                if (change.Property == "Name")
+                    group.Name = change.Description2;
+                else
+                {
+                    var sig = group.SignalList.Values.FirstOrDefault(o => o.GetSignalProperty()?.DctVarName.Value == change.Identifier);
+                    if (sig == null) continue;
+                    element = sig;
+                    if (change.Property == "Label") sig.Name = change.Description2;
+                    else if (change.Property == "Unit") sig.GetSignalProperty().LabelUnit.Value = change.Description2;
+                }
+                var row = ModuleList.FirstOrDefault(o => !o.IsModule && o.RowId == element.UId);
+                if (row != null) row.Name = element.Name;
+            }
+
+            UpdateDriverStatusInUseInModuleTemplate();
+            return true;
         }
 
         /// <summary>

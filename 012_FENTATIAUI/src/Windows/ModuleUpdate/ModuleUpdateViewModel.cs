@@ -19,6 +19,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using ModuleUpdateKeys = FENTATIA.Localization.Keys.ModuleUpdate;
+using DRIVER_STATUS = FENTATIA.ObjectModel.ModbusDriverEditor.Common.StatusCodeEnum;
 
 namespace FENTATIA.UI.Windows.ModuleUpdate
 {
