@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using FENTATIA.Assets;
+using LoraKeys = FENTATIA.Localization.Keys.Module.Lora;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA
 {
@@ -58,18 +59,18 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA
         public UwpA(int id, int ownerId) : base(id, ownerId, "UwpA")
         {
             // Numbers read from a device file are -1 when the file leaves them empty.
-            AddManagedAsset(new AssetString(AssetUcsName, true, true, ""));
-            AddManagedAsset(new AssetString(AssetDevEui, true, false, ""));
-            AddManagedAsset(new AssetString(AssetAppEui, true, true, ""));
-            AddManagedAsset(new AssetInt(AssetDevAddr, true, false, -1, int.MaxValue, -1));
-            AddManagedAsset(new AssetString(AssetAppKey, true, true, ""));
-            AddManagedAsset(new AssetString(AssetAppSKey, true, true, ""));
-            AddManagedAsset(new AssetString(AssetNwkSKey, true, true, ""));
-            AddManagedAsset(new AssetInt(AssetContext, true, true, -1, 255, -1));
-            AddManagedAsset(new AssetInt(AssetDataRate, true, true, -1, 15, -1));
-            AddManagedAsset(new AssetInt(AssetTimeInterval, true, true, 0, int.MaxValue, 0));
-            AddManagedAsset(new AssetEnum<JoinEnum>(AssetJoinType, true, true, 0, 1, (int)JoinEnum.OTAA));
-            AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other));
+            AddManagedAsset(new AssetString(AssetUcsName, true, true, "", key: LoraKeys.UcsName));
+            AddManagedAsset(new AssetString(AssetDevEui, true, false, "", key: LoraKeys.DevEui));
+            AddManagedAsset(new AssetString(AssetAppEui, true, true, "", key: LoraKeys.AppEui));
+            AddManagedAsset(new AssetInt(AssetDevAddr, true, false, -1, int.MaxValue, -1, key: LoraKeys.DevAddr));
+            AddManagedAsset(new AssetString(AssetAppKey, true, true, "", key: LoraKeys.AppKey));
+            AddManagedAsset(new AssetString(AssetAppSKey, true, true, "", key: LoraKeys.AppSKey));
+            AddManagedAsset(new AssetString(AssetNwkSKey, true, true, "", key: LoraKeys.NwkSKey));
+            AddManagedAsset(new AssetInt(AssetContext, true, true, -1, 255, -1, key: LoraKeys.Context));
+            AddManagedAsset(new AssetInt(AssetDataRate, true, true, -1, 15, -1, key: LoraKeys.DataRate));
+            AddManagedAsset(new AssetInt(AssetTimeInterval, true, true, 0, int.MaxValue, 0, key: LoraKeys.TimeInterval));
+            AddManagedAsset(new AssetEnum<JoinEnum>(AssetJoinType, true, true, 0, 1, (int)JoinEnum.OTAA, key: LoraKeys.JoinType));
+            AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other, key: LoraKeys.Region));
         }
 
         public string GetRegiontext()

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using RegionEnum = FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA.RegionEnum;
+using LoraKeys = FENTATIA.Localization.Keys.Module.Lora;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM
 {
@@ -22,9 +23,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpM
 
         public UwpM(int id, int ownerId) : base(id, ownerId, "UwpM")
         {
-            AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other));
-            AddManagedAsset(new AssetInt(AssetFrequency, true, true, 0, 6, 0));
-            AddManagedAsset(new AssetInt(AssetDataRate, true, true, 0, 15, 0));
+            AddManagedAsset(new AssetEnum<RegionEnum>(AssetRegion, true, true, 1, 3, (int)RegionEnum.Other, key: LoraKeys.Region));
+            AddManagedAsset(new AssetInt(AssetFrequency, true, true, 0, 6, 0, key: LoraKeys.Frequency));
+            AddManagedAsset(new AssetInt(AssetDataRate, true, true, 0, 15, 0, key: LoraKeys.DataRate));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Assets;
+using OptionKeys = FENTATIA.Localization.Keys.Module.Options.ModbusComSettings;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
 {
@@ -67,34 +68,37 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ModbusDct
             : base(id, ownerId, "ModbusComSettings")
         {
             AddManagedAsset(new AssetEnum<ModbusComTypeEnum>(nameof(Type), true, true, 0, 2, (int)ModbusComTypeEnum.ModbusRtu));
-            AddManagedAsset(new AssetInt(nameof(Address), true, false, 0, 255, 1));
+            AddManagedAsset(new AssetInt(nameof(Address), true, false, 0, 255, 1, key: OptionKeys.Address));
             AddManagedAsset(new AssetInt(nameof(AddressMin), true, false, 0, 255, 1));
             AddManagedAsset(new AssetInt(nameof(AddressMax), true, false, 0, 255, 247));
-            AddManagedAsset(new AssetString(nameof(AddressTcpIpPort), true, false, string.Empty));
-            AddManagedAsset(new AssetInt(nameof(Timeout), true, true, 0, 60000, 500));
-            AddManagedAsset(new AssetString(nameof(Baud), true, true, "9600"));
-            AddManagedAsset(new AssetString(nameof(DataLenght), true, true, "8"));
-            AddManagedAsset(new AssetString(nameof(Parity), true, true, "N"));
-            AddManagedAsset(new AssetString(nameof(StopBit), true, true, "1"));
+            AddManagedAsset(new AssetString(nameof(AddressTcpIpPort), true, false, string.Empty, key: OptionKeys.AddressTcpIpPort));
+            AddManagedAsset(new AssetInt(nameof(Timeout), true, true, 0, 60000, 500, key: OptionKeys.Timeout));
+            AddManagedAsset(new AssetString(nameof(Baud), true, true, "9600", key: OptionKeys.Baud));
+            AddManagedAsset(new AssetString(nameof(DataLenght), true, true, "8", key: OptionKeys.DataLenght));
+            AddManagedAsset(new AssetString(nameof(Parity), true, true, "N", key: OptionKeys.Parity));
+            AddManagedAsset(new AssetString(nameof(StopBit), true, true, "1", key: OptionKeys.StopBit));
             // The values offered for each of the four, kept with the option as AvailableStringListJson text.
             foreach (var name in new[] { nameof(Baud), nameof(DataLenght), nameof(Parity), nameof(StopBit) })
                 AddManagedAsset(new AssetString("Available" + name, true, true));
 
             // Value, min and max of each timing, as the driver options give them by default.
-            AddTiming(nameof(DelayOnNextFrame), 10, 1, 20);
-            AddTiming(nameof(FrameTimeoutResponse), 500, 500, 5000);
-            AddTiming(nameof(DelayOnFrameReplay), 100, 0, 100);
-            AddTiming(nameof(DelayOnSlaveChange), 100, 0, 100);
-            AddTiming(nameof(TcpConnectionTimeout), 500, 0, 500);
-            AddTiming(nameof(DelayOnTcpReConnection), 5, 0, 5);
-            AddManagedAsset(new AssetInt(nameof(FrameRepetitionOnError), true, true, 0, 10, 3));
-            foreach (var name in new[] { nameof(DriverName), nameof(DriverId), nameof(DriverVersion), nameof(DeviceName), nameof(DeviceId) })
-                AddManagedAsset(new AssetString(name, true, false));
+            AddTiming(nameof(DelayOnNextFrame), 10, 1, 20, OptionKeys.DelayOnNextFrame);
+            AddTiming(nameof(FrameTimeoutResponse), 500, 500, 5000, OptionKeys.FrameTimeoutResponse);
+            AddTiming(nameof(DelayOnFrameReplay), 100, 0, 100, OptionKeys.DelayOnFrameReplay);
+            AddTiming(nameof(DelayOnSlaveChange), 100, 0, 100, OptionKeys.DelayOnSlaveChange);
+            AddTiming(nameof(TcpConnectionTimeout), 500, 0, 500, OptionKeys.TcpConnectionTimeout);
+            AddTiming(nameof(DelayOnTcpReConnection), 5, 0, 5, OptionKeys.DelayOnTcpReConnection);
+            AddManagedAsset(new AssetInt(nameof(FrameRepetitionOnError), true, true, 0, 10, 3, key: OptionKeys.FrameRepetitionOnError));
+            AddManagedAsset(new AssetString(nameof(DriverName), true, false, string.Empty, OptionKeys.DriverName));
+            AddManagedAsset(new AssetString(nameof(DriverId), true, false, string.Empty, OptionKeys.DriverId));
+            AddManagedAsset(new AssetString(nameof(DriverVersion), true, false, string.Empty, OptionKeys.DriverVersion));
+            AddManagedAsset(new AssetString(nameof(DeviceName), true, false, string.Empty, OptionKeys.DeviceName));
+            AddManagedAsset(new AssetString(nameof(DeviceId), true, false, string.Empty, OptionKeys.DeviceId));
         }
 
-        private void AddTiming(string name, int value, int min, int max)
+        private void AddTiming(string name, int value, int min, int max, FENTATIA.Localization.Keys.BaseKey key)
         {
-            AddManagedAsset(new AssetInt(name, true, true, 0, int.MaxValue, value));
+            AddManagedAsset(new AssetInt(name, true, true, 0, int.MaxValue, value, key: key));
             AddManagedAsset(new AssetInt(name + "Min", true, true, 0, int.MaxValue, min));
             AddManagedAsset(new AssetInt(name + "Max", true, true, 0, int.MaxValue, max));
         }

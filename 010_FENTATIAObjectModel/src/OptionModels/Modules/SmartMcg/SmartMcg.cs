@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
+using OptionKeys = FENTATIA.Localization.Keys.Module.Options.SmartMcg;
 
 namespace FENTATIA.ObjectModel.OptionModels.Modules.SmartMcg
 {
@@ -31,15 +32,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.SmartMcg
 
         public SmartMcg(int id, int ownerId) : base(id, ownerId, "SmartMcg")
         {
-            AddManagedAsset(new AssetInt(AssetNumSa, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumFastInput, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumFastOutput, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumGroupDimmer, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumGroupMotor, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumGroupLightT8, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetNumGroupAnalogOutput, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetDouble(AssetNumEstimatedA, true, true, 0, 1000000, 0));
-            AddManagedAsset(new AssetDouble(AssetNumMinBusVoltage, true, true, 0, 1000, 0));
+            AddManagedAsset(new AssetInt(AssetNumSa, true, true, 0, 65535, 0, key: OptionKeys.NumSa));
+            AddManagedAsset(new AssetInt(AssetNumFastInput, true, true, 0, 65535, 0, key: OptionKeys.NumFastInput));
+            AddManagedAsset(new AssetInt(AssetNumFastOutput, true, true, 0, 65535, 0, key: OptionKeys.NumFastOutput));
+            AddManagedAsset(new AssetInt(AssetNumGroupDimmer, true, true, 0, 65535, 0, key: OptionKeys.NumGroupDimmer));
+            AddManagedAsset(new AssetInt(AssetNumGroupMotor, true, true, 0, 65535, 0, key: OptionKeys.NumGroupMotor));
+            AddManagedAsset(new AssetInt(AssetNumGroupLightT8, true, true, 0, 65535, 0, key: OptionKeys.NumGroupLightT8));
+            AddManagedAsset(new AssetInt(AssetNumGroupAnalogOutput, true, true, 0, 65535, 0, key: OptionKeys.NumGroupAnalogOutput));
+            AddManagedAsset(new AssetDouble(AssetNumEstimatedA, true, true, 0, 1000000, 0, key: OptionKeys.NumEstimatedA));
+            AddManagedAsset(new AssetDouble(AssetNumMinBusVoltage, true, true, 0, 1000, 0, key: OptionKeys.NumMinBusVoltage));
         }
 
         protected override JSonParameter OnGetSerializedParameter()
