@@ -696,16 +696,19 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             {
                 if (change.Type == RowType.Driver && com != null)
                 {
+                    // A driver option row names the option (the timing asset of the same name).
+                    if (change.Identifier == "DriverOpt")
+                    {
+                        if (com.GetManagedAsset(change.Property) is FENTATIA.Assets.AssetInt opt && int.TryParse(change.Description2, out var val))
+                            opt.Value = val;
+                        continue;
+                    }
                     switch (change.Property)
                     {
                         case "BaudRate": com.Baud.Value = change.Description2; break;
                         case "DataBits": com.DataLenght.Value = change.Description2; break;
                         case "Parity": com.Parity.Value = change.Description2; break;
                         case "StopBit": com.StopBit.Value = change.Description2; break;
-                        case "DriverOpt":
-                            if (com.GetManagedAsset(change.Identifier) is FENTATIA.Assets.AssetInt opt && int.TryParse(change.Description2, out var val))
-                                opt.Value = val;
-                            break;
                     }
                     continue;
                 }
