@@ -22,7 +22,10 @@ namespace FENTATIA.IO
             Connected,
 
             /// <summary>An enum value for disconnected state</summary>
-            Disconnected
+            Disconnected,
+
+            /// <summary>Connected, but the controller waits for its password</summary>
+            WaitingPassword
         }
 
         /// <summary>

@@ -19,7 +19,12 @@ namespace FENTATIA.Events {
       // Events are delivered as they are published, once each and never queued twice: these
       // match like Match.
       OnlyOneTimeInQueue,
-      Once
+      Once,
+      // The names the main panel's details and the protection window subscribe with: delivery
+      // is synchronous on the publisher's thread, so these match like Match too.
+      SameThread,
+      Server,
+      AllExceptMine
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -47,7 +52,10 @@ namespace FENTATIA.Events {
         case FilterRules.All: apply = true; break;
         case FilterRules.Match:
         case FilterRules.OnlyOneTimeInQueue:
-        case FilterRules.Once: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Once:
+        case FilterRules.SameThread:
+        case FilterRules.Server:
+        case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

@@ -975,5 +975,17 @@ namespace FENTATIA.Localization.Keys
                 public AllKey() : base(false) { }
             }
         }
+
+        public static class Panel
+        {
+            public static readonly Key DetailFunction = "DetailFunction";
+
+            public class Key : BaseKey
+            {
+                public Key(string key, BaseKey oldResxKey = null) : base(key, oldResxKey) { }
+
+                public static implicit operator Key(string key) => new Key(key);
+            }
+        }
     }
 }

@@ -51,6 +51,11 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key Off = "Off";
             }
+
+            public static partial class Status
+            {
+                public static readonly Key InvalidDate = "InvalidDate";
+            }
         }
     }
 }

@@ -856,6 +856,7 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key TimerDisableLive = "TimerDisableLive";
                 public static readonly Key TimerRecycleLive = "TimerRecycleLive";
                 public static readonly Key TimerStepLive = "TimerStepLive";
+                public static readonly Key NextStep = "NextStep";
             }
         }
 
@@ -1007,6 +1008,10 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key TimeoutModbusRtu1 = "TimeoutModbusRtu1";
                 public static readonly Key TimeoutModbusRtu2 = "TimeoutModbusRtu2";
                 public static readonly Key TimeoutModbusTcp = "TimeoutModbusTcp";
+                public static readonly Key IndexShort1 = "IndexShort1";
+                public static readonly Key IndexShort2 = "IndexShort2";
+                public static readonly Key IndexShort3 = "IndexShort3";
+                public static readonly Key IndexShort4 = "IndexShort4";
             }
         }
 

@@ -6,6 +6,8 @@ namespace FENTATIA.Localization.Keys
         public static class LogEnable
         {
             public static readonly Key Title = "Title";
+            public static readonly Key Off = "Off";
+            public static readonly Key On = "On";
         }
 
         public static class Generic

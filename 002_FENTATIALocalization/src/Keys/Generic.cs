@@ -144,5 +144,8 @@ public static class Generic
         public static readonly Key PasteErrors = "PasteErrors";
         public static readonly Key PasteInsideItself = "PasteInsideItself";
         public static readonly Key PasteNothing = "PasteNothing";
+        public static readonly Key OptCopyElement = "OptCopyElement";
+        public static readonly Key OptPasteElementSame = "OptPasteElementSame";
+        public static readonly Key OptPasteElementChild = "OptPasteElementChild";
     }
 }

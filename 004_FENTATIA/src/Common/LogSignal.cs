@@ -43,6 +43,11 @@ namespace FENTATIA.Common
             Min = EnableLogMin,
             Max = EnableLogMax,
             Event = EnableEvent,
+
+            // Names the main panel's log settings fly-out sets (sample, average, real-time log).
+            Snapshot = EnableLogSample,
+            Average = EnableLogAvg,
+            RealTime = 0x8000,
         }
 
         /// <summary>

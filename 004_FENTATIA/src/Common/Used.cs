@@ -58,6 +58,13 @@ namespace FENTATIA.Common
             UsedBySignalStatus = 0x400000,
             UsedDaliMaster = 0x800000,           // a DALI or EnOcean master/gateway signal already taken by a link
             UsedEnoceanMaster = 0x1000000,
+
+            // The names the main panel's highlight and log settings fly-outs give the same flags.
+            Link = Linked,
+            History = LogHystory,
+            Event = LogEvent,
+            BacNet = Bacnet,
+            UsedRealTime = DcU_RealTime,
         }
     }
 }

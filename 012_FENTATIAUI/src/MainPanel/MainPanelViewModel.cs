@@ -271,6 +271,21 @@ namespace FENTATIA.UI.MainPanel
         }
 
         /// <summary>
+        /// Called when a function manager closes: its changes are read back into the rows.
+        /// </summary>
+        public void FunctionManagerNotification() => ModuleManagerNotification();
+
+        /// <summary>
+        /// A panel editor changed a module's SIN address: its row shows the new one.
+        /// </summary>
+        public void LoadAddress(int id)
+        {
+            var row = ItemList.FirstOrDefault(o => o.Id == id);
+            if (row?.BoundModule?.GetGlobalProperty() is FENTATIA.ObjectModel.OptionModels.Modules.BaseSin.BaseSin sin)
+                row.AddressTxt = FENTATIA.ObjectModel.OptionModels.Modules.BaseSin.SinHelper.GetString(sin.Sin.Value);
+        }
+
+        /// <summary>
         /// Project settings changed: the rows are reloaded.
         /// </summary>
         public void OnChangeSettings()
@@ -580,7 +595,7 @@ namespace FENTATIA.UI.MainPanel
                 case "ContextShow":
                     var row = SelectedItemPrj ?? SelectedItemMod ?? SelectedItemFun;
                     if (row != null)
-                        ContextHelper.Instance.CreateContextBy(row.BoundElement);
+                        ContextHelper.Instance.CreateContextBy(row.Id, false);
                     break;
                 case "ContextClear":
                     ContextHelper.Instance.Reset();

@@ -857,7 +857,7 @@ namespace FENTATIA.UI.ModuleManager
                     {
                         ToggleExpander = true;
                         DiscoveryHsbusIsActive = true;
-                        Application.Current.InvokeIfNotNullAndRequired(()=>DiscoveryHsbus.QuickDiscoveryCmd(allSubnets:true) ,DispatcherPriority.Normal);
+                        Application.Current.InvokeIfNotNullAndRequired(()=>DiscoveryHsbus.QuickDiscoveryCmd(full:true) ,DispatcherPriority.Normal);
                     }
                     break;
                 case RibbonCmdEnum.DiscoveryQuick:
@@ -865,7 +865,7 @@ namespace FENTATIA.UI.ModuleManager
                     {
                         ToggleExpander = true;
                         DiscoveryHsbusIsActive = true;
-                        Application.Current.InvokeIfNotNullAndRequired(()=>DiscoveryHsbus.QuickDiscoveryCmd(allSubnets:false),DispatcherPriority.Normal);
+                        Application.Current.InvokeIfNotNullAndRequired(()=>DiscoveryHsbus.QuickDiscoveryCmd(full:false),DispatcherPriority.Normal);
                     }
                     break;
                 case RibbonCmdEnum.DiscoveryGwDali2:

@@ -13,6 +13,7 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.Settings.Data;
+using ObjectTypes = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 using DX = DevExpress.XtraRichEdit;
 
 namespace FENTATIA.UI.ReportManager

@@ -16,6 +16,7 @@ using FENTATIA.Model.Core.Modules;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Project;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
+using ModuleObjectTypes = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
 using Keys = FENTATIA.Localization.Keys;

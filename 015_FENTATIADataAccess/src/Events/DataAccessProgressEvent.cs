@@ -20,9 +20,9 @@ public class DataAccessProgressEvent : BaseEventModel
 	public int Done { get; internal set; }
 
 	/// <summary>
-	/// The steps a progress event reports.
+	/// The steps a progress event reports (the file monitor shows them on its rows of the same names).
 	/// </summary>
-	public enum StepEnum { FindItems, CreateItems, PrepareData }
+	public enum StepEnum { S46_FindItems, S48_CreateItems, S49_PrepareData }
 }
 
 /// <summary>
@@ -30,6 +30,6 @@ public class DataAccessProgressEvent : BaseEventModel
 /// </summary>
 public static class EnumDataAccessEventType
 {
-	public const int Save = (int)DataAccessProgressEvent.StepEnum.PrepareData;
-	public const int Load = (int)DataAccessProgressEvent.StepEnum.CreateItems;
+	public const int Save = (int)DataAccessProgressEvent.StepEnum.S49_PrepareData;
+	public const int Load = (int)DataAccessProgressEvent.StepEnum.S48_CreateItems;
 }

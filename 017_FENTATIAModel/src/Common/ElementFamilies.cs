@@ -491,5 +491,10 @@ namespace FENTATIA.Model.Common
 		// function wizards' grouping rows (DummyElement) also take.
 		System,
 		State,
+		// The families the reports name (bus interfaces, the sub-devices of a converter, data
+		// logging modules); no module class here has them.
+		Interface,
+		Sub,
+		DataLogging,
 	}
 }

@@ -94,7 +94,15 @@ namespace FENTATIA.Model.Common
         OneWire = 12,
         // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
-        Enocean = EnOcean
+        Enocean = EnOcean,
+        // The reports' names: the HS bus is the wired Smart Dupline, the Ethernet converter's
+        // RS485 lines are Modbus RTU and its TCP side Modbus TCP. No module class here is on the
+        // PMP 700 or data logging networks.
+        HsBus = SmartDupline,
+        Eth_Con = ModbusRTU,
+        Eth_Tcp = ModbusTCP,
+        PMP_700 = 13,
+        DataLogging = 14
     }
 
     /// <summary>

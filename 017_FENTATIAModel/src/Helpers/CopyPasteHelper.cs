@@ -14,7 +14,7 @@ namespace FENTATIA.Model.Helpers
     /// sub-locations, modules and functions as the user chooses. There is one, reached with
     /// GetInstance.
     /// </summary>
-    public class CopyPasteHelper : INotifyPropertyChanged
+    public partial class CopyPasteHelper : INotifyPropertyChanged
     {
         private static readonly CopyPasteHelper _instance = new CopyPasteHelper();
 

@@ -43,10 +43,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
         /// Returns the values of the copyable assets as a Json object keyed by asset name (the
         /// module manager pastes module options through it).
         /// </summary>
-        public string GetSerializedObject(Functions.SerializationInfo info = null)
+        public string GetSerializedObject(Functions.SerializationInfo info = null) => ToJson(true);
+
+        private string ToJson(bool copyableOnly)
         {
             var obj = new JObject();
-            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable || !copyableOnly))
             {
                 var value = ValueProperty(asset)?.GetValue(asset);
                 obj[asset.Name] = value == null ? JValue.CreateNull() : JToken.FromObject(value);
@@ -58,10 +60,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
         /// Loads the values of a Json object written by GetSerializedObject; the assets it does not
         /// name keep theirs.
         /// </summary>
-        public void UpdateFromSerializedObject(string jSonText, bool liveDataStore = false)
+        public void UpdateFromSerializedObject(string jSonText, bool liveDataStore = false) => FromJson(jSonText, true, liveDataStore);
+
+        private void FromJson(string jSonText, bool copyableOnly, bool liveDataStore)
         {
             var obj = JObject.Parse(jSonText);
-            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable || !copyableOnly))
             {
                 var prop = ValueProperty(asset);
                 var token = obj[asset.Name];
@@ -72,6 +76,32 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
             if (liveDataStore)
                 LiveDataStore();
         }
+
+        #region Parameter Snapshot
+
+        private string _snapshot = string.Empty;
+
+        /// <summary>
+        /// Keeps the values of all the option's assets, for a panel editor's undo.
+        /// </summary>
+        public void CreateSnapshot(bool force = false)
+        {
+            _snapshot = ToJson(false);
+        }
+
+        public void RestoreSnapshot()
+        {
+            if (IsSnapshotCreated())
+            {
+                FromJson(_snapshot, false, false);
+            }
+        }
+
+        public bool IsSnapshotCreated()
+        {
+            return !string.IsNullOrEmpty(_snapshot);
+        }
+        #endregion
 
         private static System.Reflection.PropertyInfo ValueProperty(Asset asset) =>
             asset.GetType().GetProperties().FirstOrDefault(o => o.Name == "Value");

@@ -9,5 +9,7 @@ namespace FENTATIA.ObjectModel.Settings.Data;
 public enum FilterModEnum
 {
     None = 0,
-    OnlyUsed = 1
+    OnlyUsed = 1,
+    // The main panel's module filter sets it when every module is shown; it sets no bit.
+    All = None
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Assets;
@@ -132,7 +133,7 @@ public abstract class DetailFunctionBase : BaseViewModel
         var row = LinkedSignals?.FirstOrDefault(o => o.Id == id);
         if (row?.Signal != null)
         {
-           ContextHelper.Instance.CreateContextBy(row.Signal);
+           ContextHelper.Instance.CreateContextBy(row.Signal.UId, false);
         }
     }
 
@@ -279,7 +280,7 @@ public abstract class DetailFunctionBase : BaseViewModel
         if ((AssetsAggregator)signalPropertyByOwnerId != (AssetsAggregator)null)
         {
             string zeros = FunHelper.GetZeros((int)signalPropertyByOwnerId.Resolution.Value);
-            return value.ToStringInvariantCulture(zeros) + " " + ((AssetCoreClass<string>)signalPropertyByOwnerId.LabelUnit).Value;
+            return value.ToStringInvariantCulture(zeros) + " " + signalPropertyByOwnerId.LabelUnit.Value;
         }
 
         return value.ToString(CultureInfo.InvariantCulture);

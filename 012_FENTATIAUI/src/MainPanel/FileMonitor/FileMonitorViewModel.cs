@@ -113,12 +113,12 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
 
             switch (req)
             {
-                case FileRequestEnum.Save:
+                case FileRequestEnum.FileSave:
                     FileInfo targetFile = default;
                     // The save dialog must run on the UI thread. The lambda writes the chosen file
                     // into the local variable, and null means the user cancelled, so nothing
                     // starts.
-                    Application.Current.InvokeIfNotNullAndRequired(() => targetFile = WorkSpace.GetFileForSave(), DispatcherPriority.Normal);
+                    Application.Current.InvokeIfNotNullAndRequired(() => targetFile = WorkSpace.GetFileForSave(false), DispatcherPriority.Normal);
                     if (targetFile == null)
                         return;
 
@@ -143,7 +143,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt1.Start();
                     break;
 
-                case FileRequestEnum.Send:
+                case FileRequestEnum.FileReadFromCntrl:
                     // SaveBeforeLoad has three results. Null cancels the whole request. True saves
                     // first, and false loads without saving. It is asked on the calling thread
                     // before the task starts.
@@ -156,7 +156,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         if (saveBefore == true)
                         {
                             FileInfo saveFile = null;
-                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(), DispatcherPriority.Normal);
+                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(false), DispatcherPriority.Normal);
                             // If the save dialog is cancelled here, only the save is skipped and
                             // the upload still goes on.
                             if (saveFile != null)
@@ -192,7 +192,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt2.Start();
                     break;
 
-                case FileRequestEnum.SendNew:
+                case FileRequestEnum.FileSaveAs:
                     FileInfo saveAsFile = default;
                     Application.Current.InvokeIfNotNullAndRequired(() => saveAsFile = WorkSpace.GetFileForSave(true), DispatcherPriority.Normal);
                     if (saveAsFile == null)
@@ -213,7 +213,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt4.Start();
                     break;
 
-                case FileRequestEnum.SendOpen:
+                case FileRequestEnum.FileOpen:
                     FileInfo loadFile3 = default;
                     Application.Current.InvokeIfNotNullAndRequired(() => loadFile3 = WorkSpace.GetFileForLoad(fileName), DispatcherPriority.Normal);
                     if (loadFile3 == null)
@@ -227,7 +227,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         return;
                     }
                     
-                    // Same three-way save prompt as Send. It comes after the file is chosen, so
+                    // Same three-way save prompt as FileReadFromCntrl. It comes after the file is chosen, so
                     // cancelling the save prompt also cancels the open.
                     bool? saveBefore2 = WorkSpace.SaveBeforeLoad();
                     if (saveBefore2 == null)
@@ -238,7 +238,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         if (saveBefore2 == true)
                         {
                             FileInfo saveFile = null;
-                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(), DispatcherPriority.Normal);
+                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(false), DispatcherPriority.Normal);
                             if (saveFile != null)
                             {
                                 _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.Saving.Localize() + " " + saveFile.Name);
@@ -261,7 +261,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         WorkSpace.LoadProjectFile(loadFile3, true);
 
                         bool isWrongCompileVersion = false;
-                        var versionData = WorkSpace.GetSettingsData(1, FENTATIA.ObjectModel.Settings.DataEnum.DataType.Version) as DataInfo;
+                        var versionData = WorkSpace.GetSettingsData(1, FENTATIA.ObjectModel.Settings.DataEnum.DataType.Info) as DataInfo;
                         if (versionData != null)
                         {
                             // A missing compile version, or one whose second dot-separated part is
@@ -302,7 +302,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt3.Start();
                     break;
 
-                case FileRequestEnum.SendNewOpen:
+                case FileRequestEnum.FileOpenNew:
                     bool? saveBefore3 = WorkSpace.SaveBeforeLoad();
                     if (saveBefore3 == null)
                         return;
@@ -312,7 +312,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         if (saveBefore3 == true)
                         {
                             FileInfo saveFile = null;
-                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(), DispatcherPriority.Normal);
+                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(false), DispatcherPriority.Normal);
                             if (saveFile != null)
                             {
                                 _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.Saving.Localize() + " " + saveFile.Name);
@@ -337,7 +337,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt5.Start();
                     break;
 
-                case FileRequestEnum.SendUwp3Import:
+                case FileRequestEnum.FileImportUwp3:
                     string importPath = null;
                     // A null or empty path means the import dialog was cancelled. In that case the
                     // user is never asked about saving.
@@ -354,7 +354,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         if (saveBefore4 == true)
                         {
                             FileInfo saveFile = null;
-                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(), DispatcherPriority.Normal);
+                            Application.Current.InvokeIfNotNullAndRequired(() => saveFile = WorkSpace.GetFileForSave(false), DispatcherPriority.Normal);
                             if (saveFile != null)
                             {
                                 _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.Saving.Localize() + " " + saveFile.Name);
@@ -401,7 +401,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt6.Start();
                     break;
 
-                case FileRequestEnum.ChangeProject:
+                case FileRequestEnum.FileChangeActiveProject:
                     Task tt9 = new Task(() =>
                     {
                         _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.ChangingProject.Localize());
@@ -430,7 +430,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt7.Start();
                     break;
 
-                case FileRequestEnum.CompileModify:
+                case FileRequestEnum.FileCompile:
                     Task tt8 = new Task(() =>
                     {
                         _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.Compiling.Localize());
@@ -462,7 +462,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     tt8.Start();
                     break;
 
-                case FileRequestEnum.SendFwUpdate:
+                case FileRequestEnum.FirmwareUpgrade:
                     Task tt10 = new Task(() =>
                     {
                         if (CtrlManager.TaskFwUpgrade(_fileName))
@@ -476,7 +476,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
 
                 // This case runs synchronously on the calling thread, with no task and no waiting
                 // state set.
-                case FileRequestEnum.HelpContext:
+                case FileRequestEnum.FileDownload:
                     _mpvm.PanelModuleIsActive = true;
                     _mpvm.PanelLogMonitorIsActive = true;
                     _mpvm.PanelProjectVisibility = Visibility.Collapsed;

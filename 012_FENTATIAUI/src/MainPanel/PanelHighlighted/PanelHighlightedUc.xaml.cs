@@ -39,7 +39,7 @@ namespace FENTATIA.UI.MainPanel.PanelHighlighted
                 {
                     var expand = row.IsLocation;
                     expand |= row.IsFunction;
-                    expand |= row.BoundModule is INet;
+                    expand |= row.BoundModule is FENTATIA.Model.Core.Modules.Net.INet;
                     // Sets the state explicitly, so a row opened earlier by hand is collapsed
                     // unless it matches.
                     iterator.Current.IsExpanded = expand;

@@ -2,6 +2,7 @@ using FENTATIA.Assets;
 using FENTATIA.UI.PanelEditors;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.UI.PanelEditors.Link;
+using FENTATIA.ObjectModel.OptionModels.Modules.Dali2;
 
 namespace FENTATIA.UI.PanelEditors.Global
 {

@@ -7,8 +7,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using FENTATIA.Common;
+using static FENTATIA.Common.WhenInvalidAction;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core;
+using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.Model.WorkSpace;
@@ -790,32 +793,32 @@ public class GlobalPanelBaseSignalViewModel : GlobalPanelBaseViewModel
 
 		// The numbers are rounded first, and the text is set after. Setting ValidMin or ValidMax
 		// already writes culture-formatted text, so the invariant "N" text must come last to win.
-		// For example, with resolution One, 2.56 becomes 2.6 and shows "2.6", and 1234.5 shows
+		// For example, with resolution Dp1, 2.56 becomes 2.6 and shows "2.6", and 1234.5 shows
 		// "1,234.5" because N adds group separators.
 		switch ((FENTATIA.Common.Resolution.ResolutionEnum) this.Resolution)
 		{
-			case FENTATIA.Common.Resolution.ResolutionEnum.One:
+			case FENTATIA.Common.Resolution.ResolutionEnum.Dp1:
 				this.Increment = 0.1;
 				this.ValidMin = Math.Round(this.ValidMin, 1);
 				this.ValidMax = Math.Round(this.ValidMax, 1);
 				this.ValidMinStr = this.ValidMin.ToString("N1", CultureInfo.InvariantCulture);
 				this.ValidMaxStr = this.ValidMax.ToString("N1", CultureInfo.InvariantCulture);
 				break;
-			case FENTATIA.Common.Resolution.ResolutionEnum.Two:
+			case FENTATIA.Common.Resolution.ResolutionEnum.Dp2:
 				this.Increment = 0.01;
 				this.ValidMin = Math.Round(this.ValidMin, 2);
 				this.ValidMax = Math.Round(this.ValidMax, 2);
 				this.ValidMinStr = this.ValidMin.ToString("N2", CultureInfo.InvariantCulture);
 				this.ValidMaxStr = this.ValidMax.ToString("N2", CultureInfo.InvariantCulture);
 				break;
-			case FENTATIA.Common.Resolution.ResolutionEnum.Three:
+			case FENTATIA.Common.Resolution.ResolutionEnum.Dp3:
 				this.Increment = 0.001;
 				this.ValidMin = Math.Round(this.ValidMin, 3);
 				this.ValidMax = Math.Round(this.ValidMax, 3);
 				this.ValidMinStr = this.ValidMin.ToString("N3", CultureInfo.InvariantCulture);
 				this.ValidMaxStr = this.ValidMax.ToString("N3", CultureInfo.InvariantCulture);
 				break;
-			case FENTATIA.Common.Resolution.ResolutionEnum.Zero:
+			case FENTATIA.Common.Resolution.ResolutionEnum.Dp0:
 			// Any unknown resolution value is treated as Zero, which means a whole-number step and
 			// integer rounding.
 			default:

@@ -2,6 +2,7 @@ using System.Windows;
 using FENTATIA.Model.Core;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using FENTATIA.UI.Properties;
 
 namespace FENTATIA.UI.PanelEditors.Global;
 

@@ -390,6 +390,14 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
+        /// A signal's work mode may change only while no other function than the given one links
+        /// it: a link is made for the mode the signal has.
+        /// </summary>
+        public bool GetWorkModeIsEnable(Core.Signals.ISignal sig, Core.Functions.IFunction fun) {
+            return sig != null && !GetIfLinkedButNotInThisFunction(sig.UId, fun);
+        }
+
+        /// <summary>
         /// Whether a local group of the given function links the element.
         /// </summary>
         public bool GetIfLinkedInThisFunction(int elementId, Core.Functions.IFunction fun) {

@@ -2484,6 +2484,14 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             Rio16X,
             IEM,
             SOG,
+            /// <summary>
+            /// Module types the reports name (the interfaces the bill of materials lists, the data
+            /// logging modules); no module of this generation is of them yet.
+            /// </summary>
+            Sh2d2,
+            Dif1,
+            DataLogging,
+            DataLoggingVarPer,
         }
 
         /// <summary>

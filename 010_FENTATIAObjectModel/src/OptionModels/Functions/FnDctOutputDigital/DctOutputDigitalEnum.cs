@@ -90,6 +90,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital
             F02_DisableSignalFeedback = 0x02,
             // Input links are not required (CompileDctOutputDigital).
             IgnoreInput = 0x04,
+            // The detail panel's name: an output written by commands only shows no input.
+            OnlyOutput = F01_WriteByCommandOnly,
         }
         // Enumeration of the icon flags
         [Flags]

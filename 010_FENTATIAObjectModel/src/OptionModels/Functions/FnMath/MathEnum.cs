@@ -205,6 +205,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             return flag.ToString();
         }
 
+        // Returns the text of one formula's 4-bit state of the status flags (bit 0 forced, bit 1
+        // invalid, as Forced1 and Invalid1); a clear state is Ok
+        public static string GetStateFormulaString(int state)
+        {
+            if (state == 0)
+                return GetStateString((int)State.S01_Ok);
+            var parts = new List<string>();
+            if ((state & (int)FlagEnum.Forced1) != 0)
+                parts.Add(GetFlagString((int)FlagEnum.Forced1));
+            if ((state & (int)FlagEnum.Invalid1) != 0)
+                parts.Add(GetFlagString((int)FlagEnum.Invalid1));
+            return parts.Count > 0 ? string.Join(", ", parts) : state.ToString();
+        }
+
         // Returns the map of the Flags option bits (bit -> label key)
         public static IDictionary<int, string> GetMapConfigFlag()
         {

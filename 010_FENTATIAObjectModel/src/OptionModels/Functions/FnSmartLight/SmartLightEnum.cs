@@ -94,6 +94,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             ST_LIGHT_MANUAL = F20Manual,
             // The compile step leaves the bus channels of such a light as they are.
             NotManaged = F20Manual,
+            // The main panel's detail names: the room light sensor, the colour temperature from the
+            // local table or one preset value, and the lux control's second and third level.
+            SensorRoomLight = F09RoomLight,
+            TcTable = F18TcLocalTable,
+            TcPreset = F19TcConstant,
+            CtrlLuxTwoSteps = F07Constant1,
+            CtrlLuxHysteresis = F08Constant2,
         }
 
         /// <summary>

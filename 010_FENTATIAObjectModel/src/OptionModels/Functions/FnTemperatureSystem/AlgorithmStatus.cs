@@ -20,6 +20,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         public AssetDouble DmdShort => GetManagedAsset(AssetDmdShort) as AssetDouble;
         public AssetDouble DmDLong => GetManagedAsset(AssetDmDLong) as AssetDouble;
 
+        /// <summary>
+        /// The demand samples the controller reported last (live only); null before any.
+        /// </summary>
+        public IList<double> DmdList { get; private set; }
+
         public AlgorithmStatus(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
@@ -45,6 +50,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
             State.UpdateLiveData(js.State);
             DmdShort.UpdateLiveData(js.DmdShort);
             DmDLong.UpdateLiveData(js.DmDLong);
+            DmdList = js.DmdList;
         }
 
         protected override IList<TagJsonInfo> OnGetTagInfo(string customDesc)
@@ -70,5 +76,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         [JsonProperty("s")] public int State { get; set; }
         [JsonProperty("ds")] public double DmdShort { get; set; }
         [JsonProperty("dl")] public double DmDLong { get; set; }
+        [JsonProperty("dm")] public List<double> DmdList { get; set; }
     }
 }

@@ -161,10 +161,10 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
         protected override void OnUpdateLive()
         {
             State = GetValueStr(FxModel.Status.State);
-            ValueOutput = GetLabel(FxModel.Status.ValueOutput.CurrentValue);
-            ValueInput = GetLabel(FxModel.Status.ValueInput.CurrentValue);
-            ValueForce= GetLabel(FxModel.Status.ValueForce.CurrentValue);
-            ValueDisable = GetLabel(FxModel.Status.ValueDisable.CurrentValue);
+            ValueOutput = GetLabel(FxModel.Status.ValueOutput.CurrentValue != 0);
+            ValueInput = GetLabel(FxModel.Status.ValueInput.CurrentValue != 0);
+            ValueForce= GetLabel(FxModel.Status.ValueForce.CurrentValue != 0);
+            ValueDisable = GetLabel(FxModel.Status.ValueDisable.CurrentValue != 0);
             TimerRefresh = GetValueStr(FxModel.Status.TimerRefreshLive);
             TimerDisable= GetValueStr(FxModel.Status.TimerDisableLive);
             FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum flags = (FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum)FxModel.Settings.Flags.Value;

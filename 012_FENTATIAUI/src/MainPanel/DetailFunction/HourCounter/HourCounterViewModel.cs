@@ -42,7 +42,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.HourCounter
             Action.Refresh();
 
             // Header text such as "Value (h)", built from the configured time unit.
-            ValueDesc = HourCounting.Status.Value.Localize() + GetUnit();
+            ValueDesc = FENTATIA.Localization.Keys.Function.HourCounter.Status.Value.Localize() + GetUnit();
         }
 
         protected override void OnUnbind()
@@ -128,7 +128,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.HourCounter
             }
 
             State = GetValueStr(FxModel.Status.State);
-            ValueDesc = HourCounting.Status.Value.Localize() + GetUnit();
+            ValueDesc = FENTATIA.Localization.Keys.Function.HourCounter.Status.Value.Localize() + GetUnit();
             // Invariant culture keeps the decimal point fixed whatever the operator's locale.
             Value = FxModel.Status.Value.CurrentValue.ToString(format, CultureInfo.InvariantCulture);
             ValueSec = GetValueStr(FxModel.Status.ValueSec);

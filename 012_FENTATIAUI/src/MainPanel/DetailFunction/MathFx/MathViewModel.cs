@@ -8,6 +8,7 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.UI.FunctionManagers.FxMath.Pages.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;
+using MathEnum = FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnMath.MathEnum;
 using static FENTATIA.Common.Resolution;
 

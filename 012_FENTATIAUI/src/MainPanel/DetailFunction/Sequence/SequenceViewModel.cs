@@ -157,7 +157,7 @@ public class SequenceViewModel : DetailFunctionBase
 
         // While EndOfStepIsSet is set the number names the step itself, otherwise it names the
         // next step, so the label is switched on every refresh.
-        SequenceEnum.StateBit flags = FxModel.Status.Flags.CurrentValue;
+        SequenceEnum.StateBit flags = (SequenceEnum.StateBit)FxModel.Status.Flags.CurrentValue;
         if (flags.HasFlag(SequenceEnum.StateBit.EndOfStepIsSet))
         {
             StepLabel = Keys.Function.Sequence.Status.Step;

@@ -352,7 +352,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight
 
             // The configuration flags are read once here for the static layout. OnUpdateLive
             // re-reads them on every pass, so live rows follow the current flags.
-            var cfgFlag = FxModel.Flags.Content.Value;
+            var cfgFlag = (FnEnums.CfgFlagEnum)FxModel.Flags.Content.Value;
 
             DimmerVisibility = cfgFlag.HasFlag(FnEnums.CfgFlagEnum.Dimmer) ? Visibility.Visible : Visibility.Collapsed;
             
@@ -603,7 +603,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight
 
         protected override void OnUpdateLive()
         {
-            var cfgFlag = FxModel.Flags.Content.Value;
+            var cfgFlag = (FnEnums.CfgFlagEnum)FxModel.Flags.Content.Value;
             // State and the disable timer are refreshed for every configuration.
             State = GetValueStr(FxModel.Status.State);
             TimerDisable = GetValueStr(FxModel.Status.TimerDisableLive);

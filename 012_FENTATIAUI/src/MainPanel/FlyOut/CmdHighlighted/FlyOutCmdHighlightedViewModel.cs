@@ -3,6 +3,7 @@ namespace FENTATIA.UI.MainPanel.FlyOut.CmdHighlighted
     using FENTATIA.Localization;
     using Keys = FENTATIA.Localization.Keys;
     using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+    using static FENTATIA.Common.Used;
     using System.Linq;
     using System.Windows.Media;
 

@@ -14,6 +14,8 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
     using FENTATIA.Model.Core;
     using FENTATIA.Model.ToolBehaviour.ObjectTypes;
     using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+    using static FENTATIA.Common.LogSignal;
+    using static FENTATIA.Common.Used;
     
     /// <summary>
     /// 
