@@ -23,10 +23,46 @@ namespace FENTATIA.UI.Windows
     using FENTATIA.UI.Wizards;
     using Model.Tasks.ImportSccFile;
     using FENTATIA.UI.Extensions;
+    using WsDialog = FENTATIA.Model.WorkSpace.Dialog;
 
-    public class DialogActivator : IDialog
+    /// <summary>
+    /// The dialogs of the installation (Model.Interfaces) and of the workspace (WorkSpace.Dialog): the
+    /// workspace's calls run through the same dialogs, its choices mapped by name.
+    /// </summary>
+    public class DialogActivator : IDialog, WsDialog.IDialog
     {
         public IDialogInvoker DialogInvoker { get; set; }
+
+        WsDialog.IDialogInvoker WsDialog.IDialog.DialogInvoker
+        {
+            get => DialogInvoker as WsDialog.IDialogInvoker;
+            set => DialogInvoker = value;
+        }
+
+        bool? WsDialog.IDialog.ShowDialogInfo(string body, WsDialog.DialogChoices dc) => ShowDialogInfo(body, ToChoices(dc));
+
+        bool? WsDialog.IDialog.ShowDialogWarning(string body, WsDialog.DialogChoices dc) => ShowDialogWarning(body, ToChoices(dc));
+
+        bool? WsDialog.IDialog.ShowDialogError(string body, WsDialog.DialogChoices dc) => ShowDialogError(body, ToChoices(dc));
+
+        WsDialog.IWindow WsDialog.IDialog.GetDeserializationLogWindow(bool startAsHidden) => GetDeserializationLogWindow(startAsHidden);
+
+        private static DialogChoices ToChoices(WsDialog.DialogChoices dc)
+        {
+            switch (dc)
+            {
+                case WsDialog.DialogChoices.Yes:
+                    return DialogChoices.Yes;
+                case WsDialog.DialogChoices.YesNo:
+                    return DialogChoices.YesNo;
+                case WsDialog.DialogChoices.YesNoCancel:
+                    return DialogChoices.YesNoCancel;
+                case WsDialog.DialogChoices.CancelOk:
+                    return DialogChoices.OkCancel;
+                default:
+                    return DialogChoices.Ok;
+            }
+        }
 
         private void OnDialogInvokerActivated(object sender, EventArgs e)
         {
@@ -89,6 +125,9 @@ namespace FENTATIA.UI.Windows
                     break;
                 case DialogChoices.YesNoCancel:
                     mbb = MessageBoxButton.YesNoCancel;
+                    break;
+                case DialogChoices.OkCancel:
+                    mbb = MessageBoxButton.OKCancel;
                     break;
                 default:
                     break;

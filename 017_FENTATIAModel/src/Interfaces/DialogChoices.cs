@@ -8,6 +8,8 @@ namespace FENTATIA.Model.Interfaces {
         YesNoCancel,
         Ok,
         OK = Ok,
-        Cancel
+        Cancel,
+        // OK with Cancel (the workspace dialog's CancelOk).
+        OkCancel
     }
 }

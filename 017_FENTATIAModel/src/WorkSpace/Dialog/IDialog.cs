@@ -58,8 +58,9 @@ namespace FENTATIA.Model.WorkSpace.Dialog
 
     /// <summary>
     /// Interfaccia che stabilisce le proprietà e i comportamenti di chi invoca una finestra di dialogo
+    /// (the same invoker as the installation's dialog takes)
     /// </summary>
-    public interface IDialogInvoker
+    public interface IDialogInvoker : FENTATIA.Model.Interfaces.IDialogInvoker
     {
         /// <summary>
         /// An invoker raises these events so that a dialog can follow the activation and closing of
