@@ -32,6 +32,16 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
+        public void AFormulasStateNibbleReadsAsOkOrAsItsForcedAndInvalidFlags()
+        {
+            Assert.Equal(MathEnum.GetStateString((int)MathEnum.State.S01_Ok), MathEnum.GetStateFormulaString(0));
+            Assert.Equal(MathEnum.GetFlagString((int)MathEnum.FlagEnum.Forced1), MathEnum.GetStateFormulaString(1));
+            Assert.Equal(MathEnum.GetFlagString((int)MathEnum.FlagEnum.Forced1) + ", " + MathEnum.GetFlagString((int)MathEnum.FlagEnum.Invalid1),
+                MathEnum.GetStateFormulaString(3));
+            Assert.Equal("8", MathEnum.GetStateFormulaString(8));
+        }
+
+        [Fact]
         public void ControlParametersGoToTheControllerUnderTheGatewayTags()
         {
             var cp = new ControlParameters(3, 5, "HeatControlParameters", null);

@@ -113,5 +113,22 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((ModbusComSettings.ModbusComTypeEnum.Ethernet, "19200", 1500), (dest.Type.Value, dest.Baud.Value, dest.Timeout.Value));
             Assert.Equal((9, 20), (dest.Address.Value, dest.ParameterId.Value));
         }
+
+        [Fact]
+        public void UndoOfAModuleEditorRestoresEveryValueOfItsSnapshotTheAddressToo()
+        {
+            var option = new ModbusComSettings(10, 1);
+            option.Baud.Value = "19200";
+            option.Address.Value = 7;
+            Assert.False(option.IsSnapshotCreated());
+
+            option.CreateSnapshot(false);
+            option.Baud.Value = "9600";
+            option.Address.Value = 9;
+            option.RestoreSnapshot();
+
+            Assert.True(option.IsSnapshotCreated());
+            Assert.Equal(("19200", 7), (option.Baud.Value, option.Address.Value));
+        }
     }
 }
