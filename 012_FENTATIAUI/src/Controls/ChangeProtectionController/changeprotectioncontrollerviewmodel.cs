@@ -8,6 +8,7 @@ using FENTATIA.Events;
 using FENTATIA.IO;
 using FENTATIA.IO.Events;
 using FENTATIA.Localization.Keys;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
     /// <summary>
     /// Form state for changing the controller's protection password. Sending is enabled only while
     /// connected, with all three fields filled, the confirmation equal to the new password, and
-    /// Strong strength. The window closes after a Completed reply, or once RemainingAttempts
+    /// Strong strength. The window closes after a CommandOk reply, or once RemainingAttempts
     /// reaches zero.
     /// </summary>
     public class ChangeProtectionControllerViewModel : BaseViewModel
@@ -136,7 +137,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         {
             // The value 12 only fills the placeholder of the localized text; no check in this
             // class uses it.
-            get => string.Format((string)(BaseKey)Windows.ControllerPassword.PassDescription, 12);
+            get => string.Format((string)(BaseKey)Keys.Windows.ControllerPassword.PassDescription, 12);
         }
 
         /// <summary>
@@ -144,7 +145,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         /// </summary>
         public string PasswordRuleText
         {
-            get => string.Format((string)(BaseKey)Windows.ControllerPassword.PasswordRules, 12);
+            get => string.Format((string)(BaseKey)Keys.Windows.ControllerPassword.PasswordRules, 12);
         }
 
         /// <summary>
@@ -329,7 +330,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
 
         public ChangeProtectionControllerViewModel()
         {
-            WaitingControllerString = ((BaseKey)Windows.ControllerPassword.WaitingController).Localize(null);
+            WaitingControllerString = ((BaseKey)Keys.Windows.ControllerPassword.WaitingController).Localize(null);
             // Falls back to the current thread's dispatcher when no WPF Application exists, so
             // Dispatcher is never null.
             Dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
@@ -354,7 +355,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
             WeakEventManager<CommunicationManager, CommunicationManagerEventArgs>.AddHandler(CurrCommunicationManager, "CommunicationChanged", OnCurrCommunicationManagerCommunicationChanged);
 
             // Risposte del controller con il risultato dell'operazione
-            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.AllExceptMine);
+            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.Match);
 
             // Any input change recalculates whether sending is allowed. This runs on the
             // dispatcher because IsConnected also changes from communication manager events.
@@ -409,8 +410,8 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
                     // Example: starting from 3, the first wrong password shows the localized text
                     // followed by " 2".
                     RemainingAttempts -=1;
-                    RemainingAttemptsLabel = ((BaseKey)Windows.ControllerPassword.RemainingAttempts).Localize(null) + string.Format(" {0}", RemainingAttempts);
-                } else if (evtModelControllerStateInfo.ProtectionExecuteResult == ControllerStatusInfoEventModel.ProtectionExecute.Completed)
+                    RemainingAttemptsLabel = ((BaseKey)Keys.Windows.ControllerPassword.RemainingAttempts).Localize(null) + string.Format(" {0}", RemainingAttempts);
+                } else if (evtModelControllerStateInfo.ProtectionExecuteResult == ControllerStatusInfoEventModel.ProtectionExecute.CommandOk)
                 {
                     Dispatcher.InvokeIfRequired(() =>
                     {
@@ -437,7 +438,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         }
         
         /// <summary>
-        /// Disconnected and WaitingPassword both clear the waiting flag and mark the window
+        /// Disconnected clears the waiting flag and marks the window
         /// disconnected, which disables sending. Other states leave both flags unchanged.
         /// </summary>
         private void OnCurrCommunicationManagerCommunicationChanged(object sender, CommunicationManagerEventArgs e)
@@ -448,7 +449,6 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
                     IsConnected = true;
                     break;
                 case CommunicationManagerEventArgs.States.Disconnected:
-                case CommunicationManagerEventArgs.States.WaitingPassword:
                     IsWaitingForController = false;
                     IsConnected            = false;
                     break;
@@ -465,13 +465,13 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         /// </summary>
         internal void OnSendToController()
         {
-            string uuid = InstallationCommunicationManager.GetInstance().ControllerData.Uuid;
+            string uuid = FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData().Psw.Uuid;
             var oldpassword     = CryptHelper.GetHashHex(OldPassword, uuid, 9376, 32);
             var newpassword = CryptHelper.GetHashHex(NewPassword, uuid, 9376, 32);
             var cmd = CommunicationManagerFactory.GetCommand_ChangeProtection(oldpassword.ToLowerInvariant(), newpassword.ToLowerInvariant());
             CurrCommunicationManager.SendCommand(cmd);
-            // Cleared again by a reply with ProtectionExecuted set, or by a Disconnected or
-            // WaitingPassword state change.
+            // Cleared again by a reply with ProtectionExecuted set, or by a Disconnected state
+            // change.
             IsWaitingForController = true;
         }
 

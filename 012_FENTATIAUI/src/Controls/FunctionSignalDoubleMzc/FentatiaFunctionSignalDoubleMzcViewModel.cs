@@ -1,6 +1,7 @@
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands;
+using FENTATIA.UI.Controls.UwpSignalGridMzc;
 
 namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc
 {

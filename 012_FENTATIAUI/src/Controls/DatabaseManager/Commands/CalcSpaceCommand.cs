@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using Res = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Questions;
-using ResFailed = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Failed;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {

@@ -11,7 +11,6 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;
 using Res = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Questions;
-using ResFailed = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Failed;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {

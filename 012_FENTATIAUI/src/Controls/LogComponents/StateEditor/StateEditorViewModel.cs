@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty;
+using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.PanelEditors.Global;
 
