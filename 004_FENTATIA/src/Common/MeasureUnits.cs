@@ -98,6 +98,8 @@ namespace FENTATIA.Common
         VMUC_CounterWR0 = 633,
         // Distance (car park sensors), luminance and litres (pulse counters) had no code here; numbered after the others.
         Meter = 634, cd_m2 = 635, Litri = 636,
+        // The names the parameter editors and value converters of the UI give the temperature units and minutes.
+        UNIT_GAS_TEMP_C = CelsiusDegrees, UNIT_GAS_TEMP_F = FahrenheitDegrees, Cels = CelsiusDegrees, Fahr = FahrenheitDegrees, UNIT_MINUTE = Minutes,
         // Names the older predefined functions give: text and enum states have no unit, a 24-bit value is a number,
         // a work-hour counter counts hours like the meters' run hours.
         STRING = None, Unit_ASCII = None, Custom = None, labelOnOff = None, ENUM_V = None, maximum_digits_of_24bit = Number, unheT = EmHour,

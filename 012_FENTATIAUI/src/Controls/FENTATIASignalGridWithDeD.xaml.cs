@@ -84,7 +84,7 @@ namespace FENTATIA.UI.Controls {
         }
 
         public static readonly DependencyProperty SelectedSignalViewModelProperty =
-            DependencyProperty.Register("SelectedSignalViewModelDeD", typeof(UWPSignalGridRowBaseViewModel), typeof(FENTATIASignalGrid),
+            DependencyProperty.Register("SelectedSignalViewModelDeD", typeof(UWPSignalGridRowBaseViewModel), typeof(FENTATIASignalGridWithDeD),
             new UIPropertyMetadata(signalViewModelChangedCallback));
 
         /// <summary>

@@ -9,5 +9,7 @@ namespace FENTATIA.Model.Common
 		NoConfigurationAvailable,
 		ClearMasterData,
 		OverwriteGroupValue,
+		// The DALI type 8 manager's question before its discovery and parameter update.
+		ThisActionCouldTakeSeveralMinutes,
 	}
 }

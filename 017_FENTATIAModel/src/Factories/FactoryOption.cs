@@ -226,6 +226,8 @@ namespace FENTATIA.Model.Factories
                     return new OptionSignalHourCountingResetConsumedMode(owner);
                 case OptionFamilies.Signal_Led_Color_Options:
                     return new OptionLedColorConsumedMode(owner);
+                case OptionFamilies.Signal_LightSetValue:
+                    return new OptionLightSetValueConsumedMode(owner);
                 case OptionFamilies.Signal_LightDaliSignalSequencePush:
                     return new OptionLightDaliSignalSequencePushFxConsumedMode(owner);
                 case OptionFamilies.Signal_LightDaliSignalSequenceSwitch:

@@ -5,6 +5,7 @@ namespace FENTATIA.Model.Interfaces {
     public enum DialogChoices {
         Yes,
         YesNo,
+        Yes_No = YesNo,
         YesNoCancel,
         Ok,
         OK = Ok,

@@ -278,6 +278,12 @@ namespace DevExpress.Xpf.Editors
         object ValueOf(object item)
             => item == null || string.IsNullOrEmpty(ValueMember) ? item : item.GetType().GetProperty(ValueMember)?.GetValue(item);
 
+        /// <summary>With checked items, the rows whose value is in the edit value's list.</summary>
+        public IList<object> SelectedItems
+            => EditValue is IEnumerable values && !(EditValue is string)
+                ? Rows.Where(r => values.Cast<object>().Contains(ValueOf(r))).ToList()
+                : new List<object>();
+
         void OnSelectedItemChanged()
         {
             if (selecting) return;

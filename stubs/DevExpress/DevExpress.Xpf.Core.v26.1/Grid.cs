@@ -148,6 +148,9 @@ namespace DevExpress.Xpf.Grid
     {
         public const int InvalidRowHandle = int.MinValue + 1;
 
+        public event PropertyChangedEventHandler PropertyChanged;
+        protected void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
         public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<DataControlBase, object>(nameof(ItemsSource), null, (d, e) => ((DataControlBase)d).OnItemsSourceChanged(e.OldValue, e.NewValue));
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(DataControlBase),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));

@@ -40,8 +40,8 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
                 if (enableValue == SmartLightOptionSet.NoAllowed) continue;
                 if (dimmerOptionSetMask.HasFlag(enableValue))
                 {
-                    // Dictionary.Add throws if two enum members share a value.
-                    dctDimmerOptionSet.Add((int)enableValue,enableValue.Localize());
+                    // Names that share a value (the enum's aliases) give one item.
+                    dctDimmerOptionSet[(int)enableValue] = enableValue.Localize();
                 }
             }
 

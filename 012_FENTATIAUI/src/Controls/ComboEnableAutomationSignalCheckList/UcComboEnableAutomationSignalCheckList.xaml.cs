@@ -41,9 +41,8 @@ namespace FENTATIA.UI.Controls.ComboEnableAutomationSignalCheckList
                 if (enableValue == SmartLightEnableAutomationSet.NoAllowed) continue;
                 if (dimmerOptionSetMask.HasFlag(enableValue))
                 {
-                    // Dictionary.Add throws if two enum members share a value, since both would
-                    // map to the same key.
-                    dctDimmerOptionSet.Add((int)enableValue,enableValue.Localize());
+                    // Names that share a value (the enum's aliases) give one item.
+                    dctDimmerOptionSet[(int)enableValue] = enableValue.Localize();
                 }
             }
 

@@ -110,7 +110,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
         {
             this._dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
             // The subscription stays active until UnSubscribeEvents is called with this id.
-            _subscribeId = EvtService.Subscribe(Subscriber, CpyDownloadConfigurationEventModel.Name, BaseEventFilter.FilterRules.Instance);
+            _subscribeId = EvtService.Subscribe(Subscriber, CpyDownloadConfigurationEventModel.Name, BaseEventFilter.FilterRules.Match);
             this.IsDone = false;
             this.IsWorking = false;
 
@@ -158,7 +158,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
                         SetupUInError(ev.Step);
                         break;
                     }
-                case Status.TBC:
+                case Status.TobeComputed:
                     {
                         SetupUToBeComputed(ev.Step);
                         break;
@@ -168,7 +168,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
                         SetupUInWarning(ev.Step);
                         break;
                     }
-                case Status.BlockedWarning:
+                case Status.BlokedWarning:
                     {
                         SetupUInBlockedWarning(ev.Step);
                         break;

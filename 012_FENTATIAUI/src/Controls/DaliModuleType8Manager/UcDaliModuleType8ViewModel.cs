@@ -1753,7 +1753,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
                 SetupModuleAddress(CurrentSelectedModule);
             }
             // Only outputs in ballast work mode become rows.
-            foreach (ISignal ballast in module.ProvidedSignals[SignalDirections.Output].Where(p => p.CurrentWorkMode == WorkModes.DimmerDaliType8Ballast))
+            foreach (ISignal ballast in module.ProvidedSignals[SignalDirections.Output].Where(p => p.CurrentWorkMode == SignalModalities.Out_Real_DimmerDaliType8))
             {
                 // Options.
                 OptionDimmerDaliTypeEightModule dimmer = DimmerDaliType8Helper.GetInstance().GetDimmerProperty(ballast);
@@ -1875,7 +1875,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
             // Group indexes are 1-based and follow the signal order returned by the module.
             // Broadcast signals are numbered in the same sequence.
             int groupIndex = 1;
-            foreach (ISignal groupSignal in module.ProvidedSignals[SignalDirections.Output].Where(p => p.CurrentWorkMode == WorkModes.DimmerDaliType8Group || p.CurrentWorkMode == WorkModes.DimmerDaliType8Broadcast))
+            foreach (ISignal groupSignal in module.ProvidedSignals[SignalDirections.Output].Where(p => p.CurrentWorkMode == SignalModalities.Out_Real_DimmerDaliGroup || p.CurrentWorkMode == SignalModalities.Out_Real_DimmerDaliMaster))
             {
                 // Same for groups.
                 var groupRow = new InstallationGroupSignalViewModel(this);
@@ -1914,7 +1914,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         private void SetupModuleAddress(IModule currentSelectedModule)
         {
             CommandManager.GetInstance().InitComunicationData();
-            BaseTaskParameters taskParameter = TaskParameterFactory.SetupModuleAddress(lowByte: currentSelectedModule.SinLow, medByte: currentSelectedModule.SinMed, highByte: currentSelectedModule.SinHigh, networkId: Convert.ToByte(currentSelectedModule.GetNetwork().NetworkAddress), addr: currentSelectedModule.AddressAsByte(), objUId: currentSelectedModule.UId);
+            BaseTaskParameters taskParameter = TaskParameterFactory.SetupModuleAddress(currentSelectedModule.SinLow, currentSelectedModule.SinMed, currentSelectedModule.SinHigh, Convert.ToByte(currentSelectedModule.GetNetwork().NetworkAddress), currentSelectedModule.AddressAsByte(), currentSelectedModule.UId);
             TasksHolder.Instance.RemoteSmart.Start(taskParameter);
         }
 

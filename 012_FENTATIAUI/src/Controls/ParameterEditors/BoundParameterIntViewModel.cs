@@ -7,6 +7,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
     using Model.Common;
     using Model.Interfaces;
     using MeasureUnits = FENTATIA.Common.MeasureUnits;
+    using FENTATIA.Extensions;
 
 
     /// <summary>

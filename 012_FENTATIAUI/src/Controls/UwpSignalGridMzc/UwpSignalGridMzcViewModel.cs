@@ -9,6 +9,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using FENTATIA.Model.Options;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Request;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
 using FENTATIA.UI.Controls.UwpSignalGridMzc.Commands;
@@ -290,7 +292,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridMzc
             ConsumedSignalsRowSource.Add(consumedSignalLastRow);
             if (addtoConsumedSignalManager)
             {
-                FiSignal.AddConsumedSignalTokenRequest(signal.UId).EditSequenceOptions(ordinal: ordinal);
+                FiSignal.AddConsumedSignalTokenRequest(signal.UId, new List<Option>()).EditSequenceOptions(newOrdinal: ordinal);
             }
         }
 

@@ -28,6 +28,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 
         // Names of the UI: no enable, and the enables joined by OR.
         None = Enable0_None,
-        ENA_OR_ENABLED = Enable12_AndorOr
+        ENA_OR_ENABLED = Enable12_AndorOr,
+        // The UI's name for no enable allowed (nothing checked).
+        NoAllowed = Enable0_None
     }
 }

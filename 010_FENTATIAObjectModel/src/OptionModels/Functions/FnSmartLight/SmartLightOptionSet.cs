@@ -37,6 +37,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         // Names of the UI: no option, and the option that makes the level sent override the
         // constant light regulation (chosen: set dimmer mode).
         None = Option0_None,
-        OI_YOU_OVERRIDE = Option4_SetDimmerMode
+        OI_YOU_OVERRIDE = Option4_SetDimmerMode,
+        // The UI's name for no option allowed (nothing checked).
+        NoAllowed = Option0_None
     }
 }

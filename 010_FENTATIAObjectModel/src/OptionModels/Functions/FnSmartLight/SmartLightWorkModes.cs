@@ -44,6 +44,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Dupline_Dimmer = Dimmer_SmartDupline,
         Dupline_Dimmer_LevelFromInput = Constant_SmartDupline,
         Dupline = BasicDimmer_Dupline,
-        Dupline_NoDim = OnOff_Relay
+        Dupline_NoDim = OnOff_Relay,
+        // The names the work-mode selection control gives the same modes.
+        ModeDimmerDeviceDali8 = Dimmer_Dali8, ModeDimmerDeviceDali = Dimmer_Dali, ModeDimmerDeviceSmartDuplineDimmer = Dimmer_SmartDupline,
+        ModeDimmerDeviceWiDupDimmer = Dimmer_Widup, ModeDimmerDevice10VDimmer = Dimmer_10V, ModeConstantDeviceDali8 = Constant_Dali8,
+        ModeConstantDeviceDali = Constant_Dali, ModeConstantDeviceSmartDuplineDimmer = Constant_SmartDupline, ModeConstantDeviceWiDupDimmer = Constant_Widup,
+        ModeConstantDevice10VDimmer = Constant_10V, ModeDimmerWithColourDeviceDali8 = DimmerWithColour_Dali8,
+        ModeConstantWithColourDeviceDali8 = ConstantWithColour_Dali8, ModeBasicDimmerDeviceDuplineDimmer = BasicDimmer_Dupline,
+        ModeBasicDimmerDeviceDoepkeDimmer = BasicDimmer_Doepke, ModeOnOffDeviceRele = OnOff_Relay
     }
 }

@@ -2,6 +2,7 @@ using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using Keys = FENTATIA.Localization.Keys;
@@ -100,12 +101,12 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
             var fnPlayback001SignalStateLabelGenerator = new FnPlayback001SignalStateLabelGenerator();
             var fnCarHeatingSignalStateLabelGenerator = new FnPlayback001SignalStateLabelGenerator();
             var fnCounter001SignalStateLabelGenerator = new FnCounter001SignalStateLabelGenerator();
-            var fnLight014SignalStateLabelGenerator = new FnLight014SignalStateLabelGenerator();
-            var fnRollerblind010SignalStateLabelGenerator = new FnRollerblind010SignalStateLabelGenerator();
+            var fnLight014SignalStateLabelGenerator = new FnLight004SignalStateLabelGenerator(); // the generator FnLight014 is created with
+            var fnRollerblind010SignalStateLabelGenerator = new FnRollerblind002SignalStateLabelGenerator(); // the generator FnRollerblind010 is created with
             var fnWindowControl010SignalStateLabelGenerator = new FnWindowControl010SignalStateLabelGenerator();
             var fnTemperatureRegulation010SignalStateLabelGenerator = new FnTemperatureRegulation010SignalStateLabelGenerator();
             var fnDigitalThermostat010SignalStateLabelGenerator = new FnDigitalThermostat010SignalStateLabelGenerator();
-            var fnMzcSignalStateLabelGenerator = new FnMzc001SignalStateLabelGenerator();
+            var fnMzcSignalStateLabelGenerator = new FnTemperatureZone001SignalStateLabelGenerator(); // the generator FnMzc001 is created with
             var fnProgramSignalStateLabelGenerator = new FnProgramSignalStateLabelGenerator();
             var fnSwitchSignalStateLabelGenerator = new FnSwitchSignalStateLabelGenerator();
 

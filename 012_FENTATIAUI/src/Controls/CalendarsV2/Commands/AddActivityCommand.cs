@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
+using ISignalProvider = FENTATIA.Model.Interfaces.ISignalProvider;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using Action = System.Action;
 using FENTATIA.UI.Controls.CalendarsV2.ActivityWindows;
@@ -384,7 +385,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
                 activityType = ActivityType.LightDaliDisableCalendar;
             }
 
-            var acvm = new ActivityViewModel(activityType, isNew: true);
+            var acvm = new ActivityViewModel(activityType, isCreateMode: true);
 
             // The tooltip image is shown only when the part number equals "FN__SCHEDULER002". The
             // cast throws InvalidCastException if OwnerFunction is not an ISignalProvider.

@@ -8,6 +8,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using FENTATIA.Remote.DisasterRecovery;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 

@@ -7,6 +7,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands

@@ -9,6 +9,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
 using System.IO;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;

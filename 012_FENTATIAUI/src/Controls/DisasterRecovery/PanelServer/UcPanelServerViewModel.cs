@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using static FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
+using Infos = FENTATIA.Localization.Keys.Controller.UserMessages.Infos;
 using FENTATIA.ObjectModel;
 using FENTATIA.UI.Controls.DisasterRecovery.Commands;
 

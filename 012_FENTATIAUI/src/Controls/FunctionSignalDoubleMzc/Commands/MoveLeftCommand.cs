@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Configurations;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
+using ISignal = FENTATIA.Model.Interfaces.ISignal;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;

@@ -323,7 +323,7 @@ namespace FENTATIA.UI.Controls.Import.Network
             // bar restarts at 0%.
             UpdateProgressBarValues(0, double.MaxValue);
             // The id is kept so that confirm or cancel can unsubscribe this handler later.
-            _evtServiceProgressionImportEventId = _evtService.Subscribe(OnEventPublished, ProgressionImportEvent.Name, BaseEventFilter.FilterRules.CurrentThread);
+            _evtServiceProgressionImportEventId = _evtService.Subscribe(OnEventPublished, ProgressionImportEvent.Name, BaseEventFilter.FilterRules.Match);
             FileName = fileName;
             if (string.IsNullOrEmpty(FileName))
                 return;

@@ -52,6 +52,15 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLevel
             calActSketch.IsLevelSelected = true;
         }
 
+        /// <summary>
+        /// Shows the state label of the level being typed, as the command window does for its steady level.
+        /// </summary>
+        private void spinLevel_EditValueChanging(object sender, EditValueChangingEventArgs e)
+        {
+            if (e.NewValue != null && !string.IsNullOrEmpty(e.NewValue.ToString()))
+                lblSelectedLevel.Content = LabelGenerator.GetLevelLabel(System.Convert.ToDouble(e.NewValue));
+        }
+
         private void spinLevel_LostFocus(object sender, RoutedEventArgs e)
         {
             calActSketch.IsLevelSelected = false;

@@ -9,6 +9,7 @@ using FENTATIA.Model.Controller.Commands;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Extensions;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 
 namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 {

@@ -88,7 +88,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
 
         public void Execute(object parameter)
         {
-            bool? dlgResult = ConfigurationModel.Instance.Dialog.ShowDialogInfo(Model.Common.Infos.ClearMasterInfo.Localize(), Model.Interfaces.DialogChoices.Ok);
+            bool? dlgResult = ConfigurationModel.Instance.Dialog.ShowDialogInfo(Model.Common.Infos.ClearMasterData.Localize(), Model.Interfaces.DialogChoices.Ok);
             // If the dialog returns null or false, every row is left untouched.
             if (dlgResult != null && dlgResult == true)
             {

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Configurations;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using FENTATIA.Model.Controller.Commands;
 using CommandManager = FENTATIA.Model.Controller.Commands.CommandManager;
 using FENTATIA.Model.Extensions;

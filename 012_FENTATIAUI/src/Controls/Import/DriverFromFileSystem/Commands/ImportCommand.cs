@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Management.Common.Device;
+using FENTATIA.Model.WorkSpace.Device;
 
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Helpers;
