@@ -71,6 +71,24 @@ namespace FENTATIA.Remote.Tasks
             return Instance.GetTaskMessage("DiscoveryModules", new DiscoveryModules.DiscoveryModulesInputToken());
         }
 
+        /// <summary>
+        /// Starts the car-park sensors' automatic addressing by the rules given; the controller answers with a
+        /// CP3SetAddressFeedbackToken for each module it addresses and a CP3SetAddressOutputToken at the end.
+        /// </summary>
+        public static IMessage GetCP3SetAddress(List<CP3SetAddress.AddressingRule> rules)
+        {
+            return Instance.GetTaskMessage("CP3SetAddress", new CP3SetAddress.CP3SetAddressInputToken(rules));
+        }
+
+        /// <summary>
+        /// Resets the address of the car-park sensors at the lanes, lines and positions given (a 0 resets
+        /// them all); the controller answers with a CP3ResetAddressOutputToken.
+        /// </summary>
+        public static IMessage GetCP3ResetAddress(List<CP3ResetAddress.LLP> requests)
+        {
+            return Instance.GetTaskMessage("CP3ResetAddress", new CP3ResetAddress.CP3ResetAddressInputToken(requests));
+        }
+
         public static IMessage GetEthAddresses()
         {
             return Instance.GetTaskMessage("GetEthAddresses", new GetEthAddressesInputToken());

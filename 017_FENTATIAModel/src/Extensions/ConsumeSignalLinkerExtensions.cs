@@ -101,7 +101,7 @@ namespace FENTATIA.Model.Extensions
         /// item's list.
         /// </summary>
         public static void SwapAllConsumedSignalTokenRequest(
-            FunctionItemSignal fiFirst,
+            this FunctionItemSignal fiFirst,
             FunctionItemSignal fiSecond)
         {
             Linker.ProcessToken(TokenFactory.SwapAllConsumedSignalTokenRequest(

@@ -378,7 +378,7 @@ namespace FENTATIA.UI.Controls.UnLockController
             this.DefaultPasswordMessage = Visibility.Hidden;
             // IsDefaultPassword is nullable. A null (unknown) value counts as not default, so the
             // warning appears only when the controller reports true.
-            bool? isDefaultPassword = InstallationCommunicationManager.GetInstance().ControllerData.IsDefaultPassword;
+            bool? isDefaultPassword = FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData().Psw.PswDef;
             if (isDefaultPassword != null && isDefaultPassword.GetValueOrDefault())
             {
                 this.DefaultPasswordMessage = Visibility.Visible;
@@ -430,11 +430,11 @@ namespace FENTATIA.UI.Controls.UnLockController
         internal void OnSendToController()
         {
             // Only the length is kept on the manager. The password text itself goes to
-            // TlsConnectToController.
+            // the controller manager's TLS connect.
             this.CurrCommunicationManager.PasswordLength = this.Password.Length;
             // Only a successful connect unlocks and closes. On failure the dialog stays open with
             // the entered password.
-            if (this.CurrCommunicationManager.TlsConnectToController(false, this.RemoteDispatcherClient.HostAddress, this.Password))
+            if (FENTATIA.Model.CtrlManager.CtrlManager.Instance.ConnectWithTls(this.RemoteDispatcherClient.HostAddress, this.Password))
             {
                 // Unlocked is set before DoClose, so anything that checks it while the window
                 // closes sees the controller as unlocked and does not disconnect.
