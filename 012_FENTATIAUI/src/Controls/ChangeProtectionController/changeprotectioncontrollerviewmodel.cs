@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
     /// <summary>
     /// Form state for changing the controller's protection password. Sending is enabled only while
     /// connected, with all three fields filled, the confirmation equal to the new password, and
-    /// Strong strength. The window closes after a Completed reply, or once RemainingAttempts
+    /// Strong strength. The window closes after a CommandOk reply, or once RemainingAttempts
     /// reaches zero.
     /// </summary>
     public class ChangeProtectionControllerViewModel : BaseViewModel
@@ -354,7 +354,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
             WeakEventManager<CommunicationManager, CommunicationManagerEventArgs>.AddHandler(CurrCommunicationManager, "CommunicationChanged", OnCurrCommunicationManagerCommunicationChanged);
 
             // Risposte del controller con il risultato dell'operazione
-            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.AllExceptMine);
+            _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.Match);
 
             // Any input change recalculates whether sending is allowed. This runs on the
             // dispatcher because IsConnected also changes from communication manager events.
@@ -437,7 +437,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         }
         
         /// <summary>
-        /// Disconnected and WaitingPassword both clear the waiting flag and mark the window
+        /// Disconnected clears the waiting flag and marks the window
         /// disconnected, which disables sending. Other states leave both flags unchanged.
         /// </summary>
         private void OnCurrCommunicationManagerCommunicationChanged(object sender, CommunicationManagerEventArgs e)
@@ -448,7 +448,6 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
                     IsConnected = true;
                     break;
                 case CommunicationManagerEventArgs.States.Disconnected:
-                case CommunicationManagerEventArgs.States.WaitingPassword:
                     IsWaitingForController = false;
                     IsConnected            = false;
                     break;
@@ -465,13 +464,13 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         /// </summary>
         internal void OnSendToController()
         {
-            string uuid = InstallationCommunicationManager.GetInstance().ControllerData.Uuid;
+            string uuid = FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData().Psw.Uuid;
             var oldpassword     = CryptHelper.GetHashHex(OldPassword, uuid, 9376, 32);
             var newpassword = CryptHelper.GetHashHex(NewPassword, uuid, 9376, 32);
             var cmd = CommunicationManagerFactory.GetCommand_ChangeProtection(oldpassword.ToLowerInvariant(), newpassword.ToLowerInvariant());
             CurrCommunicationManager.SendCommand(cmd);
-            // Cleared again by a reply with ProtectionExecuted set, or by a Disconnected or
-            // WaitingPassword state change.
+            // Cleared again by a reply with ProtectionExecuted set, or by a Disconnected state
+            // change.
             IsWaitingForController = true;
         }
 
