@@ -20,6 +20,11 @@ namespace FENTATIA.Events {
       // match like Match.
       OnlyOneTimeInQueue,
       Once,
+      // The names the main panel's details and the protection window subscribe with: delivery
+      // is synchronous on the publisher's thread, so these match like Match too.
+      SameThread,
+      Server,
+      AllExceptMine,
       // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
       ThisInstanceOnly
     };
@@ -50,6 +55,9 @@ namespace FENTATIA.Events {
         case FilterRules.Match:
         case FilterRules.OnlyOneTimeInQueue:
         case FilterRules.Once:
+        case FilterRules.SameThread:
+        case FilterRules.Server:
+        case FilterRules.AllExceptMine:
         case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;

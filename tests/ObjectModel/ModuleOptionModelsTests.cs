@@ -115,21 +115,20 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
-        public void ModulePanelUndoGoesBackToTheSnapshotTakenWhenItOpened()
+        public void UndoOfAModuleEditorRestoresEveryValueOfItsSnapshotTheAddressToo()
         {
-            var opt = (ModbusComSettings)ModuleOptionHelper.CreateProperty("ModbusComSettings", null, 5, new Ids(), new Options());
-            opt.Baud.Value = "19200";
-            Assert.False(opt.IsSnapshotCreated());
-            opt.RestoreSnapshot();
-            Assert.Equal("19200", opt.Baud.Value);
+            var option = new ModbusComSettings(10, 1);
+            option.Baud.Value = "19200";
+            option.Address.Value = 7;
+            Assert.False(option.IsSnapshotCreated());
 
-            opt.CreateSnapshot(false);
-            opt.Baud.Value = "4800";
-            opt.Timeout.Value = 900;
-            opt.RestoreSnapshot();
+            option.CreateSnapshot(false);
+            option.Baud.Value = "9600";
+            option.Address.Value = 9;
+            option.RestoreSnapshot();
 
-            Assert.True(opt.IsSnapshotCreated());
-            Assert.Equal(("19200", 500), (opt.Baud.Value, opt.Timeout.Value));
+            Assert.True(option.IsSnapshotCreated());
+            Assert.Equal(("19200", 7), (option.Baud.Value, option.Address.Value));
         }
     }
 }

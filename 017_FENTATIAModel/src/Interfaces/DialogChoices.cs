@@ -5,9 +5,12 @@ namespace FENTATIA.Model.Interfaces {
     public enum DialogChoices {
         Yes,
         YesNo,
+        Yes_No = YesNo,
         YesNoCancel,
         Ok,
         OK = Ok,
-        Cancel
+        Cancel,
+        // OK with Cancel (the workspace dialog's CancelOk).
+        OkCancel
     }
 }

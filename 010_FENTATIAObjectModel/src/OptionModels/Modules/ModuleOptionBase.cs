@@ -43,10 +43,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
         /// Returns the values of the copyable assets as a Json object keyed by asset name (the
         /// module manager pastes module options through it).
         /// </summary>
-        public string GetSerializedObject(Functions.SerializationInfo info = null)
+        public string GetSerializedObject(Functions.SerializationInfo info = null) => ToJson(true);
+
+        private string ToJson(bool copyableOnly)
         {
             var obj = new JObject();
-            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable || !copyableOnly))
             {
                 var value = ValueProperty(asset)?.GetValue(asset);
                 obj[asset.Name] = value == null ? JValue.CreateNull() : JToken.FromObject(value);
@@ -58,10 +60,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
         /// Loads the values of a Json object written by GetSerializedObject; the assets it does not
         /// name keep theirs.
         /// </summary>
-        public void UpdateFromSerializedObject(string jSonText, bool liveDataStore = false)
+        public void UpdateFromSerializedObject(string jSonText, bool liveDataStore = false) => FromJson(jSonText, true, liveDataStore);
+
+        private void FromJson(string jSonText, bool copyableOnly, bool liveDataStore)
         {
             var obj = JObject.Parse(jSonText);
-            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable))
+            foreach (var asset in GetManagedAssets().Where(o => o.IsCopyable || !copyableOnly))
             {
                 var prop = ValueProperty(asset);
                 var token = obj[asset.Name];
@@ -73,30 +77,31 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
                 LiveDataStore();
         }
 
+        #region Parameter Snapshot
+
         private string _snapshot = string.Empty;
 
         /// <summary>
-        /// Keeps the option's values (as GetSerializedObject gives them) for RestoreSnapshot; the
-        /// module's editor panel makes it when it opens.
+        /// Keeps the values of all the option's assets, for a panel editor's undo.
         /// </summary>
         public void CreateSnapshot(bool force = false)
         {
-            _snapshot = GetSerializedObject();
+            _snapshot = ToJson(false);
         }
 
-        /// <summary>
-        /// Puts back the values of the last snapshot, if one was made.
-        /// </summary>
         public void RestoreSnapshot()
         {
             if (IsSnapshotCreated())
-                UpdateFromSerializedObject(_snapshot);
+            {
+                FromJson(_snapshot, false, false);
+            }
         }
 
         public bool IsSnapshotCreated()
         {
             return !string.IsNullOrEmpty(_snapshot);
         }
+        #endregion
 
         private static System.Reflection.PropertyInfo ValueProperty(Asset asset) =>
             asset.GetType().GetProperties().FirstOrDefault(o => o.Name == "Value");

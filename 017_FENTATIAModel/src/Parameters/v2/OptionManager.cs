@@ -390,8 +390,8 @@ namespace FENTATIA.Model.Parameters.v2 {
         }
 
         /// <summary>
-        /// Whether the signal's work mode may be changed in its editor panel: not while a local
-        /// group of another function than the given one links it.
+        /// A signal's work mode may change only while no other function than the given one links
+        /// it: a link is made for the mode the signal has.
         /// </summary>
         public bool GetWorkModeIsEnable(Core.Signals.ISignal sig, Core.Functions.IFunction fun) {
             return sig != null && !GetIfLinkedButNotInThisFunction(sig.UId, fun);

@@ -2485,6 +2485,14 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             IEM,
             SOG,
             /// <summary>
+            /// Module types the reports name (the interfaces the bill of materials lists, the data
+            /// logging modules); no module of this generation is of them yet.
+            /// </summary>
+            Sh2d2,
+            Dif1,
+            DataLogging,
+            DataLoggingVarPer,
+            /// <summary>
             /// People counter modules and their paired inputs 6 to 9 that the people counter
             /// panel names; no module of this generation is of them yet.
             /// </summary>

@@ -5,11 +5,6 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.SB2DI48524
 {
     public partial class UcDispSB2DI48524 : IGlobalEditorPanel
     {
-        #region ctor
-
-        /// <summary>
-        /// Code-behind only; the view model comes from DataContext.
-        /// </summary>
         public UcDispSB2DI48524()
         {
             InitializeComponent();
@@ -24,6 +19,5 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.SB2DI48524
         private UcDispSB2DI48524ViewModel ViewModel => DataContext as UcDispSB2DI48524ViewModel;
 
         public event EventHandler<StateChangedEventArgs> StateChanged;
-        #endregion
     }
 }

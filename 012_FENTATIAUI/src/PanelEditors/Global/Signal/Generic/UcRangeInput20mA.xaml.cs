@@ -5,11 +5,6 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {
     public partial class UcRangeInput20mA : IGlobalEditorPanel
     {
-        #region ctor
-
-        /// <summary>
-        /// Code-behind only; the view model comes from DataContext.
-        /// </summary>
         public UcRangeInput20mA()
         {
             InitializeComponent();
@@ -24,6 +19,5 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         private UcRangeInput20mAViewModel ViewModel => DataContext as UcRangeInput20mAViewModel;
 
         public event EventHandler<StateChangedEventArgs> StateChanged;
-        #endregion
     }
 }

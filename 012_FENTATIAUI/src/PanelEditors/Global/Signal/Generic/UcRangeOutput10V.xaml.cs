@@ -5,11 +5,6 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 {
     public partial class UcRangeOutput10V : IGlobalEditorPanel
     {
-        #region ctor
-
-        /// <summary>
-        /// Code-behind only; the view model comes from DataContext.
-        /// </summary>
         public UcRangeOutput10V()
         {
             InitializeComponent();
@@ -24,6 +19,5 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         private UcRangeOutput10VViewModel ViewModel => DataContext as UcRangeOutput10VViewModel;
 
         public event EventHandler<StateChangedEventArgs> StateChanged;
-        #endregion
     }
 }
