@@ -4256,6 +4256,20 @@ namespace FENTATIA.Localization.OldKeys
         public static readonly Key SmartLightSetLevel = nameof(SmartLightSetLevel);
         public static readonly Key SmartLightSetTemperature = nameof(SmartLightSetTemperature);
         public static readonly Key SmartLightOption = nameof(SmartLightOption);
+        public static readonly Key EnabledLowerCase = nameof(EnabledLowerCase);
+        public static readonly Key DisabledLowerCase = nameof(DisabledLowerCase);
+        public static readonly Key RoomAndFloorTemperature = nameof(RoomAndFloorTemperature);
+        public static readonly Key OutputsConnected = nameof(OutputsConnected);
+        public static readonly Key OutputsAvailable = nameof(OutputsAvailable);
+        public static readonly Key OutputsService = nameof(OutputsService);
+        public static readonly Key OutputsFault = nameof(OutputsFault);
+        public static readonly Key NetworkPowerConsumptionLabel = nameof(NetworkPowerConsumptionLabel);
+        public static readonly Key ChannelInputCountLabel = nameof(ChannelInputCountLabel);
+        public static readonly Key ChannelOutputCountLabel = nameof(ChannelOutputCountLabel);
+        public static readonly Key Global_Light = nameof(Global_Light);
+        public static readonly Key AdditionalParameter = nameof(AdditionalParameter);
+        public static readonly Key AdditionalParameter2 = nameof(AdditionalParameter2);
+        public static readonly Key AdditionalParameter3 = nameof(AdditionalParameter3);
 
         /// <summary>
         /// This nested class holds the device command and response messages, with its own Key and

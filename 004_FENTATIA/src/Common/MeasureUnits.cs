@@ -104,5 +104,11 @@ namespace FENTATIA.Common
         // Names the model gives: a value with no unit, a unit not recognised, and the state units of the
         // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others).
         dimensionless = None, Unknown = UnknownUnit, LGT005State = 637, HourState = 638,
+        // Names the live-data views give: lux, seconds, temperatures and wind speed; and the colour
+        // temperature in Kelvin of the smart lights, which had no code here (numbered after the others).
+        lx = Lux, lux = Lux, LUX = Lux, Luminance = Lux, Sec = Seconds, SEC = Seconds,
+        C = CelsiusDegrees, F = FahrenheitDegrees, CentigradeDegrees = CelsiusDegrees,
+        TEMP_CELSIUS = CelsiusDegrees, TEMP_FAHRENHEIT = FahrenheitDegrees, WindSpeed = MetersPerSecond, KelvinColor = 639,
+        NA = None, V = Volt, tempo_min = Minutes,
     }
 }

@@ -33,6 +33,20 @@ namespace FENTATIA.ObjectModel.CommonReference
         Pannello_XTree,
         Colibrì,
         BACnet_GateWay_IB,
-        Etere
+        Etere,
+        // The tool types the main views (functions, signals, locations) show or hide their commands by.
+        Smart,
+        Simple,
+        CarPark,
+        Kiosk,
+        Free_Sbp,
+        Master_Sbp,
+        Master_Sbpd,
+        AntiActiveMatrix,
+        Ude,
+        StandAlone,
+        IntNet,
+        IntNetExtended,
+        BacNet
     }
 }

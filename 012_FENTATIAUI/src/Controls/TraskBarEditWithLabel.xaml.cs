@@ -10,6 +10,7 @@ using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.LiveCommands;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls

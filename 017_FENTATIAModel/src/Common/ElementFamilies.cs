@@ -491,5 +491,20 @@ namespace FENTATIA.Model.Common
 		// function wizards' grouping rows (DummyElement) also take.
 		System,
 		State,
+		// Families the main views' location, module and signal commands name: the trash, technical
+		// area, leaf, outpost and car-park locations, EV chargers, RAM and sub-master modules, DALI
+		// modules and lamps, signal generators and sub-stations.
+		TRASH,
+		TECHNICALAREA,
+		LEAF,
+		OUTPOST,
+		Carpark,
+		EV,
+		ModuleRAM,
+		ModuleSubMaster,
+		DaliModule,
+		DaliLampwork,
+		SignalGenerator,
+		SubStab,
 	}
 }

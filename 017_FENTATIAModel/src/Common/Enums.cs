@@ -64,6 +64,21 @@ namespace FENTATIA.Model.Common
     /// <summary>
     /// Network Families
     /// </summary>
+    /// <summary>
+    /// The controller's networks by the names the network keys and the location tooltips give them
+    /// (the simple Dupline networks 1 to 7).
+    /// </summary>
+    public enum CANNetworkEnum
+    {
+        NetworkSimple_1,
+        NetworkSimple_2,
+        NetworkSimple_3,
+        NetworkSimple_4,
+        NetworkSimple_5,
+        NetworkSimple_6,
+        NetworkSimple_7
+    }
+
     public enum NetworkFamilies
     {
         /// <summary>
@@ -94,7 +109,21 @@ namespace FENTATIA.Model.Common
         OneWire = 12,
         // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
-        Enocean = EnOcean
+        Enocean = EnOcean,
+        // The names the main views (functions, modules, signals) give: Dupline the wired Smart Dupline,
+        // COMPATIBILITY the simple Dupline and WIRELESS_NETWORK_II the wireless Dupline; and networks
+        // no module class here is on (numbered after the others).
+        Dupline = SmartDupline,
+        COMPATIBILITY = SimpleDupline,
+        WIRELESS_NETWORK_II = WiDupline,
+        Local = 13,
+        GblInt = 14,
+        LonWorks = 15,
+        Lonworks = LonWorks,
+        Bacnet = 16,
+        DuplineFastIO = 17,
+        FarWireless = 18,
+        WirelessWir = 19
     }
 
     /// <summary>
@@ -835,6 +864,15 @@ namespace FENTATIA.Model.Common
         Time = 600,
         WebserverAnalogueLive = 700,
         ComboBoxEdit = 800,
+        // The editor kinds the functions view's legacy commands and parameters name (switch, raiser,
+        // roller text and fixed, the roller tilt of firmware 2, the roller spin edit); they had no code
+        // here and are numbered after the others.
+        Switch = 900,
+        Raiser = 901,
+        RollerText = 902,
+        RollerFixed = 903,
+        TiltRollerFW2 = 904,
+        SpinEditIntForRoller = 905,
     }
 
     /// <summary>
@@ -904,7 +942,15 @@ namespace FENTATIA.Model.Common
         Input = 1,
         Output = 2,
         Diagnostic = 3,
-        State = 4
+        State = 4,
+        // The names the functions and signals views give: Out/OUT and IN the outputs and inputs,
+        // Internal a function's own state signals, Consumed its diagnostic (additional) states, and
+        // Both a bidirectional signal, which had no code here.
+        Out = Output, OUT = Output, IN = Input, Internal = State, Consumed = Diagnostic,
+        // The newer functions' row builders and live data: the requested, read and correlated state
+        // is the function's state, the response, API and provided signals its diagnostic ones.
+        Request = State, Read = State, Correlated = State, Response = Diagnostic, Api = Diagnostic, Provided = Diagnostic,
+        Both = 5
     }
     /// <summary>
     /// Values are explicit and not in declaration order: Short_ResetAndRevert is 28 while the Long_

@@ -58,6 +58,15 @@ namespace FENTATIA.Model.Common
             return OnGetLiveCommandLabel(command);
         }
 
+        /// <summary>
+        /// The label of a live command for a function of the given part number, for callers that
+        /// hold no live command object.
+        /// </summary>
+        public static string GetLiveCommandLabel(CommandsLocalization command, string partNumber)
+        {
+            return command.Localize(partNumber);
+        }
+
         protected abstract string OnGetEventLabel(double state);
 
         protected virtual string OnGetEventLabel(double state, IFunction function)

@@ -1545,6 +1545,20 @@ namespace FENTATIA.Model.Common
         EnableAutomationSignal,
         SmartLightSetLevel,
         SmartLightSetTemperature,
-        SmartLightOption
+        SmartLightOption,
+        EnabledLowerCase,
+        DisabledLowerCase,
+        RoomAndFloorTemperature,
+        OutputsConnected,
+        OutputsAvailable,
+        OutputsService,
+        OutputsFault,
+        NetworkPowerConsumptionLabel,
+        ChannelInputCountLabel,
+        ChannelOutputCountLabel,
+        Global_Light,
+        AdditionalParameter,
+        AdditionalParameter2,
+        AdditionalParameter3
     }
 }

@@ -19,7 +19,7 @@ namespace FENTATIA.Model.Helpers
         /// Builds a new typed wrapper around the given function on every call, with no caching.
         /// Returns null for a null function or an unlisted part number.
         /// </summary>
-        public static FnBase GetAsPredefinedFunction(IFunction fun)
+        public static FnBase GetAsPredefinedFunction(this IFunction fun)
         {
             if (fun == null)
             {

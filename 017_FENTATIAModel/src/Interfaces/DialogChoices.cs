@@ -8,6 +8,9 @@ namespace FENTATIA.Model.Interfaces {
         YesNoCancel,
         Ok,
         OK = Ok,
-        Cancel
+        Cancel,
+        // OK with Cancel, under the name the panels and function commands give it.
+        CancelOk,
+        OkCancel = CancelOk
     }
 }

@@ -99,6 +99,12 @@ namespace FENTATIA.Model.PredefinedFunctions
 
     public FunctionOptionString CustomIcon => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchCustomIcon) as FunctionOptionString;
 
+    public FunctionOptionString Action => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchAction) as FunctionOptionString;
+
+    public FunctionOptionInt TimerOff => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchTimerOff) as FunctionOptionInt;
+
+    public FunctionOptionInt DisableTimeout => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchDisableTimer) as FunctionOptionInt;
+
     /// <summary>
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>

@@ -14,6 +14,13 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogMathFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AstronomicalClockFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.CalendarFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.CarHeatingFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.PlaybackFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ProgramFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmokeWaterAlarmFunction;
+using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SwitchFunction;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnalogueOutputFunction;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnaloguePidFunction;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ComparatorFunction;
@@ -46,6 +53,7 @@ using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDigital
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDigitalAnalogueGroupFunction;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.ZoneAlarmFunction;
 using FENTATIA.Extensions;
+using FENTATIA.Common;
 using System.Windows;
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions
 {
@@ -253,12 +261,18 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
 
         /// <summary>
         /// Builds one state sub-row per signal; the live value stays empty until live data fills it.
-        /// A diagnosable signal gives a function state row its diagnostic family.
+        /// A diagnosable signal gives a function state row its diagnostic family. With onlyAlarm, only
+        /// the signals that report an error state get a row.
         /// </summary>
-        protected static IEnumerable<T> GetRowFunctionStates<T>(IEnumerable<ISignal> signals, bool isFunctionState, bool isAdditional = false) where T : SubRowFunctionStateBaseViewModel, new()
+        protected static IEnumerable<T> GetRowFunctionStates<T>(IEnumerable<ISignal> signals, bool isFunctionState = true, bool isAdditional = false, bool onlyAlarm = false) where T : SubRowFunctionStateBaseViewModel, new()
         {
             foreach (ISignal signal in signals)
             {
+                if (onlyAlarm && !(signal is IDiagnosable alarm && alarm.DiagnosticFamily == DiagnosticFamily.Error_State))
+                {
+                    continue;
+                }
+
                 var state = new T
                 {
                     DictionaryKey = DictionaryKeyBuilder.GetKey(signal, isAdditional),

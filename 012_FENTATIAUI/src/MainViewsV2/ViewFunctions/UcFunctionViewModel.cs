@@ -20,6 +20,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
 
     using Common;
     using FENTATIA.Model.Configurations;
+    using FENTATIA.Model.Customizations;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
     using Model;
@@ -1586,7 +1587,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
         {
             var binaryOperator = new BinaryOperator("IsSignalVisible", true, BinaryOperatorType.Equal);
 
-            var binaryOperator2 = new BinaryOperator(nameof(RowFunctionViewModel.IsFunctionState), false,
+            var binaryOperator2 = new BinaryOperator(nameof(SubRowFunctionStateBaseViewModel.IsFunctionState), false,
                 BinaryOperatorType.Equal);
 
             // Setting null first forces two change notifications even when the new criteria equals

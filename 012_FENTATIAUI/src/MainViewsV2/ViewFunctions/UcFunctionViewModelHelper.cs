@@ -17,6 +17,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Helpers;
+using FENTATIA.UI.Extensions;
 using DevExpress.Data.Filtering;
 using FENTATIA.Model.Events;
 using FENTATIA.ObjectModel.CommonReference;
@@ -186,7 +187,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
             {
                 // Only functions of the messaging family are considered, and the loop stops after
                 // the first match, so at most one function row is shown.
-                if (installationFunction.Family is PfFamilies.FunctionSms)
+                if (installationFunction.Family is ElementFamilies.Function__Sms)
                 {
                     var rowFunction = GetRowByFunctionId(vm.RowCache, installationFunction.UId);
                     // Any match that yields no row stops the scan, because only the first

@@ -455,7 +455,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
                 ImagePath = ImageLoaderHelper.GetImageFileInfo(BoundFunction, false);
                 IsExpanded = true;
                 // Environment sensors are always shown, whatever their Visibility value.
-                if (BoundFunction.Family == IDs.Family.ENVIRONMENT_SENSOR)
+                if (BoundFunction.Family == ElementFamilies.Module__EnvironmentalSensor)
                 {
                     IsVisible = true;
                 }

@@ -67,7 +67,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
             {
                 // Localized once here; unlike the other labels, a language switch after
                 // construction does not refresh this one.
-                ModuleAddressLabel = ModelLabels.AddressLabel.Localize();
+                ModuleAddressLabel = ModelLabels.Address.Localize();
             }
         }
 
@@ -295,19 +295,19 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
 
         #region 'LiveConsumptionLabel' Property
 
-        public string LiveConsumptionLabel => ModelLabels.LiveConsumptionLabel.Localize();
+        public string LiveConsumptionLabel => ModelLabels.LiveConsumption.Localize();
 
         #endregion
 
         #region 'LiveVoltageVoltLabel' Property
 
-        public string LiveVoltageVoltLabel => ModelLabels.LiveVoltageVoltLabel.Localize();
+        public string LiveVoltageVoltLabel => ModelLabels.VoltageVolt.Localize();
 
         #endregion
 
         #region 'LiveCurrentLabel' Property
 
-        public string LiveCurrentLabel => ModelLabels.LiveCurrentLabel.Localize();
+        public string LiveCurrentLabel => ModelLabels.CurrentMA.Localize();
 
         #endregion
 

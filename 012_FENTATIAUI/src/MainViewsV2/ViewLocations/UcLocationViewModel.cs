@@ -10,6 +10,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
     using DevExpress.Data.Filtering;
 
 
+    using Model.Customizations;
     using Model.Extensions;
     using Model.Helpers;
     using Model.Interfaces;

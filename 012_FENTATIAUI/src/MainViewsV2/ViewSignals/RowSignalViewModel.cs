@@ -10,6 +10,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Bacnet;
+using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
@@ -21,6 +22,7 @@ using DuplineFastIOTranslatorExtension = FENTATIA.Model.Extensions.DuplineFastIO
 using Format = System.String;
 using LocalizationExtensions = FENTATIA.Model.Extensions.LocalizationExtensions;
 using Math = System.Math;
+using MeasureUnitConversionHelper = FENTATIA.Model.Helpers.MeasureUnitConversionHelper;
 using ModuleExtensions = FENTATIA.Model.Extensions.ModuleExtensions;
 using StringComparison = System.StringComparison;
 
@@ -534,6 +536,19 @@ public class RowSignalViewModel : RowViewModelBase
         if (!string.IsNullOrEmpty( unit.LocalizeSymbol()))
             result += " " + unit.LocalizeSymbol();
         return result;
+    }
+
+    /// <summary>
+    /// Shows the live state of the bound signal: the invalid-state label, or the state rounded and
+    /// with the signal's unit; the tooltip adds when the controller last updated it.
+    /// </summary>
+    public void UpdateLiveData(LiveDataOptionLegacyFunction liveData)
+    {
+        if (_boundSignal == null) return;
+        LiveValue = liveData.IsInvalidState ? INVALIDSTATE : GetLiveString(liveData.LiveObjectState, _boundSignal.MeasureUnit);
+        LiveValueTooltip = string.IsNullOrEmpty(liveData.LastUpdateTimestamp)
+            ? LiveValue
+            : LiveValue + " (" + GetTimeStampHumanReadable(liveData.LastUpdateTimestamp) + ")";
     }
 
     /// <summary>

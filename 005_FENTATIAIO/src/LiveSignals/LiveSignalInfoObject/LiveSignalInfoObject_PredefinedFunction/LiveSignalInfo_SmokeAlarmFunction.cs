@@ -29,6 +29,9 @@ namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfoObject_Pred
             Disabled = 2,
             // The names the water alarm's label generator gives the same states.
             SmokeAlarmArmed = Armed, SmokeAlarmActive = Active, SmokeAlarmDisabled = Disabled,
+            // The names the functions view's live rows give: an active alarm, and the high and warning
+            // levels, which had no code here (numbered after the others).
+            Alarm = Active, High = 3, Warning = 4,
         }
         #endregion
 

@@ -4,6 +4,7 @@ using System.Linq;
 using OldKeys = FENTATIA.Localization.OldKeys;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Parameters.v2;
@@ -38,7 +39,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
                 if (CurrInstallation[liveData.LiveObjectUid.GetValueOrDefault()] is IModule module)
                     foreach (var module1 in module.ProvidedSignals)
                     foreach (var signal in module1.Value)
-                        if (signal.CurrentWorkMode != SignalModalities.ModulePresence)
+                        if (signal.CurrentWorkMode != SignalModalities.In_Real_Digital_Diagnostic_Presence)
                         {
                             // Signals in module-presence mode are skipped, so only the module's
                             // other signals are blanked.

@@ -8,6 +8,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Finder;
+using FENTATIA.Model.Installation.StandardCriteria;
 using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu

@@ -57,7 +57,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.ContextualMenu
     {
       // Only these three property names raise CanExecuteChanged; every other change is ignored.
       if (e.PropertyName.Equals(nameof(_ucFunctionViewModel.IsLiveDataEnabled)) ||
-          e.PropertyName.Equals(nameof(_ucFunctionViewModel.IsTaskInProgress)) ||
+          e.PropertyName.Equals(nameof(CurrInstallation.IsTaskInProgress)) ||
           e.PropertyName.Equals(nameof(_ucFunctionViewModel.SelectedItem)))
       {
         // Command sources update controls, so the event is raised on the dispatcher thread rather

@@ -218,12 +218,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row
                 // refresh_timeout in minutes is sent as is, while other minute values are
                 // converted to seconds in the next branch.
                 if (_rowBaseViewModel.ParameterSystemName == "refresh_timeout" &&
-                    _rowBaseViewModel.MeasureUnit == Common.MeasureUnits.tempo_min)
+                    _rowBaseViewModel.MeasureUnit == FENTATIA.Common.MeasureUnits.tempo_min)
                 {
                     // Invariant culture gives a dot as decimal separator, so 1.5 is sent as "1.5".
                     paramSetValue.ParamData = Convert.ToDouble(_rowBaseViewModel.ParameterCurrentValue).ToString(CultureInfo.InvariantCulture).Replace(",", ".");
                 }
-                else if (_rowBaseViewModel.MeasureUnit == Common.MeasureUnits.tempo_min)
+                else if (_rowBaseViewModel.MeasureUnit == FENTATIA.Common.MeasureUnits.tempo_min)
                 {
                     // Minutes become seconds, so 2.5 minutes is sent as "150".
                     paramSetValue.ParamData = (Convert.ToDouble(_rowBaseViewModel.ParameterCurrentValue) * 60.0).ToString(CultureInfo.InvariantCulture).Replace(",", ".");

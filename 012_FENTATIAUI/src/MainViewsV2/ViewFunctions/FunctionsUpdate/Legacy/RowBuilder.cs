@@ -9,6 +9,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Parameters;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Extensions;
 using FnBase = FENTATIA.Model.PredefinedFunctions.FnBase;
@@ -149,7 +150,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy
                 {
                     subRowParameterEditorType = EditorTypeSpinEditIntEditor;
                 }
-                else if (par.EditorType == ParameterEditorType.TiltRollerFW2 || par.EditorType == ParameterEditorType.SpinEditIntForRoller)
+                else if (par.EditorType == ParameterEditorTypes.TiltRollerFW2 || par.EditorType == ParameterEditorTypes.SpinEditIntForRoller)
                 {
                     subRowParameterEditorType = EditorTypeSpinEditIntForRollerEditor;
                 }
@@ -321,7 +322,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy
                     DictionaryKey = DictionaryKeyBuilder.GetKey(par),
                     ParameterId = par.UId,
                     ParameterName = par.Name,
-                    TiltVisibility = par.EditorType == ParameterEditorType.TiltRollerFW2 ? Visibility.Visible : Visibility.Collapsed,
+                    TiltVisibility = par.EditorType == ParameterEditorTypes.TiltRollerFW2 ? Visibility.Visible : Visibility.Collapsed,
                     ParameterAdditionalName = string.Empty,
                     ParameterEditor = par.EditorType.ToString(),
                     ParameterMeasureUnit = par.MeasureUnit.LocalizeSymbol(),

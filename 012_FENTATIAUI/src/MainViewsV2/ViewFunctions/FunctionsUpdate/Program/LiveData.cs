@@ -18,6 +18,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Parameters.v2;
+    using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.Model.Parameters.v2.Events;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;
@@ -177,7 +178,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
                 return;
             }
 
-            if (programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.ProgramIsRunning))
+            if (programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.Running))
             {
 
                 programRow.AdditionalLabel1Visibility = Visibility.Visible;
@@ -227,7 +228,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
                 return;
             }
 
-            if (programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.ProgramIsRunning))
+            if (programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.Running))
             {
                 programRow.FxImagePath = ImageLoaderHelper.GetImageFileInfo(fnProgram.RawFunction);
                 // If the running action is none of Stop, Start or Pause, the previous state text
@@ -252,8 +253,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
             }
             // The override markers reflect the cron enable and disable flags. This row has no
             // disable or energy-save markers.
-            programRow.OverrideOnActiveVisibility = programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.CronEnabled) ? Visibility.Visible : Visibility.Collapsed;
-            programRow.OverrideOffActiveVisibility = programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.CronDisabled) ? Visibility.Visible : Visibility.Collapsed;
+            programRow.OverrideOnActiveVisibility = programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.OverrideOnActive) ? Visibility.Visible : Visibility.Collapsed;
+            programRow.OverrideOffActiveVisibility = programStatus.StatusFlag.CurrentValue.HasFlag(ProgramStatus.ProgramStatusEnum.OverrideOffActive) ? Visibility.Visible : Visibility.Collapsed;
 
             // Forzo anche la modifica dello stato che Ã± il primo aggregatore di segnali consumati
             ISignal globalPositionSignal = functionRaw.ProvidedSignals[SignalDirections.Internal].FirstOrDefault();

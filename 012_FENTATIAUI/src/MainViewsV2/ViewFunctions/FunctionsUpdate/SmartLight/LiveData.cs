@@ -19,6 +19,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
 using System.Windows.Threading;
+using MeasureUnitConversionHelper = FENTATIA.Model.Helpers.MeasureUnitConversionHelper;
 using static FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightStatus;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
@@ -400,30 +401,30 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
 
                         switch (providedSignal.CurrentWorkMode)
                         {
-                            case SignalModalities.MasterLevel:
+                            case SignalModalities.Diagnostic_Fx_Predefined_Analogue_DimmerOutputLevel:
                                 {
                                     str = GetLiveString(FnPredef.Status.MasterLevel.CurrentValue, MeasureUnits.Percent);
                                     break;
                                 }
 
-                            case SignalModalities.Tc:
+                            case SignalModalities.Diagnostic_Fx_Predefined_Analogue_DimmerColourLevel:
                                 {
                                     str = GetLiveString(FnPredef.Status.Tc.CurrentValue, MeasureUnits.KelvinColor);
                                     break;
                                 }
-                            case SignalModalities.AutogalroTianabled:
+                            case SignalModalities.Diagnostic_Fx_Predefined_Digital_AutomationDisable:
                                 {
                                     // AutogalroTianabled shows On when the DisableDayTime flag is
                                     // set; it reads the automation status, not the working status.
                                     str = GetLiveStringOnOff(FnPredef.Status.AutomationStatus.CurrentValue.HasFlag(AutomationStatusEnum.DisableDayTime));
                                     break;
                                 }
-                            case SignalModalities.ForceOn:
+                            case SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideHighActive:
                                 {
                                     str = GetLiveStringOnOff(workingStatus.CurrentValue.HasFlag(WorkingStatusEnum.ForceOn));
                                     break;
                                 }
-                            case SignalModalities.ForceOff:
+                            case SignalModalities.Diagnostic_Fx_Predefined_Digital_OverrideLowActive:
                                 {
                                     str = GetLiveStringOnOff(workingStatus.CurrentValue.HasFlag(WorkingStatusEnum.ForceOff));
                                     break;

@@ -17,6 +17,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
     using FENTATIA.Model.Parameters.v2;
+    using FENTATIA.Model.PredefinedFunctions;
     using FENTATIA.Model.Parameters.v2.Events;
     using FENTATIA.ObjectModel.OptionModels;
     using FENTATIA.ObjectModel.OptionModels.Functions;

@@ -1,6 +1,7 @@
 using System;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
+using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.PredefinedFunctions;
 

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
         {
             FxId = fxId;
 
-            var fxTemp = Installation.GetInstance()[fxId];
+            var fxTemp = Installation.GetInstance()[fxId] as IFunction;
             // The part number decides which typed function is read, so at most one of the two
             // CurrentFunction properties is set. Any other part number leaves both null and the
             // button properties at their defaults.

@@ -63,7 +63,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 if (timer != null)
                 {
                     rowToUpdate.AdditionalLabel1Visibility = System.Windows.Visibility.Visible;
-                    rowToUpdate.AdditionalLabel1Content = ModelLabels.OffDelay.Localize() + ": " + digitalTimerLiveDataOptionLegacyEvent.DelayOffTimer.GetValueOrDefault();
+                    rowToUpdate.AdditionalLabel1Content = ModelLabels.DelayOff.Localize() + ": " + digitalTimerLiveDataOptionLegacyEvent.DelayOffTimer.GetValueOrDefault();
                 }
             }
         }

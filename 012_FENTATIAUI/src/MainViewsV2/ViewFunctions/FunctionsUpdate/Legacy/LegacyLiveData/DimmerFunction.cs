@@ -7,6 +7,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 
@@ -130,7 +132,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 rowToUpdate.AdditionalLabel1Content = liveDataOptionLegacyFunctionDimmer.LuxValue.HasValue ? liveDataOptionLegacyFunctionDimmer.LuxValue.Value.ToString() + MeasureUnits.LUX.Localize() : string.Empty;
                 rowToUpdate.AdditionalLabel2Content = liveDataOptionLegacyFunctionDimmer.CurrentLuxOffset.HasValue ? liveDataOptionLegacyFunctionDimmer.CurrentLuxOffset.Value.ToString() + MeasureUnits.LUX.Localize() : string.Empty;
                 rowToUpdate.AdditionalLabel3Content = liveDataOptionLegacyFunctionDimmer.EnergySaveTimer.HasValue ? ModelLabels.EnergySaveTimer.Localize() + ": " + Math.Round(liveDataOptionLegacyFunctionDimmer.EnergySaveTimer.Value, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(MeasureUnits.SEC)).ToString() + MeasureUnits.SEC.Localize() : string.Empty;
-                rowToUpdate.AdditionalLabel4Content = liveDataOptionLegacyFunctionDimmer.AdjustmentValue.HasValue ? ModelLabels.AdjustmentValue.Localize() + ": " + Math.Round(liveDataOptionLegacyFunctionDimmer.AdjustmentValue.Value, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(MeasureUnits.SEC)).ToString() + MeasureUnits.SEC.Localize() : string.Empty;
+                rowToUpdate.AdditionalLabel4Content = liveDataOptionLegacyFunctionDimmer.AdjustmentValue.HasValue ? ModelLabels.Adjustment.Localize() + ": " + Math.Round(liveDataOptionLegacyFunctionDimmer.AdjustmentValue.Value, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(MeasureUnits.SEC)).ToString() + MeasureUnits.SEC.Localize() : string.Empty;
                 // The state rows report Enabled while automation is disabled, and the override
                 // rows follow the off flag for DimStatus and the on flag for DimStatus2.
                 UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.DisableEnable, liveDataOptionLegacyFunctionDimmer.LiveObjectUid, liveDataOptionLegacyFunctionDimmer.IsAutomationDisabled ? ModelLabels.Enabled.Localize() : ModelLabels.Disabled.Localize());

@@ -3,6 +3,8 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
 

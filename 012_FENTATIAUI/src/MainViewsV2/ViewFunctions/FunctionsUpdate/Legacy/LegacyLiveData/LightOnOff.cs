@@ -106,13 +106,13 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
 
             rowToUpdate.AdditionalLabel1Content = liveDatalegacyEvent.LuxValue.HasValue ? (liveDatalegacyEvent.LuxValue.Value.ToString() + MeasureUnits.lux.Localize()) : string.Empty;
             rowToUpdate.AdditionalLabel3Content = liveDatalegacyEvent.CurrentLuxOffset.HasValue ? (liveDatalegacyEvent.CurrentLuxOffset.Value.ToString() + MeasureUnits.lux.Localize()) : string.Empty;
-            rowToUpdate.AdditionalLabel4Content = liveDatalegacyEvent.EnergySaveTimer.HasValue ? (ModelLabels.Global_EnergySave.Localize() + ": " + Math.Round(liveDatalegacyEvent.EnergySaveTimer.Value, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(MeasureUnits.s)).ToString() + MeasureUnits.s.Localize()) : string.Empty;
+            rowToUpdate.AdditionalLabel4Content = liveDatalegacyEvent.EnergySaveTimer.HasValue ? (ModelLabels.EnergySave.Localize() + ": " + Math.Round(liveDatalegacyEvent.EnergySaveTimer.Value, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(MeasureUnits.s)).ToString() + MeasureUnits.s.Localize()) : string.Empty;
 
             // For the Mode row, disabled automation shows "Disabled"; the Off and On rows below
             // reuse the same two labels, showing "Disabled" while that override is active.
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
         }
     }
 }

@@ -16,10 +16,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
     public abstract class LiveData : PredefinedFunctionLiveDataManagement
     {
         protected LiveDataOptionLegacyFunction _liveDataOptionLegacyEvent;
+        protected Dictionary<string, RowFunctionBaseViewModel> _rowCache;
 
         public override void Manage(UcFunctionViewModel functionViewModel, ILiveDataOptionBase liveDataBaseEvent, Dictionary<string, RowFunctionBaseViewModel> rowCache)
         {
             _liveDataOptionLegacyEvent = liveDataBaseEvent as LiveDataOptionLegacyFunction;
+            _rowCache = rowCache;
             if (_liveDataOptionLegacyEvent?.LiveObjectUid == null) return;
             var function = CurrInstallation[_liveDataOptionLegacyEvent.LiveObjectUid.Value] as IFunction;
             if (function == null) return;

@@ -43,15 +43,15 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
             rowToUpdate.AdditionalLabel1Content = liveDatalegacyEvent.ActiveOutput.HasValue ? (string)Keys.Windows.MainWindow.LiveData.ActiveOutput + ": " + liveDatalegacyEvent.ActiveOutput.Value.ToString() : string.Empty;
             rowToUpdate.AdditionalLabel2Content = liveDatalegacyEvent.CountdownTimer.HasValue ? (string)Keys.Windows.MainWindow.LiveData.CountdownTimer + ": " + liveDatalegacyEvent.CountdownTimer.Value.ToString() + MeasureUnits.s.Localize() : string.Empty;
 
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
 
             // These three calls repeat the ones above with identical arguments, so each row ends
             // with the same text.
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
-            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Global_Disabled.Localize() : ModelLabels.Global_Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.Mode, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsAutomationDisabled ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OffState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOff ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
+            UpdateStateRowByDiagnosticFamily(rowToUpdate, DiagnosticFamily.OnState, liveDataOptionLegacyEvent.LiveObjectUid, liveDatalegacyEvent.IsOverrideOn ? ModelLabels.Disabled.Localize() : ModelLabels.Auto.Localize());
         }
     }
 }

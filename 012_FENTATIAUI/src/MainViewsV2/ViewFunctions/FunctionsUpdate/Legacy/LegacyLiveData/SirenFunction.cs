@@ -43,7 +43,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 rowToUpdate.AdditionalLabel1Visibility = Visibility.Visible;
                 // The number is printed with the current culture's default formatting after the
                 // localized label, for example "label: 30".
-                rowToUpdate.AdditionalLabel1Content = ModelLabels.DelayOnTimerSeconds.Localize() + ": " + functionInformation.DelayOnTimer.Value.ToString();
+                rowToUpdate.AdditionalLabel1Content = ModelLabels.DelayOnTimer.Localize() + ": " + functionInformation.DelayOnTimer.Value.ToString();
             }
 
             // Label 2 follows the same rule as label 1: set only when a value is present, never
@@ -51,7 +51,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
             if (functionInformation.DelayOffTimer.HasValue)
             {
                 rowToUpdate.AdditionalLabel2Visibility = Visibility.Visible;
-                rowToUpdate.AdditionalLabel2Content = ModelLabels.DelayOffTimerSeconds.Localize() + ": " + functionInformation.DelayOffTimer.Value.ToString();
+                rowToUpdate.AdditionalLabel2Content = ModelLabels.DelayOffTimer.Localize() + ": " + functionInformation.DelayOffTimer.Value.ToString();
             }
         }
     }

@@ -78,14 +78,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                         rowToUpdate.TempHeatTOffVisibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatTManVisibility = Visibility.Collapsed;
                         break;
-                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.OFF:
+                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.TOff:
                         rowToUpdate.TempHeatT1Visibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatT2Visibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatT3Visibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatTOffVisibility = Visibility.Visible;
                         rowToUpdate.TempHeatTManVisibility = Visibility.Collapsed;
                         break;
-                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.MAN:
+                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.TManual:
                         rowToUpdate.TempHeatT1Visibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatT2Visibility = Visibility.Collapsed;
                         rowToUpdate.TempHeatT3Visibility = Visibility.Collapsed;
@@ -121,14 +121,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                         rowToUpdate.TempCoolTOffVisibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolTManVisibility = Visibility.Collapsed;
                         break;
-                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.OFF:
+                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.TOff:
                         rowToUpdate.TempCoolT1Visibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolT2Visibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolT3Visibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolTOffVisibility = Visibility.Visible;
                         rowToUpdate.TempCoolTManVisibility = Visibility.Collapsed;
                         break;
-                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.MAN:
+                    case LiveSignalInfo_TemperatureZoneFunction.Thresholds.TManual:
                         rowToUpdate.TempCoolT1Visibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolT2Visibility = Visibility.Collapsed;
                         rowToUpdate.TempCoolT3Visibility = Visibility.Collapsed;
@@ -149,7 +149,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                     Math.Round(functionInformation.TRoom.Value, 2).ToString("0.0") + " " +
                     (PredefinedFunctionLiveDataManagement.CurrInstallation.Document.TemperatureMeasureUnit == MeasureUnits.Celsius ? MeasureUnits.Celsius.LocalizeSymbol() : MeasureUnits.Fahrenheit.LocalizeSymbol());
 
-                rowToUpdate.AdditionalLabel1Content = ModelLabels.RoomTemp.Localize() + ": " + temperatureTranslationValue;
+                rowToUpdate.AdditionalLabel1Content = ModelLabels.TemperatureRoom.Localize() + ": " + temperatureTranslationValue;
             }
 
             // Label 2 is filled only when an external temperature is present, otherwise it keeps
@@ -161,7 +161,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 Math.Round(functionInformation.TExternal.Value, 2).ToString("0.0") + " " +
                 (PredefinedFunctionLiveDataManagement.CurrInstallation.Document.TemperatureMeasureUnit == MeasureUnits.Celsius ? MeasureUnits.Celsius.LocalizeSymbol() : MeasureUnits.Fahrenheit.LocalizeSymbol());
 
-                rowToUpdate.AdditionalLabel2Content = ModelLabels.ExternalTemp.Localize() + ": " + temperatureTranslationValue;
+                rowToUpdate.AdditionalLabel2Content = ModelLabels.TemperatureExternal.Localize() + ": " + temperatureTranslationValue;
             }
 
             // This block sets label 3 visible but writes its text into label 2. When both values
@@ -173,7 +173,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 Math.Round(functionInformation.TSystem.Value, 2).ToString("0.0") + " " +
                 (PredefinedFunctionLiveDataManagement.CurrInstallation.Document.TemperatureMeasureUnit == MeasureUnits.Celsius ? MeasureUnits.Celsius.LocalizeSymbol() : MeasureUnits.Fahrenheit.LocalizeSymbol());
 
-                rowToUpdate.AdditionalLabel2Content = ModelLabels.SystemTemp.Localize() + ": " + temperatureTranslationValue;
+                rowToUpdate.AdditionalLabel2Content = ModelLabels.TemperatureSystem.Localize() + ": " + temperatureTranslationValue;
             }
         }
 

@@ -6,6 +6,9 @@ using FENTATIA.Localization.OldKeys;
 using FENTATIA.Model.Parameters.v2.Events;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using LegacyFunctionEvent = FENTATIA.Model.Parameters.v2.Events.LegacyFunctionEvent;
+using ModelLabels = FENTATIA.Model.Common.ModelLabels;
 
 namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiveData
 {
