@@ -2,7 +2,6 @@ using NLog;
 using System;
 using System.Windows.Media;
 using FENTATIA.UI.Logs;
-using FENTATIA.UI.MainViewsV2.ViewModules;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLogsControl
 {

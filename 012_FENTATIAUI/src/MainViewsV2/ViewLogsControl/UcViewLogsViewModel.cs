@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using FENTATIA.UI.Logs;
-using FENTATIA.UI.MainViewsV2.ViewModules;
 
 namespace FENTATIA.UI.MainViewsV2.ViewLogsControl
 {

@@ -8,6 +8,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters.v2;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row;
@@ -58,22 +59,22 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row
                 FnSmartLight smLight = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FnSmartLight>(CurrInstallation[(_rowBaseViewModel.OwnerFunction.FxId)] as IFunction);
                 if (_rowBaseViewModel.ParameterSystemName == "SmartLightS2Action")
                 {
-                    // S2 to S5 actions open with the Coordination action type. ShowDialog blocks
+                    // S2 to S5 actions open with the predefined-scene action type. ShowDialog blocks
                     // until the window closes, and the flags at the end of Execute are set only
                     // after that.
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S2Action, SmartLightActionTypes.Coordination).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S2Action, SmartLightActionTypes.ActionType3_predefinedScene).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightS3Action")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S3Action, SmartLightActionTypes.Coordination).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S3Action, SmartLightActionTypes.ActionType3_predefinedScene).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightS4Action")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S4Action, SmartLightActionTypes.Coordination).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S4Action, SmartLightActionTypes.ActionType3_predefinedScene).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightS5Action")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S5Action, SmartLightActionTypes.Coordination).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.S5Action, SmartLightActionTypes.ActionType3_predefinedScene).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightSeqA1")
                 {
@@ -144,38 +145,38 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightEnergySaveActionA")
                 {
-                    // Energy-save timer actions use the LightMode action type, not Coordination.
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.EnergySaveTimerActionA, SmartLightActionTypes.LightMode).ShowDialog();
+                    // Energy-save timer actions use the energy-save action type, not the scene one.
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.EnergySaveTimerActionA, SmartLightActionTypes.ActionType5_energySave).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightEnergySaveActionB")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.EnergySaveTimerActionB, SmartLightActionTypes.LightMode).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.EnergySaveTimerActionB, SmartLightActionTypes.ActionType5_energySave).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightRoomPresenceOn")
                 {
-                    // Room presence on/off actions use the RtcBis action type.
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightRoomPresenceOn, SmartLightActionTypes.RtcBis).ShowDialog();
+                    // Room presence on/off actions use the room-presence action type.
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightRoomPresenceOn, SmartLightActionTypes.ActionType6_roomPresence).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightRoomPresenceOff")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightRoomPresenceOff, SmartLightActionTypes.RtcBis).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightRoomPresenceOff, SmartLightActionTypes.ActionType6_roomPresence).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightDayOnAction")
                 {
-                    // Day and night on/off actions use the RtcBisTer action type.
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightDayOnAction, SmartLightActionTypes.RtcBisTer).ShowDialog();
+                    // Day and night on/off actions use the day/night action type.
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightDayOnAction, SmartLightActionTypes.ActionType7_dayNight).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightDayOffAction")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightDayOffAction, SmartLightActionTypes.RtcBisTer).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightDayOffAction, SmartLightActionTypes.ActionType7_dayNight).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightNightOnAction")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightNightOnAction, SmartLightActionTypes.RtcBisTer).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightNightOnAction, SmartLightActionTypes.ActionType7_dayNight).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "SmartLightNightOffAction")
                 {
-                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightNightOffAction, SmartLightActionTypes.RtcBisTer).ShowDialog();
+                    new SmartLightLiveSmartActionWindow(_rowBaseViewModel.OwnerFunction.FxId, smLight.SmartLightNightOffAction, SmartLightActionTypes.ActionType7_dayNight).ShowDialog();
                 }
                 else if (_rowBaseViewModel.ParameterSystemName == "rtcActivity")
                 {

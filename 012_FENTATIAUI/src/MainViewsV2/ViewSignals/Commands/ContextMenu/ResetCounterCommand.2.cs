@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Installation;
+using FENTATIA.Model.Core.Requests;
 using FENTATIA.UI.Controls;
 using ICommand = System.Windows.Input.ICommand;
 
