@@ -108,7 +108,7 @@ namespace FENTATIA.Common
         // temperature in Kelvin of the smart lights, which had no code here (numbered after the others).
         lx = Lux, lux = Lux, LUX = Lux, Luminance = Lux, Sec = Seconds, SEC = Seconds,
         C = CelsiusDegrees, F = FahrenheitDegrees, CentigradeDegrees = CelsiusDegrees,
-        TEMP_CELSIUS = CelsiusDegrees, TEMP_FAHRENHEIT = FahrenheitDegrees, WindSpeed = MetersPerSecond, KelvinColor = 639,
-        NA = None, V = Volt, tempo_min = Minutes,
+        TEMP_CELSIUS = CelsiusDegrees, TEMP_FAHRENHEIT = FahrenheitDegrees, WindSpeed = MetersPerSecond, KelvinColor = 640,
+        NA = None, tempo_min = Minutes,
     }
 }

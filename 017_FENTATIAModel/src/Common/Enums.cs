@@ -112,18 +112,18 @@ namespace FENTATIA.Model.Common
         Enocean = EnOcean,
         // The names the main views (functions, modules, signals) give: Dupline the wired Smart Dupline,
         // COMPATIBILITY the simple Dupline and WIRELESS_NETWORK_II the wireless Dupline; and networks
-        // no module class here is on (numbered after the others).
+        // no module class here is on (numbered from 40, apart from the others).
         Dupline = SmartDupline,
         COMPATIBILITY = SimpleDupline,
         WIRELESS_NETWORK_II = WiDupline,
-        Local = 13,
-        GblInt = 14,
-        LonWorks = 15,
+        Local = 40,
+        GblInt = 41,
+        LonWorks = 42,
         Lonworks = LonWorks,
-        Bacnet = 16,
-        DuplineFastIO = 17,
-        FarWireless = 18,
-        WirelessWir = 19
+        Bacnet = 43,
+        DuplineFastIO = 44,
+        FarWireless = 45,
+        WirelessWir = 46
     }
 
     /// <summary>

@@ -9,8 +9,7 @@ namespace FENTATIA.Model.Interfaces {
         Ok,
         OK = Ok,
         Cancel,
-        // OK with Cancel, under the name the panels and function commands give it.
-        CancelOk,
-        OkCancel = CancelOk
+        // OK with Cancel (the workspace dialog's CancelOk).
+        OkCancel
     }
 }

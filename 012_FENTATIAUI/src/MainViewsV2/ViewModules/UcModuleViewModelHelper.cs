@@ -293,7 +293,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
                 rowToUpdate.IsNotConfiguredVisibility = !liveDataModule.IsConfigured ? Visibility.Visible : Visibility.Collapsed;
                 // Rounded to the number of decimals configured for volts in the current measure
                 // unit settings, then " V" is appended.
-                rowToUpdate.WirelessBatteryVoltage = Math.Round(liveDataModule.WirelessBatteryLevel, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(FENTATIA.Common.MeasureUnits.V)) + " V";
+                rowToUpdate.WirelessBatteryVoltage = Math.Round(liveDataModule.WirelessBatteryLevel, MeasureUnitConversionHelper.GetPadRightValueForCurrenMeasureUnit(FENTATIA.Common.MeasureUnits.Volt)) + " V";
 
                 // Diagnostic text is reset on every live update, so nothing from a previous update
                 // remains.
