@@ -24,7 +24,9 @@ namespace FENTATIA.Events {
       // is synchronous on the publisher's thread, so these match like Match too.
       SameThread,
       Server,
-      AllExceptMine
+      AllExceptMine,
+      // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
+      ThisInstanceOnly
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -56,6 +58,7 @@ namespace FENTATIA.Events {
         case FilterRules.SameThread:
         case FilterRules.Server:
         case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;
