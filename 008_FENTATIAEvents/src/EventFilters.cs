@@ -16,10 +16,14 @@ namespace FENTATIA.Events {
       StartsWith,
       EndsWith,
       Contains,
-      // Events are delivered as they are published, once each and never queued twice: these
-      // match like Match.
+      // Events are delivered as they are published, once each and never queued twice, on the
+      // publisher's thread, and the handlers check the content themselves: these match like Match.
       OnlyOneTimeInQueue,
-      Once
+      Once,
+      NoFilter,
+      Ignore,
+      UIThread,
+      ByContent
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -47,7 +51,11 @@ namespace FENTATIA.Events {
         case FilterRules.All: apply = true; break;
         case FilterRules.Match:
         case FilterRules.OnlyOneTimeInQueue:
-        case FilterRules.Once: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Once:
+        case FilterRules.NoFilter:
+        case FilterRules.Ignore:
+        case FilterRules.UIThread:
+        case FilterRules.ByContent: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

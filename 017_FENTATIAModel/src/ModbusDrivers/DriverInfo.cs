@@ -53,6 +53,24 @@ namespace FENTATIA.Model.ModbusDrivers
 
         public string IconPath { get; set; }
 
+        /// <summary>
+        /// A copy to edit: the driver model is copied whole (same id, frames included), so editing
+        /// the copy leaves this driver as it is.
+        /// </summary>
+        public DriverInfo GetCopy()
+        {
+            return new DriverInfo(DriverItem?.GetCopy(DriverItem.IdDriver, true), DriverKeyHash, DriverPath)
+            {
+                Used = Used,
+                IsTemporary = IsTemporary,
+                Name = Name,
+                Tag2 = Tag2,
+                Tag3 = Tag3,
+                Description = Description,
+                IconPath = IconPath
+            };
+        }
+
         public override string ToString() => Name;
     }
 }

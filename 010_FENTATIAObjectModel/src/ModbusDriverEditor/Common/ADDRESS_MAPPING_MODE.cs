@@ -6,5 +6,8 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 /// </summary>
 public enum ADDRESS_MAPPING_MODE
 {
-    WORD = 2
+    WORD = 2,
+    // Names the driver editor gives the address sizes it offers.
+    SIZE_ONE = 1,
+    SIZE_TWO = WORD
 }

@@ -28,5 +28,7 @@ public enum GroupType
     // The kinds the tool gives the groups it adds to a driver (ModbusDrivers).
     Undef, SubDevice, SubDeviceComplex, SubDeviceConnectorFull1, SubDeviceConnectorFull2, SubDeviceConnectorFull3,
     // The group types of a driver file by their position (DriverDctManager casts the file's type number).
-    SECOND = 1, THIRD = 2, FOURTH = 3, FIFTH = 4, SIXTH = 5, NINTH = 8, TENTH = 9
+    SECOND = 1, THIRD = 2, FOURTH = 3, FIFTH = 4, SIXTH = 5, NINTH = 8, TENTH = 9,
+    // The kind the driver editor gives a group the user adds.
+    Add = Undef
 }

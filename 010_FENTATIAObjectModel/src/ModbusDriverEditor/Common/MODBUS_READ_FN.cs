@@ -18,5 +18,12 @@ public enum MODBUS_READ_FN
     READWRITE_SINGLE_COIL_STATUS,
     READWRITE_MULTIPLE_COIL_STATUS,
     // Written input registers: a DCT bit variable read with it is an output.
-    InputWrite
+    InputWrite,
+    // Names the driver editor gives them, and the further Modbus read functions it offers (read
+    // exception status, diagnostics, read FIFO queue).
+    READ_EXCEPTION,
+    DIAGNOSTICS,
+    READ_FIFO_QUEUE,
+    HoldingRegisters = READ_HOLDING_REGISTERS,
+    READ_WR_HOLDING_REGISTERS = READWRITE_HOLDING_REGISTERS
 }

@@ -11,5 +11,8 @@ public enum PROTOCOL_TYPE
     MODBUS_TCP,
     // Names the Modbus gateway panel gives them (the gateway is read over its serial port or as a TCP slave).
     RTU_SERIAL = MODBUS_RTU,
-    TCP_IP_SLAVE = MODBUS_TCP
+    TCP_IP_SLAVE = MODBUS_TCP,
+    // The names the driver editor and the driver test give them (plain Modbus being the serial one).
+    MODBUS_TCP_IP = MODBUS_TCP,
+    MODBUS = MODBUS_RTU
 }

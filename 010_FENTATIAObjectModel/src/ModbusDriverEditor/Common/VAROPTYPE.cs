@@ -16,5 +16,9 @@ public enum VAROPTYPE
     // A variable the device only reports (typed as an alert when digital); the next free code.
     ReadOnly = 11,
     // A variable the driver both reads and writes (the Modbus gateway's registers); the next free code.
-    READ_WRITE = 12
+    READ_WRITE = 12,
+    // Names the driver editor gives them when it adds a variable (Int16: a plain averaged value).
+    Digitvar = DIGITAL,
+    Multivar = MULTISTATE,
+    Int16 = AVG
 }

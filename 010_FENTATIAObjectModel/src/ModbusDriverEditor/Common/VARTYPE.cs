@@ -37,5 +37,30 @@ public enum VARTYPE
     LONG_UNSIGNED = UINT32,
     LONG = INT32,
     LONG64_UNSIGNED = UINT64,
-    LONG64 = INT64
+    LONG64 = INT64,
+    // Names the driver editor gives them: one-word types, Intel (little-endian) words, BCD and the
+    // floating point word orders it offers.
+    [Description("BOOL [1w]")] BOOL = 16,
+    [Description("BIT [1w]")] BIT = 17,
+    INT8 = BYTELOW,
+    UINT8 = UBYTELOW,
+    [Description("BCD8 [1w]")] BCD8 = 18,
+    [Description("BCD16 [1w]")] BCD16 = 19,
+    [Description("INTEL2 [1w]")] INTEL2 = 20,
+    [Description("INTEL4 [2w]")] INTEL4 = 21,
+    REAL = FLOAT,
+    unsigendInt1 = UBYTELOW,
+    unsigendInt2 = UINT16,
+    unsigendInt4 = UINT32,
+    signendInt2 = INT16,
+    signendInt4 = INT32,
+    floatingPoint = FLOAT,
+    [Description("FLOAT BE 01 [2w]")] doubleFpBe01 = 22,
+    [Description("FLOAT BE 10 [2w]")] doubleFpBe10 = 23,
+    extDoubleFpBe0123 = DOUBLE,
+    [Description("DOUBLE BE 1032 [4w]")] extDoubleFpBe1032 = 24,
+    [Description("DOUBLE LE 0123 [4w]")] extDoubleFpLe0123 = 25,
+    [Description("DOUBLE LE 1032 [4w]")] extDoubleFpLe1032 = 26,
+    ascii = STRING,
+    [Description("BITSTRING [n]")] bitString = 27
 }

@@ -12,5 +12,11 @@ public enum VariableFamilyEnum
     Digital,
     MultiState,
     // A constant of the driver: never read from the device (NotReal).
-    Constant
+    Constant,
+    // Names the driver editor gives them: control variables, plain (generic, analog) inputs, and no
+    // family (the default).
+    Internal_CTRLVAR = Control,
+    Input = Generic,
+    ANALOG = Generic,
+    None = Electric
 }

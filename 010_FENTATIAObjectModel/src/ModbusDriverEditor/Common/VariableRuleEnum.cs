@@ -12,5 +12,12 @@ public enum VariableRuleEnum
     [Description(">")] GREATER_THAN,
     [Description("<")] LESS_THAN,
     [Description(">=")] GREATER_THAN_OR_EQUAL,
-    [Description("<=")] LESS_THAN_OR_EQUAL
+    [Description("<=")] LESS_THAN_OR_EQUAL,
+    // The rules the driver editor offers for a variable: access and the value's arithmetic.
+    [Description("Read")] READ,
+    [Description("Write")] WRITE,
+    [Description("+")] ADDITION,
+    [Description("*")] MULTIPLICATION,
+    [Description("Scaling")] SCALING,
+    [Description("Rounding")] ROUNDING
 }

@@ -22,6 +22,8 @@ using FENTATIA.UI.ModuleManager.Dali2.Gears;
 using FENTATIA.UI.ModuleManager.Dali2.Gears.Items;
 using FENTATIA.UI.ModuleManager.Dali2.Groups;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using FENTATIA.UI.Extensions;
+using static FENTATIA.Localization.Keys.Dali2;
 
 namespace FENTATIA.UI.ModuleManager.Dali2
 {

@@ -20,6 +20,10 @@ using DevExpress.Xpf.Grid;
 using FENTATIA.Events;
 using FENTATIA.ObjectModel.OptionModels.Signals;
 using ResourceLoader.Images;
+using static FENTATIA.Localization.Keys.ModuleManager.DaliT8;
+using static FENTATIA.Model.CtrlManager.CtrlEnum;
+using FENTATIA.Model.WorkSpace.Dialog;
+using ObjEnum = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 
 namespace FENTATIA.UI.ModuleManager.DaliT8
@@ -148,7 +152,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 		/// </summary>
 		public bool SetModule(IModule? iMod)
 		{
-			if (iMod != null && iMod.ObjectType == IModuleKeys.DaliT8Gateway)
+			if (iMod != null && iMod.ObjectType == ObjEnum.SB2DALIT8230)
 			{
 				_iMod = iMod;
 				DaliT8UcVisibility = Visibility.Visible;
@@ -196,7 +200,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				{
 					// The row index is the offset of the signal type from DaliT8_1. For example, a
 					// signal of type DaliT8_1 + 5 gets index 5.
-					var index = iSig.Value.ObjectType - IObjectTypeKeys.DaliT8_1; 
+					var index = iSig.Value.ObjectType - ObjEnum.SB2DALIT8230Sig00; 
 					var pr = new ProjectRow(iSig.Value, daliT8, index,this);
 					prTmpList.Add(pr);
 				}
@@ -591,8 +595,8 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 		{
 			if (_loading) return;
 
-			EnableNoTask = CtrlManager.ToolTask == ToolTaskEnum.NoTask;
-			EnableConnectedNoTask = CtrlManager.GetInstallationStateConnected() && CtrlManager.ToolTask == ToolTaskEnum.NoTask;
+			EnableNoTask = CtrlManager.ToolTask == ToolTaskEnum.None;
+			EnableConnectedNoTask = CtrlManager.GetInstallationStateConnected() && CtrlManager.ToolTask == ToolTaskEnum.None;
 			EnableConnectedTask = CtrlManager.GetInstallationStateConnected() &&
 									CtrlManager.ToolTask.HasFlag(ToolTaskEnum.DaliT8);
 
@@ -1489,7 +1493,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "DiscoveryFull":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DiscoveryFull,
-						DialogChoices.YesInvertedNo) != true)
+						DialogChoices.YesNo) != true)
 					{
 						break;
 					}
@@ -1504,7 +1508,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "DiscoveryNew":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DiscoveryNew,
-						DialogChoices.YesInvertedNo) != true)
+						DialogChoices.YesNo) != true)
 					{
 						break;
 					}
@@ -1517,7 +1521,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "DiscoverySa":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DiscoverySa,
-						DialogChoices.YesInvertedNo) != true)
+						DialogChoices.YesNo) != true)
 					{
 						break;
 					}
@@ -1537,7 +1541,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "WriteAll":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.WriteAll,
-						DialogChoices.YesInvertedNo) != true)
+						DialogChoices.YesNo) != true)
 					{
 						break;
 					}
@@ -1572,7 +1576,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "ResetGateway":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.ResetGateway,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						_sourceControlGear = ControlGearSourceEnum.Gateway;
 						InitProgressBar(Cmd.Gateway.Reset.Localize(), FeedbackEnum.ResetGateway);
@@ -1623,7 +1627,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "Write":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.SelWrite,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						_sourceControlGear = ControlGearSourceEnum.Field;
 						InitProgressBar(Cmd.Gateway.Selected.Write.Localize(), FeedbackEnum.Commands);
@@ -1653,7 +1657,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "Reset":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.SelReset,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						_sourceControlGear = ControlGearSourceEnum.Field;
 						InitProgressBar(Cmd.Gateway.Selected.Reset.Localize(), FeedbackEnum.Commands);
@@ -1666,7 +1670,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "DeleteSa":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.SelDeleteSa,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						_sourceControlGear = ControlGearSourceEnum.Field;
 						InitProgressBar(Cmd.Gateway.Selected.DeleteSa.Localize(), FeedbackEnum.Commands);
@@ -1851,7 +1855,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "Write":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DevWrite,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						InitProgressBar(Device.Cmd.Write.Localize(), FeedbackEnum.Tab3Record);
 						_sourceControlGear = ControlGearSourceEnum.Field;
@@ -1879,7 +1883,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "Reset":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DevReset,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						InitProgressBar(Device.Cmd.Reset.Localize(), FeedbackEnum.Tab3Record);
 						_sourceControlGear = ControlGearSourceEnum.Field;
@@ -1889,7 +1893,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "SetSa":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DevSetSa,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{
 						InitProgressBar(Device.Cmd.SetSa.Localize(), FeedbackEnum.Tab3Record);
 						_sourceControlGear = ControlGearSourceEnum.Field;
@@ -1899,7 +1903,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 				case "DeleteSa":
 					if (WorkSpace.Dialog.ShowDialogWarning(
 						Msg.DevDeleteSa,
-						DialogChoices.YesInvertedNo) == true)
+						DialogChoices.YesNo) == true)
 					{ 
 						InitProgressBar(Device.Cmd.DeleteSa.Localize(), FeedbackEnum.Tab3Record);
 						// After a short address is deleted, records are taken from the Gateway

@@ -7,6 +7,7 @@ using FENTATIA.UI.Controls;
 using System;
 using System.Windows;
 using System.Windows.Media;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.DiscoveryDali2
 {
@@ -28,7 +29,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryDali2
             // StateLoc on a change; if the default of _state already equals DD7, the setter would
             // skip and StateLoc would stay null.
             State = DiscoveryDali2Enum.DD7_Discovered;
-            StateLoc = Dali2.Discovery.Discovered.Localize();
+            StateLoc = Keys.Dali2.Discovery.Discovered.Localize();
 
             SinObj = new SinObject(gw.Sin);
             Sin = gw.Sin;
@@ -173,31 +174,31 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryDali2
                     switch (_state)
                     {
                         case DiscoveryDali2Enum.DD0_AddedOk:
-                            StateLoc = Dali2.Discovery.AddedOk.Localize();
+                            StateLoc = Keys.Dali2.Discovery.AddedOk.Localize();
                             break;
                         case DiscoveryDali2Enum.DD1_SinMultiple:
-                            StateLoc = Dali2.Discovery.SinMultiple.Localize();
+                            StateLoc = Keys.Dali2.Discovery.SinMultiple.Localize();
                             break;
                         case DiscoveryDali2Enum.DD2_PartNumberError:
-                            StateLoc = Dali2.Discovery.PartNumberError.Localize();
+                            StateLoc = Keys.Dali2.Discovery.PartNumberError.Localize();
                             break;
                         case DiscoveryDali2Enum.DD3_SlotFull:
-                            StateLoc = Dali2.Discovery.SlotFull.Localize();
+                            StateLoc = Keys.Dali2.Discovery.SlotFull.Localize();
                             break;
                         case DiscoveryDali2Enum.DD4_ReadyForAdd:
-                            StateLoc = Dali2.Discovery.ReadyForAdd.Localize();
+                            StateLoc = Keys.Dali2.Discovery.ReadyForAdd.Localize();
                             break;
                         case DiscoveryDali2Enum.DD5_SubmasterError:
-                            StateLoc = Dali2.Discovery.SubmasterError.Localize();
+                            StateLoc = Keys.Dali2.Discovery.SubmasterError.Localize();
                             break;
                         case DiscoveryDali2Enum.DD6_SubmasterNotYetAdded:
-                            StateLoc = Dali2.Discovery.SubmasterNotYetAdded.Localize();
+                            StateLoc = Keys.Dali2.Discovery.SubmasterNotYetAdded.Localize();
                             break;
                         case DiscoveryDali2Enum.DD7_Discovered:
-                            StateLoc = Dali2.Discovery.Discovered.Localize();
+                            StateLoc = Keys.Dali2.Discovery.Discovered.Localize();
                             break;
                         case DiscoveryDali2Enum.DD8_Disconnected:
-                            StateLoc = Dali2.Discovery.Disconnected.Localize();
+                            StateLoc = Keys.Dali2.Discovery.Disconnected.Localize();
                             break;
                     }
                 }

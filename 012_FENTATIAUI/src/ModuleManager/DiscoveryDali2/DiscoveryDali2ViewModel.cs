@@ -13,6 +13,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.DiscoveryDali2.Commands;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using Warnings = FENTATIA.Localization.Keys.ModuleManager.Warnings;
 
 namespace FENTATIA.UI.ModuleManager.DiscoveryDali2
 {
@@ -52,10 +53,10 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryDali2
             
             PanelCmd        = new PanelCommand(this);
             DiscoveryList   = new AsyncObservableCollection<DiscoveryDali2Row>();
-            // Both subscriptions use IsContain filtering, so an event whose name contains the
+            // Both subscriptions use Contains filtering, so an event whose name contains the
             // given name also reaches these handlers.
-            _evt2 = EvtService.Subscribe(OnGwDali2DiscoveryEvent,   Dali2ScanGwsEvent.     Name, global::FENTATIA.Events.BaseEventFilter.FilterRules.IsContain);                                               
-            _evt3 = EvtService.Subscribe(OnGwDali2DiscoveryScanProgressEvent, Dali2GwScanProgressEvent.Name, global::FENTATIA.Events.BaseEventFilter.FilterRules.IsContain); 
+            _evt2 = EvtService.Subscribe(OnGwDali2DiscoveryEvent,   Dali2ScanGwsEvent.     Name, global::FENTATIA.Events.BaseEventFilter.FilterRules.Contains);                                               
+            _evt3 = EvtService.Subscribe(OnGwDali2DiscoveryScanProgressEvent, Dali2GwScanProgressEvent.Name, global::FENTATIA.Events.BaseEventFilter.FilterRules.Contains); 
         }
 
         /// <summary>

@@ -1,3 +1,7 @@
+using System.IO;
+using System.Threading.Tasks;
+using System.Linq;
+using System;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Grid;
 using System.Windows;
@@ -17,6 +21,9 @@ using PanelCommand = FENTATIA.UI.ModuleManager.DiscoveryHsbus.Commands.PanelComm
 using FENTATIA.UI.ModuleManager.ProjectItems;
 using FENTATIA.UI.ReportManager;
 using System.Collections.Generic;
+using Keys = FENTATIA.Localization.Keys;
+using static FENTATIA.Model.CtrlManager.CtrlEnum;
+using DiscoveryHsBusHelper = FENTATIA.UI.ModuleManager.ProjectItems.DiscoveryHsBusHelper;
 
 
 
@@ -533,7 +540,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
         }
         #endregion
 
-        public void QuickDiscoveryCmd(bool full = false)
+        public void QuickDiscoveryCmd(bool allSubnets = false)
         {
             BarVisibility = Visibility.Visible;
             BarString = "Starting";
@@ -543,7 +550,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
 
             // The scan is started before the list is cleared, so events raised during the start
             // can arrive while the old rows are still there.
-            CtrlManager.TaskDiscoveryHsBus(full);
+            CtrlManager.TaskDiscoveryHsBus(allSubnets, false);
 
             AddAllIsEnable = false;
             PdfIsEnable = false;
@@ -581,7 +588,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
             // string is reset at scan start and at task status 0.
             if (_dot != null && _dot.Length < 10) _dot += ".";
 
-            if (CtrlManager.ToolTaskState == ToolTaskStateEnum.Disconnected)
+            if (CtrlManager.ToolTaskState == ToolTaskStateEnum.Disconected)
             {
                 BarString = "Controller disconected!";
                 // A finished or aborted scan shows a full bar, 6 of 6, so it no longer looks busy.
@@ -602,7 +609,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
             }
 
 
-            if (obj.State == HsbusState.Running)
+            if (obj.State == HsbusState.Discovering)
             {
                 switch(obj.TaskStaus)
                 {
@@ -613,14 +620,14 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
                     case 4: BarString = $"Discovering: Networks: {obj.Submasters} Devices: {obj.Devices}"; BarProgress = 4; BarTotal = 6; break;
                     case 5: BarString = $"Gathering: Networks: {obj.Submasters} Devices: {obj.Devices}"; BarProgress = 5; BarTotal = 6; break;
                     // Status 6 checks rows against the project. Rows are built only once the state
-                    // becomes Not_Running, so at this point only rows from an earlier update are
+                    // becomes Idle, so at this point only rows from an earlier update are
                     // checked.
                     case 6: BarString = $"Completed: Networks: {obj.Submasters} Devices: {obj.Devices}"; BarProgress = 6; BarTotal = 6;
                         CheckWithConfiguration();
                         break;
                 }
             }
-            else if (obj.State == HsbusState.Not_Running)
+            else if (obj.State == HsbusState.Idle)
             {
                 UpdateResult();
             }

@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -1034,5 +1035,77 @@ public class DriverEditorRowVar : DriverEditorRowBase
         return base.CheckForDriverChanges(propertyName);
     }
 
+    /// <summary>
+    /// The control container of the variable's group; every variable row gets it.
+    /// </summary>
+    public void SetRowGroupControl(DriverEditorRowGroupControl rowGroupControl)
+    {
+        _RowGroupControl = rowGroupControl;
+    }
+
+    // An added, removed or replaced row of a list is an edit of that list.
+    private void BitList_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        OnPropertyChanged(nameof(BitList));
+    }
+
+    private void StateLabelList_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        OnPropertyChanged(nameof(StateLabelList));
+    }
+
+    private void RulelList_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        OnPropertyChanged(nameof(RuleList));
+    }
+
     #endregion Methods
+
+    #region Properties (variable tree)
+
+    private DriverEditorRowGroupControl? _RowGroupControl;
+    private Visibility _VarVisibility;
+    private int _VarFamily;
+    private int _PhaseId;
+
+    public Visibility VarVisibility
+    {
+        get => _VarVisibility;
+        set
+        {
+            if (_VarVisibility == value)
+                return;
+            _VarVisibility = value;
+            OnPropertyChanged(nameof(VarVisibility));
+        }
+    }
+
+    /// <summary>
+    /// The variable's VariableFamilyEnum value.
+    /// </summary>
+    public int VarFamily
+    {
+        get => _VarFamily;
+        set
+        {
+            if (_VarFamily == value)
+                return;
+            _VarFamily = value;
+            OnPropertyChanged(nameof(VarFamily));
+        }
+    }
+
+    public int PhaseId
+    {
+        get => _PhaseId;
+        set
+        {
+            if (_PhaseId == value)
+                return;
+            _PhaseId = value;
+            OnPropertyChanged(nameof(PhaseId));
+        }
+    }
+
+    #endregion
 }

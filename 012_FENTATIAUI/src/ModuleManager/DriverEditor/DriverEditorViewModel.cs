@@ -25,6 +25,8 @@ using FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar;
 using FENTATIA.UI.ModuleManager.DriverEditor.Components.CopyDrvElement;
 using FENTATIA.UI.ModuleManager.DriverEditor.Panels;
 using FENTATIA.UI.ModuleManager.ModuleTemplates;
+using Keys = FENTATIA.Localization.Keys;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor
 {

@@ -11,6 +11,14 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor
     {
         private readonly DriverEditorViewModel _vm;
 
+        // The command parameters the editor view model tells apart.
+        public const string ToggleSearchPanelLocation = nameof(ToggleSearchPanelLocation);
+        public const string Save = nameof(Save);
+        public const string Build = nameof(Build);
+        public const string Activate = nameof(Activate);
+        public const string Edit = nameof(Edit);
+        public const string Delete = nameof(Delete);
+
         public event EventHandler CanExecuteChanged;
 
         public PanelCommand(DriverEditorViewModel vm)

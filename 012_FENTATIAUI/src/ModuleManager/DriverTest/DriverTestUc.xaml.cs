@@ -4,6 +4,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using ModuleWarnings = FENTATIA.Localization.Keys.Compile.ModuleWarnings;
 
 namespace FENTATIA.UI.ModuleManager.DriverTest
 {

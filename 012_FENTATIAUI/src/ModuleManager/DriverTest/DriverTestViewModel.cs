@@ -29,6 +29,8 @@ using System.Windows;
 using FENTATIA.Model.Helpers.UwpBridge;
 using FENTATIA.Model.Helpers.UwpBridge.Enumerators;
 using static FENTATIA.Model.ModbusDriverTest.Helpers.TrafficLigth;
+using FENTATIA.UI.Extensions;
+using UserMessages = FENTATIA.Localization.Keys.DriverEditor.UserMessages;
 #nullable enable
 
 namespace FENTATIA.UI.ModuleManager.DriverTest
@@ -648,7 +650,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
             DriverInfo = drvInfo;
             IsWorking = true;
 
-            ConnectionIcon = GetColor(Status.Unknown);
+            ConnectionIcon = GetColor(Status.Disabled);
 
             FramesDataList.Clear();
             // The frame selection is cleared before the tree is rebuilt, so the grids are not
@@ -1103,7 +1105,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
         /// </summary>
         public void BridgeConnection()
         {
-            ConnectionIcon = GetColor(Status.Unknown);
+            ConnectionIcon = GetColor(Status.Disabled);
             IsConnecting = true;
             IsConnected = StartModbusBridge(PanelTestSettings.TestTypeSelected.Type);
 
@@ -1125,11 +1127,11 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
                 // not cleared between attempts, so an earlier error can be shown again.
                 if (!string.IsNullOrEmpty(BridgeErrorMsg))
                 {
-                    Dialog.ShowDialogError(BridgeErrorMsg, DialogChoices.OK);
+                    Dialog.ShowDialogError(BridgeErrorMsg, DialogChoices.Ok);
                 }
                 else
                 {
-                    Dialog.ShowDialogError(UserMessages.ErrorInternal.Localize(), DialogChoices.OK);
+                    Dialog.ShowDialogError(UserMessages.ErrorInternal.Localize(), DialogChoices.Ok);
                 }
             }
             else
@@ -1140,7 +1142,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
 
         public void BridgeDisconnection()
         {
-            ConnectionIcon = GetColor(Status.Unknown);
+            ConnectionIcon = GetColor(Status.Disabled);
             IsConnecting = true;
 
             StopModbusBridge(PanelTestSettings.TestTypeSelected.Type);
@@ -1272,7 +1274,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
         #endregion
         #region Function SetTrafficLightStatus
         /// <summary>
-        /// This maps a connection status to a colour for the indicator: gray for unknown or
+        /// This maps a connection status to a colour for the indicator: gray for disabled or
         /// unmatched values, green for OK and red for an error. A new brush is created on every
         /// call.
         /// </summary>
@@ -1281,7 +1283,7 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
             Brush brush;
             switch (status)
             {
-                case Status.Unknown:
+                case Status.Disabled:
                     brush = (Brush)new BrushConverter().ConvertFrom("Gray");
                     break;
                 case Status.Ok:

@@ -136,7 +136,7 @@ public class ExcelImportViewModel : BaseViewModel
                 {
                     var pn = SelectedItem.Device?.PartNumber;
                     var sn = SelectedItem.Device?.Sin;
-                    var type = SelectedItem.Device?.ObjEnum ?? ObjEnum.Unknown; 
+                    var type = SelectedItem.Device?.ObjEnum ?? ObjEnum.Default; 
                     
                     if (SelectedItem.Variable != null)
                         type = SelectedItem.Variable.ObjEnum;

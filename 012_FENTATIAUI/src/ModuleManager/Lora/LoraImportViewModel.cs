@@ -13,6 +13,7 @@ using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.ProjectItems;
+using LoraHelper = FENTATIA.UI.ModuleManager.ProjectItems.LoraHelper;
 
 namespace FENTATIA.UI.ModuleManager.Lora
 {

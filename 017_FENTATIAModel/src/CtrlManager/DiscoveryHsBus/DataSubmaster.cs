@@ -12,6 +12,19 @@ namespace FENTATIA.Model.CtrlManager.DiscoveryHsBus
     {
         public DataSubmaster(){}
 
+        /// <summary>
+        /// Submaster kinds, as Type ("sty") reports them.
+        /// </summary>
+        public enum SubmasterTypes
+        {
+            SH2MCG24,
+            SH2DUG24,
+            SH2WBU230N,
+            SBP2MCG324,
+            UNIPROW_2K_6U_A,
+            UNIPROW_2K_6U_B
+        }
+
         [JsonProperty("ssi")]
         public int Sin { get; set; }
 

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using FENTATIA.Model.ModbusDriverTest.Common.Enums;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 
 namespace FENTATIA.Model.ModbusDriverTest.Helpers
 {
@@ -147,6 +148,87 @@ namespace FENTATIA.Model.ModbusDriverTest.Helpers
         public static GatewayBaudrate GetGatwayBaudrateEnum(int baudRate)
         {
             return Enum.TryParse("GTBR" + baudRate, out GatewayBaudrate code) ? code : GatewayBaudrate.GTBR9600;
+        }
+
+        /// <summary>
+        /// The variables a frame reads, in the frame's order: its variable list or, for a frame
+        /// loaded without one, the names of its VarsStr ("A,B"), looked up in the frame's group.
+        /// A name the group does not hold is skipped. mapSize is the unit the addresses count in,
+        /// which does not change which variables belong to the frame.
+        /// </summary>
+        public static IEnumerable<DriverVar> GetFrameVariables(CalculationFrame frame, ADDRESS_MAPPING_MODE mapSize)
+        {
+            var group = frame?.Parent as DriverGroup ?? frame?.GetAncestorGroupNode();
+            if (group?.VarList == null) return Enumerable.Empty<DriverVar>();
+            var names = frame.Variables != null && frame.Variables.Count > 0
+                ? frame.Variables.Select(v => v.Name)
+                : (frame.VarsStr ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim());
+            return names.Select(n => group.VarList.FirstOrDefault(v => v.Name == n)).Where(v => v != null).ToList();
+        }
+
+        /// <summary>
+        /// The request that tests a frame. Its function code is the standard read code of the
+        /// frame's first variable (coils 1, discrete inputs 2, holding registers 3, input registers
+        /// 4); a variable that also writes gives the read code in the high byte and the write code
+        /// (5, 15, 6 or 16) in the low byte, e.g. 0x310 for holding registers written as multiple
+        /// registers.
+        /// </summary>
+        public static ModbusRequest GetModbusRequestParameters(int deviceAddress, CalculationFrame frameSelected, DriverVar[] frameVariables,
+                                                               int timeout, int interframe, ADDRESS_MAPPING_MODE mapSize)
+        {
+            var first = frameVariables?.FirstOrDefault();
+            int read = GetReadCode(first?.FuncR ?? MODBUS_READ_FN.NONE);
+            int write = GetWriteCode(first?.FuncW ?? MODBUS_WRITE_FN.NONE);
+            if (read == 0) read = write == 5 || write == 15 ? 1 : 3;
+            return new ModbusRequest
+            {
+                SlaveAddress = (byte)deviceAddress,
+                FunctionCode = write == 0 ? read : (read << 8) | write,
+                StartAddress = (ushort)(frameSelected?.StartAddress ?? 0),
+                RegistersNumber = (ushort)(frameSelected?.Length ?? 0),
+                ResponseTimeout = timeout,
+                InterFrameTime = interframe,
+                FrameVariablesArray = frameVariables,
+                AddressType = mapSize
+            };
+        }
+
+        private static int GetReadCode(MODBUS_READ_FN fn)
+        {
+            switch (fn)
+            {
+                case MODBUS_READ_FN.READ_COIL_STATUS:
+                case MODBUS_READ_FN.READ_COILS:
+                case MODBUS_READ_FN.READWRITE_SINGLE_COIL_STATUS:
+                case MODBUS_READ_FN.READWRITE_MULTIPLE_COIL_STATUS: return 1;
+                case MODBUS_READ_FN.READ_DISCRETE_INPUTS: return 2;
+                case MODBUS_READ_FN.READ_HOLDING_REGISTERS:
+                case MODBUS_READ_FN.READWRITE_HOLDING_REGISTERS:
+                case MODBUS_READ_FN.READWRITE_SINGLE_HOLDING_REGISTERS:
+                case MODBUS_READ_FN.READWRITE_MULTIPLE_HOLDING_REGISTERS: return 3;
+                case MODBUS_READ_FN.READ_INPUT_REGISTERS:
+                case MODBUS_READ_FN.InputWrite: return 4;
+                case MODBUS_READ_FN.READ_EXCEPTION: return 7;
+                case MODBUS_READ_FN.DIAGNOSTICS: return 8;
+                case MODBUS_READ_FN.READ_FIFO_QUEUE: return 24;
+                default: return 0;
+            }
+        }
+
+        private static int GetWriteCode(MODBUS_WRITE_FN fn)
+        {
+            switch (fn)
+            {
+                case MODBUS_WRITE_FN.FORCE_SINGLE_COIL:
+                case MODBUS_WRITE_FN.WRITE_SINGLE_COIL: return 5;
+                case MODBUS_WRITE_FN.FORCE_MULTIPLE_COILS:
+                case MODBUS_WRITE_FN.WRITE_MULTIPLE_COILS: return 15;
+                case MODBUS_WRITE_FN.PRESET_SINGLE_REGISTER:
+                case MODBUS_WRITE_FN.WRITE_SINGLE_HOLDING_REGISTER: return 6;
+                case MODBUS_WRITE_FN.PRESET_MULTIPLE_REGISTER:
+                case MODBUS_WRITE_FN.WRITE_MULTIPLE_HOTDING_REGISTERS: return 16;
+                default: return 0;
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;
 using FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices
 {

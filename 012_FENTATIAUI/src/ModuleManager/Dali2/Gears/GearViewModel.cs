@@ -25,6 +25,8 @@ using FENTATIA.UI.ModuleManager.Dali2.Gears.Items.FieldObj;
 using FENTATIA.UI.Controls;
 using FENTATIA.Localization;
 using FENTATIA.WebHelp;
+using Keys = FENTATIA.Localization.Keys;
+using Links = FENTATIA.WebHelp.Links;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Gears
 {

@@ -6,6 +6,8 @@ using FENTATIA.UI.ModuleManager.Dali2.FlyOut.AddGroup;
 using FENTATIA.UI.ModuleManager.Dali2.Gears;
 using FENTATIA.UI.ModuleManager.Dali2.Gears.Items;
 using L = FENTATIA.Localization.Keys;
+using FENTATIA.Model.Core.Modules.Net;
+using ObjEnum = FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypes.ObjEnum;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Groups
 {
@@ -134,9 +136,9 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Groups
                 return;
             }
 
-            // Only the first group object of type daliGroup is read. If there is none, no rows are
+            // Only the first group object of type GwDali2GroupGears is read. If there is none, no rows are
             // loaded and the linked state is not refreshed.
-            var daliGroup = net.GroupList.FirstOrDefault(o => o.Value.ObjectType == ObjectType.daliGroup).Value;
+            var daliGroup = net.GroupList.FirstOrDefault(o => o.Value.ObjectType == ObjEnum.GwDali2GroupGears).Value;
             if (daliGroup == null)
             {
                 return;

@@ -103,8 +103,8 @@ namespace FENTATIA.UI.ModuleManager.Dali2.GwCmds
                     OnPropertyChanged(nameof(Action));
                     // Scene and level inputs are shown only for their own action, so at most one
                     // of the two is visible at a time.
-                    ActionSceneVisibility = Action == (int)Dali2ActionEnum.Scene ? Visibility.Visible : Visibility.Hidden;
-                    ActionLevelVisibility = Action == (int)Dali2ActionEnum.ReferenceSystemPower ? Visibility.Visible : Visibility.Hidden;
+                    ActionSceneVisibility = Action == (int)GearAction.A09GoToScene ? Visibility.Visible : Visibility.Hidden;
+                    ActionLevelVisibility = Action == (int)GearAction.A11Dapc ? Visibility.Visible : Visibility.Hidden;
                 }
             }
         }
@@ -244,13 +244,11 @@ namespace FENTATIA.UI.ModuleManager.Dali2.GwCmds
 
         public void UpdateVisibility()
         {
-            // Install is masked out, so a running install by itself still counts as no task.
-            EnableNoTask = (CtrlManager.ToolTask & ~CtrlEnum.ToolTaskEnum.Install) == CtrlEnum.ToolTaskEnum.None;
+            EnableNoTask = CtrlManager.ToolTask == CtrlEnum.ToolTaskEnum.None;
             EnableConnectedNoTask = CtrlManager.GetInstallationStateConnected() && EnableNoTask;
-            var bTask = CtrlManager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.IdentifyRow) ||
-                        CtrlManager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.IdentifyDevice) ||
-                        CtrlManager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.Scanning);
-            // Connected and at least one identify or scanning task running.
+            var bTask = CtrlManager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.Dali2Cmds) ||
+                        CtrlManager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.Dali2Scan);
+            // Connected and at least one command (identify) or scanning task running.
             EnableConnectedTask = CtrlManager.GetInstallationStateConnected() & bTask;
             EnableConnectedNoTaskGearSelected = EnableConnectedNoTask && Vm.GearVm.GetGearIsSelected();
             EnableConnectedNoTaskDeviceSelected = EnableConnectedNoTask && Vm.DeviceVm.GetDeviceIsSelected();

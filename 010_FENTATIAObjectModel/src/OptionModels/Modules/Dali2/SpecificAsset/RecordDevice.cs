@@ -54,6 +54,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset
 		public IList<int> Cnts { get; set; }
 
 		/// <summary>
+		/// LED modes of the six LEDs of the PIR devices IsCalmeto recognises.
+		/// </summary>
+		public int CalmetoPirLed1 { get; set; }
+		public int CalmetoPirLed2 { get; set; }
+		public int CalmetoPirLed3 { get; set; }
+		public int CalmetoPirLed4 { get; set; }
+		public int CalmetoPirLed5 { get; set; }
+		public int CalmetoPirLed6 { get; set; }
+
+		/// <summary>
 		/// The GTIN bytes read most significant first; 0 without a GTIN.
 		/// </summary>
 		public ulong GetGtin()

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,7 @@ using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
 using FENTATIA.Remote.Tasks.Dali2Cmds;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items.FieldObj;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
 {
@@ -65,6 +67,11 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
             // set.
             RowHelper.GenerateKeyInstance(this);
         }
+
+        /// <summary>
+        /// Stores a property's value and notifies, as SetProperty does.
+        /// </summary>
+        protected bool UpdateValue<T>(ref T field, T value, [CallerMemberName] string propertyName = null) => SetProperty(ref field, value, propertyName);
 
         private FieldBitVm _instEnable;
 

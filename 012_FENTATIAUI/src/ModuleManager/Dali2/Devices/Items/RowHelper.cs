@@ -123,7 +123,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
                 if (row.RecDev == null) { return null; }
                 if (row.RecDev.DaliSa < 0) { return null; }
 
-                return new DeviceUc(devRow); 
+                return new Device.DeviceUc(devRow); 
             }
 
             if(row is PushButtonVm vmPushButton) { return new PushButtonUc(vmPushButton); }
@@ -273,7 +273,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
         public static System.Windows.Media.ImageSource MatchingWasImage { get { return ObjManager.LoadImage("ModuleManager/Dali/StateLinkNotValidAnymore.svg"); } }
         public static System.Windows.Media.ImageSource MatchingSaErrorImage { get { return ObjManager.LoadImage("ModuleManager/Dali/StateLinkErrorDuplicatedSa.svg"); } }
 
-        private static FENTATIA.Model.ToolBehaviour.ObjectTypes.IObjectTypeManager ObjManager { get { return FENTATIA.Model.ToolBehaviour.ObjectTypes.ObjectTypeManager.Instance; } }
+        private static IObjectTypeManager ObjManager { get { return ObjectTypeManager.Instance; } }
         private static FENTATIA.Model.WorkSpace.WorkSpace WorkSpace { get { return FENTATIA.Model.WorkSpace.WorkSpace.Instance; } }
 
     }

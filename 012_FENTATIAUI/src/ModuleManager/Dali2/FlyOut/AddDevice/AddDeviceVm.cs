@@ -6,6 +6,7 @@ using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.ModuleManager.Dali2.Devices;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.FlyOut.AddDevice
 {

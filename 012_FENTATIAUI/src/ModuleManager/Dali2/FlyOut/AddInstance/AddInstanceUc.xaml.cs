@@ -9,6 +9,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.ModuleManager.Dali2.Devices;
 using FENTATIA.UI.ModuleManager.Dali2.Devices.Items;
 using FENTATIA.Localization;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.FlyOut.AddInstance
 {

@@ -12,6 +12,7 @@ using FENTATIA.UI.ModuleManager.Dali2.Gears.Components.DiagStatus;
 using FENTATIA.UI.ModuleManager.Dali2.Gears.Components.SourceStatus;
 using FENTATIA.UI.ModuleManager.Dali2.Gears.Items.FieldObj;
 using Dbg = System.Diagnostics.Debug;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Gears.Items;
 /// <summary>

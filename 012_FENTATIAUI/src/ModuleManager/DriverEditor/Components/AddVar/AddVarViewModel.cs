@@ -4,6 +4,7 @@ using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
 using FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar.VarNameEditor;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.AddVar;
 

@@ -1,6 +1,7 @@
 using System.Windows;
 using FENTATIA.Localization;
 using FENTATIA.UI.MainPanel.Components.FlyOutBase;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.CopyDrvElement;
 

@@ -14,6 +14,7 @@ using FENTATIA.ObjectModel.ModbusDriverEditor;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowDriver.FlagEditor;
 using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowDriver.RangeEditor;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowDriver
 {

@@ -1,7 +1,9 @@
+using System;
 using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.UI.Controls;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Gears.Items.FieldObj;
 

@@ -2,6 +2,7 @@ using System.Windows;
 
 using FENTATIA.Localization;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.ModuleManager.Dali2.Gears.Items.GearTc;
 

@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using System.Text.RegularExpressions;
 using FENTATIA.Extensions;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;

@@ -1,3 +1,4 @@
+using System;
 using FENTATIA.UI.Controls;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowDriver.FlagEditor;
