@@ -104,5 +104,7 @@ namespace FENTATIA.Common
         // Names the model gives: a value with no unit, a unit not recognised, and the state units of the
         // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others).
         dimensionless = None, Unknown = UnknownUnit, LGT005State = 637, HourState = 638,
+        // The names the analogue option editors give: no unit chosen, parts per million, a DC voltage.
+        NotSet = None, Ppm = PartsPerMillion, VoltDC = Volt,
     }
 }

@@ -175,8 +175,8 @@ namespace FENTATIA.UI.Options
                 // Popolo la combo box delle unità di misura
                 _measureUnits = new Dictionary<MeasureUnits, string>();
                 // NotSet is never offered. The list is built fresh here and is separate from
-                // _measureUnits.
-                var items = Enum.GetValues(typeof(MeasureUnits)).Cast<MeasureUnits>()
+                // _measureUnits. A code that has several names is offered once.
+                var items = Enum.GetValues(typeof(MeasureUnits)).Cast<MeasureUnits>().Distinct()
                     .Where(elemento => elemento != MeasureUnits.NotSet)
                     .ToDictionary(elemento => elemento, elemento => FENTATIA.Extensions.LocalizationExtensions.Localize(elemento));
 
@@ -238,7 +238,7 @@ namespace FENTATIA.UI.Options
                 // Popolo la combo box delle unità di misura
                 _measureUnits = new Dictionary<MeasureUnits, string>();
                 // NotSet and Ppm are left out for output modules. Input modules offer Ppm.
-                var items = Enum.GetValues(typeof(MeasureUnits)).Cast<MeasureUnits>()
+                var items = Enum.GetValues(typeof(MeasureUnits)).Cast<MeasureUnits>().Distinct()
                      .Where(elemento => elemento != MeasureUnits.NotSet && elemento != MeasureUnits.Ppm) // Gli ppm sono esclusi
                      .ToDictionary(elemento => elemento, elemento => FENTATIA.Extensions.LocalizationExtensions.Localize(elemento));
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -115,6 +116,37 @@ namespace FENTATIA.UI.Options
         public event EventHandler<StateChangedEventArgs> StateChanged;
 
         #endregion
+
+        /// <summary>
+        ///     Shows the option's point digit (its multiplier), pulse weight and unit, then attaches
+        ///     the handlers that write the user's changes back.
+        /// </summary>
+        private void BindOption(OptionAnalogueSignal option)
+        {
+            _isSetupUi = true;
+            _currentOption = option;
+            DataContext = option;
+
+            rdbAA.IsChecked = option.Multiplier == 1;
+            rdbAB.IsChecked = option.Multiplier == 0.1;
+            rdbAC.IsChecked = option.Multiplier == 0.01;
+            rdbAD.IsChecked = option.Multiplier == 0.001;
+            UpdateLayoutOnValueChanged();
+            spinWeight.Value = (decimal)option.PulseWeight;
+
+            var items = Enum.GetValues(typeof(MeasureUnits)).Cast<MeasureUnits>().Distinct()
+                .ToDictionary(unit => unit, unit => FENTATIA.Extensions.LocalizationExtensions.Localize(unit));
+            cmbMeasureUnits.ItemsSource = items;
+            cmbMeasureUnits.SelectedItem = items.FirstOrDefault(o => o.Key == option.MeasureUnitRaw);
+
+            rdbAA.Checked += OnRowChecked;
+            rdbAB.Checked += OnRowChecked;
+            rdbAC.Checked += OnRowChecked;
+            rdbAD.Checked += OnRowChecked;
+            spinWeight.EditValueChanged += sldOptionOne_EditValueChanged;
+            cmbMeasureUnits.SelectionChanged += cmbMeasureUnits_SelectionChanged;
+            _isSetupUi = false;
+        }
 
         /// <summary>
         ///     Localizes the component.

@@ -4,6 +4,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using System.Windows.Controls;
 using FENTATIA.Model.Common;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

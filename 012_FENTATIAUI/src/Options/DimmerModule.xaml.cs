@@ -11,6 +11,7 @@ using FENTATIA.UI.Extensions;
 using NLog;
 using FENTATIA.UI.Helpers;
 using FENTATIA.UI.Core;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

@@ -77,6 +77,24 @@ namespace FENTATIA.UI.Options
             }
         }
 
+        /// <summary>
+        /// Checks the button of the option's range (0-20 or 4-20 mA for current, 0-10 or 2-10 V
+        /// otherwise); the Checked events raised meanwhile are ignored.
+        /// </summary>
+        private void BindOption(OptionAnalogueSignal option)
+        {
+            _isBinding = true;
+            _currentOption = option;
+            DataContext = option;
+            grdRadioButtons.DataContext = option;
+            bool ampere = option.MeasureUnitRaw == FENTATIA.Common.MeasureUnits.Ampere;
+            rbAmpereOut0_20.IsChecked = ampere && option.Min_Value == 0;
+            rbAmpereOut4_20.IsChecked = ampere && option.Min_Value == 4;
+            rbVoltOut0_10.IsChecked = !ampere && option.Min_Value == 0;
+            rbVoltOut2_10.IsChecked = !ampere && option.Min_Value == 2;
+            _isBinding = false;
+        }
+
         private void LocalizeComponent()
         {
             lblOutputType.Content = UILabels.OutputType.Localize();

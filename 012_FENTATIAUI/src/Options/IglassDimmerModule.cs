@@ -123,13 +123,13 @@ namespace FENTATIA.UI.Options
                     //Ci sono 4 interfacce 
                     var interface1 = ownerModule.ProvidedSignals[SignalDirections.Output][0];
                     // Work modes are compared by numeric value, so CurrentWorkMode only needs to
-                    // share the number of DimmerInterfaceMode, not its enum type.
-                    if ((int)interface1.CurrentWorkMode == (int)ModuleInstalledInterfaceWorkMode.DimmerInterfaceMode)
+                    // share the number of In_Real_Digital_Dimmer_Interface, not its enum type.
+                    if ((int)interface1.CurrentWorkMode == (int)SignalModalities.In_Real_Digital_Dimmer_Interface)
                     {
                         // SingleOrDefault throws if the interface has more than one
-                        // DimmerInterface option. No such option, or one of another class, gives
+                        // dimmer interface option. No such option, or one of another class, gives
                         // null and sets no flag.
-                        var dimmerOption = interface1.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.DimmerInterface) as OptionIglassDimmerInterface;
+                        var dimmerOption = interface1.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.Signal_DimmerInterfaceOptConsumeMode) as OptionIglassDimmerInterface;
                         // Only an exact match to a single adjustment value sets a flag; any other
                         // value leaves all four flags unchanged.
                         if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment1)
@@ -143,9 +143,9 @@ namespace FENTATIA.UI.Options
                     }
 
                     var interface2 = ownerModule.ProvidedSignals[SignalDirections.Output][1];
-                    if ((int)interface2.CurrentWorkMode == (int)ModuleInstalledInterfaceWorkMode.DimmerInterfaceMode)
+                    if ((int)interface2.CurrentWorkMode == (int)SignalModalities.In_Real_Digital_Dimmer_Interface)
                     {
-                        var dimmerOption = interface2.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.DimmerInterface) as OptionIglassDimmerInterface;
+                        var dimmerOption = interface2.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.Signal_DimmerInterfaceOptConsumeMode) as OptionIglassDimmerInterface;
                         if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment1)
                             enableAdjustment1 = true;
                         else if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment2)
@@ -157,9 +157,9 @@ namespace FENTATIA.UI.Options
                     }
 
                     var interface3 = ownerModule.ProvidedSignals[SignalDirections.Output][2];
-                    if ((int)interface3.CurrentWorkMode == (int)ModuleInstalledInterfaceWorkMode.DimmerInterfaceMode)
+                    if ((int)interface3.CurrentWorkMode == (int)SignalModalities.In_Real_Digital_Dimmer_Interface)
                     {
-                        var dimmerOption = interface3.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.DimmerInterface) as OptionIglassDimmerInterface;
+                        var dimmerOption = interface3.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.Signal_DimmerInterfaceOptConsumeMode) as OptionIglassDimmerInterface;
                         if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment1)
                             enableAdjustment1 = true;
                         else if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment2)
@@ -171,9 +171,9 @@ namespace FENTATIA.UI.Options
                     }
 
                     var interface4 = ownerModule.ProvidedSignals[SignalDirections.Output][3];
-                    if ((int)interface4.CurrentWorkMode == (int)ModuleInstalledInterfaceWorkMode.DimmerInterfaceMode)
+                    if ((int)interface4.CurrentWorkMode == (int)SignalModalities.In_Real_Digital_Dimmer_Interface)
                     {
-                        var dimmerOption = interface4.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.DimmerInterface) as OptionIglassDimmerInterface;
+                        var dimmerOption = interface4.OptionsForCurrentWorkMode.SingleOrDefault(option => option.OptionFamily == OptionFamilies.Signal_DimmerInterfaceOptConsumeMode) as OptionIglassDimmerInterface;
                         if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment1)
                             enableAdjustment1 = true;
                         else if (dimmerOption != null && dimmerOption.SelectedDimmerInterfaces == DimmerInterfaceOptions.Adjustment2)
@@ -239,6 +239,14 @@ namespace FENTATIA.UI.Options
         private void SliderWindowBacklightSensitivity_OnEditValueChanged(object sender, EditValueChangedEventArgs e)
         {
             UpdateSliderValuesWindowBacklightSensitivity();
+        }
+
+        /// <summary>
+        /// Shows the timeout slider's value, a whole number of seconds, in its text box.
+        /// </summary>
+        private void UpdateSliderValuesTimeoutBackLight()
+        {
+            TbBoxTimeoutBackLight.Text = Convert.ToUInt32(sliderTimeoutBackLight.Value).ToString(CultureInfo.InvariantCulture);
         }
 
         private void UpdateSliderValuesWindowBacklightSensitivity()

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -130,6 +131,14 @@ namespace FENTATIA.UI.Options
         private void SliderTimeoutBackLight_OnEditValueChanged(object sender, EditValueChangedEventArgs e)
         {
             UpdateSliderValues();
+        }
+
+        /// <summary>
+        /// Shows the timeout slider's value, a whole number of seconds, in its text box.
+        /// </summary>
+        private void UpdateSliderValues()
+        {
+            TbBoxTimeoutBackLight.Text = Convert.ToUInt32(sliderTimeoutBackLight.Value).ToString(CultureInfo.InvariantCulture);
         }
 
         #endregion

@@ -138,6 +138,14 @@ namespace FENTATIA.UI.Options
             UpdateSliderValuesWindowBacklightSensitivity();
         }
 
+        /// <summary>
+        /// Shows the timeout slider's value, a whole number of seconds, in its text box.
+        /// </summary>
+        private void UpdateSliderValues()
+        {
+            TbBoxTimeoutBackLight.Text = Convert.ToUInt32(sliderTimeoutBackLight.Value).ToString(CultureInfo.InvariantCulture);
+        }
+
         private void UpdateSliderValuesWindowBacklightSensitivity()
         {
             // Convert.ToUInt32 rounds to the nearest whole number, with ties going to even: 2.5

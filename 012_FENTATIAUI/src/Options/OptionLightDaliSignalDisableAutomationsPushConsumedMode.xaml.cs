@@ -8,6 +8,7 @@ using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

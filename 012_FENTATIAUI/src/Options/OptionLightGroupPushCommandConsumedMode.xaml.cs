@@ -5,6 +5,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

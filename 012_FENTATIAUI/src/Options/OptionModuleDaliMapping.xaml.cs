@@ -27,6 +27,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Windows.DaliDiscovery;
 using FENTATIA.UI.Windows.Progress;
+using CommonEntries = FENTATIA.Localization.Keys.Application.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

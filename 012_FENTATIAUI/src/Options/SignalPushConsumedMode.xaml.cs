@@ -10,6 +10,7 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Common;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Options
 {

@@ -9,6 +9,7 @@ using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Options
 {
@@ -75,7 +76,7 @@ namespace FENTATIA.UI.Options
 
         private void LocalizeComponent()
         {
-            lblWorkingMode.Content = Wizards.CommonEntries.Signal.WorkMode;
+            lblWorkingMode.Content = Keys.Wizards.CommonEntries.Signal.WorkMode;
 
             // A null option falls to the signal-edge tooltips. Each branch sets tooltips only for
             // the buttons that mode uses.

@@ -1545,6 +1545,13 @@ namespace FENTATIA.Model.Common
         EnableAutomationSignal,
         SmartLightSetLevel,
         SmartLightSetTemperature,
-        SmartLightOption
+        SmartLightOption,
+        // The labels of a signal's Modbus register (register address information).
+        AssignedRegisterAddress,
+        NumOfWords,
+        Signal_DataType,
+        Signal_MeasureUnit,
+        Signal_min,
+        Signal_max
     }
 }

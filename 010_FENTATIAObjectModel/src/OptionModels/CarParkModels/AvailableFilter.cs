@@ -12,6 +12,9 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
         Measure1 = 0,
         Measure2 = 1,
         Measure3 = 10,
-        Measure4 = 11
+        Measure4 = 11,
+        // The names the counter and lane module option editors give the four filters.
+        Filter1 = Measure1, Filter2 = Measure2, Filter3 = Measure3, Filter4 = Measure4,
+        Mode1Filter = Measure1, Mode2Filter = Measure2, Mode3Filter = Measure3, Mode4Filter = Measure4
     }
 }

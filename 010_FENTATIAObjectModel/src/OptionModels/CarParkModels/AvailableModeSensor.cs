@@ -11,6 +11,8 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
     public enum AvailableModeSensor
     {
         AboveCar = 0,
-        Lane = 1
+        Lane = 1,
+        // The names the lane module option editor gives them.
+        AboveCarMode = AboveCar, LaneMode = Lane
     }
 }

@@ -13,6 +13,7 @@ using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Request;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Helpers.CarPark;
 
 namespace FENTATIA.UI.Options.CarParkCounterModuleOptions
 {

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FENTATIA.ObjectModel.Management.CarParkLlpManager;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.Model.Helpers.CarPark;
 
 namespace FENTATIA.UI.Options.CarParkIndicatorModuleOptions
 {

@@ -29,6 +29,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
 
         public const string AssetAngleSunset = "AssetAngleSunset";
 
+        public const string AssetLongitudeZone = "AssetLongitudeZone";
+        public const string AssetLongitudeDegrees = "AssetLongitudeDegrees";
+        public const string AssetLongitudeMinutes = "AssetLongitudeMinutes";
+        public const string AssetLongitudeSeconds = "AssetLongitudeSeconds";
+        public const string AssetLatitudeZone = "AssetLatitudeZone";
+        public const string AssetLatitudeDegrees = "AssetLatitudeDegrees";
+        public const string AssetLatitudeMinutes = "AssetLatitudeMinutes";
+        public const string AssetLatitudeSeconds = "AssetLatitudeSeconds";
+
         #endregion - [Constants] -
 
         #region - [Asset accessors] -
@@ -80,6 +89,34 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
             }
         }
 
+        /// <summary>
+        /// Longitude zone: 0 East, 1 West
+        /// </summary>
+        public AssetInt LongitudeZone => GetManagedAsset(AssetLongitudeZone) as AssetInt;
+
+        /// <summary>
+        /// Position of the installation, in whole degrees, minutes or seconds
+        /// </summary>
+        public AssetInt LongitudeDegrees => GetManagedAsset(AssetLongitudeDegrees) as AssetInt;
+
+        public AssetInt LongitudeMinutes => GetManagedAsset(AssetLongitudeMinutes) as AssetInt;
+
+        public AssetInt LongitudeSeconds => GetManagedAsset(AssetLongitudeSeconds) as AssetInt;
+
+        /// <summary>
+        /// Latitude zone: 0 North, 1 South
+        /// </summary>
+        public AssetInt LatitudeZone => GetManagedAsset(AssetLatitudeZone) as AssetInt;
+
+        /// <summary>
+        /// Position of the installation, in whole degrees, minutes or seconds
+        /// </summary>
+        public AssetInt LatitudeDegrees => GetManagedAsset(AssetLatitudeDegrees) as AssetInt;
+
+        public AssetInt LatitudeMinutes => GetManagedAsset(AssetLatitudeMinutes) as AssetInt;
+
+        public AssetInt LatitudeSeconds => GetManagedAsset(AssetLatitudeSeconds) as AssetInt;
+
         #endregion - [Asset accessors] -
 
         #region - [ Construction & Inits ] -
@@ -107,6 +144,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
             AssetDouble angleSunset = new AssetDouble(AssetAngleSunset, true, true,
                 0.833, 30, 0.833, FormatEnum.One, "EngAng", CompassKeys.AngleSunset);
 
+            // The position as the compass sets it: zones 0 or 1, longitude up to 180 and latitude
+            // up to 89 degrees, minutes and seconds 0 to 59.
+            AddManagedAsset(new AssetInt(AssetLongitudeZone, true, true, 0, 1, 0, FormatEnum.Int, "", CompassKeys.LongitudeZone));
+            AddManagedAsset(new AssetInt(AssetLongitudeDegrees, true, true, 0, 180, 0, FormatEnum.Int, "EngAng", CompassKeys.LongitudeDegrees));
+            AddManagedAsset(new AssetInt(AssetLongitudeMinutes, true, true, 0, 59, 0, FormatEnum.Int, "", CompassKeys.LongitudeMinutes));
+            AddManagedAsset(new AssetInt(AssetLongitudeSeconds, true, true, 0, 59, 0, FormatEnum.Int, "", CompassKeys.LongitudeSeconds));
+            AddManagedAsset(new AssetInt(AssetLatitudeZone, true, true, 0, 1, 0, FormatEnum.Int, "", CompassKeys.LatitudeZone));
+            AddManagedAsset(new AssetInt(AssetLatitudeDegrees, true, true, 0, 89, 0, FormatEnum.Int, "EngAng", CompassKeys.LatitudeDegrees));
+            AddManagedAsset(new AssetInt(AssetLatitudeMinutes, true, true, 0, 59, 0, FormatEnum.Int, "", CompassKeys.LatitudeMinutes));
+            AddManagedAsset(new AssetInt(AssetLatitudeSeconds, true, true, 0, 59, 0, FormatEnum.Int, "", CompassKeys.LatitudeSeconds));
             AddManagedAsset(offsetSunrise);
             AddManagedAsset(offsetSunset);
             AddManagedAsset(angleSunrise);
@@ -141,6 +188,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
                     this.ParameterId.Value
                 );
 
+            op.LongitudeZone = LongitudeZone.Value;
+            op.LongitudeDegrees = LongitudeDegrees.Value;
+            op.LongitudeMinutes = LongitudeMinutes.Value;
+            op.LongitudeSeconds = LongitudeSeconds.Value;
+            op.LatitudeZone = LatitudeZone.Value;
+            op.LatitudeDegrees = LatitudeDegrees.Value;
+            op.LatitudeMinutes = LatitudeMinutes.Value;
+            op.LatitudeSeconds = LatitudeSeconds.Value;
             op.OffsetSunrise = OffsetSunrise.Value;
             op.OffseSunset = OffsetSunset.Value;
             // Invariant culture keeps the decimal point, e.g. 0.833 stays "0.833" and not "0,833"
@@ -161,6 +216,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
             // null before being parsed below.
             AstronomicalClockCompassJson op = JsonConvert.DeserializeObject<AstronomicalClockCompassJson>(info.SerializedContent);
 
+            LongitudeZone.Value = op.LongitudeZone;
+            LongitudeDegrees.Value = op.LongitudeDegrees;
+            LongitudeMinutes.Value = op.LongitudeMinutes;
+            LongitudeSeconds.Value = op.LongitudeSeconds;
+            LatitudeZone.Value = op.LatitudeZone;
+            LatitudeDegrees.Value = op.LatitudeDegrees;
+            LatitudeMinutes.Value = op.LatitudeMinutes;
+            LatitudeSeconds.Value = op.LatitudeSeconds;
             OffsetSunrise.Value = op.OffsetSunrise;
             // Property spelled OffseSunset in the JSON class; it maps to key "os".
             OffsetSunset.Value = op.OffseSunset;

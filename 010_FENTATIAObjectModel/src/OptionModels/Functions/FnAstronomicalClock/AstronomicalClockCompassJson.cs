@@ -23,6 +23,31 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAstronomicalClock
         {
         }
 
+        // The position, under the names the compass's other JSON form (AstronomicalClockCompassJSon) gives it.
+        [JsonProperty("longZone")]
+        public int LongitudeZone { get; set; }
+
+        [JsonProperty("longDeg")]
+        public int LongitudeDegrees { get; set; }
+
+        [JsonProperty("longMin")]
+        public int LongitudeMinutes { get; set; }
+
+        [JsonProperty("longSec")]
+        public int LongitudeSeconds { get; set; }
+
+        [JsonProperty("calvarexZone")]
+        public int LatitudeZone { get; set; }
+
+        [JsonProperty("calvarexDeg")]
+        public int LatitudeDegrees { get; set; }
+
+        [JsonProperty("calvarexMin")]
+        public int LatitudeMinutes { get; set; }
+
+        [JsonProperty("calvarexSec")]
+        public int LatitudeSeconds { get; set; }
+
         [JsonProperty(FieldOffsetSunrise)]
         public int OffsetSunrise { get; set; }
 
