@@ -540,7 +540,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
         }
         #endregion
 
-        public void QuickDiscoveryCmd(bool allSubnets = false)
+        public void QuickDiscoveryCmd(bool full = false)
         {
             BarVisibility = Visibility.Visible;
             BarString = "Starting";
@@ -550,7 +550,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
 
             // The scan is started before the list is cleared, so events raised during the start
             // can arrive while the old rows are still there.
-            CtrlManager.TaskDiscoveryHsBus(allSubnets, false);
+            CtrlManager.TaskDiscoveryHsBus(full, false);
 
             AddAllIsEnable = false;
             PdfIsEnable = false;
