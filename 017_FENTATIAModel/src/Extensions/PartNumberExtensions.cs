@@ -22,6 +22,9 @@ namespace FENTATIA.Model.Extensions
         // The cabinet (DIN rail) modules, as the add-module wizard lists its Cabinets group.
         private static readonly string[] CabinetModules = { "SH2D10V424", "SH2D500WE230", "SH2D500W1230", "SH2INDI424", "SH2RE16A2E230", "SH2EM16A230", "SH2RE16A4", "SH2RODC224", "SH2ROAC224", "SH2RE1A424", "SH2SSTRI424", "SB2DALI230", "SB2DALIT8230", "SB2REP230" };
 
+        // The 360 degree wide range PIRs (the modules that carry the wide range option).
+        private static readonly string[] WidePirModules = { PartNumbersString.SBQP360L24M, PartNumbersString.SBQP360L24MF, PartNumbersString.SBQP360L24MFO, PartNumbersString.SHQP360L7M, PartNumbersString.SHQP360L7MF, PartNumbersString.SHQP360L7MFO };
+
         private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
 
         /// <summary>
@@ -131,6 +134,11 @@ namespace FENTATIA.Model.Extensions
         public static bool IsPartNumberGroupCabinet(this string partNumber)
         {
             return CabinetModules.Contains(partNumber);
+        }
+
+        public static bool IsWidePir(this string partNumber)
+        {
+            return WidePirModules.Contains(partNumber);
         }
     }
 }
