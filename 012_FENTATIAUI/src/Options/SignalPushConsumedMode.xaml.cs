@@ -53,12 +53,12 @@ namespace FENTATIA.UI.Options
 
             var signal = iElement as ISignal;
             // Only push-button mode limits the long press and energy-save choices.
-            if (signal.CurrentWorkMode != SignalModalities.pushbutton)
+            if (signal.CurrentWorkMode != SignalModalities.In_Real_Digital_PushButton)
                 return;
 
             // How to enable the EnergySaveToggle?
             foreach (OptionTwoRangeValued<double> option in
-                signal.OptionsForCurrentWorkMode.Where(option => option.OptionFamily == OptionFamilies.opt_consumed_timer)
+                signal.OptionsForCurrentWorkMode.Where(option => option.OptionFamily == OptionFamilies.Signal_LongTwoClickActivation)
                 .Select(option => option as OptionTwoRangeValued<double>))
             {
                 // A second timer value below 4, for example 3, leaves no room for a long press. In
