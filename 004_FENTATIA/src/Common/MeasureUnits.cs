@@ -112,5 +112,7 @@ namespace FENTATIA.Common
         C = CelsiusDegrees, F = FahrenheitDegrees, CentigradeDegrees = CelsiusDegrees,
         TEMP_CELSIUS = CelsiusDegrees, TEMP_FAHRENHEIT = FahrenheitDegrees, WindSpeed = MetersPerSecond, KelvinColor = 640,
         NA = None, tempo_min = Minutes,
+        // The names the analogue option editors give: no unit chosen, parts per million, a DC voltage.
+        NotSet = None, Ppm = PartsPerMillion, VoltDC = Volt,
     }
 }

@@ -1559,6 +1559,13 @@ namespace FENTATIA.Model.Common
         Global_Light,
         AdditionalParameter,
         AdditionalParameter2,
-        AdditionalParameter3
+        AdditionalParameter3,
+        // The labels of a signal's Modbus register (register address information).
+        AssignedRegisterAddress,
+        NumOfWords,
+        Signal_DataType,
+        Signal_MeasureUnit,
+        Signal_min,
+        Signal_max
     }
 }
