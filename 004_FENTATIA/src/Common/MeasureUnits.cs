@@ -104,5 +104,9 @@ namespace FENTATIA.Common
         // Names the model gives: a value with no unit, a unit not recognised, and the state units of the
         // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others).
         dimensionless = None, Unknown = UnknownUnit, LGT005State = 637, HourState = 638,
+        // Names the function wizards give: ampere, volt, degrees Celsius and percent by their short names, counts
+        // as plain numbers; an hour counter may count in hundredths of an hour (no code here, numbered after the others).
+        AMP = Ampere, V = Volt, GrdCel = CelsiusDegrees, PERCENTAGE = Percentage, PrcPrc = Percentage,
+        Integer = Number, Numeric = Number, Digit = Number, Hours100 = 639, Hour100 = Hours100,
     }
 }

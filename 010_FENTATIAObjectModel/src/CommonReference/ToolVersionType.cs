@@ -33,6 +33,12 @@ namespace FENTATIA.ObjectModel.CommonReference
         Pannello_XTree,
         Colibrì,
         BACnet_GateWay_IB,
-        Etere
+        Etere,
+        // The tool types the element and signal finders compare against.
+        AMI,
+        KNX,
+        Generic,
+        Compact250,
+        ProfessionalSimulator
     }
 }

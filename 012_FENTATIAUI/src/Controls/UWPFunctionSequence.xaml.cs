@@ -23,6 +23,8 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
+using Key = System.Windows.Input.Key;
+using ISignal = FENTATIA.Model.Interfaces.ISignal;
 
 namespace FENTATIA.UI.Controls
 {

@@ -12,6 +12,7 @@ using FENTATIA.UI.Core;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 
 namespace FENTATIA.UI.Controls
 {

@@ -25,6 +25,7 @@ using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
 using FENTATIA.UI.Common;
 
 using CommonEntries = FENTATIA.Localization.Keys.Application.CommonEntries;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.UI.Finder
 {

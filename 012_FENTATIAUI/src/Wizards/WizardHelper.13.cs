@@ -1,3 +1,4 @@
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;

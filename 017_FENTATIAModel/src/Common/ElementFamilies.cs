@@ -491,5 +491,13 @@ namespace FENTATIA.Model.Common
 		// function wizards' grouping rows (DummyElement) also take.
 		System,
 		State,
+		// The function item families the element finder offers no module signal to (info,
+		// request, post and macro signals) and the car-park line families its location tree names.
+		SignalInfo,
+		SignalReq,
+		SignalPost,
+		SignalMacro,
+		Llpd,
+		Llpm,
 	}
 }

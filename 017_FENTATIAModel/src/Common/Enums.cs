@@ -58,7 +58,12 @@ namespace FENTATIA.Model.Common
         /// <summary>
         /// Lora Network type.
         /// </summary>
-        LoRa
+        LoRa,
+        /// <summary>
+        /// The networks the signal finder shows no usage figures for; no network here is of them.
+        /// </summary>
+        FTC,
+        DFTC
     }
 
     /// <summary>
@@ -94,7 +99,10 @@ namespace FENTATIA.Model.Common
         OneWire = 12,
         // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
-        Enocean = EnOcean
+        Enocean = EnOcean,
+        // The network whose diagnostic signals the element finder addresses by their three SIN
+        // parts; no module class here is on it.
+        Fastnet = 13
     }
 
     /// <summary>
@@ -904,7 +912,9 @@ namespace FENTATIA.Model.Common
         Input = 1,
         Output = 2,
         Diagnostic = 3,
-        State = 4
+        State = 4,
+        // The direction of search criteria that ask for inputs and outputs alike (signal finder).
+        Both = 5
     }
     /// <summary>
     /// Values are explicit and not in declaration order: Short_ResetAndRevert is 28 while the Long_

@@ -478,6 +478,12 @@ namespace FENTATIA.Model.Common
         /// to 99.
         /// </summary>
         In_Real_Counter_bittime_Status = 473,
+        // The work modes of the Dupline dimmer channels the element finder groups in two by
+        // ordinal; no module here gives its signals these modes.
+        DP35 = 474,
+        DPG1 = 475,
+        DPG3 = 476,
+        DPG5 = 477,
     }
 
     /// <summary>
@@ -621,6 +627,10 @@ namespace FENTATIA.Model.Common
         Show = Visible,
         Hide = HiddenToTheUser,
         Normal = Visible,
-        Showable = Visible
+        Showable = Visible,
+        // The names the function wizards use: a function state shown by default or public is visible, none is hidden.
+        Default = Visible,
+        Public = Visible,
+        None = HiddenToTheUser
     }
 }

@@ -36,7 +36,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Rollerblind_NoTilt, 0));
 
-			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.ControlledOutput.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital_Motor));
+			var fiControlledOutput = new FunctionItemSignalRollerblindControlledOutput(_function, 0, FItems.ControlledOutput.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 50, Direction = SignalDirections.Output, FunctionId = _function.UId } };
+			fiControlledOutput.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital_Motor);
+			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), fiControlledOutput);
 			_function.FunctionItems.Add(FItems.LuxSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.LuxSignal.ToString(), ElementFamilies.FunctionItem__Rollerblind__Signals_Lux, SignalDirections.Input, 1, SignalModalities.In_Real_Analogue_Lux));
 			_function.FunctionItems.Add(FItems.Scheduler.ToString(), FnBase.GetFunctionItemBase_Scheduler(_function, 2, FItems.Scheduler.ToString(), false));
 			_function.FunctionItems.Add(FItems.StopAutomation.ToString(), FnBase.GetFunctionItemBase_DisableAutomatism(_function, 3, FItems.StopAutomation.ToString(), 16, 0, 0, "automation_enable_delay"));
@@ -55,7 +57,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.LuxOptions.ToString(), new FunctionItemRollerblindLuxmeterOptions(_function, 5, FItems.LuxOptions.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__LuxThreshols });
 		}
 
-		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalRollerblindControlledOutput ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignalRollerblindControlledOutput; }
 		public FunctionItemSignal LuxSignal { get => _function.FunctionItems[FItems.LuxSignal.ToString()] as FunctionItemSignal; }
 		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
 		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }

@@ -35,7 +35,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Digital_Window, 0));
 
-			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 0, FItems.ControlledOutput.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital_Motor));
+			var fiControlledOutput = new FunctionItemSignalRollerblindControlledOutput(_function, 0, FItems.ControlledOutput.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__Output, SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 50, Direction = SignalDirections.Output, FunctionId = _function.UId } };
+			fiControlledOutput.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital_Motor);
+			_function.FunctionItems.Add(FItems.ControlledOutput.ToString(), fiControlledOutput);
 			var fiTemperature = new FunctionItemSignalTemperature(_function, 1, FItems.Temperature.ToString()) { Family = ElementFamilies.FunctionItem__Window__Signals_Temperature, SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 1, Direction = SignalDirections.Input, FunctionId = _function.UId } };
 			fiTemperature.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Temp);
 			// Thresholds in degrees, actions as a position (-1 for none), delay in seconds, as the slave map bounds them.
@@ -65,7 +67,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
 		}
 
-		public FunctionItemSignal ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalRollerblindControlledOutput ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignalRollerblindControlledOutput; }
 		public FunctionItemSignalTemperature Temperature { get => _function.FunctionItems[FItems.Temperature.ToString()] as FunctionItemSignalTemperature; }
 		public FunctionItemValuedCalendarV2 Scheduler { get => _function.FunctionItems[FItems.Scheduler.ToString()] as FunctionItemValuedCalendarV2; }
 		public FunctionItemSignalWithTwoIntRange StopAutomation { get => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignalWithTwoIntRange; }

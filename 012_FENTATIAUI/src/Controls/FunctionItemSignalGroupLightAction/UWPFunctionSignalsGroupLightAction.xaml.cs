@@ -15,6 +15,7 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
 using static FENTATIA.Localization.Keys.Application;
+using Key = System.Windows.Input.Key;
 
 namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
 {

@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using FENTATIA.Localization.Keys;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
 using FENTATIA.UI.Core.Wizards;

@@ -9,6 +9,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization.Keys;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001

@@ -19,7 +19,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
         public Dictionary<WorkHourSetting, string> _dicWorkHourSetting;
 
         #region Constructors
-        public Step_HourCountingOptions(FunctionItemHourCountingOption fiHourCountingOption, BaseKey header)
+        public Step_HourCountingOptions(FunctionItemTwinAnDigOutputOption fiHourCountingOption, BaseKey header)
         {
             InitializeComponent();
             UIStepName = header;
@@ -41,7 +41,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
         #endregion
 
         #region Properties
-        private FunctionItemHourCountingOption FITwinAnDigOutputOptions { get; set; }
+        private FunctionItemTwinAnDigOutputOption FITwinAnDigOutputOptions { get; set; }
         #endregion
 
         #region Methods

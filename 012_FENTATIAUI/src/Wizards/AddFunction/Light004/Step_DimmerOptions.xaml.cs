@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         /// AddFunctionItem. The same instance is bound to the advanced expander and reset by
         /// OnBeforeAdvancedHide.
         /// </summary>
-        public Step_DimmerOptions(FunctionItemDimmerOptions dimmerOptions)
+        public Step_DimmerOptions(FunctionItemDimmerConstantLightOptions dimmerOptions)
         {
             InitializeComponent();
             IPageViewModel = new BaseWizardPageViewModel();
@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             AddFunctionItem(DimmerOptions);
         }
 
-        private FunctionItemDimmerOptions DimmerOptions { get; set; }
+        private FunctionItemDimmerConstantLightOptions DimmerOptions { get; set; }
 
         private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
 

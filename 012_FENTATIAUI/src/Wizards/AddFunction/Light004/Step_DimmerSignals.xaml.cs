@@ -75,7 +75,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                 {
                     if (!sigSwitch.Provider.PartNumber.IsWirelessModule())
                     { 
-                        this.FISignal.SignalsToFilter.OnlyOnSpecifiedNetwork = sigSwitch.Provider.GetNetwork().SubMaster.OwnedNetwork;
+                        this.FISignal.SignalsToFilter.OnlyOnSpecifiedNetwork = ((Model.Interfaces.IModule)sigSwitch.Provider).GetNetwork().SubMaster.OwnedNetwork;
                     }
                     else
                     {

@@ -62,7 +62,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                     // sub-master. A wireless output, or no consumed output, clears the limit so
                     // every network is offered.
                     if (!firstInput.Provider.PartNumber.IsWirelessModule()) //Wired signal
-                        FISignalIglass.SignalsToFilter.OnlyOnSpecifiedNetwork = firstInput.Provider.GetNetwork().SubMaster.OwnedNetwork;
+                        FISignalIglass.SignalsToFilter.OnlyOnSpecifiedNetwork = ((Model.Interfaces.IModule)firstInput.Provider).GetNetwork().SubMaster.OwnedNetwork;
                     else
                         FISignalIglass.SignalsToFilter.OnlyOnSpecifiedNetwork = null;
                 }

@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.MathAnalogue001
             FunctionItemSignal = functionItemSignal;
             FunctionMathOptions = functionMathOptions;
 
-            UIStepName = header ?? new BaseStringKey(label: "Analogue");
+            UIStepName = header ?? new BaseStringKey(key: "Analogue");
             IsCollapsable = isCollapsable;
 
             AddFunctionItem(FunctionItemSignal);

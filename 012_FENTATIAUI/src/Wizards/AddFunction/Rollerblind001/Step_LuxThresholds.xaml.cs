@@ -21,7 +21,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
 
         #region Constructor
 
-        public Step_LuxThresholds(FunctionItemThreshold functionItemThresholds, BaseKey header, bool isCollapsable = true)
+        public Step_LuxThresholds(FunctionItemRollerblindLuxmeterOptions functionItemThresholds, BaseKey header, bool isCollapsable = true)
         {
             InitializeComponent();
             UIStepName = header;
@@ -42,7 +42,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
             set;
         }
 
-        private FunctionItemThreshold FIThresholds
+        private FunctionItemRollerblindLuxmeterOptions FIThresholds
         {
             get;
             set;

@@ -1,3 +1,4 @@
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 using System;
 using System.Windows;
 using FENTATIA.Model.Core.Functions;

@@ -23,9 +23,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind002
         private bool IsUiInitialized;
 
         private Dictionary<Int32, String> AvailableSelections { get; set; }
-        private FunctionItemThreshold FIThresholds { get; set; }        
+        private FunctionItemRollerblindLuxmeterOptions FIThresholds { get; set; }        
 
-        public Step_LuxThresholds(FunctionItemThreshold functionItemThresholds, BaseKey header, bool isCollapsable = true)
+        public Step_LuxThresholds(FunctionItemRollerblindLuxmeterOptions functionItemThresholds, BaseKey header, bool isCollapsable = true)
             :base()
         {
             InitializeComponent();

@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             InitializeComponent();
             ccfcTreeFloorTemperature.SetupComponent(true, true);
 
-            UIStepName = header ?? new BaseStringKey(label: "Temperature settings");
+            UIStepName = header ?? new BaseStringKey(key: "Temperature settings");
             FITemperatureRegulationSensorOption = fiLux;
             AddFunctionItem(FITemperatureRegulationSensorOption);
             IsCollapsable = true;

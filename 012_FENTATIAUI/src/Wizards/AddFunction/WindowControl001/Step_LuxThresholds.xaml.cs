@@ -55,7 +55,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
         /// Step with five brightness thresholds, each with an enable flag, a lux value and a blind
         /// position command, plus a cloud filter delay.
         /// </summary>
-        public Step_LuxThresholds(FunctionItemThreshold functionItemThresholds, Localization.Keys.BaseKey header, bool isCollapsable = true)
+        public Step_LuxThresholds(FunctionItemRollerblindLuxmeterOptions functionItemThresholds, Localization.Keys.BaseKey header, bool isCollapsable = true)
         {
             InitializeComponent();
             UIStepName = header;
@@ -71,7 +71,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
 
         private Dictionary<int, string> AvailableSelections { get; set; }
 
-        private FunctionItemThreshold FIThresholds { get; set; }
+        private FunctionItemRollerblindLuxmeterOptions FIThresholds { get; set; }
 
         #endregion Properties
 

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Extensions;
 using System;
 using System.Windows;
 using System.Windows.Input;
