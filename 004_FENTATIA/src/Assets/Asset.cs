@@ -34,7 +34,7 @@ namespace FENTATIA.Assets
             ForcedStateDetected = IsNotSaved, SetFromFormattedText = IsNotSaved, ContentModified = IsNotSaved,
             ObjectSetting = IsNotSaved, InitInProgress = IsNotSaved, AtDriver = IsNotSaved, Saved = IsNotSaved,
             // The names the function wizards give an option added and not yet stored, and a default value.
-            Added = IsNotSaved, New = IsNotSaved, Missing = IsNotSaved, Default = IsDefault,
+            Added = IsNotSaved, New = IsNotSaved, Missing = IsNotSaved, IsTemporary = IsNotSaved, Default = IsDefault,
             // The name the settings records give the assets they store.
             InUse = IsPersistent,
         }

@@ -39,6 +39,10 @@ namespace FENTATIA.ObjectModel.CommonReference
         KNX,
         Generic,
         Compact250,
-        ProfessionalSimulator
+        ProfessionalSimulator,
+        // The tool types the project settings and function wizards show their steps and tags by.
+        Classic, ClassicAe, Master, Tiny, Cpy, Evolution, Expert, FullTool, ReducedTool, QaTool, TestMode, UserDefined,
+        Bacnet, BACnetIp, DataCollector, CarPark, CopyServer, DCTool, Display, Tool3, Lemur, FENTATIA, DallaTix,
+        BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS
     }
 }

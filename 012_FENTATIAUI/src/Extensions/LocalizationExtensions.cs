@@ -23,6 +23,22 @@ namespace FENTATIA.UI.Extensions
             return UILabels.AllKeys.Search(enumValueName);
         }
 
+        /// <summary>
+        /// A plain text used as a step name's key (the wizards' first names before localization).
+        /// </summary>
+        public static BaseKey ToBaseKey(this string key)
+        {
+            return new BaseStringKey(key);
+        }
+
+        /// <summary>
+        /// The same as ToBaseKey, by the name the function wizards' steps call it.
+        /// </summary>
+        public static BaseKey ToLocalizationKeyFromString(this string key)
+        {
+            return key.ToBaseKey();
+        }
+
 
         /// <summary>
         /// Returns cached localized string

@@ -499,5 +499,9 @@ namespace FENTATIA.Model.Common
 		SignalMacro,
 		Llpd,
 		Llpm,
+		// The families the function wizards' signal status rows compare providers against: alarm
+		// functions and module states.
+		Alarm,
+		ModuleState,
 	}
 }

@@ -1545,6 +1545,17 @@ namespace FENTATIA.Model.Common
         EnableAutomationSignal,
         SmartLightSetLevel,
         SmartLightSetTemperature,
-        SmartLightOption
+        SmartLightOption,
+        // The labels the function wizards name: the units of the hour counters' limits and the wind
+        // speed thresholds of the compatibility roller blind and window.
+        Minute,
+        Minutes,
+        Hour100,
+        Hours100,
+        HoursLimit100,
+        WhenWindSpeedExceededIsGreaterThan,
+        WhenWindSpeedFallsBelowIsLessThan,
+        LabelWhenUp,
+        LabelWhenDown
     }
 }

@@ -16,7 +16,10 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			Property
+			Property,
+			Inputs,
+			Reset,
+			Outputs
 		}
 
 		private Core.Function _function;
@@ -35,11 +38,33 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("working_hour_set", new FunctionAdditionalState(_function, "working_hour_set", ParameterEditorTypes.TextBox, MeasureUnits.Hour, ParameterDataType.@int, ModelLabels.ResetValueHour.Localize()));
 			_function.AdditionalStates.Add("working_time_limit", new FunctionAdditionalState(_function, "working_time_limit", ParameterEditorTypes.TextBox, MeasureUnits.Hour, ParameterDataType.@int, ModelLabels.WarningLimit.Localize()));
 			_function.FunctionItems.Add(FItems.Property.ToString(), new FunctionItemTwinAnDigOutputOption(_function, 0, FItems.Property.ToString()));
+			// The items its wizard links: the inputs whose on time is counted, the signals that reset
+			// the count, and the alarm status outputs.
+			_function.FunctionItems.Add(FItems.Inputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.Inputs.ToString(), ElementFamilies.FunctionItem__Signals_Digital_Input_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.Reset.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 2, FItems.Reset.ToString(), ElementFamilies.FunctionItem__Signals_Digital_Reset_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.Outputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 3, FItems.Outputs.ToString(), ElementFamilies.FunctionItem__Signals_Output_Command, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital));
+		}
+
+		/// <summary>
+		/// The unit the hour limit is counted in (minutes or hundredths of an hour) goes to the status
+		/// signal and to the set and limit states.
+		/// </summary>
+		public void UpdateFunctionMeasureUnit(MeasureUnits newMeasureUnit)
+		{
+			Signal signalStatus = _function.ProvidedSignals[SignalDirections.State][0] as Signal;
+			if (signalStatus != null)
+				signalStatus.MeasureUnit = newMeasureUnit;
+
+			WorkingHourSet.MeasureUnit = newMeasureUnit;
+			WarningLimit.MeasureUnit = newMeasureUnit;
 		}
 
 		public IAdditionalState AddStateDiagnosticFalgs { get => _function.AdditionalStates["diagnostic_flags"]; }
 		public IAdditionalState WorkingHourSet { get => _function.AdditionalStates["working_hour_set"]; }
 		public IAdditionalState WarningLimit { get => _function.AdditionalStates["working_time_limit"]; }
+		public FunctionItemSignal Inputs { get => _function.FunctionItems[FItems.Inputs.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Reset { get => _function.FunctionItems[FItems.Reset.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Outputs { get => _function.FunctionItems[FItems.Outputs.ToString()] as FunctionItemSignal; }
 		public FunctionItemTwinAnDigOutputOption Property { get => _function.FunctionItems[FItems.Property.ToString()] as FunctionItemTwinAnDigOutputOption; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }

@@ -20,6 +20,7 @@ namespace FENTATIA.Model.Core.Functions
             RangeOne = CreateRange(fun, rangeOneDisplayName, rangeOneMin, rangeOneMax, rangeOneUnit);
             RangeTwo = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);
             RangeTree = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);
+            IsRangeOneEnabled = true;
         }
 
         public FunctionItemSignalWithFourDoubleRange(Interfaces.IFunction fun, int ordinalCounter, string name,
@@ -31,6 +32,7 @@ namespace FENTATIA.Model.Core.Functions
             RangeOne = CreateRange(fun, rangeOneDisplayName, rangeOneMin, rangeOneMax, rangeOneUnit);
             RangeTwo = CreateRange(fun, rangeTwoDisplayName, rangeTwoMin, rangeTwoMax, rangeTwoUnit);
             RangeTree = CreateRange(fun, rangeTreeDisplayName, rangeTreeMin, rangeTreeMax, rangeTreeUnit);
+            IsRangeOneEnabled = IsRangeTwoEnabled = true;
         }
 
         private static OptionRangeValued<double> CreateRange(Interfaces.IFunction fun, string displayName, double min, double max, MeasureUnits unit)
@@ -49,6 +51,13 @@ namespace FENTATIA.Model.Core.Functions
         public OptionRangeValued<double> RangeTwo { get; set; }
 
         public OptionRangeValued<double> RangeTree { get; set; }
+
+        /// <summary>
+        /// A range is edited (its editor shown) only when the item was given it.
+        /// </summary>
+        public bool IsRangeOneEnabled { get; private set; }
+
+        public bool IsRangeTwoEnabled { get; private set; }
 
         public override void Reset()
         {

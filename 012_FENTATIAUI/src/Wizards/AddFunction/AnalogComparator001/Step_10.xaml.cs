@@ -1,3 +1,4 @@
+using ConsumedSignalsLinker = FENTATIA.Model.Management.ConsumedSignalsLinker;
 using System.Windows;
 using System.Windows.Controls;
 using FENTATIA.Model.Core;

@@ -67,9 +67,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 					return null;
 				}
 
-				if (module.Properties.ContainsKey(OptionFamilies.DimmerModule))
+				if (module.Properties.ContainsKey(OptionFamilies.Module_Dimmer))
 				{
-					dimmerModuleOption = module.Properties[OptionFamilies.DimmerModule] as OptionDimmerModule;
+					dimmerModuleOption = module.Properties[OptionFamilies.Module_Dimmer] as OptionDimmerModule;
 				}
 			}
 			catch (Exception ex)

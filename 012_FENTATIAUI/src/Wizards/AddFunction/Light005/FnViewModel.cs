@@ -70,10 +70,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
           return null;
         }
 
-        if (csIModule.Properties.ContainsKey(OptionFamilies.ModuleDimmerOption))
+        if (csIModule.Properties.ContainsKey(OptionFamilies.Module_Dimmer))
         {
           // Null when the value stored under the key is not an OptionDimmerModule.
-          resOptionDimmer = csIModule.Properties[OptionFamilies.ModuleDimmerOption] as OptionDimmerModule;
+          resOptionDimmer = csIModule.Properties[OptionFamilies.Module_Dimmer] as OptionDimmerModule;
         }
       }
       catch (Exception exc)

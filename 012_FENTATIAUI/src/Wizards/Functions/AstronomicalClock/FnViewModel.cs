@@ -1,3 +1,4 @@
+using Keys = FENTATIA.Localization.Keys;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
