@@ -114,5 +114,9 @@ namespace FENTATIA.Common
         NA = None, tempo_min = Minutes,
         // The names the analogue option editors give: no unit chosen, parts per million, a DC voltage.
         NotSet = None, Ppm = PartsPerMillion, VoltDC = Volt,
+        // Names the function wizards give: ampere, volt, degrees Celsius and percent by their short names, counts
+        // as plain numbers; an hour counter may count in hundredths of an hour (no code here, numbered after the others).
+        AMP = Ampere, V = Volt, GrdCel = CelsiusDegrees, PERCENTAGE = Percentage, PrcPrc = Percentage,
+        Integer = Number, Numeric = Number, Digit = Number, Hours100 = 639, Hour100 = Hours100,
     }
 }

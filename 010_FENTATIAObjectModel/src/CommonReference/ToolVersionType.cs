@@ -47,6 +47,16 @@ namespace FENTATIA.ObjectModel.CommonReference
         StandAlone,
         IntNet,
         IntNetExtended,
-        BacNet
+        BacNet,
+        // The tool types the element and signal finders compare against.
+        AMI,
+        KNX,
+        Generic,
+        Compact250,
+        ProfessionalSimulator,
+        // The tool types the project settings and function wizards show their steps and tags by.
+        Classic, ClassicAe, Master, Tiny, Cpy, Evolution, Expert, FullTool, ReducedTool, QaTool, TestMode, UserDefined,
+        Bacnet, BACnetIp, DataCollector, CopyServer, DCTool, Display, Tool3, Lemur, FENTATIA, DallaTix,
+        BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS
     }
 }

@@ -511,5 +511,17 @@ namespace FENTATIA.Model.Common
 		DaliLampwork,
 		SignalGenerator,
 		SubStab,
+		// The function item families the element finder offers no module signal to (info,
+		// request, post and macro signals) and the car-park line families its location tree names.
+		SignalInfo,
+		SignalReq,
+		SignalPost,
+		SignalMacro,
+		Llpd,
+		Llpm,
+		// The families the function wizards' signal status rows compare providers against: alarm
+		// functions and module states.
+		Alarm,
+		ModuleState,
 	}
 }

@@ -58,7 +58,12 @@ namespace FENTATIA.Model.Common
         /// <summary>
         /// Lora Network type.
         /// </summary>
-        LoRa
+        LoRa,
+        /// <summary>
+        /// The networks the signal finder shows no usage figures for; no network here is of them.
+        /// </summary>
+        FTC,
+        DFTC
     }
 
     /// <summary>
@@ -131,7 +136,10 @@ namespace FENTATIA.Model.Common
         Bacnet = 43,
         DuplineFastIO = 44,
         FarWireless = 45,
-        WirelessWir = 46
+        WirelessWir = 46,
+        // The network whose diagnostic signals the element finder addresses by their three SIN
+        // parts; no module class here is on it.
+        Fastnet = 47
     }
 
     /// <summary>
@@ -958,6 +966,7 @@ namespace FENTATIA.Model.Common
         // The newer functions' row builders and live data: the requested, read and correlated state
         // is the function's state, the response, API and provided signals its diagnostic ones.
         Request = State, Read = State, Correlated = State, Response = Diagnostic, Api = Diagnostic, Provided = Diagnostic,
+        // The direction of search criteria that ask for inputs and outputs alike (signal finder).
         Both = 5
     }
     /// <summary>

@@ -1566,6 +1566,17 @@ namespace FENTATIA.Model.Common
         Signal_DataType,
         Signal_MeasureUnit,
         Signal_min,
-        Signal_max
+        Signal_max,
+        // The labels the function wizards name: the units of the hour counters' limits and the wind
+        // speed thresholds of the compatibility roller blind and window.
+        Minute,
+        Minutes,
+        Hour100,
+        Hours100,
+        HoursLimit100,
+        WhenWindSpeedExceededIsGreaterThan,
+        WhenWindSpeedFallsBelowIsLessThan,
+        LabelWhenUp,
+        LabelWhenDown
     }
 }
