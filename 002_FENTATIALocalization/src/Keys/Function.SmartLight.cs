@@ -122,6 +122,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Level = "Level";
                     public static readonly Key Lux = "Lux";
                     public static readonly Key Tc = "Tc";
+                    public static readonly Key BusOnly = "BusOnly";
+                    public static readonly Key Name = "Name";
                 }
 
                 public static class EnergySave
@@ -231,6 +233,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Steps = "Steps";
                     public static readonly Key TitleA = "TitleA";
                     public static readonly Key TitleB = "TitleB";
+                    public static readonly Key EnableTarget = "EnableTarget";
+                    public static readonly Key Target = "Target";
                 }
             }
 

@@ -209,6 +209,14 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Heating = "Heating";
                     public static readonly Key Cooling = "Cooling";
                 }
+
+                // The set point editor's captions (heating, or shared when the zone shares them).
+                public static readonly Key SpHeatingS1 = "SpHeatingS1";
+                public static readonly Key SpHeatingS2 = "SpHeatingS2";
+                public static readonly Key SpHeatingS3 = "SpHeatingS3";
+                public static readonly Key SpSharedS1 = "SpSharedS1";
+                public static readonly Key SpSharedS2 = "SpSharedS2";
+                public static readonly Key SpSharedS3 = "SpSharedS3";
             }
 
             public static class SafeMode

@@ -741,6 +741,55 @@ public abstract class FunctionManagerBaseViewModel : BaseViewModel
     }
 
     protected virtual void OnUpdateSignalProperty() { }
+
+    /// <summary>
+    /// Sets step, range and test value for one signal row (math and multigate outputs) from the
+    /// signal's resolution; a null signal or one with no row is ignored.
+    /// </summary>
+    protected void SignalPropertyChange(ISignal iSig)
+    {
+        if (iSig == null) return;
+        var se = SignalList.FirstOrDefault(o => o.RowId == iSig.UId);
+        if (se == null) return;
+
+        // Bounds are rounded to the step's decimals, e.g. Dp2 with a max of 12.345 gives an
+        // increment of 0.01 and ValidMax 12.35.
+        switch (iSig.GetSignalProperty().Resolution.Value)
+        {
+            case FENTATIA.Common.Resolution.ResolutionEnum.Dp1:
+                se.Increment = 0.1;
+                se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 1);
+                se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 1);
+                break;
+
+            case FENTATIA.Common.Resolution.ResolutionEnum.Dp2:
+                se.Increment = 0.01;
+                se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 2);
+                se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 2);
+                break;
+
+            case FENTATIA.Common.Resolution.ResolutionEnum.Dp3:
+                se.Increment = 0.001;
+                se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 3);
+                se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 3);
+                break;
+
+            case FENTATIA.Common.Resolution.ResolutionEnum.Dp0:
+            // Dp0 and any unlisted resolution fall back to whole-number steps and bounds.
+            default:
+                se.Increment = 1;
+                se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value);
+                se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value);
+                break;
+        }
+
+        // The stored check value is clamped into the rounded range, so a ValueCheck of 15 with
+        // ValidMax 12.35 shows 12.35.
+        se.TestValueDouble = iSig.GetSignalProperty().ValueCheck.Value;
+        if (se.TestValueDouble < se.ValidMin) se.TestValueDouble = se.ValidMin;
+        if (se.TestValueDouble > se.ValidMax) se.TestValueDouble = se.ValidMax;
+        se.VisibilityTestValue = Visibility.Visible;
+    }
     
     public FunctionManagerPageViewModel PageCurrent
     {

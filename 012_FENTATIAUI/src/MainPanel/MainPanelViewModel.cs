@@ -271,6 +271,11 @@ namespace FENTATIA.UI.MainPanel
         }
 
         /// <summary>
+        /// Called when a function manager closes: its changes are read back into the rows.
+        /// </summary>
+        public void FunctionManagerNotification() => ModuleManagerNotification();
+
+        /// <summary>
         /// Project settings changed: the rows are reloaded.
         /// </summary>
         public void OnChangeSettings()

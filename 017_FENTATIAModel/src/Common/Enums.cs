@@ -86,6 +86,8 @@ namespace FENTATIA.Model.Common
         // CompatibilitySimpleDupline the simple Dupline.
         Lite = SmartDupline,
         Wireless = WiDupline,
+        // The temperature zone's probe page: Wired is the wired Smart Dupline, beside Wireless.
+        Wired = SmartDupline,
         CompatibilitySimpleDupline = SimpleDupline,
         // Networks the UI's serial-number rule (SubnetStatusHelper.IsSinVisible) names; no module class here is on them.
         EnOcean = 9,

@@ -45,7 +45,7 @@ namespace DevExpress.Xpf.Charts
     public class AxisY2D : Axis2D { }
     public class SecondaryAxisY2D : AxisY2D { }
 
-    public class CrosshairHeaderElement
+    public class CrosshairGroupHeaderElement
     {
         public string Text { get; set; }
         public double FontSize { get; set; }
@@ -53,7 +53,7 @@ namespace DevExpress.Xpf.Charts
 
     public class CrosshairElementGroup
     {
-        public CrosshairHeaderElement HeaderElement { get; } = new CrosshairHeaderElement();
+        public CrosshairGroupHeaderElement HeaderElement { get; } = new CrosshairGroupHeaderElement();
         public List<object> IndicatorElements { get; } = new List<object>();
         public List<object> CrosshairElements { get; } = new List<object>();
     }

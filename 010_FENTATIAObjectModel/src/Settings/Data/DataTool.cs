@@ -33,6 +33,19 @@ namespace FENTATIA.ObjectModel.Settings.Data
     }
 
     /// <summary>
+    /// The filter modes of FilterMode's list by the names the sequence step editor gives them
+    /// (0 only highlights, 1 to 4 filter the tree).
+    /// </summary>
+    public enum EFilterMode
+    {
+        None = 0,
+        Both = 1,
+        Show = 2,
+        ShowSelected = 3,
+        ShowCheckedAndParents = 4
+    }
+
+    /// <summary>
     /// Tool settings for the UI, profiles, recent files, release checks and backup passwords.
     /// </summary>
     public class DataTool : BaseData

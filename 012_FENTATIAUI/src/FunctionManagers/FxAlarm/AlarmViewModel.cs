@@ -13,7 +13,7 @@ namespace FENTATIA.UI.FunctionManagers.FxAlarm
     {
         /// <summary>
         /// When iFun is null, a new FnAlarm is built and flagged as new. The optional typ then
-        /// picks its alarm type; without it the type defaults to ALARM_ON_CHA_NC_CLOSED.
+        /// picks its alarm type; without it the type defaults to Generic.
         /// </summary>
         public AlarmViewModel(MainView.MainViewViewModel mvvm,
             Model.Core.Functions.IFunction iFun,
@@ -27,7 +27,7 @@ namespace FENTATIA.UI.FunctionManagers.FxAlarm
             }
             else
             {
-                var type = ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType.ALARM_ON_CHA_NC_CLOSED;
+                var type = ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType.Generic;
                 // The int is cast straight to AlarmType with no range check, so a value outside
                 // the enum is carried into the model unchanged.
                 if (typ.HasValue) type = (ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType) typ.Value;

@@ -617,7 +617,7 @@ namespace FENTATIA.UI.FunctionManagers.FxComparator
 			}
 			FxBaseModel = FxModel;
 
-			ResolutionList = Common.Resolution.GetMapResolution();
+			ResolutionList = FENTATIA.Common.Resolution.GetMapResolution();
 
 			// Set before any property is assigned so that the InDef setter does not run
 			// NotifyCommonValues while RefMin and RefMax still hold defaults. For example, a
@@ -647,10 +647,10 @@ namespace FENTATIA.UI.FunctionManagers.FxComparator
 
 
 			LinkPageInputs = new Pages.LinkInputs.LinkPageViewModel(this.FxModel.LocalInputs, LocalGroupHelper.GetFilterComparatorInputs(), this);
-			LinkPageCommands = new LinkPageViewModel(this.FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false), this, filterByIconSignal: true, hideIconSignals: true);
-			LinkPageOutputs = new LinkPageViewModel(this.FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputs(), this, filterByIconSignal: true, hideIconSignals: true);
-			LinkPageFeedbacks = new LinkPageViewModel(this.FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this, filterByIconSignal: true, hideIconSignals: true);
-			LinkPageComparator = new LinkPageViewModel(this.FxModel.LocalComparator, LocalGroupHelper.GetFilterComparatorSignals(), this, filterByIconSignal: true, hideIconSignals: true);
+			LinkPageCommands = new LinkPageViewModel(this.FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false), this);
+			LinkPageOutputs = new LinkPageViewModel(this.FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputs(), this);
+			LinkPageFeedbacks = new LinkPageViewModel(this.FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this);
+			LinkPageComparator = new LinkPageViewModel(this.FxModel.LocalComparator, LocalGroupHelper.GetFilterComparatorSignals(), this);
 			CalendarContent = new LocalCalendarViewModel(this.FxModel.RtcLocal, FxModel);
 
 			// Only these five link pages are registered. The calendar is handled separately in

@@ -6,7 +6,7 @@ using System.Windows.Media;
 using DevExpress.Mvvm;
 using ResourceLoader;
 using ResourceLoader.Images;
-using ResourceLoader.Interfaces;
+using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Common;
 using FENTATIA.Model.Core.Functions;
@@ -406,8 +406,8 @@ namespace FENTATIA.UI.FunctionManagers.FxCounterAlarm
         /// </summary>
         protected override void OnLoadIcons()
         {
-            IconList.Add(new KeyValuePair<string, ImageSource>(nameof(CounterAlarm0), CustomIconHelper.GetIcon(nameof(CounterAlarm0))));
-            IconList.Add(new KeyValuePair<string, ImageSource>(nameof(CounterAlarm1), CustomIconHelper.GetIcon(nameof(CounterAlarm1))));
+            IconList.Add(new KeyValuePair<string, ImageSource>("CounterAlarm0", CustomIconHelper.GetIcon("CounterAlarm0")));
+            IconList.Add(new KeyValuePair<string, ImageSource>("CounterAlarm1", CustomIconHelper.GetIcon("CounterAlarm1")));
             IconSelected = IconList.FirstOrDefault(o => o.Key == FxModel.Icon.Content.Value);
         }
 
@@ -1239,21 +1239,21 @@ namespace FENTATIA.UI.FunctionManagers.FxCounterAlarm
             spCountValue.LabelUnit.Value = dynamicSettings.CountUnit;
             // The stored resolution number is cast directly to ResolutionEnum, so the two
             // numberings must match.
-            spCountValue.Resolution.Value = (Common.Resolution.ResolutionEnum)dynamicSettings.Resolution;
+            spCountValue.Resolution.Value = (FENTATIA.Common.Resolution.ResolutionEnum)dynamicSettings.Resolution;
             spCountValue.ValueMin.Value = dynamicSettings.LimitCountMin;
             spCountValue.ValueMax.Value = dynamicSettings.LimitCountMax;
 
             SignalProperty spDelta = FxModel.SigCountDelta.GetSignalProperty();
 
             spDelta.LabelUnit.Value = dynamicSettings.CountUnit;
-            spDelta.Resolution.Value = (Common.Resolution.ResolutionEnum)dynamicSettings.Resolution;
+            spDelta.Resolution.Value = (FENTATIA.Common.Resolution.ResolutionEnum)dynamicSettings.Resolution;
             spDelta.ValueMin.Value = dynamicSettings.LimitCountMin;
             spDelta.ValueMax.Value = dynamicSettings.LimitCountMax;
 
             SignalProperty spTime = FxModel.SigTime.GetSignalProperty();
 
             spTime.LabelUnit.Value = dynamicSettings.TimeLabel;
-            spTime.Resolution.Value = (Common.Resolution.ResolutionEnum)dynamicSettings.TimeResolution;
+            spTime.Resolution.Value = (FENTATIA.Common.Resolution.ResolutionEnum)dynamicSettings.TimeResolution;
             spTime.ValueMin.Value = dynamicSettings.LimitTimeMin;
             spTime.ValueMax.Value = dynamicSettings.LimitTimeMax;
 

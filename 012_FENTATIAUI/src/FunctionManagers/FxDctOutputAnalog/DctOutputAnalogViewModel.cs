@@ -274,7 +274,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputAnalog
       }
 
       FxBaseModel = FxModel;
-      ResolutionList = Common.Resolution.GetMapResolution();
+      ResolutionList = FENTATIA.Common.Resolution.GetMapResolution();
       DisableModeList = FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog.DctOutputAnalogEnum.GetMapDisableMode();
       InputModeList = FENTATIA.ObjectModel.OptionModels.Functions.FnComparator.ComparatorEnum.GetMapInputMode();
 
@@ -1063,7 +1063,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputAnalog
       // other editors that use this signal see the same limits.
       var p = FxModel.SigValue.GetSignalProperty();
       p.LabelUnit.Value = LabelUnit;
-      p.Resolution.Value = (Common.Resolution.ResolutionEnum)Resolution;
+      p.Resolution.Value = (FENTATIA.Common.Resolution.ResolutionEnum)Resolution;
       p.ValueMin.Value = InputMin < InputMax ? InputMin : InputMax;
       p.ValueMax.Value = InputMax > InputMin ? InputMax : InputMin;
 

@@ -72,9 +72,9 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
             LoadSettings();
 
             Editor = new FENTATIA.UI.FunctionManagers.FxDctOutputMultistate.Editor.EditorViewModel(FxModel);
-            LinkPageCommands = new LinkPageViewModel(FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(isAnalog: false), this, isPositive: true, useMeasuringUnit: true);
-            LinkPageOutputs = new LinkPageViewModel(FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputMultistateDct(), this, isPositive: false, useMeasuringUnit: true);
-            LinkPageFeedbacks = new LinkPageViewModel(FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this, isPositive: true, useMeasuringUnit: true);
+            LinkPageCommands = new LinkPageViewModel(FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false), this);
+            LinkPageOutputs = new LinkPageViewModel(FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputMultistateDct(), this);
+            LinkPageFeedbacks = new LinkPageViewModel(FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this);
             CalendarContent = new LocalCalendarViewModel(FxModel.RtcLocal, FxModel);
             AddToPageLinks(LinkPageCommands);
             AddToPageLinks(LinkPageOutputs);

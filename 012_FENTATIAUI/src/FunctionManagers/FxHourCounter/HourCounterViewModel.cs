@@ -71,7 +71,7 @@ namespace FENTATIA.UI.FunctionManagers.FxHourCounter
             LimitMaxMax = IntLimitMax;
             InputMode = FxModel.InputMode.Content.Value;
             Editor = new EditorViewModel(FxModel);
-            LinkPageAlarms = new LinkPageViewModel(FxModel.LocalAlarms, LocalGroupHelper.GetFilterAlarmSignals(), this, true, true);
+            LinkPageAlarms = new LinkPageViewModel(FxModel.LocalAlarms, LocalGroupHelper.GetFilterAlarmSignals(ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType.Intrusion), this, true, true);
             LinkPageCommands = new LinkPageViewModel(FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(), this, true, true);
             LinkPageOutputs = new Pages.LinkOutputs.LinkPageViewModel(FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputs(), this);
             LinkPageFeedbacks = new LinkPageViewModel(FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this, true, true);

@@ -48,7 +48,7 @@ namespace FENTATIA.UI.FunctionManagers.FxIntruderZone
             //Edit special
             Editor = new EditorViewModel(FxModel, null, 0, true);
             //Load link controls
-            LinkPageAlarms = new LinkPageViewModel(FxModel.LocalAlarms, LocalGroupHelper.GetFilterAlarmSignals(FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType.ActionT1), this);
+            LinkPageAlarms = new LinkPageViewModel(FxModel.LocalAlarms, LocalGroupHelper.GetFilterAlarmSignals(FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.AlarmType.Intrusion), this);
             // Each link page wraps one local list of the model and only offers signals that pass
             // its filter. Commands use the filter with argument false.
             LinkPageCommands = new LinkPageViewModel(FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(false),

@@ -324,55 +324,6 @@ namespace FENTATIA.UI.FunctionManagers.FxMath
             SignalPropertyChange(FxModel.SigMain4);
         }
 
-        /// <summary>
-        /// Sets step, range and test value for one signal row from the signal's resolution; a null
-        /// signal or one with no row is ignored.
-        /// </summary>
-        private void SignalPropertyChange(ISignal iSig)
-        {
-            if (iSig == null) return;
-            var se = SignalList.FirstOrDefault(o => o.RowId == iSig.UId);
-            if (se == null) return;
-
-            // Bounds are rounded to the step's decimals, e.g. DF2 with a max of 12.345 gives an
-            // increment of 0.01 and ValidMax 12.35.
-            switch (iSig.GetSignalProperty().Resolution.Value)
-            {
-                case Common.Resolution.ResolutionEnum.DF1:
-                    se.Increment = 0.1;
-                    se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 1);
-                    se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 1);
-                    break;
-
-                case Common.Resolution.ResolutionEnum.DF2:
-                    se.Increment = 0.01;
-                    se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 2);
-                    se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 2);
-                    break;
-
-                case Common.Resolution.ResolutionEnum.DF3:
-                    se.Increment = 0.001;
-                    se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value, 3);
-                    se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value, 3);
-                    break;
-
-                case Common.Resolution.ResolutionEnum.Int32:
-                // Int32 and any unlisted resolution fall back to whole-number steps and bounds.
-                default:
-                    se.Increment = 1;
-                    se.ValidMax = System.Math.Round(iSig.GetSignalProperty().ValueMax.Value);
-                    se.ValidMin = System.Math.Round(iSig.GetSignalProperty().ValueMin.Value);
-                    break;
-            }
-
-            // The stored check value is clamped into the rounded range, so a ValueCheck of 15 with
-            // ValidMax 12.35 shows 12.35.
-            se.TestValueDouble = iSig.GetSignalProperty().ValueCheck.Value;
-            if (se.TestValueDouble < se.ValidMin) se.TestValueDouble = se.ValidMin;
-            if (se.TestValueDouble > se.ValidMax) se.TestValueDouble = se.ValidMax;
-            se.VisibilityTestValue = Visibility.Visible;
-        }
-
         public EditorViewModel Editor
         {
             get => _editor;

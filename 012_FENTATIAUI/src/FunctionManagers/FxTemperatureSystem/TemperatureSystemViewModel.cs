@@ -427,7 +427,7 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem
             // are not refreshed here and read the config when built.
             LoadconfigFlags();
    
-            LinkPageTemperatureZones = new LinkTemperatureZonesViewModel(FxModel.LocalTemperatureZone, LocalGroupHelper.GetFilterTemperatureZone(), this);
+            LinkPageTemperatureZones = new LinkTemperatureZonesViewModel(FxModel.LocalTemperatureZone, LocalGroupHelper.GetFilterTemperatureZone(), this, true);
             LinkPageCommands = new LinkPageViewModel(FxModel.LocalCommands, LocalGroupHelper.GetFilterCommandSignals(), this, true);
             LinkPageOutputs = new LinkOutputsViewModel(FxModel.LocalOutputs, LocalGroupHelper.GetFilterOutputs(), this);
             LinkPageFeedbacks = new LinkPageViewModel(FxModel.LocalFeedbacks, LocalGroupHelper.GetFilterFeedbackSignals(), this, true);

@@ -67,7 +67,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog
         {
             None = 0,
             OnlyOutput = 0x01,
-            IgnoreInput = 0x02,
+            // The function manager's names, laid out as the digital output's flags: the Timed bit
+            // holds WriteByCommandOnly, whose output needs no input link.
+            Timed = OnlyOutput,
+            DisableSignalFeedback = 0x02,
+            IgnoreInput = OnlyOutput,
         }
 
         // Values of the settings' DisableMode
@@ -76,6 +80,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog
             Val0_DisableInput = 0,
             Val1_DisableCalendar = 1,
             Val2_DisableInputCalendar = 2,
+            // The mode WriteByCommandOnly forces (no input left to disable by).
+            Disable = Val1_DisableCalendar,
         }
 
         private static IDictionary<int, string> _MapDisableMode;

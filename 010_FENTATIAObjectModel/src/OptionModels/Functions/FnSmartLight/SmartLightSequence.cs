@@ -1,11 +1,14 @@
 using Newtonsoft.Json;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Interfaces;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
+using Keys = FENTATIA.Localization.Keys.Function.SmartLight.Parameters.Sequence;
 
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
   /// <summary>
   /// One step of a timed light sequence. All assets are read-only, and the step is identified by
-  /// Index.
+  /// Index. The function manager edits a whole sequence through the same option: its steps
+  /// (Sequence) and an optional target level (EnableTarget, Target).
   /// </summary>
   public class SmartLightSequence : FunctionOptionBase {
     const string AssetIndex = "Index";
@@ -16,6 +19,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
     const string AssetOption = "Option";
     const string AssetEnable = "Enable";
     const string AssetActionType = "ActionType";
+    const string AssetEnableTarget = "EnableTarget";
+    const string AssetTarget = "Target";
+    const string AssetSequence = "Sequence";
 
 
     public SmartLightSequence(int id, int ownerId, bool isPersistent, string systemName, ILocalizationKey localizationKey)
@@ -42,6 +48,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
       AddManagedAsset(assetOption);
       AddManagedAsset(assetEnable);
       AddManagedAsset(assetActionType);
+      AddManagedAsset(new AssetBool(AssetEnableTarget, isPersistent));
+      AddManagedAsset(new AssetInt(AssetTarget, isPersistent));
+      AddManagedAsset(new SpecificAsset.AssetSequence(AssetSequence, isPersistent, true, localizationKey));
 
 
       Init();
@@ -63,6 +72,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
       Option.SetDefault(0, 2147483647, SmartLightOptionSet.Option0_None, Localization.Eu.None);
       Enable.SetDefault(0, 2147483647, SmartLightEnableAutomationSet.Enable0_None, Localization.Eu.None);
       ActionType.SetDefault(0, 100, SmartLightActionTypes.ActionType1_command, Localization.Eu.None);
+      EnableTarget.SetDefault(false, Localization.Eu.None, Keys.EnableTarget);
+      Target.SetDefault(0, 100, 0, "%", Keys.Target);
     }
 
     public AssetInt Index { get { return GetManagedAsset(AssetIndex) as AssetInt; } }
@@ -73,6 +84,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
     public AssetEnum<SmartLightOptionSet> Option { get { return GetManagedAsset(AssetOption) as AssetEnum<SmartLightOptionSet>; } }
     public AssetEnum<SmartLightEnableAutomationSet> Enable { get { return GetManagedAsset(AssetEnable) as AssetEnum<SmartLightEnableAutomationSet>; } }
     public AssetEnum<SmartLightActionTypes> ActionType { get { return GetManagedAsset(AssetActionType) as AssetEnum<SmartLightActionTypes>; } }
+    public AssetBool EnableTarget { get { return GetManagedAsset(AssetEnableTarget) as AssetBool; } }
+    public AssetInt Target { get { return GetManagedAsset(AssetTarget) as AssetInt; } }
+    public SpecificAsset.AssetSequence Sequence { get { return GetManagedAsset(AssetSequence) as SpecificAsset.AssetSequence; } }
 
     /// <inheritdoc />
     /// <remarks>
@@ -91,6 +105,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
       Option.Value = (SmartLightOptionSet)serializedCopy.Option;
       Enable.Value = (SmartLightEnableAutomationSet)serializedCopy.Enable;
       ActionType.Value = (SmartLightActionTypes)serializedCopy.ActionType;
+      EnableTarget.Value = serializedCopy.EnableTarget;
+      Target.Value = serializedCopy.Target;
+      Sequence.SequenceList = serializedCopy.Sequence ?? new System.Collections.Generic.List<SequenceRecord>();
     }
 
     /// <inheritdoc />
@@ -109,7 +126,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
         Tc = Tc.Value,
         Option = (int)Option.Value,
         Enable = (int)Enable.Value,
-        ActionType = (int)ActionType.Value
+        ActionType = (int)ActionType.Value,
+        EnableTarget = EnableTarget.Value,
+        Target = Target.Value,
+        Sequence = new System.Collections.Generic.List<SequenceRecord>(Sequence.SequenceList)
       });
     }
   }
@@ -148,6 +168,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
     /// </summary>
     [JsonProperty("type")]
     public int ActionType { get; set; }
+
+    [JsonProperty("enableTarget")]
+    public bool EnableTarget { get; set; }
+
+    [JsonProperty("target")]
+    public int Target { get; set; }
+
+    [JsonProperty("sequence")]
+    public System.Collections.Generic.List<SequenceRecord> Sequence { get; set; }
 
   }
 }

@@ -218,6 +218,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             Speed3,
         }
 
+        // Values of the fan coil's SpeedNumber (the keys of GetMapFanSpeedNumber)
+        public enum SpeedNumberEnum
+        {
+            AtLeastOnSpeed = 1,
+            AtLeastTwoSpeeds = 2,
+            AtLeastThreeSpeeds = 3,
+        }
+
         // Bits of the zone's status flags
         [Flags]
         public enum FlagEnum

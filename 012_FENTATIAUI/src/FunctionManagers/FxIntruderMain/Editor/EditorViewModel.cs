@@ -37,11 +37,9 @@ namespace FENTATIA.UI.FunctionManagers.FxIntruderMain.Editor
             if (this.FxModel is null)
                 return;
 
-            // Assumes TimerReset content is AssetCoreStruct<int>; any other type makes the cast
-            // null and this line throws.
-            this.TimerReset = (this.FxModel.TimerReset.Content as AssetCoreStruct<int>).CurrentValue;
+            this.TimerReset = this.FxModel.TimerReset.Content.CurrentValue;
             // Printf is an int asset; its value becomes the log switch through SetEnable.
-            this.Log.SetEnable((this.FxModel.Printf.Content as AssetCoreStruct<int>).CurrentValue);
+            this.Log.SetEnable(this.FxModel.Printf.Content.CurrentValue);
         }
 
         protected override void OnDefault()
@@ -51,8 +49,8 @@ namespace FENTATIA.UI.FunctionManagers.FxIntruderMain.Editor
 
             // Restores defaults only in the editor fields; the model is untouched until OnSave
             // runs.
-            this.TimerReset = (this.FxModel.TimerReset.Content as AssetCoreStruct<int>).Default;
-            this.Log.SetEnable((this.FxModel.Printf.Content as AssetCoreStruct<int>).Default);
+            this.TimerReset = this.FxModel.TimerReset.Content.Default;
+            this.Log.SetEnable(this.FxModel.Printf.Content.Default);
         }
 
         protected override bool OnCheckData()
@@ -64,12 +62,12 @@ namespace FENTATIA.UI.FunctionManagers.FxIntruderMain.Editor
             var isModified = false;
             var intVal = 0;
 
-            intVal = (this.FxModel.TimerReset.Content as AssetCoreStruct<int>).CurrentValue;
+            intVal = this.FxModel.TimerReset.Content.CurrentValue;
             // Each field is ORed in, so one differing field is enough to mark the whole function
             // modified, e.g. TimerReset 5 against a stored 3.
             isModified |= this.TimerReset != intVal;
 
-            intVal = (this.FxModel.Printf.Content as AssetCoreStruct<int>).CurrentValue;
+            intVal = this.FxModel.Printf.Content.CurrentValue;
             // Compares against the live CurrentValue, not the default, so restoring defaults
             // counts as a change when they differ.
             isModified |= this.Log.LogEnable != intVal;

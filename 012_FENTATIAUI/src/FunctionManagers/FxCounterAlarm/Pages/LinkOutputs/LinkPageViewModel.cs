@@ -17,7 +17,7 @@ namespace FENTATIA.UI.FunctionManagers.FxCounterAlarm.Pages.LinkOutputs {
         public LinkPageViewModel(
             LocalGroupOptions localGroup,
             LocalGroupSignals signalGroup,
-            FunctionManagerBaseViewModel fmvm) : base(localGroup, signalGroup, fmvm, inputRows: true, outputRows: true) {
+            FunctionManagerBaseViewModel fmvm) : base(localGroup, signalGroup, fmvm) {
             // Starts with all four types; OnReloadViewModel replaces this list with one that
             // depends on the function's mode.
             OutputTypeList = new Dictionary<int, string>();

@@ -15,7 +15,7 @@ namespace FENTATIA.UI.FunctionManagers.FxHourCounter.Pages.LinkOutputs
     public class LinkPageViewModel : LinkPageViewModelBase
     {
         public LinkPageViewModel(LocalGroupOptions localGroup, LocalGroupSignals signalGroup, FunctionManagerBaseViewModel fmvm)
-            : base(localGroup, signalGroup, fmvm, singleRowMode: true, showSignalToPick: true)
+            : base(localGroup, signalGroup, fmvm)
         {
             // Keys are the stored OutputType values: 0 is alarm, 1 is warning.
             OutputTypeList = new Dictionary<int, string>();

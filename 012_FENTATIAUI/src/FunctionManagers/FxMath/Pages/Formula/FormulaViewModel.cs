@@ -787,6 +787,26 @@ namespace FENTATIA.UI.FunctionManagers.FxMath.Pages.Formula
         }
 
         /// <summary>
+        /// The linearisation's Y at x, as the chart draws it: the straight line between the two
+        /// coordinates around x (in X order); before the first or after the last coordinate that
+        /// coordinate's Y; 0 while the table is empty.
+        /// </summary>
+        public double CalculateXY(double x)
+        {
+            var points = LinCoordinates.OrderBy(o => o.ValueX).ToList();
+            if (points.Count == 0)
+                return 0;
+            if (x <= points[0].ValueX)
+                return points[0].ValueY;
+            for (var i = 1; i < points.Count; i++)
+            {
+                if (x <= points[i].ValueX)
+                    return points[i - 1].ValueY + (points[i].ValueY - points[i - 1].ValueY) * (x - points[i - 1].ValueX) / (points[i].ValueX - points[i - 1].ValueX);
+            }
+            return points[points.Count - 1].ValueY;
+        }
+
+        /// <summary>
         /// Builds the linearisation lookup from X to Y. Two rows with the same X make Add throw.
         /// </summary>
         public Dictionary<double, double> toDict()

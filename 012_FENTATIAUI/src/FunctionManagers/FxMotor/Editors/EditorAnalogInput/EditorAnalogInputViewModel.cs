@@ -23,7 +23,7 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorAnalogInput
         /// </summary>
         public EditorAnalogInputViewModel(FnBase fun, FunctionManagerBaseViewModel fvm = null, int type = 0, bool functionManagerMode = true) : base(fun, fvm, type, functionManagerMode)
         {
-            ResolutionList = Common.Resolution.GetMapResolution();
+            ResolutionList = FENTATIA.Common.Resolution.GetMapResolution();
             Increment = 1;
         }
 
@@ -391,7 +391,7 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorAnalogInput
             // The selector is built only once, so a second load keeps the existing instance; later
             // label changes go through SetLabel.
             if (LabelUnitSelector == null)
-                LabelUnitSelector = new LabelUnitSelectorContent(FxModel.AnalogInput.InLabel.CurrentValue);
+                LabelUnitSelector = new LabelUnitSelectorContent(FxModel.AnalogInput.InLabel.CurrentValue, FunctionViewModel);
             //InResolution
             InResolutionTxt = FxModel.AnalogInput.InResolution.LocalizationKey.Localize();
             //InMin

@@ -101,11 +101,8 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Pages.LinkMotorModule
             var allMotorModules = new List<int>();
 
 
-            // Modules of both motor-capable object types are gathered; a module matching both
-            // queries would appear twice, but the Rows lookup below reuses the row, so it yields
-            // one row.
-            allMotorModules.AddRange(Project.GetAllModules().Where(o => o.ObjectType == EObjectType.OT_MODULE_4_MOTORI_ELETTRICI).Select(o => o.UId).ToList());
-            allMotorModules.AddRange(Project.GetAllModules().Where(o => o.ObjectType == EObjectType.OT_MODULE_2_8_FOTO_ING_O_MOTORI_ELETTRICI).Select(o => o.UId).ToList());
+            // The motor modules are gathered by their family, as the bus compile lists them.
+            allMotorModules.AddRange(Project.GetAllModules().Where(o => o.Family == ElementFamilies.Module__MotorSmart).Select(o => o.UId).ToList());
 
 
             foreach (var id in allMotorModules)
@@ -320,9 +317,9 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Pages.LinkMotorModule
             ImagePath = ObjectTypeManager.Instance.GetIconPath(Module);
             Id = Module.UId;
 
-            // The Sin text is shown only for Profibus and Ethernet modules; other network families
-            // get an empty, hidden value.
-            if (Module.NetFamily == NetworkFamilies.NF_PROFIBUS || Module.NetFamily == NetworkFamilies.NF_ETHERNET)
+            // The Sin text is shown only for the networks the link pages show it for (DALI and
+            // EnOcean); other network families get an empty, hidden value.
+            if (Module.NetFamily == NetworkFamilies.Dali || Module.NetFamily == NetworkFamilies.Enocean)
             {
                 Sin = Module.GetSinTxt();
                 SinVisibility = Visibility.Visible;

@@ -91,10 +91,9 @@ public class EditorEnergySaveViewModel : EditorVm
         this.TimerEsTxt = this.FxModel.EnergySave.Timer.LocalizationKey.Localize(null);
         this.Action1Txt = this.FxModel.EnergySave.Action1.LocalizationKey.Localize(null);
         this.Action2Txt = this.FxModel.EnergySave.Action2.LocalizationKey.Localize(null);
-        // Both panels are built on the model's own command objects with the same part number, and
-        // isSmart is false for both.
-        this.Action1 = new ActionPanelViewModel(this.FxModel.EnergySave.Action1.Cmd, this.FxModel.RawFunction.GetPartNumber(), this.FxModel, isSmart: false);
-        this.Action2 = new ActionPanelViewModel(this.FxModel.EnergySave.Action2.Cmd, this.FxModel.RawFunction.GetPartNumber(), this.FxModel, isSmart: false);
+        // Both panels are built on the model's own command objects with the same part number.
+        this.Action1 = new ActionPanelViewModel(this.FxModel.EnergySave.Action1.Cmd, this.FxModel.RawFunction.GetPartNumber(), this.FxModel);
+        this.Action2 = new ActionPanelViewModel(this.FxModel.EnergySave.Action2.Cmd, this.FxModel.RawFunction.GetPartNumber(), this.FxModel);
     }
 
     /// <inheritdoc />

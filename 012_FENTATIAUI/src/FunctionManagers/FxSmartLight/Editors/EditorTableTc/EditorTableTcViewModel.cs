@@ -363,6 +363,25 @@ public class EditorTableTcViewModel : EditorVm
         _disableUpdate = false;
     }
 
+    /// <summary>
+    /// The Tc the chart shows at a time of day (seconds): the straight line between the two chart
+    /// points around it, in time order; the nearest point's Tc outside them; 0 with no points.
+    /// </summary>
+    public double CalculateXy(double time)
+    {
+        var points = (ChartList ?? new AsyncObservableCollection<RowTableTc>()).OrderBy(o => o.Time).ToList();
+        if (points.Count == 0)
+            return 0;
+        if (time <= points[0].Time)
+            return points[0].Tc.PValue;
+        for (var i = 1; i < points.Count; i++)
+        {
+            if (time <= points[i].Time)
+                return points[i - 1].Tc.PValue + (double)(points[i].Tc.PValue - points[i - 1].Tc.PValue) * (time - points[i - 1].Time) / (points[i].Time - points[i - 1].Time);
+        }
+        return points[points.Count - 1].Tc.PValue;
+    }
+
     private bool _disableUpdate;
     private Model.Core.Functions.v2.FnSmartLight? _fxModel;
     private SmartLightViewModel? _functionSmartLightViewModel;

@@ -177,13 +177,8 @@ public class LinkPageIGlassViewModel : LinkPageVm
 		_disableUpdate = true;
 		Rows.Clear();
 		List<int> list = new List<int>();
-		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => ((IElement)o).ObjectType == ObjectsType.IGlassTherAbsDimmerColor)
-			select ((IElement)o).UId).ToList());
-		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => ((IElement)o).ObjectType == ObjectsType.IGlassTherDelDimmerColor)
-			select ((IElement)o).UId).ToList());
-		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => ((IElement)o).ObjectType == ObjectsType.IGlassTherPidDimmerColor)
-			select ((IElement)o).UId).ToList());
-		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => ((IElement)o).ObjectType == ObjectsType.IGlassTherMixDimmerColor)
+		// The glass dimmer modules, by their family as the bus compile lists them.
+		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => o.Family == Model.Common.ElementFamilies.Module__IGlassDimmer)
 			select ((IElement)o).UId).ToList());
 		HashSet<int> igd = OptionManager.Instance.GetIGlassDimmerAlreadyLinked(Fun.RawFunction.UId);
 		foreach (int item in list)

@@ -253,9 +253,9 @@ public class LinkPageIGlassViewModelRow : BaseViewModel
         // IdParent equals the module's own UId, so a module row points at itself; signal rows use
         // this same value as their parent key.
         this.IdParent = this.Module.UId;
-        // Only radio and OnePlus modules carry a SIN, so only they show it; other modules keep the
-        // empty string and a hidden column.
-        if (this.Module.NetFamily is Model.Common.NetworkFamilies.Radio or Model.Common.NetworkFamilies.OnePlus)
+        // Only the networks the link pages show a SIN for (DALI and EnOcean) show it; other modules
+        // keep the empty string and a hidden column.
+        if (this.Module.NetFamily is Model.Common.NetworkFamilies.Dali or Model.Common.NetworkFamilies.Enocean)
         {
             this.Sin = this.Module.GetSinTxt();
             this.SinVisibility = Visibility.Visible;

@@ -159,7 +159,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
 
             // The work mode flags drive everything below: which signals are offered, the zone
             // roles and which columns are visible.
-            _cfgFlag = cfg.WorkMode;
+            _cfgFlag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
             UpdateAvailableOuputs();
             _reloadCount++;
         }
@@ -456,7 +456,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                             // with priority 0.
                             var row = RowsList.FirstOrDefault(o => o.Id == iSig.UId);
                             if (row == null)
-                                row = CreateRow(iSig, 0, OptionFamilies.Advanced);
+                                row = CreateRow(iSig, 0, OptionFamilies.Signal_Dimmer);
                             Rows.Add(row);
                             AddParentRowLocation(row);
                             AddParentRowProvider(row);
@@ -492,7 +492,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
             var signal = row.Signal.GetSignalAdvanceProperty();
 
             // The signal's advanced property decides between Dali2 and DaliT8. Smart, 10V and
-            // Widup are told apart by ObjectType instead.
+            // Widup are told apart by the signal modality the outputs are listed by.
             if (signal is Dali2GearSig)
             {
                 if (ModuleDataDali2 == null)
@@ -506,7 +506,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
 
                 // For a single DALI signal, the limit equals the zone count of the work mode: 3, 2
                 // or 1.
-                SmartLightEnum.CfgFlagEnum flag = cfg.WorkMode;
+                SmartLightEnum.CfgFlagEnum flag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
                 if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
                     SignalGroup.SignalNumberMax = 3;
                 else if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity2Zone))
@@ -523,7 +523,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 }
                 ModuleDataDali2.LoadFromGroup(iDiG);
 
-                if (cfg.WorkMode.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
+                if (((SmartLightEnum.CfgFlagEnum)cfg.WorkMode).HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
                     SignalGroup.SignalNumberMax = 3;
                 else
                     SignalGroup.SignalNumberMax = 3;
@@ -537,7 +537,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 }
                 ModuleDataDaliT8.LoadFromGroup(iDiT, Fun);
 
-                SmartLightEnum.CfgFlagEnum flag = cfg.WorkMode;
+                SmartLightEnum.CfgFlagEnum flag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
                 if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
                     SignalGroup.SignalNumberMax = 3;
                 else if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity2Zone))
@@ -554,7 +554,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 }
                 ModuleDataDaliT8.LoadFromSignal(iDi, Fun);
 
-                SmartLightEnum.CfgFlagEnum flag = cfg.WorkMode;
+                SmartLightEnum.CfgFlagEnum flag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
                 if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
                     SignalGroup.SignalNumberMax = 3;
                 else if (flag.HasFlag(SmartLightEnum.CfgFlagEnum.Intensity2Zone))
@@ -562,7 +562,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 else
                     SignalGroup.SignalNumberMax = 1;
             }
-            else if(row.Signal.ObjectType == ObjectType.DimmerSmart3V || row.Signal.ObjectType == ObjectType.DimmerSmart2V)
+            else if(row.Signal.GetSignalModality() == "DimmerSmart")
             {
                 if (ModuleDataSmart == null)
                 {
@@ -570,8 +570,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                     _moduleSelected = "DimmerSmart";
                 }
             }
-            else if (row.Signal.ObjectType == ObjectType.DimmerSmart10V || row.Signal.ObjectType == ObjectType.DimmerSmart10VB ||
-                     row.Signal.ObjectType == ObjectType.DimmerSmart5A || row.Signal.ObjectType == ObjectType.DimmerSmart2A)
+            else if (row.Signal.GetSignalModality() == "Dimmer10V")
             {
                 if (ModuleDataSmart10V == null)
                 {
@@ -579,8 +578,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                     _moduleSelected = "Dimmer10V";
                 }
             }
-            else if (row.Signal.ObjectType == ObjectType.DimmerWiDup2_3V || row.Signal.ObjectType == ObjectType.DimmerWiDup2_2V ||
-                     row.Signal.ObjectType == ObjectType.DimmerWiDup2_10V || row.Signal.ObjectType == ObjectType.DimmerWiDup2_10VB)
+            else if (row.Signal.GetSignalModality() == "DimmerWidup")
             {
                 if (ModuleDataWidup == null)
                 {

@@ -221,7 +221,7 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Pages.LinkTemdis
 			var type= TemperatureZoneEnum.GetControlType(optfun.ConfigFlags);
 			foreach (var row in RowsList)
 			{
-				row.ReloadMode(type);
+				row.ReloadMode((int)type);
 			}
 		}
 

@@ -6,7 +6,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup
     /// Common base type of the links of a function's local group (inputs, commands, outputs):
     /// the UId of the linked element (signal, module or function).
     /// </summary>
-    public abstract class BaseLink
+    public class BaseLink
     {
         [JsonProperty("Id")]
         public int Id { get; set; }

@@ -7,6 +7,7 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
 using FENTATIA.UI.Controls;
 using FENTATIA.Localization;
+using FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorSetPoints.Set
 {
