@@ -7,6 +7,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.RoomLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SpecificAsset;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -163,6 +164,33 @@ namespace FENTATIA.Tests.ObjectModel
             flags = SmartLightEnum.GetFlagsFromWorkMode(flags, 0);
             Assert.False(flags.HasFlag(SmartLightEnum.CfgFlagEnum.CfgIsDimmer) || flags.HasFlag(SmartLightEnum.CfgFlagEnum.Control));
             Assert.True(flags.HasFlag(SmartLightEnum.CfgFlagEnum.Tc));
+        }
+
+        [Fact]
+        public void CustomScenesAndSequenceStepsKeepWhatTheEditorsSave()
+        {
+            var options = new Options();
+            FnSmartLightOptionHelper.SetupOptions(7, new Ids(), options);
+
+            // A custom scene keeps its name and whether only the bus reaches it.
+            var scene = Option<SmartLightScene>(options, "S2");
+            scene.Name.Value = "Meeting";
+            scene.BusOnly.Value = true;
+            var readScene = new SmartLightScene(1, 7, "S2", null);
+            readScene.UpdateFromSerializedObject(scene.GetSerializedObject());
+            Assert.Equal(("Meeting", true), (readScene.Name.CurrentValue, readScene.BusOnly.CurrentValue));
+
+            // A sequence keeps its steps in order, each with its delay and command, and its target.
+            var sequence = Option<SmartLightSequence>(options, "SequenceA");
+            sequence.Sequence.SequenceList.Add(new SequenceRecord(30, new FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionSmartLight { ActionScene = 3 }));
+            sequence.Sequence.SequenceList.Add(new SequenceRecord(0, new FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionSmartLight { ActionBasic = 2 }));
+            sequence.EnableTarget.Value = true;
+            sequence.Target.Value = 40;
+            var readSequence = new SmartLightSequence(1, 7, true, "SequenceA", null);
+            readSequence.UpdateFromSerializedObject(sequence.GetSerializedObject());
+            Assert.Equal(new[] { 30, 0 }, readSequence.Sequence.SequenceList.Select(o => o.Delay));
+            Assert.Equal((3, 2), (readSequence.Sequence.SequenceList[0].Action.ActionScene, readSequence.Sequence.SequenceList[1].Action.ActionBasic));
+            Assert.Equal((true, 40), (readSequence.EnableTarget.Value, readSequence.Target.Value));
         }
     }
 }
