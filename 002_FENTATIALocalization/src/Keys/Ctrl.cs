@@ -219,6 +219,7 @@ public static partial class Ctrl
         public static readonly Key CtrlFw = "CtrlFw";
         public static readonly Key MasterFw = "MasterFw";
         public static readonly Key Upgrade = "Upgrade";
+        public static readonly Key ProjectName = "ProjectName";
     }
     /// <summary>
     /// Keys for the reset and reboot commands.

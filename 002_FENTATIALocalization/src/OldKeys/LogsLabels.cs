@@ -162,6 +162,7 @@ namespace FENTATIA.Localization.OldKeys
         public static readonly Key ReportManagerAccountsWithoutServerAddress = "ReportManagerAccountsWithoutServerAddress";
         public static readonly Key ReportManagerAccountsWithoutSenderTo = "ReportManagerAccountsWithoutSenderTo";
         public static readonly Key ActiveIntegratedCpyWithMultiConfiguration = "ActiveIntegratedCpyWithMultiConfiguration";
+        public static readonly Key Duplicate_Uid = "Duplicate_Uid";
         /// <summary>
         /// Must stay below every key. Static fields initialize in textual order, so any key added
         /// after this line would still be null while AllKey is constructed.

@@ -33,6 +33,19 @@ namespace FENTATIA.ObjectModel.CommonReference
         Pannello_XTree,
         Colibrì,
         BACnet_GateWay_IB,
-        Etere
+        Etere,
+        // The tool versions the user-settings restore, the about window, the master generator and the finders compare against.
+        NONE,
+        V3,
+        V4,
+        V5,
+        V6,
+        V7,
+        SH,
+        SB,
+        M2tq,
+        AMI,
+        KNX,
+        Generic
     }
 }

@@ -248,6 +248,8 @@ namespace FENTATIA.Model.Common
 
         ActiveIntegratedCpyWithMultiConfiguration,
 
-        ReportManagerAccountsWithoutSenderTo
+        ReportManagerAccountsWithoutSenderTo,
+
+        Duplicate_Uid
     }
 }

@@ -73,6 +73,14 @@ namespace FENTATIA.Model.Extensions
             return partNumber == PartNumbersString.VMODULE_MODBUS_01;
         }
 
+        /// <summary>
+        /// A sub-master's part number: the module the factory makes of it is a sub-master.
+        /// </summary>
+        public static bool IsSubmasterModule(this string partNumber)
+        {
+            return Core.Modules.FactoryModule.GetNewModule(partNumber) is IModuleSubMaster;
+        }
+
         public static bool IsWiV1Module(this string partNumber)
         {
             return WiV1Modules.Contains(partNumber);

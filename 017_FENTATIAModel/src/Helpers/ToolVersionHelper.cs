@@ -69,6 +69,24 @@ namespace FENTATIA.Model.Helpers
         }
 
         /// <summary>
+        /// Name of the tool shown in the about window's title.
+        /// </summary>
+        public string GetToolName()
+        {
+            return "UWP Tool";
+        }
+
+        /// <summary>
+        /// Firmware of the connected controller, as its system information reports it; empty
+        /// while no controller is connected or before the information has arrived.
+        /// </summary>
+        public string GetControllerFirmwareRevision()
+        {
+            var ctrlManager = CtrlManager.CtrlManager.Instance;
+            return ctrlManager.IsConnected ? ctrlManager.GetCtrlData().System.CtrlFw ?? string.Empty : string.Empty;
+        }
+
+        /// <summary>
         /// Default folder of the user's configurations.
         /// </summary>
         public string GetToolFolderPath()

@@ -37,7 +37,6 @@ using FENTATIA.UwpRemoteClients;
 
 		#region Public Members
 
-	        public delegate void CloseParentWindow();
 	        public CloseParentWindow OnCloseParentWindow;
 	        private string _releaseNotesMarkdown;
 	        #region Properties

@@ -12,6 +12,7 @@ using FENTATIA.Model.Tasks;
 
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Factories;
+using FactoryModule = FENTATIA.Model.Core.Modules.FactoryModule;
 
 using FENTATIA.Model.Tasks.ModulesDiscovery;
 using FENTATIA.Model.Helpers;
@@ -152,7 +153,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
             _isSubMaster = false;
             // The image path is resolved once here; ImagePath does not follow later part-number
             // changes.
-            _imagePath = module.PartNumber.GetModuleImagePathByPartNumber();
+            _imagePath = DescriptiveInformationHelper.GetModuleImagePathByPartNumber(module.PartNumber);
             _discovered = module;
 
 			// Initialize the match item collection and fill it with the corresponding matching items
@@ -200,7 +201,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
 				_discovered.PropertyChanged -= OnDiscoveredPropertyChanged;
 
             _isSubMaster = true;
-            _imagePath = subMaster.PartNumber.GetModuleImagePathByPartNumber();
+            _imagePath = DescriptiveInformationHelper.GetModuleImagePathByPartNumber(subMaster.PartNumber);
             _discovered = subMaster;
 
 			// Initialize the match item collection and fill it with the corresponding matching items

@@ -239,23 +239,23 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         /// </summary>
         private void windowsMatchingModules_Loaded(object sender, RoutedEventArgs e)
         {
-            Button closeButton = this.FindElementByName(DXWindow.ButtonParts.PART_CloseButton.ToString()) as Button;
+            Button closeButton = LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_CloseButton.ToString()) as Button;
             closeButton.IsHitTestVisible = false;
             closeButton.Opacity = 0;
 
-            Button fullScreenButton = this.FindElementByName(DXWindow.ButtonParts.PART_FloatingModeButton.ToString()) as Button;
+            Button fullScreenButton = LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_FloatingModeButton.ToString()) as Button;
             fullScreenButton.IsHitTestVisible = false;
             fullScreenButton.Opacity = 0;
 
-            Button floatingModeButton = this.FindElementByName(DXWindow.ButtonParts.PART_FullScreenButton.ToString()) as Button;
+            Button floatingModeButton = LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_FullScreenButton.ToString()) as Button;
             floatingModeButton.IsHitTestVisible = false;
             floatingModeButton.Opacity = 0;
 
-            Button fullScreenModeButton = this.FindElementByName(DXWindow.ButtonParts.PART_FloatingModeButton.ToString()) as Button;
+            Button fullScreenModeButton = LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_FloatingModeButton.ToString()) as Button;
             fullScreenModeButton.IsHitTestVisible = false;
             fullScreenModeButton.Opacity = 0;
 
-            Button restoreButton = this.FindElementByName(DXWindow.ButtonParts.PART_RestoreButton.ToString()) as Button;
+            Button restoreButton = LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_RestoreButton.ToString()) as Button;
             restoreButton.IsHitTestVisible = false;
             restoreButton.Opacity = 0;
         }

@@ -7,6 +7,7 @@ using DevExpress.Xpf.Core;
 using FENTATIA.IO;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Helpers.CheckUpdate;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Common;
@@ -44,9 +45,9 @@ namespace FENTATIA.UI.Windows.About
                     // reply.
                     Cursor = Cursors.Arrow;
 
-                    // Only a CommandStateChanged for a Controller_GetInfo command is handled, and
+                    // Only a reply (Connected) carrying a Controller_GetInfo command is handled, and
                     // all other commands and states are ignored.
-                    if (state == CommunicationManagerEventArgs.States.CommandStateChanged &&
+                    if (state == CommunicationManagerEventArgs.States.Connected &&
                         e.Command is FENTATIA.IO.RemoteCommands.Controller.Controller_GetInfo)
                     {
                         // Kept so the clipboard text can include the controller details.

@@ -14,6 +14,7 @@ using FENTATIA.Model.WorkSpace;
 using FENTATIA.Localization;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.About

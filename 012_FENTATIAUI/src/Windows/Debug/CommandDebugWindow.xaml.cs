@@ -8,6 +8,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Shell;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Windows.Debug
 {

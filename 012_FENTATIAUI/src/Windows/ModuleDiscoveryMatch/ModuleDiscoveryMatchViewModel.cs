@@ -4,6 +4,7 @@ using System.Linq;
 using FENTATIA.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
+using FactoryModule = FENTATIA.Model.Core.Modules.FactoryModule;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;

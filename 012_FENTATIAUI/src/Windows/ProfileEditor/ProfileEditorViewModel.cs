@@ -713,47 +713,47 @@ namespace FENTATIA.UI.Windows.ProfileEditor
 
                 Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(1), 1));
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_2))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P02))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(2), 2));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_3))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P03))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(3), 3));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_4))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P04))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(4), 4));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_5))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P05))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(5), 5));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_6))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P06))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(6), 6));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_7))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P07))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(7), 7));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_8))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P08))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(8), 8));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_9))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P09))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(9), 9));
                 }
 
-                if (bits.HasFlag(DataEnum.PrjEnBit.Bit_10))
+                if (bits.HasFlag(DataEnum.PrjEnBit.P10))
                 {
                     Profiles.Add(new RowProfileEditorViewModel(WorkSpace.GetProjectProfile(10), 10));
                 }

@@ -11,6 +11,11 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 	/// </summary>
 	public class CtrlDataGroupSystem : CtrlDataGroup
 	{
+		/// <summary>
+		/// Name of the project the controller runs, shown first by the about window; the live system
+		/// information carries no such field, so it stays null until something sets it.
+		/// </summary>
+		public string ProjectName { get; set; }
 		public string CtrlPn { get; set; }
 		public string CtrlMac { get; set; }
 		public string CtrlSn { get; set; }

@@ -73,5 +73,17 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Gateway legacy con immagine Modbus
         /// </summary>
         IG_MODBUS,
+        // The controller models the profile editor's discovery groups its rows by (Windows/ProfileEditor/Discovery).
+        Cct,
+        Th,
+        Ict,
+        Pt,
+        Wrc_01,
+        Wrc_02,
+        Dt,
+        P7,
+        Rtu,
+        Rtu_332_A,
+        Unknown,
     }
 }

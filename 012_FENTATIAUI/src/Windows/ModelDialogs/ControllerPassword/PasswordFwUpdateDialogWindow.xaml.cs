@@ -46,7 +46,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.ControllerPassword
                         btnConfirm.IsEnabled = false;
                         break;
 
-                    case CommunicationManagerEventArgs.States.CommandReceived:
+                    case CommunicationManagerEventArgs.States.Connected:
                         if (e.Command is Controller_GetInfo)
                         {
                             Controller_GetInfo cmd = e.Command as Controller_GetInfo;
@@ -108,7 +108,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.ControllerPassword
             // requests controller info. The info reply reaches the handler above, which closes the
             // dialog or updates the unlock state. A rejected password leaves the dialog open.
             IBaseCommand cmd = CommunicationManagerFactory.GetCommand_ProtectionExecuteActionOnOldFwUpdate(txtControllerPassword.Password,
-                                                                                                       ProtectionActions.RemovePassword);
+                                                                                                       ProtectionActions.RemoveAll);
             Installation.CommunicationManager.SendCommand(cmd);
             Thread.Sleep(40);
             Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());

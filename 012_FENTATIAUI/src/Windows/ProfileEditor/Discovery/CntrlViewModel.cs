@@ -36,9 +36,7 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
 
             // Any model not listed in the switch keeps group 10, the same group as Unknown.
             GroupType = 10;
-            // GroupType codes run 0 to 10 in this order. UpdateCommandEnable compares them against
-            // (int)ModelNames values, so the two stay in agreement only while the enum declares
-            // its members in this same order starting at 0.
+            // GroupType codes run 0 to 10 in the order of the models below.
             switch (cntrl.ModelName) {
                 case ModelNames.Cct:
                     GroupType = 0;

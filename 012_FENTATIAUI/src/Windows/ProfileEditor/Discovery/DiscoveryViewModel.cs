@@ -243,9 +243,8 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
                 return;
             }
 
-            // Compares the stored GroupType number against enum values. See the ordering rule in
-            // CntrlViewModel.
-            if (CurrentCntrl.GroupType != (int)ModelNames.P7 && CurrentCntrl.GroupType != (int)ModelNames.Rtu && CurrentCntrl.GroupType != (int)ModelNames.Rtu_332_A) {
+            // Only P7, Rtu and Rtu_332_A controllers can be added to a profile.
+            if (CurrentCntrl.Cntrl.ModelName != ModelNames.P7 && CurrentCntrl.Cntrl.ModelName != ModelNames.Rtu && CurrentCntrl.Cntrl.ModelName != ModelNames.Rtu_332_A) {
                 AddToProfileEnable = false;
                 return;
             }
