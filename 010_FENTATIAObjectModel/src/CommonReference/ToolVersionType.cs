@@ -46,6 +46,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         M2tq,
         AMI,
         KNX,
-        Generic
+        Generic,
+        Compact250,
+        ProfessionalSimulator
     }
 }

@@ -12,18 +12,18 @@ namespace FENTATIA.UI.Finder
     public static class Extensions
     {
         /// <summary>
-        /// Returns null when the work mode is not dps700s. In that mode it returns an empty string
+        /// Returns null when the work mode is not the glass dimmer's dimmer interface input. In that mode it returns an empty string
         /// when no dimmer interface option exists. SingleOrDefault throws if the mode has more than
         /// one such option.
         /// </summary>
         public static string GetIglassDimmerInterface(this ISignal iSignal)
         {
-            if (iSignal.CurrentWorkMode != SignalWorkModes.dps700s)
+            if (iSignal.CurrentWorkMode != SignalModalities.In_Real_Digital_Dimmer_Interface)
             {
                 return null;
             }
 
-            var iGlassDimmerInterfaceOption = iSignal.OptionsForCurrentWorkMode.SingleOrDefault(p => p.OptionFamily == OptionFamilies.DimmerInterface) as OptionIglassDimmerInterface;
+            var iGlassDimmerInterfaceOption = iSignal.OptionsForCurrentWorkMode.SingleOrDefault(p => p.OptionFamily == OptionFamilies.Signal_DimmerInterfaceOptConsumeMode) as OptionIglassDimmerInterface;
             string selectedDimmerInterface = string.Empty;
             if (iGlassDimmerInterfaceOption != null)
             {
@@ -46,8 +46,8 @@ namespace FENTATIA.UI.Finder
             {
                 value = value = iSignal.Provider.UId.ToString() + "_DIM1";
             }
-            else if (iSignal.CurrentWorkMode == SignalWorkModes.DP35 || iSignal.CurrentWorkMode == SignalWorkModes.DPG1 ||
-                     iSignal.CurrentWorkMode == SignalWorkModes.DPG3 || iSignal.CurrentWorkMode == SignalWorkModes.DPG5)
+            else if (iSignal.CurrentWorkMode == SignalModalities.DP35 || iSignal.CurrentWorkMode == SignalModalities.DPG1 ||
+                     iSignal.CurrentWorkMode == SignalModalities.DPG3 || iSignal.CurrentWorkMode == SignalModalities.DPG5)
             {
                 // Ordinals up to 4 fall in group 1 and higher ones in group 2. For example,
                 // ordinal 5 on provider 12 gives "12_DIM2".

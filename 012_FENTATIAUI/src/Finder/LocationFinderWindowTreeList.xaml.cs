@@ -194,20 +194,20 @@ namespace FENTATIA.UI.Finder
 
                 if(module.PartNumber.IsLlpModule())
                 {
-                    return selectedLocation.Family == ElementFamilies.Llpd;
+                    return selectedLocation.Family == ElementFamilies.Location__Line;
                 }
 
-                return selectedLocation.Family != ElementFamilies.Llpd && selectedLocation.Family != ElementFamilies.Llpm;
+                return selectedLocation.Family != ElementFamilies.Location__Line && selectedLocation.Family != ElementFamilies.Location__Lane;
             }
 
             if (this.CurrentElementToEdit is ILocation)
             { 
-                return selectedLocation.Family != ElementFamilies.Llpd && selectedLocation.Family != ElementFamilies.Llpm;
+                return selectedLocation.Family != ElementFamilies.Location__Line && selectedLocation.Family != ElementFamilies.Location__Lane;
             }
 
             if (this.CurrentElementToEdit is IFunction)
             {
-                return selectedLocation.Family != ElementFamilies.Llpd && selectedLocation.Family != ElementFamilies.Llpm;
+                return selectedLocation.Family != ElementFamilies.Location__Line && selectedLocation.Family != ElementFamilies.Location__Lane;
             }
             return false;
         }

@@ -50,8 +50,8 @@ namespace FENTATIA.UI.Finder
 			LocalizeComponent();
 			// The details column is only shown for the Compact250 and ProfessionalSimulator tool
 			// types.
-			colSignalDetails.Visible = CurrentInstallation.CurrentToolVersion.ToolType == CommonReference.ToolVersionType.Compact250
-				|| CurrentInstallation.CurrentToolVersion.ToolType == CommonReference.ToolVersionType.ProfessionalSimulator;
+			colSignalDetails.Visible = CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.Compact250
+				|| CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.ProfessionalSimulator;
 		}
 
 		/// <summary>

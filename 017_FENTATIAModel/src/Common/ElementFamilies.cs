@@ -491,5 +491,10 @@ namespace FENTATIA.Model.Common
 		// function wizards' grouping rows (DummyElement) also take.
 		System,
 		State,
+		// The function items of info, request, post and macro signals, which the signal finder keeps module signals from.
+		SignalInfo,
+		SignalReq,
+		SignalPost,
+		SignalMacro,
 	}
 }

@@ -58,7 +58,10 @@ namespace FENTATIA.Model.Common
         /// <summary>
         /// Lora Network type.
         /// </summary>
-        LoRa
+        LoRa,
+        // The older networks whose devices the signal finder shows no usage figures for.
+        FTC,
+        DFTC
     }
 
     /// <summary>
@@ -92,6 +95,8 @@ namespace FENTATIA.Model.Common
         KnxTpSemantic = 10,
         WiredBreakerRCBO = 11,
         OneWire = 12,
+        // The older Dupline bus the signal finder writes diagnostic addresses for.
+        Fastnet = 13,
         // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
         Enocean = EnOcean
@@ -904,7 +909,9 @@ namespace FENTATIA.Model.Common
         Input = 1,
         Output = 2,
         Diagnostic = 3,
-        State = 4
+        State = 4,
+        // A search for inputs and outputs alike (the signal finder's criteria).
+        Both = 5
     }
     /// <summary>
     /// Values are explicit and not in declaration order: Short_ResetAndRevert is 28 while the Long_

@@ -474,10 +474,15 @@ namespace FENTATIA.Model.Common
         In_Real_Integer_Version_Software_LoraE5_Status = 471,
         In_Real_Integer_Version_Hardware_LoraE5_Status = 472,
         /// <summary>
-        /// The highest value defined so far. A new kind takes 474 or above, never a gap such as 41
-        /// to 99.
+        /// The highest value of the first commit. A new kind takes a value above the highest, never a
+        /// gap such as 41 to 99.
         /// </summary>
         In_Real_Counter_bittime_Status = 473,
+        // The simple Dupline dimmer's work modes the signal finder pairs into dimmer groups (Finder/Extensions).
+        DP35 = 474,
+        DPG1 = 475,
+        DPG3 = 476,
+        DPG5 = 477,
     }
 
     /// <summary>
