@@ -29,6 +29,12 @@ namespace FENTATIA.Model.ModbusDrivers
 
         public string DeviceKeyHash => DriverInfo.DriverKeyHash + DeviceKey;
 
+        /// <summary>
+        /// The part number of a module made from this device: its key hash, under which
+        /// FactoryModule.GetNewModuleDct finds the device.
+        /// </summary>
+        public string PartNumber => DeviceKeyHash;
+
         public override string ToString() => Device?.Name;
     }
 }

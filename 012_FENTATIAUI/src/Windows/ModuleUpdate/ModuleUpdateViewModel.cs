@@ -376,9 +376,9 @@ namespace FENTATIA.UI.Windows.ModuleUpdate
                             && o.Value.DriverInfo.DriverKeyHash != driverKey)
                         {
                             if (
-                                o.Value.DriverInfo.DriverItem.DriverStatus == DRIVER_STATUS.OFFICIAL ||
-                                o.Value.DriverInfo.DriverItem.DriverStatus == DRIVER_STATUS.RELEASE ||
-                                o.Value.DriverInfo.DriverItem.DriverStatus == DRIVER_STATUS.TEST
+                                o.Value.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.ReadyToUse ||
+                                o.Value.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.ComissioningEnable ||
+                                o.Value.DriverInfo.DriverItem.DriverStatus == StatusCodeEnum.ComissioningEnableWithWarnings
                             )
                             {
                                 // A temporary driver is rejected even when its status qualifies.
