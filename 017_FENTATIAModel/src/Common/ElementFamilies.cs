@@ -491,6 +491,11 @@ namespace FENTATIA.Model.Common
 		// function wizards' grouping rows (DummyElement) also take.
 		System,
 		State,
+		// The families the reports name (bus interfaces, the sub-devices of a converter, data
+		// logging modules); no module class here has them.
+		Interface,
+		Sub,
+		DataLogging,
 		// The function items of info, request, post and macro signals, which the signal finder keeps module signals from.
 		SignalInfo,
 		SignalReq,
