@@ -48,7 +48,17 @@ namespace FENTATIA.ObjectModel.CommonReference
         IntNet,
         IntNetExtended,
         BacNet,
-        // The tool types the element and signal finders compare against.
+        // The tool versions the user-settings restore, the about window, the master generator and the
+        // element and signal finders compare against.
+        NONE,
+        V3,
+        V4,
+        V5,
+        V6,
+        V7,
+        SH,
+        SB,
+        M2tq,
         AMI,
         KNX,
         Generic,

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Finder
     public static class Extensions
     {
         /// <summary>
-        /// Returns null when the work mode is not dps700s. In that mode it returns an empty string
+        /// Returns null when the work mode is not the glass dimmer's dimmer interface input. In that mode it returns an empty string
         /// when no dimmer interface option exists. SingleOrDefault throws if the mode has more than
         /// one such option.
         /// </summary>

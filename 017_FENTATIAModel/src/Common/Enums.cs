@@ -114,6 +114,8 @@ namespace FENTATIA.Model.Common
         KnxTpSemantic = 10,
         WiredBreakerRCBO = 11,
         OneWire = 12,
+        // The older Dupline bus the signal finder writes diagnostic addresses for.
+        Fastnet = 13,
         // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
         Dali = Dali2,
         Enocean = EnOcean,
@@ -123,8 +125,8 @@ namespace FENTATIA.Model.Common
         HsBus = SmartDupline,
         Eth_Con = ModbusRTU,
         Eth_Tcp = ModbusTCP,
-        PMP_700 = 13,
-        DataLogging = 14,
+        PMP_700 = 47,
+        DataLogging = 48,
         // The names the main views (functions, modules, signals) give: Dupline the wired Smart Dupline,
         // COMPATIBILITY the simple Dupline and WIRELESS_NETWORK_II the wireless Dupline; and networks
         // no module class here is on (numbered from 40, apart from the others).
@@ -138,10 +140,7 @@ namespace FENTATIA.Model.Common
         Bacnet = 43,
         DuplineFastIO = 44,
         FarWireless = 45,
-        WirelessWir = 46,
-        // The network whose diagnostic signals the element finder addresses by their three SIN
-        // parts; no module class here is on it.
-        Fastnet = 47
+        WirelessWir = 46
     }
 
     /// <summary>

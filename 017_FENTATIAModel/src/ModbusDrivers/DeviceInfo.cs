@@ -30,10 +30,10 @@ namespace FENTATIA.Model.ModbusDrivers
         public string DeviceKeyHash => DriverInfo.DriverKeyHash + DeviceKey;
 
         /// <summary>
-        /// Part number of the module the device becomes: driver and configuration names joined by an
-        /// underscore, as a DCT instrument's (InstrumentExtensions.GetPartNumber).
+        /// The part number of a module made from this device: its key hash, under which
+        /// FactoryModule.GetNewModuleDct finds the device.
         /// </summary>
-        public string PartNumber => DriverInfo?.Name + "_" + Device?.Name;
+        public string PartNumber => DeviceKeyHash;
 
         public override string ToString() => Device?.Name;
     }
