@@ -2492,6 +2492,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             Dif1,
             DataLogging,
             DataLoggingVarPer,
+            /// <summary>
             /// People counter modules and their paired inputs 6 to 9 that the people counter
             /// panel names; no module of this generation is of them yet.
             /// </summary>
