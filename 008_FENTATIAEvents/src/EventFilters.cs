@@ -16,10 +16,17 @@ namespace FENTATIA.Events {
       StartsWith,
       EndsWith,
       Contains,
-      // Events are delivered as they are published, once each and never queued twice, on the
-      // publisher's thread, and the handlers check the content themselves: these match like Match.
+      // Events are delivered as they are published, once each and never queued twice: these
+      // match like Match.
       OnlyOneTimeInQueue,
       Once,
+      // The names the main panel's details and the protection window subscribe with: delivery
+      // is synchronous on the publisher's thread, so these match like Match too.
+      SameThread,
+      Server,
+      AllExceptMine,
+      // The names the module manager's panels subscribe with (their handlers check the event's
+      // content themselves): these match like Match too.
       NoFilter,
       Ignore,
       UIThread,
@@ -52,6 +59,9 @@ namespace FENTATIA.Events {
         case FilterRules.Match:
         case FilterRules.OnlyOneTimeInQueue:
         case FilterRules.Once:
+        case FilterRules.SameThread:
+        case FilterRules.Server:
+        case FilterRules.AllExceptMine:
         case FilterRules.NoFilter:
         case FilterRules.Ignore:
         case FilterRules.UIThread:
