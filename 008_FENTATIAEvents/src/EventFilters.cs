@@ -16,8 +16,8 @@ namespace FENTATIA.Events {
       StartsWith,
       EndsWith,
       Contains,
-      // Events are delivered as they are published, once each and never queued twice: these
-      // match like Match.
+      // Events are delivered as they are published, once each and never queued twice, on the
+      // publisher's thread, and the handlers check the content themselves: these match like Match.
       OnlyOneTimeInQueue,
       Once,
       // The names the main panel's details and the protection window subscribe with: delivery
@@ -25,8 +25,8 @@ namespace FENTATIA.Events {
       SameThread,
       Server,
       AllExceptMine,
-      // The names the module manager's panels subscribe with (their handlers check the event's
-      // content themselves): these match like Match too.
+      // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
+      ThisInstanceOnly,
       NoFilter,
       Ignore,
       UIThread,
@@ -61,7 +61,8 @@ namespace FENTATIA.Events {
         case FilterRules.Once:
         case FilterRules.SameThread:
         case FilterRules.Server:
-        case FilterRules.AllExceptMine:
+        case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.NoFilter:
         case FilterRules.Ignore:
         case FilterRules.UIThread:

@@ -496,5 +496,32 @@ namespace FENTATIA.Model.Common
 		Interface,
 		Sub,
 		DataLogging,
+		// Families the main views' location, module and signal commands name: the trash, technical
+		// area, leaf, outpost and car-park locations, EV chargers, RAM and sub-master modules, DALI
+		// modules and lamps, signal generators and sub-stations.
+		TRASH,
+		TECHNICALAREA,
+		LEAF,
+		OUTPOST,
+		Carpark,
+		EV,
+		ModuleRAM,
+		ModuleSubMaster,
+		DaliModule,
+		DaliLampwork,
+		SignalGenerator,
+		SubStab,
+		// The function item families the element finder offers no module signal to (info,
+		// request, post and macro signals) and the car-park line families its location tree names.
+		SignalInfo,
+		SignalReq,
+		SignalPost,
+		SignalMacro,
+		Llpd,
+		Llpm,
+		// The families the function wizards' signal status rows compare providers against: alarm
+		// functions and module states.
+		Alarm,
+		ModuleState,
 	}
 }
