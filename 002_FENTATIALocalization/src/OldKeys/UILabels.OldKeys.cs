@@ -1565,6 +1565,8 @@ namespace FENTATIA.Localization.OldKeys
         /// still be null when AllKey's constructor runs during static initialization.
         /// </summary>
         public static readonly Key PARKHELP = "PARKHELP";
+        public static readonly Key TemplateManagerWindowTitle = "TemplateManagerWindowTitle";
+        public static readonly Key ConverterManagerTitle = "ConverterManagerTitle";
 
         /// <summary>
         /// Key is nested inside UILabels. Within this class, the name Key therefore resolves to

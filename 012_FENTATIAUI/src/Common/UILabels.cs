@@ -1333,7 +1333,10 @@ namespace FENTATIA.UI.Common
         /// Last member, value 1250, which gives 1251 keys in total. Appending after it is the only
         /// change that leaves every existing number unchanged.
         /// </summary>
-        PARKHELP
+        PARKHELP,
+        // The titles the template and converter manager windows bind.
+        TemplateManagerWindowTitle,
+        ConverterManagerTitle
     }
 
 }

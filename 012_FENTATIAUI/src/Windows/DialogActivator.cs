@@ -24,6 +24,7 @@ namespace FENTATIA.UI.Windows
     using Model.Tasks.ImportSccFile;
     using FENTATIA.UI.Extensions;
     using WsDialog = FENTATIA.Model.WorkSpace.Dialog;
+    using Keys = FENTATIA.Localization.Keys;
 
     /// <summary>
     /// The dialogs of the installation (Model.Interfaces) and of the workspace (WorkSpace.Dialog): the
