@@ -121,6 +121,43 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
+        /// Saves to the file the configuration was opened from or last saved to; with none yet, as
+        /// SaveAs does.
+        /// </summary>
+        public bool Save()
+        {
+            var file = LastFileInfo;
+            return file == null ? SaveAs() : SaveAnnounced(file);
+        }
+
+        /// <summary>
+        /// Saves to a file the user picks; picking none saves nothing.
+        /// </summary>
+        public bool SaveAs()
+        {
+            var helper = Model.Helpers.ToolVersionHelper.Instance;
+            return SaveAnnounced(Dialog.GetSaveFileDialog(helper.GetFileExtensionFilter(), helper.GetFileDialogFilter()));
+        }
+
+        /// <summary>
+        /// Announces the save (Begin) and its end (End) whatever the outcome, so a window waiting for
+        /// the end closes.
+        /// </summary>
+        private bool SaveAnnounced(FileInfo file)
+        {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetSave(true));
+            try
+            {
+                return file != null && Save(file);
+            }
+            finally
+            {
+                eventSrv.Publish(ConfigurationEventFactory.GetSave(false));
+            }
+        }
+
+        /// <summary>
         /// Sub-project 1 always exists; sub-projects 2 to 10 exist while their bit of the global settings is set.
         /// </summary>
         public bool GetIfSubconfigurationIsAvailable(int subProject)

@@ -47,7 +47,7 @@ namespace FENTATIA.UI.Windows.SaveCfg
             listViewAction.ItemsSource = stepLst;
 
             // The subscription lasts from construction until the window starts closing.
-            _eventServiceObserverId = EventSrv.Subscribe(OnEventPublished, FENTATIA.Model.Configurations.Events.Save.Name, BaseEventFilter.FilterRules.Exact);
+            _eventServiceObserverId = EventSrv.Subscribe(OnEventPublished, FENTATIA.Model.Configurations.Events.Save.Name, BaseEventFilter.FilterRules.Match);
         }
 
         #endregion Ctor
@@ -103,11 +103,11 @@ namespace FENTATIA.UI.Windows.SaveCfg
             var t = Task.Factory.StartNew(() =>
             {
                 // Runs on a worker thread so the dialog can pump messages while the model saves;
-                // the window only closes when the Saved event arrives.
+                // the window only closes when the save's End event arrives.
                 _isSaved = ConfigurationModel.Instance.Save();
             });
             Mouse.OverrideCursor = Cursors.Wait;
-            // Blocks until OnEventPublished closes the window on the Saved event.
+            // Blocks until OnEventPublished closes the window on the save's End event.
             ShowDialog();
             // The event may arrive before the save call returns, so wait for the task before
             // reading _isSaved.
@@ -121,7 +121,7 @@ namespace FENTATIA.UI.Windows.SaveCfg
             {
                 _isSaved = ConfigurationModel.Instance.SaveAs();
             });
-            // Reset to null when the Saved event closes the window.
+            // Reset to null when the save's End event closes the window.
             Mouse.OverrideCursor = Cursors.Wait;
             ShowDialog();
             Task.WaitAll(t);
@@ -130,14 +130,14 @@ namespace FENTATIA.UI.Windows.SaveCfg
 
         private void OnEventPublished(IEventArgs ea)
         {
-            // Only a Saved state ends the dialog; Saving and any other state leave it open.
+            // Only the save's End ends the dialog; its Begin leaves it open.
             if (ea.Event is FENTATIA.Model.Configurations.Events.Save)
             {
                 switch (((FENTATIA.Model.Configurations.Events.Save)ea.Event).State)
                 {
-                    case FENTATIA.Model.Configurations.ConfigurationEventBase.States.Saving:
+                    case FENTATIA.Model.Configurations.ConfigurationEventBase.States.Begin:
                         { break; }
-                    case FENTATIA.Model.Configurations.ConfigurationEventBase.States.Saved:
+                    case FENTATIA.Model.Configurations.ConfigurationEventBase.States.End:
                         {
                             // The event can be raised off the UI thread, so the cursor reset and
                             // Close are marshalled to this window's dispatcher.
