@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Finder
         /// </summary>
         public static string GetIglassDimmerInterface(this ISignal iSignal)
         {
-            if (iSignal.CurrentWorkMode != SignalModalities.In_Real_Digital_Dimmer_Interface)
+            if (iSignal.CurrentWorkMode != SignalModalities.Out_Real_Digital_Dimmer_Iglass)
             {
                 return null;
             }

@@ -1545,6 +1545,38 @@ namespace FENTATIA.Model.Common
         EnableAutomationSignal,
         SmartLightSetLevel,
         SmartLightSetTemperature,
-        SmartLightOption
+        SmartLightOption,
+        EnabledLowerCase,
+        DisabledLowerCase,
+        RoomAndFloorTemperature,
+        OutputsConnected,
+        OutputsAvailable,
+        OutputsService,
+        OutputsFault,
+        NetworkPowerConsumptionLabel,
+        ChannelInputCountLabel,
+        ChannelOutputCountLabel,
+        Global_Light,
+        AdditionalParameter,
+        AdditionalParameter2,
+        AdditionalParameter3,
+        // The labels of a signal's Modbus register (register address information).
+        AssignedRegisterAddress,
+        NumOfWords,
+        Signal_DataType,
+        Signal_MeasureUnit,
+        Signal_min,
+        Signal_max,
+        // The labels the function wizards name: the units of the hour counters' limits and the wind
+        // speed thresholds of the compatibility roller blind and window.
+        Minute,
+        Minutes,
+        Hour100,
+        Hours100,
+        HoursLimit100,
+        WhenWindSpeedExceededIsGreaterThan,
+        WhenWindSpeedFallsBelowIsLessThan,
+        LabelWhenUp,
+        LabelWhenDown
     }
 }

@@ -478,7 +478,8 @@ namespace FENTATIA.Model.Common
         /// gap such as 41 to 99.
         /// </summary>
         In_Real_Counter_bittime_Status = 473,
-        // The simple Dupline dimmer's work modes the signal finder pairs into dimmer groups (Finder/Extensions).
+        // The work modes of the Dupline dimmer channels the element finder groups in two by
+        // ordinal; no module here gives its signals these modes.
         DP35 = 474,
         DPG1 = 475,
         DPG3 = 476,
@@ -626,6 +627,10 @@ namespace FENTATIA.Model.Common
         Show = Visible,
         Hide = HiddenToTheUser,
         Normal = Visible,
-        Showable = Visible
+        Showable = Visible,
+        // The names the function wizards use: a function state shown by default or public is visible, none is hidden.
+        Default = Visible,
+        Public = Visible,
+        None = HiddenToTheUser
     }
 }
