@@ -95,15 +95,6 @@ namespace FENTATIA.Model.Extensions
             signalWorkMode != SignalModalities.In_Real_Analogue_Diagnostic_Dali8Diagnostic;
         }
 
-        /// <summary>
-        /// A root work mode takes in every work mode whose name starts with its own name, as the
-        /// signal search criteria match a root modality.
-        /// </summary>
-        public static bool IsRootOf(this SignalModalities rootWorkMode, SignalModalities workMode)
-        {
-            return workMode.ToString().StartsWith(rootWorkMode.ToString(), StringComparison.Ordinal);
-        }
-
         public static string GetZeroStringSinAddress()
         {
             return "000.000.000";
