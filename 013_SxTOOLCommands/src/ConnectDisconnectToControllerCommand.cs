@@ -15,6 +15,7 @@ using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Windows;
 using Keys = FENTATIA.Localization.Keys;
+using Utils = FENTATIA.UI.Common.Utils;
 
 namespace SxTOOL.Commands
 {

@@ -11,6 +11,8 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
+using DiscoverType = FENTATIA.Model.Management.Discovery.DiscoverType;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;
@@ -56,7 +58,7 @@ namespace SxTOOL.Commands
                     ListModelNames.Add(ModelNames.ModbusServer24);
                     break;
                 case ToolVersionType.Standard:
-                    ListModelNames.Add(ModelNames.Sbp2Cpy24);
+                    ListModelNames.Add(ModelNames.SBP2CPY24);
                     break;
                 case ToolVersionType.Expert:
                     ListModelNames.Add(ModelNames.PCGateway);
@@ -71,7 +73,7 @@ namespace SxTOOL.Commands
             {
                 // Only an Sbp2Cpy24 selection changes the project settings and the stored
                 // controller information.
-                if (discoveryManagerWindow.ViewModel.SelectedDevice.ModelName.Equals(ModelNames.Sbp2Cpy24.ToString()))
+                if (discoveryManagerWindow.ViewModel.SelectedDevice.ModelName.Equals(ModelNames.SBP2CPY24.ToString()))
                 {
                     ConfigurationModel.Instance.MasterProjectSettings.IsSbp2Web24Controller.Value = true;
                     ConfigurationModel.Instance.MasterProjectSettings.IsSbp2Cpy24Controller.Value = false;

@@ -10,6 +10,8 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
+using DiscoverType = FENTATIA.Model.Management.Discovery.DiscoverType;
 using FENTATIA.UI.Reports;
 using FENTATIA.UI.Tasks;
 using FENTATIA.UI.Windows;
@@ -51,7 +53,7 @@ namespace SxTOOL.Commands
             {
                 // The two controller flags are always written as a pair. A model name matching
                 // neither branch leaves both as they were.
-                if (discoveryManagerWindow.ViewModel.SelectedDevice.ModelName.Equals(ModelNames.Sbp2Cpy24.ToString()))
+                if (discoveryManagerWindow.ViewModel.SelectedDevice.ModelName.Equals(ModelNames.SBP2CPY24.ToString()))
                 {
                     ConfigurationModel.Instance.MasterProjectSettings.IsSbp2Web24Controller.Value = true;
                     ConfigurationModel.Instance.MasterProjectSettings.IsSbp2Cpy24Controller.Value = false;

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.Common.Device;
+using ModelNames = FENTATIA.Model.WorkSpace.Device.ModelNames;
+using DiscoverType = FENTATIA.Model.Management.Discovery.DiscoverType;
 using FENTATIA.UI.Windows.DiscoveryManager;
 
 namespace SxTOOL.Commands

@@ -67,6 +67,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         // The tool types the project settings and function wizards show their steps and tags by.
         Classic, ClassicAe, Master, Tiny, Cpy, Evolution, Expert, FullTool, ReducedTool, QaTool, TestMode, UserDefined,
         Bacnet, BACnetIp, DataCollector, CopyServer, DCTool, Display, Tool3, Lemur, FENTATIA, DallaTix,
-        BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS
+        BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS,
+        // The tool types SxTOOL's controller discovery picks the controller model by.
+        Enterprise, Modbus, Standard, Dupline
     }
 }

@@ -29,5 +29,14 @@ namespace FENTATIA.UI.Common
             }
             return GetParentWindow(parentObject);
         }
+
+        /// <summary>
+        /// True when the text is an IP address or a well-formed host name (the controller address the
+        /// connect command is given).
+        /// </summary>
+        public static bool CheckIfValidIpOrHostname(string ipOrHostname)
+        {
+            return !string.IsNullOrWhiteSpace(ipOrHostname) && System.Uri.CheckHostName(ipOrHostname.Trim()) != System.UriHostNameType.Unknown;
+        }
     }
 }

@@ -116,7 +116,7 @@ namespace SxTOOL
                 }
                 catch (Exception ex)
                 {
-                    _logger.AddError(LogsLabels.LOAD_SETTING.Localize(), new[] { "Load" }, ex);
+                    _logger.AddError(LogsLabels.LoadConfigurationError.Localize(), new[] { "Load" }, ex);
                 }
             }
 

@@ -8,6 +8,10 @@ namespace FENTATIA.Model.Management.Discovery
     {
         NetWork,
         Add,
-        Import
+        Import,
+        // The connect-type searches SxTOOL's discovery commands start (a controller scan, a legacy copy server, network devices).
+        DuplineScan,
+        Legacy,
+        QuickSearch
     }
 }

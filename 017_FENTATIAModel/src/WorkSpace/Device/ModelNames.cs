@@ -85,5 +85,16 @@ namespace FENTATIA.Model.WorkSpace.Device
         Rtu,
         Rtu_332_A,
         Unknown,
+        // The network devices SxTOOL's discovery commands look for (controllers by tool type, copy server, network devices).
+        Enterprise24,
+        ModbusServer24,
+        PCGateway,
+        Boss24,
+        WebServerCPy24,
+        BenchBox,
+        BuiltInService,
+        KNXTunnel,
+        NCMConnection,
+        PublicCloudConnection,
     }
 }
