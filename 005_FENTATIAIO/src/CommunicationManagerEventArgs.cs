@@ -22,10 +22,7 @@ namespace FENTATIA.IO
             Connected,
 
             /// <summary>An enum value for disconnected state</summary>
-            Disconnected,
-
-            /// <summary>Connected, but the controller waits for its password</summary>
-            WaitingPassword
+            Disconnected
         }
 
         /// <summary>

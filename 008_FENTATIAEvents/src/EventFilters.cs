@@ -20,11 +20,10 @@ namespace FENTATIA.Events {
       // match like Match.
       OnlyOneTimeInQueue,
       Once,
-      // The names the main panel's details and the protection window subscribe with: delivery
-      // is synchronous on the publisher's thread, so these match like Match too.
+      // The names the main panel's details subscribe with: delivery is synchronous on the
+      // publisher's thread, so these match like Match too.
       SameThread,
-      Server,
-      AllExceptMine
+      Server
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -54,8 +53,7 @@ namespace FENTATIA.Events {
         case FilterRules.OnlyOneTimeInQueue:
         case FilterRules.Once:
         case FilterRules.SameThread:
-        case FilterRules.Server:
-        case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Server: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

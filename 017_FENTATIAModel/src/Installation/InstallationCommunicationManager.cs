@@ -31,36 +31,6 @@ namespace FENTATIA.Model.Installation
         public int PasswordLength { get; set; }
 
         /// <summary>
-        /// Address, MAC, UUID and password state of the controller, as the controller manager and
-        /// the active connection profile hold them now.
-        /// </summary>
-        public IControllerConnectionData ControllerData
-        {
-            get
-            {
-                var profile = WorkSpace.WorkSpace.Instance.GetCntrlSettings().Profile;
-                var psw = CtrlManager.CtrlManager.Instance.GetCtrlData().Psw;
-                return new ControllerConnectionData(profile.Address, profile.Mac, psw?.Uuid, psw?.PswDef);
-            }
-        }
-
-        private class ControllerConnectionData : IControllerConnectionData
-        {
-            public ControllerConnectionData(string ip, string mac, string uuid, bool? isDefaultPassword)
-            {
-                Ip = ip;
-                Mac = mac;
-                Uuid = uuid;
-                IsDefaultPassword = isDefaultPassword;
-            }
-
-            public string Ip { get; }
-            public string Mac { get; }
-            public string Uuid { get; }
-            public bool? IsDefaultPassword { get; }
-        }
-
-        /// <summary>
         /// Asks the controller for its information (version, state, pending actions); the answer
         /// updates the controller's status.
         /// </summary>
