@@ -44,14 +44,6 @@ namespace FENTATIA.UI.Properties
                 resourceCulture = value;
             }
         }
-
-        internal static string NumEstimatedAMod => ResourceManager.GetString("NumEstimatedAMod", resourceCulture);
-
-        internal static string NumMinBusVoltage => ResourceManager.GetString("NumMinBusVoltage", resourceCulture);
-
-        internal static string TooltipNumEstimatedAMod => ResourceManager.GetString("TooltipNumEstimatedAMod", resourceCulture);
-
-        internal static string TooltipNumMinBusVoltage => ResourceManager.GetString("TooltipNumMinBusVoltage", resourceCulture);
     }
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]
