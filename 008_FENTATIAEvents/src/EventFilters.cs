@@ -20,11 +20,10 @@ namespace FENTATIA.Events {
       // publisher's thread, and the handlers check the content themselves: these match like Match.
       OnlyOneTimeInQueue,
       Once,
-      // The names the main panel's details and the protection window subscribe with: delivery
+      // The names the main panel's details subscribe with: delivery
       // is synchronous on the publisher's thread, so these match like Match too.
       SameThread,
       Server,
-      AllExceptMine,
       // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
       ThisInstanceOnly,
       NoFilter,
@@ -60,8 +59,7 @@ namespace FENTATIA.Events {
         case FilterRules.OnlyOneTimeInQueue:
         case FilterRules.Once:
         case FilterRules.SameThread:
-        case FilterRules.Server:
-        case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.Server: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.NoFilter:
         case FilterRules.Ignore:
