@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.ObjectModel.Settings;
@@ -148,6 +149,70 @@ namespace FENTATIA.Model.Configurations
                 SetIsChanged(true);
             }
             return subProject;
+        }
+
+        /// <summary>
+        /// The settings of sub-project index; one is made, as for the loaded sub-project, when it has none yet.
+        /// </summary>
+        public SubProjectSettingsModel GetSubProjectByIndex(int index)
+        {
+            var subProjects = ConfigurationSettingsModel.Instance.SubProjectSettings;
+            var subProject = subProjects.FirstOrDefault(s => s.Index.Value == index);
+            if (subProject == null)
+            {
+                subProject = new SubProjectSettingsModel(index, FENTATIA.Constants.SUBPROJECTSETTINGSMODEL);
+                subProject.Index.Value = index;
+                subProjects.Add(subProject);
+            }
+            return subProject;
+        }
+
+        /// <summary>
+        /// The configurations manager's row of sub-project index: its controller's MAC, WAN and LAN addresses and
+        /// its project name.
+        /// </summary>
+        public void UpdateSubProjectInfos(int index, string macAddress, string wanIpAddress, string lanIpAddress, string projectName)
+        {
+            var settings = GetSubProjectByIndex(index);
+            settings.MacAddress.Value = macAddress;
+            settings.WanIpAddress.Value = wanIpAddress;
+            settings.LanIpAddress.Value = lanIpAddress;
+            settings.CurrentProjectName.Value = projectName;
+            SetIsChanged(true);
+        }
+
+        /// <summary>
+        /// The configurations manager's row of the main project (index 0), as for a sub-project.
+        /// </summary>
+        public void UpdateMasterProjectInfos(int index, string macAddress, string wanIpAddress, string lanIpAddress, string projectName)
+        {
+            var settings = MasterProjectSettings;
+            settings.MacAddress.Value = macAddress;
+            settings.WanIpAddress.Value = wanIpAddress;
+            settings.LanIpAddress.Value = lanIpAddress;
+            settings.CurrentProjectName.Value = projectName;
+            SetIsChanged(true);
+        }
+
+        /// <summary>
+        /// Turns off sub-project index (2 to 10, while in use) and drops its settings; false, and nothing changes,
+        /// for sub-project 1 and one not in use.
+        /// </summary>
+        public bool RemoveSubProject(int index)
+        {
+            if (index < 2 || !GetIfSubconfigurationIsAvailable(index))
+            {
+                return false;
+            }
+            WorkSpace.GetGlobalSettings().ProjectBits &= ~ProjectBit(index);
+            var subProjects = ConfigurationSettingsModel.Instance.SubProjectSettings;
+            var subProject = subProjects.FirstOrDefault(s => s.Index.Value == index);
+            if (subProject != null)
+            {
+                subProjects.Remove(subProject);
+            }
+            SetIsChanged(true);
+            return true;
         }
 
         /// <summary>
