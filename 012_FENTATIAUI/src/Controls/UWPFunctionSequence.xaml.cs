@@ -23,6 +23,8 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
+using ISignal = FENTATIA.Model.Interfaces.ISignal;
+using Key = System.Windows.Input.Key;
 
 namespace FENTATIA.UI.Controls
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Input;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Management.ConsumedSignalsLinker.Tokens.Response;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Extensions;

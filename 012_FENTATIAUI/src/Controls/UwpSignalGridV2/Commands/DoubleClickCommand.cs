@@ -14,6 +14,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Interfaces;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands

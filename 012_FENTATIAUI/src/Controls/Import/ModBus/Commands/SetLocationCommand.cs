@@ -10,6 +10,8 @@ using NLog;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Finder;
 using FENTATIA.Model.Installation;
+using FENTATIA.Model.Installation.StandardCriteria;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
 
 namespace FENTATIA.UI.Controls.Import.ModBus.Commands
 {
