@@ -16,15 +16,21 @@ namespace FENTATIA.Events {
       StartsWith,
       EndsWith,
       Contains,
-      // Events are delivered as they are published, once each and never queued twice: these
-      // match like Match.
+      // Events are delivered as they are published, once each and never queued twice, on the
+      // publisher's thread, and the handlers check the content themselves: these match like Match.
       OnlyOneTimeInQueue,
       Once,
       // The names the main panel's details and the protection window subscribe with: delivery
       // is synchronous on the publisher's thread, so these match like Match too.
       SameThread,
       Server,
-      AllExceptMine
+      AllExceptMine,
+      // Each subscription is its own subscriber's (the DALI-2 gateway status panel's): matches like Match.
+      ThisInstanceOnly,
+      NoFilter,
+      Ignore,
+      UIThread,
+      ByContent
     };
     /// <summary>
     /// Name every BaseEventFilter reports, passed to factories to choose args.
@@ -56,6 +62,11 @@ namespace FENTATIA.Events {
         case FilterRules.SameThread:
         case FilterRules.Server:
         case FilterRules.AllExceptMine: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.ThisInstanceOnly: apply = FilterEventSystemName == ea.Event.SystemName; break;
+        case FilterRules.NoFilter:
+        case FilterRules.Ignore:
+        case FilterRules.UIThread:
+        case FilterRules.ByContent: apply = FilterEventSystemName == ea.Event.SystemName; break;
         case FilterRules.StartsWith: apply = ea.Event.SystemName.StartsWith(FilterEventSystemName); break;
         case FilterRules.EndsWith: apply = ea.Event.SystemName.EndsWith(FilterEventSystemName); break;
         case FilterRules.Contains: apply = ea.Event.SystemName.Contains(FilterEventSystemName); break;

@@ -122,6 +122,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Level = "Level";
                     public static readonly Key Lux = "Lux";
                     public static readonly Key Tc = "Tc";
+                    public static readonly Key BusOnly = "BusOnly";
+                    public static readonly Key Name = "Name";
                 }
 
                 public static class EnergySave
@@ -231,6 +233,8 @@ namespace FENTATIA.Localization.Keys
                     public static readonly Key Steps = "Steps";
                     public static readonly Key TitleA = "TitleA";
                     public static readonly Key TitleB = "TitleB";
+                    public static readonly Key EnableTarget = "EnableTarget";
+                    public static readonly Key Target = "Target";
                 }
             }
 
@@ -562,6 +566,22 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key M01LocalTable = "M01LocalTable";
                 public static readonly Key M02ExternalTable = "M02ExternalTable";
                 public static readonly Key M03Constant = "M03Constant";
+            }
+
+            // The enable command's choices (off/on) and how several enables combine (or/and), as
+            // the action panels list them.
+            public static class Action
+            {
+                public static class Enable
+                {
+                    public static class Choice
+                    {
+                        public static readonly Key Off = "Off";
+                        public static readonly Key On = "On";
+                        public static readonly Key Or = "Or";
+                        public static readonly Key And = "And";
+                    }
+                }
             }
         }
     }

@@ -33,6 +33,40 @@ namespace FENTATIA.ObjectModel.CommonReference
         Pannello_XTree,
         Colibrì,
         BACnet_GateWay_IB,
-        Etere
+        Etere,
+        // The tool types the main views (functions, signals, locations) show or hide their commands by.
+        Smart,
+        Simple,
+        CarPark,
+        Kiosk,
+        Free_Sbp,
+        Master_Sbp,
+        Master_Sbpd,
+        AntiActiveMatrix,
+        Ude,
+        StandAlone,
+        IntNet,
+        IntNetExtended,
+        BacNet,
+        // The tool versions the user-settings restore, the about window, the master generator and the
+        // element and signal finders compare against.
+        NONE,
+        V3,
+        V4,
+        V5,
+        V6,
+        V7,
+        SH,
+        SB,
+        M2tq,
+        AMI,
+        KNX,
+        Generic,
+        Compact250,
+        ProfessionalSimulator,
+        // The tool types the project settings and function wizards show their steps and tags by.
+        Classic, ClassicAe, Master, Tiny, Cpy, Evolution, Expert, FullTool, ReducedTool, QaTool, TestMode, UserDefined,
+        Bacnet, BACnetIp, DataCollector, CopyServer, DCTool, Display, Tool3, Lemur, FENTATIA, DallaTix,
+        BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS
     }
 }

@@ -25,6 +25,7 @@ using FENTATIA.Model.Management.ConfigurationCompile.Tokens.Responses;
 using FENTATIA.UI.Common;
 
 using CommonEntries = FENTATIA.Localization.Keys.Application.CommonEntries;
+using CommonReference = FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.UI.Finder
 {
@@ -50,8 +51,8 @@ namespace FENTATIA.UI.Finder
 			LocalizeComponent();
 			// The details column is only shown for the Compact250 and ProfessionalSimulator tool
 			// types.
-			colSignalDetails.Visible = CurrentInstallation.CurrentToolVersion.ToolType == CommonReference.ToolVersionType.Compact250
-				|| CurrentInstallation.CurrentToolVersion.ToolType == CommonReference.ToolVersionType.ProfessionalSimulator;
+			colSignalDetails.Visible = CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.Compact250
+				|| CurrentInstallation.CurrentToolVersion.ToolType == ObjectModel.CommonReference.ToolVersionType.ProfessionalSimulator;
 		}
 
 		/// <summary>

@@ -474,10 +474,16 @@ namespace FENTATIA.Model.Common
         In_Real_Integer_Version_Software_LoraE5_Status = 471,
         In_Real_Integer_Version_Hardware_LoraE5_Status = 472,
         /// <summary>
-        /// The highest value defined so far. A new kind takes 474 or above, never a gap such as 41
-        /// to 99.
+        /// The highest value of the first commit. A new kind takes a value above the highest, never a
+        /// gap such as 41 to 99.
         /// </summary>
         In_Real_Counter_bittime_Status = 473,
+        // The work modes of the Dupline dimmer channels the element finder groups in two by
+        // ordinal; no module here gives its signals these modes.
+        DP35 = 474,
+        DPG1 = 475,
+        DPG3 = 476,
+        DPG5 = 477,
     }
 
     /// <summary>
@@ -621,6 +627,10 @@ namespace FENTATIA.Model.Common
         Show = Visible,
         Hide = HiddenToTheUser,
         Normal = Visible,
-        Showable = Visible
+        Showable = Visible,
+        // The names the function wizards use: a function state shown by default or public is visible, none is hidden.
+        Default = Visible,
+        Public = Visible,
+        None = HiddenToTheUser
     }
 }
