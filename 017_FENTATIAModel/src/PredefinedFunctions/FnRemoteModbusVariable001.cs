@@ -16,7 +16,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			
+			Property
 		}
 
 		private Core.Function _function;
@@ -31,7 +31,11 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_Analogue_RemoteModbusVariable, 0));
 
+			// The property its wizard edits: the Modbus TCP/IP connection the variable is read through.
+			_function.FunctionItems.Add(FItems.Property.ToString(), new FunctionItemRemoteModbusVariableOption(_function, 0, FItems.Property.ToString()) { Family = ElementFamilies.FunctionItem__Settings });
 		}
+
+		public FunctionItemRemoteModbusVariableOption Property { get => _function.FunctionItems[FItems.Property.ToString()] as FunctionItemRemoteModbusVariableOption; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

@@ -21,7 +21,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 			Scheduler,
 			StopAutomation,
 			WindSpeed,
-			LuxOptions
+			LuxOptions,
+			UpSignal,
+			DownSignal,
+			TiltClockwiseSignal,
+			TiltAnticlockwiseSignal,
+			Feedbacks,
+			SignalsControl,
+			FunctionSetPercentageTiltEventLink,
+			Emergency,
+			OverrideOn,
+			OverrideOff
 		}
 
 		private Core.Function _function;
@@ -56,6 +66,18 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
 			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
 			_function.FunctionItems.Add(FItems.LuxOptions.ToString(), new FunctionItemRollerblindLuxmeterOptions(_function, 5, FItems.LuxOptions.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__LuxThreshols });
+			// The items its wizard links: the up/down (open/close, tilt) commands, feedback, the control signals,
+			// function inputs, emergency signals, and the forced positions that hang on the stop automation.
+			_function.FunctionItems.Add(FItems.UpSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 6, FItems.UpSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__UpSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.DownSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 7, FItems.DownSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__DownSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.TiltClockwiseSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 8, FItems.TiltClockwiseSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__TiltClockwiseSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.TiltAnticlockwiseSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 9, FItems.TiltAnticlockwiseSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__TiltAnticlockwiseSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.Feedbacks.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 10, FItems.Feedbacks.ToString()));
+			_function.FunctionItems.Add(FItems.SignalsControl.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.SignalsControl.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__SignalsControl, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.FunctionSetPercentageTiltEventLink.ToString(), FnBase.GetFunctionItemBase_FunctionStateSetNumber(_function, 12, FItems.FunctionSetPercentageTiltEventLink.ToString()));
+			_function.FunctionItems.Add(FItems.Emergency.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 13, FItems.Emergency.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__EmergencySignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.OverrideOn.ToString(), FnBase.GetFunctionItemBase_OverrideHigh(_function, 14, FItems.OverrideOn.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
+			_function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(_function, 15, FItems.OverrideOff.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
 		}
 
 		public FunctionItemSignalRollerblindControlledOutput ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignalRollerblindControlledOutput; }
@@ -77,6 +99,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
 
 		public FunctionItemRollerblindLuxmeterOptions LuxOptions { get => _function.FunctionItems[FItems.LuxOptions.ToString()] as FunctionItemRollerblindLuxmeterOptions; }
+
+		public FunctionItemSignal UpSignal { get => _function.FunctionItems[FItems.UpSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal DownSignal { get => _function.FunctionItems[FItems.DownSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal TiltClockwiseSignal { get => _function.FunctionItems[FItems.TiltClockwiseSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal TiltAnticlockwiseSignal { get => _function.FunctionItems[FItems.TiltAnticlockwiseSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Feedbacks { get => _function.FunctionItems[FItems.Feedbacks.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal SignalsControl { get => _function.FunctionItems[FItems.SignalsControl.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal FunctionSetPercentageTiltEventLink { get => _function.FunctionItems[FItems.FunctionSetPercentageTiltEventLink.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Emergency { get => _function.FunctionItems[FItems.Emergency.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOn { get => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOff { get => _function.FunctionItems[FItems.OverrideOff.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

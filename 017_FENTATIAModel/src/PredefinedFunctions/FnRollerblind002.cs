@@ -21,7 +21,18 @@ namespace FENTATIA.Model.PredefinedFunctions
 			Scheduler,
 			StopAutomation,
 			WindSpeed,
-			LuxOptions
+			LuxOptions,
+			UpSignal,
+			DownSignal,
+			SignalOnUp,
+			SignalOnDown,
+			Feedbacks,
+			SignalsControl,
+			FunctionStateSetNumber,
+			Emergency,
+			RainSignal,
+			OverrideOn,
+			OverrideOff
 		}
 
 		private Core.Function _function;
@@ -55,6 +66,19 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
 			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
 			_function.FunctionItems.Add(FItems.LuxOptions.ToString(), new FunctionItemRollerblindLuxmeterOptions(_function, 5, FItems.LuxOptions.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__LuxThreshols });
+			// The items its wizard links: the up/down (open/close, tilt) commands, feedback, the control signals,
+			// function inputs, emergency and rain signals, and the forced positions that hang on the stop automation.
+			_function.FunctionItems.Add(FItems.UpSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 6, FItems.UpSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__UpSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.DownSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 7, FItems.DownSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__DownSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.SignalOnUp.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 8, FItems.SignalOnUp.ToString(), ElementFamilies.FunctionItem__Rollerblind__Signals_OnUp, SignalDirections.Input, 50, SignalModalities.Status_Fx));
+			_function.FunctionItems.Add(FItems.SignalOnDown.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 9, FItems.SignalOnDown.ToString(), ElementFamilies.FunctionItem__Rollerblind__Signals_OnDown, SignalDirections.Input, 50, SignalModalities.Status_Fx));
+			_function.FunctionItems.Add(FItems.Feedbacks.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 10, FItems.Feedbacks.ToString()));
+			_function.FunctionItems.Add(FItems.SignalsControl.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.SignalsControl.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__SignalsControl, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.FunctionStateSetNumber.ToString(), FnBase.GetFunctionItemBase_FunctionStateSetNumber(_function, 12, FItems.FunctionStateSetNumber.ToString()));
+			_function.FunctionItems.Add(FItems.Emergency.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 13, FItems.Emergency.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__EmergencySignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.RainSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 14, FItems.RainSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.OverrideOn.ToString(), FnBase.GetFunctionItemBase_OverrideHigh(_function, 15, FItems.OverrideOn.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
+			_function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(_function, 16, FItems.OverrideOff.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
 		}
 
 		public FunctionItemSignalRollerblindControlledOutput ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignalRollerblindControlledOutput; }
@@ -75,6 +99,18 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
 
 		public FunctionItemRollerblindLuxmeterOptions LuxOptions { get => _function.FunctionItems[FItems.LuxOptions.ToString()] as FunctionItemRollerblindLuxmeterOptions; }
+
+		public FunctionItemSignal UpSignal { get => _function.FunctionItems[FItems.UpSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal DownSignal { get => _function.FunctionItems[FItems.DownSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal SignalOnUp { get => _function.FunctionItems[FItems.SignalOnUp.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal SignalOnDown { get => _function.FunctionItems[FItems.SignalOnDown.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Feedbacks { get => _function.FunctionItems[FItems.Feedbacks.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal SignalsControl { get => _function.FunctionItems[FItems.SignalsControl.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal FunctionStateSetNumber { get => _function.FunctionItems[FItems.FunctionStateSetNumber.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Emergency { get => _function.FunctionItems[FItems.Emergency.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOn { get => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOff { get => _function.FunctionItems[FItems.OverrideOff.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

@@ -20,7 +20,16 @@ namespace FENTATIA.Model.PredefinedFunctions
 			Temperature,
 			Scheduler,
 			StopAutomation,
-			WindSpeed
+			WindSpeed,
+			OpenSignal,
+			CloseSignal,
+			Feedbacks,
+			SignalsControl,
+			RainSignal,
+			FunctionSetPercentageEventLink,
+			Emergency,
+			OverrideOn,
+			OverrideOff
 		}
 
 		private Core.Function _function;
@@ -65,6 +74,17 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("on_down", new FunctionAdditionalState(_function, "on_down", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.OnDown.Localize()));
 			_function.FunctionItems.Add(FItems.WindSpeed.ToString(), new FunctionItemSignalRollerblindWindSpeed(_function, 4, FItems.WindSpeed.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__WindSpeed, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId } });
 			WindSpeed.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Wind);
+			// The items its wizard links: the up/down (open/close, tilt) commands, feedback, the control signals,
+			// function inputs, emergency and rain signals, and the forced positions that hang on the stop automation.
+			_function.FunctionItems.Add(FItems.OpenSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 5, FItems.OpenSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__OpenSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.CloseSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 6, FItems.CloseSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__CloseSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.Feedbacks.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 7, FItems.Feedbacks.ToString()));
+			_function.FunctionItems.Add(FItems.SignalsControl.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 8, FItems.SignalsControl.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__SignalsControl, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.RainSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 9, FItems.RainSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.FunctionSetPercentageEventLink.ToString(), FnBase.GetFunctionItemBase_FunctionStateSetNumber(_function, 10, FItems.FunctionSetPercentageEventLink.ToString()));
+			_function.FunctionItems.Add(FItems.Emergency.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.Emergency.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__EmergencySignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.OverrideOn.ToString(), FnBase.GetFunctionItemBase_OverrideHigh(_function, 12, FItems.OverrideOn.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
+			_function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(_function, 13, FItems.OverrideOff.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
 		}
 
 		public FunctionItemSignalRollerblindControlledOutput ControlledOutput { get => _function.FunctionItems[FItems.ControlledOutput.ToString()] as FunctionItemSignalRollerblindControlledOutput; }
@@ -84,6 +104,16 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddOnDown { get => _function.AdditionalStates["on_down"]; }
 
 		public FunctionItemSignalRollerblindWindSpeed WindSpeed { get => _function.FunctionItems[FItems.WindSpeed.ToString()] as FunctionItemSignalRollerblindWindSpeed; }
+
+		public FunctionItemSignal OpenSignal { get => _function.FunctionItems[FItems.OpenSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal CloseSignal { get => _function.FunctionItems[FItems.CloseSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Feedbacks { get => _function.FunctionItems[FItems.Feedbacks.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal SignalsControl { get => _function.FunctionItems[FItems.SignalsControl.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal FunctionSetPercentageEventLink { get => _function.FunctionItems[FItems.FunctionSetPercentageEventLink.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal Emergency { get => _function.FunctionItems[FItems.Emergency.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOn { get => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal OverrideOff { get => _function.FunctionItems[FItems.OverrideOff.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}

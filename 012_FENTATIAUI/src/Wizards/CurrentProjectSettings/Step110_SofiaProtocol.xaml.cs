@@ -1,3 +1,4 @@
+using Clipboard = System.Windows.Clipboard;
 using FENTATIA.UI.Extensions;
 using System;
 using System.Windows;
@@ -264,7 +265,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             }
 
             CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LoggingStart());
-            CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LoggingSetLevel(IO.Logging.Logging.LoggingCategoryType.SofiawebManagement, IO.Logging.Logging.LoggingLevelType.Debug));
+            CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LoggingSetLevel(IO.Logging.Logging.LoggingCategoryType.Sofia, IO.Logging.Logging.LoggingLevelType.Verbose));
             // Set after the commands are sent; notifications are accepted from this point on.
             _isLogging = true;
         }

@@ -2,6 +2,7 @@ using DevExpress.Xpf.Editors;
 
 
 using FENTATIA.Localization.Keys;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Common;

@@ -1,3 +1,4 @@
+using Clipboard = System.Windows.Clipboard;
 using FENTATIA.UI.Extensions;
 using System;
 using System.Windows;
@@ -220,7 +221,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 
             // Sets the controller's Sofia log category to DEBUG, so log message notifications are
             // sent.
-            this.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LoggingSetLevel(FENTATIA.IO.Logging.Logging.LoggingCategoryType.SOFIA_PROTOCOL_CATEGORY, FENTATIA.IO.Logging.Logging.LoggingLevelType.DEBUG));
+            this.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LoggingSetLevel(FENTATIA.IO.Logging.Logging.LoggingCategoryType.Sofia, FENTATIA.IO.Logging.Logging.LoggingLevelType.Verbose));
             _isLogging = true;
         }
 
