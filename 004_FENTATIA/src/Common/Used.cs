@@ -33,6 +33,8 @@ namespace FENTATIA.Common
             RealtimeLog = DcU_RealTime,
             // The name the module manager's log settings fly-out gives the same flag.
             Log = DcU_RealTime,
+            // The name a signal's log settings popup gives the same flag.
+            LogRealTime = DcU_RealTime,
             // The name the main view's compile check gives the signals the configuration uses.
             CfgSignal = DcU_UsedSignals,
             // A smart module used only through a link (a linked temperature display), and a wireless
@@ -58,6 +60,13 @@ namespace FENTATIA.Common
             UsedBySignalStatus = 0x400000,
             UsedDaliMaster = 0x800000,           // a DALI or EnOcean master/gateway signal already taken by a link
             UsedEnoceanMaster = 0x1000000,
+
+            // The names the main panel's highlight and log settings fly-outs give the same flags.
+            Link = Linked,
+            History = LogHystory,
+            Event = LogEvent,
+            BacNet = Bacnet,
+            UsedRealTime = DcU_RealTime,
         }
     }
 }
