@@ -22,7 +22,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 			OutdoorTemperatureSensor,
 			HeatingOptions,
 			CoolingOptions,
-			TemperatureOptions
+			TemperatureOptions,
+			HeatingInfo,
+			HeatingOffSignals,
+			HeatingNightSetbackSignals,
+			CoolingInfo,
+			CoolingOffSignals,
+			CoolingNightSetbackSignals
 		}
 
 		private Core.Function _function;
@@ -50,6 +56,14 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.AdditionalStates.Add("heating_status", new FunctionAdditionalState(_function, "heating_status", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.HeatingSetpointValue.Localize()));
 			_function.AdditionalStates.Add("cooling_status", new FunctionAdditionalState(_function, "cooling_status", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.CoolingSetpointValue.Localize()));
 			_function.FunctionItems.Add(FItems.TemperatureOptions.ToString(), new FunctionItemTemperatureRegulationSensorOption(_function, 6, FItems.TemperatureOptions.ToString()) { Family = ElementFamilies.FunctionItem__TemperatureOptions });
+			// The items its wizard links on the heating and cooling tabs: the signals that switch each off and those
+			// that set it back for the night.
+			_function.FunctionItems.Add(FItems.HeatingInfo.ToString(), new FunctionItemInfo(_function, 7, FItems.HeatingInfo.ToString(), null) { Family = ElementFamilies.FunctionItem__HeatingInfo });
+			_function.FunctionItems.Add(FItems.HeatingOffSignals.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 8, FItems.HeatingOffSignals.ToString(), ElementFamilies.FunctionItem__HeatingOffSignals, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.HeatingNightSetbackSignals.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 9, FItems.HeatingNightSetbackSignals.ToString(), ElementFamilies.FunctionItem__HeatingNightSetbackSignals, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.CoolingInfo.ToString(), new FunctionItemInfo(_function, 10, FItems.CoolingInfo.ToString(), null) { Family = ElementFamilies.FunctionItem__CoolingInfo });
+			_function.FunctionItems.Add(FItems.CoolingOffSignals.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.CoolingOffSignals.ToString(), ElementFamilies.FunctionItem__CoolingOffSignals, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			_function.FunctionItems.Add(FItems.CoolingNightSetbackSignals.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 12, FItems.CoolingNightSetbackSignals.ToString(), ElementFamilies.FunctionItem__CoolingNightSetbackSignals, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
 		}
 
 		public FunctionItemSignal TemperatureSignals { get => _function.FunctionItems[FItems.TemperatureSignals.ToString()] as FunctionItemSignal; }
@@ -66,6 +80,13 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public IAdditionalState AddStateCoolingStatus { get => _function.AdditionalStates["cooling_status"]; }
 
 		public FunctionItemTemperatureRegulationSensorOption TemperatureOptions { get => _function.FunctionItems[FItems.TemperatureOptions.ToString()] as FunctionItemTemperatureRegulationSensorOption; }
+
+		public FunctionItemInfo HeatingInfo { get => _function.FunctionItems[FItems.HeatingInfo.ToString()] as FunctionItemInfo; }
+		public FunctionItemSignal HeatingOffSignals { get => _function.FunctionItems[FItems.HeatingOffSignals.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal HeatingNightSetbackSignals { get => _function.FunctionItems[FItems.HeatingNightSetbackSignals.ToString()] as FunctionItemSignal; }
+		public FunctionItemInfo CoolingInfo { get => _function.FunctionItems[FItems.CoolingInfo.ToString()] as FunctionItemInfo; }
+		public FunctionItemSignal CoolingOffSignals { get => _function.FunctionItems[FItems.CoolingOffSignals.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignal CoolingNightSetbackSignals { get => _function.FunctionItems[FItems.CoolingNightSetbackSignals.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
 	}
