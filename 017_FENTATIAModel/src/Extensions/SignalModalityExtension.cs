@@ -12,5 +12,14 @@ namespace FENTATIA.Model.Extensions
         {
             return mode.ToString().Contains("_Analogue");
         }
+
+        /// <summary>
+        /// A work mode descends from a root modality when its name starts with the root's name, as
+        /// the signal search criteria match their root modalities.
+        /// </summary>
+        public static bool IsRootOf(this SignalModalities root, SignalModalities mode)
+        {
+            return mode.ToString().StartsWith(root.ToString());
+        }
     }
 }
