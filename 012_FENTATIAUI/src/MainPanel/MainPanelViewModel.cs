@@ -751,11 +751,6 @@ namespace FENTATIA.UI.MainPanel
             ReloadPanelDetails();
         }
 
-        /// <summary>
-        /// A panel editor changed an element's address (SIN, short address, Modbus id): its row and
-        /// the details are read again.
-        /// </summary>
-        public void LoadAddress(int id) => PanelEditorDataChanged(id);
 
         /// <summary>
         /// After a file job the rows take the names, notes and paths the elements now have.

@@ -26,7 +26,6 @@ using FENTATIA.UI.Controls.Generic.CounterReset;
 using FENTATIA.UI.Controls.Generic.WhenInvalid;
 using FENTATIA.UI.PanelEditors.Global.Signal;
 using FENTATIA.UI.PanelEditors.Global.Signal.LogSettings;
-using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Signals;
 using static FENTATIA.Common.WhenInvalidAction;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using FENTATIA.Model.Core;
 using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 using FENTATIA.UI.ModuleManager.ProjectItems;
-using FENTATIA.UI.Properties;
 using static FENTATIA.Localization.Keys.Module.Status;
 
 namespace FENTATIA.UI.PanelEditors.Global;
