@@ -56,15 +56,12 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Vint = "Vint";
             }
 
-            // Labels and tooltips of the smart modules' resource figures (SmartMcg and SIN module panels).
+            // Labels and tooltips of the smart master panel's resource figures (SmartMcg).
             public static class Resources
             {
-                public static readonly Key NumEstimatedAMod = "NumEstimatedAMod";
-                public static readonly Key NumMinBusVoltage = "NumMinBusVoltage";
                 public static readonly Key NumResources = "NumResources";
                 public static readonly Key TooltipNumEstimatedA2w = "TooltipNumEstimatedA2w";
                 public static readonly Key TooltipNumEstimatedA3w = "TooltipNumEstimatedA3w";
-                public static readonly Key TooltipNumEstimatedAMod = "TooltipNumEstimatedAMod";
                 public static readonly Key TooltipNumFastInputs = "TooltipNumFastInputs";
                 public static readonly Key TooltipNumFastOutputs = "TooltipNumFastOutputs";
                 public static readonly Key TooltipNumGroupAnalogOutput = "TooltipNumGroupAnalogOutput";

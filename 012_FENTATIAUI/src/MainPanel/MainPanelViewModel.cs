@@ -751,7 +751,6 @@ namespace FENTATIA.UI.MainPanel
             ReloadPanelDetails();
         }
 
-
         /// <summary>
         /// After a file job the rows take the names, notes and paths the elements now have.
         /// </summary>
