@@ -70,6 +70,9 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key TooltipNumGroupMotor = "TooltipNumGroupMotor";
                 public static readonly Key TooltipNumMinBusVoltage = "TooltipNumMinBusVoltage";
                 public static readonly Key TooltipNumSa = "TooltipNumSa";
+                public static readonly Key NumEstimatedAMod = "NumEstimatedAMod";
+                public static readonly Key NumMinBusVoltage = "NumMinBusVoltage";
+                public static readonly Key TooltipNumEstimatedAMod = "TooltipNumEstimatedAMod";
             }
 
             // Tooltips of the sub-master status panels (smart and wireless).
