@@ -162,7 +162,7 @@ namespace FENTATIA.UI.Windows.NetworkParams
             paramSources.NetSettingsEnabled = false;
             if (rbEnableDHCP.IsChecked) //DHCP is true
             {
-                Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerSetDnsServer(DnsStates.FromDhcp, null));
+                Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerSetDnsServer(DnsStates.DnsProvidedByDhcp, null));
             }
             else
             {
@@ -190,7 +190,7 @@ namespace FENTATIA.UI.Windows.NetworkParams
 
                     if (!string.IsNullOrWhiteSpace(lblTestDNS.Text))
                     {
-                        Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerSetDnsServer(DnsStates.FromRemote, new List<string> { lblTestDNS.Text }));
+                        Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerSetDnsServer(DnsStates.DnsCustom, new List<string> { lblTestDNS.Text }));
                     }
                 }
                 else
@@ -223,14 +223,14 @@ namespace FENTATIA.UI.Windows.NetworkParams
         {
             var changedState = e.State;
             // The event may arrive off the UI thread, so all window and paramSources updates are
-            // marshalled to the dispatcher. Only ReceivedCommand is handled, but the cursor is
+            // marshalled to the dispatcher. Only a received command (Connected with a command) is handled, but the cursor is
             // reset for every state.
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 this.Cursor = Cursors.Arrow;
                 switch (changedState)
                 {
-                    case CommunicationManagerEventArgs.States.ReceivedCommand:
+                    case CommunicationManagerEventArgs.States.Connected:
                         if (!(e.Command is Controller_GetInfo))
                             if (!(e.Command is Controller_SetIpAddress)) return;
 
