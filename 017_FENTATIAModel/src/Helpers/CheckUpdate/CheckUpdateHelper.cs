@@ -45,8 +45,8 @@ namespace FENTATIA.Model.Helpers.CheckUpdate
         }
 
         /// <summary>
-        /// Asks the update server for a newer release. A check the user asked for says so when there is none; the
-        /// one made at start stays silent.
+        /// Asks the update server for a newer release. A check the user asked for says so when there is none and
+        /// offers the release when there is one; the one made at start stays silent.
         /// </summary>
         public void CheckFromRemoteServer(bool userRequested)
         {
@@ -56,6 +56,12 @@ namespace FENTATIA.Model.Helpers.CheckUpdate
             if (userRequested && !UpdateAvailable)
             {
                 Configurations.ConfigurationModel.DialogHelper?.ShowDialogInfo((string)(Keys.BaseKey)Keys.Windows.CheckUpdate.NoUpdatesAvailable);
+            }
+            else if (userRequested)
+            {
+                // The check-update window offers the new release with its notes: confirming starts the upgrader,
+                // cancelling reminds later.
+                Configurations.ConfigurationModel.DialogHelper?.GetCheckUpdateWindow(server.NewRelease.FullTxt, server.NewRelease.DateTxt, server.ReleaseNote)?.DoShowDialog();
             }
         }
 
