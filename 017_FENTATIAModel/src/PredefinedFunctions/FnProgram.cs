@@ -98,6 +98,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 
     public ProgramInfo Info => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramInfo) as ProgramInfo;
 
+    public ProgramAction Action => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramAction) as ProgramAction;
+
     /// <summary>
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>

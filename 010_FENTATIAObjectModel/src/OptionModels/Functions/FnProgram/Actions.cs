@@ -28,5 +28,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
         /// Pause action
         /// </summary>
         Pause,
+
+        /// <summary>
+        /// Control action (bitfield value)
+        /// </summary>
+        Ctrl,
     }
 }

@@ -65,9 +65,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
 
             switch (liveData.LiveObjectType)
             {
-                case ObjectTypes.DigitalSignalState:
-                case ObjectTypes.AnalogueSignalState:
-                case ObjectTypes.RecognizeSignal:
+                // Input records (005's object types): the state is a value with the signal's unit.
+                case ObjectTypes.ObjectType_DigitalInput:
+                case ObjectTypes.ObjectType_AnalogInput:
+                case ObjectTypes.ObjectType_BaseSignal:
                 {
                     // An invalid state on a signal that has a provider always shows the plain
                     // not-valid marker, ahead of any work-mode specific text.
@@ -84,16 +85,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
                     {
                         switch (signal.CurrentWorkMode)
                         {
-                            case SignalModalities.AnalogInput:
-                            case SignalModalities.AnalogInputWattage:
-                            case SignalModalities.AnalogInputBattery:
-                            case SignalModalities.ModbusRtuSlave2AnalogInput:
+                            case SignalModalities.In_Real_Analogue:
+                            case SignalModalities.In_Real_Analogue_kW:
+                            case SignalModalities.In_Real_Analogue_Diagnostic_Battery_Level:
+                            case SignalModalities.In_Remote_ModBus:
                                 csRow.LiveValue = csRow.LiveValueTooltip = UPDATING;
                                 break;
-                            case SignalModalities.DigitalInput:
-                            case SignalModalities.DigitalOutput:
-                            case SignalModalities.DigitalOutputPwm:
-                            case SignalModalities.ModbusRtuSlave2DigitalInput:
+                            case SignalModalities.In_Real_Digital:
+                            case SignalModalities.Out_Real_Digital:
                                 csRow.LiveValue = csRow.LiveValueTooltip = OldKeys.ModelLabels.InvalidState.Localize();
                                 break;
                             default:
@@ -104,9 +103,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
                         return;
                     }
 
-                    // Dimmer types 3 and 4 show the raw state formatted with the invariant
+                    // The DALI type 8 diagnostics show the raw state formatted with the invariant
                     // culture, and a helper builds the tooltip. They get no unit and no rounding.
-                    if ((signal.CurrentWorkMode == SignalModalities.Dimm8Type4 || signal.CurrentWorkMode == SignalModalities.Dimm8Type3))
+                    if ((signal.CurrentWorkMode == SignalModalities.In_Real_Analogue_Diagnostic_Dali8MasterDiagnostic || signal.CurrentWorkMode == SignalModalities.In_Real_Analogue_Diagnostic_Dali8Diagnostic))
                     {
                         csRow.LiveValueTooltip = DimmerDaliType8Helper.GetInstance().GetLiveDataTooltip(signal, liveData.LiveObjectState);
                         csRow.LiveValue = liveData.LiveObjectState.ToString(CultureInfo.InvariantCulture);
@@ -117,9 +116,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
 
                     // For most work modes, a temperature unit on the row follows the
                     // installation's chosen unit. Any other unit is kept as it is.
-                    if (signal.CurrentWorkMode != SignalModalities.AnalogTemperature &&
-                        signal.CurrentWorkMode != SignalModalities.RealTimeClck &&
-                        signal.CurrentWorkMode != SignalModalities.EnergyMeter)
+                    if (signal.CurrentWorkMode != SignalModalities.In_Real_Analogue_Temp &&
+                        signal.CurrentWorkMode != SignalModalities.In_Real_Analogue_Modbus_EnergyMeter)
                         switch (CurrInstallation.Document.TemperatureMeasureUnit)
                         {
                             case MeasureUnits.CelsiusDegrees when measureUnit == CELSIUSSTR || measureUnit == FAHRENHEITSTR:
@@ -151,22 +149,15 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate
                         measureUnit;
                     break;
                 }
-                case ObjectTypes.DigitalState:
-                case ObjectTypes.AnalogueState:
+                // Output records: the state shows as on or off.
+                case ObjectTypes.ObjectType_DigitalOutput:
+                case ObjectTypes.ObjectType_AnalogOutput:
                 {
-                    // Child signals only show text in enable/disable and on/off modes. In any
-                    // other mode the row keeps its previous value, and invalid state is not
-                    // checked here.
+                    // Child signals keep their previous value (the model's signal kinds hold no
+                    // enable/disable or on/off work mode that would give them a text), and invalid
+                    // state is not checked here.
                     if (signal.RelatedParentSignal != null)
-                    {
-                        if (signal.CurrentWorkMode == SignalModalities.EnableDisable ||
-                            signal.CurrentWorkMode == SignalModalities.OnOff)
-                            if (liveData.LiveObjectState > 0)
-                                csRow.LiveValue = csRow.LiveValueTooltip = ON;
-                            else
-                                csRow.LiveValue = csRow.LiveValueTooltip = OFF;
                         break;
-                    }
 
                     // Any state above zero means on; zero or a negative value means off.
                     if (liveData.IsInvalidState)

@@ -217,7 +217,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row
                 {
                     // The as-cast gives null for any other type, and the mode checks below are
                     // only reached when a default command matches.
-                    var fnTemperatureZone = PredefinedFunctionHelper.GetAsPredefinedFunction(fx) as FnTemperatureZone001;
+                    var fnTemperatureZone = PredefinedFunctionHelper.GetAsPredefinedFunction(fx) as FENTATIA.Model.PredefinedFunctions.FnTemperatureZone001;
 
                     foreach (LiveCommand liveCommand in fx.AvailableLiveCommands.Values)
                     {
@@ -225,14 +225,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Row
                         {
                             // A default cancel command is sent only when it matches the zone's
                             // current mode; otherwise the loop keeps looking at later commands.
-                            if (liveCommand.Command == FENTATIA.Model.LiveCommands.Commands.CancelCoolingDemand && fnTemperatureZone.IsInCoolingMode())
+                            if (liveCommand.Command == FENTATIA.Model.LiveCommands.Commands.Cool_TOff && fnTemperatureZone.IsInCoolingMode())
                             {
                                 CurrInstallation.CommunicationManager.SendCommand(
                                     liveCommand
                                         .GetSmartDuplineCommand());
                                 return;
                             }
-                            if (liveCommand.Command == FENTATIA.Model.LiveCommands.Commands.CancelHeatingDemand && fnTemperatureZone.IsInHeatingMode())
+                            if (liveCommand.Command == FENTATIA.Model.LiveCommands.Commands.Heat_TOff && fnTemperatureZone.IsInHeatingMode())
                             {
                                 CurrInstallation.CommunicationManager.SendCommand(
                                     liveCommand

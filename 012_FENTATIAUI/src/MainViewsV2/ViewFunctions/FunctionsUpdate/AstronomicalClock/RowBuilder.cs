@@ -32,7 +32,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
             // later uses to look the function up again in CurrInstallation.
             RowFunctionViewModel rowToReturn = new RowFunctionViewModel
             {
-                DictionaryKey = UpdateElements.Helpers.DictionaryKeyBuilder.GetKey(fxBase.RawFunction),
+                DictionaryKey = DictionaryKeyBuilder.GetKey(fxBase.RawFunction),
                 FxId = fxBase.RawFunction.UId
             };
 
@@ -182,7 +182,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
         {
             var vm = new SubRowFunctionParameterViewModel(rowFunction)
             {
-                DictionaryKey = UpdateElements.Helpers.DictionaryKeyBuilder.GetKey(parameter, asset),
+                DictionaryKey = DictionaryKeyBuilder.GetKey(parameter, asset),
 
                 ParameterOwnerKeyId = parameterOwnerKeyId,
                 ParameterKeyId = parameterKeyId,
@@ -218,9 +218,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
             // and max at their defaults.
             if (asset is AssetInt)
             {
-                var assetInt = asset as AssetInt;
-                vm.ParameterMinValue = assetInt.Min;
-                vm.ParameterMaxValue = assetInt.Max;
+                var intAsset = asset as AssetInt;
+                vm.ParameterMinValue = intAsset.Min;
+                vm.ParameterMaxValue = intAsset.Max;
             }
             else if (asset is AssetDouble)
             {
@@ -243,7 +243,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
         {
             var vm = new SubRowFunctionParameterViewModel(rowFunction)
             {
-                DictionaryKey = UpdateElements.Helpers.DictionaryKeyBuilder.GetKey(parameter),
+                DictionaryKey = DictionaryKeyBuilder.GetKey(parameter),
 
                 ParameterOwnerKeyId = parameterOwnerKeyId,
                 ParameterKeyId = parameterKeyId,
@@ -283,7 +283,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
         {
             var vm = new SubRowFunctionParameterViewModel(rowFunction)
             {
-                DictionaryKey = UpdateElements.Helpers.DictionaryKeyBuilder.GetKey(parameter),
+                DictionaryKey = DictionaryKeyBuilder.GetKey(parameter),
 
                 ParameterOwnerKeyId = parameterOwnerKeyId,
                 ParameterKeyId = parameterKeyId,
@@ -312,7 +312,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
         {
             var vm = new SubRowFunctionParameterViewModel(rowFunction)
             {
-                DictionaryKey = UpdateElements.Helpers.DictionaryKeyBuilder.GetKey(parameter),
+                DictionaryKey = DictionaryKeyBuilder.GetKey(parameter),
 
                 ParameterOwnerKeyId = parameterOwnerKeyId,
                 ParameterKeyId = parameterKeyId,
@@ -361,7 +361,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                function.Status.SunSetEvent, Localization.Keys.Function.AstronomicalClock.Parameters.Status.EventSunset, Localization.Keys.MeasureUnit.Symbol.None),
 
                 GetRowFunctionStateAdditional(function.Status,
-               function.Status.DisableTimer, Localization.Keys.Function.AstronomicalClock.Parameters.Status.DisableTimer, Localization.Keys.MeasureUnit.Symbol.None),
+               function.Status.TimerDisable, Localization.Keys.Function.AstronomicalClock.Parameters.Status.DisableTimer, Localization.Keys.MeasureUnit.Symbol.None),
 
             };
         }

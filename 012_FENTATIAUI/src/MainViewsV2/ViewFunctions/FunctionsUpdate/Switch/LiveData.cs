@@ -191,7 +191,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
                 return;
             }
 
-            if (switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.TimerIsOn))
+            // The off timer runs while it has time left.
+            if (switchStatus.TimerOff.CurrentValue > 0)
             {                
                 switchRow.AdditionalLabel1Visibility = Visibility.Visible;
                 switchRow.AdditionalLabel1Content = string.Format(
@@ -230,7 +231,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
                 return;
             }
 
-            if (switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.SwitchIsOn))
+            // Bit 0 of the status is the on state.
+            if ((switchStatus.Status.CurrentValue & 1) != 0)
             {
                 switchRow.FxImagePath = ImageLoaderHelper.GetImageFileInfo(fnSwitch.RawFunction);
                 switchRow.PrincipalFunctionState = (string)Keys.Function.Switch.Live.SwitchStatusOn;
@@ -243,12 +245,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
 
             // Each marker follows its own flag, so both override markers can show at the same
             // time.
-            switchRow.OverrideOnActiveVisibility = switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.OverrideOn) ? Visibility.Visible : Visibility.Collapsed;
-            switchRow.OverrideOffActiveVisibility = switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.OverrideOff) ? Visibility.Visible : Visibility.Collapsed;
-            switchRow.DisableOnVisibility = switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.Disable) ? Visibility.Visible : Visibility.Collapsed;
+            switchRow.OverrideOnActiveVisibility = switchStatus.OverrideOn.CurrentValue ? Visibility.Visible : Visibility.Collapsed;
+            switchRow.OverrideOffActiveVisibility = switchStatus.OverrideOff.CurrentValue ? Visibility.Visible : Visibility.Collapsed;
+            switchRow.DisableOnVisibility = switchStatus.DisableAutomation.CurrentValue ? Visibility.Visible : Visibility.Collapsed;
             // DisableOff is always the opposite of DisableOn, so exactly one of the two is
             // visible.
-            switchRow.DisableOffVisibility = switchStatus.StatusFlag.CurrentValue.HasFlag(SwitchStatus.SwitchStatusEnum.Disable) ? Visibility.Collapsed : Visibility.Visible;
+            switchRow.DisableOffVisibility = switchStatus.DisableAutomation.CurrentValue ? Visibility.Collapsed : Visibility.Visible;
             // Every level is cleared first, so the chain below leaves exactly one visible.
             switchRow.EnergySave000Visibility = switchRow.EnergySave020Visibility = switchRow.EnergySave040Visibility = switchRow.EnergySave060Visibility = switchRow.EnergySave080Visibility = switchRow.EnergySave100Visibility = switchRow.EnergySaveOffVisibility = Visibility.Collapsed;
             int offTimerValue = fnSwitch.TimerOff.Content.Value;

@@ -155,7 +155,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 if (concreteLiveDataOption.MovementAndTiltPosition.HasValue)
                 {
                     var translatePosition = MovementAndTiltHelper.GetPositionFromWord(concreteLiveDataOption.MovementAndTiltPosition.Value);
-                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalMovementStatus.UId, translatePosition.GetMovementAndTiltingAsText());
+                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalStatus.UId, translatePosition.GetMovementAndTiltingAsText());
                 }
                 // Every consumed signal of the controlled output whose row is cached gets the same
                 // function state text, both as value and tooltip.
@@ -200,7 +200,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 if (concreteLiveDataOption.MovementAndTiltPosition.HasValue)
                 {
                     var translatePosition = MovementAndTiltHelper.GetPositionFromWord(concreteLiveDataOption.MovementAndTiltPosition.Value);
-                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalMovementStatus.UId, translatePosition.GetMovementAndTiltingAsText());
+                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalStatus.UId, translatePosition.GetMovementAndTiltingAsText());
                 }
                 foreach (var consumedSignalObject in parsedSignal.ControlledOutput.ConsumedSignals())
                 {
@@ -240,7 +240,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 if (concreteLiveDataOption.MovementAndTiltPosition.HasValue)
                 {
                     var translatePosition = MovementAndTiltHelper.GetPositionFromWord(concreteLiveDataOption.MovementAndTiltPosition.Value);
-                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalMovementStatus.UId, translatePosition.GetMovementAndTiltingAsText());
+                    this.UpdateStateRowBySignalId(rowToUpdate, parsedSignal.SignalStatus.UId, translatePosition.GetMovementAndTiltingAsText());
                 }
                 foreach (var consumedSignalObject in parsedSignal.ControlledOutput.ConsumedSignals())
                 {
