@@ -231,8 +231,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
                 return;
             }
 
-            // Bit 0 of the status is the on state.
-            if ((switchStatus.Status.CurrentValue & 1) != 0)
+            // Any status but 0 is on, as the switch's state labels read it.
+            if (switchStatus.Status.CurrentValue != 0)
             {
                 switchRow.FxImagePath = ImageLoaderHelper.GetImageFileInfo(fnSwitch.RawFunction);
                 switchRow.PrincipalFunctionState = (string)Keys.Function.Switch.Live.SwitchStatusOn;
