@@ -257,7 +257,7 @@ namespace FENTATIA.UI.Wizards
 
          // The sensor page and the setpoint page both take vModel.Temperature, so they edit the
          // same object. The setpoint page is attached as a child of the sensor page.
-         var temperatureSensor = new CarHeating001.Step_TemperatureSensor(vModel.Temperature, UILabels.OutdoorTemperatureSensor.ToLocalizationKey(), false);
+         var temperatureSensor = new AddFunction.CarHeating001.Step_TemperatureSensor(vModel.Temperature, UILabels.OutdoorTemperatureSensor.ToLocalizationKey(), false);
          var setpointAndPreSettingTime = new AddFunction.CarHeating001.Step_Temperature(vModel.Temperature, UILabels.SetpointAndPreSettingTime.ToLocalizationKey());
          
          temperatureSensor.AddChildStepPage(setpointAndPreSettingTime);

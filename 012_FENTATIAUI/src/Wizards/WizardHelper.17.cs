@@ -40,33 +40,26 @@ namespace FENTATIA.UI.Wizards
         {
             var TwinDigitalOutputGroup001StepPages = new List<WizardStepPage>();
 
-            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.OnOffDigital, Keys.Function.Twin.Digital.Output.FunctionType,
-                                                                  isMandatory: false, isInputSignal: false));
+            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.OnOffDigital, Keys.Function.Twin.Digital.Output.FunctionType));
 
-            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.PumpDigital, UILabels.ControlledOnOffPumpFunctions.ToLocalizationKey(),
-                                                                  isMandatory: false, isInputSignal: false));
+            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.PumpDigital, UILabels.ControlledOnOffPumpFunctions.ToLocalizationKey()));
 
-            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.UpdatePriority, UILabels.UpdatePrioritySignals.ToLocalizationKey(),
-                                                                  isMandatory: false, isInputSignal: false));
+            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.UpdatePriority, UILabels.UpdatePrioritySignals.ToLocalizationKey()));
 
-            var Disable = new DisableSignals(vModel.Disable, UILabels.DisableSignals.ToLocalizationKey(),
-                                             isMandatory: false, isInputSignal: false);
+            var Disable = new DisableSignals(vModel.Disable, UILabels.DisableSignals.ToLocalizationKey());
             // Disable-signal options are a child of the disable step. They are shown under that
             // step, not as a separate top-level step.
             Disable.AddChildStepPage(new TwinDigitalOutputGroup001.Step_DisableSignalsOptions(vModel.DisableSignalsOptions, Keys.Wizards.CommonEntries.Options));
             TwinDigitalOutputGroup001StepPages.Add(Disable);
 
-            var RecalcNumOutputs = new RecalcNumOutputs(vModel.RecalcNumOutputs, UILabels.RecalcNumberOfOutputSignals.ToLocalizationKey(),
-                                                        isMandatory: false, isInputSignal: false);
+            var RecalcNumOutputs = new RecalcNumOutputs(vModel.RecalcNumOutputs, UILabels.RecalcNumberOfOutputSignals.ToLocalizationKey());
             // Group options hang under the recalc-outputs step as a child page.
             RecalcNumOutputs.AddChildStepPage(new TwinDigitalOutputGroup001.Step_GroupOptions(vModel.GroupOptions, Keys.Wizards.CommonEntries.Options));
             TwinDigitalOutputGroup001StepPages.Add(RecalcNumOutputs);
 
-            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.OverridePrioritySignal, UILabels.OverridePrioritySignal.ToLocalizationKey(),
-                                                                  isMandatory: false, isInputSignal: false));
+            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.OverridePrioritySignal, UILabels.OverridePrioritySignal.ToLocalizationKey()));
 
-            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.Outputs, Keys.Wizards.CommonEntries.OutputSignals,
-                                                                  isMandatory: false, isInputSignal: false));
+            TwinDigitalOutputGroup001StepPages.Add(new SignalLink(vModel.Outputs, Keys.Wizards.CommonEntries.OutputSignals));
 
             TwinDigitalOutputGroup001StepPages.Add(new FunctionSignalStatus());
 
@@ -91,7 +84,7 @@ namespace FENTATIA.UI.Wizards
             // This call is paired with UnregisterInvokerHandlers at the end of the method. Both
             // use the same DialogInvoker so the handlers are removed once the wizard closes.
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png", false, isAddFunctionWizard: true)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Twin.Analog.OutputGroup.FunctionType
@@ -137,7 +130,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png", false, isAddFunctionWizard: false)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Twin.Analog.OutputGroup.FunctionType
@@ -170,24 +163,19 @@ namespace FENTATIA.UI.Wizards
         {
             var TwinAnalogueOutputGroup001StepPages = new List<WizardStepPage>();
 
-            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.PumpAnalogue, Keys.Function.Twin.Analog.Output.FunctionType,
-                                                                   isMandatory: false, isInputSignal: false));
+            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.PumpAnalogue, Keys.Function.Twin.Analog.Output.FunctionType));
 
             // The options page is attached as a child of the on/off step, not added to the
             // top-level list.
-            var OnOffAnalogue = new OnOffAnalogue(vModel.OnOffAnalogue, UILabels.OnOffInputSignals.ToLocalizationKey(),
-                                                  isMandatory: false, isInputSignal: false);
+            var OnOffAnalogue = new OnOffAnalogue(vModel.OnOffAnalogue, UILabels.OnOffInputSignals.ToLocalizationKey());
             OnOffAnalogue.AddChildStepPage(new TwinAnalogueOutputGroup001.Step_GroupOptions(vModel.GroupOptions, Keys.Wizards.CommonEntries.Options));
             TwinAnalogueOutputGroup001StepPages.Add(OnOffAnalogue);
 
-            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.Disable, UILabels.DisableSignals.ToLocalizationKey(),
-                                                                   isMandatory: false, isInputSignal: false));
+            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.Disable, UILabels.DisableSignals.ToLocalizationKey()));
 
-            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.UpdatePriority, UILabels.UpdatePrioritySignals.ToLocalizationKey(),
-                                                                   isMandatory: false, isInputSignal: false));
+            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.UpdatePriority, UILabels.UpdatePrioritySignals.ToLocalizationKey()));
 
-            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.Outputs, Keys.Wizards.CommonEntries.OutputSignals,
-                                                                   isMandatory: false, isInputSignal: false));
+            TwinAnalogueOutputGroup001StepPages.Add(new SignalLink(vModel.Outputs, Keys.Wizards.CommonEntries.OutputSignals));
 
             // The status step takes no model, unlike the other steps.
             TwinAnalogueOutputGroup001StepPages.Add(new FunctionSignalStatus());
@@ -208,7 +196,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-80x80.png", false, isAddFunctionWizard: true)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.HourCounting.FunctionType
@@ -240,7 +228,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-80x80.png", false, isAddFunctionWizard: false)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxhourcounting-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.HourCounting.FunctionType
@@ -269,16 +257,13 @@ namespace FENTATIA.UI.Wizards
 
             // The input step is created with isInputSignal false, the same as every other signal
             // step here.
-            HourCounting001StepPages.Add(new SignalLink(vModel.Inputs, Keys.Wizards.CommonEntries.InputSignals,
-                                                        isMandatory: false, isInputSignal: false));
+            HourCounting001StepPages.Add(new SignalLink(vModel.Inputs, Keys.Wizards.CommonEntries.InputSignals));
 
-            HourCounting001StepPages.Add(new SignalLink(vModel.Reset, Keys.Wizards.CommonEntries.ResetSignals,
-                                                        isMandatory: false, isInputSignal: false));
+            HourCounting001StepPages.Add(new SignalLink(vModel.Reset, Keys.Wizards.CommonEntries.ResetSignals));
 
             HourCounting001StepPages.Add(new HourCounting001.Step_HourCountingOptions(vModel.Property, Keys.Wizards.CommonEntries.Options));
 
-            HourCounting001StepPages.Add(new SignalLink(vModel.Outputs, UILabels.AlarmStatusOutput.ToLocalizationKey(),
-                                                        isMandatory: false, isInputSignal: false));
+            HourCounting001StepPages.Add(new SignalLink(vModel.Outputs, UILabels.AlarmStatusOutput.ToLocalizationKey()));
 
             HourCounting001StepPages.Add(new FunctionSignalStatus());
 
@@ -298,7 +283,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-80x80.png", false, isAddFunctionWizard: true)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Modbus.RemoteVariable.FunctionType
@@ -329,7 +314,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-80x80.png", false, isAddFunctionWizard: false)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmodbusoutputbridge-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.Modbus.RemoteVariable.FunctionType
@@ -377,7 +362,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-80x80.png", false, isAddFunctionWizard: true)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.System.FunctionType
@@ -408,7 +393,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-80x80.png", false, isAddFunctionWizard: false)
+            var Wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsystemfunction-80x80.png", false)
             {
                 WizardTitle = Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Keys.Function.System.FunctionType

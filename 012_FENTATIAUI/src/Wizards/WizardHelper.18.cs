@@ -124,7 +124,7 @@ namespace FENTATIA.UI.Wizards
             {
                 AddFunction.MathAnalogue001.FnViewModel fnViewModel = (AddFunction.MathAnalogue001.FnViewModel)_currentWizardController.WzModel;
                 // Update, unlike Insert, also receives the view model's AdditionaInfo.
-                editedFunction = CurrInstallation.Update(item: fnViewModel.CurrentFunction.RawFunction, 
+                editedFunction = CurrInstallation.Update(elemToUpdate: fnViewModel.CurrentFunction.RawFunction, 
                                                          additionalInfo: fnViewModel.AdditionaInfo) as IFunction;
             }
 
@@ -245,7 +245,7 @@ namespace FENTATIA.UI.Wizards
             if (result ?? false)
             {
                 AddFunction.Scheduler001.FnViewModel fnViewModel = (AddFunction.Scheduler001.FnViewModel)_currentWizardController.WzModel;
-                editedFunction = CurrInstallation.Update(item: fnViewModel.CurrentFunction.RawFunction,
+                editedFunction = CurrInstallation.Update(elemToUpdate: fnViewModel.CurrentFunction.RawFunction,
                                                          additionalInfo: fnViewModel.AdditionaInfo) as IFunction;
             }
 
@@ -390,7 +390,7 @@ namespace FENTATIA.UI.Wizards
             if (result ?? false)
             {
                 AddFunction.Sequence001.FnViewModel fnViewModel = (AddFunction.Sequence001.FnViewModel)_currentWizardController.WzModel;
-                editedFunction = CurrInstallation.Update(item: fnViewModel.CurrentFunction.RawFunction,
+                editedFunction = CurrInstallation.Update(elemToUpdate: fnViewModel.CurrentFunction.RawFunction,
                                                          additionalInfo: fnViewModel.AdditionaInfo) as IFunction;
             }
 
@@ -522,7 +522,7 @@ namespace FENTATIA.UI.Wizards
             if (result ?? false)
             {
                 AddFunction.DimmerSequence001.FnViewModel fnViewModel = (AddFunction.DimmerSequence001.FnViewModel)_currentWizardController.WzModel;
-                editedFunction = CurrInstallation.Update(item: fnViewModel.CurrentFunction.RawFunction,
+                editedFunction = CurrInstallation.Update(elemToUpdate: fnViewModel.CurrentFunction.RawFunction,
                                                          additionalInfo: fnViewModel.AdditionaInfo) as IFunction;
             }
 

@@ -7,6 +7,7 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Events;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
+using FENTATIA.Model.Management.Modbus.Master.Connections.Tokens.Request;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Wizards.AddModule.MasterGenerator;
@@ -386,7 +387,7 @@ namespace FENTATIA.UI.Wizards
             {
                 pages.Add(new Step60_BACnetSetup());
             }
-            pages.Add(new Step30_OtherSettings());
+            pages.Add(new CurrentProjectSettings.Step30_OtherSettings());
             pages.Add(new Step40_ModulesTags());
             pages.Add(new Step70_DefineLocation());
             pages.Add(new Step90_MailSmsSetup());

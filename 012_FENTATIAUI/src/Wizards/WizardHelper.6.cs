@@ -257,7 +257,7 @@ namespace FENTATIA.UI.Wizards
             // The data history page hides its empty entries unless the installation is in debug
             // mode.
             return new List<WizardStepPage>() {
-                    new SignalLink(vModel.DataHistory,UILabels.DataHistory.ToLocalizationKey(),isHideEmpty : !CurrInstallation.IsDebugMode),
+                    new SignalLink(vModel.DataHistory,UILabels.DataHistory.ToLocalizationKey()),
                     new SignalLink(vModel.DataEvent,UILabels.DataEvent.ToLocalizationKey()),
                     new SignalLink(vModel.AnalogueVariables,UILabels.AnalogueVariables.ToLocalizationKey()),
                     new AddFunction.Database001.Step_10(WizardKeys.CommonEntries.Options),
@@ -274,7 +274,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png",isShowAddAfterFinish:false);
+            var wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png");
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Database.FunctionType;
 
@@ -315,7 +315,7 @@ namespace FENTATIA.UI.Wizards
 
             // The edit wizard turns off isShowOkAsFinish, whereas the add wizard turns off
             // isShowAddAfterFinish.
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png",isShowOkAsFinish:false);
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png");
             wzDetails.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Database.FunctionType;
 
@@ -388,7 +388,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png",isShowAddAfterFinish:false);
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png");
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Standard.FunctionType;
 
@@ -423,7 +423,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png",isShowOkAsFinish:false);
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png");
             wzDetails.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Standard.FunctionType;
 

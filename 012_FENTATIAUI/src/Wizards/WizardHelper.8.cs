@@ -229,22 +229,22 @@ namespace FENTATIA.UI.Wizards
 
             // Temperature options are a child of the sensor page, not a top-level step.
             var tempPage = new Wizards.AddFunction.TemperatureRegulation010.Temperature(vModel.TemperatureSignals, UILabels.TemperatureSensors.ToLocalizationKey());
-            tempPage.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.TemperatureOptions(vModel.TemperatureOptions, UILabels.TemperatureOptions.ToLocalizationKey(), useInlineData: true));
+            tempPage.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.TemperatureOptions(vModel.TemperatureOptions, UILabels.TemperatureOptions.ToLocalizationKey()));
             pages.Add(tempPage);
             pages.Add(new Wizards.AddFunction.TemperatureRegulation010.OutdoorTemperatureSensor(vModel.OutdoorTemperatureSensor, UILabels.OutdoorTemperatureSensor.ToLocalizationKey()));
 
-            var heatingTab = new SharedSteps.Override(vModel.HeatingInfo, Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries.HeatingTab, useInlineData: true);
-            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingOutputs, UILabels.HeatOutput.ToLocalizationKey(), useInlineData: true));
-            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingOffSignals, UILabels.OffSignals.ToLocalizationKey(), useInlineData: true));
-            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingNightSetbackSignals, UILabels.NightSetBackSignals.ToLocalizationKey(), useInlineData: true));
-            heatingTab.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.HeatingOptions(vModel.HeatingOptions, Keys.Wizards.CommonEntries.Options, useInlineData: true));
+            var heatingTab = new SharedSteps.Override(vModel.HeatingInfo, Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries.HeatingTab);
+            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingOutputs, UILabels.HeatOutput.ToLocalizationKey()));
+            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingOffSignals, UILabels.OffSignals.ToLocalizationKey()));
+            heatingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.HeatingNightSetbackSignals, UILabels.NightSetBackSignals.ToLocalizationKey()));
+            heatingTab.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.HeatingOptions(vModel.HeatingOptions, Keys.Wizards.CommonEntries.Options));
             pages.Add(heatingTab);
 
-            var coolingTab = new SharedSteps.Override(vModel.CoolingInfo, Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries.CoolingTab, useInlineData: true);
-            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingOutputs, UILabels.CoolOutput.ToLocalizationKey(), useInlineData: true));
-            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingOffSignals, UILabels.OffSignals.ToLocalizationKey(), useInlineData: true));
-            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingNightSetbackSignals, UILabels.NightSetBackSignals.ToLocalizationKey(), useInlineData: true));
-            coolingTab.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.CoolingOptions(vModel.CoolingOptions, Keys.Wizards.CommonEntries.Options, useInlineData: true));
+            var coolingTab = new SharedSteps.Override(vModel.CoolingInfo, Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries.CoolingTab);
+            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingOutputs, UILabels.CoolOutput.ToLocalizationKey()));
+            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingOffSignals, UILabels.OffSignals.ToLocalizationKey()));
+            coolingTab.AddChildStepPage(new SharedSteps.SignalLink(vModel.CoolingNightSetbackSignals, UILabels.NightSetBackSignals.ToLocalizationKey()));
+            coolingTab.AddChildStepPage(new Wizards.AddFunction.TemperatureRegulation010.CoolingOptions(vModel.CoolingOptions, Keys.Wizards.CommonEntries.Options));
             pages.Add(coolingTab);
 
 

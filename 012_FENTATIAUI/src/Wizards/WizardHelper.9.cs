@@ -292,7 +292,7 @@ namespace FENTATIA.UI.Wizards
             //----Arming-----
             pages.Add(new SignalLink(vModel.ArmingSignals, UI.Common.UILabels.ArmingSignals.ToLocalizationKey(), false));
             //---- Cal ----
-            pages.Add(new SharedSteps.CalendarV2(vModel.Scheduler, Localization.Keys.Wizards.CommonEntries.Calendars, needTodoOption: false));
+            pages.Add(new SharedSteps.CalendarV2(vModel.Scheduler, Localization.Keys.Wizards.CommonEntries.Calendars));
             //---- Functions Zone Status Collector -----
             pages.Add(new SignalLink(vModel.ZoneFunctionCollector, UI.Common.UILabels.ZoneFunctions.ToLocalizationKey(), false));
             //---- Feedbacks -----

@@ -125,6 +125,16 @@ namespace FENTATIA.Model.Common
         HsBus = SmartDupline,
         Eth_Con = ModbusRTU,
         Eth_Tcp = ModbusTCP,
+        // The Modbus module wizards' names: Modbus over RS485 is Modbus RTU, over TCP/IP Modbus TCP.
+        ModbusOverRs485 = ModbusRTU,
+        ModbusOverTcpIp = ModbusTCP,
+        // The module wizard pages' names: the simple Dupline modules (one-way RF, duplex, the Modbus
+        // slave's Dupline side) are on the simple Dupline family; serial Modbus is Modbus RTU.
+        Simple1WayRf = SimpleDupline,
+        SimpleDuplex = SimpleDupline,
+        SimpleDpl = SimpleDupline,
+        EgoSlaveModbusDupline = SimpleDupline,
+        SerialModbus = ModbusRTU,
         PMP_700 = 47,
         DataLogging = 48,
         // The names the main views (functions, modules, signals) give: Dupline the wired Smart Dupline,

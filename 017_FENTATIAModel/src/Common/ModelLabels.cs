@@ -1577,6 +1577,9 @@ namespace FENTATIA.Model.Common
         WhenWindSpeedExceededIsGreaterThan,
         WhenWindSpeedFallsBelowIsLessThan,
         LabelWhenUp,
-        LabelWhenDown
+        LabelWhenDown,
+        // The recipient the SMS and mail function wizards show for actions sent to all recipients.
+        All_recipients,
+        AllRecipients
     }
 }

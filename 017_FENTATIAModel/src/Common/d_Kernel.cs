@@ -563,6 +563,8 @@ namespace FENTATIA.Model.Common
         ForceOff = 0,
         ForceOn = 1,
         Recycle = 2,
+        // The temperature zone's safe-mode page names the recycle action ForceToRecycler.
+        ForceToRecycler = Recycle,
     }
 
     /// <summary>

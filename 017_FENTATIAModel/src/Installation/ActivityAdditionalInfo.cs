@@ -25,5 +25,10 @@ namespace FENTATIA.Model.Installation
         public NetworkFamilies NetFamilyToManage { get; set; }
 
         public bool AllowNotify { get; set; }
+
+        /// <summary>
+        /// The routing parent the add-module wizard chose for a wireless module (null when none).
+        /// </summary>
+        public int? WirelessParentId { get; set; }
     }
 }

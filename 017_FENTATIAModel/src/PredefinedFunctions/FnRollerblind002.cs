@@ -76,7 +76,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.SignalsControl.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.SignalsControl.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__SignalsControl, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
 			_function.FunctionItems.Add(FItems.FunctionStateSetNumber.ToString(), FnBase.GetFunctionItemBase_FunctionStateSetNumber(_function, 12, FItems.FunctionStateSetNumber.ToString()));
 			_function.FunctionItems.Add(FItems.Emergency.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 13, FItems.Emergency.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__EmergencySignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
-			_function.FunctionItems.Add(FItems.RainSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 14, FItems.RainSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			var fiRain = new FunctionItemSignalRainSensor(_function, 14, FItems.RainSignal.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 50 } };
+			fiRain.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
+			_function.FunctionItems.Add(FItems.RainSignal.ToString(), fiRain);
 			_function.FunctionItems.Add(FItems.OverrideOn.ToString(), FnBase.GetFunctionItemBase_OverrideHigh(_function, 15, FItems.OverrideOn.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
 			_function.FunctionItems.Add(FItems.OverrideOff.ToString(), FnBase.GetFunctionItemBase_OverrideLow(_function, 16, FItems.OverrideOff.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
 		}
@@ -108,7 +110,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal SignalsControl { get => _function.FunctionItems[FItems.SignalsControl.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal FunctionStateSetNumber { get => _function.FunctionItems[FItems.FunctionStateSetNumber.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal Emergency { get => _function.FunctionItems[FItems.Emergency.ToString()] as FunctionItemSignal; }
-		public FunctionItemSignal RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalRainSensor RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignalRainSensor; }
 		public FunctionItemSignal OverrideOn { get => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal OverrideOff { get => _function.FunctionItems[FItems.OverrideOff.ToString()] as FunctionItemSignal; }
 

@@ -80,7 +80,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.CloseSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 6, FItems.CloseSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__CloseSignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
 			_function.FunctionItems.Add(FItems.Feedbacks.ToString(), FnBase.GetFunctionItemBase_Feedback(_function, 7, FItems.Feedbacks.ToString()));
 			_function.FunctionItems.Add(FItems.SignalsControl.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 8, FItems.SignalsControl.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__SignalsControl, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
-			_function.FunctionItems.Add(FItems.RainSignal.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 9, FItems.RainSignal.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+			var fiRain = new FunctionItemSignalRainSensor(_function, 9, FItems.RainSignal.ToString()) { Family = ElementFamilies.FunctionItem__Signals__RollerBlind__Rain, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 50 } };
+			fiRain.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Digital);
+			_function.FunctionItems.Add(FItems.RainSignal.ToString(), fiRain);
 			_function.FunctionItems.Add(FItems.FunctionSetPercentageEventLink.ToString(), FnBase.GetFunctionItemBase_FunctionStateSetNumber(_function, 10, FItems.FunctionSetPercentageEventLink.ToString()));
 			_function.FunctionItems.Add(FItems.Emergency.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 11, FItems.Emergency.ToString(), ElementFamilies.FunctionItem__Signals__RollerBlind__EmergencySignal, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
 			_function.FunctionItems.Add(FItems.OverrideOn.ToString(), FnBase.GetFunctionItemBase_OverrideHigh(_function, 12, FItems.OverrideOn.ToString(), _function.FunctionItems[FItems.StopAutomation.ToString()]));
@@ -109,7 +111,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal CloseSignal { get => _function.FunctionItems[FItems.CloseSignal.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal Feedbacks { get => _function.FunctionItems[FItems.Feedbacks.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal SignalsControl { get => _function.FunctionItems[FItems.SignalsControl.ToString()] as FunctionItemSignal; }
-		public FunctionItemSignal RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalRainSensor RainSignal { get => _function.FunctionItems[FItems.RainSignal.ToString()] as FunctionItemSignalRainSensor; }
 		public FunctionItemSignal FunctionSetPercentageEventLink { get => _function.FunctionItems[FItems.FunctionSetPercentageEventLink.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal Emergency { get => _function.FunctionItems[FItems.Emergency.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal OverrideOn { get => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal; }

@@ -5,6 +5,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001
 {

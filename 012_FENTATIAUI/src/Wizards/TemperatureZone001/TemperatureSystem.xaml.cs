@@ -6,6 +6,7 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.UI.Wizards.AddFunction.TemperatureZone001;
 using FENTATIA.UI.Core.Wizards;
+using SystemTemperature = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.InputsPage.ChildPages.SystemTemperature;
 
 namespace FENTATIA.UI.Wizards.TemperatureZone001
 {

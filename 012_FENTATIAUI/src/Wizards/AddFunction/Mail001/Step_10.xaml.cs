@@ -14,6 +14,7 @@ using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.AccessPolicies;
 
 namespace FENTATIA.UI.Wizards.AddFunction.Mail001
 {

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.UI.Core.Wizards;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.Function.Temperature.Zone.Pages.CommonEntries;
 
 namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
 {

@@ -11,6 +11,7 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.Functions.AstronomicalClock.Pages;
 using FENTATIA.UI.Wizards.Functions.Pages;
 using FENTATIA.UI.Wizards.SharedSteps;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
 {

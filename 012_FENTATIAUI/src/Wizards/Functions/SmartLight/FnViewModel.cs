@@ -19,6 +19,7 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Wizards.Functions.SmartLight.Pages;
 using FENTATIA.Model.Common;
 using static FENTATIA.Model.Common.CustomPoints;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Wizards.Functions.SmartLight
 {

@@ -30,6 +30,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Parameters.v2;
+using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
 
 
 namespace FENTATIA.UI.Wizards.Functions.Switch

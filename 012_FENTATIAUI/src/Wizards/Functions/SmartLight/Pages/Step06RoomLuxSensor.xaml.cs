@@ -96,7 +96,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
         {
             // Only a change to the linked signals can change whether the settings page is
             // available; other property changes are ignored.
-            if (e.PropertyName == nameof(FunctionItemSignal.ConsumedSignals))
+            if (e.PropertyName == "ConsumedSignals")
             {
                 var consumecount = FiSignal.ConsumedSignalsCount();
 

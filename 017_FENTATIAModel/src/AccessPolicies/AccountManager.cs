@@ -1,0 +1,26 @@
+namespace FENTATIA.Model.AccessPolicies
+{
+    /// <summary>
+    /// The one manager of the controller's user accounts, taken with GetInstance, like
+    /// AccessPolicyManager. Only the members callers use are written.
+    /// </summary>
+    public class AccountManager
+    {
+        private static readonly AccountManager Instance = new AccountManager();
+
+        private AccountManager()
+        {
+        }
+
+        public static AccountManager GetInstance()
+        {
+            return Instance;
+        }
+
+        /// <summary>
+        /// The default administrator (the name keeps the callers' spelling), whose recipients the
+        /// SMS and mail functions share.
+        /// </summary>
+        public ShUser DefaultAmdinistrator { get; } = new ShUser();
+    }
+}
