@@ -19,14 +19,24 @@ namespace FENTATIA.Model.Helpers
             ReadCoilStatus = 0x01,
             ReadInputRegister = 0x02,
             HoldingRegisters = 0x03,
-            InputRegisters = 0x04
+            InputRegisters = 0x04,
+            // Names the driver editor's test panel (012 Controls/ModbusDriverEditor) gives them.
+            ReadCoils = ReadCoilStatus,
+            ReadHoldingRegisters = HoldingRegisters,
+            Scattered = 0x100
         };
 
         public enum WriteFunction
         {
             PresetSingleRegister = 0x06,
             PresetMultipleRegisters = 0x10,
-            ForceMultipleCoils = 0x0f
+            ForceMultipleCoils = 0x0f,
+            // Names the driver editor's test panel (012 Controls/ModbusDriverEditor) gives them.
+            WriteSingleRegister = PresetSingleRegister,
+            WriteMultipleRegisters = PresetMultipleRegisters,
+            WriteMultipleCoils = ForceMultipleCoils,
+            WriteSingleCoil = 0x05,
+            Scattered = 0x100
         };
 
         #region Public Methods
@@ -45,7 +55,12 @@ namespace FENTATIA.Model.Helpers
             GatewayPathUnavailable = 0x0A,   /*!< Gateway Path not Available */
             GatewayTargetDeviceFailedToRespond = 0x0B, /*!< Target Device Failed to Response */
             ErrorInvalidCrc = 0x0C,          /*!< Invalid CRC */
-            ErrorCommunicationTimeout = 0x11 /*!< Error Communication Timeout */
+            ErrorCommunicationTimeout = 0x11, /*!< Error Communication Timeout */
+            // Names the driver editor's test panel (012 Controls/ModbusDriverEditor) gives them.
+            NoException = None,
+            NoResponse = ErrorCommunicationTimeout,
+            ErroneousCRC = ErrorInvalidCrc,
+            InvalidSlaveAddress = 0x12
         };
 
         public static TcpClient CreateTcpClient(string ipDevice, int devicePort, int readTimeout)

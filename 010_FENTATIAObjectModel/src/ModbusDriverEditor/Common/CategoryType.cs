@@ -10,6 +10,8 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common
         SYSTEM,
         METER,
         // Category of a group the tool adds to a driver.
-        Group
+        Group,
+        // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+        Common = SUM, Communication = 10, Counter = 11, DigitalInput = 12, IssuerAlarm = 13
     }
 }

@@ -30,5 +30,7 @@ public enum GroupType
     // The group types of a driver file by their position (DriverDctManager casts the file's type number).
     SECOND = 1, THIRD = 2, FOURTH = 3, FIFTH = 4, SIXTH = 5, NINTH = 8, TENTH = 9,
     // The kind the driver editor gives a group the user adds.
-    Add = Undef
+    Add = Undef,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Electric = Electrical, DigitalInputs = DIGITAL_IN, DigitalOutputs = DIGITAL_OUT, InverterList = INVERTER, ThreePhaseList = TRIPHASE, SingleL1List = FIXED_L1, SingleL2List = FIXED_L2, SingleL3List = FIXED_L3, DifferentialEnergyMeter = CFGMONODIFF, DifferentialEnergyMeterList = CFGMONODIFF, AngleCos = 100, Answers, Binary, CommandCoil, CurrentRms, Decimal, Defective, Energy, FeedbackCoil, InputBitMap, MultiAnalog, MultiDigital, MultiFloat, OemControl, OemStatus, OutputBitMap, OutputCoil, Power, PowerFactor, Questionary, ReadFrameType, SensorList, SingleDigital, SingleFloat, SingleL1LiveList, SingleL2LiveList, TensionRms, TransactionType, WrMultipleType, WrSingleType, WriteFrameType
 }

@@ -19,5 +19,7 @@ public enum IdTypeLabelEnum
     [Description("Branch Circuit Meter*")] BranchCircuitMeter,
     [Description("Generic*")] Generic,
     [Description("Inverter*")] PvInverter,
-    [Description("Digital*")] Digital
+    [Description("Digital*")] Digital,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    DCEnergyMeter = DcEnergyMeter, EnergyAnalizer = EnergyAnalyser, PowerQualityAnalizer = PowerQualityAnalyser, Inverter = PvInverter
 }

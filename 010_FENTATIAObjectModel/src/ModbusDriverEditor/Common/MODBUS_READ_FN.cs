@@ -25,5 +25,7 @@ public enum MODBUS_READ_FN
     DIAGNOSTICS,
     READ_FIFO_QUEUE,
     HoldingRegisters = READ_HOLDING_REGISTERS,
-    READ_WR_HOLDING_REGISTERS = READWRITE_HOLDING_REGISTERS
+    READ_WR_HOLDING_REGISTERS = READWRITE_HOLDING_REGISTERS,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    None = NONE, ReadCoil = READ_COILS, ReadInputDiscret = READ_DISCRETE_INPUTS, ReadInputResiter = READ_INPUT_REGISTERS, ReadMultipleRegister = READ_HOLDING_REGISTERS, DugReadMultipleRegisters = 20
 }

@@ -14,5 +14,7 @@ public enum MODBUS_WRITE_FN
     WRITE_MULTIPLE_COILS,
     WRITE_SINGLE_HOLDING_REGISTER,
     WRITE_MULTIPLE_HOTDING_REGISTERS,
-    WRITE_DUG
+    WRITE_DUG,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    None = NONE, WriteSingleRegister = WRITE_SINGLE_HOLDING_REGISTER, WriteMultipleRegister = WRITE_MULTIPLE_HOTDING_REGISTERS, WriteMultipleCoil = WRITE_MULTIPLE_COILS, DugWriteMultipleRegisters = WRITE_DUG
 }

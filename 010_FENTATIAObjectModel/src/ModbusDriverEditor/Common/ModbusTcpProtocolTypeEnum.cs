@@ -6,5 +6,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 public enum ModbusTcpProtocolTypeEnum
 {
     MODBUS_TCP,
-    MODBUS_OVERTCP
+    MODBUS_OVERTCP,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    ModbusTcp = MODBUS_TCP, ModbusOverTcp = MODBUS_OVERTCP
 }

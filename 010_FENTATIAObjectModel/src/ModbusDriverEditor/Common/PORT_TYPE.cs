@@ -7,5 +7,7 @@ public enum PORT_TYPE
 {
     RS485,
     ETHERNET,
-    RS232
+    RS232,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    TCP = ETHERNET
 }

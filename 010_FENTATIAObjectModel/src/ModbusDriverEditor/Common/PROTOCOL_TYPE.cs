@@ -14,5 +14,7 @@ public enum PROTOCOL_TYPE
     TCP_IP_SLAVE = MODBUS_TCP,
     // The names the driver editor and the driver test give them (plain Modbus being the serial one).
     MODBUS_TCP_IP = MODBUS_TCP,
-    MODBUS = MODBUS_RTU
+    MODBUS = MODBUS_RTU,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    CPC_ITO = 2
 }

@@ -9,5 +9,7 @@ public enum ParityEnum
 {
     [Description("N")] NONE,
     [Description("E")] EVEN,
-    [Description("O")] ODD
+    [Description("O")] ODD,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    None = NONE, Even = EVEN, Odd = ODD
 }

@@ -7,5 +7,7 @@ public enum SLAVE_ADDR_TYPE
 {
     FIXED,
     CONSECUTIVE,
-    FREE
+    FREE,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    FIX = FIXED, COSECUTIVE = CONSECUTIVE, MASTER_SLAVE = 3
 }

@@ -16,5 +16,7 @@ public enum SwapTypeBit
     // Names the Modbus gateway panel gives them.
     Swap16 = SWAP16,
     Swap32 = SWAP32,
-    Swap64 = SWAP64
+    Swap64 = SWAP64,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Swapped16 = SWAP16, Swapped32 = SWAP32, Swapped64 = SWAP64
 }

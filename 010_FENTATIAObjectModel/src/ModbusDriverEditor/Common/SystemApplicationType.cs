@@ -7,5 +7,7 @@ public enum SystemApplicationType
 {
     ALL,
     EM,
-    PV
+    PV,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Import = ALL
 }

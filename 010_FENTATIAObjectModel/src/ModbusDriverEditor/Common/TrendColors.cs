@@ -25,5 +25,7 @@ public enum TrendColors
     [Description("#800000")] Maroon,
     [Description("#00FFFF")] Aqua,
     [Description("#C0C0C0")] Silver,
-    [Description("#808080")] Gray
+    [Description("#808080")] Gray,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    [Description("#000000")] Black
 }

@@ -31,5 +31,7 @@ public enum FentatiaDriverLanguageType
     [Description("dutch")] DUTCH,
     [Description("norwegian")] NORWEGIAN,
     [Description("russian")] RUSSIAN,
-    [Description("dansk")] DANSK
+    [Description("dansk")] DANSK,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    None = -1, Unknown = -2
 }

@@ -20,5 +20,7 @@ public enum VAROPTYPE
     // Names the driver editor gives them when it adds a variable (Int16: a plain averaged value).
     Digitvar = DIGITAL,
     Multivar = MULTISTATE,
-    Int16 = AVG
+    Int16 = AVG,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Digital = DIGITAL, MultiStage = MULTISTATE, BindedVariable = 20, Int = 21, Real = 22, RealTimeVariable = 23, String = 24, VAR = 25
 }

@@ -62,5 +62,7 @@ public enum VARTYPE
     [Description("DOUBLE LE 0123 [4w]")] extDoubleFpLe0123 = 25,
     [Description("DOUBLE LE 1032 [4w]")] extDoubleFpLe1032 = 26,
     ascii = STRING,
-    [Description("BITSTRING [n]")] bitString = 27
+    [Description("BITSTRING [n]")] bitString = 27,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    ASCII = STRING, BYTE = UBYTELOW, WORD = UINT16, DWORD = UINT32, Word = UINT16, Dword = UINT32, Double = DOUBLE, Float = FLOAT, realFloat = FLOAT, Int8 = BYTELOW, Int16 = INT16, Int32 = INT32, Int64 = INT64, UInt8 = UBYTELOW, UInt16 = UINT16, UInt32 = UINT32, UInt64 = UINT64, Num16 = INT16, Num32 = INT32, Unum8 = UBYTELOW, Unum16 = UINT16, Unum32 = UINT32, Unum64 = UINT64, UChar = 27, Char = 28, char8 = BYTELOW, Timestamp = HOUR, Bit = 20, Bool = 21, Bm = 22, Char2 = 23, Eval = 24, EvalM = 25, StateM = 26
 }

@@ -18,5 +18,7 @@ public enum VariableFamilyEnum
     Internal_CTRLVAR = Control,
     Input = Generic,
     ANALOG = Generic,
-    None = Electric
+    None = Electric,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Multistate = MultiState, System = Electric, AnaIn = Generic, AnalogueData = Generic, DigIn = Digital, AVariable = 10, AnaAlm = 11, BitField = 12, Bitfield = BitField, DigAlm = 13, DigSw = 14, LongData = 15, MultiRegister = 16, SimpleRegister = 17, ascii = 18
 }

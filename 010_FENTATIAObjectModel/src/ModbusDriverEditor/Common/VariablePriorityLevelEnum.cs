@@ -19,5 +19,7 @@ public enum VariablePriorityLevelEnum
     READ_LEVEL_8 = 8,
     READ_LEVEL_9 = 9,
     READ_LEVEL_10 = 10,
-    [Description("TIMER")] USE_TIMER = 100
+    [Description("TIMER")] USE_TIMER = 100,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Fast = READ_LEVEL_1, Normal = READ_LEVEL_2
 }

@@ -19,5 +19,7 @@ public enum VariableRuleEnum
     [Description("+")] ADDITION,
     [Description("*")] MULTIPLICATION,
     [Description("Scaling")] SCALING,
-    [Description("Rounding")] ROUNDING
+    [Description("Rounding")] ROUNDING,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    None = NONE
 }

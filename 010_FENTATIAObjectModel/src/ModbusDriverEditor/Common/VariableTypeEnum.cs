@@ -8,5 +8,7 @@ public enum VariableTypeEnum
     NONE = -1,
     MIN,
     AVG,
-    MAX
+    MAX,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    Min = MIN, Avg = AVG, Max = MAX
 }

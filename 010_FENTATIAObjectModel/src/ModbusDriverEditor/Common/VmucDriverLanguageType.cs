@@ -24,5 +24,7 @@ public enum VmucDriverLanguageType
     [Description("romanian")] ROMANIAN,
     [Description("japanese")] JAPANESE,
     [Description("swedish")] SWEDISH,
-    [Description("finnish")] FINNISH
+    [Description("finnish")] FINNISH,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    [Description("hungarian")] Hungarian, [Description("portuguese")] PT
 }

@@ -8,5 +8,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 public enum WriteFrameInitMode
 {
     [Description("Read")] ByRead,
-    [Description("Value")] ByValue
+    [Description("Value")] ByValue,
+    // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+    UseInitialValue = ByValue
 }

@@ -16,7 +16,9 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
       Group = 2,
       Trend = 3,
       Variable = 4,
-      Unknown = 5
+      Unknown = 5,
+      // Names the driver editor's panels (012 Controls/ModbusDriverEditor) give them.
+      Configuration = Config
     }
     public bool Deleted { get; set; }
 

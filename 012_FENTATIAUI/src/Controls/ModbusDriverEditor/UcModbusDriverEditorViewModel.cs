@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Events;
 using FENTATIA.Extensions;
+using FENTATIA.UI.Extensions;
 using static FENTATIA.Localization.Keys.Driver.UserMessages.ActionResults.ImportDct;
 using static FENTATIA.Localization.Keys.Windows.Modbus.DriverEditorWindow.UserMessages;
 using FENTATIA.Model.Configurations;
@@ -106,7 +107,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
             // Subscribes for the driver id that another part of the application asks to focus. The
             // handler unsubscribes after the first matching event, so only the first focus request
             // is honoured for the lifetime of this view model.
-            _eventServiceModbusDriverEditorFocusRow = EvtService.Subscribe(OnEventPublished, "FENTATIA.UI.Windows.ModbusDriverEditor.Events.ModbusDriverEditorFocusRowHasFocus", BaseEventFilter.FilterRules.ExactlyContainsInSource);
+            _eventServiceModbusDriverEditorFocusRow = EvtService.Subscribe(OnEventPublished, ModbusDriverEditorRowHasFocus.Name, BaseEventFilter.FilterRules.Match);
 
             // Dispatcher
             Dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
@@ -2070,7 +2071,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
             }
 
             // B) Activate Failed
-            this.UserMessage.OperationError(UserMessage.GetMessage(tempExport.Notify));
+            UserMessage.OperationError(UserMessage.GetMessage(tempExport.Notify));
             return false;
         }
         // Hace solo importación offline FileDriver DCT a DB interna
@@ -2088,7 +2089,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
                 if (response.DicErrorValidation.Any())
                 {
                     // Only the first validation error is shown.
-                    this.UserMessage.OperationError(response.DicErrorValidation.FirstOrDefault().Value.Text);
+                    UserMessage.OperationError(response.DicErrorValidation.FirstOrDefault().Value.Text);
                     return false;
                 }
 
@@ -2422,7 +2423,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
         /// <returns>FentatiaDriverLanguageType.</returns>
         public FentatiaDriverLanguageType GetDriverInstallationLanguage()
         {
-            return DriverLanguages.Instance.GetDriverLanguage(ConfigurationModel.Instance.TemplateSettings.SystemLanguage.Value);
+            return DriverLanguages.Instance.GetDriverLanguage(FENTATIA.ObjectModel.ConfigurationSettings.ConfigurationSettingsModel.Instance.TemplateSettings.SystemLanguage.Value);
         }
         #endregion
 

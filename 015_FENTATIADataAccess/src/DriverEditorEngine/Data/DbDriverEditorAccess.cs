@@ -77,6 +77,8 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
 
             DbConnection = new DbConnection();
             DbConnection.Connect(ConnString);
+            // A new connection starts closed, also when an earlier one was open.
+            IsOpen = false;
 
             return this;
         }

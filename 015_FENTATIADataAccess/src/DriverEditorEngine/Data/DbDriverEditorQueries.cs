@@ -617,6 +617,27 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
         }
 
         /// <summary>
+        /// Gets the hash of the stored driver with this id, whatever its status; null when none.
+        /// </summary>
+        public string DriverHashGet(long driverId)
+        {
+            var dbConn = _driverDbEditor.DbConnection;
+            dbConn.CommandText = "SELECT iddrvhash FROM EWdriverlist WHERE iddriver = @iddriver;";
+            dbConn.CommandParameters.AddWithValue("@iddriver", driverId);
+            try
+            {
+                using (var rdr = dbConn.CommandExecuteReader())
+                {
+                    return rdr.Read() ? rdr.GetAsString("iddrvhash") : null;
+                }
+            }
+            finally
+            {
+                dbConn.CommandParameters.Clear();
+            }
+        }
+
+        /// <summary>
         /// Gets the name of the driver.
         /// </summary>
         /// <param name="driverHash">Driver's hash</param>

@@ -1,6 +1,7 @@
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverList;
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -24,7 +25,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             _vm = vm;
             // Without a running WPF application, this falls back to the current thread's
             // dispatcher.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
         #endregion -- Constructors -----------------------------

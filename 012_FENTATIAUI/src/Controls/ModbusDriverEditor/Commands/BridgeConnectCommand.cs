@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
@@ -24,7 +25,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             // Uses the current thread's dispatcher when there is no WPF Application.
             _dispatcher = Application.Current != null
                               ? Application.Current.Dispatcher
-                              : Dispatcher.CurrentDispatcher;
+                              : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
 

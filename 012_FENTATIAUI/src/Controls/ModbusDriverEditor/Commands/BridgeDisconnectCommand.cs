@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
@@ -24,7 +25,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             // Falls back to the current thread's dispatcher when no WPF Application exists.
             _dispatcher = Application.Current != null
                               ? Application.Current.Dispatcher
-                              : Dispatcher.CurrentDispatcher;
+                              : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
 

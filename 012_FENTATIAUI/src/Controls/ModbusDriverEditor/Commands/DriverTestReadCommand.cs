@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
@@ -25,7 +26,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             _vm = vm;
             // Without a running WPF application, this falls back to the dispatcher of the thread
             // that builds the command.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
         #endregion -- Constructors -----------------------------
@@ -65,11 +66,11 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         {
             if (!_vm.IsWorking)
             {
-                if (_vm.SelectedTab == PanelDriverTestTabEnum.TabCom && _vm.ComPortSelectedItem != null && _vm.FrameSelectedItem != null && _vm.NumberOfRequests > 0)
+                if (_vm.SelectedTab == PanelDriverTestTabEnum.TabRtu && _vm.ComPortSelectedItem != null && _vm.FrameSelectedItem != null && _vm.NumberOfRequests > 0)
                     return true;
                 if (_vm.SelectedTab == PanelDriverTestTabEnum.TabTcp && !String.IsNullOrWhiteSpace(_vm.IpAddress) && _vm.FrameSelectedItem != null && _vm.NumberOfRequests > 0)
                     return true;
-                if (_vm.SelectedTab == PanelDriverTestTabEnum.TabFentatia && !String.IsNullOrWhiteSpace(_vm.GatewayIpAddress) && _vm.FrameSelectedItem != null && _vm.NumberOfRequests > 0)
+                if (_vm.SelectedTab == PanelDriverTestTabEnum.TabUwp && !String.IsNullOrWhiteSpace(_vm.GatewayIpAddress) && _vm.FrameSelectedItem != null && _vm.NumberOfRequests > 0)
                     return true;
                 // The bridge tab needs only a live connection, not a frame or a request count.
                 if (_vm.SelectedTab == PanelDriverTestTabEnum.TabBridge && _vm.BridgeIsConnected == true)

@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             _vm = vm;
             _dispatcher = Application.Current != null
                               ? Application.Current.Dispatcher
-                              : Dispatcher.CurrentDispatcher;
+                              : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
 

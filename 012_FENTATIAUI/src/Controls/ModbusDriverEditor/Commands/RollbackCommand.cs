@@ -1,4 +1,5 @@
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -16,7 +17,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             _vm = vm;
             // Falls back to the current thread's dispatcher when no WPF Application exists, so the
             // command can still be built.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
 

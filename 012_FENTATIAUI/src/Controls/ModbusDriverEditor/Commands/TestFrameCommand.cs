@@ -1,6 +1,7 @@
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverList;
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         public TestFrameCommand(UcDriverPanelListViewModel vm)
         {
             _vm = vm;
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
         #endregion -- Constructors -----------------------------

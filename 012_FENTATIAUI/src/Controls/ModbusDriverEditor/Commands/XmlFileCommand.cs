@@ -1,5 +1,6 @@
 using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverList;
 using System;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -28,7 +29,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         public XmlFileCommand(UcDriverPanelListViewModel vm)
         {
             _vm = vm;
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _vm.PropertyChanged += _viewModel_PropertyChanged;
         }
         #endregion -- Constructors -----------------------------

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Data;
 using System.Windows.Input;
 using Microsoft.Win32;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModbusDriverEditor.Commands;
@@ -100,9 +101,9 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverList
                         LoadTreeViewData();
                         _mainViewModel.TabMasterDetailEnabling = true;
 
-                        // The test tab opens only for Prod or Obso drivers; other statuses get the
-                        // master/detail tab alone.
-                        if((_meterDriverSelectedItem.StatusCode == DriverStatusCode.Prod || _meterDriverSelectedItem.StatusCode == DriverStatusCode.Obso)){
+                        // The test tab opens only for built or activated drivers (as the test
+                        // commands check); other statuses get the master/detail tab alone.
+                        if((_meterDriverSelectedItem.StatusCode == StatusCodeEnum.Built || _meterDriverSelectedItem.StatusCode == StatusCodeEnum.AutoBuilt || _meterDriverSelectedItem.StatusCode == StatusCodeEnum.Activated)){
                             _mainViewModel.TabDriverTestEnabling = true;
                         }
                     }

@@ -20,6 +20,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
     using DriverEditorWindow = FENTATIA.Localization.Keys.Windows.Modbus.DriverEditorWindow;
     using FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest.Bridge;
     using FENTATIA.Model.Helpers.UwpBridge;
+    using Enumerators = FENTATIA.Model.Helpers.UwpBridge.Enumerators;
     using FENTATIA.Model.Installation;
 
     public class UcPanelDriverTestViewModel : UcPanelViewModelBase
@@ -1142,7 +1143,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                 // Stored for offset math in GetRowDataFromBuffer and for request building. Because
                 // it is set only inside the reset branch, it keeps the first driver's value until
                 // the settings are reset again.
-                _drvAddrType = selectedDriver.AddressType;
+                _drvAddrType = (ADDRESS_TYPE)selectedDriver.AddressMapSize;
                 BaudRateSource = new AsyncObservableCollection<PanelInputItem>(_mainViewModel.GetPortParametersList(selectedDriver.BaudRate));
                 BaudRateSelectedItem = GetDefaultItem(BaudRateSource);
                 DataBitsSource = new AsyncObservableCollection<PanelInputItem>(_mainViewModel.GetPortParametersList(selectedDriver.DataBits));
@@ -1190,8 +1191,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                 }
                 if (selectedDriver.DriverOpt != null)
                 {
-                    CommunicationTimeOut = selectedDriver.DriverOpt.Timeout;
-                    InterframeRate = selectedDriver.DriverOpt.InterframeTime;
+                    CommunicationTimeOut = selectedDriver.DriverOpt.FrameTimeoutResponse;
+                    InterframeRate = selectedDriver.DriverOpt.DelayOnNextFrame;
                 }
             }
 
@@ -1280,10 +1281,10 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
         public void LoadFrameList(DriverGroup drvGroup)
         {
             FrameSource.Clear();
-            if (drvGroup.FrameLst != null && drvGroup.FrameLst.Any())
+            if (drvGroup.FrameList != null && drvGroup.FrameList.Any())
             {
                 int index = 0;
-                foreach (CalculationFrame frame in drvGroup.FrameLst)
+                foreach (CalculationFrame frame in drvGroup.FrameList)
                 {
 
                     FrameSource.Add(new PanelInputItem { Id = index++, Key = frame.Name, Label = frame.Name, Data = frame });
@@ -1320,8 +1321,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                 bool isDigital = false;
                 bool alreadyExists = false;
 
-                if (frVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.MultiDigital ||
-                    frVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.SingleDigital)
+                if (frVar.GetAncestorGroupNode().GroupType == GroupType.MultiDigital ||
+                    frVar.GetAncestorGroupNode().GroupType == GroupType.SingleDigital)
                 {
                     isDigital = true;
                     // Digital variables sharing a register address get one row, and the first
@@ -1551,8 +1552,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                         foreach (DriverVar drvVar in mbsRequestManager.FrameVariablesArray)
                         {
                             bool alreadyExists = false;
-                            if (drvVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.MultiDigital ||
-                                    drvVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.SingleDigital)
+                            if (drvVar.GetAncestorGroupNode().GroupType == GroupType.MultiDigital ||
+                                    drvVar.GetAncestorGroupNode().GroupType == GroupType.SingleDigital)
                             {
                                 // Digital variables packed into one register share an address.
                                 // Only the first one gets a row, matching the listing built in
@@ -1720,7 +1721,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                         Convert.ToUInt16(mbsRequestManager.Request.StartAddress + i),
                                                         writeArray,
                                                         (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                        ref exceptCode, ref errorMessage);
+                                                        out exceptCode, out errorMessage);
                         }
 
                     }
@@ -1743,7 +1744,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                    mbsRequestManager.Request.StartAddress,
                                                    writeArray,
                                                    (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                   ref exceptCode, ref errorMessage);
+                                                   out exceptCode, out errorMessage);
                     }
 
                     //Read After Write
@@ -1762,7 +1763,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                       mbsRequestManager.Request.StartAddress,
                                                       mbsRequestManager.Request.RegistersNumber,
                                                       newFunction,
-                                                      ref exceptCode, ref errorMessage);
+                                                      out exceptCode, out errorMessage);
                     }
                     break;
 
@@ -1771,7 +1772,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                       mbsRequestManager.Request.StartAddress,
                                                       mbsRequestManager.Request.RegistersNumber,
                                                       (ReadFunction)mbsRequestManager.Request.FunctionCode,
-                                                      ref exceptCode, ref errorMessage);
+                                                      out exceptCode, out errorMessage);
                     break;
 
             }
@@ -1819,7 +1820,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                                 Convert.ToUInt16(mbsRequestManager.Request.StartAddress + i),
                                                                 writeArray,
                                                                 (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                                ref exceptCode, ref errorMessage);
+                                                                out exceptCode, out errorMessage);
                                 }
                             }
                             else //Write All Registers at once
@@ -1835,7 +1836,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                            mbsRequestManager.Request.StartAddress,
                                                            writeArray,
                                                            (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                           ref exceptCode, ref errorMessage);
+                                                           out exceptCode, out errorMessage);
                             }
 
                             //Read After Write
@@ -1852,7 +1853,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                               mbsRequestManager.Request.StartAddress,
                                                               mbsRequestManager.Request.RegistersNumber,
                                                               newFunction,
-                                                              ref exceptCode, ref errorMessage);
+                                                              out exceptCode, out errorMessage);
                             }
                             break;
 
@@ -1861,7 +1862,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                               mbsRequestManager.Request.StartAddress,
                                                               mbsRequestManager.Request.RegistersNumber,
                                                               (ReadFunction)mbsRequestManager.Request.FunctionCode,
-                                                              ref exceptCode, ref errorMessage);
+                                                              out exceptCode, out errorMessage);
                             break;
                     }
                 }
@@ -1908,7 +1909,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                             Convert.ToUInt16(mbsRequestManager.Request.StartAddress + i),
                                                             writeArray,
                                                             (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                            ref exceptCode, ref errorMessage);
+                                                            out exceptCode, out errorMessage);
                             }
                         }
                         else
@@ -1925,7 +1926,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                        mbsRequestManager.Request.StartAddress,
                                                        writeArray,
                                                        (WriteFunction)mbsRequestManager.Request.FunctionCode,
-                                                       ref exceptCode, ref errorMessage);
+                                                       out exceptCode, out errorMessage);
                         }
 
                         if (result)
@@ -1942,7 +1943,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                           mbsRequestManager.Request.StartAddress,
                                                           mbsRequestManager.Request.RegistersNumber,
                                                           newFunction,
-                                                          ref exceptCode, ref errorMessage);
+                                                          out exceptCode, out errorMessage);
                         }
                         break;
 
@@ -1952,7 +1953,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                                                           mbsRequestManager.Request.StartAddress,
                                                           mbsRequestManager.Request.RegistersNumber,
                                                           (ReadFunction)mbsRequestManager.Request.FunctionCode,
-                                                          ref exceptCode, ref errorMessage);
+                                                          out exceptCode, out errorMessage);
                         break;
                 }
 
@@ -1997,7 +1998,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
             string errorMessage = default;
 
             //Gateway configuration process
-            WriteRegistersTcp(reqManager.TcpClient, GATEWAY_CFG_ADDR, 0, confRequest, WriteFunction.WriteMultipleRegisters, ref exceptCode, ref errorMessage);
+            WriteRegistersTcp(reqManager.TcpClient, GATEWAY_CFG_ADDR, 0, confRequest, WriteFunction.WriteMultipleRegisters, out exceptCode, out errorMessage);
             if (exceptCode != ExcCodes.NoException)
             {
                 ErrorsOther++;
@@ -2297,19 +2298,19 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
             if (drvVar.SwapComb > 0)
             {
                 hexStringSwap = hexString;
-                if ((drvVar.SwapComb & 0x01) == (int)SwapTypeBit.Swapped16)
+                if (((int)drvVar.SwapComb & 0x01) == (int)SwapTypeBit.Swapped16)
                 {
                     swapTypes.Add("16");
                     hexStringSwap = SwapHexString(hexStringSwap, SwapTypeBit.Swapped16);
                 }
 
-                if ((drvVar.SwapComb & 0x02) == (int)SwapTypeBit.Swapped32)
+                if (((int)drvVar.SwapComb & 0x02) == (int)SwapTypeBit.Swapped32)
                 {
                     swapTypes.Add("32");
                     hexStringSwap = SwapHexString(hexStringSwap, SwapTypeBit.Swapped32);
                 }
 
-                if ((drvVar.SwapComb & 0x04) == (int)SwapTypeBit.Swapped64)
+                if (((int)drvVar.SwapComb & 0x04) == (int)SwapTypeBit.Swapped64)
                 {
                     swapTypes.Add("64");
                     hexStringSwap = SwapHexString(hexStringSwap, SwapTypeBit.Swapped64);
@@ -2345,8 +2346,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
 
             // Digital means the variable's ancestor group is SingleDigital or MultiDigital. This
             // is the same test used when the rows are first listed.
-            newRow.IsDigital = drvVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.MultiDigital
-                                || drvVar.GetAncestorGroupNode<DriverGroup>().GroupType == GroupType.SingleDigital;
+            newRow.IsDigital = drvVar.GetAncestorGroupNode().GroupType == GroupType.MultiDigital
+                                || drvVar.GetAncestorGroupNode().GroupType == GroupType.SingleDigital;
             newRow.BitfieldLabel = drvVar.DigitalBitfieldLabel;
 
             return newRow;

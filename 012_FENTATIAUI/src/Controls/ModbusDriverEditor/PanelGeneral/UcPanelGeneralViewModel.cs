@@ -593,18 +593,18 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
                 // and do not mark the node as changed.
                 if (driverGeneralData.DriverOpt != null)
                 {
-                    if (driverGeneralData.DriverOpt.Timeout != CommunicationTimeout)
+                    if (driverGeneralData.DriverOpt.FrameTimeoutResponse != CommunicationTimeout)
                     {
-                        driverGeneralData.DriverOpt.Timeout = CommunicationTimeout;
+                        driverGeneralData.DriverOpt.FrameTimeoutResponse = CommunicationTimeout;
                         // Changes that affect an open connection tell the test panel to reset its
                         // connection settings. Frame length and maximum address changes do not.
                         ResetCommunicationSettingInTestPanel();
                         _generalNodeData.SetChangedYes();
                     }
 
-                    if (driverGeneralData.DriverOpt.InterframeTime != InterframeRate)
+                    if (driverGeneralData.DriverOpt.DelayOnNextFrame != InterframeRate)
                     {
-                        driverGeneralData.DriverOpt.InterframeTime = InterframeRate;
+                        driverGeneralData.DriverOpt.DelayOnNextFrame = InterframeRate;
                         ResetCommunicationSettingInTestPanel();
                         _generalNodeData.SetChangedYes();
                     }
@@ -639,9 +639,9 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
                     _generalNodeData.SetChangedYes();
                 }
 
-                if ((int)driverGeneralData.AddressType != AddressingSelectedItem.Id)
+                if ((int)driverGeneralData.AddressMapSize != AddressingSelectedItem.Id)
                 {
-                    driverGeneralData.AddressType = (ADDRESS_TYPE)AddressingSelectedItem.Id;
+                    driverGeneralData.AddressMapSize = (ADDRESS_MAPPING_MODE)AddressingSelectedItem.Id;
                     _generalNodeData.SetChangedYes();
                 }
 
@@ -717,8 +717,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
             // driver.
             if (driverGeneralData.DriverOpt != null)
             {
-                CommunicationTimeout = driverGeneralData.DriverOpt.Timeout;
-                InterframeRate = driverGeneralData.DriverOpt.InterframeTime;
+                CommunicationTimeout = driverGeneralData.DriverOpt.FrameTimeoutResponse;
+                InterframeRate = driverGeneralData.DriverOpt.DelayOnNextFrame;
                 MaxFrameLenght = driverGeneralData.DriverOpt.MaxFrameLen;
             }
 
@@ -737,7 +737,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
             // if two items share an Id.
             SlaveAddressTypeSelectedItem = SlaveAddressTypeSource.SingleOrDefault(i => i.Id == (int)driverGeneralData.SlaveAddressType);
 
-            AddressingSelectedItem = AddressingSource.SingleOrDefault(i => i.Id == (int)driverGeneralData.AddressType);
+            AddressingSelectedItem = AddressingSource.SingleOrDefault(i => i.Id == (int)driverGeneralData.AddressMapSize);
 
             // The ProtocolSelectedItem setter reads value.Id, so a stored protocol with no
             // matching item would fail here.

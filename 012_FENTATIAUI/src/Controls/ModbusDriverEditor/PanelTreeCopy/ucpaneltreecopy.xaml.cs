@@ -502,7 +502,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeCopy
                     // Any other node type keeps the current selection.
                     default:
                         break;
-                    case FENTATIA.ObjectModel.ModbusDriverEditor.Common.DriverItemFamilies.General:
+                    case DriverItemFamilies.General:
 
                         // The last entry is the Id 0 new-configuration entry. Selecting it also
                         // shows the name panel.
@@ -510,25 +510,25 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeCopy
                        
                         break;
 
-                    case FENTATIA.ObjectModel.ModbusDriverEditor.Common.DriverItemFamilies.Configuration:
+                    case DriverItemFamilies.Configuration:
 
                         // A configuration node preselects itself. FirstOrDefault gives null if it
                         // is not in the list.
                         this.NewParentConfigurationSelectedItem = this.NewParentConfigurationSource.Where(c => c.Id== ((FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration)this._mainViewModel.SelectedTreeNodeItem.NodeData).IdDrvConfig).FirstOrDefault();
                         break;
 
-                    case FENTATIA.ObjectModel.ModbusDriverEditor.Common.DriverItemFamilies.Group:
+                    case DriverItemFamilies.Group:
                         // The cast throws InvalidCastException if the group's parent is not a
                         // DriverConfiguration.
                         this.NewParentConfigurationSelectedItem = this.NewParentConfigurationSource.Where(c => c.Id == ((FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration)this._mainViewModel.SelectedTreeNodeItem.NodeData.Parent).IdDrvConfig).FirstOrDefault();
                         break;
 
-                    case FENTATIA.ObjectModel.ModbusDriverEditor.Common.DriverItemFamilies.Variable:
+                    case DriverItemFamilies.Variable:
                         // A variable sits two levels below its configuration.
                         this.NewParentConfigurationSelectedItem = this.NewParentConfigurationSource.Where(c => c.Id == ((FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration)this._mainViewModel.SelectedTreeNodeItem.NodeData.Parent.Parent).IdDrvConfig).FirstOrDefault();
                         break;
 
-                    case FENTATIA.ObjectModel.ModbusDriverEditor.Common.DriverItemFamilies.Trend:
+                    case DriverItemFamilies.Trend:
                         // A trend sits directly under its configuration.
                         this.NewParentConfigurationSelectedItem = this.NewParentConfigurationSource.Where(c => c.Id == ((FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration)this._mainViewModel.SelectedTreeNodeItem.NodeData.Parent).IdDrvConfig).FirstOrDefault();
                         break;

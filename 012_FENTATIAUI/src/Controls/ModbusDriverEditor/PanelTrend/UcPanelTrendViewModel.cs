@@ -238,7 +238,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTrend
                 foreach (var variable in TrendVarSource)
                 {
                     if(!string.IsNullOrEmpty(variable.VariableName) && 
-                       variable.VariableType != (VariableTypeEnum)-1)
+                       variable.VariableType != (VariableTypeEnum)(-1))
                     yield return new DriverTrendVariables
                     {
                         IdDriver = driverTrendData.IdDriver,

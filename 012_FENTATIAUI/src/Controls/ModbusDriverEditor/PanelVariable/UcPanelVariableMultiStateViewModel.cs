@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
+using FENTATIA.Model.Utilities;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Extensions;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
@@ -40,7 +41,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (Object.Equals(this.multiStateWarnsAddCommand, value))
                 { return; }
                 this.multiStateWarnsAddCommand = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.MultiStateWarnsAddCommand));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.MultiStateWarnsAddCommand));
             }
         }
 
@@ -54,7 +55,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (Object.Equals(this.multiStateWarnsDeleteCommand, value))
                 { return; }
                 this.multiStateWarnsDeleteCommand = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.MultiStateWarnsDeleteCommand));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.MultiStateWarnsDeleteCommand));
             }
         }
 
@@ -68,7 +69,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (Object.Equals(this.digitalSource, value))
                 { return; }
                 this.digitalSource = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.DigitalSource));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.DigitalSource));
             }
         }
 
@@ -82,7 +83,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (this.digitalSourceCnt == value)
                 { return; }
                 this.digitalSourceCnt = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.DigitalSourceCnt));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.DigitalSourceCnt));
             }
         }
 
@@ -102,7 +103,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (Object.Equals(this.digitalSelectedItem, value))
                 { return; }
                 this.digitalSelectedItem = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.DigitalSelectedItem));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.DigitalSelectedItem));
             }
         }
 
@@ -116,7 +117,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (Object.Equals(this.driverVariableData, value))
                 { return; }
                 this.driverVariableData = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.DriverVariableData));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.DriverVariableData));
             }
         }
 
@@ -128,7 +129,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (this.bitfieldSize == value)
                 { return; }
                 this.bitfieldSize = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.BitfieldSize));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.BitfieldSize));
             }
         }
 
@@ -142,7 +143,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (this.isBitfieldGroup == value)
                 { return; }
                 this.isBitfieldGroup = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.IsBitfieldGroup));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.IsBitfieldGroup));
             }
         }
 
@@ -154,7 +155,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 if (this.maxBitSpinEditValue == value)
                 { return; }
                 this.maxBitSpinEditValue = value;
-                this.OnPropertyChanged(PropertyNameExtract.Extract(() => this.MaxBitSpinEditValue));
+                this.OnPropertyChanged(PropNameHelper.GetPropertyName(() => this.MaxBitSpinEditValue));
             }
         }
 

@@ -512,7 +512,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                     continue;
                 
                 // Only PhaseType Control/Inputs
-                if (var.PhaseId != EDriverPhaseType.Control && var.PhaseId != EDriverPhaseType.Input)
+                if (var.VarFamily != VariableFamilyEnum.Control && var.VarFamily != VariableFamilyEnum.Input)
                     continue;
 
                 yield return new PanelInputItem { Label = var.Label, Id = idx++, Key = var.Name };

@@ -1015,8 +1015,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                         }
                         #endregion
 
-                        driverVariableData.AllignBitfieldReadFunction();
-                        driverVariableData.AllignBitfieldWriteFunction();
+                        driverVariableData.SetBitfieldModbusReadFunction(driverVariableData.FuncR);
+                        driverVariableData.SetBitfieldModbusWriteFunction(driverVariableData.FuncW);
 
                         VARTYPE varType;
                         if (TryParseVariableVarType(out varType))
@@ -1029,7 +1029,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                         }
 
                         #region SwapComb
-                        int swapType = GetSwapType();
+                        var swapType = (SwapTypeBit)GetSwapType();
                         if (driverVariableData.SwapComb != swapType)
                         {
                             driverVariableData.SetBitifieldSwapComb(swapType);
@@ -1057,7 +1057,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
 
                         // An initial value is kept only for variables in output groups. It is
                         // stored in upper case.
-                        if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).isOutputGroup)
+                        if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
                         {
                             if (driverVariableData.InitialValue != InitialHexValue)
                             {
@@ -1091,7 +1091,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                         _variableNodeData.SetChangedYes();
                     }
 
-                    if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).isOutputGroup)
+                    if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
                     {
                         if (driverVariableData.InitialValue != InitialHexValue)
                         {
@@ -1126,7 +1126,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                     {
                         // The bitfield label is looked up from the new address before the address
                         // is stored, and is assigned after it.
-                        string label = driverVariableData.GetBitifieldLabelByAddress(driverVariableData.ConvertHexToInt(StartAddress));
+                        string label = driverVariableData.GetBitifieldLabelByAddress(DriverVar.ConvertHexToInt(StartAddress));
 
                         driverVariableData.AddressHexSet(StartAddress);
                         driverVariableData.DigitalBitfieldLabel = label;
@@ -1139,7 +1139,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                     _variableNodeData.SetChangedYes();
                 }
                 #region Swap Type
-                int swapType_ = GetSwapType();
+                var swapType_ = (SwapTypeBit)GetSwapType();
                 if (driverVariableData.SwapComb != swapType_)
                 {
                     driverVariableData.SwapComb = swapType_;
@@ -1254,7 +1254,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
             DriverGroup groupNode = (DriverGroup)driverVariableData.GetAncestorGroupNode();
 
             // Set Initial Hex Value 
-            if (groupNode.isOutputGroup)
+            if (groupNode.IsOutputGroup)
             {
                 InitialHexValue = driverVariableData.InitialValue;
             }
@@ -1452,7 +1452,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
             StartAddress = driverVariableData.AddressHexGet();
 
             // ToggleButton's
-            SetSwapType(driverVariableData.SwapComb);
+            SetSwapType((int)driverVariableData.SwapComb);
 
             // Text: Eng Unit
             if (driverVariableData.Name != "counter1" && driverVariableData.Name != "counter2" && driverVariableData.Name != "counter3")
@@ -1499,7 +1499,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                             };
 
                         // Groups flagged isDugDigital also offer the Dug register functions.
-                        if (groupNode.isDugDigital)
+                        if (groupNode.IsDugDigital)
                         {
                             readFrameList.Add(MODBUS_READ_FN.DugReadMultipleRegisters);
                         }
@@ -1529,7 +1529,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 case GroupType.OutputBitMap:
                     if (driverVariableData.VarFamily == VariableFamilyEnum.Digital)
                     {
-                        if (groupNode.isDugDigital)
+                        if (groupNode.IsDugDigital)
                         {
                             LoadModbusReadFunctionSource(new System.Collections.Generic.List<MODBUS_READ_FN>
                             {
