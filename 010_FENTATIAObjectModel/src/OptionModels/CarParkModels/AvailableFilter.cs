@@ -15,6 +15,11 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
         Measure4 = 11,
         // The names the counter and lane module option editors give the four filters.
         Filter1 = Measure1, Filter2 = Measure2, Filter3 = Measure3, Filter4 = Measure4,
-        Mode1Filter = Measure1, Mode2Filter = Measure2, Mode3Filter = Measure3, Mode4Filter = Measure4
+        Mode1Filter = Measure1, Mode2Filter = Measure2, Mode3Filter = Measure3, Mode4Filter = Measure4,
+        // The names the diagnostic manager uses: no filter, then the median, low and high filters.
+        None = Measure1,
+        Median = Measure2,
+        Low = Measure3,
+        High = Measure4
     }
 }

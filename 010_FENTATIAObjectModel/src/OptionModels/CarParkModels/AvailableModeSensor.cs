@@ -13,6 +13,9 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
         AboveCar = 0,
         Lane = 1,
         // The names the lane module option editor gives them.
-        AboveCarMode = AboveCar, LaneMode = Lane
+        AboveCarMode = AboveCar, LaneMode = Lane,
+        // The names the diagnostic manager uses.
+        AboveVehicle = AboveCar,
+        Car = AboveCar
     }
 }

@@ -16,5 +16,11 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
         FieldStatus = 1 << 1,
         ModifiedStatus = 1 << 2,
         FieldErrorStatus = 1 << 3,
+        // The names the V8 sensor manager uses: data read, ready for the align by field, modified
+        // (ready for the closed-loop calibration) and the align-by-field error.
+        ImageAFDReceived = ConfigurationStatus,
+        ReadyForAlignByField = FieldStatus,
+        ReadyForCloseLoopPidCalibration = ModifiedStatus,
+        AlignByFieldError = FieldErrorStatus
     }
 }

@@ -16,6 +16,7 @@ using FENTATIA.IO.LiveSignals;
 using FENTATIA.Localization;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -407,15 +408,15 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             if (!lvInfo.LiveObjectUid.HasValue)
                 return;
 
-            if (lvInfo is LiveSignalInfoObject.LiveSignalInfo_Signal)
+            if (lvInfo is FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Signal)
             {
-                LiveSignalInfoObject.LiveSignalInfo_Signal lvSig = lvInfo as LiveSignalInfoObject.LiveSignalInfo_Signal;
+                FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Signal lvSig = lvInfo as FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Signal;
                 if (lvSig.LiveObjectUid.HasValue)
                 {
                     ISignal sig = CurrInstallation[lvSig.LiveObjectUid.Value] as ISignal;
-                    // Only signals in the three car park work modes whose provider is a module can
+                    // Only signals in the car park work mode whose provider is a module can
                     // change a row's bay flag.
-                    if (sig != null && ((sig.CurrentWorkMode == WorkModeTypes.CarPark) || (sig.CurrentWorkMode == WorkModeTypes.CarParkNsTs) || (sig.CurrentWorkMode == WorkModeTypes.CarParkNsPws)) && sig.Provider is IModule)
+                    if (sig != null && sig.CurrentWorkMode == SignalModalities.In_Real_Digital_Carpark && sig.Provider is IModule)
                     {
                         var sensorModule = sig.Provider as IModule;
                         if (sensorModule.PartNumber.IsCarParkModule())
@@ -438,9 +439,9 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
                     }
                 }
             }
-            if (lvInfo is LiveSignalInfoObject.LiveSignalInfo_Module)
+            if (lvInfo is FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Module)
             {
-                LiveSignalInfoObject.LiveSignalInfo_Module lvModule = lvInfo as LiveSignalInfoObject.LiveSignalInfo_Module;
+                FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Module lvModule = lvInfo as FENTATIA.IO.LiveSignals.LiveSignalInfoObject.LiveSignalInfo_Module;
                 IModule sensorModule = CurrInstallation[lvModule.LiveObjectUid.Value] as IModule;
                 if (sensorModule != null && sensorModule.PartNumber.IsCarParkSensorV8())
                 {
@@ -549,7 +550,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
 
         private void UpdateControllerStatus(ControllerConnectionStatusEventModel controllerConnectionStatusEventModel)
         {
-            IsControllerConnected = controllerConnectionStatusEventModel.ControllerStatus == ControllerConnectionStatusEventModel.ControllerConnectionStatus.CONNECTED;
+            IsControllerConnected = controllerConnectionStatusEventModel.ControllerStatus == ControllerConnectionStatusEventModel.ControllerConnectionStatus.Connected;
         }
         #endregion
 
@@ -854,12 +855,12 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             _sensorv8EventObserver = EvtService.Subscribe(
                 ObservedEvent,
                 "UWP.Model.Tasks.V2.CarParkCalibrationCommand.Events.SensorV8.",
-				BaseEventFilter.FilterRules.ByTypeName);
+				BaseEventFilter.FilterRules.StartsWith);
 
             _observerIdControllerConnectionStatusEventModel = EvtService.Subscribe(
                 ObservedEvent,
                 ControllerConnectionStatusEventModel.Name,
-                BaseEventFilter.FilterRules.ByAssemblyName);
+                BaseEventFilter.FilterRules.Match);
 
             // A background thread does not keep the process alive if ReleaseEventHandle is never
             // called.
@@ -1066,7 +1067,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
 
                 if (_queueEvent.TryDequeue(out evtToSend))
                 {
-                    ((Dispatcher)Application.Current.Dispatcher).InvokeIfRequired(() =>
+                    System.Windows.Application.Current.Dispatcher.InvokeIfRequired(() =>
                     {
                         ExecuteEvent(evtToSend);
                     }, DispatcherPriority.Normal);
@@ -2767,7 +2768,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             // shows 25 % and 15 sec left.
             var value = 100 * ActualProgressBarValue / MaxProgressValueBarValue;
 
-            ((Dispatcher)Application.Current.Dispatcher).InvokeIfRequired(() =>
+            System.Windows.Application.Current.Dispatcher.InvokeIfRequired(() =>
             {
                 ProgressValue = value;
                 ProgressString = value.ToString() + "%  ... " + (MaxProgressValueBarValue - ActualProgressBarValue).ToString() + "sec";

@@ -168,7 +168,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         /// <summary>
         /// Récupère le texte d'erreur pour calibration error
         /// </summary>
-        public string TxtCalibrationError => ModelLabels.InCalibrationError.Localize();
+        public string TxtCalibrationError => ModelLabels.CalibrationError.Localize();
 
         /// <summary>
         /// Récupère le texte d'erreur pour sensor element damaged

@@ -20,6 +20,9 @@ using FENTATIA.IO.Extensions;
 using FENTATIA.IO.Events;
 using System.Globalization;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
+using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
 using FENTATIA.Remote.Tasks.SendSmartDuplineCommands;
 using System.Windows.Media.Animation;
 using FENTATIA.Model.Management.CarParkLlpManager;
@@ -198,7 +201,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         {
             // Any status other than connected counts as disconnected, and disconnecting also ends
             // the working state.
-            IsControllerConnected = (controllerConnectionStatusEventModel.ControllerStatus == ControllerConnectionStatusEventModel.ControllerConnectionStatus.ControllerConnected);
+            IsControllerConnected = (controllerConnectionStatusEventModel.ControllerStatus == ControllerConnectionStatusEventModel.ControllerConnectionStatus.Connected);
             if (!IsControllerConnected)
             {
                 this.IsWorking = false;
@@ -371,7 +374,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         {
             switch (e.State)
             {
-                case CommunicationManagerEventArgs.States.Receiving:
+                case CommunicationManagerEventArgs.States.Connected:
                     // Only live signal notifications arrive while receiving. Every other state and
                     // command type is ignored.
                     if (e.Command is Notify_FunctionLiveSignals)
@@ -381,10 +384,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                             UpdateElementStatus(lvdata);
                         }
                     }
-                    break;
-                case CommunicationManagerEventArgs.States.ExternExecuting:
-                    break;
-                case CommunicationManagerEventArgs.States.Polling:
                     break;
                 default:
                     break;
@@ -457,7 +456,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 {
                     ISignal signal = (CurrInstallation[siginfo.LiveObjectUid.Value] as ISignal);
                     // control some signals for CP module
-                    if ((signal != null) && (signal.CurrentWorkMode == SignalWorkModes.NormalUp || signal.CurrentWorkMode == SignalWorkModes.NormalDown || signal.CurrentWorkMode == SignalWorkModes.NormalStop) && (signal.Provider is IModule))
+                    if ((signal != null) && signal.CurrentWorkMode == SignalModalities.In_Real_Digital_Carpark && (signal.Provider is IModule))
                     {
                         IModule modCp = signal.Provider as IModule;
                         if (modCp.PartNumber.IsCarParkModule())
@@ -584,7 +583,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             // as module updates.
             IsUpdatingByModuleNotify = true;
             EchoMaskGraphsRaw = echoMaskUpdate.DicGraphValueRaw;
-            UpdateEchoMasks(echoMaskUpdate.DicChartPoints, echoMaskUpdate.DicGraphValueRaw);
+            SetSpinEditValues(echoMaskUpdate.DicChartPoints, echoMaskUpdate.DicGraphValueRaw);
             UpdateGraphsTitle();
             IsUpdatingByModuleNotify = false;
         }

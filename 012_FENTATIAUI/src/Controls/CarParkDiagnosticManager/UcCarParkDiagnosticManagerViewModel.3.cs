@@ -33,6 +33,19 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 {
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, ILiveSubscriber
     {
+        // Backing fields of the properties below.
+        private ConfirmCommand confirm;
+        private EnableLocalButtonCommand enableLocalButton;
+        private OverrideVacantDistanceCommand overrideVacantDistanceCommand;
+        private StartAutoCalibrationCommand startAutoCalibration;
+        private RefreshDataCommand refreshData;
+        private EchoArrayCommand _cmdEchoArray;
+        private EchoMaskCommand _cmdEchoMask;
+        private EchoImageCommand _cmdEchoImage;
+        private GenerateAllGraphsImageCommand _cmdGenerateAllGraphs;
+        private SelectAllCommand _selectAll;
+        private DeSelectAllCommand _deSelectAll;
+
         #region Public commands
 
         /// <summary>
@@ -612,7 +625,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                     // modules on later revisions use the same layout as revision 6.
                     var sensorModuleOptions = mod.GetCarParkSensorModuleOptions();
 
-                    if ((sensorModuleOptions != null && sensorModuleOptions.InstallationMode.Value == CarParkSensorInstallationMode.Above) ||
+                    if ((sensorModuleOptions != null && sensorModuleOptions.InstallationMode.Value == (int)FENTATIA.ObjectModel.OptionModels.CarParkModels.AvailableModeSensor.AboveCar) ||
                         mod.PartNumber.IsCarParkCounterModule())
                     {
                         // Series A to G are emptied first, because this layout fills only A, B and
@@ -887,7 +900,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 var sensorModuleOptions = modToCheck.GetCarParkSensorModuleOptions();
 
                 if (sensorModuleOptions != null &&
-                    sensorModuleOptions.InstallationMode.Value == CarParkSensorInstallationMode.Above)//above mode
+                    sensorModuleOptions.InstallationMode.Value == (int)FENTATIA.ObjectModel.OptionModels.CarParkModels.AvailableModeSensor.AboveCar)//above mode
                     {
                         return true;
                     }
@@ -924,7 +937,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
         /// values, and missing keys leave the matching value unchanged. The key layout must mirror
         /// the one UpdateCustomEchoMaskChart writes for the same revision and mounting mode.
         /// </summary>
-        private void SetSpinEditValues(IDictionary<int, CarParkCalibrationCommand.ChartsPoint> dicChartPoints, IDictionary<int, int> dicChartPointRaw)
+        private void SetSpinEditValues(IDictionary<int, Model.Tasks.V2.CarParkCalibrationCommand.ChartsPoint> dicChartPoints, IDictionary<int, int> dicChartPointRaw)
         {
             var mod = GetFirstModule();
             if (mod != null)
@@ -1130,7 +1143,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 
                     var sensorModuleOptions = mod.GetCarParkSensorModuleOptions();
 
-                    if ((sensorModuleOptions != null && sensorModuleOptions.InstallationMode.Value == CarParkSensorInstallationMode.Above) ||
+                    if ((sensorModuleOptions != null && sensorModuleOptions.InstallationMode.Value == (int)FENTATIA.ObjectModel.OptionModels.CarParkModels.AvailableModeSensor.AboveCar) ||
                         mod.PartNumber.IsCarParkCounterModule())
                     {
                         // Each mask value is rebuilt from two raw bytes, low byte first: low +

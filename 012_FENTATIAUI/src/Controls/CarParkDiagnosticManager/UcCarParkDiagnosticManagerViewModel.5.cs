@@ -8,6 +8,8 @@ using FENTATIA.IO;
 using FENTATIA.IO.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
+using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter;
@@ -27,6 +29,10 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 {
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, ILiveSubscriber
     {
+        // Backing fields of the properties below.
+        private bool _isUpdating;
+        private ConcurrentQueue<IEventModel> _lstKeyPairs;
+
         #region Constructor
         /// <summary>
         /// Конструктор.

@@ -10,6 +10,8 @@ using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
+using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Common;
@@ -19,6 +21,16 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
 {
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, ILiveSubscriber
     {
+        // Backing fields of the properties below.
+        private Thread ijq;
+        private bool ijr;
+        private bool ijs;
+        private bool ijt;
+        private Localization iju;
+        private ListCollectionView ijv;
+        private ListCollectionView ijw;
+        private bool ijx;
+
         private Thread _tUpdate
         {
             get => ijq;
@@ -234,7 +246,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             Locals.TxtApplyToColumn = UILabels.ApplyToColumn.Localize();
             Locals.TxtWriteData = UILabels.WriteData.Localize();
             Locals.TxtModules = UILabels.Modules.Localize();
-            Locals.TxtOptions = Wizards.CommonEntries.Options;
+            Locals.TxtOptions = FENTATIA.Localization.Keys.Wizards.CommonEntries.Options;
             Locals.TxtGenerateAllGraphs = UILabels.All.Localize();
             Locals.TxtApplyChanged = UILabels.ApplyValue.Localize();
             Locals.TxtLineModeDisplayName = UILabels.Mode.Localize();

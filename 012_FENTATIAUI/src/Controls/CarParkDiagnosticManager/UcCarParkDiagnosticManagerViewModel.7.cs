@@ -10,6 +10,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using NLog;
     using FENTATIA.Model.Installation;
     using FENTATIA.Model.Interfaces;
+    using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand.Events;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
     using FENTATIA.UI.Properties;

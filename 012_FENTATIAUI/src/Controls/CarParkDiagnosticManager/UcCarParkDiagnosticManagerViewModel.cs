@@ -34,6 +34,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement;
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters;
     using FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests;
+    using FENTATIA.UI.Controls.CarParkDiagnosticManager.Events;
     using FENTATIA.UI.Extensions;
 
     public partial class UcCarParkDiagnosticManagerViewModel : BaseViewModel, ILiveSubscriber
@@ -238,7 +239,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             {
                 // Only locations of the CEPsat family become rows. Other locations are skipped, so
                 // their modules get no parent row in the tree.
-                if (location.Family != ElementFamilies.CEPsat)
+                if (location.Family != ElementFamilies.Carpark)
                 {
                     continue;
                 }
@@ -327,7 +328,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                             // Each setting is written twice: the Db value keeps what is stored,
                             // and the plain value is what the operator edits. Both start equal
                             // here, so a later difference marks an unsaved edit.
-                            sensorModule.DbColorTable = sensorModule.ColorTable = (Int32)opts.ColorTable.Value;
+                            sensorModule.DbColorTable = sensorModule.ColorTable = opts.ColorTable.Value;
                             sensorModule.DbSelectedMode = sensorModule.SelectedMode = (Int32)opts.InstallationMode.Value;
                             // BayWidth is stored as a number. Only the value 1 counts as true, and
                             // every other value counts as false.
@@ -376,7 +377,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                             counterModule.DbOccupiedThreshold = counterModule.OccupiedThreshold = opts.DetectThreshold.Value;
                             counterModule.DbMaxDistance = counterModule.MaxDistance = opts.PeakThreshold.Value;
                             counterModule.DbSelectedFilters = counterModule.SelectedFilters = (Int32)opts.Filter.Value;
-                            counterModule.DbColorTable = counterModule.ColorTable = (Int32)opts.ColorTable.Value;
+                            counterModule.DbColorTable = counterModule.ColorTable = opts.ColorTable.Value;
                             counterModule.DbCalLimit = counterModule.CalLimit = opts.Byte3Bit3.Value;
                             counterModule.DbSelectedBayWidth = counterModule.SelectedBayWidth = opts.AlgorithmBit1.Value;
                             counterModule.DbMainPeak = counterModule.MainPeak = opts.DpoBit.Value;

@@ -125,12 +125,12 @@ namespace FENTATIA.UI.Windows.CarParkDiagnosticManager
         }
 
         /// <summary>
-        /// Removes the whole TripleSignals live category rather than the ids added in
+        /// Removes the whole live-signals server category rather than the ids added in
         /// SetViewModels.
         /// </summary>
         public void ReleaseViewModel()
         {
-            CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(BaseCommand.LiveServerCategories.TripleSignals));
+            CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_LiveFunctionsRemoveAll(FENTATIA.IO.RemoteCommands.BaseCommand.LiveServerCategories.LiveSignalsServer));
             // Panels are cleared after detaching, so late updates find null panels and are
             // dropped.
             CurrInstallation.CommunicationManager.CommunicationChanged -= OnCommunicationChanged;
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.Windows.CarParkDiagnosticManager
         {
             switch (e.State)
             {
-                case CommunicationManagerEventArgs.States.Update:
+                case CommunicationManagerEventArgs.States.Connected:
                     if (e.Command is Notify_FunctionLiveSignals notification)
                     {
                         foreach (LiveSignalData lvData in notification.LiveSignalsList)

@@ -6,6 +6,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands
 	using System.Windows.Input;
 	using System.Windows.Threading;
 
+	using FENTATIA.UI.Extensions;
 	/// <summary>
 	/// ConfirmCommand command used when the user confirms the current work
 	/// </summary>
@@ -54,7 +55,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands
 		{
 			// When no WPF Application exists, this uses the dispatcher of the thread that builds
 			// the command, so CanExecuteChanged is raised on that thread.
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
 			_carPark8ManagerViewModel = carParkDiagnosticManagerViewModel;
 

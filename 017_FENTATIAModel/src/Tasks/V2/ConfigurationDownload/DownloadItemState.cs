@@ -9,6 +9,10 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
         Programming,
         Completed,
         Error,
-        Warning
+        Warning,
+        // The names the download view uses.
+        None = Waiting,
+        ToBeConfigured = Programming,
+        Configured = Completed
     }
 }

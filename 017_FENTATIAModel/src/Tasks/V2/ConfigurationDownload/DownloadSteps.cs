@@ -9,6 +9,12 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
         Downloading,
         Programming,
         ExtendedProgramming,
-        Running
+        Running,
+        // The names the download view uses, in the same order.
+        InitializingConfigDownloadTask = GatheringMissingInfo,
+        ComputingModels = Downloading,
+        WritingConfigurationInController = Programming,
+        ExtendedProgrammingInController = ExtendedProgramming,
+        RestartControllerNetwork = Running
     }
 }

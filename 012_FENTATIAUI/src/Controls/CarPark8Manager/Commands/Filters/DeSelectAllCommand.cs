@@ -48,7 +48,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
         public void Execute(object parameter) {
             // The ToList snapshot keeps the loop valid if clearing IsSelected changes
             // CheckedModules.
-            _carPark8ManagerViewModel.CheckedModules.ToList().ForEach(delegate (Model.Observables.SensorData sensorData) {
+            _carPark8ManagerViewModel.CheckedModules.ToList().ForEach(delegate (SensorData sensorData) {
                 sensorData.IsSelected = false;
             }
             );

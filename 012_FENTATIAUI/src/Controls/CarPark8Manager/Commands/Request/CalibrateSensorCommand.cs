@@ -11,6 +11,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using FENTATIA.Model.Interfaces;
 	using FENTATIA.Model.Tasks.V2;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
+	using Keys = FENTATIA.Localization.Keys;
 
 	/// <summary>
 	/// CalibrateSensorCommand command used when the user calibrates the checked sensors

@@ -8,9 +8,11 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using FENTATIA.Model;
 	using FENTATIA.Model.Configurations;
 	using FENTATIA.Model.Interfaces;
+	using FENTATIA.Model.Extensions;
 	using FENTATIA.Model.Tasks.V2;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 	using FENTATIA.ObjectModel.OptionModels.CarParkModels;
+	using Keys = FENTATIA.Localization.Keys;
 
 	/// <summary>
 	/// ReadAllChartSelectedCommand command used when the user starts or stops reading the selected chart

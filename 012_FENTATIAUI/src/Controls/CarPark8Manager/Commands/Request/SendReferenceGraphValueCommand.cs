@@ -7,6 +7,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 	using System.Windows.Input;
 	using System.Windows.Threading;
 	using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
+	using IModule = FENTATIA.Model.Interfaces.IModule;
 
 	/// <summary>
 	/// SendReferenceGraphValueCommand command used when the user sends the reference graph values

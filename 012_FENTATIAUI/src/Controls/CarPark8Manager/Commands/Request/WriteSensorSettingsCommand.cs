@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request {
             // task starts and IsWritingSettings stays unchanged.
             if (modules.Any()) {
                 // Create parameters
-                BaseTaskParameters parameters = CarParkCalibrationCommand.TaskParameterFactory.GetStartParametersV8WriteSensorData(modules);
+                BaseTaskParameters parameters = Model.Tasks.V2.CarParkCalibrationCommand.TaskParameterFactory.GetStartParametersV8WriteSensorData(modules);
 
                 TasksHolder.Instance.RemoteSmart.Start(parameters);
 

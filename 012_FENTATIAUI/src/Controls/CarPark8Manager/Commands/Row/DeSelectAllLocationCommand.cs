@@ -7,6 +7,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Row
 	using System.Windows.Input;
 	using System.Windows.Threading;
 
+	using FENTATIA.UI.Extensions;
 	/// <summary>
 	/// DeSelectAllLocationCommand command used when the user deselects all
 	/// sensors of the selected location
@@ -53,7 +54,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Row
 		/// <param name="ucCarPark8ViewModel">The car park view model.</param>
 		public DeSelectAllLocationCommand(UcCarPark8ViewModel ucCarPark8ViewModel)
 		{
-			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+			_dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
 			_ucCarPark8ViewModel = ucCarPark8ViewModel;
 

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter
 {
   /// <summary>
@@ -33,7 +34,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyCounter
     {
       // Application.Current is null when no WPF application runs, so the constructing thread's
       // dispatcher is used.
-      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
       _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
     }

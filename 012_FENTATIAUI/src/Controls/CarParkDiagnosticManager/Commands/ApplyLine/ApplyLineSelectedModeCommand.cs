@@ -8,6 +8,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
     using System.Windows.Threading;
     using FENTATIA.Model.Installation;
 
+    using FENTATIA.UI.Extensions;
     /// <summary>
     /// Copies the view model's LineSelectedMode onto every checked line module, on a worker thread.
     /// </summary>
@@ -26,7 +27,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
         {
             // Without a WPF Application, the command binds to the dispatcher of the thread that
             // builds it.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             // The view model keeps this command referenced until DeregisterEvents detaches the
             // handler.

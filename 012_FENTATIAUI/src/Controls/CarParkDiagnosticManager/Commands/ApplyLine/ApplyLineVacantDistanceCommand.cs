@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Installation;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
 {
 	/// <summary>
@@ -42,7 +43,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ApplyLine
 		{
 			// Without a WPF Application this takes the calling thread's dispatcher, so create the
 			// command on the UI thread.
-			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
 			_carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 			_carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
 		}

@@ -10,6 +10,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
 
+    using FENTATIA.UI.Extensions;
+    using IModule = FENTATIA.Model.Interfaces.IModule;
     /// <summary>
     /// Copies the echo image, mask and array graphs of the view model to the clipboard as plain
     /// text, one value per line. Each block is followed by a blank line, and the configuration
@@ -44,7 +46,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 
         public CopyToClipboard(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
         }

@@ -7,6 +7,8 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 {
     /// <summary>
@@ -38,7 +40,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         {
             // Without a WPF application the constructing thread's dispatcher is used for the
             // notifications.
-            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 
             // register for changes on the working state of the parent view model

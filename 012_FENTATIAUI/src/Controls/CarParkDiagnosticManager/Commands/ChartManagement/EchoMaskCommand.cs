@@ -7,6 +7,8 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 {
     /// <summary>
@@ -37,7 +39,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         public EchoMaskCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
             // Without a WPF application the constructing thread's dispatcher is used instead.
-            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 
             // register for changes on the working state of the parent view model
@@ -149,7 +151,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
                 // Sensor modules need lane installation mode and a revision above 6. Null options
                 // skip the second request.
                 var sensorOptions = module.GetCarParkSensorModuleOptions();
-                if (sensorOptions != null && sensorOptions.InstallationMode.Value == CarParkInstallationMode.Lane && module.Revision.Current > 6)
+                if (sensorOptions != null && sensorOptions.InstallationMode.Value == (int)FENTATIA.ObjectModel.OptionModels.CarParkModels.AvailableModeSensor.Lane && module.Revision.Current > 6)
                 {
                     BaseTaskParameters syncSensorInCounterTask = TaskParameterFactory.GetLaneSensorAboveModeInfo(module);
                     TasksHolder.Instance.RemoteSmart.Start(syncSensorInCounterTask);

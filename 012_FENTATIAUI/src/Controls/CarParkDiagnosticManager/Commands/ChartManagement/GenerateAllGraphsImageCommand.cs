@@ -10,6 +10,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
     using FENTATIA.ObjectModel.OptionModels.CarParkModels;
 
+    using FENTATIA.UI.Extensions;
+    using IModule = FENTATIA.Model.Interfaces.IModule;
     /// <summary>
     /// Asks the controller for all graphs of the single selected module. For some modules it also
     /// asks for the lane-sensor above-mode info.
@@ -42,7 +44,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 
         public GenerateAllGraphsImageCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
         }

@@ -4,6 +4,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Installation;
+    using IModule = FENTATIA.Model.Interfaces.IModule;
     using FENTATIA.Model.Management.CarParkLlpManager;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
     using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
@@ -18,6 +19,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Threading;
     using FENTATIA.Assets;
 
+    using FENTATIA.UI.Extensions;
+    using FENTATIA.Model.Configurations;
     /// <summary>
     /// Reads the graphs of all checked modules one at a time on a background thread and lays each
     /// module's text out as a column. The result goes to the clipboard and to a text file chosen by
@@ -68,7 +71,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         public GenerateChartsFileCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
             tmpStringToSave = new List<string>();
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
         }
@@ -178,7 +181,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 
             // The suggested name is "data_" plus the local time to the minute, formatted with the
             // invariant culture.
-            var fileInfo = DialogHelper.GetSaveFileDialog("txt", "Txt (*.txt)|*.txt", "data_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm", CultureInfo.InvariantCulture));
+            var fileInfo = ConfigurationModel.DialogHelper.GetSaveFileDialog("txt", "Txt (*.txt)|*.txt", "data_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm", CultureInfo.InvariantCulture));
             if (fileInfo != null)
             {
                 try

@@ -8,6 +8,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
     using System.Windows.Threading;
     using FENTATIA.Model.Installation;
 
+    using FENTATIA.UI.Extensions;
     /// <summary>
     /// Fills the custom mask values of the view model from 15 values on the clipboard, one per
     /// line, as copied from a single spreadsheet column.
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 
         public LoadFromExcelCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
         }

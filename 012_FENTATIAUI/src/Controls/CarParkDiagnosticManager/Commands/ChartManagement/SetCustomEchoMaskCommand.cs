@@ -7,6 +7,8 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 {
     /// <summary>
@@ -39,7 +41,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
             // Application.Current is null when no WPF application hosts this command. The
             // constructing thread's dispatcher is used then, so CanExecuteChanged is raised on
             // that thread.
-            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 
             // register for changes on the working state of the parent view model
@@ -225,7 +227,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
                     // With no sensor options the lane check fails and the non-lane form below is
                     // sent.
                     var sensorOptions = module.GetCarParkSensorModuleOptions();
-                    if (sensorOptions != null && sensorOptions.InstallationMode.Value == CarParkInstallationMode.Lane)
+                    if (sensorOptions != null && sensorOptions.InstallationMode.Value == (int)FENTATIA.ObjectModel.OptionModels.CarParkModels.AvailableModeSensor.Lane)
                     {
                         // Lane-mode sensors use the same packed B0/C0 split and argument layout as
                         // counter modules.

@@ -6,6 +6,8 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
 {
     /// <summary>
@@ -36,7 +38,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         public UpdateEchoMaskCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
             // Without a WPF application the constructing thread's dispatcher is used instead.
-            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current?.Dispatcher ?? System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 
             // register for changes on the working state of the parent view model

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 {
 	/// <summary>
@@ -40,7 +41,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 
 		public ClearDuplineRequestDataCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
 		{
-			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
 			_carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 			_carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
 		}
@@ -69,7 +70,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 			_carParkDiagnosticManagerViewModel.TextBlockDuplineCommands = string.Empty;
 			// The displayed count is set to "0" right after the reset task is started. Nothing
 			// here waits for or checks the controller's reply.
-			BaseTaskParameters data = CarParkCalibrationCommand.TaskParameterFactory.ResetSmartDuplineErrorsCounter();
+			BaseTaskParameters data = Model.Tasks.V2.CarParkCalibrationCommand.TaskParameterFactory.ResetSmartDuplineErrorsCounter();
 			TasksHolder.Instance.RemoteSmart.Start(data);
 			_carParkDiagnosticManagerViewModel.SmartDuplineErrorCount = "0";
 		}

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 {
 	/// <summary>
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 
 		public DeSelectAllCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
 		{
-			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+			_dispatcher = ((Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
 			_carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
 			_carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
 		}

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Xpf.Core.Native;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
 	/// <summary>
@@ -68,7 +69,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 		{
 			_moduleData.UpdateModuleDataFromVmToDb();
 			// This is set after the copy, so the status change follows the values it reports.
-			_moduleData.ModuleDataStatus = ModuleDataStatus.VmHasChanged;
+			_moduleData.ModuleDataStatus = (int)ModuleDataStatusEnum.Modified;
 		}
 
         #endregion

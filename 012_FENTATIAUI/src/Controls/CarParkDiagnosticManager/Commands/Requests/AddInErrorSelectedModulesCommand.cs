@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using DevExpress.Xpf.Core.Native;
 using FENTATIA.Model.Installation;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
 	/// <summary>

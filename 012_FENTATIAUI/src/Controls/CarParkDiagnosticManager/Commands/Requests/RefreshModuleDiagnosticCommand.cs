@@ -8,6 +8,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
 	/// <summary>

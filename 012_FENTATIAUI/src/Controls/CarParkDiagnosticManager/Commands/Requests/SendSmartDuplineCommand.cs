@@ -6,6 +6,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
 	/// <summary>

@@ -8,6 +8,8 @@ using System.Windows.Threading;
 using FENTATIA.Model.Tasks;
 using FENTATIA.UI.Controls.CarParkDiagnosticManager.WarningWindow;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 // ReSharper disable once CheckNamespace
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
@@ -45,7 +47,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 
         public StartAutoCalibrationCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
 

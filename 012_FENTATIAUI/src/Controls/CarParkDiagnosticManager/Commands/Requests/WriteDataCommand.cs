@@ -10,6 +10,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
 // ReSharper disable once CheckNamespace
 namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 {
@@ -49,7 +51,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 
         public WriteDataCommand(UcCarParkDiagnosticManagerViewModel carParkDiagnosticManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _carParkDiagnosticManagerViewModel = carParkDiagnosticManagerViewModel;
             _carParkDiagnosticManagerViewModel.PropertyChanged += CarParkDiagnosticManagerViewModel_PropertyChanged;
         }
@@ -94,7 +96,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
 
                     // Marked before the task starts, so only queued sensors show the pending
                     // state. Skipped sensors keep their previous status.
-                    item.ModuleDataStatus = SensorDataStatusEnum.DataIsAboutToBeWritten;
+                    item.ModuleDataStatus = (int)ModuleDataStatusEnum.DataIsAboutToBeWritten;
                 }
             }
 
