@@ -31,6 +31,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using IApplication = UWP.ShellServices.Interfaces.IApplication;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
 

@@ -9,10 +9,6 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
         Programming,
         Completed,
         Error,
-        Warning,
-        // The names the download view uses.
-        None = Waiting,
-        ToBeConfigured = Programming,
-        Configured = Completed
+        Warning
     }
 }

@@ -9,12 +9,6 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
         Downloading,
         Programming,
         ExtendedProgramming,
-        Running,
-        // The names the download view uses, in the same order.
-        InitializingConfigDownloadTask = GatheringMissingInfo,
-        ComputingModels = Downloading,
-        WritingConfigurationInController = Programming,
-        ExtendedProgrammingInController = ExtendedProgramming,
-        RestartControllerNetwork = Running
+        Running
     }
 }
