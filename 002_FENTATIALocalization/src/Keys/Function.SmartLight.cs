@@ -397,6 +397,23 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key S03SetS3 = "S03SetS3";
                 public static readonly Key S04SetS4 = "S04SetS4";
                 public static readonly Key S05SetS5 = "S05SetS5";
+                // The labels of the smart-light action panel's set fields (level, lux, colour
+                // temperature of the five scenes); the panel appends the unit symbol.
+                public static readonly Key S01SetLevelS1 = "S01SetLevelS1";
+                public static readonly Key S02SetLevelS2 = "S02SetLevelS2";
+                public static readonly Key S03SetLevelS3 = "S03SetLevelS3";
+                public static readonly Key S04SetLevelS4 = "S04SetLevelS4";
+                public static readonly Key S05SetLevelS5 = "S05SetLevelS5";
+                public static readonly Key S06SetLuxS1 = "S06SetLuxS1";
+                public static readonly Key S07SetLuxS2 = "S07SetLuxS2";
+                public static readonly Key S08SetLuxS3 = "S08SetLuxS3";
+                public static readonly Key S09SetLuxS4 = "S09SetLuxS4";
+                public static readonly Key S10SetLuxS5 = "S10SetLuxS5";
+                public static readonly Key S11SetTcS1 = "S11SetTcS1";
+                public static readonly Key S12SetTcS2 = "S12SetTcS2";
+                public static readonly Key S13SetTcS3 = "S13SetTcS3";
+                public static readonly Key S14SetTcS4 = "S14SetTcS4";
+                public static readonly Key S15SetTcS5 = "S15SetTcS5";
             }
 
             public static class ModeCtrl

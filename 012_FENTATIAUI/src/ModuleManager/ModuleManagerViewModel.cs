@@ -52,6 +52,12 @@ namespace FENTATIA.UI.ModuleManager
     {
         private readonly MainViewViewModel _mwvm;
         private readonly MainPanelViewModel _mpvm;
+
+        /// <summary>
+        /// The module manager the main view created last (the views that build their own view model read it).
+        /// </summary>
+        public static ModuleManagerViewModel Instance { get; private set; }
+
         #region Constructor
         /// <summary>
         /// The child view models are built in this order because the DALI2 discovery, DaliT8 and
@@ -62,6 +68,7 @@ namespace FENTATIA.UI.ModuleManager
         {
             _mwvm = mwvm;
             _mpvm=mpvm;
+            Instance = this;
             _flyOutList = new List<FlyOutBaseViewModel>();
             ButtonExpanderImage = ImageCache.SvgToImage("Command/AdvancedSettingsOpen.svg", 20, 20);
             ButtonExpanderLogImage = ImageCache.SvgToImage("Command/AdvancedSettingsOpen.svg", 20, 20);

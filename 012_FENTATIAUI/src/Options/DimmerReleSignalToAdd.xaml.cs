@@ -108,9 +108,9 @@ namespace FENTATIA.UI.Options
         private void btnAddSignal_Click(object sender, RoutedEventArgs e)
         {
             ElementFinder elSearch = new FENTATIA.UI.Finder.ElementFinder();
-            // The search is limited to a single signal of the Stato modality.
+            // The search is limited to a single relay output signal.
             var criteria = new SignalsSearchCriteria { MaxNumOfSignals = 1, ShowOnlySpecifyModalities = true };
-            criteria.AddSignalCriteria(SignalModalities.Stato);
+            criteria.AddSignalCriteria(SignalModalities.Out_Real_Digital_Rele);
             // Only a linked relay that has not been removed is passed as already present.
             if (_currentOption.SignalRele != null && !_currentOption.IsReleRemoved)
             {

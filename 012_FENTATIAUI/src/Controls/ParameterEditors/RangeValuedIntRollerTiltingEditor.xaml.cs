@@ -12,6 +12,7 @@ using FENTATIA.IO;
 using FENTATIA.IO.LiveSignals;
 using FENTATIA.IO.RemoteCommands.Params;
 using FENTATIA.Model;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
@@ -63,10 +64,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             //update control by model
             _boundedParameter.PropertyChanged += toBeBound_PropertyChanged;
 
-            // A roller has movement only. Its spinner widens to 120 and spans both columns, and
+            // A roller spin edit has movement only. Its spinner widens to 120 and spans both columns, and
             // the tilt spinner is hidden. Otherwise each spinner is 59 wide and they sit side by
             // side.
-            if (_boundedParameter.EditorType == (int)ParameterEditorType.ET_Roller)
+            if (_boundedParameter.EditorType == ParameterEditorTypes.SpinEditIntForRoller)
             {
                 spnMovement.Width = 120;
                 spnTilting.Visibility = Visibility.Hidden;
@@ -139,7 +140,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
                 {
                     this.Dispatcher.InvokeIfRequired(() =>
                     {
-                        if (_boundedParameter.EditorType == (int)ParameterEditorType.ET_Roller)
+                        if (_boundedParameter.EditorType == ParameterEditorTypes.SpinEditIntForRoller)
                         {
                             UpdateModelByUI(_boundedParameter, spnMovement, null, lblEventState);
                         }
@@ -237,7 +238,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         /// </summary>
         private void BtnSendParameter_OnClick(object sender, RoutedEventArgs e)
         {
-            if (_boundedParameter.EditorType == (int)ParameterEditorType.ET_Roller)
+            if (_boundedParameter.EditorType == ParameterEditorTypes.SpinEditIntForRoller)
             {
                 UpdateModelByUI(_boundedParameter, spnMovement, null, lblEventState);
             }

@@ -30,6 +30,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         None = Enable0_None,
         ENA_OR_ENABLED = Enable12_AndorOr,
         // The UI's name for no enable allowed (nothing checked).
-        NoAllowed = Enable0_None
+        NoAllowed = Enable0_None,
+
+        // Names of the other generations' DALI automation check list: bits of their own, above
+        // the others.
+        LuxAutomation = 1 << 12,
+        MotionDetectionAutomation = 1 << 13,
+        PhotoCellAutomation = 1 << 14,
+        EnergyAutomation = 1 << 15,
+        SnTimerAutomation = 1 << 16,
+        ScenesMemory = 1 << 17,
+        SocketRelayOnLightDeviceActive = 1 << 18,
+        HotKey = 1 << 19,
+        OutputControl = 1 << 20,
+        OutputControlRollingCode = 1 << 21,
+        OutputControl100Percent = 1 << 22
     }
 }

@@ -101,6 +101,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             TcPreset = F19TcConstant,
             CtrlLuxTwoSteps = F07Constant1,
             CtrlLuxHysteresis = F08Constant2,
+            // A light whose level moves by a transition: the action panel offers no adjustment
+            // for it (a bit of its own, beyond the named ones).
+            Transition = 0x100000,
         }
 
         /// <summary>

@@ -39,6 +39,23 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         None = Option0_None,
         OI_YOU_OVERRIDE = Option4_SetDimmerMode,
         // The UI's name for no option allowed (nothing checked).
-        NoAllowed = Option0_None
+        NoAllowed = Option0_None,
+
+        // Names of the other generations' DALI dimmer option lists (the dimmer's behaviour, and
+        // the colours a command may set): bits of their own, above the others.
+        UseColorDimmer = 1 << 17,
+        UseOnlyOnLumDec = 1 << 18,
+        UseOptimizedDimmer = 1 << 19,
+        SendAlwaysTempAndLum = 1 << 20,
+        DimmOperation = 1 << 21,
+        CmdCorrectLumwhenReceived = 1 << 22,
+        NotPersist = 1 << 23,
+        Red = 1 << 24,
+        Green = 1 << 25,
+        Blue = 1 << 26,
+        White = 1 << 27,
+        Yellow = 1 << 28,
+        Cyan = 1 << 29,
+        Magenta = 1 << 30
     }
 }

@@ -5,6 +5,8 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.UI.FunctionManagers.Components.TcCombo;
+using Choice = FENTATIA.Localization.Keys.Function.SmartLight.Action.Enable.Choice;
+using SetCmd = FENTATIA.Localization.Keys.Function.SmartLight.SetCmd;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelSmartLight
 {
