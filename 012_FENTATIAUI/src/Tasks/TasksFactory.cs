@@ -16,10 +16,8 @@ using FENTATIA.Model.Tasks.WirelessOrphansDiscovery;
 using FENTATIA.ObjectModel.CommonReference;
 using FENTATIA.UI.Tasks.ConfigurationLoad;
 using FENTATIA.UI.Tasks.ConfigurationSwitch;
-using FENTATIA.UI.Tasks.ConfigurationUpload;
 using FENTATIA.UI.Tasks.DatabaseUpload;
 using FENTATIA.UI.Tasks.EdeFiles;
-using FENTATIA.UI.Tasks.ExportDriver;
 using FENTATIA.UI.Tasks.FirmwareUpdate;
 using FENTATIA.UI.Tasks.ImportSccConfiguration;
 using FENTATIA.UI.Tasks.ModulesDiscovery;
@@ -33,7 +31,7 @@ namespace FENTATIA.UI.Tasks
     /// Builds task model, controller and view for each long-running job and wires them with Setup;
     /// callers get the controller and start the job themselves.
     /// </summary>
-    public static class TasksFactory
+    public static partial class TasksFactory
     {
         /// <summary>
         /// Owner given to every task view created here; set it before calling any factory method,
@@ -46,19 +44,6 @@ namespace FENTATIA.UI.Tasks
 	    /// time.
 	    /// </summary>
 	    public static Installation CurrInstallation => Installation.GetInstance();
-
-        /// <summary>
-        /// Each factory method creates a fresh model, controller and view, so two calls give two
-        /// independent jobs and windows.
-        /// </summary>
-        public static BaseTaskController GetTaskConfigurationUpload()
-        {
-            var taskModel = new Model.Tasks.ConfigurationUpload.Task();
-            var taskController = new ConfigurationUpload.TaskController();
-            var taskView = new ConfigurationUpload.TaskView(OwnerWindow);
-            taskController.Setup(taskModel, taskView);
-            return taskController;
-        }
 
         public static BaseTaskController GetTaskImportSccConfiguration()
         {
@@ -121,7 +106,7 @@ namespace FENTATIA.UI.Tasks
         /// </summary>
         public static Model.Tasks.DatabaseReset.Task ResetHistoryDatabase()
         {
-            var task = new Model.Tasks.DatabaseReset.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.HistoryTable);
+            var task = new Model.Tasks.DatabaseReset.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.VarHistory);
             // Init gets null here, the same as in the other reset and delete methods.
             task.Init(null);
             return task;
@@ -129,14 +114,14 @@ namespace FENTATIA.UI.Tasks
 
         public static Model.Tasks.DatabaseReset.Task ResetEventDatabase()
         {
-            var task = new Model.Tasks.DatabaseReset.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.EventTable);
+            var task = new Model.Tasks.DatabaseReset.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.Events);
             task.Init(null);
             return task;
         }
 
         public static Model.Tasks.DatabaseDelete.Task DatabaseDelete()
         {
-            var task = new Model.Tasks.DatabaseDelete.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.AllTables);
+            var task = new Model.Tasks.DatabaseDelete.Task(FENTATIA.IO.RemoteCommands.Report.ReportTables.All);
             task.Init(null);
             return task;
         }
@@ -148,7 +133,7 @@ namespace FENTATIA.UI.Tasks
         /// </summary>
         public static BaseTaskController GetDatabaseEventFileCSVTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.Csv, FENTATIA.IO.RemoteCommands.Report.ReportTables.EventTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.CSV, FENTATIA.IO.RemoteCommands.Report.ReportTables.Events);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -162,7 +147,7 @@ namespace FENTATIA.UI.Tasks
         /// </summary>
         public static BaseTaskController GetDatabaseLogFileXLSXTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLsx, FENTATIA.IO.RemoteCommands.Report.ReportTables.EventTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLSX, FENTATIA.IO.RemoteCommands.Report.ReportTables.Events);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -172,7 +157,7 @@ namespace FENTATIA.UI.Tasks
 
         public static BaseTaskController GetDatabaseHistoryFileCSVTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.Csv, FENTATIA.IO.RemoteCommands.Report.ReportTables.HistoryTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.CSV, FENTATIA.IO.RemoteCommands.Report.ReportTables.VarHistory);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -182,7 +167,7 @@ namespace FENTATIA.UI.Tasks
 
         public static BaseTaskController GetDatabaseEventFileXLSXTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLsx, FENTATIA.IO.RemoteCommands.Report.ReportTables.EventTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLSX, FENTATIA.IO.RemoteCommands.Report.ReportTables.Events);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -192,7 +177,7 @@ namespace FENTATIA.UI.Tasks
 
         public static BaseTaskController GetDatabaseHistoryFileXLSXTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLsx, FENTATIA.IO.RemoteCommands.Report.ReportTables.HistoryTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XLSX, FENTATIA.IO.RemoteCommands.Report.ReportTables.VarHistory);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -202,7 +187,7 @@ namespace FENTATIA.UI.Tasks
 
         public static BaseTaskController GetDatabaseHistoryFileXMLTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.Xml, FENTATIA.IO.RemoteCommands.Report.ReportTables.HistoryTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XML, FENTATIA.IO.RemoteCommands.Report.ReportTables.VarHistory);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -212,7 +197,7 @@ namespace FENTATIA.UI.Tasks
 
         public static BaseTaskController GetDatabaseEventFileXMLTaskUpload()
         {
-            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.Xml, FENTATIA.IO.RemoteCommands.Report.ReportTables.EventTable);
+            var taskModel = new Model.Tasks.DatabaseUpload.Task(FENTATIA.IO.RemoteCommands.Report.ReportFileFormats.XML, FENTATIA.IO.RemoteCommands.Report.ReportTables.Events);
             var taskController = new DatabaseUpload.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
             taskView.Topmost = false;
@@ -222,43 +207,6 @@ namespace FENTATIA.UI.Tasks
 
 
         #endregion
-
-        /// <summary>
-        /// Returns null when a mandatory release version blocks the update, so callers must check
-        /// the result before using it.
-        /// </summary>
-        public static BaseTaskController GetTaskFirmwareUpdate()
-        {
-            BaseTask taskModel;
-            IUWP3Version mandatoryVersion = CurrInstallation.MandatoryReleaseVersion;
-
-            // Only a real UWP3Version that is not the null version blocks the update; the cast
-            // below depends on this type check.
-            if (!mandatoryVersion.IsNullVersion && (mandatoryVersion is UWP3Version))
-            {
-                var messageBox = new HtmlDialog();
-                messageBox.SetDialogText((UWP3Version) mandatoryVersion);
-                // The dialog is modal, so the call waits until the user dismisses it.
-                messageBox.ShowDialog();
-                return null;
-            }
-
-            // The secure firmware model is used when the installation asks for secure update,
-            // including for old firmware; otherwise TaskOld.
-            if (CurrInstallation.IsControllerSecure || CurrInstallation.UseSecureUpdateForOldFirmware)
-            {
-                taskModel = new Model.Tasks.FirmwareUpdate.Task();
-            }
-            else
-            {
-                taskModel = new TaskOld();
-            }
-                
-            var taskController = new FirmwareUpdate.TaskController();
-            var taskView = new FirmwareUpdate.TaskView(OwnerWindow);
-            taskController.Setup(taskModel, taskView);
-            return taskController;
-        }
 
         public static BaseTaskController CreateEdeFile()
         {
@@ -307,15 +255,6 @@ namespace FENTATIA.UI.Tasks
             var taskModel = new Model.Tasks.PasteSpecial.Task();
             var taskController = new PasteSpecial.TaskController();
             var taskView = new Tasks.Default.TaskView(OwnerWindow);
-            taskController.Setup(taskModel, taskView);
-            return taskController;
-        }
-
-        public static BaseTaskController ExportDriver()
-        {
-            var taskModel = new Model.Tasks.ExportDriver.Task();
-            var taskController = new Tasks.ExportDriver.TaskController();
-            var taskView = new Tasks.ExportDriver.TaskView(OwnerWindow);
             taskController.Setup(taskModel, taskView);
             return taskController;
         }

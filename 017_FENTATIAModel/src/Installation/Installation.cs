@@ -113,7 +113,10 @@ namespace FENTATIA.Model.Installation
 
         public UWP3Version CurrentToolVersion { get; private set; }
 
-        public IConfiguredNetworksRepository NetRepos { get; set; }
+        /// <summary>
+        /// The configured networks: the repository every other caller reads (ConfiguredNetworksRepository.Instance).
+        /// </summary>
+        public IConfiguredNetworksRepository NetRepos => ConfiguredNetworksRepository.Instance;
 
         public InstallationCommunicationManager CommunicationManager => InstallationCommunicationManager.GetInstance();
 

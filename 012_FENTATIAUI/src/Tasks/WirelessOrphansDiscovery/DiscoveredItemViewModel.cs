@@ -423,7 +423,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
             }
         }
 
-        public string ModuleMaxFwRevisionInTool => Model.Factories.FactoryModule.GetModuleMaxFwRevision(_discovered.PartNumber);
+        public string ModuleMaxFwRevisionInTool => Model.Core.Modules.FactoryModule.GetModuleMaxFwRevision(_discovered.PartNumber);
 
         public string ImagePath
         {

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
+using FENTATIA.Model.Tasks;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Tasks.ViewCommands;
 using FENTATIA.UI.Extensions;

@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery.WirelessLogControl
             InitializeComponent();
             // Only log rows stamped from this moment on are shown, so each new control starts with
             // an empty log.
-            logView.FilterCriteria = CriteriaOperator.Parse($"[{nameof(WirelessLogData.TickForCurrentDate)}] >= ?", DateTime.Now.Ticks);
+            logView.FilterCriteria = CriteriaOperator.Parse($"[{nameof(ConfigurationWireless.WirelessLogControl.UcWirelessLogEventInfoViewModel.TickForCurrentDate)}] >= ?", DateTime.Now.Ticks);
         }
     }
 }
