@@ -108,11 +108,13 @@ namespace FENTATIA.Model.Tasks.WirelessOrphansDiscovery
         private void StartSearch()
         {
             _handleConnectionData = true;
+            // Idle, not Waiting: the controller adds a row for a waiting activity, and the rows
+            // are already there.
             foreach (BaseActivity activity in Activities.Values)
             {
                 activity.SubDescription = "...";
                 activity.Percentage = 0;
-                activity.CurrentState = StatesEnum.Waiting;
+                activity.CurrentState = StatesEnum.Idle;
                 activity.ResetMessages();
                 OnNotifyStateChanged(activity);
             }
