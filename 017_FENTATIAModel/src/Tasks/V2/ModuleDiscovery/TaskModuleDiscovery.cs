@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events;
+using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.Tasks.DiscoveryModules;
@@ -19,6 +21,9 @@ namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
         public TaskModuleDiscovery() : base("TASK_MODULE_DISCOVERY", 180, true)
         {
         }
+
+        /// <summary>The sub-masters the last run found (empty before any run).</summary>
+        public IList<DiscoveredSubMasterModel> FoundSubmasters => _slotTable.FoundSubmasters;
 
         protected override void OnInit(BaseTaskParameters parameters)
         {
