@@ -96,5 +96,10 @@ namespace FENTATIA.Model.WorkSpace.Device
         KNXTunnel,
         NCMConnection,
         PublicCloudConnection,
+        // A model the discovery manager's family list may hold (its connect command opens no connection then).
+        CONEXM2,
+        // The families the driver import from a file does not offer.
+        DeviceDCT3352,
+        ServerApp,
     }
 }

@@ -100,7 +100,8 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 
         public void Execute(object parameter)
         {
-            // The factory takes the folder and the file name separately.
+            // The factory takes the folder and the file name separately; the driver is read from that file, so
+            // no protocol (None) is given: the factory builds file-based device info only for None.
             string directory = Path.GetDirectoryName(_importManagerViewModel.FileName);
             string fileName = Path.GetFileName(_importManagerViewModel.FileName);
 
@@ -108,7 +109,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
 
             if(Regex.IsMatch(_importManagerViewModel.IpOrHostname, @"^(([a-zA-Z]|[a-zA-Z][a-zA-Z0-9\-]*[a-zA-Z0-9])\.)*([A-Za-z]|[A-Za-z][A-Za-z0-9\-]*[A-Za-z0-9])$"))
             {
-                infoDevice = FactoryInfoDevice.GetInfoDevice(_importManagerViewModel.SelectedFamily, _importManagerViewModel.IpOrHostname, CommunicationProtocol.Tcp, directory, fileName);
+                infoDevice = FactoryInfoDevice.GetInfoDevice(_importManagerViewModel.SelectedFamily, _importManagerViewModel.IpOrHostname, CommunicationProtocol.None, directory, fileName);
                 if(infoDevice == null)
                 {
                     return;
@@ -119,7 +120,7 @@ namespace FENTATIA.UI.Controls.Import.DriverFromFileSystem.Commands
                                   @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
             {
                 IPAddress ip = IPAddress.Parse(_importManagerViewModel.IpOrHostname);
-                infoDevice = FactoryInfoDevice.GetInfoDevice(_importManagerViewModel.SelectedFamily, ip, CommunicationProtocol.Tcp, directory, fileName);
+                infoDevice = FactoryInfoDevice.GetInfoDevice(_importManagerViewModel.SelectedFamily, ip, CommunicationProtocol.None, directory, fileName);
                 if(infoDevice == null)
                 {
                     return;
