@@ -21,18 +21,18 @@ namespace FENTATIA.Tests.Remote {
 
     // The key as the controller manager derives it (017 CryptHelper.GetPskBytes, not built yet):
     // PBKDF2-SHA256 of the password, salt ASCII(uuid), 9376 iterations, 32 bytes.
-    private static byte[] DeriveKey(string password) {
+    internal static byte[] DeriveKey(string password) {
       var generator = new Pkcs5S2ParametersGenerator(new Sha256Digest());
       generator.Init(PbeParametersGenerator.Pkcs5PasswordToBytes(password.ToCharArray()), Encoding.ASCII.GetBytes(Uuid), 9376);
       return ((KeyParameter)generator.GenerateDerivedMacParameters(32 * 8)).GetKey();
     }
 
-    private class ControllerIdentities : TlsPskIdentityManager {
+    internal class ControllerIdentities : TlsPskIdentityManager {
       public byte[] GetHint() => null;
       public byte[] GetPsk(byte[] identity) => Encoding.ASCII.GetString(identity) == "FENTATIA_TOOL" ? DeriveKey("admin") : null;
     }
 
-    private class ControllerPskServer : PskTlsServer {
+    internal class ControllerPskServer : PskTlsServer {
       public ControllerPskServer() : base(new BcTlsCrypto(new SecureRandom()), new ControllerIdentities()) { }
       public override int[] GetCipherSuites() => new[] { CipherSuite.TLS_ECDHE_PSK_WITH_CHACHA20_POLY1305_SHA256 };
     }
