@@ -18,7 +18,7 @@ namespace FENTATIA.Model.Helpers
         /// Returns the upper bound for a unit. Units not listed keep the 10000 default. A DCT
         /// signal skips the per-unit table and gets the full double range.
         /// </summary>
-        public static double SetMaxValueForCurrentMeasureUnit(MeasureUnits measureUnits, bool isDctSignal = false)
+        public static double SetMaxValueForCurrentMeasureUnit(this MeasureUnits measureUnits, bool isDctSignal = false)
         {
             double maxLimitValue = 10000;
             if (isDctSignal)
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Helpers
         /// Returns the lower bound for a unit. new Double() is 0, so units not listed get 0, the
         /// same as the explicit group. A DCT signal gets double.MinValue.
         /// </summary>
-        public static double SetMinValueForCurrentMeasureUnit(MeasureUnits measureUnits, bool isDctSignal = false)
+        public static double SetMinValueForCurrentMeasureUnit(this MeasureUnits measureUnits, bool isDctSignal = false)
         {
             double minLimitValue = new Double();
             if (isDctSignal)

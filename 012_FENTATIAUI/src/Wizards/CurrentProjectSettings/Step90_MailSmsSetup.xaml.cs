@@ -13,6 +13,7 @@ using System.Windows.Threading;
 using FENTATIA.Events;
 using DevExpress.Xpf.Editors;
 using CommonReference = FENTATIA.ObjectModel.CommonReference;
+using static FENTATIA.Model.Configurations.ConfigurationModel;
 
 namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 {
@@ -65,8 +66,6 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
           // reevaluates both test buttons. Every other status leaves the page as it is.
           switch (connection.ControllerStatus)
           {
-            case ControllerConnectionStatusEventModel.ControllerConnectionStatus.Null:
-            case ControllerConnectionStatusEventModel.ControllerConnectionStatus.Waiting:
             default:
               break;
             case ControllerConnectionStatusEventModel.ControllerConnectionStatus.Connected:

@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.Windows.Controls;
+using DevExpress.Xpf.Editors;
 using System.Windows;
 using System.Windows.Data;
 using FENTATIA.Model.Core.Functions;
@@ -92,6 +95,62 @@ namespace FENTATIA.UI.Wizards.SharedSteps {
             grdMain.DataContext = null;
             FISignal = null;
             BindingOperations.ClearAllBindings(grdMain);
+        }
+
+        #endregion
+
+        #region "Slider handlers"
+
+        private void sldOption_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldDeactivatedWithMovementOff_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldArmingOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldWarningOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldArmedOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldAllArmedOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldPreAlarmOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldAlarmOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        private void sldAckOn_EditValueChanged(object sender, EditValueChangedEventArgs e) {
+            ShowSliderValue(sender, e.NewValue);
+        }
+
+        /// <summary>
+        /// Shows a slider's value on the label beside it (lblXOn for sldXOn, lblsldXOff for
+        /// sldXOff), through ValueToStringConverter: 16 reads as On or Off.
+        /// </summary>
+        private void ShowSliderValue(object sender, object value) {
+            var slider = sender as FrameworkElement;
+            if (slider == null || !slider.Name.StartsWith("sld")) {
+                return;
+            }
+            bool isOn = slider.Name.EndsWith("On");
+            string labelName = (isOn ? "lbl" : "lblsld") + slider.Name.Substring(3);
+            if (FindName(labelName) is Label label) {
+                label.Content = new ValueToStringConverter().Convert(value, typeof(object), isOn ? "on" : "off", CultureInfo.CurrentCulture);
+            }
         }
 
         #endregion

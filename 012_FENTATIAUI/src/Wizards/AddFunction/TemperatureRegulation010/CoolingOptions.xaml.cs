@@ -98,9 +98,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                 }
             }
 
-            this.ccfcTreeTemperature.HideSetpointRanges();
+            this.ccfcTreeTemperature.HideSetpointRanges(true);
 
-            this.ccfcTreeEnergySaveTemperature.HideSetpointRanges();
+            this.ccfcTreeEnergySaveTemperature.HideSetpointRanges(true);
         }
 
         #endregion

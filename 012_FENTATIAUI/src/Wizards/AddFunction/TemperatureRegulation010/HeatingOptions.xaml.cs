@@ -109,9 +109,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
 
             // With no consumed signal, or with a workmode other than T, the ranges are hidden and
             // all the safety options are collapsed.
-            this.ccfcTreeTemperature.HideSetpointRanges();
+            this.ccfcTreeTemperature.HideSetpointRanges(true);
 
-            this.ccfcTreeEnergySaveTemperature.HideSetpointRanges();
+            this.ccfcTreeEnergySaveTemperature.HideSetpointRanges(true);
 
             this.ynAntifreeze.Visibility = Visibility.Collapsed;
             this.ynHeatSafety.Visibility = Visibility.Collapsed;

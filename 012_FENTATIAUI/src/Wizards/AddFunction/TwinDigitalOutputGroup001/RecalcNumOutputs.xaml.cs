@@ -160,8 +160,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
                 {
                     // With no consumed signals, the range falls back to the percentage limits for
                     // the current measure unit, without special values.
-                    double defaultMaxval = MeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(MeasureUnits.PERCENTAGE, useSpecialMaxValue: false);
-                    double defaultMinval = MeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(MeasureUnits.PERCENTAGE, useSpecialMinValue: false);
+                    double defaultMaxval = MeasureUnitConversionHelper.SetMaxValueForCurrentMeasureUnit(MeasureUnits.PERCENTAGE, false);
+                    double defaultMinval = MeasureUnitConversionHelper.SetMinValueForCurrentMeasureUnit(MeasureUnits.PERCENTAGE, false);
 
                     if (this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue > defaultMaxval)
                         this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue = defaultMaxval;

@@ -13,6 +13,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Templates;
 
 namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
 {
@@ -30,14 +31,14 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
         public AddMasterGeneratorViewModel(string moduleType, Modalities modality = Modalities.Offline)
         {
             Modality = modality;
-            Module = FactoryMain.GetElement(moduleType, null) as IModuleSubMasterBase;
+            Module = FactoryMain.GetElement(new InstanceParameter(moduleType, string.Empty, null)) as IModuleSubMasterBase;
             this.SetupSignals();
         }
 
         public AddMasterGeneratorViewModel(string moduleType, ILocation parent, Modalities modality = Modalities.Offline)
         {
             Modality = modality;
-            Module = FactoryMain.GetElement(moduleType, parent) as IModuleSubMasterBase;
+            Module = FactoryMain.GetElement(new InstanceParameter(moduleType, string.Empty, parent)) as IModuleSubMasterBase;
             // The module's location is set to the parent right after creation, so SelectedLocation
             // starts at that parent.
             Module.CurrentLocation = parent;
@@ -263,7 +264,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 else
                 {
                     if (Modality == Modalities.Offline)
-                        result = Installation.NetRepos.GetFirstAvailableNetworkEnum(Module.NetFamily);
+                        result = Installation.GetInstance().NetRepos.GetFirstAvailableNetworkEnum(Module.NetFamily);
                     else
                         result = Module.OwnedNetwork;
 
@@ -292,9 +293,9 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 IDictionary<string, string> result = new Dictionary<string, string>();
                 IList<string> netList = null;
                 if (Modality == Modalities.Offline)
-                    netList = Installation.NetRepos.GetAllAvailableNetworkEnum(Module.NetFamily);
+                    netList = Installation.GetInstance().NetRepos.GetAllAvailableNetworkEnum(Module.NetFamily);
                 else
-                    netList = Installation.NetRepos.ConfiguredNetworks.Select(n => n.SubMaster.OwnedNetwork).ToList();
+                    netList = Installation.GetInstance().NetRepos.ConfiguredNetworks.Select(n => n.SubMaster.OwnedNetwork).ToList();
 
                 foreach (string item in netList)
                 {
