@@ -13,5 +13,7 @@ namespace FENTATIA.Model.WorkSpace.Device
         /// Tipo di comunicazione non disponibile
         /// </summary>
         None,
+        // The protocol the import managers name for a device reached over the network.
+        Tcp,
     }
 }

@@ -96,5 +96,7 @@ namespace FENTATIA.Model.WorkSpace.Device
         KNXTunnel,
         NCMConnection,
         PublicCloudConnection,
+        // The families the discovery and driver import managers of 012 name (Controls/DiscoveryManager, Controls/Import).
+        CONEXM2, DeviceDCT3352, ServerApp,
     }
 }

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace FENTATIA.UI.Controls.DiscoveryManager
+{
+    public partial class UcDiscoveryManager : UserControl
+    {
+        public UcDiscoveryManager()
+        {
+            InitializeComponent();
+        }
+
+        public DiscoveryManagerViewModel ViewModel => grdMain.DataContext as DiscoveryManagerViewModel;
+    }
+}
