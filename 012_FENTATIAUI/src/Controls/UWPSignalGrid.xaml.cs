@@ -471,6 +471,8 @@ namespace FENTATIA.UI.Controls
             Standard = 0,
             Ordinal = 1,
             Sequence = 2,
+            // The group light command's signal list (its own grid, UWPFunctionSignalsGroupLightAction).
+            OptionsType1 = 3,
         }
 
         #endregion

@@ -9,6 +9,7 @@ using DevExpress.Xpf.Editors;
 using NLog;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Modbus.Converter;
 using FENTATIA.Model.Options;
 using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.UI.Common;

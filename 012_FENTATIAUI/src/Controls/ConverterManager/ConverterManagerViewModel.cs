@@ -353,7 +353,7 @@ namespace FENTATIA.UI.Controls.ConverterManager
         public ConverterManagerViewModel()
         {
             // With no WPF Application, the dispatcher of the constructing thread is used instead.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             IsDone = false;
             IsWorking = false;

@@ -12,6 +12,8 @@ using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using FENTATIA.Model.Options;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.UI.Core.Wizards;
 using DevExpress.Xpf.Grid;
 using FENTATIA.UI.Extensions;
@@ -288,7 +290,7 @@ namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
 
                 if (consSignal.Any())
                 {
-                    CurrentFunctionItem.RemoveConsumedSignal(consSignal.First(), true);
+                    CurrentFunctionItem.RemoveConsumedSignalTokenRequest(consSignal.First().SignalId, consSignal.First().Ordinal);
                 }
             }
         }
@@ -307,7 +309,7 @@ namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
 
         public void AddToConsumedSignals(ISignal signalToConsumeToAdd)
         {
-            ConsumedSignal.ConsumedSignalObject csOb = CurrentFunctionItem.AddToConsumedSignals(signalToConsumeToAdd);
+            ConsumedSignal.ConsumedSignalObject csOb = CurrentFunctionItem.AddConsumedSignalTokenRequest(signalToConsumeToAdd.UId, new List<Option>());
 
             if (csOb != null)
             {

@@ -29,6 +29,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Live,
         Empty,
         // The default kind of the smart-light action editors: a level (and colour) to set.
-        Level
+        Level,
+        // The kinds the live and v1 action editors start from: a scene, artificial light.
+        Scene = 16,
+        Artificial = 17
     }
 }

@@ -44,6 +44,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         HotKey = 1 << 19,
         OutputControl = 1 << 20,
         OutputControlRollingCode = 1 << 21,
-        OutputControl100Percent = 1 << 22
+        OutputControl100Percent = 1 << 22,
+
+        // The smart-light action editors' names: no automation (the reset value), and the
+        // brightness and automatic enables (bits of their own).
+        DisableAutomation = Enable0_None,
+        EnableAutomationBrightness = 1 << 23,
+        SetAuto = 1 << 24
     }
 }

@@ -56,6 +56,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         White = 1 << 27,
         Yellow = 1 << 28,
         Cyan = 1 << 29,
-        Magenta = 1 << 30
+        Magenta = 1 << 30,
+
+        // The smart-light action editors' names: no override (the reset value), the timed
+        // returns and the set-mode options.
+        OverrideNone = Option0_None,
+        TemporaryFunctions = Option2_StartEnergySaveTimer | Option6_StartReturnToConstantModeTimer | Option10_StartReturnToAutoColourModeTimer,
+        SetLight = Option4_SetDimmerMode | Option5_SetCostantMode | Option8_SetAutoColourMode
     }
 }

@@ -34,6 +34,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         Dupline_RGB,
         // The default of the smart-light action editors: an action applied once, at its time.
         Punctual,
+        // The modes the action editors' views start from: none yet, the option editing and the
+        // editing of the disabled automations.
+        Invalid = -1,
+        ModeOption = 22,
+        EditDisableAutomations = 23,
         TWDALI = DimmerWithColour_Dali8,
         Dali_Type_8 = Dimmer_Dali8,
         Dali_Type_8_WithLevelFromInput = Constant_Dali8,

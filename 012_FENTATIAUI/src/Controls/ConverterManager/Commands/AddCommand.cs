@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Model.Management.Modbus.Converter;
 using FENTATIA.UI.Common;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ConverterManager.Commands
 {
@@ -23,7 +24,7 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
 
         public AddCommand(ConverterManagerViewModel converterManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _converterManagerViewModel = converterManagerViewModel;
             // A new blank entry disables Add, so list changes must re-query CanExecute.

@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.ConverterManager.Commands
 {
@@ -19,7 +20,7 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
 
         public CancelCommand(ConverterManagerViewModel converterManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _converterManagerViewModel = converterManagerViewModel;
             _converterManagerViewModel.ConverterList.CollectionChanged += OnConverterListChanged;
             _converterManagerViewModel.PropertyChanged += _converterManagerViewModel_PropertyChanged;

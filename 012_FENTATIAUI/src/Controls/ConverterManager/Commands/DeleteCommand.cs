@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Management.Modbus.Converter;
 
 namespace FENTATIA.UI.Controls.ConverterManager.Commands
@@ -23,7 +24,7 @@ namespace FENTATIA.UI.Controls.ConverterManager.Commands
 
         public DeleteCommand(ConverterManagerViewModel converterManagerViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _converterManagerViewModel = converterManagerViewModel;
             _converterManagerViewModel.ConverterList.CollectionChanged += OnConverterListChanged;
             _converterManagerViewModel.PropertyChanged += _converterManagerViewModel_PropertyChanged;

@@ -1165,7 +1165,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveSmartLightAc
 				var om = OptionManager.Instance;
 				// ParameterId must name a SmartLightAction in OptionManager. The "as" cast yields
 				// null for any other type, and the writes below would then throw.
-				var action = om.Get(ParameterId) as SmartLightAction;
+				var action = om.Get(ParameterId) as FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightAction;
 
 				// Edited values are first copied into the live properties so the read-mode view
 				// shows them at once. They are then written to the action and sent. The flag sets
