@@ -25,6 +25,18 @@ namespace FENTATIA.Model.Extensions
         // The 360 degree wide range PIRs (the modules that carry the wide range option).
         private static readonly string[] WidePirModules = { PartNumbersString.SBQP360L24M, PartNumbersString.SBQP360L24MF, PartNumbersString.SBQP360L24MFO, PartNumbersString.SHQP360L7M, PartNumbersString.SHQP360L7MF, PartNumbersString.SHQP360L7MFO };
 
+        // The wireless modules that can route the others' traffic: those whose options hold the
+        // router flag the compile sets (Compile/Modules/Widup/BusWidup): dimmers, relays, energy
+        // meters, input modules and the repeater.
+        private static readonly string[] WirelessRoutableModules =
+        {
+            Compile.Modules.Parts.SHJWD200WE115, Compile.Modules.Parts.SHJWD200WE230, Compile.Modules.Parts.SHJWD200WEBLS230,
+            Compile.Modules.Parts.SHJWD200WEWLS230, Compile.Modules.Parts.SHJWRE10AE115, Compile.Modules.Parts.SHJWRE10AE230,
+            Compile.Modules.Parts.SHJWRE10AEBLS230, Compile.Modules.Parts.SHJWRE10AEWLS230, Compile.Modules.Parts.SHJWEM16A115,
+            Compile.Modules.Parts.SHJWEM16A230, Compile.Modules.Parts.SHJWINS04115, Compile.Modules.Parts.SHJWINS04230,
+            Compile.Modules.Parts.SBP2WREP230
+        };
+
         private static readonly string[] CarParkSensorModules = { PartNumbersString.SBPSUSL, PartNumbersString.SBPSUSL15, PartNumbersString.SBPSUSL30, PartNumbersString.SBPSUSL45 };
 
         /// <summary>
@@ -92,6 +104,14 @@ namespace FENTATIA.Model.Extensions
         public static bool IsWirelessModule(this string partNumber)
         {
             return partNumber != null && (partNumber.IsWiV1Module() || WiV2Modules.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture)));
+        }
+
+        /// <summary>
+        /// A wireless module that other wireless modules can be routed through.
+        /// </summary>
+        public static bool IsWirelessModuleRoutable(this string partNumber)
+        {
+            return WirelessRoutableModules.Contains(partNumber);
         }
 
         public static bool IsCarParkSensorModule(this string partNumber)
