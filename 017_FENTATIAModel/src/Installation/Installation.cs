@@ -271,6 +271,39 @@ namespace FENTATIA.Model.Installation
         public bool FirmwareNotCompatible { get; set; }
 
         /// <summary>
+        /// How the connected controller's image stands to this tool's version (see GetCompatibleImageVersion).
+        /// </summary>
+        public enum ImageVersions
+        {
+            VERSION_BASE,
+            NEW_GENERATION,
+            EXPERIMENTAL,
+            FIRMWARE_NO_COMPATIBLE,
+            OldVersionToUpdate
+        }
+
+        /// <summary>
+        /// Compares the controller's image with the tool by major and minor version: the same release is the
+        /// base version (a later update of it the new generation, a release candidate experimental), an older
+        /// image does not fit this tool (its firmware must be updated) and a newer one needs a newer tool.
+        /// The base version while no image is known.
+        /// </summary>
+        public ImageVersions GetCompatibleImageVersion()
+        {
+            UWP3Version image = ControllerImageVersion, tool = CurrentToolVersion;
+            if (image.Major == 0 || tool == null)
+                return ImageVersions.VERSION_BASE;
+            int order = image.Major != tool.Major ? image.Major.CompareTo(tool.Major) : image.Minor.CompareTo(tool.Minor);
+            if (order > 0)
+                return ImageVersions.OldVersionToUpdate;
+            if (order < 0)
+                return ImageVersions.FIRMWARE_NO_COMPATIBLE;
+            if (!string.IsNullOrEmpty(image.MilestoneReleaseCandidate))
+                return ImageVersions.EXPERIMENTAL;
+            return image.Update > tool.Update ? ImageVersions.NEW_GENERATION : ImageVersions.VERSION_BASE;
+        }
+
+        /// <summary>
         /// The firmware update sends plain .bin images to a controller whose old firmware does not
         /// take signed ones, and tells the controller so when the upgrade starts.
         /// </summary>
