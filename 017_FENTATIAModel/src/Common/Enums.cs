@@ -150,7 +150,11 @@ namespace FENTATIA.Model.Common
         Bacnet = 43,
         DuplineFastIO = 44,
         FarWireless = 45,
-        WirelessWir = 46
+        WirelessWir = 46,
+        // The add-module wizard's networks whose modules may switch network; no module class here is on them.
+        Flex = 49,
+        V3 = 50,
+        AC130 = 51
     }
 
     /// <summary>

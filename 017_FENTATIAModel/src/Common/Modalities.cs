@@ -19,6 +19,9 @@ namespace FENTATIA.Model.Common
         /// </summary>
         NotDefined,
         // The defaults the wizards' view models and the Databases window name.
-        None, Normal, Offline, Local, Standard, Write, ReadWrite, Run, Off, Web, InUse, Interactive, ModbusIP
+        None, Offline, Local, Standard, Write, ReadWrite, Run, Off, Web, InUse, Interactive, ModbusIP,
+        // The add-module and temperature-system wizards' names: Normal creates, Configuration edits.
+        Normal = Create,
+        Configuration = Edit
     }
 }

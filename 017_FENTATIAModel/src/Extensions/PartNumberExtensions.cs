@@ -63,6 +63,14 @@ namespace FENTATIA.Model.Extensions
             return instrument == null ? partNumber : instrument.DriverName;
         }
 
+        /// <summary>
+        /// A DCT driver module whose instrument is reached over TCP/IP (it goes on a TCP/IP DCT master's network).
+        /// </summary>
+        public static bool IsDriverTcpIpDct(this string partNumber)
+        {
+            return partNumber.IsDriverDct() && DriverDctManager.Instance.ProcessGetInstrument(partNumber)?.Instrument?.ConnectionType == Management.Import.ModBus.Instruments.GeneralEnum.ConnectionType.TcpIp;
+        }
+
         public static bool IsOldDriverDctRtu(this string partNumber)
         {
             return partNumber != null && !partNumber.IsDriverDct() && OldDriverDctRtuPrefixes.Any(p => partNumber.StartsWith(p, StringComparison.InvariantCulture));

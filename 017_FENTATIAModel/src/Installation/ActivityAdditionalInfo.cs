@@ -30,5 +30,10 @@ namespace FENTATIA.Model.Installation
         /// The routing parent the add-module wizard chose for a wireless module (null when none).
         /// </summary>
         public int? WirelessParentId { get; set; }
+
+        /// <summary>
+        /// How many modules the add-module wizard was asked to add.
+        /// </summary>
+        public int NumberOfInstances { get; set; }
     }
 }

@@ -465,9 +465,9 @@ namespace FENTATIA.UI.Wizards.AddModule
                     {
                         string network = string.Empty;
                         var ctx = ContextHelper.GetInstance();
-                        if (ctx.LastSelectedModule is IModuleSubMasterBase)
+                        if (ctx.LastSelectedElement is IModuleSubMasterBase)
                         {
-                            IModuleSubMasterBase subMaster = ctx.LastSelectedModule as IModuleSubMasterBase;
+                            IModuleSubMasterBase subMaster = ctx.LastSelectedElement as IModuleSubMasterBase;
                             if (subMaster != null)
                             {
                                 network = subMaster.OwnedNetwork;
@@ -477,7 +477,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                         // The owned network of the last selected sub-master is passed in, so that
                         // network is looked up first when it matches the module's family; with no
                         // sub-master selected an empty string is passed.
-                        _network = Installation.NetRepos.GetFirstConfiguredNetwork(Module.NetFamily, network);
+                        _network = Model.Installation.Installation.GetInstance().NetRepos.GetFirstConfiguredNetwork(Module.NetFamily, network);
 
                         if (Module is IModuleSimpleDupline)
                         {
@@ -543,7 +543,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                             oldNetwork.RemoveModule(Module);
                         }
                         // Add to the new one
-                        Installation.NetRepos.GetNetwork(_network).AddModule(Module);
+                        Model.Installation.Installation.GetInstance().NetRepos.GetNetwork(_network).AddModule(Module);
                     }
                 }
             }
@@ -577,11 +577,11 @@ namespace FENTATIA.UI.Wizards.AddModule
                 IList<string> networkList = null;
                 if (Modality == Modalities.Normal)
                 {
-                    networkList = Installation.NetRepos.GetAllConfiguredNetwork(Module.NetFamily);
+                    networkList = Model.Installation.Installation.GetInstance().NetRepos.GetAllConfiguredNetwork(Module.NetFamily);
                 }
                 else
                 {
-                    networkList = Installation.NetRepos.GetAllConfiguredNetwork(Module.NetFamily);
+                    networkList = Model.Installation.Installation.GetInstance().NetRepos.GetAllConfiguredNetwork(Module.NetFamily);
                 }
 
                 IDictionary<string, string> availableNetworkList = new Dictionary<string, string>();
@@ -591,24 +591,24 @@ namespace FENTATIA.UI.Wizards.AddModule
                 // family.
                 foreach (string networkName in networkList)
                 {
-                    IModuleSubMasterBase subMaster = Installation.NetRepos.GetNetwork(networkName).SubMaster;
+                    IModuleSubMasterBase subMaster = Model.Installation.Installation.GetInstance().NetRepos.GetNetwork(networkName).SubMaster;
                     if (subMaster.PartNumber == "SH2WBU230")
                     {
-                        if (((IIdentificable)Module).PartNumber.IsWiV1Module())
+                        if (Module.PartNumber.IsWiV1Module())
                         {
                             // Dictionary.Add throws on a duplicate key, so each network name must
                             // appear at most once in the configured list.
                             availableNetworkList.Add(networkName, networkName.LocalizeNetwork());
                         }
                     }
-                    else if (((IIdentificable)Module).PartNumber.IsCarParkModule())
+                    else if (Module.PartNumber.IsCarParkModule())
                     {
                         if (subMaster.PartNumber == "SBP2MCG324")
                         {
                             availableNetworkList.Add(networkName, networkName.LocalizeNetwork());
                         }
                     }
-                    else if (((IIdentificable)Module).PartNumber.IsDriverTcpIpDct())
+                    else if (Module.PartNumber.IsDriverTcpIpDct())
                     {
                         if (subMaster.PartNumber == "TCPIPMASTERDCT")
                         {

@@ -626,7 +626,7 @@ namespace FENTATIA.UI.Wizards.AddModule
         /// </summary>
         private ObservableCollection<ModuleListItem> GetCarPark()
         {
-            if (CurrentModuleLocation.Family == ElementFamilies.CarPark)
+            if (CurrentModuleLocation.IsCarparkLocation())
             {
                 return new ObservableCollection<ModuleListItem>
                 {
@@ -727,7 +727,7 @@ namespace FENTATIA.UI.Wizards.AddModule
         private ObservableCollection<ModuleListItem> GetWirelessModules()
         {
             // Car-park-family locations get no v1 wireless modules.
-            if (CurrentModuleLocation.Family == ElementFamilies.CarPark)
+            if (CurrentModuleLocation.IsCarparkLocation())
             {
                 return new ObservableCollection<ModuleListItem>();
             }
@@ -753,7 +753,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             #region Residential network modules (Wi·Dup v2)
             // Residential v2 modules are kept out of car-park-family locations. There only the
             // commercial items below can appear.
-            if (CurrentModuleLocation.Family != ElementFamilies.CarPark)
+            if (!CurrentModuleLocation.IsCarparkLocation())
             {
                 result.Add(new ModuleListItem("SHJWRE10AE230"));
                 result.Add(new ModuleListItem("SHJWRE10AE115"));
@@ -778,7 +778,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             // pass when this method is reached from GetProductByGroups or GetAll.
             if (Installation.CurrentToolVersion.ToolType == ToolVersionType.Evolution || Installation.CurrentToolVersion.ToolType == ToolVersionType.Expert)
             {
-                if (CurrentModuleLocation.Family == ElementFamilies.CarPark)
+                if (CurrentModuleLocation.IsCarparkLocation())
                 {
                     if (this._availableNetworks.HasFlag(AvailableNetworkTypes.WiDupV2))
                     {
