@@ -18,6 +18,13 @@ using FENTATIA.Model.Lora.Events;
 using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Installation;
+using INetworkLora = FENTATIA.Model.Interfaces.INetworkLora;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.LoRaModels;
 
 
 namespace FENTATIA.Model.Lora
@@ -30,6 +37,7 @@ namespace FENTATIA.Model.Lora
         private const string XMLEXT = ".xml";
         private readonly Dictionary<string, XDocument> _xmlFiles;
         private readonly IList<LoraDevice> _devices;
+        private readonly IList<string> _skippedFiles;
 
         #region SINGLETON
 
@@ -49,6 +57,7 @@ namespace FENTATIA.Model.Lora
         {
             _xmlFiles = new Dictionary<string, XDocument>();
             _devices = new List<LoraDevice>();
+            _skippedFiles = new List<string>();
         }
 
         /// <summary>
@@ -64,6 +73,7 @@ namespace FENTATIA.Model.Lora
 
             _xmlFiles.Clear();
             _devices.Clear();
+            _skippedFiles.Clear();
         }
 
         public void Compile()
@@ -142,6 +152,10 @@ namespace FENTATIA.Model.Lora
                     _devices.Add(device);
 
                     EvtService.Publish(new LoraLogEvent(LogEnum.Info, message));
+                }
+                else
+                {
+                    _skippedFiles.Add(dictionaryItem.Key);
                 }
             }
 
@@ -329,6 +343,196 @@ namespace FENTATIA.Model.Lora
 
             return loraDevice;
         }
+
+        #region OLDER LORA MODULES (VMODULELORA)
+        /// <summary>
+        /// Reads the file as FileImport does and sorts its devices for the import and replace
+        /// dialogs: a device whose DevEUI an installed LoRa module already has is to merge, the
+        /// others are new. Files that fail validation are reported as skipped.
+        /// </summary>
+        public LoraResponse ProcessImportUcsConfiguration(string fileName)
+        {
+            var response = new LoraResponse();
+            if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
+            {
+                response.AddError(ErrorEnum.path_invalid, fileName);
+                return response;
+            }
+
+            try
+            {
+                using (File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                }
+            }
+            catch (IOException)
+            {
+                response.AddError(ErrorEnum.file_inuse, fileName);
+                return response;
+            }
+
+            try
+            {
+                FileImport(fileName);
+            }
+            catch (Exception ex)
+            {
+                response.AddError(ErrorEnum.exception, ex.Message);
+                return response;
+            }
+
+            if (_xmlFiles.Count == 0)
+            {
+                response.AddError(ErrorEnum.file_empty, fileName);
+                return response;
+            }
+
+            foreach (var skipped in _skippedFiles)
+            {
+                response.AddWarning(WarningEnum.skip_file, skipped);
+            }
+
+            if (!_devices.Any())
+            {
+                response.AddError(ErrorEnum.xml_invalid, fileName);
+                return response;
+            }
+
+            var modules = LoRaHelper.GetModuleLoRaList().Where(m => m != null).ToList();
+            foreach (var device in _devices)
+            {
+                device.UcsFile = fileName;
+                if (modules.Any(m => m.GetLoRaOptions()?.DevEUI.Value == device.DevEUI))
+                {
+                    response.AddWarning(WarningEnum.instrument_alreadypresent, device.Name);
+                    response.InstrumentsToMerge.Add(device);
+                }
+                else
+                {
+                    response.Instruments.Add(device);
+                }
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Replaces the adapter of an installed LoRa module with the device read from a file: the
+        /// module takes the device's LoRa settings, keeps the signals whose variable the device
+        /// still has (their settings updated), loses the others and gets one for each new variable.
+        /// </summary>
+        public LoraResponse ProcessReplaceAdapterLoRa(int moduleLoRaId, LoraDevice device)
+        {
+            var response = new LoraResponse();
+            if (ConfiguredNetworksRepository.Instance.GetNetwork("NetworkLoRa") is not INetworkLora)
+            {
+                response.AddError(ErrorEnum.network_not_configured, string.Empty);
+                return response;
+            }
+
+            var module = LoRaHelper.GetModuleLoRa(moduleLoRaId);
+            if (module == null)
+            {
+                response.AddError(ErrorEnum.moduleLora_not_found, moduleLoRaId.ToString(CultureInfo.InvariantCulture));
+                return response;
+            }
+
+            var options = module.GetLoRaOptions();
+            if (device == null || options == null)
+            {
+                response.AddError(ErrorEnum.moduleLora_invalid, module.Name);
+                return response;
+            }
+
+            if (options.Context.Value != device.Context)
+            {
+                response.AddWarning(WarningEnum.context_changed, device.Name);
+            }
+
+            SetModuleOptions(options, device);
+
+            var signals = module.ProvidedSignals[SignalDirections.Input];
+            foreach (var removed in signals.Where(s => !device.Variables.Any(v => v.Name == s.GetLoRaOptions()?.Name.Value)).ToList())
+            {
+                signals.Remove(removed);
+            }
+
+            var count = 0;
+            foreach (var variable in device.Variables)
+            {
+                var signal = signals.FirstOrDefault(s => s.GetLoRaOptions()?.Name.Value == variable.Name);
+                if (signal == null)
+                {
+                    signal = FactorySignal.GetSignal(module, SignalDirections.Input, SignalModalities.In_Real_Analogue_LoRa, signals.Count + 1, signals.Count + 1);
+                    signal.AvailableOptionModels.Add(OptionsFactory.Instance.GetOption<LoRaSignalOptions>(new OptionIdentifier(signal.UId, "Options.LoRaSignal", "SignalProperty"), true));
+                    signals.Add(signal);
+                }
+
+                SetSignalOptions(signal.GetLoRaOptions(), variable);
+                EvtService.Publish(new LoraProgressEvent(++count, device.Variables.Count));
+            }
+
+            return response;
+        }
+
+        private static void SetModuleOptions(LoRaModuleOptions options, LoraDevice device)
+        {
+            options.Timestamp.Value = device.Timestamp;
+            options.ConfigurationName.Value = device.Name;
+            options.Context.Value = device.Context;
+            options.DataRate.Value = device.DataRate;
+            options.DevEUI.Value = device.DevEUI;
+            options.AppEUI.Value = device.AppEUI;
+            options.DevAddr.Value = device.DevAddr;
+            options.AppKey.Value = device.AppKey;
+            options.AppSKey.Value = device.AppSKey;
+            options.NwkSKey.Value = device.NwkSKey;
+            options.UcsFile.Value = device.UcsFile;
+            if (device.TimeInterval.HasValue)
+            {
+                options.TimeInterval.Value = device.TimeInterval.Value;
+            }
+
+            if (device.JoinType != UwpA.JoinEnum.None)
+            {
+                options.JoinType.Value = (LoRaModuleOptions.JoinTypeEnum)(int)device.JoinType;
+            }
+
+            // The two region enums give their members other numbers, so they are matched by name.
+            options.Region.Value = device.Region == UwpA.RegionEnum.NorthAmerica
+                ? LoRaModuleOptions.RegionEnum.US915
+                : LoRaModuleOptions.RegionEnum.EU868;
+            options.ElectricalSystem.Value = device.HeaderTableIndex switch
+            {
+                UwpA.ContextEnum.Variable1p => LoRaModuleOptions.ElectricalSystemEnum.SinglePhase,
+                UwpA.ContextEnum.Variables3p => LoRaModuleOptions.ElectricalSystemEnum.ThreePhase,
+                _ => LoRaModuleOptions.ElectricalSystemEnum.VMUMC
+            };
+        }
+
+        private static void SetSignalOptions(LoRaSignalOptions options, LoraVariable variable)
+        {
+            options.Name.Value = variable.Name;
+            options.Label.Value = variable.Label;
+            options.Format.Value = variable.Format;
+            options.Multiplier.Value = variable.Multiplier ?? 1.0;
+            options.MeasureUnit.Value = variable.MeasureUnit;
+            options.HeaderInst.Value = variable.HeaderInst;
+            options.HeaderCounter.Value = variable.HeaderCounter;
+            options.HeaderAvg.Value = variable.HeaderAvg;
+            options.HeaderMax.Value = variable.HeaderMax;
+            options.HeaderMin.Value = variable.HeaderMin;
+            options.Inst.Value = variable.IsInst;
+            options.Counter.Value = variable.IsCounter;
+            options.Avg.Value = variable.IsAvg;
+            options.Max.Value = variable.IsMax;
+            options.Min.Value = variable.IsMin;
+            if (variable.TimeInterval.HasValue)
+            {
+                options.TimeInterval.Value = variable.TimeInterval.Value;
+            }
+        }
+        #endregion
 
         #region SIGNAL MANAGEMENT
         /// <summary>

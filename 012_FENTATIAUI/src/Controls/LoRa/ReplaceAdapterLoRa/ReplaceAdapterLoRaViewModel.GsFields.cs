@@ -1,12 +1,13 @@
 using System.Windows.Threading;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Lora;
 using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
 using FENTATIA.ObjectModel.OptionModels.LoRaModels;
 using FENTATIA.Events;
@@ -29,11 +30,11 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       /// <summary>
       /// The service responsible for make the import
       /// </summary>
-      private static LoRaManager LoRaManager
+      private static LoraManager LoRaManager
       {
          // Each access returns the shared manager instance, so Reset in one dialog affects any
          // other user of the same manager.
-         get { return LoRaManager.Instance; }
+         get { return LoraManager.Instance; }
       }
 
       /// <summary>

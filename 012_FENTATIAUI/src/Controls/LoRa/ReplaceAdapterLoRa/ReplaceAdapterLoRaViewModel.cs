@@ -7,12 +7,15 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
 using FENTATIA.Extensions;
-using FENTATIA.Localization.Keys;
+using Keys = FENTATIA.Localization.Keys;
 using FENTATIA.Events;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Lora;
+using FENTATIA.Model.Lora.Events;
+using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.ObjectModel.OptionModels.LoRaModels;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa.Commands;
@@ -25,7 +28,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       /// <summary>
       /// The list of instruments imported
       /// </summary>
-      private IList<Instrument> _devices;   
+      private IList<LoraDevice> _devices;   
 
       /// <summary>
       /// The dispatcher of the view model
@@ -118,8 +121,8 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
          LogViewModelManager.SetLogLevel(NLog.LogLevel.Info);
          // Falls back to the current thread's dispatcher when no WPF application is running, so
          // the view model can still be built.
-         _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
-         _devices = new List<Instrument>();
+         _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
+         _devices = new List<LoraDevice>();
 
          RowViewModelsObservableCollection = new AsyncObservableCollection<RowViewModel>();
          // The view wraps the same collection instance, so replacing
@@ -528,7 +531,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
 
             // Subscribed before the file checks, so the subscription stays active even when the
             // method returns early for a missing file.
-            _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished, ProgressionEvent.Name);
+            _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished, LoraProgressEvent.Name);
 
             FileName = fileToProcess;
 
@@ -560,7 +563,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
 
             foreach (var d in _devices)
             {
-                _logger.AddInfo(string.Format(Keys.Windows.ImportModuleLoRa.Info.InstrumentImported, d.ConfigurationName), new[] { "Model", "ImportModuleLoRaSignal" });
+                _logger.AddInfo(string.Format(Keys.Windows.ImportModuleLoRa.Info.InstrumentImported, d.Name), new[] { "Model", "ImportModuleLoRaSignal" });
             }
 
             // Idx runs across devices and their variables. Example: two devices with three rows
@@ -574,7 +577,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
                 rvm.IsRoot = true;
                 rvm.IsNodeExpanded = true;
                 rvm.DevEUI = device.DevEUI;
-                rvm.Name = device.ConfigurationName;
+                rvm.Name = device.Name;
 
                 foreach (var p in device.Variables)
                 {
@@ -596,7 +599,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
                     rvm.Variables.Add(rvmChild);
                 }
                 // the variable was deleted
-                foreach (var s in _moduleLoRa.ProvidedSignals[SignalDirections.OUTBOUND])
+                foreach (var s in _moduleLoRa.ProvidedSignals[SignalDirections.Input])
                 {
                     var opts = s.GetLoRaOptions();
 
@@ -653,7 +656,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
         {
             ResultProcessCommand = string.Empty;
 
-            _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished, ProgressionEvent.Name);
+            _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished, LoraProgressEvent.Name);
 
             // Relies on ProcessCheckEdit leaving at most one checked row; SingleOrDefault throws
             // if more than one is checked.
@@ -720,7 +723,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
 
                     // The module is looked up again only when the id changes; GetIfAddedVariable
                     // and the import depend on this being set first.
-                    _moduleLoRa = ModuleLoRaId.GetModuleLoRa();
+                    _moduleLoRa = LoRaHelper.GetModuleLoRa(ModuleLoRaId);
                 }
             }
         }
@@ -737,7 +740,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       private bool GetIfAddedVariable(string variableName)
       {
          // Compares names exactly, using the default string equality, which is case sensitive.
-         return !_moduleLoRa.ProvidedSignals[SignalDirections.OUTBOUND].Any(
+         return !_moduleLoRa.ProvidedSignals[SignalDirections.Input].Any(
             s => s.GetLoRaOptions().Name.Value.Equals(variableName));
       }
 
@@ -776,30 +779,30 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
          {
             switch (error.Key)
             {
-               case ErrorEnum.FILE_EXTENSION_INVALID:
+               case ErrorEnum.exception:
                   _logger.AddError(error.Value, new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.FILE_EMPTY:
+               case ErrorEnum.file_empty:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileEmpty, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.FILE_IN_USE:
+               case ErrorEnum.file_inuse:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileInUse, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.FILE_INVALID:
+               case ErrorEnum.xml_invalid:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.PATH_INVALID:
+               case ErrorEnum.path_invalid:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.PathInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.MODULE_INVALID:
+               case ErrorEnum.moduleLora_invalid:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.ModuleInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.NO_NETWORKS_CONFIGURED:
+               case ErrorEnum.network_not_configured:
                   // Unlike the other cases, this message takes no value, so error.Value is not
                   // used.
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.NetworkNotConfigured), new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case ErrorEnum.MODULE_LORA_NOT_FOUND:
+               case ErrorEnum.moduleLora_not_found:
                   _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.ModuleLoraNotFound, error.Value),
                      new[] { "Model", "ImportModuleLoRaSignal" });
                   // Error kinds not listed here are skipped without any log entry.
@@ -818,15 +821,15 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
          {
             switch (error.Key)
             {
-               case WarningEnum.FILE_SKIPPED:
+               case WarningEnum.skip_file:
                   _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.FileSkipped, error.Value),
                      new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case WarningEnum.INSTRUMENT_ALREADY_PRESENT:
+               case WarningEnum.instrument_alreadypresent:
                   _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.InstrumentAlreadyPresent, error.Value),
                      new[] { "Model", "ImportModuleLoRaSignal" });
                   break;
-               case WarningEnum.CONTEXT_CHANGED:
+               case WarningEnum.context_changed:
                   _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.ContextChanged, error.Value),
                      new[] { "Model", "ImportModuleLoRaSignal" });
                   // Warning kinds not listed here are skipped without any log entry.
@@ -853,17 +856,8 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       {
          switch (ea.Event)
          {
-            case ProgressionEvent progressionEvent:
-               var progression = progressionEvent;
-
-               // Only confirm and import progress moves the bar; other processes are ignored.
-               switch (progression.Process)
-               {
-                  case ProcessEnum.CONFIRM:
-                  case ProcessEnum.IMPORT:
-                     ReportProgress(progression.ActualProgress, progression.MaxProgress);
-                     break;
-               }               
+            case LoraProgressEvent progressionEvent:
+               ReportProgress(progressionEvent.Actual, progressionEvent.Max);
                break;
          }
       }

@@ -1,7 +1,6 @@
 using System.Windows.Interactivity;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
-using FENTATIA.UI.Controls.Import.LoRa;
 
 using DevExpress.Data.TreeList;
 
@@ -30,9 +29,9 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
         /// </summary>
         private static void AssociatedObjectOnNodeChanged(object sender, TreeListNodeChangedEventArgs treeListNodeChangedEventArgs)
         {
-            InstrumentViewModel item = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).Content as InstrumentViewModel;
+            RowViewModel item = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).Content as RowViewModel;
 
-            // Nodes whose content is not an InstrumentViewModel are left untouched.
+            // Nodes whose content is not a RowViewModel are left untouched.
             if (item == null) return;
 
             switch (treeListNodeChangedEventArgs.ChangeType)

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa.Commands
 {
@@ -20,7 +21,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa.Commands
 
         public ConfirmCommand(ReplaceAdapterLoRaViewModel replaceAdapterLoRaViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _replaceAdapterLoRaViewModel = replaceAdapterLoRaViewModel;
             _replaceAdapterLoRaViewModel.PropertyChanged += _importModuleSignalViewModel_PropertyChanged;
         }

@@ -1,0 +1,27 @@
+using System.Linq;
+using FENTATIA.Model.Lora;
+using Xunit;
+
+namespace FENTATIA.Tests.Model
+{
+    /// <summary>
+    /// The older LoRa dialogs (import of a UCS file, replace of a LoRa module's adapter) go through
+    /// the LoRa manager, which tells them what stops the job instead of throwing.
+    /// </summary>
+    [Collection("EventService")]
+    public class LoraManagerTests
+    {
+        [Fact]
+        public void ImportOfAMissingFileAndReplaceWithoutALoRaNetworkReportWhy()
+        {
+            InstallationTests.StartedInstallation();
+
+            var import = LoraManager.Instance.ProcessImportUcsConfiguration("/nonexistent/adapter.ucs");
+            Assert.Equal(ErrorEnum.path_invalid, import.Errors.Single().Key);
+            Assert.Empty(import.Instruments);
+
+            var replace = LoraManager.Instance.ProcessReplaceAdapterLoRa(-1, null);
+            Assert.Equal(ErrorEnum.network_not_configured, replace.Errors.Single().Key);
+        }
+    }
+}
