@@ -8,9 +8,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Database.ExternalItems;
 using FENTATIA.Model.Management.Database.Tokens.Response;
+using FENTATIA.Model.Management.Relationships;
+using FENTATIA.Model.Management.Relationships.Tokens.Response;
 using FENTATIA.UI.Controls.DatabaseManager.Commands;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Helpers;
@@ -792,7 +795,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
 
     public UcDatabaseManagerViewModel()
     {
-      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+      _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
       IsDone = false;
       IsWorking = false;
 
@@ -1120,7 +1123,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
             Provider = rowItemDb,
             PartNumber = rowItemDb.PartNumber,
             LocationName = rowItemDb.LocationName,
-            Family = resItemDb.Kind == UserAggregatorItemDb.KindOfAggregator.Analog ? ObjectFamilies.AnalogInput : ObjectFamilies.DigitalInput,
+            Family = resItemDb.Kind == UserAggregatorItemDb.KindOfAggregator.Function ? ObjectFamilies.Function : ObjectFamilies.Module,
             Name = childItemDb.Name,
             IsInEvent = childItemDb.IsInEvent,
             IsInHistory = childItemDb.IsInHistory,

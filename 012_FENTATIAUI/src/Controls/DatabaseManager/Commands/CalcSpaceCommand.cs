@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using Res = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Questions;
@@ -36,7 +37,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         public CalcSpaceCommand(UcDatabaseManagerViewModel databaseManagerViewModel)
         {
             // Without a WPF Application, falls back to the current thread's dispatcher.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListChanged;
             _databaseManagerViewModel.PropertyChanged += _databaseManagerViewModel_PropertyChanged;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -35,7 +36,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
             // Without a WPF Application, the dispatcher of the creating thread is used instead.
             Dispatcher = Application.Current != null
                          ? Application.Current.Dispatcher
-                         : Dispatcher.CurrentDispatcher;
+                         : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListCollectionChanged;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -33,7 +34,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         {
             Dispatcher = Application.Current != null
                          ? Application.Current.Dispatcher
-                         : Dispatcher.CurrentDispatcher;
+                         : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _databaseManagerViewModel = databaseManagerViewModel;
             // The command re-checks CanExecute when the view's rows change and when IsWorking

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -34,7 +35,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         {
             Dispatcher = Application.Current != null
                          ? Application.Current.Dispatcher
-                         : Dispatcher.CurrentDispatcher;
+                         : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _databaseManagerViewModel = databaseManagerViewModel;
             // Subscribing to the view's row changes and to IsWorking lets CanExecute be

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         public PublishAllModulesCommand(UcDatabaseManagerViewModel databaseManagerViewModel)
         {
             // Without a WPF Application, falls back to the current thread's dispatcher.
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListCollectionChanged;
             _databaseManagerViewModel.PropertyChanged += _databaseManagerViewModel_PropertyChanged;
@@ -62,7 +63,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         public void Execute(object parameter)
         {
             // Only nodes of the Module family change; nodes of other families keep their flags.
-            foreach (var itemDbViewModel in _databaseManagerViewModel.ItemDbList.Where(itemDbViewModel => itemDbViewModel.Family == ItemDbFamily.Module && itemDbViewModel.IsNode))
+            foreach (var itemDbViewModel in _databaseManagerViewModel.ItemDbList.Where(itemDbViewModel => itemDbViewModel.Family == ObjectFamilies.Module && itemDbViewModel.IsNode))
             {
                 itemDbViewModel.IsInEvent = itemDbViewModel.IsInHistory = true;
             }

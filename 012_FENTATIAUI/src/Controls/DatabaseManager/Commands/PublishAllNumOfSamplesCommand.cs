@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System;
 using System.Linq;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -39,7 +40,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
             // Without a WPF Application, the dispatcher of the creating thread is used instead.
             Dispatcher = Application.Current != null
                          ? Application.Current.Dispatcher
-                         : Dispatcher.CurrentDispatcher;
+                         : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListCollectionChanged;

@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         {
             if (_vm.SelectedRelationship.IsUserDefine && !_vm.SelectedRelationship.IsUsed)
             {
-                var conf = ConfigurationModel.DialogHelper.ShowDialogInfo(Keys.Windows.RelationshipEditor.ConfirmDelete, Model.Interfaces.DialogChoices.YESNO);
+                var conf = ConfigurationModel.DialogHelper.ShowDialogInfo(Keys.Windows.RelationshipEditor.ConfirmDelete, Model.Interfaces.DialogChoices.YesNo);
                 // Only an explicit yes deletes; false or null keeps the row.
                 if (conf == true)
                 {

@@ -6,9 +6,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Localization;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Management.Database.ExternalItems;
+using FENTATIA.Model.Management.Relationships;
 using FENTATIA.UI.Controls.DatabaseManager.RelationshipEditor;
 using Res = FENTATIA.Localization.Keys.Windows.DatabaseWindow.Questions;
 
@@ -38,7 +40,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public SaveCommand(UcDatabaseManagerViewModel databaseManagerViewModel)
         {
-            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListChanged;
             _databaseManagerViewModel.PropertyChanged += _databaseManagerViewModel_PropertyChanged;
@@ -73,7 +75,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
             var save = false;
             if (aggiorna.Any())
             {
-                var dialogRes = ConfigurationModel.DialogHelper.ShowDialogWarning(Keys.Windows.DatabaseWindow.Questions.AnalogueItemInHistory, DialogChoices.YESNO);
+                var dialogRes = ConfigurationModel.DialogHelper.ShowDialogWarning(Res.AnalogueItemInHistory, Model.Interfaces.DialogChoices.YesNo);
                 save = dialogRes == true;
             }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.ObjectModel;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         {
             // With no WPF Application (for example under a test host), the dispatcher of the
             // creating thread is used.
-            Dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListChanged;
             // The command holds these subscriptions for the life of the view model.

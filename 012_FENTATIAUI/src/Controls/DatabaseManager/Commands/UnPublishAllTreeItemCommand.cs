@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 {
@@ -34,7 +35,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         public UnPublishAllTreeItemCommand(UcDatabaseManagerViewModel databaseManagerViewModel)
         {
             // With no WPF Application, the dispatcher of the creating thread is used.
-            Dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            Dispatcher = (Application.Current != null) ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _databaseManagerViewModel = databaseManagerViewModel;
             _databaseManagerViewModel.DatabaseManagerViewSource.CollectionChanged += OnItemDbListCollectionChanged;
             _databaseManagerViewModel.PropertyChanged += _databaseManagerViewModel_PropertyChanged;
