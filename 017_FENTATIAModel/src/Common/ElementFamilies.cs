@@ -523,5 +523,8 @@ namespace FENTATIA.Model.Common
 		// functions and module states.
 		Alarm,
 		ModuleState,
+		// The module discovery's car-park names: a module line is the line location, an area the lane.
+		LocationModuleLine = Location__Line,
+		LocationArea = Location__Lane,
 	}
 }

@@ -63,7 +63,9 @@ namespace FENTATIA.Model.Common
         /// The networks the signal finder shows no usage figures for; no network here is of them.
         /// </summary>
         FTC,
-        DFTC
+        DFTC,
+        // The module discovery's name for the wired Smart Dupline network.
+        DupLine = Smart,
     }
 
     /// <summary>

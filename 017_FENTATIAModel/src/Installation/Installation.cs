@@ -231,6 +231,22 @@ namespace FENTATIA.Model.Installation
         public bool IsModbusMasterDctAlreadyAdded => AllModules.Any(m => m.PartNumber == "TCPIPMASTERDCT");
 
         /// <summary>
+        /// A new car-park lane location under the parent (the caller links it to its parent and inserts it).
+        /// </summary>
+        public ILocation InsertLocationLane(ILocation parent) => NewLocation(parent, ElementFamilies.Location__Lane);
+
+        /// <summary>
+        /// A new car-park line location under the parent (the caller links it to its parent and inserts it).
+        /// </summary>
+        public ILocation InsertLocationLine(ILocation parent) => NewLocation(parent, ElementFamilies.Location__Line);
+
+        private static ILocation NewLocation(ILocation parent, ElementFamilies family)
+        {
+            var parameter = new FENTATIA.Model.Templates.LocationInstanceParameter("LC__LOC000", string.Empty, parent) { Family = family };
+            return FENTATIA.Model.Factories.FactoryMain.GetElement(parameter) as ILocation;
+        }
+
+        /// <summary>
         /// Whether the controller's web server (the cloud update) is on, as the last enable/disable command set it.
         /// </summary>
         public bool IsWebServerEnabled

@@ -8,6 +8,7 @@ using FENTATIA.UI.Controls.ModuleDiscovery.Commands;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Interfaces;
 
+using FactoryModule = FENTATIA.Model.Core.Modules.FactoryModule;
 namespace FENTATIA.UI.Controls.ModuleDiscovery
 {
     /// <summary>

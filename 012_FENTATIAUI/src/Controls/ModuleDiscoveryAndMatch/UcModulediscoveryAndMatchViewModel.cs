@@ -14,6 +14,7 @@ using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands;
 using FENTATIA.UI.Extensions;
+using UILabels = FENTATIA.UI.Common.UILabels;
 
 namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch
 {
@@ -50,7 +51,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists.
             _dispatcher =
-                    Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+                    Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             Locals = new Localization();
             InitLocalization();
             Close = new CloseWindowCommand(this);
@@ -58,10 +59,10 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch
 
         private void InitLocalization()
         {
-            Locals.WindowTitle = UILabels.DiscoveryManager.Localize<UILabels>();
-            Locals.CmdCloseLabel = UILabels.Close.Localize<UILabels>();
-            Locals.CmdCancelLabel = UILabels.Abort.Localize<UILabels>();
-            Locals.Loading = UILabels.Loading.Localize<UILabels>();
+            Locals.WindowTitle = UILabels.DiscoveryManager.Localize();
+            Locals.CmdCloseLabel = UILabels.Close.Localize();
+            Locals.CmdCancelLabel = UILabels.Abort.Localize();
+            Locals.Loading = UILabels.Loading.Localize();
         }
 
         #region properties

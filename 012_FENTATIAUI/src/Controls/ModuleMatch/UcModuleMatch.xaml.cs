@@ -17,6 +17,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch
     using System.Windows.Markup;
     using DevExpress.Data.TreeList;
     using Events;
+using FENTATIA.UI.Extensions;
     /// <summary>
     ///     Interaction logic for UcModuleMatch.xaml
     /// </summary>

@@ -22,6 +22,8 @@ using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Helpers;
 using CarParkLlpManager = FENTATIA.Model.Management.CarParkLlpManager;
 
+using FactoryModule = FENTATIA.Model.Core.Modules.FactoryModule;
+using FactoryMain = FENTATIA.Model.Factories.FactoryMain;
 namespace FENTATIA.UI.Controls.ModuleMatch
 {
     public class UcModuleMatchViewModel : BaseViewModel

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using Dispatcher.Library.Json.Messages;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Interfaces;
 using FENTATIA.Remote.Tasks;
 using FENTATIA.Remote.Tasks.CP3ResetAddress;
 using FENTATIA.Remote.Tasks.CP3SetAddress;
@@ -58,6 +61,16 @@ namespace FENTATIA.Model.Helpers.CarPark
         public void ResetLLpAddress(int lane, int line, int position)
         {
             Start(TaskMessageFactory.GetCP3ResetAddress(new List<LLP> { new LLP((byte)lane, (byte)line, (byte)position) }));
+        }
+
+        /// <summary>
+        /// A car-park bus module (placed by lane, line and position) goes only in a module line location;
+        /// any other module goes in any location but a module line.
+        /// </summary>
+        public bool IsCurrentModuleCompatibileWithSelectedLoc(ILocation location, string partNumber)
+        {
+            if (location == null || string.IsNullOrEmpty(partNumber)) { return false; }
+            return partNumber.IsLlpModule() == (location.Family == ElementFamilies.LocationModuleLine);
         }
 
         private void Start(IMessage message)

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.IndicatorModeAddressingDialog.Commands
 {
     /// <summary>
@@ -26,7 +27,7 @@ namespace FENTATIA.UI.Controls.IndicatorModeAddressingDialog.Commands
 
         public ConfirmCommand(UcIndicatorModeAddressingDialogViewModel intelligentLlpAddressingViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _intelligentLlpAddressingVm = intelligentLlpAddressingViewModel;
             _intelligentLlpAddressingVm.PropertyChanged += _intelligentLlpAddressingViewModel_PropertyChanged;

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
 {
     /// <summary>
@@ -25,7 +26,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
             // The application dispatcher is used when there is one, so CanExecuteChanged reaches
             // the UI thread. Without an Application, the dispatcher of the constructing thread is
             // used instead.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _intelligentLlpAddressingVm = intelligentLlpAddressingViewModel;
             // The view model must be non-null, because this subscription dereferences it. The
             // subscription re-evaluates CanExecute whenever IsWorking changes.
@@ -72,7 +73,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
 
         public CancelCommand(UcIntelligentLlpAddressingViewModel intelligentLlpAddressingViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _intelligentLlpAddressingVm = intelligentLlpAddressingViewModel;
             _intelligentLlpAddressingVm.PropertyChanged += _intelligentLlpAddressingViewModel_PropertyChanged;
         }

@@ -9,6 +9,9 @@ using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 
+using FENTATIA.Model.Utilities;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using FENTATIA.Model.Helpers.CarPark;
 namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 {
     /// <summary>
@@ -60,7 +63,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         {
             // Without a WPF Application, the current thread's dispatcher is used, so
             // CanExecuteChanged can still be raised.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryViewModel = moduleDiscoveryViewModel;
             _discoveredItemViewModel = discoveredItemViewModel;
 
@@ -78,8 +81,8 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         {
             // Only these two properties make WPF re-query CanExecute. The event is raised through
             // the dispatcher, because command sources update controls.
-            if (e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
-                || e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.CurrentSelectedLocation))))
+            if (e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
+                || e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.CurrentSelectedLocation))))
             {
                 Dispatcher.InvokeIfRequired(() =>
                 {

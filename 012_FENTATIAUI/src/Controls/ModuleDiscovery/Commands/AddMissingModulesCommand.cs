@@ -11,12 +11,17 @@ using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Controls.ModuleDiscovery.Events;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Localization;
 
+using FENTATIA.Model.Utilities;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using Keys = FENTATIA.Localization.Keys;
+using FactoryModule = FENTATIA.Model.Core.Modules.FactoryModule;
 namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 {
     /// <summary>
@@ -101,7 +106,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 
         public AddMissingModulesCommand(UcModuleDiscoveryViewModel moduleDiscoveryViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryViewModel = moduleDiscoveryViewModel;
 
             _moduleDiscoveryViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
@@ -114,8 +119,8 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         /// <param name="e"></param>
         private void _moduleDiscoveryViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
-                || e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.CurrentSelectedLocation))))
+            if (e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
+                || e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.CurrentSelectedLocation))))
             {
                 Dispatcher.InvokeIfRequired(() =>
                 {

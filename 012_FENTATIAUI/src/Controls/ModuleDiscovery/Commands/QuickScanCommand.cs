@@ -11,6 +11,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Tasks.ModulesDiscovery;
 
+using FENTATIA.Model.Utilities;
 namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 {
     /// <summary>
@@ -58,7 +59,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 
         public QuickScanCommand(UcModuleDiscoveryViewModel moduleDiscoveryViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryViewModel = moduleDiscoveryViewModel;
 
             _moduleDiscoveryViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
@@ -73,8 +74,8 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         {
             // Re-queried only when IsWorking or ControllerIsConnected changes, and the event is
             // raised through the dispatcher.
-            if (e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
-                || e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.ControllerIsConnected))))
+            if (e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
+                || e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.ControllerIsConnected))))
             {
                 Dispatcher.InvokeIfRequired(() =>
                 {

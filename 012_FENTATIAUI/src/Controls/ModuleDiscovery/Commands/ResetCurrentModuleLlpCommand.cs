@@ -8,6 +8,8 @@ using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 
+using FENTATIA.Model.Utilities;
+using FENTATIA.Model.Helpers.CarPark;
 namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 {
     /// <summary>
@@ -54,7 +56,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         public ResetCurrentModuleLlpCommand(UcModuleDiscoveryViewModel moduleDiscoveryViewModel, DiscoveredItemViewModel discoveredItemViewModel)
         {
             // Without a WPF Application, the current thread's dispatcher is used.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryViewModel = moduleDiscoveryViewModel;
             _discoveredItemViewModel = discoveredItemViewModel;
 
@@ -70,9 +72,9 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         {
             // Listens to IsWorking, Llp and IsAutoAddressing even though CanExecute reads none of
             // them. Raising the event only makes WPF call CanExecute again.
-            if (e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
-                || e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.Llp)))
-                || e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsAutoAddressing))))
+            if (e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsWorking)))
+                || e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.Llp)))
+                || e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsAutoAddressing))))
             {
                 Dispatcher.InvokeIfRequired(() =>
                 {

@@ -15,6 +15,9 @@ using FENTATIA.UI.Reports;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Tasks.ModulesDiscovery;
 
+using FENTATIA.Model.Utilities;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using INetwork = FENTATIA.Model.Interfaces.INetwork;
 namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 {
     /// <summary>
@@ -60,7 +63,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
 
         public ShowReportCommand(UcModuleDiscoveryViewModel moduleDiscoveryViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleDiscoveryViewModel = moduleDiscoveryViewModel;
 
             _moduleDiscoveryViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
@@ -74,7 +77,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         private void _moduleDiscoveryViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only IsWorking triggers a re-query.
-            if (e.PropertyName.Equals(EventUtil.PropertyName(() => (this._moduleDiscoveryViewModel.IsWorking))))
+            if (e.PropertyName.Equals(PropNameHelper.GetPropertyName(() => (this._moduleDiscoveryViewModel.IsWorking))))
             {
                 Dispatcher.InvokeIfRequired(() =>
                 {

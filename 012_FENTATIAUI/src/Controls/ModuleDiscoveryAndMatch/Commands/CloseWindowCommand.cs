@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands
 {
     /// <summary>
@@ -22,7 +23,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscoveryAndMatch.Commands
         public CloseWindowCommand(UcModulediscoveryAndMatchViewModel modulediscoveryAndMatchViewModel)
         {
             // Falls back to the current thread's dispatcher when no WPF Application exists.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             _modulediscoveryAndMatchViewModel = modulediscoveryAndMatchViewModel;
 

@@ -7,6 +7,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Installation;
 
+using FENTATIA.UI.Extensions;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
     /// <summary>
     /// Adds a lane under the selected location together with its first line, so a new lane is never
     /// left without a line.

@@ -7,6 +7,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Installation;
 
+using FENTATIA.UI.Extensions;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
     /// <summary>
     /// Adds one line directly under the selected Location, with no dialog.
     /// </summary>

@@ -9,6 +9,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Model.Installation;
     using FENTATIA.UI.Wizards;
 
+using FENTATIA.UI.Extensions;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
     /// <summary>
     /// Opens the add-location wizard for the location row selected in the grid.
     /// </summary>

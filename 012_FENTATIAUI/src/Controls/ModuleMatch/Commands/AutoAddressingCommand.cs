@@ -12,6 +12,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Model.Management.CarParkLlpManager;
     using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 
+using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Helpers.CarPark;
     /// <summary>
     /// Starts or stops automatic addressing for the selected CarParkLlpElement row.
     /// IsAutoAddressing decides which of the two happens.

@@ -14,6 +14,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Remote.TcpClients;
     using FENTATIA.Remote.TcpClients.Dispatcher;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
     /// <summary>
     /// Sends one calibration request to the wide PIR module selected in the grid, through the
     /// remote dispatcher client.

@@ -9,6 +9,10 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.UI.Controls.ModuleMatch.Events;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using ILocation = FENTATIA.Model.Interfaces.ILocation;
+using FENTATIA.Model.Common;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
@@ -24,7 +28,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 
         public DeleteCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleMatchViewModel = moduleMatchViewModel;
             _moduleMatchViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
         }

@@ -11,6 +11,9 @@ using FENTATIA.UI.Windows.IntelligentLlpAddressing;
 using FENTATIA.UI.Controls.IntelligentLlpAddressing;
 using FENTATIA.Events;
 
+using FENTATIA.UI.Extensions;
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using FENTATIA.Model.Helpers.CarPark;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
@@ -33,7 +36,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
         public IntelligentLlpAddressingCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {
             // Without a WPF Application, the current thread's dispatcher is used instead.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleMatchViewModel = moduleMatchViewModel;
             // The queue is created here and handed to ManageIndicatorFunctions once all locations
             // are done.

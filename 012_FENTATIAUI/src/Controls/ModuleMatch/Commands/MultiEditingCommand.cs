@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using FENTATIA.Events;
 
+using FENTATIA.UI.Extensions;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
@@ -19,7 +20,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 
         public MultiEditingCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleMatchViewModel = moduleMatchViewModel;
             _moduleMatchViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
         }

@@ -8,6 +8,8 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.CarParkLlpManager;
 using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 
+using FENTATIA.UI.Extensions;
+using FENTATIA.Model.Helpers.CarPark;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
@@ -23,7 +25,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 
         public ResetCpAddressCommand(UcModuleMatchViewModel moduleMatchViewModel)
         {
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _moduleMatchViewModel = moduleMatchViewModel;
             _moduleMatchViewModel.PropertyChanged += _moduleDiscoveryViewModel_PropertyChanged;
         }

@@ -15,6 +15,9 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
     using FENTATIA.Remote.TcpClients.Dispatcher;
     using FENTATIA.UI.Controls.ModuleMatch.Events;
 
+using FENTATIA.UI.Extensions;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
+using Keys = FENTATIA.Localization.Keys;
     /// <summary>
     /// Asks for confirmation, sends a cancel task to the controller, resets the local
     /// auto-addressing flags and publishes StopAllControllerActivitiesEventModel.
