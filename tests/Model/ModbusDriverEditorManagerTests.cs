@@ -44,6 +44,9 @@ namespace FENTATIA.Tests.Model
             Assert.NotNull(created);
             Assert.Equal("Meter 1", _manager.ProcessGetDriverItem(created.IdDriver).DriverData.Name);
 
+            // Driver ids are made from the time in tenths of a second and a random nibble, so the
+            // copy is made in a later tenth, as a user's would be.
+            System.Threading.Thread.Sleep(150);
             var copy = _manager.ProcessCopyDriverItem(created.IdDriver, "Meter 1 Copy");
             Assert.True(copy.Success);
             var copied = copy.NewElements.Single().GetAncestorRootNode();
