@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Helpers
         //aggiorna il dizionario dell'installazione
         public static void UpdateSerializzationDictionary()
         {
-            ConfigurationModelHelper.UpdateInstallationDictionary();
+            Installation.Installation.GetInstance().UpdateSignalUsedInFx();
         }
 
         //restituisce le fx consumatrici di un segnale (XRef)

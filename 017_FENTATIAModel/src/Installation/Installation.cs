@@ -92,6 +92,23 @@ namespace FENTATIA.Model.Installation
             }
         }
 
+        /// <summary>
+        /// Refills which functions consume each signal (signal UId to function UId and part number),
+        /// as FunctionSignalUseHelper reads it, from the links of the consumed signals linker.
+        /// </summary>
+        public void UpdateSignalUsedInFx()
+        {
+            var signalUsedInFx = Configurations.Helpers.FileSerializationHelper.GetInstance().DicSignalUsedInFx;
+            signalUsedInFx.Clear();
+            var links = ConsumedSignalsLinkerManager.Instance.ProcessGetAllConsumedSignalsLinkerManagerToken()?.ResponseList;
+            foreach (var link in links ?? new List<Management.ConsumedSignalsLinker.ConsumedSignal.ConsumedSignalObject>())
+            {
+                if (!signalUsedInFx.TryGetValue(link.SignalId, out var functions))
+                    signalUsedInFx[link.SignalId] = functions = new Dictionary<int, string>();
+                functions[link.FuntionId] = link.FunctionPartNumber;
+            }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)

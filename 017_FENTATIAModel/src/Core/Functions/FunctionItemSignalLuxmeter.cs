@@ -7,12 +7,13 @@ namespace FENTATIA.Model.Core.Functions
 {
     /// <summary>
     /// Signal item of the lux meters a light function follows: the night threshold with its hysteresis, the cloud filter delay, the meter offset, the events at night begin and end, and whether detectors work by day.
+    /// Its low and high lux limits are the two ranges the two-range wizard step edits.
     /// </summary>
     [Serializable]
-    public class FunctionItemSignalLuxmeter : FunctionItemSignal
+    public class FunctionItemSignalLuxmeter : FunctionItemSignalWithTwoIntRange
     {
         public FunctionItemSignalLuxmeter(Interfaces.IFunction function, int number, string itemText)
-            : base(function, number, itemText)
+            : base(function, number, itemText, string.Empty, 0, 0, MeasureUnits.Lux, 0, string.Empty, 0, 0, MeasureUnits.Lux, 0)
         {
             NightLevelThreshold = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             Hysteresys = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
@@ -21,6 +22,7 @@ namespace FENTATIA.Model.Core.Functions
             EventOnNightBegin = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             EventOnNightEnd = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
             LuxmeterOffset = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt);
+            // Low lux limit (below it the meter reports night) and high lux limit (above it, day).
             RangeOne = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt) { MeasureUnit = MeasureUnits.Lux };
             RangeTwo = new OptionRangeValued<int>(function, OptionFamilies.SingleRangeInt) { MeasureUnit = MeasureUnits.Lux };
         }
@@ -42,16 +44,6 @@ namespace FENTATIA.Model.Core.Functions
 
         public OptionRangeValued<int> LuxmeterOffset { get; private set; }
 
-        /// <summary>
-        /// Low lux limit: below it the meter reports night.
-        /// </summary>
-        public OptionRangeValued<int> RangeOne { get; private set; }
-
-        /// <summary>
-        /// High lux limit: above it the meter reports day.
-        /// </summary>
-        public OptionRangeValued<int> RangeTwo { get; private set; }
-
         public override void Reset()
         {
             base.Reset();
@@ -62,8 +54,6 @@ namespace FENTATIA.Model.Core.Functions
             EventOnNightBegin.Reset();
             EventOnNightEnd.Reset();
             LuxmeterOffset.Reset();
-            RangeOne.Reset();
-            RangeTwo.Reset();
         }
     }
 }

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Helpers;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Options;
+using FENTATIA.Model.Templates;
+using Xunit;
+
+namespace FENTATIA.Tests.Model
+{
+    // The wizards' signal status steps refresh which functions consume each signal and list them.
+    [Collection("EventService")]
+    public class FunctionSignalUseTests
+    {
+        [Fact]
+        public void ConsumersAreTheInstalledFunctionsLinkedAtTheLastRefresh()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
+            installation.Insert((IElement)module);
+            var push = module.ProvidedSignals[SignalDirections.Input][0];
+            var free = module.ProvidedSignals[SignalDirections.Input][1];
+            var dpo = InstallationTests.NewFunction(installation);
+            installation.Insert(dpo.RawFunction);
+            var link = dpo.InputsFirst.AddConsumedSignalTokenRequest(push.UId, new List<Option>());
+            // A function still in its add wizard is linked but not installed yet.
+            var unsaved = InstallationTests.NewFunction(installation);
+            unsaved.InputsFirst.AddConsumedSignalTokenRequest(push.UId, new List<Option>());
+
+            installation.UpdateSignalUsedInFx();
+
+            Assert.Equal(new[] { dpo.RawFunction }, FunctionSignalUseHelper.GetFunctionThatConsumeSignal(push));
+            Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(free));
+            Assert.False(FunctionSignalUseHelper.GetIfAFunctionStandardConsumeSignal(push));
+
+            dpo.InputsFirst.RemoveConsumedSignalTokenRequest(link.SignalId, link.Ordinal);
+            FunctionSignalUseHelper.UpdateSerializzationDictionary();
+
+            Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(push));
+            FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(unsaved.RawFunction);
+            installation.Delete(dpo.RawFunction);
+            installation.Delete((IElement)module);
+        }
+    }
+}
