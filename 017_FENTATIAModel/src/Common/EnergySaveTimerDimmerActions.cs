@@ -11,6 +11,19 @@ namespace FENTATIA.Model.Common
 		StartSequenceA,
 		StartSequenceB,
 		SetPercentage,
-		SetLux
+		SetLux,
+
+		// The names the energy-save action pickers of the dimmer wizards (Light004, Light005) give
+		// the same choices: off/-1, on/0, the two fixed levels, and the value typed in the spin.
+		NewRealTimeControlOff = NoAction,
+		NewRealTimeControlOn = EventOff,
+		EnergySaveTimer = StartSequenceA,
+		EnergySaveTimerAlwaysOff = StartSequenceB,
+		NewAndOldEnergySaveTimer = SetPercentage,
+		ExternalFunction = NoAction,
+		No = EventOff,
+		Min = StartSequenceA,
+		Max = StartSequenceB,
+		Step = SetLux
 	}
 }

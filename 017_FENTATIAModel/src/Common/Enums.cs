@@ -983,6 +983,9 @@ namespace FENTATIA.Model.Common
         // The newer functions' row builders and live data: the requested, read and correlated state
         // is the function's state, the response, API and provided signals its diagnostic ones.
         Request = State, Read = State, Correlated = State, Response = Diagnostic, Api = Diagnostic, Provided = Diagnostic,
+        // The function wizards' signal-status pages: a function's observed (own state) signals, the
+        // action and physical outputs it drives.
+        Obs = State, Act = Output, PhysicalOut = Output,
         // The direction of search criteria that ask for inputs and outputs alike (signal finder).
         Both = 5
     }

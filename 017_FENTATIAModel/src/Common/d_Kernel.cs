@@ -484,6 +484,13 @@ namespace FENTATIA.Model.Common
         DPG1 = 475,
         DPG3 = 476,
         DPG5 = 477,
+        // The dimmer work modes the dimmer wizards' option pages (Light004, Light005) tell apart
+        // beside the plain, 0-10 V and DALI dimmer kinds; no module here gives its signals these modes.
+        RelativeControl = 478,
+        Dali_Feedback = 479,
+        Dali_Constant_Light = 480,
+        // The current (mA) output mode the counter wizard's output page sets a 0 to 100 range for.
+        ANALOG_OUTPUT_MA = 481,
     }
 
     /// <summary>

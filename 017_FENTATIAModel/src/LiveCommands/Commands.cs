@@ -171,5 +171,9 @@ namespace FENTATIA.Model.LiveCommands {
         Turn_Off,
         WorkHourValue,
         WriteValue,
+        // The counter's live commands its wizard pages keep in its range: set the counter up, and
+        // force its value.
+        SetupCounter,
+        ForceCounterValue,
     }
 }

@@ -13,7 +13,7 @@ namespace FENTATIA.Model.Options
     /// the default and Reset puts it back.
     /// </summary>
     [Serializable]
-    public class OptionRangeValued<T> : Option
+    public class OptionRangeValued<T> : Option, IParameterRangeValued<T>
     {
         private T _currentValue;
         private T _defaultValue;
@@ -78,6 +78,16 @@ namespace FENTATIA.Model.Options
                 OnPropertyChanged(nameof(MaxValue));
             }
         }
+
+        /// <summary>
+        /// The value read back from the controller in live mode, and the fixed choices (with their
+        /// labels) a select editor offers when UseOptions is set, as the parameter interface has them.
+        /// </summary>
+        public T RunningValue { get; set; }
+
+        public bool UseOptions { get; set; }
+
+        public IDictionary<T, string> AvailableOptions { get; set; }
 
         public override void Reset()
         {

@@ -58,5 +58,26 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal SetFunctionSignals { get => _function.FunctionItems[FItems.SetFunctionSignals.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+
+		/// <summary>
+		/// The status signal carries the measured input, so it takes the input's unit.
+		/// </summary>
+		public void UpdateInputValuePidMeasureUnit(MeasureUnits newMeasureUnit)
+		{
+			if (SignalStatus is Signal signalStatus)
+				signalStatus.MeasureUnit = newMeasureUnit;
+		}
+
+		public void UpdateAdditionalStateValuePidMeasureUnit(MeasureUnits newMeasureUnit) => AnaloguePidValue.MeasureUnit = newMeasureUnit;
+
+		public void UpdateAdditionalStateInputValuePidMeasureUnit(MeasureUnits newMeasureUnit) => AnaloguePidInputValue.MeasureUnit = newMeasureUnit;
+
+		/// <summary>
+		/// The default output follows the unit and limits the output range (MinOut) was given.
+		/// </summary>
+		public void UpdateValuePidMeasureUnit()
+		{
+			Helpers.MeasureUnitConversionHelper.ChangeOptionLimitMeasureUnit(PidOptions.DefaultOut, PidOptions.MinOut.MeasureUnit);
+		}
 	}
 }

@@ -67,6 +67,20 @@ namespace FENTATIA.Model.PredefinedFunctions
         //Default is Null for dedicated function, but should be overriden on Fx_Predefined_platform 
         public virtual ISignal SignalEnable { get { return null; } }
 
+        /// <summary>
+        /// The range of the status signal's value (the counter's or the PID input's scale), which the
+        /// wizards set from the linked signal's unit; a status signal with no analogue info has none.
+        /// </summary>
+        public void UpdateStateOptionsMinRange(double minValue)
+        {
+            if ((SignalStatus as Signal)?.AnalogInfo is OptionAnalogueSignal info) info.Min_Value = minValue;
+        }
+
+        public void UpdateStateOptionsMaxRange(double maxValue)
+        {
+            if ((SignalStatus as Signal)?.AnalogInfo is OptionAnalogueSignal info) info.Max_Value = maxValue;
+        }
+
         #region Common FunctionItems
         #region Generic Installation
         internal static FunctionItem GetFunctionItemBase_Override(Function f, int idx, string name)

@@ -72,5 +72,14 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal FunctionStateSetNumber { get => _function.FunctionItems[FItems.FunctionStateSetNumber.ToString()] as FunctionItemSignal; }
 
 		public override ISignal SignalStatus { get => _function.ProvidedSignals[SignalDirections.State][0]; }
+
+		/// <summary>
+		/// The status signal counts in the unit of the linked output.
+		/// </summary>
+		public void UpdateMeasureUnitForFxSignals(MeasureUnits newMeasureUnit)
+		{
+			if (SignalStatus is Signal signalStatus)
+				signalStatus.MeasureUnit = newMeasureUnit;
+		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Common;
 using FENTATIA.Localization;
+using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
@@ -45,6 +46,18 @@ namespace FENTATIA.Model.PredefinedFunctions
       Stop = 2,
       Pause = 3
     }
+
+    /// <summary>
+    /// The signal items its wizard links, keyed by name.
+    /// </summary>
+    public enum FItems
+    {
+      InputSignals,
+      FeedbackSignals,
+      ForceOn,
+      ForceOff,
+      FunctionStateExternal
+    }
     #endregion VARS
 
     #region CTOR
@@ -85,6 +98,14 @@ namespace FENTATIA.Model.PredefinedFunctions
       functionSignal.Visibility = Visibilities.Visible;
       _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
+      // The command inputs, the feedback outputs, the force on/off inputs and the other functions'
+      // states that set the program.
+      _function.FunctionItems.Add(FItems.InputSignals.ToString(), GetFunctionItemBase_Signals(_function, 0, FItems.InputSignals.ToString(), ElementFamilies.FunctionItem__Signals_Digital_Input_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+      _function.FunctionItems.Add(FItems.FeedbackSignals.ToString(), GetFunctionItemBase_Feedback(_function, 1, FItems.FeedbackSignals.ToString()));
+      _function.FunctionItems.Add(FItems.ForceOn.ToString(), GetFunctionItemBase_OverrideHigh(_function, 2, FItems.ForceOn.ToString()));
+      _function.FunctionItems.Add(FItems.ForceOff.ToString(), GetFunctionItemBase_OverrideLow(_function, 3, FItems.ForceOff.ToString()));
+      _function.FunctionItems.Add(FItems.FunctionStateExternal.ToString(), GetFunctionItemBase_FunctionStateSetNumber(_function, 4, FItems.FunctionStateExternal.ToString()));
+
       foreach (FunctionOptionBase option in ProgramOptionHelper.GetOptions(RawFunction.UId, UniqueIdentifierHelper.GetInstance()))
         OptionManager.Instance.Add(option);
     }
@@ -104,6 +125,25 @@ namespace FENTATIA.Model.PredefinedFunctions
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>
     public IList<FunctionOptionRtcActivity> RtcActivities => OptionManager.Instance.GetByOwner<FunctionOptionRtcActivity>(RawFunction.UId, "rtcActivity");
+
+    public FunctionOptionInt TimeOn => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramTimeOn) as FunctionOptionInt;
+
+    public FunctionOptionInt DelayOff => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramDelayOff) as FunctionOptionInt;
+
+    public ProgramRunningSequence RunningSequence => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramRunningSequence) as ProgramRunningSequence;
+
+    public ProgramUiPreferences UiPreferences => OptionManager.Instance.Get(RawFunction.UId, ProgramOptionHelper.ProgramUiPreferences) as ProgramUiPreferences;
+
+    /// <summary>
+    /// The program's steps, gathered by owner (any number, none included).
+    /// </summary>
+    public IList<ProgramStep> ProgramSteps => OptionManager.Instance.GetByOwner<ProgramStep>(RawFunction.UId, ProgramOptionHelper.ProgramStep);
+
+    public FunctionItemSignal InputSignals => _function.FunctionItems[FItems.InputSignals.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal FeedbackSignals => _function.FunctionItems[FItems.FeedbackSignals.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal ForceOn => _function.FunctionItems[FItems.ForceOn.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal ForceOff => _function.FunctionItems[FItems.ForceOff.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal FunctionStateExternal => _function.FunctionItems[FItems.FunctionStateExternal.ToString()] as FunctionItemSignal;
     #endregion PROPERTIES
   }
 

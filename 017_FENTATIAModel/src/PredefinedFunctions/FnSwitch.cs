@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENTATIA.Common;
 using FENTATIA.Localization;
+using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Common;
@@ -46,6 +47,20 @@ namespace FENTATIA.Model.PredefinedFunctions
       AUTOMATION_DISABLE = 5,
       AUTOMATION_TOGGLE = 6
     }
+
+    /// <summary>
+    /// The signal items its wizard links, keyed by name.
+    /// </summary>
+    public enum FItems
+    {
+      InputSignals,
+      OutputSignals,
+      FeedbackSignals,
+      StopAutomation,
+      OverrideOn,
+      OverrideOff,
+      FunctionStateExternal
+    }
     #endregion VARS
 
     #region CTOR
@@ -86,6 +101,17 @@ namespace FENTATIA.Model.PredefinedFunctions
       functionSignal.Visibility = Visibilities.Visible;
       _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
+      // The command inputs, the outputs and feedback outputs it drives, the disable automation input
+      // with the force on/off inputs under it, and the other functions' states that set it.
+      _function.FunctionItems.Add(FItems.InputSignals.ToString(), GetFunctionItemBase_Signals(_function, 0, FItems.InputSignals.ToString(), ElementFamilies.FunctionItem__Signals_Digital_Input_Command, SignalDirections.Input, 50, SignalModalities.In_Real_Digital));
+      _function.FunctionItems.Add(FItems.OutputSignals.ToString(), GetFunctionItemBase_Signals(_function, 1, FItems.OutputSignals.ToString(), ElementFamilies.FunctionItem__Signals_Output_Command, SignalDirections.Output, 50, SignalModalities.Out_Real_Digital));
+      _function.FunctionItems.Add(FItems.FeedbackSignals.ToString(), GetFunctionItemBase_Feedback(_function, 2, FItems.FeedbackSignals.ToString()));
+      Core.FunctionItem disable = GetFunctionItemBase_DisableAutomatism(_function, 3, FItems.StopAutomation.ToString());
+      _function.FunctionItems.Add(FItems.StopAutomation.ToString(), disable);
+      _function.FunctionItems.Add(FItems.OverrideOn.ToString(), GetFunctionItemBase_OverrideHigh(_function, 4, FItems.OverrideOn.ToString(), disable));
+      _function.FunctionItems.Add(FItems.OverrideOff.ToString(), GetFunctionItemBase_OverrideLow(_function, 5, FItems.OverrideOff.ToString(), disable));
+      _function.FunctionItems.Add(FItems.FunctionStateExternal.ToString(), GetFunctionItemBase_FunctionStateSetNumber(_function, 6, FItems.FunctionStateExternal.ToString()));
+
       foreach (FunctionOptionBase option in SwitchOptionHelper.GetOptions(RawFunction.UId, UniqueIdentifierHelper.GetInstance()))
         OptionManager.Instance.Add(option);
     }
@@ -109,6 +135,18 @@ namespace FENTATIA.Model.PredefinedFunctions
     /// The real-time clock activities, gathered by owner (any number, none included).
     /// </summary>
     public IList<FunctionOptionRtcActivity> RtcActivities => OptionManager.Instance.GetByOwner<FunctionOptionRtcActivity>(RawFunction.UId, "rtcActivity");
+
+    public SwitchUiPreferences UiPreferences => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchUiPreferences) as SwitchUiPreferences;
+
+    public SwitchCommandDisplay CommandDisplay => OptionManager.Instance.Get(RawFunction.UId, SwitchOptionHelper.SwitchCommandDisplay) as SwitchCommandDisplay;
+
+    public FunctionItemSignal InputSignals => _function.FunctionItems[FItems.InputSignals.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal OutputSignals => _function.FunctionItems[FItems.OutputSignals.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal FeedbackSignals => _function.FunctionItems[FItems.FeedbackSignals.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal Disable => _function.FunctionItems[FItems.StopAutomation.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal ForceOn => _function.FunctionItems[FItems.OverrideOn.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal ForceOff => _function.FunctionItems[FItems.OverrideOff.ToString()] as FunctionItemSignal;
+    public FunctionItemSignal FunctionStateExternal => _function.FunctionItems[FItems.FunctionStateExternal.ToString()] as FunctionItemSignal;
     #endregion PROPERTIES
   }
 

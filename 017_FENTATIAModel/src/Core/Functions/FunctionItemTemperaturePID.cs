@@ -24,12 +24,20 @@ namespace FENTATIA.Model.Core.Functions
             Band = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);
             BandAnaloguePid = new OptionRangeValued<double>(fun, OptionFamilies.SingleRangeDouble);
             AnaloguePidEnabled = new OptionSingleValued<bool>(fun, OptionFamilies.SingleValuedBool);
+            PidEnabled = new OptionSingleValued<bool>(fun, OptionFamilies.SingleValuedBool);
+            ComparatorModeEnabled = new OptionSingleValued<bool>(fun, OptionFamilies.SingleValuedBool);
         }
 
         public OptionRangeValued<double> Hysteresis { get; private set; }
         public OptionRangeValued<double> Band { get; private set; }
         public OptionRangeValued<double> BandAnaloguePid { get; private set; }
         public OptionSingleValued<bool> AnaloguePidEnabled { get; private set; }
+        /// <summary>
+        /// Whether the side regulates by the digital PID or by the comparator; with either, the
+        /// zone drives no on/off outputs of its own (the zone wizard then hides their page).
+        /// </summary>
+        public OptionSingleValued<bool> PidEnabled { get; private set; }
+        public OptionSingleValued<bool> ComparatorModeEnabled { get; private set; }
 
         public PidWorkMode PidWorkMode
         {
@@ -51,6 +59,8 @@ namespace FENTATIA.Model.Core.Functions
             Band.Reset();
             BandAnaloguePid.Reset();
             AnaloguePidEnabled.Reset();
+            PidEnabled.Reset();
+            ComparatorModeEnabled.Reset();
         }
 
         public override void UpdateErrors()

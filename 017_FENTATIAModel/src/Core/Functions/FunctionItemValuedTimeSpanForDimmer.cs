@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Options;
@@ -18,7 +20,19 @@ namespace FENTATIA.Model.Core.Functions
             ActionOnAllDayTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             ActionOnDayTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
             ActionOnNightTime = FactoryOption.GetOption(OptionFamilies.SingleRangeInt, fun) as OptionRangeValued<int>;
+            // The choices the wizard's action pickers list, in this order: the fifth (a level) is
+            // the one that takes the percentage typed beside it.
+            AvailableActions = new Dictionary<EnergySaveTimerDimmerActions, string>
+            {
+                { EnergySaveTimerDimmerActions.NoAction, FunctionSignalStateOptions.NoAction.Localize() },
+                { EnergySaveTimerDimmerActions.EventOff, FunctionSignalStateOptions.LightOff.Localize() },
+                { EnergySaveTimerDimmerActions.StartSequenceA, FunctionSignalStateOptions.StartSequenceA.Localize() },
+                { EnergySaveTimerDimmerActions.StartSequenceB, FunctionSignalStateOptions.StartSequenceB.Localize() },
+                { EnergySaveTimerDimmerActions.SetPercentage, FunctionSignalStateOptions.SetPercentage.Localize() }
+            };
         }
+
+        public Dictionary<EnergySaveTimerDimmerActions, string> AvailableActions { get; private set; }
 
         public OptionRangeValued<int> ActionOnAllDayTime { get; private set; }
 

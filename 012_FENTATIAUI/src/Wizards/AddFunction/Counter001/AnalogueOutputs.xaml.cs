@@ -64,27 +64,27 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
             if (this.FISignal.ConsumedSignalsCount() > 0)
             {
                 // Fallback range of 0 to 10 is used when the output's work mode matches none of
-                // the branches below. It also applies to ANALOG_IO when the user has set no bound.
+                // the branches below. It also applies to the generic analogue output when the user has set no bound.
                 double maxValue = 10d;
                 double minValue = 0d;
 
                 // The work mode is read from the function's first consumed output, but the user
                 // bounds and the voltage Max_Value and Min_Value come from this page's first
                 // consumed signal. Both lists must be non-empty here.
-                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_IO)
+                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue)
                 {
                     if (this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User.HasValue) maxValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User.Value;
                     if (this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User.HasValue) minValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User.Value;
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_INPUT_MA
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.In_Real_Analogue_A
                     || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_OUTPUT_MA)
                 {
                     // Current modes use a fixed 0 to 100 range, whatever limits are on the signal.
                     maxValue = 100d;
                     minValue = 0d;
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_INPUT_V
-                    || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_OUTPUT_V)
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.In_Real_Analogue_Volt_010
+                    || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue_Volt)
                 {
                     maxValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value;
                     minValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value;
@@ -130,18 +130,18 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
                 WizardViewModel.CurrentFunction.OptionsCounter.MinValue.CurrentValue = minValue;
                 WizardViewModel.CurrentFunction.OptionsCounter.MaxValue.CurrentValue = maxValue;
 
-                // The unit comes from the output signal in voltage and ANALOG_IO modes and is
+                // The unit comes from the output signal in voltage and generic analogue output modes and is
                 // forced to AMP in current modes. In any other mode the unit is left as it was.
-                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_IO ||
-                WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_INPUT_V ||
-                WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_OUTPUT_V)
+                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue ||
+                WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.In_Real_Analogue_Volt_010 ||
+                WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue_Volt)
                 {
                     var measureUnit = WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0]
                         .GetMeasureUnit(0);
                         WizardViewModel.CurrentFunction.OptionsCounter.MeasureUnitType = measureUnit;
                         WizardViewModel.CurrentFunction.UpdateMeasureUnitForFxSignals(measureUnit);
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_INPUT_MA
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.In_Real_Analogue_A
                          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.ANALOG_OUTPUT_MA)
                 {
                     WizardViewModel.CurrentFunction.OptionsCounter.MeasureUnitType = MeasureUnits.AMP;

@@ -131,15 +131,15 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
       // unchanged.
       if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignalsCount() > 0 )
       {
-        if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.AnalogueInput
-          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.FrequencyCounter
-          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.ImpulsCounter
+        if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue
+          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue_Pulse
+          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue_Pulse
           )
         {
           cmbMeasureUnitType.SelectedValue = WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].GetMeasureUnit( 0 );
         }
-        else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.AnalogueOutput
-          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.DigitalOutput )
+        else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.Out_Real_Analogue
+          || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.Out_Real_Digital )
         {
           // Output modes always count in Integer units, whatever unit was chosen before.
           cmbMeasureUnitType.SelectedValue = MeasureUnits.Integer;
@@ -200,7 +200,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
           // mode not handled below.
           double maxValue = 10;
           double minValue = 0;
-          if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.AnalogueInput )
+          if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue )
           {
             if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].GetConsumedSignalsAnalogueInfo( ).Max_value_by_User != null )
             {
@@ -211,14 +211,14 @@ namespace FENTATIA.UI.Wizards.AddFunction.Counter001
               minValue = WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].GetConsumedSignalsAnalogueInfo( ).Min_value_by_User.Value;
             }
           }
-          else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.AnalogueOutput
-            || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.DigitalOutput )
+          else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.Out_Real_Analogue
+            || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.Out_Real_Digital )
           {
             maxValue = 100;
             minValue = 0;
           }
-          else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.FrequencyCounter 
-            || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.ImpulsCounter )
+          else if ( WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue_Pulse 
+            || WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].CurrentWorkmode( ) == SignalModalities.In_Real_Analogue_Pulse )
           {
             maxValue = WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].GetConsumedSignalsAnalogueInfo( ).Max_Value;
             minValue = WizardViewModel.CurrentFunction.Outputs.ConsumedSignals( )[ 0 ].GetConsumedSignalsAnalogueInfo( ).Min_Value;

@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         {
             if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignalsCount() > 0)
             {
-                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Use_Led_ballast)
+                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Dimmer)
                 {
                     lblLoad.Visibility = System.Windows.Visibility.Visible;
                     rbInductive.Visibility = System.Windows.Visibility.Visible;
@@ -135,7 +135,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                     if (rbLAdvanced.IsChecked.HasValue && rbLAdvanced.IsChecked.Value)
                         rbInductive.IsChecked = true;
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.LightController)
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Dimmer_0_10)
                 {
                     lblLoad.Visibility = System.Windows.Visibility.Collapsed;
                     rbInductive.Visibility = System.Windows.Visibility.Collapsed;
@@ -157,7 +157,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                     spinPowerOnLevel.Visibility = System.Windows.Visibility.Collapsed;
                     spinFailDaliLevel.Visibility = System.Windows.Visibility.Collapsed;
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Dali)
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_DimmerDali)
                 {
                     lblLoad.Visibility = System.Windows.Visibility.Collapsed;
                     rbInductive.Visibility = System.Windows.Visibility.Collapsed;
@@ -293,7 +293,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         {
             if (cmbCurve.SelectedValue != null)
             {
-                if ((CustomPoints.DimmingCurve)cmbCurve.SelectedValue == CustomPoints.DimmingCurve.CustomCurve)
+                if ((CustomPoints.DimmingCurve)cmbCurve.SelectedValue == CustomPoints.DimmingCurve.Custom)
                 {
                     grdCustomPoints.Visibility = System.Windows.Visibility.Visible;
                     canGraph.Visibility = System.Windows.Visibility.Visible;

@@ -117,7 +117,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             // same for edits to land in one place.
             sliderRampTime.DataContext =  TextBoxRampTime.DataContext = rbIsFunctionDimmerConstantLight.DataContext = lblRampTime.DataContext = lblLoad.DataContext = rbDisableHWProtection.DataContext = grdRelativeValuesAndDali.DataContext = WizardViewModel.CurrentFunction.DimmerOptions;
 
-            // This runs after the radio buttons are restored so the DIN_RELE branch can move a
+            // This runs after the radio buttons are restored so the plain dimmer branch can move a
             // restored advanced choice onto the inductive load.
             ManageVisibilityOptions();
         }
@@ -161,7 +161,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             if(WizardViewModel.CurrentFunction.Outputs.ConsumedSignalsCount() > 0)
             {
 
-                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.DIN_RELE)
+                if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Dimmer)
                 {
                     lblLoad.Visibility = Visibility.Visible;
                     rbInductive.Visibility = Visibility.Visible;
@@ -186,7 +186,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
                     spinRelativeMax.Visibility = Visibility.Visible;
 
 
-                    // In DIN_RELE mode the advanced option is hidden, so a stored advanced choice
+                    // In plain dimmer mode the advanced option is hidden, so a stored advanced choice
                     // is replaced by inductive and cannot remain selected while invisible;
                     // OnBeforeHide then saves inductive.
                     if (rbLAdvanced.IsChecked == true)
@@ -242,7 +242,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
 
 
                 }
-                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Dali_Dimmer)
+                else if (WizardViewModel.CurrentFunction.Outputs.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_DimmerDali)
                 {
                     lblLoad.Visibility = Visibility.Visible;
                     rbInductive.Visibility = Visibility.Visible;
@@ -314,9 +314,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             if(cmbCurve.SelectedValue != null)
             {
                 // The nullable cast lets a selected value of another type compare as not equal
-                // instead of throwing; only the manual curve shows the editable point grid and
+                // instead of throwing; only the custom curve shows the editable point grid and
                 // graph.
-                if ((CustomPoints.DimmingCurve?)cmbCurve.SelectedValue == CustomPoints.DimmingCurve.Manual)
+                if ((CustomPoints.DimmingCurve?)cmbCurve.SelectedValue == CustomPoints.DimmingCurve.Custom)
                 {
                     grdCustomPoints.Visibility = Visibility.Visible;
                     canGraph.Visibility = Visibility.Visible;

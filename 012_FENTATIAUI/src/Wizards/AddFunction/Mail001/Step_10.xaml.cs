@@ -11,6 +11,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Common;

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Common;
 using FENTATIA.Localization.Keys;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -88,8 +89,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() > 0)
             {
                 // A null workmode becomes the default value 0 before it is compared with
-                // TemperatureZone.T.
-                if ((int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)TemperatureZone.T)
+                // SignalModalities.In_Real_Analogue_Temp_Room.
+                if ((int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)SignalModalities.In_Real_Analogue_Temp_Room)
                 {
                     this.ccfcTreeTemperature.HideSetpointRanges(false);
 

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Common;
 using System.Windows;
 
 using FENTATIA.Localization.Keys;
@@ -91,10 +92,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
         {
             if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() > 0)
             {
-                // A null workmode becomes 0 before it is compared with TemperatureZone.T. Only
+                // A null workmode becomes 0 before it is compared with SignalModalities.In_Real_Analogue_Temp_Room. Only
                 // workmode T shows the setpoint ranges, the antifreeze option, the heat safety
                 // option and the sensor-fail output.
-                if ((int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)TemperatureZone.T)
+                if ((int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)SignalModalities.In_Real_Analogue_Temp_Room)
                 {
                     this.ccfcTreeTemperature.HideSetpointRanges(false);
 

@@ -1,3 +1,4 @@
+using FENTATIA.Model.Common;
 using System.Windows;
 using System.Windows.Data;
 
@@ -103,7 +104,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             // the comparison.
             if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() > 0)
             {
-                isT = (int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)TemperatureZone.T;
+                isT = (int)WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode().GetValueOrDefault() == (int)SignalModalities.In_Real_Analogue_Temp_Room;
             }
 
             return isT;

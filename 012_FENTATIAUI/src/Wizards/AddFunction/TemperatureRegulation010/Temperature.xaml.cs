@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Data;
 using JetBrains.Annotations;
 using FENTATIA.Localization.Keys;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
@@ -92,7 +93,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             // first consumed signal's workmode is not the outdoor option. That way a sensor picked
             // earlier in outdoor mode is not kept after the user switches to another workmode.
             // Only the first consumed signal decides this; any further signals are not looked at.
-            if ((WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() <= 0) || (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode() != KTemperatureMeasurementWorkmodeOptions.cId082))
+            if ((WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() <= 0) || (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode() != SignalModalities.In_Real_Analogue_Temp_Outdoor))
             {
                 WizardViewModel.CurrentFunction.OutdoorTemperatureSensor.Reset();
             }
@@ -103,7 +104,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignalsCount() > 0 && WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo() != null)
             {
                 // Outdoor sensor workmode: setpoint limits follow the selected temperature range
-                if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode() == KTemperatureMeasurementWorkmodeOptions.cId082)
+                if (WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.In_Real_Analogue_Temp_Outdoor)
                 {
                     // In outdoor mode only the MinValue and MaxValue bounds are refitted to the
                     // signal's range. The user's chosen CurrentValue for each range end is kept,

@@ -96,7 +96,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutputGroup001
                     minValue = 0d;
                     switch (this.FISignal.ConsumedSignals()[0].CurrentWorkmode())
                     {
-                        case SignalModalities.Counter:
+                        case SignalModalities.In_Real_Analogue_Pulse:
                             // For a counter the user-defined limits win; the analogue info is read
                             // without a null check here, unlike the default branch.
                             maxValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User ?? maxValue;

@@ -102,7 +102,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
                     {
                         // For a brightness sensor, the user-set limits are used when present. A
                         // missing max falls back to 10 and a missing min to 0.
-                        case SignalModalities.BRIGHTNESS_SENSOR:
+                        case SignalModalities.In_Real_Analogue_Lux:
                             maxval = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User != null ? this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User.Value : 10;
                             minval = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User != null ? this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User.Value : 0;
                             break;
