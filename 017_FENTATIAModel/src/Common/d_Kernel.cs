@@ -478,19 +478,19 @@ namespace FENTATIA.Model.Common
         /// gap such as 41 to 99.
         /// </summary>
         In_Real_Counter_bittime_Status = 473,
+        // The dimmer work modes the dimmer wizards' option pages (Light004, Light005) tell apart
+        // beside the plain, 0-10 V and DALI dimmer kinds, and the current (mA) output mode the counter
+        // wizard's output page sets a 0 to 100 range for; no module here gives its signals these modes.
+        RelativeControl = 479,
+        Dali_Feedback = 480,
+        Dali_Constant_Light = 481,
+        ANALOG_OUTPUT_MA = 482,
         // The work modes of the Dupline dimmer channels the element finder groups in two by
         // ordinal; no module here gives its signals these modes.
         DP35 = 474,
         DPG1 = 475,
         DPG3 = 476,
         DPG5 = 477,
-        // The dimmer work modes the dimmer wizards' option pages (Light004, Light005) tell apart
-        // beside the plain, 0-10 V and DALI dimmer kinds; no module here gives its signals these modes.
-        RelativeControl = 478,
-        Dali_Feedback = 479,
-        Dali_Constant_Light = 480,
-        // The current (mA) output mode the counter wizard's output page sets a 0 to 100 range for.
-        ANALOG_OUTPUT_MA = 481,
     }
 
     /// <summary>
