@@ -523,6 +523,28 @@ namespace FENTATIA.Model.Common
 		// functions and module states.
 		Alarm,
 		ModuleState,
+		// The building-services location families the add-location wizard names (air and water
+		// zones, plant rooms, heating circuits and their schedules); a circuit takes only schedules.
+		Facility,
+		AirHandlingZone,
+		FanRoom,
+		Space,
+		OutdoorAir,
+		Return,
+		Extract,
+		Supply,
+		AirHandlingUnit,
+		LocalReturn,
+		LocalOutdoor,
+		LocalExhaust,
+		VariableAirVolume,
+		WaterCoolingZone,
+		WaterHeatingZone,
+		HotWaterPlant,
+		Split,
+		Schedule,
+		Circuit,
+		Plant,
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,

@@ -228,7 +228,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 		private ElementFamilies SuggestSubfamilyForSelectedNode()
 		{
 			var suggestedFamily = ElementFamilies.AirHandlingZone;
-			var currentElement = CurrentCtx.CurrentElement;
+			var currentElement = CurrentCtx.LastSelectedElement;
 			if (currentElement.HasLocation())
 			{
 				switch ((currentElement as ILocation).Family)
@@ -236,7 +236,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 					case ElementFamilies.Undefined:
 						suggestedFamily = ElementFamilies.AirHandlingZone;
 						break;
-					case ElementFamilies.Installation:
+					case ElementFamilies.Location__InstallationRoot:
 						suggestedFamily = ElementFamilies.AirHandlingZone;
 						break;
 					case ElementFamilies.Facility:
@@ -245,7 +245,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 					case ElementFamilies.AirHandlingZone:
 						suggestedFamily = ElementFamilies.FanRoom;
 						break;
-					case ElementFamilies.Building:
+					case ElementFamilies.Location__Building:
 						suggestedFamily = ElementFamilies.AirHandlingZone;
 						break;
 					case ElementFamilies.FanRoom:
@@ -302,9 +302,9 @@ namespace FENTATIA.UI.Wizards.AddLocation
 					case ElementFamilies.Plant:
 						suggestedFamily = ElementFamilies.Circuit;
 						break;
-					case ElementFamilies.Generic:
+					case ElementFamilies.Location__Default:
 					default:
-						suggestedFamily = ElementFamilies.Building;
+						suggestedFamily = ElementFamilies.Location__Building;
 						break;
 				}
 			}
@@ -323,7 +323,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 			else if (isCreateLocationMode || loc.PartNumber != "LC__LOCR00")
 			{
 				dict = DataSourceHelper.GetLocations();
-				dict.Remove(ElementFamilies.Installation);
+				dict.Remove(ElementFamilies.Location__InstallationRoot);
 			}
 			else
 			{
