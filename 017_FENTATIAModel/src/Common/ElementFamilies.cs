@@ -548,5 +548,8 @@ namespace FENTATIA.Model.Common
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
+		// The add-location wizard's location that gets a line of its own when it is added: the lane,
+		// as the module match adds a lane with its line.
+		BuildingLocation = Location__Lane,
 	}
 }
