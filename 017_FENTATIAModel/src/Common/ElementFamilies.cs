@@ -523,8 +523,33 @@ namespace FENTATIA.Model.Common
 		// functions and module states.
 		Alarm,
 		ModuleState,
+		// The building-services location families the add-location wizard names (air and water
+		// zones, plant rooms, heating circuits and their schedules); a circuit takes only schedules.
+		Facility,
+		AirHandlingZone,
+		FanRoom,
+		Space,
+		OutdoorAir,
+		Return,
+		Extract,
+		Supply,
+		AirHandlingUnit,
+		LocalReturn,
+		LocalOutdoor,
+		LocalExhaust,
+		VariableAirVolume,
+		WaterCoolingZone,
+		WaterHeatingZone,
+		HotWaterPlant,
+		Split,
+		Schedule,
+		Circuit,
+		Plant,
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
+		// The add-location wizard's location that gets a line of its own when it is added: the lane,
+		// as the module match adds a lane with its line.
+		BuildingLocation = Location__Lane,
 	}
 }
