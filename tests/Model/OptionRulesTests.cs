@@ -1,5 +1,6 @@
 using System;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
@@ -53,6 +54,25 @@ namespace FENTATIA.Tests.Model
             valued.CurrentValue = 7;
             valued.Reset();
             Assert.Equal((3, 3), (valued.CurrentValue, valued.DefaultValue));
+        }
+
+        [Fact]
+        public void SmsActionRecipientsAreTheAdministratorsNumbersOrMailsAfterAllRecipients()
+        {
+            var admin = FENTATIA.Model.AccessPolicies.AccountManager.GetInstance().DefaultAmdinistrator;
+            admin.PhoneNumbers.Add("+41791234567");
+            admin.MailAddress.Add("site@example.org");
+            try
+            {
+                Assert.Equal(new[] { ModelLabels.AllRecipients.Localize(), "+41791234567" },
+                    OptionSmsCommandAction.GetAvailablePhoneNumbers(false, true));
+                Assert.Equal(new[] { "site@example.org" }, OptionSmsCommandAction.GetAvailablePhoneNumbers(true, false));
+            }
+            finally
+            {
+                admin.PhoneNumbers.Clear();
+                admin.MailAddress.Clear();
+            }
         }
     }
 }

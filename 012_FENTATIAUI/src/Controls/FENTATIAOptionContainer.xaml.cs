@@ -283,7 +283,7 @@ namespace FENTATIA.UI.Controls
                     continue;
                 }
 
-                if (row.CurrentWorkMode == WorkModes.LoadSupport)
+                if (row.CurrentWorkMode == SignalModalities.LoadSupport)
                 {
                     if (row.UsedTimes > 0)
                     {

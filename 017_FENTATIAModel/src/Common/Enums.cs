@@ -767,7 +767,12 @@ namespace FENTATIA.Model.Common
         Trigger_Push,
         Trigger_State,
         Trigger_Switch,
-        Trigger_Value
+        Trigger_Value,
+        // Families the option container and the temperature zone wizard test for and no module or
+        // signal of this generation is given: the sampling option of a consumed signal (shown only
+        // on request) and an external temperature module (no display, so no manual setpoint).
+        Echantillonnage,
+        TEMEXT
     }
 
     /// <summary>

@@ -484,6 +484,9 @@ namespace FENTATIA.Model.Common
         DPG1 = 475,
         DPG3 = 476,
         DPG5 = 477,
+        // The load support work mode the option container's "apply to all" tests for (a signal in
+        // it that is already used keeps its options); no module here gives its signals this mode.
+        LoadSupport = 478,
     }
 
     /// <summary>

@@ -159,17 +159,15 @@ namespace FENTATIA.UI.Options.WirelessModule
                         // the Ch1/Ch2 counting choice be edited.
                         var isInputChannelNotAvailableCh1Ch2 =
                             moduleWithOption.ProvidedSignals[SignalDirections.Input][0].CurrentWorkMode ==
-                            MeasureModeEnum.Counting &&
+                            SignalModalities.In_Real_Analogue_Pulse &&
                             moduleWithOption.ProvidedSignals[SignalDirections.Input][1].CurrentWorkMode ==
-                            MeasureModeEnum
-                                .Counting;
+                            SignalModalities.In_Real_Analogue_Pulse;
                         
                         var isInputChannelNotAvailableCh3Ch4 =
                             moduleWithOption.ProvidedSignals[SignalDirections.Input][2].CurrentWorkMode ==
-                            MeasureModeEnum.Counting &&
+                            SignalModalities.In_Real_Analogue_Pulse &&
                             moduleWithOption.ProvidedSignals[SignalDirections.Input][3].CurrentWorkMode ==
-                            MeasureModeEnum
-                                .Counting;
+                            SignalModalities.In_Real_Analogue_Pulse;
                         
                         rbCountingPeopleEnabledOnCh1Ch2.IsEnabled = isInputChannelNotAvailableCh1Ch2;
                         rbCountingPeopleEnabledOnCh3Ch4.IsEnabled = isInputChannelNotAvailableCh3Ch4;
@@ -324,8 +322,8 @@ namespace FENTATIA.UI.Options.WirelessModule
             lblOrphanRepeatTime.Content = UILabels.OrphanRepeatTimeSec.Localize();
             lblTxRadioPower.Content = UILabels.TransmissionPower.Localize();
 
-            lblFastAnalogueRefreshTime.Content = $"{UILabels.FastAnalogueRepeatTime.Localize()} ({MeasureUnits.volt.Localize()})";
-            lblPeriodicAnalogNotifyTime.Content = $"{UILabels.PeriodicAnalogNotifyTime.Localize()} ({MeasureUnits.mA.Localize()})";
+            lblFastAnalogueRefreshTime.Content = $"{UILabels.FastAnalogueRepeatTime.Localize()} ({MeasureUnits.Volt.Localize()})";
+            lblPeriodicAnalogNotifyTime.Content = $"{UILabels.PeriodicAnalogNotifyTime.Localize()} ({MeasureUnits.Milliampere.Localize()})";
             lblReleModuleForRouting.Content = UILabels.ModuleForRouting.Localize();
         }
 

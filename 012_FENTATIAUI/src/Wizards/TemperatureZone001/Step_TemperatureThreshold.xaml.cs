@@ -147,9 +147,9 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
                 foreach (var cs in WizardViewModel.CurrentFunction.SharedTemdisInterface.ConsumedSignals())
                 {
                     var module = cs.GetConsumedSignalsModule();
-                    if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.DISPLAYMODULE))
+                    if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.Module_Temdis))
                     {
-                        var opt = module.Properties[Model.Common.OptionFamilies.DISPLAYMODULE] as Model.Options.OptionTemdisModule;
+                        var opt = module.Properties[Model.Common.OptionFamilies.Module_Temdis] as Model.Options.OptionTemdisModule;
                         if (opt != null)
                         {
                             tempdisEnableManual = opt.ManualEnable;
@@ -172,9 +172,9 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
                     foreach (var cs in WizardViewModel.CurrentFunction.SharedAuxiliaryTemperatureSignalTemdis.ConsumedSignals())
                     {
                         var module = cs.GetConsumedSignalsModule();
-                        if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.DISPLAYMODULE))
+                        if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.Module_Temdis))
                         {
-                            var opt = module.Properties[Model.Common.OptionFamilies.DISPLAYMODULE] as Model.Options.OptionTemdisModule;
+                            var opt = module.Properties[Model.Common.OptionFamilies.Module_Temdis] as Model.Options.OptionTemdisModule;
                             if (opt != null)
                             {
                                 tempdisEnableManual = opt.ManualEnable;
@@ -194,9 +194,9 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
                     foreach (var cs in WizardViewModel.CurrentFunction.SharedExternalTemperatureTemdis.ConsumedSignals())
                     {
                         var module = cs.GetConsumedSignalsModule();
-                        if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.DISPLAYMODULE))
+                        if (module != null && module.Properties.ContainsKey(Model.Common.OptionFamilies.Module_Temdis))
                         {
-                            var opt = module.Properties[Model.Common.OptionFamilies.DISPLAYMODULE] as Model.Options.OptionTemdisModule;
+                            var opt = module.Properties[Model.Common.OptionFamilies.Module_Temdis] as Model.Options.OptionTemdisModule;
                             if (opt != null)
                             {
                                 tempdisEnableManual = opt.ManualEnable;
@@ -355,10 +355,10 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
             tabPanelHeat.Header = $"{CommonEntries.HeatingTab}/{CommonEntries.CoolingTab}";
             UpdateThresholdsEnables();
 
-            FIThresholdOpt.HeatT1.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT2.Localize() + " / " + Model.Common.ModelLabels.KeyOptTemCoolingT2.Localize();
-            FIThresholdOpt.HeatT2.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT1.Localize() + " / " + Model.Common.ModelLabels.KeyOptTemCoolingT1.Localize();
-            FIThresholdOpt.HeatT3.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT3.Localize() + " / " + Model.Common.ModelLabels.KeyOptTemCoolingT3.Localize();
-            ckHeatOffManual.Content = Model.Common.ModelLabels.KeyOptTemHeatingOff.Localize() + " / " + Model.Common.ModelLabels.KeyOptTemCoolingOff.Localize();
+            FIThresholdOpt.HeatT1.DisplayName = Model.Common.ModelLabels.HeatT2.Localize() + " / " + Model.Common.ModelLabels.CoolT2.Localize();
+            FIThresholdOpt.HeatT2.DisplayName = Model.Common.ModelLabels.HeatT1.Localize() + " / " + Model.Common.ModelLabels.CoolT1.Localize();
+            FIThresholdOpt.HeatT3.DisplayName = Model.Common.ModelLabels.HeatT3.Localize() + " / " + Model.Common.ModelLabels.CoolT3.Localize();
+            ckHeatOffManual.Content = Common.UILabels.EnableHeatOff.Localize() + " / " + Common.UILabels.EnableCoolOff.Localize();
         }
 
         /// <summary>
@@ -370,11 +370,11 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
             tabPanelHeat.Header = CommonEntries.HeatingTab;
             tabPanelCool.Visibility = Visibility.Visible;
 
-            FIThresholdOpt.HeatT1.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT2.Localize();
-            FIThresholdOpt.HeatT2.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT1.Localize();
-            FIThresholdOpt.HeatT3.DisplayName = Model.Common.ModelLabels.KeyOptTemHeatingT3.Localize();
+            FIThresholdOpt.HeatT1.DisplayName = Model.Common.ModelLabels.HeatT2.Localize();
+            FIThresholdOpt.HeatT2.DisplayName = Model.Common.ModelLabels.HeatT1.Localize();
+            FIThresholdOpt.HeatT3.DisplayName = Model.Common.ModelLabels.HeatT3.Localize();
 
-            ckHeatOffManual.Content = Model.Common.ModelLabels.KeyOptTemHeatingOff.Localize();
+            ckHeatOffManual.Content = Common.UILabels.EnableHeatOff.Localize();
             UpdateThresholdsEnables();
         }
 
