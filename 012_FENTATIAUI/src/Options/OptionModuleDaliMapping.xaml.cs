@@ -174,10 +174,10 @@ namespace FENTATIA.UI.Options
             //aggiorna il dizionario che dice quali sono i moduli che usano il signal
             FunctionSignalUseHelper.UpdateSerializzationDictionary();
             var localModule = ModuleOptionOwner;
-            var response = ConfigurationModel.DialogHelper.ShowDialogInfo(Infos.DaliV1ApplyModuleChangesToSignals, DialogChoices.YesNo);
+            var response = ConfigurationModel.DialogHelper.ShowDialogInfo(FENTATIA.Localization.Keys.Dali.UserMessages.Infos.DaliV1ApplyModuleChangesToSignals, DialogChoices.YesNo);
             if (response == null || !response.Value) return;
             var pw = new ProgressWindow();
-            pw.SetHeader(Infos.DaliV1ProcessSignalsInfoHeader.Localize());
+            pw.SetHeader(FENTATIA.Localization.Keys.Dali.UserMessages.Infos.DaliV1ProcessSignalsInfoHeader.Localize());
             pw.Show();
             var max = Convert.ToDouble(_vmDaliSignals.Count);
             // Each row advances the bar by an equal share, e.g. 4 rows give 25, 50, 75, 100. With
@@ -240,8 +240,8 @@ namespace FENTATIA.UI.Options
             _vmDaliSignals.Clear();
             foreach (var sgn in ModuleOptionOwner.ProvidedSignals[SignalDirections.Output])
             {
-                // Only outputs in DALIOutput1731 mode are listed.
-                if (sgn.CurrentWorkMode != SignalWorkingModes.DALIOutput1731) continue;
+                // Only the DALI outputs are listed.
+                if (sgn.CurrentWorkMode != SignalModalities.Out_Real_DimmerDali) continue;
                 var vs = new VmDaliSignal
                 {
                     Name = sgn.Name,
@@ -289,9 +289,9 @@ namespace FENTATIA.UI.Options
             if (!daliOptionsWindow.ShowDialog().GetValueOrDefault()) return;
             switch (daliOptionsWindow.SelectedDaliDiscoveryOption)
             {
-                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.SimpleDiscovery:
-                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.SetRandomBallastAddress:
-                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.StartFullDiscovery:
+                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.KeepCurrent:
+                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.IncrementalSetup:
+                case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.FullSetup:
                     // The discovery and setup windows receive the same row collection and option,
                     // so changes they make show up in this grid.
                     var daliDiscoveryWindow = new DaliDiscoveryWindow(_vmDaliSignals, _currentOption, daliOptionsWindow.SelectedDaliDiscoveryOption);
