@@ -51,6 +51,30 @@ namespace FENTATIA.UI.Reports
 		}
 
 		/// <summary>
+		/// Lays out a list report: its title in the report header and, in the detail band, one
+		/// table row whose cells show the named fields of each data row.
+		/// </summary>
+		public void SetupListReport(XtraReport report, string title, object rows, params string[] fields)
+		{
+			var header = new ReportHeaderBand();
+			header.Controls.Add(new XRLabel { Name = "lblTitle", Text = title });
+			var row = new XRTableRow();
+			foreach (var field in fields)
+			{
+				var cell = new XRTableCell { Name = "cell" + field, Weight = 1 };
+				cell.DataBindings.Add("Text", null, field);
+				row.Cells.Add(cell);
+			}
+			var table = new XRTable();
+			table.Rows.Add(row);
+			var detail = new DetailBand();
+			detail.Controls.Add(table);
+			report.Bands.Add(header);
+			report.Bands.Add(detail);
+			report.DataSource = rows;
+		}
+
+		/// <summary>
 		/// Each access fetches the instance again rather than keeping one, so every value comes
 		/// from whatever installation is current then.
 		/// </summary>
