@@ -7,6 +7,7 @@ using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
+using FENTATIA.UI.Windows.CyvatiaSendConfiguration;
 using Keys = FENTATIA.Localization.Keys;
 
 namespace SxTOOL.Commands
@@ -56,7 +57,7 @@ namespace SxTOOL.Commands
             }
             if (ok == true)
             {
-                CpySendConfigurationWindow cpyWindows = new CpySendConfigurationWindow();
+                CyvatiaSendConfigurationWindow cpyWindows = new CyvatiaSendConfigurationWindow();
                 cpyWindows.ShowDialog();
             }
 

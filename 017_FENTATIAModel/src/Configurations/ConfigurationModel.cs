@@ -79,6 +79,15 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
+        /// Writes the current project's user settings to a settings file that another project
+        /// restores through the settings window (Serializations.UserSettings).
+        /// </summary>
+        public void ExportUserSettingsSettings(string fileName)
+        {
+            new Serializations.UserSettings.UserSettingsSerializer().Serialize(Installation.Installation.GetInstance().Document, fileName);
+        }
+
+        /// <summary>
         /// Unsaved edits: set by the editors (SetIsChanged), cleared when a configuration is created, opened or saved.
         /// </summary>
         public bool IsChanged { get; private set; }

@@ -11,6 +11,7 @@ namespace FENTATIA.Model.Helpers
     {
         private const string ConfigurationExtension = "uwp";
         private const string FirmwareSuffix = "_signed.bin";
+        private const string UserSettingsExtension = "xml";
 
         /// <summary>
         /// Names of the user manuals in the program's Help folder, before the three-letter language code and ".pdf".
@@ -32,6 +33,19 @@ namespace FENTATIA.Model.Helpers
         public string GetFileDialogFilter()
         {
             return $"Configuration (*.{ConfigurationExtension})|*.{ConfigurationExtension}";
+        }
+
+        /// <summary>
+        /// The user settings file that the settings export writes and the settings import reads.
+        /// </summary>
+        public string GetFileExtensionImportExportSettingsFilter()
+        {
+            return UserSettingsExtension;
+        }
+
+        public string GetFileDialogImportExportSettingsFilter()
+        {
+            return $"User settings (*.{UserSettingsExtension})|*.{UserSettingsExtension}";
         }
 
         /// <summary>
