@@ -526,5 +526,11 @@ namespace FENTATIA.Model.Common
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
+		// The project settings' location step: the family it preselects (zones, user defined) and the
+		// one it never offers (cables, summary); none is a location a user adds.
+		Zones,
+		Cables,
+		UserDefined,
+		Summary,
 	}
 }

@@ -159,6 +159,34 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
+        /// The project settings wizard's edits become the active sub-project's saved settings; the
+        /// configuration is then changed, so the next Save writes them.
+        /// </summary>
+        public void SaveActiveSubProjectSettings()
+        {
+            CurrentSubProjectSettings.Save();
+            SetIsChanged(true);
+        }
+
+        /// <summary>
+        /// As SaveActiveSubProjectSettings, for the main project's settings.
+        /// </summary>
+        public void SaveMasterProjectSettings()
+        {
+            MasterProjectSettings.Save();
+            SetIsChanged(true);
+        }
+
+        /// <summary>
+        /// The template wizard's edits become the saved template settings (the tool's own, read by the
+        /// driver editor for its language); the open configuration does not change.
+        /// </summary>
+        public void SaveTemplateSettings()
+        {
+            ConfigurationSettingsModel.Instance.TemplateSettings.Save();
+        }
+
+        /// <summary>
         /// Sub-project 1 always exists; sub-projects 2 to 10 exist while their bit of the global settings is set.
         /// </summary>
         public bool GetIfSubconfigurationIsAvailable(int subProject)

@@ -159,13 +159,13 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             Co2CalibrationDaysPeriodList = new List<object>();
             // Each item pairs a Days flag value with its localized label. The Key values are what
             // Co2CalibrationDaysPeriodList holds and sums.
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.SUNDAY, Text = UILabels.Sunday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.MONDAY, Text = UILabels.Monday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.TUESDAY, Text = UILabels.Tuesday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.WEDNESDAY, Text = UILabels.Wednesday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.THURSDAY, Text = UILabels.Thursday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.FRIDAY, Text = UILabels.Friday.Localize() });
-            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.SATURDAY, Text = UILabels.Saturday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Sunday, Text = UILabels.Sunday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Monday, Text = UILabels.Monday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Tuesday, Text = UILabels.Tuesday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Wednesday, Text = UILabels.Wednesday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Thursday, Text = UILabels.Thursday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Friday, Text = UILabels.Friday.Localize() });
+            Co2CalibrationDaysPeriodCollection.Add(new Co2CalibrationDayItem() { Key = (int)Model.Installation.InstallationDocument.Days.Saturday, Text = UILabels.Saturday.Localize() });
             // The modem flags are first computed from the data source's initial selection, before
             // any stored settings are loaded.
             IsModemEnabled = ModemType.ActivatesModem(ModemTypeDs.SelectedItem.Value);
@@ -1258,26 +1258,26 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
                 // The list is cleared before refilling so that no day is counted twice in the sum.
                 Co2CalibrationDaysPeriodList.Clear();
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.SUNDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.SUNDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Sunday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Sunday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.MONDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.MONDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Monday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Monday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.TUESDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.TUESDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Tuesday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Tuesday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.WEDNESDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.WEDNESDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Wednesday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Wednesday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.THURSDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.THURSDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Thursday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Thursday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.FRIDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.FRIDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Friday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Friday);
 
-                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.SATURDAY))
-                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.SATURDAY);
+                if (newValue.HasFlag(Model.Installation.InstallationDocument.Days.Saturday))
+                    Co2CalibrationDaysPeriodList.Add((int)Model.Installation.InstallationDocument.Days.Saturday);
 
                 // The list is mutated in place and its reference does not change, so only the mask
                 // property is announced here.
@@ -2414,7 +2414,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
                 var tmpDefinedLocation = new DefinedLocation()
                 {
                     CustomName = tmpItem.CustomName,
-                    ElementFam = FENTATIA.Model.Common.Utils.ConvertToEnum<ElementFamilies>(tmpItem.ElementFam),
+                    ElementFam = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(tmpItem.ElementFam),
                     KeyIndex = tmpItem.KeyIndex
                 };
                 DicDefinedLoc.Add(tmpDefinedLocation);
@@ -2452,28 +2452,28 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
         /// </summary>
         public void GetAllTagsForModules()
         {
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.MasterBeamGenerator, TagMASTERGENERATOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.Dimmer, TagDIMMER);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.SCHumidityBU30RFSP, TagHUMSENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.InputModule, TagINPUTMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.IOModule, TagIOMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.AnalogueInput, TagANALOGUEINPUT);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.Keypad, TagKEYPAD);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.SCLightBU30RFSP, TagLUXSENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.AnalogueOutput, TagANALOGUEOUTPUT);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.Motion, TagPIR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.RelayModule, TagRELAYMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.RollerBlindModule, TagROLLERBLINDMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.SmokeSensor, TagSMOKESENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.Switch, TagSWITCH);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.FancoilUserControllerUI, TagTEMPDISPLAY);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.TemperatureSensor, TagTEMPSENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.TriacModule, TagTRIACMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.FlowSensor, TagWATERSENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.WindSensorBU30RFSP, TagWINDSENSOR);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.WirelessBase, TagWIRELESSBASE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.CO2Sensor, TagRELAYMODULE);
-            GetNameHelper().SetFamilyUserTag(ElementFamilies.RevolvingDoor, TagCARPARK);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__MasterGenerator, TagMASTERGENERATOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__Dimmer, TagDIMMER);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__HumiditySensor, TagHUMSENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__InputModule, TagINPUTMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__IOModule, TagIOMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__AnalogueInput, TagANALOGUEINPUT);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__KeyPad, TagKEYPAD);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__LuxSensor, TagLUXSENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__AnalogueOutput, TagANALOGUEOUTPUT);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__MotionDetector, TagPIR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__CabinetModule, TagRELAYMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__RollerblindModule, TagROLLERBLINDMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__SmokeDetector, TagSMOKESENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__LightSwitch, TagSWITCH);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__TempDisplay, TagTEMPDISPLAY);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__TempSensor, TagTEMPSENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__TriacModule, TagTRIACMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__WaterSensor, TagWATERSENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__WindSensor, TagWINDSENSOR);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__Wireless, TagWIRELESSBASE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__EnvironmentalSensor, TagRELAYMODULE);
+            GetNameHelper().SetFamilyUserTag(ElementFamilies.Module__CarPark, TagCARPARK);
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             var combo = sender as ComboBox;
             if (combo != null && combo.SelectedValue != null)
             {
-                var key = Model.Common.Utils.ConvertToEnum<ElementFamilies>(combo.SelectedValue.ToString());
+                var key = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(combo.SelectedValue.ToString());
 
                 if (DicLoc.ContainsKey(key))
                 {
@@ -137,7 +137,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
         {
             DefinedLocation loc = new DefinedLocation();
             loc.CustomName = tbiCustomName.Text;
-            loc.ElementFam = Model.Common.Utils.ConvertToEnum<ElementFamilies>(cmbLocFamilies.SelectedValue.ToString());
+            loc.ElementFam = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(cmbLocFamilies.SelectedValue.ToString());
             // The new KeyIndex is one above the highest existing index, but never below 2: an
             // empty list gives 2, and indices {1, 5} give 6. Indices freed by removal are not
             // reused.
@@ -228,7 +228,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             if (value != null)
-                return ImageLoaderHelper.GetImageFileInfo(Model.Common.Utils.ConvertToEnum<ElementFamilies>(value.ToString()), false);
+                return ImageLoaderHelper.GetImageFileInfo(FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(value.ToString()), false);
 
             return value?.ToString();
         }

@@ -116,7 +116,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             {
                 // SelectedValue is the dictionary key, because of SelectedValuePath="Key". It is
                 // round-tripped through its string form to get the enum back.
-                ElementFamilies lef = Utils.ConvertToEnum<ElementFamilies>(cb.SelectedValue.ToString());
+                ElementFamilies lef = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(cb.SelectedValue.ToString());
                 if (DicLoc.ContainsKey(lef))
                 {
                     // Picking a family overwrites whatever the user typed with that family's
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             clasDefLoc.CustomName = tbiCustomName.Text;
             // This assumes the combo still has a selection. OnBeforeShow selects UserDefined, and
             // the add button is disabled when the selection is lost.
-            clasDefLoc.ElementFam = Utils.ConvertToEnum<ElementFamilies>(cmbLocFamilies.SelectedValue.ToString());
+            clasDefLoc.ElementFam = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(cmbLocFamilies.SelectedValue.ToString());
             // Starting at 1 and adding 1 afterwards means the first location gets KeyIndex 2. With
             // existing keys 2, 5 and 3, the new key is 6. Using the maximum rather than the count
             // keeps keys unique after removals, but the key of a removed last item can be handed
@@ -244,7 +244,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
         {
             if (value != null)
             {
-                return ImageLoaderHelper.GetImageFileInfo(Utils.ConvertToEnum<ElementFamilies>(value.ToString()), false);
+                return ImageLoaderHelper.GetImageFileInfo(FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(value.ToString()), false);
             }
             return null;
         }

@@ -77,9 +77,9 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
             // items, so with fewer modes every panel keeps its XAML state.
             if (cmbSubWorkMode.Items.Count >= 2)
             {
-                // The first entry stands for ConfigTime. Any other mode on the module selects the
+                // The first entry stands for Wired. Any other mode on the module selects the
                 // second entry.
-                if (WizardViewModel.Module.Mode == SubMasterModes.ConfigTime)
+                if (WizardViewModel.Module.Mode == SubMasterModes.Wired)
                 {
                     cmbSubWorkMode.SelectedIndex = 0;
                 }

@@ -7,6 +7,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees;
+using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.Tokens.Requests;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.Tokens.Responses;
 using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TreeElements;
 using FENTATIA.UI.Core;
@@ -158,7 +159,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 // The list replaces the module's tree as a whole, so any row left out of nodeList
                 // is not in the saved tree.
                 routeManager.ProcessToken(TokenFactory.SetTreeAsListRequest(WizardViewModel.Module.UId, nodeList));
-                routeManager.ProcessToken(TokenFactory.StopEditRequest(WizardViewModel.Module.UId));
+                routeManager.ProcessToken(TokenFactory.StopEditRequest(WizardViewModel.Module.UId, StopEditRequest.StopStrategies.Save));
             }
         }
    
