@@ -131,8 +131,11 @@ namespace DevExpress.Xpf.Grid
         public string ItemsSourcePath { get => (string)GetValue(ItemsSourcePathProperty); set => SetValue(ItemsSourcePathProperty, value); }
     }
 
+    /// <summary>The rows matching <see cref="Expression"/> take <see cref="Format"/> (a style, kept only).</summary>
+    [System.Windows.Markup.ContentProperty(nameof(Format))]
     public class FormatCondition : DependencyObject
     {
+        public object Format { get; set; }
         public static readonly DependencyProperty FieldNameProperty = Dp.Reg<FormatCondition, string>(nameof(FieldName));
         public static readonly DependencyProperty ExpressionProperty = Dp.Reg<FormatCondition, string>(nameof(Expression));
         public static readonly DependencyProperty ApplyToRowProperty = Dp.Reg<FormatCondition, bool>(nameof(ApplyToRow));

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 using FENTATIA.Localization.Keys;
-using FENTATIA.Localization.Keys.Application;
 using FENTATIA.Model;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
