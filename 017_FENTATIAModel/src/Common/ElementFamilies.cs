@@ -545,7 +545,14 @@ namespace FENTATIA.Model.Common
 		Schedule,
 		Circuit,
 		Plant,
+		// The project settings' location step: the family it preselects (zones, user defined) and the
+		// one it never offers (cables, summary); none is a location a user adds.
+		Zones,
+		Cables,
+		UserDefined,
+		Summary,
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
+		// These aliases stay last: a member after them would take the aliased value plus one.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
 		// The add-location wizard's location that gets a line of its own when it is added: the lane,
