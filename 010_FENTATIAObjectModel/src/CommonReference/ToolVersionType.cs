@@ -69,6 +69,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         Bacnet, BACnetIp, DataCollector, CopyServer, DCTool, Display, Tool3, Lemur, FENTATIA, DallaTix,
         BitNetGbusGSM, BitNetMPR, BitNetMVS95, Mvs95GSM, SedecEWIS,
         // The tool types SxTOOL's controller discovery picks the controller model by.
-        Enterprise, Modbus, Standard, Dupline
+        Enterprise, Modbus, Standard, Dupline,
+        // The car park tool that addresses its sensors by lane, line and position (the module match shows its car-park commands).
+        CarParkLlp
     }
 }

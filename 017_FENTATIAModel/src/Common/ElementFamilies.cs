@@ -523,8 +523,21 @@ namespace FENTATIA.Model.Common
 		// functions and module states.
 		Alarm,
 		ModuleState,
+		// Families the module match and its indicator dialog name that no module or location class here
+		// has: the extended and push-button I-class modules, the SVD ones, and the RF locations.
+		IClassExtended,
+		ISvdExtended,
+		IClassPushButton,
+		RF,
 		// The module discovery's car-park names: a module line is the line location, an area the lane.
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
+		// The module match's car-park tree (system, main area, level, lanes and lines): the car park
+		// location, the building that holds its floors, the level, and the line whose sensors are
+		// addressed (lane, line, position).
+		CarParkSystem = Carpark,
+		CarParkMainArea = Location__Building,
+		CarParkLevel = Location__Level,
+		CarParkLlpElement = Location__Line,
 	}
 }

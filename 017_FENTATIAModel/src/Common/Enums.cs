@@ -156,7 +156,12 @@ namespace FENTATIA.Model.Common
         // The add-module wizard's networks whose modules may switch network; no module class here is on them.
         Flex = 49,
         V3 = 50,
-        AC130 = 51
+        AC130 = 51,
+        // The module match's names of the networks whose modules show their own SIN: the sub-masters are
+        // the LoRa sub-master family; no module class here is on the master or dimmer-manager networks.
+        SubMaster = LoRaSubMaster,
+        Master = 52,
+        DimmerManager = 53
     }
 
     /// <summary>

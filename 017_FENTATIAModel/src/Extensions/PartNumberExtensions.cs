@@ -151,6 +151,14 @@ namespace FENTATIA.Model.Extensions
         }
 
         /// <summary>
+        /// The outdoor (wireless, battery) car park bay sensor.
+        /// </summary>
+        public static bool IsCarParkWirelessOutdoorModule(this string partNumber)
+        {
+            return partNumber == "SBPSMWBAT";
+        }
+
+        /// <summary>
         /// A module of the car park bus: a lane sensor, the display, the indicator or the counter.
         /// </summary>
         public static bool IsCarParkModule(this string partNumber)

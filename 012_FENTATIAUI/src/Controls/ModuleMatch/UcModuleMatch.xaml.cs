@@ -74,7 +74,7 @@ using FENTATIA.UI.Extensions;
             InitializeComponent();
 
             // Subscribing to module LLP changed event.
-            this._observerIdGridRowScrollEventModel = this.EvtService.Subscribe(this.ObservedEvent, FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events.ModuleLlpChangedEventModel.Name, BaseEventFilter.FilterRules.IsAsync);
+            this._observerIdGridRowScrollEventModel = this.EvtService.Subscribe(this.ObservedEvent, FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events.ModuleLlpChangedEventModel.Name, BaseEventFilter.FilterRules.Match);
             ViewModel.LocationsModulesItems.CollectionChanged += DiscoveredItems_CollectionChanged;
         }
         #endregion

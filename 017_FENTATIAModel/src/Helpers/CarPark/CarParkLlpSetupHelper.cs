@@ -73,6 +73,24 @@ namespace FENTATIA.Model.Helpers.CarPark
             return partNumber.IsLlpModule() == (location.Family == ElementFamilies.LocationModuleLine);
         }
 
+        /// <summary>
+        /// Whether a location of the moved family may go under one of the target family, as the module match
+        /// creates them: a line under a plain location or a lane, a lane under any car-park location but a
+        /// line, any other location under anything but a line.
+        /// </summary>
+        public bool IsCurrentLocationCompatibileWithSelectedLoc(ElementFamilies moved, ElementFamilies target)
+        {
+            switch (moved)
+            {
+                case ElementFamilies.CarParkLlpElement:
+                    return target == ElementFamilies.Location || target == ElementFamilies.LocationArea;
+                case ElementFamilies.LocationArea:
+                    return target != ElementFamilies.Location && target != ElementFamilies.CarParkLlpElement;
+                default:
+                    return target != ElementFamilies.CarParkLlpElement;
+            }
+        }
+
         private void Start(IMessage message)
         {
             if (!_listening)

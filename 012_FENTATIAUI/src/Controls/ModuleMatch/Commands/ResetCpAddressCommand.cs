@@ -10,6 +10,7 @@ using FENTATIA.Model.Management.CarParkLlpManager.Tokens.Response;
 
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Helpers.CarPark;
+using FENTATIA.Model.WorkSpace;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
@@ -68,7 +69,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
             if (_moduleMatchViewModel.SelectedLocationsModulesItem != null)
             {
                 //Are you sure to reset cp LLP cp addresses?
-                if(DialogHelper.ShowDialogInfo(Questions.ResetCarparkAddresses) ?? false)
+                if(WorkSpace.DialogHelper.ShowDialogInfo(Questions.ResetCarparkAddresses.Localize()) ?? false)
                 {
                     // A null response or a null CarParkLlpObj resets nothing.
                     var response = CarParkLlpManager.Instance.ProcessToken(TokenFactory.GetLlpElementTokenRequest(_moduleMatchViewModel.SelectedLocationsModulesItem.Id)) as GetLlpElementTokenResponse;
