@@ -533,10 +533,10 @@ namespace FENTATIA.Model.Common
 		LocationModuleLine = Location__Line,
 		LocationArea = Location__Lane,
 		// The module match's car-park tree (system, main area, level, lanes and lines): the car park
-		// location, the building that holds its floors, the level, and the line whose sensors are
-		// addressed (lane, line, position).
+		// location is both the system and the area that holds its levels; the line is where the
+		// sensors are addressed (lane, line, position).
 		CarParkSystem = Carpark,
-		CarParkMainArea = Location__Building,
+		CarParkMainArea = Carpark,
 		CarParkLevel = Location__Level,
 		CarParkLlpElement = Location__Line,
 	}
