@@ -72,7 +72,7 @@ namespace FENTATIA.Tests.Model
         }
 
         [Fact]
-        public void AddingAndRemovingElementsIsAnnouncedAndARemovedModuleTakesItsSignals()
+        public void AddingAndRemovingElementsIsAnnouncedAndAModuleComesAndGoesWithItsSignals()
         {
             var installation = StartedInstallation();
             var events = new ConcurrentQueue<InstallationChanged>();
@@ -97,6 +97,8 @@ namespace FENTATIA.Tests.Model
                 Assert.Equal(new[] { Installation.Actions.Insert, Installation.Actions.Insert, Installation.Actions.Remove, Installation.Actions.Remove },
                     got.Select(e => e.NotifiedAction));
                 Assert.Equal(new[] { module.UId }, got[0].ModulesId);
+                // The signal list shows an inserted module's signals: they come with it.
+                Assert.Equal(signals.OrderBy(s => s), got[0].SignalsId.OrderBy(s => s));
                 Assert.Equal(new[] { function.UId }, got[1].FunctionsId);
                 Assert.Equal(new[] { module.UId }, got[2].ModulesId);
                 Assert.Equal(signals.OrderBy(s => s), got[2].SignalsId.OrderBy(s => s));

@@ -35,21 +35,47 @@ namespace FENTATIA.Model.Configurations
 
         public bool IsDebugMode => WorkSpace.CmdDebugMode;
 
+        /// <summary>
+        /// The change of sub-project and the reset of the current one are announced (Begin) and
+        /// their end (End), so the views reload their rows.
+        /// </summary>
         public void SwitchToSubProject(int subProject)
         {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectChange(true, subProject));
             WorkSpace.ChangeActiveProject(subProject);
+            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectChange(false, subProject));
         }
 
         public void ResetCurrentSubProject()
         {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            var subProject = WorkSpace.GetGlobalSettings().ProjectLoaded;
+            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectReset(true, subProject));
             WorkSpace.ResetProjectLoaded();
+            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectReset(false, subProject));
         }
 
         /// <summary>
         /// Opens a configuration file; with no file, the configuration the controller sent (the
         /// bytes of a .uwp) is written to the temporary workspace folder and opened from there.
+        /// The load is announced (Begin) and its end (End), so the views reload their rows.
         /// </summary>
         public bool LoadConfiguration(string fileName, List<byte> configuration = null)
+        {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetLoad(true));
+            try
+            {
+                return Load(fileName, configuration);
+            }
+            finally
+            {
+                eventSrv.Publish(ConfigurationEventFactory.GetLoad(false));
+            }
+        }
+
+        private bool Load(string fileName, List<byte> configuration)
         {
             if (fileName == null)
             {
@@ -73,7 +99,7 @@ namespace FENTATIA.Model.Configurations
         {
             var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
             eventSrv.Publish(ConfigurationEventFactory.GetImported(true));
-            var loaded = LoadConfiguration(fileToImport.FullName);
+            var loaded = Load(fileToImport.FullName, null);
             eventSrv.Publish(ConfigurationEventFactory.GetImported(false));
             return loaded;
         }
@@ -105,10 +131,17 @@ namespace FENTATIA.Model.Configurations
             }
         }
 
+        /// <summary>
+        /// Starts an empty configuration; the creation is announced (Begin) and its end (End), so
+        /// the views reload their rows.
+        /// </summary>
         public void CreateNewConfiguration()
         {
+            var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
+            eventSrv.Publish(ConfigurationEventFactory.GetCreate(true, null));
             WorkSpace.CreateNewPakage();
             IsChanged = false;
+            eventSrv.Publish(ConfigurationEventFactory.GetCreate(false, null));
         }
 
         public bool Save(FileInfo file)

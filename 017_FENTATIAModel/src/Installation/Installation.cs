@@ -363,7 +363,7 @@ namespace FENTATIA.Model.Installation
             IsNecessaryCompiling = true;
 
             if (additionalInfo == null || additionalInfo.AllowNotify)
-                Publish(Actions.Insert, elemToAdd);
+                Publish(Actions.Insert, WithProvidedSignals(elemToAdd));
 
             return elemToAdd;
         }
@@ -383,7 +383,7 @@ namespace FENTATIA.Model.Installation
                 IsNecessaryCompiling = true;
 
             if (emitEvent && (additionalInfo == null || additionalInfo.AllowNotify))
-                Publish(Actions.Update, elemToUpdate);
+                Publish(Actions.Update, WithProvidedSignals(elemToUpdate));
 
             return elemToUpdate;
         }
@@ -480,6 +480,18 @@ namespace FENTATIA.Model.Installation
                 foreach (var signal in provider.ProvidedSignals.Values.SelectMany(s => s))
                     _installed[signal.UId] = signal;
             }
+        }
+
+        /// <summary>
+        /// The element followed by the signals it provides, so the views listing signals see them
+        /// come and change with their provider.
+        /// </summary>
+        private static IElement[] WithProvidedSignals(IElement element)
+        {
+            var provider = element as ISignalProvider;
+            if (provider == null || provider.ProvidedSignals == null)
+                return new[] { element };
+            return new[] { element }.Concat(provider.ProvidedSignals.Values.SelectMany(s => s)).ToArray();
         }
 
         private static void Publish(Actions action, params IElement[] elements)

@@ -1911,11 +1911,37 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
         }
 
         /// <summary>
-        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
-        /// such event reaches it.
+        /// The collector hands every observer the installation's changes, the configuration events
+        /// and the reactive events the other panes forward. A configuration's load, creation, import
+        /// or sub-project change shows the loading panel when it begins and loads the rows again
+        /// when it ends (a save changes no row); changes update the loaded rows.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
         {
+            switch (eventModel)
+            {
+                case FENTATIA.Model.Configurations.Events.Save _:
+                    break;
+                case ConfigurationEventBase configurationEvent:
+                    if (configurationEvent.State == ConfigurationEventBase.States.Begin)
+                    {
+                        _disableNotify = true;
+                        SetLoadingPanel(true);
+                    }
+                    else
+                    {
+                        LoadAllFunctions();
+                    }
+                    break;
+                case FENTATIA.Model.Installation.Events.InstallationChanged installationChanged:
+                    if (!_disableNotify)
+                        this.ManageInstallationChanged(installationChanged);
+                    break;
+                case IReactiveEventModel reactiveEvent:
+                    if (!_disableNotify)
+                        this.ManageReactiveEvent(reactiveEvent);
+                    break;
+            }
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
             switch (installationChanged.NotifiedAction)
             {
                 case Installation.Actions.Download:
+                case Installation.Actions.Insert:
                     vm.RowCache.DisableNotifications();
                     // Distinct drops repeated ids, so a function listed twice in one event is
                     // built and added only once; ToList takes a snapshot before the cache is
@@ -67,6 +68,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                     vm.RowCache.EnableNotifications();
                     break;
                 case Installation.Actions.ChangeWaitElement:
+                case Installation.Actions.Update:
                     vm.RowCache.DisableNotifications();
 
                     foreach (var fxId in installationChanged.FunctionsId)
@@ -125,6 +127,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                     vm.RowCache.EnableNotifications();
                     break;
                 case Installation.Actions.Delete:
+                case Installation.Actions.Remove:
                     // Functions are removed first, then consumed-signal rows whose provider module
                     // was deleted are removed from their owner function row.
                     foreach (var fxId in installationChanged.FunctionsId) vm.RowCache.RemoveByFxId(fxId);

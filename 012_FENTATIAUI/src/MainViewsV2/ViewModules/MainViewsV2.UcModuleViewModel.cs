@@ -14,6 +14,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
     using DevExpress.Xpf.Grid;
     using FENTATIA.Model.Common;
     using FENTATIA.Model.Configurations;
+    using FENTATIA.Model.Installation.Events;
     using FENTATIA.Model.Extensions;
     using FENTATIA.Model.Helpers;
     using FENTATIA.Model.Interfaces;
@@ -1028,11 +1029,38 @@ using ICommand = System.Windows.Input.ICommand;
         }
 
         /// <summary>
-        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
-        /// such event reaches it.
+        /// The collector hands every observer the installation's changes, the configuration events
+        /// and the reactive events the other panes forward. A configuration's load, creation, import
+        /// or sub-project change shows the loading panel when it begins and loads the rows again
+        /// when it ends (a save changes no row); changes update the loaded rows, and a location
+        /// checked or unchecked in the locations pane shows or hides its modules.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
         {
+            switch (eventModel)
+            {
+                case FENTATIA.Model.Configurations.Events.Save _:
+                    break;
+                case ConfigurationEventBase configurationEvent:
+                    if (configurationEvent.State == ConfigurationEventBase.States.Begin)
+                    {
+                        this._disableNotify = true;
+                        this.SetLoadingPanel(true);
+                    }
+                    else
+                    {
+                        this.LoadModules();
+                    }
+                    break;
+                case InstallationChanged installationChanged:
+                    if (!this._disableNotify)
+                        this.ManageInstallationChanged(installationChanged);
+                    break;
+                case ReactiveEvents.ReactiveLocationCheckedChanged locationCheckedChanged:
+                    if (!this._disableNotify)
+                        this.ManageLocationCheckedChanged(locationCheckedChanged);
+                    break;
+            }
         }
 
         /// <summary>

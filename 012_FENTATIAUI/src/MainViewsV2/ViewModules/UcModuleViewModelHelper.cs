@@ -98,6 +98,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
             switch (installationChanged.NotifiedAction)
             {
                 case Installation.Actions.Add:
+                case Installation.Actions.Insert:
                     foreach (int id in changedModuleList)
                     {
                         RowModuleViewModel rowModuleVmToLoad = new RowModuleViewModel(moduleViewModel);
@@ -135,6 +136,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules
                     break;
                 case Installation.Actions.UpdateModule:
                 case Installation.Actions.UpdateSchedule:
+                case Installation.Actions.Update:
                     foreach (int id in changedModuleList)
                     {
                         moduleViewModel.RowCache.UpdateByModuleId(id);

@@ -19,6 +19,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu;
 using FENTATIA.UI.Wizards;
 using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Installation.Events;
 using FENTATIA.UI.MainViewsV2.ViewSignals.Commands.Row;
 using FENTATIA.Events;
 using ICommand = System.Windows.Input.ICommand;
@@ -581,11 +582,37 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
         }
 
         /// <summary>
-        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
-        /// such event reaches it.
+        /// The collector hands every observer the installation's changes, the configuration events
+        /// and the reactive events the other panes forward. A configuration's load, creation, import
+        /// or sub-project change shows the loading panel when it begins and loads the rows again
+        /// when it ends (a save changes no row); changes update the loaded rows.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
         {
+            switch (eventModel)
+            {
+                case FENTATIA.Model.Configurations.Events.Save _:
+                    break;
+                case ConfigurationEventBase configurationEvent:
+                    if (configurationEvent.State == ConfigurationEventBase.States.Begin)
+                    {
+                        _disableNotify = true;
+                        SetLoadingPanel(true);
+                    }
+                    else
+                    {
+                        LoadSignals();
+                    }
+                    break;
+                case InstallationChanged installationChanged:
+                    if (!_disableNotify)
+                        this.ManageInstallationChanged(installationChanged);
+                    break;
+                case IReactiveEventModel reactiveEvent:
+                    if (!_disableNotify)
+                        this.ManageReactiveEvent(reactiveEvent);
+                    break;
+            }
         }
 
         public IList<string> GetOtherMessageNamesToSubscribe() => new List<string>();

@@ -40,6 +40,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
             switch (installationChanged.NotifiedAction)
             {
                 case Installation.Actions.Added:
+                case Installation.Actions.Insert:
                     foreach (var signalId in dontNotifyBySignalId)
                     {
                         var row = new RowSignalViewModel(signalViewModel);
@@ -50,6 +51,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
 
                 case Installation.Actions.Renamed:
                 case Installation.Actions.StatusReset:
+                case Installation.Actions.Update:
                     foreach (var signalId in dontNotifyBySignalId)
                     {
                         signalViewModel.RowCache.UpdateBySignalId(signalId);
@@ -58,6 +60,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
                     break;
 
                 case Installation.Actions.Removed:
+                case Installation.Actions.Remove:
                     foreach (var signalId in installationChanged.SignalsId)
                     {
                         signalViewModel.RowCache.RemoveBySignalId(signalId);
