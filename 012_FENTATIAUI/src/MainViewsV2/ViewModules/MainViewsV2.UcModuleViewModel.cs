@@ -1032,7 +1032,7 @@ using ICommand = System.Windows.Input.ICommand;
         /// The collector hands every observer the installation's changes, the configuration events
         /// and the reactive events the other panes forward. A configuration's load, creation, import
         /// or sub-project change shows the loading panel when it begins and loads the rows again
-        /// when it ends (a save changes no row); changes update the loaded rows, and a location
+        /// when it ends (a save or a compile changes no row); changes update the loaded rows, and a location
         /// checked or unchecked in the locations pane shows or hides its modules.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
@@ -1040,6 +1040,7 @@ using ICommand = System.Windows.Input.ICommand;
             switch (eventModel)
             {
                 case FENTATIA.Model.Configurations.Events.Save _:
+                case FENTATIA.Model.Configurations.Events.Compiled _:
                     break;
                 case ConfigurationEventBase configurationEvent:
                     if (configurationEvent.State == ConfigurationEventBase.States.Begin)

@@ -585,13 +585,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
         /// The collector hands every observer the installation's changes, the configuration events
         /// and the reactive events the other panes forward. A configuration's load, creation, import
         /// or sub-project change shows the loading panel when it begins and loads the rows again
-        /// when it ends (a save changes no row); changes update the loaded rows.
+        /// when it ends (a save or a compile changes no row); changes update the loaded rows.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
         {
             switch (eventModel)
             {
                 case FENTATIA.Model.Configurations.Events.Save _:
+                case FENTATIA.Model.Configurations.Events.Compiled _:
                     break;
                 case ConfigurationEventBase configurationEvent:
                     if (configurationEvent.State == ConfigurationEventBase.States.Begin)
