@@ -37,14 +37,20 @@ namespace FENTATIA.Model.Configurations
 
         /// <summary>
         /// The change of sub-project and the reset of the current one are announced (Begin) and
-        /// their end (End), so the views reload their rows.
+        /// their end (End) whatever the outcome, so the views reload their rows.
         /// </summary>
         public void SwitchToSubProject(int subProject)
         {
             var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
             eventSrv.Publish(ConfigurationEventFactory.GetSubProjectChange(true, subProject));
-            WorkSpace.ChangeActiveProject(subProject);
-            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectChange(false, subProject));
+            try
+            {
+                WorkSpace.ChangeActiveProject(subProject);
+            }
+            finally
+            {
+                eventSrv.Publish(ConfigurationEventFactory.GetSubProjectChange(false, subProject));
+            }
         }
 
         public void ResetCurrentSubProject()
@@ -52,14 +58,21 @@ namespace FENTATIA.Model.Configurations
             var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
             var subProject = WorkSpace.GetGlobalSettings().ProjectLoaded;
             eventSrv.Publish(ConfigurationEventFactory.GetSubProjectReset(true, subProject));
-            WorkSpace.ResetProjectLoaded();
-            eventSrv.Publish(ConfigurationEventFactory.GetSubProjectReset(false, subProject));
+            try
+            {
+                WorkSpace.ResetProjectLoaded();
+            }
+            finally
+            {
+                eventSrv.Publish(ConfigurationEventFactory.GetSubProjectReset(false, subProject));
+            }
         }
 
         /// <summary>
         /// Opens a configuration file; with no file, the configuration the controller sent (the
         /// bytes of a .uwp) is written to the temporary workspace folder and opened from there.
-        /// The load is announced (Begin) and its end (End), so the views reload their rows.
+        /// The load is announced (Begin) and its end (End) whatever the outcome, so the views
+        /// reload their rows.
         /// </summary>
         public bool LoadConfiguration(string fileName, List<byte> configuration = null)
         {
@@ -132,16 +145,22 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
-        /// Starts an empty configuration; the creation is announced (Begin) and its end (End), so
-        /// the views reload their rows.
+        /// Starts an empty configuration; the creation is announced (Begin) and its end (End)
+        /// whatever the outcome, so the views reload their rows.
         /// </summary>
         public void CreateNewConfiguration()
         {
             var eventSrv = FENTATIA.Events.FactoryEventService.GetEventService();
             eventSrv.Publish(ConfigurationEventFactory.GetCreate(true, null));
-            WorkSpace.CreateNewPakage();
-            IsChanged = false;
-            eventSrv.Publish(ConfigurationEventFactory.GetCreate(false, null));
+            try
+            {
+                WorkSpace.CreateNewPakage();
+                IsChanged = false;
+            }
+            finally
+            {
+                eventSrv.Publish(ConfigurationEventFactory.GetCreate(false, null));
+            }
         }
 
         public bool Save(FileInfo file)
