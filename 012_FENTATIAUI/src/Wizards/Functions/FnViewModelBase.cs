@@ -1,3 +1,4 @@
+using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Core.Wizards;
 
 namespace FENTATIA.UI.Wizards.Functions
@@ -8,6 +9,11 @@ namespace FENTATIA.UI.Wizards.Functions
     /// </summary>
     public abstract class FnViewModelBase : BaseWizardViewModel
     {
+        /// <summary>
+        /// The function's location, which the shared location step (SharedCurrentLocation) shows and sets.
+        /// </summary>
+        public ILocation CurrentFxLocation { get; set; }
+
         public abstract void IsInvolvedStepSet(string stepName, bool involved);
 
         public abstract bool IsInvolvedStepGet(string stepName);

@@ -148,7 +148,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
             DummyElement dummy = new DummyElement
             {
                 Name = UILabels.Functions.Localize(),
-                Family = ElementFamilies.Observation
+                Family = ElementFamilies.System
             };
             IList<IFunction> functionsInvolved = new List<IFunction>();
 
@@ -163,7 +163,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
 
             foreach (ISignal signal in model.RawFunction.ProvidedSignals[SignalDirections.Obs])
             {
-                IList<IFunction> functionList = signal.GetFunctionThatConsumeSignal();
+                IList<IFunction> functionList = FunctionSignalUseHelper.GetFunctionThatConsumeSignal(signal);
                 // Each observation signal is grouped under the random header id; consumers are
                 // grouped under indexParent.
                 FunctionStateViewModel funStateVm = new FunctionStateViewModel(signal, functionList, index, tempId, false);
@@ -191,7 +191,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
 
             foreach (ISignal signal in model.RawFunction.ProvidedSignals[SignalDirections.Act])
             {
-                IList<IFunction> functionList = signal.GetFunctionThatConsumeSignal();
+                IList<IFunction> functionList = FunctionSignalUseHelper.GetFunctionThatConsumeSignal(signal);
                 FunctionStateViewModel funStateVm = new FunctionStateViewModel(signal, functionList, index, tempId, false);
                 viewModel.Step99ObsDiagnosticSignals.Add(funStateVm);
                 // For action signals the parent is the signal's own row index, a different scheme

@@ -75,9 +75,9 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             const int firstIndex = 0;
             int secondIndex = firstIndex;
             int thirdIndex = firstIndex;
-            IElement elementToAdd = new DummyElement();
+            DummyElement elementToAdd = new DummyElement();
             elementToAdd.Name = UILabels.Functions.Localize();
-            elementToAdd.Family = ElementFamilies.FunctionState;
+            elementToAdd.Family = ElementFamilies.System;
             IList<IFunction> functionToBeEmpty = new List<IFunction>();
             // The "Functions" header row is only added when there is at least one physical output
             // signal.
@@ -307,7 +307,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             foreach (FunctionOptionRtcActivity actModel in model.RtcActivities)
             {
                 // Remove from parameters
-                OptionBase op = OptionManager.Instance.Get(actModel.ParameterId.Value);
+                FENTATIA.ObjectModel.OptionModels.OptionBase op = OptionManager.Instance.Get(actModel.ParameterId.Value);
                 if (op != null && op.FullAssetsState.HasFlag(Asset.AssetState.New))
                 {
                     OptionManager.Instance.Remove(op);

@@ -31,6 +31,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Helpers.CarPark;
 using FENTATIA.Model.Parameters.v2;
 using CommonEntries = FENTATIA.Localization.Keys.Wizards.CommonEntries;
+using CommandDisplay = FENTATIA.Localization.Keys.Wizards.Function.Switch.Pages.CommandDisplay;
 
 
 namespace FENTATIA.UI.Wizards.Functions.Switch
