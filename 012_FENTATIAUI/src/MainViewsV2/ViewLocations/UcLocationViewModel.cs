@@ -1841,11 +1841,33 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
         }
 
         /// <summary>
-        /// The observer subscribes to no other message (see GetOtherMessageNamesToSubscribe), so no
-        /// such event reaches it.
+        /// The collector hands every observer the installation's changes, the configuration events
+        /// and the other panes' reactive events (none concerns the locations). A load, creation, import
+        /// or sub-project change shows the loading panel when it begins and loads the rows again
+        /// when it ends (a save changes no row); changes update the loaded rows.
         /// </summary>
         public void NotifyOther(IEventModel eventModel)
         {
+            switch (eventModel)
+            {
+                case FENTATIA.Model.Configurations.Events.Save _:
+                    break;
+                case FENTATIA.Model.Configurations.ConfigurationEventBase configurationEvent:
+                    if (configurationEvent.State == FENTATIA.Model.Configurations.ConfigurationEventBase.States.Begin)
+                    {
+                        _disableNotify = true;
+                        SetLoadingPanel(true);
+                    }
+                    else
+                    {
+                        LoadAllLocations();
+                    }
+                    break;
+                case FENTATIA.Model.Installation.Events.InstallationChanged installationChanged:
+                    if (!_disableNotify)
+                        this.ManageInstallationChanged(installationChanged);
+                    break;
+            }
         }
 
         /// <summary>
