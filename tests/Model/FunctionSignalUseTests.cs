@@ -5,6 +5,7 @@ using FENTATIA.Model.Factories;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
+using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Templates;
 using Xunit;
 
@@ -21,7 +22,7 @@ namespace FENTATIA.Tests.Model
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
             installation.Insert((IElement)module);
             var push = module.ProvidedSignals[SignalDirections.Input][0];
-            var free = module.ProvidedSignals[SignalDirections.Input][1];
+            var second = module.ProvidedSignals[SignalDirections.Input][1];
             var dpo = InstallationTests.NewFunction(installation);
             installation.Insert(dpo.RawFunction);
             var link = dpo.InputsFirst.AddConsumedSignalTokenRequest(push.UId, new List<Option>());
@@ -32,14 +33,23 @@ namespace FENTATIA.Tests.Model
             installation.UpdateSignalUsedInFx();
 
             Assert.Equal(new[] { dpo.RawFunction }, FunctionSignalUseHelper.GetFunctionThatConsumeSignal(push));
-            Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(free));
+            Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(second));
             Assert.False(FunctionSignalUseHelper.GetIfAFunctionStandardConsumeSignal(push));
+
+            // A database function is a standard one: a signal it records counts as consumed by it.
+            var database = new FnDatabase001((IFunction)FactoryFunction.GetFunction(new InstanceParameter("FN__Database001", string.Empty, installation.RootLocation)));
+            installation.Insert(database.RawFunction);
+            database.DataHistory.AddConsumedSignalTokenRequest(second.UId, new List<Option>());
+            installation.UpdateSignalUsedInFx();
+            Assert.True(FunctionSignalUseHelper.GetIfAFunctionStandardConsumeSignal(second));
 
             dpo.InputsFirst.RemoveConsumedSignalTokenRequest(link.SignalId, link.Ordinal);
             FunctionSignalUseHelper.UpdateSerializzationDictionary();
 
             Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(push));
             FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(unsaved.RawFunction);
+            FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(database.RawFunction);
+            installation.Delete(database.RawFunction);
             installation.Delete(dpo.RawFunction);
             installation.Delete((IElement)module);
         }

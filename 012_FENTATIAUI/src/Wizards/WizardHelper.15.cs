@@ -15,6 +15,8 @@ using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.SharedSteps;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
+using FENTATIA.Model.PredefinedFunctions;
+using FENTATIA.UI.Wizards.AddFunction.ModbusTcpOutputBridge001;
 using Keys = FENTATIA.Localization.Keys;
 
 #endregion
@@ -436,5 +438,29 @@ namespace FENTATIA.UI.Wizards
 
         
 
+        #region Methods - Constructing steps for each function
+
+        /// <summary>
+        /// Builds the Modbus TCP output bridge steps. The same FrameConfigurator instance goes to
+        /// both the input signal step and the frame step, so the frame step works on the state the
+        /// input step leaves behind. The steps appear in the order they are added.
+        /// </summary>
+        private static IList<WizardStepPage> GetPages_ModbusTcpOutputBridge001(
+            FnModbusTcpOutputBridge001 vModel)
+        {
+            var pages = new List<WizardStepPage>();
+            pages.Add(new Step_InputSignal(
+                vModel.InputsSignals,
+                vModel.FrameConfigurator,
+                FENTATIA.Localization.Keys.Wizards.CommonEntries.InputSignals));
+            pages.Add(new FrameConfigurator(
+                vModel.FrameConfigurator,
+                UILabels.FrameConfigurator.ToLocalizationKey()));
+            pages.Add(new FunctionSignalStatus());
+            pages.Add(new CurrentLocationWizardStep(vModel.RawFunction));
+            return pages;
+        }
+
+        #endregion
     }
 }

@@ -21,31 +21,6 @@ namespace FENTATIA.UI.Wizards
     /// </summary>
     public static partial class WizardHelper
     {
-        #region Methods - Constructing steps for each function
-
-        /// <summary>
-        /// Builds the Modbus TCP output bridge steps. The same FrameConfigurator instance goes to
-        /// both the input signal step and the frame step, so the frame step works on the state the
-        /// input step leaves behind. The steps appear in the order they are added.
-        /// </summary>
-        private static IList<WizardStepPage> GetPages_ModbusTcpOutputBridge001(
-            FnModbusTcpOutputBridge001 vModel)
-        {
-            var pages = new List<WizardStepPage>();
-            pages.Add(new Step_InputSignal(
-                vModel.InputsSignals,
-                vModel.FrameConfigurator,
-                FENTATIA.Localization.Keys.Wizards.CommonEntries.InputSignals));
-            pages.Add(new FrameConfigurator(
-                vModel.FrameConfigurator,
-                UILabels.FrameConfigurator.ToLocalizationKey()));
-            pages.Add(new FunctionSignalStatus());
-            pages.Add(new CurrentLocationWizardStep(vModel.RawFunction));
-            return pages;
-        }
-
-        #endregion
-
         #region Methods - AnalogueOutput001
 
         /// <summary>

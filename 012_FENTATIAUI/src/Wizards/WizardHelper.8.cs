@@ -6,6 +6,7 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Core.Wizards;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2;
+using FENTATIA.UI.Wizards.SharedSteps;
 using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Wizards
@@ -329,6 +330,54 @@ namespace FENTATIA.UI.Wizards
         }
 
 
+        #endregion
+
+        #region Common methods
+
+        /// <summary>
+        /// Obtiene la lista de páginas del wizard.
+        /// </summary>
+        /// <param name="vModel">Modelo de función del wizard.</param>
+        /// <returns>Las páginas del wizard.</returns>
+        private static IList<WizardStepPage> GetPages_Light014(FnLight014 vModel)
+        {
+            // Each page is added in the order it is shown. Scene selection comes after the
+            // function input step.
+            List<WizardStepPage> pages = new List<WizardStepPage>();
+
+            pages.Add(new SignalLink(vModel.Inputs, UILabels.OnOffInputSignals.ToLocalizationKey()));
+            pages.Add(new AddFunction.Light014.Step_DimmerSignals(vModel.Outputs, Localization.Keys.Wizards.CommonEntries.ControlledOutput));
+            pages.Add(new SignalLink(vModel.Feedback, Localization.Keys.Wizards.CommonEntries.FeedbackSignals));
+
+            pages.Add(new SignalLink(vModel.AutomationOverride, UILabels.AutomationOverride.ToLocalizationKey(), true));
+            WizardStepPage page = new AddFunction.Light014.Step_Motion(vModel.MotionDetection, UILabels.MotionDetectors.ToLocalizationKey());
+            // The energy save delay is a sub-step of motion detection and edits the same function.
+            page.AddChildStepPage(new DelayTime(vModel.EnergySave, UILabels.EnergySaveTimer.ToLocalizationKey(), true));
+            pages.Add(page);
+            pages.Add(new FunctionSignalsWithTwoIntRange(vModel.Luxmeter, UILabels.LuxSensor.ToLocalizationKey(), true));
+            pages.Add(new SignalLink(vModel.RealTimeSignal, UILabels.RealTimeSignals.ToLocalizationKey(), true));
+            
+            pages.Add(new SignalLink(vModel.FunctionStateSetNumber, Localization.Keys.Wizards.CommonEntries.FunctionInputs, true));
+
+            page = new Override(vModel.SceneryInfo, UILabels.SceneSelection.ToLocalizationKey(), true);
+            page.AddChildStepPage(new SignalLink(vModel.Scenario1_20p, UILabels.Scenario1.ToLocalizationKey()));
+            page.AddChildStepPage(new SignalLink(vModel.Scenario2_40p, UILabels.Scenario2.ToLocalizationKey()));
+            page.AddChildStepPage(new SignalLink(vModel.Scenario3_60p, UILabels.Scenario3.ToLocalizationKey()));
+            page.AddChildStepPage(new SignalLink(vModel.Scenario4_80p, UILabels.Scenario4.ToLocalizationKey()));
+            // Scenes 5 and 6 use their own step type, while scenes 1 to 4 use a plain signal link.
+            page.AddChildStepPage(new AddFunction.Light014.Scenario5_6(vModel.Scenario5, UILabels.Scenario5.ToLocalizationKey()));
+            page.AddChildStepPage(new AddFunction.Light014.Scenario5_6(vModel.Scenario6, UILabels.Scenario6.ToLocalizationKey()));
+
+            pages.Add(page);
+
+            pages.Add(new FunctionSignalStatus());
+
+            // The location step receives the raw function, not the wrapper used by the other
+            // pages.
+            pages.Add(new CurrentLocationWizardStep(vModel.RawFunction));
+
+            return pages;
+        }
         #endregion
     }
 }
