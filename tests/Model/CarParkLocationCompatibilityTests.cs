@@ -1,4 +1,5 @@
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers.CarPark;
 using Xunit;
 
@@ -21,6 +22,7 @@ namespace FENTATIA.Tests.Model
             var helper = CarParkLlpSetupHelper.GetInstance();
 
             Assert.Equal(ElementFamilies.Location__Line, line.Family);
+            Assert.True(line.Family.IsLocation());
             Assert.True(helper.IsCurrentModuleCompatibileWithSelectedLoc(line, PartNumbersString.SBPSUSL));
             Assert.False(helper.IsCurrentModuleCompatibileWithSelectedLoc(lane, PartNumbersString.SBPSUSL));
             Assert.False(helper.IsCurrentModuleCompatibileWithSelectedLoc(line, "SH2DUG24"));

@@ -45,7 +45,7 @@ namespace FENTATIA.UI.Wizards
                 // A building location gets a companion location from InsertLocationLine. The
                 // companion is attached under the building and inserted right after it, so the
                 // building must already be inserted when that happens.
-                if (ret.Family == ElementFamilies.BuildingLocation)
+                if (ret.Family == ElementFamilies.Location__Building)
                 {
                     var buiLocation = ret;
                     var avhLocation = CurrInstallation.InsertLocationLine(buiLocation);

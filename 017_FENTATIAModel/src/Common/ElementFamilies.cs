@@ -557,19 +557,5 @@ namespace FENTATIA.Model.Common
 		ISvdExtended,
 		IClassPushButton,
 		RF,
-		// The module discovery's car-park names: a module line is the line location, an area the lane.
-		// These aliases stay last: a member after them would take the aliased value plus one.
-		LocationModuleLine = Location__Line,
-		LocationArea = Location__Lane,
-		// The add-location wizard's location that gets a line of its own when it is added: the lane,
-		// as the module match adds a lane with its line.
-		BuildingLocation = Location__Lane,
-		// The module match's car-park tree (system, main area, level, lanes and lines): the car park
-		// location is both the system and the area that holds its levels; the line is where the
-		// sensors are addressed (lane, line, position).
-		CarParkSystem = Carpark,
-		CarParkMainArea = Carpark,
-		CarParkLevel = Location__Level,
-		CarParkLlpElement = Location__Line,
 	}
 }

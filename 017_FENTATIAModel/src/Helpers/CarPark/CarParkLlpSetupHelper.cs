@@ -70,7 +70,7 @@ namespace FENTATIA.Model.Helpers.CarPark
         public bool IsCurrentModuleCompatibileWithSelectedLoc(ILocation location, string partNumber)
         {
             if (location == null || string.IsNullOrEmpty(partNumber)) { return false; }
-            return partNumber.IsLlpModule() == (location.Family == ElementFamilies.LocationModuleLine);
+            return partNumber.IsLlpModule() == (location.Family == ElementFamilies.Location__Line);
         }
 
         /// <summary>
@@ -82,12 +82,12 @@ namespace FENTATIA.Model.Helpers.CarPark
         {
             switch (moved)
             {
-                case ElementFamilies.CarParkLlpElement:
-                    return target == ElementFamilies.Location || target == ElementFamilies.LocationArea;
-                case ElementFamilies.LocationArea:
-                    return target != ElementFamilies.Location && target != ElementFamilies.CarParkLlpElement;
+                case ElementFamilies.Location__Line:
+                    return target == ElementFamilies.Location || target == ElementFamilies.Location__Lane;
+                case ElementFamilies.Location__Lane:
+                    return target != ElementFamilies.Location && target != ElementFamilies.Location__Line;
                 default:
-                    return target != ElementFamilies.CarParkLlpElement;
+                    return target != ElementFamilies.Location__Line;
             }
         }
 

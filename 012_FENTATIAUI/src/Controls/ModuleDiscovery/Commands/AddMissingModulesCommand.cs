@@ -100,7 +100,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
             // Disabled when the selected location is itself a module line.
             bool canExec = (_moduleDiscoveryViewModel.IsNotWorking
                 && _moduleDiscoveryViewModel.CurrentSelectedLocation != null
-                && _moduleDiscoveryViewModel.CurrentSelectedLocation.Family != ElementFamilies.LocationModuleLine);
+                && _moduleDiscoveryViewModel.CurrentSelectedLocation.Family != ElementFamilies.Location__Line);
             return canExec;
         }
 
@@ -209,7 +209,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
                     // The user is asked once whether to place it in a new line instead.
                     if (FactoryModule.GetModulePartNumber(module.ModuleModel.Family, module.ModuleModel.SubFamily, module.ModuleModel.FwRevision).IsLlpModule()
                         && _moduleDiscoveryViewModel.CurrentSelectedLocation != null
-                        && _moduleDiscoveryViewModel.CurrentSelectedLocation.Family != ElementFamilies.LocationModuleLine)
+                        && _moduleDiscoveryViewModel.CurrentSelectedLocation.Family != ElementFamilies.Location__Line)
                     {
                         if (! _insertCpModuleInNewLocation.HasValue) {
 
@@ -230,7 +230,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
                                     // location and a line under that lane. In an area, only a line
                                     // is created. Each new location is added as a leaf of its
                                     // parent before being inserted in the installation.
-                                    if (locationToInsert.Family != ElementFamilies.LocationArea)
+                                    if (locationToInsert.Family != ElementFamilies.Location__Lane)
                                     {
                                         ILocation locationLane = CurrInstallation.InsertLocationLane(locationToInsert);
                                         locationToInsert.AddLeafLocation(locationLane);
@@ -241,7 +241,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
                                         CurrInstallation.Insert(locationLine);
                                         _locationLineToAddCpModule = locationLine;
                                     }
-                                    else if (locationToInsert.Family == ElementFamilies.LocationArea)
+                                    else if (locationToInsert.Family == ElementFamilies.Location__Lane)
                                     {
                                         ILocation locationLine = CurrInstallation.InsertLocationLine(locationToInsert);
                                         locationToInsert.AddLeafLocation(locationLine);

@@ -69,7 +69,7 @@ using ILocation = FENTATIA.Model.Interfaces.ILocation;
             return this._moduleMatchViewModel.IsNotWorking
                    && this._moduleMatchViewModel.SelectedLocationsModulesItem != null
                    && this._moduleMatchViewModel.SelectedLocationsModulesItem.IsLocation
-                   && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family != ElementFamilies.CarParkLlpElement
+                   && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family != ElementFamilies.Location__Line
                    && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family != ElementFamilies.Location;
         }
 

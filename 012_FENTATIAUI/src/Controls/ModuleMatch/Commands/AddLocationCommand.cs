@@ -70,7 +70,7 @@ using ILocation = FENTATIA.Model.Interfaces.ILocation;
             return this._moduleMatchViewModel.IsNotWorking
                    && this._moduleMatchViewModel.SelectedLocationsModulesItem != null
                    && this._moduleMatchViewModel.SelectedLocationsModulesItem.IsLocation
-                   && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family != ElementFamilies.CarParkLlpElement;
+                   && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family != ElementFamilies.Location__Line;
         }
 
         public AddLocationCommand(UcModuleMatchViewModel moduleMatchViewModel)

@@ -74,7 +74,7 @@ using FENTATIA.Model.Helpers.CarPark;
             // is set.
             return this._moduleMatchViewModel.IsNotWorking 
                 && this._moduleMatchViewModel.SelectedLocationsModulesItem != null 
-                && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family == ElementFamilies.CarParkLlpElement 
+                && this._moduleMatchViewModel.SelectedLocationsModulesItem.Family == ElementFamilies.Location__Line 
                 && this._moduleMatchViewModel.ControllerIsConnected && !this._moduleMatchViewModel.IsIntelligentAutoadressing;
         }
 

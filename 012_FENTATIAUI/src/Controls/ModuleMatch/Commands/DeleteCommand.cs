@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
                 CopyPasteHelper.DeleteLocation(location);
 
                 //If a floor is selected
-                if(location.Parent != null && location.Parent.Family == ElementFamilies.CarParkMainArea)
+                if(location.Parent != null && location.Parent.Family == ElementFamilies.Carpark)
                 {
                     //And it has no more floors...
                     if (location.Parent.Leafs.Count == 0)

@@ -59,9 +59,9 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
         private bool IsCarParkResettableNode(LocationsModulesViewModel locationsModulesViewModel)
         {
             return
-                locationsModulesViewModel.Family == ElementFamilies.CarParkSystem
-                || locationsModulesViewModel.Family == ElementFamilies.CarParkLevel
-                || locationsModulesViewModel.Family == ElementFamilies.CarParkMainArea;
+                locationsModulesViewModel.Family == ElementFamilies.Carpark
+                || locationsModulesViewModel.Family == ElementFamilies.Location__Level
+                || locationsModulesViewModel.Family == ElementFamilies.Carpark;
         }
 
         public void Execute(object parameter)
@@ -78,7 +78,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
                     {
                         // A level that is a location passes lane 0 instead of the response's Lane.
                         // Line and position still come from the response.
-                        if (_moduleMatchViewModel.SelectedLocationsModulesItem.IsLocation && _moduleMatchViewModel.SelectedLocationsModulesItem.Family == ElementFamilies.CarParkLevel)
+                        if (_moduleMatchViewModel.SelectedLocationsModulesItem.IsLocation && _moduleMatchViewModel.SelectedLocationsModulesItem.Family == ElementFamilies.Location__Level)
                         {
                             CarParkLlpSetupHelper.GetInstance().ResetLLpAddress(0, response.CarParkLlpObj.Line, response.CarParkLlpObj.Position);
                             // Skips the lane-specific reset below.

@@ -228,9 +228,9 @@ namespace FENTATIA.Model.Management.Database.Providers
                 switch (signal.CurrentWorkMode)
                 {
                     case SignalModalities.Status_Fx_Predefined_Analogue_MathAnalogue:
-                        // A math value whose unit name starts with NUMBER, or that has an energy
-                        // or counter unit, is treated as a counter.
-                        var isNumber = signal.MeasureUnit.ToString().ToUpperInvariant().StartsWith("NUMBER");
+                        // A math value whose unit is a number, or that has an energy or counter
+                        // unit, is treated as a counter (the unit's value is compared: its name may be an alias's).
+                        var isNumber = signal.MeasureUnit == MeasureUnits.Number;
                         return isNumber || GetCounterPropertyByMeasureUnit(signal.MeasureUnit);
                     case SignalModalities.Status_Fx_Predefined_Analogue_Counter:
                         return true;
