@@ -149,7 +149,7 @@ namespace FENTATIA.UI.ReportManager
 				foreach (var mod in ModuleList)
 				{
 					// Eth_Con sub modules are left out; every other module gets a row.
-					if (mod.NetFamily != NetworkFamilies.Eth_Con || mod.Family != ElementFamilies.Sub)
+					if (mod.NetFamily != NetworkFamilies.ModbusRTU || mod.Family != ElementFamilies.Sub)
 					{
 						iRow++;
 						// add data
@@ -158,7 +158,7 @@ namespace FENTATIA.UI.ReportManager
 
 						// addrValue is not reset per module, so a family that matches neither
 						// branch below repeats the previous row's address.
-						if (mod.NetFamily == NetworkFamilies.HsBus)
+						if (mod.NetFamily == NetworkFamilies.SmartDupline)
 						{
 							// device
 							doc.InsertText(tbl[iRow, 2].Range.Start, mod.DefName.ToString());
@@ -176,7 +176,7 @@ namespace FENTATIA.UI.ReportManager
 							addrValue = mod.GetSinTxt();
 						}
 
-						if (mod.NetFamily == NetworkFamilies.Eth_Con || mod.NetFamily == NetworkFamilies.Eth_Tcp)
+						if (mod.NetFamily == NetworkFamilies.ModbusRTU || mod.NetFamily == NetworkFamilies.ModbusTCP)
 						{
 							// device
 							doc.InsertText(tbl[iRow, 2].Range.Start, mod.DefName);
@@ -196,7 +196,7 @@ namespace FENTATIA.UI.ReportManager
 							addrValue = mod.GetShortAddress().ToString();
 							// TCP modules show the IP and port from their Modbus settings instead
 							// of the short address, or nothing when those settings are missing.
-							if (mod.NetFamily == NetworkFamilies.Eth_Tcp)
+							if (mod.NetFamily == NetworkFamilies.ModbusTCP)
 							{
 								addrValue = "";
 								var conMb = mod.GetGlobalProperty() as ModbusComSettings;

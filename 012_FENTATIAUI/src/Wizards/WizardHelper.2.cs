@@ -66,7 +66,7 @@ namespace FENTATIA.UI.Wizards
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
                 // Family and network are set after the dialog, overriding anything the steps may
                 // have placed in AdditionaInfo.
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverRs485;
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                 vm.AdditionaInfo.RequestedNetwork = "COM_2";
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMaster;
             }
@@ -106,7 +106,7 @@ namespace FENTATIA.UI.Wizards
             {
 
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverRs485;
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                 vm.AdditionaInfo.RequestedNetwork = "COM_1";
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMaster;
             }
@@ -145,7 +145,7 @@ namespace FENTATIA.UI.Wizards
             {
 
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverRs485;
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                 vm.AdditionaInfo.RequestedNetwork = "COM_2";
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMaster;
             }
@@ -185,7 +185,7 @@ namespace FENTATIA.UI.Wizards
             {
 
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverTcpIp;
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusTCP;
                 vm.AdditionaInfo.RequestedNetwork = "TCPIP";
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMaster;
             }
@@ -265,11 +265,11 @@ namespace FENTATIA.UI.Wizards
             {
 
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverTcpIp;
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusTCP;
                 // The network is not fixed here: the first free Modbus TCP/IP network is requested
                 // from the installation's repository, unlike the slave which always asks for
                 // "TCPIP".
-                vm.AdditionaInfo.RequestedNetwork = CurrInstallation.NetRepos.GetFirstAvailableNetworkEnum(NetworkFamilies.ModbusOverTcpIp);
+                vm.AdditionaInfo.RequestedNetwork = CurrInstallation.NetRepos.GetFirstAvailableNetworkEnum(NetworkFamilies.ModbusTCP);
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMasterTcpIpMaster;
                 insertOk = true;
             }
@@ -347,8 +347,8 @@ namespace FENTATIA.UI.Wizards
             {
                 
                 ViewModelAddMasterGenerator vm = (ViewModelAddMasterGenerator)_currentWizardController.WzModel;
-                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusOverTcpIp;
-                vm.AdditionaInfo.RequestedNetwork = CurrInstallation.NetRepos.GetFirstAvailableNetworkEnum(NetworkFamilies.ModbusOverTcpIp);
+                vm.AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusTCP;
+                vm.AdditionaInfo.RequestedNetwork = CurrInstallation.NetRepos.GetFirstAvailableNetworkEnum(NetworkFamilies.ModbusTCP);
                 result = CurrInstallation.Insert(vm.Module, vm.AdditionaInfo) as IModuleSubMaster;
 
             }

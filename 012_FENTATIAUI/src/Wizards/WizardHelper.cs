@@ -192,7 +192,7 @@ namespace FENTATIA.UI.Wizards
         /// </summary>
         public static IModuleSubMaster AddModuleSubMasterGeneratorWirelessV2(ILocation parent)
         {
-            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.Wireless).Count <= 0)
+            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.WiDupline).Count <= 0)
             {
                 ConfigurationModel.Dialog.ShowDialogInfo(Keys.Configuration.UserMessages.Infos.NoMoreAvailableSubmasters, DialogChoices.Ok);
                 return null;
@@ -235,7 +235,7 @@ namespace FENTATIA.UI.Wizards
         /// </summary>
         public static IModuleSubMaster AddModuleSubMasterGeneratorWireless(ILocation parent)
         {
-            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.Wireless).Count <= 0)
+            if (CurrInstallation.NetRepos.GetAllAvailableNetworkEnum(NetworkFamilies.WiDupline).Count <= 0)
             {
                 ConfigurationModel.Dialog.ShowDialogInfo(Keys.Configuration.UserMessages.Infos.NoMoreAvailableSubmasters, DialogChoices.Ok);
                 return null;

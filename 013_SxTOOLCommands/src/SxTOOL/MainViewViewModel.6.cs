@@ -130,21 +130,21 @@ namespace SxTOOL
         /// The car-park and the standard master generator both check the Lite family, so they are
         /// always enabled or disabled together.
         /// </summary>
-        public bool ExecuteAddMasterGeneratorCarParkCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.Lite);
+        public bool ExecuteAddMasterGeneratorCarParkCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.SmartDupline);
 
-        public bool ExecuteAddMasterGeneratorCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.Lite);
+        public bool ExecuteAddMasterGeneratorCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.SmartDupline);
 
-        public bool ExecuteAddMasterGeneratorSimpleDuplineCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.CompatibilitySimpleDupline);
+        public bool ExecuteAddMasterGeneratorSimpleDuplineCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.SimpleDupline);
 
         /// <summary>
         /// The wireless and wireless V2 generators both check the Wireless family, so they share
         /// one availability.
         /// </summary>
-        public bool ExecuteAddMasterGeneratorWirelessCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.Wireless);
+        public bool ExecuteAddMasterGeneratorWirelessCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.WiDupline);
 
-        public bool ExecuteAddMasterGeneratorWirelessV2Command => GetAddSubMasterXDuplineAvialability(NetworkFamilies.Wireless);
+        public bool ExecuteAddMasterGeneratorWirelessV2Command => GetAddSubMasterXDuplineAvialability(NetworkFamilies.WiDupline);
 
-        public bool ExecuteAddMasterGeneratorLoraCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.Lora);
+        public bool ExecuteAddMasterGeneratorLoraCommand => GetAddSubMasterXDuplineAvialability(NetworkFamilies.LoRa);
 
         /// <summary>
         /// Unlike the COM commands, this has no per-port or already-added check. Further TCP/IP

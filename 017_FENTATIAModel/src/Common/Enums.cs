@@ -101,16 +101,7 @@ namespace FENTATIA.Model.Common
         SimpleDupline = 5,
         LoRaSubMaster = 6,
         LoRa = 7,
-        // The newer modules' names (Core/Modules, Compile): Lora is the same family as LoRa.
-        Lora = LoRa,
         Dali2 = 8,
-        // The SxTOOL generation's names: Lite is the wired Smart Dupline, Wireless the wireless Dupline,
-        // CompatibilitySimpleDupline the simple Dupline.
-        Lite = SmartDupline,
-        Wireless = WiDupline,
-        // The temperature zone's probe page: Wired is the wired Smart Dupline, beside Wireless.
-        Wired = SmartDupline,
-        CompatibilitySimpleDupline = SimpleDupline,
         // Networks the UI's serial-number rule (SubnetStatusHelper.IsSinVisible) names; no module class here is on them.
         EnOcean = 9,
         KnxTpSemantic = 10,
@@ -118,37 +109,14 @@ namespace FENTATIA.Model.Common
         OneWire = 12,
         // The older Dupline bus the signal finder writes diagnostic addresses for.
         Fastnet = 13,
-        // The link pages' names: Dali is the DALI-2 family, Enocean the EnOcean one.
-        Dali = Dali2,
-        Enocean = EnOcean,
-        // The reports' names: the HS bus is the wired Smart Dupline, the Ethernet converter's
-        // RS485 lines are Modbus RTU and its TCP side Modbus TCP. No module class here is on the
-        // PMP 700 or data logging networks.
-        HsBus = SmartDupline,
-        Eth_Con = ModbusRTU,
-        Eth_Tcp = ModbusTCP,
-        // The Modbus module wizards' names: Modbus over RS485 is Modbus RTU, over TCP/IP Modbus TCP.
-        ModbusOverRs485 = ModbusRTU,
-        ModbusOverTcpIp = ModbusTCP,
-        // The module wizard pages' names: the simple Dupline modules (one-way RF, duplex, the Modbus
-        // slave's Dupline side) are on the simple Dupline family; serial Modbus is Modbus RTU.
-        Simple1WayRf = SimpleDupline,
-        SimpleDuplex = SimpleDupline,
-        SimpleDpl = SimpleDupline,
-        EgoSlaveModbusDupline = SimpleDupline,
-        SerialModbus = ModbusRTU,
+        // The reports' networks that no module class here is on: the PMP 700 and data logging ones.
         PMP_700 = 47,
         DataLogging = 48,
-        // The names the main views (functions, modules, signals) give: Dupline the wired Smart Dupline,
-        // COMPATIBILITY the simple Dupline and WIRELESS_NETWORK_II the wireless Dupline; and networks
-        // no module class here is on (numbered from 40, apart from the others).
-        Dupline = SmartDupline,
-        COMPATIBILITY = SimpleDupline,
-        WIRELESS_NETWORK_II = WiDupline,
+        // Networks the main views (functions, modules, signals) name that no module class here is on
+        // (numbered from 40, apart from the others).
         Local = 40,
         GblInt = 41,
         LonWorks = 42,
-        Lonworks = LonWorks,
         Bacnet = 43,
         DuplineFastIO = 44,
         FarWireless = 45,
@@ -157,9 +125,9 @@ namespace FENTATIA.Model.Common
         Flex = 49,
         V3 = 50,
         AC130 = 51,
-        // The module match's names of the networks whose modules show their own SIN: the sub-masters are
-        // the LoRa sub-master family; no module class here is on the master or dimmer-manager networks.
-        SubMaster = LoRaSubMaster,
+        // The module match's networks whose modules show their own SIN; no module class here is on the
+        // master or dimmer-manager networks. (The other names the views and wizards gave networks are
+        // pointed at these members: an alias's name could be what ToString gives for a family.)
         Master = 52,
         DimmerManager = 53
     }

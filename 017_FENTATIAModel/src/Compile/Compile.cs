@@ -195,7 +195,7 @@ namespace FENTATIA.Model.Compile
                 }
             }
             // Only the first Lora network is compiled; any further Lora networks are ignored.
-            var net_lora = Project.GetAllNetworks().FirstOrDefault(o => o.NetFamily == NetworkFamilies.Lora);
+            var net_lora = Project.GetAllNetworks().FirstOrDefault(o => o.NetFamily == NetworkFamilies.LoRa);
             if (net_lora != null)
             {
                 var busLora = new BusLora(net_lora.UId);

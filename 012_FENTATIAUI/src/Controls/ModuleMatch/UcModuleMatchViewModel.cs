@@ -1488,7 +1488,7 @@ public enum AvailableAdressingMode
                 var module = element as IModule;
 
                 //Need to return a string
-                if (module.NetFamily == NetworkFamilies.Master || module.NetFamily == NetworkFamilies.SubMaster ||
+                if (module.NetFamily == NetworkFamilies.Master || module.NetFamily == NetworkFamilies.LoRaSubMaster ||
                     module.PartNumber == "SH2DUG24" || module.NetFamily == NetworkFamilies.DimmerManager
                     )
                     return module.FormattedSin;

@@ -102,7 +102,7 @@ public class LinkPageViewModelRowBase : BaseViewModel
 
             // Only DALI and EnOcean modules show a SIN column; for other families Sin stays empty
             // and collapsed.
-            if (Module.NetFamily == NetworkFamilies.Dali || Module.NetFamily == NetworkFamilies.Enocean)
+            if (Module.NetFamily == NetworkFamilies.Dali2 || Module.NetFamily == NetworkFamilies.EnOcean)
             {
                 Sin = Module.GetSinTxt();
 

@@ -327,7 +327,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                         {
                             consumedSignal.ConsumedSignalProviderIsModule = true;
                             //* adress is required in module-function settings even if is a signal from the same module. 
-                            if ((signal.Provider as IModule).NetFamily == NetworkFamilies.Dupline)
+                            if ((signal.Provider as IModule).NetFamily == NetworkFamilies.SmartDupline)
                             {
                                 //* Depending on the signal's direction
                                 if (signal.Direction == SignalDirections.Out)
@@ -343,7 +343,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                                     consumedSignal.SinAddress = (signal.Provider as IModule).AddressAsLocalizedText() + " : " + signal.GetSimpleDuplineChAsText();
                                 }
                             }
-                            else if ((signal.Provider as IModule).NetFamily == NetworkFamilies.Lonworks || (signal.Provider as IModule).NetFamily == NetworkFamilies.Bacnet)
+                            else if ((signal.Provider as IModule).NetFamily == NetworkFamilies.LonWorks || (signal.Provider as IModule).NetFamily == NetworkFamilies.Bacnet)
                             {
                                 consumedSignal.ConsumedSignalProviderHasSin = true;
                                 consumedSignal.SinAddress = (signal.Provider as IModule).FormattedSin;

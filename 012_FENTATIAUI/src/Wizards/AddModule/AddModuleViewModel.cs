@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                         return false;
                     }
                     else if (Module.NetFamily == NetworkFamilies.Flex || Module.NetFamily == NetworkFamilies.V3 ||
-                        Module.NetFamily == NetworkFamilies.SimpleDuplex || Module.NetFamily == NetworkFamilies.AC130)
+                        Module.NetFamily == NetworkFamilies.SimpleDupline || Module.NetFamily == NetworkFamilies.AC130)
                     {
                         return true;
                     }

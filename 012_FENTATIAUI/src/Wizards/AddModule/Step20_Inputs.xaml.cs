@@ -63,7 +63,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 uwpModuleInputs.Signals = WizardViewModel.InputSignals;
                 IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
             }
-            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.Simple1WayRf)
+            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.SimpleDupline)
             {
                 uwpModuleSimpleDupHeader.Visibility = Visibility.Visible;
                 grdMain.DataContext = WizardViewModel;

@@ -61,7 +61,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 uwpModuleOutputs.Signals = WizardViewModel.OutputSignals;
                 IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
             }
-            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.Simple1WayRf)
+            else if (WizardViewModel.Module.NetFamily == NetworkFamilies.SimpleDupline)
             {
                 uwpModuleSimpleDupHeader.Visibility = Visibility.Visible;
                 // In this branch grdMain binds to the wizard view model, not the module.

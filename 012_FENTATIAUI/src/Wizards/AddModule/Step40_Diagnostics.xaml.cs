@@ -61,7 +61,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 this.uwpModuleDiagnostic.Signals = WizardViewModel.DiagnosticSignals;
                 this.IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
             }
-            else if (WizardViewModel.Module.NetFamily == Model.Common.NetworkFamilies.SimpleDuplex)
+            else if (WizardViewModel.Module.NetFamily == Model.Common.NetworkFamilies.SimpleDupline)
             {
                 uwpModuleSimpleDupHeader.Visibility = Visibility.Visible;
                 this.grdMain.DataContext = WizardViewModel;

@@ -97,7 +97,7 @@ namespace FENTATIA.UI.Wizards.AddModule
 			    return;
 			}
 
-            if (WizardViewModel.Module.NetFamily == NetworkFamilies.SimpleDpl)
+            if (WizardViewModel.Module.NetFamily == NetworkFamilies.SimpleDupline)
             {
                 uwpModuleSimpleDupHeader.Visibility = Visibility.Visible;
                 grdMain.DataContext = WizardViewModel;
@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 return;
             }
 
-            if (WizardViewModel.Module.NetFamily == NetworkFamilies.Wireless)
+            if (WizardViewModel.Module.NetFamily == NetworkFamilies.WiDupline)
             {
                 uwpModuleHeadWireless.Visibility = Visibility.Visible;
                 grdMain.DataContext = WizardViewModel;

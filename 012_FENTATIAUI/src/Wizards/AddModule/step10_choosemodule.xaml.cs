@@ -228,7 +228,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             // This applies when returning to this step with an EgoSlaveModbusDupline module in the
             // Nothing modality. The default fast I/O it had claimed on the selected network is
             // released before a new choice is made.
-            if (WizardViewModel != null && WizardViewModel.Module != null && WizardViewModel.Module.NetFamily == NetworkFamilies.EgoSlaveModbusDupline && WizardViewModel.Modality == Modalities.NotDefined)
+            if (WizardViewModel != null && WizardViewModel.Module != null && WizardViewModel.Module.NetFamily == NetworkFamilies.SimpleDupline && WizardViewModel.Modality == Modalities.NotDefined)
             {
                 if (WizardViewModel.Module is IModuleSimpleDupline)
                     (WizardViewModel.Module as IModuleSimpleDupline).ReleaseDefaultFastIO(WizardViewModel.SelectedNetwork);

@@ -36,7 +36,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
 
 			// Offered only when both Dupline availability checks pass and the last selected
 			// location is not a line location, which requires LastSelectedLocation to be non-null.
-			if (CurrInstallation.NetRepos.IsAvailableDuplineNetwork() && CurrInstallation.NetRepos.IsAvailableNetwork(NetworkFamilies.Dupline) && !_ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation())
+			if (CurrInstallation.NetRepos.IsAvailableDuplineNetwork() && CurrInstallation.NetRepos.IsAvailableNetwork(NetworkFamilies.SmartDupline) && !_ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation())
 			{
 				return true;
 			}

@@ -38,7 +38,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
             // location is not a line location.
             return !CurrInstallation.IsLiveDataEnabled
                    && !CurrInstallation.IsTaskInProgress
-				   && CurrInstallation.NetRepos.IsAvailableNetwork(Model.Common.NetworkFamilies.COMPATIBILITY)
+				   && CurrInstallation.NetRepos.IsAvailableNetwork(Model.Common.NetworkFamilies.SimpleDupline)
 				   && CurrInstallation.NetRepos.IsAvailableDuplineNetwork()
 				   && CurrInstallation.Document.EnableCompatibilityMode
 				   && !_ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation();

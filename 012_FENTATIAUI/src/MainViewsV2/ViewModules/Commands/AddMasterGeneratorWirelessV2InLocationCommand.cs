@@ -37,7 +37,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
             // Compatibility mode is not checked here.
             return !CurrInstallation.IsLiveDataEnabled
                    && !CurrInstallation.IsTaskInProgress
-                   && CurrInstallation.NetRepos.IsAvailableNetwork(Model.Common.NetworkFamilies.WIRELESS_NETWORK_II)
+                   && CurrInstallation.NetRepos.IsAvailableNetwork(Model.Common.NetworkFamilies.WiDupline)
                    && CurrInstallation.NetRepos.IsAvailableDuplineNetwork()
                    && !_ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation();
         }

@@ -62,7 +62,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
             // location.
             return CurrInstallation.IsLiveDataEnabled == false &&
                    CurrInstallation.IsTaskInProgress == false && 
-                   CurrInstallation.NetRepos.IsAvailableNetwork(FENTATIA.Model.Common.NetworkFamilies.Wireless) &&
+                   CurrInstallation.NetRepos.IsAvailableNetwork(FENTATIA.Model.Common.NetworkFamilies.WiDupline) &&
                 CurrInstallation.NetRepos.IsAvailableDuplineNetwork() &&
                 !this._ucModuleViewModel.Context.LastSelectedLocation.IsLineLocation();
         }

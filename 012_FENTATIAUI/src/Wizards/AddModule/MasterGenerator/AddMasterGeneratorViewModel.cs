@@ -251,13 +251,13 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 String result = "Undefined";
                 if (Module.PartNumber == "RS485COM1MASTER" || Module.PartNumber == "RS485COM1SLAVE")
                 {
-                    AdditionaInfo.NetFamilyToManage = NetworkFamilies.SerialModbus;
+                    AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                     AdditionaInfo.RequestedNetwork = "COM_1";
                     return "COM_1";
                 }
                 else if (Module.PartNumber == "RS485COM2MASTER" || Module.PartNumber == "RS485COM2SLAVE")
                 {
-                    AdditionaInfo.NetFamilyToManage = NetworkFamilies.SerialModbus;
+                    AdditionaInfo.NetFamilyToManage = NetworkFamilies.ModbusRTU;
                     AdditionaInfo.RequestedNetwork = "COM_2";
                     return "COM_2";
                 }

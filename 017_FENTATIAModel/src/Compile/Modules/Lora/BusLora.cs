@@ -21,7 +21,7 @@ public class BusLora : BusBase
 
     protected override void OnCompileStart()
     {
-        var lorasys = Project.GetAllNetworks().Where(o => o.NetFamily == NetworkFamilies.Lora).ToList();
+        var lorasys = Project.GetAllNetworks().Where(o => o.NetFamily == NetworkFamilies.LoRa).ToList();
         var moduleUwp = Project.GetAllModules().Where(o => o.GetPartNumber() == "UWPA").ToList();
         // With neither gateways nor nodes there is nothing to check, so no warning is logged.
         if (lorasys.Count == 0 && moduleUwp.Count == 0)  // if not any lora module

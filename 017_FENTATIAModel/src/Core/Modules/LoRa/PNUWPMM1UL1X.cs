@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
         {
             PartNumber = "UWPMM1UL1X";
             Family = ElementFamilies.Module__MasterLora;
-            NetFamily = NetworkFamilies.Lora;
+            NetFamily = NetworkFamilies.LoRa;
             Mode = SubMasterModes.LoRa;
         }
         //=============================================================================

@@ -21,7 +21,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
         {
             PartNumber = "UWPA";
             Family = ElementFamilies.Module__LoRa;
-            NetFamily = NetworkFamilies.Lora;
+            NetFamily = NetworkFamilies.LoRa;
         }
         //=============================================================================
         protected override void OnInitProperties()

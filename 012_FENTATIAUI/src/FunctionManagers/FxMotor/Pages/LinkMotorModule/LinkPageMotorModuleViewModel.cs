@@ -319,7 +319,7 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Pages.LinkMotorModule
 
             // The Sin text is shown only for the networks the link pages show it for (DALI and
             // EnOcean); other network families get an empty, hidden value.
-            if (Module.NetFamily == NetworkFamilies.Dali || Module.NetFamily == NetworkFamilies.Enocean)
+            if (Module.NetFamily == NetworkFamilies.Dali2 || Module.NetFamily == NetworkFamilies.EnOcean)
             {
                 Sin = Module.GetSinTxt();
                 SinVisibility = Visibility.Visible;

@@ -255,7 +255,7 @@ public class LinkPageIGlassViewModelRow : BaseViewModel
         this.IdParent = this.Module.UId;
         // Only the networks the link pages show a SIN for (DALI and EnOcean) show it; other modules
         // keep the empty string and a hidden column.
-        if (this.Module.NetFamily is Model.Common.NetworkFamilies.Dali or Model.Common.NetworkFamilies.Enocean)
+        if (this.Module.NetFamily is Model.Common.NetworkFamilies.Dali2 or Model.Common.NetworkFamilies.EnOcean)
         {
             this.Sin = this.Module.GetSinTxt();
             this.SinVisibility = Visibility.Visible;

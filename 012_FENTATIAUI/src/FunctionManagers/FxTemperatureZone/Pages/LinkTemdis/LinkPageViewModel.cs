@@ -332,7 +332,7 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Pages.LinkTemdis
 			Id = Module.UId;
 			// Only wired and wireless modules show the value from GetSinTxt; others get an empty
 			// string and a hidden column.
-			if (Module.NetFamily == NetworkFamilies.Wired || Module.NetFamily == NetworkFamilies.Wireless)
+			if (Module.NetFamily == NetworkFamilies.SmartDupline || Module.NetFamily == NetworkFamilies.WiDupline)
 			{
 				Sin = Module.GetSinTxt();
 				SinVisibility = Visibility.Visible;
