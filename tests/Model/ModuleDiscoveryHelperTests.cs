@@ -1,6 +1,7 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Project.Serialization;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
 using Xunit;
 
@@ -20,6 +21,8 @@ namespace FENTATIA.Tests.Model
 
             Assert.IsAssignableFrom<IModuleSubMaster>(added);
             Assert.Equal(NetworkFamilies.SimpleDupline, added.NetFamily);
+            // The configuration's JSON export writes the network by its name.
+            Assert.Equal("SimpleDupline", new ModuleJson(added).NetFamily);
             Assert.Same(added, installation[added.UId]);
             Assert.Equal("Bus 1", ((IElement)added).Name);
             installation.Delete((IElement)added);
