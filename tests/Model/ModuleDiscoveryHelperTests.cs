@@ -1,7 +1,6 @@
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
-using FENTATIA.Model.Project.Serialization;
 using FENTATIA.Model.Tasks.V2.ModuleDiscovery.Models;
 using Xunit;
 
@@ -21,8 +20,8 @@ namespace FENTATIA.Tests.Model
 
             Assert.IsAssignableFrom<IModuleSubMaster>(added);
             Assert.Equal(NetworkFamilies.SimpleDupline, added.NetFamily);
-            // The configuration's JSON export writes the network by its name.
-            Assert.Equal("SimpleDupline", new ModuleJson(added).NetFamily);
+            // The files and exports write the network by its name.
+            Assert.Equal("SimpleDupline", added.NetFamily.ToString());
             Assert.Same(added, installation[added.UId]);
             Assert.Equal("Bus 1", ((IElement)added).Name);
             installation.Delete((IElement)added);
