@@ -54,14 +54,14 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
         }
 
         /// <summary>
-        /// Only car-park system, level and main-area nodes can be reset.
+        /// Only car-park system, level and main-area nodes can be reset (the system and the main
+        /// area are both the car park location).
         /// </summary>
         private bool IsCarParkResettableNode(LocationsModulesViewModel locationsModulesViewModel)
         {
             return
                 locationsModulesViewModel.Family == ElementFamilies.Carpark
-                || locationsModulesViewModel.Family == ElementFamilies.Location__Level
-                || locationsModulesViewModel.Family == ElementFamilies.Carpark;
+                || locationsModulesViewModel.Family == ElementFamilies.Location__Level;
         }
 
         public void Execute(object parameter)
