@@ -74,5 +74,17 @@ namespace FENTATIA.Tests.Model
                 admin.MailAddress.Clear();
             }
         }
+
+        [Fact]
+        public void SmsTextHolds160GsmCharactersWithTheEscapedOnesCountedTwiceWhileMailHasNoLimit()
+        {
+            var sms = FENTATIA.Model.Helpers.SmsStringParseHelper.GetInstance();
+            string text = new string('a', 157) + "{";
+
+            Assert.Equal(1, sms.GetRemainCharNumbers(text, false));
+            Assert.False(sms.IsMaxNumberOfCharacterReached(text, false));
+            Assert.True(sms.IsMaxNumberOfCharacterReached(text + "b", false));
+            Assert.False(sms.IsMaxNumberOfCharacterReached(text + "b", true));
+        }
     }
 }

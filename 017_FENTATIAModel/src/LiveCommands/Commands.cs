@@ -175,5 +175,8 @@ namespace FENTATIA.Model.LiveCommands {
         // force its value.
         SetupCounter,
         ForceCounterValue,
+        // The gas alarm's events the SMS setup leaves out of the water and smoke alarms' actions.
+        GasDetected,
+        GasRestore,
     }
 }

@@ -14,6 +14,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.LiveCommands;
 using FENTATIA.Model.Options;
 using FENTATIA.UI.Extensions;
+using Key = System.Windows.Input.Key;
 namespace FENTATIA.UI.Windows.SmsSetup
 {
   /// <summary>
@@ -214,7 +215,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
 
       // Each branch sets the spinner ranges per function for outgoing messages. -1 is always a
       // valid minimum and the starting value, and elsewhere it means "nothing chosen yet".
-      if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__Rollerblind001.ToString() & isOutgoingSms)
+      if (this.CurrentFx.PartNumber == PartNumbersString.FN__Rollerblind001 & isOutgoingSms)
       {
         var currentReplyWork = Installation[iElement.UId] as ISignal;
         //rep 243 movement tilting
@@ -253,7 +254,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
       }
       else
       {
-        if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__Rollerblind002.ToString() & isOutgoingSms)
+        if (this.CurrentFx.PartNumber == PartNumbersString.FN__Rollerblind002 & isOutgoingSms)
         {
           var currentReplyWork = Installation[iElement.UId] as ISignal;
           if (currentReplyWork != null && (int)currentReplyWork.CurrentWorkMode == 243)
@@ -289,7 +290,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
         }
         else
         {
-          if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__WindowControl001.ToString() & isOutgoingSms)
+          if (this.CurrentFx.PartNumber == PartNumbersString.FN__WindowControl001 & isOutgoingSms)
           {
             var currentReplyWork = Installation[iElement.UId] as ISignal;
             // WindowControl001 checks mode 244 instead of 243 to pick the -1..100 range.
@@ -326,7 +327,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
           else
           {
-            if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__IntruderMain001.ToString() & isOutgoingSms)
+            if (this.CurrentFx.PartNumber == PartNumbersString.FN__IntruderMain001 & isOutgoingSms)
             {
               this.IsCustomSpinEditToManage = true;
               this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value
@@ -343,7 +344,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
             }
             else
             {
-              if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__IntruderSec002.ToString() & isOutgoingSms)
+              if (this.CurrentFx.PartNumber == PartNumbersString.FN__IntruderSec002 & isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
 
@@ -359,7 +360,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;//Clone current level
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__TempZone001.ToString() & isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__TempZone001 & isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
                 this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value
@@ -375,7 +376,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinMovement.Value = -1;
                 this.spinTilting.Value = -1;
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005 && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
                 this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value
@@ -390,7 +391,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;//Clone current level
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__Multigate001.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__Multigate001 && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
                 this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value
@@ -403,7 +404,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;//Clone current level
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__HourCounting001.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__HourCounting001 && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
 
@@ -419,7 +420,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;//Clone current level
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__Counter001.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__Counter001 && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
                 // The counter is the only branch whose spinner minimum is 0. Setting the value to
@@ -434,7 +435,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__SmartLight.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__SmartLight && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
 
@@ -450,7 +451,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 this.spinTilting.Value = -1;
                 this.spinAction.Value = -1;
               }
-              else if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__AstronomicalClock.ToString() && isOutgoingSms)
+              else if (this.CurrentFx.PartNumber == PartNumbersString.FN__AstronomicalClock && isOutgoingSms)
               {
                 this.IsCustomSpinEditToManage = true;
 
@@ -468,7 +469,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
               }
               else
               {
-                if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__Rollerblind001.ToString() && !isOutgoingSms)
+                if (this.CurrentFx.PartNumber == PartNumbersString.FN__Rollerblind001 && !isOutgoingSms)
                 {
                   IsTiltRollerCurrentPosition = true;
                 }
@@ -571,12 +572,12 @@ namespace FENTATIA.UI.Windows.SmsSetup
       // VirtualizeMessage is always the first action. That keeps the saved SelectedIndexAction of
       // other commands shifted by one, so the order here must stay fixed for edited rows to
       // restore correctly.
-      commandEventList.Add(Commands.VirtualizeMessage, new LiveCommand(CurrentFx, Commands.VirtualizeMessage, ParameterEditorTypes.Unspecified, true));
+      commandEventList.Add(Commands.GetFxState, new LiveCommand(CurrentFx, Commands.GetFxState, ParameterEditorTypes.Unknown, true));
 
       foreach (KeyValuePair<Commands, LiveCommand> kvPair in (CurrentFx as ISignalProvider).AvailableLiveCommands)
       {
         // If select Water or Smoke alarm sensor, remove the command (if exist) Gas detected or Gas detected restore respectively
-        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersEnum.FN__WaterAlarm001.ToString() || (CurrentFx as ISignalProvider).PartNumber == PartNumbersEnum.FN__SmokeAlarm001.ToString())
+        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__WaterAlarm001 || (CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__SmokeAlarm001)
         {
           if (kvPair.Key == Commands.GasDetected || kvPair.Key == Commands.GasRestore)
           {
@@ -584,7 +585,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
         }
 
-        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersEnum.FN__Counter001.ToString() && kvPair.Key == Commands.Tare)
+        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Counter001 && kvPair.Key == Commands.SetupCounter)
         {
           continue;
         }
@@ -606,57 +607,57 @@ namespace FENTATIA.UI.Windows.SmsSetup
       // for incoming ones. Unlisted part numbers change no visibility.
       switch ((CurrentFx as ISignalProvider).PartNumber)
       {
-        case Function.PartNumberFN__IntruderSec002:
-        case Function.PartNumberFN__Multigate001v2:
-        case Function.PartNumberFN__TempSysCool001:
-        case Function.PartNumberFN__TempSysHeat002:
-        case Function.PartNumberFN__Rollerblind010:
-        case Function.PartNumberFN__FastDisplay001:
-        case Function.PartNumberFN__FnIndicator001:
-        case Function.PartNumberFN__LGT002:
-        case Function.PartNumberFN__LGT014:
-        case Function.PartNumberFN__Dpo001:
-        case Function.PartNumberFN__Mzc001:
-        case Function.PartNumberFN__Switch:
-        case Function.PartNumberFN_LightGroupCommand001:
-        case Function.PartNumberFN__AnalogComparator001:
-        case Function.PartNumberFN__LightLevel001:
-        case Function.PartNumberFN__Multipulse001:
-        case Function.PartNumberFN__SmokeAlarm001:
-        case Function.PartNumberFN__WaterAlarm001:
-        case Function.PartNumberFN__CarHeating001:
-        case Function.PartNumberCalendar_Function:
-        case Function.PartNumberFN__MuliPulseFunction001:
-        case Function.PartNumberCalendar_Medium_Priority:
-        case Function.PartNumberFN__DigitalThermostat010:
-        case Function.PartNumberFN__Multigate001:
-        case Function.PartNumberFN__SCHEDULER002:
-        case Function.PartNumberFN__WindSpeed001:
-        case Function.PartNumberFN__Playback001:
-        case Function.PartNumberFN__Sequence001:
-        case Function.PartNumberFN__TempZone001:
-        case Function.PartNumberFN__Database001:
-        case Function.PartNumberFN__SimulatedHabitation001:
-        case Function.PartNumberFN__SIREN001:
-        case Function.PartNumberFN__Timer001:
-        case Function.PartNumberFN__Timer002:
-        case Function.PartNumberFN__Timer003:
-        case Function.PartNumberFN__FnSms001:
-        case Function.PartNumberFN__TempReg001:
-        case Function.PartNumberFN__TempSys001:
-        case Function.PartNumberFN__TempSys002:
-        case Function.PartNumberFN__TempSys003:
-        case Function.PartNumberFN__Counter001:
-        case Function.PartNumberFN__SmartLight:
-        case Function.PartNumberFN__IntruderMain001:
-        case Function.PartNumberFN__HumidityLevel001:
-        case Function.PartNumberFN__WindowControl010:
-        case Function.PartNumberCalendar_High_Priority:
-        case Function.PartNumberCalendar_Low_Priority:
-        case Function.PartNumberFN__DimmerSequence001:
-        case Function.PartNumberFN__AstronomicalClock:
-        case Function.PartNumberFN__TemperatureRegulation010:
-        case Function.PartNumberFN__Program:
+        case PartNumbersString.FN__IntruderSec002:
+        case PartNumbersString.FN__Multigate001v2:
+        case PartNumbersString.FN__TempSysCool001:
+        case PartNumbersString.FN__TempSysHeat002:
+        case PartNumbersString.FN__Rollerblind010:
+        case PartNumbersString.FN__FastDisplay001:
+        case PartNumbersString.FN__Indicator001:
+        case PartNumbersString.FN__LGT002:
+        case PartNumbersString.FN__LGT014:
+        case PartNumbersString.FN__Dpo001:
+        case PartNumbersString.FN__Mzc001:
+        case PartNumbersString.FN__Switch:
+        case PartNumbersString.FN_LightGroupCommand001:
+        case PartNumbersString.FN__AnalogComparator001:
+        case PartNumbersString.FN__LightLevel001:
+        case PartNumbersString.FN__Multipulse001:
+        case PartNumbersString.FN__SmokeAlarm001:
+        case PartNumbersString.FN__WaterAlarm001:
+        case PartNumbersString.FN__CarHeating001:
+        case PartNumbersString.Calendar_Function:
+        case PartNumbersString.FN__MuliPulseFunction001:
+        case PartNumbersString.Calendar_Medium_Priority:
+        case PartNumbersString.FN__DigitalThermostat010:
+        case PartNumbersString.FN__Multigate001:
+        case PartNumbersString.FN__SCHEDULER002:
+        case PartNumbersString.FN__WindSpeed001:
+        case PartNumbersString.FN__Playback001:
+        case PartNumbersString.FN__Sequence001:
+        case PartNumbersString.FN__TempZone001:
+        case PartNumbersString.FN__Database001:
+        case PartNumbersString.FN__SimulatedHabitation001:
+        case PartNumbersString.FN__SIREN001:
+        case PartNumbersString.FN__Timer001:
+        case PartNumbersString.FN__Timer002:
+        case PartNumbersString.FN__Timer003:
+        case PartNumbersString.FN__FnSms001:
+        case PartNumbersString.FN__TempReg001:
+        case PartNumbersString.FN__TempSys001:
+        case PartNumbersString.FN__TempSys002:
+        case PartNumbersString.FN__TempSys003:
+        case PartNumbersString.FN__Counter001:
+        case PartNumbersString.FN__SmartLight:
+        case PartNumbersString.FN__IntruderMain001:
+        case PartNumbersString.FN__HumidityLevel001:
+        case PartNumbersString.FN__WindowControl010:
+        case PartNumbersString.Calendar_High_Priority:
+        case PartNumbersString.Calendar_Low_Priority:
+        case PartNumbersString.FN__DimmerSequence001:
+        case PartNumbersString.FN__AstronomicalClock:
+        case PartNumbersString.FN__TemperatureRegulation010:
+        case PartNumbersString.FN__Program:
           stkOutgoingActionTilt.Visibility = Visibility.Hidden;
           if (isOutgoingSms)
           {
@@ -671,12 +672,12 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
           break;
 
-        case Function.PartNumberFN__Rollerblind001:
-        case Function.PartNumberFN__Rollerblind002:
-        case Function.PartNumberFN__LGT004:
-        case Function.PartNumberFN__LGT005:
-        case Function.PartNumberFN__HourCounting001:
-        case Function.PartNumberFN__WindowControl001:
+        case PartNumbersString.FN__Rollerblind001:
+        case PartNumbersString.FN__Rollerblind002:
+        case PartNumbersString.FN__LGT004:
+        case PartNumbersString.FN__LGT005:
+        case PartNumbersString.FN__HourCounting001:
+        case PartNumbersString.FN__WindowControl001:
           ManageVisibilityForSpinEdit();
           break;
 
@@ -685,7 +686,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
       }
       // For Rollerblind001 outside tilt mode, the saved command value is a word, and only its
       // movement part is shown. In tilt mode both parts are unpacked into the two spinners.
-      if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersEnum.FN__Rollerblind001.ToString())
+      if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Rollerblind001)
       {
         if (IsTiltRollerCurrentPosition == false)
         {
@@ -711,7 +712,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
         }
       }
-      else if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersEnum.FN__Counter001.ToString())
+      else if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Counter001)
       {
         if (selectedCommandValue != null)
         {
@@ -796,7 +797,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
       // value. This must run again on every selection change.
       switch ((CurrentFx as ISignalProvider).PartNumber)
       {
-        case Function.PartNumberFN__Rollerblind001:
+        case PartNumbersString.FN__Rollerblind001:
           if (IsTiltRollerCurrentPosition)
           {
             this.stkOutgoingAction.Visibility = Visibility.Hidden;
@@ -814,8 +815,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 if ((cmbActions.SelectedValue is LiveCommandRoller))
                 {
                   var localSelectedAction = cmbActions.SelectedValue as LiveCommandRoller;
-                  if (localSelectedAction.Command == Commands.GoToMovementPercentage ||
-                    localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.SetAltPosition)
+                  if (localSelectedAction.Command == Commands.Movement ||
+                    localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.Tilt)
                   {
                     this.stkOutgoingActionTilt.Visibility = Visibility.Visible;
                   }
@@ -852,8 +853,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
                 if ((cmbActions.SelectedValue is LiveCommandRoller))
                 {
                   var localSelectedAction = cmbActions.SelectedValue as LiveCommandRoller;
-                  if (localSelectedAction.Command == Commands.GoToMovementPercentage ||
-                    localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.SetAltPosition)
+                  if (localSelectedAction.Command == Commands.Movement ||
+                    localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.Tilt)
                   {
                     this.stkOutgoingAction.Visibility = Visibility.Visible;
                   }
@@ -875,7 +876,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
           break;
 
-        case Function.PartNumberFN__LGT005:
+        case PartNumbersString.FN__LGT005:
           this.stkOutgoingActionTilt.Visibility = Visibility.Hidden;
           //only command action now is editable
           if (this.IsOutgoingSms)
@@ -891,7 +892,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
             {
               if ((cmbActions.SelectedValue is LiveCommandDimmer))
               {
-                if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.GoToLevelProgressive)
+                if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.Lux)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -903,8 +904,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
               else if ((cmbActions.SelectedValue is LiveCommandRoller))
               {
                 var localSelectedAction = cmbActions.SelectedValue as LiveCommandRoller;
-                if (localSelectedAction.Command == Commands.GoToLevelProgressive ||
-                  localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.SetAltPosition)
+                if (localSelectedAction.Command == Commands.Lux ||
+                  localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.Tilt)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -915,7 +916,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
               }
               else if ((cmbActions.SelectedValue is LiveCommandWindow))
               {
-                if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.GoToLevelProgressive)
+                if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.Lux)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -936,7 +937,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
           break;
 
-        case Function.PartNumberFN__HourCounting001:
+        case PartNumbersString.FN__HourCounting001:
           this.stkOutgoingActionTilt.Visibility = Visibility.Hidden;
           //only command action now is editable
           if (this.IsOutgoingSms)
@@ -952,7 +953,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
             {
               if ((cmbActions.SelectedValue is LiveCommandTwin))
               {
-                if ((cmbActions.SelectedValue as LiveCommandTwin).Command == Commands.SetCounting)
+                if ((cmbActions.SelectedValue as LiveCommandTwin).Command == Commands.SetWorkHour)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -972,9 +973,9 @@ namespace FENTATIA.UI.Windows.SmsSetup
             }
           }
           break;
-        case Function.PartNumberFN__Rollerblind002:
-        case Function.PartNumberFN__LGT004:
-        case Function.PartNumberFN__WindowControl001:
+        case PartNumbersString.FN__Rollerblind002:
+        case PartNumbersString.FN__LGT004:
+        case PartNumbersString.FN__WindowControl001:
           this.stkOutgoingActionTilt.Visibility = Visibility.Hidden;
           //only command action now is editable
           if (this.IsOutgoingSms)
@@ -990,7 +991,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
             {
               if ((cmbActions.SelectedValue is LiveCommandDimmer))
               {
-                if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.GoToMovementPercentage)
+                if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.Percentage)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -1002,8 +1003,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
               else if ((cmbActions.SelectedValue is LiveCommandRoller))
               {
                 var localSelectedAction = cmbActions.SelectedValue as LiveCommandRoller;
-                if (localSelectedAction.Command == Commands.GoToMovementPercentage ||
-                  localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.SetAltPosition)
+                if (localSelectedAction.Command == Commands.Movement ||
+                  localSelectedAction.Command == Commands.Stop || localSelectedAction.Command == Commands.Tilt)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -1014,7 +1015,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
               }
               else if ((cmbActions.SelectedValue is LiveCommandWindow))
               {
-                if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.GoToMovementPercentage)
+                if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.Movement)
                 {
                   this.stkOutgoingAction.Visibility = Visibility.Visible;
                 }
@@ -1045,12 +1046,12 @@ namespace FENTATIA.UI.Windows.SmsSetup
       Visibility retValue = Visibility.Collapsed;
       switch (partNumbersEnum)
       {
-        case PartNumbersEnum.FN__LGT005:
-        case PartNumbersEnum.FN__LGT004:
+        case PartNumbersString.FN__LGT005:
+        case PartNumbersString.FN__LGT004:
           retValue = Visibility.Visible; break;
-        case PartNumbersEnum.FN__Rollerblind001:
+        case PartNumbersString.FN__Rollerblind001:
           retValue = Visibility.Visible; break;
-        case PartNumbersEnum.FN__Rollerblind002:
+        case PartNumbersString.FN__Rollerblind002:
           break;
       }
       return retValue;
@@ -1144,8 +1145,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
         // ManageComboSpinVisibility only ever fills it with LiveCommand values.
         LiveCommand SelectedAction = (LiveCommand)cmbActions.SelectedValue;
 
-        if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT004.ToString() ||
-           this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString() || this.CurrentFx.PartNumber == PartNumbersEnum.FN__HourCounting001.ToString())
+        if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT004 ||
+           this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005 || this.CurrentFx.PartNumber == PartNumbersString.FN__HourCounting001)
         {
           // A localValue of -1 means "no numeric code". SelectedActionString then keeps the
           // command name, or its earlier value for cases that set nothing.
@@ -1154,39 +1155,39 @@ namespace FENTATIA.UI.Windows.SmsSetup
           {
             // The fixed codes 0..5 and 30001/30002 are written into SelectedActionString in place
             // of the command name for these three part numbers.
-            case Commands.On: localValue = 0; break;
-            case Commands.SetL1: localValue = 1; break;
-            case Commands.SetL2: localValue = 2; break;
-            case Commands.SetL3: localValue = 3; break;
-            case Commands.Fan1: localValue = 4; break;
-            case Commands.Fan2: localValue = 5; break;
+            case Commands.TurnOff: localValue = 0; break;
+            case Commands.S1: localValue = 1; break;
+            case Commands.S2: localValue = 2; break;
+            case Commands.S3: localValue = 3; break;
+            case Commands.S4: localValue = 4; break;
+            case Commands.S5: localValue = 5; break;
 
-            case Commands.GoToMovementPercentage:
-            case Commands.GoToLevelProgressive:
+            case Commands.Percentage:
+            case Commands.Lux:
               localValue = Convert.ToInt32(spinAction.Value);
               break;
-            case Commands.Timer:
-              if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT004.ToString())
+            case Commands.SequenceA:
+              if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT004)
               {
                 localValue = 30001; break;
               }
-              else if ((this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString()))
+              else if ((this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005))
               {
                 localValue = 30001; break;
               }
               else
               {
-                // For HourCounting001, Timer and Manual leave localValue at -1, so
+                // For HourCounting001, SequenceA and SequenceB leave localValue at -1, so
                 // SelectedActionString is not set for them here.
                 break;// for hourcounting001 we maintain spinedit set to - 1 for tiemr
               }
 
-            case Commands.Manual:
-              if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT004.ToString())
+            case Commands.SequenceB:
+              if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT004)
               {
                 localValue = 30002; break;
               }
-              else if ((this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString()))
+              else if ((this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005))
               {
                 localValue = 30002; break;
               }
@@ -1194,11 +1195,11 @@ namespace FENTATIA.UI.Windows.SmsSetup
               {
                 break;// for hourcounting001 we maintain spinedit set to - 1 for tiemr
               }
-            case Commands.Tare:
-            case Commands.SetCounting:
+            case Commands.SetupCounter:
+            case Commands.SetWorkHour:
               localValue = Convert.ToInt32(spinAction.Value);
               break;
-            case Commands.VirtualizeMessage:
+            case Commands.GetFxState:
               this.SelectedActionString = FENTATIA.Model.Helpers.LiveCommandsHelper.GetCommandName(SelectedAction.Command);
               break;
             case Commands.None:
@@ -1236,8 +1237,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
         double liveValue = Convert.ToDouble(spinAction.Value);
         if (this.CurrentFx != null)
         {
-          if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT004.ToString() ||
-           this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString())
+          if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT004 ||
+           this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005)
           {
             this.SelectedActionStringToDisplay = this.SelectedActionString = this.CurrentFx.StateLabel.GetLiveLabel(liveValue);
           }
@@ -1256,7 +1257,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
       }
 
       ///CUSTOM MANAGE FX 
-      if (this.CurrentFx.PartNumber != PartNumbersEnum.FN__Rollerblind001.ToString())
+      if (this.CurrentFx.PartNumber != PartNumbersString.FN__Rollerblind001)
       {
         SelectedCommandValue = (int)spinAction.Value;
       }
@@ -1319,7 +1320,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           {
             if ((cmbActions.SelectedValue is LiveCommandDimmer))
             {
-              if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.GoToMovementPercentage && this.spinAction.Value == -1)
+              if ((cmbActions.SelectedValue as LiveCommandDimmer).Command == Commands.Percentage && this.spinAction.Value == -1)
               {
                 isEnabled = false;
               }
@@ -1329,15 +1330,15 @@ namespace FENTATIA.UI.Windows.SmsSetup
               var localSelectedAction = cmbActions.SelectedValue as LiveCommandRoller;
               // A roller command that takes a position blocks confirm only when all three spinners
               // are still -1. A value in any one of them is enough.
-              if ((localSelectedAction.Command == Commands.GoToMovementPercentage || localSelectedAction.Command == Commands.Stop ||
-                localSelectedAction.Command == Commands.SetAltPosition) && (this.spinAction.Value == -1 && this.spinTilting.Value == -1 && this.spinMovement.Value == -1))
+              if ((localSelectedAction.Command == Commands.Movement || localSelectedAction.Command == Commands.Stop ||
+                localSelectedAction.Command == Commands.Tilt) && (this.spinAction.Value == -1 && this.spinTilting.Value == -1 && this.spinMovement.Value == -1))
               {
                 isEnabled = false;
               }
             }
             else if ((cmbActions.SelectedValue is LiveCommandWindow))
             {
-              if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.GoToMovementPercentage && this.spinAction.Value == -1
+              if ((cmbActions.SelectedValue as LiveCommandWindow).Command == Commands.Movement && this.spinAction.Value == -1
                 && this.spinTilting.Value == -1 && this.spinMovement.Value == -1)
               {
                 isEnabled = false;
@@ -1361,13 +1362,13 @@ namespace FENTATIA.UI.Windows.SmsSetup
       double newButOldValue = Convert.ToDouble(e.NewValue);
       if (this.CurrentFx != null)
       {
-        if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT004.ToString())
+        if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT004)
         {
           this.lblActionSpin.Content = this.CurrentFx.StateLabel.GetLiveLabel(newButOldValue);
         }
         else
         {
-          if (this.CurrentFx.PartNumber == PartNumbersEnum.FN__LGT005.ToString())
+          if (this.CurrentFx.PartNumber == PartNumbersString.FN__LGT005)
           {
             if (IsOutgoingSms)
             {
