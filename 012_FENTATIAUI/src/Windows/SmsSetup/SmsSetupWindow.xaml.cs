@@ -569,7 +569,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
     private void ManageComboSpinVisibility(IFunction CurrentFx, bool isOutgoingSms, SmsConfigurationOptions selectedRowForEdit, int? selectedCommandValue = null, int? selectedAction = null)
     {
       var commandEventList = new Dictionary<Commands, LiveCommand>();
-      // VirtualizeMessage is always the first action. That keeps the saved SelectedIndexAction of
+      // GetFxState (the state reply) is always the first action. That keeps the saved SelectedIndexAction of
       // other commands shifted by one, so the order here must stay fixed for edited rows to
       // restore correctly.
       commandEventList.Add(Commands.GetFxState, new LiveCommand(CurrentFx, Commands.GetFxState, ParameterEditorTypes.Unknown, true));
