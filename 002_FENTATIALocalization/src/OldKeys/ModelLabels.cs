@@ -4270,6 +4270,26 @@ namespace FENTATIA.Localization.OldKeys
         public static readonly Key AdditionalParameter = nameof(AdditionalParameter);
         public static readonly Key AdditionalParameter2 = nameof(AdditionalParameter2);
         public static readonly Key AdditionalParameter3 = nameof(AdditionalParameter3);
+        // The smart light wizard's phase-cut angle types and dimming curves.
+        public static readonly Key AngleTypeAuto = nameof(AngleTypeAuto);
+        public static readonly Key AngleTypeTrailingEdge = nameof(AngleTypeTrailingEdge);
+        public static readonly Key AngleTypeLeadingEdge = nameof(AngleTypeLeadingEdge);
+        public static readonly Key DimmingCurveMin30_max150 = nameof(DimmingCurveMin30_max150);
+        public static readonly Key DimmingCurveMin20_max150 = nameof(DimmingCurveMin20_max150);
+        public static readonly Key DimmingCurveMin25_max150 = nameof(DimmingCurveMin25_max150);
+        public static readonly Key DimmingCurveMin35_max150 = nameof(DimmingCurveMin35_max150);
+        public static readonly Key DimmingCurveMin40_max150 = nameof(DimmingCurveMin40_max150);
+        public static readonly Key DimmingCurveMin45_max150 = nameof(DimmingCurveMin45_max150);
+        public static readonly Key DimmingCurveMin50_max150 = nameof(DimmingCurveMin50_max150);
+        public static readonly Key DimmingCurveMin55_max150 = nameof(DimmingCurveMin55_max150);
+        public static readonly Key DimmingCurveMin60_max150 = nameof(DimmingCurveMin60_max150);
+        public static readonly Key DimmingCurveRlcTrailingWired = nameof(DimmingCurveRlcTrailingWired);
+        public static readonly Key DimmingCurveLed1WiredHalersTrailing = nameof(DimmingCurveLed1WiredHalersTrailing);
+        public static readonly Key DimmingCurveLed2RlcLeadingWiredPhilips = nameof(DimmingCurveLed2RlcLeadingWiredPhilips);
+        public static readonly Key DimmingCurveLed3WiredOsramLeading = nameof(DimmingCurveLed3WiredOsramLeading);
+        public static readonly Key DimmingCurveLedBeWiredLeading = nameof(DimmingCurveLedBeWiredLeading);
+        public static readonly Key DimmingCurveLedUkWiredTraling = nameof(DimmingCurveLedUkWiredTraling);
+        public static readonly Key DimmingCurveCustom = nameof(DimmingCurveCustom);
 
         /// <summary>
         /// This nested class holds the device command and response messages, with its own Key and

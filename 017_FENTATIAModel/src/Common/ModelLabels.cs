@@ -1580,6 +1580,26 @@ namespace FENTATIA.Model.Common
         LabelWhenDown,
         // The recipient the SMS and mail function wizards show for actions sent to all recipients.
         All_recipients,
-        AllRecipients
+        AllRecipients,
+        // The smart light wizard's phase-cut angle types and dimming curves.
+        AngleTypeAuto,
+        AngleTypeTrailingEdge,
+        AngleTypeLeadingEdge,
+        DimmingCurveMin30_max150,
+        DimmingCurveMin20_max150,
+        DimmingCurveMin25_max150,
+        DimmingCurveMin35_max150,
+        DimmingCurveMin40_max150,
+        DimmingCurveMin45_max150,
+        DimmingCurveMin50_max150,
+        DimmingCurveMin55_max150,
+        DimmingCurveMin60_max150,
+        DimmingCurveRlcTrailingWired,
+        DimmingCurveLed1WiredHalersTrailing,
+        DimmingCurveLed2RlcLeadingWiredPhilips,
+        DimmingCurveLed3WiredOsramLeading,
+        DimmingCurveLedBeWiredLeading,
+        DimmingCurveLedUkWiredTraling,
+        DimmingCurveCustom
     }
 }

@@ -70,24 +70,24 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
             Step07DicAngleType = new Dictionary<AngleType, string>();
 
             Step07DicAngleType.Add(AngleType.Auto, ModelLabels.AngleTypeAuto.Localize());
-            Step07DicAngleType.Add(AngleType.TrailingEdge, ModelLabels.AngleTypeTrailingEdge.Localize());
-            Step07DicAngleType.Add(AngleType.LeadingEdge, ModelLabels.AngleTypeLeadingEdge.Localize());
+            Step07DicAngleType.Add(AngleType.Trailing, ModelLabels.AngleTypeTrailingEdge.Localize());
+            Step07DicAngleType.Add(AngleType.Leading, ModelLabels.AngleTypeLeadingEdge.Localize());
 
-            Step07DicDimmerCurveType.Add(DimmingCurve.Logarithmic, ModelLabels.DimmingCurveLogarithmic.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Exponential, ModelLabels.DimmingCurveExponential.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Linear, ModelLabels.DimmingCurveLinear.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset01, ModelLabels.DimmingCurvePreset01.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset02, ModelLabels.DimmingCurvePreset02.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset03, ModelLabels.DimmingCurvePreset03.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset04, ModelLabels.DimmingCurvePreset04.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset05, ModelLabels.DimmingCurvePreset05.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset06, ModelLabels.DimmingCurvePreset06.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset07, ModelLabels.DimmingCurvePreset07.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset08, ModelLabels.DimmingCurvePreset08.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset09, ModelLabels.DimmingCurvePreset09.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset10, ModelLabels.DimmingCurvePreset10.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset11, ModelLabels.DimmingCurvePreset11.Localize());
-            Step07DicDimmerCurveType.Add(DimmingCurve.Preset12, ModelLabels.DimmingCurvePreset12.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min30_max150, ModelLabels.DimmingCurveMin30_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min20_max150, ModelLabels.DimmingCurveMin20_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min25_max150, ModelLabels.DimmingCurveMin25_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min35_max150, ModelLabels.DimmingCurveMin35_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min40_max150, ModelLabels.DimmingCurveMin40_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min45_max150, ModelLabels.DimmingCurveMin45_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min50_max150, ModelLabels.DimmingCurveMin50_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min55_max150, ModelLabels.DimmingCurveMin55_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Min60_max150, ModelLabels.DimmingCurveMin60_max150.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.RlcTrailingWired, ModelLabels.DimmingCurveRlcTrailingWired.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Led1WiredHalersTrailing, ModelLabels.DimmingCurveLed1WiredHalersTrailing.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Led2RlcLeadingWiredPhilips, ModelLabels.DimmingCurveLed2RlcLeadingWiredPhilips.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.Led3WiredOsramLeading, ModelLabels.DimmingCurveLed3WiredOsramLeading.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.LedBeWiredLeading, ModelLabels.DimmingCurveLedBeWiredLeading.Localize());
+            Step07DicDimmerCurveType.Add(DimmingCurve.LedUkWiredTraling, ModelLabels.DimmingCurveLedUkWiredTraling.Localize());
             Step07DicDimmerCurveType.Add(DimmingCurve.Custom, ModelLabels.DimmingCurveCustom.Localize());
 
             Step99ObsDiagnosticSignals = new ObservableCollection<FunctionStateViewModel>();
@@ -210,8 +210,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
         /// </summary>
         public void UpdateStepVisibility(SmartLightWorkModes workMode)
         {
-            // The colour table is offered only for the two Dim07VDigital modes.
-            if (workMode == SmartLightWorkModes.Dim07VDigital || workMode == SmartLightWorkModes.Dim07VDigitalFixAngle)
+            // The colour table is offered only for the two DALI type 8 colour modes.
+            if (workMode == SmartLightWorkModes.DimmerWithColour_Dali8 || workMode == SmartLightWorkModes.ConstantWithColour_Dali8)
             {
                 this.WizardController.PageIsSystemAvailable("Step10ColorTable"); 
             }
@@ -220,8 +220,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
                 this.WizardController.PageIsNotSystemAvailable("Step10ColorTable");
             }
 
-            // The relay power supply page is offered only for the two "_Rele1" modes.
-            if (workMode == SmartLightWorkModes.Dim07VDigitalFixAngle_Rele1 || workMode == SmartLightWorkModes.DimDaliDT8_Rele1)
+            // The relay power supply page is offered only for the two 1-10 V modes.
+            if (workMode == SmartLightWorkModes.Dimmer_10V || workMode == SmartLightWorkModes.Constant_10V)
             {
                 this.WizardController.PageIsSystemAvailable("Step09RelePowerSupply");
             }
@@ -230,9 +230,9 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
                 this.WizardController.PageIsNotSystemAvailable("Step09RelePowerSupply");
             }
 
-            // The SmartDupline and WiDup modes hide the slave zone outputs, the master glass
+            // The Smart Dupline and Widup modes hide the slave zone outputs, the master glass
             // switch interface and the recovery signal. All other modes show them.
-            if (workMode == SmartLightWorkModes.SmartDuplineBasic || workMode == SmartLightWorkModes.SmartDuplineEnhanced || workMode == SmartLightWorkModes.WiDup)
+            if (workMode == SmartLightWorkModes.Dimmer_SmartDupline || workMode == SmartLightWorkModes.Constant_SmartDupline || workMode == SmartLightWorkModes.Dimmer_Widup || workMode == SmartLightWorkModes.Constant_Widup)
             {
                 this.WizardController.PageIsNotSystemAvailable("Step04ControllerOutputSlaveZone1");
                 this.WizardController.PageIsNotSystemAvailable("Step05ControllerOutputSlaveZone2");
@@ -246,8 +246,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
                 this.WizardController.PageIsSystemAvailable("Step20MasterGlassSwitchInterface");
                 this.WizardController.PageIsSystemAvailable("Step22RecoverySignal");
             }
-            // WiDup additionally hides the corridor light page and both start/stop sequence pages.
-            if (workMode == SmartLightWorkModes.WiDup)
+            // Widup additionally hides the corridor light page and both start/stop sequence pages.
+            if (workMode == SmartLightWorkModes.Dimmer_Widup || workMode == SmartLightWorkModes.Constant_Widup)
             {
                 this.WizardController.PageIsNotSystemAvailable("Step15CorridorLight");
                 this.WizardController.PageIsNotSystemAvailable("Step16SequenceAStartStop");
@@ -261,7 +261,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
             }
             // Group adjustment needs one of these four modes and at least one signal consumed by
             // either output zone; otherwise it is hidden.
-            if ((workMode == SmartLightWorkModes.DimDaliDT6 || workMode == SmartLightWorkModes.Dim07VDigitalFixAngle || workMode == SmartLightWorkModes.Dim07VDigital || workMode == SmartLightWorkModes.ConstantOnOff))
+            if ((workMode == SmartLightWorkModes.Dimmer_Dali || workMode == SmartLightWorkModes.ConstantWithColour_Dali8 || workMode == SmartLightWorkModes.DimmerWithColour_Dali8 || workMode == SmartLightWorkModes.Constant_Dali))
             {
                 if (this.FxModel.OutputZone1.ConsumedSignalsCount() > 0 || this.FxModel.OutputZone2.ConsumedSignalsCount() > 0)
                 {
@@ -290,7 +290,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
         /// </summary>
         public void UpdateStepVisibilityForGroupAdjustment(SmartLightWorkModes workMode)
         {
-            if ((workMode == SmartLightWorkModes.DimDaliDT6 || workMode == SmartLightWorkModes.Dim07VDigitalFixAngle || workMode == SmartLightWorkModes.Dim07VDigital || workMode == SmartLightWorkModes.ConstantOnOff))
+            if ((workMode == SmartLightWorkModes.Dimmer_Dali || workMode == SmartLightWorkModes.ConstantWithColour_Dali8 || workMode == SmartLightWorkModes.DimmerWithColour_Dali8 || workMode == SmartLightWorkModes.Constant_Dali))
             {
                 if (this.FxModel.OutputZone1.ConsumedSignalsCount() > 0 || this.FxModel.OutputZone2.ConsumedSignalsCount() > 0)
                 {

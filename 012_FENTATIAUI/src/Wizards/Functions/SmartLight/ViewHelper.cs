@@ -192,8 +192,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 
 			// Plain int-to-enum casts. A stored number with no matching member passes through
 			// unchanged, and save casts it back to int.
-			viewModel.Step07SelectedDimmingCurveCurrentValue = (DimmingCurve)model.SmartLightSelectedDimmingCurve.Content.Value;
-			viewModel.Step07SelectedAngleTypeCurrentValue = (AngleType)model.SmartLightSelectedAngleType.Content.Value;
+			viewModel.Step07SelectedDimmingCurveCurrentValue = (CustomPoints.DimmingCurve)model.SmartLightSelectedDimmingCurve.Content.Value;
+			viewModel.Step07SelectedAngleTypeCurrentValue = (CustomPoints.AngleType)model.SmartLightSelectedAngleType.Content.Value;
 
 			viewModel.Step07DimFailStateAlwaysOffCurrentValue = model.SmartLightFailStateAlwaysOff.Content.CurrentValue;
 			viewModel.Step07DimFailStateAlwaysOnCurrentValue = model.SmartLightFailStateAlwaysOn.Content.CurrentValue;
@@ -523,7 +523,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
             int index = 0;
             var processGroup = new DummyElement();
             processGroup.Name = UILabels.Functions.Localize();
-            processGroup.Family = ElementFamilies.ProcessGroup;
+            processGroup.Family = ElementFamilies.State;
             var nullList = new List<IFunction>();
             // The "Functions" header row is added only when the function provides at least one
             // input signal. It has id myId and parent -1, so it is the root the input and output
@@ -1141,73 +1141,59 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 
         /// <summary>
         /// Decides whether a signal whose modality is currentWorkMode may stay linked under the
-        /// selected work mode. Any work mode not listed falls to default and returns false, so
-        /// every resolvable linked signal is then removed.
+        /// selected work mode: the modalities are those the model's output filter offers for the
+        /// mode (FnSmartLight.UpdateFunctionByWorkMode). Any work mode not listed falls to default
+        /// and returns false, so every resolvable linked signal is then removed.
         /// </summary>
         private static bool IsAllowedConsumedSignalByWorkMode(SignalModalities currentWorkMode, SmartLightWorkModes globalSelectedWorkMode, bool isZoneFi)
         {
             switch (globalSelectedWorkMode)
             {
-                // All analogue 0-10 work modes accept plain, master and slave 0-10 signals.
-                case SmartLightWorkModes.localSmartLightExtDim0_10_1 :
-                case SmartLightWorkModes.localMasterDalix:
-                case SmartLightWorkModes.localMasterSlave3phase1channelDimming:
-                case SmartLightWorkModes.localMasterSlave1phase3channelDimming :
-                    return currentWorkMode == SignalModalities.ani0_10
-                        || currentWorkMode == SignalModalities.ani0_10Master 
-                        || currentWorkMode == SignalModalities.ani0_10Slave;
+                // Both 1-10 V modes accept the 0-10 V dimmer outputs.
+                case SmartLightWorkModes.Dimmer_10V :
+                case SmartLightWorkModes.Constant_10V :
+                    return currentWorkMode == SignalModalities.Out_Real_Dimmer_0_10;
 
-                case SmartLightWorkModes.localSmartLightDali1 :
-                case SmartLightWorkModes.networkSmartLightDali1 :
-                    return currentWorkMode == SignalModalities.dali1;
+                case SmartLightWorkModes.Dimmer_Dali :
+                case SmartLightWorkModes.Constant_Dali :
+                    return currentWorkMode == SignalModalities.Out_Real_DimmerDali;
 
-                case SmartLightWorkModes.localSmartLightDaliDt8Tc :
-                case SmartLightWorkModes.networkSmartLightDaliDt8Tc :
-                    return currentWorkMode == SignalModalities.dali1Tc;
+                // The DALI type 8 modes, with or without colour, accept the single ballast, the
+                // group and the broadcast outputs.
+                case SmartLightWorkModes.Dimmer_Dali8 :
+                case SmartLightWorkModes.Constant_Dali8 :
+                case SmartLightWorkModes.DimmerWithColour_Dali8 :
+                case SmartLightWorkModes.ConstantWithColour_Dali8 :
+                    return currentWorkMode == SignalModalities.Out_Real_DimmerDaliType8
+                        || currentWorkMode == SignalModalities.Out_Real_DimmerDaliGroup
+                        || currentWorkMode == SignalModalities.Out_Real_DimmerDaliMaster;
 
-                case SmartLightWorkModes.localSmartLightDaliRGB :
-                case SmartLightWorkModes.networkSmartLightDaliRGB :
-                    return currentWorkMode == SignalModalities.dali1Rgb;
+                case SmartLightWorkModes.Dimmer_SmartDupline :
+                case SmartLightWorkModes.Constant_SmartDupline :
+                    return currentWorkMode == SignalModalities.Out_Real_DimmerDali
+                        || currentWorkMode == SignalModalities.Out_Real_Dimmer;
 
-                case SmartLightWorkModes.localSmartLightBusDaliDt8 :
-                case SmartLightWorkModes.networkSmartLightBusDaliDt8 :
-                    return currentWorkMode == SignalModalities.dali2Tc
-                        || currentWorkMode == SignalModalities.dali2RgbW
-                        || currentWorkMode == SignalModalities.dali2Rgb
-                        || currentWorkMode == SignalModalities.dali2W;
+                case SmartLightWorkModes.Dimmer_Widup :
+                case SmartLightWorkModes.Constant_Widup :
+                    return currentWorkMode == SignalModalities.Out_Real_Dimmer_Wireless;
 
-                // With isZoneFi true this mode rejects everything. Otherwise it accepts the same
-                // four DALI2 modalities as the plain bus DT8 modes.
-                case SmartLightWorkModes.networkSmartLightBusDaliDt8WInput :
+                // The Dupline dimmer: its status input and its dim channels.
+                case SmartLightWorkModes.BasicDimmer_Dupline :
+                    return currentWorkMode == SignalModalities.In_Real_Dimmer_Dupline_St
+                        || currentWorkMode == SignalModalities.Out_Real_Dimmer_Dupline_Dim
+                        || currentWorkMode == SignalModalities.Out_Real_Dimmer_Dupline_DimC1
+                        || currentWorkMode == SignalModalities.Out_Real_Dimmer_Dupline_DimC2;
+
+                // With isZoneFi true this mode rejects everything. Otherwise it accepts the plain
+                // digital outputs.
+                case SmartLightWorkModes.OnOff_Relay :
                     if (isZoneFi)
                         return false;
 
-                    return currentWorkMode == SignalModalities.dali2Tc
-                        || currentWorkMode == SignalModalities.dali2RgbW
-                        || currentWorkMode == SignalModalities.dali2Rgb
-                        || currentWorkMode == SignalModalities.dali2W;
-
-                // Like the WInput mode, but it also accepts dali2RgbInputMaster.
-                case SmartLightWorkModes.networkSmartLightBusDaliDt8WInputMaster:
-                    if (isZoneFi)
-                        return false;
-
-                    return currentWorkMode == SignalModalities.dali2Tc
-                        || currentWorkMode == SignalModalities.dali2RgbW
-                        || currentWorkMode == SignalModalities.dali2Rgb
-                        || currentWorkMode == SignalModalities.dali2W
-                        || currentWorkMode == SignalModalities.dali2RgbInputMaster;
-
-                case SmartLightWorkModes.networkSmartLightBusAdvanced :
-                    if (isZoneFi)
-                        return false;
-
-                    // Matches by enum name prefix, so dali2Advanced and any modality whose name
-                    // begins with "dali2Advanced" are accepted. Renaming enum members changes the
-                    // result.
-                    var prfixAdv = SignalModalities.dali2Advanced.ToString();
-
-                    return currentWorkMode.ToString().StartsWith(prfixAdv);
+                    return currentWorkMode == SignalModalities.Out_Real_Digital_Rele
+                        || currentWorkMode == SignalModalities.Out_Real_Digital_Led
+                        || currentWorkMode == SignalModalities.Out_Real_Digital_Led_White
+                        || currentWorkMode == SignalModalities.Out_Real_Digital_Led_Blue;
 
                 default :
                     return false;

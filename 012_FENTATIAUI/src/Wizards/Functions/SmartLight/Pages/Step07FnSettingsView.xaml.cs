@@ -190,10 +190,10 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
         /// <summary>
         /// Sets every tab's visibility from the selected work mode and the linked signals. Exactly
         /// one output tab is visible: DALI 8, DALI, Smart Dupline, Widup, 1-10V, or Output for any
-        /// other mode. Speed is shown only for the Indoor DALI X, SD, WD and 10V modes. Lux
-        /// calibration and Algorithm are shown for Dali8TypeX, Dali8TypeXY and the Outdoor modes.
-        /// Virtual off depends only on whether a room lux sensor is linked. The colour rows are
-        /// shown only for Dali8TypeXC and Dali8TypeXY.
+        /// other mode. Speed is shown only for the DALI, Smart Dupline, Widup and 1-10V dimmer
+        /// modes. Lux calibration and Algorithm are shown for the constant light modes. Virtual
+        /// off depends only on whether a room lux sensor is linked. The colour rows are shown only
+        /// for the two DALI type 8 colour modes.
         /// </summary>
         private void ManageVisibilityOptions()
         {
@@ -203,10 +203,10 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
             var zone2Linked = WizardViewModel.FxModel.OutputZone2.ConsumedSignalsCount() > 0;
 
             // DALI type
-            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8Type4 ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXC ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXY)
+            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.DimmerWithColour_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.ConstantWithColour_Dali8)
             {
                 WizardViewModel.Step07SettingsDali8Visibility = Visibility.Visible;
                 WizardViewModel.Step07SettingsDaliVisibility = Visibility.Collapsed;
@@ -215,8 +215,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
                 WizardViewModel.Step07Settings10VVisibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsBasicDimmerOrDigitalVisibility = Visibility.Collapsed;
             }
-            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorDaliX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorDaliX)
+            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_Dali ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali)
             {
                 WizardViewModel.Step07SettingsDali8Visibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsDaliVisibility = Visibility.Visible;
@@ -225,8 +225,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
                 WizardViewModel.Step07Settings10VVisibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsBasicDimmerOrDigitalVisibility = Visibility.Collapsed;
             }
-            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorSD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorSD)
+            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_SmartDupline ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_SmartDupline)
             {
                 WizardViewModel.Step07SettingsDali8Visibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsDaliVisibility = Visibility.Collapsed;
@@ -235,8 +235,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
                 WizardViewModel.Step07Settings10VVisibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsBasicDimmerOrDigitalVisibility = Visibility.Collapsed;
             }
-            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorWD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorWD)
+            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_Widup ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Widup)
             {
                 WizardViewModel.Step07SettingsDali8Visibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsDaliVisibility = Visibility.Collapsed;
@@ -245,8 +245,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
                 WizardViewModel.Step07Settings10VVisibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsBasicDimmerOrDigitalVisibility = Visibility.Collapsed;
             }
-            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Indoor10V ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Outdoor10V)
+            else if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_10V ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_10V)
             {
                 WizardViewModel.Step07SettingsDali8Visibility = Visibility.Collapsed;
                 WizardViewModel.Step07SettingsDaliVisibility = Visibility.Collapsed;
@@ -266,10 +266,10 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
             }
 
             // speed
-            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorDaliX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorSD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.IndoorWD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Indoor10V)
+            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_Dali ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_SmartDupline ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_Widup ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dimmer_10V)
             {
                 WizardViewModel.Step07SettingsSpeedVisibility = Visibility.Visible;
             }
@@ -281,12 +281,12 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
 
             // zones calibration
 
-            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorDaliX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorSD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorWD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Outdoor10V ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXY)
+            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_SmartDupline ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Widup ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_10V ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.ConstantWithColour_Dali8)
 
             {
                 WizardViewModel.Step07SettingsLuxCalVisibility = Visibility.Visible;
@@ -313,12 +313,12 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
 
 
             // Zones Settings
-            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorDaliX ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorSD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.OutdoorWD ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Outdoor10V ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXY)
+            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Dali ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_SmartDupline ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_Widup ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Constant_10V ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.ConstantWithColour_Dali8)
 
             {
                 // In the modes that allow zone calibration, the tab appears when at least one
@@ -358,8 +358,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
 
 
             // Colour
-            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXC ||
-                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.Dali8TypeXY)
+            if (WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.DimmerWithColour_Dali8 ||
+                WizardViewModel.GlobalSelectedWorkMode == SmartLightWorkModes.ConstantWithColour_Dali8)
             {
                 WizardViewModel.Step07SettingsColourVisibility = Visibility.Visible;
             }
@@ -376,7 +376,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
         private void ManageDali8Settings()
         {
             // Load parameters from signals
-            Dali8Limits dali8Parameters = WizardViewModel.FxModel.LoadDali8ParameterFromSignalProperties();
+            FENTATIA.Model.PredefinedFunctions.FnSmartLight.Dali8Limits dali8Parameters = WizardViewModel.FxModel.LoadDali8ParameterFromSignalProperties();
 
             // Lowest level
             if (WizardViewModel.Step07Dali8LoadLowestLevelFromSignalCurrentValue)
