@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery

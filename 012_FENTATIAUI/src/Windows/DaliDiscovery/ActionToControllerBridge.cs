@@ -1,3 +1,5 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using FENTATIA.Model.Installation;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery
 {

@@ -1,3 +1,5 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System.Linq;
 using System;
 using System.Collections.Generic;

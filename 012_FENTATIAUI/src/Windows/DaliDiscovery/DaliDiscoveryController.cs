@@ -1,3 +1,5 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using FENTATIA.Model.Installation;

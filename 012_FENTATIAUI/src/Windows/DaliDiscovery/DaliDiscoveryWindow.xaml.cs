@@ -19,6 +19,7 @@ using FENTATIA.UI.Controls;
 using FENTATIA.UI.Extensions;
 using FENTATIA.UI.Options;
 using Application = FENTATIA.Localization.Keys.Application;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Windows.DaliDiscovery
 {
@@ -250,18 +251,18 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                     var daliResponse = e.Command as Notify_ExecuteDaliActionSetup;
                     switch (daliResponse.DaliSetupState)
                     {
-                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Start:
-                            // From Start until Ended the window refuses to close.
+                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Initializing:
+                            // From Initializing until Terminated the window refuses to close.
                             _userCanClose = false;
                             UpdateFoundLabel("0 " + UILabels.DALIDevicesFound.Localize());
                             _dispatcherTimer.Start();
                             SetProgressbarTo(0);
                             SwitchToStop();
                             break;
-                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Searching:
+                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Running:
                             UpdateFoundLabel(string.Format("{0} " + UILabels.DALIDevicesFound.Localize(), daliResponse.NumberOfConnectedBallast));
                             break;
-                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Ended:
+                        case Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated:
                             _userCanClose = true;
                             if (daliResponse.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None)
                             {
@@ -321,7 +322,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                             }
                             break;
                         default:
-                            // Any setup state other than Start, Searching or Ended is treated as
+                            // Any setup state other than Initializing, Running or Terminated is treated as
                             // unexpected.
                             throw new ArgumentOutOfRangeException();
                     }
@@ -434,8 +435,8 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
         {
             colMapBallastTo.Header = UILabels.MapBallastTo.Localize();
             Title = UILabels.DaliDiscovery.Localize();
-            btnStartDiscovery.Content = Windows.Dali.CommonEntries.Actions.StartDiscovery;
-            btnStopDiscovery.Content = Windows.Dali.CommonEntries.Actions.StopDiscovery;
+            btnStartDiscovery.Content = Keys.Windows.Dali.CommonEntries.Actions.StartDiscovery;
+            btnStopDiscovery.Content = Keys.Windows.Dali.CommonEntries.Actions.StopDiscovery;
             btnConfirm.Content = Application.CommonEntries.Button.Ok;
             colMapBallastTo.Header = UILabels.AssignedOrderToTheDaliDevices.Localize();
             btnSwichAllOn.Content = UILabels.SwitchAllOn.Localize();

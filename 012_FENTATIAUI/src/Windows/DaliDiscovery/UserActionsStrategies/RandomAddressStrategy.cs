@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
@@ -43,7 +44,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                     {
                         remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                         CurrentAction.SubnetSinAddress,
-                                                                                                        DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                                        DaliActionsAdvanced.RndAddress_SelectNext);
                         SendCommandSync(remoteCommand);
                     }
 
@@ -67,7 +68,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
                     remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                     CurrentAction.SubnetSinAddress,
-                                                                                                    DaliActionsAdvanced.TurnOnSelectedDevice);
+                                                                                                    DaliActionsAdvanced.SelectedRnd_TurnOn);
                     SendCommandSync(remoteCommand);
 
                     break;
@@ -77,7 +78,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
                     remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                     CurrentAction.SubnetSinAddress,
-                                                                                                    DaliActionsAdvanced.TurnOffSelectedDevice);
+                                                                                                    DaliActionsAdvanced.SelectedRnd_TurnOff);
                     SendCommandSync(remoteCommand);
 
                     break;
@@ -87,7 +88,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
                     remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                     CurrentAction.SubnetSinAddress,
-                                                                                                    DaliActionsAdvanced.DeleteSelectedDevice);
+                                                                                                    DaliActionsAdvanced.SelectedRnd_DeleteAddress);
                     SendCommandSync(remoteCommand);
 
                     break;
@@ -97,7 +98,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                         {
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.StoreShortAddressInSelectedDevice,
+                                                                                                            DaliActionsAdvanced.SelectedRnd_StoreAddress,
                                                                                                             CastedAction.ShortAddress);
                             // The 300 passed here is the wait for the store to complete. The
                             // randomize and compare steps are only sent after it.
@@ -110,17 +111,17 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                         {
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.RandomizeSearchAddress);
+                                                                                                            DaliActionsAdvanced.RndAddress_Discovery);
                             SendCommandSync(remoteCommand);
 
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.CompareSearchAddress);
+                                                                                                            DaliActionsAdvanced.ShortAddresses_FindConflicts);
                             SendCommandSync(remoteCommand);
 
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                                            DaliActionsAdvanced.RndAddress_SelectNext);
                             SendCommandSync(remoteCommand);
                         }
 
@@ -151,10 +152,10 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if (notifyDali.DaliSetupState != Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            if (notifyDali.DaliSetupState != Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
                 return;
 
-            if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+            if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
             {
                 if (_waitForRndIndexData)
                     ReadCurrentRnd(notifyDali.ReplyBytes, ViewModel);

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
@@ -20,7 +21,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.DeleteSelectedDevice);
+                                                                                                DaliActionsAdvanced.SelectedRnd_DeleteAddress);
                 SendCommandSync(remoteCommand);
             }
 
@@ -29,7 +30,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.ResetShortAddress,
+                                                                                                DaliActionsAdvanced.ShortAddress_SolveConflicts,
                                                                                                 ((ResetShortAddress)CurrentAction).ShortAddress);
                 SendCommandSync(remoteCommand, 500);
             }
@@ -38,7 +39,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.InitializeDali);
+                                                                                                DaliActionsAdvanced.ShortAddresses_Scan);
                 SendCommandSync(remoteCommand);
             }
 
@@ -46,7 +47,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.RandomizeSearchAddress);
+                                                                                                DaliActionsAdvanced.RndAddress_Discovery);
                 SendCommandSync(remoteCommand);
             }
 
@@ -54,7 +55,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                                DaliActionsAdvanced.RndAddress_SelectNext);
                 SendCommandSync(remoteCommand);
             }
 
@@ -71,9 +72,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
                     ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
 
                 SyncWait.Set();

@@ -1,3 +1,5 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System.Collections.Generic;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
@@ -37,7 +39,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             IBaseCommand remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                          CurrentAction.SubnetSinAddress,
-                                                                                                         DaliActionsAdvanced.DeleteSelectedDevice);
+                                                                                                         DaliActionsAdvanced.SelectedRnd_DeleteAddress);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
@@ -45,7 +47,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.ResetShortAddress,
+                                                                                            DaliActionsAdvanced.ShortAddress_SolveConflicts,
                                                                                             ResolveShortAddress.ShortAddressInConflict);
             SendCommandSync(remoteCommand, 500);
 
@@ -54,7 +56,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             IBaseCommand c = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                              CurrentAction.SubnetSinAddress,
-                                                                                             DaliActionsAdvanced.InitializeDali);
+                                                                                             DaliActionsAdvanced.ShortAddresses_Scan);
             SendCommandSync(c);
 
             if (CurrentAction == null)
@@ -62,7 +64,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.RandomizeSearchAddress);
+                                                                                            DaliActionsAdvanced.RndAddress_Discovery);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
@@ -70,7 +72,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             IBaseCommand d = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                              CurrentAction.SubnetSinAddress,
-                                                                                             DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                             DaliActionsAdvanced.RndAddress_SelectNext);
             SendCommandSync(d);
 
             if (CurrentAction == null)
@@ -106,13 +108,13 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.StoreShortAddressInSelectedDevice,
+                                                                                                            DaliActionsAdvanced.SelectedRnd_StoreAddress,
                                                                                                             address);
                             SendCommandSync(remoteCommand, 300);
 
                             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                                            DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                                            DaliActionsAdvanced.RndAddress_SelectNext);
                             // Marks the next highest device so the next loop pass stores its
                             // address in a different device.
                             SendCommandSync(remoteCommand, 300);
@@ -132,22 +134,22 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.InitializeDali);
+                                                                                                DaliActionsAdvanced.ShortAddresses_Scan);
                 SendCommandSync(remoteCommand);
 
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.RandomizeSearchAddress);
+                                                                                                DaliActionsAdvanced.RndAddress_Discovery);
                 SendCommandSync(remoteCommand);
 
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.CompareSearchAddress);
+                                                                                                DaliActionsAdvanced.ShortAddresses_FindConflicts);
                 SendCommandSync(remoteCommand);
 
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                                DaliActionsAdvanced.RndAddress_SelectNext);
                 // The extra 500 gives the marking step time to settle before the table is read
                 // back.
                 SendCommandSync(remoteCommand, 500);
@@ -165,9 +167,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
 
                 {
                     if (_waitForRndIndexData)

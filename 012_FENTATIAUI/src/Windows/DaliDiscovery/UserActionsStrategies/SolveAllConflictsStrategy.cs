@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using System.Linq;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
@@ -23,7 +24,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                 // CurrentAction is not null-checked before this first use.
                 remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                                 CurrentAction.SubnetSinAddress,
-                                                                                                DaliActionsAdvanced.DeleteSelectedDevice);
+                                                                                                DaliActionsAdvanced.SelectedRnd_DeleteAddress);
                 SendCommandSync(remoteCommand, 200);
             }
 
@@ -32,15 +33,14 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.DeleteSelectedDevice);
+                                                                                            DaliActionsAdvanced.SelectedRnd_DeleteAddress);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
                 return;
 
-            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
-                                                                                            CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.ResetAllShortAddresses);
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteResetShortAddressesBallast(CurrentAction.ModuleSin,
+                                                                                            CurrentAction.SubnetSinAddress);
             // The wait of 500 gives the bus-wide reset time to finish before initialization.
             SendCommandSync(remoteCommand, 500);
 
@@ -49,7 +49,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.InitializeDali);
+                                                                                            DaliActionsAdvanced.ShortAddresses_Scan);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
@@ -57,7 +57,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.RandomizeSearchAddress);
+                                                                                            DaliActionsAdvanced.RndAddress_Discovery);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
@@ -65,7 +65,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin,
                                                                                             CurrentAction.SubnetSinAddress,
-                                                                                            DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+                                                                                            DaliActionsAdvanced.RndAddress_SelectNext);
             SendCommandSync(remoteCommand);
 
             if (CurrentAction == null)
@@ -79,9 +79,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         {
             // This handler also requires a success code. A failed setup reply never releases the
             // wait, so the sender falls back on its timeout.
-            if (notifyDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.Success && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            if (notifyDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
                     ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
 
                 SyncWait.Set();

@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 using System.Linq;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
@@ -28,20 +29,20 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             // Throws if more than one discovered device is active.
             if (ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
             {
-                remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.DeleteSelectedDevice);
+                remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.SelectedRnd_DeleteAddress);
                 SendCommandSync(remoteCommand, 200);
             }
 
-            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.InitializeDali);
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.ShortAddresses_Scan);
             SendCommandSync(remoteCommand);
 
-            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.RandomizeSearchAddress);
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.RndAddress_Discovery);
             SendCommandSync(remoteCommand);
 
-            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.CompareSearchAddress);
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.ShortAddresses_FindConflicts);
             SendCommandSync(remoteCommand);
 
-            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.SetTransientBitForHighestRndIndex);
+            remoteCommand = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(moduleSin, subnetSin, DaliActionsAdvanced.RndAddress_SelectNext);
             // The wait of 500 gives the marking time to complete before the table read, which
             // needs the marked device in place.
             SendCommandSync(remoteCommand, 500);
@@ -52,9 +53,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DaliSetupComplete)
+            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.ReadAtOffset)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
                     ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
 
                 SyncWait.Set();

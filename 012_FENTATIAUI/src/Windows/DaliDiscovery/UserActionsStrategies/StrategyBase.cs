@@ -1,3 +1,5 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
+using FENTATIA.UI.Windows.DaliDiscovery.UserActions;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
@@ -232,7 +234,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                 string daliErrorCode = (notifyDali as Notify_ExecuteDaliAction).DaliErrorCode.Localize();
 
 
-                if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.NO_ERROR)
+                if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None)
                 {
                     LogToHistory($"{sending} {strAction} - {daliSetupStates}");
                     OnManageControllerData(notifyDali);
@@ -251,7 +253,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             {
                 var notificationExecDali = e.Command as Notify_ExecuteDaliAction;
 
-                if (notificationExecDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.NO_ERROR)
+                if (notificationExecDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None)
                 {
                     OnManageControllerData(notificationExecDali);
                 }
@@ -308,7 +310,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         protected static IBaseCommand GetReadAllRamOutTableCommand(string sin, string subnetSinAddress)
         {
             return CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(sin, subnetSinAddress,
-                DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT, 19, 132);
+                DaliActionsAdvanced.ReadRamOutputTable, 19, 132);
         }
 
         /// <summary>
@@ -317,7 +319,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         protected static IBaseCommand GetReadDirectDaliCdmRamOutTableCommand(string sin, string subnetSinAddress)
         {
             return CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(sin, subnetSinAddress,
-                DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT, 21, 2);
+                DaliActionsAdvanced.ReadRamOutputTable, 21, 2);
         }
 
         /// <summary>
@@ -326,7 +328,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         protected static IBaseCommand GetReadCurRndIdxRamOutTableCommand(string sin, string subnetSinAddress)
         {
             return CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(sin, subnetSinAddress,
-                DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT, 19, 2);
+                DaliActionsAdvanced.ReadRamOutputTable, 19, 2);
         }
 
         /// <summary>
@@ -455,12 +457,12 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         private static bool GetIsUsedForAddress(byte info)
         {
-            return !((DiagnosticInfo)info).HasFlag(DiagnosticInfo.BypassBallastsUsedBitArray);
+            return !((DiagnosticInfo)info).HasFlag(DiagnosticInfo.MissingShortAddress);
         }
 
         private static bool GetIsInConflictsForAddress(byte info)
         {
-            return ((DiagnosticInfo)info).HasFlag(DiagnosticInfo.IsInConflict);
+            return ((DiagnosticInfo)info).HasFlag(DiagnosticInfo.ConflictShortAddress);
         }
 
         /// <summary>

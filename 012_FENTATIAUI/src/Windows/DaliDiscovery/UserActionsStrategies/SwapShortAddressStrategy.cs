@@ -1,3 +1,4 @@
+using FENTATIA.UI.Windows.DaliDiscovery.ViewModels;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands.Dali;
 using FENTATIA.IO.RemoteCommands.Notifications;
@@ -18,7 +19,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             if (ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
             {
-                var cmd = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress, DaliActionsAdvanced.DALI_SETUP_DARK);
+                var cmd = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOffBallast(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress);
                 SendCommandSync(cmd, 200);
             }
 
@@ -28,7 +29,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             if (CurrentAction != null)
             {
                 var cmd3 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
-                    DaliActionsAdvanced.DALI_SETUP_SWAP_SHORT_ADDRESSES, ((UserActions.SwapShortAddress)CurrentAction).LeftAddress, ((UserActions.SwapShortAddress)CurrentAction).RightAddress);
+                    DaliActionsAdvanced.ShortAddresses_Swap, ((UserActions.SwapShortAddress)CurrentAction).LeftAddress, ((UserActions.SwapShortAddress)CurrentAction).RightAddress);
 
                 SendCommandSync(cmd3, 1300);
             }
@@ -36,8 +37,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             // desactivar aislamiento del convertidor (para no tener ninguna dirección dark)
             if (CurrentAction != null)
             {
-                var cmd4 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
-                    DaliActionsAdvanced.DALI_SETUP_BUS_LIGHTS_ON);
+                var cmd4 = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOnBallast(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress);
 
                 SendCommandSync(cmd4);
             }
@@ -46,7 +46,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             if (CurrentAction != null)
             {
                 var cmd4 = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
-                    DaliActionsAdvanced.DALI_SETUP_RESET_ISOLATION_STATUS);
+                    DaliActionsAdvanced.ShortAddresses_Scan);
 
                 SendCommandSync(cmd4);
             }
@@ -67,10 +67,10 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.NO_ERROR
-                 && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DALI_SETUP_STATUS_DONE)
+            if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None
+                 && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
                 {
                     ReadRamOutByteArray(notifyDali.ReplyBytes, ViewModel);
                 }

@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             // Testear la dirección
             var cmd = CommunicationManagerFactory.GetCommand_DaliExecuteSetupAdvanced(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress,
-                DaliActionsAdvanced.DALI_SETUP_TEST_SHORT_ADDRESS, ((UserActions.TestShortAddress) this.CurrentAction).ShortAddress);
+                DaliActionsAdvanced.ShortAddress_Test, ((UserActions.TestShortAddress) this.CurrentAction).ShortAddress);
 
             // 19-03-2020
             // Se detecta que cuando se realiza este comando el firmware requiere tiempo adicional para realizar la prueba de la dirección. 
@@ -44,9 +44,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
     {
-            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.DALI_SETUP_STATUS_DONE)
+            if (notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
-                if (notifyDali.Action == DaliActionsAdvanced.DALI_SETUP_READ_RAM_OUT)
+                if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)
             {
                 ReadRamOutByteArray(notifyDali.ReplyBytes, this.ViewModel);
                 }
