@@ -62,7 +62,7 @@ public static class DateTimeExtensions
 	/// <param name="timestamp"></param>
 	/// <param name="olsonTimeZoneName"></param>
 	/// <returns></returns>
-	public static DateTime EpochToOlsonTimeZone(int timestamp, string olsonTimeZoneName)
+	public static DateTime EpochToOlsonTimeZone(this int timestamp, string olsonTimeZoneName)
 	{
 		// A missing zone name is treated as UTC.
 		if (string.IsNullOrEmpty(olsonTimeZoneName))
@@ -80,6 +80,16 @@ public static class DateTimeExtensions
 			throw new Exception("TimeZoneInfo.TryConvertIanaIdToWindowsId(" + olsonTimeZoneName + ") failed");
 		}
 		return EpochToWinTimeZone(timestamp, windowsTimeZoneName);
+	}
+
+	/// <summary>
+	/// The text form the controller's logs carry; text that does not parse is the epoch, as in
+	/// EpochToLocalTime.
+	/// </summary>
+	public static DateTime EpochToOlsonTimeZone(this string timestampStr, string olsonTimeZoneName)
+	{
+		int.TryParse(timestampStr, out int timestampInt);
+		return EpochToOlsonTimeZone(timestampInt, olsonTimeZoneName);
 	}
 
 	public static DateTime EpochToWinTimeZone(int timestamp, string windowsTimeZoneName)
@@ -114,7 +124,7 @@ public static class DateTimeExtensions
 		}
 	}
 
-	public static DateTime ParseTimeString(string timeStr, string timeFormat = "HH:mm:ss")
+	public static DateTime ParseTimeString(this string timeStr, string timeFormat = "HH:mm:ss")
 	{
 		try
 		{

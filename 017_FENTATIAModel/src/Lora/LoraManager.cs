@@ -12,6 +12,7 @@ using FENTATIA.Common;
 using FENTATIA.EngUnit;
 using FENTATIA.Events;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Core.Modules.LoRa;
 using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.Lora;
 using FENTATIA.Model.Lora.Events;
@@ -449,6 +450,69 @@ namespace FENTATIA.Model.Lora
                 response.AddWarning(WarningEnum.context_changed, device.Name);
             }
 
+            SetModuleDevice(module, options, device, count => EvtService.Publish(new LoraProgressEvent(count, device.Variables.Count)));
+
+            return response;
+        }
+
+        /// <summary>
+        /// Confirms an import: each new device becomes a VMODULELORA module of the LoRa network, in
+        /// the installation's root location and named as the device; each device to merge is given
+        /// to the module that has its DevEUI, as a replace of its adapter does. A device to merge
+        /// that no module has any more is reported and the others go on.
+        /// </summary>
+        public LoraResponse ProcessCreateLoraModules(IList<LoraDevice> newDevices, IList<LoraDevice> devicesToMerge)
+        {
+            var response = new LoraResponse();
+            if (ConfiguredNetworksRepository.Instance.GetNetwork("NetworkLoRa") is not INetworkLora)
+            {
+                response.AddError(ErrorEnum.network_not_configured, string.Empty);
+                return response;
+            }
+
+            var installation = Installation.Installation.GetInstance();
+            var total = newDevices.Count + devicesToMerge.Count;
+            var count = 0;
+            foreach (var device in newDevices)
+            {
+                var module = new ModuleLoRa { Name = device.Name, CurrentLocation = installation.RootLocation };
+                SetModuleDevice(module, module.LoRaOptions, device, null);
+                ConfiguredNetworksRepository.Instance.RestoreLoRaModule(module);
+                installation.Insert(module);
+                EvtService.Publish(new LoraProgressEvent(++count, total));
+            }
+
+            var modules = LoRaHelper.GetModuleLoRaList().Where(m => m != null).ToList();
+            foreach (var device in devicesToMerge)
+            {
+                var module = modules.FirstOrDefault(m => m.GetLoRaOptions()?.DevEUI.Value == device.DevEUI);
+                if (module == null)
+                {
+                    response.AddError(ErrorEnum.moduleLora_not_found, device.DevEUI);
+                    continue;
+                }
+
+                var options = module.GetLoRaOptions();
+                if (options.Context.Value != device.Context)
+                {
+                    response.AddWarning(WarningEnum.context_changed, device.Name);
+                }
+
+                SetModuleDevice(module, options, device, null);
+                installation.Update(module);
+                EvtService.Publish(new LoraProgressEvent(++count, total));
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Gives the module the device's LoRa settings and one input signal per variable: the
+        /// signals whose variable the device still has are kept (their settings updated), the others
+        /// are dropped. onVariable, when given, gets the count of variables done after each one.
+        /// </summary>
+        private static void SetModuleDevice(Interfaces.IModuleLoRa module, LoRaModuleOptions options, LoraDevice device, Action<int> onVariable)
+        {
             SetModuleOptions(options, device);
 
             var signals = module.ProvidedSignals[SignalDirections.Input];
@@ -469,10 +533,8 @@ namespace FENTATIA.Model.Lora
                 }
 
                 SetSignalOptions(signal.GetLoRaOptions(), variable);
-                EvtService.Publish(new LoraProgressEvent(++count, device.Variables.Count));
+                onVariable?.Invoke(++count);
             }
-
-            return response;
         }
 
         private static void SetModuleOptions(LoRaModuleOptions options, LoraDevice device)

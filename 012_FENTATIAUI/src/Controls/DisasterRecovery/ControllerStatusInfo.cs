@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
         {
             // The subscription id is kept for Unsubscribe. Calling Subscribe again overwrites the
             // stored id, so the earlier subscription can no longer be removed through this object.
-            _eventId = EvtService.Subscribe(eventCallback, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.ByType);
+            _eventId = EvtService.Subscribe(eventCallback, "UWP.IO.Events.ControllerStatusInfoEventModel", BaseEventFilter.FilterRules.Match);
         }
         /// <summary>
         /// Unsubscribes a listener previously registered.

@@ -11,6 +11,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
     using DevExpress.Mvvm;
     using Events;
     using Extensions;
+    using FENTATIA.Extensions;
     using Helpers;
     using IO;
     using IO.Events;
@@ -132,7 +133,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
             this._eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(
                 OnEventPublished,
                 ControllerConnectionStatusEventModel.Name,
-                BaseEventFilter.FilterRules.Error);
+                BaseEventFilter.FilterRules.Match);
             // request logs
             IMessage DialogRequestCtMsg = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetBackupLogCommandMsg();
             // The initial log request fills TmpLogsList, so that the last-operation summary can
@@ -817,7 +818,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
                         MsgBodyDisasterRecoveryGeneratePreSharedKey tgp = (MsgBodyDisasterRecoveryGeneratePreSharedKey)e.Message.body;
 
-                        if (tgp.Success)
+                        if (tgp.Result)
                         {
                             // salvataggio pre shared key su file
                             String tfn = System.IO.Path.GetFileName(tgp.FileName);
@@ -853,13 +854,13 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
                         MsgBodyDisasterRecoveryServerTest tst = (MsgBodyDisasterRecoveryServerTest)e.Message.body;
 
-                        if (tst.Success)
+                        if (tst.Result)
                         {
                             this.PnlServerViewModel.ConnectionErrorDesc = DisasterRecoveryKey.ServerTestResult.Localize();
                         }
                         else
                         {
-                            this.PnlServerViewModel.ConnectionErrorDesc = tst.ServerError;
+                            this.PnlServerViewModel.ConnectionErrorDesc = tst.Error;
                         }
                     }
 
@@ -880,20 +881,20 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
                     MsgBodyDisasterRecoveryGetBackupEstimation mge = (MsgBodyDisasterRecoveryGetBackupEstimation)e.Message.body;
 
-                    if (mge.Success)
+                    if (mge.Result)
                     {
                         if (this.PnlBackupViewModel != null)
                         {
                             // Sizes arrive in KB and are multiplied by 1024 before formatting. For
                             // example, 2048 KB becomes 2097152 bytes, which shows as about 2.0 MB.
-                            String sefs = (ByteSizeSuffixHelper.SizeSuffix((UInt64)(mge.FastEstimatedSizeKb * 1024), 1)) + " (" + DisasterRecoveryKey.DescFast +")" ;
-                            String seft = (mge.FastEstimatedTimeMin.ToString())+" "+  DisasterRecoveryKey.Minutes + " (" + DisasterRecoveryKey.DescFast + ")";
+                            String sefs = (ByteSizeSuffixHelper.SizeSuffix((UInt64)(mge.FastSize * 1024), 1)) + " (" + DisasterRecoveryKey.DescFast +")" ;
+                            String seft = (mge.FastTime.ToString())+" "+  DisasterRecoveryKey.Minutes + " (" + DisasterRecoveryKey.DescFast + ")";
 
-                            this.ServiceEnabled = mge.ServiceEnabled;
+                            this.ServiceEnabled = mge.Result;
                             this.RemoteEnabled = mge.RemoteEnabled;
                             this.PnlBackupViewModel.LastPlannedDateTime = (mge.PlannedDate.ToString()) + " " + (mge.PlannedTime.ToString());
-                            this.PnlBackupViewModel.FullBackupEstSpace = (ByteSizeSuffixHelper.SizeSuffix((UInt64)(mge.EstimatedSizeKb * 1024), 1)) + " (" + DisasterRecoveryKey.DescNormal +")" + " - " + sefs;
-                            this.PnlBackupViewModel.FullBackupEstTime = (mge.EstimatedTimeMin.ToString()) + " " + DisasterRecoveryKey.Minutes + " (" + DisasterRecoveryKey.DescNormal + ")" + " - " + seft;
+                            this.PnlBackupViewModel.FullBackupEstSpace = (ByteSizeSuffixHelper.SizeSuffix((UInt64)(mge.BackgroudSize * 1024), 1)) + " (" + DisasterRecoveryKey.DescNormal +")" + " - " + sefs;
+                            this.PnlBackupViewModel.FullBackupEstTime = (mge.BackgroudTime.ToString()) + " " + DisasterRecoveryKey.Minutes + " (" + DisasterRecoveryKey.DescNormal + ")" + " - " + seft;
                             // When both planned parts are empty, the joined text is a single
                             // space. Either empty form forces PlannedExecuted to false, whatever
                             // the reply says.
@@ -930,14 +931,15 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
                     MsgBodyDisasterRecoveryGetStorageSpace mgStSpace = (MsgBodyDisasterRecoveryGetStorageSpace)e.Message.body;
 
-                    if (mgStSpace.Success)
+                    if (mgStSpace.Result)
                     {
-                        // The KB values are turned into bytes. The percentage uses used over
-                        // total, with a zero total guarded to give 0%. For example, used 512 KB of
-                        // 2048 KB gives 25.
-                        UInt64 spaceT = mgStSpace.TotalKb * 1024;
-                        UInt64 spaceA = mgStSpace.AvailableKb * 1024;
-                        UInt64 spaceU = mgStSpace.UsedKb * 1024;
+                        // The reply gives both devices in MB; the selected one (USB, else the
+                        // microSD) is turned into bytes. The percentage uses used over total, with
+                        // a zero total guarded to give 0%. For example, used 512 MB of 2048 MB gives 25.
+                        Boolean usb = this.PnlBackupViewModel?.StorageSelectedIndex == (Int32)StorageDeviceEnum.Usb;
+                        UInt64 spaceT = (UInt64)(usb ? mgStSpace.UsbTotal : mgStSpace.SdTotal) * 1024 * 1024;
+                        UInt64 spaceA = (UInt64)(usb ? mgStSpace.UsbAvailable : mgStSpace.SdAvailable) * 1024 * 1024;
+                        UInt64 spaceU = (UInt64)(usb ? mgStSpace.UsbUsed : mgStSpace.SdUsed) * 1024 * 1024;
                         Int32 spaceP = 0;
                         if (spaceT > 0) spaceP = (Int32)((Double)spaceU / (Double)spaceT * 100);
 
@@ -1077,7 +1079,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
                     if (e.Message.body == null)
                         return;
 
-                    if (((MsgBodyDisasterRecoveryRestoreExecute)e.Message.body).Success)
+                    if (((MsgBodyDisasterRecoveryRestoreExecute)e.Message.body).Result)
                     {
                         // refresh info
                         this.ControllerGetInfo.SendRequest();
@@ -1136,7 +1138,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
                     // The file is sent to the controller only after the controller confirms that
                     // the storage space is ready. A failed reply sends nothing.
-                    if (pss.Success)
+                    if (pss.Result)
                     {
                         if (this.PnlRecoverViewModel != null)
                         {
@@ -1155,7 +1157,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
                         return;
 
                     MsgBodyDisasterRecoveryFtpServerPasswordGet ftpPwdGet = (MsgBodyDisasterRecoveryFtpServerPasswordGet)e.Message.body;
-                    if (ftpPwdGet.Success)
+                    if (ftpPwdGet.Result)
                     {
                         this.PnlServerViewModel.Password = ftpPwdGet.Password;
                     }
@@ -1179,7 +1181,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
                             return;
 
                         MsgBodyDisasterRecoveryFtpServerPasswordSave ftpPwdSave = (MsgBodyDisasterRecoveryFtpServerPasswordSave)e.Message.body;
-                        if (!ftpPwdSave.Success)
+                        if (!ftpPwdSave.Result)
                         {
                             // A failed save shows only a fixed text. A successful save changes
                             // nothing beyond clearing the busy state.

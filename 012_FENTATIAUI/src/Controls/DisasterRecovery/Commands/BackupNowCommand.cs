@@ -10,6 +10,7 @@ using System.Windows;
 using FENTATIA.Model.Configurations;
 using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using FENTATIA.Remote.DisasterRecovery;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
@@ -55,9 +56,9 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                     dlgResult = ConfigurationModel.DialogHelper.ShowDialogInfo(Rs.DlgBackup.Localize(), DialogChoices.Yes_No);
                     if(dlgResult == true)
                     {
-                        // The storage is sent as the enum member name for the selected index, so
-                        // the storage list order must match StorageDeviceEnum.
-                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupExecuteCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex));
+                        // The storage is sent as the StorageType of the selected index (the same
+                        // order as StorageDeviceEnum); this view has no backup password.
+                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupExecuteCommandMsg((StorageType)_vm.StorageSelectedIndex, string.Empty);
                         DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                     }
                 }

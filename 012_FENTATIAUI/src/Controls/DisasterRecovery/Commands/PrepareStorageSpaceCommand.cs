@@ -28,14 +28,12 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
         public void Execute(object parameter)
         {
             // Needs a selected file and a MicroSd or Usb target; any other storage index sends
-            // nothing. The enum member name is sent as the storage string, so renaming those
-            // members changes the message.
+            // nothing. The storage index is sent as the device number (StorageType's order).
             if (string.Empty != _vm.SelectedFileToSend)
             {
                 if (_vm.StorageSelectedIndex == (int)StorageDeviceEnum.MicroSd || _vm.StorageSelectedIndex == (int)StorageDeviceEnum.Usb)
                 {
-                    string storage = Enum.GetName(typeof(StorageDeviceEnum), _vm.StorageSelectedIndex);
-                    IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryPrepareStorageSpaceCommandMsg(storage, 1);
+                    IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryPrepareStorageSpaceCommandMsg(_vm.StorageSelectedIndex, true);
                     DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                 }
             }

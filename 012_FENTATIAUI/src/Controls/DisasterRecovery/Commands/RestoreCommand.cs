@@ -8,6 +8,7 @@ using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
 using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
@@ -56,7 +57,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
             // Only an explicit true counts; false or null sends nothing.
             if (dlgResult == true)
             {
-                IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg(_vm.RecoverFileSelectedItem.OriginalPath);
+                IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg((StorageType)_vm.SelectedRecoverSource, _vm.RecoverFileSelectedItem.OriginalPath, string.Empty, _vm.SelectedRecoverSource == (int)StorageType.Remote);
                 DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
             }
         }

@@ -12,6 +12,7 @@ using FENTATIA.Model.Configurations;
 using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
 using System.IO;
+using static FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum;
 using Rs = FENTATIA.Localization.Keys.Windows.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
@@ -125,7 +126,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
                         // /mnt/usb/site.bck for a USB target.
                         file = file + Path.GetFileName(_vm.SelectedFileToSend);
 
-                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg(file);
+                        IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryRestoreExecuteCommandMsg((StorageType)_vm.StorageSelectedIndex, file, string.Empty, false);
                         DispatcherClientFactory.GetRemoteDispatcherClient().Send(send);
                     }
                     _vm.SelectedFileToSend = "";

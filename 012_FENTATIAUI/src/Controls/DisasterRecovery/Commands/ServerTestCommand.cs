@@ -7,6 +7,7 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Localization;
 using System.Windows;
 using FENTATIA.Model.Configurations;
+using FENTATIA.Remote.DisasterRecovery.MessageBodies;
 using FENTATIA.Remote.DisasterRecovery;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
@@ -36,12 +37,11 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
             // With a blank server address no test is sent and the busy state is left untouched.
             if ((!String.IsNullOrWhiteSpace(_vm.ServerAddress)))
             {
-                // Protocol and authentication are sent as enum member names taken from the
-                // selected indexes. The address is sent as host:port, e.g. "host" with port 21
-                // gives "host:21".
+                // Protocol and authentication are sent as the server type they make together (FTP,
+                // SFTP with password, SFTP with pre-shared key). The address is sent as host:port,
+                // e.g. "host" with port 21 gives "host:21".
                 IMessage send = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryServerTestCommandMsg(
-                                                    Enum.GetName(typeof(Common.ProtocolTypeEnum), _vm.ProtocolTypeIndex),
-                                                    Enum.GetName(typeof(Common.AuthenticationModeEnum), _vm.AuthenticationModeIndex),
+                                                    (int)GetServerType(_vm.ProtocolTypeIndex, _vm.AuthenticationModeIndex),
                                                     _vm.ServerAddress + ":" + _vm.ServerPort.ToString(),
                                                     _vm.ServerDirectory,
                                                     _vm.Username,
@@ -52,6 +52,19 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.Commands
 
                 _vm.timer.Start();
             }
+        }
+
+        /// <summary>
+        /// The controller's remote server type for the panel's protocol and authentication
+        /// indexes: FTP whatever the authentication, SFTP with a password, or SFTP with a key.
+        /// </summary>
+        internal static MsgBodyDisasterRecoveryFtpServerPasswordGet.ResmoteServerType GetServerType(int protocolTypeIndex, int authenticationModeIndex)
+        {
+            if (protocolTypeIndex == (int)Common.ProtocolTypeEnum.Ftp)
+                return MsgBodyDisasterRecoveryFtpServerPasswordGet.ResmoteServerType.Ftp;
+            return authenticationModeIndex == (int)Common.AuthenticationModeEnum.UserPassword
+                ? MsgBodyDisasterRecoveryFtpServerPasswordGet.ResmoteServerType.Sftp
+                : MsgBodyDisasterRecoveryFtpServerPasswordGet.ResmoteServerType.SftpKey;
         }
     }
 }

@@ -9,6 +9,8 @@ using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.DisasterRecovery.Commands;
 using FENTATIA.UI.Controls.DisasterRecovery.Common;
 using FENTATIA.UI.Helpers;
+using FENTATIA.Extensions;
+using Keys = FENTATIA.Localization.Keys;
 
 namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
 {
@@ -109,9 +111,8 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             {
                 if (StorageSelectedIndex == R_MICROSD || StorageSelectedIndex == R_USB)
                 {
-                    // Converts the index back to a device name for the request. This depends on
-                    // R_MICROSD and R_USB matching StorageDeviceEnum values.
-                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
+                    // The request covers both devices; the reply is read for StorageSelectedIndex.
+                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg();
                     Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
                 }
                 // While DisasterEnableOp is false, the run log is refreshed on every tick as well.
@@ -810,27 +811,27 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
         public void InitPanelData()
         {
             InsideDisasterPage = true;
-            var monday = new KeyValuePair<int, string>(1, Windows.DisasterRecovery.Monday.Localize());
+            var monday = new KeyValuePair<int, string>(1, Keys.Windows.DisasterRecovery.Monday.Localize());
             DayOfWeekSource.Add(monday);
 
-            var tuesday = new KeyValuePair<int, string>(2, Windows.DisasterRecovery.Tuesday.Localize());
+            var tuesday = new KeyValuePair<int, string>(2, Keys.Windows.DisasterRecovery.Tuesday.Localize());
             DayOfWeekSource.Add(tuesday);
 
-            var wednesday = new KeyValuePair<int, string>(3, Windows.DisasterRecovery.Wednesday.Localize());
+            var wednesday = new KeyValuePair<int, string>(3, Keys.Windows.DisasterRecovery.Wednesday.Localize());
             DayOfWeekSource.Add(wednesday);
 
-            var thursday = new KeyValuePair<int, string>(4, Windows.DisasterRecovery.Thursday.Localize());
+            var thursday = new KeyValuePair<int, string>(4, Keys.Windows.DisasterRecovery.Thursday.Localize());
             DayOfWeekSource.Add(thursday);
 
-            var friday = new KeyValuePair<int, string>(5, Windows.DisasterRecovery.Friday.Localize());
+            var friday = new KeyValuePair<int, string>(5, Keys.Windows.DisasterRecovery.Friday.Localize());
             DayOfWeekSource.Add(friday);
 
-            var saturday = new KeyValuePair<int, string>(6, Windows.DisasterRecovery.Saturday.Localize());
+            var saturday = new KeyValuePair<int, string>(6, Keys.Windows.DisasterRecovery.Saturday.Localize());
             DayOfWeekSource.Add(saturday);
 
             // Sunday is listed last but keeps key 0, so keys follow DayOfWeek numbering (Sunday =
             // 0) while the list shows Monday first.
-            var sunday = new KeyValuePair<int, string>(0, Windows.DisasterRecovery.Sunday.Localize());
+            var sunday = new KeyValuePair<int, string>(0, Keys.Windows.DisasterRecovery.Sunday.Localize());
             DayOfWeekSource.Add(sunday);
 
             // Keys 0..30 are labelled 1..31, so key = day - 1; for example, key 14 shows "15". Key
@@ -841,7 +842,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
                 DayOfMonthSource.Add(monthDay);
             }
 
-            var monthLast = new KeyValuePair<int, string>(31, Windows.DisasterRecovery.LastDayOfTheMonth.Localize());
+            var monthLast = new KeyValuePair<int, string>(31, Keys.Windows.DisasterRecovery.LastDayOfTheMonth.Localize());
             DayOfMonthSource.Add(monthLast);
 
             // Assigned before any free-space text exists, so EnableBackupService2 ends up false
@@ -911,7 +912,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
         private void UpdateRestoreSource()
         {
             int num = 0;
-            KeyValuePair<int, string> microSD = new KeyValuePair<int, string>(UcPanelBackupViewModel.R_MICROSD, Windows.DisasterRecovery.MicroSD.Localize());
+            KeyValuePair<int, string> microSD = new KeyValuePair<int, string>(UcPanelBackupViewModel.R_MICROSD, Keys.Windows.DisasterRecovery.MicroSD.Localize());
             if (MicroSdEnabled)
             {
                 if (BackupDestination.IndexOf(microSD) < 0)
@@ -926,7 +927,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             {
                 BackupDestination.Remove(microSD);
             }
-            KeyValuePair<int, string> usb = new KeyValuePair<int, string>(UcPanelBackupViewModel.R_USB, Windows.DisasterRecovery.USB.Localize());
+            KeyValuePair<int, string> usb = new KeyValuePair<int, string>(UcPanelBackupViewModel.R_USB, Keys.Windows.DisasterRecovery.USB.Localize());
             if (UsbEnabled)
             {
                 if (BackupDestination.IndexOf(usb) < 0)
@@ -992,9 +993,9 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             {
                 if (storageIndex == R_MICROSD || storageIndex == R_USB)
                 {
-                    // Uses StorageSelectedIndex rather than the storageIndex parameter; the two
-                    // are equal whenever this is called from the StorageSelectedIndex setter.
-                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg(Enum.GetName(typeof(StorageDeviceEnum), StorageSelectedIndex));
+                    // The request covers both devices; the reply is read for StorageSelectedIndex,
+                    // which equals storageIndex whenever this is called from its setter.
+                    var request = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetStorageSpaceCommandMsg();
                     Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().Send(request);
                 }
             }

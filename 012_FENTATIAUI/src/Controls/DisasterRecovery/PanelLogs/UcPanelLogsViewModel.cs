@@ -28,6 +28,11 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
 
         public System.Windows.Input.ICommand RefreshLogsRunCommand { get; }
 
+        /// <summary>
+        /// The panel's refresh timer, as the other panels have; the window stops it on closing.
+        /// </summary>
+        public System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+
         public bool DisasterEnableOp
         {
             get => _disasterEnableOp;

@@ -426,7 +426,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelRecover
             var source = Enum.GetName(typeof(StorageDeviceEnum), SelectedRecoverSource);
             if (source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.Remote) || source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.MicroSd) || source == Enum.GetName(typeof(StorageDeviceEnum), StorageDeviceEnum.Usb))
             {
-                IMessage msg = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetRecoveryListCommandMsg(source);
+                IMessage msg = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryGetRecoveryListCommandMsg((FENTATIA.Remote.DisasterRecovery.MessageBodies.Common.Enum.StorageType)SelectedRecoverSource);
                 DispatcherClientFactory.GetRemoteDispatcherClient().Send(msg);
             }
         }

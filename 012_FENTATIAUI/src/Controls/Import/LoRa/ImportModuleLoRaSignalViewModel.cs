@@ -16,7 +16,9 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management;
-using FENTATIA.Model.Management.Import.LoRa.LoRaObjects;
+using FENTATIA.Model.Lora;
+using FENTATIA.Model.Lora.Events;
+using FENTATIA.Model.Lora.LoRaObjects;
 using FENTATIA.Model.Parameters.v2;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls.Import.LoRa.Commands;
@@ -24,7 +26,7 @@ using FENTATIA.UI.Controls.Import.LoRa.LogControl;
 using FENTATIA.UI.Logs;
 using FENTATIA.UI.Wizards;
 using Keys = FENTATIA.Localization.Keys;
-using RegionEnum = FENTATIA.Model.Management.Import.LoRa.LoRaObjects.RegionEnum;
+using RegionEnum = FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA.UwpA.RegionEnum;
 
 namespace FENTATIA.UI.Controls.Import.LoRa
 {
@@ -34,8 +36,8 @@ namespace FENTATIA.UI.Controls.Import.LoRa
     public class ImportModuleLoRaSignalViewModel : BaseViewModel
     {
         private int _evtServiceProgressionEventId;
-        private IList<Model.Management.Import.LoRa.LoRaObjects.Instrument> _instruments;
-        private IList<Model.Management.Import.LoRa.LoRaObjects.Instrument> _instrumentsToMerge;
+        private IList<LoraDevice> _instruments;
+        private IList<LoraDevice> _instrumentsToMerge;
         private readonly BackgroundWorker _bwImportFile;
         private readonly BackgroundWorker _bwConfirm;
 
@@ -55,10 +57,10 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             // So, when you click the Import button, the OnclickCommand (MainThread) is executed and the Dispatcher in use is MTA.
             // Then, it creates and opens a new dialog with another Dispatcher (RTA) associated.
             // The map control (backgroud thread associated with RTA) needs a Dispatcher with the apartment model RTA to work.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
-            _instruments = new System.Collections.Generic.List<Model.Management.Import.LoRa.LoRaObjects.Instrument>();
-            _instrumentsToMerge = new System.Collections.Generic.List<Model.Management.Import.LoRa.LoRaObjects.Instrument>();
+            _instruments = new System.Collections.Generic.List<LoraDevice>();
+            _instrumentsToMerge = new System.Collections.Generic.List<LoraDevice>();
 
             InstrumentsObservableCollection = new AsyncObservableCollection<InstrumentViewModel>();
 
@@ -92,9 +94,9 @@ namespace FENTATIA.UI.Controls.Import.LoRa
         /// The static accessors always return the shared singletons, so they are never cached in
         /// fields.
         /// </summary>
-        private static LoRaManager ImportModuleSignalManager
+        private static LoraManager ImportModuleSignalManager
         {
-            get { return LoRaManager.Instance; }
+            get { return LoraManager.Instance; }
         }
         private static LogViewModelManager LogViewModelManager
         {
@@ -412,7 +414,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
 
             // Inscreve.
             _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished,
-                Model.Management.Import.LoRa.Events.ProgressionEvent.Name, BaseEventFilter.FilterRules.OnlyIfHasPayload);
+                LoraProgressEvent.Name, BaseEventFilter.FilterRules.Match);
 
             FileName = fileName;
 
@@ -441,7 +443,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
 
             foreach (var instrument in _instruments)
             {
-                _logger.AddInfo(string.Format(Keys.Windows.ImportModuleLoRa.Info.InstrumentImported, instrument.ConfigurationName), new[] { "Model", "ImportModuleLoRaSignal" });
+                _logger.AddInfo(string.Format(Keys.Windows.ImportModuleLoRa.Info.InstrumentImported, instrument.Name), new[] { "Model", "ImportModuleLoRaSignal" });
             }
 
             // Gives every row its own running index across both groups. For example, with 2 new
@@ -466,7 +468,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                 {
                     Root = root,
                     Idx = collapsedKey++,
-                    Name = instrument.ConfigurationName,
+                    Name = instrument.Name,
                     DevEUI = instrument.DevEUI,
                     NewTimeStamp = instrument.Timestamp.ToStringInvariantCulture(),
                     CurrentTimeStamp = string.Empty,
@@ -501,7 +503,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                 {
                     Root = rootMerge,
                     Idx = collapsedKey++,
-                    Name = instrument.ConfigurationName,
+                    Name = instrument.Name,
                     DevEUI = instrument.DevEUI,
                     NewTimeStamp = instrument.Timestamp.ToStringInvariantCulture()
                 };
@@ -567,7 +569,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
 
             // Inscreve
             _evtServiceProgressionEventId =
-                _evtService.Subscribe(OnEventPublished, Model.Management.Import.LoRa.Events.ProgressionEvent.Name, BaseEventFilter.FilterRules.OnlyIfHasPayload);
+                _evtService.Subscribe(OnEventPublished, LoraProgressEvent.Name, BaseEventFilter.FilterRules.Match);
 
             // Only nodes still marked IsPublished, IsNode and IsNew are sent for creation, matched
             // by DevEUI. A device whose node was unpublished in the list is left out even though
@@ -654,7 +656,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                         case RegionEnum.NorthAmerica:
                             subMaster = WizardHelper.AddModuleSubMasterGeneratorLoRaNorthAmerica(Context.LastSelectedLocation);
                             break;
-                        case RegionEnum.EU863:
+                        case RegionEnum.Other:
                             subMaster = WizardHelper.AddModuleSubMasterGeneratorLoRa(Context.LastSelectedLocation);
                             break;
                     }
@@ -765,44 +767,44 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                 switch (error.Key)
                 {
                     // Falha
-                    case ErrorEnum.Fail:
+                    case ErrorEnum.exception:
                         _logger.AddError(error.Value, new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // File empty
-                    case ErrorEnum.FileEmpty:
+                    case ErrorEnum.file_empty:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileEmpty, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // File in Use
-                    case ErrorEnum.FileInUse:
+                    case ErrorEnum.file_inuse:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileInUse, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // File invalid
-                    case ErrorEnum.FileInvalid:
+                    case ErrorEnum.xml_invalid:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.FileInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // Path invalid
-                    case ErrorEnum.PathInvalid:
+                    case ErrorEnum.path_invalid:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.PathInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // Module invalid
-                    case ErrorEnum.ModuleInvalid:
+                    case ErrorEnum.moduleLora_invalid:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.ModuleInvalid, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // Network invalid
-                    case ErrorEnum.NetworkInvalid:
+                    case ErrorEnum.network_not_configured:
                         // This message takes no argument, so error.Value is not shown for network
                         // errors.
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.NetworkNotConfigured), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
                     // Device not found
-                    case ErrorEnum.ModuleNotFound:
+                    case ErrorEnum.moduleLora_not_found:
                         _logger.AddError(string.Format(Keys.Windows.ImportModuleLoRa.Errors.ModuleLoraNotFound, error.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
                 }
@@ -819,20 +821,17 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                 switch (warning.Key)
                 {
                     // Files skipped
-                    case WarningEnum.FilesSkipped:
+                    case WarningEnum.skip_file:
                         _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.FileSkipped, warning.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
-                    // Context changed
-                    case WarningEnum.ContextChanged:
-                        // The ContextChanged kind uses the InstrumentAlreadyPresent text, and
-                        // ContextReadFromFile uses the ContextChanged text. Changing either
-                        // mapping changes what the user reads.
+                    // Instrument already present
+                    case WarningEnum.instrument_alreadypresent:
                         _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.InstrumentAlreadyPresent, warning.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
 
-                    // Context read from file
-                    case WarningEnum.ContextReadFromFile:
+                    // Context changed
+                    case WarningEnum.context_changed:
                         _logger.AddWarn(string.Format(Keys.Windows.ImportModuleLoRa.Warnings.ContextChanged, warning.Value), new[] { "Model", "ImportModuleLoRaSignal" });
                         break;
                 }
@@ -853,26 +852,19 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             _instrumentsToMerge.Clear();
         }
         /// <summary>
-        /// Only the two processes listed below move the progress bar. Any other ProgressionEvent is
-        /// ignored.
+        /// Only the LoRa manager's progress events (file import, module creation) move the progress
+        /// bar.
         /// </summary>
         private void OnEventPublished(IEventArgs ea)
         {
             // Pega o modelo do evento
             var eventModel = ea.Event;
 
-            if (eventModel is ProgressionEvent)
+            if (eventModel is LoraProgressEvent)
             {
-                var evt = eventModel as ProgressionEvent;
+                var evt = eventModel as LoraProgressEvent;
 
-                // Verifica o tipo de processo
-                switch (evt.Process)
-                {
-                    case ProcessEnum.ImportFileSignalProgression:
-                    case ProcessEnum.ProcessCreateModuleCommand:
-                        ReportProgress(evt.ActualProgress, evt.MaxProgress);
-                        break;
-                }
+                ReportProgress(evt.Actual, evt.Max);
             }
         }
     }

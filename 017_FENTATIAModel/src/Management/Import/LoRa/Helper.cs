@@ -6,7 +6,7 @@ using System.Text;
 using System.Xml.Linq;
 using FENTATIA.Extensions;
 using FENTATIA.Model.Exceptions;
-using FENTATIA.Model.Management.Import.ModBus.Instruments;
+using FENTATIA.Model.Lora.LoRaObjects;
 
 namespace FENTATIA.Model.Management.Import.LoRa
 {
@@ -42,16 +42,16 @@ namespace FENTATIA.Model.Management.Import.LoRa
             }
         }
 
-        internal static void AddDiagnosticVariable(Instrument instrument, systemType systemType)
+        internal static void AddDiagnosticVariable(LoraDevice instrument, systemType systemType)
         {
-            var diagnosticVariable = new DiagnosticVariable();
+            var diagnosticVariable = new LoraDiagnostic();
             diagnosticVariable.Diagnostic = systemType.diagnostic;
             diagnosticVariable.Format = systemType.format;
             diagnosticVariable.Header = systemType.header;
             instrument.AddDiagnosticVariable(diagnosticVariable);
         }
 
-        internal static void SetVariableSampling(ElectricalVariable electricalVariable, variableType variableType)
+        internal static void SetVariableSampling(LoraVariable electricalVariable, variableType variableType)
         {
             if (variableType.samplingType.Equals("counter"))
             {
@@ -84,7 +84,7 @@ namespace FENTATIA.Model.Management.Import.LoRa
             }
         }
 
-        internal static void AddElectricalVariable(Instrument instrument, variableType variableType)
+        internal static void AddElectricalVariable(LoraDevice instrument, variableType variableType)
         {
             if (instrument.Variables.Any(v => v.Name.Equals(variableType.uwpVariableName)))
             {
@@ -92,7 +92,7 @@ namespace FENTATIA.Model.Management.Import.LoRa
                 return;
             }
 
-            var electricalVariable = new ElectricalVariable();
+            var electricalVariable = new LoraVariable();
             electricalVariable.Owner = instrument;
             electricalVariable.Name = variableType.uwpVariableName;
             electricalVariable.Label = variableType.label;

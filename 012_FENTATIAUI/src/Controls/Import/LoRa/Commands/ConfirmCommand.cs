@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using System.Windows;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 
 namespace FENTATIA.UI.Controls.Import.LoRa.Commands
@@ -20,7 +21,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
         public ConfirmCommand(ImportModuleLoRaSignalViewModel viewModel)
         {
             // Falls back to the current thread's dispatcher when there is no Application.
-            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
             _viewModel = viewModel;
             _viewModel.PropertyChanged += _importModuleSignalViewModel_PropertyChanged;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using System.ComponentModel;
 using Microsoft.Win32;
 
@@ -17,7 +18,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public ImportFileCommand(ImportModuleLoRaSignalViewModel viewModel)
         {
-            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
             _viewModel = viewModel;
             _viewModel.PropertyChanged += _importModuleSignalViewModel_PropertyChanged;
         }

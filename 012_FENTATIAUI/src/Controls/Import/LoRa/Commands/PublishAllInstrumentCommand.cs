@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 
 namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 {
@@ -35,7 +36,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public PublishAllInstrumentCommand(ImportModuleLoRaSignalViewModel importModuleLoRaSignalViewModel)
         {
-            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
             _importModuleLoRaSignalViewModel = importModuleLoRaSignalViewModel;
             _importModuleLoRaSignalViewModel.InstrumentsObservableCollection.CollectionChanged += OnInstrumentsObservableCollectionCollectionChanged; ;
             _importModuleLoRaSignalViewModel.PropertyChanged += OnImportModuleLoRaSignalViewModelPropertyChanged1;

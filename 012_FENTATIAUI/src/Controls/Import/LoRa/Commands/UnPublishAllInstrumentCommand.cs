@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using DevExpress.Xpf.Core;
 
 namespace FENTATIA.UI.Controls.Import.LoRa.Commands
@@ -37,7 +38,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa.Commands
 
         public UnPublishAllInstrumentCommand(ImportModuleLoRaSignalViewModel importModuleLoRaSignalViewModel)
         {
-            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher);
+            _dispatcher = (Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher);
             _importModuleLoRaSignalViewModel = importModuleLoRaSignalViewModel;
             _importModuleLoRaSignalViewModel.InstrumentsObservableCollection.CollectionChanged += OnInstrumentsObservableCollectionCollectionChanged; ;
             _importModuleLoRaSignalViewModel.PropertyChanged += OnImportModuleLoRaSignalViewModelPropertyChanged;
