@@ -476,7 +476,7 @@ namespace FENTATIA.Model.Lora
             foreach (var device in newDevices)
             {
                 var module = new ModuleLoRa { Name = device.Name, CurrentLocation = installation.RootLocation };
-                SetModuleDevice(module, module.GetLoRaOptions(), device, null);
+                SetModuleDevice(module, module.LoRaOptions, device, null);
                 ConfiguredNetworksRepository.Instance.RestoreLoRaModule(module);
                 installation.Insert(module);
                 EvtService.Publish(new LoraProgressEvent(++count, total));

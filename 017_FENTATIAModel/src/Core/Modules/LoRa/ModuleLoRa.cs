@@ -52,9 +52,10 @@ namespace FENTATIA.Model.Core.Modules.LoRa
 
         public LoRaModuleOptions LoRaOptions
         {
-            // Finds the option by _optionId; the result is null if OnInit has not run yet or if
-            // the entry is not a LoRaModuleOptions.
-            get { return this.AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as LoRaModuleOptions; }
+            // Finds the option by _optionId (by value: Identifier is typed as the interface, so ==
+            // would compare references); the result is null if OnInit has not run yet or if the
+            // entry is not a LoRaModuleOptions.
+            get { return this.AvailableOptions.SingleOrDefault(o => Equals(o.Identifier, _optionId)) as LoRaModuleOptions; }
         }
 
         protected OptionIdentifier _optionId = null;    // identificativo delle opzioni associate al modulo
