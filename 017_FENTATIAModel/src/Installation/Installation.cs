@@ -57,6 +57,7 @@ namespace FENTATIA.Model.Installation
         private bool _wiredDownload;
         private bool _wirelessDownload;
         private bool _remindUpdateUwpTool;
+        private bool _isGetInfoReceived;
 
         private Installation()
         {
@@ -65,6 +66,7 @@ namespace FENTATIA.Model.Installation
             AllLocations = new HashSet<ILocation>();
             Document = new InstallationDocument();
             CurrentToolVersion = new UWP3Version();
+            CommunicationManager.CommunicationChanged += OnCommunicationChanged;
         }
 
         public static Installation GetInstance()
@@ -243,6 +245,18 @@ namespace FENTATIA.Model.Installation
 
         public bool IsDatabaseAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__Database001");
 
+        /// <summary>
+        /// The installation's database function (the one the database window edits); null while none is added.
+        /// </summary>
+        public PredefinedFunctions.FnDatabase001 FnDataBase
+        {
+            get
+            {
+                var function = AllFunctions.FirstOrDefault(f => f.PartNumber == "FN__Database001");
+                return function == null ? null : new PredefinedFunctions.FnDatabase001(function);
+            }
+        }
+
         public bool IsPlaybackAlreadyAdded => AllFunctions.Any(f => f.PartNumber == "FN__Playback001");
 
         public bool IsModbusMasterDctAlreadyAdded => AllModules.Any(m => m.PartNumber == "TCPIPMASTERDCT");
@@ -361,6 +375,24 @@ namespace FENTATIA.Model.Installation
         {
             get { return _remindUpdateUwpTool; }
             set { SetFlag(ref _remindUpdateUwpTool, value); }
+        }
+
+        /// <summary>
+        /// Whether the connected controller has answered the tool's GetInfo request (its version,
+        /// state and pending actions); cleared when the connection ends or fails.
+        /// </summary>
+        public bool IsGetInfoReceived
+        {
+            get { return _isGetInfoReceived; }
+            set { SetFlag(ref _isGetInfoReceived, value); }
+        }
+
+        private void OnCommunicationChanged(object sender, FENTATIA.IO.CommunicationManagerEventArgs e)
+        {
+            if (e.State != FENTATIA.IO.CommunicationManagerEventArgs.States.Connected)
+                IsGetInfoReceived = false;
+            else if (e.Command is FENTATIA.IO.RemoteCommands.Controller.Controller_GetInfo)
+                IsGetInfoReceived = true;
         }
 
         #endregion

@@ -111,6 +111,22 @@ namespace FENTATIA.Model.Parameters
             return AvailableParameters.Concat(UnavailableParameters).FirstOrDefault(p => p.UId == parameterId);
         }
 
+        /// <summary>
+        /// The function state signal with that id; null when there is none.
+        /// </summary>
+        public ISignalState GetState(int stateId)
+        {
+            return AvailableFunctionStates.FirstOrDefault(s => s.UId == stateId);
+        }
+
+        /// <summary>
+        /// The additional function state with that id; null when there is none.
+        /// </summary>
+        public IAdditionalState GetAdditionalState(int stateId)
+        {
+            return AvailableAdditionalFunctionStates.FirstOrDefault(s => s.UId == stateId);
+        }
+
         public void Reset()
         {
             AvailableParameters.Clear();

@@ -5,6 +5,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Common.Device;
 using FENTATIA.Remote;
 using FENTATIA.UI.Controls.DiscoveryManager;
+using FENTATIA.UI.Controls.SubmasterDiagnostic;
 using System.ComponentModel;
 using FENTATIA.ObjectModel;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
+using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Installation;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;

@@ -17,6 +17,7 @@ using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.UI.Controls;
 using System.Windows.Threading;
 using DevExpress.Data.Filtering;
+using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Interfaces;
 using PolicyKeys = FENTATIA.Localization.Keys.Windows.ParameterAccessPolicies;
 #endregion

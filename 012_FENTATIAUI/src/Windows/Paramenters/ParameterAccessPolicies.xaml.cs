@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using FENTATIA.UI.Common;
 using static FENTATIA.Localization.Keys.Windows;
+using FENTATIA.Model.AccessPolicies;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Installation;
