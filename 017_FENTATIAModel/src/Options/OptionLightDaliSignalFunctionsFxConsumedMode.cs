@@ -79,9 +79,9 @@ namespace FENTATIA.Model.Options
                     // the view sees the dynamic work mode while the limits still reflect the
                     // function's work mode.
                     SelectedWorkMode = dynamicData.WorkMode;
-                    // Colour temperature controls are shown only for the TWDALI and TWDMX work
+                    // Colour temperature controls are shown only for the DALI type 8 colour dimmer and TWDMX work
                     // modes; every other mode hides them.
-                    if (SelectedWorkMode == FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightWorkModes.TWDALI || SelectedWorkMode == FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightWorkModes.TWDMX)
+                    if (SelectedWorkMode == FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightWorkModes.DimmerWithColour_Dali8 || SelectedWorkMode == FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.SmartLightWorkModes.TWDMX)
                     {
                         ColourTemperatureVisibility = true;
                     }

@@ -574,10 +574,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             // in its default branch stops the rest from running.
             switch (globalSelectedWorkMode)
             {
-                case SmartLightWorkModes.Dali_Type_8:
-                case SmartLightWorkModes.Dali_Type_8_WithLevelFromInput:
-                case SmartLightWorkModes.Dali_Type_8_WithColourTempFromInput:
-                case SmartLightWorkModes.Dali_Type_8_WithBothLevelTcFromInput:
+                case SmartLightWorkModes.Dimmer_Dali8:
+                case SmartLightWorkModes.Constant_Dali8:
+                case SmartLightWorkModes.DimmerWithColour_Dali8:
+                case SmartLightWorkModes.ConstantWithColour_Dali8:
                     // In type 8 modes, only one signal may be chosen from each module, and the
                     // choices must come from one subnet and one work mode.
                     functionItemSignal.SignalsToFilter.MaxNumOfSignals = 100;
@@ -590,14 +590,14 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.SignalsToFilter.ShowOnlySpecifyModalities = false;
                     functionItemSignal.SignalsToFilter.AllowOnlyASignalForEachModule = true;
                     break;
-                case SmartLightWorkModes.Dali_Dimmer:
-                case SmartLightWorkModes.Dali_Dimmer_LevelConstant:
-                case SmartLightWorkModes.Dali_Dimmer_LevelFromInput:
-                case SmartLightWorkModes.Dali_Dimmer_LevelFromInputConstant:
-                case SmartLightWorkModes.Dupline_Dimmer:
-                case SmartLightWorkModes.Dupline_Dimmer_LevelConstant:
-                case SmartLightWorkModes.Dupline_Dimmer_LevelFromInput:
-                case SmartLightWorkModes.Dupline_Dimmer_LevelFromInputConstant:
+                case SmartLightWorkModes.Dimmer_Dali:
+                case SmartLightWorkModes.Dimmer_10V:
+                case SmartLightWorkModes.Constant_Dali:
+                case SmartLightWorkModes.Constant_10V:
+                case SmartLightWorkModes.Dimmer_SmartDupline:
+                case SmartLightWorkModes.Dimmer_Widup:
+                case SmartLightWorkModes.Constant_SmartDupline:
+                case SmartLightWorkModes.Constant_Widup:
                     // In the DALI and Dupline dimmer modes, several signals may come from the same
                     // module, unlike in the type 8 modes.
                     functionItemSignal.SignalsToFilter.MaxNumOfSignals = 100;
@@ -613,7 +613,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 // In Dupline mode, up to 4 signals are allowed, and they must all come from a
                 // single module. Mixed work modes are allowed so that a status input and the dim
                 // channels of that module can be picked together.
-                case SmartLightWorkModes.Dupline:
+                case SmartLightWorkModes.BasicDimmer_Dupline:
                     functionItemSignal.SignalsToFilter.MaxNumOfSignals = 4;
                     functionItemSignal.SignalsToFilter.MinNumOfSignals = 1;
                     functionItemSignal.SignalsToFilter.ExcludeUsedSignals = true;
@@ -637,7 +637,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     break;
                 // Mode without dimming: plain digital outputs from any subnet, and not grouped by
                 // provider.
-                case SmartLightWorkModes.Dupline_NoDim:
+                case SmartLightWorkModes.OnOff_Relay:
                     functionItemSignal.SignalsToFilter.MaxNumOfSignals = 100;
                     functionItemSignal.SignalsToFilter.MinNumOfSignals = 1;
                     // In this mode, unlike the others, signals from several subnets are allowed
@@ -663,10 +663,10 @@ namespace FENTATIA.Model.PredefinedFunctions
                 // All three DALI type 8 signal kinds are accepted: master, group and single
                 // dimmer. These are the kinds that LoadDali8ParameterFromSignalProperties knows
                 // how to read.
-                case SmartLightWorkModes.Dali_Type_8:
-                case SmartLightWorkModes.Dali_Type_8_WithLevelFromInput:
-                case SmartLightWorkModes.Dali_Type_8_WithColourTempFromInput:
-                case SmartLightWorkModes.Dali_Type_8_WithBothLevelTcFromInput:
+                case SmartLightWorkModes.Dimmer_Dali8:
+                case SmartLightWorkModes.Constant_Dali8:
+                case SmartLightWorkModes.DimmerWithColour_Dali8:
+                case SmartLightWorkModes.ConstantWithColour_Dali8:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
                         SignalModalities.Out_Real_DimmerDaliMaster, false);
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
@@ -684,36 +684,35 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_DimmerDaliMaster,
                         new List<Option>());
                     break;
-                case SmartLightWorkModes.Dali_Dimmer:
-                case SmartLightWorkModes.Dali_Dimmer_LevelFromInput:
+                case SmartLightWorkModes.Dimmer_Dali:
+                case SmartLightWorkModes.Constant_Dali:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_DimmerDali, false);
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_DimmerDali, new List<Option>());
                     break;
                 // Dupline dimmer modes accept both DALI dimmers and plain dimmers.
-                case SmartLightWorkModes.Dupline_Dimmer:
-                case SmartLightWorkModes.Dupline_Dimmer_LevelFromInput:
+                case SmartLightWorkModes.Dimmer_SmartDupline:
+                case SmartLightWorkModes.Constant_SmartDupline:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_DimmerDali, false);
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_DimmerDali, new List<Option>());
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(SignalModalities.Out_Real_Dimmer, false);
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_Dimmer, new List<Option>());
                     break;
-                // The constant-level Dupline modes accept wireless dimmers rather than the Dupline
-                // dimmer modalities.
-                case SmartLightWorkModes.Dupline_Dimmer_LevelConstant:
-                case SmartLightWorkModes.Dupline_Dimmer_LevelFromInputConstant:
+                // The Widup modes accept wireless dimmers rather than the Dupline dimmer modalities.
+                case SmartLightWorkModes.Dimmer_Widup:
+                case SmartLightWorkModes.Constant_Widup:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
                         SignalModalities.Out_Real_Dimmer_Wireless, false);
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_Dimmer_Wireless,
                         new List<Option>());
                     break;
-                // The constant-level DALI modes accept 0-10 dimmers rather than DALI dimmers.
-                case SmartLightWorkModes.Dali_Dimmer_LevelConstant:
-                case SmartLightWorkModes.Dali_Dimmer_LevelFromInputConstant:
+                // The 1-10 V modes accept 0-10 dimmers rather than DALI dimmers.
+                case SmartLightWorkModes.Dimmer_10V:
+                case SmartLightWorkModes.Constant_10V:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
                         SignalModalities.Out_Real_Dimmer_0_10, false);
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_Dimmer_0_10, new List<Option>());
                     break;
-                case SmartLightWorkModes.Dupline:
+                case SmartLightWorkModes.BasicDimmer_Dupline:
 
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
                         SignalModalities.In_Real_Dimmer_Dupline_St, false);
@@ -756,7 +755,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.OptionsByMode.Add(SignalModalities.Out_Real_Dimmer_Dupline_DimC3,
                         new List<Option>());
                     break;
-                case SmartLightWorkModes.Dupline_NoDim:
+                case SmartLightWorkModes.OnOff_Relay:
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
                         SignalModalities.Out_Real_Digital_Rele, false);
                     functionItemSignal.SignalsToFilter.AddSignalCriteria(
@@ -2465,22 +2464,22 @@ namespace FENTATIA.Model.PredefinedFunctions
             SmartLightInfo.IsDupline.Value = false;
             SmartLightInfo.IsDigital.Value = false;
 
-            if (WorkMode.Value == SmartLightWorkModes.Dali_Type_8 || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithBothLevelTcFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithColourTempFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithLevelFromInput)
+            if (WorkMode.Value == SmartLightWorkModes.Dimmer_Dali8 || WorkMode.Value == SmartLightWorkModes.ConstantWithColour_Dali8 || WorkMode.Value == SmartLightWorkModes.DimmerWithColour_Dali8 || WorkMode.Value == SmartLightWorkModes.Constant_Dali8)
             {
                 SmartLightInfo.IsDali8.Value = true;
             }
 
-            if (WorkMode.Value == SmartLightWorkModes.Dali_Dimmer || WorkMode.Value == SmartLightWorkModes.Dali_Dimmer_LevelConstant || WorkMode.Value == SmartLightWorkModes.Dali_Dimmer_LevelFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Dimmer_LevelFromInputConstant || WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer || WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer_LevelConstant || WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer_LevelFromInput || WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer_LevelFromInputConstant)
+            if (WorkMode.Value == SmartLightWorkModes.Dimmer_Dali || WorkMode.Value == SmartLightWorkModes.Dimmer_10V || WorkMode.Value == SmartLightWorkModes.Constant_Dali || WorkMode.Value == SmartLightWorkModes.Constant_10V || WorkMode.Value == SmartLightWorkModes.Dimmer_SmartDupline || WorkMode.Value == SmartLightWorkModes.Dimmer_Widup || WorkMode.Value == SmartLightWorkModes.Constant_SmartDupline || WorkMode.Value == SmartLightWorkModes.Constant_Widup)
             {
                 SmartLightInfo.IsSmartDupline.Value = true;
             }
 
-            if (WorkMode.Value == SmartLightWorkModes.Dupline || WorkMode.Value == SmartLightWorkModes.Dupline_RGB)
+            if (WorkMode.Value == SmartLightWorkModes.BasicDimmer_Dupline || WorkMode.Value == SmartLightWorkModes.Dupline_RGB)
             {
                 SmartLightInfo.IsDupline.Value = true;
             }
 
-            if (WorkMode.Value == SmartLightWorkModes.Dupline_NoDim)
+            if (WorkMode.Value == SmartLightWorkModes.OnOff_Relay)
             {
                 SmartLightInfo.IsDigital.Value = true;
             }
@@ -2534,7 +2533,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
              // The modes that take their level from an input set IsConstant. The type 8 mode that
              // takes only colour temperature from an input does not.
-             if (WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer_LevelFromInput || WorkMode.Value == SmartLightWorkModes.Dupline_Dimmer_LevelFromInputConstant || WorkMode.Value == SmartLightWorkModes.Dali_Dimmer_LevelFromInputConstant || WorkMode.Value == SmartLightWorkModes.Dali_Dimmer_LevelFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithLevelFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithBothLevelTcFromInput)
+             if (WorkMode.Value == SmartLightWorkModes.Constant_SmartDupline || WorkMode.Value == SmartLightWorkModes.Constant_Widup || WorkMode.Value == SmartLightWorkModes.Constant_10V || WorkMode.Value == SmartLightWorkModes.Constant_Dali || WorkMode.Value == SmartLightWorkModes.Constant_Dali8 || WorkMode.Value == SmartLightWorkModes.ConstantWithColour_Dali8)
             {
                 SmartLightInfo.IsConstant.Value = true;
             }
@@ -2546,7 +2545,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // The colour temperature flag is set only for the type 8 modes that take colour
             // temperature from an input.
-            if (WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithColourTempFromInput || WorkMode.Value == SmartLightWorkModes.Dali_Type_8_WithBothLevelTcFromInput)
+            if (WorkMode.Value == SmartLightWorkModes.DimmerWithColour_Dali8 || WorkMode.Value == SmartLightWorkModes.ConstantWithColour_Dali8)
             {
                 SmartLightInfo.IsTc.Value = true;
             }

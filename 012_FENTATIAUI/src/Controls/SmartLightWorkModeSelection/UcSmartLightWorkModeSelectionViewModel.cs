@@ -64,7 +64,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
                     // Only a true value selects a mode. Clearing a flag never picks another mode.
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerDeviceDali8;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Dimmer_Dali8;
                     }
                 }
             }
@@ -84,7 +84,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerDeviceDali;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Dimmer_Dali;
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerDeviceSmartDuplineDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Dimmer_SmartDupline;
                     }
                 }
             }
@@ -124,7 +124,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerDeviceWiDupDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Dimmer_Widup;
                     }
                 }
             }
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerDevice10VDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Dimmer_10V;
                     }
                 }
             }
@@ -166,7 +166,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantDeviceDali8;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Constant_Dali8;
                     }
                 }
             }
@@ -186,7 +186,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantDeviceDali;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Constant_Dali;
                     }
                 }
             }
@@ -206,7 +206,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantDeviceSmartDuplineDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Constant_SmartDupline;
                     }
                 }
             }
@@ -226,7 +226,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantDeviceWiDupDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Constant_Widup;
                     }
                 }
             }
@@ -246,7 +246,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantDevice10VDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.Constant_10V;
                     }
                 }
             }
@@ -268,7 +268,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeDimmerWithColourDeviceDali8;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.DimmerWithColour_Dali8;
                     }
                 }
             }
@@ -288,7 +288,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeConstantWithColourDeviceDali8;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.ConstantWithColour_Dali8;
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeBasicDimmerDeviceDuplineDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.BasicDimmer_Dupline;
                     }
                 }
             }
@@ -330,7 +330,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeBasicDimmerDeviceDoepkeDimmer;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.BasicDimmer_Doepke;
                     }
                 }
             }
@@ -352,7 +352,7 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
 
                     if (value == true)
                     {
-                        this.VmSelectedWorkMode = SmartLightWorkModes.ModeOnOffDeviceRele;
+                        this.VmSelectedWorkMode = SmartLightWorkModes.OnOff_Relay;
                     }
                 }
             }
@@ -399,66 +399,66 @@ namespace FENTATIA.UI.Controls.SmartLightWorkModeSelection
         {
             switch (workModeToSet)
             {
-                case SmartLightWorkModes.ModeDimmerDeviceDali8:
+                case SmartLightWorkModes.Dimmer_Dali8:
                     this.IsCheckedModeDimmerDeviceDali8 = true;
                     break;
 
-                case SmartLightWorkModes.ModeDimmerDeviceDali:
+                case SmartLightWorkModes.Dimmer_Dali:
                     this.IsCheckedModeDimmerDeviceDali = true;
                     break;
 
-                case SmartLightWorkModes.ModeDimmerDeviceSmartDuplineDimmer:
+                case SmartLightWorkModes.Dimmer_SmartDupline:
                     this.IsCheckedModeDimmerDeviceSmartDuplineDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeDimmerDeviceWiDupDimmer:
+                case SmartLightWorkModes.Dimmer_Widup:
                     this.IsCheckedModeDimmerDeviceWiDupDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeDimmerDevice10VDimmer:
+                case SmartLightWorkModes.Dimmer_10V:
                     this.IsCheckedModeDimmerDevice10VDimmer = true;
                     break;
 
 
-                case SmartLightWorkModes.ModeConstantDeviceDali8:
+                case SmartLightWorkModes.Constant_Dali8:
                     this.IsCheckedModeConstantDeviceDali8 = true;
                     break;
 
-                case SmartLightWorkModes.ModeConstantDeviceDali:
+                case SmartLightWorkModes.Constant_Dali:
                     this.IsCheckedModeConstantDeviceDali = true;
                     break;
 
-                case SmartLightWorkModes.ModeConstantDeviceSmartDuplineDimmer:
+                case SmartLightWorkModes.Constant_SmartDupline:
                     this.IsCheckedModeConstantDeviceSmartDuplineDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeConstantDeviceWiDupDimmer:
+                case SmartLightWorkModes.Constant_Widup:
                     this.IsCheckedModeConstantDeviceWiDupDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeConstantDevice10VDimmer:
+                case SmartLightWorkModes.Constant_10V:
                     this.IsCheckedModeConstantDevice10VDimmer = true;
                     break;
 
 
-                case SmartLightWorkModes.ModeDimmerWithColourDeviceDali8:
+                case SmartLightWorkModes.DimmerWithColour_Dali8:
                     this.IsCheckedModeDimmerWithColourDeviceDali8 = true;
                     break;
 
-                case SmartLightWorkModes.ModeConstantWithColourDeviceDali8:
+                case SmartLightWorkModes.ConstantWithColour_Dali8:
                     this.IsCheckedModeConstantWithColourDeviceDali8 = true;
                     break;
 
 
-                case SmartLightWorkModes.ModeBasicDimmerDeviceDuplineDimmer:
+                case SmartLightWorkModes.BasicDimmer_Dupline:
                     this.IsCheckedModeBasicDimmerDeviceDuplineDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeBasicDimmerDeviceDoepkeDimmer:
+                case SmartLightWorkModes.BasicDimmer_Doepke:
                     this.IsCheckedModeBasicDimmerDeviceDoepkeDimmer = true;
                     break;
 
-                case SmartLightWorkModes.ModeOnOffDeviceRele:
+                case SmartLightWorkModes.OnOff_Relay:
                     this.IsCheckedModeOnOffDeviceRele = true;
                     break;
 

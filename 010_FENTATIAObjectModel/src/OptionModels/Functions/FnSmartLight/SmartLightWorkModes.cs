@@ -25,7 +25,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         BasicDimmer_Doepke,
         OnOff_Relay,
 
-        // Names of the other generations: the same mode where one stands, else a mode of its own.
+        // Further modes of the other generations (values kept: the work mode option's range ends
+        // at Dupline_RGB).
         TWDMX,
         Dali_Dimmer_LevelConstant,
         Dali_Dimmer_LevelFromInputConstant,
@@ -38,24 +39,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         // editing of the disabled automations.
         Invalid = -1,
         ModeOption = 22,
-        EditDisableAutomations = 23,
-        TWDALI = DimmerWithColour_Dali8,
-        Dali_Type_8 = Dimmer_Dali8,
-        Dali_Type_8_WithLevelFromInput = Constant_Dali8,
-        Dali_Type_8_WithColourTempFromInput = DimmerWithColour_Dali8,
-        Dali_Type_8_WithBothLevelTcFromInput = ConstantWithColour_Dali8,
-        Dali_Dimmer = Dimmer_Dali,
-        Dali_Dimmer_LevelFromInput = Constant_Dali,
-        Dupline_Dimmer = Dimmer_SmartDupline,
-        Dupline_Dimmer_LevelFromInput = Constant_SmartDupline,
-        Dupline = BasicDimmer_Dupline,
-        Dupline_NoDim = OnOff_Relay,
-        // The names the work-mode selection control gives the same modes.
-        ModeDimmerDeviceDali8 = Dimmer_Dali8, ModeDimmerDeviceDali = Dimmer_Dali, ModeDimmerDeviceSmartDuplineDimmer = Dimmer_SmartDupline,
-        ModeDimmerDeviceWiDupDimmer = Dimmer_Widup, ModeDimmerDevice10VDimmer = Dimmer_10V, ModeConstantDeviceDali8 = Constant_Dali8,
-        ModeConstantDeviceDali = Constant_Dali, ModeConstantDeviceSmartDuplineDimmer = Constant_SmartDupline, ModeConstantDeviceWiDupDimmer = Constant_Widup,
-        ModeConstantDevice10VDimmer = Constant_10V, ModeDimmerWithColourDeviceDali8 = DimmerWithColour_Dali8,
-        ModeConstantWithColourDeviceDali8 = ConstantWithColour_Dali8, ModeBasicDimmerDeviceDuplineDimmer = BasicDimmer_Dupline,
-        ModeBasicDimmerDeviceDoepkeDimmer = BasicDimmer_Doepke, ModeOnOffDeviceRele = OnOff_Relay
+        EditDisableAutomations = 23
     }
 }
