@@ -22,5 +22,16 @@ namespace FENTATIA.Model.AccessPolicies
         /// SMS and mail functions share.
         /// </summary>
         public ShUser DefaultAmdinistrator { get; } = new ShUser();
+
+        private readonly System.Collections.Generic.Dictionary<int, string> _accountNames = new System.Collections.Generic.Dictionary<int, string>();
+
+        /// <summary>
+        /// The name the controller gives an account (the configuration upload passes -300 for the
+        /// administrator and -301 for the user); a later name for the same account replaces it.
+        /// </summary>
+        public void SetAccountName(int accountId, string name)
+        {
+            _accountNames[accountId] = name;
+        }
     }
 }

@@ -129,7 +129,9 @@ namespace FENTATIA.Model.Common
         // master or dimmer-manager networks. (The other names the views and wizards gave networks are
         // pointed at these members: an alias's name could be what ToString gives for a family.)
         Master = 52,
-        DimmerManager = 53
+        DimmerManager = 53,
+        // The download view's car-sensor networks (one configured item each); no module class here is on them.
+        CARSENS = 54
     }
 
     /// <summary>

@@ -230,6 +230,17 @@ namespace FENTATIA.Model.Configurations
         }
 
         /// <summary>
+        /// Before a download to a controller that holds another configuration: the active
+        /// sub-project's settings (its GUID, which the controller takes) are saved and the
+        /// configuration file is written again with them.
+        /// </summary>
+        public bool ReplaceGUID(FileInfo destinationFile)
+        {
+            CurrentSubProjectSettings.Save();
+            return Helpers.ConfigurationFileHelper.UpdateMapConfigurationFiles(destinationFile);
+        }
+
+        /// <summary>
         /// As SaveActiveSubProjectSettings, for the main project's settings.
         /// </summary>
         public void SaveMasterProjectSettings()

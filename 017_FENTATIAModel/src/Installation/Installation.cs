@@ -355,6 +355,51 @@ namespace FENTATIA.Model.Installation
         public IUWP3Version MandatoryReleaseVersion { get; set; } = new UWP3NullVersion();
 
         /// <summary>
+        /// The configuration GUID the connected controller reports (the project's one once a download
+        /// has written it).
+        /// </summary>
+        public string ControllerGuid { get; set; }
+
+        /// <summary>
+        /// The controller holds this sub-project's configuration: its GUID is the current sub-project's.
+        /// A download then needs to reprogram only the modules whose tables changed.
+        /// </summary>
+        public bool IsConfigurationGUIDSameAsController =>
+            !string.IsNullOrEmpty(ControllerGuid) &&
+            string.Equals(ControllerGuid, Configurations.ConfigurationModel.Instance.CurrentSubProjectSettings?.Guid.Value, StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The modules found in the field (SIN and firmware revision), which a configuration read back
+        /// from the controller takes its modules' revisions from.
+        /// </summary>
+        public Management.FieldManager.Providers.IFieldModuleProvider FieldModuleProvider { get; set; } = new Management.FieldManager.Providers.DefaultFieldModuleProvider();
+
+        /// <summary>
+        /// Each module found in the field by its SIN is switched to the firmware revision found there;
+        /// modules not in the field keep theirs.
+        /// </summary>
+        public void UpdateModuleRevisionFromField()
+        {
+            var fieldModules = FieldModuleProvider.FieldModules;
+            foreach (var module in AllModules)
+            {
+                var fieldModule = fieldModules.FirstOrDefault(f => f.Sin == module.FormattedSin);
+                if (fieldModule != null)
+                {
+                    module.SwitchToRevision(fieldModule.FwRevision);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the configuration file again with the current map files, keeping its GUID.
+        /// </summary>
+        public bool UpdateMapConfigurationFiles(System.IO.FileInfo destinationFile)
+        {
+            return Configurations.Helpers.ConfigurationFileHelper.UpdateMapConfigurationFiles(destinationFile);
+        }
+
+        /// <summary>
         /// A newer tool release was found and the user asked to be reminded of it.
         /// </summary>
         public bool GetRemindUpdateUwpTool

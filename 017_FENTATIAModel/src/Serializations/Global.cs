@@ -22,6 +22,12 @@ namespace FENTATIA.Model.Serializations
 
         public Dictionary<string, StringBuilder> SubFilesContent { get; } = new Dictionary<string, StringBuilder>();
 
+        /// <summary>
+        /// Whether the configuration last read back (the older document's is_necessary_compiling tag)
+        /// still needed a compile.
+        /// </summary>
+        public static bool ReloadedIsNecessaryCompile { get; set; }
+
         public Dictionary<string, StringBuilder> CustomUsedDriverDct { get; } = new Dictionary<string, StringBuilder>();
 
         /// <summary>

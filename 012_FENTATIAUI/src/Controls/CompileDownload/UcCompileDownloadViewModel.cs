@@ -72,11 +72,11 @@ namespace FENTATIA.UI.Controls.CompileDownload
             // Both subscriptions match on the exact event name string, so renaming an event type
             // breaks them silently.
             _observerInstallationChangedId = EvtService.Subscribe(ObservedEvent, "Model.Installation.Events.InstallationChanged",
-                BaseEventFilter.FilterRules.Exact);
+                BaseEventFilter.FilterRules.Match);
 
             _observerControllerStatusInfoEventModelId = EvtService.Subscribe(ObservedEvent,
                 "FENTATIA.IO.Events.ControllerStatusInfoEventModel",
-                BaseEventFilter.FilterRules.Exact);
+                BaseEventFilter.FilterRules.Match);
 
             // Asks the controller for its info at construction. ControllerStatusInfoEventModel
             // events, subscribed just above, update the download view.

@@ -1,3 +1,5 @@
+using OldKeys = FENTATIA.Localization.OldKeys;
+using FENTATIA.Model.Installation.StandardCriteria;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -350,7 +352,7 @@ namespace FENTATIA.UI.Controls.Download
             // Falls back to the current thread's dispatcher when no WPF Application exists, as in
             // tests or when hosted outside an app. In that case the constructing thread must be
             // the one that owns the UI.
-            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             IsDone = false;
             IsWorking = false;
@@ -1057,10 +1059,10 @@ namespace FENTATIA.UI.Controls.Download
                         // Only submasters of these four network families get a row in NetworkList.
                         // All other submasters are skipped.
                         if (
-                            subMasterModule.NetFamily == NetworkFamilies.MODULESUBMASTER_PLSV3 ||
-                            subMasterModule.NetFamily == NetworkFamilies.PLS_7 ||
-                            subMasterModule.NetFamily == NetworkFamilies.PLS_8 ||
-                            subMasterModule.NetFamily == NetworkFamilies.MODULESUBMASTER_PLSCARPARK
+                            subMasterModule.NetFamily == NetworkFamilies.SmartDupline ||
+                            subMasterModule.NetFamily == NetworkFamilies.SmartDupline ||
+                            subMasterModule.NetFamily == NetworkFamilies.WiDupline ||
+                            subMasterModule.NetFamily == NetworkFamilies.SmartDupline
                             )
                         {
                             NetworkViewModel submaster = new NetworkViewModel(this)
@@ -1086,7 +1088,7 @@ namespace FENTATIA.UI.Controls.Download
                     {
                         IModule module = element as IModule;
                         // Only PLS_7 and PLS_8 modules are listed.
-                        if (module.NetFamily == NetworkFamilies.PLS_7 || module.NetFamily == NetworkFamilies.PLS_8)
+                        if (module.NetFamily == NetworkFamilies.SmartDupline || module.NetFamily == NetworkFamilies.WiDupline)
                         {
                             // Modules with an all-zero formatted SIN or a zero byte address are
                             // left out of the list.

@@ -27,8 +27,8 @@ namespace FENTATIA.UI.Controls.Download
             {
                 // Only a closed connection or a send error ends the download. Other states leave
                 // the view untouched.
-                case CommunicationManagerEventArgs.States.Closed:
-                case CommunicationManagerEventArgs.States.ErrorOnSending:
+                case CommunicationManagerEventArgs.States.Disconnected:
+                case CommunicationManagerEventArgs.States.Error:
                     Dispatcher.InvokeIfRequired(() =>
                     {
                         // Row and step icons are rewritten only while a download is running. The

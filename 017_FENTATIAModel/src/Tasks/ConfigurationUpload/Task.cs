@@ -41,6 +41,10 @@ using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
 using static FENTATIA.IO.RemoteCommands.BaseCommand.BaseCommand;
+using CommandState = FENTATIA.IO.RemoteCommands.BaseCommand.CommandState;
+using IElement = FENTATIA.Model.Interfaces.IElement;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
+using Function = FENTATIA.Model.Core.Function;
 
 namespace FENTATIA.Model.Tasks.ConfigurationUpload
 {
@@ -193,8 +197,6 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
             switch (e.State)
             {
                 case CommunicationManagerEventArgs.States.Connected:
-                    break;
-                case CommunicationManagerEventArgs.States.DataReceived:
                     if (e.Command != null)
                     {
                         this.ManageReceivedData(e.Command);
@@ -216,9 +218,9 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
         {
             switch (command.CommandState)
             {
-                case CommandState.Responsed:
+                case CommandState.Executed:
                     {
-                        if (command.ExecutionResult == CommandResult.Success)
+                        if (command.ExecutionResult == CommandResult.CommandExecutedOk)
                         {
                             #region TabOptions
 
@@ -250,9 +252,8 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
                     }
 
                     break;
-                case CommandState.Timeout:
-                case CommandState.Sent:
-                case CommandState.Timedout:
+                case CommandState.NotSent:
+                case CommandState.Executing:
                     break;
             }
         }
@@ -311,7 +312,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
 
                 // The timeout is stopped once the controller has returned the configuration bytes,
                 // so the 60-second parameter wait is not reported as a task timeout.
-                Scheduler.SetTaskStatus(_timeoutTaskId, SchedulerTaskStatus.Terminated);
+                Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
                 SwitchToActivity(ACT_Running, StatesEnum.Running, StatesEnum.Terminated);
                 // The reload counters are reset before the new configuration is loaded.
                 this.Installation.Document.ModulesInInstallationOnReloadFile =
@@ -365,7 +366,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
                     FENTATIA.Model.Common.LogsLabels.UploadRestoreError.Localize(),
                     ex.Message,
                     ex.Source),
-                scopes: ScopesHelper.Model_Task(ACT_Upload));
+                new[] { "Model", "Task", ACT_Upload });
 
                 CurrentActivity.CurrentState = StatesEnum.Terminated | StatesEnum.Error;
                 CurrentActivity.AddErrorMessage(FENTATIA.Localization.Keys.Application.UserMessages.Generic.Error);
@@ -466,7 +467,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
             {
                 try
                 {
-                    _activeConfiguration = deserializer.RestoreDocument(configuration);
+                    _activeConfiguration = deserializer.RestoreDocument(configuration, true);
 
                     if (_activeConfiguration == null)
                     {
@@ -500,7 +501,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
                                     string.Format(
                                         Model.Common.LogsLabels.UploadExtensionError.Localize(),
                                         extension),
-                                    scopes: ScopesHelper.Model_Task(ACT_Upload));
+                                    new[] { "Model", "Task", ACT_Upload });
                             _activeConfiguration = null;
                             CurrentActivity.CurrentState |= StatesEnum.Error;
                             CurrentActivity.AddErrorMessage(Model.Common.Infos.UnableToUploadConfiguration.Localize());
@@ -515,7 +516,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
                         FENTATIA.Model.Common.LogsLabels.UploadRestoreError.Localize(),
                         ex.Message,
                         ex.Source),
-                    scopes: ScopesHelper.Model_Task(ACT_Upload));
+                    new[] { "Model", "Task", ACT_Upload });
                     _activeConfiguration = null;
                     CurrentActivity.CurrentState |= StatesEnum.Error;
                     CurrentActivity.AddErrorMessage(Model.Common.Infos.UnableToUploadConfiguration.Localize());
@@ -524,7 +525,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
             }
             else
             {
-                Scheduler.SetTaskStatus(_timeoutTaskId, SchedulerTaskStatus.Terminated);
+                Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Killing);
                 CurrentActivity.CurrentState = StatesEnum.Terminated | StatesEnum.Warning;
                 CurrentActivity.AddWarningMessage(Model.Common.Infos.NoConfigurationAvailable.Localize());
                 OnNotifyStateChanged();
@@ -557,7 +558,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
 
                 GetParametersOutputToken tok = (GetParametersOutputToken)tbody.Token;
 
-                AccountManager accMg = AccountManager.GetInstance();
+                AccessPolicies.AccountManager accMg = AccessPolicies.AccountManager.GetInstance();
 
                 // -300 and -301 are the account slots passed for the admin and user names. Empty
                 // or null names leave the current account names unchanged.
@@ -857,7 +858,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
                                         value = value / 60;
                                     }
 
-                                    parameter.SetCurrentValue(value);
+                                    parameter.SetCurrentValue(value, this);
                                 }
                             }
                         }

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Model.Management.ConfigurationCompile;
 
 

@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
         public AbortCommand(UcDownloadViewModel downloadViewModel)
         {
             // Uses the current thread's dispatcher when no WPF Application exists.
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _downloadViewModel = downloadViewModel;
             _downloadViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;
         }

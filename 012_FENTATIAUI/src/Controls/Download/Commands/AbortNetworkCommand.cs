@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
         public AbortNetworkCommand(UcDownloadViewModel downloadManagerViewModel, NetworkViewModel networkViewModel)
         {
-            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            _dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _downloadViewModel = downloadManagerViewModel;
             _networkViewModel = networkViewModel;
             _downloadViewModel.PropertyChanged += _bacnetManagerViewModel_PropertyChanged;

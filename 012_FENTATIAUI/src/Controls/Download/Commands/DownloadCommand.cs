@@ -1,3 +1,6 @@
+using IModule = FENTATIA.Model.Interfaces.IModule;
+using IModuleSubMasterBase = FENTATIA.Model.Interfaces.IModuleSubMasterBase;
+using DialogChoices = FENTATIA.Model.Interfaces.DialogChoices;
 using Dispatcher.Library.Json.Messages;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
@@ -18,6 +21,7 @@ using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;
 using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.ConfigurationDownload;
+using StartParameters = FENTATIA.Model.Tasks.V2.ConfigurationDownload.StartParameters;
 using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
@@ -31,7 +35,6 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using IApplication = UWP.ShellServices.Interfaces.IApplication;
 using System.Windows.Threading;
 using FENTATIA.UI.Common;
 
@@ -92,7 +95,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
         {
             // Without a WPF Application, the dispatcher of the constructing thread is used. The
             // icon helpers below use Application.Current.Dispatcher directly.
-            this._dispatcher = Application.Current != null ? Application.Current.Dispatcher : Dispatcher.CurrentDispatcher;
+            this._dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
 
             this._downloadViewModel = downloadManagerViewModel;
 
@@ -145,7 +148,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
                 if (isExecutionAllow)
                 {
-                    var message = DisasterRecoveryMessageFactory.DisasterRecoveryBackupAbortCommandMsg();
+                    var message = DisasterRecoveryMessageFactory.Instance.DisasterRecoveryBackupAbortCommandMsg();
                     DispatcherClientFactory.GetRemoteDispatcherClient().Send(message);
                 }
             }
@@ -270,27 +273,27 @@ namespace FENTATIA.UI.Controls.Download.Commands
             // unless they already show an error.
             switch (downStateEventArgs.CurrentStep)
             {
-                case DownloadSteps.InitializingConfigDownloadTask:
+                case DownloadSteps.GatheringMissingInfo:
                     this._downloadViewModel.ProgressValue = 20;
                     // IsDownloading is raised only for non-terminal states. Error, Aborted and
                     // Finished leave it as it is.
-                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.Aborted && e.CurrentState != StatesEnum.Finished)
+                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.ErrorAborted && e.CurrentState != StatesEnum.Terminated)
                     {
                         this._downloadViewModel.IsDownloading = true;
                     }
                     this.SetCurrentStep(this._downloadViewModel.GatheringMissingInfo, e.CurrentState);
                     break;
-                case DownloadSteps.ComputingModels:
+                case DownloadSteps.Downloading:
                     this._downloadViewModel.ProgressValue = 40;
-                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.Aborted && e.CurrentState != StatesEnum.Finished)
+                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.ErrorAborted && e.CurrentState != StatesEnum.Terminated)
                     {
                         this._downloadViewModel.IsDownloading = true;
                     }
-                    this.SetCurrentStep(this._downloadViewModel.GatheringMissingInfo, StatesEnum.Finished);
+                    this.SetCurrentStep(this._downloadViewModel.GatheringMissingInfo, StatesEnum.Terminated);
                     this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, e.CurrentState);
                     break;
-                case DownloadSteps.WritingConfigurationInController:
-                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.Aborted && e.CurrentState != StatesEnum.Finished)
+                case DownloadSteps.Programming:
+                    if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.ErrorAborted && e.CurrentState != StatesEnum.Terminated)
                     {
                         this._downloadViewModel.IsProgramming = true;
                     }
@@ -303,28 +306,28 @@ namespace FENTATIA.UI.Controls.Download.Commands
                     }
                     this._downloadViewModel.ProgressValue = 60;
                     this.SetupModulesNumber(downStateEventArgs.DownloadItemsState);
-                    this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Finished);
+                    this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Terminated);
                     this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, e.CurrentState);
                     break;
-                case DownloadSteps.ExtendedProgrammingInController:
-                    if (e.CurrentState == StatesEnum.Finished)
+                case DownloadSteps.ExtendedProgramming:
+                    if (e.CurrentState == StatesEnum.Terminated)
                     {
-                        this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Finished);
+                        this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Terminated);
                     }
-                    this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, StatesEnum.Finished);
+                    this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, StatesEnum.Terminated);
                     this.SetCurrentStep(this._downloadViewModel.ExtendedProgramming, e.CurrentState);
                     this.UpdateExtendedModuleProgramming(this._downloadViewModel.ExtendedProgramming, downStateEventArgs);
                     this._downloadViewModel.ProgressValue = 80;
                     break;
-                case DownloadSteps.RestartControllerNetwork:
+                case DownloadSteps.Running:
                     this.SetupModulesNumber(downStateEventArgs.DownloadItemsState);
                     this._downloadViewModel.ProgressValue = 100;
-                    if (e.CurrentState == StatesEnum.Finished)
+                    if (e.CurrentState == StatesEnum.Terminated)
                     {
-                        this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Finished);
+                        this.SetCurrentStep(this._downloadViewModel.WritingConfiguration, StatesEnum.Terminated);
                     }
-                    this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, StatesEnum.Finished);
-                    this.SetCurrentStep(this._downloadViewModel.ExtendedProgramming, StatesEnum.Finished);
+                    this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, StatesEnum.Terminated);
+                    this.SetCurrentStep(this._downloadViewModel.ExtendedProgramming, StatesEnum.Terminated);
                     this.SetCurrentStep(this._downloadViewModel.StartingNetwork, e.CurrentState);
                     this._downloadViewModel.FinalStatusImageVisibility = Visibility.Visible;
                     this._downloadViewModel.IsDownloading = false;
@@ -336,11 +339,11 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
             // Per-item icons are refreshed only while downloading, or at the final step. Even
             // then, this happens only for the steps that carry item states.
-            if (this._downloadViewModel.IsDownloading || downStateEventArgs.CurrentStep == DownloadSteps.RestartControllerNetwork)
+            if (this._downloadViewModel.IsDownloading || downStateEventArgs.CurrentStep == DownloadSteps.Running)
             {
-                if (downStateEventArgs.CurrentStep == DownloadSteps.WritingConfigurationInController ||
-                    downStateEventArgs.CurrentStep == DownloadSteps.ComputingModels ||
-                    downStateEventArgs.CurrentStep == DownloadSteps.RestartControllerNetwork)
+                if (downStateEventArgs.CurrentStep == DownloadSteps.Programming ||
+                    downStateEventArgs.CurrentStep == DownloadSteps.Downloading ||
+                    downStateEventArgs.CurrentStep == DownloadSteps.Running)
                 {
                     foreach (var itemDownload in downStateEventArgs.DownloadItemsState)
                     {
@@ -373,11 +376,11 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
             // These calls override the step states set above with Warning when any module shows
             // the error icon. An activity already showing an error keeps it.
-            if (downStateEventArgs.CurrentStep == DownloadSteps.RestartControllerNetwork)
+            if (downStateEventArgs.CurrentStep == DownloadSteps.Running)
             {
-                this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Finished);
-                this.SetCurrentStep(this._downloadViewModel.ExtendedProgramming, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Finished);
-                this.SetCurrentStep(this._downloadViewModel.StartingNetwork, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Finished);
+                this.SetCurrentStep(this._downloadViewModel.NetworkProgramming, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Terminated);
+                this.SetCurrentStep(this._downloadViewModel.ExtendedProgramming, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Terminated);
+                this.SetCurrentStep(this._downloadViewModel.StartingNetwork, this.AnyConfigurationErrors() ? StatesEnum.Warning : StatesEnum.Terminated);
             }
         }
 
@@ -447,7 +450,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
                     // networks it is the number of items in the Configured state.
                     var wirelessModuleCount = networkModel != null && networkModel.NetFamily == NetworkFamilies.CARSENS
                                                   ? 1
-                                                  : results[net.Uid].Count(r => r.State == DownloadItemState.Configured);
+                                                  : results[net.Uid].Count(r => r.State == DownloadItemState.Completed);
 
                     var errorCount = results[net.Uid].Count(r => r.State == DownloadItemState.Error);
 
@@ -494,13 +497,13 @@ namespace FENTATIA.UI.Controls.Download.Commands
             {
                 // None and ToBeConfigured share the in-progress icon. Any state not listed is
                 // shown as an error.
-                case DownloadItemState.None:
+                case DownloadItemState.Waiting:
                     currentImageStarus = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                     break;
-                case DownloadItemState.ToBeConfigured:
+                case DownloadItemState.Programming:
                     currentImageStarus = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                     break;
-                case DownloadItemState.Configured:
+                case DownloadItemState.Completed:
                     currentImageStarus = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                     break;
                 case DownloadItemState.Error:
@@ -538,27 +541,27 @@ namespace FENTATIA.UI.Controls.Download.Commands
             {
                 switch (state)
                 {
-                    case StatesEnum.ToBeComputed:
+                    case StatesEnum.Created:
                         activity.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png";
                         break;
                     case StatesEnum.Running:
                         activity.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                         break;
 
-                    case StatesEnum.Aborted:
+                    case StatesEnum.ErrorAborted:
                         activity.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/error.png";
                         break;
 
-                    case StatesEnum.Ending:
+                    case StatesEnum.Processing:
                         activity.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
                         break;
 
                     // Intermediate abort states keep whatever image the activity already shows.
-                    case StatesEnum.ToBeAborted:
-                    case StatesEnum.Aborting:
+                    case StatesEnum.Suspended:
+                    case StatesEnum.Blocked:
                         break;
 
-                    case StatesEnum.Finished:
+                    case StatesEnum.Terminated:
                         activity.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                         break;
 
@@ -575,7 +578,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
         private void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
         {
-            if (e.State == CommunicationManagerEventArgs.States.Received && e.Command != null)
+            if (e.State == CommunicationManagerEventArgs.States.Connected && e.Command != null)
             {
                 this.ManageReceivedData(e.Command);
             }
@@ -583,7 +586,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
         private void ManageReceivedData(IBaseCommand command)
         {
-            if (command.CommandState == BaseCommand.CommandState.Executed && command.ExecutionResult == CommandResult.Ok)
+            if (command.CommandState == FENTATIA.IO.RemoteCommands.BaseCommand.CommandState.Executed && command.ExecutionResult == CommandResult.CommandExecutedOk)
             {
                 if (command is Controller_GetInfo)
                 {

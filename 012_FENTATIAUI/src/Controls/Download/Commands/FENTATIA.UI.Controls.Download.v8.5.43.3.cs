@@ -78,7 +78,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
             // Only IsWorking affects CanExecute, so other property changes are ignored.
             if ("IsWorking".Equals(e.PropertyName))
             {
-                WPFControlThreadingExtensions.InvokeIfRequired(Dispatcher, () =>
+                FENTATIA.UI.Extensions.WPFControlThreadingExtensions.InvokeIfRequired(Dispatcher, () =>
                 {
                     if (CanExecuteChanged != null)
                     {
@@ -132,7 +132,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
         {
             if ("IsWorking".Equals(e.PropertyName))
             {
-                WPFControlThreadingExtensions.InvokeIfRequired(Dispatcher, () =>
+                FENTATIA.UI.Extensions.WPFControlThreadingExtensions.InvokeIfRequired(Dispatcher, () =>
                 {
                     if (CanExecuteChanged != null)
                     {

@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Controls.Download.LogControl
             {
                 if (_tickForCurrentDate == value) return;
                 _tickForCurrentDate = value;
-                OnPropertyChanged(() => TickForCurrentDate);
+                OnPropertyChanged(nameof(TickForCurrentDate));
             }
         }
 

@@ -30,6 +30,16 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
 
         public IList<int> ModulesToProgram => _modulesToProgram;
 
+        /// <summary>
+        /// Set when only some of the listed modules and networks were chosen.
+        /// </summary>
+        public bool ParzialReprogramEnabled { get; set; }
+
+        /// <summary>
+        /// The compiled tables to write, by module UId.
+        /// </summary>
+        public Dictionary<int, ModuleProgramInformation> ModulesProgramInfo { get; } = new Dictionary<int, ModuleProgramInformation>();
+
         public void AddModuleToProgram(int moduleId)
         {
             _modulesToProgram.Add(moduleId);

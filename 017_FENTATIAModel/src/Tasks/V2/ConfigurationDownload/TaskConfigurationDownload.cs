@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using FENTATIA.Model.CtrlManager.Download;
+using FENTATIA.Model.Extensions;
 
 namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
 {
@@ -7,7 +10,8 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
     /// Writes the current configuration to the connected controller through the controller
     /// manager's download sequence (transfer, then activation), programming the module families the
     /// start parameters choose. CurrentStep tells where the run is: gathering, downloading, then
-    /// running once the controller took the configuration.
+    /// running once the controller took the configuration. Each step is notified with a
+    /// DownloadStateChangedEventArgs carrying the state of every module to program.
     /// </summary>
     public class TaskConfigurationDownload : BaseTask
     {
@@ -39,20 +43,52 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
                 return;
             }
 
-            CurrentStep = DownloadSteps.GatheringMissingInfo;
+            var items = GetDownloadItems(startParameters);
+            NotifyStep(DownloadSteps.GatheringMissingInfo, StatesEnum.Running, items);
             var flags = GetDownloadFlags(startParameters);
             Task.Factory.StartNew(() =>
             {
-                CurrentStep = DownloadSteps.Downloading;
+                NotifyStep(DownloadSteps.Downloading, StatesEnum.Running, items);
                 if (!Model.CtrlManager.CtrlManager.Instance.TaskDownload((int)flags))
                 {
+                    SetItemsState(items, DownloadItemState.Error);
+                    NotifyStep(DownloadSteps.Running, StatesEnum.Error, items);
                     Error(new BaseTaskParameters { Message = "Configuration download failed" });
                     return;
                 }
 
-                CurrentStep = DownloadSteps.Running;
+                SetItemsState(items, DownloadItemState.Completed);
+                NotifyStep(DownloadSteps.Running, StatesEnum.Terminated, items);
                 Stop(null);
             });
+        }
+
+        /// <summary>
+        /// One item per module to program, owned by the sub-master of its network (or by itself
+        /// when it is a sub-master or has no network).
+        /// </summary>
+        public IList<DownloadItem> GetDownloadItems(StartParameters parameters)
+        {
+            return parameters.ModulesToProgram.Distinct().Select(uid => new DownloadItem
+            {
+                UId = uid,
+                OwnerUId = (Installation[uid] as Interfaces.IModule)?.GetNetwork()?.SubMaster?.UId ?? uid,
+                State = DownloadItemState.Waiting
+            }).ToList();
+        }
+
+        private static void SetItemsState(IList<DownloadItem> items, DownloadItemState state)
+        {
+            foreach (var item in items)
+            {
+                item.State = state;
+            }
+        }
+
+        private void NotifyStep(DownloadSteps step, StatesEnum state, IList<DownloadItem> items)
+        {
+            CurrentStep = step;
+            OnNotifyStateChanged(new DownloadStateChangedEventArgs(step, state, items));
         }
 
         protected override void OnError(BaseTaskParameters parameters) { }
