@@ -3,7 +3,12 @@ using System.Linq;
 using System.Threading;
 using StatesEnum = FENTATIA.Model.Tasks.StatesEnum;
 using FENTATIA.DataAccess;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.FieldManager;
+using FENTATIA.Model.Management.FieldManager.Providers;
 using FENTATIA.Model.Tasks.V2;
+using FENTATIA.Model.Templates;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.Tasks.V2.ConfigurationDownload;
 using Xunit;
@@ -13,7 +18,8 @@ namespace FENTATIA.Tests.Model
     /// <summary>
     /// The download task the compile-and-download window starts: each step is told to the view with
     /// the state of every module to program, and the controller's configuration counts as this
-    /// sub-project's only when it reports this sub-project's GUID.
+    /// sub-project's only when it reports this sub-project's GUID. A configuration read back from the
+    /// controller takes its modules' revisions from the modules found in the field.
     /// </summary>
     // Runs alone (the DataAccess collection): the download reads the workspace settings.
     [Collection("DataAccess")]
@@ -69,6 +75,36 @@ namespace FENTATIA.Tests.Model
             finally
             {
                 installation.ControllerGuid = controllerGuid;
+            }
+        }
+
+        [Fact]
+        public void ReadBackModulesTakeTheRevisionFoundInTheFieldBySin()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var found = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Found", installation.RootLocation));
+            var other = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Other", installation.RootLocation));
+            found.SinLow = 7; found.SinMed = 8; found.SinHigh = 9;
+            other.SinLow = 1; other.SinMed = 2; other.SinHigh = 3;
+            installation.Insert((IElement)found);
+            installation.Insert((IElement)other);
+            var otherRevision = (int)((IElement)other).Revision;
+            var provider = installation.FieldModuleProvider;
+            try
+            {
+                installation.FieldModuleProvider = new DefaultFieldModuleProvider();
+                installation.FieldModuleProvider.FieldModules.Add(new FieldModule { Sin = found.FormattedSin, FwRevision = otherRevision + 2 });
+
+                installation.UpdateModuleRevisionFromField();
+
+                Assert.Equal(otherRevision + 2, (int)((IElement)found).Revision);
+                Assert.Equal(otherRevision, (int)((IElement)other).Revision);
+            }
+            finally
+            {
+                installation.FieldModuleProvider = provider;
+                installation.Delete((IElement)found);
+                installation.Delete((IElement)other);
             }
         }
     }
