@@ -1,9 +1,3 @@
-using FENTATIA.Model.Installation;
-using FENTATIA.Model.Tasks;
-using FENTATIA.Model.Tasks.FirmwareUpdate;
-using FENTATIA.ObjectModel.CommonReference;
-using FENTATIA.UI.Windows.HtmlDialog;
-
 namespace FENTATIA.UI.Tasks
 {
     /// <summary>

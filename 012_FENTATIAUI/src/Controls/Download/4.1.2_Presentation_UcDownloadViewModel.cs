@@ -1056,8 +1056,9 @@ namespace FENTATIA.UI.Controls.Download
                     {
                         IModuleSubMasterBase subMasterModule = element as IModuleSubMasterBase;
 
-                        // Only submasters of these four network families get a row in NetworkList.
-                        // All other submasters are skipped.
+                        // Only submasters of the wired and wireless Dupline families (the other
+                        // generation's four PLS families) get a row in NetworkList. All other
+                        // submasters are skipped.
                         if (
                             subMasterModule.NetFamily == NetworkFamilies.SmartDupline ||
                             subMasterModule.NetFamily == NetworkFamilies.SmartDupline ||
@@ -1087,7 +1088,7 @@ namespace FENTATIA.UI.Controls.Download
                     else if (element is IModule)
                     {
                         IModule module = element as IModule;
-                        // Only PLS_7 and PLS_8 modules are listed.
+                        // Only Smart Dupline and WiDupline modules are listed.
                         if (module.NetFamily == NetworkFamilies.SmartDupline || module.NetFamily == NetworkFamilies.WiDupline)
                         {
                             // Modules with an all-zero formatted SIN or a zero byte address are

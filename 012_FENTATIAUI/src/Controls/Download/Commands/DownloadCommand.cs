@@ -264,19 +264,19 @@ namespace FENTATIA.UI.Controls.Download.Commands
         {
             var downStateEventArgs = e as DownloadStateChangedEventArgs;
             // The final status image is hidden on every event and shown again only at
-            // RestartControllerNetwork.
+            // Running.
             _downloadViewModel.FinalStatusImageVisibility = Visibility.Collapsed;
             if (downStateEventArgs == null) return;
 
-            // Each step marks the earlier activities Finished before showing its own state. An
+            // Each step marks the earlier activities Terminated before showing its own state. An
             // event arriving late, or skipping a step, still leaves the earlier rows completed
             // unless they already show an error.
             switch (downStateEventArgs.CurrentStep)
             {
                 case DownloadSteps.GatheringMissingInfo:
                     this._downloadViewModel.ProgressValue = 20;
-                    // IsDownloading is raised only for non-terminal states. Error, Aborted and
-                    // Finished leave it as it is.
+                    // IsDownloading is raised only for non-terminal states. Error, ErrorAborted and
+                    // Terminated leave it as it is.
                     if (e.CurrentState != StatesEnum.Error && e.CurrentState != StatesEnum.ErrorAborted && e.CurrentState != StatesEnum.Terminated)
                     {
                         this._downloadViewModel.IsDownloading = true;
@@ -495,7 +495,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
             string currentImageStarus;
             switch (downloadItemState)
             {
-                // None and ToBeConfigured share the in-progress icon. Any state not listed is
+                // Waiting and Programming share the in-progress icon. Any state not listed is
                 // shown as an error.
                 case DownloadItemState.Waiting:
                     currentImageStarus = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
