@@ -73,8 +73,8 @@ using FENTATIA.UI.Extensions;
         {
             InitializeComponent();
 
-            // Subscribing to module LLP changed event.
-            this._observerIdGridRowScrollEventModel = this.EvtService.Subscribe(this.ObservedEvent, FENTATIA.Model.Tasks.V2.ModuleDiscovery.Events.ModuleLlpChangedEventModel.Name, BaseEventFilter.FilterRules.Match);
+            // Subscribing to the row scroll the view model publishes once it has applied a module's LLP change.
+            this._observerIdGridRowScrollEventModel = this.EvtService.Subscribe(this.ObservedEvent, GridRowScrollEventModel.Name, BaseEventFilter.FilterRules.Match);
             ViewModel.LocationsModulesItems.CollectionChanged += DiscoveredItems_CollectionChanged;
         }
         #endregion
