@@ -431,7 +431,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
         /// <param name="e">Arguments</param>
         private void btnRandomAddressSelectNext_OnClick(object sender, RoutedEventArgs e)
         {
-            _controller.ExecuteUserAction(new DaliUserCommand(_controller.Sin, _controller.SubnetSinAddress, "RandomAddressDeleteCurrentShort"));
+            _controller.ExecuteUserAction(new DaliUserCommand(_controller.Sin, _controller.SubnetSinAddress, "RandomAddressSelectNext"));
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
             { "ScanShortAddresses", DaliActionsAdvanced.ShortAddresses_Scan },
             { "FindConflicts", DaliActionsAdvanced.ShortAddresses_FindConflicts },
             { "ScanRandomAddress", DaliActionsAdvanced.RndAddress_Discovery },
+            { "RandomAddressSelectNext", DaliActionsAdvanced.RndAddress_SelectNext },
             { "RandomAddressDeleteCurrentShort", DaliActionsAdvanced.SelectedRnd_DeleteAddress },
             { "ReadRamOutput", DaliActionsAdvanced.ReadRamOutputTable }
         };
