@@ -1,3 +1,5 @@
+using FENTATIA.IO.LiveSignals;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.UI.Controls.ParameterEditors;
 
@@ -25,17 +27,17 @@ namespace FENTATIA.UI.Helpers
                 // These names get the constructor argument true. Every other double range
                 // parameter gets false. near_presence_action also appears in the int list below;
                 // the value type decides which list applies.
-                if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.near_presence_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.near_presence_day_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.near_presence_night_action  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.work_hour_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.work_hour_limit  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.max_entry_exit_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.max_entry_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.max_exit_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.overwrite_entry_exit_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.overwrite_entry_counter  ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.overwrite_exit_counter  )
+                if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.NEAR_PRESENCE_ALLDAY_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.NEAR_PRESENCE_DAY_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.NEAR_PRESENCE_NIGHT_ACTION  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.WORK_HOUR_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.WORK_HOUR_LIMIT  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MAX_ENTRY_EXIT_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MAX_ENTRY_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MAX_EXIT_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.OVERWRITE_ENTRY_EXIT_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.OVERWRITE_ENTRY_COUNTER  ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.OVERWRITE_EXIT_COUNTER  )
                 {
                     editor = new RangeValuedDoubleWithButtonEditor(true);
                 }
@@ -48,77 +50,77 @@ namespace FENTATIA.UI.Helpers
             {
                 // Energy save actions get the same editor and argument as the int default at the
                 // end.
-                if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.energy_save_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.energy_save_day_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.energy_save_night_action)
+                if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.ENERGY_SAVE_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.ENERGY_SAVE_DAY_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.ENERGY_SAVE_NIGHT_ACTION)
                 {
                     editor = new RangeValuedIntWithButtonEditor(true);
                 }
-                else if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.slave_zone_1_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.slave_zone_2_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.master_zone_max_level ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.near_presence_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.virtual_off_setpoint ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.lux_offset ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_measured_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_measured_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_measured_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_measured_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.s1_value ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.s2_value ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.s3_value ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.s4_value ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.s5_value ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_percentage_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_percentage_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_percentage_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_percentage_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_reference_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_reference_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_reference_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cal_table_reference_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.cloud_filter ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.master_zone_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.pir_action ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.up_regulation_time ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.down_regulation_time ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.virtual_off_hysteresis ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.dimmer_output_when_lux_invalid ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.max_lux_distance_from_set_to_force_update ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.start_from_percentage ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.automation_enable_delay ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.manual_adjustment_step ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.energy_save_delay ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_slave1_min_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_slave2_min_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_master_max_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_master_min_reference ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_reference_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_reference_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_reference_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_reference_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_measured_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_measured_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_measured_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_measured_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_percentage_1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_percentage_2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_percentage_3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cal_table_percentage_4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s2_level_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s3_level_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s4_level_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s5_level_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_manual_adjustment_step ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_dimmer_output_when_lux_invalid ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_dimmer_output_when_lux_invalid ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_cloud_filter ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_virtual_off_hysteresis ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_virtual_off_setpoint ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_start_from_predefined ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_down_regulation_time ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_up_regulation_time ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_max_lux_distance_from_set_to_force_update)
+                else if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REFZONE1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REFZONE2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MAXREF ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.NEAR_PRESENCE_ALLDAY_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.VIRTUAL_OFF_SETPOINT ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUXOFFSET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUXCALIBRATED_S2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUXCALIBRATED_S3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUXCALIBRATED_S4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUXCALIBRATED_S5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.S1_VALUE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.S2_VALUE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.S3_VALUE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.S4_VALUE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.S5_VALUE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REF_PERCENTAGE_S2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REF_PERCENTAGE_S3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REF_PERCENTAGE_S4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REF_PERCENTAGE_S5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUX_REF_S2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUX_REF_S3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUX_REF_S4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.LUX_REF_S5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.CLOUD_FILTER ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.REFZONEMASTER ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.PIR_ACTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.UP_REGULATION_TIME ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.DOWN_REGULATION_TIME ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.VIRTUAL_OFF_HYSTERESIS ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.DIMMER_OUTPUT_WHEN_LUX_INVALID ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MAX_LUX_DISTANCE_FROM_SET_TO_FORCE_UPDATE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.START_FROM_PERCENTAGE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.AUTOMATION_ENABLE_DELAY ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MANUAL_ADJUSTMENT_STEP ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.ENERGY_SAVE_DELAY ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SLAVE1_MIN_REF ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SLAVE2_MIN_REF ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_MASTER_MAX_REF ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_MASTER_MIN_REF ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_REF1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_REF2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_REF3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_REF4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_MEASURED1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_MEASURED2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_MEASURED3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_MEASURED4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_LEVEL1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_LEVEL2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_LEVEL3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CAL_LEVEL4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_2_LEVEL_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_3_LEVEL_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_4_LEVEL_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_5_LEVEL_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_MANUAL_ADJUSTMENT_STEP ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DIMMER_OUTPUT_WHEN_LUX_INVALID ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DIMMER_OUTPUT_WHEN_LUX_INVALID ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CLOUD_FILTER ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_VIRTUAL_OFF_HYSTERESIS ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_VIRTUAL_OFF_SETPOINT ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_START_FROM_PERCENTAGE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DOWN_REGULATION_TIME ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_UP_REGULATION_TIME ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_MAX_LUX_DISTANCE_FROM_SET_TO_FORCE_UPDATE)
                 {
                     // Names listed here use the parameterless constructor. A name found in more
                     // than one list takes the first match, so automation_enable_delay ends up here
@@ -126,100 +128,100 @@ namespace FENTATIA.UI.Helpers
                     editor = new RangeValuedIntWithButtonEditor();
 
                 }
-                else if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s2_option_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s3_option_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s4_option_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_s5_option_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_room_presence_on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_room_presence_off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_energy_save_action0_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_energy_save_action1_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_day_time_on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_day_time_off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_night_time_on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_night_time_off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_1a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_2a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_3a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_4a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_5a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_6a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_7a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_8a ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_1b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_2b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_3b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_4b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_5b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_6b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_7b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_sequence_option_8b ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc0on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc0off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc1on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc1off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc2on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc2off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc3on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc3off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc4on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc4off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc5on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc5off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc6on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc6off_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc7on_option ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc7off_option)
+                else if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_2_OPTION_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_3_OPTION_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_4_OPTION_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SCENE_5_OPTION_SET ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_ROOM_PRESENCE_ON_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_ROOM_PRESENCE_OFF_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_ENERGY_SAVE_ACTION0_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_ENERGY_SAVE_ACTION1_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DAY_TIME_ON_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DAY_TIME_OFF_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_NIGHT_TIME_ON_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_NIGHT_TIME_OFF_OPTION ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_1A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_2A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_3A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_4A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_5A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_6A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_7A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_8A ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_1B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_2B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_3B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_4B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_5B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_6B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_7B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_SEQUENCE_OPTION_8B ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_6 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_6 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_7 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_7 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_RAISE_8 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_OPTION_FALL_8)
                 {
                     // Option parameters get an editor that is given the system name.
                     editor = new RangeValuedIntDaliOptionsWithButtonEditor(parameterToEdit.ParameterSystemName);
                 }
-                else if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.automation_enable_delay ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_day_time_off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_day_time_on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_night_time_off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_night_time_on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc0on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc1on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc2on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc3on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc4on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc5on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc6on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc7on_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc0off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc1off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc2off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc3off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc4off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc5off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc6off_enable ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_rtc7off_enable)
+                else if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.AUTOMATION_ENABLE_DELAY ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DAY_TIME_OFF_ENABLE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DAY_TIME_ON_ENABLE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_NIGHT_TIME_OFF_ENABLE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_NIGHT_TIME_ON_ENABLE ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_6 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_7 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_RAISE_8 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_6 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_7 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_CALENDAR_ENABLE_FALL_8)
                 {
                     // Enable flags get an editor that is also given the system name.
                     editor = new RangeValuedIntDaliDisableAutomationsWithButtonEditor(parameterToEdit.ParameterSystemName);
 
                 }
-                else if (parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_energy_save_timer_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_disable_timer_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_manual_level_timer_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_manual_colour_timer_par ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.manual_mode_timeout ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time1 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time2 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time3 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time4 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time5 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time6 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time7 ||
-                    parameterToEdit.ParameterSystemName == Model.Common.ParameterSysNames.smartlight_colour_table_time8)
+                else if (parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_ENERGY_SAVE_DELAY_TIMER ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_AUTOMATION_ENABLE_DELAY_TIMER ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_DIMMER_MODE_TIMEOUT ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_MANUAL_COLOR_MODE_TIMEOUT ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.MANUALMODETIMEOUT ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_1 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_2 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_3 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_4 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_5 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_6 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_7 ||
+                    parameterToEdit.ParameterSystemName == LiveSignalParameterNames.SMARTLIGHT_COLOURTABLE_TIME_8)
                 {
                     // Timer and timeout parameters share one editor type.
                     editor = new RangeValuedTimerWithButtonEditor();
 
                 }
-                else if (parameterToEdit.EditorType == Model.Common.EditorType.Roll ||
-                    parameterToEdit.EditorType == Model.Common.EditorType.Tilt)
+                else if (parameterToEdit.EditorType == ParameterEditorTypes.SpinEditIntForRoller ||
+                    parameterToEdit.EditorType == ParameterEditorTypes.TiltRollerFW2)
                 {
                     // EditorType is consulted only for int range names that none of the lists
                     // above matched.

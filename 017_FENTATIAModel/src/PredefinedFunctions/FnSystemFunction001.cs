@@ -16,7 +16,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 	{
 		public enum FItems
 		{
-			FunctionItemSystemFunctionOptions
+			FunctionItemSystemFunctionOptions,
+			ModbusMasterTimeout,
+			ModbusSlaveTimeout
 		}
 
 		private Core.Function _function;
@@ -32,11 +34,28 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.ProvidedSignals[SignalDirections.State].Add(FactorySignal.GetSignalState(_function, SignalModalities.Status_Fx_Predefined_System_Function, 0));
 
 			_function.FunctionItems.Add(FItems.FunctionItemSystemFunctionOptions.ToString(), new FunctionItemSystemFunctionOptions(_function, (int)FItems.FunctionItemSystemFunctionOptions, FItems.FunctionItemSystemFunctionOptions.ToString()));
+			_function.FunctionItems.Add(FItems.ModbusMasterTimeout.ToString(), GetFunctionItem_ModbusTimeout(_function, FItems.ModbusMasterTimeout, ModelLabels.ModbusMasterTimeout.Localize(), "modbus_master_timeout"));
+			_function.FunctionItems.Add(FItems.ModbusSlaveTimeout.ToString(), GetFunctionItem_ModbusTimeout(_function, FItems.ModbusSlaveTimeout, ModelLabels.ModbusSlaveTimeout.Localize(), "modbus_slave_timeout"));
 			_function.AdditionalStates.Add("modbus_master", new FunctionAdditionalState(_function, "modbus_master", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMasterTCPIP.Localize()));
 			_function.AdditionalStates.Add("modbus_slave", new FunctionAdditionalState(_function, "modbus_slave", ParameterEditorTypes.TextBox, MeasureUnits.None, ParameterDataType.unsignedShort, ModelLabels.ModbusMap.Localize()));
 		}
 
 		public FunctionItemSystemFunctionOptions FunctionItemSystemFunctionOptions { get => _function.FunctionItems[FItems.FunctionItemSystemFunctionOptions.ToString()] as FunctionItemSystemFunctionOptions; }
+		/// <summary>
+		/// A Modbus frame timeout in seconds (default 40, the options page's default); it links no signal.
+		/// </summary>
+		private static FunctionItemSignalWithTwoIntRange GetFunctionItem_ModbusTimeout(Core.Function f, FItems item, string displayName, string systemName)
+		{
+			var fi = new FunctionItemSignalWithTwoIntRange(f, (int)item, item.ToString(), displayName, 1, 3600, MeasureUnits.Seconds, 40)
+			{
+				RangeOne = { ParameterSystemName = systemName },
+				SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 0 }
+			};
+			return fi;
+		}
+
+		public FunctionItemSignalWithTwoIntRange ModbusMasterTimeout { get => _function.FunctionItems[FItems.ModbusMasterTimeout.ToString()] as FunctionItemSignalWithTwoIntRange; }
+		public FunctionItemSignalWithTwoIntRange ModbusSlaveTimeout { get => _function.FunctionItems[FItems.ModbusSlaveTimeout.ToString()] as FunctionItemSignalWithTwoIntRange; }
 		public IAdditionalState ModbusMasterStatus { get => _function.AdditionalStates["modbus_master"]; }
 		public IAdditionalState ModbusSlaveStatus { get => _function.AdditionalStates["modbus_slave"]; }
 

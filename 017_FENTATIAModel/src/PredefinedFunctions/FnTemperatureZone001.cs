@@ -83,7 +83,14 @@ namespace FENTATIA.Model.PredefinedFunctions
 			_function.FunctionItems.Add(FItems.Heat_AnalogueOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 1, FItems.Heat_AnalogueOutput.ToString(), ElementFamilies.FunctionItem__Signals_Analogue_Output_Heat, SignalDirections.Output, 50, SignalModalities.Out_Real_Analogue));
 			_function.FunctionItems.Add(FItems.Cool_TemperatureSystem.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 2, FItems.Cool_TemperatureSystem.ToString(), ElementFamilies.FunctionItem__Signals__TemperatureSystemCool, SignalDirections.Input, 1, SignalModalities.Status_Fx_Predefined_Digital_Temp_Sys_Cooling));
 			_function.FunctionItems.Add(FItems.Cool_AnalogueOutput.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 3, FItems.Cool_AnalogueOutput.ToString(), ElementFamilies.FunctionItem__Signals_Analogue_Output_Cool, SignalDirections.Output, 50, SignalModalities.Out_Real_Analogue));
-			_function.FunctionItems.Add(FItems.Shared_TemperatureInputs.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 4, FItems.Shared_TemperatureInputs.ToString(), ElementFamilies.FunctionItem__Signals__TeperatureInputs, SignalDirections.Input, 50, SignalModalities.In_Real_Analogue_Temp));
+			// The room temperature inputs carry the offset added to the measured temperature (RangeOne).
+			var fiTemperatureInputs = new FunctionItemSignalWithFourDoubleRange(_function, 4, FItems.Shared_TemperatureInputs.ToString(), ModelLabels.OffsetValueDegrees.Localize(), -10d, 10d, FnBase.CurInstallation.Document.TemperatureMeasureUnit)
+			{
+				Family = ElementFamilies.FunctionItem__Signals__TeperatureInputs,
+				SignalsToFilter = { MinNumOfSignals = 0, MaxNumOfSignals = 50, Direction = SignalDirections.Input, FunctionId = _function.UId }
+			};
+			fiTemperatureInputs.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Temp);
+			_function.FunctionItems.Add(FItems.Shared_TemperatureInputs.ToString(), fiTemperatureInputs);
 			_function.FunctionItems.Add(FItems.Shared_TemdisInterface.ToString(), FnBase.GetFunctionItemBase_Signals(_function, 5, FItems.Shared_TemdisInterface.ToString(), ElementFamilies.FunctionItem__Signals__TemdisInterface, SignalDirections.Input, 50, SignalModalities.In_Real_Digital_Temdis_Interface));
 			var fiAuxiliaryTemperature = new FunctionItemSignalTemperatureSystem(_function, 6, FItems.Shared_AuxiliaryTemperatureSignal.ToString()) { Family = ElementFamilies.FunctionItem__Shared_AuxiliaryTemperatureSignals, SignalsToFilter = { Direction = SignalDirections.Input, FunctionId = _function.UId, MinNumOfSignals = 0, MaxNumOfSignals = 1 } };
 			fiAuxiliaryTemperature.SignalsToFilter.AddRootModality(SignalModalities.In_Real_Analogue_Temp);
@@ -150,7 +157,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 		public FunctionItemSignal HeatAnalogueOutput { get => _function.FunctionItems[FItems.Heat_AnalogueOutput.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal CoolTemperatureSystem { get => _function.FunctionItems[FItems.Cool_TemperatureSystem.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignal CoolAnalogueOutput { get => _function.FunctionItems[FItems.Cool_AnalogueOutput.ToString()] as FunctionItemSignal; }
-		public FunctionItemSignal SharedTemperatureInputs { get => _function.FunctionItems[FItems.Shared_TemperatureInputs.ToString()] as FunctionItemSignal; }
+		public FunctionItemSignalWithFourDoubleRange SharedTemperatureInputs { get => _function.FunctionItems[FItems.Shared_TemperatureInputs.ToString()] as FunctionItemSignalWithFourDoubleRange; }
 		public FunctionItemSignal SharedTemdisInterface { get => _function.FunctionItems[FItems.Shared_TemdisInterface.ToString()] as FunctionItemSignal; }
 		public FunctionItemSignalTemperatureSystem SharedAuxiliaryTemperatureSignal { get => _function.FunctionItems[FItems.Shared_AuxiliaryTemperatureSignal.ToString()] as FunctionItemSignalTemperatureSystem; }
 		public FunctionItemSignal SharedAuxiliaryTemperatureSignalTemdis { get => _function.FunctionItems[FItems.Shared_AuxiliaryTemperatureSignalTemdis.ToString()] as FunctionItemSignal; }

@@ -7,6 +7,7 @@ using DevExpress.Xpf.Editors;
 using FENTATIA.Common;
 using FENTATIA.Extensions;
 using FENTATIA.Localization.Keys;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Helpers;
@@ -226,10 +227,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
             {
                 // Only scaled gauge work modes carry a real unit; any other work mode of a linked
                 // signal is treated as Numeric.
-                if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == AnWorkmodes.DigitalToGaugeScaled000 ||
-                   WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == AnWorkmodes.DigitalToGaugeScaledProgrammable000)
+                if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue ||
+                   WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue_Volt)
                 {
-                    cmbMeasureUnitType.SelectedValue = WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetMeasureUnit(Devices.Common.ConstantsHiden.ControlFC);
+                    cmbMeasureUnitType.SelectedValue = WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetMeasureUnit(0);
                 }
                 else
                 {
@@ -257,7 +258,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
                     double doub_maxValue = 10.0;
                     double doub_minValue = 0.0;
 
-                    if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == AnWorkmodes.DigitalToGaugeScaled000)
+                    if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue)
                     {
                         if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User != null)
                         {
@@ -268,7 +269,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
                             doub_minValue = WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User.Value;
                         }
                     }
-                    else if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == AnWorkmodes.DigitalToGaugeScaledProgrammable000)
+                    else if (WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].CurrentWorkmode() == SignalModalities.Out_Real_Analogue_Volt)
                     {
                         doub_maxValue = WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value;
                         doub_minValue = WizardViewModel.CurrentFunction.OutputsAnalogue.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value;
