@@ -65,6 +65,8 @@ namespace DevExpress.Xpf.Docking
     {
         public static readonly DependencyProperty CaptionProperty = Dp.Reg<BaseLayoutItem, object>(nameof(Caption));
         public object Caption { get => GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
+        public static readonly DependencyProperty VisibilityProperty = Dp.Reg<BaseLayoutItem, Visibility>(nameof(Visibility), Visibility.Visible);
+        public Visibility Visibility { get => (Visibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
     }
 
     [ContentProperty(nameof(Items))]
