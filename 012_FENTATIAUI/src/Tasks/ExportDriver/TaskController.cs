@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using FENTATIA.Model.Tasks;
+using FENTATIA.Model.Tasks.ExportDriver;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Tasks.Default;
 using FENTATIA.UI.Tasks.ViewCommands;
