@@ -219,6 +219,12 @@ namespace FENTATIA.Model.Installation
             set { SetFlag(ref _isNecessaryCompiling, value); }
         }
 
+        /// <summary>
+        /// The numbering counters of new functions and modules, as a document read back gives them (DocumentDeserializer).
+        /// </summary>
+        public int OrderNumberFunction { get; set; }
+        public int OrderNumberModule { get; set; }
+
         public bool IsTaskInProgress
         {
             get { return _isTaskInProgress; }

@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Serializations
         /// <summary>
         /// Must run before any member that reads Installation, which stays null until this sets it.
         /// </summary>
-        public virtual void Init(Installation.Installation inst)
+        public virtual void Init(FENTATIA.Model.Installation.Installation inst)
         {
             Installation = inst;
         }

@@ -25,6 +25,11 @@ namespace FENTATIA.Model.Serializations
         public Dictionary<string, StringBuilder> CustomUsedDriverDct { get; } = new Dictionary<string, StringBuilder>();
 
         /// <summary>
+        /// The is_necessary_compiling flag of the last document read back (DocumentDeserializer).
+        /// </summary>
+        public static bool ReloadedIsNecessaryCompile { get; set; }
+
+        /// <summary>
         /// Runs every serializer on the project; a serializer that gives nothing leaves an empty
         /// content, so a file of that name left from before is deleted on save.
         /// </summary>

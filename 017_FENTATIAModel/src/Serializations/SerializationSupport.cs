@@ -27,7 +27,7 @@ namespace FENTATIA.Model.Serializations
         public static IDictionary<string, string> GetAllDuplineNetworksWithOwner()
         {
             var result = new Dictionary<string, string>();
-            foreach (var net in Installation.Installation.GetInstance().NetRepos.ConfiguredNetworks)
+            foreach (var net in FENTATIA.Model.Installation.Installation.GetInstance().NetRepos.ConfiguredNetworks)
             {
                 var nt = net as Network;
 
@@ -49,9 +49,9 @@ namespace FENTATIA.Model.Serializations
         public static int GetNetworkForSerialization(this IModule module)
         {
             // GetNetwork is called twice; 0 stands for a module that has no network.
-            if (Installation.Installation.GetInstance().NetRepos.GetNetwork(module) != null)
+            if (FENTATIA.Model.Installation.Installation.GetInstance().NetRepos.GetNetwork(module) != null)
             {
-                return Installation.Installation.GetInstance().NetRepos.GetNetwork(module).NetworkAddress;
+                return FENTATIA.Model.Installation.Installation.GetInstance().NetRepos.GetNetwork(module).NetworkAddress;
             }
             return 0;
         }

@@ -17,4 +17,31 @@ namespace FENTATIA.Model.Serializations
         public abstract StringBuilder GetDocument(bool isInfoToolDocument = false);
 
     }
+
+    /// <summary>
+    /// Base for the writers of the older XML configuration: each subclass takes the installation in Init and
+    /// writes its document with the tags of the enum T.
+    /// </summary>
+    public abstract class Serializer<T> where T : struct, System.Enum
+    {
+        public abstract void Init(FENTATIA.Model.Installation.Installation inst);
+        public abstract StringBuilder GetDocument(bool isInfoToolDocument = false);
+
+        protected FENTATIA.Model.Installation.Installation Installation => FENTATIA.Model.Installation.Installation.GetInstance();
+
+        protected string GetAsXMLTagOpen(T tag)
+        {
+            return string.Format("<{0}>", tag.ToString().ToLower());
+        }
+
+        protected string GetAsXMLTagClose(T tag)
+        {
+            return string.Format("</{0}>", tag.ToString().ToLower());
+        }
+
+        protected virtual string GetAsXML(T tag, string tagContent, bool encodeToBase64 = false)
+        {
+            return string.Format("{0}{1}{2}", GetAsXMLTagOpen(tag), encodeToBase64 ? tagContent.ToBase64String() : tagContent, GetAsXMLTagClose(tag));
+        }
+    }
 }

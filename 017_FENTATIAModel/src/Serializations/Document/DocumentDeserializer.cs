@@ -308,16 +308,16 @@ namespace FENTATIA.Model.Serializations.Document
                     bool retTemp = xml.ReadContentAsBoolean();
                     // Writes go to the installation singleton and to Global, not to doc. So this
                     // value takes effect even when a separate document is being built.
-                    Installation.GetInstance().IsNecessaryCompiling = retTemp;
+                    FENTATIA.Model.Installation.Installation.GetInstance().IsNecessaryCompiling = retTemp;
                     Global.ReloadedIsNecessaryCompile = retTemp;
                     break;
                 case DocumentTags.order_number_function:
                     // Written to the installation singleton rather than to doc, as for
                     // is_necessary_compiling.
-                    Installation.GetInstance().OrderNumberFunction = Convert.ToInt32(xml.ReadString());
+                    FENTATIA.Model.Installation.Installation.GetInstance().OrderNumberFunction = Convert.ToInt32(xml.ReadString());
                     break;
                 case DocumentTags.order_number_module:
-                    Installation.GetInstance().OrderNumberModule = Convert.ToInt32(xml.ReadString());
+                    FENTATIA.Model.Installation.Installation.GetInstance().OrderNumberModule = Convert.ToInt32(xml.ReadString());
                     break;
                 case DocumentTags.customer_address:
                     doc.CustomerAddress = xml.ReadContentAsString().FromBase64String(base64Enabled);
@@ -605,7 +605,7 @@ namespace FENTATIA.Model.Serializations.Document
                         {
                             // Round-tripping through the enum normalises the family text before it
                             // is stored.
-                            ElementFamilies eleFamily = subString[1].ConvertToEnum<ElementFamilies>();
+                            ElementFamilies eleFamily = FENTATIA.DataAccess.PlantDbManager.Common.Utils.ConvertToEnum<ElementFamilies>(subString[1]);
 
                             // Custom locations go into the current sub-project settings, not into
                             // doc. ClearValues does not reset them, so entries accumulate across

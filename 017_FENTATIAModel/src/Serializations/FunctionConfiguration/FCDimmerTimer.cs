@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SDKLib.Net.Serializations;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -1,5 +1,3 @@
-using SDKLib.Net.Serializations;
-
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {
     /// <summary>

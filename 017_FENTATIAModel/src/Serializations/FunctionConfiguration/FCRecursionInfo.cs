@@ -1,5 +1,4 @@
 using System;
-using SDKLib.Net.Serializations;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration
 {

@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration
         /// <summary>
         /// Resolved on every access through the installation singleton, never cached here.
         /// </summary>
-        internal static Installation.Installation Installation { get { return FENTATIA.Model.Installation.Installation.GetInstance(); } }
+        internal static FENTATIA.Model.Installation.Installation Installation { get { return FENTATIA.Model.Installation.Installation.GetInstance(); } }
 
         public void AddNote(string note)
         {

@@ -13,6 +13,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel.ConfigurationSettings;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

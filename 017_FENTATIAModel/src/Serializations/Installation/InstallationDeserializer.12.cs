@@ -13,6 +13,7 @@ using FENTATIA.Model.Serializations;
 using FENTATIA.Model.Templates;
 
 
+using IElement = FENTATIA.Model.Interfaces.IElement;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

@@ -9,7 +9,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Options;
-using static FENTATIA.Model.Serializations.Installation.DeserializationHelper;
+using static FENTATIA.Model.Serializations.DeserializationHelper;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

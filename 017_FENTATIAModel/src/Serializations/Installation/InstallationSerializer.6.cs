@@ -12,6 +12,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Options.DigitalTriggerAction;
 using FENTATIA.Model.Options.WirelessModule;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

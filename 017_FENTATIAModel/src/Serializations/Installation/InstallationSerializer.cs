@@ -6,6 +6,7 @@ using FENTATIA.Events;
 using System.Globalization;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.Installation
 {

@@ -4,6 +4,7 @@ using FENTATIA.Model.Core;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Parameters;
+using FENTATIA.Model.AccessPolicies;
 
 namespace FENTATIA.Model.Serializations.Locations
 {
@@ -11,7 +12,7 @@ namespace FENTATIA.Model.Serializations.Locations
     {
         private LLocations Locations { get; set; }
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             this.Locations = new LLocations();
 

@@ -1,6 +1,5 @@
 using FENTATIA.DataAccess;
 using FENTATIA.Localization;
-using static FENTATIA.Localization.LocalizationInvariables;
 namespace FENTATIA.Model.Serializations.ModbusConfiguration
 {
     /// <summary>

@@ -67,7 +67,7 @@ namespace FENTATIA.Model.Serializations.ModbusConfiguration
 
         #region Serializer
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             _root = new ModbusRoot();
 

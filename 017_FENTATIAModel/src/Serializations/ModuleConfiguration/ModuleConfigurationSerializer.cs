@@ -14,6 +14,7 @@ using FENTATIA.Model.Installation;
 using FENTATIA.Model.Interfaces;
 using NLog;
 using FENTATIA.Model.Management.ModulesEEprom;
+using Module = FENTATIA.Model.Core.Module;
 
 namespace FENTATIA.Model.Serializations.ModuleConfiguration
 {
@@ -69,7 +70,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration
         /// <summary>
         /// Must run before GetDocument, which only reads the two dictionaries filled here.
         /// </summary>
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             foreach (IElement e in inst.InstalledElements)
             {

@@ -1,5 +1,6 @@
 using System.Text;
 using System.Xml;
+using FENTATIA.Helpers;
 using FENTATIA.IO.Helpers;
 using FENTATIA.Model.Serializations.Document;
 using FENTATIA.Model.Serializations.NetworkParams;
@@ -7,7 +8,7 @@ using FENTATIA.Model.Serializations.NetworkParams;
 namespace FENTATIA.Model.Serializations.NetworkParams
 {
     public class NetworkParamsSerializer :
-        Serializer<NetworkParamsTags>
+        Serializer<DocumentTags>
     {
         protected XmlWriter _xmlWriter;
         protected NetworkParams _currentDoc;

@@ -14,6 +14,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Parameters;
+using Function = FENTATIA.Model.Core.Function;
 
 namespace FENTATIA.Model.Serializations.Parameters
 {

@@ -13,6 +13,7 @@ using FENTATIA.Model.Management.Modbus.Slave;
 using FENTATIA.Model.Management.Modbus.Slave.MemoryMaps;
 using FENTATIA.Model.Parameters;
 using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.Model.AccessPolicies;
 
 namespace FENTATIA.Model.Serializations.Parameters
 {
@@ -23,7 +24,7 @@ namespace FENTATIA.Model.Serializations.Parameters
     /// </summary>
     internal class ParameterSerializer : Serializer<ParameterTags>
     {
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             Parameters = new PParameters();
             // _refreshRate is only a running key for the dictionary being filled. It goes back to
@@ -394,11 +395,11 @@ namespace FENTATIA.Model.Serializations.Parameters
         [SerializationTagAttribute(ParameterTags.editor_type)]
         public string EditorType { get; set; }
 
-        private Installation.Installation Installation
+        private FENTATIA.Model.Installation.Installation Installation
         {
             get
             {
-                return Installation.Installation.GetInstance();
+                return FENTATIA.Model.Installation.Installation.GetInstance();
             }
         }
 
@@ -606,11 +607,11 @@ namespace FENTATIA.Model.Serializations.Parameters
         [SerializationTagAttribute(ParameterTags.editor_type)]
         public string EditorType { get; set; }
 
-        private Installation.Installation Installation
+        private FENTATIA.Model.Installation.Installation Installation
         {
             get
             {
-                return Installation.Installation.GetInstance();
+                return FENTATIA.Model.Installation.Installation.GetInstance();
             }
         }
         #endregion

@@ -16,7 +16,7 @@ namespace FENTATIA.Model.Serializations.RemoteServers
     {       
         private RemoteServersList RemoteServersList { get; set; }
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
            
         }

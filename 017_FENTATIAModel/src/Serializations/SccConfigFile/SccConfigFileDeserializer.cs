@@ -80,7 +80,7 @@ namespace FENTATIA.Model.Serializations.SccConfigFile
         /// <param name="readFile"></param>
         /// <param name="installationTarget"></param>
         /// <returns></returns>
-        internal bool Deserialize(string readFile, Installation.Installation installationTarget)
+        internal bool Deserialize(string readFile, FENTATIA.Model.Installation.Installation installationTarget)
         {
 
             if (!CheckHashCode(readFile))

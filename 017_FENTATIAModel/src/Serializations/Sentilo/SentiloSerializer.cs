@@ -7,7 +7,7 @@ namespace FENTATIA.Model.Serializations.Sentilo
     {
         private CreateModbusCsvMapFileResponse _res;
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             _res = SentiloManager.Instance.CreateModbusCsvMapFile();
         }

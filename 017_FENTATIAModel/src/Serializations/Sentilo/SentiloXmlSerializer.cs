@@ -8,7 +8,7 @@ namespace FENTATIA.Model.Serializations.Sentilo
     {
         private SerializationTokenResponse _tokenRes;
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             var mgr = SentiloManager.Instance;
             var res = mgr.ProcessToken(TokenFactory.SerializationTokenRequest());

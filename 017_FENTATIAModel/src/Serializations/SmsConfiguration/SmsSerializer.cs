@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Serializations.SmsConfiguration
             }
         }
 
-        public override void Init(Installation.Installation inst)
+        public override void Init(FENTATIA.Model.Installation.Installation inst)
         {
             this.smsList = new SmsList();
 

@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Serializations.UserSettings
                 [UserSettingsGroups.Sofia] = sofia
             };
             ErrorOnUploadFile = false;
-            var document = Installation.Installation.GetInstance().Document;
+            var document = FENTATIA.Model.Installation.Installation.GetInstance().Document;
             try
             {
                 var root = XDocument.Load(filePath).Root;

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using FENTATIA.Model.Core;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Extensions;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

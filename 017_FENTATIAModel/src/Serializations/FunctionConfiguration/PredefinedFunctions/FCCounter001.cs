@@ -10,6 +10,7 @@ using FENTATIA.Model.Extensions;
 using System.Globalization;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Core;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -6,6 +6,7 @@ using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using System.Collections.Generic;
 using FENTATIA.Model.Common;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

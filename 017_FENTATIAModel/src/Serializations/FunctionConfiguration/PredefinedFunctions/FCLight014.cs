@@ -13,6 +13,7 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Configurations.Helpers;
 using FENTATIA.Model.Installation.StandardCriteria;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -8,6 +8,7 @@ using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Core;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -5,6 +5,7 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.Modbus.Master.Connections;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {
 	/// <summary>

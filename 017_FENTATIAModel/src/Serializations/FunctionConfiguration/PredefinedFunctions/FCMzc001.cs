@@ -9,6 +9,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Options;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {
 	/// <summary>

@@ -10,6 +10,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
     using FENTATIA.Model.Core;
     using FENTATIA.Model.Core.Functions;
     using POR = FENTATIA.Model.PredefinedFunctions;
+    using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
     using FENTATIA.Model.Interfaces;
 
     /// <summary>

@@ -12,6 +12,8 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
+using FnBase = FENTATIA.Model.PredefinedFunctions.FnBase;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

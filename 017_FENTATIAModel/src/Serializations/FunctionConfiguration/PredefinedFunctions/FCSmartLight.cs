@@ -14,6 +14,7 @@ using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Serializations.Common;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

@@ -13,6 +13,7 @@ using FENTATIA.Model.Management.Common;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunctions
 {

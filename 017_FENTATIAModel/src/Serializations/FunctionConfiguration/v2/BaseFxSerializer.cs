@@ -12,6 +12,7 @@ using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
+using FnBase = FENTATIA.Model.PredefinedFunctions.FnBase;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
 {
@@ -32,7 +33,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
 
         protected StringBuilder SerializedContent { get; private set; }
 
-        protected static Installation.Installation CurrentInstallation => Installation.Installation.GetInstance();
+        protected static FENTATIA.Model.Installation.Installation CurrentInstallation => FENTATIA.Model.Installation.Installation.GetInstance();
 
         protected static FileSerializationHelper FileSerializationHelper => FileSerializationHelper.GetInstance();
 

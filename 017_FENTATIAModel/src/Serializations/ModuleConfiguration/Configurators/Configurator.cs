@@ -39,7 +39,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators {
 
         #region Properties
 
-        internal static Installation.Installation Installation => FENTATIA.Model.Installation.Installation.GetInstance();
+        internal static FENTATIA.Model.Installation.Installation Installation => FENTATIA.Model.Installation.Installation.GetInstance();
         internal static Configurations.Helpers.FileSerializationHelper ConfigurationStructureHelper => FENTATIA.Model.Configurations.Helpers.FileSerializationHelper.GetInstance();
 
         protected FENTATIA.Model.Management.ModulesEEprom.ModuleEepromManager EepromManager = FENTATIA.Model.Management.ModulesEEprom.ModuleEepromManager.Instance;

@@ -16,6 +16,7 @@ using FENTATIA.Model.Management.ModulesEEprom.Tokens.Response;
 using FENTATIA.Model.Serializations.Common;
 using FENTATIA.Model.Serializations.ModuleConfiguration.Commands;
 using Convert = System.Convert;
+using ConsumedSignal = FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal;
 
 namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
 {

@@ -16,9 +16,9 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2.PredefinedFx
     /// </summary>
     public class BusDiagnosticSerializer : BaseFxSerializer<FnBusDiagnostic>
     {
-        private Installation.Installation CurrInstallation
+        private FENTATIA.Model.Installation.Installation CurrInstallation
         {
-            get { return Installation.Installation.GetInstance(); }
+            get { return FENTATIA.Model.Installation.Installation.GetInstance(); }
         }
 
         protected override string OnGetObjectFamily()
