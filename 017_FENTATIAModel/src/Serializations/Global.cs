@@ -22,12 +22,13 @@ namespace FENTATIA.Model.Serializations
 
         public Dictionary<string, StringBuilder> SubFilesContent { get; } = new Dictionary<string, StringBuilder>();
 
-        public Dictionary<string, StringBuilder> CustomUsedDriverDct { get; } = new Dictionary<string, StringBuilder>();
-
         /// <summary>
-        /// The is_necessary_compiling flag of the last document read back (DocumentDeserializer).
+        /// Whether the configuration last read back (the older document's is_necessary_compiling tag)
+        /// still needed a compile.
         /// </summary>
         public static bool ReloadedIsNecessaryCompile { get; set; }
+
+        public Dictionary<string, StringBuilder> CustomUsedDriverDct { get; } = new Dictionary<string, StringBuilder>();
 
         /// <summary>
         /// Runs every serializer on the project; a serializer that gives nothing leaves an empty
