@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration
         public static string GetAsXMLTag(this FunctionConfigurationTagsContent tag)
         {
             string ctag = tag.ToString().ToLower();
-            ctag = ctag == FunctionConfigurationTagsContent.vvolatile.ToString().ToLower() ? "volatile" : ctag;
+            ctag = ctag == FunctionConfigurationTags.vvolatile.ToString().ToLower() ? "volatile" : ctag;
             return ctag;
         }
 

@@ -60,7 +60,7 @@ namespace FENTATIA.Model.Serializations.Parameters
             // For diagnostic signals on providers whose part number starts with "FN", the state
             // lives under the provider's UId instead of the signal's. PartNumberDisplay is read
             // only for diagnostic signals because the && short-circuits.
-            if (s.Direction == Common.SignalDirections.Diagnostic && partNumber.StartsWith("FN"))
+            if (s.Direction == Model.Common.SignalDirections.Diagnostic && partNumber.StartsWith("FN"))
             {
                 MemoryPaths.Add(0, new PMemoryPath(String.Format(_stateFormat, s.Provider.UId, _signalState)));
             }
@@ -77,7 +77,7 @@ namespace FENTATIA.Model.Serializations.Parameters
                 s.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Analogue_0_10 ||
                 s.CurrentWorkMode == Model.Common.SignalModalities.Out_Real_Analogue_Dupline)
             {
-                foreach (KeyValuePair<Common.SignalModalities, IList<Model.Options.Option>> t in s.AvailableOptions)
+                foreach (KeyValuePair<Model.Common.SignalModalities, IList<Model.Options.Option>> t in s.AvailableOptions)
                 {
                     foreach (Model.Options.Option option in t.Value)
                     {

@@ -15,6 +15,7 @@ using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.Parameters;
 using Function = FENTATIA.Model.Core.Function;
+using IElement = FENTATIA.Model.Interfaces.IElement;
 
 namespace FENTATIA.Model.Serializations.Parameters
 {
@@ -437,7 +438,7 @@ namespace FENTATIA.Model.Serializations.Parameters
                         // Stored seconds are turned into whole minutes with integer division, for
                         // example 150 becomes 2. refresh_timeout is the only parameter that keeps
                         // seconds. This applies only when both sides say seconds.
-                        if (castedParam.MeasureUnit == MeasureUnits.seconds && !String.IsNullOrEmpty(retValue.Value.MeasureUnit) && retValue.Value.MeasureUnit.Equals("seconds"))
+                        if (castedParam.MeasureUnit == MeasureUnits.Seconds && !String.IsNullOrEmpty(retValue.Value.MeasureUnit) && retValue.Value.MeasureUnit.Equals("seconds"))
                         {
                             if (castedParam.ParameterSystemName != "refresh_timeout")
                             {

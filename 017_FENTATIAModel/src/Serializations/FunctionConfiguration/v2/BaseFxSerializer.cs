@@ -13,6 +13,8 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Interfaces;
 using FnBase = FENTATIA.Model.PredefinedFunctions.FnBase;
+using Function = FENTATIA.Model.Core.Function;
+using IFunction = FENTATIA.Model.Interfaces.IFunction;
 
 namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
 {
@@ -259,7 +261,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
 
             // This cast does not check for null. An entry whose id does not resolve to a Signal
             // throws here, even though the first loop skips it.
-            var fxSchedulerList = sgnCs.Select(p => p).Where(p => ((Signal)CurrentInstallation[p.SignalId]).Provider.PartNumber == SystemFunctionPartNumbers.FN__SCHEDULER002.ToString()).Select(p => ((Signal)CurrentInstallation[p.SignalId]).Provider.UId).ToList();
+            var fxSchedulerList = sgnCs.Select(p => p).Where(p => ((Signal)CurrentInstallation[p.SignalId]).Provider.PartNumber == PartNumbersString.FN__SCHEDULER002.ToString()).Select(p => ((Signal)CurrentInstallation[p.SignalId]).Provider.UId).ToList();
             foreach (var fxScheduler in fxSchedulerList)
             {
                 if (CurrentInstallation[fxScheduler] == null)
@@ -294,7 +296,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
 
                     // The intruder main function takes the scheduler as "disable_group". Every
                     // other function takes it as "disable_automation".
-                    if (Fx.RawFunction.PartNumber.Equals(SystemFunctionPartNumbers.FN__IntruderMain001.ToString()))
+                    if (Fx.RawFunction.PartNumber.Equals(PartNumbersString.FN__IntruderMain001.ToString()))
                     {
                         AddTagWithContent("input_type", "disable_group");
                     }
@@ -376,7 +378,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
             var sgn = CurrentInstallation[conSig.SignalId] as Signal;
             if (sgn.Direction == SignalDirections.State || sgn.Direction == SignalDirections.Diagnostic)
             {
-                if (sgn.Provider.PartNumber.Equals(SystemFunctionPartNumbers.FN__Multigate001.ToString()) || sgn.Provider.PartNumber.Equals(SystemFunctionPartNumbers.FN__Multigate001v2.ToString()))
+                if (sgn.Provider.PartNumber.Equals(PartNumbersString.FN__Multigate001.ToString()) || sgn.Provider.PartNumber.Equals(PartNumbersString.FN__Multigate001v2.ToString()))
                 {
                     return 0;
                 }
@@ -414,7 +416,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.v2
                     // FN__Sequence001. Other sequence types leave it out.
                     if (curr != null)
                     {
-                        if (curr.PartNumber.Equals(SystemFunctionPartNumbers.FN__Sequence001.ToString()))
+                        if (curr.PartNumber.Equals(PartNumbersString.FN__Sequence001.ToString()))
                         {
                             var sequence = curr.GetAsPredefinedFunction() as FnSequence001;
                             if (sequence != null)
