@@ -648,6 +648,10 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Unforce2 = "Unforce2";
                 public static readonly Key Unforce3 = "Unforce3";
                 public static readonly Key Unforce4 = "Unforce4";
+                public static readonly Key Set1 = "Set1";
+                public static readonly Key Set2 = "Set2";
+                public static readonly Key Set3 = "Set3";
+                public static readonly Key Set4 = "Set4";
             }
 
             public static partial class ConfigFlag

@@ -6,24 +6,10 @@ using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
 {
     /// <summary>
-    /// Labels of the math function: actions, states, status flags and the enable bits of formulas 2 to 4. The integer keys of the maps are the values of the enums below.
+    /// Labels of the math function: actions, states, status flags and the enable bits of formulas 2 to 4. The integer keys of the state, flag and configuration maps are the values of the enums below; the actions are the bits of EnumFnActionMath.
     /// </summary>
     public static class MathEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
-        public enum Action
-        {
-            None = 0,
-            Force1 = 1,
-            Force2 = 2,
-            Force3 = 3,
-            Force4 = 4,
-            Unforce1 = 5,
-            Unforce2 = 6,
-            Unforce3 = 7,
-            Unforce4 = 8,
-        }
-
         // States of the function, as the controller reports them
         public enum State
         {
@@ -87,57 +73,67 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
         private static IDictionary<int, string> _MapState;
         private static IDictionary<int, string> _MapFlag;
 
-        // Returns the action map (action id -> label key); None has an empty label
+        // Label of each action bit of EnumFnActionMath
+        private static readonly IDictionary<EnumFnActionMath, string> ActionLabels = new Dictionary<EnumFnActionMath, string>
+        {
+            { EnumFnActionMath.Unforce1, Localization.Keys.Function.Math.Action.Unforce1 },
+            { EnumFnActionMath.Set, Localization.Keys.Function.Math.Action.Set1 },
+            { EnumFnActionMath.Sub, Localization.Keys.Function.Math.Action.Force1 },
+            { EnumFnActionMath.Unforce2, Localization.Keys.Function.Math.Action.Unforce2 },
+            { EnumFnActionMath.Sum, Localization.Keys.Function.Math.Action.Set2 },
+            { EnumFnActionMath.Set2, Localization.Keys.Function.Math.Action.Force2 },
+            { EnumFnActionMath.Unforce3, Localization.Keys.Function.Math.Action.Unforce3 },
+            { EnumFnActionMath.Sub2, Localization.Keys.Function.Math.Action.Set3 },
+            { EnumFnActionMath.Sum2, Localization.Keys.Function.Math.Action.Force3 },
+            { EnumFnActionMath.Unforce4, Localization.Keys.Function.Math.Action.Unforce4 },
+            { EnumFnActionMath.Set3, Localization.Keys.Function.Math.Action.Set4 },
+            { EnumFnActionMath.Sub3, Localization.Keys.Function.Math.Action.Force4 },
+        };
+
+        // Returns the action map keyed by bit number + 1 (the gateway notes print key - 1 as the bit)
         public static IDictionary<int, string> GetMapAction()
         {
             if (_MapAction == null)
             {
                 _MapAction = new Dictionary<int, string>();
-                _MapAction.Add((int)Action.None, string.Empty);
-                _MapAction.Add((int)Action.Force1, Localization.Keys.Function.Math.Action.Force1);
-                _MapAction.Add((int)Action.Force2, Localization.Keys.Function.Math.Action.Force2);
-                _MapAction.Add((int)Action.Force3, Localization.Keys.Function.Math.Action.Force3);
-                _MapAction.Add((int)Action.Force4, Localization.Keys.Function.Math.Action.Force4);
-                _MapAction.Add((int)Action.Unforce1, Localization.Keys.Function.Math.Action.Unforce1);
-                _MapAction.Add((int)Action.Unforce2, Localization.Keys.Function.Math.Action.Unforce2);
-                _MapAction.Add((int)Action.Unforce3, Localization.Keys.Function.Math.Action.Unforce3);
-                _MapAction.Add((int)Action.Unforce4, Localization.Keys.Function.Math.Action.Unforce4);
+                foreach (KeyValuePair<EnumFnActionMath, string> item in ActionLabels)
+                {
+                    _MapAction.Add((int)item.Key + 1, item.Value);
+                }
             }
 
             return _MapAction;
         }
 
-        // Returns the WebApi commands: entry i is the command of action i + 1
+        // Returns the WebApi commands: entry i is the command of action bit i
         public static IList<string> GetMapActionWebApi()
         {
-            return new List<string>
+            List<string> list = new List<string>();
+            for (int n = 1; n <= 4; n++)
             {
-                "Force1|{\"v1\": <value>}",
-                "Force2|{\"v2\": <value>}",
-                "Force3|{\"v3\": <value>}",
-                "Force4|{\"v4\": <value>}",
-                "Unforce1",
-                "Unforce2",
-                "Unforce3",
-                "Unforce4",
-            };
+                list.Add("Unforce" + n);
+                list.Add("Set" + n + "|{\"v" + n + "\": <value>}");
+                list.Add("Force" + n + "|{\"v" + n + "\": <value>}");
+            }
+
+            return list;
         }
 
-        // Returns the label of an action; the action of a command, when given, takes precedence over act
+        // Returns the labels of the action bits set in the command's mask (or in act when no math
+        // command is given), separated by commas
         public static string GetActionString(int act = 0, BaseAction cmd = null)
         {
-            int id = act;
-            if (cmd is ActionInt ai)
+            int mask = cmd is ActionMath am ? am.Action : act;
+            List<string> parts = new List<string>();
+            foreach (KeyValuePair<EnumFnActionMath, string> item in ActionLabels)
             {
-                id = ai.Action;
-            }
-            else if (cmd is ActionWithArgument aa)
-            {
-                id = aa.Action;
+                if ((mask & 1 << (int)item.Key) != 0)
+                {
+                    parts.Add(item.Value);
+                }
             }
 
-            IDictionary<int, string> map = GetMapAction();
-            return map.ContainsKey(id) ? map[id] : string.Empty;
+            return string.Join(", ", parts);
         }
 
         // Returns the state map (state -> label key)
@@ -233,50 +229,37 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             return _MapConfigFlag;
         }
 
-        // Returns the actions of the formulas in use (formula 1 always)
+        // Returns the actions of the formulas in use (formula 1 always), keyed by action bit
         public static IDictionary<int, string> GetMapActionReal(int flags)
         {
             FlagEnable f = (FlagEnable)flags;
-            IDictionary<int, string> all = GetMapAction();
+            FlagEnable[] enable = { FlagEnable.None, FlagEnable.P1, FlagEnable.P2, FlagEnable.P3 };
             Dictionary<int, string> map = new Dictionary<int, string>();
-            foreach (KeyValuePair<int, string> item in all)
+            foreach (KeyValuePair<EnumFnActionMath, string> item in ActionLabels)
             {
-                bool visible = true;
-                switch ((Action)item.Key)
+                if (f.HasFlag(enable[(int)item.Key / 3]))
                 {
-                    case Action.Force2:
-                    case Action.Unforce2:
-                        visible = f.HasFlag(FlagEnable.P1);
-                        break;
-                    case Action.Force3:
-                    case Action.Unforce3:
-                        visible = f.HasFlag(FlagEnable.P2);
-                        break;
-                    case Action.Force4:
-                    case Action.Unforce4:
-                        visible = f.HasFlag(FlagEnable.P3);
-                        break;
-                }
-
-                if (visible)
-                {
-                    map.Add(item.Key, item.Value);
+                    map.Add((int)item.Key, item.Value);
                 }
             }
 
             return map;
         }
 
-        // Returns the actions an action panel hides: those of the formulas not in use
-        public static IList<int> GetActionHideList(int flags)
+        // Returns the action bits an action panel hides: once an action of a formula is checked,
+        // the other two actions of that formula
+        public static IList<int> GetActionHideList(List<int> visibleChecked)
         {
-            IDictionary<int, string> real = GetMapActionReal(flags);
             List<int> hide = new List<int>();
-            foreach (int key in GetMapAction().Keys)
+            foreach (int bit in visibleChecked)
             {
-                if (key != (int)Action.None && !real.ContainsKey(key))
+                int first = bit - bit % 3;
+                for (int other = first; other < first + 3; other++)
                 {
-                    hide.Add(key);
+                    if (other != bit && !hide.Contains(other))
+                    {
+                        hide.Add(other);
+                    }
                 }
             }
 

@@ -11,6 +11,7 @@ using FENTATIA.Model.Core.Functions.v2.DynamicSettings;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FnMath = FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 
 namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMath
 {
