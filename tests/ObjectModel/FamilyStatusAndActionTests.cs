@@ -77,6 +77,11 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Contains((int)CounterAlarmEnum.Action.SetCountAlarm, hide);
             Assert.DoesNotContain((int)CounterAlarmEnum.Action.SetTimeAlarm, hide);
             Assert.Contains((int)CounterAlarmEnum.Action.StopCounting, hide);
+
+            // The detail panel sends 2^action; the command text names every bit of the mask.
+            var cmd = new ActionAlarmCounter { Action = 1 << (int)CounterAlarmEnum.Action.StartCounting | 1 << (int)CounterAlarmEnum.Action.AddTimeAlarm };
+            var map = CounterAlarmEnum.GetMapAction();
+            Assert.Equal(map[(int)CounterAlarmEnum.Action.StartCounting] + ", " + map[(int)CounterAlarmEnum.Action.AddTimeAlarm], CounterAlarmEnum.GetActionString(0, cmd));
         }
     }
 }

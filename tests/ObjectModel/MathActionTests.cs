@@ -27,10 +27,11 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
-        public void TheNotesKeyTheActionsByBitPlusOneAndTheDetailPanelsForceIsTheThirdBitOfAFormula()
+        public void TheNotesKeyTheActionsByBitPlusOneAndFormulaOnesOnIsActOne()
         {
             Assert.Equal(12, MathEnum.GetMapActionReal(7).Count);
             Assert.Equal(MathEnum.GetMapActionReal(7)[11], MathEnum.GetMapAction()[12]);
+            Assert.Equal(MathEnum.GetMapActionReal(0)[(int)EnumFnActionMath.Set], MathEnum.GetActionString(1));
             Assert.Equal(new[] { 4, 32, 256, 2048 }, new[] { EnumFnActionMath.Sub, EnumFnActionMath.Set2, EnumFnActionMath.Sum2, EnumFnActionMath.Sub3 }.Select(a => 1 << (int)a));
         }
     }

@@ -227,10 +227,15 @@ namespace FENTATIA.Localization.Keys
             public static partial class Action
             {
                 public static readonly Key ClearAlarm = "ClearAlarm";
-                public static readonly Key SetCountAlarm = "SetCountAlarm";
+                public static readonly Key ToggleCounting = "ToggleCounting";
                 public static readonly Key SetCountWarning = "SetCountWarning";
-                public static readonly Key SetTimeAlarm = "SetTimeAlarm";
+                public static readonly Key AddCountWarning = "AddCountWarning";
+                public static readonly Key SetCountAlarm = "SetCountAlarm";
+                public static readonly Key AddCountAlarm = "AddCountAlarm";
                 public static readonly Key SetTimeWarning = "SetTimeWarning";
+                public static readonly Key AddTimeWarning = "AddTimeWarning";
+                public static readonly Key SetTimeAlarm = "SetTimeAlarm";
+                public static readonly Key AddTimeAlarm = "AddTimeAlarm";
                 public static readonly Key StartCounting = "StartCounting";
                 public static readonly Key StopCounting = "StopCounting";
             }
@@ -640,18 +645,18 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class Action
             {
-                public static readonly Key Force1 = "Force1";
-                public static readonly Key Force2 = "Force2";
-                public static readonly Key Force3 = "Force3";
-                public static readonly Key Force4 = "Force4";
-                public static readonly Key Unforce1 = "Unforce1";
-                public static readonly Key Unforce2 = "Unforce2";
-                public static readonly Key Unforce3 = "Unforce3";
-                public static readonly Key Unforce4 = "Unforce4";
-                public static readonly Key Set1 = "Set1";
-                public static readonly Key Set2 = "Set2";
-                public static readonly Key Set3 = "Set3";
-                public static readonly Key Set4 = "Set4";
+                public static readonly Key Force1On = "Force1On";
+                public static readonly Key Force1Off = "Force1Off";
+                public static readonly Key Force1Toggle = "Force1Toggle";
+                public static readonly Key Force2On = "Force2On";
+                public static readonly Key Force2Off = "Force2Off";
+                public static readonly Key Force2Toggle = "Force2Toggle";
+                public static readonly Key Force3On = "Force3On";
+                public static readonly Key Force3Off = "Force3Off";
+                public static readonly Key Force3Toggle = "Force3Toggle";
+                public static readonly Key Force4On = "Force4On";
+                public static readonly Key Force4Off = "Force4Off";
+                public static readonly Key Force4Toggle = "Force4Toggle";
             }
 
             public static partial class ConfigFlag

@@ -10,17 +10,22 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
     /// </summary>
     public static class CounterAlarmEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
+        // Actions of the function; the value is the bit of the action mask sent to the controller.
+        // Each threshold is set or raised by a value, which both actions share.
         public enum Action
         {
-            None = 0,
-            StartCounting = 1,
-            StopCounting = 2,
+            StartCounting = 0,
+            StopCounting = 1,
+            ToggleCounting = 2,
             ClearAlarm = 3,
             SetCountWarning = 4,
-            SetCountAlarm = 5,
-            SetTimeWarning = 6,
-            SetTimeAlarm = 7,
+            AddCountWarning = 5,
+            SetCountAlarm = 6,
+            AddCountAlarm = 7,
+            SetTimeWarning = 8,
+            AddTimeWarning = 9,
+            SetTimeAlarm = 10,
+            AddTimeAlarm = 11,
         }
 
         // States of the function, as the controller reports them
@@ -130,55 +135,64 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
         private static IDictionary<int, string> _MapStateBit;
         private static IDictionary<int, string> _MapFlag;
 
-        // Returns the action map (action id -> label key); None has an empty label
+        // Returns the action map (action bit -> label key)
         public static IDictionary<int, string> GetMapAction()
         {
             if (_MapAction == null)
             {
                 _MapAction = new Dictionary<int, string>();
-                _MapAction.Add((int)Action.None, string.Empty);
                 _MapAction.Add((int)Action.StartCounting, Localization.Keys.Function.CounterAlarm.Action.StartCounting);
                 _MapAction.Add((int)Action.StopCounting, Localization.Keys.Function.CounterAlarm.Action.StopCounting);
+                _MapAction.Add((int)Action.ToggleCounting, Localization.Keys.Function.CounterAlarm.Action.ToggleCounting);
                 _MapAction.Add((int)Action.ClearAlarm, Localization.Keys.Function.CounterAlarm.Action.ClearAlarm);
                 _MapAction.Add((int)Action.SetCountWarning, Localization.Keys.Function.CounterAlarm.Action.SetCountWarning);
+                _MapAction.Add((int)Action.AddCountWarning, Localization.Keys.Function.CounterAlarm.Action.AddCountWarning);
                 _MapAction.Add((int)Action.SetCountAlarm, Localization.Keys.Function.CounterAlarm.Action.SetCountAlarm);
+                _MapAction.Add((int)Action.AddCountAlarm, Localization.Keys.Function.CounterAlarm.Action.AddCountAlarm);
                 _MapAction.Add((int)Action.SetTimeWarning, Localization.Keys.Function.CounterAlarm.Action.SetTimeWarning);
+                _MapAction.Add((int)Action.AddTimeWarning, Localization.Keys.Function.CounterAlarm.Action.AddTimeWarning);
                 _MapAction.Add((int)Action.SetTimeAlarm, Localization.Keys.Function.CounterAlarm.Action.SetTimeAlarm);
+                _MapAction.Add((int)Action.AddTimeAlarm, Localization.Keys.Function.CounterAlarm.Action.AddTimeAlarm);
             }
 
             return _MapAction;
         }
 
-        // Returns the WebApi commands: entry i is the command of action i + 1
+        // Returns the WebApi commands: entry i is the command of action bit i
         public static IList<string> GetMapActionWebApi()
         {
             return new List<string>
             {
                 "StartCounting",
                 "StopCounting",
+                "ToggleCounting",
                 "ClearAlarm",
                 "SetCountWarning|{\"cw\": <value>}",
+                "AddCountWarning|{\"cw\": <value>}",
                 "SetCountAlarm|{\"ca\": <value>}",
+                "AddCountAlarm|{\"ca\": <value>}",
                 "SetTimeWarning|{\"tw\": <value>}",
+                "AddTimeWarning|{\"tw\": <value>}",
                 "SetTimeAlarm|{\"ta\": <value>}",
+                "AddTimeAlarm|{\"ta\": <value>}",
             };
         }
 
-        // Returns the label of an action; the action of a command, when given, takes precedence over act
+        // Returns the labels of the action bits set in the command's mask (or in act when no
+        // counter alarm command is given), separated by commas
         public static string GetActionString(int act = 0, BaseAction cmd = null)
         {
-            int id = act;
-            if (cmd is ActionInt ai)
+            int mask = cmd is ActionAlarmCounter ac ? ac.Action : act;
+            List<string> parts = new List<string>();
+            foreach (KeyValuePair<int, string> item in GetMapAction())
             {
-                id = ai.Action;
-            }
-            else if (cmd is ActionWithArgument aa)
-            {
-                id = aa.Action;
+                if ((mask & 1 << item.Key) != 0)
+                {
+                    parts.Add(item.Value);
+                }
             }
 
-            IDictionary<int, string> map = GetMapAction();
-            return map.ContainsKey(id) ? map[id] : string.Empty;
+            return string.Join(", ", parts);
         }
 
         // Returns the state map (state -> label key)
@@ -358,15 +372,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
         {
             List<int> hide = new List<int>();
             bool timeMode = controlMode == (int)Mode.Time || controlMode == (int)Mode.Duration || controlMode == (int)Mode.Period;
-            if (timeMode)
+            for (Action a = Action.SetCountWarning; a <= Action.AddTimeAlarm; a++)
             {
-                hide.Add((int)Action.SetCountWarning);
-                hide.Add((int)Action.SetCountAlarm);
-            }
-            else
-            {
-                hide.Add((int)Action.SetTimeWarning);
-                hide.Add((int)Action.SetTimeAlarm);
+                if (timeMode == a < Action.SetTimeWarning)
+                {
+                    hide.Add((int)a);
+                }
             }
 
             if (visibleChecked.Contains((int)Action.StartCounting))

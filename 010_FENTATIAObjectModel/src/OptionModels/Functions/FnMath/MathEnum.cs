@@ -76,18 +76,18 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
         // Label of each action bit of EnumFnActionMath
         private static readonly IDictionary<EnumFnActionMath, string> ActionLabels = new Dictionary<EnumFnActionMath, string>
         {
-            { EnumFnActionMath.Unforce1, Localization.Keys.Function.Math.Action.Unforce1 },
-            { EnumFnActionMath.Set, Localization.Keys.Function.Math.Action.Set1 },
-            { EnumFnActionMath.Sub, Localization.Keys.Function.Math.Action.Force1 },
-            { EnumFnActionMath.Unforce2, Localization.Keys.Function.Math.Action.Unforce2 },
-            { EnumFnActionMath.Sum, Localization.Keys.Function.Math.Action.Set2 },
-            { EnumFnActionMath.Set2, Localization.Keys.Function.Math.Action.Force2 },
-            { EnumFnActionMath.Unforce3, Localization.Keys.Function.Math.Action.Unforce3 },
-            { EnumFnActionMath.Sub2, Localization.Keys.Function.Math.Action.Set3 },
-            { EnumFnActionMath.Sum2, Localization.Keys.Function.Math.Action.Force3 },
-            { EnumFnActionMath.Unforce4, Localization.Keys.Function.Math.Action.Unforce4 },
-            { EnumFnActionMath.Set3, Localization.Keys.Function.Math.Action.Set4 },
-            { EnumFnActionMath.Sub3, Localization.Keys.Function.Math.Action.Force4 },
+            { EnumFnActionMath.Set, Localization.Keys.Function.Math.Action.Force1On },
+            { EnumFnActionMath.Force1Off, Localization.Keys.Function.Math.Action.Force1Off },
+            { EnumFnActionMath.Sub, Localization.Keys.Function.Math.Action.Force1Toggle },
+            { EnumFnActionMath.Sum, Localization.Keys.Function.Math.Action.Force2On },
+            { EnumFnActionMath.Force2Off, Localization.Keys.Function.Math.Action.Force2Off },
+            { EnumFnActionMath.Set2, Localization.Keys.Function.Math.Action.Force2Toggle },
+            { EnumFnActionMath.Sub2, Localization.Keys.Function.Math.Action.Force3On },
+            { EnumFnActionMath.Force3Off, Localization.Keys.Function.Math.Action.Force3Off },
+            { EnumFnActionMath.Sum2, Localization.Keys.Function.Math.Action.Force3Toggle },
+            { EnumFnActionMath.Set3, Localization.Keys.Function.Math.Action.Force4On },
+            { EnumFnActionMath.Force4Off, Localization.Keys.Function.Math.Action.Force4Off },
+            { EnumFnActionMath.Sub3, Localization.Keys.Function.Math.Action.Force4Toggle },
         };
 
         // Returns the action map keyed by bit number + 1 (the gateway notes print key - 1 as the bit)
@@ -111,9 +111,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
             List<string> list = new List<string>();
             for (int n = 1; n <= 4; n++)
             {
-                list.Add("Unforce" + n);
-                list.Add("Set" + n + "|{\"v" + n + "\": <value>}");
-                list.Add("Force" + n + "|{\"v" + n + "\": <value>}");
+                list.Add("Force" + n + "On|{\"v" + n + "\": <value>}");
+                list.Add("Force" + n + "Off");
+                list.Add("Force" + n + "Toggle|{\"v" + n + "\": <value>}");
             }
 
             return list;
