@@ -13,8 +13,8 @@ namespace FENTATIA.UI.Options.CarParkIndicatorModuleOptions
         /// </summary>
         public UcCarParkIndicatorModuleOptions()
         {
-            // ViewModel returns null unless the DataContext is a
-            // CarParkIndicatorModuleOptionsViewModel. Callers must handle a null view model.
+            // The XAML sets a CarParkIndicatorModuleOptionsViewModel as DataContext, so ViewModel
+            // is ready for Bind as soon as this returns.
             InitializeComponent();
         }
 

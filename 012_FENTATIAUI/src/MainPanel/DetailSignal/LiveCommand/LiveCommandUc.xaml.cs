@@ -11,8 +11,8 @@ public partial class LiveCommandUc : DXWindow
     }
 
     /// <summary>
-    /// Null until a LiveCommandViewModel is set as DataContext; BindSignal dereferences it, so set
-    /// the DataContext first.
+    /// The XAML sets a LiveCommandViewModel as DataContext; null only if a caller replaces it with
+    /// another type, which BindSignal does not allow for.
     /// </summary>
     public LiveCommandViewModel ViewModel => base.DataContext as LiveCommandViewModel;
     public void BindSignal(ISignal iSig)
