@@ -94,13 +94,13 @@ namespace FENTATIA.UI.FunctionManagers.FxMath
 
             // Each FormulaUc is created here so its text editor can be handed to the formula view
             // model before the page wraps the same control.
-            var f1 = new FormulaUc();
+            var f1 = new FormulaUc { DataContext = Formula1 };
             Formula1.TextEditFormulaTxt = f1.GetTextEdit();
-            var f2 = new FormulaUc();
+            var f2 = new FormulaUc { DataContext = Formula2 };
             Formula2.TextEditFormulaTxt = f2.GetTextEdit();
-            var f3 = new FormulaUc();
+            var f3 = new FormulaUc { DataContext = Formula3 };
             Formula3.TextEditFormulaTxt = f3.GetTextEdit();
-            var f4 = new FormulaUc();
+            var f4 = new FormulaUc { DataContext = Formula4 };
             Formula4.TextEditFormulaTxt = f4.GetTextEdit();
 
             // All formula pages share PageInputs and LinkPageInputs; selecting one points the
