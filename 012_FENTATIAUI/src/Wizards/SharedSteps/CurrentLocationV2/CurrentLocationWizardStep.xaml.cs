@@ -48,8 +48,8 @@ namespace FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2
 
         protected override void OnBeforeShow()
         {
-            // The tree's data context comes from the wizard view model. The ViewModel cast below
-            // requires it to be a CurrentLocationViewModel, or the next call fails on null.
+            // The control takes the wizard view model; its tree keeps the CurrentLocationViewModel
+            // that UcCurrentLocation's XAML sets on GridMain, which ViewModel reads.
             this.CurrentLocationUserControl.DataContext = this.IWizardViewModel;
 
             this.CurrentLocationUserControl.ViewModel.PopolateTreeView();
