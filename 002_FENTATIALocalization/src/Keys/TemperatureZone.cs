@@ -79,6 +79,9 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key DisableOff = "DisableOff";
                 public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key DisableOnTimeout = "DisableOnTimeout";
+                public static readonly Key DisableToggle = "DisableToggle";
+                public static readonly Key DisableToggleTimeout = "DisableToggleTimeout";
             }
 
             public static class FanMode
@@ -221,13 +224,14 @@ namespace FENTATIA.Localization.Keys
 
             public static class SafeMode
             {
+                public static readonly Key ForceOff = "ForceOff";
                 public static readonly Key Off = "Off";
-                public static readonly Key On = "On";
                 public static readonly Key Recycle = "Recycle";
             }
 
             public static class SpState
             {
+                public static readonly Key Off = "Off";
                 public static readonly Key S1 = "S1";
                 public static readonly Key S2 = "S2";
                 public static readonly Key S3 = "S3";

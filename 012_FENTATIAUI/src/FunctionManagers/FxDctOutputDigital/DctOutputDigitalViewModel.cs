@@ -364,8 +364,8 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputDigital
         private void LoadSettings()
         {
             var flags = (DctOutputDigitalEnum.ConfigFlagsEnum)this.FxModel.Settings.Flags.Value;
-            this.WriteByCommandOnly = flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.WriteByCommandOnly);
-            this.DisableSignalFeedback = flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.DisableSignalFeedback);
+            this.WriteByCommandOnly = flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly);
+            this.DisableSignalFeedback = flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.F02_DisableSignalFeedback);
             this.InputMode = this.FxModel.Settings.InputMode.Value;
             this.DisableMode = this.FxModel.Settings.DisableMode.Value;
             // The disable mode text is set only here and does not follow later DisableMode
@@ -556,8 +556,8 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputDigital
             if (_disableUpdate) return;
             _disableUpdate = true;
             var flags = 0;
-            flags |= this.WriteByCommandOnly ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.WriteByCommandOnly : 0;
-            flags |= this.DisableSignalFeedback ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.DisableSignalFeedback : 0;
+            flags |= this.WriteByCommandOnly ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly : 0;
+            flags |= this.DisableSignalFeedback ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.F02_DisableSignalFeedback : 0;
             _configFlags = flags;
             // Inputs are hidden when the output is written by command only.
             if (this.WriteByCommandOnly)

@@ -380,7 +380,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
         private void LoadSettings()
         {
             var flags = (DctOutputMultistateEnum.ConfigFlagsEnum)FxModel.Settings.Flags.Value;
-            DisableSignalFeedback = flags.HasFlag(DctOutputMultistateEnum.ConfigFlagsEnum.DisableSignalFeedback);
+            DisableSignalFeedback = flags.HasFlag(DctOutputMultistateEnum.ConfigFlagsEnum.F01_DisableSignalFeedback);
             LabelList = new ObservableCollection<LabelRow>();
             foreach (var item in FxModel.Settings.Labels.Items)
                 LabelList.Add(new LabelRow(item.Key, item.Value, this));
@@ -425,7 +425,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
             if (_disableUpdate) return;
             _disableUpdate = true;
             var flags = 0;
-            flags |= DisableSignalFeedback ? (int)DctOutputMultistateEnum.ConfigFlagsEnum.DisableSignalFeedback : 0;
+            flags |= DisableSignalFeedback ? (int)DctOutputMultistateEnum.ConfigFlagsEnum.F01_DisableSignalFeedback : 0;
 
             _configFlags = flags;
             var dic = new Dictionary<int, string>();

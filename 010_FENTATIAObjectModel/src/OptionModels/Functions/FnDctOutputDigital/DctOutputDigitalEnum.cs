@@ -88,13 +88,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital
             None = 0,
             F01_WriteByCommandOnly = 0x01,
             F02_DisableSignalFeedback = 0x02,
-            // The function manager's names.
-            WriteByCommandOnly = F01_WriteByCommandOnly,
-            DisableSignalFeedback = F02_DisableSignalFeedback,
             // Input links are not required (CompileDctOutputDigital).
             IgnoreInput = 0x04,
-            // The detail panel's name: an output written by commands only shows no input.
-            OnlyOutput = F01_WriteByCommandOnly,
         }
         // Enumeration of the icon flags
         [Flags]

@@ -54,9 +54,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
         public enum ConfigFlagsEnum
         {
             None = 0,
-            F01_DisableSignalFeedback = 0x0001, /* Not allow signal FX to set his output */
-            // The function manager's name.
-            DisableSignalFeedback = F01_DisableSignalFeedback
+            F01_DisableSignalFeedback = 0x0001 /* Not allow signal FX to set his output */
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
                 new PumpControlStatus(uidHlp.GetNewId(), fxId, "PumpHeatingStatus", Keys.Options.PumpHeatingStatus),
                 new PumpParameters(uidHlp.GetNewId(), fxId, "PumpCooling", Keys.Options.PumpCooling, Keys.Parameters.Pump.DelayPump, Keys.Parameters.Pump.DelayValve),
                 new PumpControlStatus(uidHlp.GetNewId(), fxId, "PumpCoolingStatus", Keys.Options.PumpCoolingStatus),
-                FunctionOptionHelper.GetOptionInt("RtcAndOrAlgorithm", fxId, uidHlp, 0, (int)TemperatureSystemEnum.AndOrEnum.And, 0, FormatEnum.Integer, string.Empty, Keys.Options.RtcAndOrAlgorithm),
+                FunctionOptionHelper.GetOptionInt("RtcAndOrAlgorithm", fxId, uidHlp, 0, (int)TemperatureSystemEnum.AndOrEnum.Or, 0, FormatEnum.Integer, string.Empty, Keys.Options.RtcAndOrAlgorithm),
                 FunctionOptionHelper.GetOptionInt("TimerDisable", fxId, uidHlp, 0, 86399, 3600, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Options.TimerDisable),
                 FunctionOptionHelper.GetOptionInt("Custom1", fxId, uidHlp, 0, 0, 0, FormatEnum.Integer),
             };

@@ -58,7 +58,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         // Season (state of the function)
         public enum StateEnum
         {
-            Winter = 0,
+            Winter = 1,
             Summer,
             Mid,
         }
@@ -90,11 +90,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
             DelayValve,
         }
 
-        // How the calendar and the algorithm are combined
+        // How the calendar and the algorithm are combined: 0 = AND, any other value = OR
         public enum AndOrEnum
         {
-            Or = 0,
-            And,
+            And = 0,
+            Or,
         }
 
         public static IDictionary<int, string> GetMapState()
@@ -135,7 +135,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
 
         public static IList<string> GetMapActionWebApi()
         {
-            return new List<string> { "Winter", "Summer", "Mid", "Automatic", "DisableOn", "DisableOff" };
+            return new List<string> { "SetWinterSeason", "SetSummerSeason", "SetMidSeason", "RemoveSetSeason", "DisableOn", "DisableOff" };
         }
 
         public static IDictionary<int, string> GetMapFlag()
@@ -192,8 +192,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         {
             return new Dictionary<int, string>
             {
-                { (int)AndOrEnum.Or, Keys.AndOr.Or },
                 { (int)AndOrEnum.And, Keys.AndOr.And },
+                { (int)AndOrEnum.Or, Keys.AndOr.Or },
             };
         }
 

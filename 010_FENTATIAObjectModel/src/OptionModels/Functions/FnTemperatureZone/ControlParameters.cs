@@ -48,7 +48,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         public ControlParameters(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetInt(AssetControlMode, true, true, 0, 1, 0, FormatEnum.Enum));
+            AddManagedAsset(new AssetInt(AssetControlMode, true, true, 1, 2, 1, FormatEnum.Enum));
             AddManagedAsset(new AssetDouble(AssetCompHys, true, true, 0.1, 10, 0.5, FormatEnum.Dp1, "EngTempC"));
             AddManagedAsset(new AssetInt(AssetUpdateTime, true, true, 1, 3600, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
             AddManagedAsset(new AssetDouble(AssetPidB, true, true, 0.1, 50, 2, FormatEnum.Dp1, "EngTempC"));
@@ -59,7 +59,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             AddManagedAsset(new AssetInt(AssetPidOutMin, true, true, 0, 100, 0, FormatEnum.Percentage, "EngPer"));
             AddManagedAsset(new AssetInt(AssetPidOutMax, true, true, 0, 100, 100, FormatEnum.Percentage, "EngPer"));
             AddManagedAsset(new AssetInt(AssetPidOutDef, true, true, 0, 100, 0, FormatEnum.Percentage, "EngPer"));
-            AddManagedAsset(new AssetInt(AssetSafeMode, true, true, 0, 2, 0, FormatEnum.Enum));
+            AddManagedAsset(new AssetInt(AssetSafeMode, true, true, 1, 3, 1, FormatEnum.Enum));
             AddManagedAsset(new AssetInt(AssetSafeTimerOn, true, true, 0, 86399, 600, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
             AddManagedAsset(new AssetInt(AssetSafeTimerOff, true, true, 0, 86399, 600, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
             AddManagedAsset(new AssetDouble(AssetAntiFreeze, true, true, 0, 15, 5, FormatEnum.Dp1, "EngTempC"));

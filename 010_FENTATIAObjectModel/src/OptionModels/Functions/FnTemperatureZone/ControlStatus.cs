@@ -38,7 +38,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         {
             AddManagedAsset(new AssetInt(AssetState, false, false, 0, 0, 0, FormatEnum.NoFormat, "", Localization.Keys.Function.Generic.Parameters.State));
             AddManagedAsset(new AssetInt(AssetFlags, false, false, 0, 0, 0, FormatEnum.Hexadecimal, "", Localization.Keys.Function.Generic.Parameters.Flags));
-            AddManagedAsset(new AssetInt(AssetStateSp, false, false, 0, 3, 0, FormatEnum.Enum, "", Keys.Status.StateSp));
+            AddManagedAsset(new AssetInt(AssetStateSp, false, false, 0, 5, 0, FormatEnum.Enum, "", Keys.Status.StateSp));
             AddManagedAsset(new AssetDouble(AssetTemperature, false, false, -50, 100, 0, FormatEnum.Dp1, "EngTempC", Keys.Status.Temperature));
             AddManagedAsset(new AssetBool(AssetTemperatureInv, false, false, false, Keys.Status.Temperature));
             AddManagedAsset(new AssetDouble(AssetSp, false, false, -50, 100, 0, FormatEnum.Dp1, "EngTempC", Keys.Status.Sp));

@@ -139,11 +139,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         // Key of the disable commands in the action lists (50 + disable value)
         public const int DisableKeyBase = 50;
 
+        // Disable command d: a single code, not a bit mask
         public enum DisableEnum
         {
             None = 0,
             DisableOn,
+            DisableOnTimeout,
             DisableOff,
+            DisableToggle,
+            DisableToggleTimeout,
         }
 
         public enum ControlTypeEnum
@@ -156,21 +160,21 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
 
         public enum ControlModeEnum
         {
-            OnOff = 0,
-            PID = 1,
+            OnOff = 1,
+            PID = 2,
         }
 
         public enum SafeModeEnum
         {
-            Off = 0,
-            On,
+            Off = 1,
+            ForceOff,
             Recycle,
         }
 
         // State of the zone
         public enum StateEnum
         {
-            Off = 0,
+            Off = 1,
             Heating,
             Cooling,
             Disabled,
@@ -186,9 +190,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             ProbeError,
         }
 
+        // Set point selected; the same values select it in the set point selection command
         public enum SpStateEnum
         {
-            S1 = 0,
+            Off = 1,
+            S1,
             S2,
             S3,
             SM,
@@ -203,7 +209,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
 
         public enum FanModeEnum
         {
-            Auto = 0,
+            Auto = 1,
             Speed1,
             Speed2,
             Speed3,
@@ -431,6 +437,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         {
             return new Dictionary<int, string>
             {
+                { (int)SpStateEnum.Off, Keys.SpState.Off },
                 { (int)SpStateEnum.S1, Keys.SpState.S1 },
                 { (int)SpStateEnum.S2, Keys.SpState.S2 },
                 { (int)SpStateEnum.S3, Keys.SpState.S3 },
@@ -498,7 +505,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             return new Dictionary<int, string>
             {
                 { (int)SafeModeEnum.Off, Keys.SafeMode.Off },
-                { (int)SafeModeEnum.On, Keys.SafeMode.On },
+                { (int)SafeModeEnum.ForceOff, Keys.SafeMode.ForceOff },
                 { (int)SafeModeEnum.Recycle, Keys.SafeMode.Recycle },
             };
         }
@@ -594,31 +601,34 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         {
             return new Dictionary<int, string>
             {
-                { (int)DisableEnum.None, string.Empty },
                 { (int)DisableEnum.DisableOn, Keys.Disable.DisableOn },
+                { (int)DisableEnum.DisableOnTimeout, Keys.Disable.DisableOnTimeout },
                 { (int)DisableEnum.DisableOff, Keys.Disable.DisableOff },
+                { (int)DisableEnum.DisableToggle, Keys.Disable.DisableToggle },
+                { (int)DisableEnum.DisableToggleTimeout, Keys.Disable.DisableToggleTimeout },
             };
         }
 
-        // Set point selection commands (S1..S3)
+        // Set point selection commands (OFF, S1..S3)
         public static IDictionary<int, string> GetMapActivateSet()
         {
-            return ActivateSetReal(3);
+            return ActivateSetReal(2);
         }
 
+        // OFF and S1, then the set points beyond the first that the zone has (setNumbers)
         public static IDictionary<int, string> ActivateSetReal(int setNumbers)
         {
             var map = new Dictionary<int, string>();
-            foreach (var item in GetMapSpState().Where(o => o.Key < setNumbers))
+            foreach (var item in GetMapSpState().Where(o => o.Key <= (int)SpStateEnum.S1 + setNumbers))
                 map.Add(item.Key, item.Value);
             return map;
         }
 
-        // Fan mode commands up to the given number of speeds
+        // Fan mode commands up to the given number of speeds; none without speeds
         public static IDictionary<int, string> ActivateSpeedReal(int speedNumber)
         {
             var map = new Dictionary<int, string>();
-            foreach (var item in GetMapFanMode().Where(o => o.Key <= speedNumber || o.Key == (int)FanModeEnum.Off))
+            foreach (var item in GetMapFanMode().Where(o => speedNumber > 0 && (o.Key <= (int)FanModeEnum.Auto + speedNumber || o.Key == (int)FanModeEnum.Off)))
                 map.Add(item.Key, item.Value);
             return map;
         }
@@ -699,11 +709,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             return new List<string>
             {
                 "HeatingOn", "HeatingOff", "HeatingSetPointSelection|{“hs”: <value>}", "HeatingSetS1|{“hs1”: <value>}",
-                "HeatingSetS2|{“hs2”: <value>}", "HeatingSetS3|{“hs3”: <value>}", "HeatingAddOffset|{“ho”: <value>}",
-                "HeatingFanSpeedMode|{“hf”: <value>}",
+                "HeatingSetS2|{“hs2”: <value>}", "HeatingSetS3|{“hs3”: <value>}", "HeatingOffset|{“ho”: <value>}",
+                "HeatingFanCoilSpeedMode|{“hf”: <value>}",
                 "CoolingOn", "CoolingOff", "CoolingSetPointSelection|{“cs”: <value>}", "CoolingSetS1|{“cs1”: <value>}",
-                "CoolingSetS2|{“cs2”: <value>}", "CoolingSetS3|{“cs3”: <value>}", "CoolingAddOffset|{“co”: <value>}",
-                "CoolingFanSpeedMode|{“cf”: <value>}",
+                "CoolingSetS2|{“cs2”: <value>}", "CoolingSetS3|{“cs3”: <value>}", "CoolingOffset|{“co”: <value>}",
+                "CoolingFanCoilSpeedMode|{“cf”: <value>}",
             };
         }
 

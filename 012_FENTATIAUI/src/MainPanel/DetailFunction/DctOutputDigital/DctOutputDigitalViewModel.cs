@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using System.Windows;
 using FENTATIA.Assets;
@@ -66,7 +65,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
             // The OnlyOutput flag is tested in full with (flags & X) == X, so a multi-bit flag
             // only counts when all its bits are set.
             FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum flags = (FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum)FxModel.Settings.Flags.Value;
-            this.InputVisibility = ((flags & DctOutputDigitalEnum.ConfigFlagsEnum.OnlyOutput) == DctOutputDigitalEnum.ConfigFlagsEnum.OnlyOutput) ? Visibility.Collapsed: Visibility.Visible;
+            this.InputVisibility = ((flags & DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly) == DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly) ? Visibility.Collapsed: Visibility.Visible;
 
         }
 
@@ -100,15 +99,13 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
                     rtcLocalEditor.ShowDialog();
                     break;
                 case "Refresh":
-                    // The digital panel sends action codes from the analog enum, so both
-                    // functions' device action codes must keep the same values.
-                    Send(DctOutputAnalogEnum.Action.RequestReloadDataFromDevice);
+                    Send(DctOutputDigitalEnum.ActionEnum.A11_Refresh);
                     break;
                 case "DisableToggle":
-                    Send(DctOutputAnalogEnum.Action.ToggleDisable);
+                    Send(DctOutputDigitalEnum.ActionEnum.A09_DisableOnOff);
                     break;
                 case "ForceToggle":
-                    Send(DctOutputAnalogEnum.Action.ToggleForceControl);
+                    Send(DctOutputDigitalEnum.ActionEnum.A05_ForceOnOff);
                     break;
                 case "Custom":
                 
@@ -143,7 +140,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
         /// Only the action code is written, and the argument keeps whatever value was last stored
         /// before the send.
         /// </summary>
-        private void Send(DctOutputAnalogEnum.Action action)
+        private void Send(DctOutputDigitalEnum.ActionEnum action)
         {   
             FxModel.Action.Action.Value = (int)action;
             OptManager.SendParameterDataToController(FxModel.Action.ParameterId.Value);
@@ -168,7 +165,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
             TimerRefresh = GetValueStr(FxModel.Status.TimerRefreshLive);
             TimerDisable= GetValueStr(FxModel.Status.TimerDisableLive);
             FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum flags = (FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital.DctOutputDigitalEnum.ConfigFlagsEnum)FxModel.Settings.Flags.Value;
-            this.InputVisibility = ((flags & DctOutputDigitalEnum.ConfigFlagsEnum.OnlyOutput) == DctOutputDigitalEnum.ConfigFlagsEnum.OnlyOutput) ? Visibility.Collapsed : Visibility.Visible;
+            this.InputVisibility = ((flags & DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly) == DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly) ? Visibility.Collapsed : Visibility.Visible;
 
         }
         /// <summary>
