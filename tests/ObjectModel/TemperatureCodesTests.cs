@@ -7,7 +7,8 @@ using TzKeys = FENTATIA.Localization.Keys.Function.TemperatureZone;
 namespace FENTATIA.Tests.ObjectModel
 {
     // The codes of the temperature zone and system tables are the controller's: the state signals'
-    // ranges (017 ObjFn...), the Web API's command values and the action panel's rows.
+    // ranges (017 ObjFn...), the values the detail panels and icons read, the Web API's command
+    // values and the action panel's rows.
     public class TemperatureCodesTests
     {
         [Fact]
@@ -16,6 +17,8 @@ namespace FENTATIA.Tests.ObjectModel
             int cfg = (int)(TemperatureZoneEnum.ConfigFlagsBit.USR0AsProbeHEAT | TemperatureZoneEnum.ConfigFlagsBit.FanCoil);
             Assert.Equal(new[] { 1, 2, 3, 4 }, TemperatureZoneEnum.GetMapState().Keys.OrderBy(k => k));
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, TemperatureZoneEnum.GetMapSpState().Keys.OrderBy(k => k));
+            Assert.Equal((string)TzKeys.StateControl.Off, TemperatureZoneEnum.GetStateHeatString(1));
+            Assert.Equal(new[] { 1, 2, 4, 6 }, TemperatureZoneEnum.GetMapFanState().Keys.OrderBy(k => k));
             Assert.Equal(2, (int)TemperatureZoneEnum.ControlModeEnum.PID);
             Assert.Equal(new[] { 1, 2, 3 }, TemperatureZoneEnum.GetSafeModeList().Keys.OrderBy(k => k));
 

@@ -26,7 +26,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             : base(id, ownerId, systemName, locKey)
         {
             AddManagedAsset(new AssetInt(AssetFanCoilMode, false, false, 0, 5, 0, FormatEnum.Enum, "", Keys.Status.FanCoilMode));
-            AddManagedAsset(new AssetInt(AssetFanCoilState, false, false, 0, 3, 0, FormatEnum.Enum, "", Keys.Status.FanCoilState));
+            AddManagedAsset(new AssetInt(AssetFanCoilState, false, false, 0, 7, 0, FormatEnum.Enum, "", Keys.Status.FanCoilState));
             AddManagedAsset(new AssetInt(AssetFanCoilAnalog, false, false, 0, 100, 0, FormatEnum.Percentage, "EngPer", Keys.Status.FanCoilAnalog));
             AddManagedAsset(new AssetInt(AssetFanCoilDelayLive, false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.Status.FanCoilDelayLive));
         }

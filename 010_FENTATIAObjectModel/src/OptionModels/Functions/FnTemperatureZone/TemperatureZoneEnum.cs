@@ -180,10 +180,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             Disabled,
         }
 
-        // State of a heating or cooling control
+        // State of a heating or cooling control (1 to 17)
         public enum StateControlEnum
         {
-            Off = 0,
+            Off = 1,
             On,
             SafeMode,
             Antifreeze,
@@ -216,12 +216,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             Off,
         }
 
+        // State of the fan coil (1 to 7); the icons read these four
         public enum FanStateEnum
         {
-            Off = 0,
-            Speed1,
-            Speed2,
-            Speed3,
+            Off = 1,
+            Speed1 = 2,
+            Speed2 = 4,
+            Speed3 = 6,
         }
 
         // Values of the fan coil's SpeedNumber (the keys of GetMapFanSpeedNumber)
