@@ -942,6 +942,7 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key DisableOff = "DisableOff";
                 public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key DisableOnTimeout = "DisableOnTimeout";
                 public static readonly Key ToggleDisable = "ToggleDisable";
                 public static readonly Key ToggleDisableWithTimeout = "ToggleDisableWithTimeout";
             }

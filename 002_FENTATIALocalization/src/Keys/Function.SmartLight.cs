@@ -345,12 +345,15 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key A02Off = "A02Off";
                 public static readonly Key A03Toggle = "A03Toggle";
                 public static readonly Key A04Delta = "A04Delta";
-                public static readonly Key A05ForceOn = "A05ForceOn";
-                public static readonly Key A06ForceOff = "A06ForceOff";
+                public static readonly Key A05ForceOnOn = "A05ForceOnOn";
+                public static readonly Key A06ForceOnOff = "A06ForceOnOff";
                 public static readonly Key A07ForceOnToggle = "A07ForceOnToggle";
-                public static readonly Key A08ForceValue = "A08ForceValue";
-                public static readonly Key A09ForceRelease = "A09ForceRelease";
+                public static readonly Key A08ForceOffOn = "A08ForceOffOn";
+                public static readonly Key A09ForceOffOff = "A09ForceOffOff";
                 public static readonly Key A10ForceOffToggle = "A10ForceOffToggle";
+                public static readonly Key A11ForceValOn = "A11ForceValOn";
+                public static readonly Key A12ForceValOff = "A12ForceValOff";
+                public static readonly Key A13ForceValToggle = "A13ForceValToggle";
             }
 
             public static class Scene

@@ -73,12 +73,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
             DisableTimer = 0x40000,
         }
 
-        // Values of the NewStartWorkMode option: where a new start begins
+        // Values of the NewStartWorkMode option: what a start does while the sequence runs (the
+        // controller takes any value other than 2 and 3 as 1)
         public enum NewStartWorkModeEnum
         {
-            FromFirstStep = 0,
-            FromCurrentStep = 1,
-            Ignore = 2,
+            Ignore = 1,
+            FromFirstStep = 2,
+            FromCurrentStep = 3,
         }
 
         private static IDictionary<int, string> _MapNewStartWorkMode;
@@ -230,9 +231,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
             if (_MapNewStartWorkMode == null)
             {
                 _MapNewStartWorkMode = new Dictionary<int, string>();
+                _MapNewStartWorkMode.Add((int)NewStartWorkModeEnum.Ignore, Localization.Keys.Function.Sequence.NewStartWorkMode.Ignore);
                 _MapNewStartWorkMode.Add((int)NewStartWorkModeEnum.FromFirstStep, Localization.Keys.Function.Sequence.NewStartWorkMode.FromFirstStep);
                 _MapNewStartWorkMode.Add((int)NewStartWorkModeEnum.FromCurrentStep, Localization.Keys.Function.Sequence.NewStartWorkMode.FromCurrentStep);
-                _MapNewStartWorkMode.Add((int)NewStartWorkModeEnum.Ignore, Localization.Keys.Function.Sequence.NewStartWorkMode.Ignore);
             }
 
             return _MapNewStartWorkMode;

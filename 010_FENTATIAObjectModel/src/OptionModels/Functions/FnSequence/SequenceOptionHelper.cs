@@ -41,7 +41,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
                 FunctionOptionHelper.GetOptionString(Icon, fxId, uidHlp, "Sequence0", Localization.Keys.Function.Generic.Parameters.Icon),
                 FunctionOptionHelper.GetOptionString(UserNote, fxId, uidHlp, string.Empty, Localization.Keys.Function.Generic.Parameters.UserNote),
                 new SequenceSteps(uidHlp.GetNewId(false), fxId, Steps, Localization.Keys.Function.Sequence.Parameters.Steps),
-                FunctionOptionHelper.GetOptionInt(NewStartWorkMode, fxId, uidHlp, 0, 2, 0, FormatEnum.Int, "", Localization.Keys.Function.Sequence.Parameters.NewStartWorkMode),
+                FunctionOptionHelper.GetOptionInt(NewStartWorkMode, fxId, uidHlp, 1, 3, 1, FormatEnum.Int, "", Localization.Keys.Function.Sequence.Parameters.NewStartWorkMode),
                 FunctionOptionHelper.GetOptionBool(AutoRecycle, fxId, uidHlp, false, Localization.Keys.Function.Sequence.Parameters.AutoRecycle),
                 FunctionOptionHelper.GetOptionInt(TimerRecycle, fxId, uidHlp, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Sequence.Parameters.TimerRecycle),
                 FunctionOptionHelper.GetOptionInt(TimerDisable, fxId, uidHlp, 0, 86399, 300, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Sequence.Parameters.TimerDisable),

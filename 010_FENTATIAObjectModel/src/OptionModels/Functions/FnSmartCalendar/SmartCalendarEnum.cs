@@ -10,14 +10,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar
     /// </summary>
     public static class SmartCalendarEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
+        // Actions of the function; the value is the action id sent to the controller, in the
+        // order of the astronomical clock's disable actions
         public enum Action
         {
             None = 0,
             DisableOn = 1,
-            DisableOff = 2,
-            ToggleDisable = 3,
-            ToggleDisableWithTimeout = 4,
+            DisableOnTimeout = 2,
+            DisableOff = 3,
+            ToggleDisable = 4,
+            ToggleDisableWithTimeout = 5,
         }
 
         // States of the function, as the controller reports them
@@ -61,6 +63,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar
                 _MapAction = new Dictionary<int, string>();
                 _MapAction.Add((int)Action.None, string.Empty);
                 _MapAction.Add((int)Action.DisableOn, Localization.Keys.Function.SmartCalendar.Action.DisableOn);
+                _MapAction.Add((int)Action.DisableOnTimeout, Localization.Keys.Function.SmartCalendar.Action.DisableOnTimeout);
                 _MapAction.Add((int)Action.DisableOff, Localization.Keys.Function.SmartCalendar.Action.DisableOff);
                 _MapAction.Add((int)Action.ToggleDisable, Localization.Keys.Function.SmartCalendar.Action.ToggleDisable);
                 _MapAction.Add((int)Action.ToggleDisableWithTimeout, Localization.Keys.Function.SmartCalendar.Action.ToggleDisableWithTimeout);
@@ -75,9 +78,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar
             return new List<string>
             {
                 "DisableOn",
+                "DisableOnTimeout",
                 "DisableOff",
                 "ToggleDisable",
-                "ToggleDisableWithTimeout",
+                "DisableToggleTimeout",
             };
         }
 

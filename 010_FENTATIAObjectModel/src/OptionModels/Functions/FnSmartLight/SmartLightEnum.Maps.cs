@@ -171,7 +171,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             if (((CfgFlagEnum)flags).HasFlag(CfgFlagEnum.F01OnOff))
             {
                 map.Remove((int)ActionBasicEnum.A04Delta);
-                map.Remove((int)ActionBasicEnum.A08ForceValue);
+                map.Remove((int)ActionBasicEnum.A11ForceValOn);
+                map.Remove((int)ActionBasicEnum.A12ForceValOff);
+                map.Remove((int)ActionBasicEnum.A13ForceValToggle);
             }
             return map;
         }
@@ -204,8 +206,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         {
             return new List<string>
             {
-                "On|{“sc”: <scene>}", "Off", "Toggle", "Delta|{“dl”: <level>, “dx”: <lux>, “dt”: <tc>}",
-                "ForceOn", "ForceOff", "ForceOnToggle", "ForceValue|{“val”: <value>}", "ForceRelease", "ForceOffToggle"
+                "On|{\"s\": <scene>, \"e\": <true or false>}", "Off", "Toggle|{\"s\": <scene>, \"e\": <true or false>}",
+                "ChangeOutput|{\"le\": <level>, \"lu\": <lux>, \"tc\": <tc>}",
+                "ForceOnOn", "ForceOnOff", "ForceOnToggle", "ForceOffOn", "ForceOffOff", "ForceOffToggle",
+                "ForceValOn", "ForceValOff", "ForceValToggle"
             };
         }
 

@@ -69,12 +69,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             A02Off = 2,
             A03Toggle = 3,
             A04Delta = 4,
-            A05ForceOn = 5,
-            A06ForceOff = 6,
+            // Each force (on, off, at a value) is activated, released and toggled, in that order
+            A05ForceOnOn = 5,
+            A06ForceOnOff = 6,
             A07ForceOnToggle = 7,
-            A08ForceValue = 8,
-            A09ForceRelease = 9,
+            A08ForceOffOn = 8,
+            A09ForceOffOff = 9,
             A10ForceOffToggle = 10,
+            A11ForceValOn = 11,
+            A12ForceValOff = 12,
+            A13ForceValToggle = 13,
         }
 
         public enum SceneEnum
@@ -275,12 +279,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             { nameof(Keys.ActionBasic.A02Off), Keys.ActionBasic.A02Off },
             { nameof(Keys.ActionBasic.A03Toggle), Keys.ActionBasic.A03Toggle },
             { nameof(Keys.ActionBasic.A04Delta), Keys.ActionBasic.A04Delta },
-            { nameof(Keys.ActionBasic.A05ForceOn), Keys.ActionBasic.A05ForceOn },
-            { nameof(Keys.ActionBasic.A06ForceOff), Keys.ActionBasic.A06ForceOff },
+            { nameof(Keys.ActionBasic.A05ForceOnOn), Keys.ActionBasic.A05ForceOnOn },
+            { nameof(Keys.ActionBasic.A06ForceOnOff), Keys.ActionBasic.A06ForceOnOff },
             { nameof(Keys.ActionBasic.A07ForceOnToggle), Keys.ActionBasic.A07ForceOnToggle },
-            { nameof(Keys.ActionBasic.A08ForceValue), Keys.ActionBasic.A08ForceValue },
-            { nameof(Keys.ActionBasic.A09ForceRelease), Keys.ActionBasic.A09ForceRelease },
+            { nameof(Keys.ActionBasic.A08ForceOffOn), Keys.ActionBasic.A08ForceOffOn },
+            { nameof(Keys.ActionBasic.A09ForceOffOff), Keys.ActionBasic.A09ForceOffOff },
             { nameof(Keys.ActionBasic.A10ForceOffToggle), Keys.ActionBasic.A10ForceOffToggle },
+            { nameof(Keys.ActionBasic.A11ForceValOn), Keys.ActionBasic.A11ForceValOn },
+            { nameof(Keys.ActionBasic.A12ForceValOff), Keys.ActionBasic.A12ForceValOff },
+            { nameof(Keys.ActionBasic.A13ForceValToggle), Keys.ActionBasic.A13ForceValToggle },
         };
 
         private static IDictionary<string, string> LabelsScene() => new Dictionary<string, string>

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using Xunit;
+
+namespace FENTATIA.Tests.ObjectModel
+{
+    // The label tables of the functions against the values the controller's notes (017 ApiNotes)
+    // and the panels' own numbers give.
+    public class FunctionLabelTableTests
+    {
+        private class Ids : IIdHelper
+        {
+            private int _next = 100;
+            public int GetNewId(bool? temp = false) => _next++;
+        }
+
+        private class Options : IOptionManager
+        {
+            public readonly List<OptionBase> All = new List<OptionBase>();
+            public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => null;
+        }
+
+        [Fact]
+        public void SequenceNewStartIsOneForNothingTwoToRestartTheSequenceThreeToRestartTheStep()
+        {
+            Assert.Equal(new[] { 1, 2, 3 }, SequenceEnum.GetNewStartWorkModeList().Keys.OrderBy(k => k));
+            Assert.Equal((1, 2, 3), ((int)SequenceEnum.NewStartWorkModeEnum.Ignore, (int)SequenceEnum.NewStartWorkModeEnum.FromFirstStep, (int)SequenceEnum.NewStartWorkModeEnum.FromCurrentStep));
+
+            var options = new Options();
+            SequenceOptionHelper.SetupOptions(5, new Ids(), options);
+            var mode = options.All.Single(o => o.Identifier.SystemName == SequenceOptionHelper.NewStartWorkMode).GetManagedAsset("Content") as AssetInt;
+            Assert.Equal((1, 3, 1), (mode.Min, mode.Max, mode.Default));
+        }
+
+        [Fact]
+        public void SmartCalendarDisableActionsFollowTheClocksAndThePanelsTimeoutToggleIsFive()
+        {
+            var map = SmartCalendarEnum.GetActionList();
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, map.Keys.OrderBy(k => k));
+            Assert.Equal(5, (int)SmartCalendarEnum.Action.ToggleDisableWithTimeout);
+            Assert.Equal(map[(int)SmartCalendarEnum.Action.ToggleDisableWithTimeout], SmartCalendarEnum.GetActionTxt(5));
+            Assert.Equal("DisableToggleTimeout", SmartCalendarEnum.GetMapActionWebApi()[4]);
+            Assert.Equal("DisableOnTimeout", SmartCalendarEnum.GetMapActionWebApi()[1]);
+        }
+
+        [Fact]
+        public void MotorAutomationConfigBitsAreTheOnesTheIconsAndTheActionPanelTest()
+        {
+            Assert.Equal(new[] { 256, 512, 1024, 2048, 4096 }, new[]
+            {
+                MotorEnum.ConfigFlagsBit.LightSensor, MotorEnum.ConfigFlagsBit.WindSensor, MotorEnum.ConfigFlagsBit.TemperatureSensor,
+                MotorEnum.ConfigFlagsBit.RainSensor, MotorEnum.ConfigFlagsBit.AnalogSensor,
+            }.Select(b => (int)b));
+            Assert.Equal(2, (int)MotorEnum.ConfigFlagsBit.Tilt);
+            var others = MotorEnum.ConfigFlagsBit.FastOutput | MotorEnum.ConfigFlagsBit.NoCustomCommandButtons | MotorEnum.ConfigFlagsBit.ENABLE_EMERGENCY_INPUTS;
+            Assert.Equal(0, (int)others & 0x1F00);
+        }
+
+        [Fact]
+        public void SmartLightForcesAreActivateReleaseToggleWithThePanelsTogglesOnSevenAndTen()
+        {
+            Assert.Equal((7, 10), ((int)SmartLightEnum.ActionBasicEnum.A07ForceOnToggle, (int)SmartLightEnum.ActionBasicEnum.A10ForceOffToggle));
+            var web = SmartLightEnum.GetMapActionWebApi();
+            Assert.Equal(13, web.Count);
+            Assert.Equal(new[] { "ForceOnToggle", "ForceOffToggle", "ForceValToggle" }, new[] { web[6], web[9], web[12] });
+
+            var onOff = SmartLightEnum.GetActionBasicMap((int)SmartLightEnum.CfgFlagEnum.F01OnOff);
+            Assert.Contains((int)SmartLightEnum.ActionBasicEnum.A08ForceOffOn, onOff.Keys);
+            Assert.DoesNotContain((int)SmartLightEnum.ActionBasicEnum.A11ForceValOn, onOff.Keys);
+            Assert.Equal(13, SmartLightEnum.GetActionBasicMap(0).Count);
+        }
+    }
+}
