@@ -52,7 +52,7 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
-        public void MotorAutomationConfigBitsAreTheOnesTheIconsAndTheActionPanelTest()
+        public void MotorAutomationConfigBitsAreTheOnesTheIconsAndTheActionPanelTestAndDigitalAutomationIsFlagBit13()
         {
             Assert.Equal(new[] { 256, 512, 1024, 2048, 4096 }, new[]
             {
@@ -62,10 +62,12 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(2, (int)MotorEnum.ConfigFlagsBit.Tilt);
             var others = MotorEnum.ConfigFlagsBit.FastOutput | MotorEnum.ConfigFlagsBit.NoCustomCommandButtons | MotorEnum.ConfigFlagsBit.ENABLE_EMERGENCY_INPUTS;
             Assert.Equal(0, (int)others & 0x1F00);
+            Assert.Equal(1 << 13, (int)MotorEnum.FlagEnum.AutomationDigitalOn);
+            Assert.Equal(20, MotorEnum.GetMapFlag().Count);
         }
 
         [Fact]
-        public void SmartLightForcesAreActivateReleaseToggleWithThePanelsTogglesOnSevenAndTen()
+        public void SmartLightForcesAreActivateReleaseToggleWithThePanelsTogglesOnSevenAndTenAndItsStatesFollowTheNotes()
         {
             Assert.Equal((7, 10), ((int)SmartLightEnum.ActionBasicEnum.A07ForceOnToggle, (int)SmartLightEnum.ActionBasicEnum.A10ForceOffToggle));
             var web = SmartLightEnum.GetMapActionWebApi();
@@ -76,6 +78,10 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Contains((int)SmartLightEnum.ActionBasicEnum.A08ForceOffOn, onOff.Keys);
             Assert.DoesNotContain((int)SmartLightEnum.ActionBasicEnum.A11ForceValOn, onOff.Keys);
             Assert.Equal(13, SmartLightEnum.GetActionBasicMap(0).Count);
+
+            // The constant light's and the colour temperature's state values of the notes.
+            Assert.Equal((1, 3, 5), ((int)SmartLightEnum.StateCtrlLuxEnum.S01Init, (int)SmartLightEnum.StateCtrlLuxEnum.S03Fail, (int)SmartLightEnum.StateCtrlLuxEnum.S05DisabledTimeout));
+            Assert.Equal(3, (int)SmartLightEnum.StateTableTcEnum.S03ManualTimeout);
         }
     }
 }

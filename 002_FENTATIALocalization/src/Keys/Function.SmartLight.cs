@@ -479,18 +479,18 @@ namespace FENTATIA.Localization.Keys
 
             public static class StateCtrlLux
             {
-                public static readonly Key S01Dimmer = "S01Dimmer";
-                public static readonly Key S02Constant = "S02Constant";
-                public static readonly Key S03Manual = "S03Manual";
-                public static readonly Key S04Calibration = "S04Calibration";
-                public static readonly Key S05SensorError = "S05SensorError";
+                public static readonly Key S01Init = "S01Init";
+                public static readonly Key S02Controlling = "S02Controlling";
+                public static readonly Key S03Fail = "S03Fail";
+                public static readonly Key S04Disabled = "S04Disabled";
+                public static readonly Key S05DisabledTimeout = "S05DisabledTimeout";
             }
 
             public static class StateTableTc
             {
                 public static readonly Key S01Auto = "S01Auto";
                 public static readonly Key S02Manual = "S02Manual";
-                public static readonly Key S03Off = "S03Off";
+                public static readonly Key S03ManualTimeout = "S03ManualTimeout";
             }
 
             public static class StateSequence

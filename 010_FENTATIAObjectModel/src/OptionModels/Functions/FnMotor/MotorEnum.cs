@@ -143,7 +143,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             AnalogUnvisible = JumperAnalog,
         }
 
-        // Bits of the status flags (live icons)
+        // Bits of the status flags (live icons); the digital automation is bit 13 (017 ApiNotes)
         [Flags]
         public enum FlagEnum
         {
@@ -156,12 +156,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             Forced = 0x00020,
             DisableTimer = 0x00040,
             HWError = 0x00080,
-            AutomationDigitalOn = 0x00100,
+            AutomationDigitalOn = 0x02000,
             AutomationDigitalDisabled = 0x00200,
             AutomationLightOn = 0x00400,
             AutomationLightDisabled = 0x00800,
             AutomationWindOn = 0x01000,
-            AutomationWindDisabled = 0x02000,
+            AutomationWindDisabled = 0x00100,
             AutomationTemperatureOn = 0x04000,
             AutomationTemperatureDisabled = 0x08000,
             AutomationRainOn = 0x10000,

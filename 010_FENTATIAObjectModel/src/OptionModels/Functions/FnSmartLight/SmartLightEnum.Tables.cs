@@ -189,18 +189,18 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 
         public enum StateCtrlLuxEnum
         {
-            S01Dimmer = 1,
-            S02Constant = 2,
-            S03Manual = 3,
-            S04Calibration = 4,
-            S05SensorError = 5,
+            S01Init = 1,
+            S02Controlling = 2,
+            S03Fail = 3,
+            S04Disabled = 4,
+            S05DisabledTimeout = 5,
         }
 
         public enum StateTableTcEnum
         {
             S01Auto = 1,
             S02Manual = 2,
-            S03Off = 3,
+            S03ManualTimeout = 3,
         }
 
         public enum StateSequenceEnum
@@ -396,18 +396,18 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 
         private static IDictionary<string, string> LabelsStateCtrlLux() => new Dictionary<string, string>
         {
-            { nameof(Keys.StateCtrlLux.S01Dimmer), Keys.StateCtrlLux.S01Dimmer },
-            { nameof(Keys.StateCtrlLux.S02Constant), Keys.StateCtrlLux.S02Constant },
-            { nameof(Keys.StateCtrlLux.S03Manual), Keys.StateCtrlLux.S03Manual },
-            { nameof(Keys.StateCtrlLux.S04Calibration), Keys.StateCtrlLux.S04Calibration },
-            { nameof(Keys.StateCtrlLux.S05SensorError), Keys.StateCtrlLux.S05SensorError },
+            { nameof(Keys.StateCtrlLux.S01Init), Keys.StateCtrlLux.S01Init },
+            { nameof(Keys.StateCtrlLux.S02Controlling), Keys.StateCtrlLux.S02Controlling },
+            { nameof(Keys.StateCtrlLux.S03Fail), Keys.StateCtrlLux.S03Fail },
+            { nameof(Keys.StateCtrlLux.S04Disabled), Keys.StateCtrlLux.S04Disabled },
+            { nameof(Keys.StateCtrlLux.S05DisabledTimeout), Keys.StateCtrlLux.S05DisabledTimeout },
         };
 
         private static IDictionary<string, string> LabelsStateTableTc() => new Dictionary<string, string>
         {
             { nameof(Keys.StateTableTc.S01Auto), Keys.StateTableTc.S01Auto },
             { nameof(Keys.StateTableTc.S02Manual), Keys.StateTableTc.S02Manual },
-            { nameof(Keys.StateTableTc.S03Off), Keys.StateTableTc.S03Off },
+            { nameof(Keys.StateTableTc.S03ManualTimeout), Keys.StateTableTc.S03ManualTimeout },
         };
 
         private static IDictionary<string, string> LabelsStateSequence() => new Dictionary<string, string>
