@@ -7,6 +7,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using Xunit;
 
 namespace FENTATIA.Tests.ObjectModel
@@ -64,6 +65,18 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(0, (int)others & 0x1F00);
             Assert.Equal(1 << 13, (int)MotorEnum.FlagEnum.AutomationDigitalOn);
             Assert.Equal(20, MotorEnum.GetMapFlag().Count);
+        }
+
+        [Fact]
+        public void SwitchHasTheSixteenCommandValuesOfTheNotesAndThePanelsTurnOffIsOff()
+        {
+            var map = SwitchEnum.GetMapAction();
+            Assert.Equal(Enumerable.Range(0, 17), map.Keys.OrderBy(k => k));
+            Assert.Equal(16, SwitchEnum.GetMapActionWebApi().Count);
+            Assert.Equal("On", SwitchEnum.GetMapActionWebApi()[(int)SwitchEnum.Action.TurnOn - 1]);
+            Assert.Equal("Off", SwitchEnum.GetMapActionWebApi()[(int)SwitchEnum.Action.TurnOff - 1]);
+            Assert.Equal("DisableOnOffToggleTimeout", SwitchEnum.GetMapActionWebApi()[(int)SwitchEnum.Action.DisableOnToggleTimeout - 1]);
+            Assert.Equal(map[(int)SwitchEnum.Action.Toggle], SwitchEnum.GetActionString(0, SwitchEnum.GeDefaultLinkCommandPush() is FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links.LinkPush push ? push.Click : null));
         }
 
         [Fact]

@@ -978,14 +978,22 @@ namespace FENTATIA.Localization.Keys
         {
             public static partial class Action
             {
-                public static readonly Key DisableOnToggle = "DisableOnToggle";
-                public static readonly Key DisableOnToggleTimeout = "DisableOnToggleTimeout";
-                public static readonly Key ForceOffToggle = "ForceOffToggle";
-                public static readonly Key ForceOnToggle = "ForceOnToggle";
-                public static readonly Key Toggle = "Toggle";
-                public static readonly Key TurnOff = "TurnOff";
                 public static readonly Key TurnOn = "TurnOn";
                 public static readonly Key TurnOnWithTimeout = "TurnOnWithTimeout";
+                public static readonly Key TurnOff = "TurnOff";
+                public static readonly Key Toggle = "Toggle";
+                public static readonly Key ToggleWithTimeout = "ToggleWithTimeout";
+                public static readonly Key ForceOnOn = "ForceOnOn";
+                public static readonly Key ForceOnOff = "ForceOnOff";
+                public static readonly Key ForceOnToggle = "ForceOnToggle";
+                public static readonly Key ForceOffOn = "ForceOffOn";
+                public static readonly Key ForceOffOff = "ForceOffOff";
+                public static readonly Key ForceOffToggle = "ForceOffToggle";
+                public static readonly Key DisableOn = "DisableOn";
+                public static readonly Key DisableOnTimeout = "DisableOnTimeout";
+                public static readonly Key DisableOff = "DisableOff";
+                public static readonly Key DisableOnToggle = "DisableOnToggle";
+                public static readonly Key DisableOnToggleTimeout = "DisableOnToggleTimeout";
             }
 
             public static partial class Flag

@@ -12,18 +12,28 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch
     /// </summary>
     public static class SwitchEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
+        // Actions of the function; the value is the action id sent to the controller (1..16): the
+        // output, force on, force off and disable, each in the order of the first generation's
+        // enums (on, on with timeout, off, toggle, toggle with timeout; a force on, off, toggle)
         public enum Action
         {
             None = 0,
             TurnOn = 1,
-            TurnOff = 2,
-            Toggle = 3,
-            TurnOnWithTimeout = 4,
-            ForceOnToggle = 5,
-            ForceOffToggle = 6,
-            DisableOnToggle = 7,
-            DisableOnToggleTimeout = 8,
+            TurnOnWithTimeout = 2,
+            TurnOff = 3,
+            Toggle = 4,
+            ToggleWithTimeout = 5,
+            ForceOnOn = 6,
+            ForceOnOff = 7,
+            ForceOnToggle = 8,
+            ForceOffOn = 9,
+            ForceOffOff = 10,
+            ForceOffToggle = 11,
+            DisableOn = 12,
+            DisableOnTimeout = 13,
+            DisableOff = 14,
+            DisableOnToggle = 15,
+            DisableOnToggleTimeout = 16,
         }
 
         // States of the function, as the controller reports them
@@ -78,11 +88,19 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch
                 _MapAction = new Dictionary<int, string>();
                 _MapAction.Add((int)Action.None, string.Empty);
                 _MapAction.Add((int)Action.TurnOn, Localization.Keys.Function.Switch.Action.TurnOn);
+                _MapAction.Add((int)Action.TurnOnWithTimeout, Localization.Keys.Function.Switch.Action.TurnOnWithTimeout);
                 _MapAction.Add((int)Action.TurnOff, Localization.Keys.Function.Switch.Action.TurnOff);
                 _MapAction.Add((int)Action.Toggle, Localization.Keys.Function.Switch.Action.Toggle);
-                _MapAction.Add((int)Action.TurnOnWithTimeout, Localization.Keys.Function.Switch.Action.TurnOnWithTimeout);
+                _MapAction.Add((int)Action.ToggleWithTimeout, Localization.Keys.Function.Switch.Action.ToggleWithTimeout);
+                _MapAction.Add((int)Action.ForceOnOn, Localization.Keys.Function.Switch.Action.ForceOnOn);
+                _MapAction.Add((int)Action.ForceOnOff, Localization.Keys.Function.Switch.Action.ForceOnOff);
                 _MapAction.Add((int)Action.ForceOnToggle, Localization.Keys.Function.Switch.Action.ForceOnToggle);
+                _MapAction.Add((int)Action.ForceOffOn, Localization.Keys.Function.Switch.Action.ForceOffOn);
+                _MapAction.Add((int)Action.ForceOffOff, Localization.Keys.Function.Switch.Action.ForceOffOff);
                 _MapAction.Add((int)Action.ForceOffToggle, Localization.Keys.Function.Switch.Action.ForceOffToggle);
+                _MapAction.Add((int)Action.DisableOn, Localization.Keys.Function.Switch.Action.DisableOn);
+                _MapAction.Add((int)Action.DisableOnTimeout, Localization.Keys.Function.Switch.Action.DisableOnTimeout);
+                _MapAction.Add((int)Action.DisableOff, Localization.Keys.Function.Switch.Action.DisableOff);
                 _MapAction.Add((int)Action.DisableOnToggle, Localization.Keys.Function.Switch.Action.DisableOnToggle);
                 _MapAction.Add((int)Action.DisableOnToggleTimeout, Localization.Keys.Function.Switch.Action.DisableOnToggleTimeout);
             }
@@ -95,14 +113,22 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch
         {
             return new List<string>
             {
-                "TurnOn",
-                "TurnOff",
-                "Toggle",
-                "TurnOnWithTimeout",
-                "ToggleForceOn",
-                "ToggleForceOff",
-                "ToggleDisable",
-                "ToggleDisableWithTimeout",
+                "On",
+                "OnTimeout",
+                "Off",
+                "OnOffToggle",
+                "OnOffToggleTimeout",
+                "ForceOnOn",
+                "ForceOnOff",
+                "ForceOnToggle",
+                "ForceOffOn",
+                "ForceOffOff",
+                "ForceOffToggle",
+                "DisableOn",
+                "DisableOnTimeout",
+                "DisableOff",
+                "DisableOnOffToggle",
+                "DisableOnOffToggleTimeout",
             };
         }
 
