@@ -337,9 +337,13 @@ namespace FENTATIA.Localization.Keys
             {
                 public static readonly Key DisableOff = "DisableOff";
                 public static readonly Key DisableOn = "DisableOn";
-                public static readonly Key ForceValue = "ForceValue";
+                public static readonly Key DisableOnTimeout = "DisableOnTimeout";
+                public static readonly Key DisableToggleTimeout = "DisableToggleTimeout";
+                public static readonly Key ForceOff = "ForceOff";
+                public static readonly Key ForceOn = "ForceOn";
                 public static readonly Key RequestReloadDataFromDevice = "RequestReloadDataFromDevice";
-                public static readonly Key SetValue = "SetValue";
+                public static readonly Key SetActivateForce = "SetActivateForce";
+                public static readonly Key SetForce = "SetForce";
                 public static readonly Key ToggleDisable = "ToggleDisable";
                 public static readonly Key ToggleForceControl = "ToggleForceControl";
             }
@@ -398,7 +402,8 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key Ack = "Ack";
                 public static readonly Key DisableOff = "DisableOff";
                 public static readonly Key DisableOn = "DisableOn";
-                public static readonly Key SetValue = "SetValue";
+                public static readonly Key DisableToggle = "DisableToggle";
+                public static readonly Key SetTime = "SetTime";
             }
 
             public static partial class Flag
@@ -574,10 +579,11 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class Lamp
             {
-                public static readonly Key L00_Off = "L00_Off";
-                public static readonly Key L01_Armed = "L01_Armed";
-                public static readonly Key L02_Alarm = "L02_Alarm";
-                public static readonly Key L03_AlarmAck = "L03_AlarmAck";
+                public static readonly Key L01_Off = "L01_Off";
+                public static readonly Key L02_Armed = "L02_Armed";
+                public static readonly Key L03_Disarming = "L03_Disarming";
+                public static readonly Key L04_Alarm = "L04_Alarm";
+                public static readonly Key L05_Arming = "L05_Arming";
             }
 
             public static partial class Parameters

@@ -14,7 +14,7 @@ namespace FENTATIA.Tests.Model.GatewayModbus
         {
             var note = Note.GetNote(Note.NoteEnum.FxHourCounterAction);
 
-            Assert.Equal(new[] { "Action=00", "Action=01", "Action=02", "Action=03", "Action=04" },
+            Assert.Equal(new[] { "Action=00", "Action=01", "Action=02", "Action=03", "Action=04", "Action=05" },
                 note.Rows.Select(r => r.Substring(0, r.IndexOf(':'))));
             Assert.Same(note, Note.GetNote(Note.NoteEnum.FxHourCounterAction));
         }

@@ -51,9 +51,9 @@ public static class CompileAnalogOutput10V
         #region Check Local Inputs
 
         var flags = (AnalogOutput10VEnum.ConfigFlagsEnum)fx.Settings.Flags.Value;
-        // When the IgnoreInput flag is set the input links are not checked at all; otherwise a
-        // missing input only warns.
-        if (!flags.HasFlag(AnalogOutput10VEnum.ConfigFlagsEnum.IgnoreInput) &&
+        // When the output is written by commands only the input links are not checked at all;
+        // otherwise a missing input only warns.
+        if (!flags.HasFlag(AnalogOutput10VEnum.ConfigFlagsEnum.FlagWriteByCommandsOnly) &&
                  !CompileHelper.CompileLinks(fx, fx.LocalInputs, LocalGroupHelper.GetFilterAnalogInput()))
                     LogHelper.LogWarning(FunctionsWarnings.NoInputSignals, fx.RawFunction);
 

@@ -52,13 +52,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V
             InputNotValid = 0x100,
         }
 
-        // Bits of the Flags setting
+        // Bits of the Flags setting (the function manager writes these two; with the first the output
+        // needs no input link)
         [Flags]
         public enum ConfigFlagsEnum
         {
             None = 0,
             FlagWriteByCommandsOnly = 0x01,
-            IgnoreInput = 0x02,
             FlagIgnoreSignalFeedback = 0x04,
         }
 

@@ -17,15 +17,15 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
         {
             None = 0,
             AboveHighThreashold = 1,
-            BelowLowThreashold = 2,
-            AboveHystLowTh = 3,
+            AboveHystLowTh = 2,
+            BelowLowThreashold = 3,
             BelowHystHighTh = 4,
             Inside = 5,
             Outside = 6,
             Disable = 7,
             DISABLE = AboveHighThreashold,
-            RESET_HIGH = BelowLowThreashold,
             RESET_LOW = AboveHystLowTh,
+            RESET_HIGH = BelowLowThreashold,
             SET_RESET = BelowHystHighTh,
             SET_MID = Inside,
             SET_VALUE = Outside,
@@ -66,7 +66,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
             Output = 0x1,
             DelayOnRunning = 0x2,
             DelayOffRunning = 0x4,
-            InputInvalid = 0x8,
+            InputInvalid = 0x80,
             // The names the main panel's status icons read: the same bits, and the stop, disable
             // and external states this flag word does not carry (they stay clear).
             OnRun = Output,
@@ -117,8 +117,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
                 _MapAction = new Dictionary<int, string>();
                 _MapAction.Add((int)Action.None, string.Empty);
                 _MapAction.Add((int)Action.AboveHighThreashold, Localization.Keys.Function.Comparator.Action.AboveHighThreashold);
-                _MapAction.Add((int)Action.BelowLowThreashold, Localization.Keys.Function.Comparator.Action.BelowLowThreashold);
                 _MapAction.Add((int)Action.AboveHystLowTh, Localization.Keys.Function.Comparator.Action.AboveHystLowTh);
+                _MapAction.Add((int)Action.BelowLowThreashold, Localization.Keys.Function.Comparator.Action.BelowLowThreashold);
                 _MapAction.Add((int)Action.BelowHystHighTh, Localization.Keys.Function.Comparator.Action.BelowHystHighTh);
                 _MapAction.Add((int)Action.Inside, Localization.Keys.Function.Comparator.Action.Inside);
                 _MapAction.Add((int)Action.Outside, Localization.Keys.Function.Comparator.Action.Outside);
@@ -134,8 +134,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
             return new List<string>
             {
                 "AboveHigh",
-                "BelowLow",
                 "AboveHystLow",
+                "BelowLow",
                 "BelowHystHigh",
                 "Inside",
                 "Outside",

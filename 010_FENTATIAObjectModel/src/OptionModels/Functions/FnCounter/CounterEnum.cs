@@ -92,9 +92,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounter
         {
             return new List<string>
             {
-                "Set|{\"arg\": <value>}",
-                "Add|{\"arg\": <value>}",
-                "Sub|{\"arg\": <value>}",
+                "SetValue|{\"val\": <value>}",
+                "Increase|{\"val\": <value>}",
+                "Decrease|{\"val\": <value>}",
                 "Freeze",
                 "Unfreeze",
             };

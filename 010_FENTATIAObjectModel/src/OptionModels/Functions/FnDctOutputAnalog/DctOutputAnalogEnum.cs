@@ -12,17 +12,22 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog
     /// </summary>
     public static class DctOutputAnalogEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
+        // Actions of the function; the value is the action id sent to the controller. The digital and
+        // multistate outputs' detail panels send these ids too, so they follow those outputs' ids.
         public enum Action
         {
             None = 0,
-            SetValue = 1,
-            ForceValue = 2,
-            ToggleForceControl = 3,
-            DisableOn = 4,
-            DisableOff = 5,
-            ToggleDisable = 6,
-            RequestReloadDataFromDevice = 7,
+            SetActivateForce = 1,
+            SetForce = 2,
+            ForceOn = 3,
+            ForceOff = 4,
+            ToggleForceControl = 5,
+            DisableOn = 6,
+            DisableOnTimeout = 7,
+            DisableOff = 8,
+            ToggleDisable = 9,
+            DisableToggleTimeout = 10,
+            RequestReloadDataFromDevice = 11,
             CmdForceToggle = ToggleForceControl,
             CmdDisableToggle = ToggleDisable,
             CmdRefreshValue = RequestReloadDataFromDevice,
@@ -98,12 +103,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog
             {
                 _MapAction = new Dictionary<int, string>();
                 _MapAction.Add((int)Action.None, string.Empty);
-                _MapAction.Add((int)Action.SetValue, Localization.Keys.Function.DctOutputAnalog.Action.SetValue);
-                _MapAction.Add((int)Action.ForceValue, Localization.Keys.Function.DctOutputAnalog.Action.ForceValue);
+                _MapAction.Add((int)Action.SetActivateForce, Localization.Keys.Function.DctOutputAnalog.Action.SetActivateForce);
+                _MapAction.Add((int)Action.SetForce, Localization.Keys.Function.DctOutputAnalog.Action.SetForce);
+                _MapAction.Add((int)Action.ForceOn, Localization.Keys.Function.DctOutputAnalog.Action.ForceOn);
+                _MapAction.Add((int)Action.ForceOff, Localization.Keys.Function.DctOutputAnalog.Action.ForceOff);
                 _MapAction.Add((int)Action.ToggleForceControl, Localization.Keys.Function.DctOutputAnalog.Action.ToggleForceControl);
                 _MapAction.Add((int)Action.DisableOn, Localization.Keys.Function.DctOutputAnalog.Action.DisableOn);
+                _MapAction.Add((int)Action.DisableOnTimeout, Localization.Keys.Function.DctOutputAnalog.Action.DisableOnTimeout);
                 _MapAction.Add((int)Action.DisableOff, Localization.Keys.Function.DctOutputAnalog.Action.DisableOff);
                 _MapAction.Add((int)Action.ToggleDisable, Localization.Keys.Function.DctOutputAnalog.Action.ToggleDisable);
+                _MapAction.Add((int)Action.DisableToggleTimeout, Localization.Keys.Function.DctOutputAnalog.Action.DisableToggleTimeout);
                 _MapAction.Add((int)Action.RequestReloadDataFromDevice, Localization.Keys.Function.DctOutputAnalog.Action.RequestReloadDataFromDevice);
             }
 
@@ -115,13 +124,17 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog
         {
             return new List<string>
             {
-                "SetValue|{\"arg\": <value>}",
-                "ForceValue|{\"arg\": <value>}",
-                "ToggleForce",
+                "SetActivateForce|{\"val\": <value>}",
+                "SetForce|{\"val\": <value>}",
+                "ForceOn",
+                "ForceOff",
+                "ForceToggle",
                 "DisableOn",
+                "DisableOnTimeout",
                 "DisableOff",
-                "ToggleDisable",
-                "Refresh",
+                "DisableToggle",
+                "DisableToggleTimeout",
+                "RefreshOutput",
             };
         }
 

@@ -12,14 +12,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
     /// </summary>
     public static class HourCounterEnum
     {
-        // Actions of the function; the value is the action id sent to the controller
+        // Actions of the function; the value is the action id sent to the controller. SetTime, the one
+        // that carries a value, is 5.
         public enum Action
         {
             None = 0,
-            SetValue = 1,
+            DisableToggle = 1,
             Ack = 2,
             DisableOn = 3,
             DisableOff = 4,
+            SetTime = 5,
         }
 
         // States of the function, as the controller reports them
@@ -111,10 +113,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
             {
                 _MapAction = new Dictionary<int, string>();
                 _MapAction.Add((int)Action.None, string.Empty);
-                _MapAction.Add((int)Action.SetValue, Localization.Keys.Function.HourCounter.Action.SetValue);
+                _MapAction.Add((int)Action.DisableToggle, Localization.Keys.Function.HourCounter.Action.DisableToggle);
                 _MapAction.Add((int)Action.Ack, Localization.Keys.Function.HourCounter.Action.Ack);
                 _MapAction.Add((int)Action.DisableOn, Localization.Keys.Function.HourCounter.Action.DisableOn);
                 _MapAction.Add((int)Action.DisableOff, Localization.Keys.Function.HourCounter.Action.DisableOff);
+                _MapAction.Add((int)Action.SetTime, Localization.Keys.Function.HourCounter.Action.SetTime);
             }
 
             return _MapAction;
@@ -125,10 +128,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
         {
             return new List<string>
             {
-                "SetValue|{\"arg\": <value>}",
-                "Ack",
-                "DisableOn",
-                "DisableOff",
+                "Toggle",
+                "Acknowledge",
+                "Disable",
+                "Enable",
+                "SetTime|{\"val\": <value>}",
             };
         }
 

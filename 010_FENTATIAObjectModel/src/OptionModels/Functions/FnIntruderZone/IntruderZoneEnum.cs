@@ -102,13 +102,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone
             InTestOffFlag = 0x1000,
         }
 
-        // States of the alarm lamp
+        // Values of the lamp with no feedback link (with one, the lamp mode of the state plus 1)
         public enum LampEnum
         {
-            L00_Off = 0,
-            L01_Armed = 1,
-            L02_Alarm = 2,
-            L03_AlarmAck = 3,
+            L01_Off = 1,
+            L02_Armed = 2,
+            L03_Disarming = 3,
+            L04_Alarm = 4,
+            L05_Arming = 5,
         }
 
         private static IDictionary<int, string> _MapStateLamp;
@@ -283,10 +284,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone
             if (_MapStateLamp == null)
             {
                 _MapStateLamp = new Dictionary<int, string>();
-                _MapStateLamp.Add((int)LampEnum.L00_Off, Localization.Keys.Function.IntruderZone.Lamp.L00_Off);
-                _MapStateLamp.Add((int)LampEnum.L01_Armed, Localization.Keys.Function.IntruderZone.Lamp.L01_Armed);
-                _MapStateLamp.Add((int)LampEnum.L02_Alarm, Localization.Keys.Function.IntruderZone.Lamp.L02_Alarm);
-                _MapStateLamp.Add((int)LampEnum.L03_AlarmAck, Localization.Keys.Function.IntruderZone.Lamp.L03_AlarmAck);
+                _MapStateLamp.Add((int)LampEnum.L01_Off, Localization.Keys.Function.IntruderZone.Lamp.L01_Off);
+                _MapStateLamp.Add((int)LampEnum.L02_Armed, Localization.Keys.Function.IntruderZone.Lamp.L02_Armed);
+                _MapStateLamp.Add((int)LampEnum.L03_Disarming, Localization.Keys.Function.IntruderZone.Lamp.L03_Disarming);
+                _MapStateLamp.Add((int)LampEnum.L04_Alarm, Localization.Keys.Function.IntruderZone.Lamp.L04_Alarm);
+                _MapStateLamp.Add((int)LampEnum.L05_Arming, Localization.Keys.Function.IntruderZone.Lamp.L05_Arming);
             }
 
             return _MapStateLamp;
