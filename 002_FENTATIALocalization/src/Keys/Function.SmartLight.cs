@@ -345,12 +345,15 @@ namespace FENTATIA.Localization.Keys
                 public static readonly Key A02Off = "A02Off";
                 public static readonly Key A03Toggle = "A03Toggle";
                 public static readonly Key A04Delta = "A04Delta";
-                public static readonly Key A05ForceOn = "A05ForceOn";
-                public static readonly Key A06ForceOff = "A06ForceOff";
+                public static readonly Key A05ForceOnOn = "A05ForceOnOn";
+                public static readonly Key A06ForceOnOff = "A06ForceOnOff";
                 public static readonly Key A07ForceOnToggle = "A07ForceOnToggle";
-                public static readonly Key A08ForceValue = "A08ForceValue";
-                public static readonly Key A09ForceRelease = "A09ForceRelease";
+                public static readonly Key A08ForceOffOn = "A08ForceOffOn";
+                public static readonly Key A09ForceOffOff = "A09ForceOffOff";
                 public static readonly Key A10ForceOffToggle = "A10ForceOffToggle";
+                public static readonly Key A11ForceValOn = "A11ForceValOn";
+                public static readonly Key A12ForceValOff = "A12ForceValOff";
+                public static readonly Key A13ForceValToggle = "A13ForceValToggle";
             }
 
             public static class Scene
@@ -476,18 +479,18 @@ namespace FENTATIA.Localization.Keys
 
             public static class StateCtrlLux
             {
-                public static readonly Key S01Dimmer = "S01Dimmer";
-                public static readonly Key S02Constant = "S02Constant";
-                public static readonly Key S03Manual = "S03Manual";
-                public static readonly Key S04Calibration = "S04Calibration";
-                public static readonly Key S05SensorError = "S05SensorError";
+                public static readonly Key S01Init = "S01Init";
+                public static readonly Key S02Controlling = "S02Controlling";
+                public static readonly Key S03Fail = "S03Fail";
+                public static readonly Key S04Disabled = "S04Disabled";
+                public static readonly Key S05DisabledTimeout = "S05DisabledTimeout";
             }
 
             public static class StateTableTc
             {
                 public static readonly Key S01Auto = "S01Auto";
                 public static readonly Key S02Manual = "S02Manual";
-                public static readonly Key S03Off = "S03Off";
+                public static readonly Key S03ManualTimeout = "S03ManualTimeout";
             }
 
             public static class StateSequence

@@ -95,13 +95,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             OUTPUT_SIGNAL_IS_MOTOR_MODULE = 0x00008,
             INPUT_SIGNAL_IS_ANALOG = 0x00010,
             ENABLE_EMERGENCY_INPUTS = 0x00020,
-            ENABLE_USER_CONTROL_WIND = 0x00040,
-            ENABLE_USER_CONTROL_LIGHT = 0x00080,
-            ENABLE_USER_CONTROL_TEMPERATURE = 0x00100,
-            ENABLE_USER_CONTROL_RAIN = 0x00200,
-            ENABLE_AUTOMATION_LIGHT_TEMP_RAIN = 0x00400,
-            FastOutput = 0x00800,
-            NoCustomCommandButtons = 0x01000,
+            FastOutput = 0x00040,
+            NoCustomCommandButtons = 0x00080,
+            // The automations: the bits the live icons and the action panel test (256 to 4096)
+            ENABLE_USER_CONTROL_LIGHT = 0x00100,
+            ENABLE_USER_CONTROL_WIND = 0x00200,
+            ENABLE_USER_CONTROL_TEMPERATURE = 0x00400,
+            ENABLE_USER_CONTROL_RAIN = 0x00800,
+            ENABLE_AUTOMATION_LIGHT_TEMP_RAIN = 0x01000,
             JumperLight = 0x02000,
             JumperWind = 0x04000,
             JumperTemperature = 0x08000,
@@ -142,7 +143,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             AnalogUnvisible = JumperAnalog,
         }
 
-        // Bits of the status flags (live icons)
+        // Bits of the status flags (live icons); the digital automation is bit 13 (017 ApiNotes)
         [Flags]
         public enum FlagEnum
         {
@@ -155,12 +156,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             Forced = 0x00020,
             DisableTimer = 0x00040,
             HWError = 0x00080,
-            AutomationDigitalOn = 0x00100,
+            AutomationDigitalOn = 0x02000,
             AutomationDigitalDisabled = 0x00200,
             AutomationLightOn = 0x00400,
             AutomationLightDisabled = 0x00800,
             AutomationWindOn = 0x01000,
-            AutomationWindDisabled = 0x02000,
+            AutomationWindDisabled = 0x00100,
             AutomationTemperatureOn = 0x04000,
             AutomationTemperatureDisabled = 0x08000,
             AutomationRainOn = 0x10000,
