@@ -1,3 +1,4 @@
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using System.Windows;
 using FENTATIA.Assets;
@@ -99,13 +100,15 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
                     rtcLocalEditor.ShowDialog();
                     break;
                 case "Refresh":
-                    Send(DctOutputDigitalEnum.ActionEnum.A11_Refresh);
+                    // The digital panel sends action codes from the analog enum, so both
+                    // functions' device action codes must keep the same values.
+                    Send(DctOutputAnalogEnum.Action.RequestReloadDataFromDevice);
                     break;
                 case "DisableToggle":
-                    Send(DctOutputDigitalEnum.ActionEnum.A09_DisableOnOff);
+                    Send(DctOutputAnalogEnum.Action.ToggleDisable);
                     break;
                 case "ForceToggle":
-                    Send(DctOutputDigitalEnum.ActionEnum.A05_ForceOnOff);
+                    Send(DctOutputAnalogEnum.Action.ToggleForceControl);
                     break;
                 case "Custom":
                 
@@ -140,7 +143,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
         /// Only the action code is written, and the argument keeps whatever value was last stored
         /// before the send.
         /// </summary>
-        private void Send(DctOutputDigitalEnum.ActionEnum action)
+        private void Send(DctOutputAnalogEnum.Action action)
         {   
             FxModel.Action.Action.Value = (int)action;
             OptManager.SendParameterDataToController(FxModel.Action.ParameterId.Value);

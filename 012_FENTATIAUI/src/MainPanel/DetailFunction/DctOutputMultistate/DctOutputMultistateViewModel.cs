@@ -1,4 +1,4 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions;
@@ -96,15 +96,16 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputMultistate
                     rtcWindow.BindFunction(FxModel.RtcLocal, FxModel);
                     rtcWindow.ShowDialog();
                     break;
-                // The fixed commands only set the action field, leaving the action value as it was.
+                // The fixed commands take codes from DctOutputAnalogEnum and only set the action
+                // field, leaving the action value as it was.
                 case "Refresh":
-                    this.Send(DctOutputMultistateEnum.ActionEnum.A11_Refresh);
+                    this.Send(DctOutputAnalogEnum.Action.CmdRefreshValue);
                     break;
                 case "DisableToggle":
-                    this.Send(DctOutputMultistateEnum.ActionEnum.A09_DisableOnOff);
+                    this.Send(DctOutputAnalogEnum.Action.CmdDisableToggle);
                     break;
                 case "ForceToggle":
-                    this.Send(DctOutputMultistateEnum.ActionEnum.A05_ForceOnOff);
+                    this.Send(DctOutputAnalogEnum.Action.CmdForceToggle);
                     break;
                 case "Custom":
                     if (Action != null)
@@ -125,7 +126,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputMultistate
         /// <summary>
         /// Sets only the action code; the value field keeps whatever was last written.
         /// </summary>
-        private void Send(DctOutputMultistateEnum.ActionEnum action)
+        private void Send(DctOutputAnalogEnum.Action action)
         {
             this.FxModel.Action.Action.Value = (int)action;
             OptManager.SendParameterDataToController(FxModel.Action.ParameterId.Value);
