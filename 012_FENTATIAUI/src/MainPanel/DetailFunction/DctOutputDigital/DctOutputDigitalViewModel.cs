@@ -1,4 +1,3 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using System.Windows;
 using FENTATIA.Assets;
@@ -9,6 +8,7 @@ using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
 using FENTATIA.UI.FunctionManagers.FxDctOutputDigital.LiveEditor;
 using FENTATIA.UI.PanelEditors.ActionPanels;

@@ -1,10 +1,10 @@
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using System;
 using FENTATIA.Assets;
 using FENTATIA.Model.Core.Functions;
 using FENTATIA.Model.Core.Functions.v2;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputAnalog;
 using FENTATIA.UI.FunctionManagers.FxDctOutputMultistate.LiveEditor;
 using FENTATIA.UI.MainPanel;
 using FENTATIA.UI.PanelEditors.ActionPanels;
