@@ -40,7 +40,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating
             AddManagedAsset(new AssetInt(AssetFlags, false, false, 0, 0, 0, FormatEnum.Hexadecimal, "", Localization.Keys.Function.Generic.Parameters.Flags));
             AddManagedAsset(new AssetDouble(AssetTemperature, false, false, -50, 100, 0, FormatEnum.Dp1, "EngTempC", Keys.Status.Temperature));
             AddManagedAsset(new AssetBool(AssetTemperatureInv, false, false, false, Keys.Status.Temperature));
-            AddManagedAsset(new AssetInt(AssetNextReadyTime, false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.Status.NextReadyTime));
+            AddManagedAsset(new AssetInt(AssetNextReadyTime, false, false, 0, int.MaxValue, 0, FormatEnum.Epoch, "", Keys.Status.NextReadyTime));
             AddManagedAsset(new AssetInt(AssetAdvanceTimeAlgorithm, false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.Status.AdvanceTimeAlgorithm));
             AddManagedAsset(new AssetInt(AssetTimerComparator, false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.Status.TimerComparator));
             AddManagedAsset(new AssetInt(AssetTimerManual, false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.Status.TimerManual));

@@ -31,9 +31,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
         {
             AddManagedAsset(new AssetInt(AssetMode, true, true, 0, 9, 0, FormatEnum.Int, "", Localization.Keys.Function.Comparator.Parameters.Mode));
             AddManagedAsset(new AssetDouble(AssetRefHigh, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefHigh));
-            AddManagedAsset(new AssetDouble(AssetRefHighHysPer, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefHighHysPer));
+            AddManagedAsset(new AssetDouble(AssetRefHighHysPer, true, true, 0, 100, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefHighHysPer));
             AddManagedAsset(new AssetDouble(AssetRefLow, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefLow));
-            AddManagedAsset(new AssetDouble(AssetRefLowHysPer, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefLowHysPer));
+            AddManagedAsset(new AssetDouble(AssetRefLowHysPer, true, true, 0, 100, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Parameters.RefLowHysPer));
             AddManagedAsset(new AssetInt(AssetDelayOn, true, true, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Comparator.Parameters.DelayOn));
             AddManagedAsset(new AssetInt(AssetDelayOff, true, true, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Comparator.Parameters.DelayOff));
         }

@@ -51,10 +51,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
             AddManagedAsset(new AssetDouble(AssetInputValue, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.InputValue));
             AddManagedAsset(new AssetDouble(AssetRefHigh, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefHigh));
             AddManagedAsset(new AssetDouble(AssetRefHighHys, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefHighHys));
-            AddManagedAsset(new AssetDouble(AssetRefHighHysPer, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefHighHysPer));
+            AddManagedAsset(new AssetDouble(AssetRefHighHysPer, false, false, 0, 100, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefHighHysPer));
             AddManagedAsset(new AssetDouble(AssetRefLow, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefLow));
             AddManagedAsset(new AssetDouble(AssetRefLowHys, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefLowHys));
-            AddManagedAsset(new AssetDouble(AssetRefLowHysPer, false, false, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefLowHysPer));
+            AddManagedAsset(new AssetDouble(AssetRefLowHysPer, false, false, 0, 100, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Comparator.Status.RefLowHysPer));
             AddManagedAsset(new AssetInt(AssetRefDelayOn, false, false, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Comparator.Status.RefDelayOn));
             AddManagedAsset(new AssetInt(AssetRefDelayOff, false, false, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.Comparator.Status.RefDelayOff));
         }

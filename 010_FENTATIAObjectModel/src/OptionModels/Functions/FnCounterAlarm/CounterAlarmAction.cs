@@ -25,7 +25,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
         public CounterAlarmAction(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 7, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action));
+            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 4095, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action));
             AddManagedAsset(new AssetDouble(AssetCountWarning, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.CounterAlarm.Parameters.CountWarning));
             AddManagedAsset(new AssetDouble(AssetCountAlarm, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.CounterAlarm.Parameters.CountAlarm));
             AddManagedAsset(new AssetDouble(AssetTimeWarning, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.CounterAlarm.Parameters.TimeWarning));

@@ -17,7 +17,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
             : base(id, ownerId, systemName, locKey)
         {
             AddManagedAsset(new AssetInt(AssetAction, false, false, 0, int.MaxValue, 0, FormatEnum.NoFormat, "", locKey));
-            AddManagedAsset(new AssetInt(AssetValue, false, false, 0, int.MaxValue, 0, FormatEnum.NoFormat, "", locKey));
+            AddManagedAsset(new AssetInt(AssetValue, false, false, 0, 100, 0, FormatEnum.NoFormat, "", locKey));
         }
 
         public AssetInt Action => GetManagedAsset(AssetAction) as AssetInt;

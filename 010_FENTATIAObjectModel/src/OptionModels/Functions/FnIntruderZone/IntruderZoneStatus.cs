@@ -31,7 +31,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone
         {
             AddManagedAsset(new AssetInt(AssetState, false, false, 0, 0, 0, FormatEnum.Hex, "", Localization.Keys.Function.Generic.Parameters.State));
             AddManagedAsset(new AssetInt(AssetFlags, false, false, 0, 0, 0, FormatEnum.Hex, "", Localization.Keys.Function.Generic.Parameters.Flags));
-            AddManagedAsset(new AssetInt(AssetLamp, false, false, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.IntruderZone.Status.Lamp));
+            AddManagedAsset(new AssetInt(AssetLamp, false, false, 0, 5, 0, FormatEnum.Int, "", Localization.Keys.Function.IntruderZone.Status.Lamp));
             AddManagedAsset(new AssetInt(AssetTimerArmingLive, false, false, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.IntruderZone.Status.TimerArmingLive));
             AddManagedAsset(new AssetInt(AssetTimerDisarmingLive, false, false, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.IntruderZone.Status.TimerDisarmingLive));
             AddManagedAsset(new AssetInt(AssetTimerSirenLive, false, false, 0, 86399, 0, FormatEnum.EngTimeSec, "EngTimeSec", Localization.Keys.Function.IntruderZone.Status.TimerSirenLive));

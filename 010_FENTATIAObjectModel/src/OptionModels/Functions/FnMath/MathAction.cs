@@ -25,7 +25,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
         public MathAction(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 8, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action));
+            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 4095, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action));
             AddManagedAsset(new AssetDouble(AssetVal1, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Math.Parameters.Val1));
             AddManagedAsset(new AssetDouble(AssetVal2, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Math.Parameters.Val2));
             AddManagedAsset(new AssetDouble(AssetVal3, true, true, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Math.Parameters.Val3));

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels;
+using FENTATIA.ObjectModel.OptionModels.Functions;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
+using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
+using Xunit;
+
+namespace FENTATIA.Tests.ObjectModel
+{
+    // The ranges of the function options against what 017's web API notes give and what the detail
+    // panels send (the range also bounds the gateways' registers).
+    public class FunctionKeyRangeTests
+    {
+        private class Ids : IIdHelper
+        {
+            private int _next = 100;
+            public int GetNewId(bool? temp = false) => _next++;
+        }
+
+        private class Options : IOptionManager
+        {
+            public readonly List<OptionBase> All = new List<OptionBase>();
+            public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => null;
+        }
+
+        [Fact]
+        public void CarHeatingTemperaturesSpanMinusFortyToFortyAndTheReadyTimeIsAnEpoch()
+        {
+            var options = new Options();
+            CarHeatingOptionHelper.SetupOptions(5, new Ids(), options);
+            foreach (string name in new[] { "Temperature1", "Temperature2", "TemperatureFailState" })
+            {
+                var t = options.All.OfType<FunctionOptionDouble>().Single(o => o.Identifier.SystemName == name).Content;
+                Assert.Equal((-40.0, 40.0), (t.Min, t.Max));
+            }
+
+            var status = options.All.OfType<CarHeatingStatus>().Single();
+            status.UpdateFromSerializedObject("{\"nt\":1700000000}", true);
+            Assert.True(status.NextReadyTime.Max >= 1700000000);
+            Assert.Contains("2023", AssetHelper.GetFormattedValue(status.NextReadyTime));
+        }
+
+        [Fact]
+        public void CounterAlarmActionHoldsEveryActBitAndTheirSum()
+        {
+            var action = new CounterAlarmAction(1, 5, "Action", null).Action;
+            int all = Enum.GetValues(typeof(CounterAlarmEnum.Action)).Cast<int>().Sum(a => 1 << a);
+            Assert.Equal(4095, all);
+            Assert.Equal((0, all), (action.Min, action.Max));
+        }
+
+        [Fact]
+        public void MathActionHoldsTheFourthFormulasForceBit()
+        {
+            var action = new MathAction(1, 5, "Action", null).Action;
+            Assert.True(action.Max >= 1 << (int)EnumFnActionMath.Sub3);
+            Assert.True(action.Max >= Enum.GetValues(typeof(EnumFnActionMath)).Cast<int>().Sum(a => 1 << a));
+        }
+
+        [Fact]
+        public void ComparatorHysteresisPercentagesAreZeroToHundred()
+        {
+            var action = new ComparatorAction(1, 5, "Action", null);
+            var status = new ComparatorStatus(2, 5, "Status", null);
+            foreach (AssetDouble per in new[] { action.RefHighHysPer, action.RefLowHysPer, status.RefHighHysPer, status.RefLowHysPer })
+                Assert.Equal((0.0, 100.0), (per.Min, per.Max));
+        }
+
+        [Fact]
+        public void IntruderZoneLampHoldsEveryLampOfItsTable()
+        {
+            var lamp = new IntruderZoneStatus(1, 5, "Status", null).Lamp;
+            Assert.All(IntruderZoneEnum.GetMapStateLamp().Keys, k => Assert.InRange(k, lamp.Min, lamp.Max));
+        }
+
+        [Fact]
+        public void MultistateForcedValueIsZeroToHundred()
+        {
+            var value = new ActionDctOutputMultistate(1, 5, "Action", null).Value;
+            Assert.Equal((0, 100), (value.Min, value.Max));
+        }
+    }
+}
