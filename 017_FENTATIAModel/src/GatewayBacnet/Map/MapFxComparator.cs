@@ -99,7 +99,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
                 Map.GetBacnetObjetFromOpt(_index++, Obj.LargeAnalogValue,s, s.Flags, new SizeBac(s.Flags), "f", Note.Note.NoteBac.FxComparatorFlag),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue,s, s.Mode, new SizeBac(s.Mode), "m", Note.Note.NoteBac.FxComparatorAction),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.DelayOnLive, new SizeBac(s.DelayOnLive), "dn"),
-                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.DelayOffLive, new SizeBac(s.DelayOffLive), "dn"),
+                Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.DelayOffLive, new SizeBac(s.DelayOffLive), "df"),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.InputValue, sd, "vi"),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.RefHigh, sd, "rh"),
                 Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue,s, s.RefHighHys, sd, "rhh"),
