@@ -19,20 +19,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
         public const string AssetTimeReverse = "TimeReverse";
         public const string AssetTimeTilt = "TimeTilt";
 
-        public AssetInt Time0To100 => GetManagedAsset(AssetTime0To100) as AssetInt;
-        public AssetInt Time100To0 => GetManagedAsset(AssetTime100To0) as AssetInt;
-        public AssetInt MaxFreeTime => GetManagedAsset(AssetMaxFreeTime) as AssetInt;
-        public AssetInt TimeReverse => GetManagedAsset(AssetTimeReverse) as AssetInt;
-        public AssetInt TimeTilt => GetManagedAsset(AssetTimeTilt) as AssetInt;
+        public AssetDouble Time0To100 => GetManagedAsset(AssetTime0To100) as AssetDouble;
+        public AssetDouble Time100To0 => GetManagedAsset(AssetTime100To0) as AssetDouble;
+        public AssetDouble MaxFreeTime => GetManagedAsset(AssetMaxFreeTime) as AssetDouble;
+        public AssetDouble TimeReverse => GetManagedAsset(AssetTimeReverse) as AssetDouble;
+        public AssetDouble TimeTilt => GetManagedAsset(AssetTimeTilt) as AssetDouble;
 
         public MotorSettings(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetInt(AssetTime0To100, true, true, 1, 600, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Function.Motor.Parameters.Time0To100));
-            AddManagedAsset(new AssetInt(AssetTime100To0, true, true, 1, 600, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Function.Motor.Parameters.Time100To0));
-            AddManagedAsset(new AssetInt(AssetMaxFreeTime, true, true, 0, 3600, 120, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Function.Motor.Parameters.MaxFreeTime));
-            AddManagedAsset(new AssetInt(AssetTimeReverse, true, true, 0, 60, 1, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Function.Motor.Parameters.TimeReverse));
-            AddManagedAsset(new AssetInt(AssetTimeTilt, true, true, 0, 60, 0, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Function.Motor.Parameters.TimeTilt));
+            AddManagedAsset(new AssetDouble(AssetTime0To100, true, true, 1, 600, 60, FormatEnum.Dp1, "EngTimeSec", Keys.Function.Motor.Parameters.Time0To100));
+            AddManagedAsset(new AssetDouble(AssetTime100To0, true, true, 1, 600, 60, FormatEnum.Dp1, "EngTimeSec", Keys.Function.Motor.Parameters.Time100To0));
+            AddManagedAsset(new AssetDouble(AssetMaxFreeTime, true, true, 1, 600, 120, FormatEnum.Dp1, "EngTimeSec", Keys.Function.Motor.Parameters.MaxFreeTime));
+            AddManagedAsset(new AssetDouble(AssetTimeReverse, true, true, 0.1, 5, 1, FormatEnum.Dp1, "EngTimeSec", Keys.Function.Motor.Parameters.TimeReverse));
+            AddManagedAsset(new AssetDouble(AssetTimeTilt, true, true, 0, 5, 0, FormatEnum.Dp1, "EngTimeSec", Keys.Function.Motor.Parameters.TimeTilt));
         }
 
         protected override JSonParameter OnGetSerializedParameter()
@@ -80,10 +80,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
         {
         }
 
-        [JsonProperty("t0")] public int Time0To100 { get; set; }
-        [JsonProperty("t1")] public int Time100To0 { get; set; }
-        [JsonProperty("ft")] public int MaxFreeTime { get; set; }
-        [JsonProperty("tr")] public int TimeReverse { get; set; }
-        [JsonProperty("tt")] public int TimeTilt { get; set; }
+        [JsonProperty("t0")] public double Time0To100 { get; set; }
+        [JsonProperty("t1")] public double Time100To0 { get; set; }
+        [JsonProperty("ft")] public double MaxFreeTime { get; set; }
+        [JsonProperty("tr")] public double TimeReverse { get; set; }
+        [JsonProperty("tt")] public double TimeTilt { get; set; }
     }
 }

@@ -37,7 +37,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         {
             AddManagedAsset(new AssetSmartLightCmd(AssetAction, true, true, Keys.Title));
             AddTagged("level", new AssetInt(AssetLevel, true, true, -1, 5018, -1, FormatEnum.NoFormat, "", Keys.Level));
-            AddTagged("tc", new AssetInt(AssetColour, true, true, -1, 65534, -1, FormatEnum.NoFormat, "", Keys.Colour));
+            AddTagged("tc", new AssetInt(AssetColour, true, true, -1, 100, -1, FormatEnum.NoFormat, "", Keys.Colour));
             AddTagged("option", new AssetEnum<SmartLightOptionSet>(AssetOption, true, true, 0, 1023, 0, Keys.Option));
             AddTagged("enable", new AssetEnum<SmartLightEnableAutomationSet>(AssetEnable, true, true, 0, 4095, 0, Keys.Enable));
             AddTagged("type", new AssetInt(AssetActionType, true, true, 0, (int)SmartLightActionTypes.ActionType10_actionCommands, 0, FormatEnum.NoFormat, "", Keys.ActionType));

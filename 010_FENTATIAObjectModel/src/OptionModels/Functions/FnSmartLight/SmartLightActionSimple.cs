@@ -32,7 +32,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             AddTagged("asc", new AssetInt(nameof(ActionBasicScene), false, false, 0, 5, 1, FormatEnum.NoFormat, "", Keys.ActionBasicScene));
             AddTagged("adl", new AssetInt(nameof(ActionBasicLevel), false, false, -100, 100, 0, FormatEnum.NoFormat, "", Keys.ActionBasicLevel));
             AddTagged("adx", new AssetInt(nameof(ActionBasicLux), false, false, -65535, 65535, 0, FormatEnum.NoFormat, "", Keys.ActionBasicLux));
-            AddTagged("adt", new AssetInt(nameof(ActionBasicTc), false, false, -65534, 65534, 0, FormatEnum.NoFormat, "", Keys.ActionBasicTc));
+            AddTagged("adt", new AssetInt(nameof(ActionBasicTc), false, false, -100, 100, 0, FormatEnum.NoFormat, "", Keys.ActionBasicTc));
             AddTagged("are", new AssetBool(nameof(ActionBasicReloadEs), false, false, false, Keys.ActionBasicReloadEs));
             AddTagged("ada", new AssetInt(nameof(ActionDigitalAutomationCmd), false, false, 0, 255, 0, FormatEnum.NoFormat, "", Keys.ActionDigitalAutomationCmd));
             AddTagged("ad", new AssetInt(nameof(ActionDisableCmd), false, false, 0, 255, 0, FormatEnum.NoFormat, "", Keys.ActionDisableCmd));

@@ -6,7 +6,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 {
     /// <summary>
     /// A scene (preset) of the smart light: level, lux of the constant light and colour
-    /// temperature (mirek; 0 keeps the automatic colour); a custom scene also has a name and may be
+    /// temperature (0 to 100 % of the module's range; 0 keeps the automatic colour); a custom scene also has a name and may be
     /// reached from the bus only.
     /// </summary>
     public class SmartLightScene : SmartLightOptionBase
@@ -28,7 +28,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         {
             AddTagged("le", new AssetInt(AssetLevel, true, true, 0, 100, level, FormatEnum.NoFormat, "%", Keys.Level));
             AddTagged("lu", new AssetInt(AssetLux, true, true, 0, 65535, lux, FormatEnum.NoFormat, "lx", Keys.Lux));
-            AddTagged("tc", new AssetInt(AssetTc, true, true, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", Keys.Tc));
+            AddTagged("tc", new AssetInt(AssetTc, true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.Tc));
             AddTagged("bo", new AssetBool(AssetBusOnly, true, true, false, Keys.BusOnly));
             AddTagged("na", new AssetString(AssetName, true, true, string.Empty, Keys.Name));
         }

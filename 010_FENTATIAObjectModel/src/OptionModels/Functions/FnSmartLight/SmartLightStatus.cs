@@ -103,11 +103,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             AddManagedAsset(new AssetEnum<AutomationStatusEnum>(nameof(AutomationStatus), false, false, 0, 0x1FF, 0, StatusKeys.Name));
             AddManagedAsset(new AssetInt(nameof(DimmerSet), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.SetDimmer));
             AddManagedAsset(new AssetInt(nameof(ConstantSet), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.SetConstant));
-            AddManagedAsset(new AssetInt(nameof(TcSet), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", StatusKeys.SetTc));
+            AddManagedAsset(new AssetInt(nameof(TcSet), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.SetTc));
             AddManagedAsset(new AssetInt(nameof(MasterLevel), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelMaster));
             AddManagedAsset(new AssetInt(nameof(Slave1Level), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelSlave1));
             AddManagedAsset(new AssetInt(nameof(Slave2Level), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelSlave2));
-            AddManagedAsset(new AssetInt(nameof(Tc), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", StatusKeys.LevelTc));
+            AddManagedAsset(new AssetInt(nameof(Tc), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", StatusKeys.LevelTc));
             AddManagedAsset(new AssetInt(nameof(LuxCurrent), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxCurrent));
             AddManagedAsset(new AssetInt(nameof(LuxEstimated), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxEstimated));
             AddManagedAsset(new AssetInt(nameof(LuxAutomation), false, false, 0, 65535, 0, FormatEnum.NoFormat, "lx", StatusKeys.LuxAutomaion));

@@ -21,8 +21,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         public const string AssetSampleLong = "SampleLong";
         public const string AssetCommand = "Command";
 
-        public AssetDouble SpWinter => GetManagedAsset(AssetSpWinter) as AssetDouble;
-        public AssetDouble SpSummer => GetManagedAsset(AssetSpSummer) as AssetDouble;
+        public AssetInt SpWinter => GetManagedAsset(AssetSpWinter) as AssetInt;
+        public AssetInt SpSummer => GetManagedAsset(AssetSpSummer) as AssetInt;
         public AssetInt DmdTime => GetManagedAsset(AssetDmdTime) as AssetInt;
         public AssetInt SampleShort => GetManagedAsset(AssetSampleShort) as AssetInt;
         public AssetInt SampleLong => GetManagedAsset(AssetSampleLong) as AssetInt;
@@ -31,11 +31,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         public AlgorithmParameters(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetDouble(AssetSpWinter, true, true, -20, 30, 12, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Algorithm.SpWinter));
-            AddManagedAsset(new AssetDouble(AssetSpSummer, true, true, 0, 40, 20, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Algorithm.SpSummer));
+            AddManagedAsset(new AssetInt(AssetSpWinter, true, true, -20, 50, 12, FormatEnum.Integer, "EngTempC", Keys.Parameters.Algorithm.SpWinter));
+            AddManagedAsset(new AssetInt(AssetSpSummer, true, true, -20, 50, 20, FormatEnum.Integer, "EngTempC", Keys.Parameters.Algorithm.SpSummer));
             AddManagedAsset(new AssetInt(AssetDmdTime, true, true, 1, 720, 48, FormatEnum.Integer, "EngTimeHour", Keys.Parameters.Algorithm.DmdTime));
-            AddManagedAsset(new AssetInt(AssetSampleShort, true, true, 1, 1440, 60, FormatEnum.Integer, "EngTimeMin", Keys.Parameters.Algorithm.SampleShort));
-            AddManagedAsset(new AssetInt(AssetSampleLong, true, true, 1, 1440, 720, FormatEnum.Integer, "EngTimeMin", Keys.Parameters.Algorithm.SampleLong));
+            AddManagedAsset(new AssetInt(AssetSampleShort, true, true, 1, 60, 60, FormatEnum.Integer, "EngTimeMin", Keys.Parameters.Algorithm.SampleShort));
+            AddManagedAsset(new AssetInt(AssetSampleLong, true, true, 1, 60, 60, FormatEnum.Integer, "EngTimeMin", Keys.Parameters.Algorithm.SampleLong));
             AddManagedAsset(new AssetInt(AssetCommand, true, true, 0, 2, 0, FormatEnum.Enum, "", Keys.Parameters.Algorithm.Command));
         }
 
@@ -87,8 +87,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         {
         }
 
-        [JsonProperty("sw")] public double SpWinter { get; set; }
-        [JsonProperty("ss")] public double SpSummer { get; set; }
+        [JsonProperty("sw")] public int SpWinter { get; set; }
+        [JsonProperty("ss")] public int SpSummer { get; set; }
         [JsonProperty("dt")] public int DmdTime { get; set; }
         [JsonProperty("sh")] public int SampleShort { get; set; }
         [JsonProperty("lo")] public int SampleLong { get; set; }

@@ -33,10 +33,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
         public AuxiliaryParameters(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddManagedAsset(new AssetDouble(AssetAuxHigh, true, true, -50, 100, 2, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxHigh));
-            AddManagedAsset(new AssetDouble(AssetAuxLow, true, true, -50, 100, 1, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxLow));
-            AddManagedAsset(new AssetDouble(AssetAuxHys, true, true, 0.1, 10, 0.5, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxHys));
-            AddManagedAsset(new AssetInt(AssetAuxDelay, true, true, 0, 3600, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Parameters.Aux.AuxDelay));
+            AddManagedAsset(new AssetDouble(AssetAuxHigh, true, true, 0, 50, 2, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxHigh));
+            AddManagedAsset(new AssetDouble(AssetAuxLow, true, true, 0, 50, 1, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxLow));
+            AddManagedAsset(new AssetDouble(AssetAuxHys, true, true, 0, 10, 0.5, FormatEnum.Dp1, "EngTempC", Keys.Parameters.Aux.AuxHys));
+            AddManagedAsset(new AssetInt(AssetAuxDelay, true, true, 0, 60, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec", Keys.Parameters.Aux.AuxDelay));
             AddManagedAsset(new AssetInt(AssetAuxOn, true, true, 0, 2, 1, FormatEnum.Enum, "", Keys.Parameters.Aux.AuxOn));
             AddManagedAsset(new AssetInt(AssetAuxOff, true, true, 0, 2, 0, FormatEnum.Enum, "", Keys.Parameters.Aux.AuxOff));
             AddManagedAsset(new AssetInt(AssetAuxNull, true, true, 0, 2, 0, FormatEnum.Enum, "", Keys.Parameters.Aux.AuxNull));

@@ -49,20 +49,20 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             : base(id, ownerId, systemName, locKey)
         {
             AddManagedAsset(new AssetInt(AssetControlMode, true, true, 1, 2, 1, FormatEnum.Enum));
-            AddManagedAsset(new AssetDouble(AssetCompHys, true, true, 0.1, 10, 0.5, FormatEnum.Dp1, "EngTempC"));
+            AddManagedAsset(new AssetDouble(AssetCompHys, true, true, 0, 10, 0.5, FormatEnum.Dp1, "EngTempC"));
             AddManagedAsset(new AssetInt(AssetUpdateTime, true, true, 1, 3600, 60, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
-            AddManagedAsset(new AssetDouble(AssetPidB, true, true, 0.1, 50, 2, FormatEnum.Dp1, "EngTempC"));
+            AddManagedAsset(new AssetDouble(AssetPidB, true, true, 1, 10, 2, FormatEnum.Dp1, "EngTempC"));
             AddManagedAsset(new AssetInt(AssetPidP, true, true, 0, 100, 10, FormatEnum.Integer));
-            AddManagedAsset(new AssetInt(AssetPidI, true, true, 0, 3600, 300, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
-            AddManagedAsset(new AssetDouble(AssetPidMaxI, true, true, 0, 100, 100, FormatEnum.Dp1, "EngPer"));
-            AddManagedAsset(new AssetInt(AssetPidD, true, true, 0, 3600, 0, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
+            AddManagedAsset(new AssetInt(AssetPidI, true, true, 0, 100, 100, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
+            AddManagedAsset(new AssetDouble(AssetPidMaxI, true, true, 1, 10, 10, FormatEnum.Dp1, "EngPer"));
+            AddManagedAsset(new AssetInt(AssetPidD, true, true, 0, 100, 0, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
             AddManagedAsset(new AssetInt(AssetPidOutMin, true, true, 0, 100, 0, FormatEnum.Percentage, "EngPer"));
             AddManagedAsset(new AssetInt(AssetPidOutMax, true, true, 0, 100, 100, FormatEnum.Percentage, "EngPer"));
             AddManagedAsset(new AssetInt(AssetPidOutDef, true, true, 0, 100, 0, FormatEnum.Percentage, "EngPer"));
             AddManagedAsset(new AssetInt(AssetSafeMode, true, true, 1, 3, 1, FormatEnum.Enum));
-            AddManagedAsset(new AssetInt(AssetSafeTimerOn, true, true, 0, 86399, 600, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
-            AddManagedAsset(new AssetInt(AssetSafeTimerOff, true, true, 0, 86399, 600, FormatEnum.EngineeringTimeSecond, "EngTimeSec"));
-            AddManagedAsset(new AssetDouble(AssetAntiFreeze, true, true, 0, 15, 5, FormatEnum.Dp1, "EngTempC"));
+            AddManagedAsset(new AssetInt(AssetSafeTimerOn, true, true, 1, 60, 10, FormatEnum.Integer, "EngTimeMin"));
+            AddManagedAsset(new AssetInt(AssetSafeTimerOff, true, true, 1, 60, 10, FormatEnum.Integer, "EngTimeMin"));
+            AddManagedAsset(new AssetDouble(AssetAntiFreeze, true, true, 1, 60, 5, FormatEnum.Dp1, "EngTempC"));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

@@ -6,7 +6,7 @@ using Keys = FENTATIA.Localization.Keys.Function.SmartLight.Parameters.CtrlLux;
 namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux
 {
     /// <summary>
-    /// Constant light control: the lux kept (Top), the minimum levels of the master and slave outputs, the daylight factor, the level on sensor failure, the manual mode timer and the calibration table.
+    /// Constant light control: the top (high threshold) and minimum levels of the master and slave outputs, the daylight factor, the level on sensor failure, the manual mode timer and the calibration table.
     /// </summary>
     public class CtrlLux : SmartLightOptionBase
     {
@@ -24,11 +24,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux
         public CtrlLux(int id, int ownerId, string systemName, ILocalizationKey locKey)
             : base(id, ownerId, systemName, locKey)
         {
-            AddTagged("t", new AssetInt(nameof(Top), true, true, 0, 65535, 500, FormatEnum.NoFormat, "lx", Keys.Top));
-            AddTagged("m", new AssetInt(nameof(MasterMin), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.MasterMin));
-            AddTagged("s1", new AssetInt(nameof(SlaveMin1), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.SlaveMin1));
-            AddTagged("s2", new AssetInt(nameof(SlaveMin2), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.SlaveMin2));
-            AddTagged("k", new AssetDouble(nameof(DayLightK), true, true, 0, 10, 1, FormatEnum.NoFormat, "", Keys.DayLightK));
+            AddTagged("t", new AssetInt(nameof(Top), true, true, 1, 100, 100, FormatEnum.NoFormat, "%", Keys.Top));
+            AddTagged("m", new AssetInt(nameof(MasterMin), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.MasterMin));
+            AddTagged("s1", new AssetInt(nameof(SlaveMin1), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.SlaveMin1));
+            AddTagged("s2", new AssetInt(nameof(SlaveMin2), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.SlaveMin2));
+            AddTagged("k", new AssetDouble(nameof(DayLightK), true, true, 0.1, 1, 1, FormatEnum.Dp2, "", Keys.DayLightK));
             AddTagged("fs", new AssetInt(nameof(FailState), true, true, 0, 100, 100, FormatEnum.NoFormat, "%", Keys.FailState));
             AddTagged("tm", new AssetInt(nameof(TimerManual), true, true, 0, 86399, 3600, FormatEnum.Engineering, "EngTimeSec", Keys.TimerManual));
             AddTagged("dm", new AssetBool(nameof(DisableManualWhenOff), true, true, false, Keys.DisableManualWhenOff));

@@ -19,9 +19,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc
             : base(id, ownerId, systemName, locKey)
         {
             AddTagged("s", new AssetInt(nameof(State), false, false, 0, 0, 0, FormatEnum.NoFormat, "", Keys.State));
-            AddTagged("tc", new AssetInt(nameof(Tc), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", Keys.Tc));
-            AddTagged("tca", new AssetInt(nameof(TcAuto), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", Keys.TcAuto));
-            AddTagged("tcm", new AssetInt(nameof(TcManual), false, false, 0, 65534, 0, FormatEnum.NoFormat, "Mirek", Keys.TcManual));
+            AddTagged("tc", new AssetInt(nameof(Tc), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.Tc));
+            AddTagged("tca", new AssetInt(nameof(TcAuto), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.TcAuto));
+            AddTagged("tcm", new AssetInt(nameof(TcManual), false, false, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.TcManual));
             AddTagged("td", new AssetInt(nameof(TimerDisableLive), false, false, 0, 86399, 0, FormatEnum.Engineering, "EngTimeSec", Keys.TimerDisableLive));
         }
     }

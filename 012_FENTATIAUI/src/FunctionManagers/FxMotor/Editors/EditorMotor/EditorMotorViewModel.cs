@@ -494,14 +494,14 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Editors.EditorMotor
 
             if (OnCheckData())
             {
-                this.FxModel.MotorSettings.Time0To100.Value = (int)this.Time0To100;
-                this.FxModel.MotorSettings.Time100To0.Value = (int)this.Time100To0;
-                this.FxModel.MotorSettings.MaxFreeTime.Value = (int)this.MaxFreeTime;
-                this.FxModel.MotorSettings.TimeReverse.Value = (int)this.TimeReverse;
+                this.FxModel.MotorSettings.Time0To100.Value = this.Time0To100;
+                this.FxModel.MotorSettings.Time100To0.Value = this.Time100To0;
+                this.FxModel.MotorSettings.MaxFreeTime.Value = this.MaxFreeTime;
+                this.FxModel.MotorSettings.TimeReverse.Value = this.TimeReverse;
                 // The tilt time is written as 0 while the tilt editor is not Visible. OnCheckData
                 // still compares against the entered TimeTilt, so a hidden non-zero tilt keeps
                 // reporting a change after saving.
-                this.FxModel.MotorSettings.TimeTilt.Value = this.TiltVisibility == Visibility.Visible ? (int)this.TimeTilt : 0;
+                this.FxModel.MotorSettings.TimeTilt.Value = this.TiltVisibility == Visibility.Visible ? this.TimeTilt : 0;
                 if (this.IsLive)
                 {
                     // In live mode only this function's motor parameter block is sent, identified

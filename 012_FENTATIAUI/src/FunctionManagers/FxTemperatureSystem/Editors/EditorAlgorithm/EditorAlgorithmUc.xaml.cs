@@ -98,8 +98,8 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAlgorit
 
         protected override void OnReload()
         {
-            SpWinter = (int)FxModel.Algorithm.SpWinter.CurrentValue;
-            SpSummer = (int)FxModel.Algorithm.SpSummer.CurrentValue;
+            SpWinter = FxModel.Algorithm.SpWinter.CurrentValue;
+            SpSummer = FxModel.Algorithm.SpSummer.CurrentValue;
             DmdTime = FxModel.Algorithm.DmdTime.CurrentValue;
             // Both setpoints share the range of SpWinter, so SpSummer is bounded by the winter
             // limits in the view.
@@ -118,8 +118,8 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAlgorit
 
         protected override void OnDefault()
         {
-            SpWinter = (int)FxModel.Algorithm.SpWinter.Default;
-            SpSummer = (int)FxModel.Algorithm.SpSummer.Default;
+            SpWinter = FxModel.Algorithm.SpWinter.Default;
+            SpSummer = FxModel.Algorithm.SpSummer.Default;
             DmdTime = FxModel.Algorithm.DmdTime.Default;
             SpMax = (int)FxModel.Algorithm.SpWinter.Max;
             SpMin = (int)FxModel.Algorithm.SpWinter.Min;
