@@ -1,4 +1,5 @@
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
@@ -27,6 +28,21 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((1.0, 600.0), (settings.MaxFreeTime.Min, settings.MaxFreeTime.Max));
             Assert.Equal((0.1, 5.0), (settings.TimeReverse.Min, settings.TimeReverse.Max));
             Assert.Equal(5.0, settings.TimeTilt.Max);
+        }
+
+        [Fact]
+        public void SequenceStepsGoToTheControllerAsTheNotesArrayOfCommands()
+        {
+            var steps = new SequenceSteps(3, 5, "Steps", null);
+            steps.Steps.Value = "[{\"id\":1,\"d\":5,\"fid\":7,\"a\":{\"$type\":\"FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionInt, FENTATIA.ObjectModel\",\"val\":1}}]";
+
+            var sent = JObject.Parse(steps.GetSerializedObject());
+
+            Assert.True(JToken.DeepEquals(JArray.Parse("[{\"id\":1,\"d\":5,\"fid\":7,\"a\":{\"val\":1}}]"), sent["sts"]));
+            var read = new SequenceSteps(3, 5, "Steps", null);
+            read.UpdateFromSerializedObject(sent.ToString());
+            Assert.Equal(7, (int)JArray.Parse(read.Steps.Value)[0]["fid"]);
+            Assert.Empty((JArray)JObject.Parse(new SequenceSteps(3, 5, "Steps", null).GetSerializedObject())["sts"]);
         }
 
         [Fact]
@@ -69,6 +85,9 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((1, 100), (lux.Top.Min, lux.Top.Max));
             Assert.InRange(lux.SlaveMin2.Default, 1, 100);
             Assert.Equal((0.1, 1.0), (lux.DayLightK.Min, lux.DayLightK.Max));
+            // The calibration sends the editor's same top and minimum levels.
+            var cal = new CtrlLuxCal(7, 5, "CtrlLuxCal", null);
+            Assert.Equal((lux.Top.Min, lux.Top.Max, lux.Top.UnitLabel), (cal.Top.Min, cal.Top.Max, cal.Top.UnitLabel));
         }
     }
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using FENTATIA.Assets;
 using FENTATIA.Localization.Interfaces;
 
@@ -22,9 +24,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
 
         protected override JSonParameter OnGetSerializedParameter()
         {
+            // The controller takes the steps as an array of {"id", "d", "fid", "a"} (017's ApiNotes),
+            // without the .NET types the stored text keeps for the commands.
+            JArray sts = string.IsNullOrEmpty(Steps.Value) ? new JArray() : JArray.Parse(Steps.Value);
+            foreach (JToken type in sts.SelectTokens("$..['$type']").ToList())
+                type.Parent.Remove();
             return new SequenceStepsJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
             {
-                Steps = Steps.Value,
+                Steps = sts,
             };
         }
 
@@ -32,7 +39,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
         {
             SequenceStepsJson st = JsonConvert.DeserializeObject<SequenceStepsJson>(info.SerializedContent);
 
-            Steps.Value = st.Steps;
+            Steps.Value = st.Steps == null || st.Steps.Count == 0 ? string.Empty : st.Steps.ToString(Formatting.None);
         }
     }
 
@@ -46,6 +53,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSequence
         }
 
         [JsonProperty("sts")]
-        public string Steps { get; set; }
+        public JArray Steps { get; set; }
     }
 }

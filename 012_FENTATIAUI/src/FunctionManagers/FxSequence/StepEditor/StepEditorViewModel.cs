@@ -21,17 +21,21 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
     public class StepEditorViewModel : BaseViewModel
     {
         /// <summary>
-        /// One stored step; the command keeps its .NET type, as the local calendars' actions do.
+        /// One stored step under the controller's names (017's ApiNotes: id, d, fid, a); the command
+        /// keeps its .NET type, as the local calendars' actions do.
         /// </summary>
         private class StepJson
         {
+            [JsonProperty("id")]
+            public int Id { get; set; }
+
+            [JsonProperty("d")]
+            public int Delay { get; set; }
+
             [JsonProperty("fid")]
             public int FunctionId { get; set; }
 
-            [JsonProperty("dl")]
-            public int Delay { get; set; }
-
-            [JsonProperty("ac")]
+            [JsonProperty("a")]
             public BaseAction Action { get; set; }
         }
 
@@ -221,8 +225,9 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
         public void SaveSteps()
         {
             if (Function == null) return;
-            var stored = Steps.Select(row => new StepJson
+            var stored = Steps.Select((row, i) => new StepJson
             {
+                Id = i + 1,
                 FunctionId = row.Function.RawFunction.UId,
                 Delay = row.StepDelay,
                 Action = StepEditorHelper.GetAction(row),

@@ -199,11 +199,11 @@ namespace FENTATIA.Model.Compile.Functions.Motor
             // Required time is the slower full travel plus tilt plus two reversals, minus the
             // allowed free time, rounded to one decimal. For example, max(30, 28) + 2 + 2*0.5 - 35
             // = -2, which is accepted. Any positive result is logged as an error.
-            var iReqTime = (System.Math.Round((double)(
+            var iReqTime = (System.Math.Round(
                 System.Math.Max(fx.MotorSettings.Time0To100.Value, fx.MotorSettings.Time100To0.Value) +
                 fx.MotorSettings.TimeTilt.Value +
                 2 * fx.MotorSettings.TimeReverse.Value -
-                fx.MotorSettings.MaxFreeTime.Value), 1));
+                fx.MotorSettings.MaxFreeTime.Value, 1));
 
             if (iReqTime > 0)
             {

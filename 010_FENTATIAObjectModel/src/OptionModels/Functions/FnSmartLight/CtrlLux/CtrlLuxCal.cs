@@ -25,10 +25,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux
             AddTagged("i", new AssetInt(nameof(Index), true, true, 0, 15, 0, FormatEnum.NoFormat, "", Keys.Index));
             AddTagged("l", new AssetInt(nameof(Level), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.Level));
             AddTagged("r", new AssetInt(nameof(Reference), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.Reference));
-            AddTagged("t", new AssetInt(nameof(Top), true, true, 0, 65535, 500, FormatEnum.NoFormat, "lx", Keys.Top));
-            AddTagged("m", new AssetInt(nameof(MasterMin), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.MasterMin));
-            AddTagged("s1", new AssetInt(nameof(SlaveMin1), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.SlaveMin1));
-            AddTagged("s2", new AssetInt(nameof(SlaveMin2), true, true, 0, 100, 0, FormatEnum.NoFormat, "%", Keys.SlaveMin2));
+            AddTagged("t", new AssetInt(nameof(Top), true, true, 1, 100, 100, FormatEnum.NoFormat, "%", Keys.Top));
+            AddTagged("m", new AssetInt(nameof(MasterMin), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.MasterMin));
+            AddTagged("s1", new AssetInt(nameof(SlaveMin1), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.SlaveMin1));
+            AddTagged("s2", new AssetInt(nameof(SlaveMin2), true, true, 1, 100, 1, FormatEnum.NoFormat, "%", Keys.SlaveMin2));
         }
     }
 }
