@@ -3,8 +3,14 @@ using FENTATIA.ObjectModel.OptionModels.Functions.FnSequence;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.CtrlLux;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight.TableTc;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone;
+using System.Collections.Generic;
+using System.Linq;
+using FENTATIA.Assets;
+using FENTATIA.ObjectModel.Interfaces;
+using FENTATIA.ObjectModel.OptionModels;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -14,6 +20,19 @@ namespace FENTATIA.Tests.ObjectModel
     // 012's editors and detail panels write and read.
     public class FunctionOptionRangeTests
     {
+        private class Ids : IIdHelper
+        {
+            private int _next = 100;
+            public int GetNewId(bool? temp = false) => _next++;
+        }
+
+        private class Options : IOptionManager
+        {
+            public readonly List<OptionBase> All = new List<OptionBase>();
+            public void Add(OptionBase opt) => All.Add(opt);
+            public OptionBase Get(int parameterId) => null;
+        }
+
         [Fact]
         public void MotorTimingsAreSecondsWithTenthsInTheNotesRanges()
         {
@@ -61,6 +80,12 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((1.0, 60.0), (cp.AntiFreeze.Min, cp.AntiFreeze.Max));
             Assert.Equal((0.0, 50.0), (au.AuxHigh.Min, au.AuxHigh.Max));
             Assert.Equal(60, au.AuxDelay.Max);
+
+            // A set point is accepted from -20 to 250.
+            var options = new Options();
+            TemperatureZoneOptionHelper.SetupOptions(5, new Ids(), options);
+            var sp = options.All.OfType<SetPointParameters>().First();
+            Assert.Equal((-20.0, 250.0), (sp.SpCur.Min, sp.SpCur.Max));
         }
 
         [Fact]
@@ -73,6 +98,18 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((algorithm.SpWinter.Min, algorithm.SpWinter.Max), (algorithm.SpSummer.Min, algorithm.SpSummer.Max));
             Assert.Equal(60, algorithm.SampleLong.Max);
             Assert.InRange(algorithm.SampleLong.Default, 1, 60);
+        }
+
+        [Fact]
+        public void TheSwitchsActionOptionTakesItsSixteenCommandValues()
+        {
+            // The BACnet map publishes the action with this range as its multistate range.
+            var options = new Options();
+            FnSwitchOptionHelper.SetupOptions(9, new Ids(), options);
+            var action = options.All.Single(o => o.Identifier.SystemName == FnSwitchOptionHelper.Action).GetManagedAsset("Content") as AssetInt;
+
+            Assert.Equal(16, action.Max);
+            Assert.Equal(SwitchEnum.GetMapActionWebApi().Count, action.Max);
         }
 
         [Fact]

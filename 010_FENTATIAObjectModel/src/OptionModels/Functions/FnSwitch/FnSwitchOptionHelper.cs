@@ -35,7 +35,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSwitch
             List<FunctionOptionBase> opbs = new List<FunctionOptionBase>()
             {
                 new FnSwitchStatus(uidHlp.GetNewId(false), fxId, Status, Localization.Keys.Function.Generic.Parameters.Status),
-                FunctionOptionHelper.GetOptionInt(Action, fxId, uidHlp, 0, 8, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action),
+                FunctionOptionHelper.GetOptionInt(Action, fxId, uidHlp, 0, (int)SwitchEnum.Action.DisableOnToggleTimeout, 0, FormatEnum.Int, "", Localization.Keys.Function.Generic.Parameters.Action),
                 FunctionOptionHelper.GetOptionInt(Printf, fxId, uidHlp, 0, 0, 0, FormatEnum.Hex, "", Localization.Keys.Function.Generic.Parameters.LogEnable),
                 FunctionOptionHelper.GetOptionString(Icon, fxId, uidHlp, "Switch0", Localization.Keys.Function.Generic.Parameters.Icon),
                 FunctionOptionHelper.GetOptionString(UserNote, fxId, uidHlp, string.Empty, Localization.Keys.Function.Generic.Parameters.UserNote),

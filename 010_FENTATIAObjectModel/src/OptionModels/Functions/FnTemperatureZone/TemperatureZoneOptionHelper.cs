@@ -71,13 +71,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             }
         }
 
-        // A set point with its value and a range of 5 to 35 °C with half a degree of dead band
+        // A set point with its value and limits of 5 to 35 °C, in the accepted -20 to 250 (017's ApiNotes), with half a degree of dead band
         private static SetPointParameters SetPoint(IIdHelper uidHlp, int fxId, string name, double value, ILocalizationKey key)
         {
             var sp = new SetPointParameters(uidHlp.GetNewId(), fxId, name, key);
-            sp.SpMin.SetDefault(-50, 100, 5, MeasureUnitSystemNames.None);
-            sp.SpMax.SetDefault(-50, 100, 35, MeasureUnitSystemNames.None);
-            sp.SpCur.SetDefault(-50, 100, value, MeasureUnitSystemNames.None);
+            sp.SpMin.SetDefault(-20, 250, 5, MeasureUnitSystemNames.None);
+            sp.SpMax.SetDefault(-20, 250, 35, MeasureUnitSystemNames.None);
+            sp.SpCur.SetDefault(-20, 250, value, MeasureUnitSystemNames.None);
             sp.SpDead.SetDefault(0, 10, 0.5, MeasureUnitSystemNames.None);
             return sp;
         }
