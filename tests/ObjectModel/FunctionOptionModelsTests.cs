@@ -83,7 +83,7 @@ namespace FENTATIA.Tests.ObjectModel
             rtc.AddToActivities(0, true, 3600, 1, 0xFFF, 0x7F, "on", new ActionInt(2));
             rtc.AddToActivities(1, true, 7200, 1, 0xFFF, 0x7F, "off", new ActionInt(3));
 
-            RtcHelper.UpdaleLocalCalendar(rtc, "{\"acts\":[{\"idx\":1,\"en\":false,\"t\":60,\"d\":2,\"m\":1,\"wd\":4}]}", RtcHelper.CmdEnum.FxControlDigital);
+            RtcHelper.UpdaleLocalCalendar(rtc, "{\"r\":[{\"i\":1,\"e\":false,\"t\":60,\"d\":2,\"m\":1,\"w\":4}]}", RtcHelper.CmdEnum.FxControlDigital);
 
             var act = Assert.Single(rtc.Acts.RtcList);
             Assert.Equal((false, 60, 2, 1, 4), (act.Enable, act.Time, act.Days, act.Months, act.WeekDays));

@@ -98,13 +98,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc
         {
         }
 
-        [JsonProperty("startUp")]
+        [JsonProperty("s")]
         public bool StartUp { get; set; }
 
         [JsonProperty("cmd")]
         public int Cmd { get; set; }
 
-        [JsonProperty("acts")]
+        [JsonProperty("r")]
         public IList<Activity> Acts { get; set; }
     }
 }

@@ -79,9 +79,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc
 
         /// <summary>
         /// Replaces the activities of the calendar with those of the controller's text (an array of
-        /// activities, or an object holding it under "acts") and records the command the function
-        /// runs them with. The text carries no action types: an activity keeps the action of the
-        /// activity of the same index it replaces. Text that holds no activity list changes nothing.
+        /// activities, or the body {"s": start-up, "r": activities} of 017's ApiNotes) and records
+        /// the command the function runs them with. The text carries no action types: an activity
+        /// keeps the action of the activity of the same index it replaces. Text that holds no
+        /// activity list changes nothing.
         /// </summary>
         public static void UpdaleLocalCalendar(RtcActivities rtc, string json, CmdEnum cmd = CmdEnum.RTC_CMD_NONE)
         {
@@ -89,16 +90,18 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc
                 return;
 
             JToken tk = JToken.Parse(json);
-            JArray acts = tk as JArray ?? (tk as JObject)?["acts"] as JArray;
+            JArray acts = tk as JArray ?? (tk as JObject)?["r"] as JArray;
             if (acts == null)
                 return;
+            if ((tk as JObject)?["s"] is JValue startUp)
+                rtc.StartUp.Value = (bool)startUp;
 
             IList<Activity> old = rtc.Acts.RtcList.ToList();
             rtc.Acts.RtcList.Clear();
             foreach (JObject ja in acts.OfType<JObject>())
             {
                 JObject times = (JObject)ja.DeepClone();
-                times.Remove("act");
+                times.Remove("a");
                 Activity act = JsonConvert.DeserializeObject<Activity>(times.ToString());
                 act.Action = old.FirstOrDefault(o => o.Idx == act.Idx)?.Action;
                 rtc.Acts.RtcList.Add(act);

@@ -31,10 +31,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.Specif
             Level = level;
         }
 
-        [JsonProperty("idx")]
+        [JsonProperty("i")]
         public int Idx { get; set; }
 
-        [JsonProperty("en")]
+        [JsonProperty("e")]
         public bool Enable { get; set; }
 
         /// <summary>
@@ -49,16 +49,16 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc.Specif
         [JsonProperty("m")]
         public int Months { get; set; }
 
-        [JsonProperty("wd")]
+        [JsonProperty("w")]
         public int WeekDays { get; set; }
 
-        [JsonProperty("desc")]
+        [JsonProperty("de")]
         public string Description { get; set; }
 
-        [JsonProperty("act")]
+        [JsonProperty("a")]
         public BaseAction Action { get; set; }
 
-        [JsonProperty("lev")]
+        [JsonProperty("l")]
         public int Level { get; set; }
 
         public bool ShouldSerializeAction()
