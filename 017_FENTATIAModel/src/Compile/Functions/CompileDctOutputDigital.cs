@@ -39,7 +39,7 @@ public static class CompileDctOutputDigital
 
         var flags = (DctOutputDigitalEnum.ConfigFlagsEnum)fx.Settings.Flags.Value;
         // Unlike the analog kinds, digital and analog inputs are both accepted here.
-        if (!flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.IgnoreInput) &&
+        if (!flags.HasFlag(DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly) &&
                  !CompileHelper.CompileLinks(fx, fx.LocalInputs, LocalGroupHelper.GetFilterDigitalAndAnalogInputs()))
                     LogHelper.LogWarning(FunctionsWarnings.NoInputSignals, fx.RawFunction);
         #endregion

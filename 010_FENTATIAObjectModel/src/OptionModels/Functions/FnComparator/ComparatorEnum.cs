@@ -84,15 +84,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnComparator
         {
             None = 0,
             /// <summary>
-            /// The references come from the reference signals, not from the action's values;
-            /// RefExt is the same bit.
+            /// The references come from the linked comparator (LocalComparator), not from the
+            /// action's values; RefExt is the same bit.
             /// </summary>
             External = 0x01,
             RefExt = External,
-            /// <summary>
-            /// The comparator links (LocalComparator) are in use.
-            /// </summary>
-            COMPARATOR = 0x02,
         }
 
         // Values of the signal mode options (input, high and low reference)

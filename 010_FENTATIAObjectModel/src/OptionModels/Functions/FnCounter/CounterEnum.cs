@@ -49,11 +49,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounter
             RollOver = 0x4,
         }
 
-        // Values of the Mode option: the counter counts its input, or its value is adjusted
+        // Values of the Mode option: the counter counts by commands, or in mode 2 also its input
+        // (the manager, the project file and the signal visibility take the input in mode 2 only)
         public enum CounterModeEnum
         {
             Counter = 0,
-            Adjustable = 1,
+            Adjustable = 2,
         }
 
         // The same values under the names of the live view: Manual is the adjustable mode

@@ -45,7 +45,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounter
                 FunctionOptionHelper.GetOptionInt(Resolution, fxId, uidHlp, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.Counter.Parameters.Resolution),
                 FunctionOptionHelper.GetOptionDouble(LimitMax, fxId, uidHlp, -1000000000000000.0, 1000000000000000.0, 999999, FormatEnum.Dp3, "", Localization.Keys.Function.Counter.Parameters.LimitMax),
                 FunctionOptionHelper.GetOptionDouble(LimitMin, fxId, uidHlp, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.Counter.Parameters.LimitMin),
-                FunctionOptionHelper.GetOptionInt(Mode, fxId, uidHlp, 0, 1, 0, FormatEnum.Int, "", Localization.Keys.Function.Counter.Parameters.Mode),
+                FunctionOptionHelper.GetOptionInt(Mode, fxId, uidHlp, 0, 2, 0, FormatEnum.Int, "", Localization.Keys.Function.Counter.Parameters.Mode),
                 FunctionOptionHelper.GetOptionBool(RollOver, fxId, uidHlp, false, Localization.Keys.Function.Counter.Parameters.RollOver),
                 new RtcActivities(uidHlp.GetNewId(false), fxId, RtcLocal, Localization.Keys.Function.Generic.Parameters.RtcActivities),
                 FunctionOptionHelper.GetOptionInt(CustomOptions, fxId, uidHlp, 0, 0, 0, FormatEnum.Hex, "", null),

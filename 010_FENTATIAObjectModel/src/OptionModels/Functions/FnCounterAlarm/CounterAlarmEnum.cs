@@ -97,17 +97,19 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
 
         private static IDictionary<int, string> _MapStateLamp;
 
-        // Values of the ControlMode option: what the function watches
+        // Values of the ControlMode option: what the function watches. The manager shows the count
+        // alone in mode 0, the delta in 1 to 5, the time alone in 6 and both in 7 and 8, as the
+        // detail panel does by these names; mode 5 (count, delta, start on acknowledge) has no name.
         public enum Mode
         {
-            Count = 0,
-            CountWithLimit = 1,
-            CountRate = 2,
+            CountRate = 0,
+            Count = 1,
+            CountWithLimit = 2,
             Rate = 3,
             RateWithLimit = 4,
-            Time = 5,
-            Duration = 6,
-            Period = 7,
+            Time = 6,
+            Duration = 7,
+            Period = 8,
         }
 
         // Values of the CountResolution option: decimals of the count values
@@ -352,9 +354,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
             if (_MapControlMode == null)
             {
                 _MapControlMode = new Dictionary<int, string>();
+                _MapControlMode.Add((int)Mode.CountRate, Localization.Keys.Function.CounterAlarm.Mode.CountRate);
                 _MapControlMode.Add((int)Mode.Count, Localization.Keys.Function.CounterAlarm.Mode.Count);
                 _MapControlMode.Add((int)Mode.CountWithLimit, Localization.Keys.Function.CounterAlarm.Mode.CountWithLimit);
-                _MapControlMode.Add((int)Mode.CountRate, Localization.Keys.Function.CounterAlarm.Mode.CountRate);
                 _MapControlMode.Add((int)Mode.Rate, Localization.Keys.Function.CounterAlarm.Mode.Rate);
                 _MapControlMode.Add((int)Mode.RateWithLimit, Localization.Keys.Function.CounterAlarm.Mode.RateWithLimit);
                 _MapControlMode.Add((int)Mode.Time, Localization.Keys.Function.CounterAlarm.Mode.Time);

@@ -59,7 +59,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
                 FunctionOptionHelper.GetOptionInt(CountResolution, fxId, uidHlp, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.CounterAlarm.Parameters.CountResolution),
                 FunctionOptionHelper.GetOptionInt(TimeUnit, fxId, uidHlp, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.CounterAlarm.Parameters.TimeUnit),
                 FunctionOptionHelper.GetOptionInt(TimeResolution, fxId, uidHlp, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.CounterAlarm.Parameters.TimeResolution),
-                FunctionOptionHelper.GetOptionInt(ControlMode, fxId, uidHlp, 0, 7, 0, FormatEnum.Int, "", Localization.Keys.Function.CounterAlarm.Parameters.ControlMode),
+                FunctionOptionHelper.GetOptionInt(ControlMode, fxId, uidHlp, 0, 8, 0, FormatEnum.Int, "", Localization.Keys.Function.CounterAlarm.Parameters.ControlMode),
                 FunctionOptionHelper.GetOptionString(TitleAlarm, fxId, uidHlp, string.Empty, Localization.Keys.Function.CounterAlarm.Parameters.TitleAlarm),
                 FunctionOptionHelper.GetOptionDouble(CountMax, fxId, uidHlp, -1000000000000000.0, 1000000000000000.0, 999999, FormatEnum.Dp3, "", Localization.Keys.Function.CounterAlarm.Parameters.CountMax),
                 FunctionOptionHelper.GetOptionDouble(CountMin, fxId, uidHlp, -1000000000000000.0, 1000000000000000.0, 0, FormatEnum.Dp3, "", Localization.Keys.Function.CounterAlarm.Parameters.CountMin),

@@ -88,8 +88,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital
             None = 0,
             F01_WriteByCommandOnly = 0x01,
             F02_DisableSignalFeedback = 0x02,
-            // Input links are not required (CompileDctOutputDigital).
-            IgnoreInput = 0x04,
         }
         // Enumeration of the icon flags
         [Flags]

@@ -66,13 +66,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
             AlarmAck = 0x10,
         }
 
-        // Units of the time values
+        // Units of the time values (0 minutes, 1 hours, 2 days, 3 seconds, as the detail panel
+        // gives their symbols)
         public enum TimeUnitEnum
         {
-            UNIT_SEC = 0,
-            UNIT_MIN = 1,
-            UNIT_HOUR = 2,
-            UNIT_DAY = 3,
+            UNIT_MIN = 0,
+            UNIT_HOUR = 1,
+            UNIT_DAY = 2,
+            UNIT_SEC = 3,
         }
 
         private static IDictionary<int, string> _MapTimeUnit;

@@ -43,7 +43,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
                 FunctionOptionHelper.GetOptionString(Icon, fxId, uidHlp, "HourCounter0", Localization.Keys.Function.Generic.Parameters.Icon),
                 FunctionOptionHelper.GetOptionString(UserNote, fxId, uidHlp, string.Empty, Localization.Keys.Function.Generic.Parameters.UserNote),
                 FunctionOptionHelper.GetOptionString(TitleAlarm, fxId, uidHlp, string.Empty, Localization.Keys.Function.HourCounter.Parameters.TitleAlarm),
-                FunctionOptionHelper.GetOptionInt(TimeUnit, fxId, uidHlp, 0, 3, 2, FormatEnum.Int, "", Localization.Keys.Function.HourCounter.Parameters.TimeUnit),
+                FunctionOptionHelper.GetOptionInt(TimeUnit, fxId, uidHlp, 0, 3, (int)HourCounterEnum.TimeUnitEnum.UNIT_HOUR, FormatEnum.Int, "", Localization.Keys.Function.HourCounter.Parameters.TimeUnit),
                 FunctionOptionHelper.GetOptionInt(Resolution, fxId, uidHlp, 0, 3, 0, FormatEnum.Int, "", Localization.Keys.Function.HourCounter.Parameters.Resolution),
                 FunctionOptionHelper.GetOptionDouble(LimitMax, fxId, uidHlp, 0, 999999999999999, 999999, FormatEnum.Dp3, "", Localization.Keys.Function.HourCounter.Parameters.LimitMax),
                 FunctionOptionHelper.GetOptionDouble(WarningLimit, fxId, uidHlp, 0, 999999999999999, 0, FormatEnum.Dp3, "", Localization.Keys.Function.HourCounter.Parameters.WarningLimit),

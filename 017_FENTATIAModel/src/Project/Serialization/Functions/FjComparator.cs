@@ -50,9 +50,9 @@ namespace FENTATIA.Model.Project.Serialization.Functions
       Project.GetInstance().AddToLinks(this, fun.LocalOutputs, null);
       Project.GetInstance().AddToLinks(this, fun.LocalFeedbacks, null);
 
-      // The comparator link list is written only when the COMPARATOR flag is set; otherwise it is
-      // left out of Links altogether.
-      if(cfgFlags.HasFlag(ComparatorEnum.ConfigFlagEnum.COMPARATOR)) {
+      // The comparator link list is written only when the RefExt flag is set (the manager keeps the
+      // comparator links only then); otherwise it is left out of Links altogether.
+      if(cfgFlags.HasFlag(ComparatorEnum.ConfigFlagEnum.RefExt)) {
         Project.GetInstance().AddToLinks(this, fun.LocalComparator, null);
       }
     }
