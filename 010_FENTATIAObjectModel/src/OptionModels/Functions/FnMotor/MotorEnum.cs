@@ -95,8 +95,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             OUTPUT_SIGNAL_IS_MOTOR_MODULE = 0x00008,
             INPUT_SIGNAL_IS_ANALOG = 0x00010,
             ENABLE_EMERGENCY_INPUTS = 0x00020,
-            FastOutput = 0x00040,
-            NoCustomCommandButtons = 0x00080,
             // The automations: the bits the live icons and the action panel test (256 to 4096)
             ENABLE_USER_CONTROL_LIGHT = 0x00100,
             ENABLE_USER_CONTROL_WIND = 0x00200,
@@ -120,7 +118,11 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor
             BitEM = OUTPUT_SIGNAL_IS_MOTOR_MODULE,
             AnalogInput = INPUT_SIGNAL_IS_ANALOG,
             BitAN = INPUT_SIGNAL_IS_ANALOG,
+            // The detail panel shows the analog input's settings instead of the command buttons
+            NoCustomCommandButtons = INPUT_SIGNAL_IS_ANALOG,
             BitES = ENABLE_EMERGENCY_INPUTS,
+            // The compile step checks the emergency signals under this name
+            FastOutput = ENABLE_EMERGENCY_INPUTS,
             Wind = ENABLE_USER_CONTROL_WIND,
             WindSensor = ENABLE_USER_CONTROL_WIND,
             BitRW = ENABLE_USER_CONTROL_WIND,
