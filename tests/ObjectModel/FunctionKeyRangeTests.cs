@@ -20,19 +20,6 @@ namespace FENTATIA.Tests.ObjectModel
     // panels send (the range also bounds the gateways' registers).
     public class FunctionKeyRangeTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => null;
-        }
-
         [Fact]
         public void CarHeatingTemperaturesSpanMinusFortyToFortyAndTheReadyTimeIsAnEpoch()
         {

@@ -16,19 +16,6 @@ namespace FENTATIA.Tests.ObjectModel
     // and the panels' own numbers give.
     public class FunctionLabelTableTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => null;
-        }
-
         [Fact]
         public void SequenceNewStartIsOneForNothingTwoToRestartTheSequenceThreeToRestartTheStep()
         {

@@ -17,19 +17,6 @@ namespace FENTATIA.Tests.ObjectModel
     // panels, project files and compiles test.
     public class FunctionModeTableTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => null;
-        }
-
         private static FunctionOptionInt Option(Action<int, IIdHelper, IOptionManager> setup, string name)
         {
             var options = new Options();

@@ -20,19 +20,6 @@ namespace FENTATIA.Tests.ObjectModel
     // 012's editors and detail panels write and read.
     public class FunctionOptionRangeTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => null;
-        }
-
         [Fact]
         public void MotorTimingsAreSecondsWithTenthsInTheNotesRanges()
         {

@@ -19,19 +19,6 @@ namespace FENTATIA.Tests.ObjectModel
 {
     public class ModuleOptionModelsTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => All.FirstOrDefault(o => (o.GetManagedAsset("ParameterId") as AssetInt)?.Value == parameterId);
-        }
-
         [Fact]
         public void ModuleStatusReadsTheControllersLiveJsonAndIsFoundAgainByItsId()
         {

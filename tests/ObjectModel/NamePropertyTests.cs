@@ -13,19 +13,6 @@ namespace FENTATIA.Tests.ObjectModel
 {
     public class NamePropertyTests
     {
-        private class Ids : IIdHelper
-        {
-            private int _next = 100;
-            public int GetNewId(bool? temp = false) => temp == true ? -_next++ : _next++;
-        }
-
-        private class Options : IOptionManager
-        {
-            public readonly List<OptionBase> All = new List<OptionBase>();
-            public void Add(OptionBase opt) => All.Add(opt);
-            public OptionBase Get(int parameterId) => All.FirstOrDefault(o => (o.GetManagedAsset("ParameterId") as AssetInt)?.Value == parameterId);
-        }
-
         [Fact]
         public void NewElementGetsItsDefaultNameAndARestoredOneFindsItsStoredOption()
         {
