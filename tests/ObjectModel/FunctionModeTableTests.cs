@@ -60,11 +60,17 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
-        public void HourCounterUnitsAreMinutesHoursDaysSecondsAndDefaultToHours()
+        public void HourCounterUnitsAreMinutesHoursDaysSecondsAndInputModeZeroCountsAlways()
         {
             Assert.Equal(new[] { "min", "h", "d", "s" }, Enumerable.Range(0, 4).Select(HourCounterEnum.GetLabelUnit));
             var unit = Option(HourCounterOptionHelper.SetupOptions, "TimeUnit").Content;
             Assert.Equal("h", HourCounterEnum.GetLabelUnit(unit.Value));
+
+            // The detail panel and the compile read 0 as counting always, with no input.
+            var input = Option(HourCounterOptionHelper.SetupOptions, "InputMode").Content;
+            Assert.Equal((int)HourCounterEnum.InputModeEnum.Always, input.Value);
+            Assert.All(HourCounterEnum.GetMapInputMode().Keys, k => Assert.InRange(k, input.Min, input.Max));
+            Assert.Equal(3, HourCounterEnum.GetMapInputMode().Count);
         }
     }
 }

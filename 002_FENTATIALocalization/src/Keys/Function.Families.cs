@@ -417,6 +417,7 @@ namespace FENTATIA.Localization.Keys
 
             public static partial class InputMode
             {
+                public static readonly Key Always = "Always";
                 public static readonly Key CountWhenOff = "CountWhenOff";
                 public static readonly Key CountWhenOn = "CountWhenOn";
             }

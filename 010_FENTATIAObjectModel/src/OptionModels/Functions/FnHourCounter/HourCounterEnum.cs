@@ -89,11 +89,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
 
         private static IDictionary<int, string> _MapStateLamp;
 
-        // Values of the InputMode option: the input state that counts
+        // Values of the InputMode option: 0 counts always (no input; the detail panel, the compile and
+        // the web notes), else the input state that counts
         public enum InputModeEnum
         {
-            CountWhenOn = 0,
-            CountWhenOff = 1,
+            Always = 0,
+            CountWhenOn = 1,
+            CountWhenOff = 2,
         }
 
         private static IDictionary<int, string> _MapInputMode;
@@ -306,6 +308,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
             if (_MapInputMode == null)
             {
                 _MapInputMode = new Dictionary<int, string>();
+                _MapInputMode.Add((int)InputModeEnum.Always, Localization.Keys.Function.HourCounter.InputMode.Always);
                 _MapInputMode.Add((int)InputModeEnum.CountWhenOn, Localization.Keys.Function.HourCounter.InputMode.CountWhenOn);
                 _MapInputMode.Add((int)InputModeEnum.CountWhenOff, Localization.Keys.Function.HourCounter.InputMode.CountWhenOff);
             }

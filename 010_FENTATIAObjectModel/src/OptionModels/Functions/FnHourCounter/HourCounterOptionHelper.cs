@@ -48,7 +48,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
                 FunctionOptionHelper.GetOptionDouble(LimitMax, fxId, uidHlp, 0, 999999999999999, 999999, FormatEnum.Dp3, "", Localization.Keys.Function.HourCounter.Parameters.LimitMax),
                 FunctionOptionHelper.GetOptionDouble(WarningLimit, fxId, uidHlp, 0, 999999999999999, 0, FormatEnum.Dp3, "", Localization.Keys.Function.HourCounter.Parameters.WarningLimit),
                 FunctionOptionHelper.GetOptionDouble(AlarmLimit, fxId, uidHlp, 0, 999999999999999, 0, FormatEnum.Dp3, "", Localization.Keys.Function.HourCounter.Parameters.AlarmLimit),
-                FunctionOptionHelper.GetOptionInt(InputMode, fxId, uidHlp, 0, 1, 0, FormatEnum.Int, "", Localization.Keys.Function.HourCounter.Parameters.InputMode),
+                FunctionOptionHelper.GetOptionInt(InputMode, fxId, uidHlp, 0, 2, 0, FormatEnum.Int, "", Localization.Keys.Function.HourCounter.Parameters.InputMode),
                 FunctionOptionHelper.GetOptionInt(CustomOptions, fxId, uidHlp, 0, 0, 0, FormatEnum.Hex, "", null),
                 new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalAlarms),
                 new LocalGroupOptions(uidHlp.GetNewId(false), fxId, LocalCommands),
