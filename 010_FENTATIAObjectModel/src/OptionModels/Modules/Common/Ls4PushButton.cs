@@ -5,7 +5,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 {
     /// <summary>
-    /// Push button with four keys: LED brightness and colour.
+    /// Push button with four keys: LED brightness (0 low, 1 high) and colour (0 white, 1 blue),
+    /// the codes of its editor's lists.
     /// </summary>
     public class Ls4PushButton : BaseSin.BaseSin
     {
@@ -17,8 +18,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 
         public Ls4PushButton(int id, int ownerId) : base(id, ownerId, "LS4PushButton")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedColor, true, true, 0, 7, 0));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 1));
+            AddManagedAsset(new AssetInt(AssetLedColor, true, true, 0, 1, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

@@ -5,7 +5,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 {
     /// <summary>
-    /// PIR sensor with a blue LED: brightness and blue LED level.
+    /// PIR sensor with a blue LED: brightness (0 low, 1 high) and the blue LED mode (0 off,
+    /// 1 presence, 2 movement, 3 alarm), the codes of its editor's lists.
     /// </summary>
     public class PirBlue : BaseSin.BaseSin
     {
@@ -17,8 +18,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 
         public PirBlue(int id, int ownerId) : base(id, ownerId, "PirBlue")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 100, 100));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 1));
+            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 3, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

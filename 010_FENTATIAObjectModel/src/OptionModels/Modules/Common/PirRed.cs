@@ -5,7 +5,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 {
     /// <summary>
-    /// PIR sensor with a red LED: brightness and red LED level.
+    /// PIR sensor with a red LED: brightness (0 low, 1 high) and the red LED mode (0 off,
+    /// 1 presence, 2 movement, 3 alarm), the codes of its editor's lists.
     /// </summary>
     public class PirRed : BaseSin.BaseSin
     {
@@ -17,8 +18,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 
         public PirRed(int id, int ownerId) : base(id, ownerId, "PirRed")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedRed, true, true, 0, 100, 100));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 1));
+            AddManagedAsset(new AssetInt(AssetLedRed, true, true, 0, 3, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

@@ -5,7 +5,9 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 {
     /// <summary>
-    /// PIR sensor with white and blue LEDs: brightness and the two LED levels.
+    /// PIR sensor with white and blue LEDs: brightness (0 low, 1 high) and the two LED modes
+    /// (0 off, 1 presence, 2 movement, 3 guide light for white, alarm for blue), the codes of
+    /// its editor's lists.
     /// </summary>
     public class PirWhiteBlue : BaseSin.BaseSin
     {
@@ -19,9 +21,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Common
 
         public PirWhiteBlue(int id, int ownerId) : base(id, ownerId, "PirWhiteBlue")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 100, 100));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 1));
+            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 3, 0));
+            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 3, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

@@ -5,7 +5,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.ReleSafeTimeout
 {
     /// <summary>
-    /// Relay with a safe mode and a communication timeout (s).
+    /// Relay with a safe mode and a communication timeout, kept as its editor's code: 0 disabled,
+    /// 1 to 5 for 5, 10, 20, 30 and 60 s.
     /// </summary>
     public class ReleSafeTimeout : BaseSin.BaseSin
     {
@@ -24,7 +25,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ReleSafeTimeout
             AddManagedAsset(new AssetInt(AssetSafeMode, true, true, 0, 3, 0));
             AddManagedAsset(new AssetInt(AssetTimeOn, true, true, 0, 65535, 0));
             AddManagedAsset(new AssetInt(AssetTimeOff, true, true, 0, 65535, 0));
-            AddManagedAsset(new AssetInt(AssetTimeout, true, true, 0, 65535, 0));
+            AddManagedAsset(new AssetInt(AssetTimeout, true, true, 0, 5, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()

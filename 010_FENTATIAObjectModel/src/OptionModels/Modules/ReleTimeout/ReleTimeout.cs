@@ -5,7 +5,8 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.ReleTimeout
 {
     /// <summary>
-    /// Relay with a communication timeout (s).
+    /// Relay with a communication timeout, kept as its editor's code: 0 disabled, 1 to 5 for 5,
+    /// 10, 20, 30 and 60 s.
     /// </summary>
     public class ReleTimeout : BaseSin.BaseSin
     {
@@ -15,7 +16,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.ReleTimeout
 
         public ReleTimeout(int id, int ownerId) : base(id, ownerId, "ReleTimeout")
         {
-            AddManagedAsset(new AssetInt(AssetTimeout, true, true, 0, 65535, 0));
+            AddManagedAsset(new AssetInt(AssetTimeout, true, true, 0, 5, 0));
         }
 
         protected override JSonParameter OnGetSerializedParameter()
