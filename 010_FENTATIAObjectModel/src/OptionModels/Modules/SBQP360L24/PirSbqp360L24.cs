@@ -27,9 +27,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L24
 
         public PirSbqp360L24(int id, int ownerId) : base(id, ownerId, "PirSBQP360L24Mod")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 100, 100));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 0));
+            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 5, 0));
+            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 5, 0));
             AddManagedAsset(new AssetBool(AssetEnableBlink, true, true, false));
             AddManagedAsset(new AssetBool(AssetEnable1, true, true, true));
             AddManagedAsset(new AssetBool(AssetEnable2, true, true, true));

@@ -21,9 +21,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.SBQP360L7
 
         public PirSbqp360L7(int id, int ownerId) : base(id, ownerId, "PirSBQP360L7Mod")
         {
-            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 100, 100));
-            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 100, 100));
+            AddManagedAsset(new AssetInt(AssetBrightness, true, true, 0, 1, 0));
+            AddManagedAsset(new AssetInt(AssetLedBlue, true, true, 0, 5, 0));
+            AddManagedAsset(new AssetInt(AssetLedWhite, true, true, 0, 5, 0));
             AddManagedAsset(new AssetBool(AssetEnableBlink, true, true, false));
         }
 

@@ -27,7 +27,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Widup
 
         public WidupRepeater(int id, int ownerId) : base(id, ownerId, "WidupRepeater")
         {
-            AddManagedAsset(new AssetInt(AssetPowerTx, true, true, 0, 20, 0));
+            AddManagedAsset(new AssetInt(AssetPowerTx, true, true, 0, 20, 2));
             AddManagedAsset(new AssetInt(AssetTimeHeartbeat, true, true, 0, 65535, 0));
             AddManagedAsset(new AssetInt(AssetTimeHearConfig, true, true, 0, 65535, 0));
             AddManagedAsset(new AssetInt(AssetTimeOrphan, true, true, 0, 65535, 0));

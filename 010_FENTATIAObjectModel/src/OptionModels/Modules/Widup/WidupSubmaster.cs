@@ -29,7 +29,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Widup
 
         public WidupSubmaster(int id, int ownerId) : base(id, ownerId, "WidupSubmaster")
         {
-            AddManagedAsset(new AssetInt(AssetWorkCh, true, true, 0, 15, 0));
+            AddManagedAsset(new AssetInt(AssetWorkCh, true, true, 11, 26, 20));
             AddManagedAsset(new AssetInt(AssetPowerTx, true, true, 0, 20, 0));
             AddManagedAsset(new AssetInt(AssetEncrypt, true, true, 0, 1, 0));
             AddManagedAsset(new AssetInt(AssetConfigRetry, true, true, 0, 255, 0));

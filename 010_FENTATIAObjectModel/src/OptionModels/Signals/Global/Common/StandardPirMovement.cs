@@ -21,9 +21,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Common
         public StandardPirMovement(int id, int ownerId) : base(id, ownerId, "StdPirMovement", "")
         {
             AddManagedAsset(new AssetInt(AssetMode, true, true, 0, 3, 0));
-            AddManagedAsset(new AssetInt(AssetPulse, true, true, 0, 255, 0));
+            AddManagedAsset(new AssetInt(AssetPulse, true, true, 1, 8, 1));
             AddManagedAsset(new AssetInt(AssetSensitivity, true, true, 0, 10, 5));
-            AddManagedAsset(new AssetInt(AssetTime, true, true, 0, 65535, 0));
+            AddManagedAsset(new AssetInt(AssetTime, true, true, 1, 10, 1));
         }
 
         protected override void Init()

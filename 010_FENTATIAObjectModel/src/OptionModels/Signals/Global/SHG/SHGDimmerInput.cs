@@ -9,7 +9,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG
     public enum ModeFlagEnum { Normal = 0, Press = 1, Hold = 2 }
 
     /// <summary>
-    /// Key of a glass dimmer interface: work mode, button action (ModeFlagEnum), press times (s) and the dimmer it drives.
+    /// Key of a glass dimmer interface: work mode, its action (the editor's codes 0-8: off, S1, toggle off/S1, S2-S5, 100 %, select dimmer), press times (s) and the dimmer it drives.
     /// </summary>
     public class SHGDimmerInput : SignalOptionBase
     {
@@ -28,7 +28,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG
         public SHGDimmerInput(int id, int ownerId) : base(id, ownerId, "SGHdimmerInput", "")
         {
             AddManagedAsset(new AssetInt(AssetWorkMode, true, true, 0, 3, 0));
-            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 2, 0));
+            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 8, 0));
             AddManagedAsset(new AssetDouble(AssetTimeLong, true, true, 0, 60, 1));
             AddManagedAsset(new AssetDouble(AssetTimeVeryLong, true, true, 0, 60, 5));
             AddManagedAsset(new AssetInt(AssetDimmer, true, true, 0, 3, 0));

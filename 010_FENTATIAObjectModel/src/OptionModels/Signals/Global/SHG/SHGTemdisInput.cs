@@ -21,7 +21,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.SHG
         public SHGTemdisInput(int id, int ownerId) : base(id, ownerId, "SGHtemdisInput", "")
         {
             AddManagedAsset(new AssetInt(AssetWorkMode, true, true, 0, 3, 0));
-            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 2, 0));
+            AddManagedAsset(new AssetInt(AssetAction, true, true, 0, 4, 0));
             AddManagedAsset(new AssetDouble(AssetTimeLong, true, true, 0, 60, 1));
             AddManagedAsset(new AssetDouble(AssetTimeVeryLong, true, true, 0, 60, 5));
         }
