@@ -36,6 +36,14 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
+        public void RoomSensorLedBarHoldsTheCo2ThresholdsTheOtherGenerationSetsForTheSameParts()
+        {
+            // PNSHSUCOTL/PNSHSUCOTHL (Dupline) give 800 and 1200 ppm, written as 16 bits.
+            Offers(Module("SHSUled", "GYset"), 0, 65535, 800);
+            Offers(Module("SHSUled", "YRset"), 0, 65535, 1200);
+        }
+
+        [Fact]
         public void WidupRadioStartsOnTheChannelAndPowerLevelTheEditorsMarkAsDefault()
         {
             // The submaster lists channels 11..26 with "(Default) 20".

@@ -5,7 +5,7 @@ using FENTATIA.ObjectModel.OptionModels.Modules.BaseSin;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.SHSU
 {
     /// <summary>
-    /// LED bar of the SHSU family: green/yellow and yellow/red thresholds.
+    /// LED bar of the SHSU family: green/yellow and yellow/red CO2 thresholds (ppm, 16 bits).
     /// </summary>
     public class ShsuLed : BaseSin.BaseSin
     {
@@ -17,8 +17,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.SHSU
 
         public ShsuLed(int id, int ownerId) : base(id, ownerId, "SHSUled")
         {
-            AddManagedAsset(new AssetInt(AssetGYset, true, true, 0, 255, 0));
-            AddManagedAsset(new AssetInt(AssetYRset, true, true, 0, 255, 0));
+            AddManagedAsset(new AssetInt(AssetGYset, true, true, 0, 65535, 800));
+            AddManagedAsset(new AssetInt(AssetYRset, true, true, 0, 65535, 1200));
         }
 
         protected override JSonParameter OnGetSerializedParameter()
