@@ -120,9 +120,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
             Flag = BitMap,
             Packed = BitMap,
             M_0100 = BitMap,
+            /// <summary>The log flyouts' input enum group: one tests Flag, the other InputEnum.</summary>
+            InputEnum = BitMap,
 
             Enum = 0x200,
-            InputEnum = Enum,
             EnumOutput = Enum,
             BiOutputEnum = Enum,
             Semantic = Enum,
