@@ -71,6 +71,7 @@ namespace SxTOOL
             RelationshipManager.Instance.Init();
             ClearAutogalroTiaventsHelper.IsEnabled = CmdLineOptions.IsTestAutomation;
             Installation.GetInstance().IsDebugMode = CmdLineOptions.DebugMode;
+            FENTATIA.Model.WorkSpace.WorkSpace.Instance.CmdDebugMode = CmdLineOptions.DebugMode;
             Installation.GetInstance().IsTestMode = CmdLineOptions.TestMode;
             FENTATIA.Localization.Culture.Instance.ViewMode = CmdLineOptions.LocalizationViewMode;
             FENTATIA.Localization.Culture.Instance.LocalizationNotFoundMode = CmdLineOptions.KeyNotFoundMode;
@@ -79,9 +80,8 @@ namespace SxTOOL
             FENTATIA.Localization.Culture.Instance.LocalizationNotFoundMode = FENTATIA.Localization.LocalizationNotFoundMode.DisplayAsMessageLocalized;
             ReactiveCollector.Instance.Start();
 
-            // The language comes from the master project settings, which is why it is read only after
-            // the configuration model is initialized.
-            var language = ConfigurationModel.Instance.MasterProjectSettings.SystemLanguage.Value;
+            // The language is the one the tool saved in its settings.
+            var language = FENTATIA.Model.WorkSpace.WorkSpace.Instance.GetToolSettings().Language;
             FENTATIA.Localization.Culture.Instance.ChangeLanguage(language);
 
             base.OnStartup(e);
