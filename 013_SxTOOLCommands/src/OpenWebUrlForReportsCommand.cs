@@ -16,7 +16,7 @@ namespace SxTOOL.Commands
 
         public override void Execute(object parameter)
         {
-            Process.Start("https://" + MainViewViewModel.ControllerIpAddress + "/home/reports/list");
+            Process.Start(new ProcessStartInfo("https://" + MainViewViewModel.ControllerIpAddress + "/home/reports/list") { UseShellExecute = true });
         }
     }
 }

@@ -1012,6 +1012,7 @@ namespace SxTOOL
             this.OnPropertyChanged(nameof(this.ExecuteAddCom2ModbusSlaveCommand));
             this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorCarParkCommand));
             this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorCommand));
+            this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorLoraCommand));
             this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorSimpleDuplineCommand));
             this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorWirelessCommand));
             this.OnPropertyChanged(nameof(this.ExecuteAddMasterGeneratorWirelessV2Command));

@@ -97,6 +97,7 @@ namespace SxTOOL
         /// </summary>
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
+            ViewModel.MainWindowLoaded.Execute(layoutManager);
             Installation.IsDebugMode = App.CmdLineOptions.DebugMode;
             Installation.IsTestMode = App.CmdLineOptions.TestMode;
             Installation.IsParkHelp = true;
@@ -235,6 +236,8 @@ namespace SxTOOL
                 }
             }
 
+            if (!e.Cancel)
+                ViewModel.MainWindowClosing.Execute(null);
             // The temp folder is removed only when the close goes ahead, because a cancelled close
             // keeps using it.
             if (!e.Cancel)
