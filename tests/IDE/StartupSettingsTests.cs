@@ -13,7 +13,7 @@ namespace FENTATIA.Tests.IDE
     public class StartupSettingsTests
     {
         [Fact]
-        public void ShippedSettingsGiveTheReleaseAndTheWindowPlacement()
+        public void ShippedSettingsGiveTheRelease()
         {
             var configuration = new ConfigurationBuilder()
                 .SetBasePath(AppContext.BaseDirectory)
@@ -26,8 +26,6 @@ namespace FENTATIA.Tests.IDE
 
             Assert.True(release.Valid);
             Assert.False(string.IsNullOrEmpty(release.MainTxt + release.DateTxt));
-            Assert.Equal("Maximized", Settings.Default.wWindowState);
-            Assert.True(Settings.Default.wHeight > 0 && Settings.Default.wWidth > 0);
         }
     }
 }

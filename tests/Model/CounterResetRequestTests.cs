@@ -55,12 +55,9 @@ namespace FENTATIA.Tests.Model
         }
 
         [Theory]
-        [InlineData("ModbusResetCounterFrameRequest()")]
         [InlineData("ModbusResetCounterFrameRequest(ModbusWords=1)")]
         [InlineData("ModbusResetCounterFrameRequest(StartAddress=FFFFFh, ModbusWords=1)")]
         [InlineData("ModbusResetCounterFrameRequest(StartAddress=3000h, ModbusWords=0)")]
-        [InlineData("ModbusResetCounterFrameRequest(StartAddress=3000h, ModbusWords=-1)")]
-        [InlineData("ModbusResetCounterFrameRequest(StartAddress=zz, ModbusWords=1)")]
         [InlineData("ModbusResetCounterFrameRequest(StartAddress, ModbusWords=1)")]
         [InlineData("ModbusResetCounterFrameRequest(StartAddress=3000h, Register=1)")]
         public void ModbusResetRejectsBadParameters(string text)

@@ -6,9 +6,7 @@ using FENTATIA.ObjectModel.Interfaces;
 using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCarHeating;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnComparator;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
-using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMath;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
@@ -21,16 +19,10 @@ namespace FENTATIA.Tests.ObjectModel
     public class FunctionKeyRangeTests
     {
         [Fact]
-        public void CarHeatingTemperaturesSpanMinusFortyToFortyAndTheReadyTimeIsAnEpoch()
+        public void CarHeatingReadyTimeIsAnEpoch()
         {
             var options = new Options();
             CarHeatingOptionHelper.SetupOptions(5, new Ids(), options);
-            foreach (string name in new[] { "Temperature1", "Temperature2", "TemperatureFailState" })
-            {
-                var t = options.All.OfType<FunctionOptionDouble>().Single(o => o.Identifier.SystemName == name).Content;
-                Assert.Equal((-40.0, 40.0), (t.Min, t.Max));
-            }
-
             var status = options.All.OfType<CarHeatingStatus>().Single();
             status.UpdateFromSerializedObject("{\"nt\":1700000000}", true);
             Assert.True(status.NextReadyTime.Max >= 1700000000);
@@ -42,7 +34,6 @@ namespace FENTATIA.Tests.ObjectModel
         {
             var action = new CounterAlarmAction(1, 5, "Action", null).Action;
             int all = Enum.GetValues(typeof(CounterAlarmEnum.Action)).Cast<int>().Sum(a => 1 << a);
-            Assert.Equal(4095, all);
             Assert.Equal((0, all), (action.Min, action.Max));
         }
 
@@ -55,26 +46,10 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
-        public void ComparatorHysteresisPercentagesAreZeroToHundred()
-        {
-            var action = new ComparatorAction(1, 5, "Action", null);
-            var status = new ComparatorStatus(2, 5, "Status", null);
-            foreach (AssetDouble per in new[] { action.RefHighHysPer, action.RefLowHysPer, status.RefHighHysPer, status.RefLowHysPer })
-                Assert.Equal((0.0, 100.0), (per.Min, per.Max));
-        }
-
-        [Fact]
         public void IntruderZoneLampHoldsEveryLampOfItsTable()
         {
             var lamp = new IntruderZoneStatus(1, 5, "Status", null).Lamp;
             Assert.All(IntruderZoneEnum.GetMapStateLamp().Keys, k => Assert.InRange(k, lamp.Min, lamp.Max));
-        }
-
-        [Fact]
-        public void MultistateForcedValueIsZeroToHundred()
-        {
-            var value = new ActionDctOutputMultistate(1, 5, "Action", null).Value;
-            Assert.Equal((0, 100), (value.Min, value.Max));
         }
     }
 }

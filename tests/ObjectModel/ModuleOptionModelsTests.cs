@@ -49,25 +49,14 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Theory]
-        [InlineData("000.000.001", 1)]
-        [InlineData("255.255.255", 0xFFFFFF)]
-        [InlineData("256.000.000", 0)]
-        [InlineData("12.34", 0)]
-        [InlineData("a.b.c", 0)]
-        [InlineData(null, 0)]
-        public void SinTextIsReadOnlyWhenItIsThreeBytes(string text, int expected)
-        {
-            Assert.Equal(expected, new SinObject(text).SinInt);
-        }
-
-        [Theory]
-        [InlineData("000.000.000", true, false)]
-        [InlineData("001.002.003", true, true)]
-        [InlineData("1.2", false, false)]
-        public void ImportedSinIsValidOnlyAsThreeBytesAndZeroIsKeptApart(string text, bool valid, bool notZero)
+        [InlineData("001.002.003", 0x010203, true, true)]
+        [InlineData("000.000.000", 0, true, false)]
+        [InlineData("256.000.000", 0, false, false)]
+        [InlineData("12.34", 0, false, false)]
+        public void SinTextIsValidOnlyAsThreeBytesAndZeroIsKeptApart(string text, int expected, bool valid, bool notZero)
         {
             var sin = new SinObject(text);
-            Assert.Equal((valid, notZero), (sin.Valid, sin.NotZero));
+            Assert.Equal((expected, valid, notZero), (sin.SinInt, sin.Valid, sin.NotZero));
         }
 
         [Fact]

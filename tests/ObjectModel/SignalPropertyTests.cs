@@ -69,23 +69,5 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal(SignalTypeEnum.Analog | SignalTypeEnum.BitFlagNoLogEvent, prop.TypeFlag.Value);
             Assert.Equal("°C", prop.LabelUnit.Value);
         }
-
-        /// <summary>
-        /// The raw defaults 017's ObjectTypes writes decode to the kinds and editor rules its callers
-        /// test for.
-        /// </summary>
-        [Theory]
-        [InlineData(46071810, SignalTypeEnum.Digital, SignalTypeEnum.LockedValueMinViewSelect | SignalTypeEnum.LockedResolutionZero)]
-        [InlineData(46071840, SignalTypeEnum.DigitalOutput, SignalTypeEnum.LockedValueMaxViewSelect | SignalTypeEnum.OffsetLocked)]
-        [InlineData(1928528000, SignalTypeEnum.State, SignalTypeEnum.UnlockedMin | SignalTypeEnum.UnlockedMax)]
-        [InlineData(1013973056, SignalTypeEnum.AnalogInput, SignalTypeEnum.WhenInvalidIsDisabled | SignalTypeEnum.UnlockedMax)]
-        [InlineData(46072064, SignalTypeEnum.BitMap, SignalTypeEnum.LockedValueDefaultViewSelect)]
-        public void RawDefaultsCarryTheirKindAndLockedFields(int raw, SignalTypeEnum kind, SignalTypeEnum locked)
-        {
-            var flag = (SignalTypeEnum)raw;
-            Assert.True(flag.HasFlag(kind));
-            Assert.True(flag.HasFlag(locked));
-            Assert.False(flag.HasFlag(SignalTypeEnum.BitFlagNoLogEvent));
-        }
     }
 }

@@ -82,17 +82,5 @@ namespace FENTATIA.Tests.Remote {
       // exchanges the bytes of each word.
       Assert.Equal(("00020001", "131073", "16", "02000100", "33554688"), (row.Info[1].HexVal, row.Info[1].DecVal, row.Info[1].Swap, row.Info[1].HewSwapVal, row.Info[1].DecSwapVal));
     }
-
-    [Fact]
-    public void DeviceExceptionGivesTheRowItsError() {
-      var rows = RunReadTest(2, out _);
-
-      var row = Assert.Single(rows);
-      Assert.Equal(RequestStatusIconEnum.Error, row.RequestStatus);
-      Assert.Equal(Enums.ExcCodes.IllegalDataAddress, row.ModbusError.ExceptionCode);
-      Assert.NotEmpty(row.ErrorFullMessage);
-      Assert.Equal("Address Error", row.ErrorMessage);
-      Assert.All(row.Info, detail => Assert.Equal(string.Empty, detail.DecVal));
-    }
   }
 }

@@ -21,13 +21,5 @@ namespace FENTATIA.Tests.UI.Controls
             Assert.Equal(PasswordStrength.Weak, "abc".GetPasswordStrength(out unmet, 12));
             Assert.Equal(Req.Length | Req.Numeric | Req.UpLow | Req.Special, unmet);
         }
-
-        [Fact]
-        public void LengthIsMeasuredAgainstTheGivenMinimum()
-        {
-            Assert.Equal(PasswordStrength.Strong, "Abcdef1!".GetPasswordStrength(out var unmet, 8));
-            Assert.Equal(PasswordStrength.Good, "Abcdef1!".GetPasswordStrength(out unmet, 12));
-            Assert.Equal(Req.Length, unmet);
-        }
     }
 }

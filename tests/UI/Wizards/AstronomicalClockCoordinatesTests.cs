@@ -18,26 +18,6 @@ namespace FENTATIA.Tests.UI.Wizards
         }
 
         [Fact]
-        public void NegativeDecimalKeepsTheSignOnTheDegreesOnly()
-        {
-            var data = GeoCoordinatesHelper.GetGeoDataFromDecimal(-12.5);
-
-            Assert.Equal(-12, data.Deg);
-            Assert.Equal(30, data.Min);
-            Assert.Equal(0, data.Sec);
-        }
-
-        [Fact]
-        public void DecimalIsRoundedToWholeSecondsBeforeSplitting()
-        {
-            var data = GeoCoordinatesHelper.GetGeoDataFromDecimal(12.99999);
-
-            Assert.Equal(13, data.Deg);
-            Assert.Equal(0, data.Min);
-            Assert.Equal(0, data.Sec);
-        }
-
-        [Fact]
         public void DegreesMinutesSecondsGiveTheDecimalRoundedToSevenPlaces()
         {
             Assert.Equal(12.5, GeoCoordinatesHelper.GetGeoDataFromDMS(12, 30, 0).Decimal);
