@@ -10,11 +10,8 @@ namespace NModbus
         public SlaveException(byte functionCode, byte slaveExceptionCode)
             : base($"Modbus slave exception: function {functionCode & 0x7F}, exception code {slaveExceptionCode}.")
         {
-            FunctionCode = functionCode;
             SlaveExceptionCode = slaveExceptionCode;
         }
-
-        public byte FunctionCode { get; }
 
         public byte SlaveExceptionCode { get; }
     }

@@ -13,7 +13,6 @@ namespace System.Windows.Interactivity
     /// <summary>Something that can be attached to one element at a time.</summary>
     public interface IAttachedObject
     {
-        DependencyObject AssociatedObject { get; }
         void Attach(DependencyObject dependencyObject);
         void Detach();
     }
@@ -25,7 +24,6 @@ namespace System.Windows.Interactivity
 
         internal Behavior(Type associatedType) { this.associatedType = associatedType; }
 
-        DependencyObject IAttachedObject.AssociatedObject => associatedObject;
         protected DependencyObject AssociatedObjectBase => associatedObject;
 
         public void Attach(DependencyObject dependencyObject)

@@ -26,11 +26,6 @@ namespace FENTATIA.Model.Common
             return OnGetEventLabel(state, function);
         }
 
-        public string GetEventTiltLabel(double state)
-        {
-            return OnGetEventTiltLabel(state);
-        }
-
         public string GetLevelLabel(double state)
         {
             return OnGetLevelLabel(state);

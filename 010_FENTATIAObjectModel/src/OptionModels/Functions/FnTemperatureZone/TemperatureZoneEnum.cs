@@ -136,9 +136,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureZone
             A23_CoolingFanSpeedMode = 23,
         }
 
-        // Key of the disable commands in the action lists (50 + disable value)
-        public const int DisableKeyBase = 50;
-
         // Disable command d: a single code, not a bit mask
         public enum DisableEnum
         {

@@ -218,7 +218,6 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         /// </summary>
         public static class WorkModeEnum
         {
-            public const int ANALOG_MODE = 0;
             public const int DIGITAL_MODE = 1;
         }
 

@@ -121,13 +121,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         }
 
         #region Property
-        public ModuleSignal SignalInput1TempDat
-        {
-            get
-            {
-                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
-            }
-        }
         public ModuleSignal SignalInput2TempRoom
         {
             get
@@ -144,13 +137,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
             get
             {
                 return ProvidedSignals[SignalDirections.Input][2] as ModuleSignal;
-            }
-        }
-        public ModuleSignal SignalOutput1TempSync
-        {
-            get
-            {
-                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput2Alarm

@@ -106,25 +106,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
         }
 
         #region Property
-        public ModuleSignal SignalInput1TempDat
-        {
-            get
-            {
-                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
-            }
-        }
         public ModuleSignal SignalInput2TempRoom
         {
             get
             {
                 return ProvidedSignals[SignalDirections.Input][1] as ModuleSignal;
-            }
-        }
-        public ModuleSignal SignalOutput1TempSync
-        {
-            get
-            {
-                return ProvidedSignals[SignalDirections.Output][0] as ModuleSignal;
             }
         }
         public ModuleSignal SignalOutput2Heat
