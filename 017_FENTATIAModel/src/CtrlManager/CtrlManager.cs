@@ -618,7 +618,7 @@ namespace FENTATIA.Model.CtrlManager
             if (!RemoteTlsDispatcher.IsConnected)
             {
                 OnDisconnected(CtrlEnum.CtrlState.Disconected, Ctrl.Panel.Error.Password);
-                WorkSpace.Dialog.ShowDialogWarning(Ctrl.Panel.Error.Password, DialogChoices.Yes);
+                WorkSpace.Dialog?.ShowDialogWarning(Ctrl.Panel.Error.Password, DialogChoices.Yes);
                 return false;
 
             }
@@ -3786,7 +3786,7 @@ namespace FENTATIA.Model.CtrlManager
 
             var localFilePath = localFile.FullName;
 
-            var remoteHostIpAddress = WorkSpace.ConnProfileActive.Address;
+            var remoteHostIpAddress = ControllerIpAddress;
             var remoteUser = @"configurationuser";
             const int remotePort = 52326;
 
