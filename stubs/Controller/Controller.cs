@@ -49,10 +49,14 @@ namespace FENTATIA.Controller
 
         private static int Now => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
-        /// <summary>The plain port greets with the uuid; the tool's pings that follow need no answer.</summary>
+        /// <summary>
+        /// The plain port greets with the link's kind (1: not secure, so the factory password needs no change
+        /// first) and the uuid; the tool's pings that follow need no answer.
+        /// </summary>
         public void ServePlain(Stream stream)
         {
             var link = new Link(stream);
+            link.Send("log", new { level = "INFO", usrmsg = "1", sysmsg = "unsecure_connection" });
             link.Send("log", new { level = "INFO", usrmsg = Uuid + ";1", sysmsg = "uuid" });
             foreach (var _ in link.Receive())
             {

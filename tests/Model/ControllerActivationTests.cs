@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -69,6 +70,38 @@ namespace FENTATIA.Tests.Model
             {
                 client.Disconnect();
                 listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The whole download against the controller stand-in that .ci/run starts (stubs/Controller, its folder in
+        /// FENTATIA_CONTROLLER_DIR): connect, key, SFTP, prepare and activation; the workspace's file arrives among
+        /// the controller's configurations and is activated.
+        /// </summary>
+        [Fact]
+        public void DownloadSendsTheConfigurationAndTheControllerActivatesIt()
+        {
+            var dir = Environment.GetEnvironmentVariable("FENTATIA_CONTROLLER_DIR") ?? throw new InvalidOperationException("FENTATIA_CONTROLLER_DIR is not set: .ci/run starts the controller stand-in and sets it");
+            var manager = Manager.Value;
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".uwp");
+            Assert.True(WorkSpaceFileHelper.ZipWorkspace(file, true));
+            WorkSpace.Instance.GetGlobalSettings().PathUser = file;
+            WorkSpace.Instance.GetGlobalSettings().GlobalName = Path.GetFileName(file);
+            manager.UpdateControllerIpAddress("127.0.0.1");
+            manager.ToggleConnect();
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => manager.CmdLiveEnable, 20000));
+                Assert.True(manager.TaskDownload(0, "127.0.0.1"));
+                Assert.True(SpinWait.SpinUntil(() => !manager.ToolTask.HasFlag(CtrlEnum.ToolTaskEnum.Download), 60000));
+                Assert.Equal(DownloadEnum.Activated, manager.GetCtrlData().Download.State);
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(dir, "store", Path.GetFileName(file))));
+            }
+            finally
+            {
+                manager.DisconnectFromCntrl();
+                SpinWait.SpinUntil(() => !manager.IsConnected, 5000);
+                File.Delete(file);
             }
         }
 

@@ -3009,6 +3009,7 @@ namespace FENTATIA.Model.CtrlManager
             Logger.AddInfo("Preparing controller", "Firmware");
 
             _ctrlData.FwUpgrade.State = FwUpgradeEnum.Preparing;
+            _ctrlData.FwUpgrade.TimeStampStartPrepare = DateTime.Now;
             var msg = CmtFactory.PrepareFirmwareUpgrade();
             Send(msg);
 
