@@ -15,6 +15,7 @@ using ResourceLoader;
 
 using FENTATIA.Events;
 using FENTATIA.IDE.CmdLineOptions;
+using FENTATIA.Model.ConfigMigration;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Settings;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
@@ -43,10 +44,9 @@ namespace FENTATIA.IDE
         /// </summary>
         static App()
         {
-            // appsettings.json is resolved against the current directory, not the executable
-            // folder, and is not marked optional, so starting from another directory fails here.
+            // appsettings.json is read beside the program, wherever it is started from.
             var configuration = new ConfigurationBuilder()
-                .SetBasePath(Directory.GetCurrentDirectory())
+                .SetBasePath(AppContext.BaseDirectory)
                 .AddJsonFile("appsettings.json")
                 .Build();
 
@@ -133,10 +133,18 @@ namespace FENTATIA.IDE
             // Communication is initialized last, after the workspace and the controller IP from
             // the command line are in place.
             CurrentCtrlManager.Init();
+            // Starts the local dispatcher and the search for peer tools to migrate configurations to.
+            ConfigMigrationModel.Instance.StartConfigMigrationEngine();
 
             // The base call comes last, so StartupUri opens the main window only after every step
             // above has finished.
             base.OnStartup(e);
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            ConfigMigrationModel.Instance.StopConfigMigrationEngine();
+            base.OnExit(e);
         }
 
         private static IEventService EvtService => FactoryEventService.GetEventService();
