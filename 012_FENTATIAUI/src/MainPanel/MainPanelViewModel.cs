@@ -15,6 +15,7 @@ using FENTATIA.Model.Core.Signals;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
+using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.Project;
 using FENTATIA.UI.Common;
 using FENTATIA.Common;
@@ -192,9 +193,23 @@ namespace FENTATIA.UI.MainPanel
         /// <summary>
         /// Rebuilds the rows from the project: locations, modules and networks, groups, functions
         /// and signals. With loadItemExceptNetWorkView false the module tree keeps its expanded
-        /// nodes, since the rows of the same elements get the same ids.
+        /// nodes, since the rows of the same elements get the same ids. The file jobs call it on
+        /// their task: the rows are rebuilt on the UI thread, and a full reload reports the
+        /// LoadViews step these jobs wait for.
         /// </summary>
         public void LoadAllItems(bool loadItemExceptNetWorkView = true)
+        {
+            var timeStart = DateTime.Now;
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                LoadRows(loadItemExceptNetWorkView);
+                if (loadItemExceptNetWorkView)
+                    FileMonitor.AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
+                        StatusEnum.Done, (DateTime.Now - timeStart).TotalMilliseconds / 1000));
+            });
+        }
+
+        private void LoadRows(bool loadItemExceptNetWorkView)
         {
             var project = Project.GetInstance();
             var expandedMod = loadItemExceptNetWorkView ? new HashSet<int>() : ItemList.Where(o => o.TreeExpandedMod).Select(o => o.Id).ToHashSet();

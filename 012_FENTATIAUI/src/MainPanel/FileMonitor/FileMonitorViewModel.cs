@@ -527,7 +527,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
         /// There is one row per step, matched by MsgId equal to the step's integer value. Repeated
         /// events update the existing row instead of adding a new one.
         /// </summary>
-        private void AddOrUpdateStep(FileMonitorEvent msg)
+        internal void AddOrUpdateStep(FileMonitorEvent msg)
         {
             if (msg == null)
                 return;
@@ -614,10 +614,11 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
 
         /// <summary>
         /// Ready is moved to the end, reusing its row if one exists, so the list never holds two
-        /// Ready rows.
+        /// Ready rows. A job that ends here may have opened or saved a file: the recent files follow.
         /// </summary>
         private void AddReady()
         {
+            _mpvm.MainViewViewModel.ReloadRecentFiles();
             var row = MsgList.FirstOrDefault(o => o.MsgId == (int) FileMonitorEvent.StepEnum.S1000_Ready);
             if (row != null)
                 MsgList.Remove(row);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
+using FENTATIA.Model.Common;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
@@ -184,14 +185,14 @@ public class RecentFileViewModel : BaseViewModel
     /// Loads the configuration from the selected recent file row.
     /// </summary>
     /// <remarks>
-    /// This method sets the value of the OpenFileName property in the MainViewViewModel to the PathFileName of the currently selected recent file row.
-    /// It also closes the application menu by setting the ApplicationMenuIsOpen property to false.
+    /// This method closes the application menu by setting the ApplicationMenuIsOpen property to false,
+    /// then asks the main panel to open the PathFileName of the currently selected recent file row.
     /// </remarks>
     internal void LoadConfig()
     {
         // Throws if no row is selected; callers must ensure CurrentSelectedRecentFileRow is set.
-        _vm.OpenFileName = CurrentSelectedRecentFileRow.PathFileName;
         _vm.ApplicationMenuIsOpen = false;
+        _vm.MainPanel.FileRequest(FileRequestEnum.FileOpen, CurrentSelectedRecentFileRow.PathFileName);
     }
 
     #region Commands
