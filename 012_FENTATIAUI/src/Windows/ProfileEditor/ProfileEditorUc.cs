@@ -7,6 +7,8 @@ namespace FENTATIA.UI.Windows.ProfileEditor
         public ProfileEditorUc()
         {
             InitializeComponent();
+            // Save and Close set IsDone: the editor closes, and its Closed event runs ExitCmd.
+            ((ProfileEditorViewModel)DataContext).PropertyChanged += (s, e) => { if (e.PropertyName == nameof(ProfileEditorViewModel.IsDone)) Close(); };
         }
 
         /// <summary>

@@ -10,7 +10,9 @@ using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Remote.CmtClient;
+using FENTATIA.UI.Common;
 using FENTATIA.UI.Controls;
+using DevExpress.Xpf.Editors;
 
 namespace FENTATIA.UI.MainView.FlyOut.Psw
 {
@@ -88,6 +90,8 @@ namespace FENTATIA.UI.MainView.FlyOut.Psw
             PanelCmd = new PanelCommand(this);
             if (DesignerProperties.GetIsInDesignMode(new DependencyObject()))
                 return;
+            // The change message and the strength check name the editor's required length.
+            Psw1MinLength = PasswordExtensions.PasswordRequiredLength;
             this.UpdateCommandVisibility();
         }
         #endregion
@@ -272,6 +276,7 @@ namespace FENTATIA.UI.MainView.FlyOut.Psw
                 {
                     _psw1 = value;
                     OnPropertyChanged(nameof(Psw1));
+                    PasswordIsStrong = !string.IsNullOrEmpty(value) && value.GetPasswordStrength(out _, Psw1MinLength) == PasswordStrength.Strong;
                 }
                 UpdateCommandVisibility();
             }
