@@ -14,6 +14,11 @@ namespace FENTATIA.UI.Wizards.Functions
         /// </summary>
         public ILocation CurrentFxLocation { get; set; }
 
+        /// <summary>
+        /// The function being added or edited, whose name the step header (UWPFunctionHeader) shows.
+        /// </summary>
+        public abstract IFunction RawFunction { get; }
+
         public abstract void IsInvolvedStepSet(string stepName, bool involved);
 
         public abstract bool IsInvolvedStepGet(string stepName);

@@ -126,6 +126,8 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
             }
         }
 
+        public override IFunction RawFunction => FxModel?.RawFunction;
+
         public FnAstronomicalClock FxModel
         {
             get { return fxModel; }

@@ -332,7 +332,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
             });
 
             // Page order in this list is the order shown in the wizard.
-            output.Add(new SharedCurrentLocation(UILabels.LocationSelection.ToLocalizationKey()));
+            output.Add(new SharedCurrentLocation(UILabels.LocationSelection.ToLocalizationKey()) { SystemName = FnViewModel.StepsName.Step91CurrentLocation });
 
             return output;
         }

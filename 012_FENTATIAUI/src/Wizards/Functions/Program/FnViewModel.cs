@@ -238,6 +238,8 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             }
         }
 
+        public override IFunction RawFunction => FxModel?.RawFunction;
+
         public FnProgram FxModel
         {
             get

@@ -141,6 +141,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight
 
         private FnSmartLight _fxModel;
 
+        public override IFunction RawFunction => FxModel?.RawFunction;
+
         public FnSmartLight FxModel
         {
             get

@@ -1280,7 +1280,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 			step22.AddChildStepPage(new SignalLink(model.ForceOutputFullyOff, UILabels.ForceOutputFullyOff.ToLocalizationKey()) { SystemName = "Step25DisableAutomationForceOutputFullyOff" });
 			pages.Add(step22);
 			pages.Add(new Step90FunctionSignalStatus() { SystemName = "Step90SignalStatus" });
-			pages.Add(new SharedCurrentLocation(UILabels.LocationSelection.ToLocalizationKey()));
+			pages.Add(new SharedCurrentLocation(UILabels.LocationSelection.ToLocalizationKey()) { SystemName = FnViewModel.StepsName.Step91CurrentLocation });
 			return pages;
 		}
         /// <summary>

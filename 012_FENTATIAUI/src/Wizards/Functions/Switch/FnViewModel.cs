@@ -162,6 +162,8 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
             }
         }
 
+        public override IFunction RawFunction => FxModel?.RawFunction;
+
         public FnSwitch FxModel
         {
             get => _fxModel;
