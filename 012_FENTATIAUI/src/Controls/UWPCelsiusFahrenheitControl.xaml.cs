@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Controls
         }
 
         /// <summary>
-        /// Only builds the XAML tree; the label and spin edit are filled in elsewhere.
+        /// Only builds the XAML tree; the label and spin edit bind the option set as DataContext.
         /// </summary>
         public UWPCelsiusFahrenheitControl()
         {

@@ -67,6 +67,18 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutput001
             FITwinAnDigOutputOptions.Reset();
         }
 
+        /// <summary>
+        /// Shows the item's unit and limit; OnBeforeHide writes them back.
+        /// </summary>
+        protected override void OnBeforeShow()
+        {
+            uwpHeader.DataContext = IWizardViewModel;
+            grdContent.DataContext = FITwinAnDigOutputOptions;
+            cmbWorkHourSetting.ItemsSource = _dicWorkHourSetting;
+            cmbWorkHourSetting.SelectedValue = FITwinAnDigOutputOptions.WorkHourSettingHour100.CurrentValue ? WorkHourSetting.Hour100 : WorkHourSetting.Minute;
+            spinWorkHourLimit.Value = (decimal)FITwinAnDigOutputOptions.WorkHourLimit.CurrentValue;
+        }
+
         protected override void OnBeforeHide()
         {
             // With no selection neither branch runs, so the unit flags, maxima and names on the
