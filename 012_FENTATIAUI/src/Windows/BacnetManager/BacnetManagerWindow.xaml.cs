@@ -8,6 +8,8 @@ namespace FENTATIA.UI.Windows.BacnetManager
         {
             InitializeComponent();
             DataContext = ucBacnetManager.ViewModel;
+            // Save and Cancel end with IsDone, which closes the window.
+            ViewModel.PropertyChanged += (sender, e) => { if (e.PropertyName == nameof(ViewModel.IsDone) && ViewModel.IsDone) Close(); };
         }
 
         /// <summary>

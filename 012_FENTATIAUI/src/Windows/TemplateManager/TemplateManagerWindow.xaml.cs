@@ -15,6 +15,8 @@ namespace FENTATIA.UI.Windows.TemplateManager
         {
             InitializeComponent();
             this.DataContext = this.ucTemplateManager.ViewModel;
+            // The Close command ends with IsDone, which closes the window.
+            this.ViewModel.PropertyChanged += (sender, e) => { if (e.PropertyName == nameof(ViewModel.IsDone) && ViewModel.IsDone) Close(); };
 
             // Setting the override to null drops any application-wide cursor set before this
             // window opened.
