@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
 using DevExpress.Mvvm;
 
 namespace DevExpress.Xpf.Core
@@ -65,9 +66,12 @@ namespace DevExpress.Xpf.Core
 
     public enum InputBlockMode { None, Owner, Window, WindowContent }
 
-    /// <summary>Holds the splash screen's view and view model and shows the view as a window.</summary>
+    /// <summary>Holds the splash screen's view and view model and shows the view as a window, on the
+    /// application's dispatcher whatever thread asks.</summary>
     public class SplashScreenManager
     {
+        static SplashScreenManager startup;
+        static bool watchingLoads;
         readonly Func<Window> createView;
         Window window;
 
@@ -82,26 +86,65 @@ namespace DevExpress.Xpf.Core
         public static SplashScreenManager Create(Func<Window> createView, DXSplashScreenViewModel viewModel = null)
             => new SplashScreenManager(createView, viewModel);
 
+        /// <summary>A small window with the status text over an indeterminate bar.</summary>
         public static SplashScreenManager CreateWaitIndicator(DXSplashScreenViewModel viewModel = null, bool topmost = false)
-            => new SplashScreenManager(() => new SplashScreenWindow { Topmost = topmost, SizeToContent = SizeToContent.WidthAndHeight }, viewModel);
+            => new SplashScreenManager(() =>
+            {
+                var status = new TextBlock { Margin = new Thickness(8) };
+                status.SetBinding(TextBlock.TextProperty, nameof(DXSplashScreenViewModel.Status));
+                var panel = new StackPanel { Children = { status, new ProgressBar { IsIndeterminate = true, Height = 12, Margin = new Thickness(8) } } };
+                return new SplashScreenWindow { Topmost = topmost, SizeToContent = SizeToContent.WidthAndHeight, WindowStyle = WindowStyle.ToolWindow, ShowInTaskbar = false, Content = panel };
+            }, viewModel);
+
+        /// <summary>The application's dispatcher; before the application exists, the starting thread's.</summary>
+        static Dispatcher UiDispatcher => Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
 
         public void Show(Window owner = null, WindowStartupLocation startupLocation = WindowStartupLocation.CenterScreen, bool trackOwnerPosition = true, InputBlockMode inputBlock = InputBlockMode.None)
         {
+            if (!UiDispatcher.CheckAccess())
+            {
+                UiDispatcher.Invoke(() => Show(owner, startupLocation, trackOwnerPosition, inputBlock));
+                return;
+            }
             if (window != null) return;
             window = createView();
             window.DataContext = ViewModel;
             window.WindowStartupLocation = owner == null && startupLocation == WindowStartupLocation.CenterOwner ? WindowStartupLocation.CenterScreen : startupLocation;
             if (owner != null) window.Owner = owner;
+            var shown = window;
+            shown.Closed += (s, e) => { if (window == shown) window = null; };
             window.Show();
         }
 
-        /// <summary>Shows the splash screen before the application's main window exists.</summary>
-        public void ShowOnStartup(bool autoClose = true) => Show();
+        /// <summary>Shows the splash screen before the application's main window exists; with
+        /// <paramref name="autoClose"/>, closes it when the main window has loaded.</summary>
+        public void ShowOnStartup(bool autoClose = true)
+        {
+            Show();
+            if (!autoClose) return;
+            if (!watchingLoads) EventManager.RegisterClassHandler(typeof(Window), FrameworkElement.LoadedEvent, new RoutedEventHandler(OnWindowLoaded));
+            watchingLoads = true;
+            startup = this;
+        }
+
+        static void OnWindowLoaded(object sender, RoutedEventArgs e)
+        {
+            var splash = startup;
+            if (splash == null || sender == splash.window || sender != (Application.Current?.MainWindow ?? sender)) return;
+            startup = null;
+            splash.Close();
+        }
 
         public void Close()
         {
-            window?.Close();
+            if (!UiDispatcher.CheckAccess())
+            {
+                UiDispatcher.Invoke(Close);
+                return;
+            }
+            var shown = window;
             window = null;
+            shown?.Close();
         }
     }
 

@@ -2,7 +2,6 @@
 // splash screen view model, behaviors and EventToCommand, doing their real work with only the
 // members the project uses.
 using System;
-using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Reflection;
@@ -166,24 +165,26 @@ namespace DevExpress.Mvvm.UI
         }
     }
 
-    public class BehaviorCollection : ObservableCollection<Interactivity.Behavior>
+    /// <summary>A freezable collection: set on the element, it takes the element as its inheritance context and
+    /// hands it on to each behavior, so the behaviors' bindings read the element's DataContext.</summary>
+    public class BehaviorCollection : FreezableCollection<Interactivity.Behavior>
     {
         readonly DependencyObject owner;
+        readonly System.Collections.Generic.List<Interactivity.Behavior> attached = new System.Collections.Generic.List<Interactivity.Behavior>();
 
-        internal BehaviorCollection(DependencyObject owner) { this.owner = owner; }
-
-        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        internal BehaviorCollection(DependencyObject owner)
         {
-            if (e.OldItems != null) foreach (Interactivity.Behavior b in e.OldItems) b.Detach();
-            if (e.NewItems != null) foreach (Interactivity.Behavior b in e.NewItems) b.Attach(owner);
-            base.OnCollectionChanged(e);
+            this.owner = owner;
+            ((INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        protected override void ClearItems()
+        void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            foreach (var b in this) b.Detach();
-            base.ClearItems();
+            foreach (var b in attached.FindAll(b => !Contains(b))) { b.Detach(); attached.Remove(b); }
+            foreach (var b in this) if (!attached.Contains(b)) { b.Attach(owner); attached.Add(b); }
         }
+
+        protected override Freezable CreateInstanceCore() => new BehaviorCollection(owner);
     }
 }
 
