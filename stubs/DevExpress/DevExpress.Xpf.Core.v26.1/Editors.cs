@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.Xpf.Editors (not served by any package registry): data editors that keep
 // their edit value and raise the change events the project handles, with only the members the
-// project uses. They draw nothing of their own.
+// project uses. Each is drawn by a plain template (Themes/Generic.xaml) of the WPF control that does
+// the same job (text box, spin buttons, combo or check list, check box, password box, progress bar,
+// slider), bound to the editor's own values; a fly-out shows its content in a popup while open.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,8 +106,11 @@ namespace DevExpress.Xpf.Editors
     {
     }
 
+    /// <summary>A text box on <see cref="Text"/>, which follows the edit value.</summary>
     public class TextEdit : TextEditBase
     {
+        static TextEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(TextEdit), new FrameworkPropertyMetadata(typeof(TextEdit)));
+
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(TextEdit),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
         public static readonly DependencyProperty MaskProperty = Dp.Reg<TextEdit, string>(nameof(Mask));
@@ -140,9 +145,12 @@ namespace DevExpress.Xpf.Editors
         {
             if (syncing) return;
             syncing = true;
-            try { Text = newValue is IFormattable f && DisplayFormatString != null ? f.ToString(DisplayFormatString, null) : newValue?.ToString(); }
+            try { Text = newValue is IFormattable f && DisplayFormat != null ? f.ToString(DisplayFormat, MaskCulture) : newValue?.ToString(); }
             finally { syncing = false; }
         }
+
+        /// <summary>The format the value is shown in.</summary>
+        protected virtual string DisplayFormat => DisplayFormatString;
     }
 
     public class ButtonEdit : TextEdit
@@ -163,6 +171,15 @@ namespace DevExpress.Xpf.Editors
     /// <see cref="Increment"/> within <see cref="MinValue"/> and <see cref="MaxValue"/>.</summary>
     public class SpinEdit : ButtonEdit
     {
+        static SpinEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(SpinEdit), new FrameworkPropertyMetadata(typeof(SpinEdit)));
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("PART_SpinUp") is ButtonBase up) up.Click += (s, e) => { if (!IsReadOnly) DoSpin(true); };
+            if (GetTemplateChild("PART_SpinDown") is ButtonBase down) down.Click += (s, e) => { if (!IsReadOnly) DoSpin(false); };
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(nameof(Value), typeof(decimal), typeof(SpinEdit),
             new FrameworkPropertyMetadata(0m, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((SpinEdit)d).EditValue = e.NewValue));
         public static readonly DependencyProperty MinValueProperty = Dp.Reg<SpinEdit, decimal?>(nameof(MinValue));
@@ -209,6 +226,12 @@ namespace DevExpress.Xpf.Editors
             new FrameworkPropertyMetadata(default(DateTime), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).EditValue = e.NewValue));
         public DateTime DateTime { get => (DateTime)GetValue(DateTimeProperty); set => SetValue(DateTimeProperty, value); }
 
+        /// <summary>A date (or time) typed in the text box, read in the mask's culture; null while it is no date.</summary>
+        protected override object TextToEditValue(string text)
+            => DateTime.TryParse(text, MaskCulture, System.Globalization.DateTimeStyles.None, out var d) ? d : (object)null;
+
+        protected override string DisplayFormat => DisplayFormatString ?? (MaskType == MaskType.DateTime || MaskUseAsDisplayFormat ? Mask : null);
+
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
@@ -236,11 +259,11 @@ namespace DevExpress.Xpf.Editors
     /// (or the item itself) is the edit value.</summary>
     public class ComboBoxEdit : ButtonEdit
     {
-        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEdit, object>(nameof(ItemsSource));
+        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEdit, object>(nameof(ItemsSource), null, (d, e) => ((ComboBoxEdit)d).ShowItems());
         public static readonly DependencyProperty DisplayMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(DisplayMember));
         public static readonly DependencyProperty ValueMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(ValueMember));
         public static readonly DependencyProperty AutoCompleteProperty = Dp.Reg<ComboBoxEdit, bool>(nameof(AutoComplete));
-        public static readonly DependencyProperty StyleSettingsProperty = Dp.Reg<ComboBoxEdit, BaseItemsStyleSettings>(nameof(StyleSettings));
+        public static readonly DependencyProperty StyleSettingsProperty = Dp.Reg<ComboBoxEdit, BaseItemsStyleSettings>(nameof(StyleSettings), null, (d, e) => ((ComboBoxEdit)d).ShowItems());
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(ComboBoxEdit),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((ComboBoxEdit)d).OnSelectedItemChanged()));
         public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register(nameof(SelectedIndex), typeof(int), typeof(ComboBoxEdit),
@@ -272,6 +295,49 @@ namespace DevExpress.Xpf.Editors
         public event ProcessNewValueEventHandler ProcessNewValue;
 
         bool selecting;
+        ComboBox combo;
+        ListBox checkList;
+
+        static ComboBoxEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(ComboBoxEdit), new FrameworkPropertyMetadata(typeof(ComboBoxEdit)));
+
+        /// <summary>The template's combo box (single value) and check list (checked style: the edit value is the list of checked values).</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            combo = GetTemplateChild("PART_Combo") as ComboBox;
+            checkList = GetTemplateChild("PART_CheckList") as ListBox;
+            if (combo != null) combo.DropDownOpened += (s, e) => combo.Items.Refresh();
+            if (checkList != null) checkList.SelectionChanged += (s, e) =>
+            {
+                if (selecting) return;
+                selecting = true;
+                try { EditValue = checkList.SelectedItems.Cast<object>().Select(ValueOf).ToList(); }
+                finally { selecting = false; }
+            };
+            ShowItems();
+        }
+
+        void ShowItems()
+        {
+            var items = ItemsSource as IEnumerable ?? Items;
+            bool isChecked = StyleSettings is CheckedComboBoxStyleSettings;
+            if (combo != null) { combo.ItemsSource = items; combo.Visibility = isChecked ? Visibility.Collapsed : Visibility.Visible; }
+            if (checkList != null) { checkList.ItemsSource = items; checkList.Visibility = isChecked ? Visibility.Visible : Visibility.Collapsed; }
+            ShowChecked();
+        }
+
+        void ShowChecked()
+        {
+            if (checkList == null || !(StyleSettings is CheckedComboBoxStyleSettings)) return;
+            bool was = selecting;
+            selecting = true;
+            try
+            {
+                checkList.SelectedItems.Clear();
+                foreach (var row in SelectedItems) checkList.SelectedItems.Add(row);
+            }
+            finally { selecting = was; }
+        }
 
         IList<object> Rows => ((ItemsSource as IEnumerable) ?? Items).Cast<object>().ToList();
 
@@ -313,6 +379,7 @@ namespace DevExpress.Xpf.Editors
                 SelectedIndex = rows.IndexOf(item);
             }
             finally { selecting = false; }
+            ShowChecked();
         }
     }
 
@@ -339,6 +406,13 @@ namespace DevExpress.Xpf.Editors
 
         public event EventHandler<AutoSuggestEditQuerySubmittedEventArgs> QuerySubmitted;
         public event EventHandler<AutoSuggestEditSuggestionChosenEventArgs> SuggestionChosen;
+
+        /// <summary>Enter submits the typed text as the query.</summary>
+        protected override void OnKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Key == System.Windows.Input.Key.Enter) QuerySubmitted?.Invoke(this, new AutoSuggestEditQuerySubmittedEventArgs(Text));
+        }
     }
 
     public enum PasswordStrength { Weak, Fair, Medium, Good, Strong, Minimum }
@@ -356,10 +430,25 @@ namespace DevExpress.Xpf.Editors
 
         public event EventHandler<PasswordStrengthEventArgs> PasswordStrength;
 
+        PasswordBox box;
+
+        static PasswordBoxEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(PasswordBoxEdit), new FrameworkPropertyMetadata(typeof(PasswordBoxEdit)));
+
+        /// <summary>The template's password box (a PasswordBox cannot be bound): kept in step with <see cref="Password"/>.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            box = GetTemplateChild("PART_Password") as PasswordBox;
+            if (box == null) return;
+            box.Password = Password ?? string.Empty;
+            box.PasswordChanged += (s, e) => Password = box.Password;
+        }
+
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
             Password = newValue as string;
+            if (box != null && box.Password != (Password ?? string.Empty)) box.Password = Password ?? string.Empty;
             PasswordStrength?.Invoke(this, new PasswordStrengthEventArgs(Password));
         }
     }
@@ -373,6 +462,8 @@ namespace DevExpress.Xpf.Editors
 
     public class CheckEdit : BaseEdit
     {
+        static CheckEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(CheckEdit), new FrameworkPropertyMetadata(typeof(CheckEdit)));
+
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register(nameof(IsChecked), typeof(bool?), typeof(CheckEdit),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).EditValue = e.NewValue));
         public static readonly DependencyProperty ContentProperty = Dp.Reg<CheckEdit, object>(nameof(Content));
@@ -409,6 +500,8 @@ namespace DevExpress.Xpf.Editors
 
     public class ProgressBarEdit : RangeBaseEdit
     {
+        static ProgressBarEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(ProgressBarEdit), new FrameworkPropertyMetadata(typeof(ProgressBarEdit)));
+
         public static readonly DependencyProperty ContentProperty = Dp.Reg<ProgressBarEdit, object>(nameof(Content));
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
 
@@ -421,6 +514,8 @@ namespace DevExpress.Xpf.Editors
 
     public class TrackBarEdit : RangeBaseEdit
     {
+        static TrackBarEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(TrackBarEdit), new FrameworkPropertyMetadata(typeof(TrackBarEdit)));
+
         public static readonly DependencyProperty SmallStepProperty = Dp.Reg<TrackBarEdit, double>(nameof(SmallStep), 1d);
         public static readonly DependencyProperty IsSnapToTickEnabledProperty = Dp.Reg<TrackBarEdit, bool>(nameof(IsSnapToTickEnabled));
 
@@ -537,9 +632,11 @@ namespace DevExpress.Xpf.Editors.Flyout
         public bool ShowIndicator { get => (bool)GetValue(ShowIndicatorProperty); set => SetValue(ShowIndicatorProperty, value); }
     }
 
-    /// <summary>Content shown beside <see cref="PlacementTarget"/> while <see cref="IsOpen"/>; raises Opened and Closing.</summary>
+    /// <summary>Content shown in a popup beside <see cref="PlacementTarget"/> while <see cref="IsOpen"/>; raises Opened and Closing.</summary>
     public class FlyoutControl : ContentControl
     {
+        static FlyoutControl() => DefaultStyleKeyProperty.OverrideMetadata(typeof(FlyoutControl), new FrameworkPropertyMetadata(typeof(FlyoutControl)));
+
         public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(FlyoutControl),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((FlyoutControl)d).OnIsOpenChanged((bool)e.NewValue)));
         public static readonly DependencyProperty PlacementTargetProperty = Dp.Reg<FlyoutControl, UIElement>(nameof(PlacementTarget));
@@ -566,9 +663,9 @@ namespace DevExpress.Xpf.Editors.Flyout
 
 namespace DevExpress.Xpf.Editors
 {
-    /// <summary>The search box of a grid view: the text it filters the rows by.</summary>
-    public class SearchControl : System.Windows.Controls.Control
+    /// <summary>The search box of a grid view: a text box whose text filters the rows.</summary>
+    public class SearchControl : TextBox
     {
-        public string SearchText { get; set; }
+        public string SearchText { get => Text; set => Text = value ?? string.Empty; }
     }
 }
