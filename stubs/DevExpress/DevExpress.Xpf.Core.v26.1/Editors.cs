@@ -579,9 +579,11 @@ namespace DevExpress.Xpf.Editors
 
 namespace DevExpress.Xpf.Editors.Settings
 {
-    /// <summary>Describes the editor a grid column or bar item uses.</summary>
-    public class BaseEditSettings : DependencyObject
+    /// <summary>Describes the editor a grid column or bar item uses. A freezable, so that set on its column
+    /// or item it takes that as inheritance context and its bindings read the view's DataContext.</summary>
+    public class BaseEditSettings : Freezable
     {
+        protected override Freezable CreateInstanceCore() => (Freezable)Activator.CreateInstance(GetType());
     }
 
     public class TextEditSettings : BaseEditSettings

@@ -1,11 +1,15 @@
 // Stand-in for DevExpress.Xpf.Grid (not served by any package registry): the grid and tree list
 // controls, their views, columns, nodes and event data, with only the members the project uses.
-// Rows are the items of ItemsSource in their order (a row handle is the item's index); nothing is
-// drawn.
+// Rows are the items of ItemsSource in their order (a row handle is the item's index). A view draws
+// its rows in a plain WPF DataGrid (Themes/Generic.xaml): a column per grid column (FieldName,
+// Header, cell template), the focused, current and selected rows kept in step both ways, the search
+// box filtering the rows; a tree list shows its nodes (by KeyFieldName/ParentFieldName or
+// ChildNodesPath) as indented rows that expand and collapse.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
@@ -110,6 +114,9 @@ namespace DevExpress.Xpf.Grid
     public class ColumnCollectionBase<T> : ObservableCollection<T> where T : ColumnBase
     {
         public T this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+        /// <summary>Removes the columns one by one, so the owner hears of each.</summary>
+        protected override void ClearItems() { while (Count > 0) RemoveAt(Count - 1); }
     }
 
     public class GridColumnCollection : ColumnCollectionBase<GridColumn> { }
@@ -156,7 +163,7 @@ namespace DevExpress.Xpf.Grid
 
         public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<DataControlBase, object>(nameof(ItemsSource), null, (d, e) => ((DataControlBase)d).OnItemsSourceChanged(e.OldValue, e.NewValue));
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(DataControlBase),
-            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataControlBase)d).DataView?.ShowCurrent(e.NewValue)));
         public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register(nameof(SelectedItems), typeof(IList), typeof(DataControlBase),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register(nameof(CurrentItem), typeof(object), typeof(DataControlBase),
@@ -199,6 +206,30 @@ namespace DevExpress.Xpf.Grid
 
         internal abstract DataViewBase DataView { get; }
 
+        /// <summary>The columns the view shows, in order.</summary>
+        internal abstract IEnumerable<ColumnBase> ShownColumns { get; }
+
+        protected override IEnumerator LogicalChildren => Dp.Children(base.LogicalChildren, ShownColumns, new[] { DataView });
+
+        /// <summary>Adopts the columns as logical children (their bindings read the grid's DataContext) and redraws them.</summary>
+        internal void TrackColumns(INotifyCollectionChanged columns) => columns.CollectionChanged += (s, e) =>
+        {
+            if (e.OldItems != null) foreach (var c in e.OldItems) RemoveLogicalChild(c);
+            if (e.NewItems != null) foreach (var c in e.NewItems) AddLogicalChild(c);
+            DataView?.ShowColumns();
+        };
+
+        /// <summary>Makes the view a logical child, drawn by the control's template, and hands it this control.</summary>
+        internal static void OnViewChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (DataControlBase)d;
+            if (e.OldValue is DataViewBase old) { control.RemoveLogicalChild(old); old.DataControl = null; }
+            if (e.NewValue is DataViewBase view) { control.AddLogicalChild(view); view.DataControl = control; }
+        }
+
+        /// <summary>Lets the tree list raise its selection event.</summary>
+        internal virtual void OnRowsSelected() { }
+
         public ColumnBase CurrentColumn { get; set; }
 
         public object GetFocusedRow() => DataView == null ? null : GetRow(DataView.FocusedRowHandle);
@@ -237,26 +268,50 @@ namespace DevExpress.Xpf.Grid
 
         public void UnselectAll() => SelectedItems.Clear();
 
-        /// <summary>Nothing is cached in the stand-in: the rows are read again from ItemsSource on each call.</summary>
-        public void RefreshData() { }
+        /// <summary>The rows are read again from ItemsSource on each call; the view redraws them.</summary>
+        public void RefreshData() => DataView?.ShowRows();
 
         protected virtual void OnItemsSourceChanged(object oldValue, object newValue)
-            => ItemsSourceChanged?.Invoke(this, new ItemsSourceChangedEventArgs(oldValue, newValue));
+        {
+            DataView?.ShowRows();
+            ItemsSourceChanged?.Invoke(this, new ItemsSourceChangedEventArgs(oldValue, newValue));
+        }
 
         void OnCurrentItemChanged(object oldValue, object newValue)
-            => CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldValue, newValue));
+        {
+            DataView?.ShowCurrent(newValue);
+            CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldValue, newValue));
+        }
     }
 
     [System.Windows.Markup.ContentProperty(nameof(Columns))]
     public class GridControl : DataControlBase
     {
-        public static readonly DependencyProperty ViewProperty = Dp.Reg<GridControl, TableView>(nameof(View), null, (d, e) => { if (e.NewValue is DataViewBase v) v.DataControl = (DataControlBase)d; });
+        public static readonly DependencyProperty ViewProperty = Dp.Reg<GridControl, TableView>(nameof(View), null, OnViewChanged);
+
+        static GridControl() => DefaultStyleKeyProperty.OverrideMetadata(typeof(GridControl), new FrameworkPropertyMetadata(typeof(GridControl)));
+
+        /// <summary>A table view until the XAML sets another.</summary>
+        public GridControl()
+        {
+            TrackColumns(Columns);
+            View = new TableView();
+        }
 
         public TableView View { get => (TableView)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public ObservableCollection<GridControlBand> Bands { get; } = new ObservableCollection<GridControlBand>();
 
         internal override DataViewBase DataView => View;
+        internal override IEnumerable<ColumnBase> ShownColumns => Columns.Concat(Bands.SelectMany(b => b.Columns));
+
+        /// <summary>An unbound column's value for a row, as the CustomUnboundColumnData handlers give it.</summary>
+        internal object UnboundValue(ColumnBase column, object row)
+        {
+            var e = new GridColumnDataEventArgs { Column = column, ListSourceRowIndex = Rows.IndexOf(row), IsGetData = true };
+            CustomUnboundColumnData?.Invoke(this, e);
+            return e.Value;
+        }
 
         public bool AutoExpandAllGroups { get; set; }
 
@@ -273,12 +328,23 @@ namespace DevExpress.Xpf.Grid
 
     public class TreeListControl : DataControlBase
     {
-        public static readonly DependencyProperty ViewProperty = Dp.Reg<TreeListControl, TreeListView>(nameof(View), null, (d, e) => { if (e.NewValue is DataViewBase v) v.DataControl = (DataControlBase)d; });
+        public static readonly DependencyProperty ViewProperty = Dp.Reg<TreeListControl, TreeListView>(nameof(View), null, OnViewChanged);
+
+        static TreeListControl() => DefaultStyleKeyProperty.OverrideMetadata(typeof(TreeListControl), new FrameworkPropertyMetadata(typeof(TreeListControl)));
+
+        /// <summary>A tree list view until the XAML sets another.</summary>
+        public TreeListControl()
+        {
+            TrackColumns(Columns);
+            View = new TreeListView();
+        }
 
         public TreeListView View { get => (TreeListView)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
 
         internal override DataViewBase DataView => View;
+        internal override IEnumerable<ColumnBase> ShownColumns => Columns;
+        internal override void OnRowsSelected() => SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs());
 
         public IEnumerable<TreeListNode> GetSelectedNodes()
         {
@@ -295,7 +361,7 @@ namespace DevExpress.Xpf.Grid
     }
 
     /// <summary>The base of the grid views: focus, editing options and the row events the project handles.</summary>
-    public abstract class DataViewBase : Control
+    public abstract partial class DataViewBase : Control
     {
         public static readonly DependencyProperty AllowEditingProperty = Dp.Reg<DataViewBase, bool>(nameof(AllowEditing), true);
         public static readonly DependencyProperty AllowSortingProperty = Dp.Reg<DataViewBase, bool>(nameof(AllowSorting), true);
@@ -311,7 +377,7 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty IsColumnMenuEnabledProperty = Dp.Reg<DataViewBase, bool>(nameof(IsColumnMenuEnabled), true);
         public static readonly DependencyProperty NavigationStyleProperty = Dp.Reg<DataViewBase, GridViewNavigationStyle>(nameof(NavigationStyle), GridViewNavigationStyle.Cell);
         public static readonly DependencyProperty ShowFilterPanelModeProperty = Dp.Reg<DataViewBase, ShowFilterPanelMode>(nameof(ShowFilterPanelMode));
-        public static readonly DependencyProperty ShowSearchPanelModeProperty = Dp.Reg<DataViewBase, ShowSearchPanelMode>(nameof(ShowSearchPanelMode));
+        public static readonly DependencyProperty ShowSearchPanelModeProperty = Dp.Reg<DataViewBase, ShowSearchPanelMode>(nameof(ShowSearchPanelMode), default, (d, e) => ((DataViewBase)d).ShowSearchPanel());
         public static readonly DependencyProperty ShowIndicatorProperty = Dp.Reg<DataViewBase, bool>(nameof(ShowIndicator), true);
         public static readonly DependencyProperty ShowTotalSummaryProperty = Dp.Reg<DataViewBase, bool>(nameof(ShowTotalSummary));
         public static readonly DependencyProperty ShowHorizontalLinesProperty = Dp.Reg<DataViewBase, bool>(nameof(ShowHorizontalLines), true);
@@ -349,9 +415,16 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty ShowColumnHeadersProperty = Dp.Reg<DataViewBase, bool>(nameof(ShowColumnHeaders), true);
         public bool ShowColumnHeaders { get => (bool)GetValue(ShowColumnHeadersProperty); set => SetValue(ShowColumnHeadersProperty, value); }
 
-        public DataControlBase DataControl { get; internal set; }
+        /// <summary>The grid or tree list whose rows the view draws.</summary>
+        public DataControlBase DataControl
+        {
+            get => dataControl;
+            internal set { dataControl = value; ShowColumns(); ShowRows(); }
+        }
+
         public ColumnBase CurrentColumn { get; set; }
 
+        DataControlBase dataControl;
         bool searchPanelShown;
 
         /// <summary>Whether the search panel is shown: always, never, or as the Commands last set it.</summary>
@@ -363,18 +436,21 @@ namespace DevExpress.Xpf.Grid
         {
             readonly DataViewBase view;
             internal DataViewCommands(DataViewBase view) { this.view = view; }
-            public System.Windows.Input.ICommand ShowSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.searchPanelShown = true);
-            public System.Windows.Input.ICommand HideSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.searchPanelShown = false);
+            public System.Windows.Input.ICommand ShowSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.ShowSearchPanel(true));
+            public System.Windows.Input.ICommand HideSearchPanel => new DevExpress.Mvvm.DelegateCommand<object>(_ => view.ShowSearchPanel(false));
         }
 
-        // The stand-in lays out no rows, so no screen point or element is over a row.
-        public int GetRowHandleByMouseEventArgs(System.Windows.Input.MouseEventArgs e) => DataControlBase.InvalidRowHandle;
-        public FrameworkElement GetRowElementByMouseEventArgs(System.Windows.Input.MouseEventArgs e) => null;
-        public int GetRowHandleByTreeElement(DependencyObject element) => DataControlBase.InvalidRowHandle;
-        public FrameworkElement GetRowElementByTreeElement(DependencyObject element) => null;
-        public void ScrollIntoView(object rowOrHandle) { }
+        /// <summary>Shows the search box as <see cref="ActualShowSearchPanel"/> says, after the Commands set <paramref name="shown"/>.</summary>
+        void ShowSearchPanel(bool? shown = null)
+        {
+            if (shown.HasValue) searchPanelShown = shown.Value;
+            if (SearchControl == null) return;
+            SearchControl.Visibility = ActualShowSearchPanel ? Visibility.Visible : Visibility.Collapsed;
+            if (shown == true) SearchControl.Focus();
+            if (!ActualShowSearchPanel) SearchControl.SearchText = null;
+        }
 
-        /// <summary>The search box of the view; the stand-in shows none.</summary>
+        /// <summary>The search box above the rows: its text filters them.</summary>
         public DevExpress.Xpf.Editors.SearchControl SearchControl { get; set; }
 
         public bool PrintAutoWidth { get; set; } = true;
@@ -407,7 +483,10 @@ namespace DevExpress.Xpf.Grid
         public object GetFocusedRow() => DataControl?.GetRow(FocusedRowHandle);
 
         void OnFocusedRowHandleChanged(int oldHandle, int newHandle)
-            => FocusedRowHandleChanged?.Invoke(this, new FocusedRowHandleChangedEventArgs(oldHandle, newHandle));
+        {
+            ShowCurrent(DataControl?.GetRow(newHandle));
+            FocusedRowHandleChanged?.Invoke(this, new FocusedRowHandleChangedEventArgs(oldHandle, newHandle));
+        }
     }
 
     public abstract class GridViewBase : DataViewBase
@@ -417,7 +496,7 @@ namespace DevExpress.Xpf.Grid
         public bool ShowGroupPanel { get => (bool)GetValue(ShowGroupPanelProperty); set => SetValue(ShowGroupPanelProperty, value); }
     }
 
-    public class TableView : GridViewBase
+    public partial class TableView : GridViewBase
     {
         public static readonly DependencyProperty CanUserAddRowsProperty = Dp.Reg<TableView, bool>(nameof(CanUserAddRows));
         public static readonly DependencyProperty CanUserDeleteRowsProperty = Dp.Reg<TableView, bool>(nameof(CanUserDeleteRows));
@@ -462,7 +541,7 @@ namespace DevExpress.Xpf.Grid
 
     /// <summary>The tree view of a <see cref="TreeListControl"/>: nodes are built from the rows by
     /// <see cref="KeyFieldName"/> and <see cref="ParentFieldName"/>, or from <see cref="ChildNodesPath"/>.</summary>
-    public class TreeListView : DataViewBase
+    public partial class TreeListView : DataViewBase
     {
         public static readonly DependencyProperty KeyFieldNameProperty = Dp.Reg<TreeListView, string>(nameof(KeyFieldName));
         public static readonly DependencyProperty ParentFieldNameProperty = Dp.Reg<TreeListView, string>(nameof(ParentFieldName));
@@ -487,19 +566,37 @@ namespace DevExpress.Xpf.Grid
         public event TreeList.TreeListNodeEventHandler NodeCheckStateChanged;
         public event TreeList.TreeListNodeFilterEventHandler CustomNodeFilter;
 
-        /// <summary>The root nodes, built from the rows each time they are read.</summary>
+        /// <summary>The root nodes, built from the rows each time they are read; a row keeps its node (and
+        /// so its expanded state) from one build to the next.</summary>
         public TreeListNodeCollection Nodes
         {
             get
             {
                 var roots = new TreeListNodeCollection();
                 var rows = DataControl?.Rows ?? new List<object>();
+                var previous = nodeOf;
+                nodeOf = new Dictionary<object, TreeListNode>(ReferenceEqualityComparer.Instance);
+                TreeListNode NodeOf(object row, int handle)
+                {
+                    if (!previous.TryGetValue(row, out var node)) node = new TreeListNode { Content = row };
+                    node.Nodes.Clear();
+                    node.RowHandle = handle;
+                    nodeOf[row] = node;
+                    return node;
+                }
+                TreeListNode Build(object row)
+                {
+                    var node = NodeOf(row, DataControlBase.InvalidRowHandle);
+                    if (Value(row, ChildNodesPath) is IEnumerable children && !(children is string))
+                        foreach (var child in children) if (child != null && !nodeOf.ContainsKey(child)) node.Nodes.Add(Build(child));
+                    return node;
+                }
                 if (!string.IsNullOrEmpty(ChildNodesPath))
                 {
-                    foreach (var row in rows) roots.Add(Build(row, null));
+                    for (int i = 0; i < rows.Count; i++) if (rows[i] != null && !nodeOf.ContainsKey(rows[i])) { var n = Build(rows[i]); n.RowHandle = i; roots.Add(n); }
                     return roots;
                 }
-                var nodes = rows.Select((r, i) => new TreeListNode { Content = r, RowHandle = i }).ToList();
+                var nodes = rows.Select((r, i) => (r, i)).Where(x => x.r != null).Select(x => NodeOf(x.r, x.i)).ToList();
                 if (string.IsNullOrEmpty(KeyFieldName) || string.IsNullOrEmpty(ParentFieldName))
                 {
                     foreach (var n in nodes) roots.Add(n);
@@ -521,23 +618,19 @@ namespace DevExpress.Xpf.Grid
             }
         }
 
-        TreeListNode Build(object row, TreeListNode parent)
-        {
-            var node = new TreeListNode { Content = row };
-            if (Value(row, ChildNodesPath) is IEnumerable children && !(children is string))
-                foreach (var child in children) node.Nodes.Add(Build(child, node));
-            return node;
-        }
+        Dictionary<object, TreeListNode> nodeOf = new Dictionary<object, TreeListNode>(ReferenceEqualityComparer.Instance);
 
         static object Value(object row, string field) => row == null ? null : TypeDescriptor.GetProperties(row)[field]?.GetValue(row);
 
+        /// <summary>The node of the current row.</summary>
         public TreeListNode FocusedNode
         {
-            get => GetNodeByRowHandle(FocusedRowHandle);
+            get => CurrentNode ?? GetNodeByRowHandle(FocusedRowHandle);
             set
             {
                 var index = value == null || DataControl == null ? -1 : DataControl.Rows.IndexOf(value.Content);
                 FocusedRowHandle = index < 0 ? DataControlBase.InvalidRowHandle : index;
+                ShowCurrent(value?.Content);
             }
         }
 
@@ -561,13 +654,20 @@ namespace DevExpress.Xpf.Grid
         public TreeListNode GetNodeByKeyValue(object key) => GetNodeByCellValue(KeyFieldName, key);
         public TreeListNode GetNodeByVisibleIndex(int visibleIndex) => GetNodeByRowHandle(visibleIndex);
 
-        public TreeListViewHitInfo CalcHitInfo(Point point) => new TreeListViewHitInfo { RowHandle = DataControlBase.InvalidRowHandle };
+        /// <summary>The row under <paramref name="point"/> (relative to the view).</summary>
+        public TreeListViewHitInfo CalcHitInfo(Point point) => new TreeListViewHitInfo { RowHandle = GetRowHandleByTreeElement(InputHitTest(point) as DependencyObject) };
 
-        /// <summary>Expanding is kept on the nodes only; nothing is drawn.</summary>
-        public void ExpandNode(int rowHandle) { var n = GetNodeByRowHandle(rowHandle); if (n != null) n.IsExpanded = true; }
-        public void ExpandToLevel(int level) { }
-        public void ExpandAllNodes() { }
-        public void CollapseAllNodes() { }
+        public void ExpandNode(int rowHandle) { var n = GetNodeByRowHandle(rowHandle); if (n != null) n.IsExpanded = true; ShowRows(); }
+        public void ExpandToLevel(int level) => Expand(n => n.Level < level);
+        public void ExpandAllNodes() => Expand(n => true);
+        public void CollapseAllNodes() => Expand(n => false);
+
+        void Expand(Func<TreeListNode, bool> expanded)
+        {
+            var it = new TreeListNodeIterator(Nodes, true);
+            while (it.MoveNext()) it.Current.IsExpanded = expanded(it.Current);
+            ShowRows();
+        }
     }
 
     public class TreeListNodeCollection : Collection<TreeListNode>
@@ -649,12 +749,29 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; set; }
     }
 
+    /// <summary>What a cell template shows: the row, the column and the cell's value; a value set here is
+    /// written back to the row's field.</summary>
     public class GridCellData
     {
+        object value;
+
         public RowData RowData { get; set; }
         public ColumnBase Column { get; set; }
-        public object Value { get; set; }
+        public object Value
+        {
+            get => value;
+            set
+            {
+                this.value = value;
+                var member = Column?.FieldName == null || RowData?.Row == null ? null : TypeDescriptor.GetProperties(RowData.Row)[Column.FieldName];
+                if (WritesBack && member != null && !member.IsReadOnly)
+                    member.SetValue(RowData.Row, value == null || member.PropertyType.IsInstanceOfType(value) ? value : member.Converter.ConvertFrom(null, System.Globalization.CultureInfo.CurrentCulture, value));
+            }
+        }
         public object Data => RowData?.Row;
+        public string DisplayText => Convert.ToString(Value);
+
+        internal bool WritesBack { get; set; }
     }
 
     public class EditGridCellData : GridCellData { }
@@ -664,10 +781,17 @@ namespace DevExpress.Xpf.Grid
     public class LightweightCellEditor : Control { }
     public class DataPresenter : StackPanel { }
 
-    public class GridSearchControl : Control
+    /// <summary>A search box placed apart from its view: its text is the view's search text.</summary>
+    public class GridSearchControl : DevExpress.Xpf.Editors.SearchControl
     {
         public static readonly DependencyProperty ViewProperty = Dp.Reg<GridSearchControl, DataViewBase>(nameof(View));
         public DataViewBase View { get => (DataViewBase)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
+
+        protected override void OnTextChanged(TextChangedEventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (View?.SearchControl != null && View.SearchControl != this) View.SearchControl.SearchText = Text;
+        }
     }
 
     public class FocusedRowHandleChangedEventArgs : RoutedEventArgs
