@@ -222,7 +222,11 @@ namespace DevExpress.Xpf.Bars
     /// <summary>Holds the bar items of the content it wraps; the links in the ribbon show them.</summary>
     public class BarManager : ContentControl
     {
-        public BarManager() { Items = new LogicalCollection<BarItem>(AddLogicalChild, RemoveLogicalChild); }
+        public BarManager()
+        {
+            Focusable = false;
+            Items = new LogicalCollection<BarItem>(AddLogicalChild, RemoveLogicalChild);
+        }
 
         public ObservableCollection<BarItem> Items { get; }
 
@@ -238,6 +242,7 @@ namespace DevExpress.Xpf.Bars
 
         public ToolBarControl()
         {
+            Focusable = false;
             Items = new LogicalCollection<object>(AddLogicalChild, RemoveLogicalChild);
             Content = new BarLinksControl(Items);
         }
@@ -310,6 +315,7 @@ namespace DevExpress.Xpf.Ribbon
 
         public RibbonControl()
         {
+            Focusable = false;
             PageHeaderItems = new LogicalCollection<object>(AddLogicalChild, RemoveLogicalChild);
             Categories = new LogicalCollection<RibbonDefaultPageCategory>(c =>
             {
@@ -416,6 +422,7 @@ namespace DevExpress.Xpf.Ribbon
 
         public ApplicationMenu()
         {
+            Focusable = false;
             Items = new LogicalCollection<object>(AddLogicalChild, RemoveLogicalChild);
             var bottom = new ContentPresenter();
             bottom.SetBinding(ContentPresenter.ContentProperty, new Binding(nameof(BottomPane)) { Source = this });
@@ -456,6 +463,7 @@ namespace DevExpress.Xpf.Ribbon
     {
         public RibbonStatusBarControl()
         {
+            Focusable = false;
             LeftItems = new LogicalCollection<object>(AddLogicalChild, RemoveLogicalChild);
             RightItems = new LogicalCollection<object>(AddLogicalChild, RemoveLogicalChild);
             var right = new BarLinksControl(RightItems);

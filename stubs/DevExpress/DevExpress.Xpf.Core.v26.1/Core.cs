@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.Xpf.Core (not served by any package registry): windows, tabs, buttons,
 // splash screens, themes and drag-and-drop event data, with only the members the project uses.
-// The controls derive from the WPF control that fits and draw nothing of their own.
+// The controls derive from the WPF control that fits and are drawn by its template; splash screens
+// are plain windows shown on the application's dispatcher.
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -67,7 +67,7 @@ namespace DevExpress.Xpf.Editors
         public event EditValueChangedEventHandler EditValueChanged;
         public event EditValueChangingEventHandler EditValueChanging { add => AddHandler(EditValueChangingEvent, value); remove => RemoveHandler(EditValueChangingEvent, value); }
         public event ValidationEventHandler Validate;
-        /// <summary>Lets a handler set the text shown for a value; the stand-in shows no text, so nothing raises it.</summary>
+        /// <summary>Lets a handler set the text shown for a value; the stand-in shows the value's own text, so nothing raises it.</summary>
         public event CustomDisplayTextEventHandler CustomDisplayText;
 
         static object CoerceEditValue(DependencyObject d, object value)
@@ -89,6 +89,15 @@ namespace DevExpress.Xpf.Editors
 
         /// <summary>Lets a derived editor keep its own typed value in step with the edit value.</summary>
         protected virtual void OnEditValueChanged(object oldValue, object newValue) { }
+
+        /// <summary>The editor is no tab stop of its own: focus goes on to the control of its template.</summary>
+        static BaseEdit() => IsTabStopProperty.OverrideMetadata(typeof(BaseEdit), new FrameworkPropertyMetadata(false));
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (e.OriginalSource == this) MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.First));
+        }
 
         /// <summary>Runs the <see cref="Validate"/> handlers on the edit value; false when one refuses it.</summary>
         public bool DoValidate()
@@ -285,7 +294,7 @@ namespace DevExpress.Xpf.Editors
 
         public PopupCloseMode PopupCloseMode { get; protected set; }
 
-        /// <summary>Called when the drop-down closes; the stand-in opens none, so nothing calls it on its own.</summary>
+        /// <summary>Called when the template's drop-down closes.</summary>
         protected virtual void OnPopupClosed() { }
 
         /// <summary>Takes the value chosen in the drop-down; the stand-in's selection is the value already.</summary>
@@ -306,7 +315,11 @@ namespace DevExpress.Xpf.Editors
             base.OnApplyTemplate();
             combo = GetTemplateChild("PART_Combo") as ComboBox;
             checkList = GetTemplateChild("PART_CheckList") as ListBox;
-            if (combo != null) combo.DropDownOpened += (s, e) => combo.Items.Refresh();
+            if (combo != null)
+            {
+                combo.DropDownOpened += (s, e) => combo.Items.Refresh();
+                combo.DropDownClosed += (s, e) => OnPopupClosed();
+            }
             if (checkList != null) checkList.SelectionChanged += (s, e) =>
             {
                 if (selecting) return;

@@ -273,6 +273,7 @@ namespace DevExpress.Xpf.Grid
 
         protected virtual void OnItemsSourceChanged(object oldValue, object newValue)
         {
+            DataView?.ShowColumns();
             DataView?.ShowRows();
             ItemsSourceChanged?.Invoke(this, new ItemsSourceChangedEventArgs(oldValue, newValue));
         }

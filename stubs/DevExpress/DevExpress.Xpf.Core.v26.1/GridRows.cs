@@ -176,9 +176,12 @@ namespace DevExpress.Xpf.Grid
             return field != null && !field.IsReadOnly;
         }
 
+        /// <summary>The data grid column of a grid column; a field the first row cannot write is bound one way.</summary>
         DataGridColumn ColumnFor(ColumnBase c)
         {
             string path = string.IsNullOrEmpty(c.FieldName) ? null : RowPath + c.FieldName;
+            var first = (DataControl.ItemsSource as IEnumerable)?.Cast<object>().FirstOrDefault();
+            bool readOnly = c.ReadOnly || c.AllowEditing == DefaultBoolean.False || (first != null && !CanEdit(first, c.FieldName));
             DataGridColumn column;
             if (c.CellTemplate != null)
             {
@@ -194,7 +197,7 @@ namespace DevExpress.Xpf.Grid
             {
                 var value = c.UnboundType != UnboundColumnType.Bound && DataControl is GridControl grid
                     ? new Binding { Converter = new UnboundConverter(this, grid, c), Mode = BindingMode.OneWay }
-                    : path == null ? null : new Binding(path);
+                    : path == null ? null : new Binding(path) { Mode = readOnly ? BindingMode.OneWay : BindingMode.Default };
                 switch (c.EditSettings)
                 {
                     case CheckEditSettings _:
@@ -213,7 +216,7 @@ namespace DevExpress.Xpf.Grid
             }
             column.SortMemberPath = path;
             column.CanUserSort = c.AllowSorting != DefaultBoolean.False;
-            column.IsReadOnly = c.ReadOnly || c.AllowEditing == DefaultBoolean.False;
+            column.IsReadOnly = readOnly;
             BindingOperations.SetBinding(column, DataGridColumn.HeaderProperty, new Binding(nameof(ColumnBase.Header)) { Source = c, TargetNullValue = c.FieldName });
             if (c.HeaderTemplate != null) column.HeaderTemplate = c.HeaderTemplate;
             BindingOperations.SetBinding(column, DataGridColumn.VisibilityProperty, new Binding(nameof(ColumnBase.Visible)) { Source = c, Converter = new BooleanToVisibilityConverter() });

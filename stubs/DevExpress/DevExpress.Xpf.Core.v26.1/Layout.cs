@@ -70,6 +70,8 @@ namespace DevExpress.Xpf.Docking
         });
         public LayoutGroup LayoutRoot { get => (LayoutGroup)GetValue(LayoutRootProperty); set => SetValue(LayoutRootProperty, value); }
 
+        public DockLayoutManager() { Focusable = false; }
+
         protected override IEnumerator LogicalChildren => Dp.Children(base.LogicalChildren, new[] { LayoutRoot });
 
         protected override void OnInitialized(System.EventArgs e)
