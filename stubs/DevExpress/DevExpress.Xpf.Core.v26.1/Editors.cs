@@ -330,13 +330,20 @@ namespace DevExpress.Xpf.Editors
             ShowItems();
         }
 
+        /// <summary>Shows the rows in the template's lists; the edit value stays, and picks its row among them.</summary>
         void ShowItems()
         {
+            if (selecting) return;
             var items = ItemsSource as IEnumerable ?? Items;
             bool isChecked = StyleSettings is CheckedComboBoxStyleSettings;
-            if (combo != null) { combo.ItemsSource = items; combo.Visibility = isChecked ? Visibility.Collapsed : Visibility.Visible; }
-            if (checkList != null) { checkList.ItemsSource = items; checkList.Visibility = isChecked ? Visibility.Visible : Visibility.Collapsed; }
-            ShowChecked();
+            selecting = true;
+            try
+            {
+                if (combo != null) { combo.ItemsSource = items; combo.Visibility = isChecked ? Visibility.Collapsed : Visibility.Visible; }
+                if (checkList != null) { checkList.ItemsSource = items; checkList.Visibility = isChecked ? Visibility.Visible : Visibility.Collapsed; }
+            }
+            finally { selecting = false; }
+            SelectEditValue();
         }
 
         void ShowChecked()
@@ -382,12 +389,17 @@ namespace DevExpress.Xpf.Editors
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
-            if (selecting) return;
+            if (!selecting) SelectEditValue();
+        }
+
+        /// <summary>Selects the row whose value is the edit value.</summary>
+        void SelectEditValue()
+        {
             selecting = true;
             try
             {
                 var rows = Rows;
-                var item = rows.FirstOrDefault(i => Equals(ValueOf(i), newValue));
+                var item = rows.FirstOrDefault(i => Equals(ValueOf(i), EditValue));
                 SelectedItem = item;
                 SelectedIndex = rows.IndexOf(item);
             }

@@ -163,7 +163,7 @@ namespace DevExpress.Xpf.Grid
         void OnRowsDoubleClick(object sender, MouseButtonEventArgs e)
         {
             var row = RowElementOf(e.OriginalSource as DependencyObject);
-            if (row != null) RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs { HitInfo = HitInfo(HandleOf(row.Item)), Source = this });
+            if (row != null) RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs { HitInfo = HitInfo(HandleOf(row.Item)) });
         }
 
         /// <summary>Whether the field at <paramref name="path"/> of the item's row can be written.</summary>
