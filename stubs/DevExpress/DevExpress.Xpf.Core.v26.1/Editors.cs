@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.Xpf.Editors (not served by any package registry): data editors that keep
 // their edit value and raise the change events the project handles, with only the members the
-// project uses. They draw nothing of their own.
+// project uses. Each is drawn by a plain template (Themes/Generic.xaml) of the WPF control that does
+// the same job (text box, spin buttons, combo or check list, check box, password box, progress bar,
+// slider), bound to the editor's own values; a fly-out shows its content in a popup while open.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +67,7 @@ namespace DevExpress.Xpf.Editors
         public event EditValueChangedEventHandler EditValueChanged;
         public event EditValueChangingEventHandler EditValueChanging { add => AddHandler(EditValueChangingEvent, value); remove => RemoveHandler(EditValueChangingEvent, value); }
         public event ValidationEventHandler Validate;
-        /// <summary>Lets a handler set the text shown for a value; the stand-in shows no text, so nothing raises it.</summary>
+        /// <summary>Lets a handler set the text shown for a value; the stand-in shows the value's own text, so nothing raises it.</summary>
         public event CustomDisplayTextEventHandler CustomDisplayText;
 
         static object CoerceEditValue(DependencyObject d, object value)
@@ -88,6 +90,15 @@ namespace DevExpress.Xpf.Editors
         /// <summary>Lets a derived editor keep its own typed value in step with the edit value.</summary>
         protected virtual void OnEditValueChanged(object oldValue, object newValue) { }
 
+        /// <summary>The editor is no tab stop of its own: focus goes on to the control of its template.</summary>
+        static BaseEdit() => IsTabStopProperty.OverrideMetadata(typeof(BaseEdit), new FrameworkPropertyMetadata(false));
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (e.OriginalSource == this) MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.First));
+        }
+
         /// <summary>Runs the <see cref="Validate"/> handlers on the edit value; false when one refuses it.</summary>
         public bool DoValidate()
         {
@@ -104,8 +115,11 @@ namespace DevExpress.Xpf.Editors
     {
     }
 
+    /// <summary>A text box on <see cref="Text"/>, which follows the edit value.</summary>
     public class TextEdit : TextEditBase
     {
+        static TextEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(TextEdit), new FrameworkPropertyMetadata(typeof(TextEdit)));
+
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(TextEdit),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
         public static readonly DependencyProperty MaskProperty = Dp.Reg<TextEdit, string>(nameof(Mask));
@@ -140,9 +154,12 @@ namespace DevExpress.Xpf.Editors
         {
             if (syncing) return;
             syncing = true;
-            try { Text = newValue is IFormattable f && DisplayFormatString != null ? f.ToString(DisplayFormatString, null) : newValue?.ToString(); }
+            try { Text = newValue is IFormattable f && DisplayFormat != null ? f.ToString(DisplayFormat, MaskCulture) : newValue?.ToString(); }
             finally { syncing = false; }
         }
+
+        /// <summary>The format the value is shown in.</summary>
+        protected virtual string DisplayFormat => DisplayFormatString;
     }
 
     public class ButtonEdit : TextEdit
@@ -163,6 +180,15 @@ namespace DevExpress.Xpf.Editors
     /// <see cref="Increment"/> within <see cref="MinValue"/> and <see cref="MaxValue"/>.</summary>
     public class SpinEdit : ButtonEdit
     {
+        static SpinEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(SpinEdit), new FrameworkPropertyMetadata(typeof(SpinEdit)));
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("PART_SpinUp") is ButtonBase up) up.Click += (s, e) => { if (!IsReadOnly) DoSpin(true); };
+            if (GetTemplateChild("PART_SpinDown") is ButtonBase down) down.Click += (s, e) => { if (!IsReadOnly) DoSpin(false); };
+        }
+
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(nameof(Value), typeof(decimal), typeof(SpinEdit),
             new FrameworkPropertyMetadata(0m, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((SpinEdit)d).EditValue = e.NewValue));
         public static readonly DependencyProperty MinValueProperty = Dp.Reg<SpinEdit, decimal?>(nameof(MinValue));
@@ -209,6 +235,12 @@ namespace DevExpress.Xpf.Editors
             new FrameworkPropertyMetadata(default(DateTime), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).EditValue = e.NewValue));
         public DateTime DateTime { get => (DateTime)GetValue(DateTimeProperty); set => SetValue(DateTimeProperty, value); }
 
+        /// <summary>A date (or time) typed in the text box, read in the mask's culture; null while it is no date.</summary>
+        protected override object TextToEditValue(string text)
+            => DateTime.TryParse(text, MaskCulture, System.Globalization.DateTimeStyles.None, out var d) ? d : (object)null;
+
+        protected override string DisplayFormat => DisplayFormatString ?? (MaskType == MaskType.DateTime || MaskUseAsDisplayFormat ? Mask : null);
+
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
@@ -236,11 +268,11 @@ namespace DevExpress.Xpf.Editors
     /// (or the item itself) is the edit value.</summary>
     public class ComboBoxEdit : ButtonEdit
     {
-        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEdit, object>(nameof(ItemsSource));
+        public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<ComboBoxEdit, object>(nameof(ItemsSource), null, (d, e) => ((ComboBoxEdit)d).ShowItems());
         public static readonly DependencyProperty DisplayMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(DisplayMember));
         public static readonly DependencyProperty ValueMemberProperty = Dp.Reg<ComboBoxEdit, string>(nameof(ValueMember));
         public static readonly DependencyProperty AutoCompleteProperty = Dp.Reg<ComboBoxEdit, bool>(nameof(AutoComplete));
-        public static readonly DependencyProperty StyleSettingsProperty = Dp.Reg<ComboBoxEdit, BaseItemsStyleSettings>(nameof(StyleSettings));
+        public static readonly DependencyProperty StyleSettingsProperty = Dp.Reg<ComboBoxEdit, BaseItemsStyleSettings>(nameof(StyleSettings), null, (d, e) => ((ComboBoxEdit)d).ShowItems());
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(ComboBoxEdit),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((ComboBoxEdit)d).OnSelectedItemChanged()));
         public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register(nameof(SelectedIndex), typeof(int), typeof(ComboBoxEdit),
@@ -262,7 +294,7 @@ namespace DevExpress.Xpf.Editors
 
         public PopupCloseMode PopupCloseMode { get; protected set; }
 
-        /// <summary>Called when the drop-down closes; the stand-in opens none, so nothing calls it on its own.</summary>
+        /// <summary>Called when the template's drop-down closes.</summary>
         protected virtual void OnPopupClosed() { }
 
         /// <summary>Takes the value chosen in the drop-down; the stand-in's selection is the value already.</summary>
@@ -272,6 +304,60 @@ namespace DevExpress.Xpf.Editors
         public event ProcessNewValueEventHandler ProcessNewValue;
 
         bool selecting;
+        ComboBox combo;
+        ListBox checkList;
+
+        static ComboBoxEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(ComboBoxEdit), new FrameworkPropertyMetadata(typeof(ComboBoxEdit)));
+
+        /// <summary>The template's combo box (single value) and check list (checked style: the edit value is the list of checked values).</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            combo = GetTemplateChild("PART_Combo") as ComboBox;
+            checkList = GetTemplateChild("PART_CheckList") as ListBox;
+            if (combo != null)
+            {
+                combo.DropDownOpened += (s, e) => combo.Items.Refresh();
+                combo.DropDownClosed += (s, e) => OnPopupClosed();
+            }
+            if (checkList != null) checkList.SelectionChanged += (s, e) =>
+            {
+                if (selecting) return;
+                selecting = true;
+                try { EditValue = checkList.SelectedItems.Cast<object>().Select(ValueOf).ToList(); }
+                finally { selecting = false; }
+            };
+            ShowItems();
+        }
+
+        /// <summary>Shows the rows in the template's lists; the edit value stays, and picks its row among them.</summary>
+        void ShowItems()
+        {
+            if (selecting) return;
+            var items = ItemsSource as IEnumerable ?? Items;
+            bool isChecked = StyleSettings is CheckedComboBoxStyleSettings;
+            selecting = true;
+            try
+            {
+                if (combo != null) { combo.ItemsSource = items; combo.Visibility = isChecked ? Visibility.Collapsed : Visibility.Visible; }
+                if (checkList != null) { checkList.ItemsSource = items; checkList.Visibility = isChecked ? Visibility.Visible : Visibility.Collapsed; }
+            }
+            finally { selecting = false; }
+            SelectEditValue();
+        }
+
+        void ShowChecked()
+        {
+            if (checkList == null || !(StyleSettings is CheckedComboBoxStyleSettings)) return;
+            bool was = selecting;
+            selecting = true;
+            try
+            {
+                checkList.SelectedItems.Clear();
+                foreach (var row in SelectedItems) checkList.SelectedItems.Add(row);
+            }
+            finally { selecting = was; }
+        }
 
         IList<object> Rows => ((ItemsSource as IEnumerable) ?? Items).Cast<object>().ToList();
 
@@ -303,16 +389,22 @@ namespace DevExpress.Xpf.Editors
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
-            if (selecting) return;
+            if (!selecting) SelectEditValue();
+        }
+
+        /// <summary>Selects the row whose value is the edit value.</summary>
+        void SelectEditValue()
+        {
             selecting = true;
             try
             {
                 var rows = Rows;
-                var item = rows.FirstOrDefault(i => Equals(ValueOf(i), newValue));
+                var item = rows.FirstOrDefault(i => Equals(ValueOf(i), EditValue));
                 SelectedItem = item;
                 SelectedIndex = rows.IndexOf(item);
             }
             finally { selecting = false; }
+            ShowChecked();
         }
     }
 
@@ -339,6 +431,13 @@ namespace DevExpress.Xpf.Editors
 
         public event EventHandler<AutoSuggestEditQuerySubmittedEventArgs> QuerySubmitted;
         public event EventHandler<AutoSuggestEditSuggestionChosenEventArgs> SuggestionChosen;
+
+        /// <summary>Enter submits the typed text as the query.</summary>
+        protected override void OnKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Key == System.Windows.Input.Key.Enter) QuerySubmitted?.Invoke(this, new AutoSuggestEditQuerySubmittedEventArgs(Text));
+        }
     }
 
     public enum PasswordStrength { Weak, Fair, Medium, Good, Strong, Minimum }
@@ -356,10 +455,25 @@ namespace DevExpress.Xpf.Editors
 
         public event EventHandler<PasswordStrengthEventArgs> PasswordStrength;
 
+        PasswordBox box;
+
+        static PasswordBoxEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(PasswordBoxEdit), new FrameworkPropertyMetadata(typeof(PasswordBoxEdit)));
+
+        /// <summary>The template's password box (a PasswordBox cannot be bound): kept in step with <see cref="Password"/>.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            box = GetTemplateChild("PART_Password") as PasswordBox;
+            if (box == null) return;
+            box.Password = Password ?? string.Empty;
+            box.PasswordChanged += (s, e) => Password = box.Password;
+        }
+
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
             base.OnEditValueChanged(oldValue, newValue);
             Password = newValue as string;
+            if (box != null && box.Password != (Password ?? string.Empty)) box.Password = Password ?? string.Empty;
             PasswordStrength?.Invoke(this, new PasswordStrengthEventArgs(Password));
         }
     }
@@ -373,6 +487,8 @@ namespace DevExpress.Xpf.Editors
 
     public class CheckEdit : BaseEdit
     {
+        static CheckEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(CheckEdit), new FrameworkPropertyMetadata(typeof(CheckEdit)));
+
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register(nameof(IsChecked), typeof(bool?), typeof(CheckEdit),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).EditValue = e.NewValue));
         public static readonly DependencyProperty ContentProperty = Dp.Reg<CheckEdit, object>(nameof(Content));
@@ -409,6 +525,8 @@ namespace DevExpress.Xpf.Editors
 
     public class ProgressBarEdit : RangeBaseEdit
     {
+        static ProgressBarEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(ProgressBarEdit), new FrameworkPropertyMetadata(typeof(ProgressBarEdit)));
+
         public static readonly DependencyProperty ContentProperty = Dp.Reg<ProgressBarEdit, object>(nameof(Content));
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
 
@@ -421,6 +539,8 @@ namespace DevExpress.Xpf.Editors
 
     public class TrackBarEdit : RangeBaseEdit
     {
+        static TrackBarEdit() => DefaultStyleKeyProperty.OverrideMetadata(typeof(TrackBarEdit), new FrameworkPropertyMetadata(typeof(TrackBarEdit)));
+
         public static readonly DependencyProperty SmallStepProperty = Dp.Reg<TrackBarEdit, double>(nameof(SmallStep), 1d);
         public static readonly DependencyProperty IsSnapToTickEnabledProperty = Dp.Reg<TrackBarEdit, bool>(nameof(IsSnapToTickEnabled));
 
@@ -484,9 +604,11 @@ namespace DevExpress.Xpf.Editors
 
 namespace DevExpress.Xpf.Editors.Settings
 {
-    /// <summary>Describes the editor a grid column or bar item uses.</summary>
-    public class BaseEditSettings : DependencyObject
+    /// <summary>Describes the editor a grid column or bar item uses. A freezable, so that set on its column
+    /// or item it takes that as inheritance context and its bindings read the view's DataContext.</summary>
+    public class BaseEditSettings : Freezable
     {
+        protected override Freezable CreateInstanceCore() => (Freezable)Activator.CreateInstance(GetType());
     }
 
     public class TextEditSettings : BaseEditSettings
@@ -537,9 +659,11 @@ namespace DevExpress.Xpf.Editors.Flyout
         public bool ShowIndicator { get => (bool)GetValue(ShowIndicatorProperty); set => SetValue(ShowIndicatorProperty, value); }
     }
 
-    /// <summary>Content shown beside <see cref="PlacementTarget"/> while <see cref="IsOpen"/>; raises Opened and Closing.</summary>
+    /// <summary>Content shown in a popup beside <see cref="PlacementTarget"/> while <see cref="IsOpen"/>; raises Opened and Closing.</summary>
     public class FlyoutControl : ContentControl
     {
+        static FlyoutControl() => DefaultStyleKeyProperty.OverrideMetadata(typeof(FlyoutControl), new FrameworkPropertyMetadata(typeof(FlyoutControl)));
+
         public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(FlyoutControl),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((FlyoutControl)d).OnIsOpenChanged((bool)e.NewValue)));
         public static readonly DependencyProperty PlacementTargetProperty = Dp.Reg<FlyoutControl, UIElement>(nameof(PlacementTarget));
@@ -566,9 +690,9 @@ namespace DevExpress.Xpf.Editors.Flyout
 
 namespace DevExpress.Xpf.Editors
 {
-    /// <summary>The search box of a grid view: the text it filters the rows by.</summary>
-    public class SearchControl : System.Windows.Controls.Control
+    /// <summary>The search box of a grid view: a text box whose text filters the rows.</summary>
+    public class SearchControl : TextBox
     {
-        public string SearchText { get; set; }
+        public string SearchText { get => Text; set => Text = value ?? string.Empty; }
     }
 }
