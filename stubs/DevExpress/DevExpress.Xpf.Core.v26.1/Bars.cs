@@ -333,6 +333,15 @@ namespace DevExpress.Xpf.Ribbon
         void OnApplicationMenuChanged(object menu)
         {
             menuTab.Content = menu;
+            if (menu is BackstageViewControl backstage)
+            {
+                tabs.SelectionChanged += (s, e) => { if (ReferenceEquals(e.OriginalSource, tabs)) backstage.IsOpen = tabs.SelectedItem == menuTab; };
+                backstage.IsOpenChanged += (s, e) =>
+                {
+                    if (backstage.IsOpen) tabs.SelectedItem = menuTab;
+                    else if (tabs.SelectedItem == menuTab) tabs.SelectedItem = tabs.Items.OfType<TabItem>().FirstOrDefault(t => t.Tag is RibbonPage);
+                };
+            }
             if (menu == null) tabs.Items.Remove(menuTab);
             else if (!tabs.Items.Contains(menuTab)) tabs.Items.Insert(0, menuTab);
         }
@@ -449,8 +458,26 @@ namespace DevExpress.Xpf.Ribbon
 
     /// <summary>The backstage: its tab items as tabs, its button items as buttons in the same strip.</summary>
     [ContentProperty(nameof(Items))]
+    /// <summary>The backstage: its tabs and buttons; open while the ribbon's "File" tab is selected.</summary>
     public class BackstageViewControl : TabControl
     {
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(nameof(IsOpen), typeof(bool), typeof(BackstageViewControl),
+            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BackstageViewControl)d).IsOpenChanged?.Invoke(d, EventArgs.Empty)));
+        public bool IsOpen { get => (bool)GetValue(IsOpenProperty); set => SetValue(IsOpenProperty, value); }
+        /// <summary>The index among the tabs only, the buttons not counted.</summary>
+        public static readonly DependencyProperty SelectedTabIndexProperty = DependencyProperty.Register(nameof(SelectedTabIndex), typeof(int), typeof(BackstageViewControl),
+            new FrameworkPropertyMetadata(0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BackstageViewControl)d).SelectTab((int)e.NewValue)));
+        public int SelectedTabIndex { get => (int)GetValue(SelectedTabIndexProperty); set => SetValue(SelectedTabIndexProperty, value); }
+        internal event EventHandler IsOpenChanged;
+
+        void SelectTab(int index) { var tab = Items.OfType<TabItem>().ElementAtOrDefault(index); if (tab != null) SelectedItem = tab; }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (SelectedItem is TabItem tab) SelectedTabIndex = Items.OfType<TabItem>().ToList().IndexOf(tab);
+        }
+
         protected override bool IsItemItsOwnContainerOverride(object item) => item is UIElement;
     }
 
