@@ -67,6 +67,7 @@ namespace FENTATIA.Model.Installation
             Document = new InstallationDocument();
             CurrentToolVersion = new UWP3Version();
             CommunicationManager.CommunicationChanged += OnCommunicationChanged;
+            FENTATIA.Remote.TcpClients.DispatcherClientFactory.GetRemoteDispatcherClient().DataReceived += OnDispatcherDataReceived;
         }
 
         public static Installation GetInstance()
@@ -357,10 +358,10 @@ namespace FENTATIA.Model.Installation
         public bool UseSecureUpdateForOldFirmware { get; set; }
 
         /// <summary>
-        /// The connected controller is a secure edition (its part number ends in "SE"); its
-        /// firmware images are kept in the FirmwareSE folder. False before any controller data.
+        /// The controller is reached over the secure (TLS) connection, as a secure edition is; its
+        /// firmware images are kept in the FirmwareSE folder.
         /// </summary>
-        public bool IsControllerSecure => FENTATIA.Model.CtrlManager.CtrlManager.Instance.GetCtrlData()?.System?.GetIsSecureEdition() ?? false;
+        public bool IsControllerSecure => CommunicationManager.IsSecureConnection;
 
         /// <summary>
         /// A tool release that must be installed before the controller's firmware may be updated; the null
@@ -438,6 +439,17 @@ namespace FENTATIA.Model.Installation
                 IsGetInfoReceived = false;
             else if (e.Command is FENTATIA.IO.RemoteCommands.Controller.Controller_GetInfo)
                 IsGetInfoReceived = true;
+        }
+
+        /// <summary>
+        /// The controller's protection state, as it answers the protection request or a change of
+        /// it, is announced for the password views.
+        /// </summary>
+        private void OnDispatcherDataReceived(object sender, FENTATIA.Remote.TcpClients.Dispatcher.Events.DispatcherDataReceiveArgs e)
+        {
+            if (e.Message?.body is FENTATIA.Remote.Live.MessageBodies.MsgBodyLiveGetProtection p)
+                FactoryEventService.GetEventService().Publish(new InstallationCommunicationChangedEvent(
+                    InstallationCommunicationChangedEvent.TypeEnum.Protection, p.WrongPassword, p.ProtectedWithPassword, p.ProtectionFlags, p.Action));
         }
 
         #endregion

@@ -54,12 +54,15 @@ namespace FENTATIA.IO.RemoteCommands.Configuration
         }
 
         /// <summary>
-        /// The four flags are not applied; the masks keep their zero defaults, NoSubnets and None,
-        /// until they are set.
+        /// Wired are the Smart-Dupline, Dupline and car-park subnets; wireless the WiDup ones.
         /// </summary>
         public SubnetConfigOptions(Boolean executeWiredConfig, Boolean executeWirelessConfig, Boolean forceWiredConfig, Boolean forceWirelessConfig)
         {
             SubnetProgramFilter = "";
+            if (executeWiredConfig) SubnetToProgram |= ProgramFlags.SmartSubnet | ProgramFlags.DuplineSubnet | ProgramFlags.CarParkSubnet;
+            if (executeWirelessConfig) SubnetToProgram |= ProgramFlags.WiDupSubnetRadio | ProgramFlags.WiDupSubnetFunctional;
+            if (forceWiredConfig) SubnetOptions |= OptionFlags.ForceSmart | OptionFlags.ForceDupline | OptionFlags.ForceCarPark;
+            if (forceWirelessConfig) SubnetOptions |= OptionFlags.ForceWiDupRadio;
         }
     }
 

@@ -75,7 +75,7 @@ namespace FENTATIA.UI.Controls.CompileDownload
                 BaseEventFilter.FilterRules.Match);
 
             _observerControllerStatusInfoEventModelId = EvtService.Subscribe(ObservedEvent,
-                "FENTATIA.IO.Events.ControllerStatusInfoEventModel",
+                ControllerStatusInfoEventModel.Name,
                 BaseEventFilter.FilterRules.Match);
 
             // Asks the controller for its info at construction. ControllerStatusInfoEventModel

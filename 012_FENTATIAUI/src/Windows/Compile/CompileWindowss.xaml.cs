@@ -24,6 +24,10 @@ namespace FENTATIA.UI.Windows.Compile
             InitializeComponent();
 
             DataContext = ucCompileDownload.ViewModel;
+            ucCompileDownload.ViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "IsDone" && ucCompileDownload.ViewModel.IsDone) Close();
+            };
 
             if (whichTabShow.Equals("showcompilingtab"))
             {

@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
       // OnBeforeShow never adds them back, so the page gets no controller events after it has been
       // hidden once.
       _eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(OnEventPublished, ControllerConnectionStatusEventModel.Name);
-      _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, "FENTATIA.IO.Events.ControllerStatusInfoEventModel");
+      _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, ControllerStatusInfoEventModel.Name);
 
     }
 

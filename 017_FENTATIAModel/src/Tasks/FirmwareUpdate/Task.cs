@@ -23,9 +23,9 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
 {
     public class Task:BaseTask
     {
-        private static IRemoteDispatcherClient RemoteDispatcher
+        private static IRemoteDispatcherTlsClient RemoteDispatcher
         {
-            get { return DispatcherClientFactory.GetRemoteDispatcherClient(); }
+            get { return DispatcherClientFactory.GetTlsRemoteDispatcherClient(); }
         }
 
         private static FENTATIA.Model.Installation.Installation CurrInstallation

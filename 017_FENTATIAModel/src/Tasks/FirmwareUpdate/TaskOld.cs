@@ -1,18 +1,26 @@
 using System.IO;
+using FENTATIA.IO;
+using FENTATIA.IO.Extensions;
+using FENTATIA.IO.RemoteCommands.Controller;
+using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.Localization;
 using FENTATIA.Model.Helpers;
+using UpgradeStates = FENTATIA.IO.RemoteCommands.Notifications.Notify_ControllerUpgrade.ControllerUpgradeStates;
 
 namespace FENTATIA.Model.Tasks.FirmwareUpdate
 {
     /// <summary>
-    /// The firmware update of a controller that is not a secure edition and does not take the
-    /// secure update: the user picks the image and the controller manager runs its own firmware
-    /// sequence (prepare space, transfer the image, start the upgrade, wait for the reboot).
+    /// The firmware update of a controller reached without the secure connection: the user picks
+    /// the image, which goes to the controller over the installation's connection
+    /// (Controller_SystemUpgrade); the controller's upgrade notifications then lead the task through
+    /// the update to the reboot step.
     /// </summary>
     public class TaskOld : BaseTask
     {
         public const string ACT_ImageSelection = "ImageSelection";
+        public const string ACT_Download = "Download";
         public const string ACT_Update = "Update";
+        public const string ACT_Reboot = "Reboot";
 
         public TaskOld() : base("FwUpgradeOld", 700, true)
         {
@@ -24,7 +32,9 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             Labels.Title = Localization.OldKeys.Task.FirmwareUpdate.Title.Localize();
 
             AddActivity(CreateActivity(ACT_ImageSelection, Localization.OldKeys.Task.FirmwareUpdate.ACTImageSelection.Localize(), 0));
-            AddActivity(CreateActivity(ACT_Update, Localization.OldKeys.Task.FirmwareUpdate.ACTUpdate.Localize(), 1));
+            AddActivity(CreateActivity(ACT_Download, Localization.OldKeys.Task.FirmwareUpdate.ACTDownload.Localize(), 1));
+            AddActivity(CreateActivity(ACT_Update, Localization.OldKeys.Task.FirmwareUpdate.ACTUpdate.Localize(), 2));
+            AddActivity(CreateActivity(ACT_Reboot, Localization.OldKeys.Task.FirmwareUpdate.ACTReboot.Localize(), 3));
 
             CurrentState = StatesEnum.Waiting;
         }
@@ -50,22 +60,64 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
                 return;
             }
 
-            SwitchToActivity(ACT_Update, StatesEnum.Running, StatesEnum.Terminated);
-            OnNotifyStateChanged();
+            SwitchToActivity(ACT_Download, StatesEnum.Running, StatesEnum.Terminated);
+            Installation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_ControllerSystemUpgrade(Path.GetFileName(fwFilePath), fwFilePath));
+        }
 
-            if (!Model.CtrlManager.CtrlManager.Instance.TaskFwUpgrade(fwFilePath))
+        protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
+        {
+            if (_currentActivityName == null || _currentActivityName == ACT_ImageSelection || CurrentActivity.CurrentState.IsInErrorOrWarning())
             {
-                CurrentActivity.CurrentState |= StatesEnum.Error;
-                CurrentState = StatesEnum.Terminated | StatesEnum.Error;
-                CurrentActivity.AddErrorMessage(Localization.Keys.Controller.UserMessages.Warnings.NotConnected);
-                OnNotifyStateChanged();
                 return;
             }
 
-            // The controller manager goes on with the upgrade on its own and reports its steps.
-            CurrentActivity.CurrentState = StatesEnum.Terminated;
-            CurrentActivity.Percentage = 100;
-            CurrentState = StatesEnum.Terminated;
+            if (e.State != CommunicationManagerEventArgs.States.Connected)
+            {
+                // The connection lost before the reboot step ends the update.
+                if (e.State == CommunicationManagerEventArgs.States.Disconnected || e.Command == null || e.Command is Controller_SystemUpgrade)
+                {
+                    Fail(e.HasErrors ? e.GetErrorsAsString() : Localization.Keys.Controller.UserMessages.Warnings.NotConnected.Localize());
+                }
+                return;
+            }
+
+            switch (e.Command)
+            {
+                case Notify_DownloadPercentage percentage when _currentActivityName == ACT_Download:
+                    CurrentActivity.Percentage = (int)percentage.Completion;
+                    OnNotifyStateChanged();
+                    break;
+                case Controller_SystemUpgrade _:
+                    SwitchToActivity(ACT_Update, StatesEnum.Running, StatesEnum.Terminated);
+                    break;
+                case Notify_ControllerUpgrade upgrade:
+                    if (upgrade.CurrentState >= UpgradeStates.DownloadError)
+                    {
+                        Fail(upgrade.GetMessage());
+                        return;
+                    }
+
+                    if (upgrade.CurrentState >= UpgradeStates.DownloadExecuted)
+                    {
+                        SwitchToActivity(upgrade.CurrentState == UpgradeStates.Reboot ? ACT_Reboot : ACT_Update, StatesEnum.Running, StatesEnum.Terminated);
+                    }
+                    CurrentActivity.AddInfoMessage(upgrade.CurrentState.Localize());
+                    if (upgrade.CurrentState == UpgradeStates.Reboot)
+                    {
+                        CurrentState = StatesEnum.Terminated;
+                        CurrentActivity.Percentage = 100;
+                        Stop();
+                    }
+                    OnNotifyStateChanged();
+                    break;
+            }
+        }
+
+        private void Fail(string message)
+        {
+            CurrentActivity.CurrentState |= StatesEnum.Error;
+            CurrentState = StatesEnum.Terminated | StatesEnum.Error;
+            CurrentActivity.AddErrorMessage(message);
             OnNotifyStateChanged();
         }
 

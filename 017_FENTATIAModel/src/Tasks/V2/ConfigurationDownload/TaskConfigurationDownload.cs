@@ -1,39 +1,33 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
-using FENTATIA.Model.CtrlManager.Download;
+using FENTATIA.IO;
+using FENTATIA.IO.RemoteCommands.Configuration;
+using FENTATIA.IO.RemoteCommands.Notifications;
+using FENTATIA.IO.RemoteCommands.Notifications.Configuration;
 using FENTATIA.Model.Extensions;
 
 namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
 {
     /// <summary>
-    /// Writes the current configuration to the connected controller through the controller
-    /// manager's download sequence (transfer, then activation), programming the module families the
-    /// start parameters choose. CurrentStep tells where the run is: gathering, downloading, then
-    /// running once the controller took the configuration. Each step is notified with a
-    /// DownloadStateChangedEventArgs carrying the state of every module to program.
+    /// Writes the saved configuration to the connected controller over the installation's
+    /// connection (Configuration_Download, programming the module families the start parameters
+    /// choose), then follows the controller's replies: downloading until it took the file,
+    /// programming while it reports each module's state (the car-park modules last, as extended
+    /// programming), running once it reports the configuration completed. Each step is notified
+    /// with a DownloadStateChangedEventArgs carrying the state of every module to program.
     /// </summary>
     public class TaskConfigurationDownload : BaseTask
     {
+        private IList<DownloadItem> _items;
+        private bool _isTransferred;
+
         public TaskConfigurationDownload() : base("TASK_CONFIGURATION_DOWNLOAD", 180, true)
         {
+            // The download view starts every run on the one instance it initialised.
+            IsReleaseResourcesOnStop = false;
         }
 
         public DownloadSteps CurrentStep { get; private set; }
-
-        /// <summary>
-        /// Wired modules are the Smart-Dupline ones; wireless are Widup and radio (the EEPROM
-        /// flags of DownloadFlagEnum).
-        /// </summary>
-        public static DownloadFlagEnum GetDownloadFlags(StartParameters parameters)
-        {
-            var flags = DownloadFlagEnum.D00None;
-            if (parameters.DownloadConfigProgramWiredModules || parameters.ForceProgramWiredModules)
-                flags |= DownloadFlagEnum.D02WriteEepromSmart;
-            if (parameters.DownloadConfigProgramWirelessModules || parameters.ForceProgramWirelessModules)
-                flags |= DownloadFlagEnum.D03WriteEepromWidup | DownloadFlagEnum.D04WriteEepromRadio;
-            return flags;
-        }
 
         protected override void OnStart(BaseTaskParameters parameters)
         {
@@ -43,24 +37,125 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
                 return;
             }
 
-            var items = GetDownloadItems(startParameters);
-            NotifyStep(DownloadSteps.GatheringMissingInfo, StatesEnum.Running, items);
-            var flags = GetDownloadFlags(startParameters);
-            Task.Factory.StartNew(() =>
+            _isTransferred = false;
+            _items = GetDownloadItems(startParameters);
+            NotifyStep(DownloadSteps.GatheringMissingInfo, StatesEnum.Running);
+            var download = (Configuration_Download)CommunicationManagerFactory.GetCommand_ConfigurationDownload(startParameters.ConfigurationSavedPath, startParameters.ConfigurationGuid);
+            download.SubnetConfigOption = new SubnetConfigOptions(startParameters.DownloadConfigProgramWiredModules, startParameters.DownloadConfigProgramWirelessModules,
+                startParameters.ForceProgramWiredModules, startParameters.ForceProgramWirelessModules);
+            if (startParameters.ForceLiveDataRefresh)
             {
-                NotifyStep(DownloadSteps.Downloading, StatesEnum.Running, items);
-                if (!Model.CtrlManager.CtrlManager.Instance.TaskDownload((int)flags))
+                download.SubnetConfigOption.SubnetOptions |= SubnetConfigOptions.OptionFlags.ForceLiveDataRefresh;
+            }
+
+            // A partial reprogramming names the chosen modules; an empty query programs them all.
+            download.ModulesQuery = startParameters.ParzialReprogramEnabled
+                ? startParameters.ModulesToProgram.Distinct().Select(uid => uid.ToString()).ToList()
+                : new List<string>();
+            NotifyStep(DownloadSteps.Downloading, StatesEnum.Running);
+            Installation.CommunicationManager.SendCommand(download);
+        }
+
+        protected override void OnCommunicationChanged(object sender, CommunicationManagerEventArgs e)
+        {
+            if (_items == null)
+            {
+                return;
+            }
+
+            if (e.State == CommunicationManagerEventArgs.States.Connected)
+            {
+                if (e.Command is Configuration_Download)
                 {
-                    SetItemsState(items, DownloadItemState.Error);
-                    NotifyStep(DownloadSteps.Running, StatesEnum.Error, items);
-                    Error(new BaseTaskParameters { Message = "Configuration download failed" });
-                    return;
+                    _isTransferred = true;
+                    NotifyStep(DownloadSteps.Programming, StatesEnum.Running);
+                }
+                else if (_isTransferred && e.Command is Notify_ConfigurationState state)
+                {
+                    OnConfigurationState(state);
+                }
+            }
+            // Another command's failure is not the download's.
+            else if (e.State == CommunicationManagerEventArgs.States.Disconnected || e.Command == null || e.Command is Configuration_Download)
+            {
+                Fail(e.HasErrors ? e.GetErrorsAsString() : "Controller disconnected");
+            }
+        }
+
+        private void OnConfigurationState(Notify_ConfigurationState state)
+        {
+            foreach (var device in state.ProgramDeviceStates)
+            {
+                var item = _items.FirstOrDefault(i => i.UId == device.DeviceId);
+                if (item == null)
+                {
+                    item = new DownloadItem { UId = device.DeviceId, OwnerUId = device.OwnerId == ProgramDeviceState.InvalidOwnerId ? device.DeviceId : device.OwnerId };
+                    _items.Add(item);
                 }
 
-                SetItemsState(items, DownloadItemState.Completed);
-                NotifyStep(DownloadSteps.Running, StatesEnum.Terminated, items);
-                Stop(null);
-            });
+                item.State = GetItemState(device.State);
+            }
+
+            switch (state.ConfigurationState)
+            {
+                case ConfigurationStates.WiredConfiguration:
+                case ConfigurationStates.WirelessConfiguration:
+                case ConfigurationStates.MixedConfiguration:
+                    var carPark = state.ProgramDeviceStates.Where(d => d.DeviceFlag.HasFlag(DeviceFlags.IsModule | DeviceFlags.IsCarpark)).ToList();
+                    // The car-park modules are programmed once every other device is done.
+                    if (carPark.Any() && state.ProgramDeviceStates.Except(carPark).All(d => d.State >= DeviceState.ConfiguredOk))
+                    {
+                        CurrentStep = DownloadSteps.ExtendedProgramming;
+                        OnNotifyStateChanged(new DownloadStateChangedEventArgs(CurrentStep, StatesEnum.Running, _items)
+                        {
+                            CarParkModulesProgrammed = carPark.Count(d => d.State == DeviceState.ConfiguredOk || d.State == DeviceState.ConfiguredWithErrors),
+                            CarParkModulesToProgram = carPark.Count
+                        });
+                    }
+                    else
+                    {
+                        NotifyStep(DownloadSteps.Programming, StatesEnum.Running);
+                    }
+                    break;
+                case ConfigurationStates.Completed:
+                case ConfigurationStates.StandardMode:
+                    NotifyStep(DownloadSteps.Running, StatesEnum.Terminated);
+                    _items = null;
+                    Stop(null);
+                    break;
+            }
+        }
+
+        private static DownloadItemState GetItemState(DeviceState state)
+        {
+            switch (state)
+            {
+                case DeviceState.Configuring:
+                    return DownloadItemState.Programming;
+                case DeviceState.ConfiguredOk:
+                    return DownloadItemState.Completed;
+                case DeviceState.ConfiguredWithErrors:
+                    return DownloadItemState.Error;
+                case DeviceState.NotPresent:
+                    return DownloadItemState.Warning;
+                default:
+                    return DownloadItemState.Waiting;
+            }
+        }
+
+        /// <summary>
+        /// Every module not programmed yet ends in error.
+        /// </summary>
+        private void Fail(string message)
+        {
+            foreach (var item in _items.Where(i => i.State != DownloadItemState.Completed))
+            {
+                item.State = DownloadItemState.Error;
+            }
+
+            NotifyStep(DownloadSteps.Running, StatesEnum.Error);
+            _items = null;
+            Error(new BaseTaskParameters { Message = message });
         }
 
         /// <summary>
@@ -77,18 +172,10 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
             }).ToList();
         }
 
-        private static void SetItemsState(IList<DownloadItem> items, DownloadItemState state)
-        {
-            foreach (var item in items)
-            {
-                item.State = state;
-            }
-        }
-
-        private void NotifyStep(DownloadSteps step, StatesEnum state, IList<DownloadItem> items)
+        private void NotifyStep(DownloadSteps step, StatesEnum state)
         {
             CurrentStep = step;
-            OnNotifyStateChanged(new DownloadStateChangedEventArgs(step, state, items));
+            OnNotifyStateChanged(new DownloadStateChangedEventArgs(step, state, _items));
         }
 
         protected override void OnError(BaseTaskParameters parameters) { }
@@ -101,6 +188,12 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
 
         protected override void OnResume(BaseTaskParameters parameters) { }
 
-        protected override void OnSchedulerElapsed() { }
+        protected override void OnSchedulerElapsed()
+        {
+            if (_items != null)
+            {
+                Fail("Timeout");
+            }
+        }
     }
 }
