@@ -66,6 +66,9 @@ namespace SxTOOL.Commands
                 case ToolVersionType.Dupline:
                     ListModelNames.Add(ModelNames.Boss24);
                     break;
+                case ToolVersionType.UWP3TOOL:
+                    ListModelNames.Add(ModelNames.UWP30RSEXXX);
+                    break;
             }
             DiscoveryManagerWindow discoveryManagerWindow = new DiscoveryManagerWindow(ListModelNames, DiscoverType.DuplineScan);
             discoveryManagerWindow.ShowDialog();

@@ -27,7 +27,7 @@ namespace FENTATIA.Tests.Model
     [Collection("DispatcherClients")]
     public class CarParkTaskTests
     {
-        private static string ReadFrame(Stream stream)
+        internal static string ReadFrame(Stream stream)
         {
             var text = new StringBuilder();
             var buffer = new byte[4096];

@@ -16,6 +16,10 @@ namespace FENTATIA.UI.Windows.DatabaseManager
             // The window binds to the view model owned by the hosted control, so both share one
             // instance.
             this.DataContext = this.ucBacnetManager.ViewModel;
+            this.ucBacnetManager.ViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "IsDone" && this.ucBacnetManager.ViewModel.IsDone) Close();
+            };
         }
         #endregion Constructor
     }

@@ -24,6 +24,10 @@ namespace FENTATIA.UI.Windows.DiscoveryManager
         {
             InitializeComponent();
             DataContext = UcDiscoveryManager.ViewModel;
+            UcDiscoveryManager.ViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(DiscoveryManagerViewModel.IsDone) && UcDiscoveryManager.ViewModel.IsDone) Close();
+            };
 
         }
 

@@ -13,6 +13,10 @@ namespace FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete
         public DatabaseDeleteDialog()
         {
             InitializeComponent();
+            ViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(ViewModel.IsDone) && ViewModel.IsDone) Dispatcher.BeginInvoke(new System.Action(Close));
+            };
         }
 
         /// <summary>
