@@ -327,7 +327,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// share the same identifier, and returns null if none matches.
         /// </summary>
         public OptionBase Get(OptionIdentifier optId) {
-            return Options.ToList().SingleOrDefault(o => o.Identifier == optId);
+            return Options.ToList().SingleOrDefault(o => optId.Equals(o.Identifier));
         }
 
         public IEnumerable<OptionBase> Options => OptionRepo.Options.OfType<OptionBase>();
