@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline
 
         protected override void OnInitProperties()
         {
-            ModuleHelper.CreateModuleProperties(this, ObjectTypes.ObjEnum.BDBINCON4, "StatusSmartDevice");
+            ModuleHelper.CreateModuleProperties(this, ObjectTypes.ObjEnum.BDBINCON8, "StatusSmartDevice");
         }
 
         /// <summary>

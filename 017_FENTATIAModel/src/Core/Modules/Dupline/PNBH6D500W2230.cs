@@ -34,7 +34,7 @@ internal class PNBH6D500W2230 : BaseDupline
     protected override void OnInitProperties()
     {
         this.CreateModuleProperties(
-            ObjectTypes.ObjEnum.BH4D230W2230,"StatusSmartDevice");
+            ObjectTypes.ObjEnum.BH6D500W2230,"StatusSmartDevice");
     }
 
     /// <summary>

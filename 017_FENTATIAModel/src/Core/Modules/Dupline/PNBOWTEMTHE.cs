@@ -22,8 +22,8 @@ internal class PNBOWTEMTHE : BaseDupline
     }
     
     /// <summary>
-    /// The part number begins with "BOW", but the property and signal object types below use the
-    /// BFWTEMTHE names.
+    /// The part number begins with "BOW", but the signal object types below use the BFWTEMTHE
+    /// names.
     /// </summary>
     protected override void OnInitModule()
     {
@@ -35,7 +35,7 @@ internal class PNBOWTEMTHE : BaseDupline
     protected override void OnInitProperties()
     {
         this.CreateModuleProperties(
-            ObjectTypes.ObjEnum.BFWTEMTHE,"StatusSmartDevice");
+            ObjectTypes.ObjEnum.BOWTEMTHE,"StatusSmartDevice");
     }
 
     /// <summary>
