@@ -12,7 +12,6 @@ namespace FENTATIA.Common
         public enum UsedEnum
         {
             NotUsed = 0, //not Used = 0 we need it when check flasgs
-            SerializeOnly = 0x0080, //module written into the configuration file although it is no network
 
             LogHystory = 1,
             LogEvent = 2,
@@ -37,6 +36,9 @@ namespace FENTATIA.Common
             LogRealTime = DcU_RealTime,
             // The name the main view's compile check gives the signals the configuration uses.
             CfgSignal = DcU_UsedSignals,
+            // The name the configuration file's writer gives the same flag: a module the compile
+            // found used signals on is written into the file although it is no network.
+            SerializeOnly = DcU_UsedSignals,
             // A smart module used only through a link (a linked temperature display), and a wireless
             // module that routes for others (BusSmart, BusWidup).
             USED_SMART = 0x2000,

@@ -1482,12 +1482,12 @@ namespace FENTATIA.Model.Project
             }
             foreach (var info in _dataAccessRepository.InfoList.Where(o => o.ObjectType == ElementEnum.ObjEnum.MODULE))
             {
-                var iMod = FactoryModule.GetNewModule(info.Tool.PartNumber, info.Id);
+                var iMod = FactoryModule.GetNewModule(info.Tool.PartNumber, info.Id, null);
                 if (iMod == null)
                 {
                     // Falls back to the Dct factory for part numbers the main module factory does
                     // not know.
-                    iMod = FactoryModule.GetNewModuleDct(info.Tool.PartNumber, info.Id);
+                    iMod = FactoryModule.GetNewModuleDct(info.Tool.PartNumber, info.Id, null);
                 }
                 if (iMod != null && iMod.CreatedOk)
                 {
