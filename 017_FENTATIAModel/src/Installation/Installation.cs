@@ -9,6 +9,9 @@ using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Installation.Events;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.ConsumedSignalsLinker;
+using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TreeElements;
+using RouteManager = FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.RouteManager;
+using RouteTokens = FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.TokenFactory;
 using FENTATIA.ObjectModel.CommonReference;
 
 namespace FENTATIA.Model.Installation
@@ -446,7 +449,10 @@ namespace FENTATIA.Model.Installation
 
         /// <summary>
         /// Adds the element (and the signals it provides) and announces it, unless additionalInfo
-        /// says not to. A location without a parent becomes the root. The element is returned.
+        /// says not to. A location without a parent becomes the root. A sub-master takes the
+        /// network additionalInfo requests (a wireless one roots its routing tree there); another
+        /// module joins that network, a wireless one under the routing parent chosen for it. The
+        /// configuration has changes to save. The element is returned.
         /// </summary>
         public IElement Insert(IElement elemToAdd, ActivityAdditionalInfo additionalInfo = null)
         {
@@ -455,6 +461,22 @@ namespace FENTATIA.Model.Installation
 
             Register(elemToAdd);
             IsNecessaryCompiling = true;
+            Configurations.ConfigurationModel.Instance.SetIsChanged(true);
+
+            if (elemToAdd is IModule module && !string.IsNullOrEmpty(additionalInfo?.RequestedNetwork))
+            {
+                if (module is IModuleSubMasterBase subMaster)
+                {
+                    if (NetRepos.ConfiguredNetwork(additionalInfo.NetFamilyToManage, subMaster, additionalInfo.RequestedNetwork) && additionalInfo.NetFamilyToManage == NetworkFamilies.WiDupline)
+                        RouteManager.Instance.ProcessToken(RouteTokens.AddRootRequest(subMaster.UId));
+                }
+                else if (NetRepos.AddModule(additionalInfo.RequestedNetwork, module) && additionalInfo.WirelessParentId.HasValue
+                         && NetRepos.GetNetwork(additionalInfo.RequestedNetwork).SubMaster is IModuleSubMasterBase root)
+                {
+                    RouteManager.Instance.ProcessToken(RouteTokens.AddNodeRequest(root.UId, module.UId,
+                        module.PartNumber.IsWirelessModuleRoutable() ? NodeTypes.Input : NodeTypes.Output, additionalInfo.WirelessParentId));
+                }
+            }
 
             if (additionalInfo == null || additionalInfo.AllowNotify)
                 Publish(Actions.Insert, WithProvidedSignals(elemToAdd));
@@ -475,6 +497,7 @@ namespace FENTATIA.Model.Installation
             Register(elemToUpdate);
             if (updateXml)
                 IsNecessaryCompiling = true;
+            Configurations.ConfigurationModel.Instance.SetIsChanged(true);
 
             if (emitEvent && (additionalInfo == null || additionalInfo.AllowNotify))
                 Publish(Actions.Update, WithProvidedSignals(elemToUpdate));
@@ -484,7 +507,8 @@ namespace FENTATIA.Model.Installation
 
         /// <summary>
         /// Removes the element and its signals, and announces it. A removed location leaves its
-        /// parent. The element is not disposed, so an undo can insert it again.
+        /// parent; a removed module leaves its network and routing tree, a sub-master's network
+        /// (and tree) goes with it. The element is not disposed, so an undo can insert it again.
         /// </summary>
         public void Delete(IElement elemToRemove, ActivityAdditionalInfo additionalInfo = null)
         {
@@ -505,7 +529,17 @@ namespace FENTATIA.Model.Installation
             }
 
             if (elemToRemove is IModule)
-                AllModules.Remove((IModule)elemToRemove);
+            {
+                var module = (IModule)elemToRemove;
+                AllModules.Remove(module);
+                var network = NetRepos.GetNetwork(module);
+                if (network?.NetworkType == NetworkTypes.WiDup && network.SubMaster != null)
+                    RouteManager.Instance.ProcessToken(RouteTokens.DeleteNodeRequest(network.SubMaster.UId, module.UId));
+                if (module is IModuleSubMasterBase subMaster)
+                    NetRepos.DeleteNetwork(subMaster);
+                else
+                    network?.RemoveModule(module);
+            }
             else if (elemToRemove is IFunction)
                 AllFunctions.Remove((IFunction)elemToRemove);
             else if (elemToRemove is ILocation)
@@ -519,6 +553,7 @@ namespace FENTATIA.Model.Installation
             }
 
             IsNecessaryCompiling = true;
+            Configurations.ConfigurationModel.Instance.SetIsChanged(true);
 
             if (additionalInfo == null || additionalInfo.AllowNotify)
                 Publish(Actions.Remove, removed.ToArray());
