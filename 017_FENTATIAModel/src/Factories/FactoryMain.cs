@@ -16,9 +16,9 @@ namespace FENTATIA.Model.Factories
     /// <summary>
     /// Creates the elements of the installation (the older element generation) from instance
     /// parameters: a location for a LocationInstanceParameter, else a module by its part number,
-    /// through the GetNewInstance(InstanceParameter) of the module class named PN and the part
-    /// number (letters and digits only, e.g. "B4X_LS4_U" is PNB4XLS4U). Activties is the program's
-    /// calendar activity factory, set at start.
+    /// through the GetNewInstance(InstanceParameter) of the PN module class that sets that part
+    /// number (letters and digits only, e.g. "B4X_LS4_U" is PNB4XLS4U's; "SBP2DI48524" is
+    /// PNSB2DI48524's). Activties is the program's calendar activity factory, set at start.
     /// </summary>
     public static class FactoryMain
     {
@@ -27,8 +27,18 @@ namespace FENTATIA.Model.Factories
                 .Where(t => !t.IsAbstract && typeof(Core.Module).IsAssignableFrom(t) && t.Name.StartsWith("PN"))
                 .Select(t => t.GetMethod("GetNewInstance", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(InstanceParameter) }, null))
                 .Where(m => m != null)
-                .GroupBy(m => m.DeclaringType.Name.Substring(2))
+                .GroupBy(m => new string((PartNumberSetBy(m.DeclaringType) ?? m.DeclaringType.Name.Substring(2)).Where(char.IsLetterOrDigit).ToArray()))
                 .ToDictionary(g => g.Key, g => g.First()));
+
+        /// <summary>
+        /// The part number a module class sets: the string its constructor hands first to the base
+        /// (": base("SBP2DI48524", ...)", whose code starts ldarg.0, ldstr); null otherwise.
+        /// </summary>
+        private static string PartNumberSetBy(Type module)
+        {
+            var il = module.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.GetMethodBody()?.GetILAsByteArray();
+            return il != null && il.Length > 5 && il[0] == 0x02 && il[1] == 0x72 ? module.Module.ResolveString(BitConverter.ToInt32(il, 2)) : null;
+        }
 
         public static IActivityFactory Activties { get; set; }
 
@@ -45,7 +55,8 @@ namespace FENTATIA.Model.Factories
 
         /// <summary>
         /// The sub-masters have no PN class: the part number picks the class, on the network family
-        /// the InstanceParameter took from it (SH2DUG24 simple Dupline); a restored one keeps its Uid.
+        /// the InstanceParameter took from it (SH2DUG24 simple Dupline), the Modbus RS485 and TCP/IP
+        /// masters and slaves on theirs; a restored one keeps its Uid.
         /// </summary>
         private static IModule GetSubMaster(InstanceParameter instParam)
         {
@@ -75,6 +86,15 @@ namespace FENTATIA.Model.Factories
                     break;
                 case "TCPIPMASTER":
                     subMaster = uid.HasValue ? new ModuleSubMasterTcpIpMaster(pn, family, uid.Value) : new ModuleSubMasterTcpIpMaster(pn, family);
+                    break;
+                case PartNumbersString.RS485COM1MASTER:
+                case PartNumbersString.RS485COM1SLAVE:
+                case PartNumbersString.RS485COM2MASTER:
+                case PartNumbersString.RS485COM2SLAVE:
+                case PartNumbersString.TCPIPSLAVE:
+                case PartNumbersString.TCPIPMASTERDCT:
+                    var modbus = pn.IsSubMasterCom() ? NetworkFamilies.ModbusRTU : NetworkFamilies.ModbusTCP;
+                    subMaster = uid.HasValue ? new ModuleSubMaster(pn, family, uid.Value, modbus) : new ModuleSubMaster(pn, family, modbus);
                     break;
                 default:
                     return null;
