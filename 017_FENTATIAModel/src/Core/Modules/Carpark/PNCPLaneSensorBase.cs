@@ -224,7 +224,7 @@ namespace FENTATIA.Model.Core.Modules.Carpark
         {
             // Returns null when no option matches, for example before OnInit. Throws if more than
             // one option shares the identifier.
-            get { return this.AvailableOptions.SingleOrDefault(o => o.Identifier == _cpOtionId) as CarParkLaneModuleOptions; }
+            get { return this.AvailableOptions.SingleOrDefault(o => _cpOtionId.Equals(o.Identifier)) as CarParkLaneModuleOptions; }
         }
  
 

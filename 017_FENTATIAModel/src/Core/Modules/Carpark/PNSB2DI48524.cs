@@ -207,7 +207,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             {
                 // Returns null when no option carries _cpOtionId; SingleOrDefault throws if two
                 // options share it.
-                return this.AvailableOptions.SingleOrDefault(o => o.Identifier == _cpOtionId) as CarParkDisplayModuleOptions;
+                return this.AvailableOptions.SingleOrDefault(o => _cpOtionId.Equals(o.Identifier)) as CarParkDisplayModuleOptions;
             }
         }
         #endregion

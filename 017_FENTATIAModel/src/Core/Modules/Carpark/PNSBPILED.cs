@@ -137,7 +137,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
 
         public CarParkIndicatorModuleOptions CarParkOption
         {
-            get { return this.AvailableOptions.SingleOrDefault(o => o.Identifier == _cpOtionId) as CarParkIndicatorModuleOptions; }
+            get { return this.AvailableOptions.SingleOrDefault(o => _cpOtionId.Equals(o.Identifier)) as CarParkIndicatorModuleOptions; }
         }
     }
 }

@@ -141,7 +141,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
 
         public CarParkCounterModuleOptions CarParkOption
         {
-            get { return this.AvailableOptions.SingleOrDefault(o => o.Identifier == _cpOtionId) as CarParkCounterModuleOptions; }
+            get { return this.AvailableOptions.SingleOrDefault(o => _cpOtionId.Equals(o.Identifier)) as CarParkCounterModuleOptions; }
         }
     }
 }

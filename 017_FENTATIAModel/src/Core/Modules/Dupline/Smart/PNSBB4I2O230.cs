@@ -221,7 +221,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             // Returns null if the options were not added or another option shares this identifier,
             // since SingleOrDefault throws on duplicates.
-            get { return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions; }
+            get { return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions; }
         }
 
         #region Signal lists shortcuts

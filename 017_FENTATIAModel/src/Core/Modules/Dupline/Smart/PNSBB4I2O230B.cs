@@ -238,7 +238,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // SingleOrDefault returns null when the option is absent and throws if two entries
                 // share the identifier.
-                return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+                return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 

@@ -247,7 +247,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Returns null if the option is missing or of another type. SingleOrDefault throws
                 // if two options share the identifier.
-                return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+                return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 

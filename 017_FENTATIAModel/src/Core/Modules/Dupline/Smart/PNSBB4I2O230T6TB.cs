@@ -235,7 +235,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // Returns null when the option is absent, and throws if the identifier appears
                 // more than once.
-                return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+                return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 

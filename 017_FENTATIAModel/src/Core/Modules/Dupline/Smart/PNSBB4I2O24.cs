@@ -185,7 +185,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public FireDamperModuleOptions ModuleOptions
         {
             // Null when absent; throws if several options share this identifier.
-            get { return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions; }
+            get { return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions; }
         }
 
         #region Signal lists shortcuts

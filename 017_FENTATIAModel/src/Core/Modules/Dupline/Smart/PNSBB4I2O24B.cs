@@ -154,7 +154,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // SingleOrDefault returns null when no option carries this identifier and throws
                 // when more than one does, so AvailableOptions must hold exactly one matching
                 // entry.
-                return this.AvailableOptions.SingleOrDefault(o => o.Identifier == this._optionId) as FireDamperModuleOptions;
+                return this.AvailableOptions.SingleOrDefault(o => this._optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 

@@ -197,7 +197,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// Returns null before OnInit has run. SingleOrDefault throws if more than one option
         /// shares the id.
         /// </summary>
-        public FireDamperModuleOptions ModuleOptions => this.AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+        public FireDamperModuleOptions ModuleOptions => this.AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
 
         public ModuleSignal SignalInput1 => ProvidedSignals[SignalDirections.Input][0] as ModuleSignal;
 

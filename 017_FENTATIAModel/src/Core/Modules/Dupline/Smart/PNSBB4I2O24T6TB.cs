@@ -141,7 +141,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // The result is null when no option matches, and the call throws when more than
                 // one option matches the identifier.
-                return this.AvailableOptions.SingleOrDefault(o => o.Identifier == this._optionId) as FireDamperModuleOptions;
+                return this.AvailableOptions.SingleOrDefault(o => this._optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 

@@ -238,7 +238,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             {
                 // The match is made on the identifier built in OnInit. SingleOrDefault returns
                 // null if nothing matches and throws if two entries share the identifier.
-                return AvailableOptions.SingleOrDefault(o => o.Identifier == _optionId) as FireDamperModuleOptions;
+                return AvailableOptions.SingleOrDefault(o => _optionId.Equals(o.Identifier)) as FireDamperModuleOptions;
             }
         }
 
