@@ -6,8 +6,12 @@ using FENTATIA.Events;
 using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.Model.Factories;
+using FENTATIA.Model.Configurations;
+using FENTATIA.Model.Installation;
 using FENTATIA.Model.Installation.Events;
 using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees;
+using FENTATIA.Model.Management.Dupline.WiDup.RoutingTrees.Tokens.Responses;
 using FENTATIA.Model.Options;
 using FENTATIA.Model.PredefinedFunctions;
 using FENTATIA.Model.Templates;
@@ -110,6 +114,65 @@ namespace FENTATIA.Tests.Model
             {
                 service.UnSubscribe(id);
             }
+        }
+        [Fact]
+        public void SubMastersOwnTheRequestedNetworkTheirModulesJoinAndRouteIn()
+        {
+            var installation = StartedInstallation();
+            var sub = (IModuleSubMasterBase)FactoryMain.GetModule(new InstanceParameter("SH2WBU230N", string.Empty, installation.RootLocation));
+            var module = (IModule)FactoryMain.GetModule(new InstanceParameter("SHE5XWLS4", string.Empty, installation.RootLocation));
+            var switches = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
+
+            installation.Insert(sub, new ActivityAdditionalInfo("NetworkWireless_7", NetworkFamilies.WiDupline));
+            installation.Insert(module, new ActivityAdditionalInfo("NetworkWireless_7", NetworkFamilies.WiDupline) { WirelessParentId = sub.UId });
+            installation.Insert(switches, new ActivityAdditionalInfo("NetworkWireless_7", NetworkFamilies.WiDupline));
+
+            var network = installation.NetRepos.GetNetwork("NetworkWireless_7");
+            Assert.Same(sub, network.SubMaster);
+            Assert.Equal("NetworkWireless_7", sub.OwnedNetwork);
+            Assert.True(network.Manages(module) && network.Manages(switches));
+            // The wireless module goes in the sub-master's routing tree under the parent chosen.
+            var tree = (GetTreeAsListResponse)RouteManager.Instance.ProcessToken(TokenFactory.GetTreeAsListRequest(sub.UId));
+            Assert.Contains(tree.NodesList, n => n.NodeId == module.UId && n.ParentId == sub.UId);
+
+            installation.Delete(module);
+            Assert.False(network.Manages(module));
+            Assert.DoesNotContain(((GetTreeAsListResponse)RouteManager.Instance.ProcessToken(TokenFactory.GetTreeAsListRequest(sub.UId))).NodesList, n => n.NodeId == module.UId);
+            installation.Delete(switches);
+            installation.Delete(sub);
+            Assert.Null(installation.NetRepos.GetNetwork("NetworkWireless_7"));
+        }
+
+        [Fact]
+        public void EveryChangeToTheInstallationIsAChangeToSave()
+        {
+            var installation = StartedInstallation();
+            var function = NewFunction(installation).RawFunction;
+            var changes = new List<bool>();
+
+            ConfigurationModel.Instance.SetIsChanged(false);
+            installation.Insert(function);
+            changes.Add(ConfigurationModel.Instance.NeedToBeSaved());
+            ConfigurationModel.Instance.SetIsChanged(false);
+            installation.Update(function, null, false, false);
+            changes.Add(ConfigurationModel.Instance.NeedToBeSaved());
+            ConfigurationModel.Instance.SetIsChanged(false);
+            installation.Delete(function);
+            changes.Add(ConfigurationModel.Instance.NeedToBeSaved());
+
+            Assert.Equal(new[] { true, true, true }, changes);
+        }
+
+        [Fact]
+        public void ModulesAreBuiltByThePartNumberTheirClassSetsAndModbusPortsAreSubMasters()
+        {
+            var installation = StartedInstallation();
+            // Its class is named PNSB2DI48524.
+            Assert.Equal("SBP2DI48524", FactoryMain.GetModule(new InstanceParameter("SBP2DI48524", string.Empty, installation.RootLocation)).PartNumber);
+
+            var com = Assert.IsAssignableFrom<IModuleSubMaster>(FactoryMain.GetModule(new InstanceParameter("RS485COM2SLAVE", string.Empty, installation.RootLocation)));
+            var tcp = Assert.IsAssignableFrom<IModuleSubMaster>(FactoryMain.GetModule(new InstanceParameter("TCPIPMASTERDCT", string.Empty, installation.RootLocation)));
+            Assert.Equal((NetworkFamilies.ModbusRTU, NetworkFamilies.ModbusTCP), (com.NetFamily, tcp.NetFamily));
         }
     }
 }
