@@ -26,7 +26,8 @@ namespace FENTATIA.UI.Options.WirelessModule
             var currentNetwork = Installation.GetInstance().NetRepos.GetNetwork(network);
             if (currentNetwork != null)
             {
-                var tre = routeManager.ProcessToken(TokenFactory.GetTreeAsListRequest(currentNetwork.UId)) as GetTreeAsListResponse;
+                // The routing tree is keyed by its sub-master, as the wizard's routing step builds it.
+                var tre = currentNetwork.SubMaster == null ? null : routeManager.ProcessToken(TokenFactory.GetTreeAsListRequest(currentNetwork.SubMaster.UId)) as GetTreeAsListResponse;
                 if (tre != null)
                 {
                     foreach (var node in tre.NodesList)
