@@ -168,6 +168,7 @@ public class CopyPasteController
                 Header = OptCopyElement,
                 Icon = ObjectTypeManager.Instance.LoadImage("MainPanel/Location/CopyToClipboard.svg"),
                 Command = _vm.PanelCmd,
+                CommandParameter = copyIndex,
                 Index = copyIndex,
             });
         }
@@ -179,6 +180,7 @@ public class CopyPasteController
                 Header = OptPasteElementSame,
                 Icon = ObjectTypeManager.Instance.LoadImage("MainPanel/Location/PasteOnSelectedRow.svg"),
                 Command = _vm.PanelCmd,
+                CommandParameter = pasteIndex,
                 Index = pasteIndex,
             });
 
@@ -191,6 +193,7 @@ public class CopyPasteController
                     Header = OptPasteElementChild,
                     Icon = ObjectTypeManager.Instance.LoadImage("MainPanel/Location/PasteOnSelectedRow.svg"),
                     Command = _vm.PanelCmd,
+                    CommandParameter = pasteChildIndex,
                     Index = pasteChildIndex,
                 });
             }

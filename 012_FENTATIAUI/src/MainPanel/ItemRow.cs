@@ -618,6 +618,11 @@ namespace FENTATIA.UI.MainPanel
                 this._objectName = string.IsNullOrEmpty(value) ? BoundElement.DefName : value;
                 OnPropertyChanged("ObjectName");
 
+                // While the rows are loaded (paths disabled) the row only takes the element's
+                // name and writes nothing back, so loading marks no name as user-set.
+                if (MainPanelViewModel.IsDisablePath())
+                    return;
+
                 // update path for this row
                 if (!MainPanelViewModel.IsDisablePath())
                 {

@@ -234,6 +234,8 @@ namespace FENTATIA.UI.MainPanel
                 ProjectTreeOrder = ele.ToolElement?.ProjectTreeOrder ?? ele.UId,
                 ModuleNetworkOrder = ele.ToolElement?.ModuleNetworkOrder ?? ele.UId,
                 Family = ele.Family,
+                IsSignalFunction = ele is ISignal && ele.Provider is IFunction,
+                IsSignalModule = ele is ISignal && ele.Provider is FENTATIA.Model.Core.Modules.IModule,
                 PartNumber = ele.GetPartNumber(),
                 ObjectName = ele.Name,
                 Path = ele.Path,
@@ -578,8 +580,8 @@ namespace FENTATIA.UI.MainPanel
         public void AppendContextItems(ObservableCollection<object> menu, ItemRow row)
         {
             if (menu == null || row == null) return;
-            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Show, Command = PanelCmd, Index = "ContextShow" });
-            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Clear, Command = PanelCmd, Index = "ContextClear" });
+            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Show, Command = PanelCmd, CommandParameter = "ContextShow", Index = "ContextShow" });
+            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Clear, Command = PanelCmd, CommandParameter = "ContextClear", Index = "ContextClear" });
         }
 
         /// <summary>
