@@ -102,7 +102,7 @@ namespace FENTATIA.UI.MainPanel
 
         /// <summary>
         /// The detail panel of the selected row: a function's detail view, the signal detail, the
-        /// system function's detail or the module's view model.
+        /// system function's detail or the module's panel editor.
         /// </summary>
         public object PanelDetails
         {
@@ -687,7 +687,7 @@ namespace FENTATIA.UI.MainPanel
             else if (row.IsModule)
             {
                 DetailModule.Bind(row);
-                PanelDetails = DetailModule;
+                PanelDetails = DetailModule.PanelEditorGlobal;
             }
         }
 
@@ -700,14 +700,14 @@ namespace FENTATIA.UI.MainPanel
         {
             _detailSignal?.Reload();
             if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
-            if (Equals(PanelDetails, DetailModule)) DetailModule.Reload();
+            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
         }
 
         public void RemovePanelDetails()
         {
             _detailFunction?.Unbind();
             _detailSignal?.Unbind();
-            if (Equals(PanelDetails, DetailModule)) DetailModule.Unbind();
+            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
             _detailFunction = null;
             _detailSignal = null;
             PanelDetails = null;

@@ -35,6 +35,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon
       public DataTemplate IconFxSiren { get; set; }
       public DataTemplate IconFxSmartCalendar { get; set; }
       public DataTemplate IconFxSmartLight { get; set; }
+      public DataTemplate IconFxSmsMail { get; set; }
       public DataTemplate IconFxSwitch { get; set; }
       public DataTemplate IconFxSystem { get; set; }
       public DataTemplate IconFxTemperatureSystem { get; set; }
@@ -164,6 +165,8 @@ namespace FENTATIA.UI.MainPanel.PanelIcon
                   return IconFxSmartCalendar;
                case "FxSmartLight":
                   return IconFxSmartLight;
+               case "FxSmsMail":
+                  return IconFxSmsMail;
                case "FxSwitch":
                   return IconFxSwitch;
                case "FxSystem":
