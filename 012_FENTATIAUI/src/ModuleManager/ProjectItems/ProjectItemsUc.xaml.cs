@@ -198,6 +198,19 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
 
         }
 
+        /// <summary>
+        /// The current row becomes the source the paste fly-out copies from.
+        /// </summary>
+        private void OnCopyClick(object sender, ItemClickEventArgs e)
+        {
+            Vm.RowCopied = Vm.CurrentItem;
+        }
+
+        private void OnDeleteClick(object sender, ItemClickEventArgs e)
+        {
+            Vm.RemoveCheckedRows();
+        }
+
         public void ShowSearchPanel()
         {
             // Works as a toggle: hides the search panel when it is shown and shows it otherwise.

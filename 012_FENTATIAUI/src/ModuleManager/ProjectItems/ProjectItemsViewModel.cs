@@ -589,6 +589,20 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
         }
 
         /// <summary>
+        /// The checked modules and locations are hidden and marked to be removed; saving the
+        /// manager deletes them, returning without saving keeps them.
+        /// </summary>
+        public void RemoveCheckedRows()
+        {
+            foreach (var row in ModuleList.Where(o => (o.IsModule || o.IsLocation) && o.GetCheckedTrue()))
+            {
+                row.ToBeRemoved = true;
+                row.IsVisible = false;
+            }
+            UpdateFilterCriteria();
+        }
+
+        /// <summary>
         /// Commands of the rows follow the checked rows.
         /// </summary>
         public void UpdateCommandVisibility()
