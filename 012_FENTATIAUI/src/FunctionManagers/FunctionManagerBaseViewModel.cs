@@ -791,6 +791,16 @@ public abstract class FunctionManagerBaseViewModel : BaseViewModel
         se.VisibilityTestValue = Visibility.Visible;
     }
     
+    /// <summary>
+    /// The pages of the manager, in the order they were made; each page adds itself.
+    /// </summary>
+    public ObservableCollection<FunctionManagerPageViewModel> Pages { get; } = new ObservableCollection<FunctionManagerPageViewModel>();
+
+    /// <summary>
+    /// The main view, whose function manager commands save or discard and return.
+    /// </summary>
+    public MainView.MainViewViewModel MainViewViewModel => _mvwm;
+
     public FunctionManagerPageViewModel PageCurrent
     {
         get => _pageCurrent;

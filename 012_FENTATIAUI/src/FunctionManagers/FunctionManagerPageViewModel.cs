@@ -33,6 +33,7 @@ public class FunctionManagerPageViewModel : BaseViewModel {
     public FunctionManagerPageViewModel( UserControl uc, string title, FunctionManagerBaseViewModel fmvm ) {
         PageUserControl = uc;
         Fmvm = fmvm;
+        fmvm?.Pages.Add( this );
         Name = title;
         IsSelected = false;
         // Both constructors start the page hidden and unselected; selecting it or enabling it is
@@ -53,6 +54,7 @@ public class FunctionManagerPageViewModel : BaseViewModel {
         PageUserControl = uc;
         Vm = vm;
         Fmvm = fmvm;
+        fmvm?.Pages.Add( this );
         Name = title;
         IsSelected = false;
         VisibilityPanelPage = Visibility.Hidden;
