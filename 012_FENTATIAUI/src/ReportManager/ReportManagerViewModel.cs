@@ -7,6 +7,7 @@ using FENTATIA.UI.MainView;
 using static FENTATIA.Model.WorkSpace.WorkSpace;
 using System.Threading.Tasks;
 using FENTATIA.UI.Controls;
+using FENTATIA.UI.Extensions;
 using FENTATIA.Model.WorkSpace.Dialog;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
@@ -90,8 +91,8 @@ namespace FENTATIA.UI.ReportManager
             PdfManager pdfmanager = new PdfManager();
             FileInfo pdfFi = null;
 
-            //open win browse and select pdf file or create new one
-            pdfFi = pdfmanager.PdfSelectFile(reportType);
+            //open win browse and select pdf file or create new one; the save dialog needs the UI thread
+            System.Windows.Application.Current.InvokeIfNotNullAndRequired(() => pdfFi = pdfmanager.PdfSelectFile(reportType));
 
             if (pdfFi != null)
             {
