@@ -76,6 +76,13 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone
             AddToPageLinks(LinkPageCommands);
             AddToPageLinks(LinkPageFeedbacks);
 
+            // The zone has no page views of its own: its link pages are listed as pages, its
+            // editors stand beside them (TemperatureZoneUc).
+            foreach (var (title, link) in new (string, LinkPageVm)[] { (GroupProbe, LinkPageProbes), (GroupOutput, LinkPageOutputs),
+                         (GroupDisplay, LinkPageTemdis), (GroupCommand, LinkPageCommands), (GroupFeedback, LinkPageFeedbacks) })
+                _ = new FunctionManagerPageViewModel(null, title, link, this);
+            Pages[0].IsSelected = true;
+
             PostLoad();
         }
 
