@@ -79,13 +79,13 @@ namespace FENTATIA.UI.FunctionManagers.FxMultigate
             // Each formula view model gets the text editor from its own FormulaUc, and the same
             // control is then handed to the matching page; each view model and its page share one
             // control.
-            var uc1 = new FormulaUc();
+            var uc1 = new FormulaUc { DataContext = Formula1 };
             Formula1.TextEditFormulaTxt = uc1.GetTextEdit();
-            var uc2 = new FormulaUc();
+            var uc2 = new FormulaUc { DataContext = Formula2 };
             Formula2.TextEditFormulaTxt = uc2.GetTextEdit();
-            var uc3 = new FormulaUc();
+            var uc3 = new FormulaUc { DataContext = Formula3 };
             Formula3.TextEditFormulaTxt = uc3.GetTextEdit();
-            var uc4 = new FormulaUc();
+            var uc4 = new FormulaUc { DataContext = Formula4 };
             Formula4.TextEditFormulaTxt = uc4.GetTextEdit();
             PageFormula1 = new PageFormula(uc1, "F1", Formula1, PageInputs, LinkPageInputs, this);
             PageFormula2 = new PageFormula(uc2, "F2", Formula2, PageInputs, LinkPageInputs, this);
