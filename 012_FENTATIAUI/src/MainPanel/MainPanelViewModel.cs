@@ -103,7 +103,7 @@ namespace FENTATIA.UI.MainPanel
 
         /// <summary>
         /// The detail panel of the selected row: a function's detail view, the signal detail, the
-        /// system function's detail or the module's view model.
+        /// system function's detail or the module's panel editor.
         /// </summary>
         public object PanelDetails
         {
@@ -249,6 +249,8 @@ namespace FENTATIA.UI.MainPanel
                 ProjectTreeOrder = ele.ToolElement?.ProjectTreeOrder ?? ele.UId,
                 ModuleNetworkOrder = ele.ToolElement?.ModuleNetworkOrder ?? ele.UId,
                 Family = ele.Family,
+                IsSignalFunction = ele is ISignal && ele.Provider is IFunction,
+                IsSignalModule = ele is ISignal && ele.Provider is FENTATIA.Model.Core.Modules.IModule,
                 PartNumber = ele.GetPartNumber(),
                 ObjectName = ele.Name,
                 Path = ele.Path,
@@ -593,8 +595,8 @@ namespace FENTATIA.UI.MainPanel
         public void AppendContextItems(ObservableCollection<object> menu, ItemRow row)
         {
             if (menu == null || row == null) return;
-            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Show, Command = PanelCmd, Index = "ContextShow" });
-            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Clear, Command = PanelCmd, Index = "ContextClear" });
+            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Show, Command = PanelCmd, CommandParameter = "ContextShow", Index = "ContextShow" });
+            menu.Add(new Components.ContextMenuItem { Header = (string)Localization.Keys.MainPanel.Context.Clear, Command = PanelCmd, CommandParameter = "ContextClear", Index = "ContextClear" });
         }
 
         /// <summary>
@@ -700,7 +702,7 @@ namespace FENTATIA.UI.MainPanel
             else if (row.IsModule)
             {
                 DetailModule.Bind(row);
-                PanelDetails = DetailModule;
+                PanelDetails = DetailModule.PanelEditorGlobal;
             }
         }
 
@@ -713,14 +715,14 @@ namespace FENTATIA.UI.MainPanel
         {
             _detailSignal?.Reload();
             if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
-            if (Equals(PanelDetails, DetailModule)) DetailModule.Reload();
+            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
         }
 
         public void RemovePanelDetails()
         {
             _detailFunction?.Unbind();
             _detailSignal?.Unbind();
-            if (Equals(PanelDetails, DetailModule)) DetailModule.Unbind();
+            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
             _detailFunction = null;
             _detailSignal = null;
             PanelDetails = null;
