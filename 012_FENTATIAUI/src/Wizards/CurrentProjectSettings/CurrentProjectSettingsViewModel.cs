@@ -2317,6 +2317,8 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             // matches and throws when more than one option matches. The same rule is used for
             // every combo below except the modem activation type.
             DmdTimeComboDs.SelectedItem = DmdTimeComboDs.ComboDataSource.All(d => d.Value != tmpSettings.DmdTime.Value) ? DmdTimeComboDs.ComboDataSource.SingleOrDefault(d => d.Value == tmpSettings.DmdTime.Default) : DmdTimeComboDs.ComboDataSource.SingleOrDefault(d => d.Value == tmpSettings.DmdTime.Value);
+            // The interval is stored as text, so the options are matched by their text.
+            DatabaseLoggingIntervalComboDs.SelectedItem = DatabaseLoggingIntervalComboDs.ComboDataSource.All(d => d.Value.ToString() != tmpSettings.DatabaseLoggingInterval.Value) ? DatabaseLoggingIntervalComboDs.ComboDataSource.SingleOrDefault(d => d.Value.ToString() == tmpSettings.DatabaseLoggingInterval.Default) : DatabaseLoggingIntervalComboDs.ComboDataSource.SingleOrDefault(d => d.Value.ToString() == tmpSettings.DatabaseLoggingInterval.Value);
             ShutdownRestoreInterval = tmpSettings.ShutdownRestoreInterval.Value;
             AnalogueOutputUpdateComboDs.SelectedItem = AnalogueOutputUpdateComboDs.ComboDataSource.All(d => d.Value != tmpSettings.AnalogueOutputUpdate.Value) ? AnalogueOutputUpdateComboDs.ComboDataSource.SingleOrDefault(d => d.Value == tmpSettings.AnalogueOutputUpdate.Default) : AnalogueOutputUpdateComboDs.ComboDataSource.SingleOrDefault(d => d.Value == tmpSettings.AnalogueOutputUpdate.Value);
             DisableLiveAnimations = tmpSettings.DisableLiveAnimations.Value;

@@ -2075,6 +2075,15 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
                 : (from d in DmdTimeComboDs.ComboDataSource
                    where d.Value == tmpSettings.DmdTime.Value
                    select d).SingleOrDefault();
+            // The interval is stored as text, so the options are matched by their text.
+            DatabaseLoggingIntervalComboDs.SelectedItem =
+                DatabaseLoggingIntervalComboDs.ComboDataSource.All(d => d.Value.ToString() != tmpSettings.DatabaseLoggingInterval.Value)
+                ? (from d in DatabaseLoggingIntervalComboDs.ComboDataSource
+                   where d.Value.ToString() == tmpSettings.DatabaseLoggingInterval.Default
+                   select d).SingleOrDefault()
+                : (from d in DatabaseLoggingIntervalComboDs.ComboDataSource
+                   where d.Value.ToString() == tmpSettings.DatabaseLoggingInterval.Value
+                   select d).SingleOrDefault();
             ShutdownRestoreInterval = tmpSettings.ShutdownRestoreInterval.Value;
             AnalogueOutputUpdateComboDs.SelectedItem =   //select the default element if does not exist in layout list
                 AnalogueOutputUpdateComboDs.ComboDataSource.All(d => d.Value != tmpSettings.AnalogueOutputUpdate.Value)
@@ -2319,9 +2328,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             tmpSettings.CustomerPhone.Value = CustomerPhone;
             tmpSettings.CustomerPostal.Value = CustomerPostal;
             tmpSettings.CustomerWebPage.Value = CustomerWebPage;
-            // DatabaseLoggingInterval is never loaded from the template, so this saves whatever
-            // item InitComboDataSource left selected. It is stored as text while the other combos
-            // store Value directly.
+            // Stored as text while the other combos store Value directly.
             tmpSettings.DatabaseLoggingInterval.Value = DatabaseLoggingIntervalComboDs.SelectedItem.Value.ToString();
             tmpSettings.DmdTime.Value = DmdTimeComboDs.SelectedItem.Value;
             tmpSettings.ShutdownRestoreInterval.Value = ShutdownRestoreInterval;
