@@ -347,9 +347,10 @@ namespace FENTATIA.UI.Wizards
         {
             // The frame configurator follows the input signal selection, so the selected inputs
             // are chosen before the frames.
+            // The input step also sets the frames' multiplier, as in the TCP bridge.
             var pages = new List<WizardStepPage>
             {
-                new SharedSteps.SignalLink(vModel.InputsSignals, Keys.Wizards.CommonEntries.InputSignals),
+                new AddFunction.ModbusOutputBridge001.Step_InputSignal(vModel.InputsSignals, vModel.FrameConfigurator, Keys.Wizards.CommonEntries.InputSignals),
                 new AddFunction.ModbusOutputBridge001.FrameConfigurator(vModel.FrameConfigurator, UILabels.FrameConfigurator.ToLocalizationKey()),
                 new FunctionSignalStatus(),
                 new CurrentLocationWizardStep(vModel.RawFunction)
