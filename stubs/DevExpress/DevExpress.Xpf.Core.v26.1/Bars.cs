@@ -62,12 +62,6 @@ namespace DevExpress.Xpf.Bars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick()
-        {
-            RaiseItemClick(null);
-            if (Command != null && Command.CanExecute(CommandParameter)) Command.Execute(CommandParameter);
-        }
-
         void RaiseItemClick(BarItemLinkBase link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
 
         /// <summary>The control that shows the item in a bar, a ribbon group or the status bar: a button.</summary>

@@ -24,7 +24,6 @@ namespace DevExpress.Xpf.Charts
     {
         public bool IsEmpty { get; set; } = true;
         public double NumericalArgument { get; set; }
-        public double NumericalValue { get; set; }
     }
 
     public class XYDiagram2D : Diagram
@@ -65,10 +64,6 @@ namespace DevExpress.Xpf.Charts
 
     public class RangeChangedEventArgs : RoutedEventArgs
     {
-        public object OldMinValue { get; set; }
-        public object OldMaxValue { get; set; }
-        public object NewMinValue { get; set; }
-        public object NewMaxValue { get; set; }
     }
 }
 

@@ -206,13 +206,11 @@ namespace DevExpress.Xpf.Core
 
     public class DragRecordOverEventArgs : DragRecordEventArgsBase
     {
-        public bool IsFromOutside { get; set; }
         public DropPosition DropPosition { get; set; }
     }
 
     public class DropRecordEventArgs : DragRecordEventArgsBase
     {
-        public bool IsFromOutside { get; set; }
         public DropPosition DropPosition { get; set; }
     }
 

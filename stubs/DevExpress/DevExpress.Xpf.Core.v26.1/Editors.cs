@@ -98,15 +98,6 @@ namespace DevExpress.Xpf.Editors
             base.OnGotFocus(e);
             if (e.OriginalSource == this) MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.First));
         }
-
-        /// <summary>Runs the <see cref="Validate"/> handlers on the edit value; false when one refuses it.</summary>
-        public bool DoValidate()
-        {
-            if (Validate == null) return true;
-            var e = new ValidationEventArgs(EditValue);
-            Validate(this, e);
-            return e.IsValid;
-        }
     }
 
     public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime, DateTimeAdvancingCaret, TimeSpan }
@@ -170,8 +161,6 @@ namespace DevExpress.Xpf.Editors
 
     public class SpinEventArgs : RoutedEventArgs
     {
-        public SpinEventArgs(bool isSpinUp) { IsSpinUp = isSpinUp; }
-        public bool IsSpinUp { get; }
     }
 
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);
@@ -219,7 +208,7 @@ namespace DevExpress.Xpf.Editors
         /// <summary>Moves the value one increment up or down, unless a <see cref="Spin"/> handler handles it.</summary>
         public void DoSpin(bool up)
         {
-            var e = new SpinEventArgs(up);
+            var e = new SpinEventArgs();
             Spin?.Invoke(this, e);
             if (e.Handled) return;
             var v = Value + (up ? Increment : -Increment);
@@ -595,8 +584,6 @@ namespace DevExpress.Xpf.Editors
         }
 
         protected void AddString(EditorStringId id, string value) => strings[id] = value;
-
-        public string GetLocalizedString(EditorStringId id) => strings.TryGetValue(id, out var s) ? s : id.ToString();
     }
 
     public enum EditorStringId { Ok, Cancel, Select_All }

@@ -275,13 +275,13 @@ namespace DevExpress.Xpf.Grid
         {
             DataView?.ShowColumns();
             DataView?.ShowRows();
-            ItemsSourceChanged?.Invoke(this, new ItemsSourceChangedEventArgs(oldValue, newValue));
+            ItemsSourceChanged?.Invoke(this, new ItemsSourceChangedEventArgs());
         }
 
         void OnCurrentItemChanged(object oldValue, object newValue)
         {
             DataView?.ShowCurrent(newValue);
-            CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldValue, newValue));
+            CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(newValue));
         }
     }
 
@@ -309,7 +309,7 @@ namespace DevExpress.Xpf.Grid
         /// <summary>An unbound column's value for a row, as the CustomUnboundColumnData handlers give it.</summary>
         internal object UnboundValue(ColumnBase column, object row)
         {
-            var e = new GridColumnDataEventArgs { Column = column, ListSourceRowIndex = Rows.IndexOf(row), IsGetData = true };
+            var e = new GridColumnDataEventArgs { Column = column, IsGetData = true };
             CustomUnboundColumnData?.Invoke(this, e);
             return e.Value;
         }
@@ -486,7 +486,7 @@ namespace DevExpress.Xpf.Grid
         void OnFocusedRowHandleChanged(int oldHandle, int newHandle)
         {
             ShowCurrent(DataControl?.GetRow(newHandle));
-            FocusedRowHandleChanged?.Invoke(this, new FocusedRowHandleChangedEventArgs(oldHandle, newHandle));
+            FocusedRowHandleChanged?.Invoke(this, new FocusedRowHandleChangedEventArgs(newHandle));
         }
     }
 
@@ -797,8 +797,7 @@ namespace DevExpress.Xpf.Grid
 
     public class FocusedRowHandleChangedEventArgs : RoutedEventArgs
     {
-        public FocusedRowHandleChangedEventArgs(int oldHandle, int newHandle) { OldRowHandle = oldHandle; RowHandle = newHandle; }
-        public int OldRowHandle { get; }
+        public FocusedRowHandleChangedEventArgs(int newHandle) { RowHandle = newHandle; }
         public int RowHandle { get; }
         public RowData RowData { get; set; }
     }
@@ -810,16 +809,12 @@ namespace DevExpress.Xpf.Grid
 
     public class CurrentItemChangedEventArgs : RoutedEventArgs
     {
-        public CurrentItemChangedEventArgs(object oldItem, object newItem) { OldItem = oldItem; NewItem = newItem; }
-        public object OldItem { get; }
+        public CurrentItemChangedEventArgs(object newItem) { NewItem = newItem; }
         public object NewItem { get; }
     }
 
     public class ItemsSourceChangedEventArgs : RoutedEventArgs
     {
-        public ItemsSourceChangedEventArgs(object oldSource, object newSource) { OldItemsSource = oldSource; NewItemsSource = newSource; }
-        public object OldItemsSource { get; }
-        public object NewItemsSource { get; }
     }
 
     public class GridSelectionChangedEventArgs : RoutedEventArgs
@@ -838,9 +833,7 @@ namespace DevExpress.Xpf.Grid
     public class GridColumnDataEventArgs : EventArgs
     {
         public ColumnBase Column { get; set; }
-        public int ListSourceRowIndex { get; set; }
         public bool IsGetData { get; set; }
-        public bool IsSetData => !IsGetData;
         public object Value { get; set; }
     }
 
@@ -872,7 +865,6 @@ namespace DevExpress.Xpf.Grid
 
     public class CurrentColumnChangedEventArgs : RoutedEventArgs
     {
-        public ColumnBase OldColumn { get; set; }
         public ColumnBase NewColumn { get; set; }
     }
 
@@ -918,8 +910,6 @@ namespace DevExpress.Xpf.Grid.TreeList
 
     public class TreeListCustomColumnSortEventArgs : CustomColumnSortEventArgs
     {
-        public TreeListNode Node1 { get; set; }
-        public TreeListNode Node2 { get; set; }
     }
 
     public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
@@ -941,7 +931,6 @@ namespace DevExpress.Xpf.Grid
 
         public double Value { get; }
         public GridColumnUnitType UnitType { get; }
-        public bool IsAuto => UnitType == GridColumnUnitType.Auto;
         public static GridColumnWidth Auto => new GridColumnWidth(double.NaN, GridColumnUnitType.Auto);
 
         public static implicit operator GridColumnWidth(double value) => new GridColumnWidth(value);

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Xpf.Grid.DragDrop (not served by any package registry): drag-and-drop
 // behaviors for the grid and the tree list, with only the members the project uses. They keep the
-// dragged rows and raise StartDrag and Drop; no drag is started by the stand-in itself.
+// dragged rows; no drag is started by the stand-in itself, so StartDrag and Drop are never raised.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,37 +22,12 @@ namespace DevExpress.Xpf.Grid.DragDrop
 
         protected virtual TableDragIndicatorPosition GetDragIndicatorPositionForRowElement(FrameworkElement rowElement)
             => rowElement == null ? TableDragIndicatorPosition.NoIndicator : TableDragIndicatorPosition.DataArea;
-
-        /// <summary>Starts a drag of <paramref name="rows"/>; false when a StartDrag handler refuses it.</summary>
-        public bool RaiseStartDrag(IEnumerable rows)
-        {
-            DraggingRows = new List<object>();
-            foreach (var r in rows) DraggingRows.Add(r);
-            var e = new GridStartDragEventArgs(this);
-            StartDrag?.Invoke(this, e);
-            return e.AllowDrag;
-        }
-
-        public void RaiseDrop(int targetRowHandle, DropTargetType dropTargetType)
-            => Drop?.Invoke(this, new GridDropEventArgs(this, targetRowHandle, dropTargetType));
     }
 
     public class TreeListDragDropManager : DragDropManagerBase
     {
         public event EventHandler<TreeListStartDragEventArgs> StartDrag;
         public event EventHandler<TreeListDropEventArgs> Drop;
-
-        public bool RaiseStartDrag(IEnumerable rows)
-        {
-            DraggingRows = new List<object>();
-            foreach (var r in rows) DraggingRows.Add(r);
-            var e = new TreeListStartDragEventArgs(this);
-            StartDrag?.Invoke(this, e);
-            return e.AllowDrag;
-        }
-
-        public void RaiseDrop(TreeListNode targetNode, DropTargetType dropTargetType)
-            => Drop?.Invoke(this, new TreeListDropEventArgs(this, targetNode, dropTargetType));
     }
 
     public class GridStartDragEventArgs : EventArgs

@@ -38,7 +38,7 @@ namespace DevExpress.Mvvm
     {
         double progress;
         bool isIndeterminate;
-        string status, title, subtitle, copyright;
+        string status, title, subtitle;
         Uri logo;
 
         public double Progress { get => progress; set => SetProperty(ref progress, value); }
@@ -46,7 +46,6 @@ namespace DevExpress.Mvvm
         public string Status { get => status; set => SetProperty(ref status, value); }
         public string Title { get => title; set => SetProperty(ref title, value); }
         public string Subtitle { get => subtitle; set => SetProperty(ref subtitle, value); }
-        public string Copyright { get => copyright; set => SetProperty(ref copyright, value); }
         public Uri Logo { get => logo; set => SetProperty(ref logo, value); }
     }
 

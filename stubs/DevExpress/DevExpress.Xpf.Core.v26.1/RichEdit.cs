@@ -96,7 +96,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal DocumentPosition(Paragraph paragraph, int offset) { Paragraph = paragraph; Offset = offset; }
         internal Paragraph Paragraph { get; }
         internal int Offset { get; }
-        public int ToInt() => Offset;
         public override string ToString() => Offset.ToString();
     }
 
@@ -153,14 +152,12 @@ namespace DevExpress.XtraRichEdit.API.Native
 
     public class Field
     {
-        internal Field(DocumentRange codeRange) { CodeRange = codeRange; }
-        public DocumentRange CodeRange { get; }
     }
 
     /// <summary>Fields are kept; with no page layout there is no page number to put in them.</summary>
     public class FieldCollection : List<Field>
     {
-        public Field Create(DocumentRange range) { var f = new Field(range); Add(f); return f; }
+        public Field Create(DocumentRange range) { var f = new Field(); Add(f); return f; }
         public void Update() { }
     }
 
@@ -357,8 +354,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public List<Section> Sections { get; } = new List<Section>();
         public ShapeCollection Shapes { get; } = new ShapeCollection();
         public DocumentPosition CaretPosition { get; set; }
-        public SubDocument ActiveSubDocument { get; private set; }
         public Section AppendSection() { var s = new Section(); Sections.Add(s); return s; }
-        public void ChangeActiveDocument(SubDocument document) { ActiveSubDocument = document; }
+        public void ChangeActiveDocument(SubDocument document) { }
     }
 }
