@@ -5,7 +5,8 @@ namespace ResourceLoader.Images
 {
     /// <summary>
     /// The theme's named colours as brushes (e.g. "CalmetoWhite"). A brush of that name in the
-    /// application's resources is taken first; otherwise a plain colour of the same meaning.
+    /// application's resources is taken first; otherwise a plain colour of the same meaning (chosen:
+    /// no file gives the theme's colours).
     /// </summary>
     public static class CustomColor
     {

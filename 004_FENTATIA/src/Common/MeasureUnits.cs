@@ -104,7 +104,7 @@ namespace FENTATIA.Common
         // a work-hour counter counts hours like the meters' run hours.
         STRING = None, Unit_ASCII = None, Custom = None, labelOnOff = None, ENUM_V = None, maximum_digits_of_24bit = Number, unheT = EmHour,
         // Names the model gives: a value with no unit, a unit not recognised, and the state units of the
-        // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others).
+        // constant light (LGT005) and hour counter functions that the report rules carry by name (numbered after the others: chosen).
         dimensionless = None, Unknown = UnknownUnit, LGT005State = 637, HourState = 638,
         // Names the live-data views give: lux, seconds, temperatures and wind speed; and the colour
         // temperature in Kelvin of the smart lights, which had no code here (numbered after the others).

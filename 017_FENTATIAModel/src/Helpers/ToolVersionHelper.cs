@@ -11,6 +11,7 @@ namespace FENTATIA.Model.Helpers
     {
         private const string ConfigurationExtension = "uwp";
         private const string FirmwareSuffix = "_signed.bin";
+        // Chosen: no file gives the settings files' extension.
         private const string UserSettingsExtension = "xml";
 
         /// <summary>

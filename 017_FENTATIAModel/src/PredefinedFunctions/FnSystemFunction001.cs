@@ -42,7 +42,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 
 		public FunctionItemSystemFunctionOptions FunctionItemSystemFunctionOptions { get => _function.FunctionItems[FItems.FunctionItemSystemFunctionOptions.ToString()] as FunctionItemSystemFunctionOptions; }
 		/// <summary>
-		/// A Modbus frame timeout in seconds (default 40, the options page's default); it links no signal.
+		/// A Modbus frame timeout in seconds (default 40, the options page's default; the range 1..3600
+		/// is chosen); it links no signal.
 		/// </summary>
 		private static FunctionItemSignalWithTwoIntRange GetFunctionItem_ModbusTimeout(Core.Function f, FItems item, string displayName, string systemName)
 		{

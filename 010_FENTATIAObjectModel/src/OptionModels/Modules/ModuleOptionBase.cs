@@ -7,6 +7,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules
 {
     /// <summary>
     /// Base class of a module's option: the parameter id asset and the serialized form of the option.
+    /// The options' Json keys are their asset names in lower case; where no file gives a range, a
+    /// default or an enum value (bytes from 0, groups and fast inputs 255 = free), it is chosen.
     /// </summary>
     public abstract class ModuleOptionBase : OptionBase, IModuleOptionBase
     {

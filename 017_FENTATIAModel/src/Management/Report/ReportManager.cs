@@ -7,6 +7,7 @@ namespace FENTATIA.Model
     /// <summary>
     /// The controller's report manager, reached with Instance. Its commands go to the controller
     /// through <see cref="CtrlManager.CtrlManager.Send"/>, for the configuration being edited.
+    /// What setup and download carry is chosen: no file gives the controller's report messages.
     /// </summary>
     public class ReportManager
     {

@@ -50,6 +50,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAlarm
         {
         }
 
+        // The keys d1-d4 are chosen: no file names them.
         [JsonProperty("d1")]
         public int Diag1 { get; set; }
 

@@ -77,7 +77,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnAnalogOutput10V
     }
 
     /// <summary>
-    /// Json of AnalogOutput10VSettings: the controller's short keys.
+    /// Json of AnalogOutput10VSettings: short keys, chosen (no file names them).
     /// </summary>
     public class AnalogOutput10VSettingsJson : JSonParameter
     {

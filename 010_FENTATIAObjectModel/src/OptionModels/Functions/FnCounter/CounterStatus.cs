@@ -125,6 +125,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounter
         [JsonProperty("r")]
         public double AdjRollover { get; set; }
 
+        // The keys of the invalid marks and freeze times are chosen: no gateway map names them.
         [JsonProperty("vtn")]
         public bool ValueInv { get; set; }
 

@@ -100,6 +100,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm
         // Values of the ControlMode option: what the function watches. The manager shows the count
         // alone in mode 0, the delta in 1 to 5, the time alone in 6 and both in 7 and 8, as the
         // detail panel does by these names; mode 5 (count, delta, start on acknowledge) has no name.
+        // The order within 1-4 and within 7-8 is chosen.
         public enum Mode
         {
             CountRate = 0,

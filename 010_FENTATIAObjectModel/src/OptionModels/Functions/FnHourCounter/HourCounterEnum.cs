@@ -13,7 +13,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
     public static class HourCounterEnum
     {
         // Actions of the function; the value is the action id sent to the controller. SetTime, the one
-        // that carries a value, is 5.
+        // that carries a value, is 5; DisableToggle = 1 is chosen.
         public enum Action
         {
             None = 0,
@@ -90,7 +90,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnHourCounter
         private static IDictionary<int, string> _MapStateLamp;
 
         // Values of the InputMode option: 0 counts always (no input; the detail panel, the compile and
-        // the web notes), else the input state that counts
+        // the web notes), else the input state that counts (1 and 2 chosen: no file gives them)
         public enum InputModeEnum
         {
             Always = 0,

@@ -60,6 +60,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnIntruderZone
         {
         }
 
+        // The keys d1-d4 are chosen: no file names them.
         [JsonProperty("d1")]
         public int Diag1 { get; set; }
 

@@ -146,6 +146,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
         {
         }
 
+        // The keys are chosen: no file names them (the steps keep 017's Step, A, B, O).
         [JsonProperty("f")] public string Formula { get; set; }
         [JsonProperty("st")] public List<FormulaStepInfo> Steps { get; set; }
         [JsonProperty("dt")] public int DerTime { get; set; }

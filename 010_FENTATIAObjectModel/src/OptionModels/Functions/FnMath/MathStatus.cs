@@ -167,6 +167,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMath
         [JsonProperty("f1")]
         public double Force1 { get; set; }
 
+        // The keys of the invalid marks (i1-i4) and of s1-s4 are chosen: no gateway map names them.
         [JsonProperty("i1")]
         public bool Value1Inv { get; set; }
 

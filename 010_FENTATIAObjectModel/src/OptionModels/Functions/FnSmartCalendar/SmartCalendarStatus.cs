@@ -96,6 +96,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartCalendar
         [JsonProperty("nt")]
         public int NextTime { get; set; }
 
+        // Chosen: no map names the next activity's text.
         [JsonProperty("na")]
         public string NextActivity { get; set; }
 

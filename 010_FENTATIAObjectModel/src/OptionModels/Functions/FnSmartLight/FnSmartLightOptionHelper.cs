@@ -151,7 +151,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 
         /// <summary>
         /// The options of a smart light function of the first generation, under the names the
-        /// function reads them by. Ranges and defaults: see README (010).
+        /// function reads them by. Ranges and defaults are chosen (no file gives them), with the
+        /// DALI type 8 limits 1..254 and 1..65534 as fallbacks and timers in seconds up to 86399.
         /// </summary>
         public static IList<FunctionOptionBase> GetOptions(int fxId, IUniqueIdentifierHelper uidHlp)
         {

@@ -69,6 +69,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             // Bits beyond the controller's first word: the glass dimmer master (phase 2), the
             // power supply relays, the two colour temperature sources besides the external table
             // (local table, one constant value) and the manual assignment of the bus channels.
+            // The values are chosen: no file gives them.
             F05MasterGlass = 0x0010,
             F17PowerSupply = 0x10000,
             F18TcLocalTable = 0x20000,
@@ -102,7 +103,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             CtrlLuxTwoSteps = F07Constant1,
             CtrlLuxHysteresis = F08Constant2,
             // A light whose level moves by a transition: the action panel offers no adjustment
-            // for it (a bit of its own, beyond the named ones).
+            // for it (a bit of its own, beyond the named ones; chosen).
             Transition = 0x100000,
         }
 

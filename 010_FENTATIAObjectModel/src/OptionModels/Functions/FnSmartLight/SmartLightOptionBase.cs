@@ -9,7 +9,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
 {
     /// <summary>
     /// Base of the smart light options whose assets travel to and from the controller under short
-    /// Json keys (the register tags of the gateways): each asset is added with its key, and the
+    /// Json keys (the register tags of the gateways; the keys no map names, such as "li", "a1",
+    /// "cal" and "tab", are chosen): each asset is added with its key, and the
     /// option serialises them all and reads back those the Json carries.
     /// </summary>
     public abstract class SmartLightOptionBase : FunctionOptionBase

@@ -169,6 +169,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight {
     [JsonProperty("type")]
     public int ActionType { get; set; }
 
+    // The keys of the target and steps are chosen (no file names them), in the style of the above.
     [JsonProperty("enableTarget")]
     public bool EnableTarget { get; set; }
 

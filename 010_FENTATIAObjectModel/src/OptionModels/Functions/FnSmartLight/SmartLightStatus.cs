@@ -16,7 +16,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
     public class SmartLightStatus : FunctionOptionBase
     {
         /// <summary>
-        /// Working status bits of the first generation, in the order of the live panel's tooltips.
+        /// Working status bits of the first generation, in the order of the live panel's tooltips
+        /// (chosen: no file gives the bits).
         /// </summary>
         [Flags]
         public enum WorkingStatusEnum
@@ -221,6 +222,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
         [JsonProperty("td")] public int TimerDisableLive { get; set; }
         [JsonProperty("tr")] public int TimerRefreshLive { get; set; }
 
+        // The first generation's keys are chosen: no file names them.
         [JsonProperty("ws", NullValueHandling = NullValueHandling.Ignore)] public int? WorkingStatus { get; set; }
         [JsonProperty("as", NullValueHandling = NullValueHandling.Ignore)] public int? AutomationStatus { get; set; }
         [JsonProperty("ds", NullValueHandling = NullValueHandling.Ignore)] public int? DimmerSet { get; set; }

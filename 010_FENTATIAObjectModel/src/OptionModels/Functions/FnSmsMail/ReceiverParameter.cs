@@ -44,7 +44,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail
     }
 
     /// <summary>
-    /// Json of ReceiverParameter: the enable flag and the receiver ids.
+    /// Json of ReceiverParameter: the enable flag and the receiver ids (keys chosen: no file names them).
     /// </summary>
     public class ReceiverParameterJson : JSonParameter
     {

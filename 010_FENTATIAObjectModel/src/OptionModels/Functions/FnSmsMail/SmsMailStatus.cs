@@ -99,7 +99,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmsMail
     }
 
     /// <summary>
-    /// Json of SmsMailStatus: the controller's short keys.
+    /// Json of SmsMailStatus: short keys, chosen (no file names them).
     /// </summary>
     public class SmsMailStatusJson : JSonParameter
     {

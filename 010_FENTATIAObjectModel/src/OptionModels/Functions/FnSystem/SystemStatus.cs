@@ -114,6 +114,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSystem
         [JsonProperty("f")]
         public int Flags { get; set; }
 
+        // The keys of the timeouts and load indices are chosen: no file names them.
         [JsonProperty("t1")]
         public int TimeoutModbusRtu1 { get; set; }
 

@@ -76,6 +76,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnTemperatureSystem
         [JsonProperty("s")] public int State { get; set; }
         [JsonProperty("ds")] public double DmdShort { get; set; }
         [JsonProperty("dl")] public double DmDLong { get; set; }
+        // Chosen: no map names the demand samples.
         [JsonProperty("dm")] public List<double> DmdList { get; set; }
     }
 }

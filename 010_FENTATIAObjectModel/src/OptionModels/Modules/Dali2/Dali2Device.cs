@@ -33,6 +33,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Dali2
 		}
 	}
 
+	// The DALI-2 options' keys are chosen: no file names them.
 	public class Dali2DeviceJson : JSonParameter
 	{
 		public Dali2DeviceJson(string sysName, int ownerId, int uId) : base(sysName, ownerId, uId)

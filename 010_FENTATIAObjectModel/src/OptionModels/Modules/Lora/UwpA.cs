@@ -12,7 +12,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Lora.UwpA
     {
         /// <summary>
         /// Radio region. A master and its nodes share one region; each value has the names the
-        /// node files and the masters use for it.
+        /// node files and the masters use for it. The numbers are chosen: no file gives them.
         /// </summary>
         public enum RegionEnum
         {

@@ -17,7 +17,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Status
         }
 
         /// <summary>
-        /// Adds a live asset, read under its name in lower case.
+        /// Adds a live asset, read under its name in lower case (chosen: no file names the keys).
         /// </summary>
         protected void AddLive(Asset asset)
         {

@@ -6,7 +6,8 @@ using FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty.SpecificAsset;
 namespace FENTATIA.ObjectModel.OptionModels.Signals.NameProperty
 {
     /// <summary>
-    /// Json form of an element's name option, written into the element's "PropertyName".
+    /// Json form of an element's name option, written into the element's "PropertyName". The keys
+    /// are chosen: no file names them.
     /// </summary>
     public class NamePropertyJson : JSonParameter
     {

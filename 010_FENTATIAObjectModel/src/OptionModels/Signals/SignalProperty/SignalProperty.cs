@@ -27,7 +27,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
         /// Flags of the kind of a signal and of how its editors behave. The low word holds the kind
         /// (digital, output, analog, state, bits, ...), the high word the fields the editor locks or
         /// shows as labels. Names of other generations stand as aliases of the bit that means the
-        /// same thing to their callers.
+        /// same thing to their callers. The bits 017's raw ObjectTypes defaults carry are theirs; the
+        /// others (Counter, Demand, Enum, the alarm, log, string, up/down and real-time bits) are chosen.
         /// </summary>
         [Flags]
         public enum SignalTypeEnum

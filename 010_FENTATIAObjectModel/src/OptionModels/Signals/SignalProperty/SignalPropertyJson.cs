@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 namespace FENTATIA.ObjectModel.OptionModels.Signals.SignalProperty
 {
     /// <summary>
-    /// Json form of a signal's main option.
+    /// Json form of a signal's main option. The keys are chosen: no file names them.
     /// </summary>
     public class SignalPropertyJson : JSonParameter
     {

@@ -6,7 +6,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Dali2.SpecificAsset
 {
 	/// <summary>
 	/// A DALI-2 control device as a scan reports it: its gateway, short address, GTIN and
-	/// identification number (one byte per item) and bus counters.
+	/// identification number (one byte per item) and bus counters. Keys beyond gs, ga, sa, idx,
+	/// cnts, gtin and id are chosen: no file names them.
 	/// </summary>
 	public class RecordDevice
 	{

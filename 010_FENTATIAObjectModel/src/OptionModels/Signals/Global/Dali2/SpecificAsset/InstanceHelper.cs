@@ -10,6 +10,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 	/// <summary>
 	/// Base of the DALI-2 instance records: Type is the instance type of the device (0 generic,
 	/// 1 push button, 2 absolute input, 3 occupancy, 4 light sensor), which picks the record class.
+	/// Keys beyond gs, ga, sa, idx, en, ef, cnts, gtin and id are chosen: no file names them.
 	/// </summary>
 	public class InstanceHelper
 	{

@@ -7,6 +7,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.Dali2.SpecificAsset
 	/// A DALI-2 control gear as a scan reports it; GearObj tells a standard gear from a colour
 	/// temperature (type 8) one, whose records are RecordGearStd and RecordGearTc. Its settings are
 	/// the gear's: 16 scene levels, the group bits (bit n = group n+1), the levels and the fades.
+	/// The keys beyond gs, ga, sa and cnts are chosen: no file names them.
 	/// </summary>
 	public class RecordGearBase
 	{
