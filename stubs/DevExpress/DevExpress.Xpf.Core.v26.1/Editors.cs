@@ -44,7 +44,7 @@ namespace DevExpress.Xpf.Editors
     public delegate void ValidationEventHandler(object sender, ValidationEventArgs e);
 
     /// <summary>The base of the editors: keeps <see cref="EditValue"/>, lets <see cref="EditValueChanging"/>
-    /// refuse a new value and raises <see cref="EditValueChanged"/> after a change.</summary>
+    /// and <see cref="Validate"/> refuse a new value and raises <see cref="EditValueChanged"/> after a change.</summary>
     public class BaseEdit : Control
     {
         public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register(nameof(EditValue), typeof(object), typeof(BaseEdit),
@@ -77,7 +77,13 @@ namespace DevExpress.Xpf.Editors
             if (Equals(old, value)) return value;
             var e = new EditValueChangingEventArgs(old, value) { RoutedEvent = EditValueChangingEvent };
             edit.RaiseEvent(e);
-            return e.IsCancel ? old : value;
+            if (e.IsCancel) return old;
+            // A value the Validate handlers refuse is not taken; the editor shows their error as its tooltip.
+            var v = new ValidationEventArgs(value);
+            edit.Validate?.Invoke(edit, v);
+            if (v.IsValid) return value;
+            edit.ToolTip = v.ErrorContent;
+            return old;
         }
 
         static void OnEditValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
