@@ -1473,6 +1473,18 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
         }
 
         #endregion
+
+        /// <summary>
+        /// OK and Cancel end with IsDone, which closes the activity's window. IsDone is cleared
+        /// first, since one view model may serve several windows in turn.
+        /// </summary>
+        internal void CloseOnDone(Window window)
+        {
+            this.IsDone = false;
+            System.ComponentModel.PropertyChangedEventHandler onDone = (s, e) => { if (e.PropertyName == nameof(this.IsDone) && this.IsDone) window.Close(); };
+            this.PropertyChanged += onDone;
+            window.Closed += (s, e) => this.PropertyChanged -= onDone;
+        }
     }
 
 }

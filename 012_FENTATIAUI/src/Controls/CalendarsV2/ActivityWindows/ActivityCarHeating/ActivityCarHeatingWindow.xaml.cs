@@ -36,6 +36,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCarHeating
             // at once.
             LabelGenerator = calendarFunctionItem.OwnerFunction.StateLabel;
             DataContext = ActivityVm;
+            ActivityVm.CloseOnDone(this);
         }
 
         #endregion Construction

@@ -24,6 +24,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommand
 			CalendarFunctionItem = calendarFunctionItem;
 			LabelGenerator = calendarFunctionItem.OwnerFunction.StateLabel;
 			DataContext = ActivityVm;
+			ActivityVm.CloseOnDone(this);
 			// The level tooltip lists level values, while the rise and fall tooltips list event
 			// values.
 			tltContentLevel.IsEventTable = false;

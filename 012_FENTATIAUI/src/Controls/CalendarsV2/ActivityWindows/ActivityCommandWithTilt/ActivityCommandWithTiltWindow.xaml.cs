@@ -27,6 +27,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommandWithTi
             LabelGenerator = calendarFunctionItem.OwnerFunction.StateLabel;
 
             DataContext = ActivityVm;
+            ActivityVm.CloseOnDone(this);
 
             // Setting the spin values here can raise their EditValueChanged handlers, which write
             // words back into the view model.

@@ -27,6 +27,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLevel
             LabelGenerator = calendarFunctionItem.OwnerFunction.StateLabel;
 
             DataContext = ActivityVm;
+            ActivityVm.CloseOnDone(this);
 
             // Set after DataContext so that bound controls see this initial steady index.
             ActivityVm.SelectedSteadyIndex = 1;

@@ -24,6 +24,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDali
 			CalendarFunctionItem = calendarFunctionItem;
 			LabelGenerator = calendarFunctionItem.OwnerFunction.StateLabel;
 			DataContext = ActivityVm;
+			ActivityVm.CloseOnDone(this);
 			OptStartOption.SetupData(activityViewModel.AvailableOptionsSet, activityViewModel.StartOption);
 			OptStopOption.SetupData(activityViewModel.AvailableOptionsSet, activityViewModel.StopOption);
 

@@ -42,6 +42,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDaliD
             // Bindings resolve against the view model from here on, so the spin values read below
             // already hold the activity's levels.
             DataContext = ActivityVm;
+            ActivityVm.CloseOnDone(this);
 
             // Initialize control
             OptStartEnableAutomationSignalCheckEsDayOn.SetupData(activityViewModel.AvailableAutomations, activityViewModel.StartEnableAutomationSignalCheckEs);
