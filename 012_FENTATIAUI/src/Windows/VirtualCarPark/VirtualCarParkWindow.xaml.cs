@@ -19,6 +19,8 @@ namespace FENTATIA.UI.Windows.VirtualCarPark
 
             // Defines DataContext
             DataContext = ucVirtualCarPark.ViewModel;
+            // Save and Cancel end with IsDone, which closes the window.
+            ucVirtualCarPark.ViewModel.PropertyChanged += (sender, e) => { if (e.PropertyName == nameof(ucVirtualCarPark.ViewModel.IsDone) && ucVirtualCarPark.ViewModel.IsDone) Close(); };
         }
     }
 }

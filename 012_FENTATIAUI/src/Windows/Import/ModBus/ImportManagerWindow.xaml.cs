@@ -11,6 +11,8 @@ namespace FENTATIA.UI.Windows.Import.ModBus
             InitializeComponent();
             // The window binds to the control's view model, so both share one state object.
             DataContext = UcImportManager.ViewModel;
+            // Save and Cancel end with IsDone, which closes the window.
+            UcImportManager.ViewModel.PropertyChanged += (sender, e) => { if (e.PropertyName == nameof(UcImportManager.ViewModel.IsDone) && UcImportManager.ViewModel.IsDone) Close(); };
         }
 
         public ImportManagerWindow(Model.Management.Common.Device.InfoDevice infoDevice)
