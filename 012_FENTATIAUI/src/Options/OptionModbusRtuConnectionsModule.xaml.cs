@@ -59,10 +59,11 @@ namespace FENTATIA.UI.Options
         public void BindOption(OptionModbusRtuConnections optionModbusRtuConnections)
         {
             _currentOption = optionModbusRtuConnections;
-            DataContext = optionModbusRtuConnections;
             // Must run after the field is assigned, because UpdateConverters reads and writes
             // _currentOption.
             UpdateConverters();
+            // Set once the converter list is filled: the combo takes its items when it is bound.
+            DataContext = optionModbusRtuConnections;
         }
 
         /// <summary>

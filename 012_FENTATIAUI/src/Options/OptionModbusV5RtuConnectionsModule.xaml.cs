@@ -69,8 +69,9 @@ namespace FENTATIA.UI.Options
         {
             // _currentOption must be set before UpdateConverters, which reads and writes it.
             this._currentOption = optionModbusRtuConnections;
-            this.DataContext = optionModbusRtuConnections;
             UpdateConverters();
+            // Set once the converter list is filled: the combo takes its items when it is bound.
+            this.DataContext = optionModbusRtuConnections;
         }
 
         /// <summary>
