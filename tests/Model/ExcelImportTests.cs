@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ExcelLibrary;
+using FENTATIA.Events;
 using FENTATIA.Model.Excel;
+using FENTATIA.Model.Excel.Events;
 using FENTATIA.Model.Excel.Object;
 using FENTATIA.Model.ToolBehaviour.ObjectTypes;
 using MiniExcelLibs;
@@ -13,7 +15,7 @@ namespace FENTATIA.Tests.Model
 {
     /// <summary>
     /// The module import sheet: the template the program writes out, and a filled sheet read back
-    /// into modules and their signals.
+    /// into modules and their signals, with a progress step a row.
     /// </summary>
     [Collection("EventService")]
     public class ExcelImportTests : IDisposable
@@ -52,7 +54,13 @@ namespace FENTATIA.Tests.Model
                 Row("SH2RE16A4", "9", "9", "9", "After the gap", "", "Out", "2", "Fan"),
             });
             ExcelManager.Instance.FileImport(filled);
+            var progress = new List<(int, int)>();
+            var events = FactoryEventService.GetEventService();
+            int subscription = events.Subscribe(ea => progress.Add((((ExcelProgressEvent)ea.Event).Actual, ((ExcelProgressEvent)ea.Event).Max)), ExcelProgressEvent.Name);
             ExcelManager.Instance.BuildDevices();
+            events.UnSubscribe(subscription);
+            // The import screen's progress bar: one step a row read.
+            Assert.Equal(new[] { (1, 2), (2, 2) }, progress);
 
             var device = ExcelManager.Instance.GetDevices().Single();
             Assert.Equal(("SH2RE16A4", "001.023.004", "Relays", "Home/Hall", "D2"), (device.PartNumber, device.Sin, device.Name, device.LocationPath, device.ExcelRow));

@@ -1066,7 +1066,11 @@ namespace FENTATIA.Model.CtrlManager
                     UpdateState(_state, true);
                     break;
                 case MsgBodyDisasterRecoveryGetOperationRunning b:
+                    var operationRunning = _ctrlData.BackupRunning.Operation;
                     _ctrlData.BackupRunning.UpdateOperationRunning(b);
+                    // A backup or restore started or ended on the controller.
+                    if (_ctrlData.BackupRunning.Operation != operationRunning)
+                        EventSrv.Publish(new DisasterRecoveryOperationRunningEvent(_ctrlData.BackupRunning.Operation, _ctrlData.BackupRunning.Result));
                     UpdateState(_state, true);
                     break;
                 case MsgBodyDisasterRecoveryGetBackupLog b:

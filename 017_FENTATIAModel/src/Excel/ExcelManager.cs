@@ -164,11 +164,13 @@ namespace FENTATIA.Model.Excel
                 return;
 
             int deviceCount = 0;
+            int rowCount = 0;
             ExcelDevice dev = null;
             // Depends on the dictionary giving rows back in insertion order, so each signal row
             // follows the module row above it.
             foreach (KeyValuePair<int, IList<string>> kvp in _rows)
             {
+                EvtService.Publish(new ExcelProgressEvent(++rowCount, _rows.Count));
                 if (!string.IsNullOrEmpty(kvp.Value[0]))
                 {
                     dev = new ExcelDevice(kvp.Value, kvp.Key);

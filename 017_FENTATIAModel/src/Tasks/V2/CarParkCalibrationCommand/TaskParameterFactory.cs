@@ -10,8 +10,8 @@ namespace FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand
     /// <summary>
     /// Builds the start parameters of the car-park task (TasksHolder.RemoteSmart): one request per
     /// module, with the Smart-Dupline frames that SmartDuplineCommandHelper generates for it. The
-    /// requests of the V8 sensors, the above-mode reading and the calibration, local-button and
-    /// colour commands carry no frame (their commands are not in the model): the task answers them
+    /// requests of the V8 sensors and the calibration, local-button and colour commands carry no
+    /// frame (their commands are not in the model): the task answers them
     /// at once.
     /// </summary>
     public static class TaskParameterFactory
@@ -79,7 +79,7 @@ namespace FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand
 
         public static BaseTaskParameters GetLaneSensorAboveModeInfo(IModule module)
         {
-            return Single(ForModule(RemoteCommandKind.LaneSensorAboveMode, module, new List<int[]>()));
+            return Single(ForModule(RemoteCommandKind.LaneSensorAboveMode, module, SmartDuplineCommandHelper.GetLaneSensorAboveModeInfo(module.AddressAsByte()).ToList()));
         }
 
         /// <summary>

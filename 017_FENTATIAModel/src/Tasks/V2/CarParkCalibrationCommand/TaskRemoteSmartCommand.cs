@@ -175,6 +175,12 @@ namespace FENTATIA.Model.Tasks.V2.CarParkCalibrationCommand
                         EventSrv.Publish(new EchoMaskUpdateEventModel(new Dictionary<int, ChartsPoint>(), mask));
                     }
                     break;
+                case RemoteCommandKind.LaneSensorAboveMode:
+                    // The two reads give the new, calibrated and difference words, low byte first.
+                    var above = RawValues(replies);
+                    if (above.Count >= 6)
+                        EventSrv.Publish(new LaneSensorAboveModeEventModel(above[0] + above[1] * 256, above[2] + above[3] * 256, above[4] + above[5] * 256));
+                    break;
                 case RemoteCommandKind.ModuleDiagnostic:
                     var first = replies.FirstOrDefault();
                     if (first != null && SmartDuplineCommandHelper.IsSmartDuplineAnswerValid(first.Request, first.Reply))
