@@ -77,8 +77,8 @@ namespace ResourceLoader.Images
 
         /// <summary>
         /// Loads an image by its path under the images folder (e.g. "Command/FileSave.svg") at the
-        /// given size. Returns null when the image cannot be created (the art is not shipped, and
-        /// WPF decodes no SVG); image bindings then show nothing.
+        /// given size. Returns null when the image cannot be created (WPF decodes no SVG, and the
+        /// shipped icons are blank placeholders); image bindings then show nothing.
         /// </summary>
         public static ImageSource SvgToImage(string path, int width, int height)
         {

@@ -63,7 +63,7 @@ namespace FENTATIA.UI.Core.Wizards
         #region Constructor
 
         public Wizard3(
-            string pathForImgUpperLeftIcon = "pack://application:,,,/FENTATIA.UI;component/Resources/disable.png",
+            string pathForImgUpperLeftIcon = "pack://application:,,,/UWP.UI;component/Resources/disable.png",
             bool isDatasheetButtonVisible = false,
             bool isCancelVisible = true)
         {

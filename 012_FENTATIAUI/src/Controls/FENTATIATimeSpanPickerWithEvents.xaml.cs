@@ -28,34 +28,34 @@ namespace FENTATIA.UI.Controls {
             ///
             /// Scene icons
             /// 
-            nS1.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s1.png";
+            nS1.Content = "pack://application:,,,/UWP.UI;component/Resources/s1.png";
             // Night and day buttons for the same scene share one icon path, so changing an icon
             // means editing both lines.
-            dS1.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s1.png";
-            nS2.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s2.png";
-            dS2.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s2.png";
-            nS3.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s3.png";
-            dS3.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s3.png";
-            nS4.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s4.png";
-            dS4.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s4.png";
-            nS5.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s5.png";
-            dS5.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s5.png";
-            n100.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s100.png";
-            d100.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s100.png";
-            nOff.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/soff.png";
-            dOff.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/soff.png";
+            dS1.Content = "pack://application:,,,/UWP.UI;component/Resources/s1.png";
+            nS2.Content = "pack://application:,,,/UWP.UI;component/Resources/s2.png";
+            dS2.Content = "pack://application:,,,/UWP.UI;component/Resources/s2.png";
+            nS3.Content = "pack://application:,,,/UWP.UI;component/Resources/s3.png";
+            dS3.Content = "pack://application:,,,/UWP.UI;component/Resources/s3.png";
+            nS4.Content = "pack://application:,,,/UWP.UI;component/Resources/s4.png";
+            dS4.Content = "pack://application:,,,/UWP.UI;component/Resources/s4.png";
+            nS5.Content = "pack://application:,,,/UWP.UI;component/Resources/s5.png";
+            dS5.Content = "pack://application:,,,/UWP.UI;component/Resources/s5.png";
+            n100.Content = "pack://application:,,,/UWP.UI;component/Resources/s100.png";
+            d100.Content = "pack://application:,,,/UWP.UI;component/Resources/s100.png";
+            nOff.Content = "pack://application:,,,/UWP.UI;component/Resources/soff.png";
+            dOff.Content = "pack://application:,,,/UWP.UI;component/Resources/soff.png";
             
             ///
             /// Event icons
             /// 
-            startTimeoutPirOn.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/event_pir.png";
-            startTimeoutS1.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/e1.png";
-            startTimeoutS2.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/e2.png";
-            startTimeoutS3.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/e3.png";
-            startTimeoutS4.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/e4.png";
-            startTimeoutS5.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/e5.png";
+            startTimeoutPirOn.Content = "pack://application:,,,/UWP.UI;component/Resources/event_pir.png";
+            startTimeoutS1.Content = "pack://application:,,,/UWP.UI;component/Resources/e1.png";
+            startTimeoutS2.Content = "pack://application:,,,/UWP.UI;component/Resources/e2.png";
+            startTimeoutS3.Content = "pack://application:,,,/UWP.UI;component/Resources/e3.png";
+            startTimeoutS4.Content = "pack://application:,,,/UWP.UI;component/Resources/e4.png";
+            startTimeoutS5.Content = "pack://application:,,,/UWP.UI;component/Resources/e5.png";
             // The 100 start event reuses the s100 scene icon rather than an e-prefixed event icon.
-            startTimeout100.Content = "pack://application:,,,/FENTATIA.UI;component/Resources/s100.png";
+            startTimeout100.Content = "pack://application:,,,/UWP.UI;component/Resources/s100.png";
         }
 
         /// <summary>

@@ -21,75 +21,75 @@ namespace FENTATIA.UI.Helpers
             switch (measureUnits)
             {
                 case MeasureUnits.Ampere:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_ampere.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_ampere.png";
                     break;
                 case MeasureUnits.VoltAmpere:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_va.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_va.png";
                     break;
                 case MeasureUnits.VoltAmpereReactive:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_var.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_var.png";
                     break;
                 case MeasureUnits.Hz:
                     // Hz has no icon of its own and shares the empty icon with the default case.
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_empty.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_empty.png";
                     break;
                 case MeasureUnits.Volt:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_volt.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_volt.png";
                     break;
                 case MeasureUnits.Kwh:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_wh.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_wh.png";
                     break;
                 case MeasureUnits.VARh:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_varh.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_varh.png";
                     break;
                 case MeasureUnits.Watt:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_w.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_w.png";
                     break;
                 case MeasureUnits.kVAR:
                     // ReactivePower reuses the VoltAmpereReactive icon.
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_var.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_var.png";
                     break;
                 case MeasureUnits.PF:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_pf.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_pf.png";
                     break;
                 case MeasureUnits.CelsiusDegrees:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_temperature.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_temperature.png";
                     break;
                 case MeasureUnits.FahrenheitDegrees:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_farenait.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_farenait.png";
                     break;
                 case MeasureUnits.Lux:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_lux.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_lux.png";
                     break;
                 case MeasureUnits.Humidity:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_rh.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_rh.png";
                     break;
                 case MeasureUnits.Seconds:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_second.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_second.png";
                     break;
                 case MeasureUnits.Minute:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_min.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_min.png";
                     break;
                 case MeasureUnits.MeterCube:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_metercube.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_metercube.png";
                     break;
                 case MeasureUnits.Percentage:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_percentage.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_percentage.png";
                     break;
                 case MeasureUnits.PartsPerMillion:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_ppm.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_ppm.png";
                     break;
                 case MeasureUnits.MetersPerSecond:
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_meterforseconds.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/u_meterforseconds.png";
                     break;
                 case MeasureUnits.Mirek:
                     // Unlike the other icons, this one sits in the MeasureUnits subfolder of
                     // Resources.
-                    iconPath = @"pack://application:,,,/FENTATIA.UI;component/Resources/MeasureUnits/u_mirek.png";
+                    iconPath = @"pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_mirek.png";
                     break;
                 default:
                     // Fallback for every unit not listed above, so the method never returns null.
-                    string emptyIconUrl = @"pack://application:,,,/FENTATIA.UI;component/Resources/u_empty.png";
+                    string emptyIconUrl = @"pack://application:,,,/UWP.UI;component/Resources/u_empty.png";
 
                     iconPath = emptyIconUrl;
                     break;

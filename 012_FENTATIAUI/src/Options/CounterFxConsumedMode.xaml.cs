@@ -23,11 +23,11 @@ namespace FENTATIA.UI.Options
         /*
          * Creo le stringhe per le immagini dei radio button.
          */
-        private const string content_rising = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_pushmode_short.png";
-        private const string content_falling = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_pushmode_long.png";
-        private const string content_short = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_pushmode_short_fall.png";
-        private const string content_very_long = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_pushmode_verylong.png";
-        private const string content_every_change = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_fxtoggle.png";
+        private const string content_rising = "pack://application:,,,/UWP.UI;component/Resources/sign_pushmode_short.png";
+        private const string content_falling = "pack://application:,,,/UWP.UI;component/Resources/sign_pushmode_long.png";
+        private const string content_short = "pack://application:,,,/UWP.UI;component/Resources/sign_pushmode_short_fall.png";
+        private const string content_very_long = "pack://application:,,,/UWP.UI;component/Resources/sign_pushmode_verylong.png";
+        private const string content_every_change = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_fxtoggle.png";
 
         private OptionSignalCounterFxConsumedMode _currentOption;
 

@@ -483,7 +483,7 @@ namespace FENTATIA.UI.Options
         /// <summary>
         /// Follows CanTurnOnOff, so a row with no address or no connection shows the greyed icon.
         /// </summary>
-        public string Img => this.CanTurnOnOff ? "pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmerwithautomation.png" : "pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmerwithautomation_bn.png";
+        public string Img => this.CanTurnOnOff ? "pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation.png" : "pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation_bn.png";
 
         public int Uid
         {

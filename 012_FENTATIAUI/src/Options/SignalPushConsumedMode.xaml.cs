@@ -24,10 +24,10 @@ namespace FENTATIA.UI.Options
         /// source. The coloured image marks the checked button and the black-and-white image marks
         /// the unchecked one.
         /// </summary>
-        const string content_img_yes_cl = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
-        const string content_img_yes_bw = "pack://application:,,,/FENTATIA.UI;component/Resources/enable_bw.png";
-        const string content_img_no_cl = "pack://application:,,,/FENTATIA.UI;component/Resources/disable.png";
-        const string content_img_no_bw = "pack://application:,,,/FENTATIA.UI;component/Resources/disable_bw.png";
+        const string content_img_yes_cl = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
+        const string content_img_yes_bw = "pack://application:,,,/UWP.UI;component/Resources/enable_bw.png";
+        const string content_img_no_cl = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
+        const string content_img_no_bw = "pack://application:,,,/UWP.UI;component/Resources/disable_bw.png";
 
         private bool _isBinding;
 

@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Wizards
          WizardHelper.RegisterInvokerHandlers(WizardHelper.ConfigurationModel.Dialog.DialogInvoker);
 
          // Create the wizard screen
-         var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsiren-80x80.png", false, true);
+         var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsiren-80x80.png", false, true);
 
          wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
          // The title says edit, and the subtitle names the function type.
@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards
          WizardHelper.RegisterInvokerHandlers(WizardHelper.ConfigurationModel.Dialog.DialogInvoker);
 
          // Create the wizard screen
-         var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxIntruderSecondary.png", false, false);
+         var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png", false, false);
 
          // The edit wizards for the intruder zone and car heating pass false as the third Wizard3
          // argument. The siren edit wizard and both add wizards pass true.
@@ -160,7 +160,7 @@ namespace FENTATIA.UI.Wizards
          WizardHelper.RegisterInvokerHandlers(WizardHelper.ConfigurationModel.Dialog.DialogInvoker);
 
          // Create the wizard screen
-         var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxIntruderSecondary.png", false, true);
+         var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxIntruderSecondary.png", false, true);
 
          wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
          wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Alarm.IntruderAlarm.Zone.FunctionType;
@@ -290,7 +290,7 @@ namespace FENTATIA.UI.Wizards
          WizardHelper.RegisterInvokerHandlers(WizardHelper.ConfigurationModel.Dialog.DialogInvoker);
 
          // Create the wizard screen
-         var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxcarheating-80x80.png", false, true);
+         var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxcarheating-80x80.png", false, true);
 
          wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
          wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.CarHeating.FunctionType;
@@ -347,7 +347,7 @@ namespace FENTATIA.UI.Wizards
          WizardHelper.RegisterInvokerHandlers(WizardHelper.ConfigurationModel.Dialog.DialogInvoker);
 
          // Create the wizard screen
-         var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxcarheating-80x80.png", false, false);
+         var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxcarheating-80x80.png", false, false);
 
          wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
          wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.CarHeating.FunctionType;

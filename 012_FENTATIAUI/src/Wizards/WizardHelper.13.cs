@@ -69,7 +69,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             // The third constructor argument is true for the add wizards and false for the edit
             // wizards; apart from that and the model modality, add and edit use the same pages.
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxwateralarm-80x80.png", false, true);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxwateralarm-80x80.png", false, true);
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Alarm.Water.FunctionType;
 
@@ -120,7 +120,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxwateralarm-80x80.png", false, false);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxwateralarm-80x80.png", false, false);
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Alarm.Water.FunctionType;
 
@@ -210,7 +210,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxmultigate-80x80.png", false, true);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmultigate-80x80.png", false, true);
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.LogicGates.FunctionType;
 
@@ -237,7 +237,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsimulatedhabitation-80x80.png", false, true);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsimulatedhabitation-80x80.png", false, true);
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Playback.FunctionType;
 
@@ -270,7 +270,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxmultigate-80x80.png", false, false);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmultigate-80x80.png", false, false);
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.LogicGates.FunctionType;
 
@@ -293,7 +293,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsimulatedhabitation-80x80.png", false, false);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsimulatedhabitation-80x80.png", false, false);
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Playback.FunctionType;
 
@@ -336,7 +336,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/sms-80x80.png", false, true);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/sms-80x80.png", false, true);
             wzFormParameters.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Sms.FunctionType;
 
@@ -363,7 +363,7 @@ namespace FENTATIA.UI.Wizards
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            var wzFormParameters = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/sms-80x80.png", false, false);
+            var wzFormParameters = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/sms-80x80.png", false, false);
             wzFormParameters.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzFormParameters.WizardSubTitle = FunctionKeys.Sms.FunctionType;
 

@@ -38,7 +38,7 @@ namespace FENTATIA.UI.Wizards
             // unregistered after it closes, whichever way it closes. The register and unregister
             // calls must stay paired, or handlers accumulate across wizard runs.
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxanalogueoutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxanalogueoutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.AnalogOutput.FunctionType;
             AddFunction.AnalogueOutput001.FnViewModel vModel = new AddFunction.AnalogueOutput001.FnViewModel(parent, Modalities.Add);
@@ -80,7 +80,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxanalogueoutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxanalogueoutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.AnalogOutput.FunctionType;
             AddFunction.AnalogueOutput001.FnViewModel vModel = new AddFunction.AnalogueOutput001.FnViewModel(function, Modalities.Edit);
@@ -152,7 +152,7 @@ namespace FENTATIA.UI.Wizards
             // This follows the same sequence as the single analogue output: wait cursor, register
             // handlers, build the wizard, show it, then insert or release the signals, and finally
             // unregister.
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwinanalogueoutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanalogueoutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Analog.Output.FunctionType;
             AddFunction.TwinAnalogueOutput001.FnViewModel vModel = new AddFunction.TwinAnalogueOutput001.FnViewModel(parent, Modalities.Add);
@@ -180,7 +180,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwinanalogueoutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanalogueoutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Analog.Output.FunctionType;
             AddFunction.TwinAnalogueOutput001.FnViewModel vModel = new AddFunction.TwinAnalogueOutput001.FnViewModel(function, Modalities.Edit);
@@ -260,7 +260,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwindigitaloutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwindigitaloutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Digital.Output.FunctionType;
             AddFunction.TwinDigitalOutput001.FnViewModel vModel = new AddFunction.TwinDigitalOutput001.FnViewModel(parent, Modalities.Add);
@@ -288,7 +288,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwindigitaloutput-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwindigitaloutput-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Digital.Output.FunctionType;
             AddFunction.TwinDigitalOutput001.FnViewModel vModel = new AddFunction.TwinDigitalOutput001.FnViewModel(function, Modalities.Edit);
@@ -369,7 +369,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwinanaloguegroup-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Digital.OutputGroup.FunctionType;
             // The add mode view model is created from the parent location, while the edit mode
@@ -403,7 +403,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxtwinanaloguegroup-80x80.png");
+            Wizard3 wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxtwinanaloguegroup-80x80.png");
             wizard.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
             wizard.WizardSubTitle = FENTATIA.Localization.Keys.Function.Twin.Digital.OutputGroup.FunctionType;
             // Edit mode wraps the existing function, so the pages change that function's data

@@ -42,7 +42,7 @@ namespace FENTATIA.UI.Wizards
 
             // The third flag is true in every add dialog and false in every edit dialog; the
             // second flag is false in all of them.
-            Wizard3 wizardSettings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxmathanalog-64x64.png",
+            Wizard3 wizardSettings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-64x64.png",
                                                  false,
                                                  true)
                                      {
@@ -100,7 +100,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxmathanalog-64x64.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxmathanalog-64x64.png",
                                            false,
                                            false)
                                {
@@ -172,7 +172,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxscheduler-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxscheduler-80x80.png",
                                            false,
                                            true)
                                {
@@ -224,7 +224,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxscheduler-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxscheduler-80x80.png",
                                            false,
                                            false)
                                {
@@ -322,7 +322,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsequence-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsequence-80x80.png",
                                             false,
                                             true)
                                {
@@ -369,7 +369,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsequence-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsequence-80x80.png",
                                            false,
                                            false)
                                {
@@ -456,7 +456,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmersequence-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdimmersequence-80x80.png",
                                            false,
                                            true)
                                {
@@ -501,7 +501,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 settings = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmersequence-80x80.png",
+            Wizard3 settings = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdimmersequence-80x80.png",
                                            false,
                                            false)
                                {

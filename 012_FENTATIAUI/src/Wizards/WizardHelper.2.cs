@@ -39,7 +39,7 @@ namespace FENTATIA.UI.Wizards
             // ShowDialog so the user gets a normal cursor inside the dialog.
             Mouse.OverrideCursor = Cursors.Wait;
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/RS485-80x80.png", true, true) 
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/RS485-80x80.png", true, true) 
             { 
                 WizardTitle = Keys.Module.AddModule.WizardTitle, 
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.Serial.Master.Port2 
@@ -85,7 +85,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             Mouse.OverrideCursor = Cursors.Wait;
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/RS485-80x80.png", true, true)
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/RS485-80x80.png", true, true)
             {
                 WizardTitle = Keys.Module.AddModule.WizardTitle,
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.Serial.Slave.Port1
@@ -124,7 +124,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             Mouse.OverrideCursor = Cursors.Wait;
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/RS485-80x80.png", true, true)
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/RS485-80x80.png", true, true)
             {
                 WizardTitle = Keys.Module.AddModule.WizardTitle,
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.Serial.Slave.Port2
@@ -164,7 +164,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             Mouse.OverrideCursor = Cursors.Wait;
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/disable.png", true, true)
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/disable.png", true, true)
             {
                 WizardTitle = Keys.Module.AddModule.WizardTitle,
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.TcpIp.Slave
@@ -205,7 +205,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
             Mouse.OverrideCursor = Cursors.Wait;
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, true)
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergeneratortcp-80x80.png", true, true)
             {
                 WizardTitle = Keys.Module.AddModule.WizardTitle,
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.TcpIp.Master
@@ -322,7 +322,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
 
 
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, true)
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergeneratortcp-80x80.png", true, true)
             {
                 WizardTitle = Keys.Module.AddModule.WizardTitle,
                 WizardSubTitle = Keys.Module.ModuleTypes.Modbus.TcpIp.MasterDct
@@ -368,7 +368,7 @@ namespace FENTATIA.UI.Wizards
 
             Mouse.OverrideCursor = Cursors.Wait;
             Wizard3 wizard = new Wizard3(
-                 "pack://application:,,,/FENTATIA.UI;component/Resources/systemsetupblue-80x80.png", false, false);
+                 "pack://application:,,,/UWP.UI;component/Resources/systemsetupblue-80x80.png", false, false);
 
             wizard.WizardTitle = Keys.ProjectSettings.WizardTitle;
             wizard.WizardSubTitle = Keys.ProjectSettings.WizardSubtitle;
@@ -440,7 +440,7 @@ namespace FENTATIA.UI.Wizards
 
              Mouse.OverrideCursor = Cursors.Wait;
             Wizard3 wizard = new Wizard3(
-                 "pack://application:,,,/FENTATIA.UI;component/Resources/systemsetupred-80x80.png", false, false);
+                 "pack://application:,,,/UWP.UI;component/Resources/systemsetupred-80x80.png", false, false);
 
             wizard.WizardTitle = Keys.CarparkSettings.WizardTitle;
             wizard.WizardSubTitle = Keys.CarparkSettings.WizardSubtitle;

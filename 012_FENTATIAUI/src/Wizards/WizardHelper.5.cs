@@ -21,7 +21,7 @@ namespace FENTATIA.UI.Wizards
 			// handlers do not pile up across edits.
 			RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Slave.Port1;
             // _currentWizardController is a static field that each edit method overwrites. Only
@@ -65,7 +65,7 @@ namespace FENTATIA.UI.Wizards
 			Mouse.OverrideCursor = Cursors.Wait;
 			RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Slave.Port2;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -95,7 +95,7 @@ namespace FENTATIA.UI.Wizards
 			Mouse.OverrideCursor = Cursors.Wait;
 			RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Master.Port2;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -129,7 +129,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.Master;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -230,7 +230,7 @@ namespace FENTATIA.UI.Wizards
 			Mouse.OverrideCursor = Cursors.Wait;
 			RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergeneratortcp-80x80.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.MasterDct;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -260,7 +260,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/module.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/module.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.Module.EditModule.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.Module.ModuleTypes.Modbus.TcpIp.Slave;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -297,7 +297,7 @@ namespace FENTATIA.UI.Wizards
 			Mouse.OverrideCursor = Cursors.Wait;
 			RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false);
 			wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
 			wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -332,7 +332,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -371,7 +371,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -410,7 +410,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));
@@ -453,7 +453,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wizard = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false);
+            var wizard = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false);
             wizard.WizardTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardTitle;
             wizard.WizardSubTitle = Localization.Keys.Wizards.MasterGenerator.EditMasterGenerator.WizardSubtitle;
             _currentWizardController = new WizardController(wizard, new AddMasterGeneratorViewModel(iModuleSubMaster, Model.Common.Modalities.Edit));

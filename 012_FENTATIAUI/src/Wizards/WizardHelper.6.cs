@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Wizards
             // closes, on both the confirm and cancel paths; any new early return must keep that
             // pairing.
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/mastergenerator.png", true, false) { WizardTitle = WizardKeys.MasterGenerator.EditMasterGenerator.WizardTitle, WizardSubTitle = WizardKeys.MasterGenerator.EditMasterGenerator.WizardSubtitle };
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/mastergenerator.png", true, false) { WizardTitle = WizardKeys.MasterGenerator.EditMasterGenerator.WizardTitle, WizardSubTitle = WizardKeys.MasterGenerator.EditMasterGenerator.WizardSubtitle };
 
             // The controller is kept in the shared static field, so each wizard opened here
             // replaces the previous one.
@@ -274,7 +274,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            var wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png");
+            var wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/database-80x80.png");
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Database.FunctionType;
 
@@ -315,7 +315,7 @@ namespace FENTATIA.UI.Wizards
 
             // The edit wizard turns off isShowOkAsFinish, whereas the add wizard turns off
             // isShowAddAfterFinish.
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/database-80x80.png");
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/database-80x80.png");
             wzDetails.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Database.FunctionType;
 
@@ -388,7 +388,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png");
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxlightitem.png");
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Standard.FunctionType;
 
@@ -423,7 +423,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightitem.png");
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxlightitem.png");
             wzDetails.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Standard.FunctionType;
 
@@ -455,7 +455,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightdali-80x80.png",false);
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxlightdali-80x80.png",false);
             wzDetails.WizardTitle = WizardKeys.Function.AddFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Dali.FunctionType;
 
@@ -511,7 +511,7 @@ namespace FENTATIA.UI.Wizards
         {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            Wizard3 wzDetails = new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxlightdali-80x80.png",false,false);
+            Wizard3 wzDetails = new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxlightdali-80x80.png",false,false);
             wzDetails.WizardTitle = WizardKeys.Function.EditFunction.WizardTitle;
             wzDetails.WizardSubTitle = Function.Light.Dali.FunctionType;
 

@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Wizards
             // closes, whichever way the user leaves it.
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            const string WIZARD_IMAGE_RESOURCE = "pack://application:,,,/FENTATIA.UI;component/Resources/fxlightgroup-80x80.png";
+            const string WIZARD_IMAGE_RESOURCE = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-80x80.png";
 
             // The third argument is true in the add flows and false in the edit flows. Everything
             // else about the window is the same in both.
@@ -88,7 +88,7 @@ namespace FENTATIA.UI.Wizards
 
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            const string WIZARD_IMAGE_RESOURCE = "pack://application:,,,/FENTATIA.UI;component/Resources/fxlightgroup-80x80.png";
+            const string WIZARD_IMAGE_RESOURCE = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-80x80.png";
 
             var ww3 = new Wizard3(WIZARD_IMAGE_RESOURCE, false, false);
             ww3.WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
@@ -212,7 +212,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
             var vModel = new AddFunction.Light004.FnViewModel(parent, Modalities.Add);
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmerwithautomation.png", false, true) { WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle, WizardSubTitle = Localization.Keys.Function.Light.Dimmable.FunctionType }, vModel);
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation.png", false, true) { WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle, WizardSubTitle = Localization.Keys.Function.Light.Dimmable.FunctionType }, vModel);
 
             _currentWizardController.SetupPages(GetPages_Light004(vModel.CurrentFunction));
             IFunction newFunction = null;
@@ -249,7 +249,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
             var vModel = new AddFunction.Light004.FnViewModel(function, Modalities.Edit);
-            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxdimmerwithautomation.png", false, false) { WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle, WizardSubTitle = Localization.Keys.Function.Light.Dimmable.FunctionType }, vModel);
+            _currentWizardController = new WizardController(new Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxdimmerwithautomation.png", false, false) { WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle, WizardSubTitle = Localization.Keys.Function.Light.Dimmable.FunctionType }, vModel);
 
             _currentWizardController.SetupPages(GetPages_Light004(vModel.CurrentFunction));
             IFunction newFunction = null;

@@ -129,7 +129,7 @@ namespace FENTATIA.UI.Wizards
             AddFunction.Light005.FnViewModel vModel = new AddFunction.Light005.FnViewModel(parent, Modalities.Add);
             // The add and edit variants differ here only in the third constructor flag and in the
             // title key.
-            _currentWizardController = new UI.Core.Wizards.WizardController(new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/lightwithenergysave-80x80.png", false, true)
+            _currentWizardController = new UI.Core.Wizards.WizardController(new UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/lightwithenergysave-80x80.png", false, true)
                 {
                     WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                     WizardSubTitle = Localization.Keys.Function.Light.Constant.FunctionType
@@ -176,7 +176,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
             AddFunction.Light005.FnViewModel vModel = new AddFunction.Light005.FnViewModel(function, Modalities.Edit);
-            _currentWizardController = new UI.Core.Wizards.WizardController(new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/lightwithenergysave-80x80.png", false, false)
+            _currentWizardController = new UI.Core.Wizards.WizardController(new UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/lightwithenergysave-80x80.png", false, false)
             {
                 WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Localization.Keys.Function.Light.Constant.FunctionType
@@ -216,7 +216,7 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
-            Wizard3 wizardMain001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxIntruderMain.png", false, false)
+            Wizard3 wizardMain001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxIntruderMain.png", false, false)
             {
                 WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle,
                 WizardSubTitle = Localization.Keys.Function.Alarm.IntruderAlarm.Group.FunctionType
@@ -249,7 +249,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
                        
-            Wizard3 wizardMain001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxIntruderMain.png", false, true)
+            Wizard3 wizardMain001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxIntruderMain.png", false, true)
             {
                 WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Localization.Keys.Function.Alarm.IntruderAlarm.Group.FunctionType
@@ -346,7 +346,7 @@ namespace FENTATIA.UI.Wizards
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
 
 
-            Wizard3 wizardSiren001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/FENTATIA.UI;component/Resources/fxsiren-80x80.png", false, true)
+            Wizard3 wizardSiren001 = new UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/fxsiren-80x80.png", false, true)
             {
                 WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle,
                 WizardSubTitle = Localization.Keys.Function.Alarm.Siren.FunctionType

@@ -142,7 +142,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
             get
             {
                 // This literal must equal Constants.STATE_RUNNING, or the spinner never starts.
-                return this.CurrentStateImagePath == "pack://application:,,,/FENTATIA.UI;component/Resources/progress.png";
+                return this.CurrentStateImagePath == "pack://application:,,,/UWP.UI;component/Resources/progress.png";
             }
         }
 

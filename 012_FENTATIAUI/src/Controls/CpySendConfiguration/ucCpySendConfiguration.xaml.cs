@@ -36,13 +36,13 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration
         /// These icon paths also act as the step state. They are compared by exact string in
         /// GetToolTipDescription and IsRotating, so any change must stay in sync there.
         /// </summary>
-        public const string STATE_ERROR = "pack://application:,,,/FENTATIA.UI;component/Resources/error.png";
-        public const string STATE_WARNING = "pack://application:,,,/FENTATIA.UI;component/Resources/warning.png";
-        public const string STATE_BLOKEDWARNING = "pack://application:,,,/FENTATIA.UI;component/Resources/blockedwarning.png";
+        public const string STATE_ERROR = "pack://application:,,,/UWP.UI;component/Resources/error.png";
+        public const string STATE_WARNING = "pack://application:,,,/UWP.UI;component/Resources/warning.png";
+        public const string STATE_BLOKEDWARNING = "pack://application:,,,/UWP.UI;component/Resources/blockedwarning.png";
 
-        public const string STATE_RUNNING = "pack://application:,,,/FENTATIA.UI;component/Resources/progress.png";
-        public const string STATE_COMPLETED = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
-        public const string STATE_TOBECOMPUTED = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png";
+        public const string STATE_RUNNING = "pack://application:,,,/UWP.UI;component/Resources/progress.png";
+        public const string STATE_COMPLETED = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
+        public const string STATE_TOBECOMPUTED = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png";
 
         /// <summary>
         /// Stored as StepKeyName. The text matches the view-model property names the XAML binds

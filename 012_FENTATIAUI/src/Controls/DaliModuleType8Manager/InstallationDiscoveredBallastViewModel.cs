@@ -1201,13 +1201,13 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         /// Gets the actual icon image path
         /// </summary>
         public string LinkedImagePath => 
-            BallastStatus == 0 ? "pack://application:,,,/FENTATIA.UI;component/Resources/padlockcloseok.png" : "pack://application:,,,/FENTATIA.UI;component/Resources/padlockcloseokerror.png";
+            BallastStatus == 0 ? "pack://application:,,,/UWP.UI;component/Resources/padlockcloseok.png" : "pack://application:,,,/UWP.UI;component/Resources/padlockcloseokerror.png";
 
         /// <summary>
         /// Gets the actual icon image path
         /// </summary>
         public string NoLinkedImagePath => 
-            BallastStatus == 0 ? "pack://application:,,,/FENTATIA.UI;component/Resources/padlockopenok.png" : "pack://application:,,,/FENTATIA.UI;component/Resources/padlockopenerror.png";
+            BallastStatus == 0 ? "pack://application:,,,/UWP.UI;component/Resources/padlockopenok.png" : "pack://application:,,,/UWP.UI;component/Resources/padlockopenerror.png";
 
         /// <summary>
         /// Gets or sets the LinkedVisibility

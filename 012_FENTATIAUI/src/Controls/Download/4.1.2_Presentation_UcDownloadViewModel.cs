@@ -236,15 +236,15 @@ namespace FENTATIA.UI.Controls.Download
                 // null, is shown as Error.
                 switch (currentStateImagePath)
                 {
-                    case "pack://application:,,,/FENTATIA.UI;component/Resources/error.png":
+                    case "pack://application:,,,/UWP.UI;component/Resources/error.png":
                         return UILabels.Error.Localize();
-                    case "pack://application:,,,/FENTATIA.UI;component/Resources/warning.png":
+                    case "pack://application:,,,/UWP.UI;component/Resources/warning.png":
                         return UILabels.Warning.Localize();
-                    case "pack://application:,,,/FENTATIA.UI;component/Resources/progress.png":
+                    case "pack://application:,,,/UWP.UI;component/Resources/progress.png":
                         return UILabels.Runnning.Localize();
-                    case "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png":
+                    case "pack://application:,,,/UWP.UI;component/Resources/enable.png":
                         return UILabels.Completed.Localize();
-                    case "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png":
+                    case "pack://application:,,,/UWP.UI;component/Resources/progressBN.png":
                         return UILabels.ToBeComputed.Localize();
                     default:
                         return UILabels.Error.Localize();
@@ -259,7 +259,7 @@ namespace FENTATIA.UI.Controls.Download
                 {
                     // Throws if the path is still null, so CurrentStateImagePath must be set
                     // before IsRotating is read. InitSteps does that for every step.
-                    return _currentStateImagePath.Equals("pack://application:,,,/FENTATIA.UI;component/Resources/progress.png");
+                    return _currentStateImagePath.Equals("pack://application:,,,/UWP.UI;component/Resources/progress.png");
                 }
             }
         }
@@ -361,7 +361,7 @@ namespace FENTATIA.UI.Controls.Download
             GroupByNetwork = -1;
             GroupByStatus = -1;
             FinalStatusImageVisibility = Visibility.Collapsed;
-            FinalStatusImage = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
+            FinalStatusImage = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
 
             Locals = new Localization();
             InitLocalization(Locals);
@@ -396,31 +396,31 @@ namespace FENTATIA.UI.Controls.Download
             {
                 KeyName = "GatheringMissingInfo",
                 MainDescription = OldKeys.Task.ConfigurationDownload.ACTGathering.Localize(),
-                CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png"
+                CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png"
             };
             WritingConfiguration = new Activity
             {
                 KeyName = "DownloadingConfiguration",
                 MainDescription = OldKeys.Task.ConfigurationDownload.ACTDownload.Localize(),
-                CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png"
+                CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png"
             };
             NetworkProgramming = new Activity
             {
                 KeyName = "NetworkProgramming",
                 MainDescription = OldKeys.Task.ConfigurationDownload.ACTNetworkProgramming.Localize(),
-                CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png"
+                CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png"
             };
             ExtendedProgramming = new Activity
             {
                 KeyName = "ExtendedProgramming",
                 MainDescription = OldKeys.Task.ConfigurationDownload.ACTExtendedProgramming.Localize(),
-                CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png"
+                CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png"
             };
             StartingNetwork = new Activity
             {
                 KeyName = "RunningConfiguration",
                 MainDescription = OldKeys.Task.ConfigurationDownload.ACTRunning.Localize(),
-                CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png"
+                CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png"
             };
         }
 
@@ -951,7 +951,7 @@ namespace FENTATIA.UI.Controls.Download
         {
             // The icon is set through the dispatcher so that worker threads can call this
             // directly. The same applies to the other SwitchStepIn methods.
-            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progress.png");
+            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progress.png");
         }
 
         /// <summary>
@@ -960,7 +960,7 @@ namespace FENTATIA.UI.Controls.Download
         /// <param name="currStep"></param>
         public void SwitchStepInError(Activity currStep)
         {
-            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/error.png");
+            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/error.png");
         }
 
         /// <summary>
@@ -969,7 +969,7 @@ namespace FENTATIA.UI.Controls.Download
         /// <param name="currStep"></param>
         public void SwitchStepInWarning(Activity currStep)
         {
-            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/warning.png");
+            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/warning.png");
         }
 
         /// <summary>
@@ -978,7 +978,7 @@ namespace FENTATIA.UI.Controls.Download
         /// <param name="currStep"></param>
         public void SwitchStepInCompleted(Activity currStep)
         {
-            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png");
+            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/enable.png");
         }
 
         /// <summary>
@@ -987,7 +987,7 @@ namespace FENTATIA.UI.Controls.Download
         /// <param name="currStep"></param>
         public void SwitchStepInToBeComputed(Activity currStep)
         {
-            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png");
+            Dispatcher.InvokeIfRequired(() => currStep.CurrentStateImagePath = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png");
         }
 
         /// <summary>
@@ -998,15 +998,15 @@ namespace FENTATIA.UI.Controls.Download
         {
             switch (currentStateImagePath)
             {
-                case "pack://application:,,,/FENTATIA.UI;component/Resources/error.png":
+                case "pack://application:,,,/UWP.UI;component/Resources/error.png":
                     return UILabels.Error.Localize();
-                case "pack://application:,,,/FENTATIA.UI;component/Resources/warning.png":
+                case "pack://application:,,,/UWP.UI;component/Resources/warning.png":
                     return UILabels.Warning.Localize();
-                case "pack://application:,,,/FENTATIA.UI;component/Resources/progress.png":
+                case "pack://application:,,,/UWP.UI;component/Resources/progress.png":
                     return UILabels.Runnning.Localize();
-                case "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png":
+                case "pack://application:,,,/UWP.UI;component/Resources/enable.png":
                     return UILabels.Completed.Localize();
-                case "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png":
+                case "pack://application:,,,/UWP.UI;component/Resources/progressBN.png":
                     return UILabels.ToBeComputed.Localize();
                 default:
                     return UILabels.Error.Localize();
@@ -1074,7 +1074,7 @@ namespace FENTATIA.UI.Controls.Download
                                 ModuleIcon = subMasterModule.Informations.ImageFileInfo.FullName,
                                 Name = subMasterModule.Name,
                                 SinAddress = subMasterModule.FormattedSin,
-                                StatusIcon = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png",
+                                StatusIcon = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png",
                                 Network = subMasterModule.GetNetworkEnum().LocalizeNetwork(),
                             };
                             
@@ -1103,7 +1103,7 @@ namespace FENTATIA.UI.Controls.Download
                                     ModuleIcon = module.Informations.ImageFileInfo.FullName,
                                     Name = module.Name,
                                     SinAddress = module.FormattedSin,
-                                    StatusIcon = "pack://application:,,,/FENTATIA.UI;component/Resources/progressBN.png",
+                                    StatusIcon = "pack://application:,,,/UWP.UI;component/Resources/progressBN.png",
                                     Network = module.GetNetworkEnum().LocalizeNetwork(),
                                     SubmasterName = module.GetNetwork().SubMaster.Name,
                                     SubmasterSinAddress = module.GetNetwork().SubMaster.FormattedSin

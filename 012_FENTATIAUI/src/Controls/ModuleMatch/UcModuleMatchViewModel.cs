@@ -1539,7 +1539,7 @@ public enum AvailableAdressingMode
         private string GetImagePath(int? installationId)
         {
             if (!installationId.HasValue)
-                return "pack://application:,,,/FENTATIA.UI;component/Resources/parameter-32x32.png";
+                return "pack://application:,,,/UWP.UI;component/Resources/parameter-32x32.png";
             var element = CurrInstallation[installationId.Value];
 
             if (element is IModule)
@@ -1554,7 +1554,7 @@ public enum AvailableAdressingMode
             {
                 return ImageLoaderHelper.GetImageFileInfo((element as IFunction));
             }
-            return "pack://application:,,,/FENTATIA.UI;component/Resources/parameter-32x32.png";
+            return "pack://application:,,,/UWP.UI;component/Resources/parameter-32x32.png";
         }
 
         private string GetSubnet(int? installationId)

@@ -57,7 +57,7 @@ namespace FENTATIA.UI.Controls.TemplateManager
                 return mod.Informations.ImageFileInfo.FullName;
             else
             {
-                return "pack://application:,,,/FENTATIA.UI;component/Resources/parameter-32x32.png";
+                return "pack://application:,,,/UWP.UI;component/Resources/parameter-32x32.png";
             }
         }
 

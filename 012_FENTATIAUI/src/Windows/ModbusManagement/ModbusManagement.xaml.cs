@@ -317,7 +317,7 @@ namespace FENTATIA.UI.Windows.ModbusManagement
             }
             else
             {
-                viewModel.ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/parameter-32x32.png";
+                viewModel.ImagePath = "pack://application:,,,/UWP.UI;component/Resources/parameter-32x32.png";
             }
             viewModel.CurrentMappedItem = mapItem;
             viewModel.SystemName = mappedOutput.SystemName;

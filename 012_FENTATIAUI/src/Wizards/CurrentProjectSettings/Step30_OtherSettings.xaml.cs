@@ -19,10 +19,10 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
         /// its "_bn" image. Every place that sets the temperature scale also swaps both images so
         /// the pair stays in step.
         /// </summary>
-        private const string celsius = "pack://application:,,,/FENTATIA.UI;component/Resources/c.png";
-        private const string celsiusBN = "pack://application:,,,/FENTATIA.UI;component/Resources/c_bn.png";
-        private const string fahrenheit = "pack://application:,,,/FENTATIA.UI;component/Resources/f.png";
-        private const string fahrenheitBN = "pack://application:,,,/FENTATIA.UI;component/Resources/f_bn.png";
+        private const string celsius = "pack://application:,,,/UWP.UI;component/Resources/c.png";
+        private const string celsiusBN = "pack://application:,,,/UWP.UI;component/Resources/c_bn.png";
+        private const string fahrenheit = "pack://application:,,,/UWP.UI;component/Resources/f.png";
+        private const string fahrenheitBN = "pack://application:,,,/UWP.UI;component/Resources/f_bn.png";
 
         public Step30_OtherSettings()
             : base()

@@ -22,10 +22,10 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
         /// Each unit has two images. The plain one marks the selected unit and the "BN" one marks
         /// the unselected unit. The selected unit always gets the plain image.
         /// </summary>
-        const string celsius = "pack://application:,,,/FENTATIA.UI;component/Resources/c.png";
-        const string celsiusBN = "pack://application:,,,/FENTATIA.UI;component/Resources/c_bn.png";
-        const string fahrenheit = "pack://application:,,,/FENTATIA.UI;component/Resources/f.png";
-        const string fahrenheitBN = "pack://application:,,,/FENTATIA.UI;component/Resources/f_bn.png";
+        const string celsius = "pack://application:,,,/UWP.UI;component/Resources/c.png";
+        const string celsiusBN = "pack://application:,,,/UWP.UI;component/Resources/c_bn.png";
+        const string fahrenheit = "pack://application:,,,/UWP.UI;component/Resources/f.png";
+        const string fahrenheitBN = "pack://application:,,,/UWP.UI;component/Resources/f_bn.png";
 
         private static Installation CurrInstallation
         {

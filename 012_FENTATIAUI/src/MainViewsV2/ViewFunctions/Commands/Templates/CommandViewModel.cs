@@ -73,11 +73,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates
         /// </summary>
         protected string GetImagePath(FENTATIA.Model.LiveCommands.Commands command, string fxPartNumber)
         {
-            string ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/error.png";
+            string ImagePath = "pack://application:,,,/UWP.UI;component/Resources/error.png";
             switch (command)
             {
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEIN_INVALIDDATA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/error.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/error.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_NC:
                     // For FN__IntruderSec002 the normally closed contact shows the "off" icon
@@ -85,53 +85,53 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates
                     // together. A null part number falls to the else branch.
                     if (fxPartNumber == "FN__IntruderSec002")
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventoff.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventoff.png";
                     }
                     else { 
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     }
                     break;
                 // All four heating commands share one icon and all four cooling commands share
                 // another. The state is not distinguished by the image.
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_CALEFACCION_OFF:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperatureheating-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_CALEFACCION_STOP:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperatureheating-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_CALEFACCION_BLOQ:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperatureheating-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_CALEFACCION_ON:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperatureheating-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperatureheating-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_REFRIGERACION_OFF:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperaturecooling-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_REFRIGERACION_STOP:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperaturecooling-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_REFRIGERACION_BLOQ:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperaturecooling-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_TEMPERATURE_REFRIGERACION_ON:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fxtemperaturecooling-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fxtemperaturecooling-32x32.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_NO:
                     if (fxPartNumber == "FN__IntruderSec002")
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     }
                     else
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventoff.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventoff.png";
                     }
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_CAMBIO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventtoggle.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventtoggle.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_FORCEON:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_FORCEOFF:
                     // For FN__AnaloguePid001, force off shows "enable" and clear force shows
@@ -139,122 +139,122 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates
                     // together.
                     if (fxPartNumber == "FN__AnaloguePid001")
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                     }
                     else
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/disable.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
                     }                        
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_CLEAR_FORCE:
                     if (fxPartNumber == "FN__AnaloguePid001")
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/disable.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/disable.png";
                     }
                     else
                     {
-                        ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
+                        ImagePath = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                     }                        
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_TECLACORTA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sms-32x32.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sms-32x32.png";
                     break;
                 // Each zone state maps to its own numbered icon, and test mode uses a separate
                 // one.
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_SABOTAJE:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s1.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s1.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_AUSENCIA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s2.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s2.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_SALIDA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s3.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s3.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_PRESENCIA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s4.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s4.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_INTRUSION:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s5.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s5.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_INCENDIO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s6.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s6.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ZONE_PRUEBA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/s100.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/s100.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.PARTITION_ARMADO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/a.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/a.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.PARTITION_DESARMADO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/b.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/b.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEIN_CLD_LIGHT:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_lux.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_lux.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEIN_CLD_PERCENT:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/percentage.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/percentage.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_SET_LOCK:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_CLEAR_LOCK:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventoff.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventoff.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_STOP:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/stop.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/stop.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.TEMP_MODIFICA_EV_DACTIVE:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/enable.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/enable.png";
                     break;
                 // Level and value commands reuse the percentage icon of ANALOGUEIN_CLD_PERCENT.
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_LEVEL:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/percentage.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/percentage.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_NVALUE:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/percentage.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/percentage.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_BRILLO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_OSCURO:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventoff.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventoff.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_INCREMENT:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/pause.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/pause.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_NODATA:
                     // Same icon as the default branch, so a missing data state looks like an
                     // unmapped command.
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/MeasureUnits/u_empty.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_empty.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_ON:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_OFF:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventoff.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventoff.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.CONTACT_FORCETOGGLE:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/sign_workmodes_eventon.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/sign_workmodes_eventon.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.TEMP_MODIFICA_REFRIGERAR:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/work.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/work.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.TEMP_MODIFICA_PAUSEA:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/timer.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/timer.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_PRYV_AUDIO_ON:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/playmaster.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/playmaster.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.FX_PYV_AUDIO_OFF:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/stopmaster.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/stopmaster.png";
                     break;
                 case FENTATIA.Model.LiveCommands.Commands.ANALOGUEOUT_DISCONNECT_SENSOR:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/fx_disable_on.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/fx_disable_on.png";
                     break;
                 // Commands without a case get the empty unit icon, not the error icon used for
                 // ANALOGUEIN_INVALIDDATA.
                 default:
-                    ImagePath = "pack://application:,,,/FENTATIA.UI;component/Resources/MeasureUnits/u_empty.png";
+                    ImagePath = "pack://application:,,,/UWP.UI;component/Resources/MeasureUnits/u_empty.png";
                     break;
             }
             return ImagePath;
