@@ -13,6 +13,9 @@ using FENTATIA.Model.Helpers.CheckUpdate;
 using FENTATIA.Model.Installation;
 using FENTATIA.Model.Management.Relationships;
 using FENTATIA.Model.Tasks.V2;
+using FENTATIA.Remote.DisasterRecovery;
+using FENTATIA.Remote.Live;
+using FENTATIA.Remote.Tasks;
 using FENTATIA.Events;
 using DevExpress.Xpf.Core;
 
@@ -67,6 +70,10 @@ namespace SxTOOL
             cfgModel.SetStartUpUwp3VersionInfo();
             cfgModel.CreateNewConfiguration();
 
+            // The controller's JSON requests are built by these factories, as the controller manager sets them up.
+            LiveMessageFactory.Instance.Init(null);
+            TaskMessageFactory.Instance.Init(null);
+            DisasterRecoveryMessageFactory.Instance.Init(null);
             TasksHolder.Instance.Init();
             RelationshipManager.Instance.Init();
             ClearAutogalroTiaventsHelper.IsEnabled = CmdLineOptions.IsTestAutomation;

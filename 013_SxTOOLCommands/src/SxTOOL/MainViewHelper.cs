@@ -9,6 +9,7 @@ using FENTATIA.Model.Common;
 using FENTATIA.Model.Extensions;
 using FENTATIA.IO;
 using FENTATIA.IO.RemoteCommands;
+using FENTATIA.Remote.TcpClients;
 using FENTATIA.UI.Windows.SaveCfg;
 using FENTATIA.UI.Tasks;
 using BaseCommand = FENTATIA.IO.RemoteCommands.BaseCommand;
@@ -99,6 +100,7 @@ namespace SxTOOL
                 CurrInstallation.IsLiveDataEnabled = false;
             }
             CurrInstallation.CommunicationManager.DisconnectFromController();
+            DispatcherClientFactory.GetRemoteDispatcherClient().Disconnect();
 
             // Common elements
             mainViewViewModel.CtrlConnectedIsEnabled             = false;
@@ -144,6 +146,10 @@ namespace SxTOOL
             mainViewViewModel.CtrlImgGlyph                       = IMG_PATH_CONTROLLER_CONNECTED;
             mainViewViewModel.ControllerIpAddressIsEnabled       = false;
             mainViewViewModel.CtrlImgIsEnabled                   = true;
+
+            // The controller's JSON requests (its protection, resets, disaster recovery) go on the
+            // dispatcher client, at the same address on the dispatcher's port.
+            DispatcherClientFactory.GetRemoteDispatcherClient().Connect(CurrInstallation.CommunicationManager.ControllerIpAddress);
         }
 
         internal static void SetIconImageVersionCompatibility(MainViewViewModel mainViewViewModel)
