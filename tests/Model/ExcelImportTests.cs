@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using ExcelLibrary;
 using FENTATIA.Events;
 using FENTATIA.Model.Excel;
@@ -58,8 +59,9 @@ namespace FENTATIA.Tests.Model
             var events = FactoryEventService.GetEventService();
             int subscription = events.Subscribe(ea => progress.Add((((ExcelProgressEvent)ea.Event).Actual, ((ExcelProgressEvent)ea.Event).Max)), ExcelProgressEvent.Name);
             ExcelManager.Instance.BuildDevices();
+            // The import screen's progress bar: one step a row read (events arrive on the service's own thread).
+            Assert.True(SpinWait.SpinUntil(() => progress.Count == 2, 5000));
             events.UnSubscribe(subscription);
-            // The import screen's progress bar: one step a row read.
             Assert.Equal(new[] { (1, 2), (2, 2) }, progress);
 
             var device = ExcelManager.Instance.GetDevices().Single();
