@@ -1,5 +1,11 @@
 using System.Collections.Generic;
 using FENTATIA.ObjectModel.ModbusDriverEditor.Common;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.BitEditor;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.LabelUnitEditor;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.RuleEditor;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.StateEditor;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.TagSelector;
+using FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.VarNameEditor;
 
 namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
 {
@@ -167,6 +173,14 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
             get { return Row != null && Row.Control; }
         }
 
+        // What the panel's editors work on, handed to them through their content properties.
+        public TagSelectorContent TagContent { get; private set; }
+        public VarNameContent VarNameContent { get; private set; }
+        public LabelUnitEditorContent LabelUnitContent { get; private set; }
+        public BitEditorContent BitContent { get; private set; }
+        public StateEditorContent StateContent { get; private set; }
+        public RuleEditorContent RuleContent { get; private set; }
+
         #endregion
 
         protected override void OnReload()
@@ -189,7 +203,16 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
             DefaultNameTagVarIndex = row.DefaultNameTagVarIndex;
             LimitMinValue = new RowLimit(row, "MinValue");
             LimitMaxValue = new RowLimit(row, "MaxValue");
+            TagContent = new TagSelectorContent(this);
+            TagContent.SetDriverVar(row.VarItemOriginal);
+            VarNameContent = new VarNameContent(this);
+            LabelUnitContent = new LabelUnitEditorContent(this);
+            LabelUnitContent.SetDriverVar(row.VarItemOriginal);
+            BitContent = new BitEditorContent(row.BitList, this);
+            StateContent = new StateEditorContent(row.StateLabelList, this);
+            RuleContent = new RuleEditorContent(row.RuleList, this);
             OnPropertyChanged("IsControlVariable");
+            OnPropertyChanged(null);
         }
 
         protected override void OnSave()
