@@ -5,7 +5,7 @@ namespace FENTATIA.UI.Windows.RtcLocalEditor
 {
     /// <summary>
     /// Exit and panel commands of RtcLocalEditorViewModel, as the live editors have them: always enabled, so
-    /// CanExecuteChanged is never raised; the view model has no panel commands of its own.
+    /// CanExecuteChanged is never raised; the panel command saves.
     /// </summary>
     public class ExitCommand : ICommand
     {
@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Windows.RtcLocalEditor
         private readonly RtcLocalEditorViewModel _vm;
         public PanelCommand(RtcLocalEditorViewModel vm) => _vm = vm;
         public bool CanExecute(object parameter) => true;
-        public void Execute(object parameter) { }
+        public void Execute(object parameter) => _vm.SaveCommand();
         public event EventHandler CanExecuteChanged;
     }
 }

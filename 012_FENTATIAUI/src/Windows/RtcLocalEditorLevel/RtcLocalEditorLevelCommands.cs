@@ -5,7 +5,7 @@ namespace FENTATIA.UI.Windows.RtcLocalEditorLevel
 {
     /// <summary>
     /// Exit and panel commands of RtcLocalEditorLevelViewModel, as the live editors have them: always enabled, so
-    /// CanExecuteChanged is never raised; the view model has no panel commands of its own.
+    /// CanExecuteChanged is never raised; the panel command saves.
     /// </summary>
     public class ExitCommand : ICommand
     {
@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Windows.RtcLocalEditorLevel
         private readonly RtcLocalEditorLevelViewModel _vm;
         public PanelCommand(RtcLocalEditorLevelViewModel vm) => _vm = vm;
         public bool CanExecute(object parameter) => true;
-        public void Execute(object parameter) { }
+        public void Execute(object parameter) => _vm.SaveCommand();
         public event EventHandler CanExecuteChanged;
     }
 }
