@@ -212,7 +212,8 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
             StateContent = new StateEditorContent(row.StateLabelList, this);
             RuleContent = new RuleEditorContent(row.RuleList, this);
             OnPropertyChanged("IsControlVariable");
-            OnPropertyChanged(null);
+            foreach (var content in new[] { "TagContent", "VarNameContent", "LabelUnitContent", "BitContent", "StateContent", "RuleContent" })
+                OnPropertyChanged(content);
         }
 
         protected override void OnSave()
