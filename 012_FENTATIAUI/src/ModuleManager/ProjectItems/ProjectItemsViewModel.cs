@@ -376,7 +376,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             if (unique && sin != null && ModuleList.Any(o => o.IsSubmaster && o.SinAsString == sin))
                 return ModuleList.First(o => o.IsSubmaster && o.SinAsString == sin);
             if (!CheckLocationIsSelected()) return null;
-            if (!(FactoryModule.GetNewModule(partNumber) is INet net)) return null;
+            if (!((FactoryModule.GetNewModule(partNumber) ?? FactoryModule.GetNewModuleDct(partNumber, temp: true)) is INet net)) return null;
             net.ParentLoc = SelectedLocation.Element;
             var row = new ProjectItem(net, this);
             if (sin != null) row.SinAsString = sin;
@@ -401,7 +401,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             var source = clone ? CurrentItem : null;
             for (var i = 0; i < count; i++)
             {
-                var mod = FactoryModule.GetNewModule(partNumber);
+                var mod = FactoryModule.GetNewModule(partNumber) ?? FactoryModule.GetNewModuleDct(partNumber, temp: true);
                 if (mod == null) return;
                 mod.ParentMod = sub.Module;
                 mod.Provider = sub.Module;
