@@ -1051,6 +1051,8 @@ namespace FENTATIA.UI.ModuleManager
                 Dali2?.Save(false,save);
             }
             Dali2.Dali2UcVisibility = Visibility.Collapsed;
+            // The panel beside the tree writes its edits only when another row is selected.
+            if (save) Application.Current.InvokeIfNotNullAndRequired(() => ProjectItems.CurrentItem?.Editor?.GetViewModel().Save());
             // Child views are closed on the dispatcher, because Close can be called off the UI
             // thread.
             Application.Current.InvokeIfNotNullAndRequired(() => ModuleTemplate.Close(), DispatcherPriority.Normal);
