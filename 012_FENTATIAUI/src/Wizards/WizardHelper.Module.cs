@@ -36,6 +36,9 @@ namespace FENTATIA.UI.Wizards
 
             var model = new AddModule.AddModuleViewModel(partNumber, location, Modalities.Add);
             _currentWizardController = new WizardController(wiz, model);
+            // The location step checks the module that the choose-module step builds when left.
+            var locationStep = new SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(model.Module);
+            model.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(model.Module)) locationStep.SignalProvider = model.Module; };
             // The add flow starts with choosing the module. Edit reuses the same step pages
             // without that step, so the model's module is fixed when editing.
             IList<WizardStepPage> wzPages = new List<WizardStepPage>
@@ -45,7 +48,7 @@ namespace FENTATIA.UI.Wizards
                 new AddModule.Step30_Outputs(),
                 new AddModule.Step40_Diagnostics(),
                 new AddModule.Step50_Options(),
-                new SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(model.Module)
+                locationStep
             };
 
             _currentWizardController.SetupPages(wzPages);

@@ -241,8 +241,8 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
         /// <summary>
         /// Reading this property also writes AdditionaInfo.RequestedNetwork and NetFamilyToManage,
         /// so every binding read updates them. The listed part numbers are fixed to COM_1 or COM_2
-        /// in the SerialModbus family. Offline, any other module gets the first available network
-        /// of its family; otherwise it gets the network it owns.
+        /// in the SerialModbus family. Offline or added, any other module gets the first available
+        /// network of its family; otherwise it gets the network it owns.
         /// </summary>
         public string SelectedNetwork
         {
@@ -263,7 +263,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 }
                 else
                 {
-                    if (Modality == Modalities.Offline)
+                    if (Modality == Modalities.Offline || Modality == Modalities.Add)
                         result = Installation.GetInstance().NetRepos.GetFirstAvailableNetworkEnum(Module.NetFamily);
                     else
                         result = Module.OwnedNetwork;
@@ -283,7 +283,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
 
         /// <summary>
         /// Keys are network ids and values their localized names. Dictionary.Add throws
-        /// ArgumentException on a repeated id. Offline the list is filtered by the module's family;
+        /// ArgumentException on a repeated id. Offline or added, the list is filtered by the family;
         /// otherwise it holds the owned network of every configured network.
         /// </summary>
         public IDictionary<string, string> AvailableNetworks
@@ -292,7 +292,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
             {
                 IDictionary<string, string> result = new Dictionary<string, string>();
                 IList<string> netList = null;
-                if (Modality == Modalities.Offline)
+                if (Modality == Modalities.Offline || Modality == Modalities.Add)
                     netList = Installation.GetInstance().NetRepos.GetAllAvailableNetworkEnum(Module.NetFamily);
                 else
                     netList = Installation.GetInstance().NetRepos.ConfiguredNetworks.Select(n => n.SubMaster.OwnedNetwork).ToList();

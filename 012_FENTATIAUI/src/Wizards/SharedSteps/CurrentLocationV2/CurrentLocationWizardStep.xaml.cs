@@ -41,7 +41,7 @@ namespace FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2
 
         #region PROPERTIES
 
-        public ISignalProvider SignalProvider { get; private set; }
+        public ISignalProvider SignalProvider { get; set; }
         #endregion PROPERTIES
 
         #region METHODS
