@@ -339,6 +339,14 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
         /// </summary>
         public DateTimeControllerInfo GetControllerInfo()
         {
+            // Synced with the PC, the PC's time at the send is the one sent.
+            if (IsSyncWithPc)
+            {
+                var now = DateTime.Now;
+                _year = now.Year; _month = now.Month; _day = now.Day;
+                _hours = now.Hour; _minutes = now.Minute; _seconds = now.Second;
+            }
+
             var controllerInfoToSave = new DateTimeControllerInfo()
             {
                 OlsonTimeZone = TimeZoneConverter.TZConvert.WindowsToIana(SelectedFuse.Id),
