@@ -187,6 +187,7 @@ namespace FENTATIA.UI.Controls.TemplateManager.Commands
 
         public void Execute(object parameter)
         {
+            _ucTemplateManagerViewModel.TemplateObjectItems.Remove(_ucTemplateManagerViewModel.SelectedTemplateObject);
         }
     }
 
