@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
+using FENTATIA.UI.Controls.Import.Network;
 
 namespace FENTATIA.UI.Windows.Import.Network.ImportModuleSignal
 {
@@ -10,6 +11,8 @@ namespace FENTATIA.UI.Windows.Import.Network.ImportModuleSignal
         {
             InitializeComponent();
             DataContext = ucImportModuleSignal.ViewModel;
+            // Cancel and Close end with IsDone, which closes the window.
+            ucImportModuleSignal.ViewModel.PropertyChanged += (sender, e) => { if (e.PropertyName == nameof(ImportModuleSignalViewModel.IsDone) && ucImportModuleSignal.ViewModel.IsDone) Close(); };
         }
 
         protected override void OnClosing(CancelEventArgs e)
