@@ -1,12 +1,14 @@
 // Stand-in for DevExpress.Xpf.Core (not served by any package registry): windows, tabs, buttons,
 // splash screens, themes and drag-and-drop event data, with only the members the project uses.
-// The controls derive from the WPF control that fits and are drawn by its template; splash screens
-// are plain windows shown on the application's dispatcher.
+// The controls derive from the WPF control that fits and are drawn by its template; a window shows a
+// caption bar of buttons above its content; splash screens are plain windows shown on the
+// application's dispatcher.
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Input;
 using System.Windows.Threading;
 using DevExpress.Mvvm;
 
@@ -30,6 +32,18 @@ namespace DevExpress.Xpf.Core
         public bool ShowMaximizeButton { get => (bool)GetValue(ShowMaximizeButtonProperty); set => SetValue(ShowMaximizeButtonProperty, value); }
         public bool ShowMinimizeButton { get => (bool)GetValue(ShowMinimizeButtonProperty); set => SetValue(ShowMinimizeButtonProperty, value); }
         public bool TopmostEnabled { get => (bool)GetValue(TopmostEnabledProperty); set => SetValue(TopmostEnabledProperty, value); }
+
+        static DXWindow() => DefaultStyleKeyProperty.OverrideMetadata(typeof(DXWindow), new FrameworkPropertyMetadata(typeof(DXWindow)));
+
+        /// <summary>The caption bar of the template (Themes/Generic.xaml) holds a button named for each
+        /// of <see cref="ButtonParts"/>: the close buttons close the window, the others set its state.</summary>
+        public DXWindow()
+        {
+            CommandBindings.Add(new CommandBinding(SystemCommands.CloseWindowCommand, (s, e) => Close()));
+            CommandBindings.Add(new CommandBinding(SystemCommands.MinimizeWindowCommand, (s, e) => WindowState = WindowState.Minimized));
+            CommandBindings.Add(new CommandBinding(SystemCommands.MaximizeWindowCommand, (s, e) => WindowState = WindowState.Maximized));
+            CommandBindings.Add(new CommandBinding(SystemCommands.RestoreWindowCommand, (s, e) => WindowState = WindowState.Normal));
+        }
     }
 
     public class DXTabControl : TabControl
@@ -274,11 +288,13 @@ namespace DevExpress.Xpf.Core.Native
         public static FrameworkElement FindElementByName(FrameworkElement root, string name)
             => FindElement(root, e => e is FrameworkElement f && f.Name == name);
 
-        /// <summary>The first element of the visual tree under <paramref name="root"/>, itself included, that fits.</summary>
+        /// <summary>The first element of the visual tree under <paramref name="root"/>, itself included, that fits.
+        /// A template not applied yet is applied first, so its parts are found before the first layout too.</summary>
         public static FrameworkElement FindElement(FrameworkElement root, Predicate<FrameworkElement> predicate)
         {
             if (root == null) return null;
             if (predicate(root)) return root;
+            root.ApplyTemplate();
             for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(root); i++)
             {
                 var found = FindElement(System.Windows.Media.VisualTreeHelper.GetChild(root, i) as FrameworkElement, predicate);
