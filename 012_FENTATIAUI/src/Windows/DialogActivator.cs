@@ -171,49 +171,55 @@ namespace FENTATIA.UI.Windows
         }
 
         /// <summary>
-        /// Not marshalled to the dispatcher, so it must be called on the UI thread. Returns an
-        /// empty string when the user cancels.
+        /// Shown on the UI thread whatever thread calls, like the messages. Returns an empty string
+        /// when the user cancels.
         /// </summary>
         public string GetFileDialog(string filter, string defaultExt, string startUpPath = "")
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog
-            {
-                Filter = filter
-            };
-            // An empty or null path leaves the dialog's own starting directory in place.
-            if (!string.IsNullOrEmpty(startUpPath))
-            {
-                openFileDialog.InitialDirectory = startUpPath;
-            }
-            openFileDialog.DefaultExt = defaultExt;
-            openFileDialog.Multiselect = false;
             string retString = string.Empty;
-            if (openFileDialog.ShowDialog() == true)
+            Application.Current.Dispatcher.InvokeIfRequired(() =>
             {
-                retString = openFileDialog.FileName;
-            }
+                OpenFileDialog openFileDialog = new OpenFileDialog
+                {
+                    Filter = filter
+                };
+                // An empty or null path leaves the dialog's own starting directory in place.
+                if (!string.IsNullOrEmpty(startUpPath))
+                {
+                    openFileDialog.InitialDirectory = startUpPath;
+                }
+                openFileDialog.DefaultExt = defaultExt;
+                openFileDialog.Multiselect = false;
+                if (openFileDialog.ShowDialog() == true)
+                {
+                    retString = openFileDialog.FileName;
+                }
+            }, DispatcherPriority.Normal);
 
             return retString;
         }
 
         /// <summary>
         /// Always starts in the project's default directory and returns null on cancel. Like
-        /// GetFileDialog, it must run on the UI thread.
+        /// GetFileDialog, it is shown on the UI thread.
         /// </summary>
         public FileInfo GetSaveFileDialog(string defaultExt, string defaultFilter, string filename = "")
         {
-            SaveFileDialog sfd = new SaveFileDialog
-            {
-                FileName = filename,
-                Filter = defaultFilter,
-                DefaultExt = defaultExt,
-                InitialDirectory = Installation.Document.UserProjectDefaultDirectory
-            };
             FileInfo fileInfo = null;
-            if (sfd.ShowDialog() == true)
+            Application.Current.Dispatcher.InvokeIfRequired(() =>
             {
-                fileInfo = new FileInfo(sfd.FileName);
-            }
+                SaveFileDialog sfd = new SaveFileDialog
+                {
+                    FileName = filename,
+                    Filter = defaultFilter,
+                    DefaultExt = defaultExt,
+                    InitialDirectory = Installation.Document.UserProjectDefaultDirectory
+                };
+                if (sfd.ShowDialog() == true)
+                {
+                    fileInfo = new FileInfo(sfd.FileName);
+                }
+            }, DispatcherPriority.Normal);
             return fileInfo;
         }
 
