@@ -60,7 +60,7 @@ namespace SxTOOL.Commands
             else if (ConfigurationModel.Instance.NeedToBeSaved())
             {
                 // A null result (cancel) leaves the current project untouched and loads nothing.
-                var dialogResult = CommandBase.ConfigurationModel.Dialog.ShowDialogInfo(Configuration.UserMessages.Questions.SaveProjectChanges, DialogChoices.Cancel);
+                var dialogResult = CommandBase.ConfigurationModel.Dialog.ShowDialogInfo(Configuration.UserMessages.Questions.SaveProjectChanges, DialogChoices.YesNoCancel);
                 if (dialogResult is true)
                 {
                     MainViewHelper.SaveConfiguration();

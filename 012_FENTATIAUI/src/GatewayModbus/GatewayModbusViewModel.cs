@@ -511,7 +511,7 @@ namespace FENTATIA.UI.GatewayModbus
             }
 
             // Only an explicit "No" cancels. A dialog result without a value continues.
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved);
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -837,7 +837,7 @@ namespace FENTATIA.UI.GatewayModbus
 
         public void ResetVirualSlaveAddress()
         {
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoVirtualChangesWill.Localize());
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoVirtualChangesWill.Localize(), FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -1179,7 +1179,7 @@ namespace FENTATIA.UI.GatewayModbus
         /// </summary>
         private void Regenerate()
         {
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoChangesWill.Localize());
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Showdlg.InfoChangesWill.Localize(), FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -1227,7 +1227,7 @@ namespace FENTATIA.UI.GatewayModbus
         {
             if (bAskConfirm)
             {
-                var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved);
+                var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
                 if (res.HasValue && res.Value == false)
                 {
                     return;
@@ -1261,7 +1261,7 @@ namespace FENTATIA.UI.GatewayModbus
         /// </summary>
         private void CreateReport()
         {
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved);
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -1308,7 +1308,7 @@ namespace FENTATIA.UI.GatewayModbus
         /// </summary>
         private void CreateCsv()
         {
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved);
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -1511,7 +1511,7 @@ namespace FENTATIA.UI.GatewayModbus
                 return;
             }
 
-            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved);
+            var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Questions.ChangesWillBeSaved, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
             if (res.HasValue && res.Value == false)
             {
                 return;
@@ -2071,7 +2071,7 @@ namespace FENTATIA.UI.GatewayModbus
             if (!uea.Save)
             {
                 _save = false;
-                var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Info.Save);
+                var res = WorkSpace.Dialog.ShowDialogInfo(Keys.Application.Message.Info.Save, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
                 if (res.HasValue && res.Value == true)
                 {
                     _save = true;

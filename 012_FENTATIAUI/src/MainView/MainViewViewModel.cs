@@ -2135,7 +2135,7 @@ namespace FENTATIA.UI.MainView
             switch (cmd)
             {
                 case "Return":
-                    bool? result = WorkSpace.Dialog.ShowDialogInfo((string)Keys.Application.Message.Info.Save, DialogChoices.CancelOk);
+                    bool? result = WorkSpace.Dialog.ShowDialogInfo((string)Keys.Application.Message.Info.Save, DialogChoices.YesNoCancel);
                     // A null result means the dialog was cancelled, and the editor stays open.
                     // False closes without saving, and true saves.
                     if (!result.HasValue) return;

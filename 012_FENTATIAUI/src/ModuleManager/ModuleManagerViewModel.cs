@@ -742,7 +742,7 @@ namespace FENTATIA.UI.ModuleManager
         {
             if (DriverEditor.DataNotSaved)
             {
-                var result = WorkSpace.Dialog.ShowDialogInfo("There are unsaved changes. Do you want to save? ");
+                var result = WorkSpace.Dialog.ShowDialogInfo("There are unsaved changes. Do you want to save? ", FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
                 if (result == true)
                 {
                     DriverEditor.PanelCmdExecute("Save");
@@ -1032,7 +1032,7 @@ namespace FENTATIA.UI.ModuleManager
             var save = autoSave;
             if (!autoSave)
             {
-                var answer = WorkSpace.Dialog.ShowDialogInfo((string)FENTATIA.Localization.Keys.Application.Message.Info.Save);
+                var answer = WorkSpace.Dialog.ShowDialogInfo((string)FENTATIA.Localization.Keys.Application.Message.Info.Save, FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo);
                 if (answer == true)
                 {
                     save = true;

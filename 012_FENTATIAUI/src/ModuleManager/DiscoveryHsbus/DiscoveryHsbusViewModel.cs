@@ -338,7 +338,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
             {
                 // An unsupported firmware revision asks the user first; anything but an explicit
                 // yes skips this row.
-                if (WorkSpace.Dialog.ShowDialogWarning(row.PartNumber + ": " + Keys.ModuleManager.Warnings.RevisionNotSupported) != true) return;
+                if (WorkSpace.Dialog.ShowDialogWarning(row.PartNumber + ": " + Keys.ModuleManager.Warnings.RevisionNotSupported, DialogChoices.YesNo) != true) return;
             }
 
             // The state is worked out again just before adding, because earlier adds in the same
@@ -715,7 +715,7 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
                 // the export.
                 while (pdf.IsFileLocked(fi))
                 {
-                    if (ws.Dialog.ShowDialogWarning(Keys.PdfReport.ErrFileAlreadyOpened.Localize()) == false) return;
+                    if (ws.Dialog.ShowDialogWarning(Keys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo) == false) return;
                 }
 
                 _mmvm.IsWorking = true;

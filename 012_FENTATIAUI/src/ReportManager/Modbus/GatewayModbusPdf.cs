@@ -155,7 +155,7 @@ public class GatewayModbusPdf
             }
             catch (IOException)
             {
-                reSaveFile = WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.ErrFileAlreadyOpened.Localize());
+                reSaveFile = WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo);
             }
         }
         #endregion
@@ -184,7 +184,7 @@ public class GatewayModbusPdf
             }
             catch (IOException)
             {
-                reSave = WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.ErrFileAlreadyOpened.Localize());
+                reSave = WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo);
                 // Declining the retry sets -100, which suppresses the final result message.
                 if (reSave == false)
                 {

@@ -69,7 +69,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
             if (_moduleMatchViewModel.SelectedLocationsModulesItem != null)
             {
                 //Are you sure to reset cp LLP cp addresses?
-                if(WorkSpace.DialogHelper.ShowDialogInfo(Questions.ResetCarparkAddresses.Localize()) ?? false)
+                if(WorkSpace.DialogHelper.ShowDialogInfo(Questions.ResetCarparkAddresses.Localize(), FENTATIA.Model.WorkSpace.Dialog.DialogChoices.YesNo) ?? false)
                 {
                     // A null response or a null CarParkLlpObj resets nothing.
                     var response = CarParkLlpManager.Instance.ProcessToken(TokenFactory.GetLlpElementTokenRequest(_moduleMatchViewModel.SelectedLocationsModulesItem.Id)) as GetLlpElementTokenResponse;

@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete
             // no and keeps the window open. On yes, the task is aborted before the window closes.
             if(ViewModel!=null && ViewModel.IsTaskRunning())
             {
-                e.Cancel = !ConfigurationModel.DialogHelper.ShowDialogWarning(UserMessages.Warning.DangerousExit).GetValueOrDefault();
+                e.Cancel = !ConfigurationModel.DialogHelper.ShowDialogWarning(UserMessages.Warning.DangerousExit, DialogChoices.YesNo).GetValueOrDefault();
                 if(!e.Cancel)
                 {
                     ViewModel.AbortTask();

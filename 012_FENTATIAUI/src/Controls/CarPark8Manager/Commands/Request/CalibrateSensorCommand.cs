@@ -86,7 +86,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 		{
 			// Confirmation comes before anything else. Only a false answer cancels, and then no
 			// module is touched.
-			var decision = ConfigurationModel.Instance.Dialog.ShowDialogWarning((string)Keys.Carpark.UserMessages.Questions.CalibrateSensor);
+			var decision = ConfigurationModel.Instance.Dialog.ShowDialogWarning((string)Keys.Carpark.UserMessages.Questions.CalibrateSensor, DialogChoices.YesNo);
 			if (decision == false)
 			{
 				return;

@@ -72,7 +72,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Requests
         public void Execute(object parameter)
 		{
 			// Only an explicit true proceeds. Any other result of the dialog writes nothing.
-			if (ConfigurationModel.DialogHelper.ShowDialogWarning(FENTATIA.Localization.Keys.Carpark.UserMessages.Warnings.DistanceWillBeWrittenIntoAllSelectedSensors) == true)
+			if (ConfigurationModel.DialogHelper.ShowDialogWarning(FENTATIA.Localization.Keys.Carpark.UserMessages.Warnings.DistanceWillBeWrittenIntoAllSelectedSensors, FENTATIA.Model.Interfaces.DialogChoices.YesNo) == true)
 			{
                 // All checked rows are looked up here, with no ParentId or id filter. Ids that do
                 // not resolve to an IModule are dropped.
