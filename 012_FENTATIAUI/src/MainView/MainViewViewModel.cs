@@ -3192,6 +3192,8 @@ namespace FENTATIA.UI.MainView
         {
             if(string.IsNullOrEmpty(cmd))
                 return;
+            // The File tab closes as the command starts, so it is not left over the loaded project.
+            ApplicationMenuIsOpen = false;
             switch (cmd)
             {
                 case "ProjectNew":
