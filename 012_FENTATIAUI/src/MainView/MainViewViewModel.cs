@@ -2135,7 +2135,7 @@ namespace FENTATIA.UI.MainView
             switch (cmd)
             {
                 case "Return":
-                    bool? result = WorkSpace.Dialog.ShowDialogInfo((string)Keys.Application.Message.Info.Save, DialogChoices.CancelOk);
+                    bool? result = WorkSpace.Dialog.ShowDialogInfo((string)Keys.Application.Message.Info.Save, DialogChoices.YesNoCancel);
                     // A null result means the dialog was cancelled, and the editor stays open.
                     // False closes without saving, and true saves.
                     if (!result.HasValue) return;
@@ -3192,6 +3192,8 @@ namespace FENTATIA.UI.MainView
         {
             if(string.IsNullOrEmpty(cmd))
                 return;
+            // The File tab closes as the command starts, so it is not left over the loaded project.
+            ApplicationMenuIsOpen = false;
             switch (cmd)
             {
                 case "ProjectNew":
