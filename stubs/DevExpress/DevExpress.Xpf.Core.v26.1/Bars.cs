@@ -37,13 +37,19 @@ namespace DevExpress.Xpf.Bars
     }
 
     /// <summary>Shows the item named <see cref="BarItemName"/> (found in the view's name scope) where the link stands.</summary>
-    public class BarButtonItemLink : BarItemLinkBase
+    public class BarItemLink : BarItemLinkBase
     {
-        public static readonly DependencyProperty BarItemNameProperty = Dp.Reg<BarButtonItemLink, string>(nameof(BarItemName));
+        public static readonly DependencyProperty BarItemNameProperty = Dp.Reg<BarItemLink, string>(nameof(BarItemName));
         public string BarItemName { get => (string)GetValue(BarItemNameProperty); set => SetValue(BarItemNameProperty, value); }
 
         internal BarItem Item => string.IsNullOrEmpty(BarItemName) ? null : FindName(BarItemName) as BarItem;
     }
+
+    /// <summary>The link of each item kind: each shows its item as that item shows itself.</summary>
+    public class BarButtonItemLink : BarItemLink { }
+    public class BarEditItemLink : BarItemLink { }
+    public class BarStaticItemLink : BarItemLink { }
+    public class BarSubItemLink : BarItemLink { }
 
     /// <summary>A command of a bar or ribbon: raises <see cref="ItemClick"/> and runs <see cref="Command"/> when clicked.</summary>
     public class BarItem : FrameworkContentElement
@@ -272,7 +278,7 @@ namespace DevExpress.Xpf.Bars
 
         static object ControlFor(object item) => item switch
         {
-            BarButtonItemLink link => link.Item?.CreateLinkControl(link),
+            BarItemLink link => link.Item?.CreateLinkControl(link),
             BarItem bar => bar.CreateLinkControl(null),
             RibbonPageGroup group => group.CreateControl(),
             _ => item,
@@ -280,7 +286,7 @@ namespace DevExpress.Xpf.Bars
 
         internal static MenuItem MenuItemFor(object item) => item switch
         {
-            BarButtonItemLink link => link.Item?.CreateMenuItem(link) ?? new MenuItem { Header = link.BarItemName, IsEnabled = false },
+            BarItemLink link => link.Item?.CreateMenuItem(link) ?? new MenuItem { Header = link.BarItemName, IsEnabled = false },
             BarItem bar => bar.CreateMenuItem(null),
             _ => new MenuItem { Header = item },
         };
