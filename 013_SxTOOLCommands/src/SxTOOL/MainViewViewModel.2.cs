@@ -97,14 +97,14 @@ namespace SxTOOL
             string projectName = (string)(LocalizationKeys.BaseKey)LocalizationKeys.Configuration.FileNotSaved;
             string toolVersion = CurrInstallation.CurrentToolVersion.ToString(false);
             string titleFormat = ToolVersionHelper.Instance.GetMainWindowTitle();
-            string projectFile = ConfigurationModel.MasterProjectSettings.Folder.Value;
+            string projectFile = ConfigurationModel.LastFileInfo?.FullName;
             bool hasProjectFile = !string.IsNullOrEmpty(projectFile);
             if (hasProjectFile)
             {
-                projectName = ConfigurationModel.MasterProjectSettings.Folder.Value;
+                projectName = projectFile;
             }
             // "*" marks unsaved changes. For example, an edited project yields the format filled
-            // with "*", the folder value and the version.
+            // with "*", the file's path and the version.
             if (ConfigurationModel.IsChanged)
             {
                 title = string.Format(titleFormat, "*", projectName, toolVersion);
