@@ -28,6 +28,7 @@ namespace SxTOOL.Commands
         public override void Execute(Object parameter)
         {
             CommandBase.CfgModel.AddNewSubProject();
+            this.MainViewViewModel.RaiseExecuteConfigurationCommand();
         }
     }
 }

@@ -20,6 +20,14 @@ namespace SxTOOL.Commands
             }
         }
 
+        /// <summary>
+        /// Raised with the connection state, so the command is enabled once connected.
+        /// </summary>
+        protected override string MainViewPropertyName
+        {
+            get { return "ExecuteControllerCommand"; }
+        }
+
         public override void Execute(object parameter)
         {
             // Starts the history reset task without waiting for it to complete.

@@ -14,6 +14,8 @@ namespace SxTOOL.Commands
         {
             ConfigurationsManagerWindow lancher = new ConfigurationsManagerWindow();
             lancher.ShowDialog();
+            // The manager may have added or removed configurations.
+            this.MainViewViewModel.RaiseExecuteConfigurationCommand();
         }
     }
 }

@@ -20,6 +20,15 @@ namespace SxTOOL.Commands
                 return CurrInstallation.CommunicationManager.IsConnected && !CurrInstallation.IsControllerBusy && !CurrInstallation.IsTaskInProgress;
             }
         }
+
+        /// <summary>
+        /// Raised with the connection state, so the command is enabled once connected.
+        /// </summary>
+        protected override string MainViewPropertyName
+        {
+            get { return "ExecuteControllerCommand"; }
+        }
+
         /// <summary>
         /// Opens the database viewer modally; the availability check guarantees a live connection
         /// with no controller activity or running task when this runs.

@@ -139,6 +139,7 @@ namespace SxTOOL
             Application.Current.Dispatcher.InvokeIfRequired(() =>
             {
                 UpdateMainTitleAndRecent();
+                RaiseExecuteConfigurationCommand();
                 RaiseExecuteFx();
                 RaiseExecuteSubMaster();
                 RaiseExecuteLocation();

@@ -40,7 +40,7 @@ namespace SxTOOL
         /// them. A new configuration command must be added here too, or its enabled state will not
         /// refresh.
         /// </summary>
-        private void RaiseExecuteConfigurationCommand()
+        internal void RaiseExecuteConfigurationCommand()
         {
             OnPropertyChanged("ExecuteAddNewConfigurationCommand");
             OnPropertyChanged("ExecuteSwitchToConfiguration1Command");
