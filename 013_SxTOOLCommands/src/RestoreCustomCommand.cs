@@ -1,6 +1,7 @@
 using System.IO;
 using System.Windows;
 using FENTATIA.Localization;
+using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Interfaces;
 using Keys = FENTATIA.Localization.Keys;
 
@@ -20,13 +21,14 @@ namespace SxTOOL.Commands
                 DevExpress.Xpf.Docking.DockLayoutManager manager =
                     parameter as DevExpress.Xpf.Docking.DockLayoutManager;
 
-                // Looks for the fixed file name CustomLayout.sbcfg in the project directory; if it
-                // is absent the user gets a warning and the layout stays as it is.
-                if (File.Exists(CurrInstallation.Document.UserProjectDefaultDirectory + @"\CustomLayout.sbcfg"))
+                // Looks for the file Save custom writes (GetCustomLayoutName) in the project
+                // directory; if it is absent the user gets a warning and the layout stays as it is.
+                string layoutFile = Path.Combine(CurrInstallation.Document.UserProjectDefaultDirectory, ToolVersionHelper.Instance.GetCustomLayoutName());
+                if (File.Exists(layoutFile))
                 {
                     // If RestoreLayoutFromStream throws, Close is never reached and the file stays
                     // open.
-                    FileStream temp = new FileStream(CurrInstallation.Document.UserProjectDefaultDirectory + @"\CustomLayout.sbcfg", FileMode.Open, FileAccess.Read);
+                    FileStream temp = new FileStream(layoutFile, FileMode.Open, FileAccess.Read);
                     manager.RestoreLayoutFromStream(temp);
                     temp.Seek(0, System.IO.SeekOrigin.Begin);
                     temp.Close();

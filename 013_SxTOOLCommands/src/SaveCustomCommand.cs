@@ -30,8 +30,7 @@ namespace SxTOOL.Commands
                     Directory.CreateDirectory(CurrInstallation.Document.UserProjectDefaultDirectory);
                 }
 
-                // File name comes from GetCustomLayoutName, while restore reads a fixed name; they
-                // must agree for a saved layout to be found again.
+                // File name comes from GetCustomLayoutName, which restore reads too.
                 MainViewHelper.SaveStreamToFile(Path.Combine(CurrInstallation.Document.UserProjectDefaultDirectory, ToolVersionHelper.Instance.GetCustomLayoutName()), stream);
             }
 
