@@ -16,7 +16,7 @@ using Org.BouncyCastle.Tls.Crypto.Impl.BC;
 
 namespace FENTATIA.Controller
 {
-    internal class Controller
+    internal partial class Controller
     {
         // The factory password; the greeting tells the tool it is still in use (";1").
         private const string Password = "admin";

@@ -1,8 +1,9 @@
 // Stand-in for the controller, a device these machines lack (not its software): a plain program on 127.0.0.1,
 // written from what 017 CtrlManager, the 016 clients and the 003 framing send and wait for. JSON messages framed
 // ":->{json}<-:" go over the plain port 10002 (the uuid greeting) and over TLS-PSK on port 10000 (the commands,
-// their replies and the live pushes). Files travel through Debian's openssh-server that sftp.sh starts on port
-// 52326, chrooted in <dir>/sftp, reading the authorized keys that this program writes to <dir>/keys/<user>.
+// their replies and the live pushes); port 10000 also serves 005 CommunicationManager's plain commands (Commands.cs).
+// Files travel through Debian's openssh-server that sftp.sh starts on port 52326, chrooted in <dir>/sftp, reading the
+// authorized keys that this program writes to <dir>/keys/<user>.
 // Usage: Controller [dir]   (dir as given to sftp.sh, /srv/fentatia-controller by default)
 using System;
 using System.Net;
@@ -16,9 +17,9 @@ namespace FENTATIA.Controller
         private static void Main(string[] args)
         {
             var controller = new Controller(args.Length > 0 ? args[0] : "/srv/fentatia-controller");
-            Listen(10000, controller.ServeTls);
+            Listen(10000, controller.Serve);
             Listen(10002, controller.ServePlain);
-            Console.WriteLine("Controller stand-in on 127.0.0.1:10002 (plain) and :10000 (TLS-PSK), uuid " + controller.Uuid);
+            Console.WriteLine("Controller stand-in on 127.0.0.1:10002 (plain) and :10000 (TLS-PSK and plain commands), uuid " + controller.Uuid);
             Thread.Sleep(Timeout.Infinite);
         }
 
