@@ -150,6 +150,11 @@ namespace SxTOOL
             // The controller's JSON requests (its protection, resets, disaster recovery) go on the
             // dispatcher client, at the same address on the dispatcher's port.
             DispatcherClientFactory.GetRemoteDispatcherClient().Connect(CurrInstallation.CommunicationManager.ControllerIpAddress);
+
+            // The controller counts as downloading its configuration until its hour says otherwise
+            // (CommunicationManager), which enables sending; its info gives its firmware and state.
+            CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetHour());
+            CurrInstallation.CommunicationManager.RequestGetInfo();
         }
 
         internal static void SetIconImageVersionCompatibility(MainViewViewModel mainViewViewModel)
