@@ -263,16 +263,20 @@ namespace FENTATIA.UI.MainPanel
         }
 
         /// <summary>
-        /// Re-sorts the trees and reapplies their filters.
+        /// Re-sorts the trees and reapplies their filters, on the UI thread (the compile job calls
+        /// it on its task).
         /// </summary>
         public void RefreshAll()
         {
-            ProjectTreeOrderItemListViewSource.Refresh();
-            ModuleNetworkOrderItemListViewSource.Refresh();
-            UpdateFilterCriteriaPrj();
-            UpdateFilterCriteriaMod();
-            UpdateFilterCriteriaFun();
-            UpdateFilterCriteriaHig();
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                ProjectTreeOrderItemListViewSource.Refresh();
+                ModuleNetworkOrderItemListViewSource.Refresh();
+                UpdateFilterCriteriaPrj();
+                UpdateFilterCriteriaMod();
+                UpdateFilterCriteriaFun();
+                UpdateFilterCriteriaHig();
+            });
         }
 
         /// <summary>
@@ -706,26 +710,34 @@ namespace FENTATIA.UI.MainPanel
             }
         }
 
+        // The details are views: the file jobs save, reload and remove them from their task
+        // through the UI thread.
         public void SavePanelDetails()
         {
-            _detailSignal?.Save();
+            Application.Current.InvokeIfNotNullAndRequired(() => _detailSignal?.Save());
         }
 
         public void ReloadPanelDetails()
         {
-            _detailSignal?.Reload();
-            if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
-            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                _detailSignal?.Reload();
+                if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
+                if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
+            });
         }
 
         public void RemovePanelDetails()
         {
-            _detailFunction?.Unbind();
-            _detailSignal?.Unbind();
-            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
-            _detailFunction = null;
-            _detailSignal = null;
-            PanelDetails = null;
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                _detailFunction?.Unbind();
+                _detailSignal?.Unbind();
+                if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
+                _detailFunction = null;
+                _detailSignal = null;
+                PanelDetails = null;
+            });
         }
 
         /// <summary>
