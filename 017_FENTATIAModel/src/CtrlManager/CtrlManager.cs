@@ -737,7 +737,8 @@ namespace FENTATIA.Model.CtrlManager
         /// <summary>
         /// Copies address and ports from the active profile. Non-positive ports are written back
         /// into the profile as the defaults 10002 and 10000. With no profile the address becomes
-        /// empty, which ConnectToCntrl rejects.
+        /// empty, which ConnectToCntrl rejects. A controller address given on the command line
+        /// (-i) stands in place of the profile's for the whole session.
         /// </summary>
         public void UpdateSelectedProfile()
         {
@@ -762,6 +763,8 @@ namespace FENTATIA.Model.CtrlManager
                 ControllerPort = 10002;
                 ControllerSecurePort = 10000;
             }
+            if (!string.IsNullOrEmpty(WorkSpace.CmdCntrlIp))
+                UpdateControllerIpAddress(WorkSpace.CmdCntrlIp);
             UpdateState(_state, true);
         }
         #endregion
