@@ -2601,9 +2601,9 @@ namespace FENTATIA.Model.CtrlManager
         }
 
         /// <summary>
-        /// The explicit ipAdd overrides the active profile's address. With neither, the host is
-        /// empty. The one-time private key is cleared after the transfer, whether it succeeded or
-        /// not.
+        /// The explicit ipAdd overrides the address the controller is connected at (the project's
+        /// profile in multi-project mode). The one-time private key is cleared after the transfer,
+        /// whether it succeeded or not.
         /// </summary>
         private bool DownloadTransferingFile(string fileName, string ipAdd = null)
         {
@@ -2614,15 +2614,7 @@ namespace FENTATIA.Model.CtrlManager
             var solutionFileName = WorkSpace.GetGlobalSettings().PathUser;
 
             var remoteFilePath = string.Format(SftpDonwloadPath, fileName);
-            var remoteHostIpAddress = @"";
-            if (WorkSpace.ConnProfileActive != null)
-            {
-                remoteHostIpAddress = WorkSpace.ConnProfileActive.Address;
-            }
-            if (ipAdd != null)
-            {
-                remoteHostIpAddress = ipAdd;
-            }
+            var remoteHostIpAddress = ipAdd ?? ControllerIpAddress;
 
             const string remoteUser = @"configurationuser";
             const int remotePort = 52326;
@@ -2971,7 +2963,7 @@ namespace FENTATIA.Model.CtrlManager
             var remoteFilePath = String.Format(FileFormat, fileInfo.Name);
             var localFilePath = fileInfo.FullName;
             var remoteFile = remoteFilePath;
-            var remoteHostIpAddress = WorkSpace.ConnProfileActive.Address;
+            var remoteHostIpAddress = ControllerIpAddress;
             var remoteUser = @"fwupdate";
             var remoteSshPrivateKey = File.ReadAllText(FwUpgradeHelper.GetKeyPath());
             const int remotePort = 52326;
