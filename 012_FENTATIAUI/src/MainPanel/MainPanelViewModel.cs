@@ -17,6 +17,8 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.Project;
+using FENTATIA.Model.Parameters.v2.Events;
+using FENTATIA.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.Common;
 using DevExpress.Xpf.Core;
@@ -80,7 +82,11 @@ namespace FENTATIA.UI.MainPanel
             FlyOutCmdHigh = AddFlyOut(new FlyOutCmdHighlightedViewModel(this));
             FlyOutLogSettings = AddFlyOut(new FlyOutLogSettingsViewModel(this));
             FlyOutSignalsDbInfo = AddFlyOut(new FlyOutSignalsDbInfoViewModel(this));
+
+            EvtService.Subscribe(OnLiveDataUpdateSignalEvent, LiveDataOptionUpdateSignalEvent.Name);
         }
+
+        private static IEventService EvtService => FactoryEventService.GetEventService();
 
         #region Owner, commands and panels
 
@@ -751,6 +757,26 @@ namespace FENTATIA.UI.MainPanel
             OnPropertyChanged(nameof(SelectedItemPrj));
             OnPropertyChanged(nameof(SelectedItemMod));
             OnPropertyChanged(nameof(SelectedItemFun));
+        }
+
+        /// <summary>
+        /// The controller pushed live values of these signals: their rows' status icons and the
+        /// open detail that shows one of them are refreshed on the UI thread.
+        /// </summary>
+        private void OnLiveDataUpdateSignalEvent(IEventArgs ea)
+        {
+            if (!(ea?.Event is LiveDataOptionUpdateSignalEvent evt)) return;
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                foreach (var row in ItemList.Where(o => evt.Signals.Contains(o.Id)))
+                    row.IconPanel?.Reload();
+                if (_detailSignal != null && evt.Signals.Contains(_detailSignal.GetSignalId()))
+                    _detailSignal.UpdateLive();
+                var linked = _detailFunction?.GetSignalLinked()?.Where(evt.Signals.Contains).ToList();
+                if (linked == null || linked.Count == 0) return;
+                linked.ForEach(_detailFunction.UpdateLivelink);
+                _detailFunction.UpdateLive();
+            });
         }
 
         /// <summary>
