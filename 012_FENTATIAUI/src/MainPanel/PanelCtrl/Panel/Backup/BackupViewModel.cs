@@ -556,6 +556,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                     return;
 
                 _PlannedBackupPassword = value;
+                PlannedPasswordIsStrong = !string.IsNullOrEmpty(value) && value.GetPasswordStrength(out _, PasswordExtensions.PasswordRequiredLength) == DevExpress.Xpf.Editors.PasswordStrength.Strong;
                 OnPropertyChanged(nameof(_PlannedBackupPasswordIsValid));
                 OnPropertyChanged(nameof(BackupStartIsEnabled));
                 OnPropertyChanged(nameof(PlannedBackupPassword));

@@ -185,6 +185,8 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Psw
                 {
                     _password = value;
                     OnPropertyChanged(nameof(Password));
+                    PasswordIsStrong = !string.IsNullOrEmpty(value) && FENTATIA.UI.Common.PasswordExtensions.GetPasswordStrength(value, out _,
+                        FENTATIA.UI.Common.PasswordExtensions.PasswordRequiredLength) == DevExpress.Xpf.Editors.PasswordStrength.Strong;
                 }
                 UpdateCommandVisibility();
             }
@@ -416,8 +418,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Psw
                 if (ctrlData.Psw.Secure)
                 {
                     // Secure mode additionally requires a non-empty old password and
-                    // PasswordIsStrong. PasswordIsStrong is never set in this class, so it must be
-                    // supplied through binding.
+                    // PasswordIsStrong, which the Password setter computes.
                     CanWritePsw = ChangeVisibility == System.Windows.Visibility.Visible && !string.IsNullOrEmpty(PasswordOld) && !string.IsNullOrEmpty(Password) &&
                         !string.IsNullOrEmpty(Password2) && Password2.Equals(Password) && PasswordIsStrong;
                 }
