@@ -131,10 +131,12 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
             {
                 MsgTraceStrategy.LogSent("ConnectionOk");
 
+                // The handlers learn of the connection before the threads hand them its first
+                // messages (a controller greets as soon as it accepts).
+                NotifyConnected();
+
                 StartInnerThreads();
                 PingStrategy.StartPinging();
-
-                NotifyConnected();
             }
             catch (Exception e)
             {
