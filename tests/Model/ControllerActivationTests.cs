@@ -101,7 +101,36 @@ namespace FENTATIA.Tests.Model
             {
                 manager.DisconnectFromCntrl();
                 SpinWait.SpinUntil(() => !manager.IsConnected, 5000);
+                // The disconnect forces its state 100 ms after it, and would take the next test's connection down.
+                Thread.Sleep(200);
                 File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// Connected to the controller stand-in with live off, the manager asks for the connection and system info
+        /// it has not had; the controller's answers show the status bar's bus and LAN items.
+        /// </summary>
+        [Fact]
+        public void ConnectedWithoutLiveTheControllerInfoIsAskedForAndShown()
+        {
+            var manager = Manager.Value;
+            manager.UpdateControllerIpAddress("127.0.0.1");
+            manager.ToggleConnect();
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => manager.CmdLiveEnable, 20000));
+                Assert.True(SpinWait.SpinUntil(() => manager.GetCtrlData().Master.DataReceived && manager.GetCtrlData().System.DataReceived, 20000));
+                Assert.True(SpinWait.SpinUntil(() => manager.BarConnLan.IsVisble && manager.BarHsBusTerm.IsVisble, 5000));
+                Assert.Equal("StatusBar/Status/ActiveLAN.svg", manager.BarConnLan.IconPath);
+                Assert.False(manager.LiveOn);
+            }
+            finally
+            {
+                manager.DisconnectFromCntrl();
+                SpinWait.SpinUntil(() => !manager.IsConnected, 5000);
+                // The disconnect forces its state 100 ms after it, and would take the next test's connection down.
+                Thread.Sleep(200);
             }
         }
 

@@ -725,8 +725,13 @@ namespace FENTATIA.Model.CtrlManager
             _ctrlData.Nwk.CheckTimeout();
             _ctrlData.Acl.CheckTimeout();
             _ctrlData.Time.CheckTimeout();
-            // Master uses a timeout of 8, while the other blocks use their own default.
-            _ctrlData.Master.CheckTimeout(8);
+            // Master uses a timeout of 8, while the other blocks use their own default. Once its
+            // connection info is that old, the connection and system info are asked for again.
+            if (_ctrlData.Master.CheckTimeout(8) && _state == CtrlEnum.CtrlState.Connected)
+            {
+                Send(MsgFactoryLive.GetLiveConnectionInfoMsg());
+                Send(MsgFactoryLive.GetLiveSystemInfoMsg());
+            }
             _ctrlData.RemoteServer.CheckTimeout();
 
             UpdateState(_state, true);
