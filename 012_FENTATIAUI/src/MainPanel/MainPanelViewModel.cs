@@ -17,6 +17,8 @@ using FENTATIA.Model.Helpers;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.WorkSpace.Events;
 using FENTATIA.Model.Project;
+using FENTATIA.Model.Parameters.v2.Events;
+using FENTATIA.Events;
 using FENTATIA.UI.Common;
 using FENTATIA.Common;
 using DevExpress.Xpf.Core;
@@ -80,7 +82,11 @@ namespace FENTATIA.UI.MainPanel
             FlyOutCmdHigh = AddFlyOut(new FlyOutCmdHighlightedViewModel(this));
             FlyOutLogSettings = AddFlyOut(new FlyOutLogSettingsViewModel(this));
             FlyOutSignalsDbInfo = AddFlyOut(new FlyOutSignalsDbInfoViewModel(this));
+
+            EvtService.Subscribe(OnLiveDataUpdateSignalEvent, LiveDataOptionUpdateSignalEvent.Name);
         }
+
+        private static IEventService EvtService => FactoryEventService.GetEventService();
 
         #region Owner, commands and panels
 
@@ -263,16 +269,20 @@ namespace FENTATIA.UI.MainPanel
         }
 
         /// <summary>
-        /// Re-sorts the trees and reapplies their filters.
+        /// Re-sorts the trees and reapplies their filters, on the UI thread (the compile job calls
+        /// it on its task).
         /// </summary>
         public void RefreshAll()
         {
-            ProjectTreeOrderItemListViewSource.Refresh();
-            ModuleNetworkOrderItemListViewSource.Refresh();
-            UpdateFilterCriteriaPrj();
-            UpdateFilterCriteriaMod();
-            UpdateFilterCriteriaFun();
-            UpdateFilterCriteriaHig();
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                ProjectTreeOrderItemListViewSource.Refresh();
+                ModuleNetworkOrderItemListViewSource.Refresh();
+                UpdateFilterCriteriaPrj();
+                UpdateFilterCriteriaMod();
+                UpdateFilterCriteriaFun();
+                UpdateFilterCriteriaHig();
+            });
         }
 
         /// <summary>
@@ -706,26 +716,34 @@ namespace FENTATIA.UI.MainPanel
             }
         }
 
+        // The details are views: the file jobs save, reload and remove them from their task
+        // through the UI thread.
         public void SavePanelDetails()
         {
-            _detailSignal?.Save();
+            Application.Current.InvokeIfNotNullAndRequired(() => _detailSignal?.Save());
         }
 
         public void ReloadPanelDetails()
         {
-            _detailSignal?.Reload();
-            if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
-            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                _detailSignal?.Reload();
+                if (PanelDetails is DetailSystemUc) DetailSystem.Reload();
+                if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Reload();
+            });
         }
 
         public void RemovePanelDetails()
         {
-            _detailFunction?.Unbind();
-            _detailSignal?.Unbind();
-            if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
-            _detailFunction = null;
-            _detailSignal = null;
-            PanelDetails = null;
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                _detailFunction?.Unbind();
+                _detailSignal?.Unbind();
+                if (PanelDetails != null && Equals(PanelDetails, DetailModule.PanelEditorGlobal)) DetailModule.Unbind();
+                _detailFunction = null;
+                _detailSignal = null;
+                PanelDetails = null;
+            });
         }
 
         /// <summary>
@@ -739,6 +757,26 @@ namespace FENTATIA.UI.MainPanel
             OnPropertyChanged(nameof(SelectedItemPrj));
             OnPropertyChanged(nameof(SelectedItemMod));
             OnPropertyChanged(nameof(SelectedItemFun));
+        }
+
+        /// <summary>
+        /// The controller pushed live values of these signals: their rows' status icons and the
+        /// open detail that shows one of them are refreshed on the UI thread.
+        /// </summary>
+        private void OnLiveDataUpdateSignalEvent(IEventArgs ea)
+        {
+            if (!(ea?.Event is LiveDataOptionUpdateSignalEvent evt)) return;
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                foreach (var row in ItemList.Where(o => evt.Signals.Contains(o.Id)))
+                    row.IconPanel?.Reload();
+                if (_detailSignal != null && evt.Signals.Contains(_detailSignal.GetSignalId()))
+                    _detailSignal.UpdateLive();
+                var linked = _detailFunction?.GetSignalLinked()?.Where(evt.Signals.Contains).ToList();
+                if (linked == null || linked.Count == 0) return;
+                linked.ForEach(_detailFunction.UpdateLivelink);
+                _detailFunction.UpdateLive();
+            });
         }
 
         /// <summary>

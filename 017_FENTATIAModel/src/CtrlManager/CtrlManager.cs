@@ -725,8 +725,13 @@ namespace FENTATIA.Model.CtrlManager
             _ctrlData.Nwk.CheckTimeout();
             _ctrlData.Acl.CheckTimeout();
             _ctrlData.Time.CheckTimeout();
-            // Master uses a timeout of 8, while the other blocks use their own default.
-            _ctrlData.Master.CheckTimeout(8);
+            // Master uses a timeout of 8, while the other blocks use their own default. Once its
+            // connection info is that old, the connection and system info are asked for again.
+            if (_ctrlData.Master.CheckTimeout(8) && _state == CtrlEnum.CtrlState.Connected)
+            {
+                Send(MsgFactoryLive.GetLiveConnectionInfoMsg());
+                Send(MsgFactoryLive.GetLiveSystemInfoMsg());
+            }
             _ctrlData.RemoteServer.CheckTimeout();
 
             UpdateState(_state, true);
@@ -737,7 +742,8 @@ namespace FENTATIA.Model.CtrlManager
         /// <summary>
         /// Copies address and ports from the active profile. Non-positive ports are written back
         /// into the profile as the defaults 10002 and 10000. With no profile the address becomes
-        /// empty, which ConnectToCntrl rejects.
+        /// empty, which ConnectToCntrl rejects. A controller address given on the command line
+        /// (-i) stands in place of the profile's for the whole session.
         /// </summary>
         public void UpdateSelectedProfile()
         {
@@ -762,6 +768,8 @@ namespace FENTATIA.Model.CtrlManager
                 ControllerPort = 10002;
                 ControllerSecurePort = 10000;
             }
+            if (!string.IsNullOrEmpty(WorkSpace.CmdCntrlIp))
+                UpdateControllerIpAddress(WorkSpace.CmdCntrlIp);
             UpdateState(_state, true);
         }
         #endregion
@@ -2598,9 +2606,9 @@ namespace FENTATIA.Model.CtrlManager
         }
 
         /// <summary>
-        /// The explicit ipAdd overrides the active profile's address. With neither, the host is
-        /// empty. The one-time private key is cleared after the transfer, whether it succeeded or
-        /// not.
+        /// The explicit ipAdd overrides the address the controller is connected at (the project's
+        /// profile in multi-project mode). The one-time private key is cleared after the transfer,
+        /// whether it succeeded or not.
         /// </summary>
         private bool DownloadTransferingFile(string fileName, string ipAdd = null)
         {
@@ -2611,15 +2619,7 @@ namespace FENTATIA.Model.CtrlManager
             var solutionFileName = WorkSpace.GetGlobalSettings().PathUser;
 
             var remoteFilePath = string.Format(SftpDonwloadPath, fileName);
-            var remoteHostIpAddress = @"";
-            if (WorkSpace.ConnProfileActive != null)
-            {
-                remoteHostIpAddress = WorkSpace.ConnProfileActive.Address;
-            }
-            if (ipAdd != null)
-            {
-                remoteHostIpAddress = ipAdd;
-            }
+            var remoteHostIpAddress = ipAdd ?? ControllerIpAddress;
 
             const string remoteUser = @"configurationuser";
             const int remotePort = 52326;
@@ -2968,7 +2968,7 @@ namespace FENTATIA.Model.CtrlManager
             var remoteFilePath = String.Format(FileFormat, fileInfo.Name);
             var localFilePath = fileInfo.FullName;
             var remoteFile = remoteFilePath;
-            var remoteHostIpAddress = WorkSpace.ConnProfileActive.Address;
+            var remoteHostIpAddress = ControllerIpAddress;
             var remoteUser = @"fwupdate";
             var remoteSshPrivateKey = File.ReadAllText(FwUpgradeHelper.GetKeyPath());
             const int remotePort = 52326;
