@@ -720,7 +720,11 @@ namespace FENTATIA.UI.MainPanel
         // through the UI thread.
         public void SavePanelDetails()
         {
-            Application.Current.InvokeIfNotNullAndRequired(() => _detailSignal?.Save());
+            Application.Current.InvokeIfNotNullAndRequired(() =>
+            {
+                _detailSignal?.Save();
+                DetailModule.PanelEditorGlobal?.GetViewModel().Save(false);
+            });
         }
 
         public void ReloadPanelDetails()

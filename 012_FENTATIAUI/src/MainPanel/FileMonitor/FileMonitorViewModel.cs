@@ -136,7 +136,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         WorkSpace.SaveSteps(targetFile);
                         // Ready is added before the waiting state is reset, so the last row is
                         // Ready by the time the view is usable again.
-                        AddReady();
+                        Application.Current.InvokeIfNotNullAndRequired(AddReady, DispatcherPriority.Normal);
 
                         _mpvm.MainViewViewModel.ResetWaiting();
                     });
@@ -179,7 +179,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         if (loadFile == null)
                             return;
 
-                        // The waiting state is not reset in this task. AddOrUpdateStep clears it
+                        // The waiting state is reset in this task only when the upload does not
+                        // start (no controller connected). Otherwise AddOrUpdateStep clears it
                         // when a later step event reports LoadViews done.
                         _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.ReadingFromController.Localize());
 
@@ -187,7 +188,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         // project, so stale details are not shown.
                         _mpvm.RemovePanelDetails();
                         _mpvm.UpdateToolProperties();
-                        CtrlManager.TaskUpload(loadFile);
+                        if (!CtrlManager.TaskUpload(loadFile))
+                            _mpvm.MainViewViewModel.ResetWaiting();
                     });
                     tt2.Start();
                     break;
@@ -206,7 +208,7 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         _mpvm.UpdateToolProperties();
 
                         WorkSpace.SaveSteps(saveAsFile, true);
-                        AddReady();
+                        Application.Current.InvokeIfNotNullAndRequired(AddReady, DispatcherPriority.Normal);
 
                         _mpvm.MainViewViewModel.ResetWaiting();
                     });
@@ -447,8 +449,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         var timeStart = DateTime.Now;
                         // The LoadViews row is driven directly from this task rather than from a
                         // published event. DeltaTime -1 means no time is shown yet.
-                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
-                            StatusEnum.InProgress, -1));
+                        Application.Current.InvokeIfNotNullAndRequired(() => AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
+                            StatusEnum.InProgress, -1)), DispatcherPriority.Normal);
                         _mpvm.RefreshAll();
                         _mpvm.ReloadPanelDetails();
                         
@@ -456,8 +458,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         // 2.35, which is shown as "2.35 s". The Done state then adds Ready and
                         // clears the waiting state.
                         var timeSpan = (DateTime.Now - timeStart).TotalMilliseconds / 1000;
-                        AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
-                            StatusEnum.Done, timeSpan));
+                        Application.Current.InvokeIfNotNullAndRequired(() => AddOrUpdateStep(new FileMonitorEvent(FileMonitorEvent.StepEnum.S90_LoadViews, -1, string.Empty,
+                            StatusEnum.Done, timeSpan)), DispatcherPriority.Normal);
                     });
                     tt8.Start();
                     break;

@@ -496,7 +496,8 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
         }
 
         /// <summary>
-        /// Drops the modules added in this session and restores the others from their undo point.
+        /// Drops the modules added in this session and restores the others from their undo point
+        /// and their panel's snapshot.
         /// </summary>
         public void UndoModules()
         {
@@ -507,6 +508,9 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                     row.Module.Dispose();
                     continue;
                 }
+                // A module whose panel was opened in this session gets its option values back
+                // from the snapshot the panel took.
+                if (row.IsModule) row.Editor?.GetViewModel().Save(true);
                 ElementHelper.ApplyUndo(row.Element);
             }
         }

@@ -102,12 +102,10 @@ public abstract class GlobalPanelBaseViewModel : BaseViewModel
         }
         else if (Option is ModuleOptionBase opt)
         {
-            // Module options are restored from any existing snapshot before the check, so a panel
-            // rebound to the module manager starts from its saved state rather than leftover
-            // edits.
-            opt.RestoreSnapshot();
-            if (!opt.IsSnapshotCreated())
-                opt.CreateSnapshot(false);
+            // A module option's snapshot is taken anew for each panel bound to it, so Save(true)
+            // returns to the values this panel started from, and the values kept since an earlier
+            // session are not undone.
+            opt.CreateSnapshot(true);
         }
     }
 

@@ -402,12 +402,14 @@ namespace FENTATIA.UI.PanelEditors.Global {
                     }
             }
             // The manager view models are set before Bind, so any code in Bind that reaches them
-            // already finds them set.
+            // already finds them set; the module manager is set again once the option is bound,
+            // which takes the option's snapshot.
             if (gp != null) {
                 gp.GetViewModel().SetFunctionManagerViewModel(iFun, fvm);
                 gp.GetViewModel().SetModuleManagerViewModel(mvm);
                 gp.GetViewModel().SetMainPanleViewModel(pvm);
                 gp.GetViewModel().Bind(iEle, opt);
+                gp.GetViewModel().SetModuleManagerViewModel(mvm);
             }
             return gp;
         }

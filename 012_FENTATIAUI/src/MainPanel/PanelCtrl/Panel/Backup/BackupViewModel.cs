@@ -1194,7 +1194,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             string filename = System.IO.Path.GetFileName(sourceServerPath);
             string destinationpath = string.Format(destPath + "/{0}", filename);
 
-            string ip = WorkSpace.ConnProfileActive.Address;
+            string ip = selection_ip_address;
             string username = "diskuser";
             string keystring = System.IO.File.ReadAllText(FwUpgradeHelper.GetKeyPath());
             int port = 52326;
