@@ -1,5 +1,6 @@
-// Controller stand-in: what the controller holds (its uuid and default password, the configurations it was sent,
-// the active one with its signals, the parameters changed since, the firmware image) and its answers to the tool.
+// Controller stand-in: what the controller holds (its uuid, the configurations it was sent, the active one with its
+// signals, the parameters changed since, the firmware image, its SD card and USB stick) and its answers to the tool,
+// the same on both ports; its settings and password are in Settings.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,12 +19,14 @@ namespace FENTATIA.Controller
 {
     internal partial class Controller
     {
-        // The factory password; the greeting tells the tool it is still in use (";1").
-        private const string Password = "admin";
+        // Its part number: not a secure edition, whose part number ends in "SE".
+        private const string PartNumber = "CONTROLLER-STAND-IN";
         private readonly string _sent;
         private readonly string _incoming;
         private readonly string _keys;
         private readonly string _store;
+        private readonly string _sd;
+        private readonly string _usb;
         private readonly object _lock = new object();
         private readonly int _startedAt = Now;
         private readonly SortedDictionary<int, JObject> _signals = new SortedDictionary<int, JObject>();
@@ -38,8 +41,14 @@ namespace FENTATIA.Controller
             _incoming = Path.Combine(dir, "sftp", "incoming");
             _keys = Path.Combine(dir, "keys");
             _store = Path.Combine(dir, "store");
+            // The SD card and the USB stick are inserted while their folders are there.
+            _sd = Path.Combine(dir, "sftp", "sd");
+            _usb = Path.Combine(dir, "sftp", "usb");
             Directory.CreateDirectory(_keys);
             Directory.CreateDirectory(_store);
+            Directory.CreateDirectory(_sd);
+            Directory.CreateDirectory(_usb);
+            _key = FactoryKey;
             // The firmware upload logs in as fwupdate with the project's key (017 CtrlManager/FwUpgrade).
             File.Copy(Path.Combine(AppContext.BaseDirectory, "fwupdate_id_key.pub"), Path.Combine(_keys, "fwupdate"), true);
             File.WriteAllText(Path.Combine(_keys, "configurationuser"), "");
@@ -51,94 +60,181 @@ namespace FENTATIA.Controller
 
         /// <summary>
         /// The plain port greets with the link's kind (1: not secure, so the factory password needs no change
-        /// first) and the uuid; the tool's pings that follow need no answer.
+        /// first) and the uuid with 1 while the factory password is in use (0 once changed); then it answers
+        /// as the TLS port does (SxTOOL's requests); the tool's pings need no answer.
         /// </summary>
         public void ServePlain(Stream stream)
         {
             var link = new Link(stream);
             link.Send("log", new { level = "INFO", usrmsg = "1", sysmsg = "unsecure_connection" });
-            link.Send("log", new { level = "INFO", usrmsg = Uuid + ";1", sysmsg = "uuid" });
-            foreach (var _ in link.Receive())
-            {
-            }
+            link.Send("log", new { level = "INFO", usrmsg = Uuid + (_key.SequenceEqual(FactoryKey) ? ";1" : ";0"), sysmsg = "uuid" });
+            Serve(link);
         }
 
         /// <summary>
         /// The TLS port: the key is PBKDF2-SHA256 of the password salted with the uuid, as the tool derives it.
-        /// While live is on, the state held is pushed every second.
         /// </summary>
         public void ServeTls(Stream stream)
         {
-            var psk = Rfc2898DeriveBytes.Pbkdf2(Encoding.ASCII.GetBytes(Password), Encoding.ASCII.GetBytes(Uuid), 9376, HashAlgorithmName.SHA256, 32);
             var tls = new TlsServerProtocol(stream);
-            tls.Accept(new PskTlsServer(new BcTlsCrypto(new SecureRandom()), new Identities(psk)));
-            var link = new Link(tls.Stream);
-            var live = false;
+            // A copy: the handshake wipes the key it is given.
+            tls.Accept(new PskTlsServer(new BcTlsCrypto(new SecureRandom()), new Identities((byte[])_key.Clone())));
+            Serve(new Link(tls.Stream));
+            tls.Close();
+        }
+
+        /// <summary>
+        /// Answers each request of the link until the tool closes it or the controller restarts. While live is on,
+        /// the state held is pushed every second.
+        /// </summary>
+        private void Serve(Link link)
+        {
             new Thread(() =>
             {
                 while (link.Open)
                 {
                     Thread.Sleep(1000);
-                    if (live && link.Open) PushLive(link);
+                    if (link.Live && link.Open) PushLive(link);
                 }
             }) { IsBackground = true }.Start();
 
             foreach (var msg in link.Receive())
-            {
-                var type = (string)msg["type"];
-                var body = msg["body"] as JObject ?? new JObject();
-                string error;
-                Console.WriteLine("< " + type);
-                switch (type)
+                if (!Answer(link, msg))
                 {
-                    case "LiveConfigurationDownloadManageSftpKey":
-                        // Operation 0 authorizes the tool's one-time public key for configurationuser, 1 withdraws it.
-                        var key = (int)body["Operation"] == 0 ? Encoding.UTF8.GetString(Convert.FromBase64String((string)body["PublicKey"])) + "\n" : "";
-                        File.WriteAllText(Path.Combine(_keys, "configurationuser"), key);
-                        link.Send(type, new { Operation = body["Operation"], Executed = true }, msg);
-                        break;
-                    case "ToolPrepareConfigurationFile":
-                        error = PrepareConfigurationFile((int)body["FileAction"], Path.GetFileName((string)body["ConfigurationFileName"]));
-                        link.Send(type, new { Executed = error == null, ConfigurationFileName = body["ConfigurationFileName"], FileAction = body["FileAction"], ErrCode = error == null ? 0 : 1, ErrMsg = error ?? "" }, msg);
-                        break;
-                    case "TaskMessage" when (string)body.SelectToken("Token.TokenType") == "ActivationStartToken":
-                        error = Activate(Path.GetFileName((string)body["Token"]["FileName"]));
-                        link.Send(type, new { SystemName = "Activation", Token = new { TokenType = "ActivationEndToken", ErrorCode = error == null ? 0 : 1, ErrorInfo = error ?? "" } }, msg);
-                        break;
-                    case "LiveCommand":
-                        live = (bool)body["OnOff"];
-                        if (live) PushLive(link);
-                        break;
-                    case "LiveCommandJson":
-                        lock (_lock) _changed[(int)body["ParameterId"]] = JObject.Parse((string)body["Json"]);
-                        break;
-                    case "LiveNotifyChangedParameters":
-                        link.Send(type, new { MapCP = ChangedParameters() }, msg);
-                        break;
-                    case "LiveConnectionInfo":
-                        link.Send(type, ConnectionInfo(live), msg);
-                        break;
-                    case "LiveSystemInfo":
-                        link.Send(type, SystemInfo(), msg);
-                        break;
-                    case "ToolPrepareFirmwareUpgrade":
-                        // Room for the image that comes to incoming/ as fwupdate.
-                        foreach (var file in Directory.GetFiles(_incoming)) File.Delete(file);
-                        link.Send(type, new { Executed = true, ErrCode = 0, ErrMsg = "" }, msg);
-                        break;
-                    case "ToolStartFirmwareUpgrade":
-                        var image = Path.GetFileName((string)body["FirmwareFileName"]);
-                        var found = File.Exists(Path.Combine(_incoming, image));
-                        link.Send(type, new { Executed = found, FirmwareFileName = image, ErrCode = found ? 0 : 1, ErrMsg = found ? "" : "no image " + image }, msg);
-                        if (found)
-                        {
-                            lock (_lock) _firmware = image;
-                            link.Send("ToolFirmwareUpgradeFeedback", new { Executed = true, ErrorCode = "" });
-                        }
-                        break;
+                    // It restarts a second after its answer, which ends the link.
+                    Thread.Sleep(1000);
+                    break;
                 }
+            link.Open = false;
+        }
+
+        /// <summary>One request, from either port, and its answer; false when the controller restarts, which ends the link.</summary>
+        private bool Answer(Link link, JObject msg)
+        {
+            var type = (string)msg["type"];
+            var body = msg["body"] as JObject ?? new JObject();
+            string error;
+            Console.WriteLine("< " + type);
+            switch (type)
+            {
+                case "LiveConfigurationDownloadManageSftpKey":
+                    // Operation 0 authorizes the tool's one-time public key for configurationuser, 1 withdraws it.
+                    var key = (int)body["Operation"] == 0 ? Encoding.UTF8.GetString(Convert.FromBase64String((string)body["PublicKey"])) + "\n" : "";
+                    File.WriteAllText(Path.Combine(_keys, "configurationuser"), key);
+                    link.Send(type, new { Operation = body["Operation"], Executed = true }, msg);
+                    break;
+                case "ToolPrepareConfigurationFile":
+                    error = PrepareConfigurationFile((int)body["FileAction"], Path.GetFileName((string)body["ConfigurationFileName"]));
+                    link.Send(type, new { Executed = error == null, ConfigurationFileName = body["ConfigurationFileName"], FileAction = body["FileAction"], ErrCode = error == null ? 0 : 1, ErrMsg = error ?? "" }, msg);
+                    break;
+                case "TaskMessage" when (string)body.SelectToken("Token.TokenType") == "ActivationStartToken":
+                    error = Activate(Path.GetFileName((string)body["Token"]["FileName"]));
+                    link.Send(type, new { SystemName = "Activation", Token = new { TokenType = "ActivationEndToken", ErrorCode = error == null ? 0 : 1, ErrorInfo = error ?? "" } }, msg);
+                    break;
+                case "LiveCommand":
+                    link.Live = (bool)body["OnOff"];
+                    if (link.Live) PushLive(link);
+                    break;
+                case "LiveCommandJson":
+                    lock (_lock) _changed[(int)body["ParameterId"]] = JObject.Parse((string)body["Json"]);
+                    break;
+                case "LiveNotifyChangedParameters":
+                    link.Send(type, new { MapCP = ChangedParameters() }, msg);
+                    break;
+                case "LiveConnectionInfo":
+                    link.Send(type, ConnectionInfo(link.Live), msg);
+                    break;
+                case "LiveSystemInfo":
+                    link.Send(type, SystemInfo(), msg);
+                    break;
+                case "ToolPrepareFirmwareUpgrade":
+                    // Room for the image that comes to incoming/ as fwupdate.
+                    foreach (var file in Directory.GetFiles(_incoming)) File.Delete(file);
+                    link.Send(type, new { Executed = true, ErrCode = 0, ErrMsg = "" }, msg);
+                    break;
+                case "ToolStartFirmwareUpgrade":
+                    var image = Path.GetFileName((string)body["FirmwareFileName"]);
+                    var found = File.Exists(Path.Combine(_incoming, image));
+                    link.Send(type, new { Executed = found, FirmwareFileName = image, ErrCode = found ? 0 : 1, ErrMsg = found ? "" : "no image " + image }, msg);
+                    if (found)
+                    {
+                        lock (_lock) _firmware = image;
+                        link.Send("ToolFirmwareUpgradeFeedback", new { Executed = true, ErrorCode = "" });
+                    }
+                    break;
+                case "ToolGetDateTime":
+                    link.Send(type, Clock(), msg);
+                    break;
+                case "ToolSetDateTime":
+                    SetClock(body);
+                    link.Send(type, Clock(), msg);
+                    break;
+                case "ToolGetNetworkSettings":
+                case "ToolGetDynDns":
+                case "ToolGetHttpsSettings":
+                case "ToolGetAclSettings":
+                    link.Send(type, Setting(type.Substring(7)), msg);
+                    break;
+                case "ToolSetNetworkSettings":
+                case "ToolSetDynDns":
+                case "ToolSetHttpsSettings":
+                case "ToolSetAclSettings":
+                    lock (_lock) _settings[type.Substring(7)] = body;
+                    link.Send(type, new JObject(body) { ["Executed"] = true, ["WrongPassword"] = false, ["ProtectedWithPassword"] = false }, msg);
+                    break;
+                case "ToolChangeProtection":
+                    var changed = ChangePassword((string)body["Password"], (string)body["NewPassword"]);
+                    link.Send(type, new { Executed = changed, WrongPassword = !changed }, msg);
+                    break;
+                case "ToolHardwareReset":
+                    link.Send(type, new { Executed = true, WrongPassword = false, ProtectedWithPassword = false }, msg);
+                    return false;
+                case "ToolResetConfiguration":
+                    ResetConfiguration();
+                    link.Send(type, new { Executed = true }, msg);
+                    return false;
+                case "ToolFactoryReset":
+                    FactoryReset();
+                    link.Send(type, new { Executed = true }, msg);
+                    return false;
+                case "GetResetDbStatus":
+                    // It keeps no history, events or alarms: a reset is over once asked, so none is ever running.
+                    link.Send(type, new { s = false }, msg);
+                    break;
+                case "ToolResetDb":
+                    link.Send(type, new JObject(body) { ["Executed"] = true }, msg);
+                    break;
+                case "LiveGetProtection":
+                    link.Send(type, Protection(false, false, 0), msg);
+                    break;
+                case "TaskMessage" when (string)body.SelectToken("Token.TokenType") == "SetProtectionRule":
+                    // Answered with the protection it leaves, as the protection request is.
+                    var right = SetProtection((JObject)body["Token"]);
+                    link.Send("LiveGetProtection", Protection(!right, false, (int)body["Token"]["Action"]), msg);
+                    break;
+                case "LiveResetWebPassword":
+                    // Its web server's two accounts go back to their factory passwords; it serves no pages.
+                    var reply = Protection(false, CommandsLocked, 0);
+                    reply["UserName"] = body["UserName"];
+                    reply["Executed"] = !CommandsLocked && ((string)body["UserName"] == "admin" || (string)body["UserName"] == "user");
+                    link.Send(type, reply, msg);
+                    break;
+                case "LiveResetConfiguration":
+                case "LiveFactoryReset":
+                    if (CommandsLocked)
+                    {
+                        link.Send(type, Protection(false, true, 0), msg);
+                        break;
+                    }
+                    if (type == "LiveFactoryReset") FactoryReset();
+                    else ResetConfiguration();
+                    link.Send(type, Protection(false, false, 0), msg);
+                    return false;
+                default:
+                    // What needs a bus, its modules or an outside server stays unanswered.
+                    break;
             }
-            tls.Close();
+            return true;
         }
 
         /// <summary>
@@ -225,7 +321,7 @@ namespace FENTATIA.Controller
 
         private object SystemInfo()
         {
-            lock (_lock) return new { ver = _firmware, lan = true };
+            lock (_lock) return new { pn = PartNumber, sn = Uuid, mac = Mac, ver = _firmware, lan = true, sd = Directory.Exists(_sd), usb = Directory.Exists(_usb) };
         }
 
         /// <summary>The tool presents itself as FENTATIA_TOOL.</summary>

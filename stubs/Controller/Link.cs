@@ -22,7 +22,10 @@ namespace FENTATIA.Controller
             _stream = stream;
         }
 
-        public bool Open { get; private set; } = true;
+        public bool Open { get; set; } = true;
+
+        /// <summary>Live is on: the controller pushes its state on this link.</summary>
+        public bool Live { get; set; }
 
         /// <summary>The messages the tool sends, until it closes the connection.</summary>
         public IEnumerable<JObject> Receive()

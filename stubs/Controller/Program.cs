@@ -1,7 +1,8 @@
 // Stand-in for the controller, a device these machines lack (not its software): a plain program on 127.0.0.1,
 // written from what 017 CtrlManager, the 016 clients and the 003 framing send and wait for. JSON messages framed
-// ":->{json}<-:" go over the plain port 10002 (the uuid greeting) and over TLS-PSK on port 10000 (the commands,
-// their replies and the live pushes); port 10000 also serves 005 CommunicationManager's plain commands (Commands.cs).
+// ":->{json}<-:" go over the plain port 10002 (the uuid greeting, then SxTOOL's requests) and over TLS-PSK on port
+// 10000 (the desktop program's requests), answered alike, with the live pushes; port 10000 also serves 005
+// CommunicationManager's plain commands (Commands.cs).
 // Files travel through Debian's openssh-server that sftp.sh starts on port 52326, chrooted in <dir>/sftp, reading the
 // authorized keys that this program writes to <dir>/keys/<user>.
 // Usage: Controller [dir]   (dir as given to sftp.sh, /srv/fentatia-controller by default)

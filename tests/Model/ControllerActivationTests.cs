@@ -9,6 +9,7 @@ using FENTATIA.DataAccess;
 using FENTATIA.Model.CtrlManager;
 using FENTATIA.Model.WorkSpace;
 using FENTATIA.Model.CtrlManager.Download;
+using FENTATIA.Remote.CmtClient;
 using FENTATIA.Remote.TcpClients;
 using Xunit;
 
@@ -124,6 +125,37 @@ namespace FENTATIA.Tests.Model
                 Assert.True(SpinWait.SpinUntil(() => manager.BarConnLan.IsVisble && manager.BarHsBusTerm.IsVisble, 5000));
                 Assert.Equal("StatusBar/Status/ActiveLAN.svg", manager.BarConnLan.IconPath);
                 Assert.False(manager.LiveOn);
+            }
+            finally
+            {
+                manager.DisconnectFromCntrl();
+                SpinWait.SpinUntil(() => !manager.IsConnected, 5000);
+                // The disconnect forces its state 100 ms after it, and would take the next test's connection down.
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>
+        /// The HTTP ports the controller panel sends to the controller stand-in come back from it on the panel's next get.
+        /// </summary>
+        [Fact]
+        public void ASettingSentToTheControllerIsReadBackByTheNextGet()
+        {
+            var manager = Manager.Value;
+            var port = new Random().Next(1024, 65536);
+            manager.UpdateControllerIpAddress("127.0.0.1");
+            manager.ToggleConnect();
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => manager.CmdLiveEnable, 20000));
+                var http = manager.GetCtrlData().Http;
+                var set = http.LastTimeStampSet;
+                manager.Send(CmtClientMessageFactory.Instance.GetToolSetHttpsSettings(port, port - 1, true));
+                Assert.True(SpinWait.SpinUntil(() => http.LastTimeStampSet != set, 20000));
+                var get = http.LastTimeStampGet;
+                manager.Send(CmtClientMessageFactory.Instance.GetToolGetHttpsSettings(0, 0, false));
+                Assert.True(SpinWait.SpinUntil(() => http.LastTimeStampGet != get, 20000));
+                Assert.Equal((port, port - 1, true), (http.PortS, http.Port, http.EnableS));
             }
             finally
             {
