@@ -136,6 +136,7 @@ namespace FENTATIA.Controller
                             link.Send("ToolFirmwareUpgradeFeedback", new { Executed = true, ErrorCode = "" });
                         }
                         break;
+                    default: AnswerRecovery(link, type, body, msg); break;
                 }
             }
             tls.Close();
