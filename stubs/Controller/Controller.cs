@@ -231,7 +231,9 @@ namespace FENTATIA.Controller
                     link.Send(type, Protection(false, false, 0), msg);
                     return false;
                 default:
-                    // What needs a bus, its modules or an outside server stays unanswered.
+                    // Disaster recovery and SxTOOL's tasks (Recovery.cs); what needs a bus, its modules or an outside
+                    // server stays unanswered.
+                    AnswerRecovery(link, type, body, msg);
                     break;
             }
             return true;
