@@ -13,6 +13,7 @@ using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.Model.Configurations;
 using FENTATIA.Model.Helpers;
 using FENTATIA.Model.Serializations.Document;
+using FENTATIA.Model.Tasks.V2.ConfigurationDownload;
 using FENTATIA.Model.WorkSpace;
 using Xunit;
 
@@ -34,11 +35,14 @@ namespace FENTATIA.Tests.SxTOOL
         {
             WorkSpaceFileHelper.CreateNewWorkspace(false);
             DataAccessLayer.Instance.Init(WorkSpaceFileHelper.PathTempWorkGlobal);
+            WorkSpace.Instance.LoadSettingsFromDb();
             Model.InstallationTests.StartedInstallation();
             // The download task names the configuration with the active sub-project's GUID.
             var guid = ConfigurationModel.Instance.CurrentSubProjectSettings.Guid.Value;
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".uwp");
             Assert.True(WorkSpaceFileHelper.ZipWorkspace(file, true));
+            // The file the configuration was saved to, which the download window's task sends.
+            WorkSpace.Instance.GetGlobalSettings().PathUser = file;
             var received = new BlockingCollection<byte[]>();
             var client = new SocketClient(false, true);
             client.DataReceived += (s, e) => received.Add(e.Message);
@@ -67,7 +71,8 @@ namespace FENTATIA.Tests.SxTOOL
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 20000));
-                var download = (Configuration_Download)CommunicationManagerFactory.GetCommand_ConfigurationDownload(file, guid);
+                var start = (StartParameters)TaskParameterFactory.GetConfigurationDownloadStartParameter(true, true, false, false);
+                var download = (Configuration_Download)CommunicationManagerFactory.GetCommand_ConfigurationDownload(start.ConfigurationSavedPath, start.ConfigurationGuid);
                 download.ModulesQuery = new List<string>();
                 Assert.Equal(FENTATIA.IO.Errors.CommandResult.CommandExecutedOk, Ask(download).ExecutionResult);
                 Assert.Equal(ConfigurationStates.Completed, Next(new Notify_ConfigurationState(), ConfiguratorCommands.Notify_ConfigurationState).ConfigurationState);

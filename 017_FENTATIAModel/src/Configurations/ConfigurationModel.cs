@@ -237,7 +237,7 @@ namespace FENTATIA.Model.Configurations
         public bool ReplaceGUID(FileInfo destinationFile)
         {
             CurrentSubProjectSettings.Save();
-            return Helpers.ConfigurationFileHelper.UpdateMapConfigurationFiles(destinationFile);
+            return Save(destinationFile);
         }
 
         /// <summary>

@@ -410,11 +410,11 @@ namespace FENTATIA.Model.Installation
         }
 
         /// <summary>
-        /// Writes the configuration file again with the current map files, keeping its GUID.
+        /// Writes the configuration file again, as Save does, keeping its GUID.
         /// </summary>
         public bool UpdateMapConfigurationFiles(System.IO.FileInfo destinationFile)
         {
-            return Configurations.Helpers.ConfigurationFileHelper.UpdateMapConfigurationFiles(destinationFile);
+            return Configurations.ConfigurationModel.Instance.Save(destinationFile);
         }
 
         /// <summary>

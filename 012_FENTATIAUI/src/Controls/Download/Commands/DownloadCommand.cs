@@ -22,7 +22,6 @@ using FENTATIA.Model.Tasks;
 using FENTATIA.Model.Tasks.V2;
 using FENTATIA.Model.Tasks.V2.ConfigurationDownload;
 using StartParameters = FENTATIA.Model.Tasks.V2.ConfigurationDownload.StartParameters;
-using FENTATIA.ObjectModel.ConfigurationSettings;
 using FENTATIA.Remote.DisasterRecovery;
 using FENTATIA.Remote.TcpClients;
 using FENTATIA.Remote.TcpClients.Dispatcher.Events;
@@ -31,7 +30,6 @@ using FENTATIA.UI.Extensions;
 using NLog;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -639,11 +637,11 @@ namespace FENTATIA.UI.Controls.Download.Commands
             if (!CurrInstallation.IsConfigurationGUIDSameAsController | isInfoXml)
             {
                 CurrInstallation.ControllerGuid = ConfigurationModel.Instance.CurrentSubProjectSettings.Guid.Value;
-                ConfigurationModel.Instance.ReplaceGUID(new FileInfo(ConfigurationSettingsModel.Instance.MasterProjectSettings.Folder.Value));
+                ConfigurationModel.Instance.ReplaceGUID(ConfigurationModel.Instance.LastFileInfo);
             }
             else
             {
-                CurrInstallation.UpdateMapConfigurationFiles(new FileInfo(ConfigurationSettingsModel.Instance.MasterProjectSettings.Folder.Value));
+                CurrInstallation.UpdateMapConfigurationFiles(ConfigurationModel.Instance.LastFileInfo);
             }
 
             this._downloadViewModel.IsDownloading = true;

@@ -18,12 +18,12 @@ namespace FENTATIA.Model.Tasks.V2.ConfigurationDownload
                 IList<int> selectedModulesId = null,
                 bool isForceLiveDataRefresh = false)
         {
-            // Project folder and configuration id are read when the call is made, so later changes
+            // The configuration's file and id are read when the call is made, so later changes
             // to the settings do not reach this object.
             var startParameter =
                 new StartParameters
                 {
-                    ConfigurationSavedPath = ObjectModel.ConfigurationSettings.ConfigurationSettingsModel.Instance.MasterProjectSettings.Folder.Value,
+                    ConfigurationSavedPath = ConfigurationModel.Instance.LastFileInfo.FullName,
                     ConfigurationGuid = ConfigurationModel.Instance.CurrentSubProjectSettings.Guid.Value,
                     DownloadConfigProgramWiredModules = downloadConfigProgramWiredModules,
                     DownloadConfigProgramWirelessModules = downloadConfigProgramWirelessModules,
