@@ -127,26 +127,26 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
         {
             // Compares a nullable against the current value, so a command that leaves visibility
             // null still goes on to apply its window state and Topmost.
-            if (cmdVisibility.VisiblityToSet != Visibility)
-            {
-                Dispatcher.InvokeIfRequired(() =>
-                                            {
-                                                if (cmdVisibility.VisiblityToSet != null)
-                                                {
-                                                    Visibility = cmdVisibility.VisiblityToSet.Value;
-                                                }
+            Dispatcher.InvokeIfRequired(() =>
+                                        {
+                                            if (cmdVisibility.VisiblityToSet == Visibility)
+                                                return;
 
-                                                if (cmdVisibility.WindowStateToSet != null)
-                                                {
-                                                    WindowState = cmdVisibility.WindowStateToSet.Value;
-                                                }
-                                                if (cmdVisibility.EnableTopMost != null)
-                                                {
-                                                    Topmost = cmdVisibility.EnableTopMost.Value;
-                                                }
-                                                
-                                            }, DispatcherPriority.Normal);
-            }
+                                            if (cmdVisibility.VisiblityToSet != null)
+                                            {
+                                                Visibility = cmdVisibility.VisiblityToSet.Value;
+                                            }
+
+                                            if (cmdVisibility.WindowStateToSet != null)
+                                            {
+                                                WindowState = cmdVisibility.WindowStateToSet.Value;
+                                            }
+                                            if (cmdVisibility.EnableTopMost != null)
+                                            {
+                                                Topmost = cmdVisibility.EnableTopMost.Value;
+                                            }
+                                            
+                                        }, DispatcherPriority.Normal);
         }
 
         private void ExecuteCommandSetup(Setup cmdSetup)

@@ -123,26 +123,26 @@ namespace FENTATIA.UI.Tasks.ConfigurationSwitch
 		{
 			// A null VisiblityToSet always differs from Visibility, so it still applies. When the
 			// visibility already matches, the window state and topmost changes are skipped too.
-			if (cmdVisibility.VisiblityToSet != Visibility)
+			Dispatcher.InvokeIfRequired(() =>
 			{
-				Dispatcher.InvokeIfRequired(() =>
+				if (cmdVisibility.VisiblityToSet == Visibility)
+					return;
+
+				if (cmdVisibility.VisiblityToSet.HasValue)
 				{
-					if (cmdVisibility.VisiblityToSet.HasValue)
-					{
-						Visibility = cmdVisibility.VisiblityToSet.Value;
-					}
+					Visibility = cmdVisibility.VisiblityToSet.Value;
+				}
 
-					if (cmdVisibility.WindowStateToSet.HasValue)
-					{
-						WindowState = cmdVisibility.WindowStateToSet.Value;
-					}
+				if (cmdVisibility.WindowStateToSet.HasValue)
+				{
+					WindowState = cmdVisibility.WindowStateToSet.Value;
+				}
 
-					if (cmdVisibility.EnableTopMost.HasValue)
-					{
-						Topmost = cmdVisibility.EnableTopMost.Value;
-					}
-				});
-			}
+				if (cmdVisibility.EnableTopMost.HasValue)
+				{
+					Topmost = cmdVisibility.EnableTopMost.Value;
+				}
+			});
 		}
 
 		private void ExecuteCommandSetup(Setup cmdSetup)

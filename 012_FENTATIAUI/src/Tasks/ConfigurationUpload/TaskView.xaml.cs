@@ -152,30 +152,29 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
 
         private void ExecuteCommandChangeVisibility(ChangeVisibility cmdVisibility)
         {
-            var currViz = this.Visibility;
             // A command whose VisiblityToSet equals the current visibility is skipped as a whole,
             // including any WindowState or Topmost change it carries.
-            if (cmdVisibility.VisiblityToSet != currViz)
-            {
-                this.Dispatcher.InvokeIfRequired(
-                    delegate
+            this.Dispatcher.InvokeIfRequired(
+                delegate
+                {
+                    if (cmdVisibility.VisiblityToSet == this.Visibility)
+                        return;
+
+                    if (cmdVisibility.VisiblityToSet.HasValue)
                     {
-                        if (cmdVisibility.VisiblityToSet.HasValue)
-                        {
-                            this.Visibility = cmdVisibility.VisiblityToSet.Value;
-                        }
+                        this.Visibility = cmdVisibility.VisiblityToSet.Value;
+                    }
 
-                        if (cmdVisibility.WindowStateToSet.HasValue)
-                        {
-                            this.WindowState = cmdVisibility.WindowStateToSet.Value;
-                        }
+                    if (cmdVisibility.WindowStateToSet.HasValue)
+                    {
+                        this.WindowState = cmdVisibility.WindowStateToSet.Value;
+                    }
 
-                        if (cmdVisibility.EnableTopMost.HasValue)
-                        {
-                            this.Topmost = cmdVisibility.EnableTopMost.Value;
-                        }
-                    });
-            }
+                    if (cmdVisibility.EnableTopMost.HasValue)
+                    {
+                        this.Topmost = cmdVisibility.EnableTopMost.Value;
+                    }
+                });
         }
 
         private void ExecuteCommandSetup(Setup cmdSetup)

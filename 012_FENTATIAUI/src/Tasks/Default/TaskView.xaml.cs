@@ -123,18 +123,17 @@ namespace FENTATIA.UI.Tasks.Default
         {
             // A command with no visibility value still applies when the window is visible, because
             // null never equals the current value.
-            if (cmdVisibility.VisiblityToSet != Visibility)
+            Dispatcher.InvokeIfRequired(() =>
             {
-                Dispatcher.InvokeIfRequired(() =>
-                {
-                    if (cmdVisibility.VisiblityToSet.HasValue)
-                        Visibility = cmdVisibility.VisiblityToSet.Value;
-                    if (cmdVisibility.WindowStateToSet.HasValue)
-                        WindowState = cmdVisibility.WindowStateToSet.Value;
-                    if (cmdVisibility.EnableTopMost.HasValue)
-                        Topmost = cmdVisibility.EnableTopMost.Value;
-                }, DispatcherPriority.Normal);
-            }
+                if (cmdVisibility.VisiblityToSet == Visibility)
+                    return;
+                if (cmdVisibility.VisiblityToSet.HasValue)
+                    Visibility = cmdVisibility.VisiblityToSet.Value;
+                if (cmdVisibility.WindowStateToSet.HasValue)
+                    WindowState = cmdVisibility.WindowStateToSet.Value;
+                if (cmdVisibility.EnableTopMost.HasValue)
+                    Topmost = cmdVisibility.EnableTopMost.Value;
+            }, DispatcherPriority.Normal);
         }
 
         private void ExecuteCommandSetup(Setup cmdSetup)

@@ -111,12 +111,13 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
         /// </summary>
         private void ExecuteCommandChangeVisibility(ViewCommands.ChangeVisibility cmdVisibility)
         {            
-            var visibilityToSet = cmdVisibility.VisiblityToSet;
-            Visibility current = this.Visibility;
-            if (visibilityToSet == current)
-                return;
             this.Dispatcher.InvokeIfRequired((Action)(() =>
             {
+                var visibilityToSet = cmdVisibility.VisiblityToSet;
+                Visibility current = this.Visibility;
+                if (visibilityToSet == current)
+                    return;
+
                 if (cmdVisibility.VisiblityToSet.HasValue)
                 {
                     this.Visibility = cmdVisibility.VisiblityToSet.Value;

@@ -135,27 +135,27 @@ namespace FENTATIA.UI.Tasks.ImportSccConfiguration
         {
             // Compares only the requested visibility; when it already matches, the window state
             // and Topmost values in the same command are not applied either.
-            if (cmdVisibility.VisiblityToSet != this.Visibility)
+            this.Dispatcher.InvokeIfRequired(() =>
             {
-                this.Dispatcher.InvokeIfRequired(() =>
+                if (cmdVisibility.VisiblityToSet == this.Visibility)
+                    return;
+
+                if (cmdVisibility.VisiblityToSet.HasValue)
                 {
-                    if (cmdVisibility.VisiblityToSet.HasValue)
-                    {
-                        this.Visibility = cmdVisibility.VisiblityToSet.Value;
-                    }
+                    this.Visibility = cmdVisibility.VisiblityToSet.Value;
+                }
 
-                    if (cmdVisibility.WindowStateToSet.HasValue)
-                    {
-                        this.WindowState = cmdVisibility.WindowStateToSet.Value;
-                    }
+                if (cmdVisibility.WindowStateToSet.HasValue)
+                {
+                    this.WindowState = cmdVisibility.WindowStateToSet.Value;
+                }
 
-                    if (cmdVisibility.EnableTopMost.HasValue)
-                    {
-                        this.Topmost = cmdVisibility.EnableTopMost.Value;
-                    }
+                if (cmdVisibility.EnableTopMost.HasValue)
+                {
+                    this.Topmost = cmdVisibility.EnableTopMost.Value;
+                }
 
-                }, System.Windows.Threading.DispatcherPriority.Normal);
-            }
+            }, System.Windows.Threading.DispatcherPriority.Normal);
         }
 
         private void ExecuteCommandSetup(Setup cmdSetup)
