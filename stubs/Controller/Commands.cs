@@ -169,6 +169,9 @@ namespace FENTATIA.Controller
                             live = null;
                             Reply(0);
                             break;
+                        case 800: // Report_ExecuteAction: a table of its options; it holds no event or history records, so a delete (action 2) is done
+                            if (r.Table()["report_action"] == "2") Reply(0);
+                            break;
                     }
                 }
             }
@@ -373,6 +376,9 @@ namespace FENTATIA.Controller
             public List<string> Strs() => Enumerable.Range(0, Count()).Select(i => Str(i == 0)).ToList();
 
             public List<int> Ints() => Enumerable.Range(0, Count()).Select(i => i == 0 ? Int() : _reader.ReadInt32()).ToList();
+
+            // A table of strings: the first key and value with their type byte, the others without.
+            public Dictionary<string, string> Table() => Enumerable.Range(0, Count()).ToDictionary(i => Str(i == 0), i => Str(i == 0));
         }
     }
 }

@@ -116,8 +116,9 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
             // Ask for confirm
             if (ConfigurationModel.Dialog.ShowDialogInfo(Keys.Controller.UserMessages.Questions.Reset.Database, DialogChoices.YesNo) == true)
             {
-                // After sending, nothing else happens here; completion depends on a
-                // Report_ExecuteAction Reset reply.
+                // Resetting runs from the send, so a timeout ends the task in error; it completes
+                // on the Report_ExecuteAction reply.
+                SwitchToActivity(ACT_Resetting, StatesEnum.Running, StatesEnum.Terminated);
                 Installation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_ReportReset(ReportTable));
             }
             else
@@ -199,16 +200,15 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
                     if (command is Report_ExecuteAction)
                     {
                         Report_ExecuteAction cmd = command as Report_ExecuteAction;
-                        // Only Reset replies are handled; the other actions are accepted and
-                        // dropped.
+                        // Only the reply to the delete it sends, and Reset replies, are handled;
+                        // the other actions are accepted and dropped.
                         switch (cmd.ReportAction)
                         {
                             case ReportActions.Create:
                                 break;
                             case ReportActions.ResetDatabase:
-                                ManageReportReset(cmd);
-                                break;
                             case ReportActions.DeleteData:
+                                ManageReportReset(cmd);
                                 break;
                             case ReportActions.CountData:
                                 break;
@@ -237,8 +237,7 @@ namespace FENTATIA.Model.Tasks.DatabaseReset
         /// <param name="command">Received report action</param>
         private void ManageReportReset(Report_ExecuteAction command)
         {
-            // On the first reply the Resetting activity becomes current, since OnStart never
-            // switched to it.
+            // Resetting is current already when OnStart sent the command.
             if (_currentActivityName != ACT_Resetting)
             {
                 SwitchToActivity(ACT_Resetting, StatesEnum.Running, StatesEnum.Terminated);
