@@ -363,8 +363,9 @@ namespace SxTOOL
 
             if (eventModel is WizardSettingsChanged)
             {
-                // Changes to wizard settings affect whether the copy-send and virtual car park
-                // commands are enabled.
+                // Changes to wizard settings affect whether the send, copy-send and virtual car
+                // park commands are enabled.
+                OnPropertyChanged("ExecuteSendConfigurationToControllerCommand");
                 OnPropertyChanged("ExecuteSendConfigurationToCpyCommand");
                 OnPropertyChanged("ExecuteVirtualCarPark");
                 return;
