@@ -55,7 +55,14 @@ namespace Ixritor.Dispatcher.Library.Cores.ClientSubscribers
 				{
 					// Task.Delay throws when the token is cancelled, so cancelling also ends the
 					// retry chain.
-					await Task.Delay(2000, cancelToken);
+					try
+					{
+						await Task.Delay(2000, cancelToken);
+					}
+					catch (OperationCanceledException)
+					{
+						return;
+					}
 					// The reply may have arrived on the listener during the delay, so the flag is
 					// checked again before resending.
 					if (SubscriptionCompleted == false)
