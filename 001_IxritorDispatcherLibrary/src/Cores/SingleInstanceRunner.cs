@@ -9,7 +9,7 @@ namespace Ixritor.Dispatcher.Library.Cores
     {
         public static void Run(Action firstInstanceAction, Action anotherInstanceAction = null)
         {
-            var assemblyName = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().GetName().Name);
+            var assemblyName = Assembly.GetEntryAssembly().GetName().Name;
             var singleton = new Mutex(true, $"{assemblyName}.Singleton", out bool isFirstInstance);
             if (isFirstInstance)
             {
