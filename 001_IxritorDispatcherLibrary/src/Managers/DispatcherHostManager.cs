@@ -52,8 +52,8 @@ namespace Ixritor.Dispatcher.Library.Managers
                     FileName = processName,
                     CreateNoWindow = true,
                     UseShellExecute = false,
-                    RedirectStandardError = true,
-                    RedirectStandardOutput = true,
+                    RedirectStandardError = false,
+                    RedirectStandardOutput = false,
                     Arguments = args
                 }) != null;
             }
