@@ -3,6 +3,7 @@ using Ixritor.Dispatcher.Library.Json.Messages;
 using Ixritor.Dispatcher.Library.Json.Messages.v1;
 using Ixritor.Dispatcher.Library.Json.Messages.v1.MessageBodies;
 using System.Collections.Concurrent;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Ixritor.Dispatcher.Library.MessageHelpers
@@ -16,6 +17,7 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
         private readonly IMessageSenderHost SenderHost;
         private readonly IDispatcherRawEndpoint Endpoint;
         private readonly ConcurrentQueue<AutoRetryMessage> _messagesToSend;
+        private int _writeInProgress;
 
         /// <summary>
         /// A non-null queue is shared, not copied, so pending messages survive a change of
@@ -123,6 +125,14 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
         /// </summary>
         public void TryWriteNextMessage()
         {
+            // Only one write at a time; a call made while one is pending is picked up when it completes.
+            if (Interlocked.CompareExchange(ref _writeInProgress, 1, 0) != 0)
+            {
+                return;
+            }
+
+            bool writeStarted = false;
+
             // Peek rather than dequeue, so a message whose write fails stays at the head and keeps
             // its place in the order.
             if (_messagesToSend.TryPeek(out AutoRetryMessage msgToSend))
@@ -131,6 +141,7 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
                 // endpoint tries again.
                 if (Endpoint != null)
                 {
+                    writeStarted = true;
                     Endpoint.SendAsync(msgToSend.RawJsonMsg).ContinueWith(task =>
                     {
                         // Only a write that completes counts as sent; a cancelled write uses up a
@@ -141,6 +152,8 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
                             {
                                 SenderHost.OnSendMsgSucceeded(this, msgToSend.MsgInfo, msgToSend.RawJsonMsg);
                             }
+
+                            Interlocked.Exchange(ref _writeInProgress, 0);
 
                             // Attempt to write the next message
                             TryWriteNextMessage();
@@ -156,6 +169,7 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
                             {
                                 // Dequeue faulted message so that the connection is the problem to fix (and not the last sent message)
                                 _messagesToSend.TryDequeue(out msgToSend);
+                                Interlocked.Exchange(ref _writeInProgress, 0);
 
                                 // Act on faulted connection
                                 SenderHost.OnEndpointFault(this);
@@ -165,14 +179,31 @@ namespace Ixritor.Dispatcher.Library.MessageHelpers
                                 // Retries the same head message after the delay, because it was
                                 // never dequeued.
                                 Task.Delay(msgToSend.DelayBetweenRetries)
-                                    .ContinueWith(delayTask => TryWriteNextMessage());
+                                    .ContinueWith(delayTask =>
+                                    {
+                                        Interlocked.Exchange(ref _writeInProgress, 0);
+                                        TryWriteNextMessage();
+                                    });
                             }
                             else if (_messagesToSend.TryDequeue(out msgToSend)) // Failed after retries
                             {
+                                Interlocked.Exchange(ref _writeInProgress, 0);
                                 SenderHost.OnSendMsgFailed(this, msgToSend.MsgInfo, msgToSend.RawJsonMsg);
+                                TryWriteNextMessage();
                             }
                         }
                     });
+                }
+            }
+
+            if (!writeStarted)
+            {
+                Interlocked.Exchange(ref _writeInProgress, 0);
+
+                // A message queued while the flag was held would otherwise wait for the next send.
+                if (Endpoint != null && !_messagesToSend.IsEmpty)
+                {
+                    TryWriteNextMessage();
                 }
             }
         }
