@@ -109,11 +109,12 @@ namespace Ixritor.Dispatcher.Library.NamedPipes
         }
 
         /// <summary>
-        /// Reads one chunk, hands it to the handlers, then awaits itself for the next chunk until
+        /// Reads one chunk, hands it to the handlers, then loops to read the next chunk until
         /// the pipe ends or the token is cancelled.
         /// </summary>
         private async Task<EndpointState> StartAsyncReadTask() {
             try {
+                while (true) {
                 if (this.CancelToken.IsCancellationRequested) {
                     return this.ForceStateChange(EndpointState.Terminated);
                 }
@@ -132,8 +133,7 @@ namespace Ixritor.Dispatcher.Library.NamedPipes
                     bytesRead = bytesRead.Take(loop).ToArray();
                 }
                 this.NotifyIncomingData(bytesRead);
-
-                await this.StartAsyncReadTask();
+                }
             }
             catch (Exception e) {
                 System.Console.WriteLine($"Pipe #{this.InstanceNumber}: task exception happened: {e.Message}");
