@@ -22,6 +22,7 @@ namespace Ixritor.Dispatcher.Library.NamedPipes
       
         private readonly List<INamedPipeInstance> _pipeInstances = new List<INamedPipeInstance>();
         private IList<Task<EndpointState>> _runningTasks = new List<Task<EndpointState>>();
+        private readonly object _tasksLock = new object();
 
         public NamedPipeAbstractPool(
             INewInstanceStrategy newInstanceStrategy = null,
@@ -47,10 +48,17 @@ namespace Ixritor.Dispatcher.Library.NamedPipes
 
             // Tasks added while waiting are not in the awaited set, so the list is filtered to the
             // unfinished ones and awaited again until none remain.
-            while (this._runningTasks.Count > 0) {
-                Console.WriteLine($"{this.PoolName}: Waiting on {this._runningTasks.Count} open pipe tasks");
-                await Task.WhenAll(this._runningTasks);
-                this._runningTasks = this._runningTasks.Where(t => !t.IsCompleted).ToList();
+            while (true) {
+                Task<EndpointState>[] pending;
+                lock (this._tasksLock) {
+                    if (this._runningTasks.Count == 0) break;
+                    pending = this._runningTasks.ToArray();
+                }
+                Console.WriteLine($"{this.PoolName}: Waiting on {pending.Length} open pipe tasks");
+                await Task.WhenAll(pending);
+                lock (this._tasksLock) {
+                    this._runningTasks = this._runningTasks.Where(t => !t.IsCompleted).ToList();
+                }
             }
         }
         /// <summary>
@@ -63,7 +71,9 @@ namespace Ixritor.Dispatcher.Library.NamedPipes
             // The token is given to Task.Run as well, so an instance added after cancellation
             // never starts running.
             var newPipeTask = Task.Run(() => newPipeInstance.Run(this.CancelToken), this.CancelToken);
-            this._runningTasks.Add(newPipeTask);
+            lock (this._tasksLock) {
+                this._runningTasks.Add(newPipeTask);
+            }
             Console.WriteLine($"{this.PoolName}.AddNewInstance() -> {this._pipeInstances.Count} instances running");
             return newPipeInstance;
         }
