@@ -36,7 +36,7 @@ namespace Ixritor.Dispatcher.Library.NamedPipes.Strategies.Connect
             this._cancelToken = cancelToken;
             // Each attempt waits up to ConnectTimeoutMs; a failed attempt is re-tried from
             // OnClientConnected by calling this method again.
-            return (await Task.Factory.FromAsync(this._clientPipe.ConnectAsync(this.ConnectParams.ConnectTimeoutMs, this._cancelToken), asyncResult => this.OnClientConnected(asyncResult))).Result;
+            return await (await Task.Factory.FromAsync(this._clientPipe.ConnectAsync(this.ConnectParams.ConnectTimeoutMs, this._cancelToken), asyncResult => this.OnClientConnected(asyncResult)));
         }
 
         private async Task<ConnectionResult> OnClientConnected(IAsyncResult asyncResult) {
