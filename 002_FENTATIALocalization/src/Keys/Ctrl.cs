@@ -21,15 +21,15 @@ public static partial class Ctrl
         public static readonly Key Allow = "Allow";
         public static readonly Key Deny = "Deny";
         /// <summary>
-        /// Several fields below share this literal. Editing the text behind it changes every
-        /// message that reads one of those fields.
+        /// Each message field below has its own literal. Editing the text behind it changes only
+        /// the message that reads that field.
         /// </summary>
         public static readonly Key MsgDelete = "MsgDelete";
-        public static readonly Key MsgAllDisable = "MsgDelete";
-        public static readonly Key MsgUsb = "MsgDelete";
-        public static readonly Key MsgEth = "MsgDelete";
+        public static readonly Key MsgAllDisable = "MsgAllDisable";
+        public static readonly Key MsgUsb = "MsgUsb";
+        public static readonly Key MsgEth = "MsgEth";
         /// <summary>
-        /// This is the only message key here whose field name and literal are both unique within
+        /// Like the message keys above, this key's field name and literal are both unique within
         /// the class.
         /// </summary>
         public static readonly Key MsgRuleAny = "MsgRuleAny";
