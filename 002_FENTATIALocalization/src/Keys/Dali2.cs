@@ -493,10 +493,10 @@ public static class Dali2
 			public static readonly Key SystemFailure = "SystemFailure";
 			public static readonly Key SystemFailureTooltip = "SystemFailureTooltip";
 			/// <summary>
-			/// Lookup uses the string as written, which is the same string as FadeTimeTooltip
-			/// below.
+			/// Lookup uses the string as written; FadeTimeTooltip below has its own
+			/// string.
 			/// </summary>
-			public static readonly Key FadeTime = "FadeTimeTooltip";
+			public static readonly Key FadeTime = "FadeTime";
 			public static readonly Key FadeTimeTooltip = "FadeTimeTooltip";
 			public static readonly Key FadeRate = "FadeRate";
 			public static readonly Key FadeRateTooltip = "FadeRateTooltip";
@@ -681,7 +681,7 @@ public static class Dali2
 		{
 			public static readonly Key Title				= "Title";
 			public static readonly Key Read					= "Read";
-			public static readonly Key Write				= "Read";
+			public static readonly Key Write				= "Write";
 			public static readonly Key Reset				= "Reset";
 			public static readonly Key ChangeSa				= "ChangeSa";
 			public static readonly Key Delete				= "Delete";
@@ -694,7 +694,7 @@ public static class Dali2
 			public static readonly Key Title				= "Title";
 			public static readonly Key BestSettings			= "BestSettings";
 			public static readonly Key Read					= "Read";
-			public static readonly Key Write				= "Read";
+			public static readonly Key Write				= "Write";
 			public static readonly Key Reset				= "Reset";
 			public static readonly Key ChangeSa				= "ChangeSa";
 			public static readonly Key Delete				= "Delete";
@@ -711,7 +711,7 @@ public static class Dali2
 			public static readonly Key Title				= "Title";
 			public static readonly Key BestSettings			= "BestSettings";
 			public static readonly Key Read					= "Read";
-			public static readonly Key Write				= "Read";
+			public static readonly Key Write				= "Write";
 			public static readonly Key Reset				= "Reset";
 			public static readonly Key Undo					= "Undo";
 		}
@@ -740,7 +740,7 @@ public static class Dali2
 		}
 
 		/// <summary>
-		/// Commands for the current selection. Unlike Cmd.Gear and Cmd.Device, Write here uses the
+		/// Commands for the current selection. As in Cmd.Gear and Cmd.Device, Write here uses the
 		/// string "Write".
 		/// </summary>
 		public static class Selected 
