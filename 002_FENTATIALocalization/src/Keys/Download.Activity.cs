@@ -103,7 +103,7 @@ public static partial class Download
 			public static readonly Key Title = "Title";
 			public static readonly Key Start = "Start";
 			public static readonly Key End = "End";
-			public static readonly Key FirstUpdate = "Submaster1";
+			public static readonly Key FirstUpdate = "FirstUpdate";
 			public static readonly Key StartServices = "StartServices";
 			public static readonly Key Reporting = "Reporting";
 		}
