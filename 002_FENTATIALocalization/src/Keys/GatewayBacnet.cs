@@ -88,11 +88,11 @@ public static class GatewayBacnet
             public static readonly Key Title = nameof(Title);
             public static readonly Key Publish = nameof(Publish);
             /// <summary>
-            /// nameof(Publish) gives "Publish", so Unpublish looks up the same resource as Publish
-            /// and shows the same text. The same holds in the Cov, Priority and Instance Actions
+            /// nameof(Unpublish) gives "Unpublish", so Unpublish looks up its own resource, separate
+            /// from Publish. The same holds in the Cov, Priority and Instance Actions
             /// classes.
             /// </summary>
-            public static readonly Key Unpublish = nameof(Publish);
+            public static readonly Key Unpublish = nameof(Unpublish);
         }
     }
 
@@ -121,7 +121,7 @@ public static class GatewayBacnet
         {
             public static readonly Key Title = nameof(Title);
             public static readonly Key Publish = nameof(Publish);
-            public static readonly Key Unpublish = nameof(Publish);
+            public static readonly Key Unpublish = nameof(Unpublish);
         }
     }
 
@@ -142,7 +142,7 @@ public static class GatewayBacnet
         {
             public static readonly Key Title = nameof(Title);
             public static readonly Key Publish = nameof(Publish);
-            public static readonly Key Unpublish = nameof(Publish);
+            public static readonly Key Unpublish = nameof(Unpublish);
         }
     }
 
@@ -181,7 +181,7 @@ public static class GatewayBacnet
         {
             public static readonly Key Title = nameof(Title);
             public static readonly Key Publish = nameof(Publish);
-            public static readonly Key Unpublish = nameof(Publish);
+            public static readonly Key Unpublish = nameof(Unpublish);
         }
     }
 }
