@@ -56,7 +56,7 @@ public static class Generic
             public static readonly Key Unmark = "Unmark";
             public static readonly Key SelectedDefault = "SelectedDefault";
             public static readonly Key SelectedUndo = "SelectedUndo";
-            public static readonly Key SelectedDelete = "SelectedUndo";
+            public static readonly Key SelectedDelete = "SelectedDelete";
             public static readonly Key SelectedPaste = "SelectedPaste";
             public static readonly Key RowDelete = "RowDelete";
 
