@@ -14,7 +14,7 @@ public static class ModuleManager
     /// Estado Marcado selectivo.
     /// { 0 }= Estado(Habilitado | Deshabilitado).
     /// </summary>
-    public static readonly Key GroupEnable = DefaultLang.Add($"{nameof(ModuleManager)}.{nameof(GroupEnable)}", $"Module(s) selected {{ 0 }}");
+    public static readonly Key GroupEnable = DefaultLang.Add($"{nameof(ModuleManager)}.{nameof(GroupEnable)}", $"Module(s) selected {{0}}");
 
     /// <summary>
     /// Tooltip.
