@@ -46,7 +46,7 @@ namespace Dispatcher.Library.Cores
             // Select is lazy, so the subscribers are created again on every enumeration. Run and
             // DisposeManagedComponents would each get fresh instances unless this is materialised.
             _subscribers = subscriberItemCreators.Select(creator =>
-                        SubscribeFactory.GetSubscriber(creator.SubscribeSocketName, subscriberHost: this, creator.EndpointCreator));
+                        SubscribeFactory.GetSubscriber(creator.SubscribeSocketName, subscriberHost: this, creator.EndpointCreator)).ToList();
         }
 
         #region ISubscriberHost implementations 
