@@ -24,8 +24,8 @@ namespace Dispatcher.Library.Managers {
     private string DispatcherHostName => _dispatcherHostName.Value;
 
     /// <summary>
-    /// Returns false when the start throws or no process comes back. Output is redirected but never
-    /// read.
+    /// Returns false when the start throws or no process comes back. Output is not
+    /// redirected.
     /// </summary>
     private bool StartProcess(string processName, string args = "") {
       try {
@@ -33,8 +33,8 @@ namespace Dispatcher.Library.Managers {
           FileName = processName,
           CreateNoWindow = true,
           UseShellExecute = false,
-          RedirectStandardError = true,
-          RedirectStandardOutput = true,
+          RedirectStandardError = false,
+          RedirectStandardOutput = false,
           Arguments = args
         });
         return process != null;
