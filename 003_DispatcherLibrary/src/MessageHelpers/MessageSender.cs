@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Threading;
 using System.Threading.Tasks;
 using Dispatcher.Library.Endpoints;
 using Dispatcher.Library.Json.Messages;
@@ -21,6 +22,7 @@ namespace Dispatcher.Library.MessageHelpers {
         /// </summary>
         private readonly IDispatcherRawEndpoint? Endpoint = null;
         private readonly ConcurrentQueue<AutoRetryMessage> _messagesToSend;
+        private int _sending = 0;
 
         private MessageSender(IMessageSenderHost senderHost, IDispatcherRawEndpoint? endpoint, ConcurrentQueue<AutoRetryMessage>? msgQueue)
         {
@@ -91,7 +93,12 @@ namespace Dispatcher.Library.MessageHelpers {
         /// waiting.
         /// </summary>
         public void TryWriteNextMessage() {
-            if (!_messagesToSend.TryPeek(out var msgToSend) || Endpoint == null) { return; }
+            if (Endpoint == null || Interlocked.CompareExchange(ref _sending, 1, 0) != 0) { return; }
+            if (!_messagesToSend.TryPeek(out var msgToSend)) {
+                Interlocked.Exchange(ref _sending, 0);
+                if (!_messagesToSend.IsEmpty) { TryWriteNextMessage(); }
+                return;
+            }
 
             // The head is peeked, not removed, so a retry re-sends the same message.
             Endpoint.SendAsync(msgToSend.RawJsonMsg).ContinueWith((task) => {
@@ -101,23 +108,31 @@ namespace Dispatcher.Library.MessageHelpers {
                     // starts from here.
                     if (task.Status == TaskStatus.Faulted) {
                         _messagesToSend.TryDequeue(out msgToSend);
+                        Interlocked.Exchange(ref _sending, 0);
                         SenderHost.OnEndpointFault(this);
                         return;
                     } else if (msgToSend.HasMoreRetries) {
                         // AutoRetryMessage stays in queue, so it will be re-sent
                         // Retry after the delay
-                        Task.Delay(msgToSend.DelayBetweenRetries).ContinueWith(_ => TryWriteNextMessage());
+                        Task.Delay(msgToSend.DelayBetweenRetries).ContinueWith(_ => {
+                            Interlocked.Exchange(ref _sending, 0);
+                            TryWriteNextMessage();
+                        });
                         return;
                     } else if (_messagesToSend.TryDequeue(out msgToSend)) {
+                        Interlocked.Exchange(ref _sending, 0);
                         SenderHost.OnSendMsgFailed(this, msgToSend.MsgInfo, msgToSend.RawJsonMsg);
+                        TryWriteNextMessage();
                         return;
                     }
+                    Interlocked.Exchange(ref _sending, 0);
                 } else {
                     // On success the message is dequeued and the next one is sent, so sends never
                     // overlap from this path.
                     if (_messagesToSend.TryDequeue(out msgToSend)) {
                       SenderHost.OnSendMsgSucceeded(this, msgToSend.MsgInfo, msgToSend.RawJsonMsg);
                     }
+                    Interlocked.Exchange(ref _sending, 0);
                     TryWriteNextMessage();
                 }
             });
