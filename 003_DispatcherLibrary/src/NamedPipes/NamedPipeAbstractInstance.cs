@@ -85,22 +85,24 @@ internal abstract class NamedPipeAbstractInstance : DisposableObject, INamedPipe
     }
 
     /// <summary>
-    /// Reads up to 4 KB per call and recurses after each chunk. A zero-length read means the peer
+    /// Reads up to 4 KB per call and loops after each chunk. A zero-length read means the peer
     /// closed the pipe. Chunks are raw bytes and may cut a message in two.
     /// </summary>
     private async Task<EndpointState> StartAsyncReadTask()
     {
         try
         {
-            if (CancelToken.IsCancellationRequested) return ForceStateChange(EndpointState.Terminated);
-            var readBuff = new byte[1024*4];
-            var readSize = await _innerPipe!.ReadAsync(readBuff, 0, readBuff.Length, CancelToken);
-            if (readSize == 0 || CancelToken.IsCancellationRequested) return ForceStateChange(EndpointState.Terminated);
-            // Trims the buffer so listeners receive only the bytes that were read, for example 100
-            // bytes rather than 4096.
-            if (readSize < readBuff.Length) readBuff = readBuff.Take(readSize).ToArray();
-            NotifyIncomingData(readBuff);
-            await StartAsyncReadTask();
+            while (true)
+            {
+                if (CancelToken.IsCancellationRequested) return ForceStateChange(EndpointState.Terminated);
+                var readBuff = new byte[1024*4];
+                var readSize = await _innerPipe!.ReadAsync(readBuff, 0, readBuff.Length, CancelToken);
+                if (readSize == 0 || CancelToken.IsCancellationRequested) return ForceStateChange(EndpointState.Terminated);
+                // Trims the buffer so listeners receive only the bytes that were read, for example 100
+                // bytes rather than 4096.
+                if (readSize < readBuff.Length) readBuff = readBuff.Take(readSize).ToArray();
+                NotifyIncomingData(readBuff);
+            }
         }
         catch (Exception ex)
         {
