@@ -42,11 +42,10 @@ namespace Dispatcher.Library.NamedPipes.Strategies.Connect {
         public async Task<ConnectionResult> StartConnection(CancellationToken cancelToken) {
             _cancelToken = cancelToken;
             // ConnectAsync times out after ConnectTimeoutMs. The continuation returns a Task, so
-            // its Result is awaited to get the final outcome, retries included.
-            return (await Task.Factory
+            // that Task is awaited in turn to get the final outcome, retries included.
+            return await (await Task.Factory
                     .FromAsync(_clientPipe.ConnectAsync(ConnectParams.ConnectTimeoutMs, this._cancelToken), 
-                        asyncResult => OnClientConnected(asyncResult)))
-                        .Result;
+                        asyncResult => OnClientConnected(asyncResult)));
         }
 
         private async Task<ConnectionResult> OnClientConnected(IAsyncResult asyncResult) {
