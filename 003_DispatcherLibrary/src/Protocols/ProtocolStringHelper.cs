@@ -2,7 +2,7 @@ namespace Dispatcher.Library.Protocols;
 
 /// <summary>
 /// Builds display strings and regex patterns from optional version parts. The two shared instances
-/// differ only in their suffix: ".x" with a trailing ".*" for wildcards, nothing for exact
+/// differ only in their suffix: ".x" with an optional trailing "(\..*)?" for wildcards, nothing for exact
 /// versions.
 /// </summary>
 internal class ProtocolStringHelper
@@ -26,7 +26,7 @@ internal class ProtocolStringHelper
     { }
     
     private static readonly Lazy<ProtocolStringHelper> _anyVersion = new(
-        () => new ProtocolStringHelper { FinalRegexpPart = RegexChars.AnyChar, FinalVersionPart = ".x"});
+        () => new ProtocolStringHelper { FinalRegexpPart = "(" + RegexChars.LiteralDot + RegexChars.AnyChar + ")?", FinalVersionPart = ".x"});
     public static ProtocolStringHelper AnyVersion => _anyVersion.Value;
 
     private static readonly Lazy<ProtocolStringHelper> _specificVersion = new(
@@ -35,7 +35,7 @@ internal class ProtocolStringHelper
     public static ProtocolStringHelper SpecificVersion => _specificVersion.Value;
     
     /// <summary>
-    /// A null major matches anything. Example: AnyVersion with (1, 2, null) gives ^1\.2.*$, and
+    /// A null major matches anything. Example: AnyVersion with (1, 2, null) gives ^1\.2(\..*)?$, and
     /// SpecificVersion with (1, 2, 0) gives ^1\.2\.0$.
     /// </summary>
     internal string ToRegExpString(int? major, int? minor, int? build )
