@@ -56,11 +56,13 @@ namespace FENTATIA.Assets
         }
 
         /// <summary>
-        /// This overload sets neither Default nor Value and ignores localizationKey.
+        /// This overload ignores localizationKey.
         /// </summary>
         public void SetDefault(T min, T max, T val, string mUnitSysName, ILocalizationKey localizationKey, int ordinal = 0, bool isEnable = true)
         {
             OnSetDefault(mUnitSysName, ordinal, isEnable);
+            Default = val;
+            Value = val;
         }
 
         protected override void OnCopyValueFrom(Asset source)
