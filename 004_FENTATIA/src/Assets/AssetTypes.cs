@@ -598,11 +598,12 @@ namespace FENTATIA.Assets
         }
 
         /// <summary>
-        /// Has no null check: storing after a clean writes empty text into Value.
+        /// Stores nothing when there is no live reading, so Value is kept after a clean.
         /// </summary>
         public override void LiveDataStore()
         {
-            Value = LiveValue;
+            if (!string.IsNullOrEmpty(LiveValue))
+                Value = LiveValue;
         }
 
         /// <summary>
