@@ -15,7 +15,7 @@ namespace FENTATIA.CmdLineOptions
         public string ImportSxWebFile;
         private readonly string ProgramName;
         public string ControllerIpAddress;
-        private bool _isNotTestAutomation;
+        private bool _isNotTestAutomation = true;
         public bool TestMode;
         public bool IsTestAutomation => !_isNotTestAutomation;
         public string SftpUser { get; set; }
@@ -67,7 +67,7 @@ namespace FENTATIA.CmdLineOptions
                 },
                 { "i|ipaddress=", "Controller IP Address", v => ControllerIpAddress = v },
                 // Used only by test automation
-                { "ta|testAutomation", "Activate test automation",   v => _isNotTestAutomation = v != null },
+                { "ta|testAutomation", "Activate test automation",   v => _isNotTestAutomation = v == null },
                 { "tm|testMode", "Activate test mode",   v => TestMode = v != null },
                 { "u|user=", u => SftpUser = u },
                 { "P|password=", p => SftpPassword = p },
