@@ -20,6 +20,7 @@ namespace FENTATIA
 
             string logFileName = string.Format("FileDumper_" + hhMmSs + ".log");
             DirectoryInfo di = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + "\\log");
+            di.Create();
 
             _writer = new StreamWriter($"{di.FullName}\\{logFileName}");
             _writer.AutoFlush = true;
