@@ -189,7 +189,7 @@ namespace FENTATIA
                 }
             });
 
-            if (exceptions.Count > 0) throw new AggregateException(exceptions);
+            if (exceptions.Count > 0) System.Diagnostics.Trace.TraceError(new AggregateException(exceptions).ToString());
 
             tasksToDelete.ToList().AsParallel().ForAll(tsk => {
                 _tokenDictionary.TryRemove(tsk.Id, out var tmp);
