@@ -45,7 +45,7 @@ namespace FENTATIA.UwpRemoteClients.WinScp
 
         private void OnSessionOutputDataReceived(object sender, OutputDataReceivedEventArgs e)
         {
-            _stateChanged?.Invoke(this, new RemoteClientStateChangedEventArgs(RemoteClientStateChangedEventArgs.States.Terminated, 100, e.Data));
+            _stateChanged?.Invoke(this, new RemoteClientStateChangedEventArgs(RemoteClientStateChangedEventArgs.States.Feedback, _lastProgress, e.Data));
         }
 
         private void OnSessionFileTransferProgress(object sender, FileTransferProgressEventArgs e)
@@ -116,6 +116,7 @@ namespace FENTATIA.UwpRemoteClients.WinScp
                 }
                 catch (System.Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -139,6 +140,8 @@ namespace FENTATIA.UwpRemoteClients.WinScp
 
         private CancellationTokenSource _cancellationTokenSource;
         private BufferBlock<ISessionCommand> _commandsQueue;
+        private readonly ConcurrentDictionary<ISessionCommand, TaskCompletionSource<ISessionCommandOutput>> _pendingCommands =
+            new ConcurrentDictionary<ISessionCommand, TaskCompletionSource<ISessionCommandOutput>>();
 
         public void SessionStart()
         {
@@ -166,9 +169,16 @@ namespace FENTATIA.UwpRemoteClients.WinScp
 
         private async Task<ISessionCommandOutput> SessionProcessAsync(ISessionCommand cmd)
         {
-            await _commandsQueue.SendAsync(cmd);
+            var completion = new TaskCompletionSource<ISessionCommandOutput>(TaskCreationOptions.RunContinuationsAsynchronously);
+            _pendingCommands[cmd] = completion;
 
-            return cmd.CommandOutput;
+            if (!await _commandsQueue.SendAsync(cmd).ConfigureAwait(false))
+            {
+                _pendingCommands.TryRemove(cmd, out _);
+                throw new InvalidOperationException("The session is not processing commands.");
+            }
+
+            return await completion.Task.ConfigureAwait(false);
         }
 
         private async Task SessionProcessCommands(CancellationTokenSource cancellationTokenSource)
@@ -197,12 +207,30 @@ namespace FENTATIA.UwpRemoteClients.WinScp
                             cancellationTokenSource.Token.ThrowIfCancellationRequested();
                         }
 
-                        var command = await _commandsQueue.ReceiveAsync() as SessionCommand;
+                        var received = await _commandsQueue.ReceiveAsync();
+                        var command = received as SessionCommand;
                         command?.ExecuteInSession(session);
+                        if (_pendingCommands.TryRemove(received, out var completion))
+                        {
+                            completion.TrySetResult(received.CommandOutput);
+                        }
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    ((IDataflowBlock)_commandsQueue).Fault(ex);
+                    foreach (var pending in _pendingCommands.Keys)
+                    {
+                        if (_pendingCommands.TryRemove(pending, out var waiting))
+                        {
+                            waiting.TrySetException(ex);
+                        }
+                    }
+                    if (!(ex is OperationCanceledException))
+                    {
+                        _stateChanged?.Invoke(this,
+                            new RemoteClientStateChangedEventArgs(RemoteClientStateChangedEventArgs.States.Error, 0, ex.Message));
+                    }
                 }
                 finally
                 {
