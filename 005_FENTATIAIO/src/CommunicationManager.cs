@@ -55,9 +55,6 @@ namespace FENTATIA.IO
             ControllerIpAddress = ipAddressAsString.GetCleanIpFromZero();
             ControllerIpPort = configToolPort;
             Psk = psk;
-            // Overrides the configToolPort argument, so ControllerIpPort is always 10000 after
-            // Setup whatever the caller passed.
-            ControllerIpPort = 10000;
 
             // Handlers are detached from the previous socket before it is replaced, so calling
             // Setup again does not leave the old socket raising events into this instance. On the
@@ -66,6 +63,9 @@ namespace FENTATIA.IO
             WeakEventManager<ISocketClient, ConnectSocketEventArgs>.RemoveHandler(_commandSocket, "ConnectionError", OnSocketConnectionError);
             WeakEventManager<ISocketClient, DataReceiveArgs>.RemoveHandler(_commandSocket, "DataReceived", OnSocketDataReceived);
             WeakEventManager<ISocketClient, ConnectSocketEventArgs>.RemoveHandler(_commandSocket, "Disconnected", OnSocketDisconnected);
+
+            // The previous socket and its dump files are closed before the socket is replaced.
+            EndOfCommunication();
 
             // A null psk selects the plain SocketClient; any non-null psk, even an empty array,
             // selects TlsSocketClient.
