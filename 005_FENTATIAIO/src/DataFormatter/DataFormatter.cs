@@ -226,8 +226,8 @@ namespace FENTATIA.IO.DataFormatter
             int length = 0;
             try
             {
-                // obj.GetType() throws for a null value, and the catch below swallows that, so a
-                // null string writes nothing.
+                // obj.GetType() throws for a null value, and the catch below passes that on to the
+                // caller, so a null string writes nothing.
                 var objectType = ObjectTypeToDataType(obj.GetType());
                 byte[] arr = null;
 
@@ -339,6 +339,7 @@ namespace FENTATIA.IO.DataFormatter
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
