@@ -74,8 +74,8 @@ namespace FENTATIA.IO.Helpers
 				}
 				else if (dsData is LiveSignalInfo_IntervalManager && (liveData as LiveSignalInfo_IntervalManager) != null)
 				{
-					var data = dsData as LiveSignalInfo_ComparatorFunction;
-					var newLiveData = liveData as LiveSignalInfo_ComparatorFunction;
+					var data = dsData as LiveSignalInfo_IntervalManager;
+					var newLiveData = liveData as LiveSignalInfo_IntervalManager;
 
 					// The base fields are always overwritten, as in the other branches.
 					data.LiveUpdateTime = newLiveData.LiveUpdateTime;
