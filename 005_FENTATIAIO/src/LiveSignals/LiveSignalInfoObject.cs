@@ -191,6 +191,8 @@ namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject
 
                 this.IsSensorDirty = false;
                 this.IsBatteryNotPresent = false;
+                this.IsBatteryLow = false;
+                this.IsOverloadProtection = false;
 
                 this.DisplayDisconnected = false;
                 this.DisplayNotCorrect = false;
@@ -206,9 +208,8 @@ namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject
             }
             else
             {
-                // IsBatteryLow and IsOverloadProtection are only assigned in this branch, so after
-                // a parse with no faults they keep the values from an earlier parse on the same
-                // instance.
+                // IsBatteryLow and IsOverloadProtection are decoded here and cleared in the
+                // no-fault branch above.
                 this.HasErrors = true;
                 this.OthersUnknownErrors = ((moduleData.ModuleInfo & (UInt64)(ModuleErrorMasks.Unknown)) == (UInt64)ModuleErrorMasks.Unknown);
                 // NotPresent and EpromError are fault bits, so presence and configuration are
@@ -310,10 +311,10 @@ namespace FENTATIA.IO.LiveSignals.LiveSignalInfoObject
                 }
 
                 double out_txErrorIndex;
-                // This parse and the battery one below use the current culture, unlike the other
-                // fields, which parse with the invariant culture.
+                // The battery parse below uses the current culture, unlike the other fields,
+                // which parse with the invariant culture.
                 if (moduleData.AdditionalStrings.ContainsKey("wireless_tx_error_index")
-                    && Double.TryParse(moduleData.AdditionalStrings["wireless_tx_error_index"], out out_txErrorIndex))
+                    && Double.TryParse(moduleData.AdditionalStrings["wireless_tx_error_index"], NumberStyles.Float, CultureInfo.InvariantCulture, out out_txErrorIndex))
                 {
                     this.WirelessTxErrorIndex = out_txErrorIndex;
                 }
