@@ -16,12 +16,13 @@ namespace FENTATIA.IO.RemoteCommands.Configuration
         public List<byte> ConfigurationLoaded { get; private set; }
 
         /// <summary>
-        /// With this constructor ConfigurationLoaded stays null, so a reply carrying data would be
-        /// read into a null list.
+        /// With this constructor ConfigurationLoaded starts as an empty list, ready to receive the
+        /// bytes of a reply.
         /// </summary>
         public Configuration_Upload()
             : base(BaseCommand.ConfiguratorCommands.Configuration_Upload)
         {
+            this.ConfigurationLoaded = new List<byte>();
         }
 
         public Configuration_Upload(string fileName)
