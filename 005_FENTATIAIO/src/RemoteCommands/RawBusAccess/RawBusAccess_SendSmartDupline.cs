@@ -31,6 +31,7 @@ namespace FENTATIA.IO.RemoteCommands.RawBusAccess
 			{
 				subnetMessage = new SubnetSmartMsg(subNetSin);
 				this.MessagesList.Add(subnetMessage);
+				this.NumOfSubnets = this.MessagesList.Count;
 			}
 
 			subnetMessage.AddSmartCommand(commmandBytes);
