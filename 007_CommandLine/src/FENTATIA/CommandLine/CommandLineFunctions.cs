@@ -240,9 +240,16 @@ namespace FENTATIA.CommandLine
                 {
                     return UwpOperationCode.errReadInvalid;
                 }
-                // The return value of TaskUpload is not checked, so a failed upload still returns
-                // operationOk.
-                CtrlManager.Instance.TaskUpload(dstFile);
+                // A failed upload disconnects and returns errReadInvalid.
+                if (!CtrlManager.Instance.TaskUpload(dstFile))
+                {
+                    PrintConsole("Read configuration - error reading configuration", "");
+                    if (CtrlManager.Instance.IsConnected)
+                    {
+                        CtrlManager.Instance.ToggleConnect();
+                    }
+                    return UwpOperationCode.errReadInvalid;
+                }
                 PrintConsole("Read configuration - read finished", "");
             }
             else
