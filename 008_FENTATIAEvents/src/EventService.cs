@@ -44,7 +44,7 @@ namespace FENTATIA.Events {
       EventObserver <IEventArgs> evtObserver = new EventObserver<IEventArgs>(handler, filter);
       IDisposable unSuscriber = _eventObservable.Subscribe(evtObserver);
       // Cast holds because the observable always returns this UnSuscriber type.
-      _disposables.Add((UnSuscriber<EventObserver<IEventArgs>, IEventArgs>)unSuscriber);
+      lock (_disposables) _disposables.Add((UnSuscriber<EventObserver<IEventArgs>, IEventArgs>)unSuscriber);
       return evtObserver.ObserverId;
     }
     /// <summary>
@@ -55,7 +55,7 @@ namespace FENTATIA.Events {
       BaseEventFilter beFilter = new BaseEventFilter(evtFilterSysName, rule);
       EventObserver<IEventArgs> evtObserver = new EventObserver<IEventArgs>(handler, beFilter);
       IDisposable unSuscriber = _eventObservable.Subscribe(evtObserver);
-      _disposables.Add((UnSuscriber<EventObserver<IEventArgs>, IEventArgs>)unSuscriber);
+      lock (_disposables) _disposables.Add((UnSuscriber<EventObserver<IEventArgs>, IEventArgs>)unSuscriber);
       return evtObserver.ObserverId;
     }
     public void UnSubscribe() {
@@ -65,6 +65,7 @@ namespace FENTATIA.Events {
     /// removal completes the observer and the rest find nothing.
     /// </summary>
     public void UnSubscribe(int id) {
+      lock (_disposables)
       foreach (var d in _disposables) {
         d.Dispose(id);
       }
