@@ -25,7 +25,7 @@ namespace FENTATIA.Events {
   internal class EventObserver<TEventArgs> : IEventObserver<TEventArgs> where TEventArgs : IEventArgs {
     ActionBlock<TEventArgs> _handler { get; set; }
     /// <summary>
-    /// Shared counter across all observers of one closed generic type; the increment is not
+    /// Shared counter across all observers of one closed generic type; the increment is
     /// interlocked.
     /// </summary>
     private static int _observerId = 1;
@@ -34,7 +34,7 @@ namespace FENTATIA.Events {
     public EventObserver(Action<TEventArgs> handler, IEventFilter filter) {
       _handler = new ActionBlock<TEventArgs>(handler);
       Filter = filter;
-      ObserverId = _observerId++;
+      ObserverId = System.Threading.Interlocked.Increment(ref _observerId) - 1;
     }
     public void OnCompleted() {
       // Stops the block from accepting new posts; messages already queued still run.
