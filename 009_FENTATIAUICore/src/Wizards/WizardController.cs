@@ -453,13 +453,13 @@ namespace FENTATIA.UI.Core.Wizards
             {
                 return;
             }
-            // Moves forward even though this step is being made available. Unlike hiding, this
-            // does not set the menu item Visible, so a step hidden earlier stays out of
-            // navigation.
+            // Moves forward even though this step is being made available. The menu item is then
+            // set Visible, so a step hidden earlier rejoins navigation.
             if (this.CurrentPage.SystemName == pageSystemName)
             {
                 this.SwitchToNextStep();
             }
+            pageToShow.StepMenuItem.Visibility = Visibility.Visible;
             pageToShow.IsSystemAvailable = true;
             var step = _wzView.StepSelectionsItemSource.SingleOrDefault(m => m.StepSystemName == pageSystemName);
             if (step != null)
