@@ -139,9 +139,9 @@ namespace FENTATIA.ObjectModel.CommonReference
          this.Major = Convert.ToInt32(versionParts[0]);
          this.Minor = Convert.ToInt32(versionParts[1]);
          this.Revision = (Revisions)Convert.ToInt32(versionParts[2]); // toolRevision
-         // The date and tool are read only when a tool suffix is present. Without it they keep
-         // their earlier values.
-         if (versionParts.Length > 4)
+         // The date is read when present (a fourth part before any " - " suffix) and the tool only
+         // when a tool suffix is present. Without them they keep their earlier values.
+         if (versionParts.Length > 4 || (versionParts.Length == 4 && !version.Contains("-")))
          {
             this.Year = Convert.ToInt32(versionParts[3].Substring(0, 2)); // toolBuildYear);
             this.Month = Convert.ToInt32(versionParts[3].Substring(2, 2)); //toolBuildMonth);
@@ -149,7 +149,7 @@ namespace FENTATIA.ObjectModel.CommonReference
             this.DailyBuild = Convert.ToInt32(versionParts[3].Substring(6, 2)); //toolBuildNr);
             // The name is upper-cased to match the enum names. An unknown name leaves ToolType
             // unchanged.
-            string tool = versionParts[4].ToUpperInvariant().Trim();
+            string tool = versionParts.Length > 4 ? versionParts[4].ToUpperInvariant().Trim() : string.Empty;
             if (tool.Equals(ToolVersionType.SHTOOL.ToString()))
             {
                this.ToolType = ToolVersionType.SHTOOL;
