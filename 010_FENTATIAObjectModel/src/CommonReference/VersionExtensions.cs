@@ -164,7 +164,7 @@ namespace FENTATIA.ObjectModel.CommonReference
 
             if (optional)
             {
-                template = String.Format("(?<" + groupName + ">?:" + prefix + "\\w+)");
+                template = String.Format("(?<" + groupName + ">" + prefix + "\\w+)?");
             }
             else
             {
