@@ -269,18 +269,24 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
             }
 
             // The new id is one more than the highest IdDriverGroup in the target configuration,
-            // but only if that maximum is larger than this group's own id. Example: own id 4 and
+            // but only if that maximum is larger than this group's own id or the own id is already
+            // in use there. Example: own id 4 and
             // existing ids 2, 7 give 8. Own id 9 and existing ids 2, 7 keep 9.
             int newId = newNewIdDrvGroup;
+            bool ownIdTaken = false;
 
             foreach (DriverGroup decGroup in recyParent.GroupListFull)
             {
+                if (decGroup.IdDriverGroup == newNewIdDrvGroup)
+                {
+                    ownIdTaken = true;
+                }
                 if (decGroup.IdDriverGroup > newId)
                 {
                     newId = decGroup.IdDriverGroup;
                 }
             }
-            if (newId > newNewIdDrvGroup)
+            if (newId > newNewIdDrvGroup || ownIdTaken)
             {
                 newNewIdDrvGroup = newId + 1;
             }
@@ -303,7 +309,10 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
                 IsGroupTemplate = IsGroupTemplate,
                 IsTemplateOffset = IsTemplateOffset,
                 TemplateOffset = TemplateOffset,
-                UseStrictFrames = UseStrictFrames
+                UseStrictFrames = UseStrictFrames,
+                WriteFrameRefreshTimer = WriteFrameRefreshTimer,
+                WriteFrameInitMode = WriteFrameInitMode,
+                Dependencies = Dependencies != null ? new List<int>(Dependencies) : null
             };
 
             if (DeviceLabels != null)
@@ -336,13 +345,15 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
 
                 foreach (DriverGroup subGroup in SubGroupsList)
                 {
-                    // Subgroups are copied against the configuration so that their ids are
-                    // computed from its group list. Their frames are never copied. Parent is then
+                    // Subgroups are copied against the configuration and renumbered after the new
+                    // group below. Their frames are never copied. Parent is then
                     // pointed at the new group.
                     DriverGroup newSubGroup = subGroup.GetCopy(recyParent, false);    //relaying parent is the configuration
                     newSubGroup.Parent = newSt; //new subgroup parent is set to the newly created group
                     newSt.SubGroupsList.Add(newSubGroup);
                 }
+
+                AssignSubGroupIds(newSt, newNewIdDrvGroup);
             }
 
             if (copyFrames && this.FrameList != null)
@@ -357,6 +368,22 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
             }
 
             return newSt;
+        }
+
+        private static int AssignSubGroupIds(DriverGroup group, int lastId)
+        {
+            foreach (DriverGroup subGroup in group.SubGroupsList)
+            {
+                subGroup.IdDriverGroup = ++lastId;
+                // Its variables and their rules were copied with the old id, so they follow it.
+                foreach (DriverVar subVar in subGroup.VarList)
+                {
+                    subVar.IdDriverGroup = lastId;
+                    subVar.Rules?.ForEach(rule => rule.IdDrvGroup = lastId);
+                }
+                lastId = AssignSubGroupIds(subGroup, lastId);
+            }
+            return lastId;
         }
 
         /// <summary>
