@@ -380,7 +380,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
             {
                 Parent = null,
                 IdDriver = newIdDriver,
-                Name = Name,
+                _name = _name,
                 Brand = Brand,
                 Version = Version,
 
