@@ -743,8 +743,14 @@ public class ActionSmartLight : BaseAction
         retFlag |= (dest.DisableFlagDigital != source.DisableFlagDigital);
         retFlag |= (dest.DisableFlagCalendar != source.DisableFlagCalendar);
         // The remaining disable flags are compared only when their feature flag is present.
-        // DisableFlagRoomLight, DisableFlagCorridorLight and the two sequence flags are not
-        // compared at all, so changing only those never counts as a modification.
+        // The two sequence flags are kept on every device but a relay, where both stay false, so
+        // they are compared on every device.
+        retFlag |= (dest.DisableFlagSequenceA != source.DisableFlagSequenceA);
+        retFlag |= (dest.DisableFlagSequenceB != source.DisableFlagSequenceB);
+        if (flags.HasFlag(SmartLightEnum.CfgFlagEnum.F09RoomLight))
+            retFlag |= (dest.DisableFlagRoomLight != source.DisableFlagRoomLight);
+        if (flags.HasFlag(SmartLightEnum.CfgFlagEnum.F15CorridorLight))
+            retFlag |= (dest.DisableFlagCorridorLight != source.DisableFlagCorridorLight);
         if (flags.HasFlag(SmartLightEnum.CfgFlagEnum.F10EnergySave))
             retFlag |= (dest.DisableFlagEs != source.DisableFlagEs);
         if (flags.HasFlag(SmartLightEnum.CfgFlagEnum.F11Occupancy))
