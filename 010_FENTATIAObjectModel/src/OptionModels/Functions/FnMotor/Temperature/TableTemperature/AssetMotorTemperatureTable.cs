@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
@@ -106,7 +107,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Temperature.TableT
         /// </summary>
         public TemperatureItem(double temp = 0, int delay = 0, int aut = 0, ActionMotor action = null)
         {
-            this.Temperature = temp.ToString("0.#");
+            this.Temperature = temp.ToString("0.#", CultureInfo.InvariantCulture);
             Delay = delay;
             Automation = aut;
             Action = action;
