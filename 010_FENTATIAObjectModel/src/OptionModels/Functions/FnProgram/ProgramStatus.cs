@@ -174,11 +174,12 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
         /// <param name="info">oggetto di serializzazione</param>
         protected override string OnGetSerializedObject(SerializationInfo info)
         {
-            // StatusFlag and RunningActionFlag are not set here, so "val" and "rAct" are always
-            // written as 0.
+            // StatusFlag and RunningActionFlag are written as plain ints in "val" and "rAct".
             return JsonConvert.SerializeObject(
                 new ProgramStatusJson(Identifier.SystemName, Identifier.OwnerId, ParameterId.Value)
                 {
+                    StatusValue = (int)StatusFlag.Value,
+                    RunningAction = (int)RunningActionFlag.Value,
                     RunningStep = RunningStep.Value,
                     StepName = StepName.Value,
                     StepTime = StepTime.Value,
