@@ -235,6 +235,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
             this.RemainingDelayOff.Value = json.RemainingDelayOff;
             this.RemainingTime.Value = json.RemainingTime;
             this.Enabled.Value = json.Enabled;
+            this.StateFlag.Value = (ProgramStepState)json.StateFlag;
             // ToList gives the container its own list, not the deserialized array.
             this.ElementContainer.Elements = json.Elements.ToList();
 
