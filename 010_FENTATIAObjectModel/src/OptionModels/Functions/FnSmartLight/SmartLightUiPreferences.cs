@@ -226,6 +226,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
             this.IsInvolvedSequenceB.Value = json.IsInvolvedSequenceBAction;
             this.IsInvolvedSignalStatus.Value = json.IsInvolvedSignalStatus;
             this.IsInvolvedCurrentLocation.Value = json.IsInvolvedCurrentLocation;
+            this.IsInvolvedRtc.Value = json.IsInvolvedRtc;
             this.IsInvolvedCorridorLight.Value = json.IsInvolvedCorridorLight;
             this.IsInvolvedMasterGlassSwitchInterface.Value = json.IsInvolvedMasterGlassSwitchInterface;
             this.IsInvolvedFunctions.Value = json.IsInvolvedFunctions;
@@ -252,6 +253,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight
                 IsInvolvedSequenceBAction = this.IsInvolvedSequenceB.Value,
                 IsInvolvedSignalStatus = this.IsInvolvedSignalStatus.Value,
                 IsInvolvedCurrentLocation = this.IsInvolvedCurrentLocation.Value,
+                IsInvolvedRtc = this.IsInvolvedRtc.Value,
                 IsInvolvedCorridorLight = this.IsInvolvedCorridorLight.Value,
                 IsInvolvedMasterGlassSwitchInterface = this.IsInvolvedMasterGlassSwitchInterface.Value,
                 IsInvolvedFunctions = this.IsInvolvedFunctions.Value,
