@@ -113,9 +113,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions.Assets
             }
 
             var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
-            // This replaces the list that was cleared above. A JSON "null" sets _commands to null,
-            // and a later AddCommand, GetCommands or ClearCommands will then throw.
-            _commands = JsonConvert.DeserializeObject<List<OptionCommand>>(encodedSource, settings);
+            // This replaces the list that was cleared above. A JSON "null" or blank text leaves an
+            // empty list, so a later AddCommand, GetCommands or ClearCommands still works.
+            _commands = JsonConvert.DeserializeObject<List<OptionCommand>>(encodedSource, settings) ?? new List<OptionCommand>();
         }
 
         /// <summary>
@@ -224,9 +224,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions.Assets
                 return IsKnownType(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsKnownType);
 
             var ns = type.Namespace ?? string.Empty;
-            // Only primitives, string, Nullable<>, UWP namespaces and the two generic collection
-            // namespaces are accepted.
+            // Only primitives, string, Nullable<>, option and asset command types, UWP namespaces and
+            // the two generic collection namespaces are accepted.
             return type.IsPrimitive || type == typeof(string) || type == typeof(Nullable<>) ||
+                   typeof(OptionCommand).IsAssignableFrom(type) || typeof(AssetCommand).IsAssignableFrom(type) ||
                    ns == "UWP" || ns.StartsWith("UWP.", StringComparison.Ordinal) ||
                    ns == "System.Collections.Generic" || ns == "System.Collections.ObjectModel";
         }
