@@ -175,7 +175,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions
             Months.Value = (MonthsEnum)o.months;
             WeekDays.Value = (WeekDaysEnum)o.weekDays;
             Output.Value = o.output;
-            Description.Value = o.description;
+            string description = o.description;
+            Description.Value = description?.FromBase64String();
 
             // Clear the existing commands before adding the loaded ones. Without this, loading the
             // same object twice would duplicate every command.
