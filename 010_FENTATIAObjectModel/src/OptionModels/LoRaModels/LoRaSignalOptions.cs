@@ -101,9 +101,9 @@ namespace FENTATIA.ObjectModel.OptionModels.LoRaModels
             Name.SetDefault(string.Empty, "Eu.None", Signal.Option.Name);
             Label.SetDefault(string.Empty, "Eu.None", Signal.Option.Label);
             Format.SetDefault(string.Empty, "Eu.None", Signal.Option.Format);
-            // The multiplier runs from 0 to 0.00000000001 and defaults to 0.1, and its label key
+            // The multiplier runs from 0 with no practical upper bound and defaults to 0.1, and its label key
             // is Signal.Option.Sampling.
-            Multiplier.SetDefault(0, 0.00000000001, 0.1, "Eu.None", Signal.Option.Sampling);
+            Multiplier.SetDefault(0, double.MaxValue, 0.1, "Eu.None", Signal.Option.Sampling);
             // MeasureUnit uses the same label key as Format, Signal.Option.Format.
             MeasureUnit.SetDefault(string.Empty, "Eu.None", Signal.Option.Format);
             HeaderInst.SetDefault(string.Empty, "Eu.None", Signal.Option.Inst);
