@@ -37,9 +37,10 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset
 			if (s == null)
 				return;
 
-			// The reference is shared, not duplicated: after a copy both assets edit the same
+			// The record is duplicated through its serialized text, so each asset edits its own
 			// record.
-			Record = s.Record;
+			Record = new DaliT8Record();
+			Record.UpdateFromSerializedObject(s.Record.GetSerializedObject());
 		}
 
 		public void SetDefault(FENTATIA.Localization.Interfaces.ILocalizationKey key)
