@@ -88,7 +88,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
             var bacnetObject = _bacnetManagerViewModel.SelectedBacnetObject;
             // An object without a leaf collection has nothing to publish, so it returns with the
             // selection unchanged.
-            if (bacnetObject.Leafs == null)
+            if (bacnetObject?.Leafs == null)
             {
                 return;
             }
