@@ -123,7 +123,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
             var selectedItem = _bacnetManagerViewModel.SelectedBacnetObject;
             // With no leaves, nothing changes and the selected item's state is not refreshed
             // either.
-            if (selectedItem.Leafs == null)
+            if (selectedItem == null || selectedItem.Leafs == null)
             {
                 return;
             }
