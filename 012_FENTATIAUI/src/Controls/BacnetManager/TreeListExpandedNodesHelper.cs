@@ -43,9 +43,8 @@ namespace FENTATIA.UI.Controls.BacnetManager
                     objViewModel.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
                 case DevExpress.Data.TreeList.NodeChangeType.Collapse:
-                    // A collapse does not update the view model; instead the node takes back the
-                    // stored IsNodeExpanded value.
-                    treeListNodeChangedEventArgs.Node.IsExpanded = objViewModel.IsNodeExpanded;
+                    // A collapse records the node's expansion state in the view model.
+                    objViewModel.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
             }
         }
