@@ -85,9 +85,9 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLightForDali
 		/// </summary>
 		private void spinLevel_EditValueChanging(object sender, DevExpress.Xpf.Editors.EditValueChangingEventArgs e)
 		{
-			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && !string.IsNullOrEmpty(e.NewValue.ToString()))
+			double val;
+			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && double.TryParse(Convert.ToString(e.NewValue), out val))
 			{
-				var val = Convert.ToDouble(e.NewValue);
 				lblSelectedOnLevel.Content = LabelGenerator.GetLevelLabel(val);
 			}
 		}
