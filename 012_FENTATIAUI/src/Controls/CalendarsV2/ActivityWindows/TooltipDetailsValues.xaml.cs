@@ -149,9 +149,8 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
                     lblFxSimulationHabitationValue.Content = fnPlayback001SignalStateLabelGenerator.GetEventLabel(fx);
                     lblFxCarHeatingValue.Content = fnCarHeatingSignalStateLabelGenerator.GetEventLabel(fx);
                     lblFxCounterValue.Content = fnCounter001SignalStateLabelGenerator.GetEventLabel(fx);
-                    // Unlike the other rows in this branch, this row calls GetLiveLabel rather
-                    // than GetEventLabel.
-                    lblFxCompDimmer014Value.Content = fnLight014SignalStateLabelGenerator.GetLiveLabel(fx);
+                    // Like the other rows in this branch, this row calls GetEventLabel.
+                    lblFxCompDimmer014Value.Content = fnLight014SignalStateLabelGenerator.GetEventLabel(fx);
                     lblFxCompDigitalThermostatValue.Content = fnDigitalThermostat010SignalStateLabelGenerator.GetEventLabel(fx);
                     lblFxCompTemperatureRegulationValue.Content = fnTemperatureRegulation010SignalStateLabelGenerator.GetEventLabel(fx);
                     lblFxCompWindowsControlValue.Content = fnWindowControl010SignalStateLabelGenerator.GetEventLabel(fx);
