@@ -9,6 +9,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
         #region Declaration
         private UcCarPark8ViewModel _vm;
         private List<string> _chartDataTextList;
+        private bool _hasColumn;
         #endregion
 
         #region Constructor
@@ -26,6 +27,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
         public void ResetText()
         {
             ChartDataTextList.Clear();
+            _hasColumn = false;
         }
 
         /// <summary>
@@ -68,7 +70,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             // Without clearing, the sensor is added as another column beside the ones already
             // held.
             if (clearText)
-                ChartDataTextList.Clear();
+                ResetText();
             // Each scalar call uses the next row. Inserting or removing a line here shifts every
             // row that follows it, in this column only.
             int indices = 0;
@@ -94,7 +96,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             AddGraphToChartDataTextElement(indices++, "DisableLed: " + Convert.ToString(sensor.DisableLed));
             AddGraphToChartDataTextElement(indices++, "EnableAutoCalAmp: " + Convert.ToString(sensor.EnableAutoCalAmp));
             AddGraphToChartDataTextElement(indices++, "EnableLockLedOccupied: " + Convert.ToString(sensor.EnableLockLedOccupied));
-            AddGraphToChartDataTextElement(indices++, "EnableLockLedNotOccupied: " + Convert.ToString(sensor.EnableLockStatusNotOccupied));
+            AddGraphToChartDataTextElement(indices++, "EnableLockLedNotOccupied: " + Convert.ToString(sensor.EnableLockLedNotOccupied));
             AddGraphToChartDataTextElement(indices++, "EnableLockStatusOccupied: " + Convert.ToString(sensor.EnableLockStatusOccupied));
             AddGraphToChartDataTextElement(indices++, "EnableLockStatusNotOccupied: " + Convert.ToString(sensor.EnableLockStatusNotOccupied));
             AddGraphToChartDataTextElement(indices++, "EnableDemoCaseMode: " + Convert.ToString(sensor.EnableDemoCaseMode));
@@ -127,6 +129,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
             indices = AddGraphToChartDataTextElementChart(indices, "PeakArray", sensor.PeakGraphsValues, 128);
             indices = AddGraphToChartDataTextElementChart(indices, "MaskArray", sensor.MaskGraphsValues, 128);
             indices = AddGraphToChartDataTextElementChart(indices, "Cross-talk", sensor.CrossTalkGraphsValues, 32);
+            _hasColumn = true;
         }
 
         /// <summary>
@@ -189,9 +192,9 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
                 ChartDataTextList.Add(string.Empty);
             }
 
-            // A non-empty row gets a tab before the new field; an empty row takes the text as is,
-            // with no leading tab.
-            if (ChartDataTextList[index] != string.Empty)
+            // Once a column exists, every row gets a tab before the new field, even an empty row;
+            // the first column takes the text as is, with no leading tab.
+            if (_hasColumn)
                 ChartDataTextList[index] = ChartDataTextList[index] + "\t" + text;
             else
                 ChartDataTextList[index] = text;
