@@ -45,6 +45,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
             // Setting IsWorking disables the commands gated on IsNotWorking while the text is
             // built.
             _ucCarPark8ViewModel.IsWorking = true;
+            try {
 
             // Clearing first keeps text from an earlier export out of the result.
             _ucCarPark8ViewModel.ChartDataText.ResetText();
@@ -56,9 +57,11 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
             // Copy to clipboard
             Clipboard.SetText(_ucCarPark8ViewModel.ChartDataText.GetChartDataText());
 
-            // The flag and cursor are restored only after SetText returns.
+            } finally {
+            // The flag and cursor are restored once SetText has returned or thrown.
             _ucCarPark8ViewModel.IsWorking = false;
             Mouse.OverrideCursor = null;
+            }
         }
     }
 }
