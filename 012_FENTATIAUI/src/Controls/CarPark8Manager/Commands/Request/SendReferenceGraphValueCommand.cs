@@ -82,8 +82,13 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Request
 		/// <param name="parameter">The parameter.</param>
 		public void Execute(object parameter)
 		{
-			// Needs at least one checked module, because indexing [0] on an empty CheckedModules
-			// throws. The as cast yields null when the entry is not an IModule.
+			// Needs at least one checked module; with none checked nothing is sent.
+			// The as cast yields null when the entry is not an IModule.
+			if (!_ucCarPark8ViewModel.CheckedModules.Any())
+			{
+				return;
+			}
+
 			var module = _ucCarPark8ViewModel.CurrInstallation[_ucCarPark8ViewModel.CheckedModules[0].Id] as IModule;
 			// ToList copies the current values, so later edits to ReferenceGraphValues do not
 			// change this list.
