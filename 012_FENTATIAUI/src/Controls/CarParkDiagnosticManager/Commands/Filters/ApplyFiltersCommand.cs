@@ -68,14 +68,14 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 			}
 			bool flag = false;
 			// With no text, rows pass only by work mode. With neither text nor a work-mode
-			// selection, every row is hidden.
+			// selection, every row is shown.
 			if (string.IsNullOrEmpty(_filterText))
 			{
 				if (_carParkDiagnosticManagerViewModel.SelectedWorkMode != null)
 				{
 					return GetRowSelecteeMode(rowItem);
 				}
-				return flag;
+				return true;
 			}
 			// SinAddress is not upper-cased. Text "ab" becomes "AB", so it matches only addresses
 			// that hold "AB" as stored.
