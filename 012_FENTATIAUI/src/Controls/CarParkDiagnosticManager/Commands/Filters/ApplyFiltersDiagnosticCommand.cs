@@ -30,11 +30,13 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.Filters
 		{
 			_carParkDiagnosticManagerViewModel = diagnosticManagerViewModel;
 			_carParkDiagnosticManagerViewModel.SensorsSource.CollectionChanged += OnDiagnosticManagerListCollectionChanged;
+			_carParkDiagnosticManagerViewModel.DiagnosticErrorSource.CollectionChanged += OnDiagnosticManagerListCollectionChanged;
 		}
 
 		public void DeregisterEvents()
 		{
 			_carParkDiagnosticManagerViewModel.SensorsSource.CollectionChanged -= OnDiagnosticManagerListCollectionChanged;
+			_carParkDiagnosticManagerViewModel.DiagnosticErrorSource.CollectionChanged -= OnDiagnosticManagerListCollectionChanged;
 		}
 
 		private void OnDiagnosticManagerListCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
