@@ -1279,15 +1279,15 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 {
                     // The stored copy and the edited value get the same source value, so the
                     // change check finds nothing to report right after a reload.
-                    DbSelectedBayWidth = SelectedBayWidth = newOption.AlgorithmBit1.Value;
-                    DbSelectedFilters = SelectedFilters = newOption.Filter.Value;
-                    DbPeaksZone = PeaksZone = newOption.AlgorithmBit6.Value;
-                    DbPeaksLimit = PeaksLimit = newOption.PeaksLimit.Value;
-                    DbVacantDistance = VacantDistance = newOption.VacantDistance.Value;
-                    DbOccupiedThreshold = OccupiedThreshold = newOption.DetectThreshold.Value;
-                    DbMaxDistance = MaxDistance = newOption.PeakThreshold.Value;
-                    DbColorTable = ColorTable = newOption.ColorTable.Value;
-                    DbCalLimit = CalLimit = newOption.Byte3Bit3.Value;
+                    SelectedBayWidth = DbSelectedBayWidth = newOption.AlgorithmBit1.Value;
+                    SelectedFilters = DbSelectedFilters = newOption.Filter.Value;
+                    PeaksZone = DbPeaksZone = newOption.AlgorithmBit6.Value;
+                    PeaksLimit = DbPeaksLimit = newOption.PeaksLimit.Value;
+                    VacantDistance = DbVacantDistance = newOption.VacantDistance.Value;
+                    OccupiedThreshold = DbOccupiedThreshold = newOption.DetectThreshold.Value;
+                    MaxDistance = DbMaxDistance = newOption.PeakThreshold.Value;
+                    ColorTable = DbColorTable = newOption.ColorTable.Value;
+                    CalLimit = DbCalLimit = newOption.Byte3Bit3.Value;
                 }
             }
             else  if (PartNumber.IsCarParkSensorModule())
@@ -1298,20 +1298,20 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 {
                     // The stored mode is set before SelectedMode, so the change check that the
                     // setter triggers compares equal values.
-                    DbSelectedMode = SelectedMode = newOption.InstallationMode.Value;
+                    SelectedMode = DbSelectedMode = newOption.InstallationMode.Value;
                     // The sensor keeps bay width as an integer, and only the value 1 maps to true.
                     // UpdateModuleDataFromVmToDb writes it back as 1 or 0.
-                    DbSelectedBayWidth = SelectedBayWidth = newOption.BayWidth.Value == 1;
-                    DbSelectedFilters = SelectedFilters = newOption.Filter.Value;
-                    DbMainPeak = MainPeak = newOption.MainPeak.Value;
-                    DbCalLimit = CalLimit = newOption.CalLimit.Value;
-                    DbPeaksZone = PeaksZone = newOption.PeaksZone.Value;
-                    DbPeaksLimit = PeaksLimit = newOption.PeaksLimit.Value;
-                    DbVacantDistance = VacantDistance = newOption.VacantDistance.Value;
-                    DbOccupiedThreshold = OccupiedThreshold = newOption.OccupiedThreshold.Value;
+                    SelectedBayWidth = DbSelectedBayWidth = newOption.BayWidth.Value == 1;
+                    SelectedFilters = DbSelectedFilters = newOption.Filter.Value;
+                    MainPeak = DbMainPeak = newOption.MainPeak.Value;
+                    CalLimit = DbCalLimit = newOption.CalLimit.Value;
+                    PeaksZone = DbPeaksZone = newOption.PeaksZone.Value;
+                    PeaksLimit = DbPeaksLimit = newOption.PeaksLimit.Value;
+                    VacantDistance = DbVacantDistance = newOption.VacantDistance.Value;
+                    OccupiedThreshold = DbOccupiedThreshold = newOption.OccupiedThreshold.Value;
 
-                    DbMaxDistance = MaxDistance = newOption.MaxDistance.Value;
-                    DbColorTable = ColorTable = newOption.ColorTable.Value;
+                    MaxDistance = DbMaxDistance = newOption.MaxDistance.Value;
+                    ColorTable = DbColorTable = newOption.ColorTable.Value;
                 }
             }
 
