@@ -996,9 +996,8 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                         CustomMaskE1 = dicChartPoints[9].Distance;
                     }
                 }
-                // This check is a separate if and not an else-if, so it runs after the block above
-                // whenever that block also matched.
-                if (mod.Revision.Current == 5)
+                // This check is an else-if, so it runs only when the block above did not match.
+                else if (mod.Revision.Current == 5)
                 {
                     if (dicChartPoints.ContainsKey(0))
                     {
