@@ -47,6 +47,8 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
             // An unloaded mirror has no template parts yet, so its events are subscribed later.
             if (MirrorGrid.IsLoaded)
                 SubscribeEvents();
+            else
+                MirrorGrid.Loaded += MirrorGrid_Loaded;
         }
 
         private void MirrorGrid_Loaded(object sender, RoutedEventArgs e)
