@@ -1159,8 +1159,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
             while (QueueEvent.TryDequeue(out evt)) { }
             InstallationBallastSource.Clear();
             InstallationDiagnosticSource.Clear();
-            // Stops the dequeue loop. The thread can still be waiting inside the inner sleep loop
-            // until another event arrives.
+            // Stops the dequeue loop. The thread leaves the inner sleep loop at its next poll.
             NotifyIsRunning = false;
             CheckedModules.Clear();
             EvtService.UnSubscribe(_observerIdControllerConnectionStatusEventModel);
@@ -1207,17 +1206,23 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         }
         /// <summary>
         /// Runs on the background thread TUpdate. It polls the shared queue every 100 ms and
-        /// handles events one at a time, in arrival order. The loop ends only when NotifyIsRunning
-        /// is cleared, and that is checked only after an event has been dequeued.
+        /// handles events one at a time, in arrival order. The loop ends when NotifyIsRunning is
+        /// cleared, which is also checked between empty polls. Each thread polls only the queue
+        /// that existed when it started.
         /// </summary>
         private void CheckDequeue()
         {
+            var queue = QueueEvent;
             while (this.NotifyIsRunning)
             {
                 IEventModel arg;
                 // Sleeping between empty polls keeps the loop from spinning the CPU.
-                while (!QueueEvent.TryDequeue(out arg))
+                while (!queue.TryDequeue(out arg))
                 {
+                    if (!this.NotifyIsRunning)
+                    {
+                        return;
+                    }
                     // 100 ms polling interval.
                     Thread.Sleep(100);
                 }
