@@ -28,6 +28,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public void Execute(object parameter)
         {
+            if (_vm.SelectedRelationship == null) return;
             if (_vm.SelectedRelationship.IsUserDefine && !_vm.SelectedRelationship.IsUsed)
             {
                 var conf = ConfigurationModel.DialogHelper.ShowDialogInfo(Keys.Windows.RelationshipEditor.ConfirmDelete, Model.Interfaces.DialogChoices.YesNo);
