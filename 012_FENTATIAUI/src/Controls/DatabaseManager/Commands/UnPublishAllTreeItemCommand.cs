@@ -62,6 +62,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
         public void Execute(object parameter)
         {
             var selectedItemDb = _databaseManagerViewModel.SelectedItemDbViewModel;
+            if (selectedItemDb == null) return;
             // Only the leaves are touched. The selected item's own flags stay as they are.
             foreach (var leaf in selectedItemDb.Leafs)
             {
