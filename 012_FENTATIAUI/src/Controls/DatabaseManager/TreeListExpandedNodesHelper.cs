@@ -43,9 +43,8 @@ namespace FENTATIA.UI.Controls.DatabaseManager
 					container.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
 					break;
 				case DevExpress.Data.TreeList.NodeChangeType.Collapse:
-					// A collapse is undone by restoring the node to the stored flag, which only an
-					// expand event updates.
-					treeListNodeChangedEventArgs.Node.IsExpanded = container.IsNodeExpanded;
+					// A collapse is recorded in the stored flag, just as an expand event is.
+					container.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
 					break;
 			}
 		}
