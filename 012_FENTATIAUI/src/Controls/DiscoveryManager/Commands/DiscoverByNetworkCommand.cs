@@ -124,8 +124,9 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
         private void SetupData()
         {
             DiscoveryManager instance = DiscoveryManager.Instance;
-            System.Net.NetworkInformation.NetworkInterface networkInterface = _discoveryManagerViewModel.SelectedNetwork.NetworkInterface;
-            System.Net.IPAddress ip = _discoveryManagerViewModel.SelectedNetwork.IpAddress;
+            var selectedNetwork = _discoveryManagerViewModel.SelectedNetwork;
+            System.Net.NetworkInformation.NetworkInterface networkInterface = selectedNetwork != null ? selectedNetwork.NetworkInterface : null;
+            System.Net.IPAddress ip = selectedNetwork != null ? selectedNetwork.IpAddress : null;
 
             List<ModelNames> modelList = new List<ModelNames>();
             // With no selection, an empty model list is sent to the discovery token.
