@@ -87,7 +87,7 @@ namespace FENTATIA.UI.Controls.DiscoveryManager.Commands
         {
             // Property names are matched exactly and case-sensitively, so renaming a view-model
             // property silently stops the re-query.
-            if (e.PropertyName.Equals("IsWorking") || e.PropertyName.Equals("SelectedFamily"))
+            if (e.PropertyName.Equals("IsWorking") || e.PropertyName.Equals("SelectedFamilies"))
             {
                 // CanExecuteChanged is raised on the dispatcher thread, because the property
                 // change may come from a worker thread and WPF command sources read CanExecute
