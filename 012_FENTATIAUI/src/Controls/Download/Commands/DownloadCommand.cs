@@ -154,6 +154,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
 
             if (isExecutionAllow)
             {
+                InstallationCommunicationManager.GetInstance().CommunicationChanged -= this.OnCommunicationChanged;
                 InstallationCommunicationManager.GetInstance().CommunicationChanged += this.OnCommunicationChanged;
 
                 CurrInstallation.CommunicationManager.SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetHour());
