@@ -19,6 +19,12 @@ namespace FENTATIA.UI.Controls.Download
             // instance. InvokeIfRequired below moves the handler onto the UI thread when the event
             // comes from another thread.
             Installation.GetInstance().CommunicationManager.CommunicationChanged += CommunicationManager_CommunicationChanged;
+            Loaded += (s, args) =>
+            {
+                Installation.GetInstance().CommunicationManager.CommunicationChanged -= CommunicationManager_CommunicationChanged;
+                Installation.GetInstance().CommunicationManager.CommunicationChanged += CommunicationManager_CommunicationChanged;
+            };
+            Unloaded += (s, args) => Installation.GetInstance().CommunicationManager.CommunicationChanged -= CommunicationManager_CommunicationChanged;
         }
 
         private void CommunicationManager_CommunicationChanged(object sender, CommunicationManagerEventArgs e)
