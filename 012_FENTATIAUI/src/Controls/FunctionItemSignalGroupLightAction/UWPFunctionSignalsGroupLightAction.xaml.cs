@@ -152,7 +152,7 @@ namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
             if (valor == null)
             {
                 // Detach the handlers before clearing state so that a null item never leaves the
-                // grid wired to this control. Rebinding detaches nothing before attaching.
+                // grid wired to this control. Rebinding detaches them before attaching.
                 uc.grdSignals.dtgSignalsViewView.MouseDoubleClick -= uc.dtgSignalsViewView_MouseDoubleClick;
                 uc.grdSignals.dtgSignalsViewView.PreviewKeyDown -= uc.dtgSignalsViewView_PreviewKeyDown;
 
@@ -160,19 +160,21 @@ namespace FENTATIA.UI.Controls.FunctionItemSignalGroupLightAction
                 uc.SignalViewModel = null;
                 uc.grdSignals.SelectedSignalViewModel = null;
                 uc.grdSignals.DataContext = null;
+                uc.grdSignals.dtgSignalsView.DataContext = null;
                 uc.tiNotes.DataContext = null;
                 return;
             }
-            // These handlers are added on every non-null assignment without first being removed.
-            // Binding a second item directly therefore attaches them twice, and one Delete press
-            // runs the removal twice.
+            // These handlers are removed before being added on every non-null assignment, so
+            // binding a second item directly still leaves each attached once.
+            uc.grdSignals.dtgSignalsViewView.MouseDoubleClick -= uc.dtgSignalsViewView_MouseDoubleClick;
+            uc.grdSignals.dtgSignalsViewView.PreviewKeyDown -= uc.dtgSignalsViewView_PreviewKeyDown;
             uc.grdSignals.dtgSignalsViewView.MouseDoubleClick += uc.dtgSignalsViewView_MouseDoubleClick;
             uc.grdSignals.dtgSignalsViewView.PreviewKeyDown += uc.dtgSignalsViewView_PreviewKeyDown;
 
             uc.GridViewModel = new UWPSignalGridGroupLightActionViewModel(valor);
 
             // The DataContext is set on the inner GridControl, whose ItemsSource binds to
-            // GridRowsCollection. The null path clears grdSignals.DataContext instead.
+            // GridRowsCollection. The null path clears it as well as grdSignals.DataContext.
             uc.grdSignals.dtgSignalsView.DataContext = uc.GridViewModel;
             uc.tiNotes.DataContext = valor;
 
