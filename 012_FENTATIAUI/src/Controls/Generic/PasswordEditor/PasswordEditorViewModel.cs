@@ -231,6 +231,7 @@ namespace FENTATIA.UI.Controls.Generic.PasswordEditor
                 PswStatus = ObjManager.LoadImage($"Ctrl/Password/SecurityLevel0.svg");
                 PswStatusTooltip = (string)Keys.Ctrl.Psw.MsgLevel0;
                 PasswordStrength = PasswordStrength.Weak;
+                this.IsPasswordStrong = false;
             }
             else
             {
@@ -255,7 +256,7 @@ namespace FENTATIA.UI.Controls.Generic.PasswordEditor
                         break;
                 }
                 // Enum comparison relies on the PasswordStrength members being ordered from Weak
-                // to Strong. On the empty branch this flag keeps its previous value.
+                // to Strong. On the empty branch this flag is cleared.
                 this.IsPasswordStrong = (this.PasswordStrength >= this.StrengthLevel);
             }
             // Flags are read after both branches, so each one mirrors exactly what
