@@ -75,6 +75,25 @@ public class WhenInvalidViewModel : BaseViewModel
                 _digitalMode = value;
                 OnPropertyChanged(nameof(DigitalMode));
 
+                // Leaving digital mode restores the full list of keys 0 to 6; the digit keys 7 and 8
+                // fall back to the default key 0.
+                if (!value)
+                {
+                    var fullwheninvalid = new Dictionary<int, string>
+                    {
+                        { 0, IfInvalid.S00_Default.Localize() },
+                        { 1, IfInvalid.S01_MinMax.Localize() },
+                        { 2, IfInvalid.S02_Min.Localize() },
+                        { 3, IfInvalid.S03_Max.Localize() },
+                        { 4, IfInvalid.S04_LastValid.Localize() },
+                        { 5, IfInvalid.S05_Zero.Localize() },
+                        { 6, IfInvalid.S06_Null.Localize() },
+                    };
+                    if (WhenInvalid is 7 or 8) WhenInvalid = 0;
+                    WhenInvalidList = fullwheninvalid;
+                    return;
+                }
+
                 // Digital mode offers only keys 6, 7 and 8; 7 and 8 show the plain digits "0" and
                 // "1".
                 var listwheninvalid = new Dictionary<int, string>
