@@ -35,7 +35,8 @@ namespace FENTATIA.UI.Controls.Import.LoRa
     /// </summary>
     public class ImportModuleLoRaSignalViewModel : BaseViewModel
     {
-        private int _evtServiceProgressionEventId;
+        // Observer ids start at 0, so -1 stands for no subscription yet.
+        private int _evtServiceProgressionEventId = -1;
         private IList<LoraDevice> _instruments;
         private IList<LoraDevice> _instrumentsToMerge;
         private readonly BackgroundWorker _bwImportFile;
@@ -413,6 +414,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             VisibilityCloseCommand = Visibility.Collapsed;
 
             // Inscreve.
+            _evtService.UnSubscribe(_evtServiceProgressionEventId);
             _evtServiceProgressionEventId = _evtService.Subscribe(OnEventPublished,
                 LoraProgressEvent.Name, BaseEventFilter.FilterRules.Match);
 
@@ -533,6 +535,16 @@ namespace FENTATIA.UI.Controls.Import.LoRa
         private void OnBwImportFileCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             IsWorking = false;
+            ShowWorkerError(e);
+        }
+
+        private void ShowWorkerError(RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null) { return; }
+            _logger.AddError(e.Error.Message, new[] { "Model", "ImportModuleLoRaSignal" });
+            ResultProcessCommand = Keys.Windows.ImportModuleLoRa.Errors.SomeErrorHasOccurred;
+            VisibilityProcessConfirm = Visibility.Collapsed;
+            VisibilityCloseCommand = Visibility.Visible;
         }
         #endregion ProcessImportFile
 
@@ -568,6 +580,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
             ResultProcessCommand = string.Empty;
 
             // Inscreve
+            _evtService.UnSubscribe(_evtServiceProgressionEventId);
             _evtServiceProgressionEventId =
                 _evtService.Subscribe(OnEventPublished, LoraProgressEvent.Name, BaseEventFilter.FilterRules.Match);
 
@@ -614,6 +627,7 @@ namespace FENTATIA.UI.Controls.Import.LoRa
         private void OnBwConfirmRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             IsWorking = false;
+            ShowWorkerError(e);
             InstrumentsObservableCollection.Clear();
         }
 
