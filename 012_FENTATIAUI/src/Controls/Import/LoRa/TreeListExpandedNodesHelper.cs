@@ -37,8 +37,8 @@ namespace FENTATIA.UI.Controls.Import.LoRa
                     vm.IsNodeExpanded = e.Node.IsExpanded;
                     break;
                 case NodeChangeType.Collapse:
-                    // On collapse, the grid node is set back to the state the view model holds.
-                    e.Node.IsExpanded = vm.IsNodeExpanded;
+                    // On collapse, the view model takes the state the grid node holds.
+                    vm.IsNodeExpanded = e.Node.IsExpanded;
                     break;
             }
         }
