@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
         public bool CanExecute(object parameter)
         {
             // Unlike the other commands, this does not check IsWorking, so a location can still be
-            // set while a save is running. Execute expects a row to be selected.
+            // set while a save is running. Execute does nothing when no row is selected.
             return _importManagerViewModel != null && _importManagerViewModel.DeviceModbusRegisterViewModelList.Any();
         }
 
@@ -69,6 +69,10 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
         public void Execute(object parameter)
         {
             var elementSelected = _importManagerViewModel.SelectedModbusDeviceRegisterViewModel;
+            if (elementSelected == null)
+            {
+                return;
+            }
 
             ElementFinder elementFinder = new ElementFinder();
 
