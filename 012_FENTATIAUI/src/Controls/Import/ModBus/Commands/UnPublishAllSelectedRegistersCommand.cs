@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
             }
 
             // Same rule as the other tree commands: a non-empty list and no work in progress.
-            // Execute also expects SelectedModbusDeviceRegisterViewModel to be set.
+            // Execute does nothing when SelectedModbusDeviceRegisterViewModel is not set.
             return _importManagerViewModel.DeviceModbusRegisterViewModelList.Any() && _importManagerViewModel.IsWorking == false; ;
         }
 
@@ -67,6 +67,10 @@ namespace FENTATIA.UI.Controls.Import.ModBus.Commands
         public void Execute(object parameter)
         {
             var modbusDeviceRegisterSelected = _importManagerViewModel.SelectedModbusDeviceRegisterViewModel;
+            if (modbusDeviceRegisterSelected == null)
+            {
+                return;
+            }
 
             foreach (var register in modbusDeviceRegisterSelected.Registers)
             {
