@@ -40,9 +40,8 @@ namespace FENTATIA.UI.Controls.Import.ModBus
                     model.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
                 case NodeChangeType.Collapse:
-                    // On collapse, the node is set back to the model's flag without updating the
-                    // model. A collapse only sticks if IsNodeExpanded is already false.
-                    treeListNodeChangedEventArgs.Node.IsExpanded = model.IsNodeExpanded;
+                    // On collapse, the node's state is copied into the model.
+                    model.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
             }
         }
