@@ -21,7 +21,8 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
                 return false;
             // Enabled only when an entry is selected and it is not the last one. With 4 entries,
             // only indexes 0 to 2 qualify.
-            return _intelligentLlpAddressingVm.SelectedLocationsItem != null && _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.IndexOf(_intelligentLlpAddressingVm.SelectedLocationsItem) < _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.Count - 1;
+            var index = _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.IndexOf(_intelligentLlpAddressingVm.SelectedLocationsItem);
+            return _intelligentLlpAddressingVm.SelectedLocationsItem != null && index >= 0 && index < _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.Count - 1;
         }
 
         public MoveDownCommand(UcIntelligentLlpAddressingViewModel intelligentLlpAddressingViewModel)
@@ -52,7 +53,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing.Commands
 
             // Repeats the CanExecute bound, in case the list changed between evaluation and
             // execution.
-            if (index < _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.Count - 1)
+            if (index >= 0 && index < _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.Count - 1)
             {
                 var aux = index + 1;
                 _intelligentLlpAddressingVm.IntelligentLlpAddressingItems.Move(index, aux);
