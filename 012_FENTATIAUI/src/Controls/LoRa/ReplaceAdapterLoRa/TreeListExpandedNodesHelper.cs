@@ -37,6 +37,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
             switch (treeListNodeChangedEventArgs.ChangeType)
             {
                 case NodeChangeType.Expand:
+                case NodeChangeType.Collapse:
                     {
                         item.IsNodeExpanded = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).IsExpanded;
                     }
