@@ -189,6 +189,10 @@ public class LabelUnitEditorViewModel: BaseViewModel
             LabelUnit = string.Empty;
             CustomLabel = string.Empty;
             Custom = false;
+            foreach (var item in LabelList.Where(o => o.Checked).ToList())
+            {
+                item.Checked = false;
+            }
         }
         else
         {
