@@ -141,6 +141,7 @@ namespace FENTATIA.UI.Controls.LogComponents.StateEditor
             _disableUpdate = true;
 
             DefaultState = null;
+            StateList.Clear();
 
             // Only these signal types load state labels. For any other type the list gets no rows
             // and DefaultState stays null.
@@ -286,7 +287,7 @@ namespace FENTATIA.UI.Controls.LogComponents.StateEditor
 
                 case "Undo":
                     {
-                        if (_iSig != null)
+                        if (_iSig != null && _SigProp != null)
                         {
                             StateList.IsNotificationEnabled = false;
                             StateList.Clear();
