@@ -177,6 +177,11 @@ namespace FENTATIA.UI.Controls.LogComponents.TagSelector
         {
             if (_iSig == null) { return; }
             if (_SigProp == null) { return; }
+            _disableUpdateVarName = true;
+            foreach (var r in VarNameList.Where(o => o.Checked).ToList()) { r.Checked = false; }
+            _disableUpdateVarName = false;
+            foreach (var r in VarTypeList.Where(o => o.Checked).ToList()) { r.Checked = false; }
+            foreach (var r in VarIndexList.Where(o => o.Checked).ToList()) { r.Checked = false; }
             var tempPartNumber = string.Empty;
 
             _VarName = _SigProp.VarName.Value;
