@@ -66,6 +66,9 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
                             // Only digital warnings at the entered address are counted, whatever
                             // family is being added. The address is compared through
                             // AddressHexGet().
+                            if (parentGroupNode == null)
+                                return false;
+
                             var listVarCoilWithTheSameAddress = parentGroupNode.VarList
                                 .Where(v => v.VarFamily == VariableFamilyEnum.DigAlm && v.AddressHexGet() == _vm.AddVariableAddress)
                                 .ToList();
