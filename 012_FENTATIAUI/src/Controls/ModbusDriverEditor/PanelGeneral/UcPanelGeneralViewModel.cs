@@ -129,7 +129,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
             // init DeviceType combobox source
             DeviceTypeSource = new AsyncObservableCollection<PanelInputItem>();
             // Inverter is left out of the device types. A driver stored as Inverter finds no match
-            // in SetupDeviceTypeSelectedItem and keeps whatever device type was selected before.
+            // in SetupDeviceTypeSelectedItem and gets no selection, so its stored type is kept.
             foreach (IdTypeLabelEnum enumItem in Enum<IdTypeLabelEnum>.EnumToList().Where(v => v != IdTypeLabelEnum.Inverter))
             {
                 DeviceTypeSource.Add(new PanelInputItem
@@ -577,7 +577,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
 
                 // The enum to int casts on both sides compare raw enum values, and the Id is cast
                 // straight back to the enum when stored.
-                if ((int)driverGeneralData.IdTypeLabel != DeviceTypeSelectedItem.Id)
+                if (DeviceTypeSelectedItem != null && (int)driverGeneralData.IdTypeLabel != DeviceTypeSelectedItem.Id)
                 {
                     driverGeneralData.IdTypeLabel = (IdTypeLabelEnum)DeviceTypeSelectedItem.Id;
                     _generalNodeData.SetChangedYes();
@@ -633,7 +633,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
                     }
                 }
 
-                if ((int)driverGeneralData.SlaveAddressType != SlaveAddressTypeSelectedItem.Id)
+                if (SlaveAddressTypeSelectedItem != null && (int)driverGeneralData.SlaveAddressType != SlaveAddressTypeSelectedItem.Id)
                 {
                     driverGeneralData.SlaveAddressType = (SLAVE_ADDR_TYPE)SlaveAddressTypeSelectedItem.Id;
                     _generalNodeData.SetChangedYes();
@@ -778,7 +778,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
         }
 
         /// <summary>
-        /// Leaves the current selection unchanged when no item has the given Id.
+        /// Clears the current selection when no item has the given Id.
         /// </summary>
         private void SetupDeviceTypeSelectedItem(IdTypeLabelEnum idTypeLabel)
         {
@@ -790,6 +790,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelGeneral
                     return;
                 }
             }
+            DeviceTypeSelectedItem = null;
         }
 
         /// <summary>
