@@ -45,6 +45,10 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         /// same run goes into it.
         /// </summary>
         private ILocation _locationLineToAddCpModule;
+        /// <summary>
+        /// 1 while a run is in progress, 0 otherwise.
+        /// </summary>
+        private int _running;
 
         /// <summary>
         /// Occurs when changes occur that affect whether the command should execute.
@@ -140,6 +144,10 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
         {
             // Runs on its own thread so the UI stays responsive. The view model properties below
             // are therefore set from that thread.
+            if (Interlocked.CompareExchange(ref _running, 1, 0) != 0)
+            {
+                return;
+            }
             Thread thrInsertModule = new Thread(new ThreadStart(InsertModuleThread));
             thrInsertModule.Start();
         }
@@ -275,6 +283,7 @@ namespace FENTATIA.UI.Controls.ModuleDiscovery.Commands
             _moduleDiscoveryViewModel.IsAddMissingModule = false;
             EventSrv.Publish(new AddMissingModulesEventModel(false));
             _moduleDiscoveryViewModel.Loading = UILabels.Updating.Localize();
+            Interlocked.Exchange(ref _running, 0);
         }
 
         /// <summary>
