@@ -122,9 +122,9 @@ using IModule = FENTATIA.Model.Interfaces.IModule;
         /// </param>
         private void _moduleDiscoveryViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Property names are compared as plain strings, so renaming either property stops this
+            // Property names are compared as plain strings, so renaming any of these properties stops this
             // refresh without any compile error.
-            if (e.PropertyName.Equals("IsWorking") || e.PropertyName.Equals("SelectedLocationsModulesItem"))
+            if (e.PropertyName.Equals("IsWorking") || e.PropertyName.Equals("SelectedLocationsModulesItem") || e.PropertyName.Equals("ControllerIsConnected"))
             {
                 // WPF command sources must be notified on their UI thread, hence the hop through
                 // the stored dispatcher.
