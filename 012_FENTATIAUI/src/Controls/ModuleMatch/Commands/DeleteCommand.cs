@@ -16,7 +16,7 @@ using FENTATIA.Model.Common;
 namespace FENTATIA.UI.Controls.ModuleMatch.Commands
 {
     /// <summary>
-    /// Deletes every selected node: plain modules first, then submasters, then locations.
+    /// Deletes every selected node except rows with ParentId -1: plain modules first, then submasters, then locations.
     /// </summary>
     public class DeleteCommand : ICommand
     {
@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
             }, DispatcherPriority.Normal);
 
             // A snapshot, so the loops are unaffected if deletions change SelectedNodes.
-            List<LocationsModulesViewModel> nodes = new List<LocationsModulesViewModel>(_moduleMatchViewModel.SelectedNodes);
+            List<LocationsModulesViewModel> nodes = new List<LocationsModulesViewModel>(_moduleMatchViewModel.SelectedNodes.Where(n => n == null || n.ParentId != -1));
 
             //first delete modules different from submaster
             foreach (var lmvm in nodes)
