@@ -1237,6 +1237,7 @@ public enum AvailableAdressingMode
             EvtService.UnSubscribe(_observerIdModuleDiscoveryResetBroadcastLlpEventModel);
             EvtService.UnSubscribe(_observerIdModuleSetAddressOutputEventModel);
             EvtService.UnSubscribe(_observerIdAddMissingModulesEventModel);
+            EvtService.UnSubscribe(_observerIdInstallationChanged);
 
             foreach (var locationsModule in _locationsModulesItems)
             {
