@@ -112,12 +112,13 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         }
 
         /// <summary>
-        /// Assumes Bind ran with a parameter of the matching type; otherwise _boundedParameter is
-        /// null here.
+        /// After a Bind with a parameter of another type, _boundedParameter is null here and only
+        /// the manager handler is removed.
         /// </summary>
         public void Unbind()
         {
-            _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
+            if (_boundedParameter != null)
+                _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
 
             this.DataContext = null;
             PManager.PropertyChanged -= PManager_PropertyChanged;
@@ -152,10 +153,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         {
             if (e.PropertyName == "CurrentValue")
             {
-                LogController.AddLogTrace(_logger, $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. Its new value: {_boundedParameter.CurrentValue:0:00}. Its old value: {spnValue.Value}", "UI", "Control", "Parameter", "Developer");
-
                 this.Dispatcher.InvokeIfRequired(() =>
                 {
+                    LogController.AddLogTrace(_logger, $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. Its new value: {_boundedParameter.CurrentValue:0:00}. Its old value: {spnValue.Value}", "UI", "Control", "Parameter", "Developer");
+
                     if (_boundedParameter.EventStateLabelGetter != null)
                     {
                         if (_boundedParameter.MeasureUnit != MeasureUnits.UNIT_GAS_TEMP_C &&
@@ -192,6 +193,9 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         /// </summary>
         private void BtnSendParameter_OnClick(object sender, RoutedEventArgs e)
         {
+            if (_boundedParameter == null)
+                return;
+
             var spinnerValue = spnValue.Value;
 
             var paramToChange = new Param_SetValue();
