@@ -33,10 +33,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         }
 
         /// <summary>
-        /// Static, so every instance shares the set built by whichever editor was constructed last,
-        /// and Bind passes that set to the check list.
+        /// Each instance holds the set built for its own parameter, and Bind passes that set to the
+        /// check list.
         /// </summary>
-        private static Dictionary<SmartLightEnableAutomationSet, String> AvailableAutomations { get; set; }
+        private Dictionary<SmartLightEnableAutomationSet, String> AvailableAutomations { get; set; }
 
         /// <summary>
         /// Editor for Int ranged valued parameters which holds its value 
@@ -146,10 +146,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             {
                 return;
             }
-            LogController.AddLogTrace(_logger,
+            Dispatcher.InvokeIfRequired(() => LogController.AddLogTrace(_logger,
                 $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. " +
                 $"Its new value: {_boundedParameter.CurrentValue.ToString("0:00")}. " +
-                $"Its old value: {OptEnableAutomation.SaveData()}", "UI", "Control", "Parameter", "Developer");
+                $"Its old value: {OptEnableAutomation.SaveData()}", "UI", "Control", "Parameter", "Developer"));
 
             // The check list is read for the log above before this refresh, so the logged old
             // value is the one it was still showing.
@@ -167,9 +167,8 @@ namespace FENTATIA.UI.Controls.ParameterEditors
 
             Param_SetValue setParValue = new Param_SetValue();
             setParValue.ParamId = _boundedParameter.UId;
-            // The parameter's stored value is sent, not the check list's state, as
-            // invariant-culture integer text.
-            setParValue.ParamData = _boundedParameter.CurrentValue.ToString(CultureInfo.InvariantCulture);
+            // The check list's state is sent, as invariant-culture text.
+            setParValue.ParamData = OptEnableAutomation.SaveData().ToString(CultureInfo.InvariantCulture);
 
             ((CommunicationManager)Installation.GetInstance()
                 .CommunicationManager).SendCommand(CommunicationManagerFactory.GetCommand_ParameterSetValue(setParValue));
