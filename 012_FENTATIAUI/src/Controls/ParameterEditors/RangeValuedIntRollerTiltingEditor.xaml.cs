@@ -133,7 +133,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
 
                 if (!_isModelUpdatingByUI)
                 {
-                    UpdateUIbyModel(spnMovement, spnTilting, _boundedParameter, lblEventState);
+                    this.Dispatcher.InvokeIfRequired(() =>
+                    {
+                        UpdateUIbyModel(spnMovement, spnTilting, _boundedParameter, lblEventState);
+                    }, System.Windows.Threading.DispatcherPriority.Normal);
                 }
 
                 if (!_isModelUpdatingByUI)
