@@ -94,12 +94,13 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         }
 
         /// <summary>
-        /// Assumes Bind ran with an int range-valued parameter; otherwise _boundedParameter is null
-        /// here.
+        /// After a Bind with a parameter that is not int range-valued, _boundedParameter is null
+        /// here and only the manager handler is removed.
         /// </summary>
         public void Unbind()
         {
-            _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
+            if (_boundedParameter != null)
+                _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
 
             this.DataContext = null;
             PManager.PropertyChanged -= PManager_PropertyChanged;
@@ -134,10 +135,9 @@ namespace FENTATIA.UI.Controls.ParameterEditors
         {
             if (e.PropertyName != "CurrentValue")
                 return;
-            LogController.AddLogTrace(_logger, $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. Its new value: {_boundedParameter.CurrentValue:0:00}. Its old value: {spnValue.Value}", "UI", "Control", "Parameter", "Developer");
-
             this.Dispatcher.InvokeIfRequired(() =>
             {
+                LogController.AddLogTrace(_logger, $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. Its new value: {_boundedParameter.CurrentValue:0:00}. Its old value: {spnValue.Value}", "UI", "Control", "Parameter", "Developer");
                 if (_boundedParameter.EventStateLabelGetter != null)
                 {
                     if (_boundedParameter.MeasureUnit != MeasureUnits.UNIT_GAS_TEMP_C &&
@@ -161,6 +161,8 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             // Rechecked at click time, since the permission may have been withdrawn after the
             // control was last enabled.
             if (!PManager.AllowUserToEditParameters)
+                return;
+            if (_boundedParameter == null)
                 return;
 
             var spinnerValue = spnValue.Value;
