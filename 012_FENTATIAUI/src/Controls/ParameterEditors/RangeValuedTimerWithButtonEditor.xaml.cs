@@ -65,7 +65,8 @@ namespace FENTATIA.UI.Controls.ParameterEditors
 
         public void Unbind()
         {
-            _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
+            if (_boundedParameter != null)
+                _boundedParameter.PropertyChanged -= toBeBound_PropertyChanged;
             this.DataContext = null;
             PManager.PropertyChanged -= PManager_PropertyChanged;
         }
@@ -94,10 +95,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             {
                 return;
             }
-            LogController.AddLogTrace(_logger,
+            Dispatcher.InvokeIfRequired(() => LogController.AddLogTrace(_logger,
                 $"Notify changed parameter with id: {_boundedParameter.UId} and name: {_boundedParameter.Name}. " +
                 $"Its new value: {_boundedParameter.CurrentValue.ToString("0:00")}. " +
-                $"Its old value: {DeValue.EditValue}", "UI", "Control", "Parameter", "Developer");
+                $"Its old value: {DeValue.EditValue}", "UI", "Control", "Parameter", "Developer"));
 
             // DeValue is read for the log above before this update, so the logged old value is the
             // one still shown.
@@ -112,12 +113,17 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             {
                 return;
             }
+            if (_boundedParameter == null)
+            {
+                return;
+            }
 
             Param_SetValue setParValue = new Param_SetValue();
             setParValue.ParamId = _boundedParameter.UId;
-            // The parameter's stored value is sent as invariant-culture integer text, not
-            // DeValue's edit value.
-            setParValue.ParamData = _boundedParameter.CurrentValue.ToString(CultureInfo.InvariantCulture);
+            // DeValue's edit value is converted back to an integer and sent as invariant-culture
+            // integer text.
+            int editedValue = Convert.ToInt32(DateTimeToIntCnv.ConvertBack(DeValue.EditValue, typeof(int), null, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            setParValue.ParamData = editedValue.ToString(CultureInfo.InvariantCulture);
 
             ((CommunicationManager)Installation.GetInstance()
                 .CommunicationManager).SendCommand(CommunicationManagerFactory.GetCommand_ParameterSetValue(setParValue));
