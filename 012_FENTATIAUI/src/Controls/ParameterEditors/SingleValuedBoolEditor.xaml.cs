@@ -274,7 +274,10 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             {
                 // The displayed state is updated even when editing is disallowed. Only the send
                 // below is skipped.
-                IsChecked = _boundedParameter.CurrentValue;
+                this.Dispatcher.InvokeIfRequired(() =>
+                {
+                    IsChecked = _boundedParameter.CurrentValue;
+                }, System.Windows.Threading.DispatcherPriority.Normal);
 
                 if (!liveSignalInfoCaller)
                 {
