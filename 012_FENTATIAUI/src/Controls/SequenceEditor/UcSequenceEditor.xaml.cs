@@ -131,7 +131,7 @@ namespace FENTATIA.UI.Controls.SequenceEditor
                 isAnyFilterExist = true;
             }
 
-            if (!string.IsNullOrEmpty(ViewModel.Filter) && ViewModel.SelectedLocation.Id >= 0)
+            if (!string.IsNullOrEmpty(ViewModel.Filter) && (ViewModel.SelectedLocation == null || ViewModel.SelectedLocation.Id >= 0))
             {
                 filter = new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty(nameof(SequenceEditorItemViewModel.Name)), new OperandValue(ViewModel.Filter));
 
