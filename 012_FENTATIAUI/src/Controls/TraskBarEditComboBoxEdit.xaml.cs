@@ -31,7 +31,9 @@ namespace FENTATIA.UI.Controls
         private void SetupData(bool colorEnabled, bool constantLightModeEnabled)
         {
             // An initial value of 0 means no option is ticked when the control opens.
-            this.OptOptionSet.SetupData(LightDaliHelper.GetInstance().GetAvailableOptionSet(LightDaliHelper.FunctionStep.TraskBar, true, true), 0);
+            // Only the colour flag changes the options of this step; the memory flag counts for
+            // sequences alone.
+            this.OptOptionSet.SetupData(LightDaliHelper.GetInstance().GetAvailableOptionSet(LightDaliHelper.FunctionStep.TraskBar, true, colorEnabled), 0);
         }
 
         private Installation Installation
