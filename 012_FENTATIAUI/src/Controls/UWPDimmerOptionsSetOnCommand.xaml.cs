@@ -47,7 +47,7 @@ namespace FENTATIA.UI.Controls
 
         /// <summary>
         /// This rebuilds the selection from a flag value in the fixed order Red, Green, Blue,
-        /// White, Yellow, Cyan and Magenta. Unlike SetupData, it leaves DataContext untouched.
+        /// White, Yellow, Cyan and Magenta. Like SetupData, it assigns DataContext last.
         /// </summary>
         internal void SetupDataCurrentValue(int optValue)
         {
@@ -91,7 +91,7 @@ namespace FENTATIA.UI.Controls
                 this.SelectedOptionsSet.Add(SmartLightOptionSet.Magenta);
             }
 
-            
+            this.cbeAvailableAutomations.DataContext = this;
         }
 
 
@@ -148,8 +148,8 @@ namespace FENTATIA.UI.Controls
         }
 
         /// <summary>
-        /// After this call the combo box is unbound, and SetupData must run again before it shows
-        /// data.
+        /// After this call the combo box is unbound, and SetupData or SetupDataCurrentValue must
+        /// run again before it shows data.
         /// </summary>
         internal int SaveData()
         {
