@@ -182,9 +182,8 @@ namespace FENTATIA.UI.Controls
         }
 
         /// <summary>
-        /// Runs when CurrentFunctionItem changes. Handlers are detached on null and attached
-        /// otherwise, so setting the same item again without a null between would attach the grid
-        /// handlers a second time.
+        /// Runs when CurrentFunctionItem changes. Handlers are detached on null and detached then
+        /// attached otherwise, so the grid handlers are never attached a second time.
         /// </summary>
         private static void currentFunctionItemChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -206,15 +205,18 @@ namespace FENTATIA.UI.Controls
                 functionSequenceControl.SignalViewModel = null;
                 functionSequenceControl.grdSignals.SelectedSignalViewModel = null;
                 functionSequenceControl.grdSignals.DataContext = null;
+                functionSequenceControl.grdSignals.dtgSignalsView.DataContext = null;
                 functionSequenceControl.tiNotes2.DataContext = null;
                 return;
             }
 
+            functionSequenceControl.grdSignals.dtgSignalsViewView.MouseDoubleClick -= functionSequenceControl.dtgSignalsViewView_MouseDoubleClick;
+            functionSequenceControl.grdSignals.dtgSignalsViewView.PreviewKeyDown -= functionSequenceControl.dtgSignalsViewView_PreviewKeyDown;
             functionSequenceControl.grdSignals.dtgSignalsViewView.MouseDoubleClick += functionSequenceControl.dtgSignalsViewView_MouseDoubleClick;
             functionSequenceControl.grdSignals.dtgSignalsViewView.PreviewKeyDown += functionSequenceControl.dtgSignalsViewView_PreviewKeyDown;
             functionSequenceControl.GridViewModel = new UWPSignalGridViewModel(functionItemSignal);
-            // The view model is set on the inner grid, but on null the outer DataContext is
-            // cleared, so the two paths do not touch the same property.
+            // The view model is set on the inner grid, and the null path clears it as well as the
+            // outer DataContext.
             functionSequenceControl.grdSignals.dtgSignalsView.DataContext = functionSequenceControl.GridViewModel;
             functionSequenceControl.tiNotes2.DataContext = functionItemSignal;
 
