@@ -59,13 +59,15 @@ namespace FENTATIA.UI.Controls
                 p.SignalViewModel = null;
                 p.grdSignals.SelectedSignalViewModel = null;
                 p.grdSignals.DataContext = null;
+                p.grdSignals.dtgSignalsView.DataContext = null;
                 p.tiNotes.DataContext = null;
             }
             else
             {
-                // Handlers are added on every non-null change without a matching removal first, so
-                // rebinding one item to another leaves them attached twice and each double-click
-                // opens the dialog twice.
+                // Handlers are removed before being added on every non-null change, so rebinding
+                // one item to another leaves them attached once.
+                p.grdSignals.dtgSignalsViewView.MouseDoubleClick -= p.dtgSignalsViewView_MouseDoubleClick;
+                p.grdSignals.dtgSignalsViewView.PreviewKeyDown -= p.dtgSignalsViewView_PreviewKeyDown;
                 p.grdSignals.dtgSignalsViewView.MouseDoubleClick += p.dtgSignalsViewView_MouseDoubleClick;
                 p.grdSignals.dtgSignalsViewView.PreviewKeyDown += p.dtgSignalsViewView_PreviewKeyDown;
 
@@ -257,12 +259,23 @@ namespace FENTATIA.UI.Controls
                 }
             }
 
-            // Sequence opens the dialog but ignores its result, so nothing is added there.
+            // Sequence reconciles the dialog result the same way as the default option.
             switch (ColumnsOption)
             {
                 case UWPSignalGrid.ColumnsOptions.Sequence:
                     {
-                        finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null,false, false);
+                        foreach (var outputUserSelection in finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null,false, false))
+                        {
+                            var signal = outputUserSelection as ISignal;
+                            if (CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Contains(signal))
+                            {
+                                CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Remove(signal);
+                            }
+                            else
+                            {
+                                GridViewModel.AddToConsumedSignals(signal);
+                            }
+                        }
                         break;
                     }
                 default:
