@@ -182,6 +182,7 @@ namespace FENTATIA.UI.Controls
                 ctrl.SignalViewModel = null;
                 ctrl.grdSignals.SelectedSignalViewModel = null;
                 ctrl.grdSignals.DataContext = null;
+                ctrl.grdSignals.dtgSignalsView.DataContext = null;
             }
             else
             {
