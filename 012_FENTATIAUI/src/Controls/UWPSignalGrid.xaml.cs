@@ -208,6 +208,8 @@ namespace FENTATIA.UI.Controls
         {
             // The payload is the source row handle stored by CreateDataObject, so drops only make
             // sense from this grid or a grid using the same int payload.
+            if (!e.Data.GetDataPresent(typeof(int)))
+                return;
             var rowHandle = (int)e.Data.GetData(typeof(int));
             UWPSignalGridRowBaseViewModel row = (UWPSignalGridRowBaseViewModel)dtgSignalsView.GetRow(rowHandle);
 
