@@ -140,7 +140,8 @@ namespace FENTATIA.UI.Controls
             // The bound option gets its value only when the time is read back here, for example
             // from a slider move. Edits typed into the spin fields update Hours, Minutes and
             // Seconds but do not write to the option.
-            this._optionRange.CurrentValue = Convert.ToInt32(ts.TotalSeconds);
+            if (this._optionRange != null)
+                this._optionRange.CurrentValue = Convert.ToInt32(ts.TotalSeconds);
             return ts;
         }
 
