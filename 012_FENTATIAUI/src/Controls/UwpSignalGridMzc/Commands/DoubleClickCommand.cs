@@ -138,9 +138,9 @@ namespace FENTATIA.UI.Controls.UwpSignalGridMzc.Commands
                 // A pick that is already present stays and is taken off the list, so what remains
                 // afterwards is what the user dropped. New picks go last, with ordinal Count + 1,
                 // e.g. 4 when three rows exist.
-                if (_uwpSignalGridViewModelToUse.FiSignal.SignalsToFilter.ActuallyPresent.Contains(userSelectedSignal))
+                if (_uwpSignalGridViewModel.FiSignal.SignalsToFilter.ActuallyPresent.Contains(userSelectedSignal))
                 {
-                    _uwpSignalGridViewModelToUse.FiSignal.SignalsToFilter.ActuallyPresent.Remove(userSelectedSignal);
+                    _uwpSignalGridViewModel.FiSignal.SignalsToFilter.ActuallyPresent.Remove(userSelectedSignal);
                     continue;
                 }
 
