@@ -21,6 +21,8 @@ namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
     /// </summary>
     public void Execute(object parameter)
     {
+      if (_vm.selEditorArea == null)
+        return;
       var uidArea = _vm.selEditorArea.UId;
       var name = GuiLabels.StreetDesc.Localize(null).ToString();
       _vm.AddStreet(name, uidArea);
