@@ -72,6 +72,10 @@ namespace FENTATIA.UI.Controls.VirtualCarPark.Commands
     public void Execute(object parameter)
     {
       var model = _vm.SelectedRowViewModel;
+      if (model == null)
+      {
+        return;
+      }
       foreach (RowViewModel item in model.Items)
       {
         item.IsPublished = false;
