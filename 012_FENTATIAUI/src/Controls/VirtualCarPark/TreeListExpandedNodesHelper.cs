@@ -32,10 +32,10 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
                 case NodeChangeType.Expand:
                     item.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
-                // A collapse resets the node to the stored flag, so the view model decides whether
-                // it stays open. This handler writes the flag only on expand.
+                // A collapse is recorded in the stored flag as well, so the view model tracks
+                // both states. This handler writes the flag on expand and on collapse.
                 case NodeChangeType.Collapse:
-                    treeListNodeChangedEventArgs.Node.IsExpanded = item.IsNodeExpanded;
+                    item.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     break;
             }            
        }
