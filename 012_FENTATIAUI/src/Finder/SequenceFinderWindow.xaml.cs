@@ -132,7 +132,7 @@ namespace FENTATIA.UI.Finder
 		/// <param name="e">The arguments</param>
 		private void DXWindow_Closing(object sender, CancelEventArgs e)
 		{
-			if (DialogResult.HasValue)
+			if (DialogResult == true)
 			{
 				DialogResult = true;
 			}
@@ -157,7 +157,7 @@ namespace FENTATIA.UI.Finder
 
 		private void draggedRowsList_DragOver(object sender, DragEventArgs e)
 		{
-			int rowIndex = (int)e.Data.GetData(typeof(int));
+			int rowIndex = e.Data.GetData(typeof(int)) as int? ?? -1;
 			e.Effects = DragDropEffects.Move;
 			e.Handled = true;
 		}
