@@ -262,8 +262,8 @@ namespace FENTATIA.UI.Finder
         void draggedRowsList_DragOver(object sender, DragEventArgs e)
         {
             // Every drag that reaches the sequence grid must carry an int row handle set by
-            // CreateDataObject; a drag with other data makes this cast throw.
-            int rowHandle = (int)e.Data.GetData(typeof(int));
+            // CreateDataObject; a drag with other data gives no handle.
+            int rowHandle = e.Data.GetData(typeof(int)) as int? ?? -1;
             e.Effects = DragDropEffects.Move;
             e.Handled = true;
         }
@@ -309,7 +309,7 @@ namespace FENTATIA.UI.Finder
 
             // The drag starts on the first mouse move after any mouse down, with no minimum
             // distance, so any movement with the button pressed begins a drag.
-            if (dragStarted)
+            if (dragStarted && e.LeftButton == MouseButtonState.Pressed)
             {
                 DataObject dataObject = CreateDataObject(rowHandle);
                 FrameworkElement rowElement = dtgFoundView.GetRowElementByMouseEventArgs(e);
@@ -357,17 +357,16 @@ namespace FENTATIA.UI.Finder
                 grdSequenceSignal.isDragBetweenTheTwoWindow = false;
                 int sourceHandle = (int)e.Data.GetData(typeof(int));
 
-                // This cast throws if the found row is not a UWPSignalGridRowBaseViewModel, and
-                // the rows built in GetFoundItemList are GridItemViewModel.
-                UWPSignalGridRowBaseViewModel sourceItemRow = (UWPSignalGridRowBaseViewModel)dtgFound.GetRow(sourceHandle);                
+                // The rows built in GetFoundItemList are GridItemViewModel.
+                GridItemViewModel sourceItemRow = dtgFound.GetRow(sourceHandle) as GridItemViewModel;
 
                 int rowHandle = dtgFoundView.GetRowHandleByTreeElement(e.OriginalSource as DependencyObject);
                 int sourceIndex = dtgFound.GetListIndexByRowHandle(rowHandle);
 
-                UWPSignalGridRowBaseViewModel d = sourceItemRow;
+                GridItemViewModel d = sourceItemRow;
                 if (d != null)
                 {
-                    this.GridViewModel.AddToConsumedSignals(d as ISignal);
+                    this.GridViewModel.AddToConsumedSignals(d.Current as ISignal);
                 }
             }
         }
