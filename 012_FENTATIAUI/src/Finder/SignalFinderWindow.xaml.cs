@@ -847,10 +847,11 @@ namespace FENTATIA.UI.Finder
 			catch { }
 
 			if (!isGroupRow) {
-				// Returning here leaves _isUpdateInProgress set to true, so later selection rules
-				// stay skipped.
-				if (v == null)
+				// Returning here resets _isUpdateInProgress, so later selection rules still apply.
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var rowSignal = (DsFinder.TCandidateRow)v.Row;
 				var linesToSelect = Candidates.AsEnumerable().Where(p => p.SignalOwnerId == rowSignal.SignalOwnerId).ToList();
 				foreach (var l in linesToSelect) {
@@ -862,8 +863,10 @@ namespace FENTATIA.UI.Finder
 
 
 			else {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 
 				var listIds = new List<int>();
@@ -871,7 +874,9 @@ namespace FENTATIA.UI.Finder
 				// Counts visible, enabled, unselected rows of the same owner to predict the new
 				// total before selecting anything.
 				for (var i = 0; i < grdControlSignals.VisibleRowCount; i++) {
-					var r = (((DataRowView)grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i))).Row as DsFinder.TCandidateRow);
+					var r = ((grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i)) as DataRowView)?.Row as DsFinder.TCandidateRow);
+					if (r == null)
+						continue;
 					if (!listIds.Contains(r.Uid)) {
 						listIds.Add(r.Uid);
 						try {
@@ -945,8 +950,10 @@ namespace FENTATIA.UI.Finder
 			catch { }
 
 			if (!isGroupRow) {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 				var linesToSelect = Candidates.AsEnumerable().Where(p =>
 					p.SignalOwnerId == newSelectedRow.SignalOwnerId).ToList();
@@ -956,8 +963,10 @@ namespace FENTATIA.UI.Finder
 
 			}
 			else {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 
 				var listIds = new List<int>();
@@ -994,8 +1003,10 @@ namespace FENTATIA.UI.Finder
 			catch { }
 
 			if (!isGroupRow) {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 
 
@@ -1014,8 +1025,10 @@ namespace FENTATIA.UI.Finder
 					}
 			}
 			else {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 
 				var listIds = new List<int>();
@@ -1107,8 +1120,10 @@ namespace FENTATIA.UI.Finder
 			catch { }
 
 			if (!isGroupRow) {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 				var candidateToBeUnchecked = Candidates.AsEnumerable()
@@ -1124,8 +1139,10 @@ namespace FENTATIA.UI.Finder
 				}
 			}
 			else {
-				if (v == null)
+				if (v == null) {
+					_isUpdateInProgress = false;
 					return;
+				}
 				var newSelectedRow = (DsFinder.TCandidateRow)v.Row;
 
 				var listIds = new List<int>();
