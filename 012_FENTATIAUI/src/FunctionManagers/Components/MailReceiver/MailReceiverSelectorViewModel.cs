@@ -93,14 +93,14 @@ namespace FENTATIA.UI.FunctionManagers.Components.MailReceiver
                 return;
 
             var mail = WorkSpace.GetMailSettings();
-            mail.Object.Receivers.Clear();
+            mail?.Object.Receivers.Clear();
             foreach (var o in MailReceiverList)
             {
                 var e = new MailReceiverElement();
                 e.Id = o.Id;
                 e.Name = o.Name;
                 e.Mail = o.Mail;
-                mail.Object.Receivers.Add(e);
+                mail?.Object.Receivers.Add(e);
             }
 
             p.ReceiverEnable.Value = Enable;
