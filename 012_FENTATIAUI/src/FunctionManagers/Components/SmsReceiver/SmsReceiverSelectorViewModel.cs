@@ -101,7 +101,7 @@ namespace FENTATIA.UI.FunctionManagers.Components.SmsReceiver
                 return;
 
             var modem = WorkSpace.GetModemSettings();
-            modem.Object.Receivers.Clear();
+            modem?.Object.Receivers.Clear();
             foreach (var o in SmsReceiverList)
             {
                 var e = new SmsElement();
@@ -109,7 +109,7 @@ namespace FENTATIA.UI.FunctionManagers.Components.SmsReceiver
                 e.Name = o.Name;
                 e.Phone = o.Phone;
                 e.Password = o.Password;
-                modem.Object.Receivers.Add(e);
+                modem?.Object.Receivers.Add(e);
             }
 
             p.ReceiverEnable.Value = Enable;
