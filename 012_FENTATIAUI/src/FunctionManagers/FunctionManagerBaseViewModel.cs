@@ -436,9 +436,10 @@ public abstract class FunctionManagerBaseViewModel : BaseViewModel
         // including the main panel notification.
         Application.Current?.InvokeIfNotNullAndRequired(() =>
         {
-            // The chosen location is read before SaveLocations runs. This happens even when
-            // discarding.
-            FxBaseModel.RawFunction.ParentLoc = PanelLocations?.GetFunctionLocation();
+            // The chosen location is read before SaveLocations runs. This happens only when
+            // saving.
+            if (_save)
+                FxBaseModel.RawFunction.ParentLoc = PanelLocations?.GetFunctionLocation();
 
             PanelLocations?.SaveLocations(_save);
 
