@@ -555,6 +555,8 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputDigital
             // Returns early during construction and during nested calls.
             if (_disableUpdate) return;
             _disableUpdate = true;
+            try
+            {
             var flags = 0;
             flags |= this.WriteByCommandOnly ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.F01_WriteByCommandOnly : 0;
             flags |= this.DisableSignalFeedback ? (int)DctOutputDigitalEnum.ConfigFlagsEnum.F02_DisableSignalFeedback : 0;
@@ -578,8 +580,12 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputDigital
             
             this.Editor?.Refresh();
             this.CalendarContent?.Reload();
-            // Not reset if anything above throws, which would leave updates blocked from then on.
-            _disableUpdate = false;
+            }
+            finally
+            {
+                // Always reset, even if anything above throws, so later updates still run.
+                _disableUpdate = false;
+            }
         }
     }
 
