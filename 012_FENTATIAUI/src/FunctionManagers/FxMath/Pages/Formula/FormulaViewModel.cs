@@ -497,6 +497,7 @@ namespace FENTATIA.UI.FunctionManagers.FxMath.Pages.Formula
                         // Put brackets
                         InsertTxt = ")/" + _FormulaSignals.Count + ")";
                         FormulaTxt = FormulaTxt.Insert(currPos, InsertTxt);
+                        currPos = currPos + InsertTxt.Length;
 
                         // Put cursor to end of complete operator
                         TextEditFormulaTxt.SelectionStart = currPos;
@@ -807,14 +808,17 @@ namespace FENTATIA.UI.FunctionManagers.FxMath.Pages.Formula
         }
 
         /// <summary>
-        /// Builds the linearisation lookup from X to Y. Two rows with the same X make Add throw.
+        /// Builds the linearisation lookup from X to Y. When X repeats, only the first row's Y is kept.
         /// </summary>
         public Dictionary<double, double> toDict()
         {
             Dictionary<double, double> dict = new Dictionary<double, double>();
             foreach (RowLinCoordinatesViewModel coordinate in LinCoordinates)
             {
-                dict.Add(coordinate.ValueX, coordinate.ValueY);
+                if (dict.ContainsKey(coordinate.ValueX) == false)
+                {
+                    dict.Add(coordinate.ValueX, coordinate.ValueY);
+                }
             }
             return dict;
 
