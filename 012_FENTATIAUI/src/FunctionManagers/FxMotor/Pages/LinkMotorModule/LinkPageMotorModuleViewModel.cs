@@ -197,8 +197,8 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Pages.LinkMotorModule
         }
 
         /// <summary>
-        /// Keeps single selection: checking a row unchecks all others. Unchecking a row leaves
-        /// LinkSelected unchanged, so that module is still saved.
+        /// Keeps single selection: checking a row unchecks all others. Unchecking the selected row
+        /// clears LinkSelected and hides the editor, so no module is saved.
         /// </summary>
         public void UpdateRowChecked(LinkPageMotorModuleViewModelRow row)
         {
@@ -223,6 +223,11 @@ namespace FENTATIA.UI.FunctionManagers.FxMotor.Pages.LinkMotorModule
                 }
 
                 LinkSelected = row;
+            }
+            else if (LinkSelected == row)
+            {
+                LinkSelected = null;
+                VisibilityPanelEditorGlobal = Visibility.Collapsed;
             }
 
             _disableUpdate = false;
