@@ -57,6 +57,10 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
                 return;
 
             // for Copy Mode 
+            if (source.ActionPanel == null)
+                InitVisibility(source);
+            if (dest.ActionPanel == null)
+                InitVisibility(dest);
             source.ActionPanel.CreatePanel();
             // The source panel is built first so that its content exists to copy.
             dest.ActionPanel.CopyFrom(source.ActionPanel);
