@@ -230,8 +230,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorRoomLight
                 FxModel.RoomLight.DelayOn.Value = DelayOn;
                 FxModel.RoomLight.DelayOff.Value = DelayOff;
                 // If SaveAndGetCommand returns another command type, "as" stores null in Cmd.
-                FxModel.RoomOccupancy.ActionOn.Cmd = this.ActionOn.SaveAndGetCommand() as ActionSmartLight;
-                FxModel.RoomOccupancy.ActionOff.Cmd = this.ActionOff.SaveAndGetCommand() as ActionSmartLight;
+                FxModel.RoomLight.ActionOn.Cmd = this.ActionOn.SaveAndGetCommand() as ActionSmartLight;
+                FxModel.RoomLight.ActionOff.Cmd = this.ActionOff.SaveAndGetCommand() as ActionSmartLight;
 
                 // The parameter set is sent to the live controller only after all the fields above
                 // have been assigned.
