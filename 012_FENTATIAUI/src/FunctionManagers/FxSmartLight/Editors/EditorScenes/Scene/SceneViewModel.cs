@@ -155,6 +155,11 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Editors.EditorScenes.Scene
         /// </summary>
         public void Refresh()
             {
+            if (this._opt == null)
+                {
+                return;
+                }
+
             if (this._fxModel.GetDynamicSettings() is not DynamicSettingsSmartLight dynamicSettings)
                 {
                 return;
