@@ -33,6 +33,7 @@ namespace Dispatcher.Library.NamedPipes {
     public CancellationToken CancelToken { get; private set; }
 
     private IList<Task<EndpointState>> _runningTasks = new List<Task<EndpointState>>();
+    private readonly object _tasksLock = new object();
 
     /// <summary>
     /// Runs until every instance task has finished. Instances added while waiting join
@@ -43,14 +44,19 @@ namespace Dispatcher.Library.NamedPipes {
       
       AddNewInstance();
 
-      while (_runningTasks.Count > 0) {
-        Console.WriteLine($"{this.PoolName}: Waiting on {this._runningTasks.Count} open pipe tasks");
+      while (true) {
+        Task<EndpointState>[] pending;
+        lock (_tasksLock) {
+          if (_runningTasks.Count == 0) break;
+          pending = _runningTasks.ToArray();
+        }
+        Console.WriteLine($"{this.PoolName}: Waiting on {pending.Length} open pipe tasks");
         // WhenAll only covers the tasks in the list at the time of the call. A task added
         // meanwhile is kept by the filter below and awaited on the next pass. An instance that ends
         // cancelled or faulted (one started as the pool stops) has told its state already; the
         // others are still waited for.
-        try { await Task.WhenAll(_runningTasks); } catch (Exception) { }
-        _runningTasks = _runningTasks.Where(t => !t.IsCompleted).ToList();
+        try { await Task.WhenAll(pending); } catch (Exception) { }
+        lock (_tasksLock) _runningTasks = _runningTasks.Where(t => !t.IsCompleted).ToList();
       }
     }
 
@@ -66,7 +72,7 @@ namespace Dispatcher.Library.NamedPipes {
         // If CancelToken is already cancelled, Task.Run never starts the instance and the task
         // ends as cancelled.
         Task<EndpointState> m = Task.Run(() => newPipeInstance.Run(this.CancelToken), this.CancelToken);
-        this._runningTasks.Add(m);
+        lock (_tasksLock) this._runningTasks.Add(m);
         Console.WriteLine($"{this.PoolName}.AddNewInstance() -> {_pipeInstances.Count} instances running");
         return newPipeInstance;
     }
