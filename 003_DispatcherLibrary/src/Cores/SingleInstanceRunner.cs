@@ -13,7 +13,7 @@ namespace Dispatcher.Library.Cores
     {
         public static void Run(Action? firstInstanceAction, Action? anotherInstanceAction = null)
         {
-            var appName = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly()!.GetName().Name!);
+            var appName = Assembly.GetEntryAssembly()!.GetName().Name!;
             var singletonMutex = new Mutex(true, appName + ".Singleton", out var onlyInstance);
 
             if (onlyInstance)
