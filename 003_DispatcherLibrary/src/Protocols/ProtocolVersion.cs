@@ -73,8 +73,8 @@ public class ProtocolVersion : IProtocolVersion, IFluentProtocolVersionFrom, IFl
     public IProtocolVersion Version => Instance;
     
     /// <summary>
-    /// The regex is tested against the other version's string form. Example: "1.x" gives ^1.*$,
-    /// which matches "1.2.0" but also "10.0".
+    /// The regex is tested against the other version's string form. Example: "1.x" gives ^1(\..*)?$,
+    /// which matches "1.2.0" but not "10.0".
     /// </summary>
     public bool Matches(IProtocolVersion version)
     {
