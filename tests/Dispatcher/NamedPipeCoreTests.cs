@@ -67,6 +67,29 @@ namespace FENTATIA.Tests.Dispatcher {
     }
 
     [Fact]
+    public void MessagesSentInQuickSuccessionAreEachRelayedOnce() {
+      var id = Guid.NewGuid().ToString("N").Substring(0, 8);
+      var server = CoreFactory.GetServerCore("dispatcher-" + id, new[] { PipeItemCreator("dispatcher-" + id) });
+      _ = server.Run();
+      var toB = new ConcurrentQueue<IMessage>();
+      var clientA = StartClient("dispatcher-" + id, "A-" + id, new ConcurrentQueue<IMessage>());
+      var clientB = StartClient("dispatcher-" + id, "B-" + id, toB);
+      try {
+        Assert.True(SpinWait.SpinUntil(() => clientA.SubscriptionCompleted && clientB.SubscriptionCompleted, 15000));
+        // Sent back to back, while the write of the first is still pending.
+        for (var i = 1; i <= 20; i++) clientA.SendMessage(CommonMsgTypesFactory.GetPingMessage("B-" + id, i));
+
+        Assert.True(SpinWait.SpinUntil(() => toB.Count >= 20, 10000));
+        Thread.Sleep(200);
+        Assert.Equal(Enumerable.Range(1, 20), toB.Select(m => Assert.IsType<MsgBodyPing>(m.body).Count));
+      } finally {
+        Stop(clientA);
+        Stop(clientB);
+        server.Stop();
+      }
+    }
+
+    [Fact]
     public void InterProcessClientStartsTheHostAndExchangesThroughIt() {
       var client = DispatcherClientFactory.GetInterProcessDispatcherClient();
       var name = "HostTest-" + Guid.NewGuid().ToString("N").Substring(0, 8);
