@@ -109,5 +109,27 @@ namespace FENTATIA.Tests.Dispatcher {
         ManagersFactory.GetDispatcherHostManager().Stop();
       }
     }
+
+    [Fact]
+    public void HostKeepsRelayingThroughALongRun() {
+      var client = DispatcherClientFactory.GetInterProcessDispatcherClient();
+      var name = "HostRun-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      var pings = 0;
+      client.DataReceived += (sender, args) => { if (args.Message.type == "PingMessage") Interlocked.Increment(ref pings); };
+      client.Connect(name);
+      try {
+        // A host that an earlier run asked to quit may still hold the single-instance mutex: start again.
+        if (!SpinWait.SpinUntil(() => client.IsConnected, 15000)) { client.Disconnect(); client.Connect(name); }
+        Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 60000));
+        // The host logs every message it relays, far more over this run than a pipe buffer holds.
+        for (var i = 0; i < 2000; i++) client.Send(CommonMsgTypesFactory.GetPingMessage(name, i));
+        Assert.True(SpinWait.SpinUntil(() => pings == 2000, 60000), pings + " of 2000 relayed");
+      } finally {
+        ManagersFactory.GetDispatcherHostManager().Stop();
+        // The host has quit once it drops the link, so the next test starts one of its own.
+        SpinWait.SpinUntil(() => !client.IsConnected, 15000);
+        client.Disconnect();
+      }
+    }
   }
 }
