@@ -6,6 +6,7 @@ using Dispatcher.Library.Json.Helpers;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
+using Dispatcher.Library.Protocols;
 using Xunit;
 
 namespace FENTATIA.Tests.Dispatcher {
@@ -80,6 +81,17 @@ namespace FENTATIA.Tests.Dispatcher {
       var relayed = Assert.Single(Receive(NewHelper(EmptyBodyDecoder.Instance), frame));
       Assert.Equal("NoSuchType", relayed.type);
       Assert.Same(EmptyMsgBody.Instance, relayed.body);
+    }
+
+    [Fact]
+    public void ProtocolReplyMatchesOnlyTheVersionsItAdvertises() {
+      var query = CommonMsgTypesFactory.GetIsProtocolSupportedMessage("ConfigMigration");
+      query.HeaderV1().source = "tool";
+      // A peer that supports every 1.x version, as the config migration gets it back.
+      var reply = Assert.Single(Receive(NewHelper(), Frame(query.GetProtocolSupportedReply(new[] { ProtocolVersion.Any.SubversionOf(1) }))));
+
+      Assert.True(reply.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(1, 2)).VersionIsCompatible);
+      Assert.False(reply.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(10)).VersionIsCompatible);
     }
   }
 }
