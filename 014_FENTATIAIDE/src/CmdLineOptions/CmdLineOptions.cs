@@ -13,7 +13,7 @@ namespace FENTATIA.IDE.CmdLineOptions
     {
         /// <summary>
         /// The flag set by -ta is stored as _isNotTestAutomation and read inverted here, so passing
-        /// -ta makes IsTestAutomation return false.
+        /// -ta makes IsTestAutomation return true.
         /// </summary>
         public bool IsTestAutomation => !_isNotTestAutomation;
         public bool DebugMode = false;
@@ -25,7 +25,7 @@ namespace FENTATIA.IDE.CmdLineOptions
         private string ProgramName;
         public string ControllerIpAddress;
 
-        private bool _isNotTestAutomation = false;
+        private bool _isNotTestAutomation = true;
 
         /// <summary>
         /// Username for SFTP login
@@ -106,7 +106,7 @@ namespace FENTATIA.IDE.CmdLineOptions
                 {"h|help",  "Show this message", v => showHelp = v != null},
                 {"t|translation", "Show missing localization keys and other useful things when translating the program", v => KeyNotFoundMode = LocalizationNotFoundMode.Tag},
                 {"i|ipaddress=", "Controller IP Address", v => ControllerIpAddress = v},
-                {"ta|testAutomation",  "Activate test automation", v => _isNotTestAutomation = v != null},
+                {"ta|testAutomation",  "Activate test automation", v => _isNotTestAutomation = v == null},
                 {"tm|testMode",  "Activate test mode", v => TestMode = v != null},
                 {"ug|upgrader",  "Activate upgrader", v => UpgraderEnabled = v != null},
                 {"u|user=", u => SftpUserName = u},
