@@ -107,7 +107,7 @@ namespace FENTATIA.UwpRemoteClients
         }
         private void OnSessionOutputDataReceived(object sender, WinSCP.OutputDataReceivedEventArgs e)
         {
-            StateChanged?.Invoke(this, new UwpRemoteClientStateChangedEventArgs(UwpRemoteClientStateChangedEventArgs.States.Terminated, 100, e.Data));
+            StateChanged?.Invoke(this, new UwpRemoteClientStateChangedEventArgs(UwpRemoteClientStateChangedEventArgs.States.Feedback, _lastProgress, e.Data));
         }
 
         private void OnSessionFileTransferProgress(object sender, WinSCP.FileTransferProgressEventArgs e)
