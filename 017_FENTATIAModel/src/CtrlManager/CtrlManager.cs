@@ -3333,7 +3333,7 @@ namespace FENTATIA.Model.CtrlManager
         /// <summary>
         /// Read sequence: prepare, create key, fetch over SFTP, delete key, erase the controller
         /// temp file, load the project, then gather changed parameters. Any failing step ends the
-        /// run. Waits up to 1 minute for the task before returning true.
+        /// run. Waits up to 1 minute for the task; true when every step has passed by then.
         /// </summary>
         public bool TaskUpload(FileInfo localFile)
         {
@@ -3351,6 +3351,7 @@ namespace FENTATIA.Model.CtrlManager
 
             Logger.AddInfo(Errors.lgrErrStartDownload, "Upload");
 
+            var uploaded = false;
             var task = new Task(() =>
                 {
                     ToolTask |= CtrlEnum.ToolTaskEnum.Upload;
@@ -3434,12 +3435,13 @@ namespace FENTATIA.Model.CtrlManager
                     #endregion
 
                     EndTaskUpload("Uploading task completed", false);
+                    uploaded = true;
                 }
             );
 
             task.Start();
             task.Wait(new TimeSpan(0, 1, 0));
-            return true;
+            return uploaded;
         }
 
 

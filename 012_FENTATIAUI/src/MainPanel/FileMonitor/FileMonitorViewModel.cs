@@ -180,8 +180,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                             return;
 
                         // The waiting state is reset in this task only when the upload does not
-                        // start (no controller connected). Otherwise AddOrUpdateStep clears it
-                        // when a later step event reports LoadViews done.
+                        // start (no controller connected) or fails. Otherwise AddOrUpdateStep clears
+                        // it when a later step event reports LoadViews done.
                         _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.ReadingFromController.Localize());
 
                         // The current panel details are dropped before the upload replaces the
