@@ -53,7 +53,7 @@ namespace FENTATIA.Tests.IO {
     public void BadValuesAreRefused() {
       var stream = new MemoryStream();
       var writer = new DataFormatter(stream);
-      writer.WriteObjectAs(DateTime.Now);
+      Assert.Throws<Exception>(() => writer.WriteObjectAs(DateTime.Now));
       Assert.Equal(0, stream.Length);
 
       writer.WriteObjectAs("text");
