@@ -62,9 +62,10 @@ namespace FENTATIA.UI.Controls.DatabaseManager.Commands
 
         public void Execute(object parameter)
         {
-            // Execute needs SelectedItemDbViewModel to be set; CanExecute only checks the item
-            // list and IsWorking.
+            // Execute does nothing when SelectedItemDbViewModel is not set; CanExecute only checks
+            // the item list and IsWorking.
             var selectedItemDb = _databaseManagerViewModel.SelectedItemDbViewModel;
+            if (selectedItemDb == null) return;
 
             foreach (var itemDbViewModel in selectedItemDb.Leafs)
             {
