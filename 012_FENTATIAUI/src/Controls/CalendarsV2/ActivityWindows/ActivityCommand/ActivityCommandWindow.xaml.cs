@@ -43,18 +43,18 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommand
 
 		private void spinRaise_EditValueChanging(object sender, DevExpress.Xpf.Editors.EditValueChangingEventArgs e)
 		{
-			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && !string.IsNullOrEmpty(e.NewValue.ToString()))
+			double val;
+			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && double.TryParse(Convert.ToString(e.NewValue), out val))
 			{
-				var val = Convert.ToDouble(e.NewValue);
 				lblSelectedOnRaise.Content = LabelGenerator.GetEventLabel(val);
 			}
 		}
 
 		private void spinFall_EditValueChanging(object sender, DevExpress.Xpf.Editors.EditValueChangingEventArgs e)
 		{
-			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && !string.IsNullOrEmpty(e.NewValue.ToString()))
+			double val;
+			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && double.TryParse(Convert.ToString(e.NewValue), out val))
 			{
-				var val = Convert.ToDouble(e.NewValue);
 				lblSelectedOnFall.Content = LabelGenerator.GetEventLabel(val);
 			}
 		}
@@ -64,9 +64,9 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommand
 		/// </summary>
 		private void spinLevel_EditValueChanging(object sender, DevExpress.Xpf.Editors.EditValueChangingEventArgs e)
 		{
-			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && !string.IsNullOrEmpty(e.NewValue.ToString()))
+			double val;
+			if (CalendarFunctionItem.OwnerFunction.PartNumber != "FN__SCHEDULER002" && double.TryParse(Convert.ToString(e.NewValue), out val))
 			{
-				var val = Convert.ToDouble(e.NewValue);
 				lblSelectedOnLevel.Content = LabelGenerator.GetLevelLabel(val);
 			}
 		}
