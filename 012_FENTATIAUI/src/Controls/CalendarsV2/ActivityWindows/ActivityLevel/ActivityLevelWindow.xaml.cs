@@ -58,8 +58,8 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityLevel
         /// </summary>
         private void spinLevel_EditValueChanging(object sender, EditValueChangingEventArgs e)
         {
-            if (e.NewValue != null && !string.IsNullOrEmpty(e.NewValue.ToString()))
-                lblSelectedLevel.Content = LabelGenerator.GetLevelLabel(System.Convert.ToDouble(e.NewValue));
+            if (double.TryParse(System.Convert.ToString(e.NewValue), out double val))
+                lblSelectedLevel.Content = LabelGenerator.GetLevelLabel(val);
         }
 
         private void spinLevel_LostFocus(object sender, RoutedEventArgs e)
