@@ -161,7 +161,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows.ActivityCommandWithTi
             double level;
             // Parses with the invariant culture. If parsing fails, the label and sketch keep their
             // previous state.
-            if (double.TryParse(e.NewValue.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture,
+            if (double.TryParse(Convert.ToString(e.NewValue), NumberStyles.Float, CultureInfo.InvariantCulture,
                     out level))
             {
                 lblSelectedOnLevel.Content = LabelGenerator.GetLevelLabel(level);
