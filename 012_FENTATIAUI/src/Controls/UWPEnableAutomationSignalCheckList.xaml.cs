@@ -44,8 +44,8 @@ namespace FENTATIA.UI.Controls
         }
 
         /// <summary>
-        /// Rebuilds the ticked list from a stored flag value. The DataContext is not reset here, so
-        /// the editor shows the new ticks only after SetupData or another rebind.
+        /// Rebuilds the ticked list from a stored flag value. Like SetupData, it assigns the
+        /// DataContext last, so the editor shows the new ticks even after SaveData unbound it.
         /// </summary>
         internal void SetupDataCurrentValue(int optValue)
         {
@@ -87,6 +87,8 @@ namespace FENTATIA.UI.Controls
 
             if (smartLightEnableAutomationSet.HasFlag(SmartLightEnableAutomationSet.OutputControl100Percent))
                 SelectedAutomations.Add(SmartLightEnableAutomationSet.OutputControl100Percent);
+
+            cbeAvailableAutomations.DataContext = this;
         }
 
         /// <summary>
