@@ -411,7 +411,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         private void View_Drop(object sender, DragEventArgs e)
         {
             // The payload is the int row handle stored by CreateDataObject. Data from any other
-            // source would fail this cast.
+            // source is ignored.
+            if (!e.Data.GetDataPresent(typeof(int)))
+                return;
             int sourceHandle = (int)e.Data.GetData(typeof(int));
             SequenceDimmerAction dragModel = (SequenceDimmerAction)dtgSignalsView.GetRow(sourceHandle);
             int targetHandle = dtgSignalsView.View.GetRowHandleByTreeElement(e.OriginalSource as DependencyObject);
