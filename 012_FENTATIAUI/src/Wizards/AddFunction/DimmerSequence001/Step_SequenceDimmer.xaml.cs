@@ -390,6 +390,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
         private void View_Drop(object sender, DragEventArgs e)
         {
             // The payload is the row handle stored by CreateDataObject.
+            if (!e.Data.GetDataPresent(typeof(int)))
+                return;
             var tmpDragIndex = (int)e.Data.GetData(typeof(int));
             var tmpDrag = (FunctionItemSignalSequenceDimmer.SequenceDimmerAction)(object)this.dtgSignalsView.GetRow(tmpDragIndex);
 
