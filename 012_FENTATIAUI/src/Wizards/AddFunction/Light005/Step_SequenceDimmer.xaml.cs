@@ -367,6 +367,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         {
             if (_isDragAndDropDisabled)
                 return;
+            if (!e.Data.GetDataPresent(typeof(int)))
+                return;
             var sourceRowHandle = (int) e.Data.GetData(typeof(int));
             var moveCommand = dtgSignalsView.GetRow(sourceRowHandle) as FunctionItemSignalSequenceDimmer.SequenceDimmerAction;
             var targetRowHandle =
