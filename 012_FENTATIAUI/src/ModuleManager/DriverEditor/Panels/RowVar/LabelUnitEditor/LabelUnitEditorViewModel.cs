@@ -149,6 +149,10 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.LabelUnitEditor
                 LabelUnit = string.Empty;
                 CustomLabel = string.Empty;
                 Custom = false;
+                foreach (LabelUnitEditorRow row in LabelList.Where(o => o.Checked).ToList())
+                {
+                    row.Checked = false;
+                }
             }
             else
             {
