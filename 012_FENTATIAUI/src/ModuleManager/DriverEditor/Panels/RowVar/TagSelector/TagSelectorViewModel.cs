@@ -124,6 +124,14 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.TagSelector
             _DrvVar = TagContent.DrvVar;
             if (_DrvVar == null)
                 return;
+            _disableUpdateVarName = true;
+            foreach (TagSelectorRow tsr in VarNameList.Where(o => o.Checked).ToList())
+                tsr.Checked = false;
+            _disableUpdateVarName = false;
+            foreach (TagSelectorRow tsr in VarTypeList.Where(o => o.Checked).ToList())
+                tsr.Checked = false;
+            foreach (TagSelectorRow tsr in VarIndexList.Where(o => o.Checked).ToList())
+                tsr.Checked = false;
             string partNumberIn = string.Empty;
 
             _VarName = _pbvm.DefaultNameTagVarName;
