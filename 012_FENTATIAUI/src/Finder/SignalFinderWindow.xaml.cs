@@ -971,7 +971,9 @@ namespace FENTATIA.UI.Finder
 
 				var listIds = new List<int>();
 				for (var i = 0; i < grdControlSignals.VisibleRowCount; i++) {
-					var r = (((DataRowView)grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i))).Row as DsFinder.TCandidateRow);
+					var r = ((grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i)) as DataRowView)?.Row as DsFinder.TCandidateRow);
+					if (r == null)
+						continue;
 					if (!listIds.Contains(r.Uid))
 						listIds.Add(r.Uid);
 				}
@@ -1034,7 +1036,9 @@ namespace FENTATIA.UI.Finder
 				var listIds = new List<int>();
 				var nbSignalWanted = 0;
 				for (var i = 0; i < grdControlSignals.VisibleRowCount; i++) {
-					var r = (((DataRowView)grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i))).Row as DsFinder.TCandidateRow);
+					var r = ((grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i)) as DataRowView)?.Row as DsFinder.TCandidateRow);
+					if (r == null)
+						continue;
 					if (!listIds.Contains(r.Uid)) {
 						listIds.Add(r.Uid);
 						try {
@@ -1147,7 +1151,9 @@ namespace FENTATIA.UI.Finder
 
 				var listIds = new List<int>();
 				for (var i = 0; i < grdControlSignals.VisibleRowCount; i++) {
-					var r = (((DataRowView)grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i))).Row as DsFinder.TCandidateRow);
+					var r = ((grdControlSignals.GetRow(grdControlSignals.GetRowHandleByVisibleIndex(i)) as DataRowView)?.Row as DsFinder.TCandidateRow);
+					if (r == null)
+						continue;
 					if (!listIds.Contains(r.Uid))
 						listIds.Add(r.Uid);
 				}
