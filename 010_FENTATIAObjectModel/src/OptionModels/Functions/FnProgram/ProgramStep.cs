@@ -228,7 +228,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
             var json = JsonConvert.DeserializeObject<ProgramStepJson>(info.SerializedContent);
 
             this.Ordinal.Value = json.Ordinal;
-            this.Name.Value = json.Name;
+            this.Name.Value = json.Name?.FromBase64String();
             this.TimeOn.Value = json.TimeOn;
             this.DelayOff.Value = json.DelayOff;
             this.RemainingTimeOn.Value = json.RemainingTimeOn;
