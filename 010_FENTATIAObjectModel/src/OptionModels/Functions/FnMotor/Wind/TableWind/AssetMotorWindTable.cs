@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using FENTATIA.Localization.Interfaces;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
@@ -108,7 +109,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind.TableWind
         /// </summary>
         public WindItem(double wind = 0, int delay = 0, int aut = 0, ActionMotor action = null)
         {
-            Wind = wind.ToString("0.#");
+            Wind = wind.ToString("0.#", CultureInfo.InvariantCulture);
             Delay = delay;
             Automation = aut;
             Action = action;
