@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using FENTATIA.Assets;
 using FENTATIA.Localization;
 using Keys = FENTATIA.Localization.Keys;
@@ -89,13 +90,13 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind
             {
                 State = State.Value,
 
-                Wind = Wind.Value.ToString("0.#"),
+                Wind = Wind.Value.ToString("0.#", CultureInfo.InvariantCulture),
                 WindInv = WindInv.Value,
 
-                SpLow = SpLow.Value.ToString("0.#"),
+                SpLow = SpLow.Value.ToString("0.#", CultureInfo.InvariantCulture),
                 SpLowInv = SpLowInv.Value,
 
-                SpHigh = SpHigh.Value.ToString("0.#"),
+                SpHigh = SpHigh.Value.ToString("0.#", CultureInfo.InvariantCulture),
                 SpHighInv = SpHighInv.Value,
 
                 Delay = Delay.Value,
