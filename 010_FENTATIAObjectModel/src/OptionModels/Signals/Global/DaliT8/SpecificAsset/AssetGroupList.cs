@@ -47,8 +47,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Signals.Global.DaliT8.SpecificAsset
 			if (s == null)
 				return;
 
-			// The list reference is shared, so adding an id to one copy also changes the source.
-			Ids = s.Ids;
+			// The list is duplicated, so adding an id to one copy leaves the source unchanged.
+			Ids = s.Ids == null ? null : new List<int>(s.Ids);
 		}
 
 		public void SetDefault(FENTATIA.Localization.Interfaces.ILocalizationKey key)
