@@ -274,7 +274,7 @@ namespace FENTATIA.UI.Finder
         /// </summary>
         void draggedRowsList_Drop(object sender, DragEventArgs e)
         {
-            if (grdSequenceSignal.isDragBetweenTheTwoWindow)
+            if (grdSequenceSignal.isDragBetweenTheTwoWindow && e.Data.GetDataPresent(typeof(int)))
             {
                 // The handle belongs to dtgFound, not to the sequence grid, so it is resolved
                 // against dtgFound.
@@ -352,7 +352,7 @@ namespace FENTATIA.UI.Finder
         {
             // Dropping back onto the found list adds a signal only while Ctrl is held; a plain
             // drop there changes nothing.
-            if (IsCopyEffect(e) && grdSequenceSignal.isDragBetweenTheTwoWindow)
+            if (IsCopyEffect(e) && grdSequenceSignal.isDragBetweenTheTwoWindow && e.Data.GetDataPresent(typeof(int)))
             {
                 grdSequenceSignal.isDragBetweenTheTwoWindow = false;
                 int sourceHandle = (int)e.Data.GetData(typeof(int));
