@@ -201,7 +201,7 @@ namespace FENTATIA.UI.Finder
 		{
 			int rowHandle = this.viewFunction.GetRowHandleByMouseEventArgs(e);
 
-			if (this.dragStarted)
+			if (this.dragStarted && e.LeftButton == MouseButtonState.Pressed)
 			{
 				// The payload is only the row handle as an int. draggedRowsList_DragOver and
 				// View_Drop read it back with GetData(typeof(int)).
@@ -220,8 +220,8 @@ namespace FENTATIA.UI.Finder
 
 		private void View_PreviewMouseDown(object sender, MouseButtonEventArgs e)
 		{
-			// Every press arms a drag, and the next mouse move over a row starts it. The pressed
-			// row handle is kept for draggedRowsList_Drop.
+			// Every press arms a drag, and the next mouse move over a row with the button held starts
+			// it. The pressed row handle is kept for draggedRowsList_Drop.
 			rowIndexFromFunctionGrid = this.viewFunction.GetRowHandleByMouseEventArgs(e);
 			this.dragStarted = true;
 		}
@@ -248,7 +248,7 @@ namespace FENTATIA.UI.Finder
 		{
 			// Drops onto the candidate view are acted on only with Ctrl held and when the drag
 			// began in this window.
-			if (IsCopyEffect(e) && this.grdSequenceSignal.isDragBetweenTheTwoWindow)
+			if (IsCopyEffect(e) && this.grdSequenceSignal.isDragBetweenTheTwoWindow && e.Data.GetDataPresent(typeof(int)))
 			{
 				this.grdSequenceSignal.isDragBetweenTheTwoWindow = false;
 				int rowIndex = (int)e.Data.GetData(typeof(int));
