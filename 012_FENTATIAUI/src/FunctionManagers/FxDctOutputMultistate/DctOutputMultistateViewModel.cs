@@ -424,6 +424,8 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
             // this method again.
             if (_disableUpdate) return;
             _disableUpdate = true;
+            try
+            {
             var flags = 0;
             flags |= DisableSignalFeedback ? (int)DctOutputMultistateEnum.ConfigFlagsEnum.F01_DisableSignalFeedback : 0;
 
@@ -448,7 +450,12 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
             LinkPageCommands?.ReloadLimits();
             Editor?.Refresh();
             CalendarContent?.Reload();
-            _disableUpdate = false;
+            }
+            finally
+            {
+                // Always reset, even if anything above throws, so later updates still run.
+                _disableUpdate = false;
+            }
         }
     }
 }
