@@ -79,5 +79,21 @@ namespace FENTATIA.Tests.Model
             Assert.Equal(new[] { "Device 1", "Device 2" }, reloaded.ConfigurationList.Skip(1).Select(c => c.Name));
             Assert.Equal(reloaded.ConfigurationList[0].GroupList.Count, reloaded.ConfigurationList[2].GroupList.Count);
         }
+
+        [Fact]
+        public void ACopiedGroupAndEachOfItsSubgroupsTakeAnIdOfTheirOwn()
+        {
+            var driver = _manager.ProcessCreateNewDriverItem(DriverPatternType.MonoPhaseEnergyMeter, "Meter 1", SystemApplicationType.Import).DriverData;
+            var group = driver.ConfigurationList[0].GroupList[0];
+            _manager.ProcessCreateDriverElement(group, new DriverGroup { Name = "Sub 1" });
+            _manager.ProcessCreateDriverElement(group, new DriverGroup { Name = "Sub 2" });
+
+            var copy = (DriverGroup)_manager.ProcessCopyDriverElement(group, "Copy").NewElements.Single();
+
+            Assert.Equal(3, copy.SubGroupsList.Select(s => s.IdDriverGroup).Append(copy.IdDriverGroup).Distinct().Count());
+            // The subgroups' variables are stored under their own group's id.
+            Assert.All(copy.SubGroupsList, s => Assert.All(s.VarList, v => Assert.Equal(s.IdDriverGroup, v.IdDriverGroup)));
+            Assert.Equal(2, _manager.ProcessGetDriverItem(driver.IdDriver).DriverData.ConfigurationList[0].GroupList.Single(g => g.Name == "Copy").SubGroupsList.Count);
+        }
     }
 }
