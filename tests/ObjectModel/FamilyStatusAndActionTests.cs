@@ -7,6 +7,7 @@ using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCounter;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnCounterAlarm;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -69,6 +70,24 @@ namespace FENTATIA.Tests.ObjectModel
             var cmd = new ActionAlarmCounter { Action = 1 << (int)CounterAlarmEnum.Action.StartCounting | 1 << (int)CounterAlarmEnum.Action.AddTimeAlarm };
             var map = CounterAlarmEnum.GetMapAction();
             Assert.Equal(map[(int)CounterAlarmEnum.Action.StartCounting] + ", " + map[(int)CounterAlarmEnum.Action.AddTimeAlarm], CounterAlarmEnum.GetActionString(0, cmd));
+        }
+
+        [Fact]
+        public void ProgramStatusAndStepKeepTheirStateAndNameWhenWrittenAndReadBack()
+        {
+            var status = new ProgramStatus(1, 5, true, ProgramOptionHelper.ProgramStatus, null);
+            status.StatusFlag.Value = ProgramStatus.ProgramStatusEnum.Running;
+            status.RunningActionFlag.Value = ProgramStatus.RunningActionEnum.Pause;
+            var readStatus = new ProgramStatus(2, 5, true, ProgramOptionHelper.ProgramStatus, null);
+            readStatus.UpdateFromSerializedObject(status.GetSerializedObject());
+            Assert.Equal((ProgramStatus.ProgramStatusEnum.Running, ProgramStatus.RunningActionEnum.Pause), (readStatus.StatusFlag.CurrentValue, readStatus.RunningActionFlag.CurrentValue));
+
+            var step = new ProgramStep(3, 5, "Step");
+            step.Name.Value = "Rinse";
+            step.StateFlag.Value = ProgramStep.ProgramStepState.Running;
+            var readStep = new ProgramStep(4, 5, "Step");
+            readStep.UpdateFromSerializedObject(step.GetSerializedObject());
+            Assert.Equal(("Rinse", ProgramStep.ProgramStepState.Running), (readStep.Name.Value, readStep.StateFlag.Value));
         }
     }
 }
