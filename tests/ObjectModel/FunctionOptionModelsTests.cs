@@ -6,7 +6,9 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
+using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.LocalGroup.Links;
 using FENTATIA.ObjectModel.OptionModels.Functions.Genericproperty.Rtc;
@@ -102,6 +104,25 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((3, 5, 1, 1, 30), (status.State.CurrentValue, status.Flags.CurrentValue, status.ValueOutput.CurrentValue,
                 status.ValueInput.CurrentValue, status.TimerDisableLive.CurrentValue));
             Assert.Equal(0, status.State.Value);
+        }
+
+        [Fact]
+        public void ClockActivityKeepsItsDescriptionAndCommandsWhenWrittenAndReadBack()
+        {
+            var activity = new FunctionOptionRtcActivity(1, 5, "rtcActivity");
+            activity.Description.Value = "Morning wash";
+            var command = new ProgramActionCommand(9);
+            command.Request.Value = 2;
+            activity.Commands.AddCommand(command);
+
+            var read = new FunctionOptionRtcActivity(2, 5, "rtcActivity");
+            read.UpdateFromSerializedObject(new DeserializationInfo { SerializedContent = activity.GetSerializedObject(), ActivityCommandDeserializer = ActivityCommandsDeserializerFactory.GetFromPartNumber("FN__Program") });
+            Assert.Equal("Morning wash", read.Description.Value);
+
+            // The data access stores the commands as text and reads them into a new option.
+            var stored = new FunctionOptionRtcActivity(3, 5, "rtcActivity");
+            stored.Commands.SetFromFormattedText(activity.Commands.GetAsFormattedText());
+            Assert.Equal(2, Assert.IsType<ProgramActionCommand>(Assert.Single(stored.Commands.GetCommands())).Request.Value);
         }
     }
 }
