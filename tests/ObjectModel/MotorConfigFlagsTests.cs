@@ -1,4 +1,7 @@
+using System.Globalization;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Temperature.TableTemperature;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnMotor.Wind.TableWind;
 using Xunit;
 
 namespace FENTATIA.Tests.ObjectModel
@@ -22,6 +25,23 @@ namespace FENTATIA.Tests.ObjectModel
             // Following the analog input: the panel shows its input settings instead of the commands
             Assert.True((relay | MotorEnum.ConfigFlagsBit.INPUT_SIGNAL_IS_ANALOG).HasFlag(MotorEnum.ConfigFlagsBit.NoCustomCommandButtons));
             Assert.False(allOthers.HasFlag(MotorEnum.ConfigFlagsBit.NoCustomCommandButtons));
+        }
+
+        [Fact]
+        public void TableRowsWriteTheirThresholdWithADotInAnyCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // The editor reads the rows back with the invariant culture.
+                Assert.Equal("21.5", new TemperatureItem(21.5).Temperature);
+                Assert.Equal("6.5", new WindItem(6.5).Wind);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
