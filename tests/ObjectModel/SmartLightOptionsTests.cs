@@ -179,5 +179,19 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((3, 2), (readSequence.Sequence.SequenceList[0].Action.ActionScene, readSequence.Sequence.SequenceList[1].Action.ActionBasic));
             Assert.Equal((true, 40), (readSequence.EnableTarget.Value, readSequence.Target.Value));
         }
+
+        [Fact]
+        public void TheRtcChoiceIsStoredAndEditedDisableFlagsCountAsChanges()
+        {
+            var prefs = new SmartLightUiPreferences(1, 7, "SmartLightUiPreferences");
+            prefs.IsInvolvedRtc.Value = true;
+            var read = new SmartLightUiPreferences(2, 7, "SmartLightUiPreferences");
+            read.UpdateFromSerializedObject(prefs.GetSerializedObject());
+            Assert.True(read.IsInvolvedRtc.Value);
+
+            var saved = new FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionSmartLight();
+            Assert.True(FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionSmartLight.IsModified(saved, new() { DisableFlagRoomLight = true }, SmartLightEnum.CfgFlagEnum.F09RoomLight));
+            Assert.True(FENTATIA.ObjectModel.OptionModels.Functions.Commands.ActionSmartLight.IsModified(saved, new() { DisableFlagSequenceA = true }, SmartLightEnum.CfgFlagEnum.None));
+        }
     }
 }
