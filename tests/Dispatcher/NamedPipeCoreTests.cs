@@ -67,6 +67,29 @@ namespace FENTATIA.Tests.Dispatcher {
     }
 
     [Fact]
+    public void MessagesSentInQuickSuccessionAreEachRelayedOnce() {
+      var id = Guid.NewGuid().ToString("N").Substring(0, 8);
+      var server = CoreFactory.GetServerCore("dispatcher-" + id, new[] { PipeItemCreator("dispatcher-" + id) });
+      _ = server.Run();
+      var toB = new ConcurrentQueue<IMessage>();
+      var clientA = StartClient("dispatcher-" + id, "A-" + id, new ConcurrentQueue<IMessage>());
+      var clientB = StartClient("dispatcher-" + id, "B-" + id, toB);
+      try {
+        Assert.True(SpinWait.SpinUntil(() => clientA.SubscriptionCompleted && clientB.SubscriptionCompleted, 15000));
+        // Sent back to back, while the write of the first is still pending.
+        for (var i = 1; i <= 20; i++) clientA.SendMessage(CommonMsgTypesFactory.GetPingMessage("B-" + id, i));
+
+        Assert.True(SpinWait.SpinUntil(() => toB.Count >= 20, 10000));
+        Thread.Sleep(200);
+        Assert.Equal(Enumerable.Range(1, 20), toB.Select(m => Assert.IsType<MsgBodyPing>(m.body).Count));
+      } finally {
+        Stop(clientA);
+        Stop(clientB);
+        server.Stop();
+      }
+    }
+
+    [Fact]
     public void InterProcessClientStartsTheHostAndExchangesThroughIt() {
       var client = DispatcherClientFactory.GetInterProcessDispatcherClient();
       var name = "HostTest-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -84,6 +107,28 @@ namespace FENTATIA.Tests.Dispatcher {
       } finally {
         client.Disconnect();
         ManagersFactory.GetDispatcherHostManager().Stop();
+      }
+    }
+
+    [Fact]
+    public void HostKeepsRelayingThroughALongRun() {
+      var client = DispatcherClientFactory.GetInterProcessDispatcherClient();
+      var name = "HostRun-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      var pings = 0;
+      client.DataReceived += (sender, args) => { if (args.Message.type == "PingMessage") Interlocked.Increment(ref pings); };
+      client.Connect(name);
+      try {
+        // A host that an earlier run asked to quit may still hold the single-instance mutex: start again.
+        if (!SpinWait.SpinUntil(() => client.IsConnected, 15000)) { client.Disconnect(); client.Connect(name); }
+        Assert.True(SpinWait.SpinUntil(() => client.IsConnected, 60000));
+        // The host logs every message it relays, far more over this run than a pipe buffer holds.
+        for (var i = 0; i < 2000; i++) client.Send(CommonMsgTypesFactory.GetPingMessage(name, i));
+        Assert.True(SpinWait.SpinUntil(() => pings == 2000, 60000), pings + " of 2000 relayed");
+      } finally {
+        ManagersFactory.GetDispatcherHostManager().Stop();
+        // The host has quit once it drops the link, so the next test starts one of its own.
+        SpinWait.SpinUntil(() => !client.IsConnected, 15000);
+        client.Disconnect();
       }
     }
   }

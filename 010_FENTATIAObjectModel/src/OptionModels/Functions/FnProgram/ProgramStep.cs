@@ -228,13 +228,14 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
             var json = JsonConvert.DeserializeObject<ProgramStepJson>(info.SerializedContent);
 
             this.Ordinal.Value = json.Ordinal;
-            this.Name.Value = json.Name;
+            this.Name.Value = json.Name?.FromBase64String();
             this.TimeOn.Value = json.TimeOn;
             this.DelayOff.Value = json.DelayOff;
             this.RemainingTimeOn.Value = json.RemainingTimeOn;
             this.RemainingDelayOff.Value = json.RemainingDelayOff;
             this.RemainingTime.Value = json.RemainingTime;
             this.Enabled.Value = json.Enabled;
+            this.StateFlag.Value = (ProgramStepState)json.StateFlag;
             // ToList gives the container its own list, not the deserialized array.
             this.ElementContainer.Elements = json.Elements.ToList();
 
