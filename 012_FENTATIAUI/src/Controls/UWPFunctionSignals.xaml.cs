@@ -226,6 +226,26 @@ namespace FENTATIA.UI.Controls
         /// Opens the selection dialog and reconciles its result with the signals already consumed
         /// by the current item.
         /// </summary>
+        /// <summary>
+        /// A returned signal already present is struck off ActuallyPresent, so what remains there
+        /// is the set to remove; a new one is added to the consumed signals.
+        /// </summary>
+        private void ReconcileUserSelection(IList<IElement> userSelection)
+        {
+            foreach (var outputUserSelection in userSelection)
+            {
+                var signal = outputUserSelection as ISignal;
+                if (CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Contains(signal))
+                {
+                    CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Remove(signal);
+                }
+                else
+                {
+                    GridViewModel.AddToConsumedSignals(signal);
+                }
+            }
+        }
+
         private void AddSignal()
         {
             var finder = new ElementFinder();
@@ -264,18 +284,7 @@ namespace FENTATIA.UI.Controls
             {
                 case UWPSignalGrid.ColumnsOptions.Sequence:
                     {
-                        foreach (var outputUserSelection in finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null,false, false))
-                        {
-                            var signal = outputUserSelection as ISignal;
-                            if (CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Contains(signal))
-                            {
-                                CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Remove(signal);
-                            }
-                            else
-                            {
-                                GridViewModel.AddToConsumedSignals(signal);
-                            }
-                        }
+                        ReconcileUserSelection(finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null,false, false));
                         break;
                     }
                 default:
@@ -295,21 +304,7 @@ namespace FENTATIA.UI.Controls
                             isDatabaseFunction = true;
                         }
 
-                        foreach (var outputUserSelection in finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null, isDatabaseFunction, false))
-                        {
-                            var signal = outputUserSelection as ISignal;
-                            // A returned signal already present is struck off ActuallyPresent, so
-                            // what remains there is the set to remove; a new one is added to the
-                            // consumed signals.
-                            if (CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Contains(signal))
-                            {
-                                CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Remove(signal);
-                            }
-                            else
-                            {
-                                GridViewModel.AddToConsumedSignals(signal);
-                            }
-                        }
+                        ReconcileUserSelection(finder.GetOutputUserSelection(CurrentFunctionItem.SignalsToFilter, CurrentFunctionItem, null, isDatabaseFunction, false));
                         break;
                     }
             }
