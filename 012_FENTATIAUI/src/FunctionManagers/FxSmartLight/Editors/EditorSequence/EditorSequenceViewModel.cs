@@ -73,7 +73,7 @@ public class EditorSequenceViewModel : EditorVm
         Title = _opt.LocalizationKey.Localize();
 
         EnableTargetTxt = _opt.EnableTarget.LocalizationKey.Localize();
-        TargetTxt = _opt.EnableTarget.GetLabelWithUnit();
+        TargetTxt = _opt.Target.GetLabelWithUnit();
         // The target limits are read once here and are not refreshed by OnRefresh.
         TargetMin = _opt.Target.Min;
         TargetMax = _opt.Target.Max;
