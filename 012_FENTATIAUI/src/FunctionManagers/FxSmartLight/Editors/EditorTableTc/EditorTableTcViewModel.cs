@@ -344,7 +344,7 @@ public class EditorTableTcViewModel : EditorVm
 
         if (hourEnd is null)
         {
-            hourEnd = new RowTableTc(86399, firstRow.Tc.PMin, firstRow.Tc.PMin, firstRow.Tc.PMin, this);
+            hourEnd = new RowTableTc(86399, firstRow.Tc.PMin, firstRow.Tc.PMin, firstRow.Tc.PMax, this);
             newList.Add(hourEnd);
         }
 
