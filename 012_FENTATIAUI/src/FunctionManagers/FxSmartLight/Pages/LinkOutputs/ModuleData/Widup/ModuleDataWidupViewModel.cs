@@ -309,8 +309,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs.ModuleData
             fun.ModuleInfo.LoadMode.Value = LoadMode;
             fun.ModuleInfo.FailState.Value = FailState;
 
-            // FailStateTimeout is shown and edited but not written back here, so edits to it are
-            // not saved by this method.
+            // FailStateTimeout is shown and edited and is written back here with the other values.
+            fun.ModuleInfo.FailStateTimeout.Value = FailStateTimeout.Val;
             fun.ModuleInfo.LevelMin.Value = LevelMin.Val;
             fun.ModuleInfo.LevelMax.Value = LevelMax.Val;
             fun.ModuleInfo.RampTime.Value = RampTime.Val;
