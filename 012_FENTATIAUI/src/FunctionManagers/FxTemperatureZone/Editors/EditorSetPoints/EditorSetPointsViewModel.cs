@@ -282,9 +282,8 @@ public class EditorSetPointsViewModel : EditorVm
                 TsetHeatingS3?.Default();
                 TsetHeatingSm?.Default();
 
-                // Unlike DefaultCool, this also calls the base Default(), which goes on to the
-                // full default handling beyond the heating group.
-                Default();
+                // In a shared zone, the cooling stages mirror the heating defaults again.
+                SetCoolingFromHeating();
                 break;
             case "UndoCool":
                 TsetCoolingS1?.Reload();
