@@ -302,8 +302,8 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureZone.Editors.EditorSetPoints
             {
                 LimitMin = 0;
                 LimitMax = 50;
-                Min = Math.Max(Min, LimitMin);
-                Max = Math.Min(Max, LimitMax);
+                Min = Math.Min(Math.Max(Min, LimitMin), LimitMax);
+                Max = Math.Max(Math.Min(Max, LimitMax), LimitMin);
                 Set = Set < Min ? Min : Set > Max ? Max : Set;
             }
             else
