@@ -110,13 +110,13 @@ public class FlayoutFilterViewModel : FlyOutBaseViewModel
     }
 
     /// <summary>
-    /// Sets the mode first, then the flags with updates suppressed, so the flags cause no refilter.
-    /// Setting the mode still refilters, and with the flags still holding their old values.
+    /// Sets the mode and the flags with updates suppressed, so none of them causes a refilter.
+    /// One refilter then runs with the new mode and flags.
     /// </summary>
     public void LoadFilter(int mode, int opt)
     {
-        FilterMode = mode;
         _disableUpdate = true;
+        FilterMode = mode;
         // The opt value is read as a flag set, so several options can be on at once. For example,
         // FilterLocals together with HideModuleSignals both apply.
         var fData = (LinkFilterEnum)opt;
@@ -125,6 +125,7 @@ public class FlayoutFilterViewModel : FlyOutBaseViewModel
         HideModuleSignals = fData.HasFlag(LinkFilterEnum.HideModuleSignals);
         HideFunctionSignals = fData.HasFlag(LinkFilterEnum.HideFunctionSignals);
         _disableUpdate = false;
+        UpdateFilter();
     }
 
 
