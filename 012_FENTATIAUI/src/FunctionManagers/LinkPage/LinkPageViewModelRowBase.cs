@@ -634,6 +634,8 @@ public class LinkPageViewModelRowBase : BaseViewModel
             return false;
 
         CriteriaOperatorCollection f = (_vm?.FilterCriteriaRowAvailable as InOperator)?.Operands;
+        if (f == null)
+            return false;
         bool b = false;
         // Operands are converted with Convert.ToInt32, so the filter can store ids as any numeric
         // or numeric-string type.
