@@ -350,7 +350,7 @@ namespace FENTATIA.UI.FunctionManagers.Location
 					var modules = Project.GetAllModules();
 					var existingFuncInside = functions.FirstOrDefault(o => o.ParentLoc.UId == loc.Iloc.UId);
 					var existingModInside = modules.FirstOrDefault(o => o.ParentLoc.UId == loc.Iloc.UId);
-					var existingLocInside = LocationList.FirstOrDefault(o => o.ParentId == loc.Iloc.UId);
+					var existingLocInside = LocationList.FirstOrDefault(o => o.ParentId == loc.Iloc.UId && o.ParentId != o.Id);
 					if (existingFuncInside != null || existingModInside != null || existingLocInside != null)
 					    WorkSpace.DialogHelper.ShowDialogWarning(Keys.Application.Message.Error.LocationNotEmpty);
 					else
