@@ -232,9 +232,10 @@ public class RowBaseSignalViewModel : BaseViewModel {
                     ? Element.DefName : value
                     : value;
                 OnPropertyChanged();
-                // The model name is written only when it differs from DefName, so setting the name
-                // back to the default leaves the model's previous custom name untouched.
-                if ( Element != null && _Name != Element.DefName ) {
+                // The model name is written whenever it differs from the name the model shows (its
+                // DefName when empty), so setting the name back to the default also replaces the
+                // model's previous custom name, while loading an unnamed element writes nothing.
+                if ( Element != null && _Name != ( string.IsNullOrEmpty( Element.Name ) ? Element.DefName : Element.Name ) ) {
                     Element.Name = _Name;
                 }
             }
