@@ -864,8 +864,8 @@ namespace FENTATIA.UI.GatewayBacnet
                     ItemList.IsNotificationEnabled = false;
                     SaveRegisters();
 
-                    // GenerateEdeFiles starts its own task and saves the registers again before
-                    // writing the files.
+                    // GenerateEdeFiles runs its own task to completion and saves the registers
+                    // again before writing the files.
                     GenerateEdeFiles(fileToSave.Directory.ToString(), fileOnlyName);
 
                     Reload();
@@ -1011,7 +1011,7 @@ namespace FENTATIA.UI.GatewayBacnet
                 ItemList.RefreshBoundData();
                 IsWorking = false;
             });
-            task.Start();
+            task.RunSynchronously();
         }
         #endregion
 
