@@ -50,9 +50,9 @@ namespace FENTATIA.UI.GatewayModbus.Components.DataTypeEditor
                 // A data type code missing from the list shows "unknown" instead of throwing.
                 DataTypeLabel = DataTypeList.ContainsKey((int)reg.SizeInfo.DataType) ? DataTypeList[(int)reg.SizeInfo.DataType] : "unknown";
 
-                // The default is taken from DataTypeUser as well as the user value, so both start
-                // out the same.
-                DataTypeDefault = reg.DataTypeUser;
+                // The default is taken from the register's own data type, and the user value from
+                // DataTypeUser.
+                DataTypeDefault = (int)reg.SizeInfo.DataType;
                 DataTypeUser = reg.DataTypeUser;
                 DataTypeManual = reg.DataTypeManual;
 
