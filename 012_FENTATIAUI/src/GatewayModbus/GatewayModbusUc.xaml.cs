@@ -72,7 +72,7 @@ namespace FENTATIA.UI.GatewayModbus
             while ( _iterator.MoveNext())
             {
                 // Rows whose content is not a row view model are left as they are.
-                GatewayModbusRowViewModel _gmrvm = (GatewayModbusRowViewModel)_iterator.Current.Content;
+                GatewayModbusRowViewModel _gmrvm = _iterator.Current.Content as GatewayModbusRowViewModel;
                 if( _gmrvm != null )
                 {
                     if ( _gmrvm.NodeType == RegEnum.NodeType.First
