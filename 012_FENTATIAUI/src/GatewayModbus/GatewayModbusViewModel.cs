@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
@@ -466,7 +467,7 @@ namespace FENTATIA.UI.GatewayModbus
                     break;
                 case "CheckFiltered":
                     var visibleItems3 = GatewayModbusUcReference.TreeViewModbus.VisibleItems;
-                    for (var i = 0; i < GatewayModbusUcReference.TreeViewModbus.VisibleItems.Count - 1; i++)
+                    for (var i = 0; i < GatewayModbusUcReference.TreeViewModbus.VisibleItems.Count; i++)
                     {
                         var pm = (GatewayModbusRowViewModel)visibleItems3[i];
                         pm.IsChecked = true;
@@ -475,7 +476,7 @@ namespace FENTATIA.UI.GatewayModbus
                     break;
                 case "UncheckFiltered":
                     var visibleItems4 = GatewayModbusUcReference.TreeViewModbus.VisibleItems;
-                    for (var i = 0; i < GatewayModbusUcReference.TreeViewModbus.VisibleItems.Count - 1; i++)
+                    for (var i = 0; i < GatewayModbusUcReference.TreeViewModbus.VisibleItems.Count; i++)
                     {
                         var pm = (GatewayModbusRowViewModel)visibleItems4[i];
                         pm.IsChecked = false;
@@ -1565,13 +1566,13 @@ namespace FENTATIA.UI.GatewayModbus
                         {
                             driver.IdDriver = CustomDrivers.CustomDriverList[prj].IdA;
 
-                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeA);
+                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeA, CultureInfo.InvariantCulture);
 
-                            v += 0.1;
+                            v = Math.Round(v + 0.1, 1);
 
-                            driver.Version = v.ToString();
+                            driver.Version = v.ToString(CultureInfo.InvariantCulture);
                             driver.DriverDate = (int)FENTATIA.ObjectModel.ModbusDriverEditor.Extensions.DateTimeEpochExtensions.LocalTimeToEpoch(DateTime.Now);
-                            CustomDrivers.CustomDriverList[prj].VeA = v.ToString();
+                            CustomDrivers.CustomDriverList[prj].VeA = v.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -1587,12 +1588,12 @@ namespace FENTATIA.UI.GatewayModbus
                         {
                             driver.IdDriver = CustomDrivers.CustomDriverList[prj].IdB;
 
-                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeB);
+                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeB, CultureInfo.InvariantCulture);
 
-                            v += 0.1;
+                            v = Math.Round(v + 0.1, 1);
                             driver.DriverDate = (int)FENTATIA.ObjectModel.ModbusDriverEditor.Extensions.DateTimeEpochExtensions.LocalTimeToEpoch(DateTime.Now);
-                            driver.Version = v.ToString();
-                            CustomDrivers.CustomDriverList[prj].VeB = v.ToString();
+                            driver.Version = v.ToString(CultureInfo.InvariantCulture);
+                            CustomDrivers.CustomDriverList[prj].VeB = v.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -1608,12 +1609,12 @@ namespace FENTATIA.UI.GatewayModbus
                         {
                             driver.IdDriver = CustomDrivers.CustomDriverList[prj].IdC;
 
-                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeC);
+                            var v = Convert.ToDouble(CustomDrivers.CustomDriverList[prj].VeC, CultureInfo.InvariantCulture);
 
-                            v += 0.1;
+                            v = Math.Round(v + 0.1, 1);
                             driver.DriverDate = (int)FENTATIA.ObjectModel.ModbusDriverEditor.Extensions.DateTimeEpochExtensions.LocalTimeToEpoch(DateTime.Now);
-                            driver.Version = v.ToString();
-                            CustomDrivers.CustomDriverList[prj].VeC = v.ToString();
+                            driver.Version = v.ToString(CultureInfo.InvariantCulture);
+                            CustomDrivers.CustomDriverList[prj].VeC = v.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
