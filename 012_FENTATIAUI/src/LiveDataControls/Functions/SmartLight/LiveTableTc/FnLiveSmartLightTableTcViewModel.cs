@@ -80,7 +80,7 @@ namespace FENTATIA.UI.LiveDataControls.Functions.SmartLight.LiveTableTc
 
 		protected override void OnInstallationChanged(Model.Installation.Events.InstallationChanged installationChanged)
 		{
-			if (installationChanged.FunctionsId.Contains(_modelFx.RawFunction.UId))
+			if (_modelFx != null && installationChanged.FunctionsId.Contains(_modelFx.RawFunction.UId))
 			{
 				// the model had been modified (the function is deleted too, but perhaps cant happen.....)
 
