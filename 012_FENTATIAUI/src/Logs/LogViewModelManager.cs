@@ -175,6 +175,7 @@ namespace FENTATIA.UI.Logs
             var config = LogManager.Configuration;
 
             config.RemoveRuleByName(DEFAULTRULE);
+            config.RemoveRuleByName(CUSTOMRULE);
             config.LoggingRules.Add(this.GetRule(CUSTOMRULE, info));
 
             LogManager.ReconfigExistingLoggers();
@@ -185,6 +186,7 @@ namespace FENTATIA.UI.Logs
             var config = LogManager.Configuration;
 
             config.RemoveRuleByName(CUSTOMRULE);
+            config.RemoveRuleByName(DEFAULTRULE);
             config.LoggingRules.Add(this.GetRule(DEFAULTRULE, LogLevel.Warn));
 
             LogManager.ReconfigExistingLoggers();
