@@ -177,13 +177,12 @@ namespace FENTATIA.UI.MainPanel.DetailFunction
             tc2 = Math.Round(tc2);
 
             // Despite the name, delta becomes the result temperature. With tc1 = 2000, tc2 = 6536
-            // and val = 50: (4536 * 50) / 100 = 2268.
+            // and val = 50: (4536 * 50) / 100 + 2000 = 4268.
             var delta = tc2 - tc1;
             delta = delta * val;
-            // The span is scaled by val but tc1 is never added back. The clamps below therefore
-            // lift small results up to tc1. In the example, 2268 stays as it is, and 30% would
-            // give 1361 and be clamped to 2000.
-            delta = Math.Round(delta / 100.0);
+            // The span is scaled by val and tc1 is added back. In the example, 4268 stays as it
+            // is, and 30% gives 3361.
+            delta = Math.Round(delta / 100.0) + tc1;
             
             // Keeps the shown value inside [tc1, tc2], even for val outside 0-100.
             if (delta > tc2) delta = tc2;
