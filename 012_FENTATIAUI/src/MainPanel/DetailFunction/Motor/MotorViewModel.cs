@@ -1180,9 +1180,14 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.Motor
             // buttons.
             TiltVisible = configFlags.HasFlag(MotorEnum.ConfigFlagsBit.MotorIsPositional) && CommandsVisible;
 
-            // Each sensor section is only ever switched on here, never back to Collapsed. If a
-            // later bind has fewer sensors, a section made visible by an earlier bind stays
-            // visible. The sections start out collapsed through their field initialisers.
+            // Each sensor section is collapsed first and switched on only when its flag is set. If
+            // a later bind has fewer sensors, a section made visible by an earlier bind is hidden
+            // again. The sections start out collapsed through their field initialisers.
+            LightVisibility = Visibility.Collapsed;
+            WindVisibility = Visibility.Collapsed;
+            TemperatureVisibility = Visibility.Collapsed;
+            RainVisibility = Visibility.Collapsed;
+            AnalogVisibility = Visibility.Collapsed;
             if (configFlags.HasFlag(MotorEnum.ConfigFlagsBit.LightSensor))
             {
                 LightVisibility = Visibility.Visible;
