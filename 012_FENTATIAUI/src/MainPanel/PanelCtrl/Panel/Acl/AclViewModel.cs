@@ -237,16 +237,16 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Acl
         }
 
         /// <summary>
-        /// A success only re-enables the settings. After a failed state, the list is rebuilt from
-        /// the received rules.
+        /// A set success only re-enables the settings. After a get success or a failed state, the
+        /// list is rebuilt from the received rules.
         /// </summary>
         protected override void OnStatusEvent(FENTATIA.Model.CtrlManager.CtrlData.CtrlData d)
         {
+            bool valid = false;
             if (d.Acl.StateGet == CtrlRquestEnum.Success)
             {
                 d.Acl.StateGet = CtrlRquestEnum.None;
-                this.EnableSettings(true);
-                return;
+                valid = true;
             }
 
             if (d.Acl.StateSet == CtrlRquestEnum.Success)
@@ -256,7 +256,6 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Acl
                 return;
             }
 
-            bool valid = false;
             if (d.Acl.StateGet == CtrlRquestEnum.Fail)
             {
                 d.Acl.StateGet = CtrlRquestEnum.None;
