@@ -24,6 +24,11 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
         private int _IntervalMilliseconds;
 
         /// <summary>
+        /// 行程代次
+        /// </summary>
+        private volatile int _Generation;
+
+        /// <summary>
         /// constructor.
         /// </summary>
         /// <param name="progressAction"></param>
@@ -39,13 +44,20 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             // A second Start while running is ignored, so only one polling loop exists at a time.
             if (IsRunning) return;
             IsRunning = true;
+            int generation = ++_Generation;
             // The loop runs on a dedicated task and checks IsRunning only between calls, so Stop
             // takes effect after the current action and sleep finish.
             Task task = new Task(() =>
             {
-                while (IsRunning)
+                while (IsRunning && generation == _Generation)
                 {
-                    _ProgressAction();
+                    try
+                    {
+                        _ProgressAction();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     System.Threading.Thread.Sleep(_IntervalMilliseconds);    //輪詢間隔時間
                 }
             });
