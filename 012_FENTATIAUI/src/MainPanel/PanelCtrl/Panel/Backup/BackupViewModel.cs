@@ -1166,18 +1166,18 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
 
             string selection_ip_address = CtrlManager.ControllerIpAddress;
             sourceServerPath = localPath;
-            int freespace = 0;
+            long freespace = 0;
             if (Storage == 1)
             {
                 destPath = "/usb";
                 // Available space is reported in kilobytes and converted to bytes; the copy is
                 // refused unless free space is strictly larger than the file.
-                freespace = CtrlVm.Resources.UsbAvailable * 1024;
+                freespace = (long)CtrlVm.Resources.UsbAvailable * 1024;
             }
             else
             {
                 destPath = "/sd";
-                freespace = CtrlVm.Resources.SdAvailable * 1024;
+                freespace = (long)CtrlVm.Resources.SdAvailable * 1024;
             }
 
             var fileinfo = new System.IO.FileInfo(localPath);
@@ -1187,6 +1187,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             if (freespace <= size)
             {
                 WorkSpace.Dialog.ShowDialogWarning(Keys.Showdlg.WarnNoSpace.Localize());
+                BackupInProgress = false;
                 return false;
             }
 
