@@ -288,13 +288,14 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel
     #region Public Methods
 
     /// <summary>
-    /// Writes the disconnection text into Error and leaves ErrorVisibility unchanged. The command
+    /// Writes the disconnection text into Error and shows it in place of the message. The command
     /// stays hidden and settings stay locked until EnableSettings runs.
     /// </summary>
     public void Disconnected()
     {
       Error = "Controller is disconnected!";
-      MessageVisibility = Visibility.Visible;
+      ErrorVisibility = Visibility.Visible;
+      MessageVisibility = Visibility.Collapsed;
       CmdEnable = false;
       UpdateCmdVisibility();
       SettingEnabled = false;
