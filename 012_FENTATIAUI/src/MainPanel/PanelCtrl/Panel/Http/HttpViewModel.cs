@@ -191,7 +191,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Http
                     PortS = d.Http.PortS;
                     // Enable is loaded from the HTTPS enable flag reported by the unit.
                     Enable = d.Http.EnableS;
-                    // Settings are disabled after a successful refresh and enabled again on error.
+                    // Settings are enabled again after a successful refresh, with the error hidden.
                     EnableSettings(false);
                 }
             }
