@@ -406,8 +406,8 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Ip
                     DnsAuto = d.Nwk.IsDnsAuto;
                     DnsPreferred = d.Nwk.DnsPreferred;
                     DnsAlternative = d.Nwk.DnsAlternative;
-                    // Controls are enabled again after an error and disabled after a successful
-                    // refresh.
+                    // Controls are enabled again after an error and after a successful
+                    // refresh; the error shows only after an error.
                     EnableSettings(false);
                 }
             }
