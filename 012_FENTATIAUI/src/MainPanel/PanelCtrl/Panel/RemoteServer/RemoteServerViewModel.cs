@@ -479,7 +479,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.RemoteServer
     public void CopyToSettings()
     {
       var result = WorkSpace.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.Ctrl.Panel.CopyToSettingsMsg, Model.WorkSpace.Dialog.DialogChoices.YesNo);
-      if (result == true)
+      if (result == true && WorkSpace.GetRecoverySettings() != null)
       {
         WorkSpace.GetRecoverySettings().RemoteServer = RemoteServer;
         WorkSpace.GetRecoverySettings().Ip = Ip;
