@@ -40,7 +40,7 @@ namespace FENTATIA.UI.MainPanel.PanelFunction
 
 			while (iterator.MoveNext())
 			{
-				var row = (ItemRow)iterator.Current.Content;
+				var row = iterator.Current.Content as ItemRow;
 				if (row != null)
 				{
 					// Nodes whose content is not an ItemRow keep their current expand state; only
