@@ -34,7 +34,7 @@ namespace FENTATIA.UI.MainPanel.PanelHighlighted
             while (iterator.MoveNext())
             {
                 // Nodes whose content is not an ItemRow are left as they are.
-                var row = (ItemRow)iterator.Current.Content;
+                var row = iterator.Current.Content as ItemRow;
                 if (row != null)
                 {
                     var expand = row.IsLocation;
