@@ -98,16 +98,16 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxCarHeating
 
 
             OnOff.Bit = bit.HasFlag(FlagEnum.On);
-            // The second argument is AlgorithmEnable for the algorithm icon but ComparatorDisable
-            // for the comparator icon below; the two flags carry opposite meanings, so check which
-            // sense SetFlags expects before changing either.
+            // The second argument is AlgorithmEnable for the algorithm icon but the negated
+            // ComparatorDisable for the comparator icon below; the two flags carry opposite meanings,
+            // so check which sense SetFlags expects before changing either.
             Algorithm.SetFlags(
                 bit.HasFlag(FlagEnum.Algorithm),
                 bit.HasFlag(FlagEnum.AlgorithmEnable));
             AlgorithmTimer.Bit = bit.HasFlag(FlagEnum.AlgorithmTimer);
             Comparator.SetFlags(
                 !bit.HasFlag(FlagEnum.ComparatorPath),
-                bit.HasFlag(FlagEnum.ComparatorDisable));
+                !bit.HasFlag(FlagEnum.ComparatorDisable));
             ComparatorTimer.Bit = bit.HasFlag(FlagEnum.ComparatorTimer);
             // Manual has no separate enable flag; its off image shows whenever the Manual bit is
             // clear.
