@@ -15,8 +15,8 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.Signal
         {
             _iSig = iEle as ISignal;
             // For an element that is not a signal, or has no signal property, the constructor
-            // returns early and every flag property stays null; OnReload relies on the same null
-            // check before touching them.
+            // returns early and every flag property stays null; OnReload checks for both cases
+            // before touching them.
             if (_iSig == null) { return; }
 
             var sp = _iSig.GetSignalProperty();
@@ -56,7 +56,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.Signal
         /// </summary>
         protected override void OnReload()
         {
-            if (_iSig == null) { return; }
+            if (_iSig == null || Flag0 == null) { return; }
 
             Flag0.Update(_iSig.LiveState);
             Flag1.Update(_iSig.LiveState);
