@@ -134,6 +134,10 @@ namespace FENTATIA.UI.MainPanel.PanelProject
             object recordDragDropData = e.Data.GetData(typeof(RecordDragDropData));
 
             ItemRow row2 = (ItemRow)e.TargetRecord;
+            if (row2 == null)
+            {
+                return;
+            }
 
             IList<ItemRow> itemRows = new List<ItemRow>();
 
