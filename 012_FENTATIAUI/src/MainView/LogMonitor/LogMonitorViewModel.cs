@@ -487,6 +487,7 @@ namespace FENTATIA.UI.MainView.LogMonitor
             if (ToggleError)
             {
                 n.Add(LogLevel.Error);
+                n.Add(LogLevel.Fatal);
             }
             if (ToggleWarning)
             {
