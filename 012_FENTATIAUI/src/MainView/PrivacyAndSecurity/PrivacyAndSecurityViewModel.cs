@@ -275,10 +275,11 @@ public class PrivacyAndSecurityViewModel : BaseViewModel, IPrivacyAndSecurityVie
                     foreach (string s in System.IO.File.ReadAllLines(new System.IO.FileInfo(pwImportFilename).FullName))
                     {
                         // Each line must be serial|epoch seconds|password. A line with fewer than
-                        // three fields, or a non-integer second field, throws and stops the import
-                        // partway through.
+                        // three fields, or a non-integer second field, is skipped.
                         string[] valueList = s.Split('|');
-                        PasswordRow pr = new PasswordRow(valueList[0], int.Parse(valueList[1]).GetDateTimeFromEpoch(), valueList[2]);
+                        if (valueList.Length < 3 || !int.TryParse(valueList[1], out int epochSeconds))
+                            continue;
+                        PasswordRow pr = new PasswordRow(valueList[0], epochSeconds.GetDateTimeFromEpoch(), valueList[2]);
                         // Duplicates are skipped according to PasswordRow equality. Imported rows
                         // exist only in memory until Save.
                         if (!DataSource.Contains(pr))
