@@ -136,10 +136,11 @@ namespace FENTATIA.UI.MainView.PrivacyAndSecurityOld
                         foreach (var line in allLines)
                         {
                             // Each line must hold at least three pipe-separated fields: serial
-                            // number, epoch seconds as an int, and password. A shorter line or a
-                            // non-numeric second field throws and stops the import partway,
-                            // keeping rows already added.
+                            // number, epoch seconds as an int, and password. A shorter line is
+                            // skipped; a non-numeric second field throws and stops the import
+                            // partway, keeping rows already added.
                             var split = line.Split('|');
+                            if (split.Length < 3) continue;
                             var item = new PasswordRow(split[0], int.Parse(split[1]).GetDateTimeFromEpoch(), split[2]);
                             // Duplicates are skipped using PasswordRow equality, so re-importing
                             // the same file adds nothing new.
@@ -165,11 +166,12 @@ namespace FENTATIA.UI.MainView.PrivacyAndSecurityOld
                 case "Undo":
                     Reload();
                     break;
-                // An empty list clears every stored password; otherwise each row is saved, so rows
-                // deleted from the list are not removed from storage by this path.
+                // An empty list clears every stored password; otherwise stored passwords are cleared
+                // and each row is saved, so rows deleted from the list are removed from storage.
                 case "Save":
                     if (DataSource.Any())
                     {
+                        _PasswordManager.ResetPasswords();
                         foreach (var item in DataSource)
                         {
                             _PasswordManager.SavePassword(item.SerialNumber, item.Timestamp, item.Password);
