@@ -72,8 +72,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SmartLightFun
             LevelMax = 5018;
             TcMinPhy = -1;
             TcMaxPhy = 65534;
-            TcMin = 1;
-            TcMax = 65534;
+            TcMin = CurrentFunction.SmartLightInfo.TcMin.Value;
+            TcMax = CurrentFunction.SmartLightInfo.TcMax.Value;
 
             // Each command keeps a reference to this view model and reads its values only when it
             // executes.
