@@ -170,9 +170,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.AstronomicalCloc
                 if (newState != null)
                 {
                     string stateRow = DictionaryKeyBuilder.GetKey(newState);
-                    // This indexer throws KeyNotFoundException if the signal has no cached row,
-                    // unlike the ContainsKey checks used elsewhere.
-                    SubRowFunctionStateViewModel subRowNewState = rowCache[stateRow] as SubRowFunctionStateViewModel;
+                    // A signal with no cached row is skipped, as with the ContainsKey checks used
+                    // elsewhere.
+                    SubRowFunctionStateViewModel subRowNewState = rowCache.ContainsKey(stateRow) ? rowCache[stateRow] as SubRowFunctionStateViewModel : null;
                     if (subRowNewState != null)
                         subRowNewState.LiveValueTooltip = subRowNewState.LiveValue = row.PrincipalFunctionState;
 
