@@ -60,7 +60,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
             rowToUpdate.AdditionalLabel1Visibility = comparatorLiveDataOptionLegacyEvent.TimerOn.HasValue ? Visibility.Visible : Visibility.Collapsed;
             rowToUpdate.AdditionalLabel2Visibility = comparatorLiveDataOptionLegacyEvent.TimerOff.HasValue ? Visibility.Visible : Visibility.Collapsed;
             rowToUpdate.AdditionalLabel3Visibility = comparatorLiveDataOptionLegacyEvent.AnalogInputValue.HasValue ? Visibility.Visible : Visibility.Collapsed;
-            // Label 4 is always shown, but this method never sets its content.
+            // Label 4 is always shown; it holds the comparator mode text.
             rowToUpdate.AdditionalLabel4Visibility = Visibility.Visible;
 
             if (comparatorLiveDataOptionLegacyEvent.TimerOn.HasValue)
@@ -86,29 +86,29 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                   : string.Empty;
             }
 
-            // The mode text overwrites label 3 after the analog value was written, and the first
-            // matching mode wins. With no mode set, label 3 keeps the value.
+            // The mode text is written to label 4, and the first matching mode wins. With no
+            // mode set, label 4 keeps its previous content.
             if (comparator.ComparatorMode.LowerThan)
             {
-                rowToUpdate.AdditionalLabel3Content = UILabels.LowerThan.Localize();
+                rowToUpdate.AdditionalLabel4Content = UILabels.LowerThan.Localize();
                 return;
             }
 
             if (comparator.ComparatorMode.HigherThan)
             {
-                rowToUpdate.AdditionalLabel3Content = UILabels.HigherThan.Localize();
+                rowToUpdate.AdditionalLabel4Content = UILabels.HigherThan.Localize();
                 return;
             }
 
             if (comparator.ComparatorMode.InsideInterval)
             {
-                rowToUpdate.AdditionalLabel3Content = UILabels.InsideLimits.Localize();
+                rowToUpdate.AdditionalLabel4Content = UILabels.InsideLimits.Localize();
                 return;
             }
 
             if (comparator.ComparatorMode.OutsideInterval)
             {
-                rowToUpdate.AdditionalLabel3Content = UILabels.OutsideLimits.Localize();
+                rowToUpdate.AdditionalLabel4Content = UILabels.OutsideLimits.Localize();
             }
         }
     }
