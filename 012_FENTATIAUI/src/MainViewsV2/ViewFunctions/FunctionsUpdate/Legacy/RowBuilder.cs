@@ -302,6 +302,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy
                         {
                             DictionaryKey = DictionaryKeyBuilder.GetKey(par, string.Empty, par.ParSubGroupCategory.ToString()),
                             ParameterName = par.ParSubGroupCategory.Localize(),
+                            ParameterKeyId = par.ParSubGroupCategory.ToString(),
                             ParameterOwnerKeyId = par.ParGroupCategory.ToString(),
                             IsGroupRow = true,
                             ParameterEditor = EditorTypeNoEditor,
