@@ -160,7 +160,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
             // through the visible edit button.
             var rtc = new SubRowFunctionParameterViewModel(rowFunctionVm);
             rtc.DictionaryKey = DictionaryKeyBuilder.SmartLightRtc(((IIdentificable)function.RawFunction).UId);
-            rtc.ParameterOwnerKeyId = "Rtc";
+            rtc.ParameterOwnerKeyId = "Others";
             rtc.ParameterKeyId = "Rtc";
             rtc.IsGroupRow = true;
             rtc.ParameterSystemName = "rtcActivity";
