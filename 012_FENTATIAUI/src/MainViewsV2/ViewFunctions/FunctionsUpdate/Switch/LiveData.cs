@@ -296,9 +296,10 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
             if (globalPositionSignal != null)
             {
                  string stringKey = DictionaryKeyBuilder.GetKey(globalPositionSignal);
-                 // The indexer throws KeyNotFoundException if the internal signal has no cached
+                 // No state row is updated if the internal signal has no cached
                  // state row.
-                 var conS = rowCache[stringKey] as SubRowFunctionStateViewModel;
+                 RowFunctionBaseViewModel stateRow;
+                 var conS = rowCache.TryGetValue(stringKey, out stateRow) ? stateRow as SubRowFunctionStateViewModel : null;
                  if (conS != null)
                  {
                      conS.LiveValueTooltip = conS.LiveValue = switchRow.PrincipalFunctionState;
