@@ -569,7 +569,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                 // other editors use the label getter if one is set.
                 if (ParameterEditor == "SpinEditIntForRollerEditor")
                 {
-                    if (_parameterCurrentValue != null)
+                    if (_parameterCurrentValue != null && !string.Empty.Equals(_parameterCurrentValue))
                     {
                         return MovementAndTiltHelper.GetPositionFromWord( Convert.ToInt32(_parameterCurrentValue)).GetMovementAndTiltingAsText();
                     }
@@ -582,7 +582,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions
                 {
                     return string.Empty;
                 }
-                if (ParameterCurrentValue != null)
+                if (ParameterCurrentValue != null && !string.Empty.Equals(ParameterCurrentValue))
                 {
                     // The value is converted to double before calling the getter, so a non-numeric
                     // value throws here.
