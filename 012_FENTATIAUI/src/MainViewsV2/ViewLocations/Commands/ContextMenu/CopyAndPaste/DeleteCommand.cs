@@ -225,6 +225,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
                         // Trata exclusão das funções
                         if (element is IFunction)
                         {
+                            // Não deixa excluir modulos de outro tipo da função.
+                            if (element.Family.Equals(ElementFamilies.OUTPOST))
+                            {
+                                continue;
+                            }
+
                             if (element.IsInContext)
                             {
                                 ContextHelper.GetInstance().RemoveFromContext(element);
