@@ -118,6 +118,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
             }
 
             _vmDataSource.Remove(row);
+            _rowCacheByRowId.Remove(locationId);
+            _leafsByRowId.Remove(locationId);
+            foreach (var leafs in _leafsByRowId.Values)
+            {
+                leafs.Remove(locationId);
+            }
 
         }
         public void Clear()
