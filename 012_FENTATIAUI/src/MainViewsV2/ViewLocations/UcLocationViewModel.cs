@@ -1182,10 +1182,16 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations
             // through the application dispatcher when one exists.
             Application.Current.InvokeIfNotNullAndRequired(() =>
             {
-                // Only SimpleDuplineVisibility is refreshed on a compatibility-mode change.
+                // SimpleDuplineVisibility and the Dupline add-function visibilities are refreshed on a
+                // compatibility-mode change.
                 if (e.PropertyName.Equals("EnableCompatibilityMode"))
                 {
                     OnPropertyChanged("SimpleDuplineVisibility");
+                    OnPropertyChanged("BindingVisibilityAddFxDuplineDimmer");
+                    OnPropertyChanged("BindingVisibilityAddFxDuplineRollerblind");
+                    OnPropertyChanged("BindingVisibilityAddFxDuplineWindowControl");
+                    OnPropertyChanged("BindingVisibilityAddFxDuplineTemperatureControl");
+                    OnPropertyChanged("BindingVisibilityAddFxDigitalThermostat");
                 }
             });
         }
