@@ -109,11 +109,13 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules {
                 return;
             }
             RowModuleViewModel row = _rowCacheByModuleId[moduleId];
-            int subMasterId = row.SMId;
-            int locationId = row.LocationId;
             // Sets left empty stay as keys, and lookups on them return an empty result.
-            _rowCacheBySubmasterId[subMasterId].Remove(moduleId);
-            _rowCacheByLocationId[locationId].Remove(moduleId);
+            foreach (var ids in _rowCacheBySubmasterId.Values) {
+                ids.Remove(moduleId);
+            }
+            foreach (var ids in _rowCacheByLocationId.Values) {
+                ids.Remove(moduleId);
+            }
             _rowCacheByModuleId.Remove(moduleId);
 
             _vmDataSource.Remove(row);
