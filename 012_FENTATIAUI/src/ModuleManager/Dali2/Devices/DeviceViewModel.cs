@@ -606,8 +606,11 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices
                     else
                     {
                         var row = RowHelper.GetInstanceFromRecord(tmpInst.RecInst, prjInst.Sig, this);
-                        Rows.Remove(prjInst);
-                        Rows.Add(row);
+                        if (row != null)
+                        {
+                            Rows.Remove(prjInst);
+                            Rows.Add(row);
+                        }
                     }
                 }
                 else
@@ -796,7 +799,10 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices
                 else
                 {
                     instRow = RowHelper.GetInstanceFromRecord(child.RecInst, sig, this);
-                    Rows.Add(instRow);
+                    if (instRow != null)
+                    {
+                        Rows.Add(instRow);
+                    }
                 }
             }
         }
