@@ -478,7 +478,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
             }
 
             // EvtFilter is compared with the last record read, the same test OnUpdateChanged uses.
-            if (EvtFilter != RecInst.EvtFilter)
+            if (RecInst != null && EvtFilter != RecInst.EvtFilter)
             {
                 FactoryDaliCmd.AddCmdsInstanceFilter(EvtFilter, DaliSa, Index, task);
             }
