@@ -21,7 +21,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Groups
             _vm = vm;
             Signal = iSig;
             Id = Signal.UId;
-            Name = Signal.Name;
+            _name = Signal.Name;
             // Edits made here are not recorded for undo.
             Signal.DisableUndo = true;
             _subscriptions = new List<ProjectRow>();
