@@ -1211,6 +1211,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
         /// </summary>
         public void Undo()
         {
+            if (_original == null) return;
             // Suppression keeps each restored field from triggering its own refresh. A single
             // UpdateVisibility runs after the flag is cleared.
             _disableUpdate = true;
