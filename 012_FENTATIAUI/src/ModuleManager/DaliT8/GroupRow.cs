@@ -280,9 +280,6 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
         /// </summary>
         public void UpdateMinMax()
         {
-            Signal.GetSignalProperty().Modality.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? "DimmerDaliT8Tc" : "DimmerDaliT8";
-            Signal.GetSignalProperty().WorkMode.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? 1 : 0;
-
             // An unlinked group has no device limits, so all four limits are reset to zero and Tc
             // columns hidden.
             if (!Linked)
@@ -292,6 +289,8 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
                 TcMin = 0;
                 TcMax = 0;
                 TcVisibility = Visibility.Collapsed;
+                Signal.GetSignalProperty().Modality.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? "DimmerDaliT8Tc" : "DimmerDaliT8";
+                Signal.GetSignalProperty().WorkMode.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? 1 : 0;
                 return;
             }
 
@@ -329,6 +328,9 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
                 TcMax = 0;
                 TcVisibility = Visibility.Collapsed;
             }
+
+            Signal.GetSignalProperty().Modality.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? "DimmerDaliT8Tc" : "DimmerDaliT8";
+            Signal.GetSignalProperty().WorkMode.Value = (TcVisibility == Visibility.Visible || Booked == 2) ? 1 : 0;
         }
     }
 }
