@@ -316,7 +316,12 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
             if (ValidSa() && Sa == Field.Sa)
             {
                 BookIsEnable = false;
-                Booked = 0;
+                if (_booked != 0)
+                {
+                    _booked = 0;
+                    OnPropertyChanged(nameof(Booked));
+                    SetFieldSa(Sa);
+                }
             }
             else
                 BookIsEnable = true;
