@@ -88,7 +88,7 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.AddGroup
                 // The three phase modes are kept mutually exclusive. Turning one on clears the
                 // other two, while turning one off leaves the rest untouched.
                 if (_GroupPhaseFixed)
-                    _GroupPhaseFree = GroupPhaseSame = false;
+                    GroupPhaseFree = GroupPhaseSame = false;
                 // Recomputed after the exclusivity step, so the picker collapses only when every
                 // mode is off.
                 GroupPhaseVisibility = GroupPhaseFixed || GroupPhaseFree || GroupPhaseSame
@@ -124,7 +124,7 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Components.AddGroup
                 _GroupPhaseSame = value;
                 OnPropertyChanged(nameof(GroupPhaseSame));
                 if (_GroupPhaseSame)
-                    _GroupPhaseFree = GroupPhaseFixed = false;
+                    GroupPhaseFree = GroupPhaseFixed = false;
                 GroupPhaseVisibility = GroupPhaseFixed || GroupPhaseFree || GroupPhaseSame
                     ? Visibility.Visible
                     : Visibility.Collapsed;
