@@ -369,9 +369,9 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor
             }
             DriverTree.IsNotificationEnabled = true;
             DriverTree.RefreshBoundData();
-            // The current row is kept across reloads. It is set to the driver row only when
-            // nothing is selected yet.
-            if (RowBaseCurrent == null && DriverTree.Any())
+            // The current row is set to the driver row after every reload, since the previous
+            // rows are no longer in the tree.
+            if (DriverTree.Any())
                 RowBaseCurrent = DriverTree.First();
 
             IsWorking = false;
