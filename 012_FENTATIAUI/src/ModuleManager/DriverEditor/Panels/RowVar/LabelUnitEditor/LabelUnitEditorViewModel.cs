@@ -143,16 +143,17 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.LabelUnitEditor
                 return;
             }
 
+            foreach (LabelUnitEditorRow checkedRow in LabelList.Where(r => r.Checked).ToList())
+            {
+                checkedRow.Checked = false;
+            }
+
             string varUnit = _DrvVar.Unit;
             if (string.IsNullOrEmpty(varUnit))
             {
                 LabelUnit = string.Empty;
                 CustomLabel = string.Empty;
                 Custom = false;
-                foreach (LabelUnitEditorRow row in LabelList.Where(o => o.Checked).ToList())
-                {
-                    row.Checked = false;
-                }
             }
             else
             {
