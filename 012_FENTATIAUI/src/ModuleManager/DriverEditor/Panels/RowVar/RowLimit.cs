@@ -124,10 +124,11 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
 
                     ValueVisibility = Enable ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                     // Turning the limit off clears the row's property to null, but _Value keeps
-                    // the last number, so turning it back on shows the old value while the row
-                    // stays null.
+                    // the last number, so turning it back on writes the shown value to the row.
                     if (Enable == false)
                         PropertyValue = null;
+                    else if (PropertyValue == null)
+                        PropertyValue = Value;
                 }
             }
         }
