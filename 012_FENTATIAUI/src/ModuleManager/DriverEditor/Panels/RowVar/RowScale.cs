@@ -82,17 +82,17 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
         {
             get
             {
-                // Unlike RowLimit, this getter casts to decimal, not decimal?, so it assumes the
-                // named row property is never null and returns 0 when there is no row.
-                return _row != null ? (decimal)_row.GetType().GetProperty(_propertyName).GetValue(_row) : 0;
+                // This getter casts to decimal?, so a null row property is returned as null, and it
+                // returns 0 when there is no row.
+                return _row != null ? (decimal?)_row.GetType().GetProperty(_propertyName).GetValue(_row) : 0;
             }
             set
             {
                 if (Nullable.Equals(PropertyValue, value)) return;
 
-                // The cast here also expects a non-null decimal from the row before a new value is
+                // The cast here also accepts a null value from the row before a new value is
                 // written.
-                if ((_row != null) && ((decimal)_row.GetType().GetProperty(_propertyName).GetValue(_row) != value))
+                if ((_row != null) && ((decimal?)_row.GetType().GetProperty(_propertyName).GetValue(_row) != value))
                     _row.GetType().GetProperty(_propertyName).SetValue(_row, value);
 
                 OnPropertyChanged("PropertyValue");
@@ -241,8 +241,8 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar
                     {
                         // Switching back to a fixed number clears both row properties, which drops
                         // the previous number as well as the variable name.
-                        PropertyValue = null;
-                        PropertyVarValue = null;
+                        Num = null;
+                        Var = null;
                     }
                 }
             }
