@@ -233,9 +233,9 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.StateEditor
                         // The limits follow the key range. For example, keys {0, 3, 7} give a
                         // minimum of 0 and a maximum of 7. An empty list leaves both limits
                         // unchanged.
-                        if (_pbvm.LimitMinValue != null && _ContentStateModeList.Any())
+                        if (_pbvm.LimitMinValue != null && _ContentStateModeList != null && _ContentStateModeList.Any())
                             _pbvm.LimitMinValue.Value = _ContentStateModeList.Min(o => o.Key);
-                        if (_pbvm.LimitMaxValue != null && _ContentStateModeList.Any())
+                        if (_pbvm.LimitMaxValue != null && _ContentStateModeList != null && _ContentStateModeList.Any())
                             _pbvm.LimitMaxValue.Value = _ContentStateModeList.Max(o => o.Key);
                     }
                     break;
