@@ -300,8 +300,7 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.TagSelector
 
         /// <summary>
         /// Rebuilds part number and label from the checked rows. The label joins row names with
-        /// spaces, keys are joined with nothing. Needs _DrvVar and _pbvm set, so it assumes Reload
-        /// already ran with content.
+        /// spaces, keys are joined with nothing. Without _DrvVar only the part number is rebuilt.
         /// </summary>
         private void UpdateResult()
         {
@@ -335,6 +334,8 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.TagSelector
 
             PartNumber = partNumberIn;
 
+            if (_DrvVar == null)
+                return;
             _DrvVar.Label = _DefaultName;
 
             //aggiorna default nome sul pannello
