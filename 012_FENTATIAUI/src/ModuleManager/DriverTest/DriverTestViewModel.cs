@@ -1248,7 +1248,15 @@ namespace FENTATIA.UI.ModuleManager.DriverTest
                 case "Start":
                     var threadStart = new Thread(() =>
                     {
-                        StartDriverTest();
+                        try
+                        {
+                            StartDriverTest();
+                        }
+                        catch (Exception ex)
+                        {
+                            StopDriverTest();
+                            Dialog.ShowDialogError(ex.Message, DialogChoices.Ok);
+                        }
                     });
                     threadStart.Start();
                     break;
