@@ -85,6 +85,8 @@ namespace FENTATIA.UI.ModuleManager.Lora
             BarVisibility = Visibility.Hidden;
             Task tsk = new Task(() =>
                 {
+                    try
+                    {
                     // The known DevEUI list is refreshed before import so the existence checks
                     // below reflect the current configuration.
                     LoraHelper.LoraUpdateDevIdList(_mmvm.ProjectItems);
@@ -107,6 +109,11 @@ namespace FENTATIA.UI.ModuleManager.Lora
                     AddAllIsEnable = LoraItems.Any();
                     // Recomputes every device row's state once all rows are in place.
                     UpdateExist();
+                    }
+                    catch (Exception ex)
+                    {
+                        WorkSpace.Dialog.ShowDialogError(ex.Message);
+                    }
                 }
             );
             tsk.Start();
@@ -152,7 +159,7 @@ namespace FENTATIA.UI.ModuleManager.Lora
                     break;
 
                 case "AddRow":
-                    if (SelectedItem != null)
+                    if (SelectedItem != null && SelectedItem.Device != null)
                     {
                         // An existing module is updated in place, a missing one is added.
                         if (SelectedItem.Exist)
