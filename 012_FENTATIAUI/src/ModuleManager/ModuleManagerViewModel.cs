@@ -162,13 +162,25 @@ namespace FENTATIA.UI.ModuleManager
             ProjectItems.SetProgressBarTotal("", 0, 0);
             var task = new Task(() =>
             {
-                ProjectItems.AddModuleFromInstallation();
-                _mwvm.CanReturn = true;
-                IsWorking = false;
-                ModuleTemplate.Open();
-                DiscoveryHsbus.Open();
-                DiscoveryDali2.Open();
-                ProjectItems.UpdateDriverStatusInUseInModuleTemplate();
+                try
+                {
+                    ProjectItems.AddModuleFromInstallation();
+                    _mwvm.CanReturn = true;
+                    IsWorking = false;
+                    ModuleTemplate.Open();
+                    DiscoveryHsbus.Open();
+                    DiscoveryDali2.Open();
+                    ProjectItems.UpdateDriverStatusInUseInModuleTemplate();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "Loading modules from installation failed");
+                }
+                finally
+                {
+                    _mwvm.CanReturn = true;
+                    IsWorking = false;
+                }
             });
             task.Start();
 
