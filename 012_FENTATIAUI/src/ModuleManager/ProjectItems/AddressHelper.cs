@@ -377,9 +377,9 @@ public static class AddressHelper
                 if (tmp < 247)
                 {
                     row.ModbusId = tmp + 1;
-                    // Appended unsorted; the next search still works because a new id fills the
-                    // lowest gap or extends the top, keeping later ids larger.
+                    // Re-sorted after adding so the next search again finds the lowest free id.
                     al.Add(row.ModbusId);
+                    al.Sort();
                     if (row.GroupTmpMode is GroupProperty.TmpModeEnum.SubmasterBus or GroupProperty.TmpModeEnum.SubmasterTcp)
                         row.GroupTmpIndex = row.ModbusId;
                 }
