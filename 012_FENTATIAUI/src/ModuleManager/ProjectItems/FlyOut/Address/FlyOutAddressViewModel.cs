@@ -189,6 +189,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
                 {
                     _check = value;
                     OnPropertyChanged("Check");
+                    if (value) { AssignNotValid = false; AssignAll = false; ResetAll = false; }
                     UpdateVisibility();
                 }
             }
@@ -203,6 +204,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
                 {
                     _assigNotValid = value;
                     OnPropertyChanged("AssignNotValid");
+                    if (value) { Check = false; AssignAll = false; ResetAll = false; }
                     UpdateVisibility();
                 }
             }
@@ -231,6 +233,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
                 {
                     _assigAll = value;
                     OnPropertyChanged("AssignAll");
+                    if (value) { Check = false; AssignNotValid = false; ResetAll = false; }
                     UpdateVisibility();
                 }
             }
@@ -259,6 +262,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems.FlyOut.Address
                 {
                     _resetAll = value;
                     OnPropertyChanged("ResetAll");
+                    if (value) { Check = false; AssignNotValid = false; AssignAll = false; }
                     UpdateVisibility();
                 }
             }
