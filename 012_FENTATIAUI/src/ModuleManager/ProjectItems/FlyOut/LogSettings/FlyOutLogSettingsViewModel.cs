@@ -921,6 +921,8 @@ public class FlyOutLogSettingsViewModel : FlyOutBaseViewModel
         _vm.IsWorking = true;
         var task = new Task(() =>
         {
+            try
+            {
             // The selection is snapshotted at the start, so checks changed while the task runs are
             // not applied.
             var selectedList = _vm.ModuleList.Where(o => o.GetCheckedNotFalse() && o.IsSignal).ToList();
@@ -1016,8 +1018,11 @@ public class FlyOutLogSettingsViewModel : FlyOutBaseViewModel
             // Rebuilds the editor after all items are written so it shows the new log settings of
             // the current item.
             _vm.CreateEditorForCurrentItem();
-
-            _vm.IsWorking = false;
+            }
+            finally
+            {
+                _vm.IsWorking = false;
+            }
         });
         task.Start();
     }
