@@ -570,7 +570,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             FamilyIndex = iLoc.GetFamilyIndex();
             Name = iLoc.Name;
             Note = iLoc.Note;
-            Icon = ObjManager.GetLocationIconFromIndex(iLoc.ToolElement.Index);
+            if (iLoc.ToolElement != null) Icon = ObjManager.GetLocationIconFromIndex(iLoc.ToolElement.Index);
             // A missing ToolElement sorts as 0 in both orders.
             ProjectTreeOrder = Location.ToolElement?.ProjectTreeOrder ?? 0;
             ModuleNetworkOrder = Location.ToolElement?.ModuleNetworkOrder ?? 0;
