@@ -122,6 +122,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
                 {
                     Vm.MoveItemByDragAndDrop((ProjectItem)item, targetRecord, e.DropPosition);
                 }
+                e.Handled = true;
             }
         }
         ///<summary>
