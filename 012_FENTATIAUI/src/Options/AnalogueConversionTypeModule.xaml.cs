@@ -148,14 +148,22 @@ namespace FENTATIA.UI.Options
 
                 if (_currentOption.Min_value_by_User != null)
                 {
-                    // The user values are nullable. When one is null, its spin edit is not set
+                    // The user values are nullable. When one is null, its spin edit is cleared
                     // here and nothing is written back until it is edited.
                     sldOptionMinUser.Value = Convert.ToDecimal((double)_currentOption.Min_value_by_User);
+                }
+                else
+                {
+                    sldOptionMinUser.EditValue = null;
                 }
 
                 if (_currentOption.Max_value_by_User != null)
                 {
                     sldOptionMaxUser.Value = Convert.ToDecimal((double)_currentOption.Max_value_by_User);
+                }
+                else
+                {
+                    sldOptionMaxUser.EditValue = null;
                 }
 
 
@@ -213,10 +221,18 @@ namespace FENTATIA.UI.Options
                 {
                     sldOptionMin.Value = Convert.ToDecimal((double)_currentOption.Min_value_by_User);
                 }
+                else
+                {
+                    sldOptionMin.EditValue = null;
+                }
 
                 if (_currentOption.Max_value_by_User != null)
                 {
                     sldOptionMax.Value = Convert.ToDecimal((double)_currentOption.Max_value_by_User);
+                }
+                else
+                {
+                    sldOptionMax.EditValue = null;
                 }
 
 
