@@ -66,6 +66,10 @@ namespace FENTATIA.UI.Options
             _currentOption = null;
             DataContext = null;
             BindingOperations.ClearAllBindings(this);
+            lblBackLightTimeout.Visibility = sliderBackLightTimeout.Visibility = lblHomePage.Visibility = Visibility.Visible;
+            rbCo2.Visibility = rbHumidity.Visibility = rbTemperature.Visibility = Visibility.Visible;
+            lblGreenToYellowThreshold.Visibility = lblYellowToRedThreshold.Visibility = Visibility.Visible;
+            sliderGreenToYellowThreshold.Visibility = sliderYellowToRedThreshold.Visibility = Visibility.Visible;
         }
 
         /// <summary>
