@@ -166,6 +166,11 @@ namespace FENTATIA.UI.Options
                     grdActions.Visibility = Visibility.Collapsed;
                     lblHeaderActions.Visibility = Visibility.Collapsed;
                 }
+                else
+                {
+                    grdActions.Visibility = Visibility.Visible;
+                    lblHeaderActions.Visibility = Visibility.Visible;
+                }
 
                 UpdateCommandAbilitations();
             }
