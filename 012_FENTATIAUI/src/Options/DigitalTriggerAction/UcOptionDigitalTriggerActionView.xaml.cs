@@ -133,8 +133,8 @@ namespace FENTATIA.UI.Options.DigitalTriggerAction
 
         /// <summary>
         /// Writes back only the checked states of the triggers and their actions; names, visibility
-        /// and enabling are read-only here. Unlike BindOption, this step needs all five triggers to
-        /// exist in the option. It must run before DataContext is cleared below, because it reads
+        /// and enabling are read-only here. Like BindOption, this step skips any of the five triggers
+        /// missing from the option. It must run before DataContext is cleared below, because it reads
         /// the view model.
         /// </summary>
         public void Unbind()
@@ -143,40 +143,55 @@ namespace FENTATIA.UI.Options.DigitalTriggerAction
 
             //------------------RISING----------------------------
             var trigRising = _currentOption.Triggers.SingleOrDefault(t => t.SystemName.Equals("Digital.Trigger.Rising"));
-            trigRising.IsChecked = viewmodel.TriggerRising.IsChecked;
-            foreach (var action in viewmodel.TriggerRising.Actions)
+            if (trigRising != null)
             {
-                // Matches the model action by SystemName, so names must stay identical between
-                // bind and unbind.
-                trigRising.SetActionChecked(action.SystemName, action.IsChecked);
+                trigRising.IsChecked = viewmodel.TriggerRising.IsChecked;
+                foreach (var action in viewmodel.TriggerRising.Actions)
+                {
+                    // Matches the model action by SystemName, so names must stay identical between
+                    // bind and unbind.
+                    trigRising.SetActionChecked(action.SystemName, action.IsChecked);
+                }
             }
             //------------------FALLING----------------------------
             var trigfall = _currentOption.Triggers.SingleOrDefault(t => t.SystemName.Equals("Digital.Trigger.Falling"));
-            trigfall.IsChecked = viewmodel.TriggerFalling.IsChecked;
-            foreach (var action in viewmodel.TriggerFalling.Actions)
+            if (trigfall != null)
             {
-                trigfall.SetActionChecked(action.SystemName, action.IsChecked);
+                trigfall.IsChecked = viewmodel.TriggerFalling.IsChecked;
+                foreach (var action in viewmodel.TriggerFalling.Actions)
+                {
+                    trigfall.SetActionChecked(action.SystemName, action.IsChecked);
+                }
             }
             //------------------SHOTPRESS----------------------------
             var trigshot = _currentOption.Triggers.SingleOrDefault(t => t.SystemName.Equals("Digital.Trigger.Short"));
-            trigshot.IsChecked = viewmodel.TriggerShort.IsChecked;
-            foreach (var action in viewmodel.TriggerShort.Actions)
+            if (trigshot != null)
             {
-                trigshot.SetActionChecked(action.SystemName, action.IsChecked);
+                trigshot.IsChecked = viewmodel.TriggerShort.IsChecked;
+                foreach (var action in viewmodel.TriggerShort.Actions)
+                {
+                    trigshot.SetActionChecked(action.SystemName, action.IsChecked);
+                }
             }
             //------------------LONGPRESS----------------------------
             var triglong = _currentOption.Triggers.SingleOrDefault(t => t.SystemName.Equals("Digital.Trigger.Long"));
-            triglong.IsChecked = viewmodel.TriggerLong.IsChecked;
-            foreach (var action in viewmodel.TriggerLong.Actions)
+            if (triglong != null)
             {
-                triglong.SetActionChecked(action.SystemName, action.IsChecked);
+                triglong.IsChecked = viewmodel.TriggerLong.IsChecked;
+                foreach (var action in viewmodel.TriggerLong.Actions)
+                {
+                    triglong.SetActionChecked(action.SystemName, action.IsChecked);
+                }
             }
             //------------------VERYLONGPRESS----------------------------
             var triggVLong = _currentOption.Triggers.SingleOrDefault(t => t.SystemName.Equals("Digital.Trigger.VeryLong"));
-            triggVLong.IsChecked = viewmodel.TriggerVeryLong.IsChecked;
-            foreach (var action in viewmodel.TriggerVeryLong.Actions)
+            if (triggVLong != null)
             {
-                triggVLong.SetActionChecked(action.SystemName, action.IsChecked);
+                triggVLong.IsChecked = viewmodel.TriggerVeryLong.IsChecked;
+                foreach (var action in viewmodel.TriggerVeryLong.Actions)
+                {
+                    triggVLong.SetActionChecked(action.SystemName, action.IsChecked);
+                }
             }
 
             DataContext = null;
