@@ -242,7 +242,15 @@ namespace FENTATIA.UI.Options
                 sldOptionFive.Value = 7;
                 sldOptionSix.Value = 9;
 
+                _currentOption.One.CurrentValue = (double)sldOptionOne.Value;
+                _currentOption.Two.CurrentValue = (double)sldOptionTwo.Value;
+                _currentOption.Tree.CurrentValue = (double)sldOptionTree.Value;
+                _currentOption.Four.CurrentValue = (double)sldOptionFour.Value;
+                _currentOption.Five.CurrentValue = (double)sldOptionFive.Value;
+                _currentOption.Six.CurrentValue = (double)sldOptionSix.Value;
+
                 _isSetupUi = false;
+                NotifyStateChanged();
             }
 
         }
