@@ -122,7 +122,7 @@ namespace FENTATIA.UI.Options
         _optionsArray[i].Visibility = System.Windows.Visibility.Hidden;
         _optionsArray[i].IsEnabled = true;
         _optionsArray[i].Content = null;
-        _imgPacks[i] = null;
+        _imgPacks[i] = new ImageLoaderHelper.ImageFilePacks();
       }
     }
 
