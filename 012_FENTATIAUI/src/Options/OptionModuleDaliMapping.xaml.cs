@@ -117,6 +117,7 @@ namespace FENTATIA.UI.Options
             }
             Communication.CommunicationChanged -= OnCommunicationChanged;
             _timeoutTimer.Tick -= _timeoutTimer_Tick;
+            _timeoutTimer.Stop();
             // This must run before the option and the collection are cleared below, because it
             // reads the module and every row. If the user answers No, the edits are dropped when
             // the collection is cleared.
@@ -337,13 +338,14 @@ namespace FENTATIA.UI.Options
             var ballastNrTag = Convert.ToInt32(item.Tag);
             if (ballastNrTag < 0) return;
             var vm = _vmDaliSignals.SingleOrDefault(r => r.Uid == ballastNrTag);
-            // The toggle is applied to the focused row, and the local on/off state flips before
+            // The toggle is applied to the clicked row, and the local on/off state flips before
             // any reply arrives.
-            _currentSelectedRow.IsBallastOn = !_currentSelectedRow.IsBallastOn;
+            vm.IsBallastOn = !vm.IsBallastOn;
             IBaseCommand com = null;
-            if (_currentSelectedRow.IsBallastOn) com = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOnBallast(ModuleOptionOwner.FormattedSin, ModuleOptionOwner.GetNetwork().SubMaster.FormattedSin, vm.BallastId);
+            if (vm.IsBallastOn) com = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOnBallast(ModuleOptionOwner.FormattedSin, ModuleOptionOwner.GetNetwork().SubMaster.FormattedSin, vm.BallastId);
             else com = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOffBallast(ModuleOptionOwner.FormattedSin, ModuleOptionOwner.GetNetwork().SubMaster.FormattedSin, vm.BallastId);
             
+            _timeoutTimer.Start();
             Communication.SendCommand(com);
             // The controls stay disabled until a Notify_ExecuteDaliAction notification or the
             // timeout tick enables them again.
