@@ -70,6 +70,10 @@ namespace FENTATIA.UI.Options
             {
                 tbwhiteLedGuideLight.Visibility = Visibility.Hidden;
             }
+            else
+            {
+                tbwhiteLedGuideLight.Visibility = Visibility.Visible;
+            }
             DataContext = optionDimModule;
             // This runs after the field is set and reads the option's capability flags.
             UpdateVisibilityForRevision();
