@@ -138,6 +138,8 @@ namespace FENTATIA.UI.Options
         private void ChangeSignalMode(OptionExclusiveSelectionValued<SignalModalities> selMode, int col)
         {
             selMode.SelectedIndex = col;
+            for (int i = 0; i < NUM_OF_COLS; i++)
+                RadioMatrix[0, i].Content = (i == col) ? _imgPacks[0, i].ImgActivated : _imgPacks[0, i].ImgDeactivated;
             
             // setup new options
             HideAll(false);
