@@ -160,7 +160,7 @@ namespace FENTATIA.UI.Options
             // _currentOption has to be set before Channels is read, because BuildChannels reads
             // the owner through it.
             _currentOption.PropertyChanged += this._currentOption_PropertyChanged;
-            var source = this.Channels;
+            var source = this.SimpleDuplineSourceModule != null ? this.Channels : null;
             this.cmbChannels.ItemsSource = source;
             this.DataContext = _currentOption;
 
