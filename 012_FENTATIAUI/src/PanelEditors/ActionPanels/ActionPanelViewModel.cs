@@ -168,8 +168,8 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels
 
             if (Fun != null)
             {
-                // Without a function the summary stays null, so IsActionEmty would later throw in
-                // RefreshText if Fun is still null.
+                // Without a function the summary stays null, so IsActionEmty reports the action
+                // as empty.
                 ActionTxt = Fun.GetActionText(Cmd);
             }
 
@@ -337,7 +337,7 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels
         {
             if (ActionPanel == null)
             {
-                ActionTxt = Fun.GetActionText(Cmd);
+                ActionTxt = Fun?.GetActionText(Cmd);
                 return;
             }
 
