@@ -210,57 +210,57 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMath
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val1Label, res: dynamicFj.Val1Resolution, min: dynamicFj.Val1Min, max: dynamicFj.Val1Max);
-                // TextWithEu is passed in as the base text, so every refresh adds the unit again;
-                // while it is still empty the result stays empty.
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val1Label);
+                // The row's Text is the base text, so the unit is added once per refresh; a row
+                // without text gets an empty result.
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val1Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Sub);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val1Label, res: dynamicFj.Val1Resolution, min: dynamicFj.Val1Min, max: dynamicFj.Val1Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val1Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val1Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Sum);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val2Label, res: dynamicFj.Val2Resolution, min: dynamicFj.Val2Min, max: dynamicFj.Val2Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val2Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val2Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Set2);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val2Label, res: dynamicFj.Val2Resolution, min: dynamicFj.Val2Min, max: dynamicFj.Val2Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val2Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val2Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Sub2);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val3Label, res: dynamicFj.Val3Resolution, min: dynamicFj.Val3Min, max: dynamicFj.Val3Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val3Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val3Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Sum2);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val3Label, res: dynamicFj.Val3Resolution, min: dynamicFj.Val3Min, max: dynamicFj.Val3Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val3Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val3Label);
             }
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Set3);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val4Label, res: dynamicFj.Val4Resolution, min: dynamicFj.Val4Min, max: dynamicFj.Val4Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val4Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val4Label);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == (int)EnumFnActionMath.Sub3);
             if (row != null)
             {
                 row.UpdateSet(label: dynamicFj.Val4Label, res: dynamicFj.Val4Resolution, min: dynamicFj.Val4Min, max: dynamicFj.Val4Max);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dynamicFj.Val4Label);
+                row.TextWithEu = GetTextWithEu(row.Text, dynamicFj.Val4Label);
             }
 
             // Must be cleared before UpdateAction, which otherwise returns at once and never
