@@ -297,9 +297,27 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMultistate
             if (row != null)
             {
                 row.Checked = true;
-                // Unlike OnBind, this assigns the command value directly with no label-to-position
-                // conversion, so for multistate outputs Val holds a label key here.
-                row.Val = cmdSetMultistate.Value;
+                // As in OnBind, for multistate outputs the label key is converted into its position
+                // in the label list; for digital outputs the command value is used directly.
+                if (PartNumber == "FxDctOutputMultistate")
+                {
+                    row.Val = 0;
+                    var idx = 0;
+                    foreach (var dct in LabelList)
+                    {
+                        if (cmdSetMultistate.Value == dct.Key)
+                        {
+                            row.Val = idx;
+                            break;
+                        }
+
+                        idx++;
+                    }
+                }
+                else
+                {
+                    row.Val = cmdSetMultistate.Value;
+                }
             }
         }
     }
