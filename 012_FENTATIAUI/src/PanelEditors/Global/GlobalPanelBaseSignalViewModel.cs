@@ -368,6 +368,12 @@ public class GlobalPanelBaseSignalViewModel : GlobalPanelBaseViewModel
 			// SigType must be refreshed from the new flags, because OnCopyBaseFrom compares it to
 			// decide whether copying is allowed.
 			this.SigType 							= (int)this._optSig.TypeFlag.Value;
+			this.Resolution      					= (int)this._optSig.Resolution.Value;
+			this.WhenInv.WhenInvalid 				= (int)this._optSig.WhenInvalid.Value;
+			this.ValidMin        					= this._optSig.ValueMin.Value;
+			this.ValidMax        					= this._optSig.ValueMax.Value;
+			this.DefaultValue    					= this._optSig.ValueDefault.Value;
+			this.Offset          					= this._optSig.ValueOffset.Value;
 			this.DefaultName						= ObjectTypeManager.Instance.GetDefaultNameFromElement(this.Element);
 
 			// For this signal class, the stored default name is appended in parentheses to the
@@ -950,6 +956,11 @@ public class GlobalPanelBaseSignalViewModel : GlobalPanelBaseViewModel
     /// </summary>
     protected override void OnPanelCmdInitAll()
     {
+		if (this._optSig == null)
+		{
+			return;
+		}
+
 		ObjectTypeInfo objectTypeInfo = ObjectTypeManager.Instance.GetObjectTypeInfo((int)this.Element.ObjectType);
 
 		if (objectTypeInfo == null)
@@ -1029,7 +1040,7 @@ public class GlobalPanelBaseSignalViewModel : GlobalPanelBaseViewModel
                 this.StateEditor?.Copy(signal.StateEditor);
             }
 
-            this.WhenInv                                        = signal.WhenInv;
+            this.WhenInv.WhenInvalid                            = signal.WhenInv.WhenInvalid;
             this.ValidMin                                       = signal.ValidMin;
             this.ValidMax                                       = signal.ValidMax;
             this.DefaultValue                                   = signal.DefaultValue;
