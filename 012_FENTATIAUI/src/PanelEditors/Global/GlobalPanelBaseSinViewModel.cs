@@ -14,6 +14,8 @@ public class GlobalPanelBaseSinViewModel : GlobalPanelBaseViewModel
 {
     private string _sinTxt;
 
+    private string _savedSinTxt;
+
     private int _sa;
 
     private Visibility _sinVisibility;
@@ -33,7 +35,8 @@ public class GlobalPanelBaseSinViewModel : GlobalPanelBaseViewModel
         if (Option is BaseSin opt)
             OptSinMod = opt;
         if (OptSinMod == null) return;
-        SinTxt = SinHelper.GetString(OptSinMod.Sin.Value);
+        _savedSinTxt = SinHelper.GetString(OptSinMod.Sin.Value);
+        SinTxt = _savedSinTxt;
         Sa = OptSinMod.Sa.Value;
         // Estimate fields are shown only for elements implementing ISmart; otherwise
         // EstimatedVisibility keeps its initial Hidden.
@@ -48,7 +51,7 @@ public class GlobalPanelBaseSinViewModel : GlobalPanelBaseViewModel
     protected override void BasePropertyUndo()
     {
         if (OptSinMod == null) return;
-        SinTxt = SinHelper.GetString(OptSinMod.Sin.Value);
+        SinTxt = _savedSinTxt;
         Sa = OptSinMod.Sa.Value;
     }
 
@@ -67,6 +70,7 @@ public class GlobalPanelBaseSinViewModel : GlobalPanelBaseViewModel
         // The address is kept as text in the panel and converted back to an int only here and in
         // the SinTxt setter.
         OptSinMod.Sin.Value = SinHelper.GetInt(SinTxt);
+        _savedSinTxt = SinHelper.GetString(OptSinMod.Sin.Value);
         OptSinMod.Sa.Value = Sa;
     }
 
