@@ -17,6 +17,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Group
         private string _tmpIndexTxt;
         private Visibility _visibilityTmp = Visibility.Collapsed;
         private string _appendTxt = string.Empty;
+        private int? _committedIndex;
 
         protected override void OnLoad()
         {
@@ -27,6 +28,9 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Group
         {
 
             if (_opt == null) return;
+
+            if (_committedIndex.HasValue)
+                _opt.TmpIndex.Value = _committedIndex.Value;
 
             // Unknown mode values fall through to the Off case, which hides the index field.
             var mode =  (GroupProperty.TmpModeEnum)_opt.TmpMode.Value;
@@ -61,6 +65,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Group
             // The index is set after the mode labels, and its setter may update Modbus addresses
             // at once.
             TmpIndex = _opt.TmpIndex.Value;
+            _committedIndex = null;
         }
 
         protected override void OnDefault()
@@ -81,6 +86,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Group
             if (_opt == null) return;
 
             _opt.TmpIndex.Value = TmpIndex;
+            _committedIndex = null;
         }
 
         #region Properties
@@ -105,6 +111,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Group
                         // the address list reloads with the new index.
                         if (_pvm != null)
                         {
+                            _committedIndex ??= _opt.TmpIndex.Value;
                             _opt.TmpIndex.Value = TmpIndex;
                             _pvm.LoadAddress(_opt.Identifier.OwnerId);
                         }
