@@ -63,10 +63,9 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Lora
             DevAddr = _opt.DevAddr.Value.ToString();
             Context = _opt.Context.Value.ToString();
             DataRate = _opt.DataRate.Value.ToString();
-            // Region and JoinType write their display text into the label properties, while Region
-            // and JoinType themselves stay unset by this method.
-            RegionTxt = _opt.GetRegiontext();
-            JoinTypeTxt = _opt.GetJonTypeText();
+            // Region and JoinType take their display text from the option.
+            Region = _opt.GetRegiontext();
+            JoinType = _opt.GetJonTypeText();
             TimeInterval = _opt.TimeInterval.Value.ToString();
         }
 
