@@ -818,12 +818,12 @@ public class UcTemdisLs2ViewModel : GlobalPanelBaseSinViewModel
         L1Color = lx3.HasFlag(LxEnum.Color) ? 0 : 1;
         L2Color = lx4.HasFlag(LxEnum.Color) ? 0 : 1;
 
-        // A set GuideLight flag reads back as 0 here, but OnSave only sets the flag for selection
-        // 1. A saved value will not come back as the same selection after undo.
-        LAGuideLight = lx1.HasFlag(LxEnum.GuideLight) ? 0 : 1;
-        LBGuideLight = lx2.HasFlag(LxEnum.GuideLight) ? 0 : 1;
-        L1GuideLight = lx3.HasFlag(LxEnum.GuideLight) ? 0 : 1;
-        L2GuideLight = lx4.HasFlag(LxEnum.GuideLight) ? 0 : 1;
+        // A set GuideLight flag reads back as 1 here, matching OnSave, which sets the flag for
+        // selection 1.
+        LAGuideLight = lx1.HasFlag(LxEnum.GuideLight) ? 1 : 0;
+        LBGuideLight = lx2.HasFlag(LxEnum.GuideLight) ? 1 : 0;
+        L1GuideLight = lx3.HasFlag(LxEnum.GuideLight) ? 1 : 0;
+        L2GuideLight = lx4.HasFlag(LxEnum.GuideLight) ? 1 : 0;
 
         Home = b3.HasFlag(B3Enum.Home) ? 1 : 0;
         Resolution = b3.HasFlag(B3Enum.Resolution) ? 1 : 0;
@@ -967,7 +967,7 @@ public class UcTemdisLs2ViewModel : GlobalPanelBaseSinViewModel
         }
 
         // The guide light sets its flag when the selection is 1. LoadOption maps the flag back to
-        // 0, so this polarity is the reverse of the one used for mode and color.
+        // 1, so this polarity is the reverse of the one used for mode and color.
         switch (LAGuideLight)
         {
             case 1: lx1 |= LxEnum.GuideLight; break;
