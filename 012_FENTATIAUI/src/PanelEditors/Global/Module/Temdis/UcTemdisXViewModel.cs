@@ -124,9 +124,9 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
             CanSelectSp = w2.HasFlag(Word_2.ShowSp);
             CanEditSp = w1.HasFlag(Word_1.UseDisp);
             EnableManualSp = w1.HasFlag(Word_1.ModeManual);
-            Resolution = w1.HasFlag(Word_1.ResolutHigh) ? 1 : 0;
+            Resolution = w1.HasFlag(Word_1.ResolutSquare) || w1.HasFlag(Word_1.ResolutHigh) ? 1 : 0;
             GuideLight = w1.HasFlag(Word_1.BackLightAuto);
-            BackLight = w1.HasFlag(Word_1.BackLight) ? (w1.HasFlag(Word_1.BackLight) ? 2 : 1) : 0;
+            BackLight = w1.HasFlag(Word_1.BackLightAuto) ? (w1.HasFlag(Word_1.BackLight) ? 2 : 1) : 0;
             // Intensity2 counts only when Intensity1 is set, so Intensity2 on its own reads as
             // level 0.
             Brightness = w0.HasFlag(Word_0.Intensity1) ? (w0.HasFlag(Word_0.Intensity2) ? 2:1) : 0;
