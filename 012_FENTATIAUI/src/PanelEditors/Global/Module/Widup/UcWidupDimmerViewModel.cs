@@ -143,13 +143,13 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 
         protected override void OnSave()
         {
-            // Encrypt is not written back here, so a change to it stays in the view model and
-            // never reaches the option.
+            // Like undo and reset, save does nothing until a WidupDimmer option is bound.
             if (_opt == null)
                 return;
             // Index values are stored as they are, without conversion, so the option holds the
             // same indexes the combo boxes show.
             _opt.PowerTx.Value = PowerTx;
+            _opt.Encrypt.Value = Encrypt;
             _opt.TimeHearConfig.Value = TimeHearConfig;
             _opt.TimeoutConfig.Value = TimeoutConfig;
             _opt.TimeHeartbeat.Value = TimeHeartbeat;
