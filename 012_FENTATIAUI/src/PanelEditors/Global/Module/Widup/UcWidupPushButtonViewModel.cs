@@ -112,6 +112,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                 return;
             }
 
+            RouterId = _opt.RouterId.Value;
             TimeSleep = _opt.TimeSleep.Value;
             TimeHearConfig = _opt.TimeHearConfig.Value;
             TimeoutConfig = _opt.TimeoutConfig.Value;
@@ -170,8 +171,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
         }
 
         /// <summary>
-        /// Writes every property back into the option, RouterId included, which Undo and Default
-        /// never set.
+        /// Writes every property back into the option, RouterId included, which Default never
+        /// sets.
         /// </summary>
         protected override void OnSave()
         {
@@ -304,27 +305,26 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                     _tempTimeSendAnalogList.Add(7, $"105 {timeSleepSymbol}");
                 }
                 break;
-                // The values here do not follow the 20 s step the other cases keep. For example, 3
-                // reads 80 rather than 60, and 7 reads 1600.
+                // Index 4 is a 30 s sleep, so every step is 30 s.
                 case 4:
                 {
                     _tempRepeatList.Add(0, $"disable");
-                    _tempRepeatList.Add(1, $"20 {timeSleepSymbol}");
-                    _tempRepeatList.Add(2, $"40 {timeSleepSymbol}");
-                    _tempRepeatList.Add(3, $"80 {timeSleepSymbol}");
-                    _tempRepeatList.Add(4, $"100 {timeSleepSymbol}");
-                    _tempRepeatList.Add(5, $"120 {timeSleepSymbol}");
-                    _tempRepeatList.Add(6, $"140 {timeSleepSymbol}");
-                    _tempRepeatList.Add(7, $"1600 {timeSleepSymbol}");
+                    _tempRepeatList.Add(1, $"30 {timeSleepSymbol}");
+                    _tempRepeatList.Add(2, $"60 {timeSleepSymbol}");
+                    _tempRepeatList.Add(3, $"90 {timeSleepSymbol}");
+                    _tempRepeatList.Add(4, $"120 {timeSleepSymbol}");
+                    _tempRepeatList.Add(5, $"150 {timeSleepSymbol}");
+                    _tempRepeatList.Add(6, $"180 {timeSleepSymbol}");
+                    _tempRepeatList.Add(7, $"210 {timeSleepSymbol}");
 
-                    _tempTimeSendAnalogList.Add(0, $"20 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(1, $"20 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(2, $"40 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(3, $"80 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(4, $"100 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(5, $"120 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(6, $"140 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(7, $"1600 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(0, $"30 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(1, $"30 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(2, $"60 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(3, $"90 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(4, $"120 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(5, $"150 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(6, $"180 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(7, $"210 {timeSleepSymbol}");
                 }
                 break;
                 case 5:
