@@ -528,9 +528,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
             if (_opt == null)
                 return;
 
-            // Encrypt is loaded, defaulted and copied but not written back, so edits to it are not
-            // stored.
             _opt.PowerTx.Value = PowerTx;
+            _opt.Encrypt.Value = Encrypt;
 
             _opt.TimeHearConfig.Value = TimeHearConfig;
             _opt.TimeoutConfig.Value = TimeoutConfig;
