@@ -102,6 +102,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
         protected override void OnUndo()
         {
             if (_opt == null) return;
+            RouterId = _opt.RouterId.Value;
             TimeSleep = _opt.TimeSleep.Value;
             TimeHearConfig = _opt.TimeHearConfig.Value;
             TimeoutConfig = _opt.TimeoutConfig.Value;
@@ -160,8 +161,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
         }
 
         /// <summary>
-        /// RouterId is written here but never read back by OnUndo, OnDefault or OnCopyFrom, so it
-        /// keeps whatever value it already held.
+        /// RouterId is written here and read back only by OnUndo; OnDefault and OnCopyFrom leave
+        /// it as it is.
         /// </summary>
         protected override void OnSave()
         {
@@ -278,7 +279,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
         }
         /// <summary>
         /// Rebuilds the interval choices for the current TimeSleep code. Entry k reads k × the
-        /// sleep period, e.g. sleep code 3 (20 s) gives 15, 30 … 105 s at keys 1 to 7.
+        /// sleep period, e.g. sleep code 3 (20 s) gives 20, 40 … 140 s at keys 1 to 7.
         /// </summary>
         protected override void OnUpdateVisibility()
         {
@@ -351,63 +352,24 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                     break;
                 case 3:
                     opt.Add(0, "disable");
-                    opt.Add(1, "15 " + sec);
-                    opt.Add(2, "30 " + sec);
-                    opt.Add(3, "45 " + sec);
-                    opt.Add(4, "60 " + sec);
-                    opt.Add(5, "75 " + sec);
-                    opt.Add(6, "90 " + sec);
-                    opt.Add(7, "105 " + sec);
-
-                    repeat.Add(0, "15 " + sec);
-                    repeat.Add(1, "15 " + sec);
-                    repeat.Add(2, "30 " + sec);
-                    repeat.Add(3, "45 " + sec);
-                    repeat.Add(4, "60 " + sec);
-                    repeat.Add(5, "75 " + sec);
-                    repeat.Add(6, "90 " + sec);
-                    repeat.Add(7, "105 " + sec);
-                    break;
-                case 4:
-                    opt.Add(0, "disable");
                     opt.Add(1, "20 " + sec);
                     opt.Add(2, "40 " + sec);
-                    // Key 3 here reads 80 s rather than 60 s, and key 7 reads 1600 s.
-                    opt.Add(3, "80 " + sec);
-                    opt.Add(4, "100 " + sec);
-                    opt.Add(5, "120 " + sec);
-                    opt.Add(6, "140 " + sec);
-                    opt.Add(7, "1600 " + sec);
+                    opt.Add(3, "60 " + sec);
+                    opt.Add(4, "80 " + sec);
+                    opt.Add(5, "100 " + sec);
+                    opt.Add(6, "120 " + sec);
+                    opt.Add(7, "140 " + sec);
 
                     repeat.Add(0, "20 " + sec);
                     repeat.Add(1, "20 " + sec);
                     repeat.Add(2, "40 " + sec);
-                    repeat.Add(3, "80 " + sec);
-                    repeat.Add(4, "100 " + sec);
-                    repeat.Add(5, "120 " + sec);
-                    repeat.Add(6, "140 " + sec);
-                    repeat.Add(7, "1600 " + sec);
+                    repeat.Add(3, "60 " + sec);
+                    repeat.Add(4, "80 " + sec);
+                    repeat.Add(5, "100 " + sec);
+                    repeat.Add(6, "120 " + sec);
+                    repeat.Add(7, "140 " + sec);
                     break;
-                case 5:
-                    opt.Add(0, "disable");
-                    opt.Add(1, "25 " + sec);
-                    opt.Add(2, "50 " + sec);
-                    opt.Add(3, "75 " + sec);
-                    opt.Add(4, "100 " + sec);
-                    opt.Add(5, "125 " + sec);
-                    opt.Add(6, "150 " + sec);
-                    opt.Add(7, "175 " + sec);
-
-                    repeat.Add(0, "25 " + sec);
-                    repeat.Add(1, "25 " + sec);
-                    repeat.Add(2, "50 " + sec);
-                    repeat.Add(3, "75 " + sec);
-                    repeat.Add(4, "100 " + sec);
-                    repeat.Add(5, "125 " + sec);
-                    repeat.Add(6, "150 " + sec);
-                    repeat.Add(7, "175 " + sec);
-                    break;
-                case 6:
+                case 4:
                     opt.Add(0, "disable");
                     opt.Add(1, "30 " + sec);
                     opt.Add(2, "60 " + sec);
@@ -425,6 +387,44 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                     repeat.Add(5, "150 " + sec);
                     repeat.Add(6, "180 " + sec);
                     repeat.Add(7, "210 " + sec);
+                    break;
+                case 5:
+                    opt.Add(0, "disable");
+                    opt.Add(1, "40 " + sec);
+                    opt.Add(2, "80 " + sec);
+                    opt.Add(3, "120 " + sec);
+                    opt.Add(4, "160 " + sec);
+                    opt.Add(5, "200 " + sec);
+                    opt.Add(6, "240 " + sec);
+                    opt.Add(7, "280 " + sec);
+
+                    repeat.Add(0, "40 " + sec);
+                    repeat.Add(1, "40 " + sec);
+                    repeat.Add(2, "80 " + sec);
+                    repeat.Add(3, "120 " + sec);
+                    repeat.Add(4, "160 " + sec);
+                    repeat.Add(5, "200 " + sec);
+                    repeat.Add(6, "240 " + sec);
+                    repeat.Add(7, "280 " + sec);
+                    break;
+                case 6:
+                    opt.Add(0, "disable");
+                    opt.Add(1, "50 " + sec);
+                    opt.Add(2, "100 " + sec);
+                    opt.Add(3, "150 " + sec);
+                    opt.Add(4, "200 " + sec);
+                    opt.Add(5, "250 " + sec);
+                    opt.Add(6, "300 " + sec);
+                    opt.Add(7, "350 " + sec);
+
+                    repeat.Add(0, "50 " + sec);
+                    repeat.Add(1, "50 " + sec);
+                    repeat.Add(2, "100 " + sec);
+                    repeat.Add(3, "150 " + sec);
+                    repeat.Add(4, "200 " + sec);
+                    repeat.Add(5, "250 " + sec);
+                    repeat.Add(6, "300 " + sec);
+                    repeat.Add(7, "350 " + sec);
                     break;
             }
 
