@@ -156,6 +156,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
             // Setting TimeSleep through its property rebuilds the repeat and analog lists, so
             // those lists match the restored sleep index before the other values are assigned.
             TimeSleep = _opt.TimeSleep.Value;
+            RouterId = _opt.RouterId.Value;
             TimeHearConfig = _opt.TimeHearConfig.Value;
             TimeoutConfig = _opt.TimeoutConfig.Value;
             TimeHeartbeat = _opt.TimeHeartbeat.Value;
@@ -178,6 +179,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
             // This follows the same order as undo, so TimeSleep comes first and the dependent
             // lists are rebuilt before the remaining defaults are set.
             TimeSleep = _opt.TimeSleep.Default;
+            RouterId = _opt.RouterId.Default;
             TimeHearConfig = _opt.TimeHearConfig.Default;
             TimeoutConfig = _opt.TimeoutConfig.Default;
             TimeHeartbeat = _opt.TimeHeartbeat.Default;
@@ -222,8 +224,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
             if (_opt == null)
                 return;
 
-            // RouterId is written back here, but undo and default never load it, so it keeps
-            // whatever value it was last given.
+            // RouterId is written back here, with the value that undo or default loaded into it
+            // or that was set since.
             _opt.RouterId.Value = RouterId;
             _opt.TimeSleep.Value = TimeSleep;
             _opt.TimeHearConfig.Value = TimeHearConfig;
@@ -439,41 +441,41 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                     break;
                 case 3:
                     ss.Add(0, "disable");
-                    ss.Add(1, "15 " + sec);
-                    ss.Add(2, "30 " + sec);
-                    ss.Add(3, "45 " + sec);
-                    ss.Add(4, "60 " + sec);
-                    ss.Add(5, "75 " + sec);
-                    ss.Add(6, "90 " + sec);
-                    ss.Add(7, "105 " + sec);
-
-                    ts.Add(0, "15 " + sec);
-                    ts.Add(1, "15 " + sec);
-                    ts.Add(2, "30 " + sec);
-                    ts.Add(3, "45 " + sec);
-                    ts.Add(4, "60 " + sec);
-                    ts.Add(5, "75 " + sec);
-                    ts.Add(6, "90 " + sec);
-                    ts.Add(7, "105 " + sec);
-                    break;
-                case 4:
-                    ss.Add(0, "disable");
                     ss.Add(1, "20 " + sec);
                     ss.Add(2, "40 " + sec);
-                    ss.Add(3, "80 " + sec);
-                    ss.Add(4, "100 " + sec);
-                    ss.Add(5, "120 " + sec);
-                    ss.Add(6, "140 " + sec);
-                    ss.Add(7, "1600 " + sec);
+                    ss.Add(3, "60 " + sec);
+                    ss.Add(4, "80 " + sec);
+                    ss.Add(5, "100 " + sec);
+                    ss.Add(6, "120 " + sec);
+                    ss.Add(7, "140 " + sec);
 
                     ts.Add(0, "20 " + sec);
                     ts.Add(1, "20 " + sec);
                     ts.Add(2, "40 " + sec);
-                    ts.Add(3, "80 " + sec);
-                    ts.Add(4, "100 " + sec);
-                    ts.Add(5, "120 " + sec);
-                    ts.Add(6, "140 " + sec);
-                    ts.Add(7, "1600 " + sec);
+                    ts.Add(3, "60 " + sec);
+                    ts.Add(4, "80 " + sec);
+                    ts.Add(5, "100 " + sec);
+                    ts.Add(6, "120 " + sec);
+                    ts.Add(7, "140 " + sec);
+                    break;
+                case 4:
+                    ss.Add(0, "disable");
+                    ss.Add(1, "30 " + sec);
+                    ss.Add(2, "60 " + sec);
+                    ss.Add(3, "90 " + sec);
+                    ss.Add(4, "120 " + sec);
+                    ss.Add(5, "150 " + sec);
+                    ss.Add(6, "180 " + sec);
+                    ss.Add(7, "210 " + sec);
+
+                    ts.Add(0, "30 " + sec);
+                    ts.Add(1, "30 " + sec);
+                    ts.Add(2, "60 " + sec);
+                    ts.Add(3, "90 " + sec);
+                    ts.Add(4, "120 " + sec);
+                    ts.Add(5, "150 " + sec);
+                    ts.Add(6, "180 " + sec);
+                    ts.Add(7, "210 " + sec);
                     break;
                 case 5:
                     ss.Add(0, "disable");
