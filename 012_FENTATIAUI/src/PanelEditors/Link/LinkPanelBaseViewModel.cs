@@ -116,7 +116,7 @@ namespace FENTATIA.UI.PanelEditors.Link
         }
 
         /// <summary>
-        /// Both "Default" and "Undo" call Default. The subclass hook then runs for every command,
+        /// "Default" calls Default and "Undo" calls Reload. The subclass hook then runs for every command,
         /// including ones not named in the switch.
         /// </summary>
         public void PanelCmdExecute(string cmd)
@@ -128,7 +128,7 @@ namespace FENTATIA.UI.PanelEditors.Link
                     break;
 
                 case "Undo":
-                    Default();
+                    Reload();
                     break;
             }
             OnPanelCmdExecute(cmd);
