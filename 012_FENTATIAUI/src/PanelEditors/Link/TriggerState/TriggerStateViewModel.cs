@@ -88,9 +88,12 @@ namespace FENTATIA.UI.PanelEditors.Link.TriggerState
                 return;
             }
 
-            // This shares the source panel's list instance instead of copying rows, so later edits
-            // in either panel show in both.
-            ActionList = cvb.ActionList;
+            // Only the enabled flags are copied, matched by state number, so each panel keeps its
+            // own rows.
+            foreach (TriggerStateRow row in ActionList)
+            {
+                row.IsEnabled = cvb.ActionList.Any(o => o.Index == row.Index && o.IsEnabled);
+            }
         }
 
         protected override void OnSave()
