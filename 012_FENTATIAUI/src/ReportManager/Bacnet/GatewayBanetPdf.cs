@@ -148,12 +148,16 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 				}
 			}
 
+			if (iRet == 0)
+			{
+				WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSaveKo.Localize(), DialogChoices.Yes);
+				return;
+			}
 
 			// if save first file is correct, save to PDF
 			var serverPdf = new RichEditDocumentServer();
-			// Reads back the Word file just written. If the user cancelled the first save, this
-			// file may not exist or may be an older copy, so this load depends on that loop having
-			// succeeded.
+			// Reads back the Word file just written. This point is only reached when the first
+			// save loop succeeded.
 			serverPdf.LoadDocument(strFileDoc, DocumentFormat.OpenXml);
 
 			// Setup Pdf Export options.
@@ -198,9 +202,8 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 
 			if (iRet != -100)
 			{
-				// iRet counts completed saves: 1 after the Word save, 2 after the PDF export. A
-				// value of 0 means the Word save was abandoned without a PDF attempt being
-				// cancelled.
+				// iRet counts completed saves: 1 after the Word save, 2 after the PDF export. An
+				// abandoned Word save returns before the PDF export, so 0 does not reach here.
 				if (iRet > 0)
 				{
 					WorkSpace.Instance.Dialog.ShowDialogInfo(FENTATIA.Localization.Keys.PdfReport.FileSavedOk.Localize(), DialogChoices.Yes);
@@ -531,11 +534,14 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 				if (nt == null)
 				{
 					nt = Note.GetNote(obj.NoteReference);
-					_notesBacnet.Add(nt);
+					if (nt != null)
+					{
+						_notesBacnet.Add(nt);
+					}
 				}
 
 				// Note.GetNote may yield null. The reference cell is then left empty and nothing
-				// is added to the legend except the null entry.
+				// is added to the legend.
 				if (nt != null)
 				{
 					IC++;
@@ -644,11 +650,6 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 
 		void SetCellStyle(Dev.Table tblT, Dev.Document doc, int iRow, int iCol, float cellWidth, string sValue, bool isBold, Color bgColor)
 		{
-			// Opens a character update on cell [0,1] that this method never closes; the EndUpdate
-			// pairs are unbalanced here, so keep any change to this call in step with the
-			// document's update model.
-			doc.BeginUpdateCharacters(tblT[0, 1].Range);
-
 			// assign cell value
 			doc.InsertText(tblT[iRow, iCol].Range.Start, sValue);
 
@@ -657,6 +658,7 @@ namespace FENTATIA.UI.ReportManager.Bacnet
 			cp1.ForeColor = Color.Black;
 			cp1.FontSize = 8f;
 			cp1.Bold = isBold;
+			doc.EndUpdateCharacters(cp1);
 
 			// set cell style
 			tblT[iRow, iCol].BackgroundColor = bgColor;
