@@ -38,10 +38,6 @@ namespace FENTATIA.UI.ReportManager
                 return nResult;
 
             HashSet<IModule> hsM = CurrInstallation.GetAllModules();
-            List<IModule> listM = hsM.Where(m =>
-                                    m.Family == ElementFamilies.Interface &&
-                                        (m.ParentMod.ObjectType == ObjectTypes.Sh2d2 ||
-                                          m.ParentMod.ObjectType == ObjectTypes.Dif1)).ToList();
 
             List<IGrouping<string, IModule>> listMods = hsM.GroupBy(m => m.GetPartNumber()).ToList();
 
@@ -82,12 +78,10 @@ namespace FENTATIA.UI.ReportManager
 
                 Paragraph billParagraph = documentT.Paragraphs.Append();
 
-                // Row count is one header row plus one row per part-number group, less the number
-                // of interface modules under Sh2d2 or Dif1 parents. Example: 12 groups and 3 such
-                // interfaces give 12 - 3 + 1 = 10 rows. The subtraction counts modules, not
-                // groups, so it only matches the rows filled below when each of those interfaces
-                // has its own group and that group gets skipped.
-                int nLines = (listMods.Count() - listM.Count() + 1);
+                // Row count is one header row plus one row per part-number group that is written
+                // below, that is each group whose last module is not a PMP_700 interface.
+                int nLines = (listMods.Count(g => !(g.Last().NetFamily == NetworkFamilies.PMP_700 &&
+                                                    g.Last().Family == ElementFamilies.Interface)) + 1);
                 // The modem adds two rows, one for its interface and one for the modem itself.
                 // This must match the two nItem increments further down, or the writes there fall
                 // outside the table.
