@@ -305,7 +305,7 @@ namespace FENTATIA.UI.Reports
 
 		private void InitializeComponent()
 		{
-			var resources = new ComponentResourceManager(typeof(XtraReportModulesList));
+			var resources = new ComponentResourceManager(typeof(XtrReportFoundModules));
 			this.Detail = new DetailBand();
 			this.TopMargin = new TopMarginBand();
 			this.BottomMargin = new BottomMarginBand();
