@@ -227,11 +227,14 @@ namespace FENTATIA.UI.Tasks.ConfigurationUpload
                         this.UpdateActivityViewModel(acViewModel, cmdUpdate.ActivityToUpdate);
                     }
 
-                    // ActivityToUpdate is dereferenced here even when it is null, whereas the
-                    // lookup above checks it for null.
-                    this.btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
-                    this.lblWarningHttp.Visibility = GetWarningVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
-                    this.imgWarningHttp.Visibility = GetWarningVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                    // ActivityToUpdate is dereferenced here only when it is not null, as in the
+                    // lookup above.
+                    if (cmdUpdate.ActivityToUpdate != null)
+                    {
+                        this.btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                        this.lblWarningHttp.Visibility = GetWarningVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                        this.imgWarningHttp.Visibility = GetWarningVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                    }
                 }, DispatcherPriority.SystemIdle);
         }
 
