@@ -142,6 +142,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                 UpdateDiscovered(discovered as DiscoveredModule);
             else if (discovered is DiscoveredSubmaster)
                 UpdateDiscovered(discovered as DiscoveredSubmaster);
+            OnPropertyChanged(String.Empty);
         }
 
         private void UpdateDiscovered(DiscoveredModule module)
@@ -182,6 +183,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
 				if (_discovered is DiscoveredModule)
 					foreach (IModule mod in (_discovered as DiscoveredModule).MatchingModules)
 						MatchingInstallationItems.Add(new InstallationCandidateViewModel(mod));
+				OnPropertyChanged("HasCandidates");
 				UpdateAction();
 			}
 			else if (e.PropertyName == "MatchingSubmasters")
@@ -190,6 +192,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
 				if (_discovered is DiscoveredSubmaster)
 					foreach (IModuleSubMasterBase mod in (_discovered as DiscoveredSubmaster).MatchingSubmasters)
 						MatchingInstallationItems.Add(new InstallationCandidateViewModel(mod));
+				OnPropertyChanged("HasCandidates");
 				UpdateAction();
 			}
 		}
@@ -532,9 +535,8 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         {
             get
             {
-                // Looked up with the display PartNumber, which is hyphenated and, for submasters,
-                // carries the "[n]" suffix.
-                return FactoryModule.GetModuleMaxFwRevision(this.PartNumber);
+                // Looked up with the raw part number of the discovered item.
+                return FactoryModule.GetModuleMaxFwRevision(_discovered.PartNumber);
             }
         }
 
