@@ -71,13 +71,13 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
 
 
         /// <summary>
-        /// Closing is always cancelled, so the caption close button cannot dismiss the window; it
-        /// is closed only through the Dispose command, and the OK button suspends the controller
-        /// instead.
+        /// Closing is cancelled while a controller is attached, so the caption close button cannot
+        /// dismiss the window; it is closed only through the Dispose command, which detaches the
+        /// controller first, and the OK button suspends the controller instead.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = _controller != null;
         }
 
         /// <summary>
@@ -274,9 +274,9 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         /// <param name="dispose">The dispose.</param>
         private void ExecuteCommandDispose(Dispose dispose)
         {
-            // The early return needs all three conditions at once, so a command aimed at another
-            // view still disposes this one while the controller is set.
-            if (!string.IsNullOrEmpty(dispose.TargetViewName) && ViewName != dispose.TargetViewName && _controller == null)
+            // A command aimed at another view, or arriving after the controller was cleared, is
+            // ignored.
+            if ((!string.IsNullOrEmpty(dispose.TargetViewName) && ViewName != dispose.TargetViewName) || _controller == null)
                 return;
 
             _controller.RemoveView(this);
