@@ -174,16 +174,20 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
             if (String.IsNullOrEmpty(dispose.TargetViewName) ||
                 (this.ViewName == dispose.TargetViewName))
             {
-                if (this.Owner != null)
+                this.Dispatcher.InvokeIfRequired(() =>
                 {
-                    // Handlers are detached so the owner does not keep this window alive.
-                    this.Owner.Deactivated -= new EventHandler(owner_Deactivated);
-                    this.Owner.Activated -= new EventHandler(owner_Activated);
-                }
+                    if (this.Owner != null)
+                    {
+                        // Handlers are detached so the owner does not keep this window alive.
+                        this.Owner.Deactivated -= new EventHandler(owner_Deactivated);
+                        this.Owner.Activated -= new EventHandler(owner_Activated);
+                    }
 
-                this._controller.RemoveView(this);
-                this._controller = null;
-                this.Close();
+                    this._controller.RemoveView(this);
+                    this._controller = null;
+                    this.Close();
+                },
+                DispatcherPriority.Normal);
             }
         }
 
