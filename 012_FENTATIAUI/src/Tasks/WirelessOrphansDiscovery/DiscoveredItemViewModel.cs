@@ -172,6 +172,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                     foreach (IModule module in (_discovered as DiscoveredModule).MatchingModules)
                         MatchingInstallationItems.Add(new InstallationCandidateViewModel(module));
                 }
+                OnPropertyChanged(nameof(HasCandidates));
 
                 // THIS SHOULD BE THE ONLY PLACE TO UPDATE THE ROW !!!!!
                 UpdateAction();
@@ -184,6 +185,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                     foreach (IModuleSubMasterBase submaster in (_discovered as DiscoveredSubmaster).MatchingSubmasters)
                         MatchingInstallationItems.Add(new InstallationCandidateViewModel(submaster));
                 }
+                OnPropertyChanged(nameof(HasCandidates));
 
                 // THIS SHOULD BE THE ONLY PLACE TO UPDATE THE ROW !!!!!
                 UpdateAction();
