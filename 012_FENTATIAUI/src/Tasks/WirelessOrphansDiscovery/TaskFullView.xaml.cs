@@ -189,8 +189,8 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
 
         private void ExecuteCommandDispose(Dispose dispose)
         {
-            if (string.IsNullOrEmpty(dispose.TargetViewName) ||
-                ViewName == dispose.TargetViewName ||
+            if ((string.IsNullOrEmpty(dispose.TargetViewName) ||
+                ViewName == dispose.TargetViewName) &&
                 _controller != null)
             {
                 _controller.RemoveView(this);
