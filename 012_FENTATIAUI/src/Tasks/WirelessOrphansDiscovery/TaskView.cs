@@ -160,8 +160,9 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                     UpdateActivityViewModel(acViewModel, cmdUpdate.ActivityToUpdate);
                 }
 
-                // This line dereferences ActivityToUpdate even when it is null.
-                btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                // The close button follows the state of the updated activity's parent task.
+                if (cmdUpdate.ActivityToUpdate != null)
+                    btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
             }
             , DispatcherPriority.SystemIdle);
         }
