@@ -185,10 +185,10 @@ namespace FENTATIA.UI.Windows.ConsumedSignalEditor
                 return;
             }
 
-            // The selected value goes through Convert.ToInt32 and is used as an installation
-            // index, so it must be numeric. The handler stops unless the element there is an
-            // IFunction.
-            if (!(CurrentInstallation[Convert.ToInt32(selectedValue)] is IFunction))
+            // The selected value is parsed and used as an installation index. The handler stops
+            // unless it is numeric and the element there is an IFunction.
+            int index;
+            if (!int.TryParse(selectedValue.ToString(), out index) || !(CurrentInstallation[index] is IFunction))
             {
                 return;
             }
