@@ -80,7 +80,8 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                 _strategy.Setup(action, mainViewModel);
 
                 // Execute runs on this thread, so this method returns before the action finishes.
-                _threadAction = new Thread(ThreadExecuteUserAction);
+                var strategy = _strategy;
+                _threadAction = new Thread(() => strategy.Execute());
                 _threadAction.Start();
             }
             catch
