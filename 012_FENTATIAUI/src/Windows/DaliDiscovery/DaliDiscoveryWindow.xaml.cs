@@ -241,6 +241,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                 // full and the start layout is restored.
                 if (e.HasErrors)
                 {
+                    _userCanClose = true;
                     UpdateFoundLabel(UILabels.Error.Localize());
                     _dispatcherTimer.Stop();
                     SetProgressbarTo(240);
@@ -287,13 +288,14 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                                 case DaliDiscoveryOptionWindow.DaliDiscoveryOptions.FullSetup:
 
                                     // In FullSetup mode, ballast i is mapped to signal i. Every
-                                    // ballast 0..N-1 needs an existing row, so
-                                    // NumberOfConnectedBallast must not exceed the signal count,
-                                    // or SingleOrDefault returns null.
+                                    // ballast 0..N-1 needs an existing row; ballasts beyond the
+                                    // signal count have no row and are not mapped.
                                     ResetDaliMappings();
                                     for (int i = 0; i < daliResponse.NumberOfConnectedBallast; i++)
                                     {
                                         var foundDevice = _vmDaliFoundDevices.SingleOrDefault(d => d.BallastId == i);
+                                        if (foundDevice == null)
+                                            break;
 
                                         foundDevice.IsVisible = true;
                                         foundDevice.SelectedDaliSignal = _vmDaliSignals[i];
@@ -304,14 +306,16 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
                                     // signals. New ids start after the mapped count and take the
                                     // unmapped signals (BallastId -1) in Uid order. Example: 3
                                     // mapped and 5 found gives ballasts 3 and 4 the first two
-                                    // unmapped signals. This needs at least that many unmapped
-                                    // signals.
+                                    // unmapped signals. Ballasts beyond the unmapped signals are
+                                    // not mapped.
                                     var oldDaliFoundDevicesCount = _vmDaliSignals.Where(vm => vm.BallastId != -1).Count();
                                     var daliSingalModelnotConnect = _vmDaliSignals.Where(vm => vm.BallastId == -1).OrderBy(vm => vm.Uid).ToList();
 
                                     for (int i = oldDaliFoundDevicesCount; i < daliResponse.NumberOfConnectedBallast; i++)
                                     {
                                         var foundDevice = _vmDaliFoundDevices.SingleOrDefault(d => d.BallastId == i);
+                                        if (foundDevice == null || i - oldDaliFoundDevicesCount >= daliSingalModelnotConnect.Count)
+                                            break;
 
                                         foundDevice.IsVisible = true;
                                         foundDevice.SelectedDaliSignal = daliSingalModelnotConnect[i - oldDaliFoundDevicesCount];
