@@ -292,9 +292,12 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
 
             SendCommand(command);
 
-            // The result of WaitOne is not checked. After a timeout, execution continues as if the
-            // reply had arrived.
-            SyncWait.WaitOne(WaitCommandDefaultTimeout);
+            // After a timeout the state becomes Error, so the remaining steps of the sequence are skipped.
+            if (!SyncWait.WaitOne(WaitCommandDefaultTimeout))
+            {
+                this.CurrentState = ActionStates.Error;
+                return;
+            }
 
             // The extra sleep runs after the reply to give the controller settling time before the
             // next command.
