@@ -17,7 +17,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         {
             // -- Hacer dark al convertidor para lectura, testeo y swap de direcciones cortas
 
-            if (ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
+            if (CurrentAction != null && ViewModel.DiscoveredDevices.SingleOrDefault(d => d.IsActive) != null)
             {
                 var cmd = CommunicationManagerFactory.GetCommand_DaliExecuteTurnOffBallast(CurrentAction.ModuleSin, CurrentAction.SubnetSinAddress);
                 SendCommandSync(cmd, 200);
