@@ -174,7 +174,8 @@ namespace FENTATIA.UI.Windows.Databases
             {
                 // Leaving the tab writes the selection back with invariant formatting, e.g. 15
                 // becomes "15".
-                Installation.Document.DatabaseLoggingInterval = ((ComboBoxItemInt)sldTime.SelectedItem).ValueInt.ToString(CultureInfo.InvariantCulture);
+                if (sldTime.SelectedItem is ComboBoxItemInt selectedTime)
+                    Installation.Document.DatabaseLoggingInterval = selectedTime.ValueInt.ToString(CultureInfo.InvariantCulture);
             }
         }
 
