@@ -125,9 +125,12 @@ namespace FENTATIA.UI.Windows.Databases
                     {
                         continue;
                     }
+                    // A data line with fewer than six fields is skipped.
+                    if (vstrlines.Length < 6)
+                    {
+                        continue;
+                    }
                     PersonalInfo vPersonalInfo = new PersonalInfo();
-                    // A data line with fewer than six fields makes the indexing throw
-                    // IndexOutOfRangeException, which is rethrown.
                     vPersonalInfo.cfg_reload_count = vstrlines[0];
                     vPersonalInfo.datetime = vstrlines[1];
                     vPersonalInfo.unique_id = vstrlines[2];
