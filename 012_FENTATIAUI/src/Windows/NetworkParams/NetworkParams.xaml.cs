@@ -73,6 +73,7 @@ namespace FENTATIA.UI.Windows.NetworkParams
 
             // Subscribed before the info request goes out, so its reply is not missed.
             Installation.GetInstance().CommunicationManager.CommunicationChanged += CommunicationManager_CommunicationChanged;
+            Closed += (s, a) => Installation.GetInstance().CommunicationManager.CommunicationChanged -= CommunicationManager_CommunicationChanged;
             Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());
         }
 
@@ -167,7 +168,7 @@ namespace FENTATIA.UI.Windows.NetworkParams
             else
             {
                 // With an invalid mask, none of the four address commands is sent. After the
-                // warning, the DHCP setting below is still sent and the re-read still runs.
+                // warning, the inputs are unlocked and nothing else is sent.
                 if (CheckIpAddressAndNetmask(lblTestSubnet.Text))
                 {
 
@@ -196,6 +197,8 @@ namespace FENTATIA.UI.Windows.NetworkParams
                 else
                 {
                     ConfigurationModel.DialogHelper.ShowDialogInfo((string)Keys.Controller.UserMessages.Warnings.WrongSubnetMask, Model.Interfaces.DialogChoices.OK);
+                    paramSources.NetSettingsEnabled = true;
+                    return;
                 }
 
             }
