@@ -133,10 +133,12 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
                 }
             }
 
+            IsWorking = false;
+
             // This carries the Selected flag between the old and new lists by matching
             // Description.
-            foreach (var auxn in NetworkList) {
-                var finded = aux.FirstOrDefault(o => o.Description == auxn.Description);
+            foreach (var auxn in aux) {
+                var finded = NetworkList.FirstOrDefault(o => o.Description == auxn.Description);
                 if (finded != null)
                     auxn.Selected = finded.Selected;
             }
@@ -145,8 +147,6 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
             // instance stays the same.
             NetworkList.Clear();
             NetworkList.AddRange(aux);
-
-            IsWorking = false;
         }
 
         private PanelCommand _PanelCmd;
@@ -331,6 +331,7 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
             // The scan runs on a thread-pool task, so everything set inside it is set off the UI
             // thread. The bound lists are AsyncObservableCollection for that reason.
             Task taskA = new Task(() => {
+                try {
                 // IsWorking is set before the networks are read. Once it is true,
                 // NetworkRowViewModel.Selected ignores changes, so the selection is frozen for the
                 // whole scan.
@@ -352,9 +353,11 @@ namespace FENTATIA.UI.Windows.ProfileEditor.Discovery {
                 // Results are read only after every selected network has been scanned, not as each
                 // controller is found.
                 LoadDiscovryList();
+                } finally {
                 ProgressBarVisibility = Visibility.Hidden;
                 IsWorking = false;
                 UpdateCommandEnable();
+                }
             });
             taskA.Start();
         }
