@@ -99,10 +99,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogComparator001
 
         private void tabOnOffSignals_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Assumes at least one added item. A SelectionChanged event that bubbles up from a
+            // An event with no added items gives null. A SelectionChanged event that bubbles up from a
             // nested selector would also reach this handler and may pass a non-TabItem, which
             // casts to null and matches neither tab.
-            var selectedTab = e.AddedItems[0] as TabItem;
+            var selectedTab = e.AddedItems.Count > 0 ? e.AddedItems[0] as TabItem : null;
             if(selectedTab == this.tabReference1)
             {
                 this.fnSignals.CurrentFunctionItem = this.References;
