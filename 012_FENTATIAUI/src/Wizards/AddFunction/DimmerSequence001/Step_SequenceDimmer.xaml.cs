@@ -44,6 +44,11 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
         /// </summary>
         private int tmpRowHandle = 0;
 
+        /// <summary>
+        /// The row handle pressed when dragging was armed
+        /// </summary>
+        private int pressedRowHandle = 0;
+
         #region ctor
         /// <summary>
         /// Initializes a new instance of the <see cref="Step_SequenceDimmer"/> class.
@@ -335,7 +340,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
 
             if (dragStarted && tmpRowHandle != oldRowHandle)
             {
-                DataObject dataObject = CreateDataObject(rowHandle);
+                DataObject dataObject = CreateDataObject(pressedRowHandle);
                 FrameworkElement targetItem = dtgSignalsView.View.GetRowElementByMouseEventArgs(e);
                 // Reads the dispatcher's private processing-disabled counter by reflection.
                 // DoDragDrop runs a nested message loop, which the dispatcher does not allow while
@@ -365,9 +370,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
 
         private void View_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            // The row handle is not used; a press anywhere on the grid arms dragging.
+            // The pressed row is the one dragged; a press anywhere on the grid arms dragging.
             int rowHandle = dtgSignalsView.View.GetRowHandleByMouseEventArgs(e);
 
+            pressedRowHandle = rowHandle;
             dragStarted = true;
         }
         #endregion
