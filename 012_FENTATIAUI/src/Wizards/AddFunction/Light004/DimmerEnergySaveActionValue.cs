@@ -26,10 +26,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         private IParameterRangeValued<int> _currentParameter;
         /// <summary>
         /// Set just before this object writes the parameter, so the CurrentValue notification
-        /// echoing that write is skipped once. It starts true, so the first CurrentValue
-        /// notification after construction is skipped too.
+        /// echoing that write is skipped once. It starts false, so the first CurrentValue
+        /// notification after construction is applied.
         /// </summary>
-        private bool _updateValueParameterByComboOrSpin = true;
+        private bool _updateValueParameterByComboOrSpin = false;
         /// <summary>
         /// True while UpdateComboAndSpin applies a parameter value, so the combo and spin setters
         /// don't write it straight back.
