@@ -32,6 +32,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         #region Private properties
         private FnViewModel WizardViewModel { get { return (FnViewModel)this.IWizardViewModel; } }
         private FunctionItemSignalWithFourDoubleRange FISignalWithFourDoubleRange { get; set; }
+        private bool showsTwoRanges;
         #endregion
 
         #region Overridden methods
@@ -42,8 +43,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
             // When a light sensor signal is connected, the page shows two thresholds, RangeOne and
             // RangeTwo. Without one, only RangeTree is shown, and it reuses the first spin and
-            // labels. OnBeforeHide repeats this test to decide where the values go back.
-            if (WizardViewModel.CurrentFunction.Luxmeter.ConsumedSignalsCount() > 0)
+            // labels. OnBeforeHide uses the result of this test to decide where the values go back.
+            showsTwoRanges = WizardViewModel.CurrentFunction.Luxmeter.ConsumedSignalsCount() > 0;
+            if (showsTwoRanges)
             {
                 spnRangeOne.Visibility = lblRangeOne.Visibility = lblRangeOneValue.Visibility = Visibility.Visible;
                 spnRangeTwo.Visibility = lblRangeTwo.Visibility = lblRangeTwoValue.Visibility = Visibility.Visible;
@@ -92,7 +94,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             this.uwpSignals.CurrentFunctionItem = null;
             this.DataContext = null;
 
-            if (WizardViewModel.CurrentFunction.Luxmeter.ConsumedSignalsCount() > 0)
+            if (showsTwoRanges)
             {
                 // The spin edits are not data bound, so their values are copied back to the ranges
                 // only here.
