@@ -157,7 +157,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         /// skipped once and not mapped back. A LiveSignalInfo sender clears it first, so live
         /// updates are always applied.
         /// </summary>
-        private Boolean _updateValueParameterByComboOrSpin =true;
+        private Boolean _updateValueParameterByComboOrSpin =false;
     private void _currentParameter_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
       if (sender is LiveSignalInfo)
