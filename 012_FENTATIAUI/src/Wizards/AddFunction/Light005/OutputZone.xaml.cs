@@ -113,7 +113,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
     /// </summary>
     private void tabOnOffSignals_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      TabItem selected = e.AddedItems[0] as TabItem;
+      TabItem selected = e.AddedItems.Count > 0 ? e.AddedItems[0] as TabItem : null;
       if (selected == tabZone1)
       {
         this.fnSignals.CurrentFunctionItem = this.FIZone1;
