@@ -63,8 +63,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.SystemFunction001
 
             // Valore standard dei controlli
             FunctionItemSystemFunctionOptions.ModbusTimeoutInfo defaultVal = FiSystemFunctionOptions.ModbusTimeoutList.Find(i => i.Timeout == 40);
-            FiSystemFunctionOptions.SelComboTimeoutMaster = defaultVal;
-            FiSystemFunctionOptions.SelComboTimeoutSlave = defaultVal;
+            FunctionItemSystemFunctionOptions.ModbusTimeoutInfo masterVal = defaultVal;
+            FunctionItemSystemFunctionOptions.ModbusTimeoutInfo slaveVal = defaultVal;
 
             // Se ho già un valore che non è predefinito nella lista
             if (this.WizardViewModel.CurrentFunction.ModbusMasterTimeout != null)
@@ -76,7 +76,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.SystemFunction001
                 FunctionItemSystemFunctionOptions.ModbusTimeoutInfo selectedTimeoutMaster = FiSystemFunctionOptions.ModbusTimeoutList.Find(i => i.Timeout == cercaVal);
                 if (selectedTimeoutMaster != null)
                 {
-                    FiSystemFunctionOptions.SelComboTimeoutMaster = selectedTimeoutMaster;
+                    masterVal = selectedTimeoutMaster;
                 }
             }
 
@@ -89,9 +89,12 @@ namespace FENTATIA.UI.Wizards.AddFunction.SystemFunction001
                 FunctionItemSystemFunctionOptions.ModbusTimeoutInfo selectedTimeoutSlave = FiSystemFunctionOptions.ModbusTimeoutList.Find(i => i.Timeout == cercaVal);
                 if (selectedTimeoutSlave != null)
                 {
-                    FiSystemFunctionOptions.SelComboTimeoutSlave = selectedTimeoutSlave;
+                    slaveVal = selectedTimeoutSlave;
                 }
             }
+
+            FiSystemFunctionOptions.SelComboTimeoutMaster = masterVal;
+            FiSystemFunctionOptions.SelComboTimeoutSlave = slaveVal;
         }
 
         /// <summary>
