@@ -143,9 +143,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             this.FITemperatureRegulationCoolingOption.EnergySaveTemperatureSetpoint.MaxValue = FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMax.CurrentValue;
 
             // The energy-save minimum is capped at the chosen maximum. The maximum's lower bound
-            // then takes that same cap, so both ends meet at the chosen maximum value.
+            // takes the chosen minimum value.
             this.FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMin.MaxValue = FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMax.CurrentValue;
-            this.FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMax.MinValue = FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMin.MaxValue;
+            this.FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMax.MinValue = FITemperatureRegulationCoolingOption.EnergySaveTemperatureRangeMin.CurrentValue;
         }
 
         #endregion
