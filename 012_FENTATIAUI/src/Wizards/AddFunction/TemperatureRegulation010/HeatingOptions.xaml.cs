@@ -162,9 +162,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
             this.FITemperatureRegulationHeatingOption.EnergySaveTemperatureSetpoint.MaxValue = FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMax.CurrentValue;
 
             // The energy-save minimum's upper bound becomes the chosen maximum, and the maximum's
-            // lower bound takes that same value.
+            // lower bound becomes the chosen minimum.
             this.FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMin.MaxValue = FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMax.CurrentValue;
-            this.FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMax.MinValue = FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMin.MaxValue;
+            this.FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMax.MinValue = FITemperatureRegulationHeatingOption.EnergySaveTemperatureRangeMin.CurrentValue;
         }
 
         #endregion
