@@ -119,8 +119,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                     // full range. These lines must therefore run after the range values are final;
                     // moving them above the range assignments would bound the setpoint by stale
                     // values.
-                    WizardViewModel.CurrentFunction.CoolingOptions.TemperatureSetpoint.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMin.CurrentValue);
-                    WizardViewModel.CurrentFunction.CoolingOptions.TemperatureSetpoint.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMax.CurrentValue);
+                    WizardViewModel.CurrentFunction.CoolingOptions.TemperatureSetpoint.MinValue = WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMin.CurrentValue;
+                    WizardViewModel.CurrentFunction.CoolingOptions.TemperatureSetpoint.MaxValue = WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMax.CurrentValue;
 
                     WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMin.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value);
                     WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMin.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value);
@@ -128,8 +128,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                     WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMax.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value);
                     WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMax.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value);
 
-                    WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureSetpoint.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMin.CurrentValue);
-                    WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureSetpoint.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.CoolingOptions.TemperatureRangeMax.CurrentValue);
+                    WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureSetpoint.MinValue = WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMin.CurrentValue;
+                    WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureSetpoint.MaxValue = WizardViewModel.CurrentFunction.CoolingOptions.EnergySaveTemperatureRangeMax.CurrentValue;
 
                     // The setpoint is clamped into the chosen range. The upper bound is checked
                     // first and the lower bound second, so if RangeMin is above RangeMax the
@@ -164,8 +164,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                     WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value);
                     WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value);
 
-                    WizardViewModel.CurrentFunction.HeatingOptions.TemperatureSetpoint.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMin.CurrentValue);
-                    WizardViewModel.CurrentFunction.HeatingOptions.TemperatureSetpoint.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.CurrentValue);
+                    WizardViewModel.CurrentFunction.HeatingOptions.TemperatureSetpoint.MinValue = WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMin.CurrentValue;
+                    WizardViewModel.CurrentFunction.HeatingOptions.TemperatureSetpoint.MaxValue = WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.CurrentValue;
 
                     WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMin.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value);
                     WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMin.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value);
@@ -173,8 +173,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                     WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMax.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_Value);
                     WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMax.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_Value);
 
-                    WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureSetpoint.MinValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMin.CurrentValue);
-                    WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureSetpoint.MaxValue = MeasureUnitConversionHelper.ConvertToSelectedTemperatureMeasureUnit(WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.CurrentValue);
+                    WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureSetpoint.MinValue = WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMin.CurrentValue;
+                    WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureSetpoint.MaxValue = WizardViewModel.CurrentFunction.HeatingOptions.EnergySaveTemperatureRangeMax.CurrentValue;
 
                     if (WizardViewModel.CurrentFunction.HeatingOptions.TemperatureSetpoint.CurrentValue > WizardViewModel.CurrentFunction.HeatingOptions.TemperatureRangeMax.CurrentValue)
                     {
@@ -401,7 +401,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
         /// </summary>
         public override void OnBeforeAdvancedHide()
         {
-            FISignal.Reset();
+            FISignal?.Reset();
         }
 
         /// <summary>
