@@ -113,10 +113,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         {
             // Reset runs before the references are dropped, because once they are nulled the items
             // can no longer be reached from this page.
-            FIT1.Reset();
-            FIT2.Reset();
-            FIT3.Reset();
-            FIT4.Reset();
+            FIT1?.Reset();
+            FIT2?.Reset();
+            FIT3?.Reset();
+            FIT4?.Reset();
             FIT1 = null;
             FIT2 = null;
             FIT3 = null;
@@ -136,12 +136,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         /// </summary>
         protected override void OnBeforeHide()
         {
-            // Only the page's references are released here; unlike the advanced hide, the items'
-            // values are left as they were.
-            FIT1 = null;
-            FIT2 = null;
-            FIT3 = null;
-            FIT4 = null;
+            // Only the controls' references are released here, and the items are kept for the next
+            // show; unlike the advanced hide, the items' values are left as they were.
             uwpHeader.DataContext = null;
             fnSignals.CurrentFunctionItem = null;
         }
