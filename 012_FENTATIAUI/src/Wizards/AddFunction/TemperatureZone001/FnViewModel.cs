@@ -58,11 +58,17 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         {
             this.Modality = modality;
             // A new function is created with no parent and placed at the given location.
-            // AvailableActions is not filled in this constructor, so it stays null.
+            // AvailableActions is filled below with one entry per TemperatureActions value.
             this._currentFunction = new FnTemperatureZone001(null);
             this._currentFunction.RawFunction.CurrentLocation = location;
 
             this._currentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
+
+            AvailableActions = new Dictionary<TemperatureActions, string>();
+            foreach (TemperatureActions item in Enum.GetValues(typeof(TemperatureActions)))
+            {
+                AvailableActions.Add(item, item.Localize());
+            }
         }
 
         #endregion
