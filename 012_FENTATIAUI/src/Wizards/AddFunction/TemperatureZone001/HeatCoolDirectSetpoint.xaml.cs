@@ -16,7 +16,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         #region Ctors
 
         /// <summary>
-        /// Parameterless constructor; only this path sets the tab headers through
+        /// Parameterless constructor; sets the tab headers through
         /// LocalizeComponent, and every FiXX stays null, so OnBeforeAdvancedHide would throw on it.
         /// </summary>
         public HeatCoolDirectSetpoint()
@@ -70,12 +70,13 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
         }
 
         /// <summary>
-        /// This path does not call LocalizeComponent, so pages built through it leave their tab
-        /// headers unset.
+        /// This path also calls LocalizeComponent, so pages built through it set their tab
+        /// headers.
         /// </summary>
         public HeatCoolDirectSetpoint(BaseKey header, bool isCollapsable = false)
         {
             InitializeComponent();
+            LocalizeComponent();
 
             UIStepName = header;
             IsCollapsable = isCollapsable;
