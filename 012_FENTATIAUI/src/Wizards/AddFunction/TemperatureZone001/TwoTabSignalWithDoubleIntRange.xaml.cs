@@ -121,10 +121,12 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureZone001
             if (tabSelected == this.tabHeat)
             {
                 this.fnSignals.CurrentFunctionItem = this.FIHeat;
+                this.stcRanges.DataContext = this.FIHeat;
             }
             else if (tabSelected == this.tabCool)
             {
                 this.fnSignals.CurrentFunctionItem = this.FICool;
+                this.stcRanges.DataContext = this.FICool;
             }
         }
 
