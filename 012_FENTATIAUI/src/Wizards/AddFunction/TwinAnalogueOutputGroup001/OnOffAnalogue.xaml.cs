@@ -97,10 +97,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutputGroup001
                     switch (this.FISignal.ConsumedSignals()[0].CurrentWorkmode())
                     {
                         case SignalModalities.In_Real_Analogue_Pulse:
-                            // For a counter the user-defined limits win; the analogue info is read
-                            // without a null check here, unlike the default branch.
-                            maxValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Max_value_by_User ?? maxValue;
-                            minValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo().Min_value_by_User ?? minValue;
+                            // For a counter the user-defined limits win; without analogue info the
+                            // defaults above are kept.
+                            maxValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo()?.Max_value_by_User ?? maxValue;
+                            minValue = this.FISignal.ConsumedSignals()[0].GetConsumedSignalsAnalogueInfo()?.Min_value_by_User ?? minValue;
                             break;
                         
                         default:
