@@ -76,7 +76,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.ModbusOutputBridge001
 
         protected override void OnBeforeHide()
         {
-            FiframeConfigurator.Multiplier = Convert.ToDouble(this.cbBoudrate.SelectedValue);
+            if (this.cbBoudrate.SelectedValue != null)
+                FiframeConfigurator.Multiplier = Convert.ToDouble(this.cbBoudrate.SelectedValue);
             this.uwpHeader.DataContext = null;
             this.uwpSignals.CurrentFunctionItem = null;
             this.cbBoudrate.DataContext = null;
