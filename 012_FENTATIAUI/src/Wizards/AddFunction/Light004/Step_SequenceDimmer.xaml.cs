@@ -60,6 +60,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         // Used by drag and drop event
         private int tmpRowHandle;
 
+        // Row handle under the pointer when the mouse was pressed
+        private int pressedRowHandle;
+
         #endregion
 
         #region Constructor
@@ -359,7 +362,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             // the one used by the last drag.
             if (dragStarted == true && tmpRowHandle != oldRowHandle)
             {
-                DataObject dataObject = CreateDataObject(rowHandle);
+                DataObject dataObject = CreateDataObject(pressedRowHandle);
                 FrameworkElement row = dtgSignalsView.View.GetRowElementByMouseEventArgs(e);
                 // DoDragDrop throws while dispatcher processing is suspended. The private
                 // `_disableProcessingCount` field is read by reflection so the drag is skipped in
@@ -392,6 +395,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             // Only the press is recorded here. The drag itself begins in PreviewMouseMove.
             if (_isDragAndDropDisabled) return;
             int rowHandle = dtgSignalsView.View.GetRowHandleByMouseEventArgs(e);
+            pressedRowHandle = rowHandle;
             this.dragStarted = true;
         }
 
