@@ -85,13 +85,14 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         }
 
         /// <summary>
-        /// New rows made in the grid are written back to the function item before the collection is
-        /// cleared. Rows deleted in the grid are not removed from the item here.
+        /// The grid's rows replace the function item's actions before the collection is cleared,
+        /// so rows added in the grid are kept and rows deleted in the grid are removed.
         /// </summary>
         protected override void OnBeforeHide()
         {
             _isDragAndDropDisabled = true;
             uwpHeader.DataContext = null;
+            FiActions.Actions.Clear();
             foreach (var action in ObservableActions)
             {
                 if (!FiActions.Actions.Contains(action))
@@ -153,7 +154,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         }
 
         /// <summary>
-        /// Turns copy on, the only way the mouse-move handler will begin a drag, and allows
+        /// Turns copy on, which the mouse-move handler needs to begin a drag, and allows
         /// dragging again once the move is done.
         /// </summary>
         private void btnUp_Click(object sender, RoutedEventArgs e)
@@ -331,11 +332,11 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         }
 
         /// <summary>
-        /// Every press turns copy off, so only the Up button makes the next drag possible.
+        /// Every press turns copy on, so the next drag is possible.
         /// </summary>
         void View_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            _allowCopy = false;
+            _allowCopy = true;
             if (_isDragAndDropDisabled)
                 return;
             var rowHandle = dtgSignalsView.View.GetRowHandleByMouseEventArgs(e);
