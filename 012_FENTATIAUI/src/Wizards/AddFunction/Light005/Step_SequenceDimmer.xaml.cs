@@ -27,6 +27,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         private bool _allowCopy;
         int oldRowHandle;
         int tmpRowHandle;
+        int pressedRowHandle;
 
         #endregion
 
@@ -306,7 +307,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
 
             if (dragStarted && tmpRowHandle != oldRowHandle)
             {
-                var data = CreateDataObject(rowHandle);
+                var data = CreateDataObject(pressedRowHandle);
                 var element = dtgSignalsView.View.GetRowElementByMouseEventArgs(e);
                 if (element != null)
                 {
@@ -340,6 +341,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             if (_isDragAndDropDisabled)
                 return;
             var rowHandle = dtgSignalsView.View.GetRowHandleByMouseEventArgs(e);
+            pressedRowHandle = rowHandle;
             dragStarted = true;
         }
 
