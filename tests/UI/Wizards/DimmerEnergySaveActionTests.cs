@@ -40,5 +40,17 @@ namespace FENTATIA.Tests.UI.Wizards
             Assert.Equal(60, picker.SpinCurrentValue);
             picker.ReleaseParameter();
         }
+
+        [Fact]
+        public void TheFirstOutsideChangeOfTheActionSelectsItsChoice()
+        {
+            InstallationTests.StartedInstallation();
+            var action = new OptionRangeValued<int>(null, OptionFamilies.SingleRangeInt) { MinValue = -1, MaxValue = 30002, CurrentValue = 0 };
+            var picker = new DimmerEnergySaveActionValue(action);
+
+            action.CurrentValue = 30002;
+            Assert.Equal((int)EnergySaveTimerDimmerActions.EnergySaveTimerAlwaysOff, picker.ComboCurrentValue);
+            picker.ReleaseParameter();
+        }
     }
 }
