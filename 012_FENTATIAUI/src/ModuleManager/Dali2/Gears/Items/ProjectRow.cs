@@ -29,7 +29,7 @@ public class ProjectRow : BaseViewModel
         _vm = vm;
         Signal = iSig;
         Id = iSig.UId;
-        Sa = Index = index; Sa = -1; Name = Signal.Name;
+        Sa = Index = index; Sa = -1; _name = string.IsNullOrEmpty(Signal.Name) ? Signal.DefName : Signal.Name;
         // Undo is disabled on the signal because row edits are tracked by the fields' own Undo.
         Signal.DisableUndo = true;
 
