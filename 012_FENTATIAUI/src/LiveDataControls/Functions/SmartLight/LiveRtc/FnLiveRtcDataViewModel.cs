@@ -158,7 +158,7 @@ namespace FENTATIA.UI.LiveDataControls.Functions.SmartLight.LiveRtc
 
     protected override void OnInstallationChanged(Model.Installation.Events.InstallationChanged installationChanged)
     {
-      if (installationChanged.FunctionsId.Contains(this._modelFx.RawFunction.UId))
+      if (this._modelFx != null && installationChanged.FunctionsId.Contains(this._modelFx.RawFunction.UId))
       {
       }
     }
