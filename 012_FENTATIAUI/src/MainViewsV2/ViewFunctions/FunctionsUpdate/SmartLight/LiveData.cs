@@ -375,9 +375,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
                 {
                     string keyCorrelated = DictionaryKeyBuilder.GetKey(correlatedSignal, false);
 
-                    // The dictionary indexer throws KeyNotFoundException if the signal has no
-                    // cached row; the null check only covers a row of another type.
-                    SubRowFunctionStateViewModel rowCorrelatedSignals = rowCache[keyCorrelated] as SubRowFunctionStateViewModel;
+                    // A signal with no cached row, or a row of another type, is skipped.
+                    SubRowFunctionStateViewModel rowCorrelatedSignals = rowCache.ContainsKey(keyCorrelated) ? rowCache[keyCorrelated] as SubRowFunctionStateViewModel : null;
                     if (rowCorrelatedSignals != null)
                     {
                         rowCorrelatedSignals.LiveValueTooltip = rowCorrelatedSignals.LiveValue = row.PrincipalFunctionState;
@@ -390,9 +389,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
                 {
                     string keyProvidedSignals = DictionaryKeyBuilder.GetKey(providedSignal, false);
 
-                    // As with the correlated signal, a missing key throws here instead of being
-                    // skipped.
-                    SubRowFunctionStateViewModel rowProvidedSignals = rowCache[keyProvidedSignals] as SubRowFunctionStateViewModel;
+                    // As with the correlated signal, a missing key is skipped.
+                    SubRowFunctionStateViewModel rowProvidedSignals = rowCache.ContainsKey(keyProvidedSignals) ? rowCache[keyProvidedSignals] as SubRowFunctionStateViewModel : null;
                     if (rowProvidedSignals != null)
                     {
                         // A work mode not listed in the switch writes an empty string to the row.
