@@ -261,9 +261,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Program
             if (globalPositionSignal != null)
             {
                 string stringKey = DictionaryKeyBuilder.GetKey(globalPositionSignal);
-                // The indexer throws KeyNotFoundException if the internal signal has no cached
-                // state row.
-                var conS = rowCache[stringKey] as SubRowFunctionStateViewModel;
+                // No state row is updated if the internal signal has no cached state row.
+                var conS = rowCache.ContainsKey(stringKey) ? rowCache[stringKey] as SubRowFunctionStateViewModel : null;
                 if (conS != null)
                 {
                     conS.LiveValueTooltip = conS.LiveValue = programRow.PrincipalFunctionState;
