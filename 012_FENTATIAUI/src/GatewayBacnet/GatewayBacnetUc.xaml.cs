@@ -58,9 +58,8 @@ public partial class GatewayBacnetUc : UserControl, IGatewayBacnet
         TreeListNodeIterator iterator = new TreeListNodeIterator(this.TreeListViewModbus.Nodes, true);
         while (iterator.MoveNext())
         {
-            // A hard cast: a node whose content is not a GatewayBacnetRowViewModel throws here
-            // rather than being skipped.
-            GatewayBacnetRowViewModel bvc = (GatewayBacnetRowViewModel)iterator.Current.Content;
+            // A node whose content is not a GatewayBacnetRowViewModel is skipped.
+            GatewayBacnetRowViewModel bvc = iterator.Current.Content as GatewayBacnetRowViewModel;
 
             if (bvc != null)
             {
