@@ -198,8 +198,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
 
         /// <summary>
         /// Rebuilds RepeatList and TimeSendAnalogList from the selected TimeSleep index. Each step
-        /// is a multiple of that sleep time, so a sleep of 15 s gives repeat choices 15, 30, 45 …
-        /// 105 s.
+        /// is a multiple of that sleep time, so a sleep of 20 s gives repeat choices 20, 40, 60 …
+        /// 140 s.
         /// </summary>
         protected override void OnUpdateVisibility()
         {
@@ -287,22 +287,22 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                 case 3:
                 {
                     _tempRepeatList.Add(0, $"disable");
-                    _tempRepeatList.Add(1, $"15 {timeSleepSymbol}");
-                    _tempRepeatList.Add(2, $"30 {timeSleepSymbol}");
-                    _tempRepeatList.Add(3, $"45 {timeSleepSymbol}");
-                    _tempRepeatList.Add(4, $"60 {timeSleepSymbol}");
-                    _tempRepeatList.Add(5, $"75 {timeSleepSymbol}");
-                    _tempRepeatList.Add(6, $"90 {timeSleepSymbol}");
-                    _tempRepeatList.Add(7, $"105 {timeSleepSymbol}");
+                    _tempRepeatList.Add(1, $"20 {timeSleepSymbol}");
+                    _tempRepeatList.Add(2, $"40 {timeSleepSymbol}");
+                    _tempRepeatList.Add(3, $"60 {timeSleepSymbol}");
+                    _tempRepeatList.Add(4, $"80 {timeSleepSymbol}");
+                    _tempRepeatList.Add(5, $"100 {timeSleepSymbol}");
+                    _tempRepeatList.Add(6, $"120 {timeSleepSymbol}");
+                    _tempRepeatList.Add(7, $"140 {timeSleepSymbol}");
 
-                    _tempTimeSendAnalogList.Add(0, $"15 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(1, $"15 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(2, $"30 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(3, $"45 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(4, $"60 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(5, $"75 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(6, $"90 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(7, $"105 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(0, $"20 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(1, $"20 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(2, $"40 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(3, $"60 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(4, $"80 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(5, $"100 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(6, $"120 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(7, $"140 {timeSleepSymbol}");
                 }
                 break;
                 // Index 4 is a 30 s sleep, so every step is 30 s.
@@ -330,43 +330,43 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                 case 5:
                 {
                     _tempRepeatList.Add(0, $"disable");
-                    _tempRepeatList.Add(1, $"25 {timeSleepSymbol}");
-                    _tempRepeatList.Add(2, $"50 {timeSleepSymbol}");
-                    _tempRepeatList.Add(3, $"75 {timeSleepSymbol}");
-                    _tempRepeatList.Add(4, $"100 {timeSleepSymbol}");
-                    _tempRepeatList.Add(5, $"125 {timeSleepSymbol}");
-                    _tempRepeatList.Add(6, $"150 {timeSleepSymbol}");
-                    _tempRepeatList.Add(7, $"175 {timeSleepSymbol}");
+                    _tempRepeatList.Add(1, $"40 {timeSleepSymbol}");
+                    _tempRepeatList.Add(2, $"80 {timeSleepSymbol}");
+                    _tempRepeatList.Add(3, $"120 {timeSleepSymbol}");
+                    _tempRepeatList.Add(4, $"160 {timeSleepSymbol}");
+                    _tempRepeatList.Add(5, $"200 {timeSleepSymbol}");
+                    _tempRepeatList.Add(6, $"240 {timeSleepSymbol}");
+                    _tempRepeatList.Add(7, $"280 {timeSleepSymbol}");
 
-                    _tempTimeSendAnalogList.Add(0, $"25 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(1, $"25 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(2, $"50 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(3, $"75 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(4, $"100 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(5, $"125 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(6, $"150 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(7, $"175 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(0, $"40 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(1, $"40 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(2, $"80 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(3, $"120 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(4, $"160 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(5, $"200 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(6, $"240 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(7, $"280 {timeSleepSymbol}");
                 }
                 break;
                 case 6:
                 {
                     _tempRepeatList.Add(0, $"disable");
-                    _tempRepeatList.Add(1, $"30 {timeSleepSymbol}");
-                    _tempRepeatList.Add(2, $"60 {timeSleepSymbol}");
-                    _tempRepeatList.Add(3, $"90 {timeSleepSymbol}");
-                    _tempRepeatList.Add(4, $"120 {timeSleepSymbol}");
-                    _tempRepeatList.Add(5, $"150 {timeSleepSymbol}");
-                    _tempRepeatList.Add(6, $"180 {timeSleepSymbol}");
-                    _tempRepeatList.Add(7, $"210 {timeSleepSymbol}");
+                    _tempRepeatList.Add(1, $"50 {timeSleepSymbol}");
+                    _tempRepeatList.Add(2, $"100 {timeSleepSymbol}");
+                    _tempRepeatList.Add(3, $"150 {timeSleepSymbol}");
+                    _tempRepeatList.Add(4, $"200 {timeSleepSymbol}");
+                    _tempRepeatList.Add(5, $"250 {timeSleepSymbol}");
+                    _tempRepeatList.Add(6, $"300 {timeSleepSymbol}");
+                    _tempRepeatList.Add(7, $"350 {timeSleepSymbol}");
 
-                    _tempTimeSendAnalogList.Add(0, $"30 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(1, $"30 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(2, $"60 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(3, $"90 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(4, $"120 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(5, $"150 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(6, $"180 {timeSleepSymbol}");
-                    _tempTimeSendAnalogList.Add(7, $"210 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(0, $"50 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(1, $"50 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(2, $"100 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(3, $"150 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(4, $"200 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(5, $"250 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(6, $"300 {timeSleepSymbol}");
+                    _tempTimeSendAnalogList.Add(7, $"350 {timeSleepSymbol}");
                 }
                 break;
             }
