@@ -479,41 +479,41 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
                     break;
                 case 5:
                     ss.Add(0, "disable");
-                    ss.Add(1, "25 " + sec);
-                    ss.Add(2, "50 " + sec);
-                    ss.Add(3, "75 " + sec);
-                    ss.Add(4, "100 " + sec);
-                    ss.Add(5, "125 " + sec);
-                    ss.Add(6, "150 " + sec);
-                    ss.Add(7, "175 " + sec);
+                    ss.Add(1, "40 " + sec);
+                    ss.Add(2, "80 " + sec);
+                    ss.Add(3, "120 " + sec);
+                    ss.Add(4, "160 " + sec);
+                    ss.Add(5, "200 " + sec);
+                    ss.Add(6, "240 " + sec);
+                    ss.Add(7, "280 " + sec);
 
-                    ts.Add(0, "25 " + sec);
-                    ts.Add(1, "25 " + sec);
-                    ts.Add(2, "50 " + sec);
-                    ts.Add(3, "75 " + sec);
-                    ts.Add(4, "100 " + sec);
-                    ts.Add(5, "125 " + sec);
-                    ts.Add(6, "150 " + sec);
-                    ts.Add(7, "175 " + sec);
+                    ts.Add(0, "40 " + sec);
+                    ts.Add(1, "40 " + sec);
+                    ts.Add(2, "80 " + sec);
+                    ts.Add(3, "120 " + sec);
+                    ts.Add(4, "160 " + sec);
+                    ts.Add(5, "200 " + sec);
+                    ts.Add(6, "240 " + sec);
+                    ts.Add(7, "280 " + sec);
                     break;
                 case 6:
                     ss.Add(0, "disable");
-                    ss.Add(1, "30 " + sec);
-                    ss.Add(2, "60 " + sec);
-                    ss.Add(3, "90 " + sec);
-                    ss.Add(4, "120 " + sec);
-                    ss.Add(5, "150 " + sec);
-                    ss.Add(6, "180 " + sec);
-                    ss.Add(7, "210 " + sec);
+                    ss.Add(1, "50 " + sec);
+                    ss.Add(2, "100 " + sec);
+                    ss.Add(3, "150 " + sec);
+                    ss.Add(4, "200 " + sec);
+                    ss.Add(5, "250 " + sec);
+                    ss.Add(6, "300 " + sec);
+                    ss.Add(7, "350 " + sec);
 
-                    ts.Add(0, "30 " + sec);
-                    ts.Add(1, "30 " + sec);
-                    ts.Add(2, "60 " + sec);
-                    ts.Add(3, "90 " + sec);
-                    ts.Add(4, "120 " + sec);
-                    ts.Add(5, "150 " + sec);
-                    ts.Add(6, "180 " + sec);
-                    ts.Add(7, "210 " + sec);
+                    ts.Add(0, "50 " + sec);
+                    ts.Add(1, "50 " + sec);
+                    ts.Add(2, "100 " + sec);
+                    ts.Add(3, "150 " + sec);
+                    ts.Add(4, "200 " + sec);
+                    ts.Add(5, "250 " + sec);
+                    ts.Add(6, "300 " + sec);
+                    ts.Add(7, "350 " + sec);
                     break;
             }
 
