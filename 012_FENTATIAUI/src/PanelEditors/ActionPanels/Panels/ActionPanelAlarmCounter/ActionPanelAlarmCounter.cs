@@ -189,10 +189,8 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelAlarmCounter
             if (row != null)
             {
                 row.UpdateSet(dyn.CountUnit, dyn.Resolution, dyn.LimitCountMin, dyn.LimitCountMax);
-                // TextWithEu is read back and extended, so each refresh appends the unit again.
-                // The row is built with TextWithEu unset, and GetTextWithEu returns null or empty
-                // text unchanged.
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.CountUnit);
+                // The row's Text is the base text, so the unit is added once per refresh.
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.CountUnit);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 5);
@@ -201,21 +199,21 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelAlarmCounter
                 // Event rows take a span instead of an absolute level: 1 up to max minus min. With
                 // limits 10 to 110, for example, the range is 1 to 100.
                 row.UpdateSet(dyn.CountUnit, dyn.Resolution, 1, dyn.LimitCountMax - dyn.LimitCountMin);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.CountUnit);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.CountUnit);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 6);
             if (row != null)
             {
                 row.UpdateSet(dyn.CountUnit, dyn.Resolution, dyn.LimitCountMin, dyn.LimitCountMax);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.CountUnit);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.CountUnit);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 7);
             if (row != null)
             {
                 row.UpdateSet(dyn.CountUnit, dyn.Resolution, 1, dyn.LimitCountMax - dyn.LimitCountMin);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.CountUnit);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.CountUnit);
             }
 
             // Time
@@ -223,28 +221,28 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelAlarmCounter
             if (row != null)
             {
                 row.UpdateSet(dyn.TimeLabel, dyn.TimeResolution, dyn.LimitTimeMin, dyn.LimitTimeMax);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.TimeLabel);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.TimeLabel);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 9);
             if (row != null)
             {
                 row.UpdateSet(dyn.TimeLabel, dyn.TimeResolution, 1, dyn.LimitTimeMax - dyn.LimitTimeMin);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.TimeLabel);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.TimeLabel);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 10);
             if (row != null)
             {
                 row.UpdateSet(dyn.TimeLabel, dyn.TimeResolution, dyn.LimitTimeMin, dyn.LimitTimeMax);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.TimeLabel);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.TimeLabel);
             }
 
             row = ActionList.FirstOrDefault(o => o.Key == 11);
             if (row != null)
             {
                 row.UpdateSet(dyn.TimeLabel, dyn.TimeResolution, 1, dyn.LimitTimeMax - dyn.LimitTimeMin);
-                row.TextWithEu = GetTextWithEu(row.TextWithEu, dyn.TimeLabel);
+                row.TextWithEu = GetTextWithEu(row.Text, dyn.TimeLabel);
             }
 
             // UpdateContent returns at once while DisableUpdate is true, so the flag must be
