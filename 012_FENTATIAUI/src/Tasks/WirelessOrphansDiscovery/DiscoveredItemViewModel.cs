@@ -125,11 +125,13 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
             if (discovered is Model.Tasks.WirelessOrphansDiscovery.DiscoveredModule)
             {
                 UpdateDiscovered(discovered as Model.Tasks.WirelessOrphansDiscovery.DiscoveredModule);
+                OnPropertyChanged(string.Empty);
                 return;
             }
             if (discovered is Model.Tasks.WirelessOrphansDiscovery.DiscoveredSubmaster)
             {
                 UpdateDiscovered(discovered as Model.Tasks.WirelessOrphansDiscovery.DiscoveredSubmaster);
+                OnPropertyChanged(string.Empty);
             }
         }
 
