@@ -68,12 +68,12 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
         }
 
         /// <summary>
-        /// Closing is always cancelled, so the window is only hidden and keeps its state between
-        /// scans; visibility commands control it.
+        /// Closing is cancelled while a controller is attached, so the window is only hidden and
+        /// keeps its state between scans; the Dispose command detaches the controller first.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = _controller != null;
         }
 
         private void ftfvm_PropertyChanged(object sender, PropertyChangedEventArgs e)
