@@ -179,7 +179,8 @@ namespace FENTATIA.UI.Tasks.Default
 
                 // Each update recomputes the close button from the parent task state, not from
                 // this activity's state.
-                btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState); ;
+                if (cmdUpdate.ActivityToUpdate != null)
+                    btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState); ;
 
             }, DispatcherPriority.SystemIdle);
         }
