@@ -190,7 +190,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationSwitch
 
 				// The Close button follows the state of the parent task, not of the single
 				// activity.
-				btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+				if (cmdUpdate.ActivityToUpdate != null)
+					btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
 			}, DispatcherPriority.SystemIdle);
 		}
 
