@@ -203,7 +203,8 @@ namespace FENTATIA.UI.Tasks.ConfigurationLoad
 
                     // Runs even when no view model matched, so the Close button still follows the
                     // parent task state.
-                    btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                    if (cmdUpdate.ActivityToUpdate != null)
+                        btnClose.Visibility = GetButtonCloseVisibility(cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
                 }, DispatcherPriority.SystemIdle);
         }
 
