@@ -211,10 +211,12 @@ namespace FENTATIA.UI.Tasks.ImportSccConfiguration
                     UpdateActivityViewModel(acViewModel, cmdUpdate.ActivityToUpdate);
                 }
 
-                // ActivityToUpdate is dereferenced here without a null check, so an Update must
-                // always carry an activity.
-                var currentState = cmdUpdate.ActivityToUpdate.ParentTask.CurrentState;
-                this.btnClose.Visibility = this.GetButtonCloseVisibility(currentState);
+                // The close button follows the state of the updated activity's parent task.
+                if (cmdUpdate.ActivityToUpdate != null)
+                {
+                    var currentState = cmdUpdate.ActivityToUpdate.ParentTask.CurrentState;
+                    this.btnClose.Visibility = this.GetButtonCloseVisibility(currentState);
+                }
 
             }, System.Windows.Threading.DispatcherPriority.SystemIdle);
         }
