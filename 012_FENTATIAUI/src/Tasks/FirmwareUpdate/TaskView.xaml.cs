@@ -188,10 +188,12 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                     this.UpdateActivityViewModel(acViewModel, cmdUpdate.ActivityToUpdate);
                 }
 
-                // ActivityToUpdate is read even when it is null, so an Update command must always
-                // carry an activity.
-                this.btnClose.Visibility = this.GetButtonCloseVisibility
-                    (cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                // The close button follows the state of the updated activity's parent task.
+                if (cmdUpdate.ActivityToUpdate != null)
+                {
+                    this.btnClose.Visibility = this.GetButtonCloseVisibility
+                        (cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
+                }
             }), DispatcherPriority.SystemIdle);
         }
 
