@@ -133,17 +133,21 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
         {
             if (String.IsNullOrEmpty(dispose.TargetViewName) || ViewName == dispose.TargetViewName)
             {
-                if (Owner != null)
+                Dispatcher.InvokeIfRequired(() =>
                 {
-                    Owner.Deactivated -= owner_Deactivated;
-                    Owner.Activated -= owner_Activated;
-                }
+                    if (Owner != null)
+                    {
+                        Owner.Deactivated -= owner_Deactivated;
+                        Owner.Activated -= owner_Activated;
+                    }
 
-                _controller.RemoveView(this);
-                // Clearing the controller before Close lets OnClosing allow the close instead of
-                // minimizing.
-                _controller = null;
-                Close();
+                    _controller.RemoveView(this);
+                    // Clearing the controller before Close lets OnClosing allow the close instead of
+                    // minimizing.
+                    _controller = null;
+                    Close();
+                }
+                , DispatcherPriority.Normal);
             }
         }
 
