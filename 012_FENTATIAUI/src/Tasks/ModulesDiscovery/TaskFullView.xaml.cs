@@ -281,7 +281,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
 
             _controller.RemoveView(this);
             _controller = null;
-            this.Close();
+            Dispatcher.InvokeIfRequired(() => this.Close());
         }
 
         private void ExecuteCommandUpdate(Update cmdUpdate)
