@@ -195,7 +195,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
             {
                 _controller.RemoveView(this);
                 _controller = null;
-                Close();
+                Dispatcher.InvokeIfRequired(() => Close());
             }
         }
 
