@@ -288,7 +288,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
         {
             // Only progress from the "UserMatching" activity drives the bar; updates from other
             // activities are ignored.
-            if (cmdUpdate.ActivityToUpdate.Name == "UserMatching")
+            if (cmdUpdate.ActivityToUpdate != null && cmdUpdate.ActivityToUpdate.Name == "UserMatching")
             {
                 this.progressBar.Dispatcher.InvokeIfRequired(() =>
                 {
