@@ -138,6 +138,7 @@ namespace FENTATIA.UI.Windows.About
                 // Subscribing before SendCommand means a reply raised during or right after the
                 // send still reaches the handler.
                 Installation.CommunicationManager.CommunicationChanged += CommunicationManager_CommunicationChanged;
+                Closed += (s, a) => Installation.CommunicationManager.CommunicationChanged -= CommunicationManager_CommunicationChanged;
                 Communication.SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());
 
                 // Height 700 leaves room for the controller details panel, while the disconnected
