@@ -268,14 +268,15 @@ namespace FENTATIA.UI.MainView.LogMonitor
                 case "ClipBoard":
                     {
                         // Builds text only from rows whose level is currently toggled on, one line
-                        // each as time, group and message separated by spaces. Fatal rows match no
-                        // case and are never copied.
+                        // each as time, group and message separated by spaces. Fatal rows go with
+                        // the Error toggle.
                         var bossText = string.Empty;
                         foreach (var row in LogList)
                         {
                             switch (row.Level.Name)
                             {
                                 case "Error":
+                                case "Fatal":
                                     if (ToggleError)
                                         bossText += row.LogTime + " " + row.LogGroup + " " + row.LogMessage + Environment.NewLine;
                                     break;
