@@ -309,10 +309,11 @@ public class PrivacyAndSecurityViewModel : BaseViewModel, IPrivacyAndSecurityVie
                 break;
 
             case "Save":
-                // Saves each row in turn; this does not delete stored passwords whose rows were
-                // removed in the grid. An empty grid instead resets all stored passwords.
+                // Clears the stored passwords and saves each row in turn, so rows removed in the
+                // grid are removed from storage. An empty grid resets all stored passwords.
                 if (DataSource.Any())
                 {
+                    _PasswordManager.ResetPasswords();
                     foreach (var item in DataSource)
                     {
                         _PasswordManager.SavePassword(item.SerialNumber, item.Timestamp, item.Password);
