@@ -158,6 +158,12 @@ public class GatewayModbusPdf
                 reSaveFile = WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo);
             }
         }
+
+        if (fileSavedResult == 0)
+        {
+            WorkSpace.Instance.Dialog.ShowDialogInfo(LocKeys.PdfReport.FileSaveKo.Localize(), DialogChoices.Yes);
+            return;
+        }
         #endregion
 
         #region Save report
@@ -490,11 +496,14 @@ public class GatewayModbusPdf
             if (note == null)
             {
                 note = Model.GatewayModbus.Note.Note.GetNote(obj.NoteReference);
-                _notesModbus.Add(note);
+                if (note != null)
+                {
+                    _notesModbus.Add(note);
+                }
             }
 
-            // When GetNote returns null, the null is still added to _notesModbus; AddNote skips
-            // null entries, and the tenth cell stays empty for this row.
+            // When GetNote returns null, nothing is added to _notesModbus and the tenth cell
+            // stays empty for this row.
             if (note != null)
             {
                 // The cell index moves to the tenth column only here, so rows without a note leave
