@@ -184,15 +184,15 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxMotor
             AutomationAnalog.IconVisible = (flags1 & 0x1000) > 0;
 
             // The digital automation icon has no configuration bit, so it keeps the visibility set
-            // in the constructor and is always shown. Each SetFlags call takes the live on bit
-            // first and the disabled bit second.
-            AutomationDigital.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalDisabled));
-            AutomationLight.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationLightOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationLightDisabled));
-            AutomationWind.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindDisabled));
-            AutomationTemperature.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureDisabled));
-            AutomationRain.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationRainOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationRainDisabled));
+            // in the constructor and is always shown. Each SetFlags call takes the disabled bit
+            // first and the live on bit second.
+            AutomationDigital.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationDigitalOn));
+            AutomationLight.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationLightDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationLightOn));
+            AutomationWind.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindOn));
+            AutomationTemperature.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationTemperatureOn));
+            AutomationRain.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationRainDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationRainOn));
             // The analogue icon is driven by the AutomationWindPower on and disabled flags.
-            AutomationAnalog.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerOn), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerDisabled));
+            AutomationAnalog.SetFlags(flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerDisabled), flags.HasFlag(MotorEnum.FlagEnum.AutomationWindPowerOn));
 
             // The hardware error icon is set after the automation icons but reads the same flag
             // value, so the order of these steps does not change the result.
