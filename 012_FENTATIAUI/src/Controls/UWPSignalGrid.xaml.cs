@@ -72,6 +72,8 @@ namespace FENTATIA.UI.Controls
         public bool isDragBetweenTheTwoWindow;
         private int tmpRowHandle;
         private int oldRowHandle;
+        // Row handle under the pointer when the mouse was pressed
+        private int pressedRowHandle;
         private IWizardPageViewModel _wizPage;
 
         #endregion
@@ -156,7 +158,7 @@ namespace FENTATIA.UI.Controls
             // drag.
             if (dragStarted && tmpRowHandle != oldRowHandle)
             {
-                var data = CreateDataObject(rowHandle);
+                var data = CreateDataObject(pressedRowHandle);
                 var dragSource = dtgSignalsView.View.GetRowElementByMouseEventArgs(e);
                 // Reads a non-public Dispatcher field by reflection; a count above zero means
                 // dispatcher processing is suspended, and DoDragDrop is skipped because starting a
@@ -191,6 +193,7 @@ namespace FENTATIA.UI.Controls
         private void View_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             var rowHandle = dtgSignalsView.View.GetRowHandleByMouseEventArgs(e);
+            pressedRowHandle = rowHandle;
             dragStarted = true;
         }
 
