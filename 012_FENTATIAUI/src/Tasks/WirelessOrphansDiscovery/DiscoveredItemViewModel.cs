@@ -125,11 +125,13 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
             if (discovered is Model.Tasks.WirelessOrphansDiscovery.DiscoveredModule)
             {
                 UpdateDiscovered(discovered as Model.Tasks.WirelessOrphansDiscovery.DiscoveredModule);
+                OnPropertyChanged(string.Empty);
                 return;
             }
             if (discovered is Model.Tasks.WirelessOrphansDiscovery.DiscoveredSubmaster)
             {
                 UpdateDiscovered(discovered as Model.Tasks.WirelessOrphansDiscovery.DiscoveredSubmaster);
+                OnPropertyChanged(string.Empty);
             }
         }
 
@@ -172,6 +174,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                     foreach (IModule module in (_discovered as DiscoveredModule).MatchingModules)
                         MatchingInstallationItems.Add(new InstallationCandidateViewModel(module));
                 }
+                OnPropertyChanged(nameof(HasCandidates));
 
                 // THIS SHOULD BE THE ONLY PLACE TO UPDATE THE ROW !!!!!
                 UpdateAction();
@@ -184,6 +187,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                     foreach (IModuleSubMasterBase submaster in (_discovered as DiscoveredSubmaster).MatchingSubmasters)
                         MatchingInstallationItems.Add(new InstallationCandidateViewModel(submaster));
                 }
+                OnPropertyChanged(nameof(HasCandidates));
 
                 // THIS SHOULD BE THE ONLY PLACE TO UPDATE THE ROW !!!!!
                 UpdateAction();
