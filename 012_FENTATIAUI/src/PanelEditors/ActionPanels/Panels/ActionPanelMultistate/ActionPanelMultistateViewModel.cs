@@ -301,18 +301,7 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelMultistate
                 // in the label list; for digital outputs the command value is used directly.
                 if (PartNumber == "FxDctOutputMultistate")
                 {
-                    row.Val = 0;
-                    var idx = 0;
-                    foreach (var dct in LabelList)
-                    {
-                        if (cmdSetMultistate.Value == dct.Key)
-                        {
-                            row.Val = idx;
-                            break;
-                        }
-
-                        idx++;
-                    }
+                    row.Val = Math.Max(0, LabelList.Keys.ToList().IndexOf(cmdSetMultistate.Value));
                 }
                 else
                 {
