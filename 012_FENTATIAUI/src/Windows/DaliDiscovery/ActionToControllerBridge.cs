@@ -81,7 +81,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
 
                 // Execute runs on this thread, so this method returns before the action finishes.
                 var strategy = _strategy;
-                _threadAction = new Thread(() => strategy.Execute());
+                _threadAction = new Thread(() => ThreadExecuteUserAction(strategy));
                 _threadAction.Start();
             }
             catch
@@ -95,9 +95,9 @@ namespace FENTATIA.UI.Windows.DaliDiscovery
             this.OnStateChanged(e);
         }
 
-        private void ThreadExecuteUserAction()
+        private void ThreadExecuteUserAction(IActionToControllerStrategy strategy)
         {
-            _strategy.Execute();
+            strategy.Execute();
         }
     }
 
