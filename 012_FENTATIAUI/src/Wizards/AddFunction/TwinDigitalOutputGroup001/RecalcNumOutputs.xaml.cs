@@ -139,6 +139,12 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
                         this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = minval;
 
 
+                    // A loaded function has no limits yet (0..0); in edit mode its stored values are kept.
+                    bool rangeChanged = (this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue != maxval
+                        || this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MinValue != minval)
+                        && (this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue != this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MinValue
+                        || this.WizardViewModel.Modality != Modalities.Edit);
+
                     //max-valuess
                     this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue = maxval;
                     // Both recall values share the same limits, so min and max can each move
@@ -150,11 +156,13 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
                     this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.MinValue = minval;
 
                     //set initial values
-                    this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue = minval;
-                    // Right after clamping, the current values are overwritten with the full input
-                    // range, so every pass with linked signals resets the recall range to
-                    // min..max.
-                    this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = maxval;
+                    if (rangeChanged)
+                    {
+                        this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue = minval;
+                        // The current values are set to the full input range only when the input's
+                        // range differs from the previous limits; otherwise the clamped values stay.
+                        this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = maxval;
+                    }
                 }
                 else
                 {
