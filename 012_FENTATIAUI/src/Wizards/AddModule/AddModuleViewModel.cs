@@ -156,10 +156,8 @@ namespace FENTATIA.UI.Wizards.AddModule
 
                 DiagnosticSignals = CollectionViewSource.GetDefaultView(diagList);
                 DiagnosticSignals.MoveCurrentToFirst();
-                // The current item of the diagnostics view is stored in SelectedOutputSignal and
-                // IsOutputApplyToAll is set again, so after setup the output selection holds the
-                // first diagnostic signal, or null when there are none.
-                SelectedOutputSignal = DiagnosticSignals.CurrentItem as UWPSignalGridRowSignalViewModel;
+                // The diagnostics view keeps its own current item; the output selection is left
+                // as set above.
                 IsOutputApplyToAll = true;
 
                 AlreadySetupDone = true;
