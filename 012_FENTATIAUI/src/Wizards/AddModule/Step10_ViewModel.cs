@@ -112,16 +112,15 @@ namespace FENTATIA.UI.Wizards.AddModule
                     result.Add(new ModuleListItem(ModuleGroups.Glass_Temperature_Display));
                 }
 
-                // Unlike the query above, this loop reads SubMaster without a null check, so a
-                // configured network with no submaster throws NullReferenceException here. The
-                // same holds for the later loops and queries over ConfiguredNetworks.
+                // As in the query above, a configured network with no submaster is skipped here.
+                // The same holds for the later loops and queries over ConfiguredNetworks.
                 foreach (var element in Installation.NetRepos.ConfiguredNetworks)
                 {
-                    if (element.SubMaster.PartNumber == "SH2MCG24")
+                    if (element.SubMaster?.PartNumber == "SH2MCG24")
                     {
                         this._availableNetworks |= AvailableNetworkTypes.SmartDup;
                     }
-                    else if (element.SubMaster.PartNumber == "SBP2MCG324")
+                    else if (element.SubMaster?.PartNumber == "SBP2MCG324")
                     {
                         this._availableNetworks |= AvailableNetworkTypes.CarPark;
                         this._availableNetworks |= AvailableNetworkTypes.SmartDup;
@@ -130,7 +129,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 // The CarPark group depends only on this part number being present, not on the
                 // location kind. Its product list is still empty unless the tool type is Evolution
                 // or Expert.
-                if (Installation.NetRepos.ConfiguredNetworks.Where(i => i.SubMaster.PartNumber == "SBP2MCG324").Any())
+                if (Installation.NetRepos.ConfiguredNetworks.Where(i => i.SubMaster?.PartNumber == "SBP2MCG324").Any())
                 {
                     result.Add(new ModuleListItem(ModuleGroups.CarPark));
                 }
@@ -154,11 +153,11 @@ namespace FENTATIA.UI.Wizards.AddModule
 
                 foreach (var element in Installation.NetRepos.ConfiguredNetworks)
                 {
-                    if (element.SubMaster.PartNumber == "SH2WBU230")
+                    if (element.SubMaster?.PartNumber == "SH2WBU230")
                     {
                         this._availableNetworks |= AvailableNetworkTypes.WiDup;
                     }
-                    else if (element.SubMaster.PartNumber == "SH2WBU230N")
+                    else if (element.SubMaster?.PartNumber == "SH2WBU230N")
                     {
                         this._availableNetworks |= AvailableNetworkTypes.WiDupV2;
                     }
