@@ -40,6 +40,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             uwpModuleModbusTcpIpMasterHeader.Visibility = Visibility.Collapsed;
             uwpModuleModbusRTUHeader.Visibility = Visibility.Collapsed;
             uwpModuleSimpleDupHeader.Visibility = Visibility.Collapsed;
+            uwpModuleLoRaHeader.Visibility = Visibility.Collapsed;
 
             // The order of these tests decides the header. A module that passes several tests gets
             // the first match, so a Modbus V module never reaches the NetFamily checks.
