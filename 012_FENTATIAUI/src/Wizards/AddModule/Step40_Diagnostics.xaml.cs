@@ -37,8 +37,8 @@ namespace FENTATIA.UI.Wizards.AddModule
             this.WizardViewModel.IsMultiAddClicked = false;
 
             // All headers share grid row 0, so all but one must be collapsed; the LoRa header is
-            // not in this reset and stays visible once shown.
-            uwpModuleModbusTcpIpMasterHeader.Visibility = uwpModuleModbusRTUHeader.Visibility = uwpModuleHead.Visibility = uwpModuleSimpleDupHeader.Visibility = Visibility.Collapsed;
+            // part of this reset as well.
+            uwpModuleModbusTcpIpMasterHeader.Visibility = uwpModuleModbusRTUHeader.Visibility = uwpModuleHead.Visibility = uwpModuleSimpleDupHeader.Visibility = uwpModuleLoRaHeader.Visibility = Visibility.Collapsed;
 
             if (WizardViewModel.Module.PartNumber.IsVModuleModbus())
             {
