@@ -67,7 +67,7 @@ namespace FENTATIA.UI.Wizards.AddModule
 		    WizardViewModel.IsMultiAddClicked = false;
             // Headers are collapsed first so a header shown on an earlier visit does not stay
             // visible.
-            uwpModuleHead.Visibility = uwpModuleSimpleDupHeader.Visibility =
+            uwpModuleHead.Visibility = uwpModuleSimpleDupHeader.Visibility = uwpModuleLoRaHeader.Visibility =
                 uwpModuleModbusRTUHeader.Visibility = uwpModuleModbusTcpIpMasterHeader.Visibility = uwpModuleHeadWireless.Visibility =
                 Visibility.Collapsed;
 			grdMain.Visibility = Visibility.Visible;
