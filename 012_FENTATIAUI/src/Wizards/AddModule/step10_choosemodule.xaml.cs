@@ -168,10 +168,9 @@ namespace FENTATIA.UI.Wizards.AddModule
                     if (rem < maxinstances)
                         max2 = rem;
 
-                    // MaxValue changes only when the cap is between 1 and 49. When rem is 0 or
-                    // below, or at least 50, the MaxValue set by an earlier selection is kept.
-                    if ((0 < max2) && (max2 < maxinstances))
-                        spinNumberOfItems.MaxValue = max2;
+                    // MaxValue always follows the cap. When rem is 0 or below, no further
+                    // copies can be added.
+                    spinNumberOfItems.MaxValue = Math.Max(max2, 0);
                 }
                 else
                     spinNumberOfItems.MaxValue = maxinstances;
