@@ -355,8 +355,9 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 
             controllerInfoToSave.GenerateNewDate(Year, Month, Day);
             controllerInfoToSave.CurrentTime = CurrentTime;
-            // The whole hours are truncated, so +05:30 gives 5 and -03:30 gives -3.
-            controllerInfoToSave.DSTOffset = (int)CurrentTimeZoneInfo.BaseUtcOffset.TotalHours;
+            // The daylight saving shift of the selected zone at CurrentTime in whole hours: 1 in
+            // summer where the clock goes forward one hour, 0 in winter or in a zone without DST.
+            controllerInfoToSave.DSTOffset = (int)(SelectedFuse.GetUtcOffset(CurrentTime) - SelectedFuse.BaseUtcOffset).TotalHours;
             controllerInfoToSave.Hours = Hours;
             controllerInfoToSave.Minutes = Minutes;
             controllerInfoToSave.Seconds = Seconds;
