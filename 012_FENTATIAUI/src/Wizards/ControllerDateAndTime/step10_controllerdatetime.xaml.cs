@@ -30,8 +30,8 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 		private readonly DispatcherTimer timer = new DispatcherTimer();
 
 		/// <summary>
-		/// Whole hours of the PC's UTC offset, read once at construction; a half-hour zone such as
-		/// +05:30 keeps only 5, and a later daylight-saving change is not picked up.
+		/// Minutes of the PC's UTC offset, read once at construction; a later daylight-saving
+		/// change is not picked up.
 		/// </summary>
 		private readonly int TimeOffset;
 		private readonly DateTimeInfoUI dateTimeControllerInfo;
@@ -72,7 +72,7 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 			this.ckBoxUpdateControllerDataInternet.IsChecked = false;
 
 			var cur = item.GetUtcOffset(DateTime.Now);
-			this.TimeOffset = cur.Hours;
+			this.TimeOffset = (int)cur.TotalMinutes;
 
 			IPageViewModel = new BaseWizardPageViewModel();
 			UIStepName = new BaseStringKey("Controller Date and time");
@@ -370,26 +370,25 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 
 		private void UpdateTime()
 		{
-			// Adding 24 keeps the sum positive before the modulo: UTC 02 with offset -5 gives
-			// (2-5+24)%12 = 9.
-			this.hourIndicator.Value = ((DateTime.UtcNow.Hour + this.TimeOffset + 24) % 12) + (DateTime.UtcNow.Minute / 60.0);
-			this.minuteIndicator.Value = ((DateTime.UtcNow.Minute + (DateTime.UtcNow.Second / 60.0)) / 60) * 12;
-			this.secondIndicator.Value = DateTime.UtcNow.Second / 60.0 * 12;
+			// Local time is UTC plus the stored offset in minutes.
+			var now = DateTime.UtcNow.AddMinutes(this.TimeOffset);
+			this.hourIndicator.Value = (now.Hour % 12) + (now.Minute / 60.0);
+			this.minuteIndicator.Value = ((now.Minute + (now.Second / 60.0)) / 60) * 12;
+			this.secondIndicator.Value = now.Second / 60.0 * 12;
 
-			// The fractional minute never reaches a whole hour, so this is just UTC hour plus
-			// offset, wrapped below into 0..23: 22 + 3 = 25 becomes 1.
-			this.spinHours.Value = (int)(DateTime.UtcNow.Hour + this.TimeOffset + (DateTime.UtcNow.Minute / 60.0));
-			if ((int)(DateTime.UtcNow.Hour + this.TimeOffset + (DateTime.UtcNow.Minute / 60.0)) >= 24
-				|| (int)(DateTime.UtcNow.Hour + this.TimeOffset + (DateTime.UtcNow.Minute / 60.0)) < 0)
+			// The fractional minute never reaches a whole hour, so this is just the local hour,
+			// already in 0..23.
+			this.spinHours.Value = (int)(now.Hour + (now.Minute / 60.0));
+			if ((int)(now.Hour + (now.Minute / 60.0)) >= 24
+				|| (int)(now.Hour + (now.Minute / 60.0)) < 0)
 			{
-				this.spinHours.Value = ((int)(DateTime.UtcNow.Hour + this.TimeOffset + (DateTime.UtcNow.Minute / 60.0)) + 24) % 24;
+				this.spinHours.Value = ((int)(now.Hour + (now.Minute / 60.0)) + 24) % 24;
 			}
 
-			this.spinMinutes.Value = DateTime.UtcNow.Minute;
-			this.spinSeconds.Value = DateTime.UtcNow.Second;
-			// The date is taken from UtcNow, so near midnight it can differ from the local date
-			// used for the hour.
-			this.calendar.SelectedDate = DateTime.UtcNow;
+			this.spinMinutes.Value = now.Minute;
+			this.spinSeconds.Value = now.Second;
+			// The date is taken from the same local time used for the hour.
+			this.calendar.SelectedDate = now;
 			this.calendar.UpdateLayout();
 			this.calendar.Focus();
 
