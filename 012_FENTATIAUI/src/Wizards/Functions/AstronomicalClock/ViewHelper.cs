@@ -168,6 +168,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
                 // grouped under indexParent.
                 FunctionStateViewModel funStateVm = new FunctionStateViewModel(signal, functionList, index, tempId, false);
                 viewModel.Step99ObsDiagnosticSignals.Add(funStateVm);
+                indexParent = index;
                 index++;
 
                 foreach (IFunction function in functionList)
@@ -176,9 +177,8 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
                     // below are listed regardless.
                     if (function.Visibility == Visibilities.Visible)
                     {
-                        // Here indexParent counts signals (0, 1, 2...), not row positions; with
-                        // two consumers on signal 0, the rows are signal at 0, consumers at 1 and
-                        // 2, next signal at 3 with indexParent 1.
+                        // Here indexParent is the row index of the signal these consumers belong
+                        // to.
                         FunctionStateViewModel funStateVmDestination = new FunctionStateViewModel(function, functionList, index, indexParent, false);
                         viewModel.Step99ObsDiagnosticSignals.Add(funStateVmDestination);
                         index++;
@@ -194,8 +194,8 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
                 IList<IFunction> functionList = FunctionSignalUseHelper.GetFunctionThatConsumeSignal(signal);
                 FunctionStateViewModel funStateVm = new FunctionStateViewModel(signal, functionList, index, tempId, false);
                 viewModel.Step99ObsDiagnosticSignals.Add(funStateVm);
-                // For action signals the parent is the signal's own row index, a different scheme
-                // from the observation loop above.
+                // For action signals the parent is the signal's own row index, the same scheme
+                // as the observation loop above.
                 indexParent = index;
                 index++;
 
