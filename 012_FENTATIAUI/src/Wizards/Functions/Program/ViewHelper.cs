@@ -224,6 +224,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program
                     programStep = new FENTATIA.ObjectModel.OptionModels.Functions.FnProgram.ProgramStep(UniqueIdentifierHelper.GetInstance().GetNewId(), viewModel.FxModel.RawFunction.UId, "ProgramStep");
                     programStep.Identifier.Context = $"{programStep.ParameterId.Value}";
                     OptionManager.Instance.Add(programStep);
+                    stepVm.ParameterId = programStep.ParameterId.Value;
                 }
 
                 programStep.Ordinal.Value = stepVm.Ordinal;
