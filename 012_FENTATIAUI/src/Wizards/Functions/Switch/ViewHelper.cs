@@ -88,6 +88,7 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
                 // parent, so it sits under the root row.
                 viewModel.StepDiagnosticSignals.Add(new FunctionStateViewModel(outputSignal, functionThatConsumeSignal,
                     counter, fxGroupId, false));
+                previousCounter = counter;
                 counter++;
                 foreach (var function in functionThatConsumeSignal)
                 {
@@ -95,9 +96,8 @@ namespace FENTATIA.UI.Wizards.Functions.Switch
                     // only for rows that are actually added.
                     if (function.Visibility == Visibilities.Public)
                     {
-                        // Consumer rows use previousCounter as their parent, which counts output
-                        // signals and not row ids: with two consumers under the first output, the
-                        // second output gets id 3 while its consumers point to parent 1.
+                        // Consumer rows use previousCounter, the id of the output row just added,
+                        // as their parent.
                         viewModel.StepDiagnosticSignals.Add(new FunctionStateViewModel(function,
                             functionThatConsumeSignal, counter, previousCounter, false));
                         counter++;
