@@ -258,12 +258,12 @@ namespace FENTATIA.UI.Wizards.SccElementSelection
 				.ToList();
 
 
-			// Bus flags follow the count of distinct Bus values, not which values exist, so two
-			// buses in the file make Bus0 and Bus1 selectable whatever their actual numbers.
-			Bus0Selectable = result.Count > 0;
-			Bus1Selectable = result.Count > 1;
-			Bus2Selectable = result.Count > 2;
-			Bus3Selectable = result.Count > 3;
+			// Bus flags follow which Bus values exist, so only buses that hold modules become
+			// selectable. A module with no bus counts as bus 0, since Convert.ToInt32(null) is 0.
+			Bus0Selectable = result.Any(g => System.Convert.ToInt32(g.Key) == 0);
+			Bus1Selectable = result.Any(g => System.Convert.ToInt32(g.Key) == 1);
+			Bus2Selectable = result.Any(g => System.Convert.ToInt32(g.Key) == 2);
+			Bus3Selectable = result.Any(g => System.Convert.ToInt32(g.Key) == 3);
 		}
 
 		/// <summary>
