@@ -247,7 +247,7 @@ namespace FENTATIA.UI.Wizards.SccElementSelection
             {
                 if (_isSelectable != value)
                 {
-                    if (IsSelected != value) // Always change Selected State
+                    if (IsSelectable != value) // Always change Selected State
                     {
                         _isSelectable = value;
                         OnPropertyChanged("IsSelectable");
@@ -543,7 +543,7 @@ namespace FENTATIA.UI.Wizards.SccElementSelection
             {
                 if (_isSelectable != value)
                 {
-                    if (IsSelected != value) // Always change Selected State
+                    if (IsSelectable != value) // Always change Selected State
                     {
                         _isSelectable = value;
                         OnPropertyChanged("IsSelectable");
