@@ -123,6 +123,7 @@ namespace FENTATIA.UI.Wizards.SharedSteps
                     IList<IFunction> fxs = FunctionSignalUseHelper.GetFunctionThatConsumeSignal( item );
 
                     _gridSource.Add(new FunctionStateViewModel(item, fxs, indice, indiseRestant, false));
+                    index = indice;
                     indice++;
 
                     // Under an output signal, only consumers whose Visibility is Show get a row.
