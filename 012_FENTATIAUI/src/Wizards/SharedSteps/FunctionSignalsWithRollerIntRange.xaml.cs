@@ -63,6 +63,11 @@ namespace FENTATIA.UI.Wizards.SharedSteps
         protected override void OnBeforeShow()
         {
             uwpHeader.DataContext = IWizardViewModel;
+            if (FunctionComparatorModeOption == null || FunctionItemSignalWithTwoIntRange == null)
+            {
+                return;
+            }
+
             if (FunctionComparatorModeOption.IsRollerblindComparator)
             {
                 lblMovment.Visibility = System.Windows.Visibility.Visible;
@@ -127,6 +132,11 @@ namespace FENTATIA.UI.Wizards.SharedSteps
             uwpHeader.DataContext = null;
             uwpSignals.CurrentFunctionItem = null;
             DataContext = null;
+
+            if (FunctionComparatorModeOption == null || FunctionItemSignalWithTwoIntRange == null)
+            {
+                return;
+            }
 
             if (FunctionComparatorModeOption.IsRollerblindComparator)
             {
