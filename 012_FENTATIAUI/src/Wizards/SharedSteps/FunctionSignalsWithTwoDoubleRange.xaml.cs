@@ -111,6 +111,11 @@ namespace FENTATIA.UI.Wizards.SharedSteps
             {
                 FItemSignalTemperature.Reset();
             }
+
+            if (FItemSignalTemperatureSystem != null)
+            {
+                FItemSignalTemperatureSystem.Reset();
+            }
         }
         #endregion
     }
