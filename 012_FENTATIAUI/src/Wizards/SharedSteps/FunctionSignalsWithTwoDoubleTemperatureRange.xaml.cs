@@ -111,8 +111,8 @@ namespace FENTATIA.UI.Wizards.SharedSteps
         protected override void OnBeforeHide()
         {
             uwpHeader.DataContext = null;
-            ccfcRangeOne.DataContext = null;
-            ccfcRangeTwo.DataContext = null;
+            ccfcRangeOne.ClearValue(System.Windows.FrameworkElement.DataContextProperty);
+            ccfcRangeTwo.ClearValue(System.Windows.FrameworkElement.DataContextProperty);
             uwpSignals.CurrentFunctionItem = null;
             DataContext = null;
         }
