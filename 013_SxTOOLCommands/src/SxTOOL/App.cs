@@ -49,12 +49,18 @@ namespace SxTOOL
             string tempFolder = info.ToString() + "UWPToolUpgrader";
             string checkFolder = info.ToString() + "CheckUwpTool";
 
-            // Recursive deletes. A locked file left by a still-running process throws here and
-            // aborts startup.
-            if (Directory.Exists(tempFolder))
-                Directory.Delete(tempFolder, true);
-            if (Directory.Exists(checkFolder))
-                Directory.Delete(checkFolder, true);
+            // Recursive deletes. A locked file left by a still-running process throws here, and
+            // the cleanup is then skipped.
+            try
+            {
+                if (Directory.Exists(tempFolder))
+                    Directory.Delete(tempFolder, true);
+                if (Directory.Exists(checkFolder))
+                    Directory.Delete(checkFolder, true);
+            }
+            catch (IOException)
+            {
+            }
 
             var appVer = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).ProductVersion;
             var buildDateString = ConfigurationManager.AppSettings["BuildDateString"];
