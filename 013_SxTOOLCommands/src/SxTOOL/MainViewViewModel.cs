@@ -336,9 +336,9 @@ namespace SxTOOL
         /// </summary>
         private void OnCurrInstallationPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Runs the refresh on the dispatcher returned by Dispatcher.CurrentDispatcher at
-            // Normal priority. The command refreshes below touch state that is bound to the UI.
-            WPFControlThreadingExtensions.InvokeIfRequired(System.Windows.Threading.Dispatcher.CurrentDispatcher, new Action(delegate
+            // Runs the refresh on the application's UI dispatcher at Normal priority. The
+            // command refreshes below touch state that is bound to the UI.
+            Application.Current.InvokeIfNotNullAndRequired(new Action(delegate
             {
                 // Handle LiveData property changed
                 if (e.PropertyName.Equals(nameof(CurrInstallation.IsLiveDataEnabled)) ||
@@ -395,8 +395,7 @@ namespace SxTOOL
         /// </summary>
         private void OnContextPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Same dispatching as OnCurrInstallationPropertyChanged: the refresh is queued at
-            // Normal priority on Dispatcher.CurrentDispatcher.
+            // The refresh is queued at Normal priority on Dispatcher.CurrentDispatcher.
             WPFControlThreadingExtensions.InvokeIfRequired(System.Windows.Threading.Dispatcher.CurrentDispatcher, new Action(delegate
             {
                 // The context raises "LastSelectedLocation" when another location is selected.
