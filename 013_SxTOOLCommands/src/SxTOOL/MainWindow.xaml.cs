@@ -206,7 +206,8 @@ namespace SxTOOL
                     if (!MainViewHelper.SaveConfiguration())
                     {
                         Installation.MainIsClosing = false;
-                        e.Cancel = false;
+                        e.Cancel = true;
+                        return;
                     }
 
                     // Shutdown order is discovery task first, then live data, then the controller
