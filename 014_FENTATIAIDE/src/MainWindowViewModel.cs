@@ -68,9 +68,9 @@ namespace FENTATIA.IDE
             WindowState = wstate;
             Height = Settings.Default.wHeight;
             Width = Settings.Default.wWidth;
-            // Top is read from wLocationX and Left from wLocationY.
-            Top = Settings.Default.wLocationX;
-            Left = Settings.Default.wLocationY;
+            // Top is read from wLocationY and Left from wLocationX.
+            Top = Settings.Default.wLocationY;
+            Left = Settings.Default.wLocationX;
 
             WindowTitle = string.Empty;
 
