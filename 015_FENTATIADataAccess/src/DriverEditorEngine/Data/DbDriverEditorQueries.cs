@@ -305,16 +305,19 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
             
             currentVersion = drvDb.Version;
 
-            // Both versions must parse as invariant-culture floats, or float.Parse throws. The
+            // The numeric check runs only when both versions parse as invariant-culture floats. The
             // comparison is numeric, so stored "2.0" against incoming "1.9" gives Previous.
-            if (float.Parse(drvDb.Version, CultureInfo.InvariantCulture) > float.Parse(drv.Version, CultureInfo.InvariantCulture))
+            if (float.TryParse(drvDb.Version, NumberStyles.Float, CultureInfo.InvariantCulture, out var dbVersion) &&
+                float.TryParse(drv.Version, NumberStyles.Float, CultureInfo.InvariantCulture, out var newVersion) &&
+                dbVersion > newVersion)
             {// Lower version
                 return DriverVersionCheckEnum.Previous;
             }
 
-            // Reached when the numbers are equal or the incoming one is higher, so this compares
-            // the text. Stored "1.10" and incoming "1.1" both parse as 1.1f, which gives
-            // Different, not Previous. Incoming "1.2" against stored "1.1" also gives Different.
+            // Reached when the numbers are equal, the incoming one is higher or either does not
+            // parse, so this compares the text. Stored "1.10" and incoming "1.1" both parse as
+            // 1.1f, which gives Different, not Previous. Incoming "1.2" against stored "1.1" also
+            // gives Different.
             if (drvDb.Version != drv.Version)
             {// Different versions
                 return DriverVersionCheckEnum.Different;
@@ -1534,9 +1537,11 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
             dbConn.CommandText = "INSERT INTO EWdrivercfgvalues (iddrvhash, iddriver, iddrvgroup, varname, cfgtype, cfgtype2, value, value2, " +
                                  $"vmucvalue, postformula) VALUES " +
                                  $"(@iddrvhash, {drvVarRule.IdDriver}, {drvVarRule.IdDrvGroup}, @varname, {drvVarRule.CfgType}, {drvVarRule.CfgType2}, " +
-                                 $"'{drvVarRule.Value}', '{drvVarRule.Value2}', @vmucvalue, {drvVarRule.PostFormula}); ";
+                                 $"@value, @value2, @vmucvalue, {drvVarRule.PostFormula}); ";
 
             dbConn.CommandParameters.AddWithValue("@iddrvhash", driverHash);
+            dbConn.CommandParameters.AddWithValue("@value", drvVarRule.Value);
+            dbConn.CommandParameters.AddWithValue("@value2", drvVarRule.Value2);
             dbConn.CommandParameters.AddWithValue("@varname", drvVarRule.VarName ?? string.Empty);
 
             if (drvVarRule.VmucValue.HasValue)
