@@ -397,11 +397,18 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
                     DriverConfiguration drvConf = drvGroup.Parent as DriverConfiguration;
 
-                    if (drvConf.GroupList != null)
+                    if (drvGroup.Parent is DriverGroup parentGroup)
+                    {
+                        // A sub-group is detached from its parent group's SubGroupsList.
+                        if (parentGroup.SubGroupsList != null && parentGroup.SubGroupsList.Remove(drvGroup))
+                        {
+                            drvGroup.Deleted = true;
+                        }
+                    }
+                    else if (drvConf.GroupList != null)
                     {
                         // Deleted is set only when the group was found in its configuration's
-                        // GroupList. A sub-group whose parent is another group reaches the catch
-                        // and returns false.
+                        // GroupList.
                         if (drvConf.GroupList.IndexOf(drvGroup) >= 0)
                         {
                             drvConf.GroupList.Remove(drvGroup);
@@ -668,14 +675,28 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             return driver;
         }
 
+        // Returns 1 more than the highest group id in use across the driver's configurations.
+        private static int NextGroupId(DriverItem root)
+        {
+            int grpIdx = 1;
+            foreach (var config in root.ConfigurationList)
+            {
+                foreach (var grp in config.GroupListFull)
+                {
+                    grpIdx = Math.Max(grpIdx, grp.IdDriverGroup + 1);
+                }
+            }
+            return grpIdx;
+        }
+
         public DriverConfiguration DriverConfigurationCreate(DriverItem driver, string name)
         {
-            // The new id is the current count plus 1, so a driver with 2 configurations gets id 3.
-            // Ids can repeat after a deletion. ConfigurationList must already exist.
-            int configId = driver.ConfigurationList.Count + 1;
+            // The new id is 1 more than the highest id in use, so ids do not repeat after a
+            // deletion. ConfigurationList must already exist.
+            int configId = driver.ConfigurationList.Select(c => c.IdDrvConfig).DefaultIfEmpty(0).Max() + 1;
             // ConfigsNum is set to the new count before the add, and the two stay equal
             // afterwards.
-            driver.ConfigsNum = configId;
+            driver.ConfigsNum = driver.ConfigurationList.Count + 1;
 
             var config = new DriverConfiguration()
             {
@@ -697,11 +718,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             DriverItem root = drvConfig.GetAncestorRootNode();
 
             // get the latest available group index
-            int grpIdx = 1;
-            foreach (var config in root.ConfigurationList)
-            {
-                grpIdx += config.GroupListFull.Count();
-            }
+            int grpIdx = NextGroupId(root);
           
             // GroupNumber is set to the new group's id, not to this configuration's own group
             // count.
@@ -951,7 +968,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
             }
 
             // get the latest available group index
-            int grpIdx = configParent.GroupListFull.Count() + 1;
+            int grpIdx = NextGroupId(configParent.GetAncestorRootNode());
             configParent.GroupNumber = grpIdx;
 
             var newDrvGroup = new DriverGroup()
