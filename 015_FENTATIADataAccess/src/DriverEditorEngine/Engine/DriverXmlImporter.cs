@@ -170,6 +170,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
         private DriverItem PrepareDriverData(XDocument doc)
         {
+            _wellFormedFrames = true;
             var drivItem = PrepareDriverGeneralData(doc);
             return drivItem;
         }
