@@ -42,6 +42,11 @@ namespace FENTATIA.DataAccess.Migrations.Strategies.v1
             oCmd.ExecuteNonQuery();
         }
 
+        private static bool IsDuplicateColumn(SQLiteException ex)
+        {
+            return ex.Message.IndexOf("duplicate column name", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
         #region Migrations
 
         /// <summary>
@@ -49,16 +54,16 @@ namespace FENTATIA.DataAccess.Migrations.Strategies.v1
         /// </summary>
         private void MoveFrom0To1()
         {
-            // Any failure in the column additions is swallowed, and the version is still bumped to
-            // 1. A database that already has some of these columns therefore moves on instead of
-            // stopping.
+            // A column that already exists is skipped and the others are still added. Any other
+            // failure (an InstallationDb without the DbOptionAssets table, which the options
+            // context keeps in P{n}.sqlite) is swallowed, and the version is still bumped to 1,
+            // so the database moves on instead of stopping.
             try
             {
                 using (SQLiteCommand cmd = _connection.CreateCommand())
                 {
-                    // All seven ALTERs go in one command text, and they run in order. If one
-                    // fails, for example on a duplicate column, the ones after it in the batch may
-                    // not run. The catch below would then hide the missing columns.
+                    // All seven ALTERs go in one command text, but each runs on its own, in order.
+                    // One that fails on a duplicate column does not stop the ones after it.
                     cmd.CommandText = @"ALTER TABLE ""DbOptionAssets"" ADD COLUMN ""ValueDateTimeMin"" datetime null;";
                     cmd.CommandText += @"ALTER TABLE ""DbOptionAssets"" ADD COLUMN ""ValueDateTimeMax"" datetime null;";
                     cmd.CommandText += @"ALTER TABLE ""DbOptionAssets"" ADD COLUMN ""ValueDoubleMin"" float null;";
@@ -69,12 +74,27 @@ namespace FENTATIA.DataAccess.Migrations.Strategies.v1
                     cmd.CommandText += @"ALTER TABLE ""DbOptionAssets"" ADD COLUMN ""ValueIntMax"" int null; ";
                     cmd.CommandText += @"ALTER TABLE ""DbOptionAssets"" ADD COLUMN ""Symbol"" text null; ";
 
-                    cmd.ExecuteNonQuery();
+                    var statements = cmd.CommandText.Split(';');
+                    foreach (var statement in statements)
+                    {
+                        if (string.IsNullOrWhiteSpace(statement))
+                            continue;
+
+                        cmd.CommandText = statement + ";";
+                        try
+                        {
+                            cmd.ExecuteNonQuery();
+                        }
+                        catch (SQLiteException ex) when (IsDuplicateColumn(ex))
+                        {
+                            // the column was already added. go on
+                        }
+                    }
                 }
             }
             catch
             {
-                // most probably the column was already added. go on
+                // go on
             }
 
             SetCurrentSchemaVersion(1);
@@ -133,10 +153,11 @@ namespace FENTATIA.DataAccess.Migrations.Strategies.v1
             }
             catch
             {
+                return;
             }
 
-            // The version is set to 2 even if the batch threw. Rows that were left unconverted
-            // will not be retried on a later run.
+            // The version is set to 2 only when the batch ran without error, so rows left
+            // unconverted are retried on a later run; a failure does not stop the load.
             SetCurrentSchemaVersion(2);
         }
 
