@@ -55,10 +55,11 @@ namespace FENTATIA.DataAccess.Migrations.Strategies.v3
             }
             catch
             {
+                return;
             }
 
-            // The version is bumped to 3 even if the update failed and the catch swallowed the
-            // error.
+            // The version is bumped to 3 only when the update succeeded; otherwise it stays at 2
+            // so the migration runs again next time.
             SetCurrentSchemaVersion(3);
         }
 
