@@ -32,9 +32,10 @@ namespace FENTATIA.DataAccess.Models.DbOptions
             {
                 if (a.State.HasFlag(Asset.AssetState.IsPersistent))
                 {
-                    // Null for an asset of an unhandled type, so the next line would throw for
-                    // such a persisted asset.
+                    // Null for an asset of an unhandled type; such a persisted asset is skipped.
                     var dba = GetDbOptionAsset(a, ob.Identifier);
+                    if (dba == null)
+                        continue;
                     dba.Option = dbA;
                     dbA.AddAssets(dba);
                 }
