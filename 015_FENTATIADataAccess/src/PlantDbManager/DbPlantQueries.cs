@@ -410,9 +410,12 @@ namespace FENTATIA.DataAccess.PlantDbManager
                     return false;
                 }
 
-                // The return value is not checked here. Any failure shows up only through the
-                // superframe frame pass that follows.
-                SuperFramesInsert(idDrvHash, drvId, groupId, drvCfgId, devId, drvGroupId, phaseId);
+                // A failed superframe insert stops the method, so no instrument is written
+                // without its superframe rows.
+                if (SuperFramesInsert(idDrvHash, drvId, groupId, drvCfgId, devId, drvGroupId, phaseId) < 0)
+                {
+                    return false;
+                }
             }
 
             // This runs for every instrument, new or not, so each instrument gets its own frame
@@ -561,9 +564,9 @@ namespace FENTATIA.DataAccess.PlantDbManager
             conn.CommandParameters.Add("@f38", DbType.VarNumeric).Value = 0;
             conn.CommandParameters.Add("@f39", DbType.VarNumeric).Value = 0;
             conn.CommandParameters.Add("@f40", DbType.VarNumeric).Value = tmout;
-            // This holds either the text "NULL" or the converter ID as text, bound to a numeric
+            // This holds either a real database NULL or the converter ID, bound to a numeric
             // parameter.
-            conn.CommandParameters.Add("@f41", DbType.VarNumeric).Value = eMapTmp;
+            conn.CommandParameters.Add("@f41", DbType.VarNumeric).Value = convId == 0 ? (object)DBNull.Value : convId;
             conn.CommandParameters.Add("@f42", DbType.VarNumeric).Value = 0; // instweight
             conn.CommandParameters.Add("@f43", DbType.VarNumeric).Value = phaseId;
             conn.CommandParameters.Add("@f44", DbType.VarNumeric).Value = devId;
