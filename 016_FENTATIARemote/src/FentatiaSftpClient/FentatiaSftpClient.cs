@@ -245,10 +245,10 @@ namespace FENTATIA.Remote.FentatiaSftpClient
             try
             {
                 // FileMode.Create truncates an existing local file before the download starts.
-                var localFileStream = File.Open(localPathToSave, FileMode.Create, FileAccess.Write);
-                RenciSftpClient.DownloadFile(remoteFile, localFileStream, downloadCallback: downloadCallback);
-
-                localFileStream.Close();
+                using (var localFileStream = File.Open(localPathToSave, FileMode.Create, FileAccess.Write))
+                {
+                    RenciSftpClient.DownloadFile(remoteFile, localFileStream, downloadCallback: downloadCallback);
+                }
             }
             catch (Exception e)
             {
@@ -265,8 +265,9 @@ namespace FENTATIA.Remote.FentatiaSftpClient
         /// </summary>
         public bool DownloadDir(string localDir, string remoteDir, Action<ulong> downloadCallback)
         {
+            var previousException = FentatiaClientException;
             var remFilesInfo = GetRemoteDirectoryInfo(remoteDir);
-            bool res = true;
+            bool res = previousException == FentatiaClientException;
 
             foreach(var remInfo in remFilesInfo)
             {
@@ -283,17 +284,18 @@ namespace FENTATIA.Remote.FentatiaSftpClient
                 if (remInfo.IsDirectory)
                 {
                     Directory.CreateDirectory(locFileName);
-                    // res holds only the result of the last entry processed, so an earlier failure
-                    // can be hidden by a later success.
-                    res = DownloadDir(locFileName, remFileName, downloadCallback);
+                    // res stays false once any entry has failed, so a later success cannot hide
+                    // an earlier failure.
+                    res = DownloadDir(locFileName, remFileName, downloadCallback) && res;
                 }
                 else
                 {
                     // The callback is not passed down here, so it fires once per file with its
                     // full size after the download.
-                    res = ReceiveFile(remFileName, locFileName);
+                    var fileRes = ReceiveFile(remFileName, locFileName);
+                    res = fileRes && res;
 
-                    if (res && downloadCallback != null)
+                    if (fileRes && downloadCallback != null)
                     {
                         var fileInfo = new FileInfo(locFileName);
                         downloadCallback.Invoke((ulong)fileInfo.Length);

@@ -210,7 +210,7 @@ namespace FENTATIA.Remote.UwpSftpClient.Helpers
             
             if (connected)
             {
-                // The directory result reflects only the last processed entry, as DownloadDir
+                // The directory result is false when any listing or entry failed, as DownloadDir
                 // returns.
                 connected = fentatiaClient.DownloadDir(localDir, remoteDir, downloadCallback);
 
