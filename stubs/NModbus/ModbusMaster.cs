@@ -15,6 +15,7 @@ namespace NModbus
         private const byte ReadInputsFunction = 2;
         private const byte ReadHoldingRegistersFunction = 3;
         private const byte ReadInputRegistersFunction = 4;
+        private const byte WriteSingleCoilFunction = 5;
         private const byte WriteSingleRegisterFunction = 6;
         private const byte WriteMultipleCoilsFunction = 15;
         private const byte WriteMultipleRegistersFunction = 16;
@@ -43,12 +44,23 @@ namespace NModbus
             return ReadRegisters(ReadInputRegistersFunction, slaveAddress, startAddress, numberOfPoints);
         }
 
+        public void WriteSingleCoil(byte slaveAddress, ushort coilAddress, bool value)
+        {
+            // ON is sent as 0xFF00, OFF as 0x0000; the slave echoes the request.
+            WriteSingle(WriteSingleCoilFunction, slaveAddress, coilAddress, value ? (ushort)0xFF00 : (ushort)0);
+        }
+
         public void WriteSingleRegister(byte slaveAddress, ushort registerAddress, ushort value)
         {
-            var request = new byte[] { WriteSingleRegisterFunction, Hi(registerAddress), Lo(registerAddress), Hi(value), Lo(value) };
+            WriteSingle(WriteSingleRegisterFunction, slaveAddress, registerAddress, value);
+        }
+
+        private void WriteSingle(byte function, byte slaveAddress, ushort registerAddress, ushort value)
+        {
+            var request = new byte[] { function, Hi(registerAddress), Lo(registerAddress), Hi(value), Lo(value) };
             var response = Call(slaveAddress, request, 5);
             for (int i = 1; i < 5; i++)
-                if (response[i] != request[i]) throw new IOException("Modbus write single register: the echo does not match the request.");
+                if (response[i] != request[i]) throw new IOException($"Modbus write function {function}: the echo does not match the request.");
         }
 
         public void WriteMultipleRegisters(byte slaveAddress, ushort startAddress, ushort[] data)

@@ -257,9 +257,12 @@ namespace FENTATIA.Remote.ModbusClient
                     // the public callers turn into ErrorUnknown.
                     master.WriteSingleRegister(deviceSlave, startAddr, data[0]);
                     break;
+                case Enums.WriteFunction.ForceSingleCoil:
+                    // Only data[0] is sent. Any non-zero word is written as an ON coil.
+                    master.WriteSingleCoil(deviceSlave, startAddr, data[0] != 0);
+                    break;
                 case Enums.WriteFunction.PresetMultipleRegisters:
-                // Any unlisted function, ForceSingleCoil included, is written as multiple
-                // registers.
+                // Any unlisted function is written as multiple registers.
                 default:
                     master.WriteMultipleRegisters(deviceSlave, startAddr, data);
                     break;

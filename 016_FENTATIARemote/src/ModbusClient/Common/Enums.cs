@@ -42,8 +42,7 @@ namespace FENTATIA.Remote.ModbusClient.Common
         public enum WriteFunction
         {
             /// <summary>
-            /// The values are the Modbus write function codes. WriteRegisters has no separate
-            /// handling for ForceSingleCoil.
+            /// The values are the Modbus write function codes.
             /// </summary>
             PresetSingleRegister = 6,
             PresetMultipleRegisters = 16,
