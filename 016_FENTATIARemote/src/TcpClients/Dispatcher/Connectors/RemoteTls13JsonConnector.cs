@@ -12,14 +12,13 @@ using FENTATIA.Remote.TcpClients.Dispatcher.Helpers;
 namespace FENTATIA.Remote.TcpClients.Dispatcher.Connectors;
 
 /// <summary>
-/// JSON connector over PSK TLS; the socket is static, so all instances share the last connected
-/// TcpClient.
+/// JSON connector over PSK TLS; each instance owns its own TcpClient.
 /// </summary>
 internal class RemoteTls13JsonConnector : IRemoteTcpJsonConnector
 {
     private static readonly SecureRandom _secureRandom = new();
 
-    private static TcpClient _tcpClient;
+    private TcpClient _tcpClient;
 
     private TlsClientProtocol _protocol;
 
