@@ -104,13 +104,14 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher.Helpers
 
                 int indexEndBody = (int)indexEndBodyLong;
 
-                // A missing end marker stops extraction without consuming anything, so the same
-                // bytes are tried again on the next call.
+                // A missing end marker drops the bytes up to and including the first byte of this
+                // start marker, so the search resumes at the next start marker.
                 if ((stream[indexEndBody] != _endSignatureBytes[0]) ||
                         (stream[indexEndBody + 1] != _endSignatureBytes[1]) ||
                         (stream[indexEndBody + 2] != _endSignatureBytes[2]))
                 {
-                    break;
+                    inputBytes.Dequeue(indexStartHeader + 1);
+                    continue;
                 }
 
                 byte[] rowMessage = new byte[messageSize];
