@@ -81,7 +81,7 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
 
             // Reconnecting always tears down the previous run first, so at most one client core
             // task is kept by this instance.
-            if (IsConnected)
+            if (IsConnected || dispatcherClientTask != null)
             {
                 Disconnect();
             }
@@ -130,9 +130,17 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
                 return;
 
             cancelTokenSource?.Cancel();
-            // Blocks until the run task ends; if the task faulted, WaitAll rethrows as an
-            // AggregateException before the cleanup below runs.
-            Task.WaitAll(dispatcherClientTask);
+            // Blocks until the run task ends; a canceled run is expected here, and a faulted run
+            // is reported through ConnectionError before the cleanup below runs.
+            try
+            {
+                Task.WaitAll(dispatcherClientTask);
+            }
+            catch (AggregateException ex)
+            {
+                if (!dispatcherClientTask.IsCanceled)
+                    NotifyError(ex.Flatten().InnerException ?? ex);
+            }
 
             cancelTokenSource?.Dispose();
             dispatcherClientTask = null;
