@@ -88,9 +88,8 @@ namespace FENTATIA.Model.Common
 
         public override int GetHashCode()
         {
-            // Hashing by reference while equality compares Current means equal revisions can hash
-            // differently.
-            return base.GetHashCode();
+            // Hash by Current so that equal revisions hash alike.
+            return this.Current.GetHashCode();
         }
 
         /// <summary>
