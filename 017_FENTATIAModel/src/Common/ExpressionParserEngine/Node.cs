@@ -296,9 +296,9 @@ namespace FENTATIA.Model.Common.ExpressionParserEngine
         /// <returns></returns>
         public override double Eval(ref Dictionary<string, double> variableInfo, ref List<ExpressionCalculationStepInfo> calcStepInfo)
         {
-            // The operand is not checked for null, so a unary minus with no operand after it
-            // throws here.
-            var value = _rhs.Eval(ref variableInfo, ref calcStepInfo);
+            // The operand may be null, because the parser returns null on a syntax error. A
+            // missing operand evaluates as 0.
+            var value = _rhs != null ? _rhs.Eval(ref variableInfo, ref calcStepInfo) : 0;
             return _op(value);
         }
     }
