@@ -115,7 +115,7 @@ namespace FENTATIA.Model.Common.ExpressionParserEngine
                 else if (_tokenizer.Token == Token.OrBitWise)
                     binop = (a, b) => (Convert.ToInt32(a) | Convert.ToInt32(b));
                 else if (_tokenizer.Token == Token.NotBitWise)
-                    binop = (a, b) => (Convert.ToInt32(-1 * b));
+                    binop = (a, b) => (~Convert.ToInt32(b));
                 else if (_tokenizer.Token == Token.XorBitWise)
                     binop = (a, b) => (Convert.ToInt32(a) ^ Convert.ToInt32(b));
                 if (binop == null)
