@@ -217,6 +217,10 @@ public class Tokenizer
                     return;
             }
         }
+
+        // Any other character is dropped and scanning continues, as in TokenizerBinary.
+        NextChar();
+        NextToken();
     }
 
     #endregion //Methods
