@@ -94,8 +94,8 @@ public class TokenizerBinary
             {
                 var bitsString = new StringBuilder();
                 // This is tested before identifiers, so a word starting with lowercase 'b' is a
-                // literal: 'b1101' gives 13, and 'bar' gives literal 0 followed by identifier
-                // 'ar'.
+                // literal only when nothing but binary digits follow: 'b1101' gives 13, and 'bar'
+                // gives identifier 'bar'.
                 NextChar();
                 while (_currentChar == '0' || _currentChar == '1')
                 {
@@ -104,6 +104,20 @@ public class TokenizerBinary
                 }
 
                 var bits = bitsString.ToString();
+
+                if (char.IsLetterOrDigit(_currentChar) || _currentChar == '_')
+                {
+                    var idSb = new StringBuilder("b").Append(bits);
+                    while (char.IsLetterOrDigit(_currentChar) || _currentChar == '_')
+                    {
+                        idSb.Append(_currentChar);
+                        NextChar();
+                    }
+
+                    _identifier = idSb.ToString();
+                    _currentToken = Token.Identifier;
+                    return;
+                }
 
                 // Bits are read most significant first. Convert.ToInt32 throws OverflowException
                 // for more than 32 bits, and exactly 32 bits with a leading 1 give a negative
