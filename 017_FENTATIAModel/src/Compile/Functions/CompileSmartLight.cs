@@ -171,6 +171,7 @@ namespace FENTATIA.Model.Compile.Functions
                 {
                     // With the glass dimmer phase 2 flag, the fast output count is fixed at 5 and
                     // the command actions are not evaluated.
+                    fun.LocalGlassDimmer.LoadLinks();
                     if (fun.LocalGlassDimmer.LinksList.Count > 0)
                         fun.ModuleInfo.FastOutputs.Value = 5;
                     else
