@@ -148,13 +148,13 @@ namespace FENTATIA.Model.Compile.Modules
                     continue;
                 }
 
-                if (GetSubmaster(i) == null)
+                if (GetSubmaster(i) == null || i.ParentMod == null)
                 {
                     continue;
                 }
 
                 // ParentMod is dereferenced here; a module with no parent is its own submaster,
-                // and that case is not filtered out above.
+                // and that case is filtered out above.
                 if (iMod.UId == i.ParentMod.UId)
                 {
                     ret.Add(i);
