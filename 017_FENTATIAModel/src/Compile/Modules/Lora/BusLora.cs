@@ -301,8 +301,7 @@ public class BusLora : BusBase
 
         // compile status of UWP-A nodes
         int compileStatus = 0;
-        // Every node from the original list is marked referenced here, including ones rejected
-        // above.
+        // Only nodes that passed the checks above are marked referenced here.
         foreach (var rs485 in moduleUwp)
         {
             int compileStatusLocal = 0;
@@ -311,7 +310,8 @@ public class BusLora : BusBase
                 compileStatusLocal |= (int)loraSignals.Value.GetUsedStatus();
             }
 
-            rs485.SetUsedStatus(UsedStatus.GotFunctionalReference);
+            if (uwpAReqValidMods.Contains(rs485))
+                rs485.SetUsedStatus(UsedStatus.GotFunctionalReference);
             compileStatus |= compileStatusLocal;                          // if one node is used
         }
 
