@@ -30,8 +30,8 @@ public class MapSmartGroupAnalogOutput
 
     public bool IsFree(int ga)
     {
-	    // A group with no entry counts as free, so AddToGroup with a value outside 0..254 would
-	    // index a missing key.
+	    // A group with no entry counts as free, so callers that index the map check the range
+	    // 0..254 first.
 	    return !_MapGroupAnalogOutput.ContainsKey(ga) || _MapGroupAnalogOutput[ga].Count <= 0;
     }
 
@@ -69,7 +69,7 @@ public class MapSmartGroupAnalogOutput
 	/// </summary>
 	public bool AddToGroup(int ga, int objId)
     {
-	    if (IsFree(ga))
+	    if (ga is >= MinCh and < MaxCh && IsFree(ga))
 	    {
 			_MapGroupAnalogOutput[ga].Add(objId);
 			return false;
