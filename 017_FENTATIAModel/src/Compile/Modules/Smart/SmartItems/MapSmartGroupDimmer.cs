@@ -30,8 +30,8 @@ public class MapSmartGroupDimmer
 
     public bool IsFree(int gd)
     {
-	    // Keys outside 1..254 report as free here, but AddToGroup would then index a missing
-	    // entry.
+	    // Keys outside 1..254 report as free here, so callers that index the map check the
+	    // range first.
 	    return !_MapGroupDimmer.ContainsKey(gd) || _MapGroupDimmer[gd].Count <= 0;
     }
 
@@ -69,7 +69,7 @@ public class MapSmartGroupDimmer
 	/// </summary>
 	public bool AddToGroup(int gd, int objId)
     {
-	    if (IsFree(gd))
+	    if (gd is >= MinCh and < MaxCh && IsFree(gd))
 	    {
 			_MapGroupDimmer[gd].Add(objId);
 			return false;
