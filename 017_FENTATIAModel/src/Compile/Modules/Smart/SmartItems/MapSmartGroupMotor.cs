@@ -61,8 +61,8 @@ public class MapSmartGroupMotor
 			}
 	    }
 
-		// 0 is returned when the map is full, which is also a valid group number.
-		return 0;
+		// NullCh is returned when the map is full; it is never a valid group number.
+		return NullCh;
 	}
 
     public int GetNumResources()
