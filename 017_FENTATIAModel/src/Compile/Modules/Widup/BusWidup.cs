@@ -87,14 +87,12 @@ namespace FENTATIA.Model.Compile.Modules.Widup
                         int depth = BusHelper.CalculateDepth(BusHelper.GetModuleChildren(module), 0);
 
                         // 2.- Update isRouter and ShortAdress reference(flag to enable/disable option in UI).
-                        bool isRouter = false;
+                        bool isRouter = BusHelper.IsChildrenUsed(module);
 
                         // A module counts as a router only when one of its children is in use; the
                         // flag is stored in the module options so the UI can show or hide router
                         // settings.
-                        if (BusHelper.IsChildrenUsed(module))
                         {
-                            isRouter = true;
                             switch (module.GetPartNumber())
                             {
                                 case Parts.SHJWD200WE115:
