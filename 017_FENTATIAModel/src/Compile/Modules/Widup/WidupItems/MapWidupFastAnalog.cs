@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Compile.Modules.Widup.WidupItems
         /// </summary>
         private bool IsFastAnalogueAddressFree(int addr, int size)
         {
-            if (size <= 0 || addr < 0 || addr >= 512)
+            if (size <= 0 || addr < 0 || addr >= 512 || size > 512 - addr)
                 return false;
 
             if (_mapMapWidupFastAnalog.Any())
