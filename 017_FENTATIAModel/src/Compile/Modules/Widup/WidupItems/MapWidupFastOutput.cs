@@ -69,7 +69,7 @@ namespace FENTATIA.Model.Compile.Modules.Widup.WidupItems
         /// </summary>
         public bool AddToFastOutput(int fo, int objId )
         {
-            if (IsFree(fo))
+            if (_MapFastIOutput.ContainsKey(fo) && IsFree(fo))
             {
                 _MapFastIOutput[fo].Add(objId);
                 return false;
