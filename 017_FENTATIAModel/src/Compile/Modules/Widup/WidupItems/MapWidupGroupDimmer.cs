@@ -28,12 +28,12 @@ namespace FENTATIA.Model.Compile.Modules.Widup.WidupItems
         }
 
         /// <summary>
-        /// Returns true when the group already has members, unlike AddToFirstFreeGroup, which takes
-        /// only empty groups.
+        /// Returns true when the group exists and has no members, like the groups AddToFirstFreeGroup
+        /// takes.
         /// </summary>
         public bool IsFree(int gd)
         {
-            if (_MapGroupDimmer.ContainsKey(gd) && _MapGroupDimmer[gd].Count > 0)
+            if (_MapGroupDimmer.ContainsKey(gd) && _MapGroupDimmer[gd].Count == 0)
                 return true;
             return false;
         }
