@@ -30,11 +30,11 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text into this same request instance.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<CopyRecordsIntoMasterTaskCommand>(jSonText);
+            Newtonsoft.Json.JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
