@@ -23,7 +23,8 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Both values are fixed at construction and are not range-checked.
+        /// Both values are set at construction or by UpdateFromSerializedObject and are not
+        /// range-checked.
         /// </summary>
         public int SaAddress { get; private set; }
         public int RecordIndex { get; private set; }
@@ -37,11 +38,17 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text and copies its values into this request.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
             var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendProgramSaTaskCmd>(jSonText);
+            Sin0 = obj.Sin0;
+            Sin1 = obj.Sin1;
+            Sin2 = obj.Sin2;
+            SubNet = obj.SubNet;
+            SaAddress = obj.SaAddress;
+            RecordIndex = obj.RecordIndex;
         }
     }
 }
