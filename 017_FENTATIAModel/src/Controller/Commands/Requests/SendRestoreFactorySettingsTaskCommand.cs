@@ -22,7 +22,8 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Index is fixed at construction and goes into the JSON as "Index".
+        /// Index is set at construction or by UpdateFromSerializedObject and goes into the JSON as
+        /// "Index".
         /// </summary>
         public int Index { get; private set; }
 
@@ -35,11 +36,16 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text and copies its values into this request.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
             var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendRestoreFactorySettingsTaskCommand>(jSonText);
+            Sin0 = obj.Sin0;
+            Sin1 = obj.Sin1;
+            Sin2 = obj.Sin2;
+            SubNet = obj.SubNet;
+            Index = obj.Index;
         }
     }
 }
