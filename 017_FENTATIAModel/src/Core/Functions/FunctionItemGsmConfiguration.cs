@@ -147,9 +147,8 @@ namespace FENTATIA.Model.Core.Functions
         }
 
         /// <summary>
-        /// Replacing the list notifies under the name "PhoneNumbers", not the property name, so
-        /// bindings to MailAndPhoneNumbers are not told of the change; adding to the existing list
-        /// raises nothing either.
+        /// Replacing the list notifies under the property name; adding to the existing list
+        /// raises nothing.
         /// </summary>
         public List<string> MailAndPhoneNumbers
         {
@@ -163,7 +162,7 @@ namespace FENTATIA.Model.Core.Functions
                 if (_mailAndPhoneNumbers != value)
                 {
                     _mailAndPhoneNumbers = value;
-                    OnPropertyChanged("PhoneNumbers");
+                    OnPropertyChanged(nameof(MailAndPhoneNumbers));
                 }
             }
         }
