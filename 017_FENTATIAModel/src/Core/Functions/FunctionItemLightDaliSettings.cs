@@ -519,6 +519,12 @@ namespace FENTATIA.Model.Core.Functions
             // The base reset runs before the options so that its own state is restored before the
             // individual values return to their defaults.
             base.Reset();
+            _luxDiffForceUpdate.Reset();
+            _manualColorModeTimeout.Reset();
+            _luxRefS2.Reset();
+            _luxRefS3.Reset();
+            _luxRefS4.Reset();
+            _luxRefS5.Reset();
             _upRegulationTime.Reset();
             _downRegulationTime.Reset();
             _startFromPercentage.Reset();
