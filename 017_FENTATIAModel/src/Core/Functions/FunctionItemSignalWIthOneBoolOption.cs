@@ -66,8 +66,8 @@ namespace FENTATIA.Model.Core.Functions
         }
 
         /// <summary>
-        /// Notifies under "IsOptionOneEnabled", not this property's name, so bindings to
-        /// IsRangeOneEnabled are not told of the change.
+        /// Notifies under this property's name, so bindings to
+        /// IsRangeOneEnabled are told of the change.
         /// </summary>
         public bool IsRangeOneEnabled
         {
@@ -80,7 +80,7 @@ namespace FENTATIA.Model.Core.Functions
                 if (_isOptionOneEnabled != value)
                 {
                     _isOptionOneEnabled = value;
-                    OnPropertyChanged("IsOptionOneEnabled");
+                    OnPropertyChanged(nameof(IsRangeOneEnabled));
                 }
             }
         }
