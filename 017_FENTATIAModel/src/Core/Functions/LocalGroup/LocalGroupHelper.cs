@@ -659,9 +659,9 @@ namespace FENTATIA.Model.Core.Functions.LocalGroup
 
         public void RemoveSpecific(string sm)
         {
-            // Lazy query over the dictionary being modified; removing while enumerating throws
-            // once a match is found, and the null check never fails.
-            var rr = IncludedSignalMode.Where(o => o.Value.Modality == sm);
+            // Matches are copied to a list before the dictionary is modified; the null check
+            // never fails.
+            var rr = IncludedSignalMode.Where(o => o.Value.Modality == sm).ToList();
             if (rr != null)
                 foreach (var item in rr)
                     IncludedSignalMode.Remove(item);
