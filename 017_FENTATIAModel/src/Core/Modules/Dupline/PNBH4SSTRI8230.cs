@@ -11,9 +11,9 @@ internal class PNBH4SSTRI8230 : BaseDupline
     /// <summary>
     /// Static factory that forwards id and temp to a constructor unchanged and does no other work.
     /// </summary>
-    public static PNBH4RE16A8230 GetInstance(int? id, bool? temp)
+    public static PNBH4SSTRI8230 GetInstance(int? id, bool? temp)
     {
-        return new PNBH4RE16A8230(id, temp);
+        return new PNBH4SSTRI8230(id, temp);
     }
 
     /// <summary>
