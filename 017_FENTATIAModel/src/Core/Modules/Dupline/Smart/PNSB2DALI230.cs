@@ -2671,10 +2671,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     }
                     break;
 
-                // Revision 4 re-enables the diagnostic. This branch does not call HideSignal's
-                // counterpart, so visibility is not changed here.
+                // Revisions 4 to 6 have the check, so the diagnostic is shown and enabled again.
                 case (byte)ModuleRevision.Rev.Rev_4_ControlBallastNoAnswer:
+                case 5:
+                case (byte)ModuleRevision.Rev.Rev_6_SwitchEnableDali:
                     {
+                        Installation.GetInstance().ShowSignal(SignalDiagnostic6DaliBallastNoAnswer);
                         SignalDiagnostic6DaliBallastNoAnswer.IsEnabled = true;
                     }
                     break;
