@@ -102,9 +102,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 1;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            // Demand power and instantaneous power both read address 0x000A with identical
-            // scaling, so the two signals report the same register.
-            optionSignalAnalog.ReadAddress = (short)0x000A;
+            // Demand power reads address 0x0008, just before instantaneous power at 0x000A, with
+            // identical scaling.
+            optionSignalAnalog.ReadAddress = (short)0x0008;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
