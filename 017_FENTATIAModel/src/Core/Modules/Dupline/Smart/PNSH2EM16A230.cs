@@ -116,7 +116,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Min_Value = 0;
             analogOption.Max_Value = 10000;
             analogOption.Priority = SchedulerPriority.LOW_PRIORITY;
-            analogOption.ReadAddress = 12;
+            analogOption.ReadAddress = 8;
             analogOption.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
             analogOption.WriteAddress = -1;
             analogOption.Num_bytes = 4;
@@ -136,8 +136,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Min_Value = 0;
             analogOption.Max_Value = 10000;
             analogOption.Priority = SchedulerPriority.LOW_PRIORITY;
-            // This read address is the same as the one of the demand signal, so both signals read
-            // the same four bytes; changing one address does not move the other.
+            // This read address differs from the one of the demand signal, so each signal reads
+            // its own four bytes; changing one address does not move the other.
             analogOption.ReadAddress = 12;
             analogOption.WriteAddress = -1;
             analogOption.Num_bytes = 4;
