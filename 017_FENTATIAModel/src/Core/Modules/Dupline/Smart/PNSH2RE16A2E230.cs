@@ -152,7 +152,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogInfo2.Min_Value = 0;
             analogInfo2.Max_Value = 10000;
             analogInfo2.Priority = SchedulerPriority.LOW_PRIORITY;
-            analogInfo2.ReadAddress = 12;
+            analogInfo2.ReadAddress = 8;
             analogInfo2.InvalidValue = Convert.ToString(uint.MaxValue, CultureInfo.InvariantCulture);
             analogInfo2.WriteAddress = -1;
             analogInfo2.Num_bytes = 4;
