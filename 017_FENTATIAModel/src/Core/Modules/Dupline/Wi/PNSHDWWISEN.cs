@@ -29,10 +29,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
         {
             get
             {
-                // Index 0 of the input list is the presence signal added first in OnInit, so this
-                // returns the same object as SignalDiagnostic1Presence, not the quality index at
-                // index 2.
-                return ProvidedSignals[SignalDirections.Input][0] as ModuleSignalDiagnostic;
+                // Index 2 of the input list is the quality-index signal added third in OnInit, so this
+                // returns the same object as SignalDiagnostic3QualityIndex.
+                return ProvidedSignals[SignalDirections.Input][2] as ModuleSignalDiagnostic;
             }
         }
 
