@@ -408,11 +408,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             }
 
             // This runs after the packing, so it overrides it: with people counting on inputs 3
-            // and 4, input 3 reads from 2 whatever the earlier inputs were given. Input 4 keeps
-            // its default of 6.
+            // and 4, input 3 reads from 2, or from the next free address if the earlier inputs
+            // already use it. Input 4 keeps its default of 6.
             if ((input3IsAnalogue && input4IsAnalogue) && OptionWireless.CountingPeopleEnabledOnCh3Ch4)
             {
-                ch3.ReadAddress = 2;
+                ch3.ReadAddress = Math.Max(next, 2);
             }
         #endregion
         }
