@@ -174,6 +174,7 @@ namespace FENTATIA.Model.Core.Modules.Lora
                 if(s == null)
                 {
                     s = ModuleHelper.CreateModuleSignal(iMod, true, objLora, "LoraSignal");
+                    LoraManager.SetLabelUnitAndResolution(loraVar, s, objLora);
                 }
                 else
                 {
@@ -231,6 +232,11 @@ namespace FENTATIA.Model.Core.Modules.Lora
             if (uwpA.AppEui.Value != lora.AppEUI)
             {
                 uLst.Add("AppEui is different");
+            }
+
+            if (uwpA.DevAddr.Value != GetIntFromTxt(lora.DevAddr))
+            {
+                uLst.Add("DevAddr is different");
             }
 
             if (uwpA.AppKey.Value != lora.AppKey)
