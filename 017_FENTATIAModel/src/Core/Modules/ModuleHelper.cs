@@ -218,12 +218,13 @@ public static class ModuleHelper
         var ObjInfo = ObjectTypeManager.Instance.GetObjectTypeInfo((Int32)objTyp);
         if(ObjInfo==null) return;
         
+        var partNumber = ObjInfo.PartNumber;
         if(!string.IsNullOrEmpty(pn))
         {
-            ObjInfo.PartNumber=pn;
+            partNumber=pn;
         }
 
-        iMod.ToolElement  = new ElementDataTool { Index = 0, PartNumber = ObjInfo.PartNumber  };
+        iMod.ToolElement  = new ElementDataTool { Index = 0, PartNumber = partNumber  };
 
        //new device from Driver tool get name
         var defaultName = dev != null ? dev.DriverInfo.DriverItem.Name+" "+dev.Device.Name : ObjectTypeManager.Instance.GetDefaultNameFromElement(iMod);
@@ -357,8 +358,8 @@ public static class ModuleHelper
         if (objInfo == null) return null;
         var sigInfo = objInfo.ObjecModes.FirstOrDefault();
         if (sigInfo == null) return null;
-        if (index.HasValue) objInfo.Ordinal = index.Value;
-        var newSignal = new SignalModule(iProv, objInfo.Ordinal, null, temp) { ObjectType = obj };
+        var ordinal = index ?? objInfo.Ordinal;
+        var newSignal = new SignalModule(iProv, ordinal, null, temp) { ObjectType = obj };
         if (!String.IsNullOrEmpty(objInfo.Identity)) newSignal.SetIdentifier(objInfo.Identity);
         var newConfig = ObjectModel.OptionModels.Signals.SignalProperty.SignalPropertyHelper.SetupOptionsSignal(null, newSignal.UId, (Int32)newSignal.ObjectType, ObjectTypeManager.Instance, IdHelper.GetInstance(),OptionManager.Instance);
         // The phase is only recorded for signals inside a group. Module-level signals keep the
@@ -367,13 +368,13 @@ public static class ModuleHelper
                     
         
         
-        newConfig.Ordinal.Value = objInfo.Ordinal;
+        newConfig.Ordinal.Value = ordinal;
 
         newSignal.SetSignalProperty(newConfig);
         newSignal.ToolElement = new ElementDataTool
         {
             ObjKey = obj.ToString(),
-            Index = objInfo.Ordinal,
+            Index = ordinal,
             PartNumber = ObjectTypeManager.Instance.GetPartNumber((Int32)obj)
         };
         // The real-time used flag must follow the option's default so both agree from creation.
@@ -606,13 +607,16 @@ public static class ModuleHelper
             iMod.PropName.ParameterId.Value = IdGenerator.GetNewId(false);
             iMod.PropName.ParameterId.SetReadOnly(true);
             OptionManager.Instance.AddToOptionDictionary(iMod.PropName);
-            // The status property is assumed present here. The global property is optional and
+            // The status property and the global property are optional and
             // checked.
-            iMod.GetStatusProperty().Identifier.OwnerId = iMod.UId;
-            iMod.GetStatusProperty().ParameterId.SetReadOnly(false);
-            iMod.GetStatusProperty().ParameterId.Value = IdGenerator.GetNewId(false);
-            iMod.GetStatusProperty().ParameterId.SetReadOnly(true);
-            OptionManager.Instance.AddToOptionDictionary(iMod.GetStatusProperty());
+            if (iMod.GetStatusProperty() != null)
+            {
+                iMod.GetStatusProperty().Identifier.OwnerId = iMod.UId;
+                iMod.GetStatusProperty().ParameterId.SetReadOnly(false);
+                iMod.GetStatusProperty().ParameterId.Value = IdGenerator.GetNewId(false);
+                iMod.GetStatusProperty().ParameterId.SetReadOnly(true);
+                OptionManager.Instance.AddToOptionDictionary(iMod.GetStatusProperty());
+            }
             if (iMod.GetGlobalProperty() != null)
             {
                 iMod.GetGlobalProperty().Identifier.OwnerId = iMod.UId;
