@@ -20,10 +20,8 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
         public CtrlData()
         {
             ConnectedTime = DateTime.Now;
-            // ConnectedTime.Second is only the 0–59 seconds field. Passed to GetDateTimeFromEpoch,
-            // it yields a time within the first minute of the epoch rather than the connection
-            // time.
-            ConnectedTimeTxt = ConnectedTime.Second.GetDateTimeFromEpoch().ToStringCurrentCulture();
+            // The text shows the full connection time, formatted with the current culture.
+            ConnectedTimeTxt = ConnectedTime.ToStringCurrentCulture();
 
             Acl = new CtrlDataGroupAcl();
             DynDns = new CtrlDataGroupDynDns();
