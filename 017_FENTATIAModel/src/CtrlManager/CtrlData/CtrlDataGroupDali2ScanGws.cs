@@ -72,6 +72,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             }  
             if (State == Dali2ScanGwsState.Discovered) return true;
             if (State == Dali2ScanGwsState.DiscoveredError) return true;
+            if (State == Dali2ScanGwsState.DiscoveredTimeout) return true;
             return false;
         }
     }
