@@ -103,6 +103,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             }  
             if (State == HsbusState.Discovered) return true;
             if (State == HsbusState.DiscoveredError) return true;
+            if (State == HsbusState.DiscoveredTimeout) return true;
             return false;
         }
     }
