@@ -204,7 +204,7 @@ namespace FENTATIA.Model.CtrlManager.Dali2Cmds {
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(0, 8, 279));
 			// The colour value is loaded first. The pon level is then sent as the setup value that
 			// the final command stores.
-			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add * 2 + 1, 231, 267));
+			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add * 2 + 1, 231, 5));
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(0, pon, 267));
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add, 0, 222));
 		}
@@ -217,7 +217,7 @@ namespace FENTATIA.Model.CtrlManager.Dali2Cmds {
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(0, 8, 279));
 			// This uses the same order as AddCmdsSetGeaTcPowerOn: the colour bytes, then this
 			// line, then the sys level, which the final command stores.
-			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add * 2 + 1, 231, 267));
+			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add * 2 + 1, 231, 5));
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(0, sys, 267));
 			cmds.Cmds.Add(new Remote.Tasks.Dali2Cmds.CmdDali(add, 0, 221));
 		}
