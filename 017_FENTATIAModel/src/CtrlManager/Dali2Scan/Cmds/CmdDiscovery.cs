@@ -26,7 +26,7 @@ namespace FENTATIA.Model.CtrlManager.Dali2Scan.Cmds
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<CmdDiscovery>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
