@@ -25,7 +25,7 @@ namespace FENTATIA.Model.CtrlManager.Dali2Scan.Cmds
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<CmdGetBasicInfo>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
