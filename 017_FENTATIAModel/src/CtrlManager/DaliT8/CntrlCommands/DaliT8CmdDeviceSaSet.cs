@@ -28,7 +28,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdDeviceSaSet>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
