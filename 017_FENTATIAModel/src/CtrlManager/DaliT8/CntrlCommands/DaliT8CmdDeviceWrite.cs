@@ -74,7 +74,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdDeviceWrite>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
