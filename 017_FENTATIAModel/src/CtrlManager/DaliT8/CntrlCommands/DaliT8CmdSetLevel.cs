@@ -32,7 +32,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdSetLevel>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
