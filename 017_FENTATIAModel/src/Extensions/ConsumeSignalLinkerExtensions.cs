@@ -177,8 +177,8 @@ namespace FENTATIA.Model.Extensions
         }
 
         /// <summary>
-        /// Each pair's key is the signal id. Unlike the other removals, there is no null check, so
-        /// an id that is not a Signal throws.
+        /// Each pair's key is the signal id. As in the other removals, an id that is not a Signal
+        /// is skipped.
         /// </summary>
         public static void RemoveMulitpleConsumedSignals(this FunctionItemSignal fi, IList<KeyValuePair<int, int>> signalToRemove)
         {
@@ -187,6 +187,7 @@ namespace FENTATIA.Model.Extensions
             foreach (var ele in signalToRemove)
             {
                 var s = CurInstallation[ele.Key] as Signal;
+                if (s == null) continue;
                 s.RefreshUsedTimes();
                 CurInstallation.Update(s);
             }
@@ -230,8 +231,8 @@ namespace FENTATIA.Model.Extensions
         }
 
         /// <summary>
-        /// consumedSignalPosition is ignored. The first consumed signal is always used, and an
-        /// empty list throws. A missing Signal gives string.Empty.
+        /// The consumed signal at consumedSignalPosition is used, and an empty list throws.
+        /// A missing Signal gives string.Empty.
         /// </summary>
         public static string GetLocalizedMeasureUnit(this FunctionItemSignal fi, int consumedSignalPosition = 0)
         {
@@ -243,21 +244,21 @@ namespace FENTATIA.Model.Extensions
                 )
             ) as GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse;
 
-            var s = CurInstallation[response.ResponseList[0].SignalId] as Signal;
+            var s = CurInstallation[response.ResponseList[consumedSignalPosition].SignalId] as Signal;
             if (s == null) return string.Empty;
             
             return s.MeasureUnit.LocalizeSymbol();
         }
 
         /// <summary>
-        /// Uses the first consumed signal regardless of position. Returns the out-of-range value -1
+        /// Uses the consumed signal at consumedSignalPosition. Returns the out-of-range value -1
         /// when that signal is not a Signal.
         /// </summary>
         public static MeasureUnits GetMeasureUnit(this FunctionItemSignal fi, int consumedSignalPosition = 0)
         {
             var response = Linker.ProcessToken(TokenFactory.GetConsumedSignalsByFunctionItemLinkerManagerTokenRequest(fi.OwnerFunction.PartNumber, fi.OwnerFunction.UId, fi.Name)) as GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse;
 
-            var s = CurInstallation[response.ResponseList[0].SignalId] as Signal;
+            var s = CurInstallation[response.ResponseList[consumedSignalPosition].SignalId] as Signal;
             if (s == null) return (MeasureUnits)(-1);
 
             return s.MeasureUnit;
