@@ -13,11 +13,14 @@ namespace FENTATIA.Model.Extensions
             var type = dest.GetType();
 
             // NonPublic properties are included, so private state exposed through properties is
-            // copied too, and a property without a setter makes SetValue throw.
+            // copied too; properties without a getter or setter, and indexers, are skipped.
             PropertyInfo[] properties = type.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 
             foreach (var property in properties)
             {
+                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0)
+                    continue;
+
                 // Values are assigned as they are, so reference-typed properties end up shared
                 // between dest and source rather than cloned.
                 property.SetValue(dest, property.GetValue(source, null));
