@@ -88,7 +88,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             return new List<BacnetInfoObject>
             {
                Map.GetBacnetObjetFromOpt(_index++, Obj.BinaryOutput    , a, a.Action, new SizeBac(a.Action), "val", NoteBac.FxDctOutputAnalogAction ),
-               Map.GetBacnetObjetFromOpt(_index++, Obj.MultiStateValue , a, a.Argument, sd               , "arg"                              )
+               Map.GetBacnetObjetFromOpt(_index++, Obj.AnalogValue     , a, a.Argument, sd               , "arg"                              )
             };
         }
 
