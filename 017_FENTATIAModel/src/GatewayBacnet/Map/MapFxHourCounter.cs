@@ -44,8 +44,8 @@ namespace FENTATIA.Model.GatewayBacnet.Map
 
             // Warning and alarm limits use the counter scale so they compare directly with the
             // counter value.
-            Map.AddBacnetObject(_index++, Obj.MultiStateValue, provider, fn.RawFunction, fn.WarningLimit, sd, NoteBac.None);
-            Map.AddBacnetObject(_index++, Obj.MultiStateValue, provider, fn.RawFunction, fn.AlarmLimit, sd, NoteBac.None);
+            Map.AddBacnetObject(_index++, Obj.AnalogValue, provider, fn.RawFunction, fn.WarningLimit, sd, NoteBac.None);
+            Map.AddBacnetObject(_index++, Obj.AnalogValue, provider, fn.RawFunction, fn.AlarmLimit, sd, NoteBac.None);
 
             GatewayBacnet.AddBacnetProvider(provider);
         }
