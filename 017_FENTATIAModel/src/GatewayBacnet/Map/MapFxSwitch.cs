@@ -52,7 +52,7 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             Map.AddBacnetObject(_index++, BacEnum.Obj.AnalogValueSeconds, bip, fn.RawFunction, fn.TimerOff, new SizeBac(fn.TimerOff.Content));
 
             //fn.TimerDisable
-            Map.AddBacnetObject(_index++, BacEnum.Obj.AnalogValueSeconds, bip, fn.RawFunction, fn.TimerDisable, new SizeBac(fn.TimerOff.Content));
+            Map.AddBacnetObject(_index++, BacEnum.Obj.AnalogValueSeconds, bip, fn.RawFunction, fn.TimerDisable, new SizeBac(fn.TimerDisable.Content));
 
             GatewayBacnet.AddBacnetProvider(bip);
 
