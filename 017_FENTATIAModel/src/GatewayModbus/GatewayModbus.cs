@@ -797,10 +797,10 @@ namespace FENTATIA.Model.GatewayModbus
                             {
                                 if (m2[j].Value.StatusMap == MapStatus.Init)
                                 {
-                                    // Entries with different stored slave addresses never
-                                    // conflict, even when they overlap in registers, because they
-                                    // live on different slaves.
-                                    if (m1[i].Value.SlaveAddress == m2[j].Value.SlaveAddress)
+                                    // Entries whose slave addresses differ once 0 is read as the
+                                    // global slave never conflict, even when they overlap in
+                                    // registers, because they live on different slaves.
+                                    if ((m1[i].Value.SlaveAddress == 0 ? globalSlaveAdd : m1[i].Value.SlaveAddress) == (m2[j].Value.SlaveAddress == 0 ? globalSlaveAdd : m2[j].Value.SlaveAddress))
                                     {
                                         mapInConflict = true;
                                         m1[i].Value.StatusMap |= MapStatus.MapConflict; // 0x02
@@ -896,9 +896,9 @@ namespace FENTATIA.Model.GatewayModbus
 
         private void CheckRange(MapObject obj)
         {
-            // CheckRange runs right after MapCheck resets every status to Init, so objects still
-            // marked Init return here before any range test.
-            if (obj.StatusMap.HasFlag(MapStatus.Init))
+            // CheckRange runs right after MapCheck resets every status to Init, so objects already
+            // flagged return here before any range test.
+            if (obj.StatusMap != MapStatus.Init)
                 return;
             // The lower limit looks at both ends of the block, so an object whose end is below 1
             // is flagged even if its base is not negative.
