@@ -56,7 +56,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 			#endregion
 
 			//Status
-			AddModbusObject(index, provider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status, sizeDynamic));
+			AddModbusObject(index++, provider, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status, sizeDynamic));
 
 			// The index++ argument is read before GetRegisterActionWithArgument runs. With index
 			// 5, the action object takes 5 and its "val" and "arg" registers take 6 and 7.
