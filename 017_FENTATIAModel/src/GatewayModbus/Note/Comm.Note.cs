@@ -512,10 +512,10 @@ namespace FENTATIA.Model.GatewayModbus.Note
                         note = GetNoteState(key, SmartCalendarEnum.GetMapState(), Keys.SmartCalendar.DefaultNames.Name); break;
 
                     case NoteEnum.FxSmartCalendarFlag:
-                        note = GetNoteFlag(key, SmartCalendarEnum.GetStateList(), Keys.SmartCalendar.DefaultNames.Name); break;
+                        note = GetNoteFlag(key, SmartCalendarEnum.GetMapFlag(), Keys.SmartCalendar.DefaultNames.Name); break;
 
                     case NoteEnum.FxSmartCalendarAction:
-                        note = GetNoteAction(key, SmartCalendarEnum.GetMapFlag(), Keys.SmartCalendar.DefaultNames.Name); break;
+                        note = GetNoteAction(key, SmartCalendarEnum.GetActionList(), Keys.SmartCalendar.DefaultNames.Name); break;
 
                     case NoteEnum.FxSmartLightState:
                         note = GetNoteEnum(key, SmartLightEnum.GetStates(), "State", "Function status values", Keys.SmartLight.DefaultNames.Name); break;
