@@ -124,8 +124,7 @@ namespace FENTATIA.Model.Helpers
             }
             else
             {
-                // Non-DCT keys are normalised to hyphens, so a part number loaded with underscores
-                // is never found here.
+                // Non-DCT keys are normalised to hyphens, as they are when loaded.
                 partNumber = partNumber.Replace('_', '-');
             }
 
@@ -160,14 +159,14 @@ namespace FENTATIA.Model.Helpers
                 partNumberBaseDct = partNumber.Replace('-', '_').GetPartNumberDctBase().Replace('_', '-');
             }
 
-            // The key is stored exactly as passed in, without the hyphen normalisation that
-            // lookups apply.
-            if (!_infos.ContainsKey(partNumber))
+            // Non-DCT keys get the same hyphen normalisation that lookups apply.
+            var infoKey = isDriverDct ? partNumber : partNumber.Replace('_', '-');
+            if (!_infos.ContainsKey(infoKey))
             {
                 // Info is built once per key and then cached; files added to Product_DB later are
                 // not seen until the helper is rebuilt.
                 var newInfoForPn = GetInfo(Path.Combine(CurrentProcessPath + @"\Product_DB\", partNumber), isDriverDct, partNumber);
-                _infos.Add(partNumber, newInfoForPn);
+                _infos.Add(infoKey, newInfoForPn);
             }
             // For a DCT driver the base part number is cached as well, so lookups that reduce to
             // the base still find an entry.
