@@ -238,7 +238,7 @@ namespace FENTATIA.Model.Helpers
         /// <summary>
         /// Takes a signal position from the older layout for the provider's part number and returns
         /// the signal at the matching position in the current list for the given direction. Returns
-        /// null when the old position is greater than the signal count. A position that the part
+        /// null when the old position is not less than the signal count. A position that the part
         /// number's table does not list, or any position for a part number with no table, is used
         /// unchanged.
         /// </summary>
@@ -251,8 +251,8 @@ namespace FENTATIA.Model.Helpers
             // it.
             int indexForSignal = currentSignalIndex;
             
-            // Only positions strictly greater than the count return null here.
-            if (currentSignalIndex > totalSignals) return null;
+            // Positions equal to or greater than the count return null here.
+            if (currentSignalIndex >= totalSignals) return null;
             // Each part number appears in only one branch of this chain, so the order of the
             // branches does not change the result. A part number placed in two branches would only
             // ever reach the first one.
