@@ -33,16 +33,18 @@ namespace FENTATIA.Model.Helpers
             if (dicWirelessStartAddress.ContainsKey(moduleId))
                 return dicWirelessStartAddress[moduleId];
 
-            // The module is recorded before the range check. A module that returns null here will
-            // get the stored address on later calls.
-            dicWirelessStartAddress.Add(moduleId, currentMaxStartAddress);
+            // The module is recorded only after the range check. A module that returns null here is
+            // not stored and is checked again on later calls.
 
             // For example, at start address 500 a span of 12 reaches 512 and is refused. The span
             // must fit strictly below 512.
             if ((currentMaxStartAddress + spanValue) >= 512)
                 return null;
             else
+            {
+                dicWirelessStartAddress.Add(moduleId, currentMaxStartAddress);
                 currentMaxStartAddress += spanValue;
+            }
 
             return dicWirelessStartAddress[moduleId];
         }
@@ -57,6 +59,8 @@ namespace FENTATIA.Model.Helpers
 
                 dicWirelessStartAddress.Remove(moduleId);
             }
+            else
+                return;
 
             // Modules placed after the removed one shift down by its span. The caller must pass
             // the same span that was used when allocating. currentMaxStartAddress is not lowered
