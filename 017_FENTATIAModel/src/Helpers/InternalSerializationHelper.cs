@@ -217,8 +217,8 @@ namespace FENTATIA.Model.Helpers
         static private string GetTagValue(string tag)
         {
             // Takes the text between the first "=" and the next "/", e.g. <mode value="Analog"/>
-            // gives "\"Analog\"" with the quotes still in place.
-            return tag.Split('=', '/')[1];
+            // gives "Analog" with the surrounding quotes removed.
+            return tag.Split('=', '/')[1].Trim('"');
         }
 
         /// <summary>
