@@ -238,9 +238,9 @@ namespace FENTATIA.Model.Helpers
                 return max;
             }
 
-            // The truncated int widens back to decimal. A clamped bound is returned before this
+            // The value is truncated in decimal. A clamped bound is returned before this
             // line, so it is never truncated.
-            return isFloatValue ? currentValue : (int)currentValue;
+            return isFloatValue ? currentValue : decimal.Truncate(currentValue);
         }
 
         /// <summary>
