@@ -66,6 +66,7 @@ namespace FENTATIA.Model.Helpers
         public static TcpClient CreateTcpClient(string ipDevice, int devicePort, int readTimeout)
         {
             var client = new TcpClient(ipDevice, devicePort);
+            client.ReceiveTimeout = readTimeout;
             return client;
         }
 
@@ -413,11 +414,11 @@ namespace FENTATIA.Model.Helpers
             {
                 using (var slavePort = new SerialPort
                 {
-                    PortName = "COM3",
-                    BaudRate = 9600,
-                    DataBits = 8,
-                    Parity = Parity.None,
-                    StopBits = StopBits.One,
+                    PortName = slavePorte.PortName,
+                    BaudRate = slavePorte.BaudRate,
+                    DataBits = slavePorte.DataBits,
+                    Parity = slavePorte.Parity,
+                    StopBits = slavePorte.StopBits,
                     ReadTimeout = 1000
                 })
                 {
