@@ -25,8 +25,8 @@ namespace FENTATIA.Model.Helpers
             {
                 if (chunk.Count == 2)
                 {
-                    // Convert.ToByte throws OverflowException once curAddress passes 255, so a
-                    // buffer longer than 256 bytes fails here rather than at the 256 guard below.
+                    // Convert.ToByte throws OverflowException once curAddress passes 255, so the
+                    // 256 guard below ends the loop before that address is reached.
                     SmartDuplineCommand command = SmartDuplineCommandFactory.GetW1Command(moduleAddress, Convert.ToByte(curAddress), chunk[0], chunk[1]);
                     if (command != null)
                     {
@@ -44,9 +44,9 @@ namespace FENTATIA.Model.Helpers
                     }
                 }
 
-                // Stops once the address passes 256. Frames built so far are returned, and any
+                // Stops once the address reaches 256. Frames built so far are returned, and any
                 // remaining chunks are dropped without notice.
-                if (curAddress > 256)
+                if (curAddress >= 256)
                 {
                     return result;
                 }
