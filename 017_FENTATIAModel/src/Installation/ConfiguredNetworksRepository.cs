@@ -95,10 +95,11 @@ namespace FENTATIA.Model.Installation
                                 .OrderBy(cn => cn.GetModules().Count)
                                 .ToList();
 
-            // The shared long-range radio network is appended after the sort, so it is the last
-            // candidate whatever the family; it may be null if no radio network was created yet,
-            // which is why the suggested-name filter checks for null.
-            list.Add(_networkLora);
+            // The shared long-range radio network is appended after the sort for the radio
+            // families, so it is their last candidate; it may be null if no radio network was
+            // created yet, which is why the suggested-name filter checks for null.
+            if (managedNetFamily == NetworkTypes.LoRa || managedNetFamily == NetworkTypes.LoRaSubMaster)
+                list.Add(_networkLora);
 
 
             INetwork net = null;
@@ -420,9 +421,9 @@ namespace FENTATIA.Model.Installation
                                            .OrderBy(cn => cn.SubMaster.Family)
                                            .ToList();
 
-            // Unlike the single-name version, this check has no Modbus exception, so at the limit
-            // even Modbus families get an empty list.
-            if (configuredSmartNetList.Count + configuredSimpleNetList.Count + configuredWidupNetList.Count + configuredModbusTCPNetList.Count >= _maxNumNetworks)
+            // As in the single-name version, Modbus families are still offered at the limit.
+            if (configuredSmartNetList.Count + configuredSimpleNetList.Count + configuredWidupNetList.Count + configuredModbusTCPNetList.Count >= _maxNumNetworks
+                    && (netFamily != NetworkFamilies.ModbusRTU) && (netFamily != NetworkFamilies.ModbusTCP))
                 return new List<string>();
 
             var suggestedNetList = new List<string>();
@@ -869,9 +870,9 @@ namespace FENTATIA.Model.Installation
 
         public bool IsAvailableNetwork(NetworkFamilies networkType)
         {
-            // An "Undefined" result counts as available here, because only null or empty text
-            // means none.
-            return !string.IsNullOrEmpty(GetFirstAvailableNetworkEnum(networkType));
+            // Null, empty text or "Undefined" means none.
+            var firstAvailable = GetFirstAvailableNetworkEnum(networkType);
+            return !string.IsNullOrEmpty(firstAvailable) && firstAvailable != "Undefined";
         }
         public void DeleteNetwork(IModuleSubMasterBase moduleSubMaster)
         {
