@@ -6,10 +6,10 @@ namespace FENTATIA.Model.Installation.Events
     public class ConfiguredNetworksRepositoryEventModel : ManagerEventModel
     {
         /// <summary>
-        /// Holds the same value as the command event name, so handlers selecting by name cannot
-        /// tell the two events apart.
+        /// Distinct event name, so handlers selecting by name can tell this event apart from
+        /// the command event.
         /// </summary>
-        public static string Name = "Model.Installation.Events.CommandEvent";
+        public static string Name = "Model.Installation.Events.ConfiguredNetworksRepositoryEvent";
 
         public ConfiguredNetworksRepositoryEventModel() : base(Name)
         {
