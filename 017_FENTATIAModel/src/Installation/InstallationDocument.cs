@@ -101,15 +101,17 @@ namespace FENTATIA.Model.Installation
             ColorCategory = new Dictionary<int, CarParkColor>();
             ColorCategory = CarParkCategoryHelper.GetInstance().InitializeCarParkColors();
             // These assignments go through the property setters, so they write into the shared
-            // sub-project settings rather than into this instance. Constructing any document
-            // therefore sets the current sub-project's modem activation type, modem type, ping
-            // reset flag, ping host and 4G flag to these values. The event has no subscribers yet,
-            // so no notification leaves the constructor.
-            ModemActivationType = "AlwaysActive";
-            ModemType = "NO_MODEM";
-            ModemPingReset = false;
-            ModemPingResetHost = "";
-            Modem4G = false;
+            // sub-project settings rather than into this instance. They are applied only while the
+            // current sub-project has no modem type yet, so a configured modem is left as it is.
+            // The event has no subscribers yet, so no notification leaves the constructor.
+            if (string.IsNullOrEmpty(ModemType))
+            {
+                ModemActivationType = "AlwaysActive";
+                ModemType = "NO_MODEM";
+                ModemPingReset = false;
+                ModemPingResetHost = "";
+                Modem4G = false;
+            }
             // Starts empty, so a freshly built document has a list for DeepCopy and LoadFrom to
             // hand to the serializer.
             Co2CalibrationDaysPeriodList = new List<Object>();
@@ -1553,13 +1555,13 @@ namespace FENTATIA.Model.Installation
         {
             get
             {
-                return _curSubProjSettings.TagANALOGUEOUTPUT.Value;
+                return _curSubProjSettings.TagANALOGUEINPUT.Value;
             }
             set
             {
-                if (_curSubProjSettings.TagANALOGUEOUTPUT.Value != value)
+                if (_curSubProjSettings.TagANALOGUEINPUT.Value != value)
                 {
-                    _curSubProjSettings.TagANALOGUEOUTPUT.Value = value;
+                    _curSubProjSettings.TagANALOGUEINPUT.Value = value;
                     OnPropertyChanged(nameof(TagANALOGUEINPUT));
                 }
             }
