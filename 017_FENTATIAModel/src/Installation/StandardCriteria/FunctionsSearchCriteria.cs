@@ -50,11 +50,10 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                 }
                 else if (ConsumesSignal != null)
                 {
-                    // Here each matching entry gives the signal's own UId rather than its
-                    // provider's.
+                    // As above, each matching entry gives its provider's UId.
                     var consumingFunctions = (from ConsumedSignalObject o in (signalLinker.ProcessToken(TokenFactory.GetAllConsumedSignalsLinkerManagerTokenRequest()) as GetAllConsumedSignalsLinkerManagerTokenResponse).ResponseList
                         where model[o.SignalId] is ISignalMode
-                        select model[o.SignalId].UId).ToList();
+                        select ((ISignal)model[o.SignalId]).Provider.UId).ToList();
                     matchingFunctionsId.AddRange(consumingFunctions);
                     doFilter = true;
                 }
