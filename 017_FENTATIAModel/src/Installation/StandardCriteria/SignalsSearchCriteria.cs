@@ -222,7 +222,7 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                     // Same provider-based narrowing as the maximum check, applied after it so both
                     // limits hold together.
                     var newMatches = all.Where(x => x.UsedTimes >= criteria.MinUsedTimes.GetValueOrDefault()
-                                                    && cycleMatches.Contains(x.Provider.UId)).Select(x => x.UId).ToList();
+                                                    && (criteria.MaxUsedTimes.HasValue ? cycleMatches.Contains(x.UId) : cycleMatches.Contains(x.Provider.UId))).Select(x => x.UId).ToList();
                     cycleMatches = newMatches;
                 }
 
