@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Lora
             Dictionary<string, string> files = new Dictionary<string, string>();
             try
             {
-                using (FileStream fs = new FileStream(fileUcsPath, FileMode.Open))
+                using (FileStream fs = new FileStream(fileUcsPath, FileMode.Open, FileAccess.Read))
                 using (ZipArchive archive = new ZipArchive(fs, ZipArchiveMode.Read))
                 {
                     foreach (var entry in archive.Entries)
