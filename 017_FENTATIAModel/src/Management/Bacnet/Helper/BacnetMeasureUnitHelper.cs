@@ -492,8 +492,21 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
                         break;
                     }
 
-                // Kilojoules and Kg have no case in this switch and end up here as UNITS_NO_UNITS,
-                // although GetBacnetEngineeringUnit maps them to kilojoules and kilograms.
+                case MeasureUnits.Kilojoules:
+                    {
+                        mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_KILOJOULES;
+
+                        break;
+                    }
+
+                case MeasureUnits.Kg:
+                    {
+                        mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_KILOGRAMS;
+
+                        break;
+                    }
+
+                // Values without a case of their own end up here as UNITS_NO_UNITS.
                 default:
                     {
                         mappedObject.MeasureUnit = BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
