@@ -326,11 +326,11 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
 				if (availableParameter.MeasureUnit == FENTATIA.Common.MeasureUnits.Seconds)
 				{
 					// Integer parameters in seconds, other than the two refresh timeouts, have
-					// their range multiplied by 60, e.g. a range of 1..30 becomes 60..1800, while
-					// DefaultValue keeps the unscaled CurrentValue.
+					// their range multiplied by 60, e.g. a range of 1..30 becomes 60..1800, and
+					// DefaultValue is the CurrentValue scaled the same way.
 					tmpBacnetObject.MinValue = parameter.MinValue * 60;
 					tmpBacnetObject.MaxValue = parameter.MaxValue * 60;
-					tmpBacnetObject.DefaultValue = parameter.CurrentValue;
+					tmpBacnetObject.DefaultValue = parameter.CurrentValue * 60;
 				}
 				else
 				{
