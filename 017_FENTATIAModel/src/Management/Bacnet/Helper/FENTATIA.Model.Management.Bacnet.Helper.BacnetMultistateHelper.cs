@@ -374,12 +374,12 @@ namespace FENTATIA.Model.Management.Bacnet.Helper
             SmartDuplineState = smartDuplineState;
         }
         /// <summary>
-        /// Private properties are set in the constructor but not readable from outside this class.
+        /// Properties are set in the constructor and readable, but not writable, from outside this class.
         /// </summary>
-        private int BacnetState { get; set; }
+        public int BacnetState { get; private set; }
 
-        private string StateName { get; set; }
+        public string StateName { get; private set; }
 
-        private int SmartDuplineState { get; set; }
+        public int SmartDuplineState { get; private set; }
     }
 }
