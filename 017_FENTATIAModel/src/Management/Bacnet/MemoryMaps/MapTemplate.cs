@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Management.Bacnet.MemoryMaps
         {
             foreach (var obj in objectsToConvert)
             {
-                var temp = GetMappedObjectByUid(obj.UId.Value.ToString());
+                var temp = GetMappedObjectByUid(obj.UId.HasValue ? obj.UId.Value.ToString() : null);
                 if (temp is null)
                 {
                     _logger.AddWarn(string.Format(EnumModel.LogsLabels.BacnetManagerUnableToConvertObject.Localize(), obj.UId.HasValue ? obj.UId.Value.ToString() : string.Empty, obj.InstanceNumber.HasValue ? obj.InstanceNumber.Value.ToString() : string.Empty, obj.ObjectType.HasValue ? obj.ObjectType.Value.ToString() : string.Empty), "Model", nameof(BacnetManager), "Convert", "Object", "Tool");
