@@ -200,7 +200,7 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
             // requestAddress null means no specific address is requested. The policy decides how
             // the manager picks or confirms the address.
             ConfigurationCompileSetAddressRequest request = TokenFactory.GetConfigurationCompileSetAddressRequest(net, providerId, elementId, reqKind, consumedSignalPositionString,
-                                                                                                                    requestAddress, policy, AddressedConstraints.None);
+                                                                                                                    requestAddress, policy, addressedConstraints);
             // The cast targets the set-address response type; any other reply becomes null.
             return manager.ProcessToken(request) as ConfigurationCompileSetAddressResponse;
         }
