@@ -495,7 +495,11 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
             ConfigurationCompileHelper.DialogHelper = configurationCompileRequest.DialogHelper;
             // The compile runs in the background. The caller receives the dialog helper response
             // from OnProcessToken straight away, without waiting for the result.
-            Task.Factory.StartNew(Compile);
+            Task.Factory.StartNew(Compile).ContinueWith(t => {
+                ConfigurationCompileHelper.SetLogLevel(LogLevel.Warn);
+                IsCompiling = false;
+                _logger.AddError(t.Exception.GetBaseException().Message, new[] { "Model", "CompileProject" }, null);
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
@@ -523,6 +527,9 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
                 var netInfo = new ConfigurationCompileGetCompiledAddressResponse.NetInfo();
                 netInfo.NetworkName = addressManager.NetworkName;
                 var net = CurInstallation.NetRepos.GetNetwork(netInfo.NetworkName);
+                if (net == null) {
+                    continue;
+                }
                 netInfo.SubmasterSin = net.SubMaster.FormattedSin;
                 netInfo.SubmasterId = net.SubMaster.UId;
                 netInfo.NetworkType = net.NetworkType.ToString();
@@ -636,16 +643,15 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
         }
 
         /// <summary>
-        /// This is written only by Compile, so it is true exactly while a compile run is in
-        /// progress.
+        /// This is written by Compile and by the fault continuation started with it, so it is true
+        /// exactly while a compile run is in progress.
         /// </summary>
         public Boolean IsCompiling { get; private set; }
 
 
         /// <summary>
         /// Runs on a thread-pool task started by OnProcessRequest. IsCompiling is set on entry and
-        /// cleared only at the end, so an exception thrown by a step would leave it true and later
-        /// compile requests would be refused.
+        /// cleared at the end, or by the continuation in OnProcessRequest when a step throws.
         /// </summary>
         private void Compile()
         {
