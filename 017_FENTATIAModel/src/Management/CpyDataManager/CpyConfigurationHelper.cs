@@ -592,6 +592,7 @@ namespace FENTATIA.Model.Management.CpyDataManager
                 }
                 catch (Exception)
                 {
+                    cpyRet = 1;
                 }
                 tries++;
             } while ((cpyRet) != 0 && tries < MAXTRIES);
