@@ -739,11 +739,19 @@ namespace FENTATIA.Model.Management.CpyDataManager
         }
 
         /// <summary>
-        /// This reset clears only the sensors list; all other lists keep their entries.
+        /// This reset clears all the lists.
         /// </summary>
         protected override void OnReset()
         {
             DataModel.SensorsList.Clear();
+            DataModel.DisplaysList.Clear();
+            DataModel.FunctionsList.Clear();
+            DataModel.GroupsList.Clear();
+            DataModel.BaysList.Clear();
+            DataModel.GroupCompositionsList.Clear();
+            DataModel.KnownErrorsList.Clear();
+            DataModel.TotemsList.Clear();
+            DataModel.ZoneCountersList.Clear();
         }
     }
 }
