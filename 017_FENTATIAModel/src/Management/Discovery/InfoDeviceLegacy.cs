@@ -31,9 +31,8 @@ namespace FENTATIA.Model.Management.Discovery
         public InfoDeviceLegacy()
         {
             _controllerIpPort = Communication.ControllerIpPort;
-            // The handler is removed only in the finalizer, but the singleton's event keeps this
-            // instance alive, so the finalizer does not run while the handler is attached.
-            Communication.CommunicationChanged += Communication_CommunicationChanged;
+            // The handler is attached only while UpdateDevices runs, so the singleton's event does
+            // not keep this instance alive afterwards.
 
             _receiveInfoEvent = new ManualResetEvent(false);
         }
@@ -48,6 +47,9 @@ namespace FENTATIA.Model.Management.Discovery
         public void UpdateDevices(IList<InfoDevice> devicesToUpdate)
         {
             _devicesToUpdate = devicesToUpdate;
+            Communication.CommunicationChanged += Communication_CommunicationChanged;
+            try
+            {
 
            
             // Only devices still carrying the default legacy name are queried. UpdateDevice
@@ -72,6 +74,11 @@ namespace FENTATIA.Model.Management.Discovery
                 // came.
                 _receiveInfoEvent.WaitOne(1500);
                 Communication.EndOfCommunication();
+            }
+            }
+            finally
+            {
+                Communication.CommunicationChanged -= Communication_CommunicationChanged;
             }
         }
         #endregion
