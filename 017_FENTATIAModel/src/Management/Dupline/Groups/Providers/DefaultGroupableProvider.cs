@@ -151,7 +151,7 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                             }
 
                             var otherNetworkLGT004 = mod.GetNetworkEnum();
-                            _elements.AddRange(GetGroupableFromFunctionItem(fLight004.Outputs, otherNetworkLGT004.LocalizeNetwork(), GroupableElement.AssignmentStrategy.Standard, priority: GroupableElement.ProcessPriority.High));
+                            _elements.AddRange(GetGroupableFromFunctionItem(fLight004.Outputs, strategy: GroupableElement.AssignmentStrategy.Standard, otherNetwork: otherNetworkLGT004, priority: GroupableElement.ProcessPriority.High));
                         }
                         else
                         {
@@ -201,9 +201,9 @@ namespace FENTATIA.Model.Management.Dupline.Groups.Providers
                             var otherNetwork = mod.GetNetworkEnum();
                             // The network label doubles as the position prefix, and "1" and "2"
                             // keep the zone entries distinct from the controller output.
-                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.ControllerOutput, otherNetwork.LocalizeNetwork(), GroupableElement.AssignmentStrategy.Standard, priority: GroupableElement.ProcessPriority.High));
-                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.OutputZone1, otherNetwork.LocalizeNetwork() + "1", GroupableElement.AssignmentStrategy.Standard, priority: GroupableElement.ProcessPriority.High));
-                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.OutputZone2, otherNetwork.LocalizeNetwork() + "2", GroupableElement.AssignmentStrategy.Standard, priority: GroupableElement.ProcessPriority.High));
+                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.ControllerOutput, otherNetwork.LocalizeNetwork(), GroupableElement.AssignmentStrategy.Standard, otherNetwork, priority: GroupableElement.ProcessPriority.High));
+                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.OutputZone1, otherNetwork.LocalizeNetwork() + "1", GroupableElement.AssignmentStrategy.Standard, otherNetwork, priority: GroupableElement.ProcessPriority.High));
+                            _elements.AddRange(GetGroupableFromFunctionItem(smartLight.OutputZone2, otherNetwork.LocalizeNetwork() + "2", GroupableElement.AssignmentStrategy.Standard, otherNetwork, priority: GroupableElement.ProcessPriority.High));
                         }
                         else
                         {
