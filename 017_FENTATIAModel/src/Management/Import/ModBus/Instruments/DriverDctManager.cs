@@ -1323,6 +1323,24 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
         }
 
         /// <summary>
+        /// Reads the driver id declared in the driver content.
+        /// </summary>
+        /// <param name="driverContent">Content of the driver.</param>
+        /// <returns>The driver id, or null if the content is not a readable driver.</returns>
+        private static string ReadDriverId(string driverContent)
+        {
+            try
+            {
+                def_driver driver = ReadDriver(driverContent);
+                return Convert.ToString(driver.general.driver_id, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Deletes the XML driver.
         /// </summary>
         /// <param name="idDriver">The identifier driver.</param>
@@ -1334,10 +1352,9 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
                 // Files that vanish between listing and this check are skipped without error.
                 if (File.Exists(pathXml))
                 {
-                    // A file is deleted whenever its text contains the id anywhere, as a plain
-                    // substring. For example, id "12" also matches a file that contains "123" or
-                    // any other "12" in its text.
-                    if (XmlCustomDriverContent(pathXml).Contains(idDriver))
+                    // A file is deleted only when the driver id it declares equals the given id.
+                    // Files that cannot be read as a driver are left in place.
+                    if (string.Equals(ReadDriverId(XmlCustomDriverContent(pathXml)), idDriver, StringComparison.Ordinal))
                     {
                         File.Delete(pathXml);
                     }
