@@ -73,6 +73,11 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Helper
                 {
                     foreach (var signal in kvp.Value.AsNotNull())
                     {
+                        if (signal == null)
+                        {
+                            continue;
+                        }
+
                         var modbusRegisterInfo = new ModbusRegisterInfo
                         {
                             UId = signal.UId,
