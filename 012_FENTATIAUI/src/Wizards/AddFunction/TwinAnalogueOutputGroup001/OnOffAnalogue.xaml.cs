@@ -138,6 +138,12 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutputGroup001
                         this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = minValue;
                     }
 
+                    // A loaded function has no limits yet (0..0); in edit mode its stored values are kept.
+                    bool rangeChanged = (this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue != maxValue
+                        || this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MinValue != minValue)
+                        && (this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue != this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MinValue
+                        || this.WizardViewModel.Modality != Modalities.Edit);
+
                     // Both range ends share the same limits, so Min may be set above Max; nothing
                     // here enforces Min <= Max.
                     this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MaxValue = maxValue;
@@ -145,10 +151,14 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutputGroup001
                     this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.MinValue = minValue;
                     this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.MinValue = minValue;
 
-                    // After clamping, the range is reset to the full span, e.g. limits 0..100 give
-                    // Min 0 and Max 100, whatever the user entered.
-                    this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue = minValue; // step 1
-                    this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = maxValue; // step 2
+                    // Only when the input's range differs from the previous limits is the range reset
+                    // to the full span, e.g. limits 0..100 give Min 0 and Max 100; otherwise the
+                    // clamped values stay.
+                    if (rangeChanged)
+                    {
+                        this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMin.CurrentValue = minValue; // step 1
+                        this.WizardViewModel.CurrentFunction.GroupOptions.RecallOutputRangeMax.CurrentValue = maxValue; // step 2
+                    }
                 }
                 else
                 {
