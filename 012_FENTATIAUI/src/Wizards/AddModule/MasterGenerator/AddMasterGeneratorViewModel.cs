@@ -284,7 +284,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
         /// <summary>
         /// Keys are network ids and values their localized names. Dictionary.Add throws
         /// ArgumentException on a repeated id. Offline or added, the list is filtered by the family;
-        /// otherwise it holds the owned network of every configured network.
+        /// otherwise it holds the owned network of every configured network that has a submaster.
         /// </summary>
         public IDictionary<string, string> AvailableNetworks
         {
@@ -295,7 +295,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 if (Modality == Modalities.Offline || Modality == Modalities.Add)
                     netList = Installation.GetInstance().NetRepos.GetAllAvailableNetworkEnum(Module.NetFamily);
                 else
-                    netList = Installation.GetInstance().NetRepos.ConfiguredNetworks.Select(n => n.SubMaster.OwnedNetwork).ToList();
+                    netList = Installation.GetInstance().NetRepos.ConfiguredNetworks.Where(n => n.SubMaster != null).Select(n => n.SubMaster.OwnedNetwork).ToList();
 
                 foreach (string item in netList)
                 {
