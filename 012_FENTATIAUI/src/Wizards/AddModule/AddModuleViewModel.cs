@@ -533,7 +533,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                     // The module moves only when the chosen network differs from the one owned by
                     // its current sub-master; removal happens before adding, so it never sits in
                     // two networks.
-                    if (oldNetwork == null || _network != oldNetwork.SubMaster.OwnedNetwork)
+                    if (oldNetwork == null || _network != oldNetwork.SubMaster?.OwnedNetwork)
                     {
                         if (oldNetwork != null)
                         {
