@@ -90,8 +90,9 @@ namespace FENTATIA.UI.Wizards.Functions.Program
             {
                 IList<IFunction> functionThatConsumeSignal = FunctionSignalUseHelper.GetFunctionThatConsumeSignal(signal);
                 // For each output signal, secondIndex runs across all rows. Function rows beneath
-                // a signal share thirdIndex, which counts output signals starting at 0.
+                // a signal share thirdIndex, the row index of that signal.
                 viewModel.StepDiagnosticSignals.Add(new FunctionStateViewModel(signal, functionThatConsumeSignal, secondIndex, random, false));
+                thirdIndex = secondIndex;
                 secondIndex++;
                 foreach (IFunction func in functionThatConsumeSignal)
                 {
