@@ -537,6 +537,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
                 // rises once per row actually added, so row ids stay unique and consecutive across
                 // inputs, consumers and outputs.
                 viewModel.Step99ObsDiagnosticSignals.Add(new FunctionStateViewModel(input, consumers, count, myId, false));
+                index = count;
                 count++;
                 foreach (var consumer in consumers)
                 {
@@ -546,8 +547,6 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
                         count++;
                     }
                 }
-                // index counts inputs, not rows. It advances even when an input has no visible
-                // consumers.
                 index++;
             }
 
@@ -558,9 +557,8 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
             {
                 var consumers = FunctionSignalUseHelper.GetFunctionThatConsumeSignal(output);
                 viewModel.Step99ObsDiagnosticSignals.Add(new FunctionStateViewModel(output, consumers, count, myId, false));
-                // For outputs, index is set to the row id of the output just added, so the
-                // consumer rows below point at their own output row. Inputs instead pass index,
-                // which is the position of the input in the input list.
+                // For outputs, as for inputs, index is set to the row id of the signal just
+                // added, so the consumer rows below point at their own signal row.
                 index = count;
                 count++;
                 foreach (var consumer in consumers)
