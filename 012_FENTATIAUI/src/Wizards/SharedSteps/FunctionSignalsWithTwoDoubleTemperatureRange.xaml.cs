@@ -116,10 +116,6 @@ namespace FENTATIA.UI.Wizards.SharedSteps
             uwpSignals.CurrentFunctionItem = null;
             DataContext = null;
         }
-        /// <summary>
-        /// Only the four-range and temperature items are reset here; the temperature-system item is
-        /// left as it is.
-        /// </summary>
         public override void OnBeforeAdvancedHide()
         {
             if (FISignalWithRanges != null)
@@ -130,6 +126,11 @@ namespace FENTATIA.UI.Wizards.SharedSteps
             if (FItemSignalTemperature != null)
             {
                 FItemSignalTemperature.Reset();
+            }
+
+            if (FItemSignalTemperatureSystem != null)
+            {
+                FItemSignalTemperatureSystem.Reset();
             }
         }
         #endregion
