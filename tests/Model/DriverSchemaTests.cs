@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using FENTATIA.Model.Management.Import.ModBus.Instruments;
 using FENTATIA.Model.ModbusDrivers;
 using NLog;
 using NLog.Config;
@@ -58,6 +59,20 @@ namespace FENTATIA.Tests.Model
             var refused = warnings.Logs.Where(l => l.Contains(Path.GetFileName(_good)) || l.Contains(Path.GetFileName(_broken))).ToList();
             Assert.StartsWith(_broken + ": ", Assert.Single(refused));
             Assert.Contains("driver_id", refused[0]);
+        }
+
+        [Fact]
+        public void DeletingACustomDriverKeepsTheDriverWhoseIdOnlyStartsWithTheSameDigits()
+        {
+            string shipped = ModbusDrivers.XmlDefaultDriverContent("UWP.Model.ModbusDrivers.Drivers.E_TALTEVEL_CALMETO_WM20_TCP_Driver.xml");
+            string deleted = _good, kept = _broken;
+            File.WriteAllText(deleted, shipped.Replace("<driver_id>1</driver_id>", "<driver_id>4242</driver_id>"));
+            File.WriteAllText(kept, shipped.Replace("<driver_id>1</driver_id>", "<driver_id>42420</driver_id>"));
+
+            DriverDctManager.Instance.ProcessDeleteInstrument(4242);
+
+            Assert.False(File.Exists(deleted));
+            Assert.True(File.Exists(kept));
         }
     }
 }
