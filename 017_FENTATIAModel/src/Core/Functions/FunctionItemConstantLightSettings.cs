@@ -725,8 +725,11 @@ namespace FENTATIA.Model.Core.Functions
             _refPercMaster.Reset();
             _refPercZone1.Reset();
             _refPercZone2.Reset();
-            // Of the S2 to S5 sets, only the calibrated lux and reference percentage options are
-            // listed here.
+            _luxDiffForceUpdate.Reset();
+            _luxRefS2.Reset();
+            _luxRefS3.Reset();
+            _luxRefS4.Reset();
+            _luxRefS5.Reset();
             _luxCalibratedS2.Reset();
             _luxCalibratedS3.Reset();
             _luxCalibratedS4.Reset();
