@@ -187,6 +187,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     (OptionPirU as OptionPirUModule).IsHighIntensityEnabled = true;
                     (OptionPirU as OptionPirUModule).IsAutoIntensityEnabled = false;
 
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
