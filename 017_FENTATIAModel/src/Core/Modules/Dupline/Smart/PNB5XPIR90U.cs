@@ -191,6 +191,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 OptionPirU.IsHighIntensityEnabled = true;
                 OptionPirU.IsAutoIntensityEnabled = false;
 
+                Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                 SignalInput2Alarm.IsEnabled = true;
                 OptionPirU.IsAlarmOptionEnabled = true;
             }
