@@ -171,6 +171,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionRedLed.IsLowIntensityEnabled = true;
                     OptionRedLed.IsHighIntensityEnabled = true;
                     OptionRedLed.IsAutoIntensityEnabled = false;
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;
                     OptionRedLed.IsAlarmOptionEnabled = true;
                     break;
