@@ -174,6 +174,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirBLueLed.IsLowIntensityEnabled = true;
                     OptionPirBLueLed.IsHighIntensityEnabled = true;
                     OptionPirBLueLed.IsAutoIntensityEnabled = false;
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;
                     OptionPirBLueLed.IsAlarmOptionEnabled = true;
                     break;
