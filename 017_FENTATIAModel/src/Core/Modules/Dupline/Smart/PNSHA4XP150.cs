@@ -167,6 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirU.IsHighIntensityEnabled = true;
                     OptionPirU.IsAutoIntensityEnabled = false;
                     //input 2
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
