@@ -202,8 +202,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirU.IsLowIntensityEnabled = false;
                     OptionPirU.IsHighIntensityEnabled = false;
                     OptionPirU.IsAutoIntensityEnabled = false;
-                    // Hiding happens only on the downgrade path. Switching back to a higher
-                    // revision re-enables the alarm signal but does not unhide it here.
+                    // Switching back to a higher revision shows and re-enables the alarm signal.
                     Installation.Installation.GetInstance().HideSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = false;
                     OptionPirU.IsAlarmOptionEnabled = false;
@@ -214,6 +213,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirU.IsLowIntensityEnabled = true;
                     OptionPirU.IsHighIntensityEnabled = true;
                     OptionPirU.IsAutoIntensityEnabled = false;
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
