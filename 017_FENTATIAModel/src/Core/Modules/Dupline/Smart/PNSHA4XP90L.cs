@@ -234,8 +234,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 PirU.IsLowIntensityEnabled = false;
                 PirU.IsHighIntensityEnabled = false;
                 PirU.IsAutoIntensityEnabled = false;
-                // The alarm signal is hidden from the installation here, but the later branch
-                // never unhides it. It is only re-enabled.
+                // The alarm signal is hidden from the installation here; the later branch shows
+                // and re-enables it.
                 Installation.Installation.GetInstance().HideSignal(SignalInput2Alarm);
                 SignalInput2Alarm.IsEnabled = false;
                 PirU.IsAlarmOptionEnabled = false;
@@ -245,6 +245,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 PirU.IsLowIntensityEnabled = true;
                 PirU.IsHighIntensityEnabled = true;
                 PirU.IsAutoIntensityEnabled = false;
+                Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                 SignalInput2Alarm.IsEnabled = true;
                 PirU.IsAlarmOptionEnabled = true;
             }
