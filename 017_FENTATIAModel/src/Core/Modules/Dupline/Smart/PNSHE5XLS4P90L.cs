@@ -236,6 +236,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirU.IsHighIntensityEnabled = true;
                     OptionPirU.IsAutoIntensityEnabled = false;
                     //alarm
+                    Installation.Installation.GetInstance().ShowSignal(AlarmInput1Signal);
                     AlarmInput1Signal.IsEnabled = true;
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
