@@ -223,8 +223,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart {
                     OptionPirU.IsLowIntensityEnabled = true;
                     OptionPirU.IsHighIntensityEnabled = true;
                     OptionPirU.IsAutoIntensityEnabled = false;
-                    // Nothing here unhides the alarm signal in the installation; only IsEnabled is
-                    // restored.
+                    Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;   // mostramos la señal de alarma
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
