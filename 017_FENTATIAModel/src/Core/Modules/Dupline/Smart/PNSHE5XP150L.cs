@@ -164,7 +164,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// <summary>
         /// The base switch runs first, then the intensity and alarm options are gated by firmware.
         /// Revisions 0 and 1 hide and disable the alarm. Any higher value falls to the default
-        /// case, which enables it again. It does not unhide the signal here.
+        /// case, which shows and enables it again.
         /// </summary>
         public override void SwitchToRevision(ElementRevision rev)
         {
@@ -185,6 +185,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirU.IsHighIntensityEnabled = true;
                     // Auto intensity stays off on every revision.
                     OptionPirU.IsAutoIntensityEnabled = false;
+                    FENTATIA.Model.Installation.Installation.GetInstance().ShowSignal(this.SignalInput2Alarm);
                     this.SignalInput2Alarm.IsEnabled = true;
                     OptionPirU.IsAlarmOptionEnabled = true;
                     break;
