@@ -160,7 +160,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         /// <summary>
         /// The base switch runs first. Revisions 0 to 2 hide and disable the alarm and turn off the
         /// intensity options. Any higher value, including ones above 4, takes the default case.
-        /// That case re-enables the alarm but does not unhide it.
+        /// That case shows and re-enables the alarm.
         /// </summary>
         public override void SwitchToRevision(ElementRevision rev)
         {
@@ -182,6 +182,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                     OptionPirBLueLed.IsHighIntensityEnabled = true;
                     // Auto intensity stays off on every revision.
                     OptionPirBLueLed.IsAutoIntensityEnabled = false;
+                    FENTATIA.Model.Installation.Installation.GetInstance().ShowSignal(this.SignalInput2Alarm);
                     this.SignalInput2Alarm.IsEnabled = true;
                     OptionPirBLueLed.IsAlarmOptionEnabled = true;
                     break;
