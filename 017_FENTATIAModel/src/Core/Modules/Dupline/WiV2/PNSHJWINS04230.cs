@@ -365,7 +365,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             if ((input3IsAnalogue && input4IsAnalogue) && OptionWireless.CountingPeopleEnabledOnCh3Ch4)
             {
-                ch3.ReadAddress = 2;
+                ch3.ReadAddress = Math.Max(next, 2);
             }
         #endregion
         }
