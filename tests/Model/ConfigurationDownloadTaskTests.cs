@@ -7,6 +7,7 @@ using FENTATIA.IO.RemoteCommands.Notifications;
 using FENTATIA.IO.RemoteCommands.Notifications.Configuration;
 using StatesEnum = FENTATIA.Model.Tasks.StatesEnum;
 using FENTATIA.DataAccess;
+using FENTATIA.Model.Common;
 using FENTATIA.Model.Factories;
 using FENTATIA.Model.Interfaces;
 using FENTATIA.Model.Management.FieldManager;
@@ -157,6 +158,37 @@ namespace FENTATIA.Tests.Model
                 installation.FieldModuleProvider = provider;
                 installation.Delete((IElement)found);
                 installation.Delete((IElement)other);
+            }
+        }
+
+        [Fact]
+        public void ReadBackPirOnNewerFirmwareShowsItsAlarmAgain()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var pir = (IModule)FactoryMain.GetModule(new InstanceParameter("BSB_PIR90_U", "Pir", installation.RootLocation));
+            pir.SinLow = 4; pir.SinMed = 5; pir.SinHigh = 6;
+            installation.Insert((IElement)pir);
+            var alarm = pir.ProvidedSignals[SignalDirections.Input][2];
+            var provider = installation.FieldModuleProvider;
+            try
+            {
+                installation.FieldModuleProvider = new DefaultFieldModuleProvider();
+                var fieldModule = new FieldModule { Sin = pir.FormattedSin, FwRevision = 2 };
+                installation.FieldModuleProvider.FieldModules.Add(fieldModule);
+                installation.UpdateModuleRevisionFromField();
+                Assert.Equal(Visibilities.HiddenToTheUser, alarm.Visibility);
+
+                // The module's firmware is updated and read back again.
+                fieldModule.FwRevision = 4;
+                installation.UpdateModuleRevisionFromField();
+
+                Assert.True(alarm.IsEnabled);
+                Assert.Equal(Visibilities.Visible, alarm.Visibility);
+            }
+            finally
+            {
+                installation.FieldModuleProvider = provider;
+                installation.Delete((IElement)pir);
             }
         }
     }
