@@ -21,7 +21,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdDiscoverySa>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
