@@ -19,7 +19,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdStop>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
