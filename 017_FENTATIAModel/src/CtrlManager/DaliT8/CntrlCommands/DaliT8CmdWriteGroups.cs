@@ -20,7 +20,7 @@ namespace FENTATIA.Model.CtrlManager.DaliT8.CntrlCommands
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            JsonConvert.DeserializeObject<DaliT8CmdWriteGroups>(jSonText);
+            JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
