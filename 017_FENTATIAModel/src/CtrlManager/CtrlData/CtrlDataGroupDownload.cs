@@ -106,6 +106,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             }  
             if (State == DownloadEnum.Activated) return true;
             if (State == DownloadEnum.ActivatedErr) return true;
+            if (State == DownloadEnum.ActivatedTimeout) return true;
             return false;
         }
     }
