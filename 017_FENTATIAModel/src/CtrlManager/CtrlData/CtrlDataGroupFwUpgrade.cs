@@ -66,8 +66,8 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 
         /// <summary>
         /// Preparing means the prepare reply is awaited. After 3 seconds from TimeStampStartPrepare
-        /// it becomes PreparedTimeout. Any state other than Preparing, Prepared or PreparedErr returns
-        /// false.
+        /// it becomes PreparedTimeout. Any state other than Preparing, Prepared, PreparedErr or
+        /// PreparedTimeout returns false.
         /// </summary>
         public bool IsNotRunningPreparing()
         {
@@ -78,6 +78,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             }
             if (State == FwUpgradeEnum.Prepared) return true;
             if (State == FwUpgradeEnum.PreparedErr) return true;
+            if (State == FwUpgradeEnum.PreparedTimeout) return true;
             return false;
         }
         
@@ -94,6 +95,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
             }  
             if (State == FwUpgradeEnum.Upgraded) return true;
             if (State == FwUpgradeEnum.UpgradedErr) return true;
+            if (State == FwUpgradeEnum.UpgradedTimeout) return true;
             return false;
         }
     }
