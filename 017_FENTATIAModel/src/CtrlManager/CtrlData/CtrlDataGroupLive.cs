@@ -53,6 +53,7 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
                 return false;
             }  
             if (State == CtrlDataEnum.Endeed) return true;
+            if (State == CtrlDataEnum.EndeedTimeout) return true;
             return false;
         }
     }
