@@ -117,6 +117,11 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			{
 				return true;
 			}
+
+			if (State == SecureKeyEnum.KeyCreatedTimeout)
+			{
+				return true;
+			}
 			return false;
 		}
 		/// <summary>
@@ -141,6 +146,11 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			}
 
 			if (State == SecureKeyEnum.KeyDelatedErr)
+			{
+				return true;
+			}
+
+			if (State == SecureKeyEnum.KeyDelatedTimeout)
 			{
 				return true;
 			}
@@ -169,6 +179,11 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			}
 
 			if (State == SecureKeyEnum.FilePreparedErr)
+			{
+				return true;
+			}
+
+			if (State == SecureKeyEnum.FilePreparedTimeout)
 			{
 				return true;
 			}
