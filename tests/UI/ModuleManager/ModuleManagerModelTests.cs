@@ -1,4 +1,5 @@
 using System.Linq;
+using FENTATIA.Model.CtrlManager.Dali2Cmds;
 using FENTATIA.Model.CtrlManager.DaliT8.CntrlNotifies;
 using FENTATIA.Model.ModbusDrivers;
 using FENTATIA.Model.ModbusDriverTest.Helpers;
@@ -25,6 +26,18 @@ namespace FENTATIA.Tests.UI.ModuleManager
             var status = new DaliT8Message();
             status.UpdateFromSerializedObject("{\"sm\":1,\"msg\":\"Tab3ReadDone\"}");
             Assert.True(status.Tab3Record.Index < 0);
+        }
+
+        [Fact]
+        public void GearPowerOnColourIsSentAsTheTemporaryColourCommandBeforeThePowerOnLevel()
+        {
+            var task = new CmdsTaskItem(1);
+            FactoryDaliCmd.AddCmdsSetGeaTcPowerOn(0x1234, 200, 5, task);
+
+            // Colour bytes, DT8 enable, then SET TEMPORARY COLOUR (231) to gear 5 as a command (5), as the
+            // Tc min/max stores are sent; the power-on level is the last setup value, stored by 222.
+            Assert.Equal(new[] { (0, 0x34, 267), (0, 0x12, 280), (0, 8, 279), (11, 231, 5), (0, 200, 267), (5, 0, 222) },
+                task.Cmds.Select(c => (c.DevAdd, c.OpDataCode, c.CmdCode)));
         }
 
         [Fact]
