@@ -26,11 +26,11 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text into this request's properties.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<StopDiscovery>(jSonText);
+            Newtonsoft.Json.JsonConvert.PopulateObject(jSonText, this);
         }
     }
 }
