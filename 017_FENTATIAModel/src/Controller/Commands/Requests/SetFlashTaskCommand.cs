@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Add is fixed at construction and is not range-checked.
+        /// Add is set at construction or by UpdateFromSerializedObject and is not range-checked.
         /// </summary>
         public int Add { get; private set; }
 
@@ -35,11 +35,13 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text into this request's properties.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SetFlashTaskCommand>(jSonText);
+            var obj = Newtonsoft.Json.Linq.JObject.Parse(jSonText);
+            Newtonsoft.Json.JsonConvert.PopulateObject(jSonText, this);
+            Add = obj.Value<int>("Add");
         }
     }
 }
