@@ -37,11 +37,14 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text into this request's properties.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SetLevelCommand>(jSonText);
+            var obj = Newtonsoft.Json.Linq.JObject.Parse(jSonText);
+            Newtonsoft.Json.JsonConvert.PopulateObject(jSonText, this);
+            Level = obj.Value<int>("Level");
+            Add = obj.Value<int>("Add");
         }
     }
 }
