@@ -23,7 +23,8 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Both values are fixed at construction and are not range-checked.
+        /// Both values are set at construction or by UpdateFromSerializedObject and are not
+        /// range-checked.
         /// </summary>
         public int Index { get; private set; }
         public int Add { get; private set; }
@@ -37,11 +38,14 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text into this request's properties.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SetSaAdressTaskCommand>(jSonText);
+            var obj = Newtonsoft.Json.Linq.JObject.Parse(jSonText);
+            Newtonsoft.Json.JsonConvert.PopulateObject(jSonText, this);
+            Index = obj.Value<int>("Index");
+            Add = obj.Value<int>("Add");
         }
     }
 }
