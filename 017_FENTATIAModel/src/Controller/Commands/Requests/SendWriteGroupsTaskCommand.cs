@@ -38,7 +38,12 @@ namespace FENTATIA.Model.Controller.Commands.Requests
 
         public override void UpdateFromSerializedObject(string jSonText)
         {
-            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendReadBallastDataSettingsTaskCommand>(jSonText);
+            var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<SendWriteGroupsTaskCommand>(jSonText);
+            Sin0 = obj.Sin0;
+            Sin1 = obj.Sin1;
+            Sin2 = obj.Sin2;
+            SubNet = obj.SubNet;
+            Groups = obj.Groups;
         }
     }
 }
