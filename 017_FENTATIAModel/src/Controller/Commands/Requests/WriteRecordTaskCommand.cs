@@ -55,8 +55,8 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// The setters are private, so once the request is built it can only be changed by building
-        /// a new one.
+        /// The setters are private, so once the request is built only UpdateFromSerializedObject
+        /// changes it.
         /// </summary>
         public int Index { get; private set; }
         public int Status { get; private set; }
@@ -106,11 +106,41 @@ namespace FENTATIA.Model.Controller.Commands.Requests
         }
 
         /// <summary>
-        /// Parses the JSON text as this same request type.
+        /// Parses the JSON text and copies its values into this request.
         /// </summary>
         public override void UpdateFromSerializedObject(string jSonText)
         {
             var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<WriteRecordTaskCommand>(jSonText);
+            Sin0 = obj.Sin0;
+            Sin1 = obj.Sin1;
+            Sin2 = obj.Sin2;
+            SubNet = obj.SubNet;
+            Index = obj.Index;
+            Status = obj.Status;
+            Rdn0 = obj.Rdn0;
+            Rdn1 = obj.Rdn1;
+            Rdn2 = obj.Rdn2;
+            Sa = obj.Sa;
+            OldSa = obj.OldSa;
+            Cnterr = obj.Cnterr;
+            Groups = obj.Groups;
+            Type0 = obj.Type0;
+            Type1 = obj.Type1;
+            Type2 = obj.Type2;
+            Type3 = obj.Type3;
+            PhyMin = obj.PhyMin;
+            Min = obj.Min;
+            Max = obj.Max;
+            PowerOn = obj.PowerOn;
+            System = obj.System;
+            FadeTime = obj.FadeTime;
+            FadeRate = obj.FadeRate;
+            TcPhyMin = obj.TcPhyMin;
+            TcPhyMax = obj.TcPhyMax;
+            TcMin = obj.TcMin;
+            TcMax = obj.TcMax;
+            TcPowerOn = obj.TcPowerOn;
+            TcSystem = obj.TcSystem;
         }
     }
 }
