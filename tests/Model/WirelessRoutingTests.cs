@@ -1,3 +1,4 @@
+using FENTATIA.Model.Compile.Modules.Widup.WidupItems;
 using FENTATIA.Model.Extensions;
 using Xunit;
 
@@ -16,6 +17,14 @@ namespace FENTATIA.Tests.Model
             Assert.True("SHJWRE10AE230".IsWirelessModuleRoutable());
             Assert.False("SBPSMWBAT".IsWirelessModuleRoutable());
             Assert.False("SHDWWISEN".IsWirelessModuleRoutable());
+        }
+
+        [Fact]
+        public void DimmerKeepsItsFreeStoredGroupAndASecondDimmerWithThatGroupGetsAnother()
+        {
+            var groups = new MapWidupGroupDimmer();
+            Assert.Equal(7, groups.AddToGroupOrAssign(7, 10));
+            Assert.NotEqual(7, groups.AddToGroupOrAssign(7, 11));
         }
     }
 }
