@@ -225,7 +225,8 @@ namespace FENTATIA.Model.Common.ExpressionParserEngine
 
             for (int i = 0; i < _arguments.Length; i++)
             {
-                values[i] = _arguments[i].Eval(ref variableInfo, ref calcStepInfo);
+                // An empty argument, such as in "f()", is null and evaluates as 0.
+                values[i] = _arguments[i] != null ? _arguments[i].Eval(ref variableInfo, ref calcStepInfo) : 0;
             }
 
             return 0;
