@@ -32,6 +32,18 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
+        public void AFormulaEndingInAMinusIsTracedWithTheMissingOperandAsZero()
+        {
+            // As the Check key and the compiler do: parse, then evaluate with the test values.
+            var node = FENTATIA.Model.Common.ExpressionParserEngine.Parser.Parse("S1 * -");
+            var values = new System.Collections.Generic.Dictionary<string, double> { ["S1"] = 4 };
+            var steps = new System.Collections.Generic.List<FENTATIA.Model.Common.ExpressionParserEngine.ExpressionCalculationStepInfo>();
+
+            Assert.Equal(0, node.Eval(ref values, ref steps));
+            Assert.Single(steps);
+        }
+
+        [Fact]
         public void AFormulasStateNibbleReadsAsOkOrAsItsForcedAndInvalidFlags()
         {
             Assert.Equal(MathEnum.GetStateString((int)MathEnum.State.S01_Ok), MathEnum.GetStateFormulaString(0));
