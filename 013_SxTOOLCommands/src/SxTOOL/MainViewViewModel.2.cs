@@ -39,7 +39,7 @@ namespace SxTOOL
         {
             // Property changes can arrive off the UI thread, so the handling is marshalled to the
             // dispatcher before any bound property is touched.
-            System.Windows.Threading.Dispatcher.CurrentDispatcher.InvokeIfRequired(() =>
+            Application.Current.InvokeIfNotNullAndRequired(() =>
             {
                 // Compatibility mode controls which compatibility commands and reports the window
                 // shows. Each dependent visibility binding is re-raised here because none of them
