@@ -90,5 +90,17 @@ namespace FENTATIA.Tests.DataAccess {
       Assert.Equal(("genvar1", VariableFamilyEnum.Generic), (genvar.Name, genvar.VarFamily));
       Assert.Empty(manager.CreateNewDriver(DriverPatternType.Totalizer, "T").ConfigurationList);
     }
+
+    [Fact]
+    public void DeletingASubGroupDetachesItFromItsParentGroup() {
+      var manager = DriverModelManager.Instance;
+      var group = manager.CreateNewDriver(DriverPatternType.Generic, "G").ConfigurationList.Single().GroupList.Single();
+      var sub = (DriverGroup)manager.CreateNewDriverElement(group, new DriverGroup { Name = "Sub", GroupType = GroupType.ANALOGUE_OUT });
+
+      manager.DeleteElement(sub);
+
+      Assert.Empty(group.SubGroupsList);
+      Assert.True(sub.Deleted);
+    }
   }
 }
