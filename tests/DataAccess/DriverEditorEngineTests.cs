@@ -102,5 +102,17 @@ namespace FENTATIA.Tests.DataAccess {
       Assert.Empty(group.SubGroupsList);
       Assert.True(sub.Deleted);
     }
+
+    [Fact]
+    public void ConfigurationAddedAfterADeletionTakesAnIdNotInUse() {
+      var manager = DriverModelManager.Instance;
+      var driver = manager.CreateNewDriver(DriverPatternType.Generic, "G");
+      var second = (DriverConfiguration)manager.CreateNewDriverElement(driver, new DriverConfiguration { Name = "C2" });
+      manager.DeleteElement(driver.ConfigurationList[0]);
+
+      var third = (DriverConfiguration)manager.CreateNewDriverElement(driver, new DriverConfiguration { Name = "C3" });
+
+      Assert.NotEqual(second.IdDrvConfig, third.IdDrvConfig);
+    }
   }
 }
