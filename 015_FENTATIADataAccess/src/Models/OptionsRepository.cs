@@ -118,7 +118,7 @@ namespace FENTATIA.DataAccess.Models {
                                 var asset = list.SingleOrDefault(a => a.Name == ass.Name);
                                 if (asset == null) {
                                     var dba = DbOptionHelper.GetDbOptionAsset(ass, t.Identifier);
-                                    dbOption.Assets.Add(dba);
+                                    if (dba != null) dbOption.Assets.Add(dba);
                                 }
                                 else {
                                     DbOptionHelper.SetDbOptionAsset(asset, ass);
@@ -213,7 +213,7 @@ namespace FENTATIA.DataAccess.Models {
                                     var asset = list.SingleOrDefault(a => a.Name == ass.Name);
                                     if (asset == null) {
                                         var dba = DbOptionHelper.GetDbOptionAsset(ass, opt.Identifier);
-                                        dbOption.Assets.Add(dba);
+                                        if (dba != null) dbOption.Assets.Add(dba);
                                     }
                                     else {
                                         DbOptionHelper.SetDbOptionAsset(asset, ass);
