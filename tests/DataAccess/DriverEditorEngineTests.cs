@@ -90,5 +90,29 @@ namespace FENTATIA.Tests.DataAccess {
       Assert.Equal(("genvar1", VariableFamilyEnum.Generic), (genvar.Name, genvar.VarFamily));
       Assert.Empty(manager.CreateNewDriver(DriverPatternType.Totalizer, "T").ConfigurationList);
     }
+
+    [Fact]
+    public void DeletingASubGroupDetachesItFromItsParentGroup() {
+      var manager = DriverModelManager.Instance;
+      var group = manager.CreateNewDriver(DriverPatternType.Generic, "G").ConfigurationList.Single().GroupList.Single();
+      var sub = (DriverGroup)manager.CreateNewDriverElement(group, new DriverGroup { Name = "Sub", GroupType = GroupType.ANALOGUE_OUT });
+
+      manager.DeleteElement(sub);
+
+      Assert.Empty(group.SubGroupsList);
+      Assert.True(sub.Deleted);
+    }
+
+    [Fact]
+    public void ConfigurationAddedAfterADeletionTakesAnIdNotInUse() {
+      var manager = DriverModelManager.Instance;
+      var driver = manager.CreateNewDriver(DriverPatternType.Generic, "G");
+      var second = (DriverConfiguration)manager.CreateNewDriverElement(driver, new DriverConfiguration { Name = "C2" });
+      manager.DeleteElement(driver.ConfigurationList[0]);
+
+      var third = (DriverConfiguration)manager.CreateNewDriverElement(driver, new DriverConfiguration { Name = "C3" });
+
+      Assert.NotEqual(second.IdDrvConfig, third.IdDrvConfig);
+    }
   }
 }

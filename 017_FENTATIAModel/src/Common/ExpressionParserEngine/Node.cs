@@ -225,7 +225,8 @@ namespace FENTATIA.Model.Common.ExpressionParserEngine
 
             for (int i = 0; i < _arguments.Length; i++)
             {
-                values[i] = _arguments[i].Eval(ref variableInfo, ref calcStepInfo);
+                // An empty argument, such as in "f()", is null and evaluates as 0.
+                values[i] = _arguments[i] != null ? _arguments[i].Eval(ref variableInfo, ref calcStepInfo) : 0;
             }
 
             return 0;
@@ -296,9 +297,9 @@ namespace FENTATIA.Model.Common.ExpressionParserEngine
         /// <returns></returns>
         public override double Eval(ref Dictionary<string, double> variableInfo, ref List<ExpressionCalculationStepInfo> calcStepInfo)
         {
-            // The operand is not checked for null, so a unary minus with no operand after it
-            // throws here.
-            var value = _rhs.Eval(ref variableInfo, ref calcStepInfo);
+            // The operand may be null, because the parser returns null on a syntax error. A
+            // missing operand evaluates as 0.
+            var value = _rhs != null ? _rhs.Eval(ref variableInfo, ref calcStepInfo) : 0;
             return _op(value);
         }
     }
