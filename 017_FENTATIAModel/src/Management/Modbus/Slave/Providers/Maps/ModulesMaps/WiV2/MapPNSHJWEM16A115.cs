@@ -63,11 +63,11 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.WiV2
                 this.AddInputRegisterItem(this.GetItem(18, this.Module.SignalInputVA, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 4));
                 this.AddInputRegisterItem(this.GetItem(22, this.Module.SignalInputVar, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 4));
                 // Each diagnostic state takes a single word. In this layout the diagnostics occupy
-                // offsets 24 to 27.
-                this.AddInputRegisterItem(this.GetItem(24, this.Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(25, this.Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(26, this.Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(27, this.Module.SignalDiagnostic4QualityIndexSubMaster, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                // offsets 26 to 29.
+                this.AddInputRegisterItem(this.GetItem(26, this.Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(27, this.Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(28, this.Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(29, this.Module.SignalDiagnostic4QualityIndexSubMaster, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             }
             else
             {
@@ -82,12 +82,12 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.WiV2
                 this.AddInputRegisterItem(this.GetItem(16, this.Module.SignalInputPF, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 2));
                 this.AddInputRegisterItem(this.GetItem(18, this.Module.SignalInputVA, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 4));
                 this.AddInputRegisterItem(this.GetItem(22, this.Module.SignalInputVar, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 4));
-                // In packed mode the diagnostics are placed two words lower than in full mode, at
-                // offsets 22 to 25 instead of 24 to 27.
-                this.AddInputRegisterItem(this.GetItem(22, this.Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(23, this.Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(24, this.Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
-                this.AddInputRegisterItem(this.GetItem(25, this.Module.SignalDiagnostic4QualityIndexSubMaster, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                // In packed mode the diagnostics follow the reactive-power item directly, at
+                // offsets 26 to 29.
+                this.AddInputRegisterItem(this.GetItem(26, this.Module.SignalDiagnostic1Presence, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(27, this.Module.SignalDiagnostic2Configuration, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(28, this.Module.SignalDiagnostic3QualityIndex, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
+                this.AddInputRegisterItem(this.GetItem(29, this.Module.SignalDiagnostic4QualityIndexSubMaster, ModbusRegisters.Input, ModbusFunctionCode.ReadInputRegister, 1));
             }
         }
         #endregion
