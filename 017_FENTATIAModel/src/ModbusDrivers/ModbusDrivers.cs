@@ -445,7 +445,7 @@ namespace FENTATIA.Model.ModbusDrivers
                 _drivers.Remove(drvInfo.DriverKeyHash);
                 RemoveFromBrandNameList(driverItem);
 
-                foreach (string key in _dctDevices.Where(o => o.Value.DriverInfo?.DriverKeyHash == driveKeyHash).Select(o => o.Key).ToList())
+                foreach (string key in _dctDevices.Where(o => o.Value.DriverInfo?.DriverKeyHash == drvInfo.DriverKeyHash).Select(o => o.Key).ToList())
                 {
                     _dctDevices.Remove(key);
                     retVal = true;
@@ -1841,11 +1841,11 @@ namespace FENTATIA.Model.ModbusDrivers
                 {
                     var driverInfo = new DriverInfo(drvDriverInfo, drvDriverInfo.DriverHash);
 
-                    // An already registered driver ends the whole import, so drivers after it in
-                    // the list are not loaded.
+                    // An already registered driver is skipped, and drivers after it in the list
+                    // are still loaded.
                     if (_drivers.ContainsKey(driverInfo.DriverKeyHash))
                     {
-                        return;
+                        continue;
                     }
 
                     _drivers.Add(driverInfo.DriverKeyHash, driverInfo);
