@@ -510,6 +510,7 @@ namespace FENTATIA.Model.Options {
                       string.Format(template, "volatile",               this._default_volatile,             this._volatile) +
                       string.Format(template, "scheduler_priority",     this._default_priority,             this._priority) +
                       string.Format(template, "min_value",              this._default_min_value,            this._min_value) +
+                      string.Format(template, "max_value",              this._default_max_value,            this._max_value) +
                       string.Format(template, "multiplier",             this._default_multiplier,           this._multiplier) +
                       string.Format(template, "unit_exponent",          this._default_unit_exponent,        this._unit_exponent) +
                       string.Format(template, "filterType",             this._default_filterType,           this._filterType) +
@@ -518,6 +519,7 @@ namespace FENTATIA.Model.Options {
                       string.Format(template, "filterType_interval_time", this._default_filterType_interval_time, this._filterType_interval_time) +
                       string.Format(template, "filterType_sampling_time",  this._default_filterType_sampling_time, this._filterType_sampling_time) +
                       string.Format(template, "min_value_by_User",      this._default_min_value_by_User,    this._min_value_by_User) +
+                      string.Format(template, "max_value_by_User",      this._default_max_value_by_User,    this._max_value_by_User) +
                       @"</option_analogue_signal>";
           }
           #endregion Methods
