@@ -41,9 +41,9 @@ namespace FENTATIA.Model.Options
                 if (_guideLightOnOff != value)
                 {
                     _guideLightOnOff = value;
-                    // The event name passed here is "GuideLightOff", not the property name.
+                    // The event name passed here is the property name, "GuideLightOnOff".
                     // Listeners bound to that string are the ones notified.
-                    OnPropertyChanged("GuideLightOff");
+                    OnPropertyChanged("GuideLightOnOff");
                 }
             }
         }
