@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Options
         }
 
         public OptionSignalHourCountingResetConsumedMode(IElement owner, bool isEventOnOffEnabled = true) :
-            base(OptionFamilies.Signal_HourCountingResetConsumedMode)
+            base(OptionFamilies.Signal_HourCountingResetConsumedMode, owner)
         {
             // When the flag is omitted it defaults to true, so the long-pulse choices show and the
             // every-change choice is hidden.
