@@ -308,7 +308,7 @@ namespace FENTATIA.Model.Options
 
         /// <summary>
         /// Restores first-set values through the setters. The tilt action value and its min and max
-        /// are not restored here, although their defaults are captured.
+        /// are restored as well.
         /// </summary>
         public override void Reset()
         {
@@ -318,6 +318,9 @@ namespace FENTATIA.Model.Options
             if (_default_thresholdActionValue != null) ThresholdActionValue = (int)_default_thresholdActionValue;
             if (_default_thresholdActionValueMaxValue != null) ThresholdActionValueMaxValue = (int)_default_thresholdActionValueMaxValue;
             if (_default_thresholdActionValueMinValue != null) ThresholdActionValueMinValue = (int)_default_thresholdActionValueMinValue;
+            if (_default_thresholdTiltActionValue != null) ThresholdActionTiltValue = (int)_default_thresholdTiltActionValue;
+            if (_default_thresholdTiltActionValueMaxValue != null) ThresholdActionTiltValueMaxValue = (int)_default_thresholdTiltActionValueMaxValue;
+            if (_default_thresholdTiltActionValueMinValue != null) ThresholdActionTiltValueMinValue = (int)_default_thresholdTiltActionValueMinValue;
             if (_default_isActivated != null) IsActivated = (bool)_default_isActivated;
             if (_default_hystersys != null) Hystersys = (double)_default_hystersys;
 
