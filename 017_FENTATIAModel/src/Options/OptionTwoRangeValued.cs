@@ -97,8 +97,8 @@ namespace FENTATIA.Model.Options
             {
                 Steps = null;
                 StepMode = StepModes.FixedGap;
-                // The flag starts false and nothing shown sets it true, so the capture branch in
-                // CurrentValue and the restore in Reset do not run.
+                // The flag starts false; the first CurrentValue assignment captures the default
+                // and sets it true, which enables the restore in Reset.
                 _isFirstSetDone = false;
             }
             #endregion
@@ -115,15 +115,14 @@ namespace FENTATIA.Model.Options
                 } 
                 set
                 {
-                    if ((_isFirstSetDone))
+                    if ((!_isFirstSetDone))
                     {
                         _defaultValue = value;
-                        _isFirstSetDone = false;
+                        _isFirstSetDone = true;
                     }
 
-                    // With a reference type T2 and no value set yet, _currentValue is null and
-                    // this Equals call throws.
-                    if (!_currentValue.Equals(value))
+                    // The static Equals also handles a null _currentValue for a reference type T2.
+                    if (!object.Equals(_currentValue, value))
                     {
                         _currentValue = value;
                     }
