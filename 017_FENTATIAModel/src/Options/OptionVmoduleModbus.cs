@@ -36,7 +36,7 @@ namespace FENTATIA.Model.Options
                 if (this._modbusConnectionTcpId != value)
                 {
                     this._modbusConnectionTcpId = value;
-                    this.OnPropertyChanged("ModbusConnectionTCPId");
+                    this.OnPropertyChanged("ModbusConnectionTcpId");
                 }
             }
         }
