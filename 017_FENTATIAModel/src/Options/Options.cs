@@ -520,9 +520,9 @@ namespace FENTATIA.Model.Options
                     if (value < 1)
                     { value = 1; }
                     _ramp = value;
-                    // The event name "Ramp" differs from the property name RampSpeed, so listeners
-                    // bound to RampSpeed by name are not told of this change.
-                    OnPropertyChanged("Ramp");
+                    // The event name matches the property name RampSpeed, so listeners bound to
+                    // RampSpeed by name are told of this change.
+                    OnPropertyChanged("RampSpeed");
                 }
             }
         }
