@@ -249,7 +249,7 @@ namespace FENTATIA.Model.Parameters.v2 {
                 var pId = (((AssetsAggregator)item).GetManagedAsset(nameof(item.ParameterId)) as AssetInt);
                 if (pId != null) {
                     if (pId.Value <= 0) {
-                        ReplaceParameterId(item.Identifier.OwnerId, pId.Value, UniqueIdentifierHelper.GetInstance().GetNewId());
+                        ReplaceParameterId(item.Identifier.OwnerId, UniqueIdentifierHelper.GetInstance().GetNewId(), pId.Value);
                     }
 
                     if (!_optionsByParameterId.ContainsKey(pId.Value)) {
