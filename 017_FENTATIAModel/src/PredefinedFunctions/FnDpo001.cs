@@ -91,7 +91,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "entry_exit_counter",
                 ParameterEditorTypes.TextBox,
                 MeasureUnits.None,
-                ParameterDataType.unsignedShort,
+                ParameterDataType.@int,
                 ModelLabels.MaxEntryExitCounter.Localize()
             ) );
             // These state names are reused as the last argument of the diagnostic signals and as
@@ -101,7 +101,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "entry_counter",
                 ParameterEditorTypes.TextBox,
                 MeasureUnits.None,
-                ParameterDataType.unsignedShort,
+                ParameterDataType.unsignedInt,
                 ModelLabels.MaxEntryCounter.Localize()
             ) );
             _function.AdditionalStates.Add( "exit_counter", new FunctionAdditionalState(
@@ -109,7 +109,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                 "exit_counter",
                 ParameterEditorTypes.TextBox,
                 MeasureUnits.None,
-                ParameterDataType.unsignedShort,
+                ParameterDataType.unsignedInt,
                 ModelLabels.MaxExitCounter.Localize()
             ) );
             // FUNCTION ADDITIONAL STATES
