@@ -587,7 +587,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			// The default is true. The value is written as an unsignedShort under lux_disable_pir.
 			tmpFnItem.IsPirEnabledDuringDay.CurrentValue = true;
 			tmpFnItem.IsPirEnabledDuringDay.MinValue = false;
-			tmpFnItem.IsPirEnabledDuringDay.MinValue = true;
+			tmpFnItem.IsPirEnabledDuringDay.MaxValue = true;
 			tmpFnItem.IsPirEnabledDuringDay.Name = ModelLabels.DisablePIRModulesDuringDayTime.Localize();
 			tmpFnItem.IsPirEnabledDuringDay.ParameterSystemName = "lux_disable_pir";
 			tmpFnItem.IsPirEnabledDuringDay.ParameterDataFormat = ParameterDataType.unsignedShort;
