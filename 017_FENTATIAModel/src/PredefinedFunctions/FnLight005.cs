@@ -804,7 +804,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             fci.ManualModeTimeout.EditorType = ParameterEditorTypes.SliderInt;
             fci.ManualModeTimeout.Name = ModelLabels.ManualModeTimeout.Localize() + " (s)";
             fci.ManualModeTimeout.ParameterSystemName = "manual_mode_timeout";
-            fci.ManualModeTimeout.ParameterDataFormat = ParameterDataType.@short;
+            fci.ManualModeTimeout.ParameterDataFormat = ParameterDataType.unsignedInt;
             fci.ManualModeTimeout.EditorType = ParameterEditorTypes.SliderInt;
             fci.ManualModeTimeout.ResetUId();
             fci.ManualModeTimeout.ParGroupCategory = ParameterGroupCategory.Settings;
@@ -1483,7 +1483,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     CurrentValue = -1,
                     MeasureUnit = MeasureUnits.Lux,
                     ParameterSystemName = "near_presence_action",
-                    ParameterDataFormat = ParameterDataType.unsignedInt,
+                    ParameterDataFormat = ParameterDataType.@short,
                     Name = ModelLabels.NearPresenceAction.Localize(),
                     EditorType = ParameterEditorTypes.SliderInt
                 }
