@@ -589,6 +589,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.SignalsToFilter.GroupByProvider = true;
                     functionItemSignal.SignalsToFilter.ShowOnlySpecifyModalities = false;
                     functionItemSignal.SignalsToFilter.AllowOnlyASignalForEachModule = true;
+                    functionItemSignal.SignalsToFilter.AllowOnlyAModuleButAllItsSignals = false;
                     break;
                 case SmartLightWorkModes.Dimmer_Dali:
                 case SmartLightWorkModes.Dimmer_10V:
@@ -609,6 +610,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.SignalsToFilter.GroupByProvider = true;
                     functionItemSignal.SignalsToFilter.ShowOnlySpecifyModalities = false;
                     functionItemSignal.SignalsToFilter.AllowOnlyASignalForEachModule = false;
+                    functionItemSignal.SignalsToFilter.AllowOnlyAModuleButAllItsSignals = false;
                     break;
                 // In Dupline mode, up to 4 signals are allowed, and they must all come from a
                 // single module. Mixed work modes are allowed so that a status input and the dim
@@ -649,6 +651,7 @@ namespace FENTATIA.Model.PredefinedFunctions
                     functionItemSignal.SignalsToFilter.GroupByProvider = false;
                     functionItemSignal.SignalsToFilter.ShowOnlySpecifyModalities = false;
                     functionItemSignal.SignalsToFilter.AllowOnlyASignalForEachModule = false;
+                    functionItemSignal.SignalsToFilter.AllowOnlyAModuleButAllItsSignals = false;
                     break;
                 default:
                     return;
