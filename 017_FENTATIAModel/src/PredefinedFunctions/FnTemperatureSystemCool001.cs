@@ -148,9 +148,9 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             _function.AvailableLiveCommands.Add(Commands.TurnOff, LiveCommandFactory.GetLiveCommand(_function, Commands.TurnOff,
                 ParameterEditorTypes.PushButton, isDefault: false));
-            _function.AvailableLiveCommands.Add(Commands.Disable, LiveCommandFactory.GetLiveCommand(_function, Commands.Enable,
+            _function.AvailableLiveCommands.Add(Commands.Disable, LiveCommandFactory.GetLiveCommand(_function, Commands.Disable,
                 ParameterEditorTypes.PushButton, isDefault: false));
-            _function.AvailableLiveCommands.Add(Commands.Enable, LiveCommandFactory.GetLiveCommand(_function, Commands.Disable,
+            _function.AvailableLiveCommands.Add(Commands.Enable, LiveCommandFactory.GetLiveCommand(_function, Commands.Enable,
                 ParameterEditorTypes.PushButton, isDefault: false));
             #endregion Live Commands Setup
         }
