@@ -186,11 +186,11 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             var commandEnable = LiveCommandFactory.GetLiveCommand(_function, Commands.Enable, ParameterEditorTypes.PushButton, false);
 
-            _function.AvailableLiveCommands.Add(Commands.Disable, commandEnable);
+            _function.AvailableLiveCommands.Add(Commands.Enable, commandEnable);
 
             var commandDisable = LiveCommandFactory.GetLiveCommand(_function, Commands.Disable, ParameterEditorTypes.PushButton, false);
 
-            _function.AvailableLiveCommands.Add(Commands.Enable, commandDisable);
+            _function.AvailableLiveCommands.Add(Commands.Disable, commandDisable);
         }
 
         /// <summary>
