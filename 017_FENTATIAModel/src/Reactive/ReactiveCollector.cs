@@ -225,7 +225,13 @@ namespace FENTATIA.Model.Reactive
 
                     // All observers handle one event in parallel, and the next event starts only
                     // after every observer has finished.
-                    Task.WaitAll(tasks.ToArray());
+                    try
+                    {
+                        Task.WaitAll(tasks.ToArray());
+                    }
+                    catch (AggregateException)
+                    {
+                    }
                 }
             }
         }
@@ -242,7 +248,13 @@ namespace FENTATIA.Model.Reactive
                     foreach (var obs in _registerdReactiveObserver.Values.ToList())
                         tasks.Add(Task.Factory.StartNew(() => obs.Observer.NotifyLiveData(liveDataBaseEvent)));
 
-                    Task.WaitAll(tasks.ToArray());
+                    try
+                    {
+                        Task.WaitAll(tasks.ToArray());
+                    }
+                    catch (AggregateException)
+                    {
+                    }
 
                     // This throttles the publisher: more than 2 events still queued (for example
                     // 3) makes OptionManager wait before its next event, while 2 or fewer clears
