@@ -193,8 +193,9 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     comparator.HysteresisValue = CurrentFunction.ComparatorMode.HysteresisAsValue.CurrentValue;
                 }
 
-                // This branch does not set ForceEvents, unlike the lower than, inside and outside
+                // This branch sets ForceEvents, like the lower than, inside and outside
                 // interval branches.
+                comparator.ForceEvents = true;
                 comparator.ArrayIndex = comparator.IntervalId = fun.FCAnalogIntervals.Count;
                 comparator.SystemName = IntervalSystemNames.OverActivity2011.ToString();
                 fun.Add(comparator);
