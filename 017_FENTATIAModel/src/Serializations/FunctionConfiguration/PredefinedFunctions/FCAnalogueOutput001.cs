@@ -176,9 +176,12 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
         {
             foreach (ConsumedSignal.ConsumedSignalObject conSig in functionItemSignal.ConsumedSignals())
             {
-                // Unlike the other loops, there is no null check: a consumed id that is not a
-                // Core.Signal throws at sig.UId.
+                // A consumed id that is not a Core.Signal is skipped, as in the other loops.
                 Core.Signal sig = this.CurrentInstallation[conSig.SignalId] as Core.Signal;
+                if (sig == null)
+                {
+                    continue;
+                }
                 FCInputLink inLink = new FCInputLink(sig.UId);
                 FCInputLink inLink2 = new FCInputLink(sig.UId);
 
