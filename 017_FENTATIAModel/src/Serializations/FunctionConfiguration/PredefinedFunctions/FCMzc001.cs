@@ -50,7 +50,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
 		{
 			serializedActivity.BeginValue = new int?((int)optionActivity.Raise.CurrentValue);
 			serializedActivity.EndValue = new int?((int)optionActivity.Fall.CurrentValue);
-			// A steady value of zero disables only the through phase. A positive value disables
+			// A steady value of zero enables the through phase. A positive value disables
 			// begin and through and enables end. A negative value leaves all three unset.
 			if (optionActivity.Steady.CurrentValue == 0.0)
 			{
