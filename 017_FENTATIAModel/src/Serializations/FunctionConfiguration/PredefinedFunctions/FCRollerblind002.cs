@@ -321,6 +321,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 // Searches the related signals of the up channel for a real feedback input that
                 // has a compiled channel. Each match overwrites FeedbackSignalDimmer, so when
                 // there are several, the last one wins.
+                if (up != null)
                 foreach (var child in up.RelatedSignals)
                 {
                     var channel = child.GetCompiledChannel();
