@@ -597,6 +597,15 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration
       [SerializationTagAttribute(FunctionConfigurationTags.slave_zones)]
       public List<FCSerializableBase> SlaveZones { get; set; }
 
+      [SerializationTagAttribute(FunctionConfigurationTags.master_modules)]
+      public FCMasterModules MasterModules { get; set; }
+
+      [SerializationTagAttribute(FunctionConfigurationTags.slave1_modules)]
+      public FCSlave1Modules Slave1Modules { get; set; }
+
+      [SerializationTagAttribute(FunctionConfigurationTags.slave2_modules)]
+      public FCSlave2Modules Slave2Modules { get; set; }
+
       [SerializationTagAttribute(FunctionConfigurationTags.fx_list)]
       public List<FCSerializableBase> FxList { get; set; }
 

@@ -143,6 +143,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                     slaveModules.Subnet = SerializationSupport.GetNetworkForSerialization((Module)objSignal.Provider);
                 }
+                functionprops.Slave1Modules = slaveModules;
             }
 
             IList<ConsumedSignal.ConsumedSignalObject> consumedSignalsZone2 = CurrentFunction.OutputZone2.ConsumedSignals();
@@ -182,6 +183,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                     slaveModules.Subnet = SerializationSupport.GetNetworkForSerialization((Module)objSignal.Provider);
                 }
+                functionprops.Slave2Modules = slaveModules;
             }
 
             IList<ConsumedSignal.ConsumedSignalObject> consumedSignalsController = CurrentFunction.ControllerOutput.ConsumedSignals();
@@ -287,6 +289,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                         }
                     }
                 }
+                functionprops.MasterModules = masterModules;
             }
 
             // manage InputLinks
