@@ -739,11 +739,11 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     properties2.MinRange = CurrentFunction.SharedPreSetThresholds.CoolLimitLow.CurrentValue;
 
                     var offsetList = new FCOffsetList { T1Offset = CurrentFunction.SharedPreSetThresholds.CoolT1Offset.CurrentValue };
-                    if (CurrentFunction.SharedPreSetThresholds.EnableHeatT2)
+                    if (CurrentFunction.SharedPreSetThresholds.UseSharedSetpoints.CurrentValue ? CurrentFunction.SharedPreSetThresholds.EnableHeatT2 : CurrentFunction.SharedPreSetThresholds.EnableCoolT2)
                     {
                         offsetList.T2Offset = CurrentFunction.SharedPreSetThresholds.CoolT2Offset.CurrentValue;
                     }
-                    if (CurrentFunction.SharedPreSetThresholds.EnableHeatT3)
+                    if (CurrentFunction.SharedPreSetThresholds.UseSharedSetpoints.CurrentValue ? CurrentFunction.SharedPreSetThresholds.EnableHeatT3 : CurrentFunction.SharedPreSetThresholds.EnableCoolT3)
                     {
                         offsetList.T3Offset = CurrentFunction.SharedPreSetThresholds.CoolT3Offset.CurrentValue;
                     }
