@@ -879,7 +879,7 @@ namespace FENTATIA.Model.Serializations.Installation
                                 // under contacts.
                                 var contactsNodeIt = nav.SelectChildren(nav.NodeType);
                                 while (contactsNodeIt.MoveNext())
-                                    SubResumeOption_SmsModule_Contacts(nav, smsModuleOpt);
+                                    SubResumeOption_SmsModule_Contacts(contactsNodeIt.Current.Clone(), smsModuleOpt);
                                 break;
 
                             default:
