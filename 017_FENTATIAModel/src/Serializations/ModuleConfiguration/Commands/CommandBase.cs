@@ -16,6 +16,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Commands
 
         public CommandBase(AvailableCommands cmd, int frameLen)
         {
+            Command = cmd;
             CommandFrame = CommandFrameFactory.GetFrame(cmd, frameLen);
         }
 
@@ -24,7 +25,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Commands
         }
 
         /// <summary>
-        /// Never assigned in the constructors shown, so it keeps its default value.
+        /// Set by the constructors to the command the frame was built for.
         /// </summary>
         public AvailableCommands Command { get; private set; }
 
