@@ -46,9 +46,9 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators {
                             var errorType = DiagnosticNameHelper.GetInstance().GetDiagnosticErrorTypeByCurrentWorkMode(signal);
                             var module = toDiagnosable.Diagnostic as DiagnosticInfoDigitalModule;
 
-                            // The ballast-no-answer bit is only added for the revision entry "4";
+                            // The ballast-no-answer bit is only added for the revision entry "4,5,6,7";
                             // every other error type is added for every compatible revision.
-                            if (errorType.GetValueOrDefault() != DiagnosticInfoDigitalModule.ErrorsType.dali_ballast_no_answer || item.Equals("4")) {
+                            if (errorType.GetValueOrDefault() != DiagnosticInfoDigitalModule.ErrorsType.dali_ballast_no_answer || item.Equals("4,5,6,7")) {
                                 command1A.ErrorBits.Add(new ErrorBit(module.MemoryStartAddress, module.BitValue, errorType.GetValueOrDefault()));
                             }
                         }
