@@ -50,7 +50,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
         }
 
         /// <summary>
-        ///     Clears the guide light bits (from bit 4 on) of the output signals that have a compiled channel.
+        ///     Sets the guide light bits (from bit 4 on) of the output signals that have a compiled channel.
         /// </summary>
         /// <param name="module"> Module Current</param>
         /// <param name="p"> Number of output signals to check</param>
@@ -65,9 +65,9 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                 Channel? channel = signal.GetCompiledChannel();
                 if (channel != null)
                 {
-                    // An output that has a compiled channel gets its upper bit (i + 4) cleared.
+                    // An output that has a compiled channel gets its upper bit (i + 4) set.
                     // Outputs without a channel keep their bit unchanged.
-                    guidelight[i + 4] = false;
+                    guidelight[i + 4] = true;
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                             specificCommand1.CommandFrame[10] = GetDuplineChannel(module.ProvidedSignals[SignalDirections.OutReal][2]);
                             specificCommand1.CommandFrame[11] = GetDuplineChannel(module.ProvidedSignals[SignalDirections.OutReal][3]);
                             // Bits 0-3 carry each output's guide-light choice. LedCommandEnable
-                            // then clears bits 4-7 for outputs that have a compiled channel.
+                            // then sets bits 4-7 for outputs that have a compiled channel.
                             BitArray signalguidelight = new BitArray(8);
                             int indexMo = 0;
                             //Signal Guide
@@ -206,7 +206,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                                 indexMo++;
                             }
 
-                            // This must run after the guide-light loop, because it only clears
+                            // This must run after the guide-light loop, because it only sets
                             // bits and would otherwise be overwritten.
                             LedCommandEnable(module, 4, ref signalguidelight);
                             specificCommand1.CommandFrame[12] = ModuleConfigurationExtensions.ConvertToByte(signalguidelight);
@@ -249,7 +249,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                             }
 
                             // The order is fixed. Guide lights come first, then channel-based
-                            // clearing of bits 4-7, then intensity. The intensity step overwrites
+                            // setting of bits 4-7, then intensity. The intensity step overwrites
                             // bits 4 and 5 last, so its value wins.
                             LedCommandEnable(module, 4, ref moduleguidelight);
                             // Bits 5:4 encode the intensity: low = 00, high = 01, auto = 10. If
@@ -313,7 +313,7 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                             }
 
                             // As in the other groups, the intensity bits are written after this
-                            // clearing step so that they take precedence.
+                            // setting step so that they take precedence.
                             LedCommandEnable(module, 4, ref dupMgAw5Rgbw);
                             if (tmpIntensityOption2.LowIntensity)
                             {
