@@ -453,7 +453,7 @@ namespace FENTATIA.Model.Serializations.Parameters
                        string.Format("function[{0}].{1}", fxPm.Identifier.OwnerId, fxPm.Identifier.SystemName)));
 
             MeasureUnit = "json";
-            EditorType =FENTATIA.Model.Common.ParameterEditorTypes.Unknown.ToString();
+            EditorType =GetEditorType(FENTATIA.Model.Common.ParameterEditorTypes.Unknown);
         }
 
         public PParam(IParameter param)
