@@ -132,8 +132,8 @@ namespace FENTATIA.Model.Serializations.RemoteServers
                 }
                 else if (prop != null)
                 {
-                    // Any other value is written as its ToString() text inside the property's tag.
-                    sb.AppendLine(wProp.Tag.Value.GetAsXML(GetAsString(prop)));
+                    // Any other value is written as its XML-escaped ToString() text inside the property's tag.
+                    sb.AppendLine(wProp.Tag.Value.GetAsXML(System.Security.SecurityElement.Escape(GetAsString(prop))));
                 }
             }
             if (open)
