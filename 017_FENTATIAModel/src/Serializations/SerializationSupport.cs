@@ -75,7 +75,7 @@ namespace FENTATIA.Model.Serializations
             result = result.Replace(" ", "");
 
             // every_day is left unshifted because shifting every day gives every day again.
-            if (shiftDayBefore && result != "every_day")
+            if (shiftDayBefore && result != "every_day" && result.Length > 0)
             {
                 string[] days = result.Split(',');
                 result = String.Empty;
@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Serializations
             }
 
             // With both flags set the two shifts cancel out and each day is restored.
-            if (shifDayAfter && result != "every_day")
+            if (shifDayAfter && result != "every_day" && result.Length > 0)
             {
                 string[] days = result.Split(',');
                 result = String.Empty;
