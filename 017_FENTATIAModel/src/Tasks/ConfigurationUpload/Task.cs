@@ -607,9 +607,10 @@ namespace FENTATIA.Model.Tasks.ConfigurationUpload
 
                                 FnProgram predFun = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FnProgram>(owner);
                                 // The step is matched by its parameter id. SingleOrDefault throws
-                                // on duplicates, and a missing step gives null to the next line.
+                                // on duplicates, and a missing step is skipped.
                                 ProgramStep curProgStep =  predFun.ProgramSteps.SingleOrDefault(s => s.ParameterId.Value == curStep.UniqueId);
-                                curProgStep.UpdateFromSerializedObject(param.Value, true);
+                                if (curProgStep != null)
+                                    curProgStep.UpdateFromSerializedObject(param.Value, true);
                             }
                         }
                         else
