@@ -300,8 +300,8 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
 
             //==========================================================================
             this.SwitchToActivity(ACT_Update, StatesEnum.Running, StatesEnum.Terminated); // We are waiting for the firmware arrive to the controller
-            // Ping is paused before the upgrade starts and only resumed after the reboot wait. An
-            // early return above leaves it paused.
+            // Ping is paused before the upgrade starts and resumed after the reboot wait, or at
+            // once when the upgrade does not start or fails.
             Installation.CommunicationManager.PausePing();
             this.CurrentActivity.AddInfoMessage(Notify_ControllerUpgrade.ControllerUpgradeStates.DownloadStart.Localize());
             this.OnNotifyStateChanged();
@@ -310,9 +310,17 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             RemoteDispatcher.Send(LiveMessageFactory.StartFirmwareUpgrade(fileInfo.Name, useSecureUpdateForOldFirmware));
 
             // The dispatcher handler has already flagged the error when the reply is false. On a
-            // timeout the method simply returns and leaves the activity state as it is.
+            // timeout the error is flagged here. Ping is resumed in both cases before returning.
             if (!WaitResponse(ref _msgStartUpgradeResponse, 50, 55))
             {
+                Installation.CommunicationManager.ResumePing();
+                if ((CurrentState & StatesEnum.Error) == 0)
+                {
+                    CurrentActivity.CurrentState |= StatesEnum.Error;
+                    CurrentState = StatesEnum.Terminated | StatesEnum.Error;
+                    CurrentActivity.AddErrorMessage("Can't start update");
+                    OnNotifyStateChanged();
+                }
                 return;
             }
 
@@ -339,6 +347,7 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
             // still goes on to the reboot step.
             if (!WaitResponse(ref _msgUpgradeFeedbackResponse, CurrentActivity.Percentage, 99) && _rebootError)
             {
+                Installation.CommunicationManager.ResumePing();
                 return;
             }
 
@@ -362,20 +371,19 @@ namespace FENTATIA.Model.Tasks.FirmwareUpdate
         }
 
         /// <summary>
-        /// Polls once a second until the message handler sets mesgResponse,
-        /// ResponseMaxWaitingSeconds pass, or the bar climbs from startPerc to endPerc. The bar
-        /// therefore caps the wait too: 0..10 stops after about 10 seconds, well before the
-        /// 120-second limit.
+        /// Polls once a second until the message handler sets mesgResponse or
+        /// ResponseMaxWaitingSeconds pass. The bar climbs from startPerc and holds at endPerc
+        /// until the wait ends.
         /// </summary>
         private bool WaitResponse(ref bool? mesgResponse, int startPerc, int endPerc)
         {
             DateTime waitMaxRespTime = DateTime.Now.AddSeconds(ResponseMaxWaitingSeconds);
 
             // Waiting 2 minutes or the response
-            while (!mesgResponse.HasValue && DateTime.Now < waitMaxRespTime && startPerc < endPerc)
+            while (!mesgResponse.HasValue && DateTime.Now < waitMaxRespTime)
             {
                 Thread.Sleep(1000);
-                startPerc++;
+                if (startPerc < endPerc) startPerc++;
                 CurrentActivity.Percentage = startPerc;
                 OnNotifyStateChanged();
             }
