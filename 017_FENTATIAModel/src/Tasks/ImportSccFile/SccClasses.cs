@@ -34,7 +34,7 @@ namespace FENTATIA.Model.Tasks.ImportSccFile
         {
             // Uses the same case-insensitive comparer as Equals, so lines that differ only in case
             // share a hash.
-            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(SourceLine) * 8;
+            return SourceLine == null ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(SourceLine) * 8;
         }
 
         public static bool operator ==(SccBase a, SccBase b)
