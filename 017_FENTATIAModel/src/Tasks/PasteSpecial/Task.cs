@@ -130,6 +130,7 @@ namespace FENTATIA.Model.Tasks.PasteSpecial
                 else
                 {
                     Stop(null);
+                    return;
                 }
             }
             else
@@ -477,6 +478,7 @@ namespace FENTATIA.Model.Tasks.PasteSpecial
                                 if (m != null)
                                 {
                                     Mapper.AddMapping(sourceModule, m);
+                                    SetModuleSignalMatch(sourceModule, m);
                                 }
                                 else
                                 {
@@ -484,7 +486,6 @@ namespace FENTATIA.Model.Tasks.PasteSpecial
                                 }
                             }
                         }
-                        SetModuleSignalMatch(sourceModule, m);
                     }
                 }
             }
