@@ -53,8 +53,11 @@ namespace FENTATIA.Model.Tasks.V2.ImportSxWeb {
             // The import runs off the calling thread. Stop is called once it finishes, and that
             // clears the in-progress flag through OnStop.
             Task.Factory.StartNew(() => {
-                ConfigurationModel.Instance.ImportConfiguration(startParameters.FileToImport);
-                Stop(null);
+                try {
+                    ConfigurationModel.Instance.ImportConfiguration(startParameters.FileToImport);
+                } finally {
+                    Stop(null);
+                }
             });
                 
         }
