@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Tasks.V2.ModuleDiscovery
                     {
                         var i = 0;
 
-                        while (usedShortAddress[++i] && i < 7) ;
+                        while (++i < 8 && usedShortAddress[i]) ;
 
                         if (i != 8)
                         {
