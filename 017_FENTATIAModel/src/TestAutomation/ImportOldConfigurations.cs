@@ -24,7 +24,7 @@ namespace FENTATIA.Model.TestAutomation
     {
         public void ServerStart()
         {
-            TcpListener server = new TcpListener(IPAddress.Any, 5000);
+            TcpListener server = new TcpListener(IPAddress.Loopback, 5000);
             server.Start();
             Console.WriteLine("Server in ascolto sulla porta 5000...");
 
