@@ -47,7 +47,6 @@ public static class ObjFnAstronomicalClock
 				item.sigProp.Modality = "FxDigital";
 				item.DefaultName = Keys.Function.AstronomicalClock.DefaultNames.FnAstronomicalClockMain.Name;
 				item.Description = Keys.Function.AstronomicalClock.DefaultNames.FnAstronomicalClockMain.Description;
-				objectTypeInfo.AddToFunctionSignalObject(item);
 				break;
 			case ObjectTypes.ObjEnum.FnAstronomicalClockState:
 				item.sigProp.SignalVarIndex = "02";
