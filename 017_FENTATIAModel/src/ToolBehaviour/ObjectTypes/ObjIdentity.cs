@@ -520,7 +520,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
         /// These labels also begin with In, so a test for the In prefix used for digital inputs
         /// would match them as well.
         /// </summary>
-        public const string LoraInput01 = "Input 1 ";
+        public const string LoraInput01 = "Input 1";
         public const string LoraInput02 = "Input 2";
         public const string LoraInput03 = "Input 3";
         public const string LoraInput04 = "Input 4";
