@@ -355,9 +355,8 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
             _repository.Add(new DctVarItem(Adc, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1));
             _repository.Add(new DctVarItem(Vdc, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1));
             _repository.Add(new DctVarItem(kWdc, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1));
-            // kWh for DC is added without the counter flag, while the Ah and partial totals below
-            // are counters.
-            _repository.Add(new DctVarItem(kWhdc, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1));
+            // kWh for DC is a counter, like the Ah and partial totals below.
+            _repository.Add(new DctVarItem(kWhdc, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1, true));
             _repository.Add(new DctVarItem(Ah, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1, true));
             _repository.Add(new DctVarItem(Ahn, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1, true));
             _repository.Add(new DctVarItem(Ahpar, DctVarEnum.ElectricDC, Resource.Tags.VarType.Electric.L1, true));
