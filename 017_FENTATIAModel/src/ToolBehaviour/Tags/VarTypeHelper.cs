@@ -135,9 +135,9 @@ namespace FENTATIA.Model.ToolBehaviour.Tags
             l.Add(new VarTypeItem(L1Gen, VarTypeGroupEnum.Electric, Electric.L1Gen));
             l.Add(new VarTypeItem(L2Gen, VarTypeGroupEnum.Electric, Electric.L2Gen));
             l.Add(new VarTypeItem(L3Gen, VarTypeGroupEnum.Electric, Electric.L3Gen));
-            l.Add(new VarTypeItem(L1GenPar, VarTypeGroupEnum.Electric, Electric.L1Gen));
-            l.Add(new VarTypeItem(L2GenPar, VarTypeGroupEnum.Electric, Electric.L2Gen));
-            l.Add(new VarTypeItem(L3GenPar, VarTypeGroupEnum.Electric, Electric.L3Gen));
+            l.Add(new VarTypeItem(L1GenPar, VarTypeGroupEnum.Electric, Electric.L1GenPar));
+            l.Add(new VarTypeItem(L2GenPar, VarTypeGroupEnum.Electric, Electric.L2GenPar));
+            l.Add(new VarTypeItem(L3GenPar, VarTypeGroupEnum.Electric, Electric.L3GenPar));
             l.Add(new VarTypeItem(T1Gen, VarTypeGroupEnum.Electric, Electric.T1Gen));
             l.Add(new VarTypeItem(T2Gen, VarTypeGroupEnum.Electric, Electric.T2Gen));
             l.Add(new VarTypeItem(T3Gen, VarTypeGroupEnum.Electric, Electric.T3Gen));
