@@ -467,7 +467,6 @@ namespace FENTATIA.Model.ModbusDrivers
                 _drivers.Remove(driverInfo.DriverKeyHash);
                 RemoveFromBrandNameList(driverItem);
 
-                // Stops after the first device removed, so at most one device goes per call.
                 foreach (DriverConfiguration deviceProperties in driverInfo.DriverItem.ConfigurationList)
                 {
                     var device = new DeviceInfo(driverInfo, deviceProperties);
@@ -475,7 +474,6 @@ namespace FENTATIA.Model.ModbusDrivers
                     {
                         _dctDevices.Remove(device.DeviceKeyHash);
                         retVal = true;
-                        break;
                     }
                 }
             }
