@@ -1042,6 +1042,10 @@ namespace FENTATIA.Model.Options
             { this.RelativeMax = _default_relativeMax.Value; }
             if (_default_feedbackMode.HasValue)
             { this.FeedbackMode = _default_feedbackMode.Value; }
+            if (_default_loadTypeAdvanced.HasValue)
+            { this.LoadTypeAdvanced = _default_loadTypeAdvanced.Value; }
+            if (_default_controlType2.HasValue)
+            { this.ControlType2 = _default_controlType2.Value; }
         }
 
         public override Option GetFullClone(IElement ownerToAssign = null)
