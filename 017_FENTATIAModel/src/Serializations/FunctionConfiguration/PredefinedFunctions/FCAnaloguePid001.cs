@@ -177,9 +177,13 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
         {
             foreach (var i in functionItemSignal.ConsumedSignals())
             {
-                // The signal lookup result is used without a null check, so every consumed signal
-                // id must resolve to a Signal.
+                // A consumed id that does not resolve to a Signal is skipped, as in
+                // Manage_InputLinkDefault.
                 var signal = CurrentInstallation[i.SignalId] as Signal;
+                if (signal == null)
+                {
+                    continue;
+                }
                 var inLink = new FCInputLink(signal.UId);
                 var inLink2 = new FCInputLink(signal.UId);
 
