@@ -113,7 +113,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
                     // Each provider module is listed once, even when several of its channels drive
                     // the zone. The order is the order in which each provider is first met.
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -156,7 +156,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
                     // Each provider is listed once per zone. The same provider can still appear in
                     // both zone lists.
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -194,7 +194,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 foreach (ConsumedSignal.ConsumedSignalObject item in consumedSignalsController)
                 {
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -205,7 +205,6 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 // Addressing for the master is read from the first consumed controller signal and
                 // from its related signals.
                 Signal objSignal = CurrentInstallation[consumedSignalsController[0].SignalId] as Signal;
-                IModule prov = objSignal.Provider;
                 if (objSignal != null)
                 {
                     // The first related input with a compiled channel sets the addressing fields
