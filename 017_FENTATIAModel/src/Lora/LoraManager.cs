@@ -838,9 +838,7 @@ namespace FENTATIA.Model.Lora
                     return ObjectTypes.ObjEnum.LoraHornKwhPar;
                 case "Hour meter kWh (-) partial":
                     return ObjectTypes.ObjEnum.LoraHornKwhnPar;
-                // The key keeps a trailing space, so a bare "Input 1" without it matches no case
-                // here and no prefix below, and maps to Default.
-                case "Input 1 ":
+                case "Input 1":
                     return ObjectTypes.ObjEnum.LoraInput01;
                 case "Input 2":
                     return ObjectTypes.ObjEnum.LoraInput02;
