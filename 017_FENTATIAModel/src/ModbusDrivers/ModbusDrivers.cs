@@ -445,7 +445,7 @@ namespace FENTATIA.Model.ModbusDrivers
                 _drivers.Remove(drvInfo.DriverKeyHash);
                 RemoveFromBrandNameList(driverItem);
 
-                foreach (string key in _dctDevices.Where(o => o.Value.DriverInfo?.DriverKeyHash == driveKeyHash).Select(o => o.Key).ToList())
+                foreach (string key in _dctDevices.Where(o => o.Value.DriverInfo?.DriverKeyHash == drvInfo.DriverKeyHash).Select(o => o.Key).ToList())
                 {
                     _dctDevices.Remove(key);
                     retVal = true;
@@ -467,7 +467,6 @@ namespace FENTATIA.Model.ModbusDrivers
                 _drivers.Remove(driverInfo.DriverKeyHash);
                 RemoveFromBrandNameList(driverItem);
 
-                // Stops after the first device removed, so at most one device goes per call.
                 foreach (DriverConfiguration deviceProperties in driverInfo.DriverItem.ConfigurationList)
                 {
                     var device = new DeviceInfo(driverInfo, deviceProperties);
@@ -475,7 +474,6 @@ namespace FENTATIA.Model.ModbusDrivers
                     {
                         _dctDevices.Remove(device.DeviceKeyHash);
                         retVal = true;
-                        break;
                     }
                 }
             }
@@ -1841,11 +1839,11 @@ namespace FENTATIA.Model.ModbusDrivers
                 {
                     var driverInfo = new DriverInfo(drvDriverInfo, drvDriverInfo.DriverHash);
 
-                    // An already registered driver ends the whole import, so drivers after it in
-                    // the list are not loaded.
+                    // An already registered driver is skipped, and drivers after it in the list
+                    // are still loaded.
                     if (_drivers.ContainsKey(driverInfo.DriverKeyHash))
                     {
-                        return;
+                        continue;
                     }
 
                     _drivers.Add(driverInfo.DriverKeyHash, driverInfo);

@@ -113,7 +113,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
                     // Each provider module is listed once, even when several of its channels drive
                     // the zone. The order is the order in which each provider is first met.
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -143,6 +143,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                     slaveModules.Subnet = SerializationSupport.GetNetworkForSerialization((Module)objSignal.Provider);
                 }
+                functionprops.Slave1Modules = slaveModules;
             }
 
             IList<ConsumedSignal.ConsumedSignalObject> consumedSignalsZone2 = CurrentFunction.OutputZone2.ConsumedSignals();
@@ -155,7 +156,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
                     // Each provider is listed once per zone. The same provider can still appear in
                     // both zone lists.
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -182,6 +183,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                     slaveModules.Subnet = SerializationSupport.GetNetworkForSerialization((Module)objSignal.Provider);
                 }
+                functionprops.Slave2Modules = slaveModules;
             }
 
             IList<ConsumedSignal.ConsumedSignalObject> consumedSignalsController = CurrentFunction.ControllerOutput.ConsumedSignals();
@@ -192,7 +194,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 foreach (ConsumedSignal.ConsumedSignalObject item in consumedSignalsController)
                 {
                     Signal obj = CurrentInstallation[item.SignalId] as Signal;
-                    if (!listIds.Contains(obj.ProviderId))
+                    if (obj != null && !listIds.Contains(obj.ProviderId))
                     {
                         listIds.Add(obj.ProviderId);
                         FCModule mod = new FCModule();
@@ -203,7 +205,6 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 // Addressing for the master is read from the first consumed controller signal and
                 // from its related signals.
                 Signal objSignal = CurrentInstallation[consumedSignalsController[0].SignalId] as Signal;
-                IModule prov = objSignal.Provider;
                 if (objSignal != null)
                 {
                     // The first related input with a compiled channel sets the addressing fields
@@ -287,6 +288,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                         }
                     }
                 }
+                functionprops.MasterModules = masterModules;
             }
 
             // manage InputLinks
