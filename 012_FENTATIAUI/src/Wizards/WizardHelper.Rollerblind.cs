@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Wizards
         #region Wizard Pages
 
         // Another version of GetPages_RollerblindNoTilt002, for a FnRollerblindNoTilt002 that no part holds;
-        // WizardHelper.10 builds the fuller one, for the FnRollerblind002 the wizard wraps.
+        // WizardHelper.IntruderAndCarHeating builds the fuller one, for the FnRollerblind002 the wizard wraps.
 #if FnRollerblindNoTilt002
 
         /// <summary>
