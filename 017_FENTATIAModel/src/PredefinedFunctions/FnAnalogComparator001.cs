@@ -150,7 +150,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			item.OptionsByMode.Add(SignalModalities.Diagnostic_Fx_Predefined_Digital, new List<Option>());
 			item.OptionsByMode.Add(SignalModalities.In_Real_Analogue, new List<Option>());
 
-			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // #10635
+			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
             item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Analogue);
 
             item.OptionsByMode.Add(SignalModalities.Diagnostic_Fx_Predefined_Analogue, new List<Option>());
@@ -201,7 +201,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 			item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Analogue);
 
             item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Analogue_TempDat);
-			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // #10635
+			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
 
             item.OptionsByMode.Add(SignalModalities.Status_Fx, new List<Option>());
             item.OptionsByMode.Add(SignalModalities.Diagnostic_Fx_Predefined_Digital, new List<Option>());
@@ -233,7 +233,7 @@ namespace FENTATIA.Model.PredefinedFunctions
             item.SignalsToFilter.AddRootModality(SignalModalities.Diagnostic_Fx_Predefined_Analogue);
 
             item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Analogue_TempDat);
-			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // #10635
+			item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
 
             item.OptionsByMode.Add(SignalModalities.Status_Fx, new List<Option>());
             item.OptionsByMode.Add(SignalModalities.Diagnostic_Fx_Predefined_Digital, new List<Option>());
@@ -274,8 +274,8 @@ namespace FENTATIA.Model.PredefinedFunctions
 		    item.SignalsToFilter.AddRootModality(SignalModalities.Out_Real_Digital);
 		    item.SignalsToFilter.RemoveRootModality(SignalModalities.Status_Fx);
 
-            item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter); // #10635
-            item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display); // #10635
+            item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.In_Real_Digital_Carpark_Counter);
+            item.SignalsToFilter.AddToModalitiesExclusionList(SignalModalities.Out_Real_Digital_Carpark_Predown_Display);
 
 
 			item.OptionsByRootMode.Add(SignalModalities.Out_Real_Digital, new List<Option>());

@@ -473,7 +473,7 @@ namespace FENTATIA.Model.Serializations.Installation
                                             // added.
                                             if (fiResumed.LightDaliDisable.CurrentValue)
                                             {
-                                                //issue #15265: associo lo stato delle raise e fall configurato nelle attivita
+                                                // associo lo stato delle raise e fall configurato nelle attivita
                                                 //dimmer a quelle gestite dal calendario per il relè associato. Lo faccio
                                                 //perchè siccome i calendari non si visualizzano c'è la possibilità che siano
                                                 //errate

@@ -288,12 +288,11 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                         inLink.PartNumber = sig.Provider.PartNumber;
                         inLink.PartNumberDisplay = sig.Provider.PartNumberDisplay;
                         inLink.Inverted = ManageOptionInvertedForCurrentStep(conSig);
-                        // bug #14286 - always on event for analog input
+                        // always on event for analog input
                         if (sig.CurrentWorkMode != SignalModalities.In_Real_Analogue_Lux)
                         {
                             inLink.OutputEvent = this.GetOutputEventForCurrentSignal(conSig, optionGenerateOnChange);
                         }
-                        // Bug #6596
                         if (sig.Direction == SignalDirections.State || sig.Direction == SignalDirections.Diagnostic)
                         {
                             if (inLink.OutputEvent != FunctionConfigurationTagsContent.on_level)

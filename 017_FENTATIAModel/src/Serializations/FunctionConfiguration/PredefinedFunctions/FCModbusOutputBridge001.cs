@@ -143,7 +143,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                         // State, additional-state and diagnostic signals get a fixed multiplier of
                         // 0.01, so a value of 2500 is sent as 25; other analogue signals use their
                         // own multiplier.
-                        if (sig is Interfaces.ISignalState || sig is Interfaces.IAdditionalState || sig is FunctionSignalDiagnostic || sig is Interfaces.ISignalDiagnosable) // fix bug#34204 : 100x SWF issue
+                        if (sig is Interfaces.ISignalState || sig is Interfaces.IAdditionalState || sig is FunctionSignalDiagnostic || sig is Interfaces.ISignalDiagnosable) // 100x SWF issue
                         {
                             inLink.Multiplier = 0.01;//desactiver le raw value
                         }
@@ -154,12 +154,12 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                     else if (SetOptionSignalPushConsumedModeModalityStandard(inLink, conSig, inLink2))
                     {
-                        // fix bug#34204 : 100x SWF issue
+                        // 100x SWF issue
                         ManageInlinkFxStateDiagnostic(inLink2, conSig);
                         inLink.InputCommand = FunctionConfigurationTagsContent.turn_on.ToString();
                         inLink2.InputCommand = FunctionConfigurationTagsContent.turn_off.ToString();
                         inLink2.InputType = functionConfigurationTagsContent;
-                        inLink2.Inverted = ManageOptionInvertedForCurrentStep(conSig); // BUG #7673
+                        inLink2.Inverted = ManageOptionInvertedForCurrentStep(conSig);
                         if (this.CurrentFunction.FrameConfigurator.ObsFrameListOn.Count > 0)
                         {
                             inLink2.FrameId = this.CurrentFunction.FrameConfigurator.ObsFrameListOn[0].ModbusFrameId;

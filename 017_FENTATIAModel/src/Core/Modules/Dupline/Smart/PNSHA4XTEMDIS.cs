@@ -176,7 +176,7 @@ internal class PNSHA4XTEMDIS : SmartDuplineBase
             case 1:
             case 2:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = false;
                     OptionTemdis.IsHighIntensityEnabled = false;
 
@@ -186,7 +186,7 @@ internal class PNSHA4XTEMDIS : SmartDuplineBase
             // Revision 3 offers low and high brightness but does not show the selectable setting.
             case 3:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 
@@ -197,7 +197,7 @@ internal class PNSHA4XTEMDIS : SmartDuplineBase
             // brightness stays off for every revision.
             default:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 

@@ -183,7 +183,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             case 1:
             case 2:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = false;
                     OptionTemdis.IsHighIntensityEnabled = false;
 
@@ -193,7 +193,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             // Revision 3 offers low and high brightness but does not show the selectable setting.
             case 3:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 
@@ -204,7 +204,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             // brightness stays off for every revision.
             default:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 

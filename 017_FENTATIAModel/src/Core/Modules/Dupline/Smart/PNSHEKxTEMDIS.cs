@@ -184,7 +184,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             case 1:
             case 2:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = false;
                     OptionTemdis.IsHighIntensityEnabled = false;
 
@@ -194,7 +194,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             // Revision 3 offers low and high brightness but does not show the selectable setting.
             case 3:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 
@@ -205,7 +205,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             // brightness stays off for every revision.
             default:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 

@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             // Revisions 0x0 and 0x1 form one compatibility group. SwitchToRevision also treats
@@ -89,7 +89,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -128,7 +128,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -167,7 +167,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -300,7 +300,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // revision range 0x0..0x3.
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -351,7 +351,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -401,7 +401,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
@@ -452,7 +452,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
+            // the fwrev upgrades to 0x3 on 11-07-2019
             Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
