@@ -78,7 +78,7 @@ namespace FENTATIA.UI.Controls
 
                 p.tiNotes.DataContext = newValue;
 
-                //DC-27309 Select the row after a copy past of modules structure.
+                // Select the row after a copy past of modules structure.
                 if (newValue.ConsumedSignalsCount() > 0)
                 {
                     
@@ -309,18 +309,18 @@ namespace FENTATIA.UI.Controls
                     }
             }
             
-            //DC - 27536 Modified condition because consumedSignals should be removed also when all signals are deleted  
+            // Modified condition because consumedSignals should be removed also when all signals are deleted  
             if (finder.resultDialog)
             {
                 // The removal below runs only when the dialog reports a result, which also covers
                 // the case where every signal was deselected.
                 var consumedSignalsToRemove = CurrentFunctionItem.SignalsToFilter.ActuallyPresent.OfType<ISignal>();
-                /*DC-27536 - Clear teh list before I update it, to remove the consumed signals.*/ 
+                /* Clear teh list before I update it, to remove the consumed signals.*/ 
                 CurrentFunctionItem.RemoveConsumedSignals(consumedSignalsToRemove);
 
                 foreach (var actuallyPresentSignal in CurrentFunctionItem.SignalsToFilter.ActuallyPresent)
                 {
-                    //DC - 27536 The cancel od selection bring also to the remove of the consumed signals.
+                    // The cancel od selection bring also to the remove of the consumed signals.
                     GridViewModel.RemoveFromSource(actuallyPresentSignal as ISignal);
                 }
             }

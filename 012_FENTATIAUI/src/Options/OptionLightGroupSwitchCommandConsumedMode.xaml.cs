@@ -51,7 +51,7 @@ namespace FENTATIA.UI.Options
             _currentOption = option;
             this.DataContext = this._currentOption;
 
-            //Bug mantis 0007382 nascondo la parte delle azioni se pulsante.
+            // nascondo la parte delle azioni se pulsante.
             this.lblHeaderActions.Visibility = this.grdActions.Visibility = this._currentOption.IsActionVisible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
         }
 

@@ -87,7 +87,7 @@ namespace FENTATIA.UI.Options
             _currentOption.AvailableConverters.Clear();
             if (converterList == null)
                 return;
-            //Bug #963: Inserimento di converter "non impostato"
+            // Inserimento di converter "non impostato"
             _currentOption.AvailableConverters.Add(-1, "---");
             foreach (Converter tempConverter in converterList.ConverterList)
             {

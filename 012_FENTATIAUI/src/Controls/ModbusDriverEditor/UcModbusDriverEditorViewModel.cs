@@ -2056,7 +2056,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
             var tempExport = Manager.ProcessExportXmlDriverItem(SelectedDriver, tempPath);
 
             // A) activate ok: import into db driver
-            // DV-37442: Si falla el export (por ejemplo porque esta abierto el XML), no procesar el import offline
+            // Si falla el export (por ejemplo porque esta abierto el XML), no procesar el import offline
             if( !string.IsNullOrWhiteSpace(tempExport.FilePath) && ToolDriverListImport(tempExport.FilePath))
             {
                 var activate = Manager.ProcessActivateDriverItem(SelectedDriver);

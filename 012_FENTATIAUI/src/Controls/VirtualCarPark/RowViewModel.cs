@@ -114,7 +114,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
                 {
                     _name = value;
 
-                    // #5693 - Update entity
+                    // Update entity
                     if ((Model.Installation.Installation.GetInstance()[this.UId] as Model.Interfaces.ISignal) is Model.Interfaces.ISignal isi)
                     {
                         isi.Name = value;

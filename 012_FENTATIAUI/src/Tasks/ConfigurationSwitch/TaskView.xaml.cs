@@ -204,7 +204,7 @@ namespace FENTATIA.UI.Tasks.ConfigurationSwitch
 				acViewModel.MainDescription = acModel.MainDescription;
 				acViewModel.SubDescription = acModel.SubDescription;
 
-				//Change 20230125 -> ProgressBar should show the number of all the activity including the current one WI15902
+				//Change 20230125 -> ProgressBar should show the number of all the activity including the current one
 				int total = acViewModel.Index * 100 + acViewModel.Percentage;
 
 				progressBar.Value = total;

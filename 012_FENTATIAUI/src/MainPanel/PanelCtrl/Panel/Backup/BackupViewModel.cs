@@ -1396,7 +1396,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                 }
                 else
                 {
-                    //bug 90081023: non e' detto che ogni backup termini con "E", in questo caso si deve chiudere comunque il backup
+                    // non e' detto che ogni backup termini con "E", in questo caso si deve chiudere comunque il backup
                     Task.Delay(5000).ContinueWith(f =>
                     {
                         ProgressBarMonitoring(false);
