@@ -17,8 +17,8 @@ namespace FENTATIA.Tests.Events {
       IEventService service = FactoryEventService.GetEventService();
       var matched = new ConcurrentQueue<string>();
       var refused = new ConcurrentQueue<string>();
-      int a = service.Subscribe(ea => matched.Enqueue(ea.Event.SystemName), "Tests.Events.Matching");
-      int b = service.Subscribe(ea => refused.Enqueue(ea.Event.SystemName), "Tests.Events.Other");
+      int matchingId = service.Subscribe(ea => matched.Enqueue(ea.Event.SystemName), "Tests.Events.Matching");
+      int otherId = service.Subscribe(ea => refused.Enqueue(ea.Event.SystemName), "Tests.Events.Other");
       try {
         service.Publish(new TestEvent("Tests.Events.Matching"));
         SpinWait.SpinUntil(() => !matched.IsEmpty, 5000);
@@ -26,8 +26,8 @@ namespace FENTATIA.Tests.Events {
         Assert.Equal(new[] { "Tests.Events.Matching" }, matched.ToArray());
         Assert.Empty(refused);
       } finally {
-        service.UnSubscribe(a);
-        service.UnSubscribe(b);
+        service.UnSubscribe(matchingId);
+        service.UnSubscribe(otherId);
       }
     }
   }

@@ -58,10 +58,10 @@ namespace FENTATIA.IO.Extensions
             // Nested pieces end with their own separator, and the outer template adds another,
             // which gives runs like ";;" or ";;;". These patterns collapse each run into a single
             // "; ".
-            var p = $"{separator} {separator} ";
-            var r = $"{separator}{separator}{separator}";
-            var s = $"{separator}{separator}";
-            var y = $"{separator} ";
+            var spacedDoubleSeparator = $"{separator} {separator} ";
+            var tripleSeparator = $"{separator}{separator}{separator}";
+            var doubleSeparator = $"{separator}{separator}";
+            var separatorAndSpace = $"{separator} ";
 
             // An empty device list still produces one line, with the device columns left blank.
             if (csm.ProgramDeviceStates.Any())
@@ -76,9 +76,9 @@ namespace FENTATIA.IO.Extensions
                         csm.NumOfDeviceStates.ToString(),
                         GetConfigurationStateEnum(csm.ConfigurationState, separator),
                         pds.GetProgramDeviceState(nameHelper, separator))
-                        .Replace(p, y)
-                        .Replace(r, y)
-                        .Replace(s, y);
+                        .Replace(spacedDoubleSeparator, separatorAndSpace)
+                        .Replace(tripleSeparator, separatorAndSpace)
+                        .Replace(doubleSeparator, separatorAndSpace);
                     devicesMessages += message + Environment.NewLine;
                 }
             }
@@ -92,9 +92,9 @@ namespace FENTATIA.IO.Extensions
                     csm.NumOfDeviceStates.ToString(),
                     GetConfigurationStateEnum(csm.ConfigurationState, separator),
                     "")
-                    .Replace(p, y)
-                    .Replace(r, y)
-                    .Replace(s, y);
+                    .Replace(spacedDoubleSeparator, separatorAndSpace)
+                    .Replace(tripleSeparator, separatorAndSpace)
+                    .Replace(doubleSeparator, separatorAndSpace);
                 devicesMessages += message + Environment.NewLine;
             }
 

@@ -246,13 +246,13 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
                 var dataSource = propertyInfo.GetValue(this) as string;
                 if (dataSource != null)
                 {
-                    var tmp = dataSource.Split(',').ToList();
+                    var entries = dataSource.Split(',').ToList();
                     // The first entry containing "*" is the default. With no marked entry the
                     // first item is used, so "9600,19200" gives "9600".
-                    var defaultValue = tmp.FirstOrDefault(o => (o.IndexOf("*") >= 0));
+                    var defaultValue = entries.FirstOrDefault(o => (o.IndexOf("*") >= 0));
                     if (defaultValue == null)
                     {
-                        return tmp.FirstOrDefault();
+                        return entries.FirstOrDefault();
                     }
                     return defaultValue.Replace("*", "");
                 }

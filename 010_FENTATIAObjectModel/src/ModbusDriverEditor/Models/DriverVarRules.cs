@@ -29,7 +29,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
         /// </summary>
         public DriverVarRules GetCopy()
         {
-            var x = new DriverVarRules()
+            var copy = new DriverVarRules()
             {
                 IdDriver = this.IdDriver,
                 IdDrvGroup = this.IdDrvGroup,
@@ -42,7 +42,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
                 PostFormula = this.PostFormula
             };
 
-            return x;
+            return copy;
         }
 
         /// <summary>

@@ -1610,32 +1610,32 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Data
                 int count = 0;
                 // Ordering by value keeps the labels of one value together, so each value's row is
                 // inserted once. Values 0, 0, 1 insert two rows and run three updates.
-                foreach (var tmp in drvVar.DigitalWarnings.OrderBy(d => d.Value))
+                foreach (var label in drvVar.DigitalWarnings.OrderBy(d => d.Value))
                 {
                     // count == 0 forces the insert for the first label, even when its value equals
                     // the initial currentValue of 0.
-                    if (count == 0 || currentValue != tmp.Value)
+                    if (count == 0 || currentValue != label.Value)
                     {
-                        currentValue = tmp.Value;
+                        currentValue = label.Value;
                         dbConn.CommandText = "INSERT INTO EWdriverdigitwarns (iddrvhash, iddriver, iddrvgroup, varname, multivalue, isdefault) VALUES " +
-                                             $"(@iddrvhash, {drvVar.IdDriver}, {drvVar.IdDriverGroup}, @varname, {tmp.Value}, {tmp.IsDefault}); ";
+                                             $"(@iddrvhash, {drvVar.IdDriver}, {drvVar.IdDriverGroup}, @varname, {label.Value}, {label.IsDefault}); ";
                         dbConn.CommandParameters.AddWithValue("@iddrvhash", driverHash);
                         dbConn.CommandParameters.AddWithValue("@varname", drvVar.Name ?? string.Empty);
                         dbConn.CommandExecuteNonQuery();
                     }
 
                     // The column name comes from the known database languages, never from
-                    // tmp.Lang, and matching ignores case. A label in an unknown language leaves
+                    // label.Lang, and matching ignores case. A label in an unknown language leaves
                     // its row without text.
                     var langColumn = DriverLanguages.Instance.GetFentatiaDatabaseLanguages()
                         .Select(l => ObjectModel.ModbusDriverEditor.Extensions.EnumExtensions.GetDescription(l))
-                        .FirstOrDefault(l => string.Equals(l, tmp.Lang, StringComparison.OrdinalIgnoreCase));
+                        .FirstOrDefault(l => string.Equals(l, label.Lang, StringComparison.OrdinalIgnoreCase));
                     if (langColumn != null)
                     {
                         dbConn.CommandText = $"UPDATE EWdriverdigitwarns SET {langColumn} = @desc " +
                                              $"WHERE iddrvhash=@iddrvhash AND iddrvgroup={drvVar.IdDriverGroup} AND " +
                                              $"varname=@varname AND multivalue={currentValue}; ";
-                        dbConn.CommandParameters.AddWithValue("@desc", tmp.Desc ?? string.Empty);
+                        dbConn.CommandParameters.AddWithValue("@desc", label.Desc ?? string.Empty);
                         dbConn.CommandParameters.AddWithValue("@iddrvhash", driverHash);
                         dbConn.CommandParameters.AddWithValue("@varname", drvVar.Name ?? string.Empty);
                         dbConn.CommandExecuteNonQuery();

@@ -10,10 +10,10 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Extensions
         /// </summary>
         public static long GetEpochDecis(this DateTime dateTime)
         {
-            var foo = dateTime;
-            var dt = foo.ToUniversalTime();
-            var bar = new DateTimeOffset(dt);
-            long unixTime = bar.ToUnixTimeMilliseconds()/100;
+            var localTime = dateTime;
+            var dt = localTime.ToUniversalTime();
+            var offset = new DateTimeOffset(dt);
+            long unixTime = offset.ToUnixTimeMilliseconds()/100;
             return unixTime;
         }
     }
