@@ -328,7 +328,7 @@ namespace FENTATIA.Model.Core
 			// AnalogInfo is still null at this point, so this value goes into _measureUnit only.
 			// MeasureUnit is set before the options are built, so the signal always starts with a
 			// unit value, even one that no AnalogInfo will later replace.
-			MeasureUnit = (MeasureUnits)(-1);
+			MeasureUnit = MeasureUnits.UnknownUnit;
 
 			//I don't want to add the complicated foreach to get the signal modalities, so I add a col here only.
 			List<SignalModalities> availableSignalModalities = setupInfos.Infos.Select(opt => opt.SignalMode).ToList();

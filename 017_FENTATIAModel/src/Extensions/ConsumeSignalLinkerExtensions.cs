@@ -259,7 +259,7 @@ namespace FENTATIA.Model.Extensions
             var response = Linker.ProcessToken(TokenFactory.GetConsumedSignalsByFunctionItemLinkerManagerTokenRequest(fi.OwnerFunction.PartNumber, fi.OwnerFunction.UId, fi.Name)) as GetConsumedSignalsByFunctionItemLinkerManagerTokenResponse;
 
             var s = CurInstallation[response.ResponseList[consumedSignalPosition].SignalId] as Signal;
-            if (s == null) return (MeasureUnits)(-1);
+            if (s == null) return MeasureUnits.UnknownUnit;
 
             return s.MeasureUnit;
         }
@@ -267,7 +267,7 @@ namespace FENTATIA.Model.Extensions
         public static MeasureUnits GetMeasureUnit(this ConsumedSignalObject cSign, int consumedSignalPosition = 0)
         {
             var s = CurInstallation[cSign.SignalId] as Signal;
-            if (s == null) return (MeasureUnits)(-1);
+            if (s == null) return MeasureUnits.UnknownUnit;
 
             return s.MeasureUnit;
         }

@@ -526,12 +526,12 @@ namespace FENTATIA.Model.Helpers
         }
 
         /// <summary>
-        /// Unknown system names return (MeasureUnits)(-1), a value outside the listed cases, which
+        /// Unknown system names return MeasureUnits.UnknownUnit, a value outside the listed cases, which
         /// callers must handle.
         /// </summary>
         internal static MeasureUnits GetMeasureUnitFromSystemName(string sytemName)
         {
-            var measureUnitResult = (MeasureUnits)(-1);
+            var measureUnitResult = MeasureUnits.UnknownUnit;
             switch (sytemName)
             {
                 case "temp_value":

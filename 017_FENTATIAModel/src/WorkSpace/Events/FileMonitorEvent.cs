@@ -95,7 +95,7 @@ namespace FENTATIA.Model.WorkSpace.Events
         }
 
 
-        public FileMonitorEvent(StepEnum step, int progress = -1, string progressStr = "", StatusEnum state = (StatusEnum)(-1), double dTime = -1) : base(Name)
+        public FileMonitorEvent(StepEnum step, int progress = -1, string progressStr = "", StatusEnum state = StatusEnum.Invalid, double dTime = -1) : base(Name)
         {
             Step = step;
             Progress = progress;

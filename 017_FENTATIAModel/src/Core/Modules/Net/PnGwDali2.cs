@@ -243,7 +243,7 @@ namespace FENTATIA.Model.Core.Modules.Net
 			IGroup group = ModuleHelper.CreateGroupProperty(this, this, true, ObjectTypes.ObjEnum.GwDali2GroupGears, "", 0, 0, GroupType.UwpType2, 0, false);
 			// Group signal types follow each other from 679, so index 0 maps to 679 and index 15
 			// to 694. Reordering the enum would break this mapping.
-			ObjectTypes.ObjEnum signalType = (ObjectTypes.ObjEnum)(679 + index);
+			ObjectTypes.ObjEnum signalType = ObjectTypes.ObjEnum.GwDali2Grp00 + index;
 			ISignal signal = group.SignalList.FirstOrDefault((KeyValuePair<string, ISignal> o) => o.Value.ObjectType == signalType).Value;
 			if (signal == null)
 			{

@@ -467,11 +467,9 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                     }
                 }
 
-                // The safe mode is compared as an int against 0 before any named action, so the
-                // zero value gets its own oscillator record even if no named action has that
-                // value. Zero yields a record that starts off with 0 s on and 60 s off, so the
+                // ForceOff yields a record that starts off with 0 s on and 60 s off, so the
                 // output stays off while the safe mode applies.
-                if ((int)CurrentFunction.SharedSafeSettings.HeatSafeMode.CurrentValue == 0)
+                if (CurrentFunction.SharedSafeSettings.HeatSafeMode.CurrentValue == TemperatureActions.ForceOff)
                 {
                     var oscillatorParams = new FCOscillatorParams() { StartSate = 0, TimeOn = 0, TimeOff = 60 };
                     properties2.add(oscillatorParams);
@@ -486,7 +484,7 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 else if (CurrentFunction.SharedSafeSettings.HeatSafeMode.CurrentValue == TemperatureActions.None)
                 {
                     // None is written as a record with every field at zero, which is distinct from
-                    // the zero-valued mode above: it does not start off with a 60 s off time.
+                    // ForceOff above: it does not start off with a 60 s off time.
                     var oscillatorParams = new FCOscillatorParams() { StartSate = 0, TimeOn = 0, TimeOff = 0 };
                     properties2.add(oscillatorParams);
                 }
@@ -602,10 +600,8 @@ namespace FENTATIA.Model.Serializations.FunctionConfiguration.PredefinedFunction
                 properties2.FCAnalogStaticOutputs = null;
                 properties2.Modality = FunctionConfigurationTagsContent.cooling_mode;
 
-                // Cooling safe mode follows the same four-way mapping as heating. The int
-                // comparison with 0 is checked first, so a zero value never falls through to the
-                // named actions.
-                if ((int)CurrentFunction.SharedSafeSettings.CoolSafeMode.CurrentValue == 0)
+                // Cooling safe mode follows the same four-way mapping as heating.
+                if (CurrentFunction.SharedSafeSettings.CoolSafeMode.CurrentValue == TemperatureActions.ForceOff)
                 {
                     var oscillatorParams = new FCOscillatorParams() { StartSate = 0, TimeOn = 0, TimeOff = 60 };
                     properties2.add(oscillatorParams);

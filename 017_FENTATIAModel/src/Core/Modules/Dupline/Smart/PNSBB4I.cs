@@ -180,7 +180,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             temptureOption.Num_bytes = 1;
             temptureOption.Multiplier = 1;
             temptureOption.Unit_Exponent = 1;
-            temptureOption.MeasureUnit = (FENTATIA.Common.MeasureUnits)98;
+            temptureOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
             signalDiagnostic3.AnalogInfo = temptureOption;
 
             this.ProvidedSignals[SignalDirections.Diagnostic].Add(signalDiagnostic3);

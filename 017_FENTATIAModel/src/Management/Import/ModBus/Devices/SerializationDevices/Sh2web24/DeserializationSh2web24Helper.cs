@@ -85,7 +85,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.SerializationDevices.S
             {
                 return measureUnitsResult;
             }
-            return (MeasureUnits) (-1);
+            return MeasureUnits.UnknownUnit;
         }
 
         private static EnumModalities GetModality(string modalityString)
