@@ -300,10 +300,10 @@ namespace FENTATIA.Model.CtrlManager
         /// Sets or clears one task flag. The status is repainted only when the flag set actually
         /// changed.
         /// </summary>
-        public void ChangeTask(CtrlEnum.ToolTaskEnum task, bool var)
+        public void ChangeTask(CtrlEnum.ToolTaskEnum task, bool isSet)
         {
             var toolTaskOld = ToolTask;
-            if (var)
+            if (isSet)
             {
                 ToolTask |= task;
             }
@@ -707,8 +707,8 @@ namespace FENTATIA.Model.CtrlManager
             // A TimeUtc of 0 means no clock has been received yet, so nothing is projected.
             if (_ctrlData.Time.TimeUtc > 0)
             {
-                var d1 = DateTime.Now;
-                var epochCurrPc = DateTimeExtensions.ToEpochUtc(d1);
+                var pcNow = DateTime.Now;
+                var epochCurrPc = DateTimeExtensions.ToEpochUtc(pcNow);
 
                 var enlaps = epochCurrPc - _ctrlData.Time.TimeUtcPc;
 
@@ -717,7 +717,7 @@ namespace FENTATIA.Model.CtrlManager
 
                 _ctrlData.Time.TimeLocalTxt = DateTimeExtensions.GetDateTimeFromEpoch(epochLocal).ToStringCurrentCulture();
                 _ctrlData.Time.TimeUtcTxt = DateTimeExtensions.GetDateTimeFromEpoch(epochUtc).ToStringCurrentCulture();
-                _ctrlData.Time.PcLocalTxt = d1.ToStringCurrentCulture();
+                _ctrlData.Time.PcLocalTxt = pcNow.ToStringCurrentCulture();
             }
 
             _ctrlData.Http.CheckTimeout();
@@ -1699,27 +1699,27 @@ namespace FENTATIA.Model.CtrlManager
             // lower no signal.
             if (_ctrlData.System.ModemSignalStrength < -50)
             {
-                int sgnd = _ctrlData.System.ModemSignalStrength;
-                if (sgnd <= -100)
+                int signalStrength = _ctrlData.System.ModemSignalStrength;
+                if (signalStrength <= -100)
                 {
                     BarSignal.IconPath = "StatusBar/Status/SMSOnNoSignal.svg";
                     BarSignal.Tooltip = Ctrl.StatusBar.NoSignal;
 
                 }
-                else if ((sgnd > -100) && (sgnd <= -90))
+                else if ((signalStrength > -100) && (signalStrength <= -90))
                 {
                     BarSignal.IconPath = "StatusBar/Status/SMSOnLowSignal.svg";
-                    BarSignal.Tooltip = Ctrl.StatusBar.PoorSignal + $" ({sgnd} dBm)";
+                    BarSignal.Tooltip = Ctrl.StatusBar.PoorSignal + $" ({signalStrength} dBm)";
                 }
-                else if ((sgnd > -90) && (sgnd <= -80))
+                else if ((signalStrength > -90) && (signalStrength <= -80))
                 {
                     BarSignal.IconPath = "StatusBar/Status/SMSOnMidSignal.svg";
-                    BarSignal.Tooltip = Ctrl.StatusBar.GoodSignal + $" ({sgnd} dBm)";
+                    BarSignal.Tooltip = Ctrl.StatusBar.GoodSignal + $" ({signalStrength} dBm)";
                 }
-                else if (sgnd > -80)
+                else if (signalStrength > -80)
                 {
                     BarSignal.IconPath = "StatusBar/Status/SMSOnHighSignal.svg";
-                    BarSignal.Tooltip = Ctrl.StatusBar.ExcellentSignal + $" ({sgnd} dBm)";
+                    BarSignal.Tooltip = Ctrl.StatusBar.ExcellentSignal + $" ({signalStrength} dBm)";
                 }
                 BarSignal.IsVisble = IsConnected && _ctrlData.System.DataReceived && _ctrlData.System.ModemStatus > 0;
             }
@@ -3050,9 +3050,9 @@ namespace FENTATIA.Model.CtrlManager
             if (_ctrlData.FwUpgrade.State != FwUpgradeEnum.Prepared)
             {
                 var errCode = _ctrlData.FwUpgrade.ErrCode;
-                var msgg = _ctrlData.FwUpgrade.ErrorMessage;
+                var errorMessage = _ctrlData.FwUpgrade.ErrorMessage;
                 EventSrv.Publish(new FileMonitorEvent(FileMonitorEvent.StepEnum.S101_FirmwarePrepare, -1, "", StatusEnum.Error, elapsedTime));
-                EndTaskFwUpgrade($"Error on preparing controller, procedure is aborted: {msgg} ({errCode})");
+                EndTaskFwUpgrade($"Error on preparing controller, procedure is aborted: {errorMessage} ({errCode})");
                 return false;
             }
 

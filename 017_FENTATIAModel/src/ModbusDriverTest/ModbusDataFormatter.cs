@@ -92,17 +92,17 @@ namespace FENTATIA.Model.ModbusDriverTest
         /// </summary>
         private string GetFormatedDecHex(int num, int pad = 0)
         {
-            string x = string.Empty;
+            string zeros = string.Empty;
             for (int i = 0; i < pad; i++)
             {
-                x += "0";
+                zeros += "0";
             }
 
             var hex = num.ToString("X");
 
-            if (x.Length > hex.Length)
+            if (zeros.Length > hex.Length)
             {
-                return x.Substring(hex.Length) + hex;
+                return zeros.Substring(hex.Length) + hex;
             }
 
             return hex;

@@ -339,10 +339,10 @@ namespace FENTATIA.Model.Configurations.Helpers
 
             // File.Delete does not throw when the file is absent, so the first save works too.
             File.Delete(importedDriversZip);
-            using (var tmp = File.Create(importedDriversZip))
+            using (var zipFile = File.Create(importedDriversZip))
                 try
                 {
-                    using (var zipOutput = new ZipOutputStream(tmp))
+                    using (var zipOutput = new ZipOutputStream(zipFile))
                     {
                         foreach (var pair in importedDriversDct)
                         {
@@ -355,8 +355,8 @@ namespace FENTATIA.Model.Configurations.Helpers
                         zipOutput.Dispose();
                     }
 
-                    tmp.Close();
-                    tmp.Dispose();
+                    zipFile.Close();
+                    zipFile.Dispose();
                 }
                 catch (Exception ex)
                 {

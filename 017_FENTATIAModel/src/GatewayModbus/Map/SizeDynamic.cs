@@ -55,20 +55,20 @@ namespace FENTATIA.Model.GatewayModbus.Map
             }
             else if (ass is AssetInt)
             {
-                var a = ass as AssetInt;
-                if (a.Min != 0 || a.Max != 0)
+                var assetInt = ass as AssetInt;
+                if (assetInt.Min != 0 || assetInt.Max != 0)
                 {
-                    Max = a.Max;
-                    Min = a.Min;
+                    Max = assetInt.Max;
+                    Min = assetInt.Min;
                 }
             }
             else if (ass is AssetDouble)
             {
-                var a = ass as AssetDouble;
-                if (a.Min != 0 || a.Max != 0)
+                var assetDouble = ass as AssetDouble;
+                if (assetDouble.Min != 0 || assetDouble.Max != 0)
                 {
-                    Max = a.Max;
-                    Min = a.Min;
+                    Max = assetDouble.Max;
+                    Min = assetDouble.Min;
                 }
             }
             ManageMinMax = (Min != 0 || Max != 0);

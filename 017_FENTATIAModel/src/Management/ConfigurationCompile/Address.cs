@@ -62,14 +62,14 @@ namespace FENTATIA.Model.Management.ConfigurationCompile
         /// <param name="constraint">specific constraint for the addressed element</param>
         public void AddItem(int id, string ctx, AddressedConstraints constraint = AddressedConstraints.None)
         {
-            var tmp = new AddressedItem { UId = id, ConsumedContext = ctx, Constraints = constraint };
+            var newItem = new AddressedItem { UId = id, ConsumedContext = ctx, Constraints = constraint };
 
             // Test the elements already in the collection before adding the new one
-            if (_addressedItems.All(a => a != tmp))
+            if (_addressedItems.All(a => a != newItem))
             {
                 // Equality ignores Constraints, so an item with the same id and context but
                 // another constraint is not added; the first constraint stays.
-                _addressedItems.Add(tmp);
+                _addressedItems.Add(newItem);
             }
         }
 

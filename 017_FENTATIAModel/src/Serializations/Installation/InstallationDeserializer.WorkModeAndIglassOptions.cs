@@ -16,7 +16,7 @@ namespace FENTATIA.Model.Serializations.Installation
 {
     public partial class InstallationDeserializer : Deserializer<InstallationTags>
     {
-		private void SubResumeOptionDigitalInputAndFunctionType1WorkMode(XPathNavigator navigator, OptionDigitalInputAndFunctionType1WorkMode orwwm)
+		private void SubResumeOptionDigitalInputAndFunctionType1WorkMode(XPathNavigator navigator, OptionDigitalInputAndFunctionType1WorkMode option)
 		{
 		    // Callers may hand any option node to every SubResume method, so a name that does not
 		    // resolve to this method's tag returns silently and leaves the target object
@@ -45,12 +45,12 @@ namespace FENTATIA.Model.Serializations.Installation
 		                    // named member. Names are matched case-sensitively.
 		                    var f = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out f);
-                            orwwm.SelectedFallingOption = f;
+                            option.SelectedFallingOption = f;
 		                    break;
 		                case InstallationTags.selected_rising_option:
 		                    var s = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out s);
-                            orwwm.SelectedRisingOption = s;
+                            option.SelectedRisingOption = s;
 		                    break;
                         default:
                             // Unrecognised tags are only traced and then skipped. This lets files
@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// Reads the four edge and pulse commands for a type-2 push button. Each unparsable value
 		/// falls back to default(WorkModeEventCommands), as described for the type-1 reader.
 		/// </summary>
-		private void SubResumeOptionPushButtonType2WorkMode(XPathNavigator navigator, OptionPushButtonType2WorkMode orwwm)
+		private void SubResumeOptionPushButtonType2WorkMode(XPathNavigator navigator, OptionPushButtonType2WorkMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_push_button_type_2_workmode) return;
 		    if (!navigator.IsNode) return;
@@ -88,22 +88,22 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_rising_option:
 		                    var r = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out r);
-		                    orwwm.SelectedRisingOption = r;
+		                    option.SelectedRisingOption = r;
 		                    break;
                         case InstallationTags.selected_short_option:
 		                    var s = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out s);
-		                    orwwm.SelectedShortPulseOption = s;
+		                    option.SelectedShortPulseOption = s;
 		                    break;
                         case InstallationTags.selected_long_option:
 		                    var l = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out l);
-		                    orwwm.SelectedLongPulseOption = l;
+		                    option.SelectedLongPulseOption = l;
 		                    break;
                         case InstallationTags.selected_very_long_option:
 		                    var v = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out v);
-		                    orwwm.SelectedVeryLongPulseOption = v;
+		                    option.SelectedVeryLongPulseOption = v;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -121,7 +121,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// Does not set a property on the option. Instead it records the stored channel in a shared
 		/// lookup keyed by the owning module's UId.
 		/// </summary>
-		private void SubResumeOptionSimpleDuplineFastIO(XPathNavigator navigator, OptionSimpleDuplineFastIO orwwm)
+		private void SubResumeOptionSimpleDuplineFastIO(XPathNavigator navigator, OptionSimpleDuplineFastIO option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_simple_dupline_fast_io) return;
 		    if (!navigator.IsNode) return;
@@ -140,7 +140,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		                    // non-integer value, returns 0 for a null string, and throws
 		                    // OverflowException for anything outside Int32, for example
 		                    // "3000000000".
-		                    if (orwwm.Owner != null && !DeserializationHelper.DictionarySimpleDuplineChannelsDeserialization.ContainsKey(orwwm.Owner.UId)) DeserializationHelper.DictionarySimpleDuplineChannelsDeserialization.Add(orwwm.Owner.UId, Convert.ToInt32(pirNav.Value));
+		                    if (option.Owner != null && !DeserializationHelper.DictionarySimpleDuplineChannelsDeserialization.ContainsKey(option.Owner.UId)) DeserializationHelper.DictionarySimpleDuplineChannelsDeserialization.Add(option.Owner.UId, Convert.ToInt32(pirNav.Value));
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -154,7 +154,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		    }
 		}
 
-		private void SubResumeOptionDigitalInputAndFunctionType1OnlyToggleWorkMode(XPathNavigator navigator, OptionDigitalInputAndFunctionType1OnlyToggleWorkMode orwwm)
+		private void SubResumeOptionDigitalInputAndFunctionType1OnlyToggleWorkMode(XPathNavigator navigator, OptionDigitalInputAndFunctionType1OnlyToggleWorkMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_digital_input_and_function_type_1_only_toggle_workmode) return;
 		    if (!navigator.IsNode) return;
@@ -169,12 +169,12 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_falling_option:
 		                    var f = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out f);
-                            orwwm.SelectedFallingOption = f;
+                            option.SelectedFallingOption = f;
 		                    break;
 		                case InstallationTags.selected_rising_option:
 		                    var r = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out r);
-                            orwwm.SelectedRisingOption = r;
+                            option.SelectedRisingOption = r;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// The selected output falls back to default(AvailablesOutput) when the stored text does
 		/// not parse.
 		/// </summary>
-		private void SubResumeOptionConnectedOutputTypePid(XPathNavigator navigator, OptionConnectedOutputTypePid orwwm)
+		private void SubResumeOptionConnectedOutputTypePid(XPathNavigator navigator, OptionConnectedOutputTypePid option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_connected_output_type_pid) return;
 		    if (!navigator.IsNode) return;
@@ -207,7 +207,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_option:
 		                    var t = AvailablesOutput.Default;
                             Enum.TryParse(pirNav.Value, out t);
-                            orwwm.SelectedOption = t;
+                            option.SelectedOption = t;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -221,7 +221,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		    }
 		}
 
-		private void SubResumeOptionPushButtonType2OnlyToggleWorkMode(XPathNavigator navigator, OptionPushButtonType2OnlyToggleWorkMode orwwm)
+		private void SubResumeOptionPushButtonType2OnlyToggleWorkMode(XPathNavigator navigator, OptionPushButtonType2OnlyToggleWorkMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_push_button_type_2_only_toggle_workmode) return;
 		    if (!navigator.IsNode) return;
@@ -236,22 +236,22 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_rising_option:
 		                    var r = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out r);
-		                    orwwm.SelectedRisingOption = r;
+		                    option.SelectedRisingOption = r;
 		                    break;
                         case InstallationTags.selected_short_option:
 		                    var s = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out s);
-		                    orwwm.SelectedShortPulseOption = s;
+		                    option.SelectedShortPulseOption = s;
 		                    break;
                         case InstallationTags.selected_long_option:
 		                    var l = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out l);
-		                    orwwm.SelectedLongPulseOption = l;
+		                    option.SelectedLongPulseOption = l;
 		                    break;
                         case InstallationTags.selected_very_long_option:
 		                    var v = WorkModeEventCommands.NoAction;
                             Enum.TryParse(pirNav.Value, out v);
-		                    orwwm.SelectedVeryLongPulseOption = v;
+		                    option.SelectedVeryLongPulseOption = v;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -269,7 +269,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// The settings are applied in document order, so a throwing entry leaves every later step
 		/// value at whatever it held before the load.
 		/// </summary>
-		private void SubResumeOptionRollerblindWindowWorkMode(XPathNavigator navigator, OptionRollerblindWindowWorkMode orwwm)
+		private void SubResumeOptionRollerblindWindowWorkMode(XPathNavigator navigator, OptionRollerblindWindowWorkMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_rollerblind_window_workmode) return;
 			if (!navigator.IsNode) return;
@@ -284,62 +284,62 @@ namespace FENTATIA.Model.Serializations.Installation
 						case InstallationTags.selected_long_option:
 							var l = RollerblindWindowsOptions.NoneAction;
                             Enum.TryParse(pirNav.Value, out l);
-                            orwwm.SelectedLongOption = l;
+                            option.SelectedLongOption = l;
 							break;
 						case InstallationTags.selected_short_option:
 							var s = RollerblindWindowsOptions.NoneAction;
                             Enum.TryParse(pirNav.Value, out s);
-							orwwm.SelectedShortOption = s;
+							option.SelectedShortOption = s;
 							break;
 						case InstallationTags.current_function:
 						    // The function is stored as the raw string, with no validation against
 						    // known functions.
-						    orwwm.CurrentFunction = pirNav.Value;
+						    option.CurrentFunction = pirNav.Value;
 							break;
 						case InstallationTags.is_push_button_signal:
 						    // Convert.ToBoolean accepts "True" or "False" in any letter case,
 						    // ignoring surrounding whitespace. Anything else, including "1" or
 						    // "0", throws FormatException and stops this option.
-						    orwwm.IsPushButtonSignal = Convert.ToBoolean(pirNav.Value);
+						    option.IsPushButtonSignal = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.step_position_0:
 						    // The step and movement values are whole numbers only. A value such as
 						    // "12.5" throws FormatException, and the remaining entries are then
 						    // skipped.
-						    orwwm.StepPosition0 = Convert.ToInt32(pirNav.Value);
+						    option.StepPosition0 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.step_position_100:
-						    orwwm.StepPosition100 = Convert.ToInt32(pirNav.Value);
+						    option.StepPosition100 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.step_tilt_0:
-						    orwwm.StepTilt0 = Convert.ToInt32(pirNav.Value);
+						    option.StepTilt0 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.step_tilt_100:
-						    orwwm.StepTilt100 = Convert.ToInt32(pirNav.Value);
+						    option.StepTilt100 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_step_position_0:
-						    orwwm.LongStepPosition0 = Convert.ToInt32(pirNav.Value);
+						    option.LongStepPosition0 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_step_position_100:
-						    orwwm.LongStepPosition100 = Convert.ToInt32(pirNav.Value);
+						    option.LongStepPosition100 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_step_tilt_0:
-						    orwwm.LongStepTilt0 = Convert.ToInt32(pirNav.Value);
+						    option.LongStepTilt0 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_step_tilt_100:
-						    orwwm.LongStepTilt100 = Convert.ToInt32(pirNav.Value);
+						    option.LongStepTilt100 = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_movement_to_movement_xx:
-						    orwwm.LongMovementToMovementXX = Convert.ToInt32(pirNav.Value);
+						    option.LongMovementToMovementXX = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.long_movement_to_tilt_yy:
-						    orwwm.LongMovementToTiltYY = Convert.ToInt32(pirNav.Value);
+						    option.LongMovementToTiltYY = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.short_movement_to_movement_xx:
-						    orwwm.ShortMovementToMovementXX = Convert.ToInt32(pirNav.Value);
+						    option.ShortMovementToMovementXX = Convert.ToInt32(pirNav.Value);
 							break;
 						case InstallationTags.short_movement_to_tilt_yy:
-						    orwwm.ShortMovementToTiltYY = Convert.ToInt32(pirNav.Value);
+						    option.ShortMovementToTiltYY = Convert.ToInt32(pirNav.Value);
 							break;
 						default:
 							if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -358,7 +358,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// ValueAsDouble. The two parsers differ in the text they accept, so the flag and number
 		/// formats must both match what the writer produced.
 		/// </summary>
-		private void SubResumeOptionSignalCounterFxConsumedMode(XPathNavigator navigator, OptionSignalCounterFxConsumedMode orwwm)
+		private void SubResumeOptionSignalCounterFxConsumedMode(XPathNavigator navigator, OptionSignalCounterFxConsumedMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_signal_counter_fx_consumed_mode) return;
 			if (!navigator.IsNode) return;
@@ -371,37 +371,37 @@ namespace FENTATIA.Model.Serializations.Installation
 					switch (GetInstallationTag(pirNav.Name, ""))
 					{
 						case InstallationTags.is_rising_enabled:
-						    orwwm.IsRisingEnabled = Convert.ToBoolean(pirNav.Value);
+						    option.IsRisingEnabled = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.is_falling_enabled:
-							orwwm.IsFallingEnabled = Convert.ToBoolean(pirNav.Value);
+							option.IsFallingEnabled = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.is_every_changed_enabled:
-							orwwm.IsEveryChangeEnabled = Convert.ToBoolean(pirNav.Value);
+							option.IsEveryChangeEnabled = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.is_short_enabled:
-							orwwm.IsShortEnabled = Convert.ToBoolean(pirNav.Value);
+							option.IsShortEnabled = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.is_very_long_enabled:
-							orwwm.IsVeryLongEnabled = Convert.ToBoolean(pirNav.Value);
+							option.IsVeryLongEnabled = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.is_push_button_signal:
-						    orwwm.IsPushButtonSignal = Convert.ToBoolean(pirNav.Value);
+						    option.IsPushButtonSignal = Convert.ToBoolean(pirNav.Value);
 							break;
 						case InstallationTags.rising_value:
 						    // ValueAsDouble parses with XML Schema rules and the invariant
 						    // culture. For example, "1.5" reads as 1.5, but "1,5" throws
 						    // FormatException whatever the machine's locale.
-						    orwwm.RisingValue = pirNav.ValueAsDouble;
+						    option.RisingValue = pirNav.ValueAsDouble;
 							break;
 						case InstallationTags.short_value:
-						    orwwm.ShortValue = pirNav.ValueAsDouble;
+						    option.ShortValue = pirNav.ValueAsDouble;
 							break;
 						case InstallationTags.very_long_value:
-						    orwwm.VeryLongValue = pirNav.ValueAsDouble;
+						    option.VeryLongValue = pirNav.ValueAsDouble;
 							break;
 						case InstallationTags.show_value_to_set:
-						    orwwm.ShowValuesToSet = Convert.ToBoolean(pirNav.Value);
+						    option.ShowValuesToSet = Convert.ToBoolean(pirNav.Value);
 							break;
 						default:
 							if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -418,7 +418,7 @@ namespace FENTATIA.Model.Serializations.Installation
        /// Both properties are enum-typed DimmerInterfaceOptions values. Each falls back to
        /// default(DimmerInterfaceOptions) when parsing fails.
        /// </summary>
-       private void SubResumeOptionIglassDimmerInterface(XPathNavigator navigator, OptionIglassDimmerInterface orwwm)
+       private void SubResumeOptionIglassDimmerInterface(XPathNavigator navigator, OptionIglassDimmerInterface option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_iglass_dimmer_interface) return;
 		    if (!navigator.IsNode) return;
@@ -435,12 +435,12 @@ namespace FENTATIA.Model.Serializations.Installation
 		                    // it never reaches the property.
 		                    var opt = DimmerInterfaceOptions.Opt_Off;
                             Enum.TryParse(pirNav.Value, out opt);
-                            orwwm.SelectedDimmerInterfacesOptions = opt;
+                            option.SelectedDimmerInterfacesOptions = opt;
 		                    break;
                         case InstallationTags.selected_dimmer_interfaces:
 		                    var dim = DimmerInterfaceOptions.Dimmer_Interface_1;
                             Enum.TryParse(pirNav.Value, out dim);
-                            orwwm.SelectedDimmerInterfaces = dim;
+                            option.SelectedDimmerInterfaces = dim;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -458,7 +458,7 @@ namespace FENTATIA.Model.Serializations.Installation
         /// The rising and falling edges each fall back to default(ResetOptions) when the stored
         /// name is unknown.
         /// </summary>
-        private void SubResumeOptionResetOptionsActionWorkMode(XPathNavigator navigator, OptionResetOptionsActionWorkMode orwwm)
+        private void SubResumeOptionResetOptionsActionWorkMode(XPathNavigator navigator, OptionResetOptionsActionWorkMode option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_reset_options_action_workmode) return;
 		    if (!navigator.IsNode) return;
@@ -473,12 +473,12 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_rising_edge:
 		                    var r = ResetOptions.NoAction;
                             Enum.TryParse(pirNav.Value, out r);
-                            orwwm.SelectedRisingEdgeOptions = r;
+                            option.SelectedRisingEdgeOptions = r;
 		                    break;
                         case InstallationTags.selected_falling_edge:
 		                    var f = ResetOptions.NoAction;
                             Enum.TryParse(pirNav.Value, out f);
-                            orwwm.SelectedFallingEdgeOptions = f;
+                            option.SelectedFallingEdgeOptions = f;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");
@@ -496,7 +496,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		/// <summary>
 		/// Only one tag is recognised here, and anything else is traced and skipped.
 		/// </summary>
-		private void SubResumeOptionIglassTemdisInterface(XPathNavigator navigator, OptionIglassTemdisInterface orwwm)
+		private void SubResumeOptionIglassTemdisInterface(XPathNavigator navigator, OptionIglassTemdisInterface option)
 		{
 		    if (GetInstallationTag(navigator.Name, "") != InstallationTags.option_iglass_temdis_interface) return;
 		    if (!navigator.IsNode) return;
@@ -511,7 +511,7 @@ namespace FENTATIA.Model.Serializations.Installation
 		                case InstallationTags.selected_temdis_interfaces_options:
 		                    var itd = TemdisInterfaceOptions.Opt_Off;
                             Enum.TryParse(pirNav.Value, out itd);
-                            orwwm.SelectedTemdisInterfacesOptions = itd;
+                            option.SelectedTemdisInterfacesOptions = itd;
 		                    break;
                         default:
                             if (_logger != null) _logger.Trace("PARAMETRI SERIALIZZATI, NON GESTITI: <" + GetInstallationTag(pirNav.Name, "") + ">.");

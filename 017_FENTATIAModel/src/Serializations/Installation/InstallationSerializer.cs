@@ -289,16 +289,16 @@ namespace FENTATIA.Model.Serializations.Installation
 
             // A blank part number, revision or revision source drops its tag through the
             // override's blank-content rule.
-            string tmp = sProvider.PartNumber;
-            sb.AppendLine(GetAsXML(InstallationTags.part_number, tmp, false));
+            string value = sProvider.PartNumber;
+            sb.AppendLine(GetAsXML(InstallationTags.part_number, value, false));
 
             //revision
-            tmp = sProvider.Revision.ToString();
-            sb.AppendLine(GetAsXML(InstallationTags.revision, tmp, false));
+            value = sProvider.Revision.ToString();
+            sb.AppendLine(GetAsXML(InstallationTags.revision, value, false));
 
             //revision source
-            tmp = sProvider.Revision.Source.ToString();
-            sb.AppendLine(GetAsXML(InstallationTags.revision_source, tmp, false));
+            value = sProvider.Revision.Source.ToString();
+            sb.AppendLine(GetAsXML(InstallationTags.revision_source, value, false));
 
 
             // Driver information is written only for providers that are modules with valid driver

@@ -59,14 +59,14 @@ namespace FENTATIA.Model.Serializations.Locations
                 var prop = currentProp.GetCustomAttributes(typeof(SerializationTagAttribute), false);
                 if (prop != null && prop.Length > 0)
                 {
-                    SerializationTagAttribute gfg = prop[0] as SerializationTagAttribute;
+                    SerializationTagAttribute tagAttribute = prop[0] as SerializationTagAttribute;
 
                     int weight = int.MaxValue;
-                    if (gfg.Tag.HasValue)
+                    if (tagAttribute.Tag.HasValue)
                     {
-                        weight = (int)gfg.Tag.Value;
+                        weight = (int)tagAttribute.Tag.Value;
 
-                        WeightedProperty wprop = new WeightedProperty() { Weight = weight, Tag = gfg.Tag, PInfo=currentProp};
+                        WeightedProperty wprop = new WeightedProperty() { Weight = weight, Tag = tagAttribute.Tag, PInfo=currentProp};
                         weightedProps.Add(wprop.Weight, wprop);
                     }
                 }

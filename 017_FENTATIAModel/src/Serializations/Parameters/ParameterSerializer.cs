@@ -700,14 +700,14 @@ namespace FENTATIA.Model.Serializations.Parameters
                     {
                         weight = (int)attribute.Tag.Value;
 
-                        WeightedProperty tmp = new WeightedProperty()
+                        WeightedProperty weightedProperty = new WeightedProperty()
                         {
                             Weight = weight,
                             Tag = attribute.Tag,
                             PInfo = p
                         };
 
-                        orderPProps.Add(tmp.Weight, tmp);
+                        orderPProps.Add(weightedProperty.Weight, weightedProperty);
                     }
                 }
             }

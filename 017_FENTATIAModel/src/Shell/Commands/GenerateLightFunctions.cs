@@ -44,9 +44,9 @@ namespace FENTATIA.Model.Shell.Commands
             {
                 // A non-numeric button index is rejected here, so ButtonIndex is only ever set
                 // from a parsed integer.
-                if (int.TryParse(cmdArgs[1], out int tmp))
+                if (int.TryParse(cmdArgs[1], out int buttonIndex))
                 {
-                    ButtonIndex = tmp;
+                    ButtonIndex = buttonIndex;
                 }
                 else
                 {

@@ -28,9 +28,9 @@ namespace FENTATIA.Model.Shell.Commands
                 return true;
             }
             // A non-numeric argument still passes parsing and leaves FunctionId null.
-            if (cmdArgs != null && cmdArgs.Length >= 1 && int.TryParse(cmdArgs[0], out int tmp))
+            if (cmdArgs != null && cmdArgs.Length >= 1 && int.TryParse(cmdArgs[0], out int functionId))
             {
-                FunctionId = tmp;
+                FunctionId = functionId;
             }
             return false;
         }

@@ -36,9 +36,9 @@ namespace FENTATIA.Model.Shell.Commands
             {
                 // A non-numeric id is rejected with a message, so Uid is only ever set from a
                 // parsed integer.
-                if (int.TryParse(cmdArgs[0] , out int tmp))
+                if (int.TryParse(cmdArgs[0] , out int uid))
                 {
-                    this.Uid = tmp;
+                    this.Uid = uid;
                 }
                 else
                 {

@@ -173,20 +173,20 @@ namespace FENTATIA.Model.Management.Bacnet.MemoryMaps
         {
             foreach (var obj in objectsToConvert)
             {
-                var temp = GetMappedObjectByUid(obj.UId.HasValue ? obj.UId.Value.ToString() : null);
-                if (temp is null)
+                var mappedObject = GetMappedObjectByUid(obj.UId.HasValue ? obj.UId.Value.ToString() : null);
+                if (mappedObject is null)
                 {
                     _logger.AddWarn(string.Format(EnumModel.LogsLabels.BacnetManagerUnableToConvertObject.Localize(), obj.UId.HasValue ? obj.UId.Value.ToString() : string.Empty, obj.InstanceNumber.HasValue ? obj.InstanceNumber.Value.ToString() : string.Empty, obj.ObjectType.HasValue ? obj.ObjectType.Value.ToString() : string.Empty), "Model", nameof(BacnetManager), "Convert", "Object", "Tool");
                     continue;
                 }
-                temp.InstanceNumber = obj.InstanceNumber;
+                mappedObject.InstanceNumber = obj.InstanceNumber;
                 // The older format's visibility flag becomes the publishing flag.
-                temp.IsPublished = obj.IsVisible;
+                mappedObject.IsPublished = obj.IsVisible;
                 // Without a stored type, the object keeps the type set by the template.
                 if (obj.ObjectType.HasValue)
                 {
                     var objType = (EnumC.BACNET_OBJECT_TYPE)Enum.Parse(typeof(EnumModel.BacnetObjectTypes), obj.ObjectType.Value.ToString());
-                    temp.ObjectType = objType;
+                    mappedObject.ObjectType = objType;
                 }
             }
         }

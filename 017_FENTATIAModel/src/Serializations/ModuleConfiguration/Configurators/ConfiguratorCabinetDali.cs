@@ -74,10 +74,10 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators {
                     CommandBase commandBase = new CommandBase(AvailableCommands.None, data.Length);
                     int pos = 0;
 
-                    foreach (byte var in data) {
+                    foreach (byte dataByte in data) {
                         // Copies the decoded bytes one by one into a frame of the same length.
                         if (commandBase.CommandFrame.Length > pos) {
-                            commandBase.CommandFrame[pos] = var;
+                            commandBase.CommandFrame[pos] = dataByte;
                         }
                         pos++;
                     }

@@ -81,13 +81,13 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                 // The request is keyed by the module's UId and one compatibility string at a time.
                 // The response must be exactly GetModule2AEepromFromRevisionTokenResponse, because
                 // any other type becomes null through the 'as' cast.
-                var tmp = EepromManager.ProcessToken(TokenFactory.GetModule2AEepromTokenRequest(Module.UId, Module.Revision.Compatibility[i])) as Model.Management.ModulesEEprom.Tokens.Response.GetModule2AEepromFromRevisionTokenResponse;
+                var response = EepromManager.ProcessToken(TokenFactory.GetModule2AEepromTokenRequest(Module.UId, Module.Revision.Compatibility[i])) as Model.Management.ModulesEEprom.Tokens.Response.GetModule2AEepromFromRevisionTokenResponse;
                 // When no matching EEPROM response comes back, EepromTable is left unset.
                 // FwRevision is still filled in and the entry is still added, so callers get one
                 // entry per compatibility string whether or not EEPROM data exists.
-                if (tmp != null)
+                if (response != null)
                 {
-                    var EepromData = Configurator.StringToByteArray(tmp.Response.Eeprom);
+                    var EepromData = Configurator.StringToByteArray(response.Response.Eeprom);
                     var eepromCommand = new CommandBase(AvailableCommands.None, EepromData.Length);
                     // The frame is sized to the decoded data, so every byte fits. The length check
                     // below only keeps the write index inside the frame, while the counter keeps
@@ -789,8 +789,8 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                     // Only the low four bits of the value are copied into bits 0 to 3. For
                     // example, 10 (binary 1010) sets bits 1 and 3, and 18 gives the same result as
                     // 2.
-                    int a = ((int)(filterT as OptionIntSingleValueOnSpinEdit).CurrentValue & 0xFF);
-                    int[] bits1 = new BitArray(new[] { Convert.ToByte(a) }).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray();
+                    int lowByte = ((int)(filterT as OptionIntSingleValueOnSpinEdit).CurrentValue & 0xFF);
+                    int[] bits1 = new BitArray(new[] { Convert.ToByte(lowByte) }).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray();
 
                     failStateOut[0] = bits1[0] == 1;
                     failStateOut[1] = bits1[1] == 1;
@@ -848,8 +848,8 @@ namespace FENTATIA.Model.Serializations.ModuleConfiguration.Configurators
                         // 5 are all set.
                         var optFilterTime = (int)(((option as OptionIntSingleValueOnSpinEdit).CurrentValue / 16)) - 1;
 
-                        int a = optFilterTime & 0xFF;
-                        int[] bits1 = new BitArray(new[] { Convert.ToByte(a) }).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray();
+                        int lowByte = optFilterTime & 0xFF;
+                        int[] bits1 = new BitArray(new[] { Convert.ToByte(lowByte) }).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray();
 
                         bitArray[0] = bits1[0] == 1;
                         bitArray[1] = bits1[1] == 1;
