@@ -136,9 +136,9 @@ namespace FENTATIA.ObjectModel.Settings
         /// Any int that is not a listed ModemTypeEnum value falls back to "Disable", so callers
         /// never get null.
         /// </summary>
-        public static string GetModemTypeString( int m )
+        public static string GetModemTypeString( int typeIndex )
         {
-            var modem = (ModemTypeEnum)m;
+            var modem = (ModemTypeEnum)typeIndex;
 
             var key = "Disable";
             switch (modem)
@@ -166,9 +166,9 @@ namespace FENTATIA.ObjectModel.Settings
         /// The strings returned are not the enum names. 0 gives "Eth0Check", 1 "AlwaysActive" and 2
         /// "Eth0Backup". Any other value gives "Eth0Check".
         /// </summary>
-        public static string GetModemModeString( int a )
+        public static string GetModemModeString( int modeIndex )
         {
-            var mode = (ModemModeEnum)a;
+            var mode = (ModemModeEnum)modeIndex;
 
             var key = "Eth0Check";
             switch (mode)
@@ -232,9 +232,9 @@ namespace FENTATIA.ObjectModel.Settings
         /// Turns a stored index into bits per second. For example, 4 gives 115200. Out-of-range
         /// values give 9600.
         /// </summary>
-        public static int GetBaudRateNumber(int b)
+        public static int GetBaudRateNumber(int baudRateIndex)
         {
-            var enumB = (BaudRateEnum)b;
+            var enumB = (BaudRateEnum)baudRateIndex;
 
             int key = 9600;
             switch (enumB)
@@ -264,9 +264,9 @@ namespace FENTATIA.ObjectModel.Settings
         /// Returns lower-case names, unlike the capitalized labels in GetParityList. Unknown values
         /// give "none".
         /// </summary>
-        public static string GetParityString(int p)
+        public static string GetParityString(int parityIndex)
         {
-            var parity = (ParityEnum)p;
+            var parity = (ParityEnum)parityIndex;
 
             var key = "none";
             switch (parity)
@@ -291,9 +291,9 @@ namespace FENTATIA.ObjectModel.Settings
         /// <summary>
         /// Index 0 gives 1 stop bit and 1 gives 2. Any other value gives 1.
         /// </summary>
-        public static int GetStopBitNumber(int s)
+        public static int GetStopBitNumber(int stopBitIndex)
         {
-            var enumS = (StopBitEnum)s;
+            var enumS = (StopBitEnum)stopBitIndex;
 
             int key = 1;
             switch (enumS)
