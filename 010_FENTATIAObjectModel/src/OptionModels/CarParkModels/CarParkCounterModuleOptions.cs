@@ -220,10 +220,10 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
             // Call to the inherited method.
             base.Init();
 
-            Filter.SetDefault(1, 4, 0, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.Filter);
+            Filter.SetDefault(FilterMinValue, FilterMaxValue, 0, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.Filter);
 
-            DetectColorCategory.SetDefault(0, 9, 9, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.DetectColorCategory);
-            NotDetectColorCategory.SetDefault(0, 9, 2, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.NotDetectColorCategory);
+            DetectColorCategory.SetDefault(ColorMinValue, ColorMaxValue, 9, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.DetectColorCategory);
+            NotDetectColorCategory.SetDefault(ColorMinValue, ColorMaxValue, 2, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.NotDetectColorCategory);
             LockNotDetectStatus.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.LockNotDetectStatus);
             LockDetectStatus.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.LockDetectStatus);
             DpoBit.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.DpoBit);
@@ -234,8 +234,8 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
             // A fractional default is allowed because this asset is a double. Integer assets such
             // as Filter take whole numbers only.
             DetectThreshold.SetDefault(0, 2, 0.4, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.DetectThreshold);
-            VacantDistance.SetDefault(0, 10, 2.5, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.VacantDistance);
-            PeakThreshold.SetDefault(0, 10, 5, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.PeakThreshold);
+            VacantDistance.SetDefault(VacantDistanceMinValue, VacantDistanceMaxValue, 2.5, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.VacantDistance);
+            PeakThreshold.SetDefault(PeakThresholdMinValue, PeakThresholdMaxValue, 5, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.SBPSUSCNT.PeakThreshold);
 
             RemoteCalibration.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.RemoteCalibration);
             PeaksLimit.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.SBPSUSCNT.PeaksLimit);

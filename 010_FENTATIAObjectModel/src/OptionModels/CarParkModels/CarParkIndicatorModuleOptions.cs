@@ -75,8 +75,8 @@ namespace FENTATIA.ObjectModel.OptionModels.CarParkModels
         /// </summary>
         private void Init()
         {
-            FullOccupiedColorCategory.SetDefault(0, 9, 0, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.Sbpiled.FullOccupiedColorCategory);
-            NotFullOccupiedColorCategory.SetDefault(0, 9, 9, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.Sbpiled.NotFullOccupiedColorCategory);
+            FullOccupiedColorCategory.SetDefault(ColorMinValue, ColorMaxValue, 0, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.Sbpiled.FullOccupiedColorCategory);
+            NotFullOccupiedColorCategory.SetDefault(ColorMinValue, ColorMaxValue, 9, units: MeasureUnits.SquareMeters.ToString(), descriptionKey: Model.Sbpiled.NotFullOccupiedColorCategory);
             LockedNotFullOccupied.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.Sbpiled.LockedVacant);
             LockedFullOccupied.SetDefault(false, units: MeasureUnits.None.ToString(), descriptionKey: Model.Sbpiled.LockedOccupied);
         }

@@ -63,7 +63,7 @@ namespace FENTATIA.Model.Compile.Functions
                 return false;
 
             // check mode
-            if (modemParams.Mode == 0)
+            if (modemParams.Mode == (int)FENTATIA.ObjectModel.Settings.DataEnum.ModemModeEnum.A00_Disable)
                 isValid = false;
 
             // check APN is present if activation is set

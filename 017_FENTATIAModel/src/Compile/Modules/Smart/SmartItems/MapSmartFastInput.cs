@@ -21,7 +21,7 @@ public class MapSmartFastInput
     public MapSmartFastInput()
     {
 		_mapFastInput = new Dictionary<int, HashSet<string>>();
-        for (var i = 0; i <= MaxCh; ++i)
+        for (var i = MinCh; i <= MaxCh; ++i)
         {
 			_mapFastInput.Add(i, new HashSet<string>());
 		}
@@ -29,7 +29,7 @@ public class MapSmartFastInput
 
     public void Reset()
     {
-        for (var i = 0; i <= MaxCh; ++i)
+        for (var i = MinCh; i <= MaxCh; ++i)
         {
 			_mapFastInput[i].Clear();
 		}
@@ -87,7 +87,7 @@ public class MapSmartFastInput
     public int GetNumResources()
     {
 	    var numFastInput = 0;
-	    for (var i = 0; i <= MaxCh; ++i)
+	    for (var i = MinCh; i <= MaxCh; ++i)
 	    {
 		    if (_mapFastInput[i].Count > 0)
 		    {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace FENTATIA.Model.Compile.Modules.Smart.SmartItems;
 
 /// <summary>
-/// Motor groups 0..254; the literal 255 in the constructor and Reset must stay equal to MaxGr.
+/// Motor groups 0..254, from MinGr up to but not including MaxGr.
 /// </summary>
 public class MapSmartGroupMotor
 {
@@ -15,7 +15,7 @@ public class MapSmartGroupMotor
     public MapSmartGroupMotor()
     {
 		_MapGroupMotor = new Dictionary<int, HashSet<int>>();
-        for (var i = 0; i < 255; ++i)
+        for (var i = MinGr; i < MaxGr; ++i)
         {
 			_MapGroupMotor.Add(i, new HashSet<int>());
 		}
@@ -23,7 +23,7 @@ public class MapSmartGroupMotor
 
     public void Reset()
     {
-        for (var i = 0; i < 255; ++i)
+        for (var i = MinGr; i < MaxGr; ++i)
         {
 			_MapGroupMotor[i].Clear();
 		}
