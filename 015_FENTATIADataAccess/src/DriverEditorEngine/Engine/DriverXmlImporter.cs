@@ -443,18 +443,18 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
                                     drvVar.SwapComb = 0x00;
                                     foreach (var nodeSwapComb in nodeVarInner.Element("swap").Elements("swapComb"))
                                     {
-                                        int iTmp = 0;
-                                        if (Int32.TryParse(nodeSwapComb.Value, out iTmp))
+                                        int swapIndex = 0;
+                                        if (Int32.TryParse(nodeSwapComb.Value, out swapIndex))
                                         {
-                                            if (iTmp == 0) /*SWAP_BYTES_ON_WORD*/
+                                            if (swapIndex == 0) /*SWAP_BYTES_ON_WORD*/
                                             {
                                                 drvVar.SwapComb |= SwapTypeBit.SWAP16;
                                             }
-                                            else if (0x01 == iTmp) /*SWAP_WORDS_ON_DWORD*/
+                                            else if (0x01 == swapIndex) /*SWAP_WORDS_ON_DWORD*/
                                             {
                                                 drvVar.SwapComb |= SwapTypeBit.SWAP32;
                                             }
-                                            else if (0x02 == iTmp) /*SWAP_BYTES_ON_DWORD*/
+                                            else if (0x02 == swapIndex) /*SWAP_BYTES_ON_DWORD*/
                                             {
                                                 drvVar.SwapComb |= SwapTypeBit.SWAP64;
                                             }

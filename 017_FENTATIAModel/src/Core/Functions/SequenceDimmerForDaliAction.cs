@@ -274,43 +274,43 @@ namespace FENTATIA.Model.Core.Functions
         public void ManageSelectedOptionsSet(int currentValue)
         {
             // initialize options function list
-            List<Object> _tmp = new List<Object>();
+            List<Object> selectedOptions = new List<Object>();
             // get function current option according to actions
             var option = (SmartLightOptionSet)currentValue;
             // The order of the list follows the order of these checks, not the flag values.
             if (option.HasFlag(SmartLightOptionSet.CurvePropagation))
             {
-                _tmp.Add(SmartLightOptionSet.CurvePropagation);
+                selectedOptions.Add(SmartLightOptionSet.CurvePropagation);
             }
 
             if (option.HasFlag(SmartLightOptionSet.AddDelayBeforeLighting))
             {
-                _tmp.Add(SmartLightOptionSet.AddDelayBeforeLighting);
+                selectedOptions.Add(SmartLightOptionSet.AddDelayBeforeLighting);
             }
             if (option.HasFlag(SmartLightOptionSet.AddDelayAfterLighting))
             {
-                _tmp.Add(SmartLightOptionSet.AddDelayAfterLighting);
+                selectedOptions.Add(SmartLightOptionSet.AddDelayAfterLighting);
             }
             if (option.HasFlag(SmartLightOptionSet.FadingEffect))
             {
-                _tmp.Add(SmartLightOptionSet.FadingEffect);
+                selectedOptions.Add(SmartLightOptionSet.FadingEffect);
             }
             if (option.HasFlag(SmartLightOptionSet.BlinkingEffect))
             {
-                _tmp.Add(SmartLightOptionSet.BlinkingEffect);
+                selectedOptions.Add(SmartLightOptionSet.BlinkingEffect);
             }
             if (option.HasFlag(SmartLightOptionSet.BypassEffect))
             {
-                _tmp.Add(SmartLightOptionSet.BypassEffect);
+                selectedOptions.Add(SmartLightOptionSet.BypassEffect);
             }
             if (option.HasFlag(SmartLightOptionSet.Memorization))
             {
-                _tmp.Add(SmartLightOptionSet.Memorization);
+                selectedOptions.Add(SmartLightOptionSet.Memorization);
             }
 
             // A new list never equals the held one. This assignment therefore always raises
             // SelectedOptionsSet and rewrites SelectedOption.CurrentValue.
-            SelectedOptionsSet = _tmp;
+            SelectedOptionsSet = selectedOptions;
         }
         public event PropertyChangedEventHandler PropertyChanged;
 
