@@ -305,48 +305,48 @@ public class ExcelImportViewModel : BaseViewModel
             // added are not matched as changed.
             case "AddAll":
                 {
-                    var tmp1 =
+                    var newDevices =
                     (from o in ExcelItems
                      where o.Device != null && o.State == ExcelRowState.S05SinNew
                      select o).ToList();
 
-                    if (tmp1.Any())
+                    if (newDevices.Any())
                     {
                         var project = _mmvm.ProjectItems.CurrentItem;
 
                         ModuleManagerHelper.AddModuleInit(_mmvm.ProjectItems, project);
 
-                        foreach (var dev in tmp1)
+                        foreach (var dev in newDevices)
                         {
                             // Every signal of a new device is added, whatever the signal's own
                             // state.
-                            var tmp = (from o in ExcelItems
+                            var signals = (from o in ExcelItems
                                        where o.RowParKey == dev.RowKey && o.Variable != null
                                        select o).ToList();
 
-                            ModuleManagerHelper.AddModule(dev, tmp, _mmvm.ProjectItems);
+                            ModuleManagerHelper.AddModule(dev, signals, _mmvm.ProjectItems);
                         }
 
                         ModuleManagerHelper.AddModuleClose(_mmvm.ProjectItems);
                         UpdateExist();
                     }
 
-                    var tmp2 =
+                    var changedDevices =
                     (from o in ExcelItems
                      where o.Device != null && o.State == ExcelRowState.S07SinExistDiff
                      select o).ToList();
 
-                    if (!tmp2.Any())
+                    if (!changedDevices.Any())
                         break;
 
-                    foreach (var dev in tmp2)
+                    foreach (var dev in changedDevices)
                     {
                         // For a changed device only the signals marked as differing are sent.
-                        var tmp = (from o in ExcelItems
+                        var signals = (from o in ExcelItems
                                    where o.RowParKey == dev.RowKey && o.Variable != null && o.State == ExcelRowState.S12SigExistDiff
                                    select o).ToList();
                         
-                        ModuleManagerHelper.UpdateModule(dev, tmp, _mmvm.ProjectItems);
+                        ModuleManagerHelper.UpdateModule(dev, signals, _mmvm.ProjectItems);
                     }
 
                     UpdateExist();
@@ -364,22 +364,22 @@ public class ExcelImportViewModel : BaseViewModel
                         
                         ModuleManagerHelper.AddModuleInit(_mmvm.ProjectItems, project);
 
-                        var tmp = (from o in ExcelItems
+                        var signals = (from o in ExcelItems
                                    where o.RowParKey == SelectedItem.RowKey && o.Variable != null
                                    select o).ToList();
 
-                        ModuleManagerHelper.AddModule(SelectedItem, tmp, _mmvm.ProjectItems);
+                        ModuleManagerHelper.AddModule(SelectedItem, signals, _mmvm.ProjectItems);
                         ModuleManagerHelper.AddModuleClose(_mmvm.ProjectItems);
                         
                         UpdateExist();
                     }
                     else if (SelectedItem.State == ExcelRowState.S07SinExistDiff)
                     {
-                        var tmp = (from o in ExcelItems
+                        var signals = (from o in ExcelItems
                                    where o.RowParKey == SelectedItem.RowKey && o.Variable != null && o.State == ExcelRowState.S12SigExistDiff
                                    select o).ToList();
 
-                        ModuleManagerHelper.UpdateModule(SelectedItem, tmp, _mmvm.ProjectItems);
+                        ModuleManagerHelper.UpdateModule(SelectedItem, signals, _mmvm.ProjectItems);
 
                         UpdateExist();
                     }
@@ -389,11 +389,11 @@ public class ExcelImportViewModel : BaseViewModel
                                    where o.RowKey == SelectedItem.RowParKey
                                    select o).FirstOrDefault();
 
-                        var tmp = (from o in ExcelItems
+                        var signals = (from o in ExcelItems
                                    where o.RowKey == SelectedItem.RowKey && o.Variable != null
                                    select o).ToList();
 
-                        ModuleManagerHelper.UpdateModule(dev, tmp, _mmvm.ProjectItems);
+                        ModuleManagerHelper.UpdateModule(dev, signals, _mmvm.ProjectItems);
 
                         UpdateExist();
                     }
