@@ -228,15 +228,15 @@ namespace SxTOOL
         {
             get
             {
-                return gs;
+                return _recentItems;
             }
             set
             {
                 // Equals compares the collection instance. Filling the same collection does not
                 // pass through here; it relies on the collection's own change events.
-                if (Equals(gs, value))
+                if (Equals(_recentItems, value))
                     return;
-                gs = value;
+                _recentItems = value;
                 OnPropertyChanged(nameof(this.RecentItems));
             }
         }
@@ -247,108 +247,108 @@ namespace SxTOOL
         /// </summary>
         public bool ControllerBusyIsVisible
         {
-            get { return gt; }
+            get { return _controllerBusyIsVisible; }
             set
             {
-                if (gt == value)
+                if (_controllerBusyIsVisible == value)
                     return;
-                gt = value;
+                _controllerBusyIsVisible = value;
                 this.OnPropertyChanged(nameof(this.ControllerBusyIsVisible));
             }
         }
 
         public bool ControllerIpAddressIsEnabled
         {
-            get { return gu; }
+            get { return _controllerIpAddressIsEnabled; }
             set
             {
-                if (gu == value)
+                if (_controllerIpAddressIsEnabled == value)
                     return;
-                gu = value;
+                _controllerIpAddressIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.ControllerIpAddressIsEnabled));
             }
         }
 
         public bool ControllerPasswordIsVisible
         {
-            get { return gv; }
+            get { return _controllerPasswordIsVisible; }
             set
             {
-                if (gv == value)
+                if (_controllerPasswordIsVisible == value)
                     return;
-                gv = value;
+                _controllerPasswordIsVisible = value;
                 this.OnPropertyChanged(nameof(this.ControllerPasswordIsVisible));
             }
         }
 
         public bool CtrlConnectedIsEnabled
         {
-            get { return gw; }
+            get { return _ctrlConnectedIsEnabled; }
             set
             {
-                if (gw == value)
+                if (_ctrlConnectedIsEnabled == value)
                     return;
-                gw = value;
+                _ctrlConnectedIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.CtrlConnectedIsEnabled));
             }
         }
 
         public bool CtrlImgIsEnabled
         {
-            get { return gx; }
+            get { return _ctrlImgIsEnabled; }
             set
             {
-                if (gx == value)
+                if (_ctrlImgIsEnabled == value)
                     return;
-                gx = value;
+                _ctrlImgIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.CtrlImgIsEnabled));
             }
         }
 
         public bool CtrlPenDriverIsEnabled
         {
-            get { return gy; }
+            get { return _ctrlPenDriverIsEnabled; }
             set
             {
-                if (gy == value)
+                if (_ctrlPenDriverIsEnabled == value)
                     return;
-                gy = value;
+                _ctrlPenDriverIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.CtrlPenDriverIsEnabled));
             }
         }
 
         public bool CtrlSDCardIsEnabled
         {
-            get { return gz; }
+            get { return _ctrlSDCardIsEnabled; }
             set
             {
-                if (gz == value)
+                if (_ctrlSDCardIsEnabled == value)
                     return;
-                gz = value;
+                _ctrlSDCardIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.CtrlSDCardIsEnabled));
             }
         }
 
         public bool CtrlTerminatorIsEnabled
         {
-            get { return ha; }
+            get { return _ctrlTerminatorIsEnabled; }
             set
             {
-                if (ha == value)
+                if (_ctrlTerminatorIsEnabled == value)
                     return;
-                ha = value;
+                _ctrlTerminatorIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.CtrlTerminatorIsEnabled));
             }
         }
 
         public bool CtrlTimeIsVisible
         {
-            get { return hb; }
+            get { return _ctrlTimeIsVisible; }
             set
             {
-                if (hb == value)
+                if (_ctrlTimeIsVisible == value)
                     return;
-                hb = value;
+                _ctrlTimeIsVisible = value;
                 this.OnPropertyChanged(nameof(this.CtrlTimeIsVisible));
             }
         }
@@ -360,12 +360,12 @@ namespace SxTOOL
         /// </summary>
         public bool EnableSendConfigurationToControllerFirstTime
         {
-            get { return hc; }
+            get { return _enableSendConfigurationToControllerFirstTime; }
             set
             {
-                if (hc == value)
+                if (_enableSendConfigurationToControllerFirstTime == value)
                     return;
-                hc = value;
+                _enableSendConfigurationToControllerFirstTime = value;
                 this.OnPropertyChanged(nameof(this.ExecuteSendConfigurationToControllerCommand));
                 this.OnPropertyChanged(nameof(this.EnableSendConfigurationToControllerFirstTime));
             }
@@ -377,12 +377,12 @@ namespace SxTOOL
         /// </summary>
         public bool FirmwareNotCompatibleIsVisible
         {
-            get { return hd; }
+            get { return _firmwareNotCompatibleIsVisible; }
             set
             {
-                if (hd == value)
+                if (_firmwareNotCompatibleIsVisible == value)
                     return;
-                hd = value;
+                _firmwareNotCompatibleIsVisible = value;
                 this.OnPropertyChanged(nameof(this.ExecuteSendConfigurationToControllerCommand));
                 this.OnPropertyChanged(nameof(this.FirmwareNotCompatibleIsVisible));
             }
@@ -390,132 +390,132 @@ namespace SxTOOL
 
         public bool UpdateUwpToolCommandIsVisible
         {
-            get { return he; }
+            get { return _updateUwpToolCommandIsVisible; }
             set
             {
-                if (he == value)
+                if (_updateUwpToolCommandIsVisible == value)
                     return;
-                he = value;
+                _updateUwpToolCommandIsVisible = value;
                 this.OnPropertyChanged(nameof(this.UpdateUwpToolCommandIsVisible));
             }
         }
 
         public bool InternetStatusLanIsEnabled
         {
-            get { return hf; }
+            get { return _internetStatusLanIsEnabled; }
             set
             {
-                if (hf == value)
+                if (_internetStatusLanIsEnabled == value)
                     return;
-                hf = value;
+                _internetStatusLanIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.InternetStatusLanIsEnabled));
             }
         }
 
         public bool InternetStatusLanIsVisible
         {
-            get { return hg; }
+            get { return _internetStatusLanIsVisible; }
             set
             {
-                if (hg == value)
+                if (_internetStatusLanIsVisible == value)
                     return;
-                hg = value;
+                _internetStatusLanIsVisible = value;
                 this.OnPropertyChanged(nameof(this.InternetStatusLanIsVisible));
             }
         }
 
         public bool InternetStatusModemIsEnabled
         {
-            get { return hh; }
+            get { return _internetStatusModemIsEnabled; }
             set
             {
-                if (hh == value)
+                if (_internetStatusModemIsEnabled == value)
                     return;
-                hh = value;
+                _internetStatusModemIsEnabled = value;
                 this.OnPropertyChanged(nameof(this.InternetStatusModemIsEnabled));
             }
         }
 
         public bool InternetStatusModemIsVisible
         {
-            get { return hi; }
+            get { return _internetStatusModemIsVisible; }
             set
             {
-                if (hi == value)
+                if (_internetStatusModemIsVisible == value)
                     return;
-                hi = value;
+                _internetStatusModemIsVisible = value;
                 this.OnPropertyChanged(nameof(this.InternetStatusModemIsVisible));
             }
         }
 
         public bool IsInControllerDiscovery
         {
-            get { return hj; }
+            get { return _isInControllerDiscovery; }
             set
             {
-                if (hj == value)
+                if (_isInControllerDiscovery == value)
                     return;
-                hj = value;
+                _isInControllerDiscovery = value;
                 this.OnPropertyChanged(nameof(this.IsInControllerDiscovery));
             }
         }
 
         public bool LblPasswordControllerIsVisible
         {
-            get { return hk; }
+            get { return _lblPasswordControllerIsVisible; }
             set
             {
-                if (hk == value)
+                if (_lblPasswordControllerIsVisible == value)
                     return;
-                hk = value;
+                _lblPasswordControllerIsVisible = value;
                 this.OnPropertyChanged(nameof(this.LblPasswordControllerIsVisible));
             }
         }
 
         public bool ModemStatusIsVisible
         {
-            get { return hl; }
+            get { return _modemStatusIsVisible; }
             set
             {
-                if (hl == value)
+                if (_modemStatusIsVisible == value)
                     return;
-                hl = value;
+                _modemStatusIsVisible = value;
                 this.OnPropertyChanged(nameof(this.ModemStatusIsVisible));
             }
         }
 
         public bool LTEConnectivityIsVisible
         {
-            get { return hm; }
+            get { return _lteConnectivityIsVisible; }
             set
             {
-                if (hm == value)
+                if (_lteConnectivityIsVisible == value)
                     return;
-                hm = value;
+                _lteConnectivityIsVisible = value;
                 this.OnPropertyChanged(nameof(this.LTEConnectivityIsVisible));
             }
         }
 
         public bool PasswordControllerIsVisible
         {
-            get { return hn; }
+            get { return _passwordControllerIsVisible; }
             set
             {
-                if (hn == value)
+                if (_passwordControllerIsVisible == value)
                     return;
-                hn = value;
+                _passwordControllerIsVisible = value;
                 this.OnPropertyChanged(nameof(this.PasswordControllerIsVisible));
             }
         }
 
         public ILocalizationKey CtrlConnectedContent
         {
-            get { return ho; }
+            get { return _ctrlConnectedContent; }
             set
             {
-                if (Equals(ho, value))
+                if (Equals(_ctrlConnectedContent, value))
                     return;
-                ho = value;
+                _ctrlConnectedContent = value;
                 OnPropertyChanged(nameof(this.CtrlConnectedContent));
             }
         }
@@ -525,27 +525,27 @@ namespace SxTOOL
         /// </summary>
         public Localization Locals
         {
-            get { return hp; }
+            get { return _locals; }
             set
             {
-                if (Equals(hp, value))
+                if (Equals(_locals, value))
                 {
                     return;
                 }
 
-                hp = value;
+                _locals = value;
                 OnPropertyChanged(nameof(this.Locals));
             }
         }
 
         public RecentItem CurrentSelectedRecentFile
         {
-            get { return hq; }
+            get { return _currentSelectedRecentFile; }
             set
             {
-                if (Equals(hq, value))
+                if (Equals(_currentSelectedRecentFile, value))
                     return;
-                hq = value;
+                _currentSelectedRecentFile = value;
                 OnPropertyChanged(nameof(this.CurrentSelectedRecentFile));
             }
         }
@@ -556,12 +556,12 @@ namespace SxTOOL
         /// </summary>
         public Stream LayoutManagerStream
         {
-            get { return hr; }
+            get { return _layoutManagerStream; }
             set
             {
-                if (Equals(hr, value))
+                if (Equals(_layoutManagerStream, value))
                     return;
-                hr = value;
+                _layoutManagerStream = value;
                 OnPropertyChanged(nameof(this.LayoutManagerStream));
             }
         }
@@ -571,36 +571,36 @@ namespace SxTOOL
         /// </summary>
         public string CfgNumber
         {
-            get { return hs; }
+            get { return _cfgNumber; }
             set
             {
-                if (string.Equals(hs, value, StringComparison.Ordinal))
+                if (string.Equals(_cfgNumber, value, StringComparison.Ordinal))
                     return;
-                hs = value;
+                _cfgNumber = value;
                 OnPropertyChanged(nameof(this.CfgNumber));
             }
         }
 
         public string ConnectDisconnectToControllerImg
         {
-            get { return ht; }
+            get { return _connectDisconnectToControllerImg; }
             set
             {
-                if (string.Equals(ht, value, StringComparison.Ordinal))
+                if (string.Equals(_connectDisconnectToControllerImg, value, StringComparison.Ordinal))
                     return;
-                ht = value;
+                _connectDisconnectToControllerImg = value;
                 OnPropertyChanged(nameof(this.ConnectDisconnectToControllerImg));
             }
         }
 
         public string ControllerIpAddress
         {
-            get { return hu; }
+            get { return _controllerIpAddress; }
             set
             {
-                if (string.Equals(hu, value, StringComparison.Ordinal))
+                if (string.Equals(_controllerIpAddress, value, StringComparison.Ordinal))
                     return;
-                hu = value;
+                _controllerIpAddress = value;
                 OnPropertyChanged(nameof(this.ControllerIpAddress));
             }
         }
@@ -612,12 +612,12 @@ namespace SxTOOL
         /// </summary>
         public string ControllerPasswordEditValue
         {
-            get { return hv; }
+            get { return _controllerPasswordEditValue; }
             set
             {
-                if (string.Equals(hv, value, StringComparison.Ordinal))
+                if (string.Equals(_controllerPasswordEditValue, value, StringComparison.Ordinal))
                     return;
-                hv = value;
+                _controllerPasswordEditValue = value;
                 OnPropertyChanged(nameof(this.ExecuteLockUnlockControllerFromPasswordToControllerCommand));
                 this.OnPropertyChanged(nameof(this.ControllerPasswordEditValue));
             }
@@ -625,171 +625,171 @@ namespace SxTOOL
 
         public string CtrlImgGlyph
         {
-            get { return hw; }
+            get { return _ctrlImgGlyph; }
             set
             {
-                if (string.Equals(hw, value, StringComparison.Ordinal))
+                if (string.Equals(_ctrlImgGlyph, value, StringComparison.Ordinal))
                     return;
-                hw = value;
+                _ctrlImgGlyph = value;
                 OnPropertyChanged(nameof(this.CtrlImgGlyph));
             }
         }
 
         public string CtrlTimeContent
         {
-            get { return hx; }
+            get { return _ctrlTimeContent; }
             set
             {
-                if (string.Equals(hx, value, StringComparison.Ordinal))
+                if (string.Equals(_ctrlTimeContent, value, StringComparison.Ordinal))
                     return;
-                hx = value;
+                _ctrlTimeContent = value;
                 OnPropertyChanged(nameof(this.CtrlTimeContent));
             }
         }
 
         public string InternetStatusLanContent
         {
-            get { return hy; }
+            get { return _internetStatusLanContent; }
             set
             {
-                if (string.Equals(hy, value, StringComparison.Ordinal))
+                if (string.Equals(_internetStatusLanContent, value, StringComparison.Ordinal))
                     return;
-                hy = value;
+                _internetStatusLanContent = value;
                 OnPropertyChanged(nameof(this.InternetStatusLanContent));
             }
         }
 
         public string InternetStatusLanToolTip
         {
-            get { return hz; }
+            get { return _internetStatusLanToolTip; }
             set
             {
-                if (string.Equals(hz, value, StringComparison.Ordinal))
+                if (string.Equals(_internetStatusLanToolTip, value, StringComparison.Ordinal))
                     return;
-                hz = value;
+                _internetStatusLanToolTip = value;
                 OnPropertyChanged(nameof(this.InternetStatusLanToolTip));
             }
         }
 
         public string InternetStatusModemContent
         {
-            get { return ia; }
+            get { return _internetStatusModemContent; }
             set
             {
-                if (string.Equals(ia, value, StringComparison.Ordinal))
+                if (string.Equals(_internetStatusModemContent, value, StringComparison.Ordinal))
                     return;
-                ia = value;
+                _internetStatusModemContent = value;
                 OnPropertyChanged(nameof(this.InternetStatusModemContent));
             }
         }
 
         public string InternetStatusModemToolTip
         {
-            get { return ib; }
+            get { return _internetStatusModemToolTip; }
             set
             {
-                if (string.Equals(ib, value, StringComparison.Ordinal))
+                if (string.Equals(_internetStatusModemToolTip, value, StringComparison.Ordinal))
                     return;
-                ib = value;
+                _internetStatusModemToolTip = value;
                 OnPropertyChanged(nameof(this.InternetStatusModemToolTip));
             }
         }
 
         public string ModemStatusContent
         {
-            get { return ic; }
+            get { return _modemStatusContent; }
             set
             {
-                if (string.Equals(ic, value, StringComparison.Ordinal))
+                if (string.Equals(_modemStatusContent, value, StringComparison.Ordinal))
                     return;
 
-                ic = value;
+                _modemStatusContent = value;
                 OnPropertyChanged(nameof(this.ModemStatusContent));
             }
         }
 
         public string ModemStatusToolTip
         {
-            get { return id; }
+            get { return _modemStatusToolTip; }
             set
             {
-                if (string.Equals(id, value, StringComparison.Ordinal))
+                if (string.Equals(_modemStatusToolTip, value, StringComparison.Ordinal))
                     return;
 
-                id = value;
+                _modemStatusToolTip = value;
                 OnPropertyChanged(nameof(this.ModemStatusToolTip));
             }
         }
 
         public string LTEConnectivityContent
         {
-            get { return ie; }
+            get { return _lteConnectivityContent; }
             set
             {
-                if (string.Equals(ie, value, StringComparison.Ordinal))
+                if (string.Equals(_lteConnectivityContent, value, StringComparison.Ordinal))
                     return;
-                ie = value;
+                _lteConnectivityContent = value;
                 OnPropertyChanged(nameof(this.LTEConnectivityContent));
             }
         }
 
         public string LTEConnectivityToolTip
         {
-            get { return ig; }
+            get { return _lteConnectivityToolTip; }
             set
             {
-                if (string.Equals(ig, value, StringComparison.Ordinal))
+                if (string.Equals(_lteConnectivityToolTip, value, StringComparison.Ordinal))
                     return;
-                ig = value;
+                _lteConnectivityToolTip = value;
                 OnPropertyChanged(nameof(this.LTEConnectivityToolTip));
             }
         }
 
         public string PasswordControllerContent
         {
-            get { return ih; }
+            get { return _passwordControllerContent; }
             set
             {
-                if (string.Equals(ih, value, StringComparison.Ordinal))
+                if (string.Equals(_passwordControllerContent, value, StringComparison.Ordinal))
                     return;
-                ih = value;
+                _passwordControllerContent = value;
                 OnPropertyChanged(nameof(this.PasswordControllerContent));
             }
         }
 
         public string PasswordControllerGlyph
         {
-            get { return ii; }
+            get { return _passwordControllerGlyph; }
             set
             {
-                if (string.Equals(ii, value, StringComparison.Ordinal))
+                if (string.Equals(_passwordControllerGlyph, value, StringComparison.Ordinal))
                     return;
-                ii = value;
+                _passwordControllerGlyph = value;
                 OnPropertyChanged(nameof(this.PasswordControllerGlyph));
             }
         }
 
         public string PasswordControllerToolTip
         {
-            get { return ij; }
+            get { return _passwordControllerToolTip; }
             set
             {
-                if (string.Equals(ij, value, StringComparison.Ordinal))
+                if (string.Equals(_passwordControllerToolTip, value, StringComparison.Ordinal))
                     return;
-                ij = value;
+                _passwordControllerToolTip = value;
                 OnPropertyChanged(nameof(this.PasswordControllerToolTip));
             }
         }
 
         public string ProjectNameEditValue
         {
-            get { return ik; }
+            get { return _projectNameEditValue; }
             set
             {
-                if (string.Equals(ik, value, StringComparison.Ordinal))
+                if (string.Equals(_projectNameEditValue, value, StringComparison.Ordinal))
                     return;
 
-                ik = value;
+                _projectNameEditValue = value;
                 OnPropertyChanged(nameof(this.ProjectNameEditValue));
             }
         }
@@ -800,104 +800,104 @@ namespace SxTOOL
         /// </summary>
         public Visibility DebugPanelVisibility
         {
-            get { return il; }
+            get { return _debugPanelVisibility; }
             set
             {
-                if (il == value)
+                if (_debugPanelVisibility == value)
                     return;
 
-                il = value;
+                _debugPanelVisibility = value;
                 OnPropertyChanged(nameof(this.DebugPanelVisibility));
             }
         }
 
         public bool IsTestMode
         {
-            get { return im; }
+            get { return _isTestMode; }
             set
             {
-                if (im == value)
+                if (_isTestMode == value)
                     return;
 
-                im = value;
+                _isTestMode = value;
                 OnPropertyChanged(nameof(this.IsTestMode));
             }
         }
 
         public Visibility FunctionPanelVisibility
         {
-            get { return io; }
+            get { return _functionPanelVisibility; }
             set
             {
-                if (io == value)
+                if (_functionPanelVisibility == value)
                     return;
 
-                io = value;
+                _functionPanelVisibility = value;
                 OnPropertyChanged(nameof(this.FunctionPanelVisibility));
             }
         }
 
         public Visibility LayoutPanelVisibility
         {
-            get { return ip; }
+            get { return _layoutPanelVisibility; }
             set
             {
-                if (ip == value)
+                if (_layoutPanelVisibility == value)
                     return;
 
-                ip = value;
+                _layoutPanelVisibility = value;
                 OnPropertyChanged(nameof(this.LayoutPanelVisibility));
             }
         }
 
         public Visibility LocationsPanelVisibility
         {
-            get { return iq; }
+            get { return _locationsPanelVisibility; }
             set
             {
-                if (iq == value)
+                if (_locationsPanelVisibility == value)
                     return;
 
-                iq = value;
+                _locationsPanelVisibility = value;
                 OnPropertyChanged(nameof(this.LocationsPanelVisibility));
             }
         }
 
         public Visibility LogsPanelVisibility
         {
-            get { return ir; }
+            get { return _logsPanelVisibility; }
             set
             {
-                if (ir == value)
+                if (_logsPanelVisibility == value)
                     return;
 
-                ir = value;
+                _logsPanelVisibility = value;
                 OnPropertyChanged(nameof(this.LogsPanelVisibility));
             }
         }
 
         public Visibility ModulesPanelVisibility
         {
-            get { return it; }
+            get { return _modulesPanelVisibility; }
             set
             {
-                if (it == value)
+                if (_modulesPanelVisibility == value)
                     return;
 
-                it = value;
+                _modulesPanelVisibility = value;
                 OnPropertyChanged(nameof(this.ModulesPanelVisibility));
             }
         }
 
         public Visibility SignalsPanelVisibility
         {
-            get { return iu; }
+            get { return _signalsPanelVisibility; }
             set
             {
-                if (iu == value)
+                if (_signalsPanelVisibility == value)
                     return;
 
-                iu = value;
+                _signalsPanelVisibility = value;
                 OnPropertyChanged(nameof(this.SignalsPanelVisibility));
             }
         }
@@ -908,12 +908,12 @@ namespace SxTOOL
         /// </summary>
         public bool CtrlDisasterRecoverIsRunning
         {
-            get => iv;
+            get => _ctrlDisasterRecoverIsRunning;
             set
             {
-                if (iv == value)
+                if (_ctrlDisasterRecoverIsRunning == value)
                     return;
-                iv = value;
+                _ctrlDisasterRecoverIsRunning = value;
                 this.OnPropertyChanged(nameof(this.CtrlDisasterRecoverIsRunning));
             }
         }
@@ -926,12 +926,12 @@ namespace SxTOOL
         /// </summary>
         public bool CtrlDisasterRecoverLockCmd
         {
-            get => iw;
+            get => _ctrlDisasterRecoverLockCmd;
             set
             {
-                if (iw == value)
+                if (_ctrlDisasterRecoverLockCmd == value)
                     return;
-                iw = value;
+                _ctrlDisasterRecoverLockCmd = value;
 
                 // Raised first because the other Execute… properties may be built on the base
                 // condition.

@@ -12,16 +12,16 @@ namespace SxTOOL {
         /// </summary>
         public CustomizableCommand VirtualCarPark {
             get {
-                return gr;
+                return _virtualCarPark;
             }
             set {
                 // object.Equals treats two nulls as equal and otherwise uses the value's own
                 // Equals. Assigning the same instance, an equal instance, or null over null
                 // therefore raises no notification.
-                if (object.Equals(gr, value)) {
+                if (object.Equals(_virtualCarPark, value)) {
                     return;
                 }
-                gr = value;
+                _virtualCarPark = value;
                 // nameof keeps the notified name in step with the property if it is renamed. A
                 // mistyped literal here would stop bindings to this property from updating, with
                 // no compile error.

@@ -17,15 +17,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ModbusTcpOutputBridgeFx
         {
-            get => am;
+            get => _modbusTcpOutputBridgeFx;
             set
             {
                 // The static object.Equals first checks for the same reference, then null on
                 // either side, then the command's own Equals. Assigning the same instance again,
                 // or null when the field is already null, therefore raises no notification. This
                 // keeps bindings from re-querying the command on repeated assignments.
-                if (Equals(am, value)) return;
-                am = value;
+                if (Equals(_modbusTcpOutputBridgeFx, value)) return;
+                _modbusTcpOutputBridgeFx = value;
                 // nameof keeps the notified name tied to the property, so a rename cannot silently
                 // break the binding. Copies of this setter must pass their own property name, or
                 // the view refreshes the wrong binding.
@@ -34,71 +34,71 @@ namespace SxTOOL
         }
         public CustomizableCommand RemoteModbusVariableFx
         {
-            get => an;
+            get => _remoteModbusVariableFx;
             set
             {
-                if (Equals(an, value)) return;
-                an = value;
+                if (Equals(_remoteModbusVariableFx, value)) return;
+                _remoteModbusVariableFx = value;
                 OnPropertyChanged(nameof(RemoteModbusVariableFx));
             }
         }
         public CustomizableCommand AnalogueOutputFx
         {
-            get => ao;
+            get => _analogueOutputFx;
             set
             {
-                if (Equals(ao, value)) return;
-                ao = value;
+                if (Equals(_analogueOutputFx, value)) return;
+                _analogueOutputFx = value;
                 OnPropertyChanged(nameof(AnalogueOutputFx));
             }
         }
         public CustomizableCommand TwinAnalogueOutputFx
         {
-            get => ap;
+            get => _twinAnalogueOutputFx;
             set
             {
-                if (Equals(ap, value)) return;
-                ap = value;
+                if (Equals(_twinAnalogueOutputFx, value)) return;
+                _twinAnalogueOutputFx = value;
                 OnPropertyChanged(nameof(TwinAnalogueOutputFx));
             }
         }
         public CustomizableCommand TwinDigitalOutputFx
         {
-            get => aq;
+            get => _twinDigitalOutputFx;
             set
             {
-                if (Equals(aq, value)) return;
-                aq = value;
+                if (Equals(_twinDigitalOutputFx, value)) return;
+                _twinDigitalOutputFx = value;
                 OnPropertyChanged(nameof(TwinDigitalOutputFx));
             }
         }
         public CustomizableCommand TwinDigitalOutputGroupFx
         {
-            get => ar;
+            get => _twinDigitalOutputGroupFx;
             set
             {
-                if (Equals(ar, value)) return;
-                ar = value;
+                if (Equals(_twinDigitalOutputGroupFx, value)) return;
+                _twinDigitalOutputGroupFx = value;
                 OnPropertyChanged(nameof(TwinDigitalOutputGroupFx));
             }
         }
         public CustomizableCommand TwinAnalogueOutputGroupFx
         {
-            get => at;
+            get => _twinAnalogueOutputGroupFx;
             set
             {
-                if (Equals(at, value)) return;
-                at = value;
+                if (Equals(_twinAnalogueOutputGroupFx, value)) return;
+                _twinAnalogueOutputGroupFx = value;
                 OnPropertyChanged(nameof(TwinAnalogueOutputGroupFx));
             }
         }
         public CustomizableCommand HourCountingFx
         {
-            get => au;
+            get => _hourCountingFx;
             set
             {
-                if (Equals(au, value)) return;
-                au = value;
+                if (Equals(_hourCountingFx, value)) return;
+                _hourCountingFx = value;
                 OnPropertyChanged(nameof(HourCountingFx));
             }
         }
@@ -113,11 +113,11 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand CompileSubProject
         {
-            get => av;
+            get => _compileSubProject;
             set
             {
-                if (Equals(av, value)) return;
-                av = value;
+                if (Equals(_compileSubProject, value)) return;
+                _compileSubProject = value;
                 OnPropertyChanged(nameof(CompileSubProject));
             }
         }
@@ -127,121 +127,121 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ConnectDisconnectToController
         {
-            get => aw;
+            get => _connectDisconnectToController;
             set
             {
-                if (Equals(aw, value)) return;
-                aw = value;
+                if (Equals(_connectDisconnectToController, value)) return;
+                _connectDisconnectToController = value;
                 OnPropertyChanged(nameof(ConnectDisconnectToController));
             }
         }
         public CustomizableCommand RemoveContext
         {
-            get => ax;
+            get => _removeContext;
             set
             {
-                if (Equals(ax, value)) return;
-                ax = value;
+                if (Equals(_removeContext, value)) return;
+                _removeContext = value;
                 OnPropertyChanged(nameof(RemoveContext));
             }
         }
         public CustomizableCommand SendConfigurationToController
         {
-            get => ay;
+            get => _sendConfigurationToController;
             set
             {
-                if (Equals(ay, value)) return;
-                ay = value;
+                if (Equals(_sendConfigurationToController, value)) return;
+                _sendConfigurationToController = value;
                 OnPropertyChanged(nameof(SendConfigurationToController));
             }
         }
         public CustomizableCommand ReceiveConfigurationFromController
         {
-            get => az;
+            get => _receiveConfigurationFromController;
             set
             {
-                if (Equals(az, value)) return;
-                az = value;
+                if (Equals(_receiveConfigurationFromController, value)) return;
+                _receiveConfigurationFromController = value;
                 OnPropertyChanged(nameof(ReceiveConfigurationFromController));
             }
         }
         public CustomizableCommand ControllerDiscovery
         {
-            get => ba;
+            get => _controllerDiscovery;
             set
             {
-                if (Equals(ba, value)) return;
-                ba = value;
+                if (Equals(_controllerDiscovery, value)) return;
+                _controllerDiscovery = value;
                 OnPropertyChanged(nameof(ControllerDiscovery));
             }
         }
         public CustomizableCommand CpyDiscovery
         {
-            get => bb;
+            get => _cpyDiscovery;
             set
             {
-                if (Equals(bb, value)) return;
-                bb = value;
+                if (Equals(_cpyDiscovery, value)) return;
+                _cpyDiscovery = value;
                 OnPropertyChanged(nameof(CpyDiscovery));
             }
         }
         public CustomizableCommand ModulesDiscovery
         {
-            get => bc;
+            get => _modulesDiscovery;
             set
             {
-                if (Equals(bc, value)) return;
-                bc = value;
+                if (Equals(_modulesDiscovery, value)) return;
+                _modulesDiscovery = value;
                 OnPropertyChanged(nameof(ModulesDiscovery));
             }
         }
         public CustomizableCommand OrphanModulesDiscovery
         {
-            get => bd;
+            get => _orphanModulesDiscovery;
             set
             {
-                if (Equals(bd, value)) return;
-                bd = value;
+                if (Equals(_orphanModulesDiscovery, value)) return;
+                _orphanModulesDiscovery = value;
                 OnPropertyChanged(nameof(OrphanModulesDiscovery));
             }
         }
         public CustomizableCommand ModuleInLocationDiscovered
         {
-            get => be;
+            get => _moduleInLocationDiscovered;
             set
             {
-                if (Equals(be, value)) return;
-                be = value;
+                if (Equals(_moduleInLocationDiscovered, value)) return;
+                _moduleInLocationDiscovered = value;
                 OnPropertyChanged(nameof(ModuleInLocationDiscovered));
             }
         }
         public CustomizableCommand UpdateControllerFirmware
         {
-            get => bf;
+            get => _updateControllerFirmware;
             set
             {
-                if (Equals(bf, value)) return;
-                bf = value;
+                if (Equals(_updateControllerFirmware, value)) return;
+                _updateControllerFirmware = value;
                 OnPropertyChanged(nameof(UpdateControllerFirmware));
             }
         }
         public CustomizableCommand ControllerReboot
         {
-            get => bg;
+            get => _controllerReboot;
             set
             {
-                if (Equals(bg, value)) return;
-                bg = value;
+                if (Equals(_controllerReboot, value)) return;
+                _controllerReboot = value;
                 OnPropertyChanged(nameof(ControllerReboot));
             }
         }
         public CustomizableCommand ControllerResetConfiguration
         {
-            get => bh;
+            get => _controllerResetConfiguration;
             set
             {
-                if (Equals(bh, value)) return;
-                bh = value;
+                if (Equals(_controllerResetConfiguration, value)) return;
+                _controllerResetConfiguration = value;
                 OnPropertyChanged(nameof(ControllerResetConfiguration));
             }
         }
@@ -252,231 +252,231 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ControllerFactoryReset
         {
-            get => bi;
+            get => _controllerFactoryReset;
             set
             {
-                if (Equals(bi, value)) return;
-                bi = value;
+                if (Equals(_controllerFactoryReset, value)) return;
+                _controllerFactoryReset = value;
                 OnPropertyChanged(nameof(ControllerFactoryReset));
             }
         }
         public CustomizableCommand RestoreCustom
         {
-            get => bj;
+            get => _restoreCustom;
             set
             {
-                if (Equals(bj, value)) return;
-                bj = value;
+                if (Equals(_restoreCustom, value)) return;
+                _restoreCustom = value;
                 OnPropertyChanged(nameof(RestoreCustom));
             }
         }
         public CustomizableCommand SaveCustom
         {
-            get => bk;
+            get => _saveCustom;
             set
             {
-                if (Equals(bk, value)) return;
-                bk = value;
+                if (Equals(_saveCustom, value)) return;
+                _saveCustom = value;
                 OnPropertyChanged(nameof(SaveCustom));
             }
         }
         public CustomizableCommand ControllerPassword
         {
-            get => bl;
+            get => _controllerPassword;
             set
             {
-                if (Equals(bl, value)) return;
-                bl = value;
+                if (Equals(_controllerPassword, value)) return;
+                _controllerPassword = value;
                 OnPropertyChanged(nameof(ControllerPassword));
             }
         }
         public CustomizableCommand InstallationDebugWindow
         {
-            get => bm;
+            get => _installationDebugWindow;
             set
             {
-                if (Equals(bm, value)) return;
-                bm = value;
+                if (Equals(_installationDebugWindow, value)) return;
+                _installationDebugWindow = value;
                 OnPropertyChanged(nameof(InstallationDebugWindow));
             }
         }
         public CustomizableCommand DynDNSSetup
         {
-            get => bn;
+            get => _dynDNSSetup;
             set
             {
-                if (Equals(bn, value)) return;
-                bn = value;
+                if (Equals(_dynDNSSetup, value)) return;
+                _dynDNSSetup = value;
                 OnPropertyChanged(nameof(DynDNSSetup));
             }
         }
         public CustomizableCommand ImportSettings
         {
-            get => bo;
+            get => _importSettings;
             set
             {
-                if (Equals(bo, value)) return;
-                bo = value;
+                if (Equals(_importSettings, value)) return;
+                _importSettings = value;
                 OnPropertyChanged(nameof(ImportSettings));
             }
         }
         public CustomizableCommand ExportSettings
         {
-            get => bp;
+            get => _exportSettings;
             set
             {
-                if (Equals(bp, value)) return;
-                bp = value;
+                if (Equals(_exportSettings, value)) return;
+                _exportSettings = value;
                 OnPropertyChanged(nameof(ExportSettings));
             }
         }
         public CustomizableCommand DebugFilter
         {
-            get => bq;
+            get => _debugFilter;
             set
             {
-                if (Equals(bq, value)) return;
-                bq = value;
+                if (Equals(_debugFilter, value)) return;
+                _debugFilter = value;
                 OnPropertyChanged(nameof(DebugFilter));
             }
         }
         public CustomizableCommand CreateModbuscsvMap
         {
-            get => br;
+            get => _createModbuscsvMap;
             set
             {
-                if (Equals(br, value)) return;
-                br = value;
+                if (Equals(_createModbuscsvMap, value)) return;
+                _createModbuscsvMap = value;
                 OnPropertyChanged(nameof(CreateModbuscsvMap));
             }
         }
         public CustomizableCommand CreateModbusFrameEditor
         {
-            get => bs;
+            get => _createModbusFrameEditor;
             set
             {
-                if (Equals(bs, value)) return;
-                bs = value;
+                if (Equals(_createModbusFrameEditor, value)) return;
+                _createModbusFrameEditor = value;
                 OnPropertyChanged(nameof(CreateModbusFrameEditor));
             }
         }
         public CustomizableCommand ModbusDriverEditor
         {
-            get => bt;
+            get => _modbusDriverEditor;
             set
             {
-                if (Equals(bt, value)) return;
-                bt = value;
+                if (Equals(_modbusDriverEditor, value)) return;
+                _modbusDriverEditor = value;
                 OnPropertyChanged(nameof(ModbusDriverEditor));
             }
         }
         public CustomizableCommand ModbusConverter
         {
-            get => bu;
+            get => _modbusConverter;
             set
             {
-                if (Equals(bu, value)) return;
-                bu = value;
+                if (Equals(_modbusConverter, value)) return;
+                _modbusConverter = value;
                 OnPropertyChanged(nameof(ModbusConverter));
             }
         }
         public CustomizableCommand GenerateParameters
         {
-            get => bv;
+            get => _generateParameters;
             set
             {
-                if (Equals(bv, value)) return;
-                bv = value;
+                if (Equals(_generateParameters, value)) return;
+                _generateParameters = value;
                 OnPropertyChanged(nameof(GenerateParameters));
             }
         }
         public CustomizableCommand ParameterAccessPolicies
         {
-            get => bw;
+            get => _parameterAccessPolicies;
             set
             {
-                if (Equals(bw, value)) return;
-                bw = value;
+                if (Equals(_parameterAccessPolicies, value)) return;
+                _parameterAccessPolicies = value;
                 OnPropertyChanged(nameof(ParameterAccessPolicies));
             }
         }
         public CustomizableCommand ModbusManagement
         {
-            get => bx;
+            get => _modbusManagement;
             set
             {
-                if (Equals(bx, value)) return;
-                bx = value;
+                if (Equals(_modbusManagement, value)) return;
+                _modbusManagement = value;
                 OnPropertyChanged(nameof(ModbusManagement));
             }
         }
         public CustomizableCommand ExportDriver
         {
-            get => bz;
+            get => _exportDriver;
             set
             {
-                if (Equals(bz, value)) return;
-                bz = value;
+                if (Equals(_exportDriver, value)) return;
+                _exportDriver = value;
                 OnPropertyChanged(nameof(ExportDriver));
             }
         }
         public CustomizableCommand ImportDriverFromNet
         {
-            get => ca;
+            get => _importDriverFromNet;
             set
             {
-                if (Equals(ca, value)) return;
-                ca = value;
+                if (Equals(_importDriverFromNet, value)) return;
+                _importDriverFromNet = value;
                 OnPropertyChanged(nameof(ImportDriverFromNet));
             }
         }
         public CustomizableCommand ImportDriverFromFileSystem
         {
-            get => cb;
+            get => _importDriverFromFileSystem;
             set
             {
-                if (Equals(cb, value)) return;
-                cb = value;
+                if (Equals(_importDriverFromFileSystem, value)) return;
+                _importDriverFromFileSystem = value;
                 OnPropertyChanged(nameof(ImportDriverFromFileSystem));
             }
         }
         public CustomizableCommand ImportDriverDctFromFileSystem
         {
-            get => cc;
+            get => _importDriverDctFromFileSystem;
             set
             {
-                if (Equals(cc, value)) return;
-                cc = value;
+                if (Equals(_importDriverDctFromFileSystem, value)) return;
+                _importDriverDctFromFileSystem = value;
                 OnPropertyChanged(nameof(ImportDriverDctFromFileSystem));
             }
         }
         public CustomizableCommand ModbusTCPConnectionEditor
         {
-            get => cd;
+            get => _modbusTCPConnectionEditor;
             set
             {
-                if (Equals(cd, value)) return;
-                cd = value;
+                if (Equals(_modbusTCPConnectionEditor, value)) return;
+                _modbusTCPConnectionEditor = value;
                 OnPropertyChanged(nameof(ModbusTCPConnectionEditor));
             }
         }
         public CustomizableCommand DiscoveryNetworkDevice
         {
-            get => ce;
+            get => _discoveryNetworkDevice;
             set
             {
-                if (Equals(ce, value)) return;
-                ce = value;
+                if (Equals(_discoveryNetworkDevice, value)) return;
+                _discoveryNetworkDevice = value;
                 OnPropertyChanged(nameof(DiscoveryNetworkDevice));
             }
         }
         public CustomizableCommand CreateEdeFile
         {
-            get => cf;
+            get => _createEdeFile;
             set
             {
-                if (Equals(cf, value)) return;
-                cf = value;
+                if (Equals(_createEdeFile, value)) return;
+                _createEdeFile = value;
                 OnPropertyChanged(nameof(CreateEdeFile));
             }
         }
@@ -486,61 +486,61 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand EraseHistoryDatabase
         {
-            get => cg;
+            get => _eraseHistoryDatabase;
             set
             {
-                if (Equals(cg, value)) return;
-                cg = value;
+                if (Equals(_eraseHistoryDatabase, value)) return;
+                _eraseHistoryDatabase = value;
                 OnPropertyChanged(nameof(EraseHistoryDatabase));
             }
         }
         public CustomizableCommand EraseEventDatabase
         {
-            get => ch;
+            get => _eraseEventDatabase;
             set
             {
-                if (Equals(ch, value)) return;
-                ch = value;
+                if (Equals(_eraseEventDatabase, value)) return;
+                _eraseEventDatabase = value;
                 OnPropertyChanged(nameof(EraseEventDatabase));
             }
         }
         public CustomizableCommand DeleteDatabaseManagement
         {
-            get => ci;
+            get => _deleteDatabaseManagement;
             set
             {
-                if (Equals(ci, value)) return;
-                ci = value;
+                if (Equals(_deleteDatabaseManagement, value)) return;
+                _deleteDatabaseManagement = value;
                 OnPropertyChanged(nameof(DeleteDatabaseManagement));
             }
         }
         public CustomizableCommand DatabaseManagement
         {
-            get => cj;
+            get => _databaseManagement;
             set
             {
-                if (Equals(cj, value)) return;
-                cj = value;
+                if (Equals(_databaseManagement, value)) return;
+                _databaseManagement = value;
                 OnPropertyChanged(nameof(DatabaseManagement));
             }
         }
         public CustomizableCommand ReadDatabase
         {
-            get => ck;
+            get => _readDatabase;
             set
             {
-                if (Equals(ck, value)) return;
-                ck = value;
+                if (Equals(_readDatabase, value)) return;
+                _readDatabase = value;
                 OnPropertyChanged(nameof(ReadDatabase));
             }
         }
         public CustomizableCommand OpenWebUrlForReports
         {
-            get => cl;
+            get => _openWebUrlForReports;
             set
             {
-                if (Equals(cl, value)) return;
-                cl = value;
+                if (Equals(_openWebUrlForReports, value)) return;
+                _openWebUrlForReports = value;
                 OnPropertyChanged(nameof(OpenWebUrlForReports));
             }
         }
@@ -554,71 +554,71 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand AddCom1ModbusMaster
         {
-            get => cm;
+            get => _addCom1ModbusMaster;
             set
             {
-                if (Equals(cm, value)) return;
-                cm = value;
+                if (Equals(_addCom1ModbusMaster, value)) return;
+                _addCom1ModbusMaster = value;
                 OnPropertyChanged(nameof(AddCom1ModbusMaster));
             }
         }
         public CustomizableCommand AddCom1ModbusSlave
         {
-            get => cn;
+            get => _addCom1ModbusSlave;
             set
             {
-                if (Equals(cn, value)) return;
-                cn = value;
+                if (Equals(_addCom1ModbusSlave, value)) return;
+                _addCom1ModbusSlave = value;
                 OnPropertyChanged(nameof(AddCom1ModbusSlave));
             }
         }
         public CustomizableCommand AddCom2ModbusMaster
         {
-            get => co;
+            get => _addCom2ModbusMaster;
             set
             {
-                if (Equals(co, value)) return;
-                co = value;
+                if (Equals(_addCom2ModbusMaster, value)) return;
+                _addCom2ModbusMaster = value;
                 OnPropertyChanged(nameof(AddCom2ModbusMaster));
             }
         }
         public CustomizableCommand AddCom2ModbusSlave
         {
-            get => cp;
+            get => _addCom2ModbusSlave;
             set
             {
-                if (Equals(cp, value)) return;
-                cp = value;
+                if (Equals(_addCom2ModbusSlave, value)) return;
+                _addCom2ModbusSlave = value;
                 OnPropertyChanged(nameof(AddCom2ModbusSlave));
             }
         }
         public CustomizableCommand AddTCPIPModbusMaster
         {
-            get => cq;
+            get => _addTCPIPModbusMaster;
             set
             {
-                if (Equals(cq, value)) return;
-                cq = value;
+                if (Equals(_addTCPIPModbusMaster, value)) return;
+                _addTCPIPModbusMaster = value;
                 OnPropertyChanged(nameof(AddTCPIPModbusMaster));
             }
         }
         public CustomizableCommand AddTCPIPModbusMasterDCT
         {
-            get => cr;
+            get => _addTCPIPModbusMasterDCT;
             set
             {
-                if (Equals(cr, value)) return;
-                cr = value;
+                if (Equals(_addTCPIPModbusMasterDCT, value)) return;
+                _addTCPIPModbusMasterDCT = value;
                 OnPropertyChanged(nameof(AddTCPIPModbusMasterDCT));
             }
         }
         public CustomizableCommand AddTCPIPModbusSlave
         {
-            get => cs;
+            get => _addTCPIPModbusSlave;
             set
             {
-                if (Equals(cs, value)) return;
-                cs = value;
+                if (Equals(_addTCPIPModbusSlave, value)) return;
+                _addTCPIPModbusSlave = value;
                 OnPropertyChanged(nameof(AddTCPIPModbusSlave));
             }
         }
@@ -630,22 +630,22 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ShowSubnetModules
         {
-            get => ct;
+            get => _showSubnetModules;
             set
             {
-                if (Equals(ct, value)) return;
-                ct = value;
+                if (Equals(_showSubnetModules, value)) return;
+                _showSubnetModules = value;
                 OnPropertyChanged(nameof(ShowSubnetModules));
             }
         }
 
         public CustomizableCommand AddMasterGenerator
         {
-            get => cu;
+            get => _addMasterGenerator;
             set
             {
-                if (Equals(cu, value)) return;
-                cu = value;
+                if (Equals(_addMasterGenerator, value)) return;
+                _addMasterGenerator = value;
                 OnPropertyChanged(nameof(AddMasterGenerator));
             }
         }
@@ -657,11 +657,11 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand AddMasterGeneratorSimpleDupline
         {
-            get => cv;
+            get => _addMasterGeneratorSimpleDupline;
             set
             {
-                if (Equals(cv, value)) return;
-                cv = value;
+                if (Equals(_addMasterGeneratorSimpleDupline, value)) return;
+                _addMasterGeneratorSimpleDupline = value;
                 // The visibility binding is raised first because it depends on this command, so
                 // the view re-evaluates it before the command itself. Without this notification,
                 // the button bound to that visibility would keep its old state after the command
@@ -673,179 +673,179 @@ namespace SxTOOL
 
         public CustomizableCommand AddMasterGeneratorWireless
         {
-            get => cw;
+            get => _addMasterGeneratorWireless;
             set
             {
-                if (Equals(cw, value)) return;
-                cw = value;
+                if (Equals(_addMasterGeneratorWireless, value)) return;
+                _addMasterGeneratorWireless = value;
                 OnPropertyChanged(nameof(AddMasterGeneratorWireless));
             }
         }
 
         public CustomizableCommand AddMasterGeneratorWirelessV2
         {
-            get => cx;
+            get => _addMasterGeneratorWirelessV2;
             set
             {
-                if (Equals(cx, value)) return;
-                cx = value;
+                if (Equals(_addMasterGeneratorWirelessV2, value)) return;
+                _addMasterGeneratorWirelessV2 = value;
                 OnPropertyChanged(nameof(AddMasterGeneratorWirelessV2));
             }
         }
 
         public CustomizableCommand AddMasterGeneratorLora
         {
-            get => cy;
+            get => _addMasterGeneratorLora;
             set
             {
-                if (Equals(cy, value)) return;
-                cy = value;
+                if (Equals(_addMasterGeneratorLora, value)) return;
+                _addMasterGeneratorLora = value;
                 OnPropertyChanged(nameof(AddMasterGeneratorLora));
             }
         }
 
         public CustomizableCommand AddMasterGeneratorLoraNorthAmerica
         {
-            get => cz;
+            get => _addMasterGeneratorLoraNorthAmerica;
             set
             {
-                if (Equals(cz, value)) return;
-                cz = value;
+                if (Equals(_addMasterGeneratorLoraNorthAmerica, value)) return;
+                _addMasterGeneratorLoraNorthAmerica = value;
                 OnPropertyChanged(nameof(AddMasterGeneratorLoraNorthAmerica));
             }
         }
 
         public CustomizableCommand AddMasterGeneratorCarPark
         {
-            get => da;
+            get => _addMasterGeneratorCarPark;
             set
             {
-                if (Equals(da, value)) return;
-                da = value;
+                if (Equals(_addMasterGeneratorCarPark, value)) return;
+                _addMasterGeneratorCarPark = value;
                 OnPropertyChanged(nameof(AddMasterGeneratorCarPark));
             }
         }
 
         public CustomizableCommand AddModule
         {
-            get => db;
+            get => _addModule;
             set
             {
-                if (Equals(db, value)) return;
-                db = value;
+                if (Equals(_addModule, value)) return;
+                _addModule = value;
                 OnPropertyChanged(nameof(AddModule));
             }
         }
         public CustomizableCommand AddLocation
         {
-            get => dc;
+            get => _addLocation;
             set
             {
-                if (Equals(dc, value)) return;
-                dc = value;
+                if (Equals(_addLocation, value)) return;
+                _addLocation = value;
                 OnPropertyChanged(nameof(AddLocation));
             }
         }
         public CustomizableCommand ShowModules
         {
-            get => dd;
+            get => _showModules;
             set
             {
-                if (Equals(dd, value)) return;
-                dd = value;
+                if (Equals(_showModules, value)) return;
+                _showModules = value;
                 OnPropertyChanged(nameof(ShowModules));
             }
         }
         public CustomizableCommand ShowLocations
         {
-            get => de;
+            get => _showLocations;
             set
             {
-                if (Equals(de, value)) return;
-                de = value;
+                if (Equals(_showLocations, value)) return;
+                _showLocations = value;
                 OnPropertyChanged(nameof(ShowLocations));
             }
         }
         public CustomizableCommand ShowSignals
         {
-            get => df;
+            get => _showSignals;
             set
             {
-                if (Equals(df, value)) return;
-                df = value;
+                if (Equals(_showSignals, value)) return;
+                _showSignals = value;
                 OnPropertyChanged(nameof(ShowSignals));
             }
         }
         public CustomizableCommand ShowFunctions
         {
-            get => dg;
+            get => _showFunctions;
             set
             {
-                if (Equals(dg, value)) return;
-                dg = value;
+                if (Equals(_showFunctions, value)) return;
+                _showFunctions = value;
                 OnPropertyChanged(nameof(ShowFunctions));
             }
         }
 
         public CustomizableCommand ShowLogs
         {
-            get => dh;
+            get => _showLogs;
             set
             {
-                if (Equals(dh, value)) return;
-                dh = value;
+                if (Equals(_showLogs, value)) return;
+                _showLogs = value;
                 OnPropertyChanged(nameof(ShowLogs));
             }
         }
 
         public CustomizableCommand HideLogs
         {
-            get => di;
+            get => _hideLogs;
             set
             {
-                if (Equals(di, value)) return;
-                di = value;
+                if (Equals(_hideLogs, value)) return;
+                _hideLogs = value;
                 OnPropertyChanged(nameof(HideLogs));
             }
         }
 
         public CustomizableCommand HideSubnetModules
         {
-            get => dj;
+            get => _hideSubnetModules;
             set
             {
-                if (Equals(dj, value)) return;
-                dj = value;
+                if (Equals(_hideSubnetModules, value)) return;
+                _hideSubnetModules = value;
                 OnPropertyChanged(nameof(HideSubnetModules));
             }
         }
         public CustomizableCommand HideModules
         {
-            get => dk;
+            get => _hideModules;
             set
             {
-                if (Equals(dk, value)) return;
-                dk = value;
+                if (Equals(_hideModules, value)) return;
+                _hideModules = value;
                 OnPropertyChanged(nameof(HideModules));
             }
         }
         public CustomizableCommand HideLocations
         {
-            get => dl;
+            get => _hideLocations;
             set
             {
-                if (Equals(dl, value)) return;
-                dl = value;
+                if (Equals(_hideLocations, value)) return;
+                _hideLocations = value;
                 OnPropertyChanged(nameof(HideLocations));
             }
         }
         public CustomizableCommand HideSignals
         {
-            get => dm;
+            get => _hideSignals;
             set
             {
-                if (Equals(dm, value)) return;
-                dm = value;
+                if (Equals(_hideSignals, value)) return;
+                _hideSignals = value;
                 OnPropertyChanged(nameof(HideSignals));
             }
         }
@@ -855,21 +855,21 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand HideAll
         {
-            get => dn;
+            get => _hideAll;
             set
             {
-                if (Equals(dn, value)) return;
-                dn = value;
+                if (Equals(_hideAll, value)) return;
+                _hideAll = value;
                 OnPropertyChanged(nameof(HideAll));
             }
         }
         public CustomizableCommand HideFunctions
         {
-            get => dp;
+            get => _hideFunctions;
             set
             {
-                if (Equals(dp, value)) return;
-                dp = value;
+                if (Equals(_hideFunctions, value)) return;
+                _hideFunctions = value;
                 OnPropertyChanged(nameof(HideFunctions));
             }
         }

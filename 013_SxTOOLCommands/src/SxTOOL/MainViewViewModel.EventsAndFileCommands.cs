@@ -532,16 +532,16 @@ namespace SxTOOL
         /// </summary>
         public MainWindowLoaded MainWindowLoaded
         {
-            get { return o; }
+            get { return _mainWindowLoaded; }
             set
             {
                 // All setters below follow the same pattern: an equal value returns early, so
                 // bindings are notified only on a real change.
-                if (Equals(o, value))
+                if (Equals(_mainWindowLoaded, value))
                 {
                     return;
                 }
-                o = value; 
+                _mainWindowLoaded = value; 
                 OnPropertyChanged("MainWindowLoaded");
             }
         }
@@ -551,14 +551,14 @@ namespace SxTOOL
         /// </summary>
         public MainWindowClosing MainWindowClosing
         {
-            get { return p; }
+            get { return _mainWindowClosing; }
             set
             {
-                if (Equals(p, value))
+                if (Equals(_mainWindowClosing, value))
                 {
                     return;
                 }
-                p = value;
+                _mainWindowClosing = value;
                 OnPropertyChanged("MainWindowClosing");
             }
         }
@@ -568,14 +568,14 @@ namespace SxTOOL
         /// </summary>
         public OpenRecentFileCommand OpenRecentFile
         {
-            get { return q; }
+            get { return _openRecentFile; }
             set
             {
-                if (Equals(q, value))
+                if (Equals(_openRecentFile, value))
                 {
                     return;
                 }
-                q = value;
+                _openRecentFile = value;
                 OnPropertyChanged("OpenRecentFile");
             }
         }
@@ -587,15 +587,15 @@ namespace SxTOOL
         {
             get
             {
-                return s;
+                return _resetCurrentSubProjectCommand;
             }
             set
             {
-                if (Equals(s, value))
+                if (Equals(_resetCurrentSubProjectCommand, value))
                 {
                     return;
                 }
-                s = value;
+                _resetCurrentSubProjectCommand = value;
                 OnPropertyChanged("ResetCurrentSubProjectCommand");
             }
         }
@@ -607,15 +607,15 @@ namespace SxTOOL
         {
             get
             {
-                return u;
+                return _globalNewCommand;
             }
             set
             {
-                if (Equals(u, value))
+                if (Equals(_globalNewCommand, value))
                 {
                     return;
                 }
-                u = value;
+                _globalNewCommand = value;
                 OnPropertyChanged("GlobalNewCommand");
             }
         }
@@ -625,14 +625,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenCommand
         {
-            get { return v; }
+            get { return _openCommand; }
             set
             {
-                if (Equals(v, value))
+                if (Equals(_openCommand, value))
                 {
                     return;
                 }
-                v = value;
+                _openCommand = value;
                 OnPropertyChanged("OpenCommand");
             }
         }
@@ -642,15 +642,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand SaveCommand
         {
-            get { return w; }
+            get { return _saveCommand; }
             set
             {
-                if (Equals(w, value))
+                if (Equals(_saveCommand, value))
                 {
                     return;
                 }
 
-                w = value;
+                _saveCommand = value;
                 OnPropertyChanged("SaveCommand");
             }
         }
@@ -660,14 +660,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand SaveAsCommand
         {
-            get { return x; }
+            get { return _saveAsCommand; }
             set
             {
-                if (Equals(x, value))
+                if (Equals(_saveAsCommand, value))
                 {
                     return;
                 }
-                x = value;
+                _saveAsCommand = value;
                 OnPropertyChanged("SaveAsCommand");
             }
         }
@@ -679,15 +679,15 @@ namespace SxTOOL
         {
             get
             {
-                return y;
+                return _importSxWebFileCommand;
             }
             set
             {
-                if (Equals(y, value))
+                if (Equals(_importSxWebFileCommand, value))
                 {
                     return;
                 }
-                y = value;
+                _importSxWebFileCommand = value;
                 OnPropertyChanged("ImportSxWebFileCommand");
             }
         }
@@ -698,15 +698,15 @@ namespace SxTOOL
         {
             get
             {
-                return z;
+                return _importSccFileCommand;
             }
             set
             {
-                if (Equals(z, value))
+                if (Equals(_importSccFileCommand, value))
                 {
                     return;
                 }
-                z = value;
+                _importSccFileCommand = value;
                 // The visibility binding depends on this command, so it is raised together with
                 // the command itself.
                 OnPropertyChanged("BindingVisibilityImportSccFileCommand");
@@ -719,14 +719,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenModuleListReport
         {
-            get { return aa; }
+            get { return _openModuleListReport; }
             set
             {
-                if (Equals(aa, value))
+                if (Equals(_openModuleListReport, value))
                 {
                     return;
                 }
-                aa = value;
+                _openModuleListReport = value;
                 OnPropertyChanged("OpenModuleListReport");
             }
         }
@@ -736,14 +736,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBillOfMaterialsReport
         {
-            get { return ab; }
+            get { return _openBillOfMaterialsReport; }
             set
             {
-                if (Equals(ab, value))
+                if (Equals(_openBillOfMaterialsReport, value))
                 {
                     return;
                 }
-                ab = value;
+                _openBillOfMaterialsReport = value;
                 OnPropertyChanged("OpenBillOfMaterialsReport");
             }
         }
@@ -753,14 +753,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenSimpleDuplineModuleReport
         {
-            get { return ac; }
+            get { return _openSimpleDuplineModuleReport; }
             set
             {
-                if (Equals(ac, value))
+                if (Equals(_openSimpleDuplineModuleReport, value))
                 {
                     return;
                 }
-                ac = value;
+                _openSimpleDuplineModuleReport = value;
                 // The visibility binding for this report depends on the command, so both are
                 // raised.
                 OnPropertyChanged("BindingVisibilityOpenSimpleDuplineModuleReport");
@@ -773,14 +773,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenFunctionListReport
         {
-            get { return ad; }
+            get { return _openFunctionListReport; }
             set
             {
-                if (Equals(ad, value))
+                if (Equals(_openFunctionListReport, value))
                 {
                     return;
                 }
-                ad = value;
+                _openFunctionListReport = value;
                 OnPropertyChanged("OpenFunctionListReport");
             }
         }
@@ -790,14 +790,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenSignalsAddressEnergyReport
         {
-            get { return ae; }
+            get { return _openSignalsAddressEnergyReport; }
             set
             {
-                if (Equals(ae, value))
+                if (Equals(_openSignalsAddressEnergyReport, value))
                 {
                     return;
                 }
-                ae = value;
+                _openSignalsAddressEnergyReport = value;
                 OnPropertyChanged("OpenSignalsAddressEnergyReport");
             }
         }
@@ -807,14 +807,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenModbusTCPIPMapReport
         {
-            get { return af; }
+            get { return _openModbusTCPIPMapReport; }
             set
             {
-                if (Equals(af, value))
+                if (Equals(_openModbusTCPIPMapReport, value))
                 {
                     return;
                 }
-                af = value;
+                _openModbusTCPIPMapReport = value;
                 OnPropertyChanged("OpenModbusTCPIPMapReport");
             }
         }
@@ -824,14 +824,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBacnetManagementCommand
         {
-            get { return ag; }
+            get { return _openBacnetManagementCommand; }
             set
             {
-                if (Equals(ag, value))
+                if (Equals(_openBacnetManagementCommand, value))
                 {
                     return;
                 }
-                ag = value;
+                _openBacnetManagementCommand = value;
                 OnPropertyChanged("OpenBacnetManagementCommand");
             }
         }
@@ -841,14 +841,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBacnetReport
         {
-            get { return ah; }
+            get { return _openBacnetReport; }
             set
             {
-                if (Equals(ah, value))
+                if (Equals(_openBacnetReport, value))
                 {
                     return;
                 }
-                ah = value;
+                _openBacnetReport = value;
                 OnPropertyChanged("OpenBacnetReport");
             }
         }
@@ -858,15 +858,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand MathAnalogFx
         {
-            get { return ai; }
+            get { return _mathAnalogFx; }
             set
             {
-                if (Equals(ai, value))
+                if (Equals(_mathAnalogFx, value))
                 {
                     return;
                 }
 
-                ai = value;
+                _mathAnalogFx = value;
                 OnPropertyChanged("MathAnalogFx");
             }
         }
@@ -876,15 +876,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand AnalogPidFx
         {
-            get { return aj; }
+            get { return _analogPidFx; }
             set
             {
-                if (Equals(aj, value))
+                if (Equals(_analogPidFx, value))
                 {
                     return;
                 }
 
-                aj = value;
+                _analogPidFx = value;
                 OnPropertyChanged("AnalogPidFx");
             }
         }
@@ -894,15 +894,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ChillerFx
         {
-            get { return ak; }
+            get { return _chillerFx; }
             set
             {
-                if (Equals(ak, value))
+                if (Equals(_chillerFx, value))
                 {
                     return;
                 }
 
-                ak = value;
+                _chillerFx = value;
                 OnPropertyChanged("ChillerFx");
             }
         }
@@ -912,15 +912,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ModbusOutputBridgeFx
         {
-            get { return al; }
+            get { return _modbusOutputBridgeFx; }
             set
             {
-                if (Equals(al, value))
+                if (Equals(_modbusOutputBridgeFx, value))
                 {
                     return;
                 }
 
-                al = value;
+                _modbusOutputBridgeFx = value;
                 OnPropertyChanged("ModbusOutputBridgeFx");
             }
         }

@@ -17,7 +17,7 @@ namespace SxTOOL
         {
             get
             {
-                return this.dq;
+                return this._openSubProjectSetup;
             }
 
             set
@@ -27,8 +27,8 @@ namespace SxTOOL
                 // exact property name. The string must match the property name, because a
                 // misspelled name compiles without error but leaves the binding showing the old
                 // command.
-                if (object.Equals(this.dq, value)) return;
-                this.dq = value;
+                if (object.Equals(this._openSubProjectSetup, value)) return;
+                this._openSubProjectSetup = value;
                 this.OnPropertyChanged("OpenSubProjectSetup");
             }
         }
@@ -37,13 +37,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dr;
+                return this._openMasterProjectSettings;
             }
 
             set
             {
-                if (object.Equals(this.dr, value)) return;
-                this.dr = value;
+                if (object.Equals(this._openMasterProjectSettings, value)) return;
+                this._openMasterProjectSettings = value;
                 this.OnPropertyChanged("OpenMasterProjectSettings");
             }
         }
@@ -56,13 +56,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ds;
+                return this._openTemplateProjectSettings;
             }
 
             set
             {
-                if (object.Equals(this.ds, value)) return;
-                this.ds = value;
+                if (object.Equals(this._openTemplateProjectSettings, value)) return;
+                this._openTemplateProjectSettings = value;
                 this.OnPropertyChanged("OpenTemplateProjectSettings");
             }
         }
@@ -71,13 +71,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dt;
+                return this._createNetworkFile;
             }
 
             set
             {
-                if (object.Equals(this.dt, value)) return;
-                this.dt = value;
+                if (object.Equals(this._createNetworkFile, value)) return;
+                this._createNetworkFile = value;
                 this.OnPropertyChanged("CreateNetworkFile");
             }
         }
@@ -90,13 +90,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.du;
+                return this._lightOnOffFx;
             }
 
             set
             {
-                if (object.Equals(this.du, value)) return;
-                this.du = value;
+                if (object.Equals(this._lightOnOffFx, value)) return;
+                this._lightOnOffFx = value;
                 this.OnPropertyChanged("LightOnOffFx");
             }
         }
@@ -105,13 +105,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dv;
+                return this._lightDimmableFx;
             }
 
             set
             {
-                if (object.Equals(this.dv, value)) return;
-                this.dv = value;
+                if (object.Equals(this._lightDimmableFx, value)) return;
+                this._lightDimmableFx = value;
                 this.OnPropertyChanged("LightDimmableFx");
             }
         }
@@ -120,13 +120,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dw;
+                return this._lightConstFx;
             }
 
             set
             {
-                if (object.Equals(this.dw, value)) return;
-                this.dw = value;
+                if (object.Equals(this._lightConstFx, value)) return;
+                this._lightConstFx = value;
                 this.OnPropertyChanged("LightConstFx");
             }
         }
@@ -135,13 +135,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dx;
+                return this._lightDaliFx;
             }
 
             set
             {
-                if (object.Equals(this.dx, value)) return;
-                this.dx = value;
+                if (object.Equals(this._lightDaliFx, value)) return;
+                this._lightDaliFx = value;
                 this.OnPropertyChanged("LightDaliFx");
             }
         }
@@ -154,7 +154,7 @@ namespace SxTOOL
         {
             get
             {
-                return this.dy;
+                return this._lightDimmableCompatibilityFx;
             }
 
             set
@@ -163,8 +163,8 @@ namespace SxTOOL
                 // cleared command raises neither notice. It also treats two different instances as
                 // equal when CustomizableCommand overrides Equals, so such a replacement is
                 // skipped as well.
-                if (object.Equals(this.dy, value)) return;
-                this.dy = value;
+                if (object.Equals(this._lightDimmableCompatibilityFx, value)) return;
+                this._lightDimmableCompatibilityFx = value;
                 // The field is assigned before either notice is raised, so a visibility getter
                 // that reads this command during the notice already sees the new value. The
                 // visibility notice comes first, so the flag is refreshed before bindings on the
@@ -178,13 +178,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.dz;
+                return this._tempSysCoolFx;
             }
 
             set
             {
-                if (object.Equals(this.dz, value)) return;
-                this.dz = value;
+                if (object.Equals(this._tempSysCoolFx, value)) return;
+                this._tempSysCoolFx = value;
                 this.OnPropertyChanged("TempSysCoolFx");
             }
         }
@@ -193,13 +193,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eb;
+                return this._tempSysHeatFx;
             }
 
             set
             {
-                if (object.Equals(this.eb, value)) return;
-                this.eb = value;
+                if (object.Equals(this._tempSysHeatFx, value)) return;
+                this._tempSysHeatFx = value;
                 this.OnPropertyChanged("TempSysHeatFx");
             }
         }
@@ -208,13 +208,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ec;
+                return this._temperatureZoneFx;
             }
 
             set
             {
-                if (object.Equals(this.ec, value)) return;
-                this.ec = value;
+                if (object.Equals(this._temperatureZoneFx, value)) return;
+                this._temperatureZoneFx = value;
                 this.OnPropertyChanged("TemperatureZoneFx");
             }
         }
@@ -226,13 +226,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ed;
+                return this._temperatureRegulationCompatibilityFx;
             }
 
             set
             {
-                if (object.Equals(this.ed, value)) return;
-                this.ed = value;
+                if (object.Equals(this._temperatureRegulationCompatibilityFx, value)) return;
+                this._temperatureRegulationCompatibilityFx = value;
                 // The field is updated first, so a visibility getter reading this command sees the
                 // new value. The visibility notice has to be raised along with the command's own,
                 // because a binding on the visibility flag gets no other signal that the command
@@ -249,13 +249,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ee;
+                return this._digitalThermostatCompatibilityFx;
             }
 
             set
             {
-                if (object.Equals(this.ee, value)) return;
-                this.ee = value;
+                if (object.Equals(this._digitalThermostatCompatibilityFx, value)) return;
+                this._digitalThermostatCompatibilityFx = value;
                 // This uses the same two-notice pattern as the other compatibility commands. If
                 // the visibility notice is dropped, a control bound to the flag keeps its old
                 // visibility after the command is swapped or cleared.
@@ -268,13 +268,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ef;
+                return this._restoreAll;
             }
 
             set
             {
-                if (object.Equals(this.ef, value)) return;
-                this.ef = value;
+                if (object.Equals(this._restoreAll, value)) return;
+                this._restoreAll = value;
                 this.OnPropertyChanged("RestoreAll");
             }
         }
@@ -283,13 +283,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eg;
+                return this._intruderMainFx;
             }
 
             set
             {
-                if (object.Equals(this.eg, value)) return;
-                this.eg = value;
+                if (object.Equals(this._intruderMainFx, value)) return;
+                this._intruderMainFx = value;
                 this.OnPropertyChanged("IntruderMainFx");
             }
         }
@@ -298,13 +298,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eh;
+                return this._intruderSecondaryFx;
             }
 
             set
             {
-                if (object.Equals(this.eh, value)) return;
-                this.eh = value;
+                if (object.Equals(this._intruderSecondaryFx, value)) return;
+                this._intruderSecondaryFx = value;
                 this.OnPropertyChanged("IntruderSecondaryFx");
             }
         }
@@ -313,13 +313,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ei;
+                return this._intruderSirenFx;
             }
 
             set
             {
-                if (object.Equals(this.ei, value)) return;
-                this.ei = value;
+                if (object.Equals(this._intruderSirenFx, value)) return;
+                this._intruderSirenFx = value;
                 this.OnPropertyChanged("IntruderSirenFx");
             }
         }
@@ -328,13 +328,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ej;
+                return this._carHeatingFx;
             }
 
             set
             {
-                if (object.Equals(this.ej, value)) return;
-                this.ej = value;
+                if (object.Equals(this._carHeatingFx, value)) return;
+                this._carHeatingFx = value;
                 this.OnPropertyChanged("CarHeatingFx");
             }
         }
@@ -343,13 +343,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ek;
+                return this._rollerblindFx;
             }
 
             set
             {
-                if (object.Equals(this.ek, value)) return;
-                this.ek = value;
+                if (object.Equals(this._rollerblindFx, value)) return;
+                this._rollerblindFx = value;
                 this.OnPropertyChanged("RollerblindFx");
             }
         }
@@ -358,13 +358,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.el;
+                return this._rollerblindNoTiltFx;
             }
 
             set
             {
-                if (object.Equals(this.el, value)) return;
-                this.el = value;
+                if (object.Equals(this._rollerblindNoTiltFx, value)) return;
+                this._rollerblindNoTiltFx = value;
                 this.OnPropertyChanged("RollerblindNoTiltFx");
             }
         }
@@ -373,13 +373,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.em;
+                return this._windowControlFx;
             }
 
             set
             {
-                if (object.Equals(this.em, value)) return;
-                this.em = value;
+                if (object.Equals(this._windowControlFx, value)) return;
+                this._windowControlFx = value;
                 this.OnPropertyChanged("WindowControlFx");
             }
         }
@@ -391,13 +391,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.en;
+                return this._rollerblindCompatibilityFx;
             }
 
             set
             {
-                if (object.Equals(this.en, value)) return;
-                this.en = value;
+                if (object.Equals(this._rollerblindCompatibilityFx, value)) return;
+                this._rollerblindCompatibilityFx = value;
                 // The visibility notice is raised before the command notice, and the field is
                 // already assigned, so both bindings see the same new command.
                 this.OnPropertyChanged("BindingVisibilityRollerblindCompatibilityFx");
@@ -412,13 +412,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eo;
+                return this._windowCompatibilityFx;
             }
 
             set
             {
-                if (object.Equals(this.eo, value)) return;
-                this.eo = value;
+                if (object.Equals(this._windowCompatibilityFx, value)) return;
+                this._windowCompatibilityFx = value;
                 // The visibility flag is refreshed together with the command. Any setter that
                 // changes the field must raise both names, or the flag and the command get out of
                 // step.
@@ -431,13 +431,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ep;
+                return this._sequenceFx;
             }
 
             set
             {
-                if (object.Equals(this.ep, value)) return;
-                this.ep = value;
+                if (object.Equals(this._sequenceFx, value)) return;
+                this._sequenceFx = value;
                 this.OnPropertyChanged("SequenceFx");
             }
         }
@@ -446,13 +446,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eq;
+                return this._dimmerSequenceFx;
             }
 
             set
             {
-                if (object.Equals(this.eq, value)) return;
-                this.eq = value;
+                if (object.Equals(this._dimmerSequenceFx, value)) return;
+                this._dimmerSequenceFx = value;
                 this.OnPropertyChanged("DimmerSequenceFx");
             }
         }
@@ -461,13 +461,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.er;
+                return this._smokeAlarmFx;
             }
 
             set
             {
-                if (object.Equals(this.er, value)) return;
-                this.er = value;
+                if (object.Equals(this._smokeAlarmFx, value)) return;
+                this._smokeAlarmFx = value;
                 this.OnPropertyChanged("SmokeAlarmFx");
             }
         }
@@ -476,13 +476,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.es;
+                return this._waterAlarmFx;
             }
 
             set
             {
-                if (object.Equals(this.es, value)) return;
-                this.es = value;
+                if (object.Equals(this._waterAlarmFx, value)) return;
+                this._waterAlarmFx = value;
                 this.OnPropertyChanged("WaterAlarmFx");
             }
         }
@@ -491,13 +491,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.et;
+                return this._multigateFx;
             }
 
             set
             {
-                if (object.Equals(this.et, value)) return;
-                this.et = value;
+                if (object.Equals(this._multigateFx, value)) return;
+                this._multigateFx = value;
                 this.OnPropertyChanged("MultigateFx");
             }
         }
@@ -506,13 +506,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.eu;
+                return this._analogComparatorFx;
             }
 
             set
             {
-                if (object.Equals(this.eu, value)) return;
-                this.eu = value;
+                if (object.Equals(this._analogComparatorFx, value)) return;
+                this._analogComparatorFx = value;
                 this.OnPropertyChanged("AnalogComparatorFx");
             }
         }
@@ -521,13 +521,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ev;
+                return this._simulatedHabitationFx;
             }
 
             set
             {
-                if (object.Equals(this.ev, value)) return;
-                this.ev = value;
+                if (object.Equals(this._simulatedHabitationFx, value)) return;
+                this._simulatedHabitationFx = value;
                 this.OnPropertyChanged("SimulatedHabitationFx");
             }
         }
@@ -536,13 +536,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ew;
+                return this._timerDelayFx;
             }
 
             set
             {
-                if (object.Equals(this.ew, value)) return;
-                this.ew = value;
+                if (object.Equals(this._timerDelayFx, value)) return;
+                this._timerDelayFx = value;
                 this.OnPropertyChanged("TimerDelayFx");
             }
         }
@@ -551,13 +551,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ex;
+                return this._timerRecyclingFx;
             }
 
             set
             {
-                if (object.Equals(this.ex, value)) return;
-                this.ex = value;
+                if (object.Equals(this._timerRecyclingFx, value)) return;
+                this._timerRecyclingFx = value;
                 this.OnPropertyChanged("TimerRecyclingFx");
             }
         }
@@ -566,13 +566,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ey;
+                return this._timerIntervalFx;
             }
 
             set
             {
-                if (object.Equals(this.ey, value)) return;
-                this.ey = value;
+                if (object.Equals(this._timerIntervalFx, value)) return;
+                this._timerIntervalFx = value;
                 this.OnPropertyChanged("TimerIntervalFx");
             }
         }
@@ -581,13 +581,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ez;
+                return this._enableLiveSignals;
             }
 
             set
             {
-                if (object.Equals(this.ez, value)) return;
-                this.ez = value;
+                if (object.Equals(this._enableLiveSignals, value)) return;
+                this._enableLiveSignals = value;
                 this.OnPropertyChanged("EnableLiveSignals");
             }
         }
@@ -596,13 +596,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fa;
+                return this._disableLiveSignals;
             }
 
             set
             {
-                if (object.Equals(this.fa, value)) return;
-                this.fa = value;
+                if (object.Equals(this._disableLiveSignals, value)) return;
+                this._disableLiveSignals = value;
                 this.OnPropertyChanged("DisableLiveSignals");
             }
         }
@@ -611,13 +611,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fb;
+                return this._carparkDiagnosticManager;
             }
 
             set
             {
-                if (object.Equals(this.fb, value)) return;
-                this.fb = value;
+                if (object.Equals(this._carparkDiagnosticManager, value)) return;
+                this._carparkDiagnosticManager = value;
                 this.OnPropertyChanged("CarparkDiagnosticManager");
             }
         }
@@ -626,13 +626,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fc;
+                return this._setControllerDateAndTime;
             }
 
             set
             {
-                if (object.Equals(this.fc, value)) return;
-                this.fc = value;
+                if (object.Equals(this._setControllerDateAndTime, value)) return;
+                this._setControllerDateAndTime = value;
                 this.OnPropertyChanged("SetControllerDateAndTime");
             }
         }
@@ -641,13 +641,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fd;
+                return this._disableWebServer;
             }
 
             set
             {
-                if (object.Equals(this.fd, value)) return;
-                this.fd = value;
+                if (object.Equals(this._disableWebServer, value)) return;
+                this._disableWebServer = value;
                 this.OnPropertyChanged("DisableWebServer");
             }
         }
@@ -656,13 +656,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fe;
+                return this._enableWebServer;
             }
 
             set
             {
-                if (object.Equals(this.fe, value)) return;
-                this.fe = value;
+                if (object.Equals(this._enableWebServer, value)) return;
+                this._enableWebServer = value;
                 this.OnPropertyChanged("EnableWebServer");
             }
         }
@@ -671,13 +671,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ff;
+                return this._schedulerFx;
             }
 
             set
             {
-                if (object.Equals(this.ff, value)) return;
-                this.ff = value;
+                if (object.Equals(this._schedulerFx, value)) return;
+                this._schedulerFx = value;
                 this.OnPropertyChanged("SchedulerFx");
             }
         }
@@ -686,13 +686,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fg;
+                return this._groupLightFx;
             }
 
             set
             {
-                if (object.Equals(this.fg, value)) return;
-                this.fg = value;
+                if (object.Equals(this._groupLightFx, value)) return;
+                this._groupLightFx = value;
                 this.OnPropertyChanged("GroupLightFx");
             }
         }
@@ -701,13 +701,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fh;
+                return this._counterFx;
             }
 
             set
             {
-                if (object.Equals(this.fh, value)) return;
-                this.fh = value;
+                if (object.Equals(this._counterFx, value)) return;
+                this._counterFx = value;
                 this.OnPropertyChanged("CounterFx");
             }
         }
@@ -719,19 +719,19 @@ namespace SxTOOL
         {
             get
             {
-                return this.fi;
+                return this._about;
             }
 
             set
             {
                 // This uses the block form of the same early return. Behaviour matches the
                 // one-line setters, so no notice is raised for an equal value.
-                if (object.Equals(this.fi, value))
+                if (object.Equals(this._about, value))
                 {
                     return;
                 }
 
-                this.fi = value;
+                this._about = value;
                 this.OnPropertyChanged("About");
             }
         }
@@ -740,17 +740,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fj;
+                return this._updateUwpTool;
             }
 
             set
             {
-                if (object.Equals(this.fj, value))
+                if (object.Equals(this._updateUwpTool, value))
                 {
                     return;
                 }
 
-                this.fj = value;
+                this._updateUwpTool = value;
                 this.OnPropertyChanged("UpdateUwpTool");
             }
         }
@@ -759,17 +759,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fk;
+                return this._debugWindow;
             }
 
             set
             {
-                if (object.Equals(this.fk, value))
+                if (object.Equals(this._debugWindow, value))
                 {
                     return;
                 }
 
-                this.fk = value;
+                this._debugWindow = value;
                 this.OnPropertyChanged("DebugWindow");
             }
         }
@@ -778,17 +778,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fl;
+                return this._dpoFx;
             }
 
             set
             {
-                if (object.Equals(this.fl, value))
+                if (object.Equals(this._dpoFx, value))
                 {
                     return;
                 }
 
-                this.fl = value;
+                this._dpoFx = value;
                 this.OnPropertyChanged("DpoFx");
             }
         }
@@ -797,17 +797,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fm;
+                return this._mzcFx;
             }
 
             set
             {
-                if (object.Equals(this.fm, value))
+                if (object.Equals(this._mzcFx, value))
                 {
                     return;
                 }
 
-                this.fm = value;
+                this._mzcFx = value;
                 this.OnPropertyChanged("MzcFx");
             }
         }
@@ -816,17 +816,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fn;
+                return this._indicatorFx;
             }
 
             set
             {
-                if (object.Equals(this.fn, value))
+                if (object.Equals(this._indicatorFx, value))
                 {
                     return;
                 }
 
-                this.fn = value;
+                this._indicatorFx = value;
                 this.OnPropertyChanged("IndicatorFx");
             }
         }
@@ -835,17 +835,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fo;
+                return this._fastDisplayFx;
             }
 
             set
             {
-                if (object.Equals(this.fo, value))
+                if (object.Equals(this._fastDisplayFx, value))
                 {
                     return;
                 }
 
-                this.fo = value;
+                this._fastDisplayFx = value;
                 this.OnPropertyChanged("FastDisplayFx");
             }
         }
@@ -854,17 +854,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fp;
+                return this._smsFunctionFx;
             }
 
             set
             {
-                if (object.Equals(this.fp, value))
+                if (object.Equals(this._smsFunctionFx, value))
                 {
                     return;
                 }
 
-                this.fp = value;
+                this._smsFunctionFx = value;
                 this.OnPropertyChanged("SmsFunctionFx");
             }
         }
@@ -873,16 +873,16 @@ namespace SxTOOL
         {
             get
             {
-                return this.fq;
+                return this._mailFunctionFx;
             }
 
             set
             {
-                if (object.Equals(this.fq, value))
+                if (object.Equals(this._mailFunctionFx, value))
                 {
                     return;
                 }
-                this.fq = value;
+                this._mailFunctionFx = value;
                 this.OnPropertyChanged("MailFunctionFx");
             }
         }
@@ -891,17 +891,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fr;
+                return this._help;
             }
 
             set
             {
-                if (object.Equals(this.fr, value))
+                if (object.Equals(this._help, value))
                 {
                     return;
                 }
 
-                this.fr = value;
+                this._help = value;
                 this.OnPropertyChanged("Help");
             }
         }
@@ -914,17 +914,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fs;
+                return this._helpCompatibility;
             }
 
             set
             {
-                if (object.Equals(this.fs, value))
+                if (object.Equals(this._helpCompatibility, value))
                 {
                     return;
                 }
 
-                this.fs = value;
+                this._helpCompatibility = value;
                 // The help compatibility command follows the same rule: raise the visibility
                 // notice as well as its own, with the field already updated.
                 this.OnPropertyChanged("BindingVisibilityHelpCompatibility");
@@ -936,17 +936,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.ft;
+                return this._helpCarPark;
             }
 
             set
             {
-                if (object.Equals(this.ft, value))
+                if (object.Equals(this._helpCarPark, value))
                 {
                     return;
                 }
 
-                this.ft = value;
+                this._helpCarPark = value;
                 this.OnPropertyChanged("HelpCarPark");
             }
         }
@@ -955,17 +955,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.fu;
+                return this._lockUnlockControllerFromPasswordToController;
             }
 
             set
             {
-                if (object.Equals(this.fu, value))
+                if (object.Equals(this._lockUnlockControllerFromPasswordToController, value))
                 {
                     return;
                 }
 
-                this.fu = value;
+                this._lockUnlockControllerFromPasswordToController = value;
                 this.OnPropertyChanged("LockUnlockControllerFromPasswordToController");
             }
         }
@@ -977,13 +977,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fv;
+                return this._switchToConfiguration1;
             }
 
             set
             {
-                if (object.Equals(this.fv, value)) return;
-                this.fv = value;
+                if (object.Equals(this._switchToConfiguration1, value)) return;
+                this._switchToConfiguration1 = value;
                 this.OnPropertyChanged("SwitchToConfiguration1");
             }
         }
@@ -992,13 +992,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fw;
+                return this._switchToConfiguration2;
             }
 
             set
             {
-                if (object.Equals(this.fw, value)) return;
-                this.fw = value;
+                if (object.Equals(this._switchToConfiguration2, value)) return;
+                this._switchToConfiguration2 = value;
                 this.OnPropertyChanged("SwitchToConfiguration2");
             }
         }
@@ -1007,13 +1007,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fx;
+                return this._switchToConfiguration3;
             }
 
             set
             {
-                if (object.Equals(this.fx, value)) return;
-                this.fx = value;
+                if (object.Equals(this._switchToConfiguration3, value)) return;
+                this._switchToConfiguration3 = value;
                 this.OnPropertyChanged("SwitchToConfiguration3");
             }
         }
@@ -1022,13 +1022,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fy;
+                return this._switchToConfiguration4;
             }
 
             set
             {
-                if (object.Equals(this.fy, value)) return;
-                this.fy = value;
+                if (object.Equals(this._switchToConfiguration4, value)) return;
+                this._switchToConfiguration4 = value;
                 this.OnPropertyChanged("SwitchToConfiguration4");
             }
         }
@@ -1037,13 +1037,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.fz;
+                return this._switchToConfiguration5;
             }
 
             set
             {
-                if (object.Equals(this.fz, value)) return;
-                this.fz = value;
+                if (object.Equals(this._switchToConfiguration5, value)) return;
+                this._switchToConfiguration5 = value;
                 this.OnPropertyChanged("SwitchToConfiguration5");
             }
         }
@@ -1052,13 +1052,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ga;
+                return this._switchToConfiguration6;
             }
 
             set
             {
-                if (object.Equals(this.ga, value)) return;
-                this.ga = value;
+                if (object.Equals(this._switchToConfiguration6, value)) return;
+                this._switchToConfiguration6 = value;
                 this.OnPropertyChanged("SwitchToConfiguration6");
             }
         }
@@ -1067,13 +1067,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gb;
+                return this._switchToConfiguration7;
             }
 
             set
             {
-                if (object.Equals(this.gb, value)) return;
-                this.gb = value;
+                if (object.Equals(this._switchToConfiguration7, value)) return;
+                this._switchToConfiguration7 = value;
                 this.OnPropertyChanged("SwitchToConfiguration7");
             }
         }
@@ -1082,13 +1082,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gc;
+                return this._switchToConfiguration8;
             }
 
             set
             {
-                if (object.Equals(this.gc, value)) return;
-                this.gc = value;
+                if (object.Equals(this._switchToConfiguration8, value)) return;
+                this._switchToConfiguration8 = value;
                 this.OnPropertyChanged("SwitchToConfiguration8");
             }
         }
@@ -1097,13 +1097,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gd;
+                return this._switchToConfiguration9;
             }
 
             set
             {
-                if (object.Equals(this.gd, value)) return;
-                this.gd = value;
+                if (object.Equals(this._switchToConfiguration9, value)) return;
+                this._switchToConfiguration9 = value;
                 this.OnPropertyChanged("SwitchToConfiguration9");
             }
         }
@@ -1112,13 +1112,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.ge;
+                return this._switchToConfiguration10;
             }
 
             set
             {
-                if (object.Equals(this.ge, value)) return;
-                this.ge = value;
+                if (object.Equals(this._switchToConfiguration10, value)) return;
+                this._switchToConfiguration10 = value;
                 this.OnPropertyChanged("SwitchToConfiguration10");
             }
         }
@@ -1131,13 +1131,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gf;
+                return this._addNewConfiguration;
             }
 
             set
             {
-                if (object.Equals(this.gf, value)) return;
-                this.gf = value;
+                if (object.Equals(this._addNewConfiguration, value)) return;
+                this._addNewConfiguration = value;
                 this.OnPropertyChanged("AddNewConfiguration");
             }
         }
@@ -1149,13 +1149,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gg;
+                return this._manageConfigurations;
             }
 
             set
             {
-                if (object.Equals(this.gg, value)) return;
-                this.gg = value;
+                if (object.Equals(this._manageConfigurations, value)) return;
+                this._manageConfigurations = value;
                 this.OnPropertyChanged("ManageConfigurations");
             }
         }
@@ -1167,17 +1167,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.gh;
+                return this._sendConfigurationToCpy;
             }
 
             set
             {
-                if (object.Equals(this.gh, value))
+                if (object.Equals(this._sendConfigurationToCpy, value))
                 {
                     return;
                 }
 
-                this.gh = value;
+                this._sendConfigurationToCpy = value;
                 this.OnPropertyChanged("SendConfigurationToCpy");
             }
         }
@@ -1190,17 +1190,17 @@ namespace SxTOOL
         {
             get
             {
-                return this.gi;
+                return this._diagnostic;
             }
 
             set
             {
-                if (object.Equals(this.gi, value))
+                if (object.Equals(this._diagnostic, value))
                 {
                     return;
                 }
 
-                this.gi = value;
+                this._diagnostic = value;
                 this.OnPropertyChanged("Diagnostic");
             }
         }
@@ -1212,13 +1212,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gj;
+                return this._templateManager;
             }
 
             set
             {
-                if (object.Equals(this.gj, value)) return;
-                this.gj = value;
+                if (object.Equals(this._templateManager, value)) return;
+                this._templateManager = value;
                 this.OnPropertyChanged("TemplateManager");
             }
         }
@@ -1230,13 +1230,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gk;
+                return this._astronomicalClockFx;
             }
 
             set
             {
-                if (object.Equals(this.gk, value)) return;
-                this.gk = value;
+                if (object.Equals(this._astronomicalClockFx, value)) return;
+                this._astronomicalClockFx = value;
                 this.OnPropertyChanged("AstronomicalClockFx");
             }
         }
@@ -1245,13 +1245,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gl;
+                return this._switchFx;
             }
 
             set
             {
-                if (object.Equals(this.gl, value)) return;
-                this.gl = value;
+                if (object.Equals(this._switchFx, value)) return;
+                this._switchFx = value;
                 this.OnPropertyChanged("SwitchFx");
             }
         }
@@ -1260,13 +1260,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gm;
+                return this._programFx;
             }
 
             set
             {
-                if (object.Equals(this.gm, value)) return;
-                this.gm = value;
+                if (object.Equals(this._programFx, value)) return;
+                this._programFx = value;
                 this.OnPropertyChanged("ProgramFx");
             }
         }
@@ -1275,13 +1275,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gn;
+                return this._getExcelTemplateFile;
             }
 
             set
             {
-                if (object.Equals(this.gn, value)) return;
-                this.gn = value;
+                if (object.Equals(this._getExcelTemplateFile, value)) return;
+                this._getExcelTemplateFile = value;
                 this.OnPropertyChanged("GetExcelTemplateFile");
             }
         }
@@ -1290,13 +1290,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.go;
+                return this._importExcelFile;
             }
 
             set
             {
-                if (object.Equals(this.go, value)) return;
-                this.go = value;
+                if (object.Equals(this._importExcelFile, value)) return;
+                this._importExcelFile = value;
                 this.OnPropertyChanged("ImportExcelFile");
             }
         }
@@ -1305,13 +1305,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gp;
+                return this._importModuleLoRaFile;
             }
 
             set
             {
-                if (object.Equals(this.gp, value)) return;
-                this.gp = value;
+                if (object.Equals(this._importModuleLoRaFile, value)) return;
+                this._importModuleLoRaFile = value;
                 this.OnPropertyChanged("ImportModuleLoRaFile");
             }
         }
@@ -1324,13 +1324,13 @@ namespace SxTOOL
         {
             get
             {
-                return this.gq;
+                return this._disasterRecoverySetup;
             }
 
             set
             {
-                if (object.Equals(this.gq, value)) return;
-                this.gq = value;
+                if (object.Equals(this._disasterRecoverySetup, value)) return;
+                this._disasterRecoverySetup = value;
                 this.OnPropertyChanged("DisasterRecoverySetup");
             }
         }

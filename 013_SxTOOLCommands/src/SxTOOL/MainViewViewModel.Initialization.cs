@@ -432,15 +432,15 @@ namespace SxTOOL
         /// The window placement setters skip unchanged values, so restoring settings raises only
         /// the notifications that are needed.
         /// </summary>
-        public WindowState WindowState { get => ix; set { if (ix == value) { return; } ix = value; OnPropertyChanged("WindowState"); } }
+        public WindowState WindowState { get => _windowState; set { if (_windowState == value) { return; } _windowState = value; OnPropertyChanged("WindowState"); } }
 
-        public double Height { get => iy; set { if (iy == value) { return; } iy = value; OnPropertyChanged("Height"); } }
+        public double Height { get => _height; set { if (_height == value) { return; } _height = value; OnPropertyChanged("Height"); } }
 
-        public double Width { get => iz; set { if (iz == value) { return; } iz = value; OnPropertyChanged("Width"); } }
+        public double Width { get => _width; set { if (_width == value) { return; } _width = value; OnPropertyChanged("Width"); } }
 
-        public double Top { get => ja; set { if (ja == value) { return; } ja = value; OnPropertyChanged("Top"); } }
+        public double Top { get => _top; set { if (_top == value) { return; } _top = value; OnPropertyChanged("Top"); } }
 
-        public double Left { get => jb; set { if (jb == value) { return; } jb = value; OnPropertyChanged("Left"); } }
+        public double Left { get => _left; set { if (_left == value) { return; } _left = value; OnPropertyChanged("Left"); } }
         #endregion
 
     }
