@@ -28,10 +28,10 @@ namespace SxTOOL.Commands
                 {
                     // If RestoreLayoutFromStream throws, Close is never reached and the file stays
                     // open.
-                    FileStream temp = new FileStream(layoutFile, FileMode.Open, FileAccess.Read);
-                    manager.RestoreLayoutFromStream(temp);
-                    temp.Seek(0, System.IO.SeekOrigin.Begin);
-                    temp.Close();
+                    FileStream layoutStream = new FileStream(layoutFile, FileMode.Open, FileAccess.Read);
+                    manager.RestoreLayoutFromStream(layoutStream);
+                    layoutStream.Seek(0, System.IO.SeekOrigin.Begin);
+                    layoutStream.Close();
                 }
                 else
                 {
