@@ -91,24 +91,24 @@ namespace FENTATIA.UI.FunctionManagers.FxSmsMail.CmdEditor
             var fn = new List<IFunction>();
             // One pass per object type, so functions show grouped by type in the order of this
             // list, not in project order.
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 23).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 118).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 124).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 8).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 28).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 36).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 59).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 66).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 73).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 78).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 84).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 14).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 89).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 169).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(fun => (int)fun.ObjectType == 141).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 93).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 97).ToList());
-            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => (int)o.ObjectType == 101).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnAlarm).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnAnalogOutput10V).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnDctOutputAnalog).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnCarHeating).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnComparator).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnCounter).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnIntruderMain).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnIntruderZone).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnMath).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnMultigate).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnSiren).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnSmartLight).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnSwitch).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnTemperatureSystem).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(fun => fun.ObjectType == ObjectTypes.ObjEnum.FnTemperatureZone).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnTimerDelay).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnTimerInterval).ToList());
+            fn.AddRange(CurrInstallation.GetAllFunctions().Where(o => o.ObjectType == ObjectTypes.ObjEnum.FnTimerRecycle).ToList());
 
 
             foreach (var f in fn)
