@@ -87,8 +87,8 @@ namespace FENTATIA.UI.Options
                         // A channel pair can be enabled only when both of its inputs are in work
                         // mode 252. Otherwise its toggle is disabled and the option's flag is
                         // forced to false.
-                        bool ch1ch2Counting = (module.ProvidedSignals[SignalDirections.Input][0].CurrentWorkMode ==  (SignalModalities)252 && module.ProvidedSignals[SignalDirections.Input][1].CurrentWorkMode ==  (SignalModalities)252);
-                        bool ch3ch4Counting = (module.ProvidedSignals[SignalDirections.Input][2].CurrentWorkMode ==  (SignalModalities)252 && module.ProvidedSignals[SignalDirections.Input][3].CurrentWorkMode ==  (SignalModalities)252);
+                        bool ch1ch2Counting = (module.ProvidedSignals[SignalDirections.Input][0].CurrentWorkMode ==  SignalModalities.In_Real_Analogue_Pulse && module.ProvidedSignals[SignalDirections.Input][1].CurrentWorkMode ==  SignalModalities.In_Real_Analogue_Pulse);
+                        bool ch3ch4Counting = (module.ProvidedSignals[SignalDirections.Input][2].CurrentWorkMode ==  SignalModalities.In_Real_Analogue_Pulse && module.ProvidedSignals[SignalDirections.Input][3].CurrentWorkMode ==  SignalModalities.In_Real_Analogue_Pulse);
                         this.rbCountingPeopleEnabledOnCh1Ch2.IsEnabled = ch1ch2Counting;
                         this.rbCountingPeopleEnabledOnCh3Ch4.IsEnabled = ch3ch4Counting;
                         if(!ch1ch2Counting)

@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Options
             // is reapplied whenever the list is rebuilt after a network change.
             if(_currentOption.Owner is ISignal)
             {
-                if (((ISignal)_currentOption.Owner).CurrentWorkMode !=  (SignalModalities)328)
+                if (((ISignal)_currentOption.Owner).CurrentWorkMode !=  SignalModalities.Out_Real_Analogue_Temp_Sync)
                 {
                     this.cmbChannels.IsEnabled = true;
                 }

@@ -241,7 +241,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals
                         // Visible only when the work mode cast to int is 388 and the tool type is
                         // Free_Sbp or Master_Sbp. Unlike IsBacnetVisible, Master_Sbpd does not
                         // count here.
-                        IsSbpsmwbatInSbpTool = ((int)zone.CurrentWorkMode == 388 && (CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.Free_Sbp || CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.Master_Sbp)) ? Visibility.Visible : Visibility.Collapsed;
+                        IsSbpsmwbatInSbpTool = (zone.CurrentWorkMode == FENTATIA.Model.Common.SignalModalities.In_Real_Digital_Carpark && (CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.Free_Sbp || CurrInstallation.CurrentToolVersion.ToolType == ToolVersionType.Master_Sbp)) ? Visibility.Visible : Visibility.Collapsed;
                     }
                 }
 

@@ -219,7 +219,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
       {
         var currentReplyWork = Installation[iElement.UId] as ISignal;
         //rep 243 movement tilting
-        if (currentReplyWork != null && (int)currentReplyWork.CurrentWorkMode == 243)
+        if (currentReplyWork != null && currentReplyWork.CurrentWorkMode == SignalModalities.Status_Fx_Predefined_Analogue_Pos_Rollerblind_CurrentPositions)
         {
           IsTiltRollerCurrentPosition = true;
           IsCustomSpinEditToManage = true;
@@ -257,7 +257,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
         if (this.CurrentFx.PartNumber == PartNumbersString.FN__Rollerblind002 & isOutgoingSms)
         {
           var currentReplyWork = Installation[iElement.UId] as ISignal;
-          if (currentReplyWork != null && (int)currentReplyWork.CurrentWorkMode == 243)
+          if (currentReplyWork != null && currentReplyWork.CurrentWorkMode == SignalModalities.Status_Fx_Predefined_Analogue_Pos_Rollerblind_CurrentPositions)
           {
             this.IsCustomSpinEditToManage = false;
             this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value
@@ -294,7 +294,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           {
             var currentReplyWork = Installation[iElement.UId] as ISignal;
             // WindowControl001 checks mode 244 instead of 243 to pick the -1..100 range.
-            if (currentReplyWork != null && (int)currentReplyWork.CurrentWorkMode == 244)
+            if (currentReplyWork != null && currentReplyWork.CurrentWorkMode == SignalModalities.Status_Fx_Predefined_Analogue_Pos_Window_CurrentPositions)
             {
               this.IsCustomSpinEditToManage = false;
               this.spinAction.MinValue = initialzeMinValForTilt; //FN Properties best or min value

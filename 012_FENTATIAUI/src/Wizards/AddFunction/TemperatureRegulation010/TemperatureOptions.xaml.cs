@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TemperatureRegulation010
                 ISignal sig = WizardViewModel.CurrentFunction.TemperatureSignals.ConsumedSignals()[0].GetConsumedSignal();
 
                 result = (sig.Provider.PartNumber == "B4X_TEMDIS" || sig.Provider.PartNumber == "B5X_TEMDIS" || sig.Provider.PartNumber == "BEW_TEMDIS")
-                    && (int)sig.CurrentWorkMode == 329;
+                    && sig.CurrentWorkMode == FENTATIA.Model.Common.SignalModalities.In_Real_Analogue_TempDat;
             }
             return result;
         }
