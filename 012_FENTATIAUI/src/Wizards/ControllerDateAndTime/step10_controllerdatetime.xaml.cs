@@ -412,10 +412,10 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 
 		private void calendar_SelectedDatesChanged(object sender, SelectionChangedEventArgs e)
 		{
-			var tmp = sender as Control;
-			if (tmp != null)
+			var senderControl = sender as Control;
+			if (senderControl != null)
 			{
-				var control = tmp as Calendar;
+				var control = senderControl as Calendar;
 				if (control != null)
 				{
 					if (control.SelectedDate != null)

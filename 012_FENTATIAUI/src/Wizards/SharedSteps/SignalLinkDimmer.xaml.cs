@@ -326,28 +326,28 @@ namespace FENTATIA.UI.Wizards.SharedSteps
         {
             fnSignals.DataContext = null;
 
-            TabItem temp = e.AddedItems[0] as TabItem;
-            if (temp.Name == "tabPageOn")
+            TabItem selectedTab = e.AddedItems[0] as TabItem;
+            if (selectedTab.Name == "tabPageOn")
             {
                 fnSignals.CurrentFunctionItem = FIShortOn;
             }
-            else if (temp.Name == "tabPageOnOffUpDown")
+            else if (selectedTab.Name == "tabPageOnOffUpDown")
             {
                 fnSignals.CurrentFunctionItem = FIShortOnOffLongUpDown;
             }
-            else if (temp.Name == "tabPageOnUpDown")
+            else if (selectedTab.Name == "tabPageOnUpDown")
             {
                 fnSignals.CurrentFunctionItem = FIShortOnLongUpDown;
             }
-            else if (temp.Name == "tabPageOnUp")
+            else if (selectedTab.Name == "tabPageOnUp")
             {
                 fnSignals.CurrentFunctionItem = FIShortOnLongUp;
             }
-            else if (temp.Name == "tabPageOffDown")
+            else if (selectedTab.Name == "tabPageOffDown")
             {
                 fnSignals.CurrentFunctionItem = FIShortOffLongDown;
             }
-            else if (temp.Name == "tabPageOff")
+            else if (selectedTab.Name == "tabPageOff")
             {
                 fnSignals.CurrentFunctionItem = FIShortOff;
             }

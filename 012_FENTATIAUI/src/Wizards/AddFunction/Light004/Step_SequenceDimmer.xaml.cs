@@ -109,9 +109,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             // The header binds to the wizard view model. The grid and yes/no control bind to the
             // function item.
             fentatiaHeader.DataContext = WizardViewModel; // set datacontext to appropriate element
-            foreach (SequenceDimmerAction tmp in FiActions.Actions)
+            foreach (SequenceDimmerAction action in FiActions.Actions)
             {
-                ObservableActions.Add(tmp);
+                ObservableActions.Add(action);
             }
 
             // The grid's DataContext is also checked in View_Drop before a swap is made.
@@ -134,11 +134,11 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
             // save current window information to pageviewmodel (in order to add to collection)
             FiActions.Actions.Clear();
-            foreach (SequenceDimmerAction tmp in ObservableActions)
+            foreach (SequenceDimmerAction action in ObservableActions)
             {
-                if (!FiActions.Actions.Contains(tmp))
+                if (!FiActions.Actions.Contains(action))
                 {
-                    FiActions.AddSequenceAction(tmp);
+                    FiActions.AddSequenceAction(action);
                 }
             }
 
@@ -310,10 +310,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                 // Remaining orders are closed up to stay contiguous. Deleting 2 from 1..4 turns 3
                 // and 4 into 2 and 3. ToList snapshots the matches before they are changed.
                 foreach (
-                    SequenceDimmerAction tmp in
+                    SequenceDimmerAction action in
                     ObservableActions.Where(act => act.Order >= removedOrdinal).ToList())
                 {
-                    tmp.Order--;
+                    action.Order--;
                 }
 
             }
@@ -331,20 +331,20 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
             _isDragAndDropDisabled = true;
-            SequenceDimmerAction tmp = new SequenceDimmerAction();
-            tmp.LabelGeneratorPartNumber = WizardViewModel.CurrentFunction.RawFunction.PartNumber;
-            tmp.Delay = 2;
-            tmp.MinSetPercentage = FiActions.MinSetPercentage;
-            tmp.MaxSetPercentage = FiActions.MaxSetPercentage;
+            SequenceDimmerAction newAction = new SequenceDimmerAction();
+            newAction.LabelGeneratorPartNumber = WizardViewModel.CurrentFunction.RawFunction.PartNumber;
+            newAction.Delay = 2;
+            newAction.MinSetPercentage = FiActions.MinSetPercentage;
+            newAction.MaxSetPercentage = FiActions.MaxSetPercentage;
             // The new step goes last with a 1-based Order. With 3 steps it gets Order 4.
-            tmp.Order = ObservableActions.Count + 1;
+            newAction.Order = ObservableActions.Count + 1;
             // -1 means no optional action is selected yet.
-            tmp.SelectedOption = -1;
-            tmp.SetPercentage = 0;
+            newAction.SelectedOption = -1;
+            newAction.SetPercentage = 0;
             // The label comes from event 0 of the function's state labels.
-            tmp.SequenceSelectedActionLabel = WizardViewModel.RawFunction.StateLabel.GetEventLabel(0);
-            tmp.AddAvailablesOptions();
-            ObservableActions.Add(tmp);
+            newAction.SequenceSelectedActionLabel = WizardViewModel.RawFunction.StateLabel.GetEventLabel(0);
+            newAction.AddAvailablesOptions();
+            ObservableActions.Add(newAction);
             _isDragAndDropDisabled = false;
         }
 

@@ -106,11 +106,11 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
       bool additem = true;
       // The duplicate check compares against the text with a leading "+" added and all spaces
       // removed.
-      var temp =   "+" + txtAddPhoneNumbers.Text;
-      temp = temp.Replace(" ", "");
+      var typedNumber =   "+" + txtAddPhoneNumbers.Text;
+      typedNumber = typedNumber.Replace(" ", "");
       foreach ( var item in listboxTelefonNumber.Items)
         {
-            if (item.Equals(temp)){
+            if (item.Equals(typedNumber)){
             additem = false;
           }
       }
@@ -127,13 +127,13 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
     private void btnRemoveNumber_Click(object sender, RoutedEventArgs e)
     {
 
-      string temp = "";
+      string removedNumber = "";
 
       if (listboxTelefonNumber.SelectedItem != null)
       {
         // The text is captured before removal so that actions referring to this number can still
         // be matched afterwards.
-        temp = listboxTelefonNumber.SelectedItem.ToString();
+        removedNumber = listboxTelefonNumber.SelectedItem.ToString();
 
           listboxTelefonNumber.Items.RemoveAt(listboxTelefonNumber.SelectedIndex);
 
@@ -149,7 +149,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
                  {
                      foreach (var settings in opt.ObsActionsAdded)
                      {
-                         if(settings.TelephoneNumber.Equals(temp))
+                         if(settings.TelephoneNumber.Equals(removedNumber))
                          {
                              settings.TelephoneNumber = "all_recipients";
                              settings.TelephoneNumberToDisplay = Model.Common.ModelLabels.All_recipients.Localize();
@@ -170,7 +170,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Sms001
                  {
                      foreach (var settings in opt.ObsActionsAdded)
                      {
-                         if(settings.TelephoneNumber.Equals(temp))
+                         if(settings.TelephoneNumber.Equals(removedNumber))
                          {
                              settings.TelephoneNumber = "all_recipients";
                              settings.TelephoneNumberToDisplay = Model.Common.ModelLabels.All_recipients.Localize();

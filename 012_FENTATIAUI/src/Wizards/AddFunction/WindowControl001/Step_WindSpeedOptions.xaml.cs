@@ -105,10 +105,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
             spinMovement.MinValue = min;
             spinMovement.MaxValue = max;
 
-            var tmp = MovementAndTiltHelper.GetPositionFromWord(currentModel.CurrentValue);
+            var position = MovementAndTiltHelper.GetPositionFromWord(currentModel.CurrentValue);
 
-            spinMovement.Value = tmp.GetMovementForPercentage();
-            lblToUpdate.Content = tmp.GetMovementAsText();
+            spinMovement.Value = position.GetMovementForPercentage();
+            lblToUpdate.Content = position.GetMovementAsText();
         }
 
         private void UpdateModelByUI(OptionRangeValued<int> currentModel, SpinEdit spinMovement, Label lblToUpdate)
@@ -117,9 +117,9 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
             // Only movement is edited on this page, so the tilt is always passed as -1.
             int tilt = -1;
 
-            var tmp = MovementAndTiltHelper.GetPositionFromMoveAndTilt(movement, tilt);
-            currentModel.CurrentValue = tmp.GetPositionAsWord();
-            lblToUpdate.Content = tmp.GetMovementAsText();
+            var position = MovementAndTiltHelper.GetPositionFromMoveAndTilt(movement, tilt);
+            currentModel.CurrentValue = position.GetPositionAsWord();
+            lblToUpdate.Content = position.GetMovementAsText();
         }
 
         private void spnEventLowSpeedOn_EditValueChanged(object sender, EditValueChangedEventArgs e)
