@@ -34,9 +34,9 @@ namespace FENTATIA.UI.Options
         public void Bind(IEditable objToEdit)
         {
             // A null or other type is only logged; the previous option stays bound.
-            if (objToEdit is Model.Options.OptionGuideLight tmp)
+            if (objToEdit is Model.Options.OptionGuideLight option)
             {
-                BindOption(tmp);
+                BindOption(option);
             }
             else
             {

@@ -54,10 +54,10 @@ namespace FENTATIA.UI.Options
         /// </summary>
         public void Bind(FENTATIA.ObjectModel.Interfaces.IEditable objToEdit)
         {
-            var tmp = objToEdit as FENTATIA.Model.Options.OptionLs2TemdisModule;
-            if (null != tmp)
+            var option = objToEdit as FENTATIA.Model.Options.OptionLs2TemdisModule;
+            if (null != option)
             {
-                BindOption(tmp);
+                BindOption(option);
                 return;
             }
 

@@ -40,9 +40,9 @@ namespace FENTATIA.UI.Options
         {
             // A null or other type fails the pattern match and is only logged; the previous option
             // stays bound.
-            if (objToEdit is Model.Options.OptionPirBLueLedModule tmp)
+            if (objToEdit is Model.Options.OptionPirBLueLedModule option)
             {
-                BindOption(tmp);
+                BindOption(option);
             }
             else
             {

@@ -37,9 +37,9 @@ namespace FENTATIA.UI.Options
 
         public void Bind(IEditable objToEdit)
         {
-            if (objToEdit is Model.Options.OptionTwoRangeValued<double> tmp)
+            if (objToEdit is Model.Options.OptionTwoRangeValued<double> option)
             {
-                BindOption(tmp);
+                BindOption(option);
             }
             else
             {

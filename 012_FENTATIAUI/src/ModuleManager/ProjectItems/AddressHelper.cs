@@ -353,33 +353,33 @@ public static class AddressHelper
             return;
 
         //! alle die sind schon zugeordnet
-        var al = _modbusIdRows.Where(o => o.ModbusId > 0).Select(o => o.ModbusId).ToList();
+        var usedIds = _modbusIdRows.Where(o => o.ModbusId > 0).Select(o => o.ModbusId).ToList();
         // Sorted ascending so the gap search below finds the lowest free id.
-        al.Sort();
+        usedIds.Sort();
 
         foreach (var row in _modbusIdRows)
             if (row.ModbusId <= 0)
             {
-                // Finds the first gap: with used ids 1,2,4 the loop stops at 4 with tmp=2, so 3 is
-                // assigned; with no gap tmp ends at the highest id.
-                var tmp = 0;
-                foreach (var i in al)
+                // Finds the first gap: with used ids 1,2,4 the loop stops at 4 with lastUsedId=2, so 3 is
+                // assigned; with no gap lastUsedId ends at the highest id.
+                var lastUsedId = 0;
+                foreach (var i in usedIds)
                 {
-                    if (i - tmp > 1)
+                    if (i - lastUsedId > 1)
                     {
                         break;
                     }
-                    tmp = i;
+                    lastUsedId = i;
                 }
 
                 // New ids are capped at 247; once the highest used id reaches 247, remaining rows
                 // keep their unassigned id and are flagged by the check.
-                if (tmp < 247)
+                if (lastUsedId < 247)
                 {
-                    row.ModbusId = tmp + 1;
+                    row.ModbusId = lastUsedId + 1;
                     // Re-sorted after adding so the next search again finds the lowest free id.
-                    al.Add(row.ModbusId);
-                    al.Sort();
+                    usedIds.Add(row.ModbusId);
+                    usedIds.Sort();
                     if (row.GroupTmpMode is GroupProperty.TmpModeEnum.SubmasterBus or GroupProperty.TmpModeEnum.SubmasterTcp)
                         row.GroupTmpIndex = row.ModbusId;
                 }

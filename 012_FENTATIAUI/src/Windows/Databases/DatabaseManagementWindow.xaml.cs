@@ -250,16 +250,16 @@ namespace FENTATIA.UI.Windows.Databases
 
             // Each signal group is compared on its own: begin against end snapshot, for event,
             // history and analogue items.
-            List<ISignal> tmp1 = ManageIntersectForSignalToBeUpdate(_eventDismissedBegin, _eventDismissedEnd, _eventConsumedBegin, _eventConsumedEnd);
-            List<ISignal> tmp2 = ManageIntersectForSignalToBeUpdate(_hystoryDismissedBegin, _hystoryDismissedEnd, _historyConsumedBegin, _historyConsumedEnd);
-            List<ISignal> tmp3 = ManageIntersectForSignalToBeUpdate(_analogueVariablesDismissedBegin, _analogueVariablesDismissedEnd, _analogueVariablesConsumedBegin, _analogueVariablesConsumedEnd);
+            List<ISignal> changedEventSignals = ManageIntersectForSignalToBeUpdate(_eventDismissedBegin, _eventDismissedEnd, _eventConsumedBegin, _eventConsumedEnd);
+            List<ISignal> changedHistorySignals = ManageIntersectForSignalToBeUpdate(_hystoryDismissedBegin, _hystoryDismissedEnd, _historyConsumedBegin, _historyConsumedEnd);
+            List<ISignal> changedAnalogueSignals = ManageIntersectForSignalToBeUpdate(_analogueVariablesDismissedBegin, _analogueVariablesDismissedEnd, _analogueVariablesConsumedBegin, _analogueVariablesConsumedEnd);
             // Every signal returned for a group is pushed once to the installation with no extra
             // data.
-            foreach (var signal in tmp1)
+            foreach (var signal in changedEventSignals)
                 Installation.Update(signal, null, false, false);
-            foreach (var signal in tmp2)
+            foreach (var signal in changedHistorySignals)
                 Installation.Update(signal, null, false, false);
-            foreach (var signal in tmp3)
+            foreach (var signal in changedAnalogueSignals)
                 Installation.Update(signal, null, false, false);
         }
 

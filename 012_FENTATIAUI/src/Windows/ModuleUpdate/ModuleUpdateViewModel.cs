@@ -967,28 +967,28 @@ namespace FENTATIA.UI.Windows.ModuleUpdate
 
         /// <summary>
         /// This compares two lists as multisets, ignoring order. For example, [x, y] equals [y, x],
-        /// but [x, x] against [x, y] is unequal because y is left in temp. Each item of a must be
+        /// but [x, x] against [x, y] is unequal because y is left in unmatched. Each item of a must be
         /// found in b, and any item of b left unmatched makes the lists unequal.
         /// </summary>
         private bool AreEquals<T>(IList<T> a, IList<T> b)
         {
-            var temp = new List<T>();
+            var unmatched = new List<T>();
             foreach (var item in b)
             {
-                temp.Add(item);
+                unmatched.Add(item);
             }
             foreach (var rule in a)
             {
-                // The lookup searches b, and the removal is from temp, so duplicates are counted
-                // through what temp has left.
+                // The lookup searches b, and the removal is from unmatched, so duplicates are counted
+                // through what unmatched has left.
                 var item = b.FirstOrDefault(o => o.Equals(rule));
                 if (item == null)
                 {
                     return false;
                 }
-                temp.Remove(item);
+                unmatched.Remove(item);
             }
-            if (temp.Any())
+            if (unmatched.Any())
             {
                 return false;
             }

@@ -147,18 +147,18 @@ public class PanelMailViewModel : PanelBaseViewModel
             {
                 // Matching is by Id, not by position, so reordering rows alone does not count as a
                 // change.
-                ReceiverAddRow a = ReceiverList.FirstOrDefault(o => o.Id == r.Id);
-                if (a == null)
+                ReceiverAddRow receiverRow = ReceiverList.FirstOrDefault(o => o.Id == r.Id);
+                if (receiverRow == null)
                 {
                     isChange = true;
                     break;
                 }
-                else if (a.Name != r.Name)
+                else if (receiverRow.Name != r.Name)
                 {
                     isChange = true;
                     break;
                 }
-                else if (a.Mail != r.Mail)
+                else if (receiverRow.Mail != r.Mail)
                 {
                     isChange = true;
                     break;

@@ -409,9 +409,9 @@ public class GearBaseRow : BaseViewModel
             OnPropertyChanged(nameof(LastCmdTxt));
         }
     }
-    public void UpdateLastCommand(int a)
+    public void UpdateLastCommand(int action)
     {
-        var n = FactoryDaliCmd.GetMapActionTxt(a);
+        var n = FactoryDaliCmd.GetMapActionTxt(action);
         if (string.IsNullOrEmpty(n))
             return;
         LastCmdTxt = n;
@@ -693,25 +693,25 @@ public class GearBaseRow : BaseViewModel
             DataVisibility = ValidSa() ? Visibility.Visible : Visibility.Collapsed;
             // The Tc panel needs both a valid address and a colour-temperature row.
             DataTcVisibility = ValidSa() && IsTc ? Visibility.Visible : Visibility.Collapsed;
-            var a = 0;
-            if (G01.Checked) a |= G01.Mask;
-            if (G02.Checked) a |= G02.Mask;
-            if (G03.Checked) a |= G03.Mask;
-            if (G04.Checked) a |= G04.Mask;
-            if (G05.Checked) a |= G05.Mask;
-            if (G06.Checked) a |= G06.Mask;
-            if (G07.Checked) a |= G07.Mask;
-            if (G08.Checked) a |= G08.Mask;
-            if (G09.Checked) a |= G09.Mask;
-            if (G10.Checked) a |= G10.Mask;
-            if (G11.Checked) a |= G11.Mask;
-            if (G12.Checked) a |= G12.Mask;
-            if (G13.Checked) a |= G13.Mask;
-            if (G14.Checked) a |= G14.Mask;
-            if (G15.Checked) a |= G15.Mask;
-            if (G16.Checked) a |= G16.Mask;
+            var groups = 0;
+            if (G01.Checked) groups |= G01.Mask;
+            if (G02.Checked) groups |= G02.Mask;
+            if (G03.Checked) groups |= G03.Mask;
+            if (G04.Checked) groups |= G04.Mask;
+            if (G05.Checked) groups |= G05.Mask;
+            if (G06.Checked) groups |= G06.Mask;
+            if (G07.Checked) groups |= G07.Mask;
+            if (G08.Checked) groups |= G08.Mask;
+            if (G09.Checked) groups |= G09.Mask;
+            if (G10.Checked) groups |= G10.Mask;
+            if (G11.Checked) groups |= G11.Mask;
+            if (G12.Checked) groups |= G12.Mask;
+            if (G13.Checked) groups |= G13.Mask;
+            if (G14.Checked) groups |= G14.Mask;
+            if (G15.Checked) groups |= G15.Mask;
+            if (G16.Checked) groups |= G16.Mask;
 
-            Groups = a;
+            Groups = groups;
         }
 
         // The status panels follow the Tc panel on Tc rows and the plain data panel otherwise.

@@ -93,10 +93,10 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status
                 case "Reset":
                     if (Module != null && CtrlManager.LiveOn)
                     {
-                        var b = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantResetDiagnostic.Localize(),DialogChoices.YN);
+                        var answer = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantResetDiagnostic.Localize(),DialogChoices.YN);
                         // A dismissed dialog gives null. It is treated like No and returns before
                         // OnPanelCmdExecute is called.
-                        if(b is null||!b.Value)return;
+                        if(answer is null||!answer.Value)return;
                         var msg =Remote.Live.LiveMessageFactory.Instance.GetCommandResetDiagnostic(Module.UId);
                         CtrlManager.Send(msg);
                     }
@@ -105,8 +105,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status
                 case "Skip":
                     if (Module != null && CtrlManager.LiveOn)
                     {
-                        var b = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantSkip.Localize(),DialogChoices.YN);
-                        if(b is null||!b.Value)return;
+                        var answer = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantSkip.Localize(),DialogChoices.YN);
+                        if(answer is null||!answer.Value)return;
                         var msg =Remote.Live.LiveMessageFactory.Instance.GetCommandSkipProgramming(Module.UId);
                         CtrlManager.Send(msg);
                     }
@@ -116,8 +116,8 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status
                     // Stop also needs the UserDiagnostic tool task, as the download area does.
                     if (Module != null && CtrlManager.LiveOn&&CtrlManager.ToolTask.HasFlag(ToolTaskEnum.UserDiagnostic))
                     {
-                        var b = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantStop.Localize(),DialogChoices.YN);
-                        if(b is null||!b.Value)return;
+                        var answer = UwpWorkSpace.DialogHelper.ShowDialogInfo(Showdlg.InfoDoYouWantStop.Localize(),DialogChoices.YN);
+                        if(answer is null||!answer.Value)return;
                         var msg =Remote.Live.LiveMessageFactory.Instance.GetStopHsBusProgrammingMsg(Module.UId);
                         CtrlManager.Send(msg);
                     }
