@@ -226,8 +226,8 @@ namespace FENTATIA.UI.Controls
             // Afterwards, it holds whatever the dialog did not return again.
             CurrentFunctionItem.SignalsToFilter.ActuallyPresent.Clear();
 
-            var c1 = CurrentFunctionItem.ConsumedSignals();
-            foreach (var cs in c1)
+            var consumedSignals = CurrentFunctionItem.ConsumedSignals();
+            foreach (var cs in consumedSignals)
             {
                 var signal = CurrentInstallation[cs.SignalId] as ISignal;
                 if (signal != null)

@@ -179,14 +179,14 @@ namespace FENTATIA.UI.Finder
 				var signalUsedTimes = signal.UsedTimes;
 				bufferSignal.SignalDetails = String.Empty;
 
-				var temp = candidateElement as ISignal;
+				var candidateSignal = candidateElement as ISignal;
 
 				//MZC Inizio
 				if (isMzc)
 				{
-					if (temp != null && temp.Provider is IFunction)
+					if (candidateSignal != null && candidateSignal.Provider is IFunction)
 					{
-						var fnMzc = temp.Provider as IFunction;
+						var fnMzc = candidateSignal.Provider as IFunction;
 						var dpoFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(fnMzc) as FnDpo001;
 						if (dpoFunction != null)
 						{
@@ -213,9 +213,9 @@ namespace FENTATIA.UI.Finder
 				else
 				{
 					//Not mzc
-					if (temp != null && temp.Provider is IModule)
+					if (candidateSignal != null && candidateSignal.Provider is IModule)
 					{
-						IModule module = temp.Provider as IModule;
+						IModule module = candidateSignal.Provider as IModule;
 						if (module.PartNumber.IsLlpModule())
 						{
 							GetLlpElementTokenResponse carParkLlp = CarParkLlpManager.Instance.ProcessToken(FENTATIA.Model.Management.CarParkLlpManager.TokenFactory.GetLlpElementTokenRequest(module.UId)) as GetLlpElementTokenResponse;

@@ -153,25 +153,25 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
         private int AddGraphToChartDataTextElementChart(int index, string title, List<int> graphsValues, int numData)
         {
             AddGraphToChartDataTextElement(index++, title);
-            List<int> temp = new List<int>();
+            List<int> samples = new List<int>();
             // The samples are copied into a separate list, so the indexing below works on this
             // copy rather than on the sensor's own list.
-            temp.AddRange(graphsValues);
+            samples.AddRange(graphsValues);
             int i = 0;
             int start = 0;
             // Only the most recent numData samples are kept. For example, 150 values with numData
             // 128 give start 22, so values 22..149 are written. With fewer values than numData,
             // start stays 0.
-            if (temp.Count >= numData)
-                start = temp.Count() - numData;
+            if (samples.Count >= numData)
+                start = samples.Count() - numData;
 
             for (i = 0; i < numData; i++)
             {
                 // Once the samples run out, the rest of the section is padded with empty rows. For
                 // example, 20 values with numData 32 give 20 value rows, then 12 empty ones.
-                if (start < temp.Count)
+                if (start < samples.Count)
                 {
-                    AddGraphToChartDataTextElement(index++, Convert.ToString(temp[start]));
+                    AddGraphToChartDataTextElement(index++, Convert.ToString(samples[start]));
                 }
                 else
                 {

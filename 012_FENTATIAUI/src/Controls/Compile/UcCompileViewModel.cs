@@ -548,9 +548,9 @@ namespace FENTATIA.UI.Controls.Compile
         /// </summary>
         public void SetStepInRunning(ConfigurationCompile.Steps stepToUpdate)
         {
-            var test = Enum.GetValues(typeof(ConfigurationCompile.Steps));
+            var steps = Enum.GetValues(typeof(ConfigurationCompile.Steps));
             bool isNextStepAfterStepToUpdate = false;
-            foreach (ConfigurationCompile.Steps item in test)
+            foreach (ConfigurationCompile.Steps item in steps)
             {
                 // Stops at the first step that already shows the error icon, so a running update
                 // never hides an earlier error; steps after it are left as they are.
@@ -583,9 +583,9 @@ namespace FENTATIA.UI.Controls.Compile
         /// </summary>
         public void SetStepInError(ConfigurationCompile.Steps stepToUpdate)
         {
-            var test = Enum.GetValues(typeof(ConfigurationCompile.Steps));
+            var steps = Enum.GetValues(typeof(ConfigurationCompile.Steps));
             bool isNextStepAfterStepToUpdate = false;
-            foreach (ConfigurationCompile.Steps item in test)
+            foreach (ConfigurationCompile.Steps item in steps)
             {
                 if (item == stepToUpdate)
                 {

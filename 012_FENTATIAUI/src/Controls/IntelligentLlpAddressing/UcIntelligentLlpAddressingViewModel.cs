@@ -152,7 +152,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing
                 {
                     // Rows start disabled, with a 10-second delay and no modules. ParentId -1
                     // keeps every row at the top level as long as no location has UId -1.
-                    var tmp = new IntelligentLlpAddressingViewModel()
+                    var row = new IntelligentLlpAddressingViewModel()
                     {
                         IsEnabled = false,
                         Family = location.Family,
@@ -169,9 +169,9 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing
     FENTATIA.Model.Management.CarParkLlpManager.TokenFactory.GetLlpElementTokenRequest(location.UId)) as GetLlpElementTokenResponse;
                     if (resLlp != null && resLlp.CarParkLlpObj != null)
                     {
-                        tmp.Llp = resLlp.CarParkLlpObj.Lane.ToString() + "," + resLlp.CarParkLlpObj.Line.ToString() + "," + resLlp.CarParkLlpObj.Position.ToString();
+                        row.Llp = resLlp.CarParkLlpObj.Lane.ToString() + "," + resLlp.CarParkLlpObj.Line.ToString() + "," + resLlp.CarParkLlpObj.Position.ToString();
                     }
-                    _intelligentLlpAddressingItems.Add(tmp);
+                    _intelligentLlpAddressingItems.Add(row);
                 }
                 else
                 {

@@ -37,9 +37,9 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                 {
                     // The cast needs a sequence of reference types; a collection of value types
                     // throws InvalidCastException instead of being skipped.
-                    List<object> temp = new List<object>((IEnumerable<object>)value);
-                    string tempContent = string.Empty;
-                    foreach (object item in temp)
+                    List<object> items = new List<object>((IEnumerable<object>)value);
+                    string label = string.Empty;
+                    foreach (object item in items)
                     {
                         // Items that are not discovered modules are skipped, so a mixed list only
                         // lists the modules.
@@ -51,29 +51,29 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                             // before the null-conditional on the next branch is reached.
                             if (string.IsNullOrEmpty(discoveredModule.Sin.ToString()))
                             {
-                                tempContent = tempContent + discoveredModule.Name + Environment.NewLine;
+                                label = label + discoveredModule.Name + Environment.NewLine;
                             }
                             else
                             {
                                 // Each line reads "sin , name", for example "4 , Pump" when Sin is
                                 // 4 and Name is "Pump".
-                                tempContent = tempContent + discoveredModule.Sin?.ToString() + " , " + discoveredModule.Name + Environment.NewLine;
+                                label = label + discoveredModule.Sin?.ToString() + " , " + discoveredModule.Name + Environment.NewLine;
                             }
                         }
                     }
 
                     // Strips only the final newline: "A\nB\n" becomes "A\nB", so labels carry no
                     // trailing blank line.
-                    int index = tempContent.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
+                    int index = label.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
                     // An empty result gives -1 and is returned as is; a lone leading newline at 0
                     // is also kept.
                     if (index <= 0)
                     {
-                        return tempContent;
+                        return label;
                     }
                     else
                     {
-                        return tempContent.Substring(0, index);
+                        return label.Substring(0, index);
                     }
                 }
             }
@@ -85,25 +85,25 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                 }
                 else if (value is IEnumerable)
                 {
-                    List<object> temp = new List<object>((IEnumerable<object>)value);
-                    string tempContent = string.Empty;
-                    foreach (object item in temp)
+                    List<object> items = new List<object>((IEnumerable<object>)value);
+                    string label = string.Empty;
+                    foreach (object item in items)
                     {
                         LocationsModulesViewModel locationModule = item as LocationsModulesViewModel;
                         if (locationModule != null)
                         {
-                            tempContent = tempContent + locationModule.Name + Environment.NewLine;
+                            label = label + locationModule.Name + Environment.NewLine;
                         }
                     }
 
-                    int index = tempContent.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
+                    int index = label.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
                     if (index <= 0)
                     {
-                        return tempContent;
+                        return label;
                     }
                     else
                     {
-                        return tempContent.Substring(0, index);
+                        return label.Substring(0, index);
                     }
                 }
             }
@@ -119,16 +119,16 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                     }
                     else if (value is IEnumerable)
                     {
-                        List<object> temp = new List<object>((IEnumerable<object>)value);
-                        string tempContent = string.Empty;
-                        foreach (object source in temp)
+                        List<object> items = new List<object>((IEnumerable<object>)value);
+                        string label = string.Empty;
+                        foreach (object source in items)
                         {
                             if (source is LocationsModulesViewModel)
                             {
                                 LocationsModulesViewModel sourceLoationMod = source as LocationsModulesViewModel;
                                 // Plain view models always use "address , part number", even when
                                 // the address is empty, unlike tree nodes below.
-                                tempContent = tempContent +
+                                label = label +
                                               sourceLoationMod.SinAddress + " , " + sourceLoationMod.PartNumber + Environment.NewLine;
                             }
                             else if (source is DevExpress.Xpf.Grid.TreeListNode)
@@ -144,24 +144,24 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                                     // name only.
                                     if (string.IsNullOrEmpty(sourceLoationMod.SinAddress))
                                     {
-                                        tempContent = tempContent + sourceLoationMod.Name + Environment.NewLine;
+                                        label = label + sourceLoationMod.Name + Environment.NewLine;
                                     }
                                     else
                                     {
-                                        tempContent = tempContent + sourceLoationMod.SinAddress + " , " + sourceLoationMod.Name + Environment.NewLine;
+                                        label = label + sourceLoationMod.SinAddress + " , " + sourceLoationMod.Name + Environment.NewLine;
                                     }
                                 }
                             }
                         }
 
-                        int index = tempContent.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
+                        int index = label.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
                         if (index <= 0)
                         {
-                            return tempContent;
+                            return label;
                         }
                         else
                         {
-                            return tempContent.Substring(0, index);
+                            return label.Substring(0, index);
                         }
                     }
                 }
@@ -176,25 +176,25 @@ namespace FENTATIA.UI.Controls.ModuleMatch
                     }
                     else if (value is IEnumerable)
                     {
-                        List<object> temp = new List<object>((IEnumerable<object>)value);
-                        string tempContent = string.Empty;
-                        foreach (object item in temp)
+                        List<object> items = new List<object>((IEnumerable<object>)value);
+                        string label = string.Empty;
+                        foreach (object item in items)
                         {
                             LocationsModulesViewModel locationModule = item as LocationsModulesViewModel;
                             if (locationModule != null)
                             {
-                                tempContent = tempContent + locationModule.Name + Environment.NewLine;
+                                label = label + locationModule.Name + Environment.NewLine;
                             }
                         }
 
-                        int index = tempContent.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
+                        int index = label.LastIndexOf(Environment.NewLine, StringComparison.Ordinal);
                         if (index <= 0)
                         {
-                            return tempContent;
+                            return label;
                         }
                         else
                         {
-                            return tempContent.Substring(0, index);
+                            return label.Substring(0, index);
                         }
                     }
                 }

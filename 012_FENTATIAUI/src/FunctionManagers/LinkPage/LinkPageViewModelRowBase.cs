@@ -633,22 +633,22 @@ public class LinkPageViewModelRowBase : BaseViewModel
         if (!(IsSignaFunction || IsSignaModule) || !ChekedEnabled)
             return false;
 
-        CriteriaOperatorCollection f = (_vm?.FilterCriteriaRowAvailable as InOperator)?.Operands;
-        if (f == null)
+        CriteriaOperatorCollection operands = (_vm?.FilterCriteriaRowAvailable as InOperator)?.Operands;
+        if (operands == null)
             return false;
-        bool b = false;
+        bool isAvailable = false;
         // Operands are converted with Convert.ToInt32, so the filter can store ids as any numeric
         // or numeric-string type.
-        foreach (OperandValue item in f.Cast<OperandValue>())
+        foreach (OperandValue item in operands.Cast<OperandValue>())
         {
             if (Convert.ToInt32(item.Value).Equals(Id))
             {
-                b = true;
+                isAvailable = true;
                 break;
             }
         }
 
-        return b;
+        return isAvailable;
     }
 
     public int Index

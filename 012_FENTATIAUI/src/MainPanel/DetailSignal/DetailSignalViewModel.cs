@@ -205,11 +205,11 @@ namespace FENTATIA.UI.MainPanel.DetailSignal
       SignalLinksList.Clear();
 
       // hole Liste der Signale
-      var o1 = OptManager.GetLinkedGroups(_iSig.UId);
-      if (o1.Any())
+      var linkedGroups = OptManager.GetLinkedGroups(_iSig.UId);
+      if (linkedGroups.Any())
       {
         IList<ItemRow> il = new List<ItemRow>();
-        foreach (var group in o1)
+        foreach (var group in linkedGroups)
         {
           var item = _mpvm.ItemList.FirstOrDefault(o => o.Id == group.Identifier.OwnerId);
           if (item != null)

@@ -28,10 +28,10 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.Alarm
             // throw on FxModel.
             this.FxModel = FunHelper.GetAsPredefinedFunction(iFun) as FnAlarm;
 
-            var c = new ActionInt();
+            var action = new ActionInt();
             // The action panel is rebuilt on every bind so its command list matches the newly
             // bound function's part number.
-            this.Action = new ActionPanelViewModel(c, this.FxModel.RawFunction.GetPartNumber(), this.FxModel, false);
+            this.Action = new ActionPanelViewModel(action, this.FxModel.RawFunction.GetPartNumber(), this.FxModel, false);
             Action.Refresh();
 
         }

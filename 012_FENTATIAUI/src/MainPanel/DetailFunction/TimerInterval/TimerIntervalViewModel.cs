@@ -22,8 +22,8 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.TimerInterval
             // The cast gives null if the function is not a FnTimerInterval, and the FxModel access
             // below would then throw.
             this.FxModel = FunHelper.GetAsPredefinedFunction(iFun) as FnTimerInterval;
-            BaseAction a = new ActionInt();
-            Action = new ActionPanelViewModel(a, FxModel.RawFunction.GetPartNumber(), FxModel, false);
+            BaseAction action = new ActionInt();
+            Action = new ActionPanelViewModel(action, FxModel.RawFunction.GetPartNumber(), FxModel, false);
             Action.Refresh();
         }
 

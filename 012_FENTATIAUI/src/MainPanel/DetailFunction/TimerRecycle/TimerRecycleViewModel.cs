@@ -23,10 +23,10 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.TimerRecycle
             // The cast gives null if the function is not a FnTimerRecycle, and the next line would
             // then throw.
             this.FxModel = FunHelper.GetAsPredefinedFunction(iFun) as FnTimerRecycle;
-            BaseAction a = new ActionInt();
+            BaseAction action = new ActionInt();
             // The custom action panel edits an integer action that is filtered by the function's
             // part number.
-            Action = new ActionPanelViewModel(a, FxModel.RawFunction.GetPartNumber(), FxModel, false);
+            Action = new ActionPanelViewModel(action, FxModel.RawFunction.GetPartNumber(), FxModel, false);
             Action.Refresh();
         }
 

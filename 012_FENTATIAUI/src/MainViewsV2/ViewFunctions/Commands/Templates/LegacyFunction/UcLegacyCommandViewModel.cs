@@ -60,8 +60,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.LegacyFunctio
                 switch (liveCommand.Value.EditorType)
                 {
                     case ParameterEditorTypes.Switch:
-                        var temp = new Controls.TraskBarEditWithLabel();
-                        CommandSource.Add(temp);
+                        var switchEditor = new Controls.TraskBarEditWithLabel();
+                        CommandSource.Add(switchEditor);
                         break;
                     case ParameterEditorTypes.Raiser:
                         var raiser = new TraskBarEditWithLabel();

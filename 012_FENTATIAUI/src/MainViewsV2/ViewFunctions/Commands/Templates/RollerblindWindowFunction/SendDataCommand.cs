@@ -121,9 +121,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.RollerblindWi
                     case Commands.TiltRollerblindToPositionSpecified:
                         // This is the same round trip as the position case, but only Tilting is
                         // overwritten, so the movement part keeps what the packed word carries.
-                        MovementAndTiltHelper.Position temp = MovementAndTiltHelper.GetPositionFromWord(MovementAndTiltHelper.GetWordFromMoveAndTilt(_ucViewModel.PositionValue, _ucViewModel.TiltValue));
-                        temp.Tilting = _ucViewModel.TiltValue;
-                        _ucViewModel.CurrentFunctionRollerblind001.RawFunction.AvailableLiveCommands[Commands.MovePositionSpecified].Value = MovementAndTiltHelper.GetWordFromPosition(temp);                          
+                        MovementAndTiltHelper.Position position = MovementAndTiltHelper.GetPositionFromWord(MovementAndTiltHelper.GetWordFromMoveAndTilt(_ucViewModel.PositionValue, _ucViewModel.TiltValue));
+                        position.Tilting = _ucViewModel.TiltValue;
+                        _ucViewModel.CurrentFunctionRollerblind001.RawFunction.AvailableLiveCommands[Commands.MovePositionSpecified].Value = MovementAndTiltHelper.GetWordFromPosition(position);                          
                         CurrInstallation.CommunicationManager.SendCommand(_ucViewModel.CurrentFunctionRollerblind001.RawFunction.AvailableLiveCommands[Commands.MovePositionSpecified].GetSmartDuplineCommand());
                         break;
                     //STOP

@@ -136,8 +136,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
             } }
         public override void UpdateCommandPannelVisibility()
         {
-            var test = CurrentFunctionTwinAnalogueOutputGroup;
-            var test2 = CurrentFunctionTwinDigitalOutputGroup;
+            var analogueGroup = CurrentFunctionTwinAnalogueOutputGroup;
+            var digitalGroup = CurrentFunctionTwinDigitalOutputGroup;
         }
     }
 }

@@ -46,41 +46,41 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
             rowToUpdate.AdditionalLabel1Visibility = Visibility.Visible;
             // The text is rebuilt from empty on every event, so counts missing from this event
             // disappear from the label.
-            string temp = string.Empty;
+            string countsText = string.Empty;
 
             if (functionInformation.OutputsConnected.HasValue)
             {
                 // Counts use invariant formatting, unlike the other labels. Each count takes its
                 // own line in a fixed order.
-                temp = Model.Common.ModelLabels.OutputsConnected.Localize() + "  : " + functionInformation.OutputsConnected.ToStringInvariant() + Environment.NewLine;
+                countsText = Model.Common.ModelLabels.OutputsConnected.Localize() + "  : " + functionInformation.OutputsConnected.ToStringInvariant() + Environment.NewLine;
             }
 
             if (functionInformation.OutputsAvailable.HasValue)
             {
-                temp = temp + Model.Common.ModelLabels.OutputsAvailable.Localize() + "  : " + functionInformation.OutputsAvailable.ToStringInvariant() + Environment.NewLine;
+                countsText = countsText + Model.Common.ModelLabels.OutputsAvailable.Localize() + "  : " + functionInformation.OutputsAvailable.ToStringInvariant() + Environment.NewLine;
             }
 
             if (functionInformation.OutputsService.HasValue)
             {
-                temp = temp + Model.Common.ModelLabels.OutputsService.Localize() + "  : " + functionInformation.OutputsService.ToStringInvariant() + Environment.NewLine;
+                countsText = countsText + Model.Common.ModelLabels.OutputsService.Localize() + "  : " + functionInformation.OutputsService.ToStringInvariant() + Environment.NewLine;
             }
 
             if (functionInformation.OutputsFault.HasValue)
             {
-                temp = temp + Model.Common.ModelLabels.OutputsFault.Localize() + "  : " + functionInformation.OutputsFault.ToStringInvariant() + Environment.NewLine;
+                countsText = countsText + Model.Common.ModelLabels.OutputsFault.Localize() + "  : " + functionInformation.OutputsFault.ToStringInvariant() + Environment.NewLine;
             }
 
             if (functionInformation.OutputsToActivate.HasValue)
             {
-                temp = temp + Model.Common.ModelLabels.OutputsToActivate.Localize() + "  : " + functionInformation.OutputsToActivate.ToStringInvariant() + Environment.NewLine;
+                countsText = countsText + Model.Common.ModelLabels.OutputsToActivate.Localize() + "  : " + functionInformation.OutputsToActivate.ToStringInvariant() + Environment.NewLine;
             }
 
             if (functionInformation.OutputsActivated.HasValue)
             {
-                temp = temp + Model.Common.ModelLabels.OutputsActivated.Localize() + "  : " + functionInformation.OutputsActivated.ToStringInvariant() + Environment.NewLine;
+                countsText = countsText + Model.Common.ModelLabels.OutputsActivated.Localize() + "  : " + functionInformation.OutputsActivated.ToStringInvariant() + Environment.NewLine;
             }
 
-            rowToUpdate.AdditionalLabel1Content = temp;
+            rowToUpdate.AdditionalLabel1Content = countsText;
         }
     }
 }
