@@ -40,14 +40,14 @@ namespace FENTATIA.UI.Wizards
 
             // The third argument is true in the add flows and false in the edit flows. Everything
             // else about the window is the same in both.
-            var ww3 = new Wizard3(WIZARD_IMAGE_RESOURCE, false, true);
-            ww3.WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
-            ww3.WizardSubTitle = Localization.Keys.Function.Light.Group.FunctionType;
+            var wizard = new Wizard3(WIZARD_IMAGE_RESOURCE, false, true);
+            wizard.WizardTitle = Localization.Keys.Wizards.Function.AddFunction.WizardTitle;
+            wizard.WizardSubTitle = Localization.Keys.Function.Light.Group.FunctionType;
 
             var vModel = new AddFunction.LightCommand001.FnViewModel(parent, Modalities.Add);
             // The controller is kept in a shared static field and is replaced on every call. Only
             // one wizard at a time can go through this helper.
-            _currentWizardController = new WizardController(ww3, vModel);
+            _currentWizardController = new WizardController(wizard, vModel);
 
             // The pages are built from the same function object the view model holds. Edits made
             // on the pages therefore reach RawFunction, which is what gets inserted or updated
@@ -60,11 +60,11 @@ namespace FENTATIA.UI.Wizards
             // false or null takes the cancel path.
             if (_currentWizardController.ShowDialog() == true)
             {
-                var vm1 = _currentWizardController.WzModel as AddFunction.LightCommand001.FnViewModel;
+                var wizardModel = _currentWizardController.WzModel as AddFunction.LightCommand001.FnViewModel;
 
                 // The result is cast with "as", so this method returns null if Insert yields
                 // something that is not an IFunction.
-                newFunction = CurrInstallation.Insert(vm1.CurrentFunction.RawFunction) as IFunction;
+                newFunction = CurrInstallation.Insert(wizardModel.CurrentFunction.RawFunction) as IFunction;
             }
             else
             {
@@ -90,12 +90,12 @@ namespace FENTATIA.UI.Wizards
 
             const string WIZARD_IMAGE_RESOURCE = "pack://application:,,,/UWP.UI;component/Resources/fxlightgroup-80x80.png";
 
-            var ww3 = new Wizard3(WIZARD_IMAGE_RESOURCE, false, false);
-            ww3.WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
-            ww3.WizardSubTitle = Localization.Keys.Function.Light.Group.FunctionType;
+            var wizard = new Wizard3(WIZARD_IMAGE_RESOURCE, false, false);
+            wizard.WizardTitle = Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
+            wizard.WizardSubTitle = Localization.Keys.Function.Light.Group.FunctionType;
 
             var vModel = new AddFunction.LightCommand001.FnViewModel(function, Modalities.Edit);
-            _currentWizardController = new WizardController(ww3, vModel);
+            _currentWizardController = new WizardController(wizard, vModel);
 
             _currentWizardController.SetupPages(GetPages_GroupLightCommand001(vModel.CurrentFunction));
             IFunction newFunction = null;
@@ -103,12 +103,12 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = null;
             if (_currentWizardController.ShowDialog() == true)
             {
-                var vm1 = _currentWizardController.WzModel as AddFunction.LightCommand001.FnViewModel;
+                var wizardModel = _currentWizardController.WzModel as AddFunction.LightCommand001.FnViewModel;
 
                 // Unlike the add flow, this passes the view model's additional info to Update. On
                 // cancel nothing is updated and no signals are deleted, so the existing function
                 // keeps its links.
-                newFunction = CurrInstallation.Update(vm1.CurrentFunction.RawFunction, vm1.AdditionaInfo) as IFunction;
+                newFunction = CurrInstallation.Update(wizardModel.CurrentFunction.RawFunction, wizardModel.AdditionaInfo) as IFunction;
             }
 
             UnregisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
@@ -220,11 +220,11 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = null;
             if (_currentWizardController.ShowDialog() == true)
             {
-                var vm1 = _currentWizardController.WzModel as AddFunction.Light004.FnViewModel;
+                var wizardModel = _currentWizardController.WzModel as AddFunction.Light004.FnViewModel;
 
                 // The direct cast to FnLight004 throws if the current function is of another type,
                 // rather than yielding null.
-                newFunction = CurrInstallation.Insert(((FnLight004)vm1.CurrentFunction).RawFunction) as IFunction;
+                newFunction = CurrInstallation.Insert(((FnLight004)wizardModel.CurrentFunction).RawFunction) as IFunction;
             }
             else
             {
@@ -257,11 +257,11 @@ namespace FENTATIA.UI.Wizards
             Mouse.OverrideCursor = null;
             if (_currentWizardController.ShowDialog() == true)
             {
-                var vm1 = _currentWizardController.WzModel as AddFunction.Light004.FnViewModel;
+                var wizardModel = _currentWizardController.WzModel as AddFunction.Light004.FnViewModel;
 
                 // Same rule as the other edit flow: the installation is only updated on
                 // confirmation, and a cancel leaves it unchanged.
-                newFunction = CurrInstallation.Update(((FnLight004)vm1.CurrentFunction).RawFunction, vm1.AdditionaInfo) as IFunction;
+                newFunction = CurrInstallation.Update(((FnLight004)wizardModel.CurrentFunction).RawFunction, wizardModel.AdditionaInfo) as IFunction;
             }
 
             UnregisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
