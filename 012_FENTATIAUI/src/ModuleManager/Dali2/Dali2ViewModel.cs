@@ -610,8 +610,8 @@ namespace FENTATIA.UI.ModuleManager.Dali2
                     }
                 case "DiscoveryFull":
                     {
-                        var t1 = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoveryFull, DialogChoices.YesNo);
-                        if (t1 == true)
+                        var confirmed = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoveryFull, DialogChoices.YesNo);
+                        if (confirmed == true)
                         {
                             InitProgressBar();
                             GearVm.InitDiscovery();
@@ -626,8 +626,8 @@ namespace FENTATIA.UI.ModuleManager.Dali2
                     }
                 case "DiscoveryNew":
                     {
-                        var t1 = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoveryNew, DialogChoices.YesNo);
-                        if (t1 == true)
+                        var confirmed = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoveryNew, DialogChoices.YesNo);
+                        if (confirmed == true)
                         {
                             InitProgressBar();
                             GearVm.InitDiscovery();
@@ -638,8 +638,8 @@ namespace FENTATIA.UI.ModuleManager.Dali2
                     }
                 case "DiscoverySa":
                     {
-                        var t1 = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoverySa, DialogChoices.YesNo);
-                        if (t1 == true)
+                        var confirmed = WorkSpace.Dialog.ShowDialogWarning(Msg.DiscoverySa, DialogChoices.YesNo);
+                        if (confirmed == true)
                         {
                             InitProgressBar();
                             GearVm.InitDiscovery();

@@ -1702,7 +1702,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 		/// </summary>
 		public void BroadcastCommandExecute(string type)
 		{
-			var t8 = TcVisibility == Visibility.Visible ? BroadcastTc : -1;
+			var tc = TcVisibility == Visibility.Visible ? BroadcastTc : -1;
 
 			IList<CommandData> lst = new List<CommandData>();
 			// Address 80 is used as the broadcast target. Groups are at 64 and above, and single
@@ -1713,7 +1713,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 			{
 				case "Level":
 					InitProgressBar(Cmd.Gateway.Set.SetCustom.Localize(), FeedbackEnum.SetLevel);
-					lst.Add(new CommandData(_iMod!, "SetLevel", adr, BroadcastLevel, t8, -1));
+					lst.Add(new CommandData(_iMod!, "SetLevel", adr, BroadcastLevel, tc, -1));
 					lastCmd = LastCmdEnum.Level;
 					break;
 				case "Flash":
@@ -1757,7 +1757,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 		/// </summary>
 		public void GroupCommandExecute(string type)
 		{
-			var t8 = TcVisibility == Visibility.Visible ? GroupTc : -1;
+			var tc = TcVisibility == Visibility.Visible ? GroupTc : -1;
 
 			IList<CommandData> lst = new List<CommandData>();
 			// Groups 1 to 16 are sent as addresses 64 to 79. For example, group 1 is 64.
@@ -1767,7 +1767,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 			{
 				case "Level":
 					InitProgressBar(Cmd.Gateway.Set.SetCustom.Localize(), FeedbackEnum.SetLevel);
-					lst.Add(new CommandData(_iMod!, "SetLevel", adr, GroupLevel, t8, -1));
+					lst.Add(new CommandData(_iMod!, "SetLevel", adr, GroupLevel, tc, -1));
 					lastCmd = LastCmdEnum.Level;
 					break;
 				case "Flash":
