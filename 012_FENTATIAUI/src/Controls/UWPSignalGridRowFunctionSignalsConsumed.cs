@@ -406,13 +406,13 @@ namespace FENTATIA.UI.Controls
                 // outer check. So the label delegate always comes from the state's GetLabelEvent.
                 if (sigConsumed.GetConsumedSignal() is ISignalState)
                 {
-                    var com2 = (sigConsumed.GetConsumedSignal() as ISignalState);
-                    this.GetSequenceEventLabel = new GetLabelDelegate(com2.GetLabelEvent);
+                    var consumedState = (sigConsumed.GetConsumedSignal() as ISignalState);
+                    this.GetSequenceEventLabel = new GetLabelDelegate(consumedState.GetLabelEvent);
                 }
                 else
                 {
-                    var com2 = (IFunction)sigConsumed.GetConsumedSignal().Provider;
-                    this.GetSequenceEventLabel = new GetLabelDelegate(com2.StateLabel.GetEventLabel);
+                    var providerFunction = (IFunction)sigConsumed.GetConsumedSignal().Provider;
+                    this.GetSequenceEventLabel = new GetLabelDelegate(providerFunction.StateLabel.GetEventLabel);
                 }
 
                 // GetSequenceEventLabel must be assigned before this line. PartNumber is still

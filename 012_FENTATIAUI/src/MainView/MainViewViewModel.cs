@@ -669,9 +669,9 @@ namespace FENTATIA.UI.MainView
         /// </summary>
         private bool GetVis(MaskApp mApp, MaskPla mPlap, bool debug = false)
         {
-            var res1 = (int)mApp & (int)_maskApp;
-            var res2 = (int)mPlap & (int)_maskPla;
-            if (res1 > 0 && res2 > 0)
+            var sharedAppBits = (int)mApp & (int)_maskApp;
+            var sharedPlatformBits = (int)mPlap & (int)_maskPla;
+            if (sharedAppBits > 0 && sharedPlatformBits > 0)
             {
                 return true;
             }

@@ -208,8 +208,8 @@ namespace FENTATIA.UI.Controls.ConverterManager
             {
                 // False while any entry lacks a description or an IP address. An empty list gives
                 // true.
-                var res2 = ConverterList.Any(c => string.IsNullOrEmpty(c.Description) || string.IsNullOrEmpty(c.IpAddress));
-                return !res2;
+                var anyIncomplete = ConverterList.Any(c => string.IsNullOrEmpty(c.Description) || string.IsNullOrEmpty(c.IpAddress));
+                return !anyIncomplete;
             }
         }
         public bool IsWorking

@@ -22,7 +22,7 @@ namespace FENTATIA.UI.FunctionManagers.BaseEditor
     /// </summary>
     public class EditorCommand : ICommand
     {
-        private readonly EditorVm _vm1;
+        private readonly EditorVm _vm;
 
         public event EventHandler CanExecuteChanged;
 
@@ -33,14 +33,14 @@ namespace FENTATIA.UI.FunctionManagers.BaseEditor
 
         public EditorCommand(EditorVm vm)
         {
-            _vm1 = vm;
+            _vm = vm;
         }
 
         public void Execute(object parameter)
         {
             // The command parameter must be a string, such as "Undo" or "Default". Any other type
             // throws on the cast, and a null view model makes the call a no-op.
-            _vm1?.PanelCmdExecute((string)parameter);
+            _vm?.PanelCmdExecute((string)parameter);
         }
     }
 
