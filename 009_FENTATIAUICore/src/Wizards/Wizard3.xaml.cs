@@ -264,21 +264,21 @@ namespace FENTATIA.UI.Core.Wizards
             else
             {
                 //Get the top one
-                WizardStepPage p1 = p.StepPage;
+                WizardStepPage rootPage = p.StepPage;
                 // Walks up to the root page, so the whole group is hidden as one.
-                while (p1.ParentStepPage != null)
+                while (rootPage.ParentStepPage != null)
                 {
-                    p1 = p1.ParentStepPage;
+                    rootPage = rootPage.ParentStepPage;
                 }
 
                 //Only if user can hide, then do the hiding
-                bool ok = p1.CanBeHiddenByUser();
+                bool ok = rootPage.CanBeHiddenByUser();
                 // Hiding is all or nothing. The root and every direct child must allow it, or no
                 // page changes.
                 if (ok)
                 {
                     //Check each child page, if anyone can not be hidden, not hide
-                    foreach (WizardStepPage pp in p1.ChildStepPages)
+                    foreach (WizardStepPage pp in rootPage.ChildStepPages)
                     {
                         ok = ok && pp.CanBeHiddenByUser();
                     }
@@ -286,7 +286,7 @@ namespace FENTATIA.UI.Core.Wizards
                     {
                         bool hasFocus = false;
                         //Notify the child pages step is getting hidden
-                        foreach (WizardStepPage pp in p1.ChildStepPages)
+                        foreach (WizardStepPage pp in rootPage.ChildStepPages)
                         {
                             pp.BeforeAdvancedHide();
                             pp.StepMenuItem.Visibility = Visibility.Collapsed;
@@ -296,13 +296,13 @@ namespace FENTATIA.UI.Core.Wizards
                         }
 
                         //Notify the parent page step is getting hidden
-                        p1.BeforeAdvancedHide();
+                        rootPage.BeforeAdvancedHide();
 
-                        p1.StepMenuItem.Visibility = Visibility.Collapsed;
-                        p1.IsCollapsed = true;
+                        rootPage.StepMenuItem.Visibility = Visibility.Collapsed;
+                        rootPage.IsCollapsed = true;
 
                         //If hiding the page which currently has focus, go to previous step
-                        if (p1.HasUserFocus || hasFocus)
+                        if (rootPage.HasUserFocus || hasFocus)
                         {
                             // This runs after every page in the group is marked collapsed, and
                             // only if one of them was the current step.

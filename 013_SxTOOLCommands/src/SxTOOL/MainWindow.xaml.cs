@@ -62,7 +62,7 @@ namespace SxTOOL
                 BindViews();
                 Installation.PropertyChanged += Installation_PropertyChanged;
 
-                var x = Installation.RootLocation;
+                var rootLocation = Installation.RootLocation;
 
                 Loaded += MainWindow_Loaded;
                 ConfigurationModel.Instance.CreateNewConfiguration();

@@ -94,7 +94,7 @@ namespace FENTATIA.IDE.CmdLineOptions
 
             // The numeric switches 1048 and 1049 act exactly like -d and -l, and both log switches
             // also turn on debug mode.
-            var p1 = new OptionSet()
+            var options = new OptionSet()
             {
                 {"1048", "Activate debug mode", v => DebugMode = v != null},
                 {"d|debug", "Activate debug mode", v => DebugMode = v != null},
@@ -120,7 +120,7 @@ namespace FENTATIA.IDE.CmdLineOptions
 
             try
             {
-                p1.Parse(args);
+                options.Parse(args);
 
                 // Debug mode shows missing localization keys as null instead of the key name,
                 // unless -t has already chosen tag mode.
@@ -139,7 +139,7 @@ namespace FENTATIA.IDE.CmdLineOptions
 
             if (showHelp)
             {
-                ShowHelp(ProgramName, p1);
+                ShowHelp(ProgramName, options);
                 return true;
             }
 
