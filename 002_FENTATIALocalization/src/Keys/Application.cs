@@ -175,12 +175,12 @@ namespace FENTATIA.Localization.Keys
                 /// file. Whatever string they produce is what this key carries, and a null result
                 /// leaves str null, as the implicit form would.
                 /// </summary>
-                public static readonly StringKey From = new StringKey("From", (string)(BaseKey)UILabels.From);
+                public static readonly StringKey From = new StringKey("From", (string)UILabels.From);
                 /// <summary>
                 /// Same conversion as From. Keep the two in step so the interval's ends come from
                 /// the same source.
                 /// </summary>
-                public static readonly StringKey To = new StringKey("To", (string)(BaseKey)UILabels.To);
+                public static readonly StringKey To = new StringKey("To", (string)UILabels.To);
 
                 public static readonly AllKey AllKeys = new AllKey();
 
