@@ -69,7 +69,7 @@ namespace FENTATIA.IO
 
             // A null psk selects the plain SocketClient; any non-null psk, even an empty array,
             // selects TlsSocketClient.
-            _commandSocket = psk == null ? (ISocketClient)new SocketClient(false, true) : (ISocketClient)new TlsSocketClient(false, true);
+            _commandSocket = psk == null ? new SocketClient(false, true) : new TlsSocketClient(false, true);
 
 
             _logFileDic = new Dictionary<string, StreamWriter>();

@@ -32,7 +32,7 @@ namespace FENTATIA.IO.RemoteCommands.Notifications
 			if (this.NewFunctionsState > 0)
 			{
 				// look for the function's slot and command is according to state
-				for (int i = 0; i < (long) this.NewFunctionsState; ++i)
+				for (int i = 0; i < this.NewFunctionsState; ++i)
 				{
 					LiveSignalData newReceivedSignal = new LiveSignalData();
 					newReceivedSignal.ReadDataOnFormatter(formatter);

@@ -46,7 +46,7 @@ namespace FENTATIA.IO.RemoteCommands.RawBusAccess
 			foreach (SubnetSmartMsg sMegToSend in this.MessagesList)
 			{
 				formatter.WriteObjectAs(sMegToSend.SinAddress);
-				formatter.WriteObjectAs((int)1);
+				formatter.WriteObjectAs(1);
 				formatter.WriteObjectAs(sMegToSend.MessageId);
 				formatter.WriteObjectAs(sMegToSend.Mode);
 				formatter.WriteCollectionOf(sMegToSend.ToByteArray());
