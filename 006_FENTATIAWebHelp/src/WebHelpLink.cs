@@ -64,7 +64,7 @@ namespace FENTATIA.WebHelp
 
 			// The invariant culture is used, so the path is the same whatever the UI language is;
 			// the language comes in later through the token.
-			Path = ((ILocalizationKey)key).Localize(CultureInfo.InvariantCulture);
+			Path = key.Localize(CultureInfo.InvariantCulture);
 			return true;
 		}
 

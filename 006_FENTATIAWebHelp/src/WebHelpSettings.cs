@@ -66,7 +66,7 @@ namespace FENTATIA.WebHelp
 		/// </summary>
 		protected string FromKey(IResourceKey key, string defaultValue = "")
 		{
-			var v = ((ILocalizationKey)key).Localize(CultureInfo.InvariantCulture);
+			var v = key.Localize(CultureInfo.InvariantCulture);
 
 			if (string.IsNullOrEmpty(v))
 			{
