@@ -32,7 +32,7 @@ namespace FENTATIA.ObjectModel.CommonReference
         {
             // The object casts force reference comparison, so an overloaded == on the version type
             // cannot recurse back here.
-            if ((object)thisVersion == (object)otherVersion)
+            if ((object)thisVersion == otherVersion)
             {
                 if (thisVersion == null)
                 {

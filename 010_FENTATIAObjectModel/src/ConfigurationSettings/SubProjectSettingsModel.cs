@@ -821,7 +821,7 @@ namespace FENTATIA.ObjectModel.ConfigurationSettings
         private void ResetAssetsAdvancedSettings()
         {
             //Database tab
-            DatabaseLoggingInterval.SetDefault(((int)5).ToString(), MeasureUnits.s.ToString());
+            DatabaseLoggingInterval.SetDefault(5.ToString(), MeasureUnits.s.ToString());
 
             //Dmd tab
             DmdTime.SetDefault("5", MeasureUnits.s.ToString());

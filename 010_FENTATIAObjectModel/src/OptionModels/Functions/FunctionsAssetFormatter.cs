@@ -173,8 +173,8 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
 
             switch (asset.Name)
             {
-                case "SwitchAction": result = ((Asset)asset).GetValueAsText(); break;
-                default: result = ((Asset)asset).GetValueAsText(); break;
+                case "SwitchAction": result = asset.GetValueAsText(); break;
+                default: result = asset.GetValueAsText(); break;
             }
 
             return result;
@@ -233,9 +233,9 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
 
             switch (asset.Name)
             {
-                case "Value": result = ((Asset)asset).GetValueAsText(); break;
-                case "Request": result = ((Asset)asset).GetValueAsText(); break;
-                default: result = ((Asset)asset).GetValueAsText(); break;
+                case "Value": result = asset.GetValueAsText(); break;
+                case "Request": result = asset.GetValueAsText(); break;
+                default: result = asset.GetValueAsText(); break;
             }
 
             return result;
@@ -299,7 +299,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions
                 case "NumberOfStep":
                 case "RunningStep":
                 case "RemainingTimeOn":
-                    result = ((Asset)asset).GetValueAsText();
+                    result = asset.GetValueAsText();
                     break;
             }
 

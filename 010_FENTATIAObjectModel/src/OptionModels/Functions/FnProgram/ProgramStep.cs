@@ -212,7 +212,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnProgram
         protected override void Init()
         {
             this.Ordinal.SetDefault(0, int.MaxValue, 0, "Eu.None", 0, true);
-            this.Name.SetDefault((string)(BaseKey)FENTATIA.Localization.Keys.Function.Program.Step.DefaultName, "Eu.None", 0, true);
+            this.Name.SetDefault((string)FENTATIA.Localization.Keys.Function.Program.Step.DefaultName, "Eu.None", 0, true);
             this.TimeOn.SetDefault(0, 86399, 0, "Eu.Sec", 0, true);
             this.DelayOff.SetDefault(0, 300, 0, "Eu.Sec", 0, true);
             this.RemainingTimeOn.SetDefault(0, int.MaxValue, 0, "Eu.Sec", 0, true);
