@@ -97,7 +97,7 @@ namespace ResourceLoader.Keys
         /// </summary>
         public static Key LinkTo(Key linkedKey)
         {
-            return new Key((string)null) { LinkedKey = linkedKey };
+            return new Key(null) { LinkedKey = linkedKey };
         }
 
         /// <summary>
