@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Controls
             // selection falls through to Red.
             if (elems.Count == 1 && elems.FirstOrDefault() is DevExpress.Xpf.Grid.TreeListNode selectedNode)
             {
-                if (((DevExpress.Data.TreeList.TreeListNodeBase)selectedNode).Content is MasterGeneratorWirelessRoutingViewModel routingModuleVM)
+                if (selectedNode.Content is MasterGeneratorWirelessRoutingViewModel routingModuleVM)
                 {
                     if (!routingModuleVM.PartNumberEnum.IsWirelessModuleRoutable())
                     {

@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls
             // dragged.
             if (elems.Count == 1 && elems.FirstOrDefault() is DevExpress.Xpf.Grid.TreeListNode selectedNode)
             {
-                if (((DevExpress.Data.TreeList.TreeListNodeBase)selectedNode).Content is MasterGeneratorWirelessRoutingViewModel rvmm)
+                if (selectedNode.Content is MasterGeneratorWirelessRoutingViewModel rvmm)
                 {
                     return rvmm.Name;
                 }

@@ -436,9 +436,9 @@ namespace FENTATIA.UI.Controls
                 PartNumber = sigConsumed.GetConsumedSignal().Provider.PartNumber;  
             }
 
-            ((INotifyPropertyChanged)sigConsumed.GetConsumedSignal()).PropertyChanged += OnModelPropertyChanged;
+            (sigConsumed.GetConsumedSignal()).PropertyChanged += OnModelPropertyChanged;
 
-            ((INotifyPropertyChanged)sigConsumed.GetConsumedSignal()).PropertyChanged += OnModelPropertyChanged;
+            (sigConsumed.GetConsumedSignal()).PropertyChanged += OnModelPropertyChanged;
 
             ViewAggregateInfo = new AggregateInfo();
             UpdateAggragateInfo();
@@ -702,7 +702,7 @@ namespace FENTATIA.UI.Controls
         {
             IModel = iSignal;
 
-            ((INotifyPropertyChanged)IModel).PropertyChanged += OnModelPropertyChanged;
+            IModel.PropertyChanged += OnModelPropertyChanged;
         }
 
         #endregion
@@ -866,7 +866,7 @@ namespace FENTATIA.UI.Controls
 
         ~UWPSignalGridRowSignalViewModel()
         {
-            ((INotifyPropertyChanged)IModel).PropertyChanged -= OnModelPropertyChanged;
+            IModel.PropertyChanged -= OnModelPropertyChanged;
         }
         #endregion
     }

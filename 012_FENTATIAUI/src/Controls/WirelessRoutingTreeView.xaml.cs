@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Controls
 
             // Setting Handled blocks the drop when the target module cannot relay wireless
             // traffic.
-            if (((DevExpress.Data.TreeList.TreeListNodeBase)e.TargetNode).Content is MasterGeneratorWirelessRoutingViewModel target) {
+            if (e.TargetNode.Content is MasterGeneratorWirelessRoutingViewModel target) {
                 if (
                     !target.PartNumberEnum.IsWirelessModuleRoutable()
                     ) {

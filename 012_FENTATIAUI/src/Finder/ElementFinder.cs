@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Finder
 			IList<IElement> candidates = i.GetElement(sc);
 			// Elements already chosen are added even when the search would not return them, so the
 			// current selection always appears in the list and can be unchecked.
-			foreach (var item in ((BaseSearchCriteria)sc).ActuallyPresent)
+			foreach (var item in sc.ActuallyPresent)
 			{
 				if (!candidates.Contains(item))
 				{
@@ -169,7 +169,7 @@ namespace FENTATIA.UI.Finder
 
 				// A row starts checked when the signal is already in the criteria's current
 				// selection.
-				bufferSignal.IsSelected = ((BaseSearchCriteria)sc).ActuallyPresent.Contains(signal);
+				bufferSignal.IsSelected = sc.ActuallyPresent.Contains(signal);
 
 				bufferSignal.SignalDirection = signal.Direction.ToString();
 				bufferSignal.SignalForeColor = System.Drawing.Color.Brown.ToString();
@@ -526,7 +526,7 @@ namespace FENTATIA.UI.Finder
 
 				bufferSignal.Uid = signal.UId;
 
-				bufferSignal.IsSelected = ((BaseSearchCriteria)sc).ActuallyPresent.Contains(signal);
+				bufferSignal.IsSelected = sc.ActuallyPresent.Contains(signal);
 				bufferSignal.SignalDirection = bufferSignal.SignalDirection;
 				bufferSignal.SignalForeColor = System.Drawing.Color.Brown.ToString();
 				bufferSignal.SignalName = signal.Name;

@@ -26,7 +26,7 @@ public class GatewayBacnetRowViewModel : BaseViewModel
             NodeType = obj.NodeType;
             BacnetInfoProvider = obj;
             Element = obj.Element;
-            PartNumber = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultNameFromElement(Element);
+            PartNumber = ObjectTypeManager.Instance.GetDefaultNameFromElement(Element);
             ModuleNetworkOrder = obj.Element.ToolElement.ModuleNetworkOrder;
             RowId = obj.Id.ToString();
             RowParId = obj.ParId.ToString();
@@ -53,7 +53,7 @@ public class GatewayBacnetRowViewModel : BaseViewModel
             BacnetInfoGroup = grp;
             BacnetInfoProvider = obj;
             Element = grp.Element;
-            PartNumber = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultNameFromElement(Element);
+            PartNumber = ObjectTypeManager.Instance.GetDefaultNameFromElement(Element);
             ModuleNetworkOrder = obj.Element.ToolElement.ModuleNetworkOrder;
             RowId = grp.Id.ToString();
             RowParId = grp.ParId.ToString();
@@ -164,7 +164,7 @@ public class GatewayBacnetRowViewModel : BaseViewModel
             SignalVisibility = BacnetInfoObject.IsSignal ? Visibility.Visible : Visibility.Collapsed;
             // For data points the part number is resolved from the point's element once InitReg
             // has finished the other fields.
-            PartNumber = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultNameFromElement(Element);
+            PartNumber = ObjectTypeManager.Instance.GetDefaultNameFromElement(Element);
         }
 
         /// <summary>

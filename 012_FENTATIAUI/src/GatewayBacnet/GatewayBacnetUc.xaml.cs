@@ -129,7 +129,7 @@ public partial class GatewayBacnetUc : UserControl, IGatewayBacnet
     private void OnFilterPanelClick(object sender, ItemClickEventArgs e)
     {
         // Anchors the filter panel to the toolbar button's control, not the bar item.
-        this.FlayoutPanelFilter.PlacementTarget = (UIElement)e.Link.LinkControl;
+        this.FlayoutPanelFilter.PlacementTarget = e.Link.LinkControl;
 
         FlayoutFilterViewModel row = this.ViewModel.FlayoutFilterViewModel;
         CloseOtherFlyOutPanel(row, true);

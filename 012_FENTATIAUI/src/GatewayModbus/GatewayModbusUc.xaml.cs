@@ -93,7 +93,7 @@ namespace FENTATIA.UI.GatewayModbus
         /// </summary>
         private void OnFilterPanelClick(object sender, ItemClickEventArgs e)
 		{
-            FlayoutPanelFilter.PlacementTarget = (System.Windows.UIElement)e.Link.LinkControl;
+            FlayoutPanelFilter.PlacementTarget = e.Link.LinkControl;
             FlayoutFilterViewModel _ffvm = ViewModel.FlayoutFilterViewModel;
 
             CloseOtherFlyOutPanel(_ffvm);

@@ -45,7 +45,7 @@ namespace FENTATIA.UI.Helpers
             // The cast runs only for OneWire modules because of the short-circuit. Such a module
             // must implement ISignalProvider, or the cast throws.
             bool isSinSwitch = iModule.NetFamily == NetworkFamilies.OneWire
-                               && ((ISignalProvider)iModule).PartNumber == sinSwitchPartNumber;
+                               && iModule.PartNumber == sinSwitchPartNumber;
 
             return isNormMask || isSinSwitch;
         }

@@ -48,7 +48,7 @@ namespace FENTATIA.UI.Helpers
 			{
 				DiscoveryController.ModuleToPair = null;
 			}
-			_ = ConfigurationModel.DialogHelper.ShowDialogInfo((string)(Keys.BaseKey)Keys.Controller.UserMessages.Infos.Discovery.CantExecuteCmdWhileDiscoveryIsRunning, DialogChoices.YesNo);
+			_ = ConfigurationModel.DialogHelper.ShowDialogInfo((string)Keys.Controller.UserMessages.Infos.Discovery.CantExecuteCmdWhileDiscoveryIsRunning, DialogChoices.YesNo);
 		}
 
 		internal static void ShowFieldCandidates(IModule module)

@@ -116,7 +116,7 @@ namespace FENTATIA.UI.MainPanel
                 // All setters skip assignment when the value is equal, so bindings are not
                 // refreshed needlessly. Reference types use object.Equals, which also handles null
                 // on either side.
-                if (object.Equals((object) this._mainPanelViewModel, (object) value))
+                if (object.Equals(this._mainPanelViewModel, value))
                     return;
                 this._mainPanelViewModel = value;
                 this.OnPropertyChanged("MainPanelViewModel");
@@ -128,7 +128,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundElement;
             internal set
             {
-                if (object.Equals((object) this._boundElement, (object) value))
+                if (object.Equals(this._boundElement, value))
                     return;
                 this._boundElement = value;
                 // IsElement and IsSubMaster are computed from BoundElement, so they must be raised
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundLocation;
             internal set
             {
-                if (object.Equals((object) this._boundLocation, (object) value))
+                if (object.Equals(this._boundLocation, value))
                     return;
                 this._boundLocation = value;
                 // IsLocation is computed from BoundLocation and has no setter of its own, so its
@@ -159,7 +159,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundModule;
             internal set
             {
-                if (object.Equals((object) this._boundModule, (object) value))
+                if (object.Equals(this._boundModule, value))
                     return;
                 this._boundModule = value;
                 // IsModule depends only on BoundModule and is raised from this setter.
@@ -173,7 +173,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundGroup;
             internal set
             {
-                if (object.Equals((object) this._boundGroup, (object) value))
+                if (object.Equals(this._boundGroup, value))
                     return;
                 this._boundGroup = value;
                 this.OnPropertyChanged("IsGroup");
@@ -186,7 +186,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundFunction;
             internal set
             {
-                if (object.Equals((object) this._boundFunction, (object) value))
+                if (object.Equals(this._boundFunction, value))
                     return;
                 this._boundFunction = value;
                 this.OnPropertyChanged("IsFunction");
@@ -199,7 +199,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._boundSignal;
             internal set
             {
-                if (object.Equals((object) this._boundSignal, (object) value))
+                if (object.Equals(this._boundSignal, value))
                     return;
                 this._boundSignal = value;
                 this.OnPropertyChanged("IsSignal");
@@ -350,7 +350,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._imagePath;
             set
             {
-                if (object.Equals((object) this._imagePath, (object) value))
+                if (object.Equals(this._imagePath, value))
                     return;
                 this._imagePath = value;
                 this.OnPropertyChanged("ImagePath");
@@ -436,7 +436,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._addressStatusIcon;
             set
             {
-                if (object.Equals((object) this._addressStatusIcon, (object) value))
+                if (object.Equals(this._addressStatusIcon, value))
                     return;
                 this._addressStatusIcon = value;
                 this.OnPropertyChanged("AddressStatusIcon");
@@ -569,7 +569,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._logStatus;
             set
             {
-                if (object.Equals((object) this._logStatus, (object) value))
+                if (object.Equals(this._logStatus, value))
                     return;
                 this._logStatus = value;
                 this.OnPropertyChanged("LogStatus");
@@ -767,7 +767,7 @@ namespace FENTATIA.UI.MainPanel
             get => this._iconPanel;
             set
             {
-                if (object.Equals((object) this._iconPanel, (object) value))
+                if (object.Equals(this._iconPanel, value))
                     return;
                 this._iconPanel = value;
                 this.OnPropertyChanged("IconPanel");

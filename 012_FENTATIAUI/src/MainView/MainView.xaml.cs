@@ -22,12 +22,12 @@ namespace FENTATIA.UI.MainView
 		{
 			// Anchors the flyout to the status-bar control that was clicked, so it opens next to
 			// that button.
-			FlyOutPsw.PlacementTarget = (UIElement)((DevExpress.Xpf.Bars.BarItemLinkBase)e.Link).LinkControl;
+			FlyOutPsw.PlacementTarget = (e.Link).LinkControl;
 		}
 
 		private void OnOpenControllerToConnect(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
 		{
-			ControllerFlyout.PlacementTarget = (UIElement)((DevExpress.Xpf.Bars.BarItemLinkBase)e.Link).LinkControl;
+			ControllerFlyout.PlacementTarget = (e.Link).LinkControl;
 		}
 
 		private void OnSelectController(object sender, MouseButtonEventArgs e)

@@ -905,7 +905,7 @@ namespace FENTATIA.UI.MultiProject
       DebugNumberOfFunctions    = (project.GetAllFunctions().Count + 1).ToString();
       DebugNumberOfNetworks     = project.GetAllNetworks().Count.ToString();
       // A signal counts as logged when its LogSettings has any non-zero value.
-      DebugNumberOfLoggedSignals= project.GetAllSignals().Where(p => (int)p.LogSettings != 0).Count().ToString();
+      DebugNumberOfLoggedSignals= project.GetAllSignals().Where(p => p.LogSettings != 0).Count().ToString();
     }
 
     /// <summary>

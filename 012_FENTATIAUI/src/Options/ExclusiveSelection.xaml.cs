@@ -149,7 +149,7 @@ namespace FENTATIA.UI.Options
 
       // The value -1 is passed on when the owner is not a signal. It is the same default
       // SetupOption declares.
-      MeasureUnits currentMeasureUnit = (MeasureUnits)(int)(-1);
+      MeasureUnits currentMeasureUnit = (MeasureUnits)(-1);
       _checkUnitMeasureChanges = false;
       if (_currentOption.Owner is ISignal)
       {
@@ -201,7 +201,7 @@ namespace FENTATIA.UI.Options
     /// Builds images, visibility and check state for the first Options.Count buttons and hides the
     /// rest.
     /// </summary>
-    private void SetupOption(OptionExclusiveSelection option, MeasureUnits currentMeasureUnit = (MeasureUnits)(int)(-1))
+    private void SetupOption(OptionExclusiveSelection option, MeasureUnits currentMeasureUnit = (MeasureUnits)(-1))
     {
       int numCols = option.Options.Count;
 

@@ -153,7 +153,7 @@ namespace FENTATIA.UI.Options
         {
             // The option is updated before the owner's name is marked dirty.
             UpdateStepValues();
-            ((IIdentificable)_currentOption.Owner).IsNameDirty = true;
+            _currentOption.Owner.IsNameDirty = true;
         }
 
         /// <summary>

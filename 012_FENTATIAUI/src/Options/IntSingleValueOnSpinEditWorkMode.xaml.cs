@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Options
             // Setting Value can raise EditValueChanged, which writes back to the option assigned
             // above.
             this.spinDoubleValue.Value = (decimal)this._currentOption.CurrentValue;
-            this.spinDoubleValue.Increment = (decimal)this._currentOption.Increment; 
+            this.spinDoubleValue.Increment = this._currentOption.Increment; 
             this.lblHeader.Content =  this._currentOption.DisplayName;
         }
 

@@ -96,7 +96,7 @@ namespace FENTATIA.UI.Options
             // The owner must implement IIdentificable or the cast throws. The window receives the
             // owner's UId rather than the option, and ShowDialog blocks until the window is
             // closed.
-            new DaliModuleType8ManagerWindow(((IIdentificable)_currentOption.Owner).UId).ShowDialog();
+            new DaliModuleType8ManagerWindow(_currentOption.Owner.UId).ShowDialog();
         }
 
         #endregion

@@ -141,14 +141,14 @@ namespace FENTATIA.UI.Options
         /// </summary>
         private void UpdateVisibilityForRevision()
         {
-            tbAutoIntensity.Visibility = ((OptionPirNoLedModule)_currentOption).IsAutoIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
-            tbHighIntensity.Visibility = ((OptionPirNoLedModule)_currentOption).IsHighIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
-            tbLowIntensity.Visibility = ((OptionPirNoLedModule)_currentOption).IsLowIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
+            tbAutoIntensity.Visibility = _currentOption.IsAutoIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
+            tbHighIntensity.Visibility = _currentOption.IsHighIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
+            tbLowIntensity.Visibility = _currentOption.IsLowIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
             // The intensity caption follows the high-intensity flag, not the low or auto flags.
-            lblLedIntensity.Visibility = ((OptionPirNoLedModule)_currentOption).IsHighIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
+            lblLedIntensity.Visibility = _currentOption.IsHighIntensityEnabled ? Visibility.Visible : Visibility.Collapsed;
             // The whole alarm group, with its sliders and mode buttons, depends on this single
             // flag.
-            grbBoxAlarm.Visibility = ((OptionPirNoLedModule)_currentOption).IsAlarmOptionEnabled ? Visibility.Visible : Visibility.Collapsed;
+            grbBoxAlarm.Visibility = _currentOption.IsAlarmOptionEnabled ? Visibility.Visible : Visibility.Collapsed;
         }
 
         #endregion

@@ -181,7 +181,7 @@ namespace FENTATIA.UI.Options
                 this.btnApplyAll.Visibility = Visibility.Collapsed;
 
             // A direct cast: it throws if AvailableModes is not an OptionExclusiveSelection.
-            SetupOption(0, (OptionExclusiveSelection)_configuredSignal.Signal.AvailableModes, false);
+            SetupOption(0, _configuredSignal.Signal.AvailableModes, false);
             SetEnableStateRow(0, false);
             // At most two configured options fit, on rows 1 and 2; a third lands on row 3 and
             // indexes past RadioMatrix.
@@ -214,7 +214,7 @@ namespace FENTATIA.UI.Options
 
             var avMode = (OptionExclusiveSelection)_signal.AvailableModes;
 
-            SetupOption(0, (OptionExclusiveSelection)signal.AvailableModes);
+            SetupOption(0, signal.AvailableModes);
             // Reapplies the mode already selected so the option rows match it.
             ChangeSignalMode(_signal.AvailableModes, avMode.SelectedIndex);
 

@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Options
                     return null;
                 }
 
-                return ((ISignal)this.SimpleDuplineSignal).Provider as IModuleSimpleDupline;
+                return this.SimpleDuplineSignal.Provider as IModuleSimpleDupline;
             }
         }
 
@@ -82,7 +82,7 @@ namespace FENTATIA.UI.Options
             // Input signals list cable channels, and output signals list repeater I/O channels.
             KindOfRequest kindOfRequestForAdresses = KindOfRequest.CableChannel;
 
-            if (((ISignal)this.SimpleDuplineSignal).Direction == SignalDirections.Output)
+            if (this.SimpleDuplineSignal.Direction == SignalDirections.Output)
             {
                 kindOfRequestForAdresses = KindOfRequest.RepeaterIOChannel;
             }

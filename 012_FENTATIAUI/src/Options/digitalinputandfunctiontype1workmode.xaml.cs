@@ -92,12 +92,12 @@ namespace FENTATIA.UI.Options
             cmbRising.DisplayMemberPath = "Value";
             // "Key" is the WorkModeEventCommands value kept in the option, and "Value" is the
             // displayed text.
-            cmbRising.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicRising;
+            cmbRising.ItemsSource = _currentOption.DicRising;
             cmbRising.SelectedValue = _currentOption.SelectedRisingOption;//filling the combobox according to the current work mode
 
             cmbFalling.SelectedValuePath = "Key";
             cmbFalling.DisplayMemberPath = "Value";
-            cmbFalling.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicFalling;
+            cmbFalling.ItemsSource = _currentOption.DicFalling;
             cmbFalling.SelectedValue = _currentOption.SelectedFallingOption;//filling the combobox according to the current work mode
         }
 

@@ -97,25 +97,25 @@ namespace FENTATIA.UI.Options
             cmbRising.DisplayMemberPath = "Value";
             // Each entry is shown by its "Value" and selected by its "Key", which is the command
             // kept in the option.
-            cmbRising.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicRising;
+            cmbRising.ItemsSource = _currentOption.DicRising;
             cmbRising.SelectedValue = _currentOption.SelectedRisingOption;//filling the combobox according to the current work mode
 
             // Short Pulse
             cmbShortPulse.SelectedValuePath = "Key";
             cmbShortPulse.DisplayMemberPath = "Value";
-            cmbShortPulse.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicShortPulse;
+            cmbShortPulse.ItemsSource = _currentOption.DicShortPulse;
             cmbShortPulse.SelectedValue = _currentOption.SelectedShortPulseOption;//filling the combobox according to the current work mode
 
             // Long Pulse
             cmbLongPulse.SelectedValuePath = "Key";
             cmbLongPulse.DisplayMemberPath = "Value";
-            cmbLongPulse.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicLongPulse;
+            cmbLongPulse.ItemsSource = _currentOption.DicLongPulse;
             cmbLongPulse.SelectedValue = _currentOption.SelectedLongPulseOption;//filling the combobox according to the current work mode
 
             // Very Long Pulse
             cmbVeryLongPulse.SelectedValuePath = "Key";
             cmbVeryLongPulse.DisplayMemberPath = "Value";
-            cmbVeryLongPulse.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicVeryLongPulse;
+            cmbVeryLongPulse.ItemsSource = _currentOption.DicVeryLongPulse;
             cmbVeryLongPulse.SelectedValue = _currentOption.SelectedVeryLongPulseOption;//filling the combobox according to the current work mode
         }
 

@@ -81,13 +81,13 @@ namespace FENTATIA.UI.Options
             // Rising Edge
             cmbRisingResetOption.SelectedValuePath = "Key";
             cmbRisingResetOption.DisplayMemberPath = "Value";
-            cmbRisingResetOption.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicRisingEdgeOptions;
+            cmbRisingResetOption.ItemsSource = _currentOption.DicRisingEdgeOptions;
             cmbRisingResetOption.SelectedValue = _currentOption.SelectedRisingEdgeOptions;			      //filling the combobox according to the current work mode
 
             // Falling Edge
             cmbFallingResetOption.SelectedValuePath = "Key";
             cmbFallingResetOption.DisplayMemberPath = "Value";
-            cmbFallingResetOption.ItemsSource = (System.Collections.IEnumerable)_currentOption.DicFallingEdgeOptions;
+            cmbFallingResetOption.ItemsSource = _currentOption.DicFallingEdgeOptions;
             cmbFallingResetOption.SelectedValue = _currentOption.SelectedFallingEdgeOptions;			     //filling the combobox according to the current work mode
 
             // StateChanged is raised at least once per bind, even when no selection changed.

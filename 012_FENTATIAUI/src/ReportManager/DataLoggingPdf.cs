@@ -344,8 +344,8 @@ public class DataLoggingPdf
     {
         //type logSetting
         string outString = string.Empty;
-        var type = (SignalProperty.SignalTypeEnum)signalToCheck.TypeFlag.Value;
-        var setting = (LogSignalSettings)signalToCheck.LogSetting.Value;
+        var type = signalToCheck.TypeFlag.Value;
+        var setting = signalToCheck.LogSetting.Value;
         if (type.HasFlag(SignalProperty.SignalTypeEnum.Read) || type.HasFlag(SignalProperty.SignalTypeEnum.Write) || type.HasFlag(SignalProperty.SignalTypeEnum.Cal))
         {
             if (setting.HasFlag(LogSignalSettings.EnableLogAvg))
@@ -403,8 +403,8 @@ public class DataLoggingPdf
     {
         //type logSetting
         string outString = string.Empty;
-        var type = (SignalProperty.SignalTypeEnum)signalToCheck.TypeFlag.Value;
-        var setting = (LogSignalSettings)signalToCheck.LogSetting.Value;
+        var type = signalToCheck.TypeFlag.Value;
+        var setting = signalToCheck.LogSetting.Value;
         if (type.HasFlag(SignalProperty.SignalTypeEnum.Read) || type.HasFlag(SignalProperty.SignalTypeEnum.Write) || type.HasFlag(SignalProperty.SignalTypeEnum.Cal))
         {
             if (setting.HasFlag(LogSignalSettings.EnableEvent))

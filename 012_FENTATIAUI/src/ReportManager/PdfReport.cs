@@ -520,18 +520,18 @@ public class PdfReport
 
         // Document is cast to SubDocument to use the table and text calls on the main document
         // body.
-        DevExpress.XtraRichEdit.API.Native.Table tableDetails = ((SubDocument)doc).Tables.Create(paragraph3.Range.End, 1, 1);
+        DevExpress.XtraRichEdit.API.Native.Table tableDetails = doc.Tables.Create(paragraph3.Range.End, 1, 1);
         tableDetails.TableLayout = TableLayoutType.Autofit;
         (tableDetails).Rows[0].RepeatAsHeaderRow = false;
         tableDetails.Borders.InsideVerticalBorder.LineStyle = BorderLineStyle.None;
 
         int nRowIndex = 0;
 
-        ((SubDocument)doc).InsertText(tableDetails[0, nRowIndex].Range.Start, sSubTitle);
+        doc.InsertText(tableDetails[0, nRowIndex].Range.Start, sSubTitle);
         tableDetails[0, nRowIndex].BackgroundColor = Color.FromArgb(230, 230, 230);
-        ParagraphProperties pp2 = ((SubDocument)doc).BeginUpdateParagraphs(tableDetails[0, nRowIndex].ContentRange);
+        ParagraphProperties pp2 = doc.BeginUpdateParagraphs(tableDetails[0, nRowIndex].ContentRange);
         pp2.Alignment = ParagraphAlignment.Left;
-        ((SubDocument)doc).EndUpdateParagraphs(pp2);
+        doc.EndUpdateParagraphs(pp2);
     }
 
 }

@@ -99,7 +99,7 @@ namespace FENTATIA.UI.ReportManager
                 //if file already opened, dialog asking again to overWrite
                 while (pdfmanager.IsFileLocked(pdfFi))
                 {
-                    if ((bool?)WS.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo) == false)
+                    if (WS.Dialog.ShowDialogWarning(FENTATIA.Localization.Keys.PdfReport.ErrFileAlreadyOpened.Localize(), DialogChoices.YesNo) == false)
                     {
                         return;
                     }

@@ -22,10 +22,10 @@ namespace FENTATIA.UI.Wizards {
             Wizard3 wzModel = new FENTATIA.UI.Core.Wizards.Wizard3("pack://application:,,,/UWP.UI;component/Resources/Function.AstronomicalClock.Actions.Add.80x80.png", false, false);
             wzModel.WizardTitle = FENTATIA.Localization.Keys.Wizards.Function.EditFunction.WizardTitle;
             wzModel.WizardSubTitle = FENTATIA.Localization.Keys.Function.AstronomicalClock.FunctionType;
-            FENTATIA.Model.PredefinedFunctions.FnAstronomicalClock editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnAstronomicalClock>((FENTATIA.Model.Interfaces.IFunction)function);
+            FENTATIA.Model.PredefinedFunctions.FnAstronomicalClock editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnAstronomicalClock>(function);
             // The typed function's raw function takes the location of the function being edited,
             // because the view helpers below read from editedFn.
-            editedFn.RawFunction.CurrentLocation = (function as IFunction).CurrentLocation;
+            editedFn.RawFunction.CurrentLocation = function.CurrentLocation;
             Functions.AstronomicalClock.FnViewModel viewModel = Functions.AstronomicalClock.ViewHelper.GetNewViewModelForEdit(editedFn);
             _currentWizardController = new WizardController(wzModel, viewModel);
             // The view model and the controller point at each other. The back-reference is cleared
@@ -93,8 +93,8 @@ namespace FENTATIA.UI.Wizards {
         public static FENTATIA.Model.Interfaces.IFunction EditFunctionSwitch(FENTATIA.Model.Interfaces.IFunction function) {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            FENTATIA.Model.PredefinedFunctions.FnSwitch editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnSwitch>((FENTATIA.Model.Interfaces.IFunction)function);
-            editedFn.RawFunction.CurrentLocation = (function as IFunction).CurrentLocation;
+            FENTATIA.Model.PredefinedFunctions.FnSwitch editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnSwitch>(function);
+            editedFn.RawFunction.CurrentLocation = function.CurrentLocation;
             Functions.Switch.FnViewModel viewModel = Functions.Switch.ViewHelper.GetNewViewModelForEdit(editedFn);
             Functions.Switch.ViewHelper.UpdateViewModelFromModel(viewModel, editedFn);
             // The icon path comes from the view model. For switch and program edits, the view
@@ -149,8 +149,8 @@ namespace FENTATIA.UI.Wizards {
         public static FENTATIA.Model.Interfaces.IFunction EditFunctionProgram(FENTATIA.Model.Interfaces.IFunction function) {
             Mouse.OverrideCursor = Cursors.Wait;
             RegisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);
-            FENTATIA.Model.PredefinedFunctions.FnProgram editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnProgram>((FENTATIA.Model.Interfaces.IFunction)function);
-            editedFn.RawFunction.CurrentLocation = (function as IFunction).CurrentLocation;
+            FENTATIA.Model.PredefinedFunctions.FnProgram editedFn = PredefinedFunctionHelper.GetAsPredefinedTypedFunction<FENTATIA.Model.PredefinedFunctions.FnProgram>(function);
+            editedFn.RawFunction.CurrentLocation = function.CurrentLocation;
             Functions.Program.FnViewModel viewModel = Functions.Program.ViewHelper.GetNewViewModelForEdit(editedFn);
             Functions.Program.ViewHelper.UpdateViewModelFromModel(viewModel, editedFn);
             Wizard3 wzModel = new FENTATIA.UI.Core.Wizards.Wizard3(viewModel.CustomIconFullPath, false, false);

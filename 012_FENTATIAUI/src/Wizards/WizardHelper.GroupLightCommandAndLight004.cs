@@ -222,9 +222,7 @@ namespace FENTATIA.UI.Wizards
             {
                 var wizardModel = _currentWizardController.WzModel as AddFunction.Light004.FnViewModel;
 
-                // The direct cast to FnLight004 throws if the current function is of another type,
-                // rather than yielding null.
-                newFunction = CurrInstallation.Insert(((FnLight004)wizardModel.CurrentFunction).RawFunction) as IFunction;
+                newFunction = CurrInstallation.Insert(wizardModel.CurrentFunction.RawFunction) as IFunction;
             }
             else
             {
@@ -261,7 +259,7 @@ namespace FENTATIA.UI.Wizards
 
                 // Same rule as the other edit flow: the installation is only updated on
                 // confirmation, and a cancel leaves it unchanged.
-                newFunction = CurrInstallation.Update(((FnLight004)wizardModel.CurrentFunction).RawFunction, wizardModel.AdditionaInfo) as IFunction;
+                newFunction = CurrInstallation.Update(wizardModel.CurrentFunction.RawFunction, wizardModel.AdditionaInfo) as IFunction;
             }
 
             UnregisterInvokerHandlers(ConfigurationModel.Dialog.DialogInvoker);

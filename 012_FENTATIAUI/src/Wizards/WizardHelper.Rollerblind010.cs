@@ -57,7 +57,7 @@ namespace FENTATIA.UI.Wizards
 
             pages.Add(new FENTATIA.UI.Wizards.SharedSteps.FunctionSignalStatus());
 
-            pages.Add(new FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2.CurrentLocationWizardStep((Model.Interfaces.ISignalProvider)viewModel.RawFunction));
+            pages.Add(new FENTATIA.UI.Wizards.SharedSteps.CurrentLocationV2.CurrentLocationWizardStep(viewModel.RawFunction));
 
             return pages;
         }

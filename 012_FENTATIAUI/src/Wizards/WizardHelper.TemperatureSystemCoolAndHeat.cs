@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Wizards
             {
                 var model = _currentWizardController.WzModel as AddFunction.TemperatureSystemHeat002.FnViewModel;
                 ret =
-                    CurrInstallation.Insert(((Model.PredefinedFunctions.FnBase)model.CurrentFunction).RawFunction) as IFunction;
+                    CurrInstallation.Insert(model.CurrentFunction.RawFunction) as IFunction;
             }
             else
             {
@@ -149,7 +149,7 @@ namespace FENTATIA.UI.Wizards
                 // Edit passes the view model's additional info along with the raw function,
                 // whereas add inserts only the raw function.
                 ret =
-                    CurrInstallation.Update(((Model.PredefinedFunctions.FnBase)model.CurrentFunction).RawFunction, model.AdditionaInfo) as
+                    CurrInstallation.Update(model.CurrentFunction.RawFunction, model.AdditionaInfo) as
                     IFunction;
             }
 

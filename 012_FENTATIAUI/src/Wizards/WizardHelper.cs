@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("SH2MCG24", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("SH2MCG24", parent, Modalities.Add)
                 );
 
             // Page order is the order the wizard shows: name and mode, then diagnostics, then
@@ -85,7 +85,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("SBP2MCG324", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("SBP2MCG324", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -130,7 +130,7 @@ namespace FENTATIA.UI.Wizards
             IList<WizardStepPage> pages = new List<WizardStepPage>();
             pages.Add(new Step1_NameAndMode("SH2DUG24"));
             pages.Add(new Step3_Diagnostics());
-            pages.Add(new CurrentLocationWizardStep((ISignalProvider)iModuleSubMaster));
+            pages.Add(new CurrentLocationWizardStep(iModuleSubMaster));
 
             _currentWizardController.SetupPages(pages);
 
@@ -164,7 +164,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("SH2DUG24", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("SH2DUG24", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -206,7 +206,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("SH2WBU230N", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("SH2WBU230N", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -249,7 +249,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("SH2WBU230", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("SH2WBU230", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -291,7 +291,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("UWPMM1UL1X", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("UWPMM1UL1X", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -335,7 +335,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardTitle,
                         WizardSubTitle = Keys.Wizards.MasterGenerator.AddMasterGenerator.WizardSubtitle,
                     },
-                    new AddMasterGeneratorViewModel("UWPMM1UL2X", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("UWPMM1UL2X", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();
@@ -373,7 +373,7 @@ namespace FENTATIA.UI.Wizards
                         WizardTitle = Keys.Wizards.Module.AddModule.WizardTitle,
                         WizardSubTitle = Keys.Wizards.Module.ModuleTypes.Modbus.Serial.Master.Port1,
                     },
-                    new AddMasterGeneratorViewModel("RS485COM1MASTER", (ILocation)parent, Modalities.Add)
+                    new AddMasterGeneratorViewModel("RS485COM1MASTER", parent, Modalities.Add)
                 );
 
             IList<WizardStepPage> pages = new List<WizardStepPage>();

@@ -1057,7 +1057,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
         {
             while (NotifyIsRunning)
             {
-                if (((IReadOnlyCollection<IEventModel>)_queueEvent).Any() == false)
+                if (_queueEvent.Any() == false)
                 {
                     Thread.Sleep(50);
                     continue;
@@ -1171,7 +1171,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager
 
             // Events still queued after the join are discarded without being executed.
             IEventModel evtToSend = null;
-            while (((IReadOnlyCollection<IEventModel>)_queueEvent).Any())
+            while (_queueEvent.Any())
             {
                 if (!_queueEvent.TryDequeue(out evtToSend))
                 {

@@ -144,7 +144,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             // The direct cast throws InvalidCastException if the installation's communication
             // manager is any other type. The same cast is repeated below for the event hook and in
             // ReleaseEventHandle.
-            IsControllerConnected = ((CommunicationManager)CurrInstallation.CommunicationManager).IsConnected;
+            IsControllerConnected = CurrInstallation.CommunicationManager.IsConnected;
             ObsWorkMode = new ObservableCollection<AvailableWorkMode>();
             SelectedWorkMode = new List<object>();
             InitFilterData();
@@ -190,7 +190,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
               EvtService.Subscribe(ObservedEvent, EchoAllFileGenerationEventModel.Name);
             _observerIdLaneSensorAboveModeEventModel = EvtService.Subscribe(ObservedEvent, LaneSensorAboveModeEventModel.Name);
 
-            ((CommunicationManager)CurrInstallation.CommunicationManager).CommunicationChanged += OnCommunicationChanged;
+            CurrInstallation.CommunicationManager.CommunicationChanged += OnCommunicationChanged;
             // IsWorking is set before UpdateData starts on its own thread, so the thread sees the
             // flag already raised.
             IsWorking = true;
@@ -261,7 +261,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             ObsWorkMode.Clear();
             ObsWorkMode.Add(new AvailableWorkMode { AvailableWorkModeKey = CpAvailableWorkMode.AboveCar, AvailableWorkModeText = UILabels.AboveCar.Localize() });
             ObsWorkMode.Add(new AvailableWorkMode { AvailableWorkModeKey = CpAvailableWorkMode.Lane, AvailableWorkModeText = UILabels.Lane.Localize() });
-            ObsWorkMode.Add(new AvailableWorkMode { AvailableWorkModeKey = CpAvailableWorkMode.Counter, AvailableWorkModeText = (string)(BaseKey)FENTATIA.Localization.Keys.Function.Counter.FunctionType });
+            ObsWorkMode.Add(new AvailableWorkMode { AvailableWorkModeKey = CpAvailableWorkMode.Counter, AvailableWorkModeText = (string)FENTATIA.Localization.Keys.Function.Counter.FunctionType });
 
             // Select works modes by default
             foreach (AvailableWorkMode mode in ObsWorkMode)
@@ -340,12 +340,12 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                     }
                 }
 
-                ((CommunicationManager)CurrInstallation.CommunicationManager).SendCommand(
+                CurrInstallation.CommunicationManager.SendCommand(
                     CommunicationManagerFactory.GetCommand_LiveFunctionsRemove(listUid));
             }
 
             //Link Events
-            ((CommunicationManager)CurrInstallation.CommunicationManager).CommunicationChanged -=
+            CurrInstallation.CommunicationManager.CommunicationChanged -=
                 OnCommunicationChanged;
 
             // Each id here pairs with one Subscribe call in the constructor.

@@ -261,7 +261,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                 // object.Equals compares these dictionaries by reference. Assigning a new
                 // dictionary with the same content still notifies, while changing entries in the
                 // current instance notifies nothing.
-                if (object.Equals((object)this._lineAvailableModes, (object)value))
+                if (object.Equals(this._lineAvailableModes, value))
                     return;
                 this._lineAvailableModes = value;
                 this.OnPropertyChanged("LineAvailableModes");
@@ -277,7 +277,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             }
             set
             {
-                if (object.Equals((object)this._lineAvailableFilters, (object)value))
+                if (object.Equals(this._lineAvailableFilters, value))
                     return;
                 this._lineAvailableFilters = value;
                 this.OnPropertyChanged("LineAvailableFilters");
@@ -293,7 +293,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             }
             set
             {
-                if (object.Equals((object)this._counterAvailableFilters, (object)value))
+                if (object.Equals(this._counterAvailableFilters, value))
                     return;
                 this._counterAvailableFilters = value;
                 this.OnPropertyChanged("CounterAvailableFilters");

@@ -329,11 +329,11 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                             // and the plain value is what the operator edits. Both start equal
                             // here, so a later difference marks an unsaved edit.
                             sensorModule.DbColorTable = sensorModule.ColorTable = opts.ColorTable.Value;
-                            sensorModule.DbSelectedMode = sensorModule.SelectedMode = (Int32)opts.InstallationMode.Value;
+                            sensorModule.DbSelectedMode = sensorModule.SelectedMode = opts.InstallationMode.Value;
                             // BayWidth is stored as a number. Only the value 1 counts as true, and
                             // every other value counts as false.
                             sensorModule.DbSelectedBayWidth = sensorModule.SelectedBayWidth = opts.BayWidth.Value == 1;
-                            sensorModule.DbSelectedFilters = sensorModule.SelectedFilters = (Int32)opts.Filter.Value;
+                            sensorModule.DbSelectedFilters = sensorModule.SelectedFilters = opts.Filter.Value;
                             sensorModule.DbMainPeak = sensorModule.MainPeak = opts.MainPeak.Value;
                             sensorModule.DbCalLimit = sensorModule.CalLimit = opts.CalLimit.Value;
                             sensorModule.DbPeaksZone = sensorModule.PeaksZone = opts.PeaksZone.Value;
@@ -376,7 +376,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
                             counterModule.DbVacantDistance = counterModule.VacantDistance = opts.VacantDistance.Value;
                             counterModule.DbOccupiedThreshold = counterModule.OccupiedThreshold = opts.DetectThreshold.Value;
                             counterModule.DbMaxDistance = counterModule.MaxDistance = opts.PeakThreshold.Value;
-                            counterModule.DbSelectedFilters = counterModule.SelectedFilters = (Int32)opts.Filter.Value;
+                            counterModule.DbSelectedFilters = counterModule.SelectedFilters = opts.Filter.Value;
                             counterModule.DbColorTable = counterModule.ColorTable = opts.ColorTable.Value;
                             counterModule.DbCalLimit = counterModule.CalLimit = opts.Byte3Bit3.Value;
                             counterModule.DbSelectedBayWidth = counterModule.SelectedBayWidth = opts.AlgorithmBit1.Value;

@@ -136,7 +136,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         {
             // The value 12 only fills the placeholder of the localized text; no check in this
             // class uses it.
-            get => string.Format((string)(BaseKey)FENTATIA.Localization.Keys.Windows.ControllerPassword.PassDescription, 12);
+            get => string.Format((string)FENTATIA.Localization.Keys.Windows.ControllerPassword.PassDescription, 12);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
         /// </summary>
         public string PasswordRuleText
         {
-            get => string.Format((string)(BaseKey)FENTATIA.Localization.Keys.Windows.ControllerPassword.PasswordRules, 12);
+            get => string.Format((string)FENTATIA.Localization.Keys.Windows.ControllerPassword.PasswordRules, 12);
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
 
         public ChangeProtectionControllerViewModel()
         {
-            WaitingControllerString = ((BaseKey)FENTATIA.Localization.Keys.Windows.ControllerPassword.WaitingController).Localize(null);
+            WaitingControllerString = FENTATIA.Localization.Keys.Windows.ControllerPassword.WaitingController.Localize(null);
             // Falls back to the current thread's dispatcher when no WPF Application exists, so
             // Dispatcher is never null.
             Dispatcher = System.Windows.Application.Current != null ? System.Windows.Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
@@ -409,7 +409,7 @@ namespace FENTATIA.UI.Controls.ChangeProtectionController
                     // Example: starting from 3, the first wrong password shows the localized text
                     // followed by " 2".
                     RemainingAttempts -=1;
-                    RemainingAttemptsLabel = ((BaseKey)FENTATIA.Localization.Keys.Windows.ControllerPassword.RemainingAttempts).Localize(null) + string.Format(" {0}", RemainingAttempts);
+                    RemainingAttemptsLabel = FENTATIA.Localization.Keys.Windows.ControllerPassword.RemainingAttempts.Localize(null) + string.Format(" {0}", RemainingAttempts);
                 } else if (evtModelControllerStateInfo.ProtectionExecuteResult == ControllerStatusInfoEventModel.ProtectionExecute.CommandOk)
                 {
                     Dispatcher.InvokeIfRequired(() =>

@@ -1104,20 +1104,20 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         /// </summary>
         private void LocalizeComponent()
         {
-            Locals.WindowTitle = (string)(BaseKey)FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.WindowTitle;
+            Locals.WindowTitle = (string)FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.WindowTitle;
             Locals.SelectedModuleLabel = UILabels.SelectedModule.Localize();
             Locals.CmdStartNewDiscoveryWithInitLabel = UILabels.StartNewDiscoveryAndInit.Localize();
-            Locals.CollapseColumnsLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Windows
+            Locals.CollapseColumnsLabel = (string)FENTATIA.Localization.Keys.Windows
                 .Dali.Type8SetupWindow.Panels.BallastSignalsPanel.Actions.Columns.Collapse;
-            Locals.ExpandColumnsLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Windows
+            Locals.ExpandColumnsLabel = (string)FENTATIA.Localization.Keys.Windows
                 .Dali.Type8SetupWindow.Panels.BallastSignalsPanel.Actions.Columns.Expand;
-            Locals.CheckAllRowLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Windows
+            Locals.CheckAllRowLabel = (string)FENTATIA.Localization.Keys.Windows
                 .Dali.Type8SetupWindow.Panels.BallastSignalsPanel.Actions.Rows.SelectAll;
-            Locals.UnCheckAllRowLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Windows
+            Locals.UnCheckAllRowLabel = (string)FENTATIA.Localization.Keys.Windows
                 .Dali.Type8SetupWindow.Panels.BallastSignalsPanel.Actions.Rows.UnselectAll;
-            Locals.WriteGroupsLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Windows
+            Locals.WriteGroupsLabel = (string)FENTATIA.Localization.Keys.Windows
                 .Dali.Type8SetupWindow.Menu.ModuleSettings.Actions.WriteGroups;
-            Locals.NameColumnLabel = (string)(BaseKey)FENTATIA.Localization.Keys.Application.CommonEntries.Name;
+            Locals.NameColumnLabel = (string)FENTATIA.Localization.Keys.Application.CommonEntries.Name;
             Locals.IndexColumnLabel = UILabels.Index.Localize();
             Locals.ErrorColumnLabel = UILabels.Error.Localize();
             Locals.PhisicalMinLevelColumnLabel = UILabels.PhisicalMinLevel.Localize();
@@ -2460,7 +2460,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
         private void UpdateDali8DiscoveryStatus(Dali8DiscoveryStatusNotifyEvent evt)
         {
             // The status text joins the counters.
-            string discovryStatusString = (string)(BaseKey)FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.Panels.BallastSignalsPanel.SignalProperties.DiscoveryStatus
+            string discovryStatusString = (string)FENTATIA.Localization.Keys.Windows.Dali.Type8SetupWindow.Panels.BallastSignalsPanel.SignalProperties.DiscoveryStatus
                                           + ": " + UILabels.TaskState.Localize() + ": " + evt.TaskState + " " + UILabels.DiscoveredItems.Localize()
                                           + ": " + evt.DiscoveredItems + " - " + UILabels.FullUpdatedItems.Localize() + ": " + evt.FullUpdatedItems + " - " + UILabels.TaskCycles.Localize()
                                           + ": " + evt.TaskCycles + " - " + UILabels.NotifiedItems.Localize() + ": " + evt.NotifiedItems;
@@ -2595,7 +2595,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager
                         {
                             // All three addresses are reset together, so duplicate checks and save
                             // treat the row as unused.
-                            row.InstallationSa = row.OldSA = row.NewSA = (byte)SaAddressNotUsed;
+                            row.InstallationSa = row.OldSA = row.NewSA = SaAddressNotUsed;
                         }
                         // Links are validated after unused rows are reset.
                         ValidateAllRows(true);

@@ -1028,7 +1028,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
       }
       if (element is Model.Interfaces.ISignalModule)
       {
-        var module = (Model.Interfaces.IModule)(((Model.Interfaces.ISignalModule)element).Provider as Model.Interfaces.IModule);
+        var module = ((Model.Interfaces.ISignalModule)element).Provider as Model.Interfaces.IModule;
         return module.GetNetwork().SubMaster.OwnedNetwork.LocalizeNetwork();
       }
       return String.Empty;
@@ -1050,7 +1050,7 @@ namespace FENTATIA.UI.Controls.DatabaseManager
       }
       if (element is Model.Interfaces.ISignalModule)
       {
-        var module = (Model.Interfaces.IModule)(((Model.Interfaces.ISignalModule)element).Provider as Model.Interfaces.IModule);
+        var module = ((Model.Interfaces.ISignalModule)element).Provider as Model.Interfaces.IModule;
         return module.CurrentLocation.Name;
       }
       if (element is Model.Interfaces.IFunction)

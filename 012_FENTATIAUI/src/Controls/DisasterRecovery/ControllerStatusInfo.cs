@@ -48,7 +48,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
         /// </summary>
         public void SendRequest()
         {
-            ((CommunicationManager)InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());
+            (InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_ControllerGetInfo());
         }
     }
 }

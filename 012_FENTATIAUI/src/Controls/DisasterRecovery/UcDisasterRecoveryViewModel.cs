@@ -941,7 +941,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery
                         UInt64 spaceA = (UInt64)(usb ? mgStSpace.UsbAvailable : mgStSpace.SdAvailable) * 1024 * 1024;
                         UInt64 spaceU = (UInt64)(usb ? mgStSpace.UsbUsed : mgStSpace.SdUsed) * 1024 * 1024;
                         Int32 spaceP = 0;
-                        if (spaceT > 0) spaceP = (Int32)((Double)spaceU / (Double)spaceT * 100);
+                        if (spaceT > 0) spaceP = (Int32)((Double)spaceU / spaceT * 100);
 
                         if (this.PnlBackupViewModel != null)
                         {

@@ -67,15 +67,15 @@ namespace FENTATIA.UI.Controls.FunctionSignalDouble
             // before adding it means repeated layout passes leave exactly one subscription.
             if (TopScrollElement != null)
             {
-                ((ScrollViewer)TopScrollElement.ScrollOwner).Name = "TopScroll";
-                ((ScrollViewer)TopScrollElement.ScrollOwner).ScrollChanged -= ScrollOwner_ScrollChanged;
-                ((ScrollViewer)TopScrollElement.ScrollOwner).ScrollChanged += ScrollOwner_ScrollChanged;
+                TopScrollElement.ScrollOwner.Name = "TopScroll";
+                TopScrollElement.ScrollOwner.ScrollChanged -= ScrollOwner_ScrollChanged;
+                TopScrollElement.ScrollOwner.ScrollChanged += ScrollOwner_ScrollChanged;
             }
             if (BottomScrollElement != null)
             {
-                ((ScrollViewer)BottomScrollElement.ScrollOwner).Name = "BottomScroll";
-                ((ScrollViewer)BottomScrollElement.ScrollOwner).ScrollChanged -= ScrollOwner_ScrollChanged;
-                ((ScrollViewer)BottomScrollElement.ScrollOwner).ScrollChanged += ScrollOwner_ScrollChanged;
+                BottomScrollElement.ScrollOwner.Name = "BottomScroll";
+                BottomScrollElement.ScrollOwner.ScrollChanged -= ScrollOwner_ScrollChanged;
+                BottomScrollElement.ScrollOwner.ScrollChanged += ScrollOwner_ScrollChanged;
             }
         }
 

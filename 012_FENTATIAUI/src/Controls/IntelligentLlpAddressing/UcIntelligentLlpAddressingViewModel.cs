@@ -165,7 +165,7 @@ namespace FENTATIA.UI.Controls.IntelligentLlpAddressing
                     };
                     // Sends one synchronous request per Function location. The as cast yields null
                     // for any other response type, which leaves Llp null.
-                    var resLlp = ((Manager)FENTATIA.Model.Management.CarParkLlpManager.CarParkLlpManager.Instance).ProcessToken(
+                    var resLlp = FENTATIA.Model.Management.CarParkLlpManager.CarParkLlpManager.Instance.ProcessToken(
     FENTATIA.Model.Management.CarParkLlpManager.TokenFactory.GetLlpElementTokenRequest(location.UId)) as GetLlpElementTokenResponse;
                     if (resLlp != null && resLlp.CarParkLlpObj != null)
                     {

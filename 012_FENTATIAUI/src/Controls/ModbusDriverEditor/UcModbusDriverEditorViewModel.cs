@@ -1960,7 +1960,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
                 var newElement = copyRsp.NewElements.FirstOrDefault();
                 if (newElement != null)
                 {
-                    var newDriver = (DriverItem)newElement.GetAncestorRootNode();
+                    var newDriver = newElement.GetAncestorRootNode();
 
                     // Convert DrvModel to ViewModel
                     var newRow = CreateDriverRow(newDriver);
@@ -2117,8 +2117,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
                 var newElement = copyRsp.NewElements.FirstOrDefault();
                 if (newElement != null)
                 {
-                    this.UpdateDriverListItem((DriverItem)newElement.GetAncestorRootNode());
-                    this.InsertDriverTree((DriverItem)newElement.GetAncestorRootNode());
+                    this.UpdateDriverListItem(newElement.GetAncestorRootNode());
+                    this.InsertDriverTree(newElement.GetAncestorRootNode());
                     this.SetTreeViewActiveNode(newElement);
                     UserMessage.OperationSuccess();
                     return true;
@@ -2197,7 +2197,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor
 
                 if (createItemRsp.DriverElement != null)
                 {
-                    UpdateDriverListItem((DriverItem)createItemRsp.DriverElement.GetAncestorRootNode());
+                    UpdateDriverListItem(createItemRsp.DriverElement.GetAncestorRootNode());
                     // Each created element is added to the tree incrementally, without rebuilding
                     // it, so existing node ids stay valid.
                     AddDriverTreeNode(createItemRsp.DriverElement);

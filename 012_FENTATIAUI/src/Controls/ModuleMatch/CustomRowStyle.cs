@@ -81,7 +81,7 @@ namespace FENTATIA.UI.Controls.ModuleMatch
         static void OnStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // NOTE: The RowControl prevents changes of its state, we need to delay our actions because of that.
-            d.Dispatcher.BeginInvoke((System.Action)((RowHelperWorker)d).OnStateChanged, DispatcherPriority.Render);
+            d.Dispatcher.BeginInvoke(((RowHelperWorker)d).OnStateChanged, DispatcherPriority.Render);
         }
 
         /// <summary>

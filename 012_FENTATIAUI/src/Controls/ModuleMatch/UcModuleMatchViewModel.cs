@@ -1655,7 +1655,7 @@ public enum AvailableAdressingMode
                 if (CpLlpHelper.IsCurrentModuleCompatibileWithSelectedLoc(loc, discoveredDragged.PartNumber.ToModelString()))// check compatibility
                 {
                     //chiedo creazione di un sm
-                    var subm = FactoryMain.GetModule(new InstanceParameter(discoveredDragged.PartNumber.ToModelString(), discoveredDragged.Name, loc)) as IModule;
+                    var subm = FactoryMain.GetModule(new InstanceParameter(discoveredDragged.PartNumber.ToModelString(), discoveredDragged.Name, loc));
                     if (subm != null)
                     {
                         subm.SinHigh = discoveredDragged.Sin.High;
@@ -1701,7 +1701,7 @@ public enum AvailableAdressingMode
 
                     if (pi >= 0)
                     {
-                        IModule moduleAdded = FactoryMain.GetModule(new InstanceParameter(FactoryModule.GetModulePartNumber(discoveredDragged.ModuleModel.Family, discoveredDragged.ModuleModel.SubFamily, discoveredDragged.ModuleModel.FwRevision), discoveredDragged.Name, loc)) as IModule;
+                        IModule moduleAdded = FactoryMain.GetModule(new InstanceParameter(FactoryModule.GetModulePartNumber(discoveredDragged.ModuleModel.Family, discoveredDragged.ModuleModel.SubFamily, discoveredDragged.ModuleModel.FwRevision), discoveredDragged.Name, loc));
 
                         moduleAdded.SinHigh = discoveredDragged.Sin.High;
                         moduleAdded.SinMed = discoveredDragged.Sin.Medium;
@@ -1823,7 +1823,7 @@ public enum AvailableAdressingMode
                             //aggiorno il target
                             CurrInstallation.Update(targetLoc);
                             //updati anche loc
-                            CurrInstallation.Update((ILocation)updatedLoc);
+                            CurrInstallation.Update(updatedLoc);
                             //aggiorna anche il vechio padre perchè è un keyelement
                             if (oldParentLoc != null)
                                 CurrInstallation.Update(oldParentLoc);
@@ -1840,7 +1840,7 @@ public enum AvailableAdressingMode
                         var upModule = CurrInstallation[locationsModulesViewModel.Id] as IModule;
                         if (upModule != null)
                         {
-                            ((ISignalProvider)upModule).CurrentLocation = selectedLoc;
+                            upModule.CurrentLocation = selectedLoc;
                             CurrInstallation.Update(upModule);
 
                             // per permettere l'aggiornamento anche su pagina 2 moduli

@@ -170,7 +170,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             // The check list's state is sent, as invariant-culture text.
             setParValue.ParamData = OptEnableAutomation.SaveData().ToString(CultureInfo.InvariantCulture);
 
-            ((CommunicationManager)Installation.GetInstance()
+            (Installation.GetInstance()
                 .CommunicationManager).SendCommand(CommunicationManagerFactory.GetCommand_ParameterSetValue(setParValue));
             // Set after the command is queued, marking the configuration both changed and in need
             // of compiling.

@@ -205,7 +205,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             // parameter's CurrentValue until the controller reports back.
             setParValue.ParamData = OptOptionSet.SaveData().ToString(CultureInfo.InvariantCulture);
             
-            ((CommunicationManager)Installation.GetInstance()
+            (Installation.GetInstance()
                 .CommunicationManager).SendCommand(CommunicationManagerFactory.GetCommand_ParameterSetValue(setParValue));
             Installation.GetInstance().IsNecessaryCompiling = true;
             // The configuration is marked changed and in need of compiling once the command is

@@ -195,7 +195,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             var positionToStore = MovementAndTiltHelper.GetPositionFromMoveAndTilt(movement, tilting);
 
             _isModelUpdatingByUI = true;
-            currentModel.CurrentValue = (int)positionToStore.GetPositionAsWord();
+            currentModel.CurrentValue = positionToStore.GetPositionAsWord();
             _isModelUpdatingByUI = false;
 
             if (lblToUpdate != null)

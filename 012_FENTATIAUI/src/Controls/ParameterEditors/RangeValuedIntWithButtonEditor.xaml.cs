@@ -64,9 +64,9 @@ namespace FENTATIA.UI.Controls.ParameterEditors
 
             if (_boundedParameter != null)
             {
-                spnValue.MinValue = (decimal)_boundedParameter.MinValue;
-                spnValue.MaxValue = (decimal)_boundedParameter.MaxValue;
-                spnValue.Value = (decimal)_boundedParameter.CurrentValue;
+                spnValue.MinValue = _boundedParameter.MinValue;
+                spnValue.MaxValue = _boundedParameter.MaxValue;
+                spnValue.Value = _boundedParameter.CurrentValue;
 
                 _boundedParameter.PropertyChanged += toBeBound_PropertyChanged;
 

@@ -125,7 +125,7 @@ namespace FENTATIA.UI.Controls.ParameterEditors
             int editedValue = Convert.ToInt32(DateTimeToIntCnv.ConvertBack(DeValue.EditValue, typeof(int), null, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             setParValue.ParamData = editedValue.ToString(CultureInfo.InvariantCulture);
 
-            ((CommunicationManager)Installation.GetInstance()
+            (Installation.GetInstance()
                 .CommunicationManager).SendCommand(CommunicationManagerFactory.GetCommand_ParameterSetValue(setParValue));
             // The configuration is marked changed and in need of compiling once the command is
             // queued.

@@ -476,7 +476,7 @@ namespace FENTATIA.UI.Controls.UnLockController
         /// </summary>
         public void OnDisconnect()
         {
-            ((CommunicationManager)this.CurrCommunicationManager).DisconnectFromController();
+            this.CurrCommunicationManager.DisconnectFromController();
         }
     }
 }

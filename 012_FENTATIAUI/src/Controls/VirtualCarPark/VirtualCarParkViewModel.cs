@@ -879,7 +879,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
         /// </summary>
         public void CleanUnusedLocations()
         {
-            var result = ConfigurationModel.DialogHelper.ShowDialogInfo((string)(BaseKey)VirtualCarParkKeys.UserMessage.CleanUnusedLocation, DialogChoices.YesNo);
+            var result = ConfigurationModel.DialogHelper.ShowDialogInfo((string)VirtualCarParkKeys.UserMessage.CleanUnusedLocation, DialogChoices.YesNo);
             if (result != true)
                 return;
 
@@ -927,7 +927,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
             AreaViewModels.Add(areaViewModel);
             selEditorArea = areaViewModel;
 
-            var streetName = ((BaseKey)VirtualCarParkKeys.StreetDesc).Localize(null).ToString();
+            var streetName = VirtualCarParkKeys.StreetDesc.Localize(null).ToString();
             streetName += areaViewModel.UId.ToString();
 
             // The streetName argument is not used by AddStreet, which builds its own name from the
@@ -946,7 +946,7 @@ namespace FENTATIA.UI.Controls.VirtualCarPark
             var streetViewModel = new StreetViewModel
                                   {
                                       UId = maxUId + 1,
-                                      Name = ((BaseKey)VirtualCarParkKeys.StreetDesc).Localize(null).ToString() + " " + (maxUId + 1),
+                                      Name = VirtualCarParkKeys.StreetDesc.Localize(null).ToString() + " " + (maxUId + 1),
                                       UIdArea = uIdArea
                                   };
 

@@ -342,11 +342,11 @@ namespace FENTATIA.UI.FunctionManagers.FxAlarm
 
             // The custom signals carry diagnostic flags, seeded from Diag1 and Diag2 with the
             // state-bit map. OnSaveFunctionSignals writes them back.
-            SignalList.Add(new RowBaseSignalViewModel(this, FxModel.SigCustom1, (int) FxModel.DiagOptions.Diag1.Value,
+            SignalList.Add(new RowBaseSignalViewModel(this, FxModel.SigCustom1, FxModel.DiagOptions.Diag1.Value,
                 ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.GetMapStateBit()));
             AddSignalLinks(FxModel.SigCustom1);
 
-            SignalList.Add(new RowBaseSignalViewModel(this, FxModel.SigCustom2, (int)FxModel.DiagOptions.Diag2.Value,
+            SignalList.Add(new RowBaseSignalViewModel(this, FxModel.SigCustom2, FxModel.DiagOptions.Diag2.Value,
                 ObjectModel.OptionModels.Functions.FnAlarm.AlarmEnum.GetMapStateBit()));
             AddSignalLinks(FxModel.SigCustom2);
         }

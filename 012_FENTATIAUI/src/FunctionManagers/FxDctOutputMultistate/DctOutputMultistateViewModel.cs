@@ -255,7 +255,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
         /// </summary>
         protected override void OnSaveFunctionSignals()
         {
-            var filterRow = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom1.UId) as RowBaseSignalViewModel;
+            var filterRow = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom1.UId);
             if (filterRow != null)
             {
                 FxModel.CustomOptions.Content.Value = filterRow.GetFlags();
@@ -443,7 +443,7 @@ namespace FENTATIA.UI.FunctionManagers.FxDctOutputMultistate
             sp.ValueMax.Value = dic.Any() ? dic.Max(o => o.Key) : 1;
             // Only the top-level row of the value signal is matched, not rows nested under another
             // parent.
-            var refreshRow = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigValue.UId && o.RowParentId == FxModel.SigValue.UId) as RowBaseSignalViewModel;
+            var refreshRow = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigValue.UId && o.RowParentId == FxModel.SigValue.UId);
 
             // Refreshes the views that depend on the new range and on the label table.
             refreshRow?.PanelEditorGlobal?.GetViewModel().Reload();

@@ -314,19 +314,19 @@ namespace FENTATIA.UI.FunctionManagers.FxIntruderMain
         protected override void OnSaveFunctionSignals()
         {
             // Input signals save
-            RowBaseSignalViewModel rowCustom1 = SignalList.FirstOrDefault(o => o.RowId == ((IElement)FxModel.SigCustom1).UId);
+            RowBaseSignalViewModel rowCustom1 = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom1.UId);
             if (rowCustom1 != null)
                 FxModel.DiagOptions.Diag1.Value = rowCustom1.GetFlags();
 
-            RowBaseSignalViewModel rowCustom2 = SignalList.FirstOrDefault(o => o.RowId == ((IElement)FxModel.SigCustom2).UId);
+            RowBaseSignalViewModel rowCustom2 = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom2.UId);
             if (rowCustom2 != null)
                 FxModel.DiagOptions.Diag2.Value = rowCustom2.GetFlags();
 
-            RowBaseSignalViewModel rowCustom3 = SignalList.FirstOrDefault(o => o.RowId == ((IElement)FxModel.SigCustom3).UId);
+            RowBaseSignalViewModel rowCustom3 = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom3.UId);
             if (rowCustom3 != null)
                 FxModel.DiagOptions.Diag3.Value = rowCustom3.GetFlags();
 
-            RowBaseSignalViewModel rowCustom4 = SignalList.FirstOrDefault(o => o.RowId == ((IElement)FxModel.SigCustom4).UId);
+            RowBaseSignalViewModel rowCustom4 = SignalList.FirstOrDefault(o => o.RowId == FxModel.SigCustom4.UId);
             if (rowCustom4 != null)
                 FxModel.DiagOptions.Diag4.Value = rowCustom4.GetFlags();
         }

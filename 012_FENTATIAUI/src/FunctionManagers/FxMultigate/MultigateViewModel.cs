@@ -41,7 +41,7 @@ namespace FENTATIA.UI.FunctionManagers.FxMultigate
         public MultigateViewModel(MainViewViewModel mvvm, IFunction iFun) : base(mvvm)
         {
             if (iFun != null)
-                FxModel = (FnMultigate)FunHelper.GetAsPredefinedTypedFunction<FnMultigate>(iFun);
+                FxModel = FunHelper.GetAsPredefinedTypedFunction<FnMultigate>(iFun);
             else
             {
                 FxModel = new FnMultigate();

@@ -54,7 +54,7 @@ namespace FENTATIA.UI.FunctionManagers.FxTimerDelay
         {
             // The custom row is located by the signal's UId; without a match the stored options
             // stay as they were.
-            var sc1 = SignalList.FirstOrDefault(o => o.RowId == ((IElement)(FxModel.SigCustom1)).UId);
+            var sc1 = SignalList.FirstOrDefault(o => o.RowId == ((FxModel.SigCustom1)).UId);
             if (sc1 != null) FxModel.CustomOptions.Content.Value = sc1.GetFlags();
         }
 

@@ -302,7 +302,7 @@ public abstract class LinkPageViewModelBase : LinkPageVm
     /// </summary>
     protected void AddParentRowProvider(LinkPageViewModelRowBase row)
     {
-        AddParentRow(row?.Signal?.Provider as IElement);
+        AddParentRow(row?.Signal?.Provider);
     }
 
     private void AddParentRow(IElement parent)

@@ -201,7 +201,7 @@ public class LinkPageViewModelRowBase : BaseViewModel
         if (Signal != null)
         {
             ImagePath = ObjectTypeManager.Instance.GetIconPath(Signal);
-            Name = ((IObjectTypeManager)ObjectTypeManager.Instance).GetSignalDefaultName((int)Signal.ObjectType, Signal.GetSignalProperty());
+            Name = ObjectTypeManager.Instance.GetSignalDefaultName((int)Signal.ObjectType, Signal.GetSignalProperty());
         }
     }
    #endregion Constructor

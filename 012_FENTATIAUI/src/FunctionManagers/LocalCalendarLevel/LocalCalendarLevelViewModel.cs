@@ -183,7 +183,7 @@ namespace FENTATIA.UI.FunctionManagers.LocalCalendarLevel
             foreach (RowActivityViewModel row in RtcActivities)
             {
                 Activities.AddToActivities(idx++, row.IsEnabled, row.Rtc.DayTime,
-                    row.Rtc.DaysBits, row.Rtc.MonthsBits, row.Rtc.WeekDaysBits, row.Description, (BaseAction)null, row.Level);
+                    row.Rtc.DaysBits, row.Rtc.MonthsBits, row.Rtc.WeekDaysBits, row.Description, null, row.Level);
             }
         }
 

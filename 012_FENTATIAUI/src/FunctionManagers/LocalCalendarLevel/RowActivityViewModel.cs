@@ -51,7 +51,7 @@ namespace FENTATIA.UI.FunctionManagers.LocalCalendarLevel
             Description = "";
             IsMarked = 0;
             Level = 0;
-            Activity activity = new Activity(-1, false, 0, 0, 0, 0, "", (BaseAction)null, -1);
+            Activity activity = new Activity(-1, false, 0, 0, 0, 0, "", null, -1);
             Rtc = new RtcViewModel(activity);
         }
 

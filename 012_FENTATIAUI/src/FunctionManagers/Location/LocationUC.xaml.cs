@@ -48,7 +48,7 @@ namespace FENTATIA.UI.FunctionManagers.Location
         {
             if (!_dropDone)
             {
-                var rows = e.Records as object[];
+                var rows = e.Records;
                 if (rows != null)
                     foreach (LocationRow row in rows)
                     {

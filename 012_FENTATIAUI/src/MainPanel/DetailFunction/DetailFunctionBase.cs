@@ -76,10 +76,10 @@ public abstract class DetailFunctionBase : BaseViewModel
         LinkedDetailTitle = (string)FENTATIA.Localization.Keys.Application.Panel.DetailFunction;
         // Title gains up to two bracketed suffixes, e.g. "Title [3] [Pump]" for family index 3 and
         // name Pump.
-        if (!string.IsNullOrEmpty(((IElement)iFun).GetFamilyIndex()))
-            LinkedDetailTitle = LinkedDetailTitle + " [" + ((IElement)iFun).GetFamilyIndex() + "]";
-        if (!string.IsNullOrEmpty(((IElement)iFun).Name))
-            LinkedDetailTitle = LinkedDetailTitle + " [" + ((IElement)iFun).Name + "]";
+        if (!string.IsNullOrEmpty(iFun.GetFamilyIndex()))
+            LinkedDetailTitle = LinkedDetailTitle + " [" + iFun.GetFamilyIndex() + "]";
+        if (!string.IsNullOrEmpty(iFun.Name))
+            LinkedDetailTitle = LinkedDetailTitle + " [" + iFun.Name + "]";
         OnBind(iFun);
         FunctionLinksSetup();
         // Removing before adding keeps a single handler when Bind is called repeatedly on the same
@@ -173,7 +173,7 @@ public abstract class DetailFunctionBase : BaseViewModel
     public int GetId()
     {
         if (FxBase != null)
-            return ((IElement)FxBase.RawFunction).UId;
+            return FxBase.RawFunction.UId;
         return -1;
     }
 
@@ -201,21 +201,21 @@ public abstract class DetailFunctionBase : BaseViewModel
     {
         if (MainPanelViewModel == null)
             return;
-        if ((object)FxBase == null)
+        if (FxBase == null)
             return;
         _linkedSiganls = new List<int>();
         LinkedSignals.IsNotificationEnabled = false;
         LinkedSignals.Clear();
         foreach (LocalGroupOptions functionSignalGroup in FxBase.GetFunctionSignalGroups())
         {
-            if ((AssetsAggregator)functionSignalGroup != (AssetsAggregator)null && functionSignalGroup.LinksList != null)
+            if (functionSignalGroup != null && functionSignalGroup.LinksList != null)
             {
                 foreach (BaseLink link in functionSignalGroup.LinksList)
                 {
                     if (Project.GetSignal(link.Id) is ISignal signal)
                     {
                         LinkedSignals.Add(new DetailFunctionRow(signal, functionSignalGroup));
-                        _linkedSiganls.Add(((IElement)signal).UId);
+                        _linkedSiganls.Add(signal.UId);
                     }
                 }
             }
@@ -277,7 +277,7 @@ public abstract class DetailFunctionBase : BaseViewModel
     protected string GetValueStr1(double value, int sigId)
     {
         SignalProperty signalPropertyByOwnerId = OptionManager.Instance.GetSignalPropertyByOwnerId(sigId);
-        if ((AssetsAggregator)signalPropertyByOwnerId != (AssetsAggregator)null)
+        if (signalPropertyByOwnerId != null)
         {
             string zeros = FunHelper.GetZeros((int)signalPropertyByOwnerId.Resolution.Value);
             return value.ToStringInvariantCulture(zeros) + " " + signalPropertyByOwnerId.LabelUnit.Value;

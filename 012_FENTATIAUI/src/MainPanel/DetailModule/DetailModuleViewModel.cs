@@ -71,12 +71,12 @@ public class DetailModuleViewModel : BaseViewModel
       return;
     }
 
-    if ((object)row.BoundModule != null)
+    if (row.BoundModule != null)
     {
       PanelEditorGlobal = GlobalPanelEditorHelper.GetEditor(row.BoundModule, row.BoundModule.GetGlobalProperty(), null, null, null, _mpvm);
       TitleProperties = Localization.Keys.Module.Properties.Title.Localize();
     }
-    else if ((object)row.BoundGroup != null)
+    else if (row.BoundGroup != null)
     {
       PanelEditorGlobal = GlobalPanelEditorHelper.GetEditor(row.BoundGroup, row.BoundGroup.GetGroupProperty(), null, null, null, _mpvm);
       TitleProperties = Localization.Keys.Group.Properties.Title.Localize();

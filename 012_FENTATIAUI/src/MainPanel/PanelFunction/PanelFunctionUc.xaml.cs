@@ -113,8 +113,8 @@ namespace FENTATIA.UI.MainPanel.PanelFunction
 		}
 		private void OnFilterClick(object sender, ItemClickEventArgs e)
 		{
-			var itemLink = (BarItemLinkBase)e.Link;
-			FlyOutFilter.PlacementTarget = (UIElement)itemLink.LinkControl;
+			var itemLink = e.Link;
+			FlyOutFilter.PlacementTarget = itemLink.LinkControl;
 			Vm.FlyOutFilterFun.IsOpen = !Vm.FlyOutFilterFun.IsOpen;
 			Vm.FlyOutChanged(Vm.FlyOutFilterFun);
 		}

@@ -52,7 +52,7 @@ namespace FENTATIA.UI.MainPanel.PanelHighlighted
         {
             // The placement target must be set before IsOpen changes, so the flyout opens next to
             // the clicked bar item.
-            FlyOutCmd.PlacementTarget = (UIElement)e.Link.LinkControl;
+            FlyOutCmd.PlacementTarget = e.Link.LinkControl;
             // Each click toggles the flyout; a second click on the same button closes it.
             Vm.FlyOutCmdHigh.IsOpen = !Vm.FlyOutCmdHigh.IsOpen;
             // Tells the view model the flyout state changed, after the toggle, so it sees the new

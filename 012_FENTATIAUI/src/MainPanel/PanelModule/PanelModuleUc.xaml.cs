@@ -202,7 +202,7 @@ namespace FENTATIA.UI.MainPanel.PanelModule
 
         private void OnFilterClick(object sender, ItemClickEventArgs e)
         {
-            FlyOutFilter.PlacementTarget =  (UIElement)e.Link.LinkControl;
+            FlyOutFilter.PlacementTarget =  e.Link.LinkControl;
             Vm.FlyOutFilterMod.IsOpen = !Vm.FlyOutFilterMod.IsOpen;
 
             Vm.FlyOutChanged(Vm.FlyOutFilterMod);

@@ -52,7 +52,7 @@ namespace FENTATIA.UI.MainPanel.PanelProject
             {
                 if (iterator.Current != null)
                 {
-                    ItemRow row = (ItemRow)(iterator.Current as DevExpress.Data.TreeList.TreeListNodeBase).Content;
+                    ItemRow row = (ItemRow)(iterator.Current).Content;
                     if (row != null)
                     {
                         if (row.IsLocation)
@@ -78,7 +78,7 @@ namespace FENTATIA.UI.MainPanel.PanelProject
             {
                 if (iterator.Current != null)
                 {
-                    ItemRow row = (ItemRow)(iterator.Current as DevExpress.Data.TreeList.TreeListNodeBase).Content;
+                    ItemRow row = (ItemRow)(iterator.Current).Content;
                     if (row != null)
                     {
                         iterator.Current.IsExpanded = true;
@@ -98,7 +98,7 @@ namespace FENTATIA.UI.MainPanel.PanelProject
         {
             _DropDone = false;
 
-            foreach (ItemRow f in (object[])e.Records)
+            foreach (ItemRow f in e.Records)
             {
                 // If any dragged record is not a location, module or function, the whole drag is
                 // refused.
@@ -144,7 +144,7 @@ namespace FENTATIA.UI.MainPanel.PanelProject
             // Each dragged row swaps its ProjectTreeOrder with the target. With several dragged
             // rows the target's order changes on each pass, so the result depends on the order of
             // the records.
-            foreach (ItemRow f in (object[])((RecordDragDropData)recordDragDropData).Records)
+            foreach (ItemRow f in ((RecordDragDropData)recordDragDropData).Records)
             {
                 itemRows.Add(f);
 
@@ -166,14 +166,14 @@ namespace FENTATIA.UI.MainPanel.PanelProject
         {
             // This runs only for a single-record drag that never reached a drop. For location Id 1
             // it makes the row its own parent again.
-            if (!_DropDone && ((object[])e.Records).Length == 1) 
+            if (!_DropDone && e.Records.Length == 1) 
             {
-                foreach (ItemRow row in (object[])e.Records)
+                foreach (ItemRow row in e.Records)
                 {
                     if (row != null &&
-                        ((row as ItemRow).IsLocation && (row as ItemRow).Id == 1))
+                        (row.IsLocation && row.Id == 1))
                     {
-                        (row as ItemRow).ParentLocId = (row as ItemRow).Id;
+                        row.ParentLocId = row.Id;
                     }
                 }
 
@@ -231,21 +231,21 @@ namespace FENTATIA.UI.MainPanel.PanelProject
         {
             // The flyout is anchored to the clicked bar link, then toggled, and then the view
             // model is told which flyout changed.
-            FlyOutFilter.PlacementTarget = (UIElement)(e.Link as BarItemLinkBase).LinkControl;
+            FlyOutFilter.PlacementTarget = (e.Link).LinkControl;
             Vm.FlyOutFilterPrj.IsOpen = !Vm.FlyOutFilterPrj.IsOpen;
             Vm.FlyOutChanged(Vm.FlyOutFilterPrj);
         }
 
         private void OnSetLogClick(object sender, ItemClickEventArgs e)
         {
-            FlyOutSetLog.PlacementTarget = (UIElement)(e.Link as BarItemLinkBase).LinkControl;
+            FlyOutSetLog.PlacementTarget = (e.Link).LinkControl;
             Vm.FlyOutLogSettings.IsOpen = !Vm.FlyOutLogSettings.IsOpen;
             Vm.FlyOutChanged(Vm.FlyOutLogSettings);
         }
 
         private void OnSignalsDbInfoClick(object sender, ItemClickEventArgs e)
         {
-            FlyOutSignalsDbInfo.PlacementTarget = (UIElement)(e.Link as BarItemLinkBase).LinkControl;
+            FlyOutSignalsDbInfo.PlacementTarget = (e.Link).LinkControl;
             Vm.FlyOutSignalsDbInfo.IsOpen = !Vm.FlyOutSignalsDbInfo.IsOpen;
             Vm.FlyOutChanged(Vm.FlyOutSignalsDbInfo);
         }

@@ -54,7 +54,7 @@ namespace FENTATIA.UI.MainView.ToolAbout
             DisableNotification= WorkSpace.GetToolSettings().DisableNotification;
             // Setting CheckMode here writes the same value back to the settings through its
             // setter.
-            CheckMode = (Int32)WorkSpace.GetToolSettings().ReleaseCheckMode;
+            CheckMode = WorkSpace.GetToolSettings().ReleaseCheckMode;
 
             DateTime lastCheck = WorkSpace.GetToolSettings().ReleaseCheckDate;
 

@@ -1233,7 +1233,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 			if (cg != null)
 			{
-				(cg.Field as FieldRow)?.SetData(rec, typ);
+				cg.Field?.SetData(rec, typ);
 				cg.Field.UpdateVisibility();
 				UpdateDaliGroupState();
 			}

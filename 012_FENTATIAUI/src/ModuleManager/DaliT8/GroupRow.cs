@@ -23,7 +23,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
             Id = iSig.UId;
             // The ordinal is stored as a letter, so group 'A' becomes index 0, 'B' index 1; the
             // index selects bit 1 << Index in device group masks.
-            Index = Signal.GetSignalProperty().Ordinal.Value - (int)'A';
+            Index = Signal.GetSignalProperty().Ordinal.Value - 'A';
             Name = Signal.Name;
             Signal.DisableUndo = true;
             Booked = pg.Booked.Value;

@@ -126,7 +126,7 @@ public class DriverEditorRowVar : DriverEditorRowBase
 
     internal string GetDefaultNameByModbusFunction(MODBUS_READ_FN regFunction)
     {
-        return ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultVarName(VarName, regFunction);
+        return ObjectTypeManager.Instance.GetDefaultVarName(VarName, regFunction);
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ public class DriverEditorRowVar : DriverEditorRowBase
     /// </summary>
     internal void SetDefaultName()
     {
-        Name = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultVarName(VarName, (MODBUS_READ_FN)RegFunction);
+        Name = ObjectTypeManager.Instance.GetDefaultVarName(VarName, (MODBUS_READ_FN)RegFunction);
     }
 
     /// <summary>
@@ -144,7 +144,7 @@ public class DriverEditorRowVar : DriverEditorRowBase
     /// </summary>
     internal void SetDefaultTags()
     {
-        var defaultTags = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDefaultVarTags(VarName, (MODBUS_READ_FN)RegFunction);
+        var defaultTags = ObjectTypeManager.Instance.GetDefaultVarTags(VarName, (MODBUS_READ_FN)RegFunction);
         DefaultNameTagVarName = defaultTags.Item1;
         DefaultNameTagVarType = defaultTags.Item2;
         DefaultNameTagVarIndex = defaultTags.Item3;

@@ -168,7 +168,7 @@ public partial class DriverEditorUc : UserControl
         var hitInfo = this.DriverTreeView.CalcHitInfo(e.GetPosition(this.DriverTreeView));
         if (hitInfo != null && hitInfo.RowHandle != DevExpress.Xpf.Grid.DataControlBase.InvalidRowHandle)
         {
-            var node = DriverTreeView.GetNodeByRowHandle(hitInfo.RowHandle) as TreeListNode;
+            var node = DriverTreeView.GetNodeByRowHandle(hitInfo.RowHandle);
             var row = node?.Content as DriverEditorRowBase;
 
             // A right click toggles the check box of the row under the pointer; clicks outside any

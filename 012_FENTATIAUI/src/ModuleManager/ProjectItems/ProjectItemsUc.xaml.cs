@@ -87,7 +87,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
         {
             // Dragging is all-or-nothing: a single non-module record in the selection cancels the
             // whole drag.
-            foreach (var source in (object[])e.Records)
+            foreach (var source in e.Records)
                 if (!((ProjectItem)source).IsModule)
                 {
                     e.AllowDrag = false;
@@ -115,7 +115,7 @@ namespace FENTATIA.UI.ModuleManager.ProjectItems
             var targetRecord = (ProjectItem)e.TargetRecord;
             if (targetRecord != null && recordData != null)
             {
-                var array = (object[])((RecordDragDropData)recordData).Records;
+                var array = ((RecordDragDropData)recordData).Records;
                 // Each dragged record is moved on its own, in the order the records were
                 // collected, to the same target and drop position.
                 foreach (var item in array)

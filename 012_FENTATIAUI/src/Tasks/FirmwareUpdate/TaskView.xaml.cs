@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
         /// </summary>
         private void ExecuteCommandChangeVisibility(ViewCommands.ChangeVisibility cmdVisibility)
         {            
-            this.Dispatcher.InvokeIfRequired((Action)(() =>
+            this.Dispatcher.InvokeIfRequired(() =>
             {
                 var visibilityToSet = cmdVisibility.VisiblityToSet;
                 Visibility current = this.Visibility;
@@ -132,15 +132,15 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                 {
                     this.Topmost = cmdVisibility.EnableTopMost.Value;
                 }
-            }), DispatcherPriority.Normal);
+            }, DispatcherPriority.Normal);
         }
 
         private void ExecuteCommandSetup(ViewCommands.Setup cmdSetup)
         {
-            this.Dispatcher.InvokeIfRequired((Action)(() =>
+            this.Dispatcher.InvokeIfRequired(() =>
             {
                 this.Title = cmdSetup.Title;
-            }), DispatcherPriority.Normal);
+            }, DispatcherPriority.Normal);
         }
 
         /// <summary>
@@ -151,9 +151,9 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
         {
             if (this.ViewName == dispose.TargetViewName && _controller != null)
             {
-                _controller.RemoveView((ITaskView)this);
-                _controller = (BaseTaskController)null;
-                this.Dispatcher.InvokeIfRequired((Action)(() =>
+                _controller.RemoveView(this);
+                _controller = null;
+                this.Dispatcher.InvokeIfRequired(() =>
                 {
                     if (this.Owner != null)
                     {
@@ -162,7 +162,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                     }
                     (this.ucLog.DataContext as FirmwareLogControl.UcFirmwareLogViewModel).Dispose();
                     this.Close();
-                }), DispatcherPriority.Normal);
+                }, DispatcherPriority.Normal);
             }
         }
 
@@ -172,16 +172,16 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
         /// </summary>
         private void ExecuteCommandUpdate(ViewCommands.Update cmdUpdate)
         {
-            BaseActivityViewModel acViewModel = (BaseActivityViewModel)null;
+            BaseActivityViewModel acViewModel = null;
 
             if (cmdUpdate.ActivityToUpdate != null)
             {
                 acViewModel = this.ObservableActivities
-                    .SingleOrDefault((Func<BaseActivityViewModel, bool>)
+                    .SingleOrDefault(
                     (a => a.Name == cmdUpdate.ActivityToUpdate.Name));
             }
 
-            this.Dispatcher.InvokeIfRequired((Action)(() =>
+            this.Dispatcher.InvokeIfRequired(() =>
             {
                 if (acViewModel != null)
                 {
@@ -194,7 +194,7 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
                     this.btnClose.Visibility = this.GetButtonCloseVisibility
                         (cmdUpdate.ActivityToUpdate.ParentTask.CurrentState);
                 }
-            }), DispatcherPriority.SystemIdle);
+            }, DispatcherPriority.SystemIdle);
         }
 
         /// <summary>
@@ -269,11 +269,11 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
 
             var vmToAdd = activityViewCommandAdd.ActivityItemViewToAdd;
 
-            this.Dispatcher.InvokeIfRequired((Action)(() =>
+            this.Dispatcher.InvokeIfRequired(() =>
             {
                 this.ObservableActivities.Add(vmToAdd);
                 this.progressBar.Maximum = this.ProgressBarFullLength;
-            }), DispatcherPriority.SystemIdle);
+            }, DispatcherPriority.SystemIdle);
         }
 
         public void SetController(BaseTaskController ctrl)
@@ -290,19 +290,19 @@ namespace FENTATIA.UI.Tasks.FirmwareUpdate
         /// </summary>
         private void DXWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            Button button1 = (Button)LayoutHelper.FindElementByName((FrameworkElement)this, DXWindow.ButtonParts.PART_CloseButton.ToString());
+            Button button1 = (Button)LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_CloseButton.ToString());
             button1.IsHitTestVisible = false;
             button1.Opacity = 0.0;
-            Button button2 = (Button)LayoutHelper.FindElementByName((FrameworkElement)this, DXWindow.ButtonParts.PART_Minimize.ToString());
+            Button button2 = (Button)LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_Minimize.ToString());
             button2.IsHitTestVisible = false;
             button2.Opacity = 0.0;
-            Button button3 = (Button)LayoutHelper.FindElementByName((FrameworkElement)this, DXWindow.ButtonParts.PART_Maximize.ToString());
+            Button button3 = (Button)LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_Maximize.ToString());
             button3.IsHitTestVisible = false;
             button3.Opacity = 0.0;
-            Button button4 = (Button)LayoutHelper.FindElementByName((FrameworkElement)this, DXWindow.ButtonParts.PART_Minimize.ToString());
+            Button button4 = (Button)LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_Minimize.ToString());
             button4.IsHitTestVisible = false;
             button4.Opacity = 0.0;
-            Button button5 = (Button)LayoutHelper.FindElementByName((FrameworkElement)this, DXWindow.ButtonParts.PART_Restore.ToString());
+            Button button5 = (Button)LayoutHelper.FindElementByName(this, DXWindow.ButtonParts.PART_Restore.ToString());
             button5.IsHitTestVisible = false;
             button5.Opacity = 0.0;
         }

@@ -189,7 +189,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                 // Binding happens only when a discovered item was chosen in the dialog. The
                 // installation is updated right after, for the same module.
                 TaskModulesDiscoveryControllerHelper.DiscoveryController.DiscoverTask.BindDiscovered(discovery.Discovered, this.ModuleToPair);
-                CurrentInstallation.Update(this.ModuleToPair, (ActivityAdditionalInfo)null, false, false);
+                CurrentInstallation.Update(this.ModuleToPair, null, false, false);
             }
         }
 

@@ -60,7 +60,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
             btnAddMissingModule.Content = UILabels.AddMissingModules.Localize();
             TextExpander.Header = UILabels.FilterOptions.Localize();
 
-            tbFindname.TextBoxInfo = (string)(LocalizationKeys.BaseKey)LocalizationKeys.Application.CommonEntries.Find.Text;
+            tbFindname.TextBoxInfo = (string)LocalizationKeys.Application.CommonEntries.Find.Text;
             colModuleName.Header = LocalizationKeys.Application.CommonEntries.Name;
             colNetworkName.Header = UILabels.Network.Localize();
             colModuleLocation.Header = LocalizationKeys.Application.CommonEntries.Location;

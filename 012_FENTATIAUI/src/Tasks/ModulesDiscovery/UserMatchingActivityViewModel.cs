@@ -63,7 +63,7 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                 foreach (IModuleSubMasterBase matchingSubmaster in subMaster.MatchingSubmasters)
                 {
                     // The cast throws if a matching submaster does not also implement IModule.
-                    InstallationCandidateViewModel candidateViewModel = new InstallationCandidateViewModel((IModule)matchingSubmaster);
+                    InstallationCandidateViewModel candidateViewModel = new InstallationCandidateViewModel(matchingSubmaster);
                     subMasterViewModel.AddMatchingItem(candidateViewModel);
                 }
 

@@ -14,7 +14,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
     {
         #region [Constructors]
         public UserMatchingActivityViewModel(ActivityUserMatching activity)
-            : base((FENTATIA.Model.Tasks.BaseActivity)activity)
+            : base(activity)
         {
             DiscoveredItems = new ObservableCollection<DiscoveredItemViewModel>();
             UpdateItems();
@@ -54,7 +54,7 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
                 // Each submaster is cast to IModule; this throws if an item does not implement it.
                 foreach (IModuleSubMasterBase subMaster in submaster.MatchingSubmasters)
                 {
-                    var matchingItem = new InstallationCandidateViewModel((IModule)subMaster);
+                    var matchingItem = new InstallationCandidateViewModel(subMaster);
                     vm.AddMatchingItem(matchingItem);
                 }
                 foreach (DiscoveredModule module in submaster.Modules)

@@ -98,7 +98,7 @@ namespace FENTATIA.UI.Windows.About
                 info += Environment.NewLine;
                 info += UILabels.ControllerNetworkInfos.Localize() + Environment.NewLine;
                 info += UILabels.IPAddress.Localize() + ": " + _ctrlInfo.ControllerIpV4Address + Environment.NewLine;
-                info += (string)(BaseKey)FENTATIA.Localization.Keys.Windows.AboutWindow.IPModem + ": " + _ctrlInfo.ModemIpV4Address + Environment.NewLine;
+                info += (string)FENTATIA.Localization.Keys.Windows.AboutWindow.IPModem + ": " + _ctrlInfo.ModemIpV4Address + Environment.NewLine;
                 info += UILabels.NetMaskAddress.Localize() + ": " + _ctrlInfo.ControllerSubnetMask + Environment.NewLine;
                 info += UILabels.GatewayAddress.Localize() + ": " + _ctrlInfo.ControllerGateway + Environment.NewLine;
 
@@ -123,7 +123,7 @@ namespace FENTATIA.UI.Windows.About
             this.InitializeComponent();
 
             lblTitle.Content = ToolVersionHelper.Instance.GetToolName();
-            dxWindow.Title = (string)(BaseKey)FENTATIA.Localization.Keys.Windows.AboutWindow.WindowTitle;
+            dxWindow.Title = (string)FENTATIA.Localization.Keys.Windows.AboutWindow.WindowTitle;
             btnCheckUpdate.Visibility = Visibility.Visible;
             btnCheckUpdate.Content = FENTATIA.Localization.Keys.Windows.AboutWindow.CheckUpdate;
             btnClose.Content = UILabels.Close.Localize();

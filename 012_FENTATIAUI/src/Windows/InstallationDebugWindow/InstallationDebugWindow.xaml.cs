@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Windows.InstallationDebugWindow
             if (dr == true)
             {
                 // Save document 
-                var view = this.gridInstallationDebug.View as DevExpress.Xpf.Grid.TableView;
+                var view = this.gridInstallationDebug.View;
                 var filename = dlg.FileName;
 
                // Text mode exports each cell's displayed text rather than its raw value. If the

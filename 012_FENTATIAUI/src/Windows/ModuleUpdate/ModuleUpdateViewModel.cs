@@ -830,11 +830,11 @@ namespace FENTATIA.UI.Windows.ModuleUpdate
                                     if (differences.Count > countDiff)
                                     {
                                         var text = varFrom.Label;
-                                        foreach (var prov1 in ((ISignalProvider)CurrentModule).GroupList)
+                                        foreach (var prov1 in CurrentModule.GroupList)
                                         {
                                             if (prov1.Value.DriverGroup.IdDriverGroup == groupFrom.IdDriverGroup)
                                             {
-                                                foreach (var pair in ((ISignalProvider)prov1.Value).SignalList)
+                                                foreach (var pair in prov1.Value.SignalList)
                                                 {
                                                     if (pair.Value.GetIdentifier() == varFrom.Name)
                                                     {
@@ -879,7 +879,7 @@ namespace FENTATIA.UI.Windows.ModuleUpdate
                             // The group row uses the name of the module's own group with the same
                             // IdDriverGroup, falling back to the driver group name.
                             var text = groupFrom.Name;
-                            foreach (var prov1 in ((ISignalProvider)CurrentModule).GroupList)
+                            foreach (var prov1 in CurrentModule.GroupList)
                             {
                                 if (prov1.Value.DriverGroup.IdDriverGroup == groupFrom.IdDriverGroup)
                                 {

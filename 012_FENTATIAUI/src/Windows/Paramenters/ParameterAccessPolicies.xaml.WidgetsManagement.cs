@@ -237,8 +237,8 @@ namespace FENTATIA.UI.Windows.Paramenters
             // text is empty or matched.
             CriteriaOperator op =
            new BinaryOperator("IsVisibleForUser", true, BinaryOperatorType.Equal) &
-           (new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("FunctionName"), new OperandValue((object)txtFilterText.Text)) |
-           new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("ParameterName"), new OperandValue((object)txtFilterText.Text)));
+           (new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("FunctionName"), new OperandValue(txtFilterText.Text)) |
+           new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("ParameterName"), new OperandValue(txtFilterText.Text)));
 
             gridParam.FilterCriteria = op;
             // The refresh and layout pass make the new filter show at once.

@@ -63,7 +63,7 @@ public class RtcLocalEditorViewModel : BaseViewModel
         EditorContent = new LocalCalendarViewModel(activities, fun);
         // The title is the element path and name joined by a space; both casts throw if
         // RawFunction is not an IElement.
-        Title = ((IElement)fun.RawFunction).Path + " " + ((IElement)fun.RawFunction).Name;
+        Title = fun.RawFunction.Path + " " + fun.RawFunction.Name;
 
         // The guard keeps rebinding from stacking extra subscriptions, though each rebind still
         // replaces EditorContent.

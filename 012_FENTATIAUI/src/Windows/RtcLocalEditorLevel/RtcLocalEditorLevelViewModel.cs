@@ -58,7 +58,7 @@ public class RtcLocalEditorLevelViewModel : BaseViewModel
 
         EditorContent = new LocalCalendarLevelViewModel(activities, fun);
         // Builds a title such as "Path Name"; the casts require RawFunction to implement IElement.
-        Title = ((IElement)fun.RawFunction).Path + " " + ((IElement)fun.RawFunction).Name;
+        Title = fun.RawFunction.Path + " " + fun.RawFunction.Name;
 
         // Subscribe only on the first bind so that repeated binds share one subscription.
         if (_eventServiceId1 < 0)

@@ -574,10 +574,10 @@ namespace FENTATIA.UI.Windows.SmsSetup
       // restore correctly.
       commandEventList.Add(Commands.GetFxState, new LiveCommand(CurrentFx, Commands.GetFxState, ParameterEditorTypes.Unknown, true));
 
-      foreach (KeyValuePair<Commands, LiveCommand> kvPair in (CurrentFx as ISignalProvider).AvailableLiveCommands)
+      foreach (KeyValuePair<Commands, LiveCommand> kvPair in CurrentFx.AvailableLiveCommands)
       {
         // If select Water or Smoke alarm sensor, remove the command (if exist) Gas detected or Gas detected restore respectively
-        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__WaterAlarm001 || (CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__SmokeAlarm001)
+        if (CurrentFx.PartNumber == PartNumbersString.FN__WaterAlarm001 || CurrentFx.PartNumber == PartNumbersString.FN__SmokeAlarm001)
         {
           if (kvPair.Key == Commands.GasDetected || kvPair.Key == Commands.GasRestore)
           {
@@ -585,7 +585,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
         }
 
-        if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Counter001 && kvPair.Key == Commands.SetupCounter)
+        if (CurrentFx.PartNumber == PartNumbersString.FN__Counter001 && kvPair.Key == Commands.SetupCounter)
         {
           continue;
         }
@@ -605,7 +605,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
 
       // Functions listed here use a single value spinner for outgoing rules and the action list
       // for incoming ones. Unlisted part numbers change no visibility.
-      switch ((CurrentFx as ISignalProvider).PartNumber)
+      switch (CurrentFx.PartNumber)
       {
         case PartNumbersString.FN__IntruderSec002:
         case PartNumbersString.FN__Multigate001v2:
@@ -686,13 +686,13 @@ namespace FENTATIA.UI.Windows.SmsSetup
       }
       // For Rollerblind001 outside tilt mode, the saved command value is a word, and only its
       // movement part is shown. In tilt mode both parts are unpacked into the two spinners.
-      if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Rollerblind001)
+      if (CurrentFx.PartNumber == PartNumbersString.FN__Rollerblind001)
       {
         if (IsTiltRollerCurrentPosition == false)
         {
           if (selectedCommandValue != null)
           {
-            this.spinAction.Value = (decimal)MovementAndTiltHelper.GetPositionFromWord(selectedCommandValue.Value).Movement;
+            this.spinAction.Value = MovementAndTiltHelper.GetPositionFromWord(selectedCommandValue.Value).Movement;
           }
           else
           {
@@ -703,7 +703,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
         {
           if (selectedCommandValue != null)
           {
-            UpdateUIbyModel(spinMovement, spinTilting, (int)selectedCommandValue.Value, lblSelectedMovementAndTilting);
+            UpdateUIbyModel(spinMovement, spinTilting, selectedCommandValue.Value, lblSelectedMovementAndTilting);
           }
           else
           {
@@ -712,7 +712,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           }
         }
       }
-      else if ((CurrentFx as ISignalProvider).PartNumber == PartNumbersString.FN__Counter001)
+      else if (CurrentFx.PartNumber == PartNumbersString.FN__Counter001)
       {
         if (selectedCommandValue != null)
         {
@@ -782,8 +782,8 @@ namespace FENTATIA.UI.Windows.SmsSetup
       spinTilting.MinValue = initialzeMinValForTilt;
       spinTilting.MaxValue = initialzeMaxValForTilt;
       var position = MovementAndTiltHelper.GetPositionFromWord(positionAsWord);
-      spinMovement.Value = (decimal)position.GetMovementForPercentage();
-      spinTilting.Value = (decimal)position.GetTiltForPercentage();
+      spinMovement.Value = position.GetMovementForPercentage();
+      spinTilting.Value = position.GetTiltForPercentage();
       lblToUpdate.Content = position.GetMovementAndTiltingAsText();
     }
 
@@ -795,7 +795,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
     {
       // For incoming rules the value editor is shown only while the selected command takes a
       // value. This must run again on every selection change.
-      switch ((CurrentFx as ISignalProvider).PartNumber)
+      switch (CurrentFx.PartNumber)
       {
         case PartNumbersString.FN__Rollerblind001:
           if (IsTiltRollerCurrentPosition)
@@ -1213,7 +1213,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
               }
           }
 
-          this.SelectedActionStringToDisplay = SelectedAction.CommandsLocalization.Localize((CurrentFx as ISignalProvider).PartNumber).ToString();
+          this.SelectedActionStringToDisplay = SelectedAction.CommandsLocalization.Localize(CurrentFx.PartNumber).ToString();
           if (localValue != -1)
           {
             this.SelectedActionString = localValue.ToString();
@@ -1224,7 +1224,7 @@ namespace FENTATIA.UI.Windows.SmsSetup
           this.SelectedActionString = FENTATIA.Model.Helpers.LiveCommandsHelper.GetCommandName(SelectedAction.Command);
           if (this.CurrentFx != null)
           {
-            this.SelectedActionStringToDisplay = SelectedAction.CommandsLocalization.Localize((CurrentFx as ISignalProvider).PartNumber).ToString();
+            this.SelectedActionStringToDisplay = SelectedAction.CommandsLocalization.Localize(CurrentFx.PartNumber).ToString();
           }
         }
         //ParameterId

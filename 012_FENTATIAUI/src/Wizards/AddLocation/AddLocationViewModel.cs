@@ -356,7 +356,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 			// edited locations are never disposed here.
 			if (WzController.LastActivationResult != true && (Modality == Modalities.Add))
 			{
-				((IDisposable)CurrentLocation).Dispose();
+				CurrentLocation.Dispose();
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Wizards.AddLocation
 
 		private BaseWizardPageViewModel PageViewModel
 		{
-			get { return IPageViewModel as BaseWizardPageViewModel; }
+			get { return IPageViewModel; }
 		}
 
 		/// <summary>

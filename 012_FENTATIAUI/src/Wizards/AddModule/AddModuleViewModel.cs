@@ -289,7 +289,7 @@ namespace FENTATIA.UI.Wizards.AddModule
                 {
                     return;
                 }
-                ((IIdentificable)Module).Name = value;
+                Module.Name = value;
                 OnPropertyChanged("Name");
             }
         }

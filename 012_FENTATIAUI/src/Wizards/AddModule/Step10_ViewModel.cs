@@ -988,7 +988,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             {
                 // The casts to object force reference comparison. Without them, this check and the
                 // null check below would call this same operator again and recurse without end.
-                if ((object)first == (object)second)
+                if ((object)first == second)
                 {
                     return true;
                 }

@@ -286,7 +286,7 @@ namespace FENTATIA.UI.Wizards.AddModule
             // Convert.ToInt32 rounds the decimal spin value to the nearest integer.
             WizardViewModel.HowManyInstaces = System.Convert.ToInt32(spinNumberOfItems.Value);
 
-            ((FENTATIA.UI.Core.Wizards.IWizardActions)this.IWizardViewModel).CustomActionNotify(new ActionSetModuleInfoVisibility(true));
+            this.IWizardViewModel.CustomActionNotify(new ActionSetModuleInfoVisibility(true));
         }
 
         private void BtnViewDataSheet_Click(object sender, RoutedEventArgs e)

@@ -78,7 +78,7 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 			UIStepName = new BaseStringKey("Controller Date and time");
 
 			this.dateTimeControllerInfo = new DateTimeInfoUI();
-			((CommunicationManager)Installation.GetInstance().CommunicationManager).CommunicationChanged += this.CommunicationManager_CommunicationChanged;
+			(Installation.GetInstance().CommunicationManager).CommunicationChanged += this.CommunicationManager_CommunicationChanged;
 			// Both tabs bind to the same DateTimeInfoUI instance, so edits on either tab share one
 			// state.
 			this.grdMainProjectSettings.DataContext = this.grdMainPage1.DataContext = this.dateTimeControllerInfo;

@@ -143,7 +143,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         #endregion

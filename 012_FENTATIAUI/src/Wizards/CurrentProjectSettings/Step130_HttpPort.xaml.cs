@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
       this.IPageViewModel = new BaseWizardPageViewModel();
       this.UIStepName = new BaseStringKey("Http port settings");
     }
-    private BaseWizardPageViewModel PageViewModel => this.IPageViewModel as BaseWizardPageViewModel;
+    private BaseWizardPageViewModel PageViewModel => this.IPageViewModel;
     private CurrentProjectSettingsViewModel WizardViewModel => (CurrentProjectSettingsViewModel)this.IWizardViewModel;
 
     /// <summary>

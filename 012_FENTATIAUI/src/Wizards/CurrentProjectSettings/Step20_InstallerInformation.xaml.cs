@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
         {
             get
             {
-                return this.IPageViewModel as BaseWizardPageViewModel;
+                return this.IPageViewModel;
             }
         }
 

@@ -40,7 +40,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return this.IPageViewModel as BaseWizardPageViewModel; }
+            get { return this.IPageViewModel; }
         }
 
         private CurrentProjectSettingsViewModel WizardViewModel

@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return this.IPageViewModel as BaseWizardPageViewModel; }
+            get { return this.IPageViewModel; }
         }
 
         private CurrentProjectSettingsViewModel WizardViewModel

@@ -48,7 +48,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             LocalizeComponent();
             #endregion Localization
         }
-        BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// A hard cast, so this throws InvalidCastException if the wizard's view model is of

@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
             DicLoc = GetLocationBySelectedNode();
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         public CurrentProjectSettingsViewModel ViewModel => IWizardViewModel as CurrentProjectSettingsViewModel;
 

@@ -102,7 +102,7 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
       }
     }
 
-    private BaseWizardPageViewModel PageViewModel => this.IPageViewModel as BaseWizardPageViewModel;
+    private BaseWizardPageViewModel PageViewModel => this.IPageViewModel;
     private CurrentProjectSettingsViewModel WizardViewModel => (CurrentProjectSettingsViewModel)this.IWizardViewModel;
 
     protected override void OnBeforeShow()

@@ -136,7 +136,7 @@ namespace FENTATIA.UI.Wizards.DynDns
         {
             this.UIStepName = new BaseStringKey("DynDns", null);
 
-            this.ynIsDDnsActive.YesCaption = (string)(BaseKey)SetDynamicDnsKeys.EnableDynDns;
+            this.ynIsDDnsActive.YesCaption = (string)SetDynamicDnsKeys.EnableDynDns;
             this.lblDnsProvider.Content = SetDynamicDnsKeys.Provider;
             this.lblDnsUser.Content = SetDynamicDnsKeys.User;
             this.lblDnsPassword.Content = SetDynamicDnsKeys.Password;

@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Wizards.MasterProjectSettings
         {
             get
             {
-                return this.IPageViewModel as BaseWizardPageViewModel;
+                return this.IPageViewModel;
             }
         }
 

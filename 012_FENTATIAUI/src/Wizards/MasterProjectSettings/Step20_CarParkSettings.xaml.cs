@@ -27,7 +27,7 @@ namespace FENTATIA.UI.Wizards.MasterProjectSettings
         
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         private MasterProjectSettingsViewModel WizardViewModel

@@ -26,7 +26,7 @@ namespace FENTATIA.UI.Wizards.MasterProjectSettings
         {
             get
             {
-                return this.IPageViewModel as BaseWizardPageViewModel;
+                return this.IPageViewModel;
             }
         }
 

@@ -46,7 +46,7 @@ namespace FENTATIA.UI.Wizards.SharedSteps
 
         #region Properties
 
-        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel as BaseWizardPageViewModel; } }
+        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel; } }
 
         private AddFnViewModel AddFunctionVM { get { return IWizardViewModel as AddFnViewModel; } }
 

@@ -85,12 +85,12 @@ namespace FENTATIA.UI.Wizards.SharedSteps
                 // The value is decoded into a position, and its movement and tilt are shown as
                 // percentages in separate editors.
                 var posOne = MovementAndTiltHelper.GetPositionFromWord(FunctionItemSignalWithTwoIntRange.RangeOne.CurrentValue);
-                spinRangeOne.Value = (decimal)posOne.GetMovementForPercentage();
-                spinRangeOneTilt.Value = (decimal)posOne.GetTiltForPercentage();
+                spinRangeOne.Value = posOne.GetMovementForPercentage();
+                spinRangeOneTilt.Value = posOne.GetTiltForPercentage();
 
                 var posTwo = MovementAndTiltHelper.GetPositionFromWord(FunctionItemSignalWithTwoIntRange.RangeTwo.CurrentValue);
-                spinRangeTwo.Value = (decimal)posTwo.GetMovementForPercentage();
-                spinRangeTwoTilt.Value = (decimal)posTwo.GetTiltForPercentage();
+                spinRangeTwo.Value = posTwo.GetMovementForPercentage();
+                spinRangeTwoTilt.Value = posTwo.GetTiltForPercentage();
             }
             else
             {

@@ -177,7 +177,7 @@ namespace FENTATIA.UI.Wizards.TemperatureZone001
             {
                 // This returns true only when the value's text is exactly "False", so hysteresis
                 // is enabled while the bound flag is off. A null value gives false.
-                return (value.ToString() == "False") ? (object) true : false;
+                return (value.ToString() == "False") ? true : false;
             }
             return false;
         }

@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             LocalizeComponent();
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// Hard cast: throws if the wizard hosting this page uses a view model of another type.

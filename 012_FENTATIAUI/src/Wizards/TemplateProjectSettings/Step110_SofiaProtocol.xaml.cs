@@ -109,7 +109,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             }, DispatcherPriority.ApplicationIdle);
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
         private TemplateProjectSettingsViewModel WizardViewModel => (TemplateProjectSettingsViewModel) this.IWizardViewModel;
 
         #endregion
@@ -156,7 +156,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
         {
             UIStepName = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.PageTitle;
 
-            this.ynIsEnabledSofiaProtocol.YesCaption = (string)(BaseKey)Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.EnableProtocol;
+            this.ynIsEnabledSofiaProtocol.YesCaption = (string)Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.EnableProtocol;
 
             this.lblSofiaCupsNumber.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.CupsNumber;
             this.lblSofiaSx2WebMacAddress.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.AdvancedSettingsTab.ControllerMacAddress;
@@ -164,7 +164,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             this.lblSofiServerUrl.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.ServerUrl;
             this.lblReadFromController.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.AdvancedSettingsTab.ReadParamsFromController;
 
-            this.ynIsSofiaCestTimeFormat.YesCaption = (string)(BaseKey)Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.UseCestTimeFormat;
+            this.ynIsSofiaCestTimeFormat.YesCaption = (string)Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.SettingsTab.UseCestTimeFormat;
 
             this.lblSofiaSendTimeoutDefault.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.AdvancedSettingsTab.DefaultValues.SendTimeout;
             this.lblSofiaBulkTimeoutDefault.Content = Localization.Keys.Wizards.SystemSettings.Pages.SofiaProtocolPage.AdvancedSettingsTab.DefaultValues.BulkTimeout;

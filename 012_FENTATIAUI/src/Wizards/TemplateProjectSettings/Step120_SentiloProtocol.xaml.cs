@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             LocalizeComponent();
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
         private TemplateProjectSettingsViewModel WizardViewModel => (TemplateProjectSettingsViewModel)this.IWizardViewModel;
 
         #endregion
@@ -58,7 +58,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
         {
             UIStepName = Localization.Keys.Wizards.SystemSettings.Pages.SentiloProtocolPage.PageName;
 
-            this.ynSentiloProtocolEnabled.YesCaption = (string)(BaseKey)Localization.Keys.Wizards.SystemSettings.Pages.SentiloProtocolPage.SettingsTab.EnableProtocol;
+            this.ynSentiloProtocolEnabled.YesCaption = (string)Localization.Keys.Wizards.SystemSettings.Pages.SentiloProtocolPage.SettingsTab.EnableProtocol;
         }
         
         #endregion

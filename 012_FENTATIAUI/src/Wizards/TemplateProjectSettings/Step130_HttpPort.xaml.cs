@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
         #region - Properties -
 
         private static Installation CurrInstallation => Installation.GetInstance();
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
         private TemplateProjectSettingsViewModel WizardViewModel => (TemplateProjectSettingsViewModel)IWizardViewModel;
 
         #endregion

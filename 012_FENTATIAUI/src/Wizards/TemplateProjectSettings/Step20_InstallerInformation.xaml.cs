@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             LocalizeComponent();
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// Hard cast: a host wizard whose view model is not TemplateProjectSettingsViewModel makes

@@ -49,7 +49,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         private TemplateProjectSettingsViewModel WizardViewModel
@@ -137,7 +137,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
             lblTemperature.Content              = UILabels.TemperatureUnit.Localize();
             
             ynDisableLiveAnimations.YesCaption  = UILabels.DisableLiveDataAnimation.Localize();
-            ynEnableSimpleLive.YesCaption       = (string)(BaseKey)FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages.OtherSettings.EnableSimpleLive;
+            ynEnableSimpleLive.YesCaption       = (string)FENTATIA.Localization.Keys.Wizards.SystemSettings.Pages.OtherSettings.EnableSimpleLive;
             lblShutdownRestoreInterval.Content  = UILabels.ShutdownRestoreInterval.Localize();
             lblDatabaseLoggingInterval.Content  = UILabels.DataloggingTimeIntervalMin.Localize();
             lblDmdTime.Content                  = UILabels.DmdTime.Localize();

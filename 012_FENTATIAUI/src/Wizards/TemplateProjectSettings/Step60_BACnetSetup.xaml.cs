@@ -8,7 +8,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 {
     public partial class Step60_BACnetSetup : WizardStepPage
     {
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// This is a hard cast, so the page throws if it is hosted by a wizard whose view model is

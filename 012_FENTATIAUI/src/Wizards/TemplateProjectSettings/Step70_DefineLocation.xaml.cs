@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 {
     public partial class Step70_DefineLocation : WizardStepPage
     {
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         public TemplateProjectSettingsViewModel ViewModel => IWizardViewModel as TemplateProjectSettingsViewModel;
 

@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         private TemplateProjectSettingsViewModel WizardViewModel

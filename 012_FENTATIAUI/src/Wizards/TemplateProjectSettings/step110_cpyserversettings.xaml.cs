@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Wizards.TemplateProjectSettings
 		/// <summary>
 		/// Not used by the methods shown.
 		/// </summary>
-		private BaseWizardPageViewModel PageViewModel => this.IPageViewModel as BaseWizardPageViewModel;
+		private BaseWizardPageViewModel PageViewModel => this.IPageViewModel;
 		/// <summary>
 		/// Direct cast: throws if the wizard view model is not a TemplateProjectSettingsViewModel.
 		/// </summary>

@@ -141,7 +141,7 @@ namespace FENTATIA.UI.Controls.BacnetManager.Commands
             // The token is processed through the Manager base and its response is read directly.
             // It carries duplicates grouped by a uint key, objects with invalid instance numbers
             // and the limit flag.
-            var rsp = ((Manager)mgr).ProcessToken(TokenFactory.ValidateBacnetObjects(tablesToValidate)) as ValidateBacnetObjectsResponse;
+            var rsp = mgr.ProcessToken(TokenFactory.ValidateBacnetObjects(tablesToValidate)) as ValidateBacnetObjectsResponse;
 
             Dictionary<uint, List<BacnetObject>> bacnetObjectsDup1 = rsp.DuplicateObjects;
             List<BacnetObject> bacnetObjectsDup2 = rsp.InvalidInstanceNumberObjects;

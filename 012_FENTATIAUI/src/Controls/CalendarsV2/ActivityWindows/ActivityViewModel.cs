@@ -381,8 +381,8 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
             // The title follows IsCreateMode at the time Localize runs. Labels are read once and
             // are not refreshed if the language changes later.
             this.WindowTitle = this.IsCreateMode ? UILabels.NewActivity.Localize() : UILabels.EditActivity.Localize();
-            this.BtnConfirm = (string)(FENTATIA.Localization.Keys.BaseKey)FENTATIA.Localization.Keys.Application.CommonEntries.Button.Ok;
-            this.BtnCancel = (string)(FENTATIA.Localization.Keys.BaseKey)FENTATIA.Localization.Keys.Application.CommonEntries.Button.Cancel;
+            this.BtnConfirm = (string)FENTATIA.Localization.Keys.Application.CommonEntries.Button.Ok;
+            this.BtnCancel = (string)FENTATIA.Localization.Keys.Application.CommonEntries.Button.Cancel;
 
             this.ActivityNameLbl = UILabels.ActivityName.Localize();
             this.From = UILabels.From.Localize();

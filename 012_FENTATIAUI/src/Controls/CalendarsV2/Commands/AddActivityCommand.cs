@@ -389,7 +389,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
             // The tooltip image is shown only when the part number equals "FN__SCHEDULER002". The
             // cast throws InvalidCastException if OwnerFunction is not an ISignalProvider.
-            acvm.TooltipImageVisibility = ((ISignalProvider)functionItemValuedCalendarV2.OwnerFunction).PartNumber == "FN__SCHEDULER002" ? Visibility.Visible : Visibility.Collapsed;
+            acvm.TooltipImageVisibility = functionItemValuedCalendarV2.OwnerFunction.PartNumber == "FN__SCHEDULER002" ? Visibility.Visible : Visibility.Collapsed;
 
             // Every index starts at -1, so no fall, raise or steady entry is chosen.
             acvm.SelectedFallIndex = -1;
@@ -414,7 +414,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
             // Only SmartLight functions get automation and option choices. Every other function
             // gets empty dictionaries, so the view model never holds null collections.
-            if (((ISignalProvider)functionItemValuedCalendarV2.OwnerFunction).PartNumber == "FN__SmartLight")
+            if (functionItemValuedCalendarV2.OwnerFunction.PartNumber == "FN__SmartLight")
             {
                 var exists16Memory = true;
                 var hasColorSetAutomation = true;

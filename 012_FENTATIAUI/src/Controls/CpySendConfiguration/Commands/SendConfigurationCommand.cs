@@ -103,7 +103,7 @@ namespace FENTATIA.UI.Controls.CpySendConfiguration.Commands
         /// </summary>
         private void ThreadExecution()
         {
-            ((Manager)CpyDataManager.Instance).ProcessToken(TokenFactory.DownloadCpyConfigurationTokenRequest());
+            CpyDataManager.Instance.ProcessToken(TokenFactory.DownloadCpyConfigurationTokenRequest());
 
         }
 

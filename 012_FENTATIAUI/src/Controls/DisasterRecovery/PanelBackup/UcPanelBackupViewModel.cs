@@ -971,7 +971,7 @@ namespace FENTATIA.UI.Controls.DisasterRecovery.PanelBackup
             UsbEnabled = storageInfo.StorageDevice[StorageDeviceEnum.Usb].Enabled;
             // Any non-zero RunningOperation on USB disables the storage controls, regardless of
             // which device is available.
-            if ((int)storageInfo.StorageDevice[(StorageDeviceEnum.Usb)].RunningOperation == 0)
+            if (storageInfo.StorageDevice[(StorageDeviceEnum.Usb)].RunningOperation == 0)
             {
                 StorageIsEnabled = MicroSdEnabled || UsbEnabled;
             }

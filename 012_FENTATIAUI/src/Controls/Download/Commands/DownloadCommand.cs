@@ -185,7 +185,7 @@ namespace FENTATIA.UI.Controls.Download.Commands
                         NetworkAddress = currModule.GetNetwork().NetworkAddress,
                         ModuleUniqueId = currModule.UId,
                         PartNumber = currModule.PartNumber,
-                        ModuleAddress = (int)currModule.AddressAsByte(),
+                        ModuleAddress = currModule.AddressAsByte(),
                         Sin = new SinAddress { High = currModule.SinHigh, Low = currModule.SinLow, Medium = currModule.SinMed }
                     };
 

@@ -109,7 +109,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
         /// </summary>
         private static void OnParameterIdPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).ParameterId = System.Convert.ToInt32(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).ParameterId = System.Convert.ToInt32(e.NewValue);
         }
 
 
@@ -131,7 +131,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
         /// </summary>
         private static void OnLabelPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).Label = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).Label = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -150,7 +150,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
         /// </summary>
         private static void OnLiveDataPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).LiveData = System.Convert.ToDouble(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).LiveData = System.Convert.ToDouble(e.NewValue);
         }
 
 
@@ -165,7 +165,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnUserEditDataPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).UserEditData = System.Convert.ToDouble(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).UserEditData = System.Convert.ToDouble(e.NewValue);
         }
 
 
@@ -184,7 +184,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnUserEditDataMinPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).UserEditDataMin = System.Convert.ToDouble(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).UserEditDataMin = System.Convert.ToDouble(e.NewValue);
         }
 
 
@@ -199,7 +199,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnUserEditDataMaxPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).UserEditDataMax = System.Convert.ToDouble(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).UserEditDataMax = System.Convert.ToDouble(e.NewValue);
         }
 
 
@@ -239,7 +239,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnUserIncrementPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).UserIncrement = System.Convert.ToDouble(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).UserIncrement = System.Convert.ToDouble(e.NewValue);
         }
 
 
@@ -257,7 +257,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnUserFloatPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).UserFloat = System.Convert.ToBoolean(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).UserFloat = System.Convert.ToBoolean(e.NewValue);
         }
 
         public string SharedColumnLabel
@@ -271,7 +271,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnLabelPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnLabel = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnLabel = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -286,7 +286,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnValuePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnValue = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnValue = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -301,7 +301,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnUnitPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnUnit = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnUnit = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -316,7 +316,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnButtonPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnButton = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnButton = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -331,7 +331,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnButtonBPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnButtonB = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnButtonB = System.Convert.ToString(e.NewValue);
         }
 
 
@@ -346,7 +346,7 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveDouble
 
         private static void OnSharedColumnButtonCPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((d as UcFunctionOptionLiveDouble).GridViewModel as UcFunctionOptionLiveDoubleViewModel).SharedColumnButtonC = System.Convert.ToString(e.NewValue);
+            ((d as UcFunctionOptionLiveDouble).GridViewModel).SharedColumnButtonC = System.Convert.ToString(e.NewValue);
         }
         #endregion
 

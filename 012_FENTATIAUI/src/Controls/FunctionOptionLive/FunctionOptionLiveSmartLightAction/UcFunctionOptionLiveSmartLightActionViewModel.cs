@@ -1196,8 +1196,8 @@ namespace FENTATIA.UI.Controls.FunctionOptionLive.FunctionOptionLiveSmartLightAc
 		{
 			LevelUserEditValue = -1;
 			ColourUserEditValue = -1;
-			OptionSetSelectedUserEdit = (SmartLightOptionSet)0;
-			EnableAutomationSetSelectedUserEdit = (SmartLightEnableAutomationSet)0;
+			OptionSetSelectedUserEdit = 0;
+			EnableAutomationSetSelectedUserEdit = 0;
 		}
 	}
 }

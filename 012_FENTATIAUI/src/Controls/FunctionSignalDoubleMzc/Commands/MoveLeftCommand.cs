@@ -75,7 +75,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 					if (_uwpSignalGridViewModelSecond.CheckIfOtherFunctionMustBeChanged(itemRow.Uid,
 																						_uwpSignalGridViewModelSecond.FiSignal.Name,
 																						_uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal.Name,
-																						((FunctionItem)_uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal).OwnerFunction.PartNumber))
+																						_uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal.OwnerFunction.PartNumber))
 					{
 						dialogMessage = true;
 						break;
@@ -113,7 +113,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 					// The two function names are in the opposite order to the check in Execute.
 					_uwpSignalGridViewModelFirst.MoveToOtherConsumedSignal(rowLstObj.Uid, _uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal.Name,
 																								_uwpSignalGridViewModelSecond.FiSignal.Name,
-																								((FunctionItem)_uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal).OwnerFunction.PartNumber);
+																								_uwpSignalGridViewModelSecond.ViewModelSecondary.FiSignal.OwnerFunction.PartNumber);
 				}
 			}
 			//Add consumed Signal into bindingList

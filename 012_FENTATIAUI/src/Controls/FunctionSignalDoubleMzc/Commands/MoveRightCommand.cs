@@ -76,7 +76,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 					if (_uwpSignalGridViewModelFirst.CheckIfOtherFunctionMustBeChanged(itemRow.Uid,
 																						_uwpSignalGridViewModelFirst.FiSignal.Name,
 																						_uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal.Name,
-																						((FunctionItem)_uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal).OwnerFunction.PartNumber))
+																						_uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal.OwnerFunction.PartNumber))
 					{
 						dialogMessage = true;
 						break;
@@ -114,7 +114,7 @@ namespace FENTATIA.UI.Controls.FunctionSignalDoubleMzc.Commands
 					// The two function names are in the opposite order to the check in Execute.
 					_uwpSignalGridViewModelFirst.MoveToOtherConsumedSignal(rowLstObj.Uid, _uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal.Name,
 																								_uwpSignalGridViewModelFirst.FiSignal.Name,
-																								((FunctionItem)_uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal).OwnerFunction.PartNumber);
+																								_uwpSignalGridViewModelFirst.ViewModelSecondary.FiSignal.OwnerFunction.PartNumber);
 				}
 			}
 			//Add consumed Signal into bindingList

@@ -422,7 +422,7 @@ namespace FENTATIA.UI.Controls.Import.Network
                 if (Math.Abs(actualProgress - maxProgress) <= 0)
                 {
                     ProgressBarContent = $"{100}%";
-                    ProgressBarValue = (int)100;
+                    ProgressBarValue = 100;
                 }
                 else
                 {

@@ -753,7 +753,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
       {
          // Example: 3 of 12 gives 25. A zero maximum with zero progress gives NaN and is ignored;
          // a nonzero progress over zero gives infinity, which is not caught.
-         var result = ((double)actualProgress / (double)maxProgressBar) * 100;
+         var result = (actualProgress / (double)maxProgressBar) * 100;
 
          if (double.IsNaN(result))
          {

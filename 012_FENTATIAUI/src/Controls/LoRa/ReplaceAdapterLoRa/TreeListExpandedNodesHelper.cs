@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
         /// </summary>
         private static void AssociatedObjectOnNodeChanged(object sender, TreeListNodeChangedEventArgs treeListNodeChangedEventArgs)
         {
-            RowViewModel item = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).Content as RowViewModel;
+            RowViewModel item = treeListNodeChangedEventArgs.Node.Content as RowViewModel;
 
             // Nodes whose content is not a RowViewModel are left untouched.
             if (item == null) return;
@@ -39,12 +39,12 @@ namespace FENTATIA.UI.Controls.LoRa.ReplaceAdapterLoRa
                 case NodeChangeType.Expand:
                 case NodeChangeType.Collapse:
                     {
-                        item.IsNodeExpanded = ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).IsExpanded;
+                        item.IsNodeExpanded = treeListNodeChangedEventArgs.Node.IsExpanded;
                     }
                     break;
                 case NodeChangeType.Content:
                     {
-                        ((TreeListNodeBase)treeListNodeChangedEventArgs.Node).IsExpanded = item.IsNodeExpanded;
+                        treeListNodeChangedEventArgs.Node.IsExpanded = item.IsNodeExpanded;
                     }
                     break;
             }

@@ -53,7 +53,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
                     case VariableFamilyEnum.AnaIn:
                     case VariableFamilyEnum.AnaAlm:
                         {
-                            DriverGroup parentGroupNode = (DriverGroup)_vm.NodeData.GetAncestorGroupNode();
+                            DriverGroup parentGroupNode = _vm.NodeData.GetAncestorGroupNode();
                             // For digital warning variable, 64 maximum per group
                             if (_vm.AddVariableTypeSelectedItem.Id == (int)VariableFamilyEnum.DigAlm)
                             {

@@ -37,7 +37,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             {
                 // A root that is not a DriverItem makes the cast throw. A null root leaves the
                 // button disabled.
-                var driverItem = (DriverItem)_vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
+                var driverItem = _vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
                 if (driverItem != null)
                 {
                     if (driverItem.DriverStatus == StatusCodeEnum.Archived)

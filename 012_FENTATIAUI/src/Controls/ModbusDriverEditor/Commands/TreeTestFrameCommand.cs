@@ -38,7 +38,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             if(_vm.SelectedTreeItem != null)
             {
                 // The root of the selected node must be a DriverItem, or the cast throws.
-                var driverItem = (DriverItem)_vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
+                var driverItem = _vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
                 if (!driverItem.IsLocked)
                 {
                     if (driverItem != null)

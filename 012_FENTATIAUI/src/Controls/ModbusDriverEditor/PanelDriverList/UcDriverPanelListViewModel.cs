@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverList
             // The view wraps the collection created on the line above. Assigning a new
             // MeterDriverSource later does not rebuild this view, so the grid keeps showing the
             // first collection.
-            MeterDriverSourceViewSource = new ListCollectionView((IList) MeterDriverSource);
+            MeterDriverSourceViewSource = new ListCollectionView(MeterDriverSource);
 
             DeleteDriverItemCmd = new DeleteDriverCommand(this);
             CopyDriverItemCmd = new CopyDriverCommand(this);

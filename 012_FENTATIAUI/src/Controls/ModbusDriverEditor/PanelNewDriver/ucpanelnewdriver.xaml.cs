@@ -42,7 +42,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelNewDriver
             // Initialize observed collections
             this.DriverTypeSource = new AsyncObservableCollection<PanelInputItem>();
             // Skips None and any member whose value is 0, so neither is offered as a pattern.
-            foreach (DriverPatternType type in Enum<DriverPatternType>.EnumToList().Where(val => val != DriverPatternType.None && (int)val != 0))
+            foreach (DriverPatternType type in Enum<DriverPatternType>.EnumToList().Where(val => val != DriverPatternType.None && val != 0))
             {
                 // The NRG_Driver pattern is listed only in test mode, and only as it stood when
                 // this view model was constructed.

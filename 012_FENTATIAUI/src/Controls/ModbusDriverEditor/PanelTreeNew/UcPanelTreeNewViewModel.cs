@@ -722,7 +722,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew
             var newGroup = new DriverGroup
             {
                 IdDriver = _mainViewModel.SelectedDriver.IdDriver,
-                IdDriverConfig = ((DriverConfiguration)_mainViewModel.SelectedTreeNodeItem.NodeData.GetAncestorConfigNode()).IdDrvConfig,
+                IdDriverConfig = (_mainViewModel.SelectedTreeNodeItem.NodeData.GetAncestorConfigNode()).IdDrvConfig,
                 Name = GroupName,
                 Category = (CategoryType)AddGroupCategorySelectedItem.Id,
                 GroupType = (GroupType)AddGroupTypeSelectedItem.Id,
@@ -741,7 +741,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew
             var newTrend = new DriverTrend()
             {
                 IdDriver = _mainViewModel.SelectedDriver.IdDriver,
-                IdDriverConfig = ((DriverConfiguration)_mainViewModel.SelectedTreeNodeItem.NodeData.GetAncestorConfigNode()).IdDrvConfig,
+                IdDriverConfig = (_mainViewModel.SelectedTreeNodeItem.NodeData.GetAncestorConfigNode()).IdDrvConfig,
                 Name = TrendName,
                 Parent = _mainViewModel.SelectedTreeNodeItem.NodeData.GetAncestorConfigNode()
             };
@@ -966,7 +966,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew
         {
             AddVariableTypeSource.Clear();
             // Defective stands for "no group found" and leaves the type list empty.
-            var groupType = (GroupType)GroupType.Defective;
+            var groupType = GroupType.Defective;
 
             var drvGroup = GetDriverGroup();
             if (drvGroup != null)
@@ -1275,13 +1275,13 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew
         /// This is an explicit cast, so an ancestor of any other type throws. With no selection,
         /// the result is null.
         /// </summary>
-        public DriverConfiguration ParentConfig => (DriverConfiguration)NodeData?.GetAncestorConfigNode(); //my father
+        public DriverConfiguration ParentConfig => NodeData?.GetAncestorConfigNode(); //my father
 
         /// <summary>
         /// This is an explicit cast, so an ancestor of any other type throws. With no selection,
         /// the result is null.
         /// </summary>
-        public DriverGroup ParentGroup => (DriverGroup)NodeData?.GetAncestorGroupNode(); //my father
+        public DriverGroup ParentGroup => NodeData?.GetAncestorGroupNode(); //my father
 
         private DriverGroup GetDriverGroup() //no need for replication
         {

@@ -270,7 +270,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTrend
 
         private DriverConfiguration GetConfig()
         {
-            return (DriverConfiguration) ((DriverTrend) _trendNodeData.NodeData)?.GetAncestorConfigNode();
+            return ((DriverTrend) _trendNodeData.NodeData)?.GetAncestorConfigNode();
         }
 
         /// <summary>

@@ -296,7 +296,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
             DriverVariableData = (DriverVar)_variableNodeData.NodeData;
 
             // Besorge BitfieldGroup, um korrespondierende Variabeln zu finden
-            var dg = (DriverGroup)DriverVariableData.GetAncestorGroupNode();
+            var dg = DriverVariableData.GetAncestorGroupNode();
             // When there is no ancestor group, or it is not Binary or Decimal, the grid stays
             // empty.
             if (dg != null)

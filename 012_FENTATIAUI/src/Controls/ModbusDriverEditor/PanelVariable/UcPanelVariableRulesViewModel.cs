@@ -222,7 +222,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                 Operator1 = (VariableRuleEnum)modelRules.CfgType,
                 Operator2 = (VariableRuleEnum)modelRules.CfgType2,
                 Value1 = modelRules.Value,
-                Value2 = (VariableRuleEnum)modelRules.CfgType2 == VariableRuleEnum.None ? null : (decimal?)modelRules.Value2,
+                Value2 = (VariableRuleEnum)modelRules.CfgType2 == VariableRuleEnum.None ? null : modelRules.Value2,
                 Result = modelRules.VmucValue ?? null,
                 ApplyAfterScaling = modelRules.PostFormula == 1
             };

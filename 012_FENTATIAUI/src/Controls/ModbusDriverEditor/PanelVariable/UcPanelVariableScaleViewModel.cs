@@ -495,7 +495,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
             // read all variables without clones, 
             // - which are not in the PhaseType Status
             // - which are not the currently selected variable
-            var ancestorVarList = ((DriverGroup)ancestorGroupNode).VarList;
+            var ancestorVarList = ancestorGroupNode.VarList;
             var currentVarName = driverVariableData.Name;
             // The variable being edited is excluded, so a formula term can never refer to its own
             // variable.

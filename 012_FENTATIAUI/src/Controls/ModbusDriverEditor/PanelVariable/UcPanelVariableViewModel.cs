@@ -741,10 +741,10 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                             // In coil and bitmap groups, WriteSingleRegister is offered only for
                             // the one-word types listed below. Any other type removes it from the
                             // list. It is never added twice.
-                            if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.OutputCoil ||
-                               ((DriverGroup)driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.OutputBitMap ||
-                               ((DriverGroup)driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.CommandCoil ||
-                               ((DriverGroup)driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.FeedbackCoil
+                            if ((driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.OutputCoil ||
+                               (driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.OutputBitMap ||
+                               (driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.CommandCoil ||
+                               (driverVariableData.GetAncestorGroupNode()).GroupType == GroupType.FeedbackCoil
                                )
                             {
                                 switch ((VARTYPE)_varTypeSelectedItem.Id)
@@ -1057,7 +1057,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
 
                         // An initial value is kept only for variables in output groups. It is
                         // stored in upper case.
-                        if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
+                        if ((driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
                         {
                             if (driverVariableData.InitialValue != InitialHexValue)
                             {
@@ -1091,7 +1091,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
                         _variableNodeData.SetChangedYes();
                     }
 
-                    if (((DriverGroup)driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
+                    if ((driverVariableData.GetAncestorGroupNode()).IsOutputGroup)
                     {
                         if (driverVariableData.InitialValue != InitialHexValue)
                         {
@@ -1251,7 +1251,7 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelVariable
             if (selectedNodeItem == null || selectedNodeItem.NodeData == null) return;
             _variableNodeData = selectedNodeItem; // save refference tree node
             driverVariableData = (DriverVar)_variableNodeData.NodeData;
-            DriverGroup groupNode = (DriverGroup)driverVariableData.GetAncestorGroupNode();
+            DriverGroup groupNode = driverVariableData.GetAncestorGroupNode();
 
             // Set Initial Hex Value 
             if (groupNode.IsOutputGroup)

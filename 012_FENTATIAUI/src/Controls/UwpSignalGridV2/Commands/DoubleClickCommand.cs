@@ -106,7 +106,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
         {
             var finder = new ElementFinder();
             // Signals provided by this item's owner function are excluded from the finder.
-            _uwpSignalGridViewModel.FiSignal.SignalsToFilter.ExludeProvidedbyOwnerId = ((FunctionItem) _uwpSignalGridViewModel.FiSignal).OwnerFunction.UId;
+            _uwpSignalGridViewModel.FiSignal.SignalsToFilter.ExludeProvidedbyOwnerId = _uwpSignalGridViewModel.FiSignal.OwnerFunction.UId;
             // ActuallyPresent is reused across calls. It is created if missing, cleared, and then
             // refilled with the signals consumed now.
             if (_uwpSignalGridViewModel.FiSignal.SignalsToFilter.ActuallyPresent == null)

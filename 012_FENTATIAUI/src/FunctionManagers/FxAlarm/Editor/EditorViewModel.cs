@@ -188,7 +188,7 @@ public class EditorViewModel : EditorVm
                || SirenTimer != FxModel.SirenTimer.Content.CurrentValue
                || AutoReset != FxModel.AutoReset.Content.CurrentValue
                || AutoSiren != FxModel.AutoSiren.Content.CurrentValue
-               || (int)Log.LogEnable != FxModel.Printf.Content.CurrentValue;
+               || Log.LogEnable != FxModel.Printf.Content.CurrentValue;
     }
 
     /// <inheritdoc />
@@ -201,6 +201,6 @@ public class EditorViewModel : EditorVm
         SaveInt(FxModel.SirenTimer, SirenTimer);
         SaveBool(FxModel.AutoReset, AutoReset);
         SaveBool(FxModel.AutoSiren, AutoSiren);
-        SaveInt(FxModel.Printf, (int)Log.LogEnable);
+        SaveInt(FxModel.Printf, Log.LogEnable);
     }
 }

@@ -75,7 +75,7 @@ public class EditorViewModel : EditorVm
         }
         set
         {
-            if (object.Equals((object) this.fxModel, (object) value))
+            if (object.Equals(this.fxModel, value))
             {
                 return;
             }
@@ -92,7 +92,7 @@ public class EditorViewModel : EditorVm
     protected override void OnLoad()
     {
         this.FxModel = base.FxBase as FENTATIA.Model.Core.Functions.v2.FnAstronomicalClock;
-        if ((object) this.FxModel == null)
+        if (this.FxModel == null)
         {
             return;
         }
@@ -110,7 +110,7 @@ public class EditorViewModel : EditorVm
     /// </summary>
     protected override void OnReload()
     {
-        if ((object) this.FxModel == null)
+        if (this.FxModel == null)
         {
             return;
         }
@@ -139,7 +139,7 @@ public class EditorViewModel : EditorVm
     /// </summary>
     protected override void OnDefault()
     {
-        if ((object) this.FxModel == null)
+        if (this.FxModel == null)
         {
             return;
         }
@@ -166,7 +166,7 @@ public class EditorViewModel : EditorVm
     /// </summary>
     protected override bool OnCheckData()
     {
-        if ((object) this.FxModel == null)
+        if (this.FxModel == null)
         {
             return false;
         }
@@ -182,7 +182,7 @@ public class EditorViewModel : EditorVm
     /// </summary>
     protected override void OnSave()
     {
-        if ((object) this.FxModel == null)
+        if (this.FxModel == null)
         {
             return;
         }
@@ -517,7 +517,7 @@ public class EditorViewModel : EditorVm
         }
         set
         {
-            if (object.Equals((object)this.cmdLink, (object)value))
+            if (object.Equals(this.cmdLink, value))
             {
                 return;
             }

@@ -42,7 +42,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
             Id = -(int)obj;
             ObjectId = Id;
             ImagePath = ObjectTypeManager.Instance.GetIconFromObjectEnum((int)obj);
-            PartNumberName = ((IObjectTypeManager)ObjectTypeManager.Instance).GetPartNumberName((int)obj);
+            PartNumberName = ObjectTypeManager.Instance.GetPartNumberName((int)obj);
             IsExpanded = "true";
 
             // The function part is hidden in header rows.

@@ -122,7 +122,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
                 var iFun = functions.FirstOrDefault(o => o.UId == step.FunctionId);
                 // A step whose function is no longer in the project is dropped.
                 if (iFun == null) continue;
-                AddStep((FnBase)FunHelper.GetAsPredefinedFunction(iFun), step.Action, step.Delay);
+                AddStep(FunHelper.GetAsPredefinedFunction(iFun), step.Action, step.Delay);
             }
         }
 
@@ -155,7 +155,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSequence.StepEditor
         {
             var row = AvailableFunctions.FirstOrDefault(o => o.Id == id);
             if (row?.Function == null) return;
-            StepSelected = AddStep((FnBase)FunHelper.GetAsPredefinedFunction(row.Function), null, Function.DefaultStepDelay.Content.Value);
+            StepSelected = AddStep(FunHelper.GetAsPredefinedFunction(row.Function), null, Function.DefaultStepDelay.Content.Value);
         }
 
         public void DeleteStepItem(int index)

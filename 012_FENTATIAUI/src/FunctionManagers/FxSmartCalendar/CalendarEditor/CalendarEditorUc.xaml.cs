@@ -21,7 +21,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor
         private void OnFilterClick(object sender, ItemClickEventArgs e)
         {
             // Anchors the pop-up to the bar item that was clicked.
-            FlyoutFilter.PlacementTarget = (UIElement)e.Link.LinkControl;
+            FlyoutFilter.PlacementTarget = e.Link.LinkControl;
             // Each click toggles the pop-up, so a second click closes it.
             ViewModel.FlayoutFilter.IsOpen = !ViewModel.FlayoutFilter.IsOpen;
 

@@ -302,7 +302,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor
             var iAvailables = new List<IFunction>();
             // Every project function except the edited calendar itself becomes a candidate
             // command, so a calendar can never list itself as one of its own commands.
-            iAvailables.AddRange([.. Project.GetAllFunctions().Where(o => o.UId != ((FnBase)Function).RawFunction.UId).ToList()]);
+            iAvailables.AddRange([.. Project.GetAllFunctions().Where(o => o.UId != Function.RawFunction.UId).ToList()]);
             foreach (var availableFunction in iAvailables)
             {
                 var fAvailable = new FunctionRow(availableFunction, this);
@@ -461,7 +461,7 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartCalendar.CalendarEditor
             // still expanded and the counts are refreshed.
             if (RtcRows.FirstOrDefault(o => o.RowParId == RtcActivitySelected.RowParId && o.IsChild && o.Id == h.Function.UId) == null)
             {
-                var function = (FnBase)FunHelper.GetAsPredefinedFunction(h.Function); 
+                var function = FunHelper.GetAsPredefinedFunction(h.Function); 
                 var commandRow = new RtcActivityRow(RtcActivitySelected.RowParId, function, null, this);
                 RtcRows.Add(commandRow);
             }

@@ -27,7 +27,7 @@ public static class CalendarHelper
 		rvm.ActionPanel = LinkEditorHelper.LoadCommand(rvm.Function, rvm.CmdBase, null, false);
 		// The part number is read from the editor's own function, not the row's, so every row in
 		// an FxSmartLight calendar gets the calendar variant of the panel.
-		if (((FnBase)vm.Function).RawFunction.GetPartNumber() == "FxSmartLight")
+		if (vm.Function.RawFunction.GetPartNumber() == "FxSmartLight")
 		{
 			rvm.ActionPanel.PartNumber = "FxSmartLightCalendar";
 		}

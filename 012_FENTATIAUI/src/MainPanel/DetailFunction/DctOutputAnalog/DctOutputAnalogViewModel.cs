@@ -104,7 +104,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputAnalog
                     // action code above zero.
                     if (Action != null)
                     {
-                        BaseAction act = Action.SaveAndGetCommand() as BaseAction;
+                        BaseAction act = Action.SaveAndGetCommand();
                         if (act is ActionWithArgument action)
                         {
                             if (action.Action > 0)

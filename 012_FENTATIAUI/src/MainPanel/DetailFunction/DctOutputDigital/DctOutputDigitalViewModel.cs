@@ -114,7 +114,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputDigital
                 
                     if (Action != null)
                     {
-                        BaseAction act = Action.SaveAndGetCommand() as BaseAction;
+                        BaseAction act = Action.SaveAndGetCommand();
                         if (act is ActionMultistate action)
                         {
                             // Action codes of zero or below are treated as "no action" and nothing

@@ -139,17 +139,17 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.DctOutputMultistate
             // displayed text keeps its previous value instead of clearing.
             foreach (var item in FxModel.Settings.Labels.Items)
             {
-                if (this.FxModel.Status.ValueOutput.CurrentValue == (int)item.Key)
+                if (this.FxModel.Status.ValueOutput.CurrentValue == item.Key)
                 {
                     // A blank or whitespace-only label falls back to the numeric key, e.g. key 3
                     // with label " " shows "3".
                     this.ValueOutput = item.Value.Trim() == "" ? item.Key.ToString() : item.Value;
                 }
-                if (this.FxModel.Status.ValueForce.CurrentValue == (int)item.Key)
+                if (this.FxModel.Status.ValueForce.CurrentValue == item.Key)
                 {
                     this.ValueForce = item.Value.Trim() == "" ? item.Key.ToString() : item.Value;
                 }
-                if (this.FxModel.Status.ValueDisable.CurrentValue == (int)item.Key)
+                if (this.FxModel.Status.ValueDisable.CurrentValue == item.Key)
                 {
                     this.ValueDisable = item.Value.Trim() == "" ? item.Key.ToString() : item.Value;
                 }

@@ -689,7 +689,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight
                 SeqAState = SmartLightEnum.GetStateSequenceString(FxModel.SequenceAStatus.State.CurrentValue);
                 // Rendered as current step over step count; for example, step 3 of 8 gives "3/8".
                 // The int casts drop any fractional part.
-                SeqAStep = $"{(int)FxModel.SequenceAStatus.Step.CurrentValue}/{(int)FxModel.SequenceAStatus.Steps.CurrentValue}";
+                SeqAStep = $"{FxModel.SequenceAStatus.Step.CurrentValue}/{FxModel.SequenceAStatus.Steps.CurrentValue}";
                 SeqADelay = GetValueStr(FxModel.SequenceAStatus.DelayLive);
             }
 
@@ -697,7 +697,7 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight
             {
                 SeqBState = SmartLightEnum.GetStateSequenceString(FxModel.SequenceBStatus.State.CurrentValue);
                 // Same "step/steps" form as sequence A.
-                SeqBStep = $"{(int)FxModel.SequenceBStatus.Step.CurrentValue}/{(int)FxModel.SequenceBStatus.Steps.CurrentValue}";
+                SeqBStep = $"{FxModel.SequenceBStatus.Step.CurrentValue}/{FxModel.SequenceBStatus.Steps.CurrentValue}";
                 SeqBDelay = GetValueStr(FxModel.SequenceBStatus.DelayLive);
             }
 

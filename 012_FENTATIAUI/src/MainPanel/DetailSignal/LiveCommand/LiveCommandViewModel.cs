@@ -65,7 +65,7 @@ public class LiveCommandViewModel :    BaseViewModel
   public void BindSignal(ISignal iSig)
   {
     _iSig = iSig;
-    if ((object)_iSig != null && (AssetsAggregator)_iSig.GetSignalProperty() != (AssetsAggregator)null)
+    if (_iSig != null && _iSig.GetSignalProperty() != null)
     {
       // Assigning Offset after OffsetOld means the comparison in UpdateSaveButtonVisibility sees
       // equal values and hides the button.
@@ -78,7 +78,7 @@ public class LiveCommandViewModel :    BaseViewModel
       OffsetIncrement = _iSig.GetSignalProperty().GetIncrement();
       // The offset editor is shown only when the type flag does not contain the Offset bit; a
       // flagged signal gets a collapsed editor.
-      VisibilityOffset = ((Enum)_iSig.GetSignalProperty().TypeFlag.Value).
+      VisibilityOffset = (_iSig.GetSignalProperty().TypeFlag.Value).
           HasFlag(SignalProperty.SignalTypeEnum.Offset) ? Visibility.Collapsed : Visibility.Visible;
       VisibilityReset =  Visibility.Collapsed;
     }
@@ -91,12 +91,12 @@ public class LiveCommandViewModel :    BaseViewModel
   /// </summary>
   public void SaveCommand()
   {
-    if (((object)_iSig != null && (AssetsAggregator)_iSig.GetSignalProperty() != (AssetsAggregator)null && (_iSig.GetSignalProperty().ValueOffset).Value != Offset))
+    if ((_iSig != null && _iSig.GetSignalProperty() != null && (_iSig.GetSignalProperty().ValueOffset).Value != Offset))
     {
       (_iSig.GetSignalProperty().ValueOffset).Value = Offset;
       // The value must be written into the property before sending, because the send is addressed
       // by parameter id and carries no value of its own.
-      OptManager.SendParameterDataToController((((SignalOptionBase)_iSig.GetSignalProperty()).ParameterId).Value);
+      OptManager.SendParameterDataToController(_iSig.GetSignalProperty().ParameterId.Value);
     }
 
     IsDone = true;

@@ -89,7 +89,7 @@ namespace FENTATIA.UI.MainPanel.FlyOut.LogSettings
             DeltaIncrement = 0.001;
 
             // Bind Data
-            this.TimeList = ((IObjectTypeManager)ObjectTypeManager.Instance).GetLogTimeList();
+            this.TimeList = ObjectTypeManager.Instance.GetLogTimeList();
         }
 
         /// <summary>

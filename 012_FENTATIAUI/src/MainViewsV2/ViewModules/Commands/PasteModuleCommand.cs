@@ -80,7 +80,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
             // The wait cursor covers the whole paste and is cleared once Paste returns.
             Mouse.OverrideCursor = Cursors.Wait;
             // Both arguments are null; the cast to Task chooses which Paste overload is called.
-            CopyManager.Paste(null, (Task)null);
+            CopyManager.Paste(null, null);
             Mouse.OverrideCursor = null;
         }
     }

@@ -19,13 +19,13 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Gears
 
         void OnAddGearsClick(object sender, ItemClickEventArgs e)
         {
-            FlyOutAddGears.PlacementTarget = (UIElement)e.Link.LinkControl;
+            FlyOutAddGears.PlacementTarget = e.Link.LinkControl;
             Vm.CloseOtherFlyOutPanel(Vm.FlyOutAddGearsVm);
         }
 
         void OnTableCmdClick(object sender, ItemClickEventArgs e)
         {
-            FlyOutTableCmd.PlacementTarget = (UIElement)e.Link.LinkControl;
+            FlyOutTableCmd.PlacementTarget = e.Link.LinkControl;
             Vm.CloseOtherFlyOutPanel(Vm.FlyOutTableCmdVm);
         }
 

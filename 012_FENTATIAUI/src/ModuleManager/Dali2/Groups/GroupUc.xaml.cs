@@ -16,7 +16,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Groups
         {
             // Anchors the flyout to the clicked bar item, so it opens beside the button; each
             // click toggles it open or closed.
-            FlyOutAddGroups.PlacementTarget = (UIElement)e.Link.LinkControl;
+            FlyOutAddGroups.PlacementTarget = e.Link.LinkControl;
             Vm.FlyOutAddGroupsVm.IsOpen = !Vm.FlyOutAddGroupsVm.IsOpen;
         }
     }

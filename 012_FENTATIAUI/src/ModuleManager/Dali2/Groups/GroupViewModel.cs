@@ -221,7 +221,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Groups
                 // Each device's Groups value is a bitmask of DALI groups, and OR-ing them gives
                 // the union of groups in use. For example, 0b0101 from one device and 0b0010 from
                 // another gives 0b0111 = 7, which means groups 0, 1 and 2 are used.
-                grps |= (int)row.Field.Groups;
+                grps |= row.Field.Groups;
             }
             EnabledGroups = grps;
 

@@ -231,10 +231,10 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
                 string sending = $"{UILabels.Receiving.Localize()}";
                 string strAction = notifyDali.Action.Localize();
                 string daliSetupStates = notifyDali.DaliSetupState.Localize();
-                string daliErrorCode = (notifyDali as Notify_ExecuteDaliAction).DaliErrorCode.Localize();
+                string daliErrorCode = notifyDali.DaliErrorCode.Localize();
 
 
-                if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None)
+                if (notifyDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None)
                 {
                     LogToHistory($"{sending} {strAction} - {daliSetupStates}");
                     OnManageControllerData(notifyDali);

@@ -67,7 +67,7 @@ namespace FENTATIA.UI.Windows.DaliDiscovery.UserActionsStrategies
         /// </summary>
         protected override void OnManageControllerData(Notify_ExecuteDaliActionAdvanced notifyDali)
         {
-            if ((notifyDali as Notify_ExecuteDaliAction).DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None
+            if (notifyDali.DaliErrorCode == Notify_ExecuteDaliAction.DaliErrorCodes.None
                  && notifyDali.DaliSetupState == Notify_ExecuteDaliActionSetup.DaliSetupStates.Terminated)
             {
                 if (notifyDali.Action == DaliActionsAdvanced.ReadRamOutputTable)

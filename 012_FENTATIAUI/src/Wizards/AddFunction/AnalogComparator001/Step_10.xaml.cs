@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogComparator001
         private FunctionItemSignalWithFourDoubleRange FunctionComparatorModeOptionHysteresy { get; set; }
         BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
         FnViewModel WizardViewModel
         {

@@ -39,7 +39,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogComparator001
         #endregion
 
         #region Private Properties ---
-        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel as BaseWizardPageViewModel; } }
+        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel; } }
         private FnViewModel WizardViewModel { get { return (FnViewModel)IWizardViewModel; } }
         #endregion
 

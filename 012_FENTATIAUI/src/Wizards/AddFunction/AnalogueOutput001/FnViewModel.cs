@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.AnalogueOutput001
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnAnalogueOutput001(null as IFunction);
+			_currentFunction = new FnAnalogueOutput001(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.CarHeating001
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnCarHeating001(null as IFunction);
+			_currentFunction = new FnCarHeating001(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Database001
             UIStepName = header;
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 

@@ -31,7 +31,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.DigitalThermostat010
             this.Modality = modality;
             // A null function is passed, so the wrapper creates the function itself; the location
             // is then set on that new raw function.
-            this._currentFunction = new FENTATIA.Model.PredefinedFunctions.FnDigitalThermostat010((FENTATIA.Model.Interfaces.IFunction)null);
+            this._currentFunction = new FENTATIA.Model.PredefinedFunctions.FnDigitalThermostat010(null);
             this.CurrentFunction.RawFunction.CurrentLocation = location;
             // The handler is hooked after the location is set, so that assignment does not raise
             // OnFunctionPropertyChanged.

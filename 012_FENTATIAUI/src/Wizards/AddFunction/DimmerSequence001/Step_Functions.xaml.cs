@@ -39,7 +39,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
         /// <summary>
         /// Gets the page view model.
         /// </summary>
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// Gets the specifc function view model

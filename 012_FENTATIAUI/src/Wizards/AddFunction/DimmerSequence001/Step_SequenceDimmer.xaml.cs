@@ -80,7 +80,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
         /// <summary>
         /// Gets the page view model.
         /// </summary>
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         /// <summary>
         /// Gets the specifc function view model
@@ -399,7 +399,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
             if (!e.Data.GetDataPresent(typeof(int)))
                 return;
             var tmpDragIndex = (int)e.Data.GetData(typeof(int));
-            var tmpDrag = (FunctionItemSignalSequenceDimmer.SequenceDimmerAction)(object)this.dtgSignalsView.GetRow(tmpDragIndex);
+            var tmpDrag = (FunctionItemSignalSequenceDimmer.SequenceDimmerAction)this.dtgSignalsView.GetRow(tmpDragIndex);
 
             int tmpDropRowHandle = dtgSignalsView.View.GetRowHandleByTreeElement(e.OriginalSource as DependencyObject);
             int tmpDropIndex = dtgSignalsView.GetListIndexByRowHandle(tmpDropRowHandle);
@@ -436,8 +436,8 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
             // and the sort shows the new order.
             if (tmpDrag != null && tmpDrop != null)
             {
-                FunctionItemSignalSequenceDimmer.SequenceDimmerAction tmpSwap1 = tmpDrag as FunctionItemSignalSequenceDimmer.SequenceDimmerAction;
-                FunctionItemSignalSequenceDimmer.SequenceDimmerAction tmpSwap2 = tmpDrop as FunctionItemSignalSequenceDimmer.SequenceDimmerAction;
+                FunctionItemSignalSequenceDimmer.SequenceDimmerAction tmpSwap1 = tmpDrag;
+                FunctionItemSignalSequenceDimmer.SequenceDimmerAction tmpSwap2 = tmpDrop;
                 int tmpHelp1 = tmpSwap1.Order;
                 int tmpHelp2 = tmpSwap2.Order;
                 tmpSwap2.Order = tmpHelp1;

@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Dpo001
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnDpo001(null as IFunction);
+			_currentFunction = new FnDpo001(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.FastDisplay001
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnFastDisplay001(null as IFunction);
+			_currentFunction = new FnFastDisplay001(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

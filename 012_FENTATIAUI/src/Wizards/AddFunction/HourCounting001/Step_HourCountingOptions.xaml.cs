@@ -116,7 +116,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
             // Comparing the cast value with 0 selects WorkHourSetting.Minute, the first enum
             // member.
             if (cmbWorkHourSetting.SelectedValue != null && 
-                (int)(WorkHourSetting)cmbWorkHourSetting.SelectedValue == 0)
+                (WorkHourSetting)cmbWorkHourSetting.SelectedValue == 0)
             {
                 FITwinAnDigOutputOptions.WorkHourSettingMinute.CurrentValue = true;
                 FITwinAnDigOutputOptions.WorkHourSettingHour60.CurrentValue = false;
@@ -176,7 +176,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.HourCounting001
             const Int32 maxValueHourHundred = 1000000;
 
             // Minute selected
-            if (cmbWorkHourSetting.SelectedValue != null && (int)(WorkHourSetting)cmbWorkHourSetting.SelectedValue == 0)
+            if (cmbWorkHourSetting.SelectedValue != null && (WorkHourSetting)cmbWorkHourSetting.SelectedValue == 0)
             {
                 lblWorkHourLimit.Content = FENTATIA.Model.Extensions.LocalizationExtensions.Localize(ModelLabels.Minutes);
 

@@ -29,7 +29,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Indicator001
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnIndicator001(null as IFunction);
+			_currentFunction = new FnIndicator001(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

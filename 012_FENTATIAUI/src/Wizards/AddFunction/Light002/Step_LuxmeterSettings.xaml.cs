@@ -33,7 +33,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light002
 			// With no existing function, FnLight002 is built from null and the location is
 			// assigned afterwards through ISignalProvider, before the change handler is attached.
 			_currentFunction = new FnLight002(null);
-			((ISignalProvider)_currentFunction.RawFunction).CurrentLocation = location;
+			_currentFunction.RawFunction.CurrentLocation = location;
 			_currentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}
 	}

@@ -30,7 +30,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 		public FnViewModel(ILocation location, Modalities modality = Modalities.NotDefined)
 		{
 			Modality = modality;
-			_currentFunction = new FnLight004(null as IFunction);
+			_currentFunction = new FnLight004(null);
 			CurrentFunction.RawFunction.CurrentLocation = location;
 			CurrentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
 		}

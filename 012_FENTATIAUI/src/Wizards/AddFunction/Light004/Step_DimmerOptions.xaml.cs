@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
         private FunctionItemDimmerConstantLightOptions DimmerOptions { get; set; }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 

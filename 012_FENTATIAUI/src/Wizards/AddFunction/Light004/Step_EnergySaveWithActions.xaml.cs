@@ -43,7 +43,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
         private DimmerEnergySaveActionValue _onNight;
 
         //Properties
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
         private FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 
         //Methods
@@ -95,21 +95,21 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
             if (_allDay != null)
             {
-                lblPercentageAllDayTime.Content = LabelGenerator.GetEventLabel((double)_allDay.SpinCurrentValue);  
+                lblPercentageAllDayTime.Content = LabelGenerator.GetEventLabel(_allDay.SpinCurrentValue);  
             }
 
             if (_onDay != null)
             {
-                lblPercentageOnDayTime.Content = LabelGenerator.GetEventLabel((double)_onDay.SpinCurrentValue); 
+                lblPercentageOnDayTime.Content = LabelGenerator.GetEventLabel(_onDay.SpinCurrentValue); 
             }
 
             if (_onNight != null)
             {
-                lblPercentageOnNightTime.Content = LabelGenerator.GetEventLabel((double)_onNight.SpinCurrentValue);
+                lblPercentageOnNightTime.Content = LabelGenerator.GetEventLabel(_onNight.SpinCurrentValue);
             }
 
             //Bind DelayTimeSpan
-            uwpTsPicker.Bind(((FunctionItemValuedTimeSpan)FiTimeSpan).DelayTimeSpan);
+            uwpTsPicker.Bind(FiTimeSpan.DelayTimeSpan);
         }
         protected override void OnBeforeHide()
         {

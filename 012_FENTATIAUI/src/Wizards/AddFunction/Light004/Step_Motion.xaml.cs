@@ -57,7 +57,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             // The count of signals consumed by the function's luxmeter picks which thresholds
             // apply. This cast and WizardViewModel are dereferenced without a null check, so
             // showing the step needs a FnViewModel whose CurrentFunction has a Luxmeter.
-            var linkedLuxLevelLight = ((FunctionItemSignal)this.WizardViewModel.CurrentFunction.Luxmeter).ConsumedSignalsCount();
+            var linkedLuxLevelLight = this.WizardViewModel.CurrentFunction.Luxmeter.ConsumedSignalsCount();
             // With a linked luxmeter, only the night begin/end rows are shown. Without one, only
             // the all-day row is shown. Exactly one of the two sets is ever visible.
             if (linkedLuxLevelLight > 0)

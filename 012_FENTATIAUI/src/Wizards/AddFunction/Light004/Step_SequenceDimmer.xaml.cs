@@ -32,7 +32,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         private FnViewModel WizardViewModel
@@ -368,7 +368,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
                 // `_disableProcessingCount` field is read by reflection so the drag is skipped in
                 // that state. If the field is ever renamed or removed, GetField returns null and
                 // this line throws.
-                bool disableProcessing = (int)((FieldInfo)typeof(System.Windows.Threading.Dispatcher).GetField("_disableProcessingCount", BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(System.Windows.Threading.Dispatcher.CurrentDispatcher) > 0;
+                bool disableProcessing = (int)(typeof(System.Windows.Threading.Dispatcher).GetField("_disableProcessingCount", BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(System.Windows.Threading.Dispatcher.CurrentDispatcher) > 0;
 
                 if (row != null && !disableProcessing)
                 {

@@ -43,7 +43,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         {
             get
             {
-                return this.IPageViewModel as BaseWizardPageViewModel;
+                return this.IPageViewModel;
             }
         }
 

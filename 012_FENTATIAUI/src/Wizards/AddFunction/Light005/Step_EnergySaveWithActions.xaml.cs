@@ -36,7 +36,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         private FunctionSignalStateLabelGenerator LabelGenerator { get; set; }
         private FunctionItemValuedTimeSpanForDimmer FiTimeSpan { get; set; }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private FnViewModel WizardViewModel => (FnViewModel) IWizardViewModel;
 

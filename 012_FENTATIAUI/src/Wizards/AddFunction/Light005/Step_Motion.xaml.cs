@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         public Step_Motion(FunctionItemSignalMotionDetection fiMotion, BaseKey header = null)
         {
             InitializeComponent();
-            UIStepName = header ?? (BaseKey) new BaseStringKey("Motion detectors");
+            UIStepName = header ?? new BaseStringKey("Motion detectors");
             FIMotion = fiMotion;
             AddFunctionItem(FIMotion);
             IsCollapsable = true;

@@ -52,7 +52,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         #region Properties
 
         public FunctionItemSignalSequenceDimmer FiActions { get; set; }
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private FnViewModel WizardViewModel => (FnViewModel) IWizardViewModel;
 
@@ -279,7 +279,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             _isDragAndDropDisabled = true;
             var newAction = new FunctionItemSignalSequenceDimmer.SequenceDimmerAction
             {
-                LabelGeneratorPartNumber = ((ISignalProvider) ((Model.PredefinedFunctions.FnBase) WizardViewModel.CurrentFunction).RawFunction).PartNumber,
+                LabelGeneratorPartNumber = WizardViewModel.CurrentFunction.RawFunction.PartNumber,
                 Delay = 2,
                 MinSetPercentage = FiActions.MinSetPercentage,
                 MaxSetPercentage = FiActions.MaxSetPercentage,

@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
             // Keeps the passed item so that OnBeforeShow and OnBeforeHide can bind and unbind the
             // fields against it.
             this.FIConstantLightSettingsValued = fiConstantLightSettings; // For add this functionItem in the view (saved in GetDefaultWizardViewModel() in Fn## page).
-            this.AddFunctionItem((Model.Interfaces.IInvolveable)this.FIConstantLightSettingsValued);
+            this.AddFunctionItem(this.FIConstantLightSettingsValued);
             this.IsCollapsable = true;
             this.LocalizationComponent();
         }
@@ -143,7 +143,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light005
         /// </summary>
         public override void OnBeforeAdvancedHide()
         {
-            (this.FIConstantLightSettingsValued as Model.Core.FunctionItem).Reset();
+            this.FIConstantLightSettingsValued.Reset();
         }
         #endregion
     }

@@ -57,7 +57,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.ModbusOutputBridge001
             groupFramesTurnOn.Header = UILabels.Mapping.Localize();
         }
 
-        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel as BaseWizardPageViewModel; } }
+        private BaseWizardPageViewModel PageViewModel { get { return IPageViewModel; } }
         private FnViewModel WizardViewModel { get { return (FnViewModel)IWizardViewModel; } }
 
         /// <summary>

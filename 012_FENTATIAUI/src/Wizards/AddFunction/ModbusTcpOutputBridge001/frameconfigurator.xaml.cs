@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.ModbusTcpOutputBridge001
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return this.IPageViewModel as BaseWizardPageViewModel; }
+            get { return this.IPageViewModel; }
         }
 
         private FnViewModel WizardViewModel

@@ -40,7 +40,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
         {
             get
             {
-                return this.IPageViewModel as Core.Wizards.BaseWizardPageViewModel;
+                return this.IPageViewModel;
             }
         }
 
@@ -122,7 +122,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind001
         /// </summary>
         public override void OnBeforeAdvancedHide()
         {
-            ((FENTATIA.Model.Core.FunctionItem)this.FunctionItemSignal).Reset();
+            this.FunctionItemSignal.Reset();
         }
 
         protected override void OnLocalizePage()

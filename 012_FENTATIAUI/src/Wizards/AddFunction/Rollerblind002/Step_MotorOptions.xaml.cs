@@ -35,7 +35,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind002
         /// </summary>
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return (this.IPageViewModel as BaseWizardPageViewModel); }
+            get { return this.IPageViewModel; }
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Rollerblind010
         public FnViewModel(ILocation location, Modalities modality = Modalities.Web)
         {
             Modality = modality;
-            _currentFunction = new FnRollerblind010((IFunction)null);
+            _currentFunction = new FnRollerblind010(null);
             _currentFunction.RawFunction.CurrentLocation = location;
             _currentFunction.RawFunction.PropertyChanged += OnFunctionPropertyChanged;
         }

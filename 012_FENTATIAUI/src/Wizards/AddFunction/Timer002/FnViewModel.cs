@@ -20,7 +20,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Timer002 {
 			// For a new function, the wrapper is built from null and the location set through
 			// ISignalProvider before the property-change handler is attached.
 			this._currentFunction = new FnTimer002(null);
-			((ISignalProvider)this._currentFunction.RawFunction).CurrentLocation = location;
+			this._currentFunction.RawFunction.CurrentLocation = location;
 			this._currentFunction.RawFunction.PropertyChanged += this.OnFunctionPropertyChanged;
 		}
 	}

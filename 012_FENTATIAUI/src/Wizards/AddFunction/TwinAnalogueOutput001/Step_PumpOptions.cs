@@ -89,15 +89,15 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
                 // The value is set before the bounds, so a stored value above the new MaxValue
                 // reaches the spin editor before the cap is applied.
                 spinWorkHourLimit.Value = (decimal)FITwinAnDigOutputOptions.WorkHourLimit.CurrentValue;
-                spinWorkHourLimit.MinValue = (decimal)0;
-                spinWorkHourLimit.MaxValue = (decimal)int_max1;
+                spinWorkHourLimit.MinValue = 0;
+                spinWorkHourLimit.MaxValue = int_max1;
             }
             else
             {
                 lblWorkHourLimit.Content = UI.Common.UILabels.WorkHoursLimit.Localize() + " (h)";
                 spinWorkHourLimit.Value = (decimal)FITwinAnDigOutputOptions.WorkHourLimit.CurrentValue;
-                spinWorkHourLimit.MinValue = (decimal)0;
-                spinWorkHourLimit.MaxValue = (decimal)int_max2;
+                spinWorkHourLimit.MinValue = 0;
+                spinWorkHourLimit.MaxValue = int_max2;
             }
 
             // Data contexts are attached on every show and cleared in OnBeforeHide, so bindings
@@ -192,7 +192,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
                 {
                     spinWorkHourLimit.Value = 50000000;
                 }
-                spinWorkHourLimit.MaxValue = (decimal)int_max1;
+                spinWorkHourLimit.MaxValue = int_max1;
                 // Only the chosen flag is set here; the other flags are cleared in OnBeforeHide.
                 FITwinAnDigOutputOptions.WorkHourSettingMinute.CurrentValue = true;
             }
@@ -203,7 +203,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinAnalogueOutput001
                 {
                     spinWorkHourLimit.Value = 1000000;
                 }
-                spinWorkHourLimit.MaxValue = (decimal)int_max2;
+                spinWorkHourLimit.MaxValue = int_max2;
                 FITwinAnDigOutputOptions.WorkHourSettingHour100.CurrentValue = true;
             }
         }

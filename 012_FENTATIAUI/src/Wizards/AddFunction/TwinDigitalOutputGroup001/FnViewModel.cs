@@ -15,7 +15,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
         {
             this.Modality = modality;
             this._currentFunction = new FnTwinDigitalOutputGroup001(function);
-            (this._currentFunction.RawFunction as System.ComponentModel.INotifyPropertyChanged).PropertyChanged += this.OnFunctionPropertyChanged;
+            this._currentFunction.RawFunction.PropertyChanged += this.OnFunctionPropertyChanged;
         }
 
         public FnViewModel(ILocation location, Modalities modality = Modalities.Add)
@@ -25,7 +25,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.TwinDigitalOutputGroup001
             // location.
             this._currentFunction = new FnTwinDigitalOutputGroup001(null);
             this._currentFunction.RawFunction.CurrentLocation = location;
-            (this._currentFunction.RawFunction as System.ComponentModel.INotifyPropertyChanged).PropertyChanged += this.OnFunctionPropertyChanged;
+            this._currentFunction.RawFunction.PropertyChanged += this.OnFunctionPropertyChanged;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
 
         private BaseWizardPageViewModel PageViewModel
         {
-            get { return IPageViewModel as BaseWizardPageViewModel; }
+            get { return IPageViewModel; }
         }
 
         private FnViewModel WizardViewModel

@@ -118,7 +118,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.WindowControl001
 
             MovementAndTiltHelper.Position tempPosition = MovementAndTiltHelper.GetPositionFromWord(currentModel.CurrentValue);
 
-            spinMovement.Value = (decimal)tempPosition.GetMovementForPercentage();
+            spinMovement.Value = tempPosition.GetMovementForPercentage();
             lblToUpdate.Content = tempPosition.GetMovementAsText();
         }
 

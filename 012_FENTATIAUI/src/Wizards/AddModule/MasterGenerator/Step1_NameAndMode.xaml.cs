@@ -133,7 +133,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
                 }
             }
 
-            ((IWizardActions)IWizardViewModel).CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
+            IWizardViewModel.CustomActionNotify(new ActionSetModuleInfo(WizardViewModel.Module));
         }
 
         protected override void OnBeforeHide()

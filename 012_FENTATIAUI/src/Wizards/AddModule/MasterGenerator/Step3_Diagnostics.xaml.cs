@@ -24,7 +24,7 @@ namespace FENTATIA.UI.Wizards.AddModule.MasterGenerator
             IsCollapsable   = false;
         }
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
         private AddMasterGeneratorViewModel WizardViewModel => (AddMasterGeneratorViewModel) IWizardViewModel;
 
         /// <summary>

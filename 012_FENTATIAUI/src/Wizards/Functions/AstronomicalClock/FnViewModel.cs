@@ -117,8 +117,8 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
                     // one; non-empty names stay local.
                     if (String.IsNullOrEmpty(_functionName))
                     {
-                        ((IIdentificable)this.FxModel.RawFunction).Name = _functionName;
-                        _functionName = ((IIdentificable)this.FxModel.RawFunction).Name;
+                        this.FxModel.RawFunction.Name = _functionName;
+                        _functionName = this.FxModel.RawFunction.Name;
                     }
 
                     OnPropertyChanged(nameof(FunctionName));
@@ -983,7 +983,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock
             {
                 // Compared by reference, so assigning a different collection with equal items
                 // still raises the notification.
-                if ((object)this._printfCollection != (object)value)
+                if (this._printfCollection != value)
                 {
                     this._printfCollection = value;
                     this.OnPropertyChanged(nameof(PrintfCollection));

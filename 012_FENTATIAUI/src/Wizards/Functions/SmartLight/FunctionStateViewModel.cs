@@ -58,7 +58,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 					return String.Empty;
 				}
 				// Throws if the element does not implement IIdentificable.
-				return ((IIdentificable)_iElement).Name;
+				return _iElement.Name;
 			}
 		}
 

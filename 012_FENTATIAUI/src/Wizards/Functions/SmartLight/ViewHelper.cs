@@ -1249,14 +1249,14 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 			var pages = new List<WizardStepPage>();
 			pages.Add(new Step01FnOptionsView(UILabels.FunctionOptions.ToLocalizationKey()) { SystemName = "Step01FnOptionsView" });
 			pages.Add(new SharedSignalLink(model.SignalCommands, UILabels.SignalCommands.ToLocalizationKey()) { SystemName = "Step02SignalCommands" });
-			var page = new Step02SignalLink(model.ControllerOutput, (Localization.Keys.BaseKey)Localization.Keys.Wizards.CommonEntries.ControlledOutput) { SystemName = "Step03ControllerOutput" };
+			var page = new Step02SignalLink(model.ControllerOutput, Localization.Keys.Wizards.CommonEntries.ControlledOutput) { SystemName = "Step03ControllerOutput" };
 			page.AddChildStepPage(new Step02SignalLink(model.OutputZone1, UILabels.SlaveZone1.ToLocalizationKey()) { SystemName = "Step04ControllerOutputSlaveZone1" });
 			page.AddChildStepPage(new Step02SignalLink(model.OutputZone2, UILabels.SlaveZone2.ToLocalizationKey()) { SystemName = "Step05ControllerOutputSlaveZone2" });
-			page.AddChildStepPage(new Step02SignalLink(model.GroupAdjustment, (Localization.Keys.BaseKey)Localization.Keys.Wizards.CommonEntries.GroupAdjustment) { SystemName = "Step26GroupAdjustment" });
+			page.AddChildStepPage(new Step02SignalLink(model.GroupAdjustment, Localization.Keys.Wizards.CommonEntries.GroupAdjustment) { SystemName = "Step26GroupAdjustment" });
 			pages.Add(page);
 			pages.Add(new Step06RoomLuxSensor(model.RoomLuxSensor, UILabels.RooomLuxSensor.ToLocalizationKey()) { SystemName = "Step06RooomLuxSensor" });
 			pages.Add(new Step07FnSettingsView(UILabels.Settings.ToLocalizationKey()) { SystemName = "Step07Settings" });
-			pages.Add(new SharedSignalLink(model.FeedbackSignals, (Localization.Keys.BaseKey)Localization.Keys.Wizards.CommonEntries.FeedbackSignals) { SystemName = "Step08FeedbackSignals" });
+			pages.Add(new SharedSignalLink(model.FeedbackSignals, Localization.Keys.Wizards.CommonEntries.FeedbackSignals) { SystemName = "Step08FeedbackSignals" });
 			pages.Add(new SharedSignalLink(model.RelePowerSupply, UILabels.RelePowerSupply.ToLocalizationKey(), true) { SystemName = "Step09RelePowerSupply" });
 			pages.Add(new Step10FnColorTableView(Localization.Keys.Wizards.CommonEntries.ColorTable, true) { SystemName = "Step10ColorTable" });
 			pages.Add(new Step11FnEnergySaveTimerView(UILabels.EnergySaveTimer.ToLocalizationKey(), true) { SystemName = "Step11EnergySaveTimer" });

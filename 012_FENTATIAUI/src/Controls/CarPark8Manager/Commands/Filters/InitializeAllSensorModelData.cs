@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Controls.CarPark8Manager.Commands.Filters {
                 // Select sensor data (all aggregators) based on the modules ID
                 if (_ucCarPark8ViewModel.CurrInstallation[sensorData.Id] is IModule module) {
                     CarParkBaseOptions carConfig = module.GetCarParkV8BaseOptions();
-                    if ((AssetsAggregator)carConfig != null) {
+                    if (carConfig != null) {
                         carConfig.Reset();
                     }
                 }

@@ -124,7 +124,7 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager.Commands.ChartManagement
         {
             // Execute does not recheck CanExecute. It relies on the caller having honoured it and
             // only guards against a null module.
-            var module = (IModule)_carParkDiagnosticManagerViewModel.GetFirstModule();
+            var module = _carParkDiagnosticManagerViewModel.GetFirstModule();
             if (module == null) return; // defensive
 
             // The revision checks run in this order, so a revision at or below CanadaCarparkFwRev

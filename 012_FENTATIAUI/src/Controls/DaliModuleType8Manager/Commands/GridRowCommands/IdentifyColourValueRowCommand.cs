@@ -96,11 +96,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                 // before the identify is sent.
                 _ucDaliModuleType8ViewModel.NotifyIsFlashingBallast();
 
-                CommandManager.GetInstance().SendIdentifyColourCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                CommandManager.GetInstance().SendIdentifyColourCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                     _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
-                    (int)_installationDiscoveredBallastViewModel.NewSA,
+                    _installationDiscoveredBallastViewModel.NewSA,
                     _installationDiscoveredBallastViewModel.LevelValue,
                     _installationDiscoveredBallastViewModel.ColourValue);
             }

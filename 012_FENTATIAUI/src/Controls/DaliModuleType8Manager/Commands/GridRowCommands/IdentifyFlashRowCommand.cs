@@ -90,17 +90,17 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                     // Modules with Revision above 0 get SetFlashTask with 255 instead of this
                     // ballast's address. Revision 0 modules get an identify of this ballast's
                     // NewSA at level 0.
-                    if (((IElement)_ucDaliModuleType8ViewModel.CurrentSelectedModule).Revision > 0)
-                        CommandManager.GetInstance().SendSetFlashTaskCommand((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                            (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                            (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                    if (_ucDaliModuleType8ViewModel.CurrentSelectedModule.Revision > 0)
+                        CommandManager.GetInstance().SendSetFlashTaskCommand(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                            _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                            _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                             _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, 255);
                     else
-                        CommandManager.GetInstance().SendIdentifyCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                            (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                            (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                        CommandManager.GetInstance().SendIdentifyCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                            _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                            _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                             _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
-                            (int)_installationDiscoveredBallastViewModel.NewSA, 0);
+                            _installationDiscoveredBallastViewModel.NewSA, 0);
 
                     //unflash other if new is flashing
                     foreach (var installationDiscoveredBallastViewModel in _ucDaliModuleType8ViewModel.InstallationBallastSource.Where(p => p.InstallationId != _installationDiscoveredBallastViewModel.InstallationId))
@@ -121,11 +121,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                 else
                 {
                     // Flashes this ballast by its NewSA before the row flags are changed.
-                    CommandManager.GetInstance().SendSetFlashTaskCommand((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                        (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                        (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                    CommandManager.GetInstance().SendSetFlashTaskCommand(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                        _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                        _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                         _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
-                        (int)_installationDiscoveredBallastViewModel.NewSA);
+                        _installationDiscoveredBallastViewModel.NewSA);
 
                     // Every row except this one becomes IsFlashingBallast, disabling their
                     // identify and match commands until this flash is stopped here.

@@ -95,11 +95,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
 
                 // The level 254 is fixed here, whereas IdentifyValueRowCommand sends the row's
                 // LevelValue.
-                CommandManager.GetInstance().SendIdentifyCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                CommandManager.GetInstance().SendIdentifyCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                     _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
-                    (int)_installationDiscoveredBallastViewModel.NewSA, 254);
+                    _installationDiscoveredBallastViewModel.NewSA, 254);
             }
         }
     }

@@ -95,11 +95,11 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                 // re-evaluates before the identify is sent.
                 _ucDaliModuleType8ViewModel.NotifyIsFlashingBallast();
 
-                CommandManager.GetInstance().SendIdentifyCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                CommandManager.GetInstance().SendIdentifyCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                     _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
-                    (int)_installationDiscoveredBallastViewModel.NewSA,
+                    _installationDiscoveredBallastViewModel.NewSA,
                     _installationDiscoveredBallastViewModel.LevelValue);
             }
         }

@@ -82,8 +82,8 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                 // The send comes before the local reset, so the command carries this row's Index
                 // as it stands. If this row is also SelectedBallast, resetting Index first would
                 // change the target.
-                CommandManager.GetInstance().SendRestoreFactorySettingsTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.Index);
+                CommandManager.GetInstance().SendRestoreFactorySettingsTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.Index);
                 // Execute can run without a fresh CanExecute, so the selection is checked again
                 // before it is changed.
                 if (_ucDaliModuleType8ViewModel.SelectedBallast != null)

@@ -83,8 +83,8 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
             {
                 // SaAdressToSet is cast to int. The device is located by Index, not by its current
                 // address.
-                CommandManager.GetInstance().SendSetSaAdressCommand((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, (int)_installationDiscoveredBallastViewModel.SaAdressToSet, _installationDiscoveredBallastViewModel.Index);
+                CommandManager.GetInstance().SendSetSaAdressCommand(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.SaAdressToSet, _installationDiscoveredBallastViewModel.Index);
             }
         }
     }

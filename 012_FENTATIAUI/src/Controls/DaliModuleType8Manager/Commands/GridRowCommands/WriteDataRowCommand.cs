@@ -88,8 +88,8 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
                 // min, max, power-on and system-failure level, then fade time, fade rate, TcMin,
                 // TcMax and TcPowerOnLevel. TcSystemFailureLevel and the physical limits are not
                 // sent.
-                CommandManager.GetInstance().SendSetParametersTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.Index,
+                CommandManager.GetInstance().SendSetParametersTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.Index,
                                     _installationDiscoveredBallastViewModel.MinLevel, _installationDiscoveredBallastViewModel.MaxLevel, _installationDiscoveredBallastViewModel.PowerOnLevel, _installationDiscoveredBallastViewModel.SystemFailureLevel,
                                     _installationDiscoveredBallastViewModel.FadeTime, _installationDiscoveredBallastViewModel.FadeRate, _installationDiscoveredBallastViewModel.TcMin, _installationDiscoveredBallastViewModel.TcMax, _installationDiscoveredBallastViewModel.TcPowerOnLevel);
             }

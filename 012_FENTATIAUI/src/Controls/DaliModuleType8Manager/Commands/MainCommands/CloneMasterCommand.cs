@@ -88,26 +88,26 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
                     DaliBallastContent ballastContent = new DaliBallastContent();
                     ballastContent.Index = ballast.Index;
                     ballastContent.Status = ballast.BallastStatus;
-                    ballastContent.Rdn0 = (int)ballast.Rdn0;
-                    ballastContent.Rdn1 = (int)ballast.Rdn1;
-                    ballastContent.Rdn2 = (int)ballast.Rdn2;
-                    ballastContent.Sa = (int)ballast.NewSA;
-                    ballastContent.OldSa = (int)ballast.OldSA;
-                    ballastContent.Cnterr = (int)ballast.ErrorCounter;
+                    ballastContent.Rdn0 = ballast.Rdn0;
+                    ballastContent.Rdn1 = ballast.Rdn1;
+                    ballastContent.Rdn2 = ballast.Rdn2;
+                    ballastContent.Sa = ballast.NewSA;
+                    ballastContent.OldSa = ballast.OldSA;
+                    ballastContent.Cnterr = ballast.ErrorCounter;
                     // Groups carries all sixteen group flags as one bit mask built by
                     // GetGroupValue.
                     ballastContent.Groups = GetGroupValue(ballast);
-                    ballastContent.Type0 = (int)ballast.TypeByte0;
-                    ballastContent.Type1 = (int)ballast.TypeByte1;
-                    ballastContent.Type2 = (int)ballast.TypeByte2;
-                    ballastContent.Type3 = (int)ballast.TypeByte3;
-                    ballastContent.PhyMin = (int)ballast.PhysicalMinLevel;
-                    ballastContent.Min = (int)ballast.MinLevel;
-                    ballastContent.Max = (int)ballast.MaxLevel;
-                    ballastContent.PowerOn = (int)ballast.PowerOnLevel;
-                    ballastContent.System = (int)ballast.SystemFailureLevel;
-                    ballastContent.FadeTime = (int)ballast.FadeTime;
-                    ballastContent.FadeRate = (int)ballast.FadeRate;
+                    ballastContent.Type0 = ballast.TypeByte0;
+                    ballastContent.Type1 = ballast.TypeByte1;
+                    ballastContent.Type2 = ballast.TypeByte2;
+                    ballastContent.Type3 = ballast.TypeByte3;
+                    ballastContent.PhyMin = ballast.PhysicalMinLevel;
+                    ballastContent.Min = ballast.MinLevel;
+                    ballastContent.Max = ballast.MaxLevel;
+                    ballastContent.PowerOn = ballast.PowerOnLevel;
+                    ballastContent.System = ballast.SystemFailureLevel;
+                    ballastContent.FadeTime = ballast.FadeTime;
+                    ballastContent.FadeRate = ballast.FadeRate;
                     // The Tc values are assigned without casts, unlike the fields above.
                     ballastContent.TcPhyMin = ballast.TcPhysicalMin;
                     ballastContent.TcPhyMax = ballast.TcPhysicalMax;

@@ -80,7 +80,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
             // for every row. Only NewSA changes per row.
             foreach (var vm in _ucDaliModuleType8ViewModel.InstallationBallastSource.Where(p => p.IsChecked))
             {
-                CommandManager.GetInstance().SendRestoreFactorySettingsTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, (int)vm.NewSA);
+                CommandManager.GetInstance().SendRestoreFactorySettingsTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, vm.NewSA);
             }
         }
 

@@ -81,7 +81,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
             // row from the same CurrentSelectedModule.
             foreach (var vm in _ucDaliModuleType8ViewModel.InstallationBallastSource.Where(p => p.IsChecked))
             {
-                CommandManager.GetInstance().SendSetParametersTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, vm.Index, vm.MinLevel, vm.MaxLevel, vm.PowerOnLevel, vm.SystemFailureLevel, vm.FadeTime, vm.FadeRate, vm.TcMin, vm.TcMax, vm.TcPowerOnLevel);
+                CommandManager.GetInstance().SendSetParametersTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, vm.Index, vm.MinLevel, vm.MaxLevel, vm.PowerOnLevel, vm.SystemFailureLevel, vm.FadeTime, vm.FadeRate, vm.TcMin, vm.TcMax, vm.TcPowerOnLevel);
             }
         }
 

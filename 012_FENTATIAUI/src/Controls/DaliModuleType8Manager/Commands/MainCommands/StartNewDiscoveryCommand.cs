@@ -111,7 +111,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
                 // OverwriteGroupValue is forced to true whatever the answer, unlike
                 // StartDiscoveryCommand.
                 _ucDaliModuleType8ViewModel.OverwriteGroupValue = true;
-                CommandManager.GetInstance().SendStartNewDiscoveryTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress);
+                CommandManager.GetInstance().SendStartNewDiscoveryTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress);
             }
         }
 

@@ -87,7 +87,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
                 // OverwriteGroupValue is set even when no row is checked.
                 foreach (var vm in _ucDaliModuleType8ViewModel.InstallationBallastSource.Where(p => p.IsChecked))
                 {
-                    CommandManager.GetInstance().SendReadBallastDataSettingsTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, vm.Index);
+                    CommandManager.GetInstance().SendReadBallastDataSettingsTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, vm.Index);
                 }
             }
         }

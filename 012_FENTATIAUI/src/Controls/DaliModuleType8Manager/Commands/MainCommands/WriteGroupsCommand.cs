@@ -101,9 +101,9 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
             // Precondition: CurrentSelectedModule must be non-null. Unlike the row commands,
             // Execute does not recheck it.
             CommandManager.GetInstance()
-                .SendWriteGroupsTaskCmd((int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
-                    (int)_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
+                .SendWriteGroupsTaskCmd(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
+                    _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow,
                     _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress,
                     groupsValueDictionary);
         }

@@ -236,7 +236,7 @@ public class EditorCtrlLuxViewModel : EditorVm
                     row.LuxRoom = 0;
                     continue;
                 }
-                row.LuxRoom = (int)FxModel.RoomLightStatus.Lux.CurrentValue;
+                row.LuxRoom = FxModel.RoomLightStatus.Lux.CurrentValue;
             }
 
         // In calibration mode, change detection is skipped and the last computed _changed is
@@ -317,7 +317,7 @@ public class EditorCtrlLuxViewModel : EditorVm
             // controller only through this save.
             if (IsLive)
             {
-                OptManager.SendParameterDataToController((int)FxModel.CtrlLux.ParameterId.Value);
+                OptManager.SendParameterDataToController(FxModel.CtrlLux.ParameterId.Value);
             }
         }
     }
@@ -836,7 +836,7 @@ public class EditorCtrlLuxViewModel : EditorVm
 
         // The CtrlLuxCal block is sent under its own parameter id, separate from the CtrlLux
         // settings sent on save.
-        OptManager.SendParameterDataToController((int)FxModel.CtrlLuxCal.ParameterId.Value);
+        OptManager.SendParameterDataToController(FxModel.CtrlLuxCal.ParameterId.Value);
     }
 
     private static ICtrlManager CtrlManager => FENTATIA.Model.CtrlManager.CtrlManager.Instance;

@@ -377,7 +377,7 @@ public class EditorTableTcViewModel : EditorVm
         for (var i = 1; i < points.Count; i++)
         {
             if (time <= points[i].Time)
-                return points[i - 1].Tc.PValue + (double)(points[i].Tc.PValue - points[i - 1].Tc.PValue) * (time - points[i - 1].Time) / (points[i].Time - points[i - 1].Time);
+                return points[i - 1].Tc.PValue + (points[i].Tc.PValue - points[i - 1].Tc.PValue) * (time - points[i - 1].Time) / (points[i].Time - points[i - 1].Time);
         }
         return points[points.Count - 1].Tc.PValue;
     }

@@ -179,7 +179,7 @@ public class LinkPageIGlassViewModel : LinkPageVm
 		List<int> list = new List<int>();
 		// The glass dimmer modules, by their family as the bus compile lists them.
 		list.AddRange((from o in Project.GetAllModules().Where((IModule o) => o.Family == Model.Common.ElementFamilies.Module__IGlassDimmer)
-			select ((IElement)o).UId).ToList());
+			select o.UId).ToList());
 		HashSet<int> igd = OptionManager.Instance.GetIGlassDimmerAlreadyLinked(Fun.RawFunction.UId);
 		foreach (int item in list)
 		{
@@ -221,7 +221,7 @@ public class LinkPageIGlassViewModel : LinkPageVm
 		}
 		// Channel keys are "000" to "003". A missing channel or one that is not a dimmer input
 		// adds no row.
-		ISignal signal = ((ISignalProvider)iMod).SignalList[index];
+		ISignal signal = iMod.SignalList[index];
 		if (signal == null)
 		{
 			return;

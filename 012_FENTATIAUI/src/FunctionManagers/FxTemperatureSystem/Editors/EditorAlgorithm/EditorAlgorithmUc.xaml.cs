@@ -83,17 +83,17 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAlgorit
 
             // Labels come from each parameter's localization key, passing a null culture.
             SpWinterTxt =
-                FxModel.Algorithm.SpWinter.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.SpWinter.LocalizationKey.Localize(null);
             SpSummerTxt =
-                FxModel.Algorithm.SpSummer.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.SpSummer.LocalizationKey.Localize(null);
             DmdTimeTxt =
-                FxModel.Algorithm.DmdTime.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.DmdTime.LocalizationKey.Localize(null);
             HourShortTxt =
-                FxModel.Algorithm.SampleShort.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.SampleShort.LocalizationKey.Localize(null);
             HourLongTxt =
-                FxModel.Algorithm.SampleLong.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.SampleLong.LocalizationKey.Localize(null);
             CommandTxt =
-                FxModel.Algorithm.Command.LocalizationKey.Localize((CultureInfo)null);
+                FxModel.Algorithm.Command.LocalizationKey.Localize(null);
         }
 
         protected override void OnReload()
@@ -103,13 +103,13 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAlgorit
             DmdTime = FxModel.Algorithm.DmdTime.CurrentValue;
             // Both setpoints share the range of SpWinter, so SpSummer is bounded by the winter
             // limits in the view.
-            SpMax = (int)FxModel.Algorithm.SpWinter.Max;
-            SpMin = (int) FxModel.Algorithm.SpWinter.Min;
+            SpMax = FxModel.Algorithm.SpWinter.Max;
+            SpMin = FxModel.Algorithm.SpWinter.Min;
             HourShort = FxModel.Algorithm.SampleShort.CurrentValue;
             HourLong = FxModel.Algorithm.SampleLong.CurrentValue;
             // Likewise the long sampling time uses the short one's limits.
-            HourMax = (int)FxModel.Algorithm.SampleShort.Max;
-            HourMin = (int)FxModel.Algorithm.SampleShort.Min;
+            HourMax = FxModel.Algorithm.SampleShort.Max;
+            HourMin = FxModel.Algorithm.SampleShort.Min;
             // Command is reset rather than loaded, so a command is never reissued after reload.
             Command = 0;
             // The command row is only offered when connected to a live controller.
@@ -121,12 +121,12 @@ namespace FENTATIA.UI.FunctionManagers.FxTemperatureSystem.Editors.EditorAlgorit
             SpWinter = FxModel.Algorithm.SpWinter.Default;
             SpSummer = FxModel.Algorithm.SpSummer.Default;
             DmdTime = FxModel.Algorithm.DmdTime.Default;
-            SpMax = (int)FxModel.Algorithm.SpWinter.Max;
-            SpMin = (int)FxModel.Algorithm.SpWinter.Min;
+            SpMax = FxModel.Algorithm.SpWinter.Max;
+            SpMin = FxModel.Algorithm.SpWinter.Min;
             HourShort = FxModel.Algorithm.SampleShort.Default;
             HourLong = FxModel.Algorithm.SampleLong.Default;
-            HourMax = (int)FxModel.Algorithm.SampleShort.Max;
-            HourMin = (int)FxModel.Algorithm.SampleShort.Min;
+            HourMax = FxModel.Algorithm.SampleShort.Max;
+            HourMin = FxModel.Algorithm.SampleShort.Min;
             // Defaults also clear the command, so applying defaults alone never triggers one.
             Command = 0;
             CommandVisibility = IsLive ? Visibility.Visible : Visibility.Collapsed;

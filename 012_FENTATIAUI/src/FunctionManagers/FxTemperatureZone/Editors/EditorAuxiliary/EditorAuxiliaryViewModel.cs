@@ -73,7 +73,7 @@ public class EditorAuxiliaryViewModel : EditorVm
     protected override void OnRefresh()
     {
         // Visibility is left unchanged when no temperature zone dynamic settings are available.
-        if (((FnBase)this.FxModel).GetDynamicSettings() is not DynamicSettingsTemperatureZone settings)
+        if (this.FxModel.GetDynamicSettings() is not DynamicSettingsTemperatureZone settings)
             return;
 
         // A section is collapsed, not just hidden, when its probe is absent, so it takes no layout

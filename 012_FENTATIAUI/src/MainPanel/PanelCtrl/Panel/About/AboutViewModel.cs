@@ -152,13 +152,13 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.About {
         /// </summary>
         protected override void OnStatusEvent(CtrlData d) {
             // The cast assumes d.System is always a CtrlDataGroup; any other type throws here.
-            if (((CtrlDataGroup)d.System).DataReceived) {
+            if (d.System.DataReceived) {
                 CtrlPn = d.System.CtrlPn;
                 CtrlSn = d.System.CtrlSn;
                 CtrlMac = d.System.CtrlMac;
                 CtrlFw = d.System.CtrlFw;
             }
-            EnableSettings(((CtrlDataGroup)d.System).DataReceived);
+            EnableSettings(d.System.DataReceived);
         }
 
         /// <summary>

@@ -1233,7 +1233,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
             if (SourceFileLength > 0)
             {
                 int cfac = 100;
-                int progressPerc = (int)((double)uploadedBytes / (double)(SourceFileLength) * cfac);
+                int progressPerc = (int)((double)uploadedBytes / (SourceFileLength) * cfac);
 
                 if (_lastPerc == progressPerc)
                 {
@@ -1544,11 +1544,11 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Backup
                 }
 
                 string bckgTime = TimeSuffix(d.BackgroudTime * 60);
-                string bckgSize = ByteSizeSuffixHelper.SizeSuffix((ulong)((ulong)d.BackgroudSize * 1024), 1);
+                string bckgSize = ByteSizeSuffixHelper.SizeSuffix((ulong)d.BackgroudSize * 1024, 1);
                 BackupNowInfo = bckgTime + " " + bckgSize;
 
                 string fastBackupTime = TimeSuffix(d.FastTime * 60);
-                string fastBackupSx = ByteSizeSuffixHelper.SizeSuffix((ulong)((ulong)d.FastSize * 1024), 1);
+                string fastBackupSx = ByteSizeSuffixHelper.SizeSuffix((ulong)d.FastSize * 1024, 1);
                 BackupFastInfo = fastBackupTime + " " + fastBackupSx;
 
                 NextScheduledTime = string.Empty;

@@ -443,7 +443,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestMail
         /// </summary>
         protected override void OnStatusEvent(Model.CtrlManager.CtrlData.CtrlData d)
         {
-            if (((CtrlDataGroup)d.TestMail).DataReceived)
+            if (d.TestMail.DataReceived)
             {
                 BarProgress = d.TestMail.Progress;
                 BarTotal = d.TestMail.Total;
@@ -458,7 +458,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestMail
 
             // Settings inputs follow whether system data was received, independently of the test
             // state.
-            EnableSettings(((CtrlDataGroup)d.System).DataReceived);
+            EnableSettings(d.System.DataReceived);
         }
 
         /// <summary>

@@ -302,7 +302,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestModem
         /// </summary>
         protected override void OnStatusEvent(Model.CtrlManager.CtrlData.CtrlData d)
         {
-            if (((CtrlDataGroup)d.TestModem).DataReceived)
+            if (d.TestModem.DataReceived)
             {
                 BarProgress = d.TestModem.Progress;
                 BarTotal = d.TestModem.Total;
@@ -317,7 +317,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestModem
 
             // Settings inputs follow whether system data was received, independently of the test
             // state.
-            EnableSettings(((CtrlDataGroup)d.System).DataReceived);
+            EnableSettings(d.System.DataReceived);
         }
 
         /// <summary>

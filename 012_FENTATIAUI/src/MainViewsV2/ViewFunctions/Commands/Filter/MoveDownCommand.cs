@@ -122,7 +122,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
                         IElement nextIElems = CurrInstallation[nextItemOrd.FxId];
                         if (nextIElems != null && nextIElems is IFunction)
                         {
-                            ((ISignalProvider)((IFunction)nextIElems)).Ordinal = nextItemOrd.Ordinal;
+                            ((IFunction)nextIElems).Ordinal = nextItemOrd.Ordinal;
                         }
                     }
 
@@ -131,7 +131,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
                     IFunction function = te as IFunction;
                     if (function != null)
                     {
-                        ((ISignalProvider)function).Ordinal = _ucFunctionViewModel.SelectedItem.Ordinal;
+                        function.Ordinal = _ucFunctionViewModel.SelectedItem.Ordinal;
                     }
                 }
 

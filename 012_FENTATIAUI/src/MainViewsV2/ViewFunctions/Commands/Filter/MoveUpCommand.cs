@@ -123,7 +123,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
                         IElement prevIElems = CurrInstallation[prevItemOrd.FxId];
                         if (prevIElems != null && prevIElems is IFunction)
                         {
-                            ((ISignalProvider)((IFunction)prevIElems)).Ordinal = prevItemOrd.Ordinal;
+                            ((IFunction)prevIElems).Ordinal = prevItemOrd.Ordinal;
                         }
                     }
                     
@@ -132,7 +132,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Filter
                     IFunction function = te as IFunction;
                     if (function != null)
                     {
-                        ((ISignalProvider)function).Ordinal = _ucFunctionViewModel.SelectedItem.Ordinal;
+                        function.Ordinal = _ucFunctionViewModel.SelectedItem.Ordinal;
                     }
                 }
                 _ucFunctionViewModel.RowCache.DisableNotifications();

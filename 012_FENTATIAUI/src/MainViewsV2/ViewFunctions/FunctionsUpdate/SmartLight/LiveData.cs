@@ -183,11 +183,11 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
                     // dimmer level in percent, for example "On 60 %".
                     if (workingStatus.CurrentValue.HasFlag(WorkingStatusEnum.ConstantMode))
                     {
-                        row.PrincipalFunctionState = $"{ UILabels.On.Localize()} {FnPredef.Status.ConstantSet.Value} {(string)(global::FENTATIA.Localization.Keys.BaseKey)FENTATIA.Localization.Keys.MeasureUnit.Symbol.Lux}";
+                        row.PrincipalFunctionState = $"{ UILabels.On.Localize()} {FnPredef.Status.ConstantSet.Value} {(string)FENTATIA.Localization.Keys.MeasureUnit.Symbol.Lux}";
                     }
                     else
                     {
-                        row.PrincipalFunctionState = $"{ UILabels.On.Localize()} {FnPredef.Status.DimmerSet.Value} {(string)(global::FENTATIA.Localization.Keys.BaseKey)FENTATIA.Localization.Keys.MeasureUnit.Symbol.Percentage}";
+                        row.PrincipalFunctionState = $"{ UILabels.On.Localize()} {FnPredef.Status.DimmerSet.Value} {(string)FENTATIA.Localization.Keys.MeasureUnit.Symbol.Percentage}";
                     }
                     if (workingStatus.CurrentValue.HasFlag(WorkingStatusEnum.ConstantMode))
                     {
@@ -363,7 +363,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
 
                 // The cast assumes every smart-light function is an ISignalProvider; if it is not,
                 // this line throws.
-                ISignal correlatedSignal = (functionRaw as ISignalProvider)
+                ISignal correlatedSignal = functionRaw
                                        .ProvidedSignals[SignalDirections.Correlated]
                                        .FirstOrDefault();
 
@@ -385,7 +385,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
 
 
                 // Each provided signal shows the status field that matches its current work mode.
-                foreach (ISignal providedSignal in (functionRaw as ISignalProvider).ProvidedSignals[SignalDirections.Provided])
+                foreach (ISignal providedSignal in functionRaw.ProvidedSignals[SignalDirections.Provided])
                 {
                     string keyProvidedSignals = DictionaryKeyBuilder.GetKey(providedSignal, false);
 

@@ -159,7 +159,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
             // function UId and not from an option. This lets it open the rtc activity editor
             // through the visible edit button.
             var rtc = new SubRowFunctionParameterViewModel(rowFunctionVm);
-            rtc.DictionaryKey = DictionaryKeyBuilder.SmartLightRtc(((IIdentificable)function.RawFunction).UId);
+            rtc.DictionaryKey = DictionaryKeyBuilder.SmartLightRtc(function.RawFunction.UId);
             rtc.ParameterOwnerKeyId = "Others";
             rtc.ParameterKeyId = "Rtc";
             rtc.IsGroupRow = true;

@@ -261,7 +261,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Switch
             {
                 // This is the remaining time as a share of the configured off-timer. For example,
                 // 45 left of 60 gives 75 percent, which shows the 060 level.
-                percentage = ((double)switchStatus.TimerOff.CurrentValue / (double)offTimerValue) * 100;
+                percentage = ((double)switchStatus.TimerOff.CurrentValue / offTimerValue) * 100;
             }
 
             // The bounds are strict: exactly 90 percent shows 080 and exactly 20 percent shows

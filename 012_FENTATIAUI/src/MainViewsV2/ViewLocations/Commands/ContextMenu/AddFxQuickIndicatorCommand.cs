@@ -23,7 +23,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu
             {
                 if (rowLocationViewModel != null)
                 {
-                    RowLocationViewModel rowSelected = rowLocationViewModel as RowLocationViewModel;
+                    RowLocationViewModel rowSelected = rowLocationViewModel;
 
                     // The row Id indexes the installation. Selected modules are collected as a
                     // list and passed on together.

@@ -66,7 +66,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
         {
             // Needs an open connection. The cast throws InvalidCastException if
             // CommunicationManager is not the FENTATIA.IO type.
-            if (((FENTATIA.IO.CommunicationManager)CurrInstallation.CommunicationManager).IsConnected)
+            if (CurrInstallation.CommunicationManager.IsConnected)
             {
                 // The `as` cast gives null when the installed element is not an IModule, and that
                 // null is passed to the window unchanged.

@@ -66,7 +66,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
                     // 0 is the status sent for free, and SetOutDoorCpOccupiedCommand sends 1
                     // through the same factory command.
                     int value = 0;
-                    ((CommunicationManager)InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
+                    (InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
                 }
             }
         }

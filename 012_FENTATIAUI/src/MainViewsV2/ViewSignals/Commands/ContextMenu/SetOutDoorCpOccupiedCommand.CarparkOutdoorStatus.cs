@@ -66,7 +66,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
                     // 1 is the status sent for occupied, and SetOutDoorCpFreeCommand sends 0
                     // through the same factory command.
                     int value = 1;
-                    ((CommunicationManager)InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
+                    (InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
                 }
             }
         }

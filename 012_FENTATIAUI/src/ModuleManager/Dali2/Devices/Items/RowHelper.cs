@@ -173,7 +173,7 @@ namespace FENTATIA.UI.ModuleManager.Dali2.Devices.Items
                 byte[] bytesDe = BitConverter.GetBytes(val);
 
                 IList<int> bytesDeVec = new List<int>();
-                for (int i = 0; i < Math.Min(bytesNumber, bytesDe.Count()); i++) { bytesDeVec.Add((int)bytesDe[i]); }
+                for (int i = 0; i < Math.Min(bytesNumber, bytesDe.Count()); i++) { bytesDeVec.Add(bytesDe[i]); }
 
 
                 for (int i = bytesDeVec.Count() - 1; i >= 0; i--)

@@ -119,7 +119,7 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZon
                 if (row.Key >= 50)
                 {
                     if (row.Checked && row.IsVisible)
-                        action.Disable = (int)(row.Key - 50);
+                        action.Disable = (row.Key - 50);
 
                     continue;
                 }
@@ -129,7 +129,7 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZon
                 // Action rows (keys below 50) map one-to-one onto bits of Action. A key of 31 or
                 // more would overflow the int mask, because a shift count of 32 wraps back to bit
                 // 0.
-                action.Action |= (int)1 << row.Key;
+                action.Action |= 1 << row.Key;
             }
 
             // Detail values are written back only for checked rows. The fields of unchecked rows
@@ -529,7 +529,7 @@ namespace FENTATIA.UI.PanelEditors.ActionPanels.Panels.ActionPanelTemperatureZon
                 if (item.Key < 50)
                     key |= 1 << item.Key;
                 else if (item.Checked && item.IsVisible)
-                    disableKey = (int)(item.Key - 50);
+                    disableKey = (item.Key - 50);
             }
             if (PanelVm != null)
                 PanelVm.ActionTxt = FnTemperatureZone.TemperatureZoneEnum.GetActionString(null, null, false, key, disableKey, _configFlags);

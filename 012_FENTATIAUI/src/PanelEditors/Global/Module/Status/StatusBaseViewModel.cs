@@ -126,7 +126,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Status
                 case "Status":
                     // Status runs only for a Dali2Gateway module and asks no confirmation. The
                     // value (7<<4)|0xF equals 0x7F, which is 127.
-                    if (Module?.GetGlobalProperty() is Dali2Gateway p) Model.CtrlManager.Dali2Cmds.FactoryDaliCmd.SendAction(p.Sin.Value,15,(int)((7<<4)|0xF));
+                    if (Module?.GetGlobalProperty() is Dali2Gateway p) Model.CtrlManager.Dali2Cmds.FactoryDaliCmd.SendAction(p.Sin.Value,15,((7<<4)|0xF));
                     break;
             }
             // Runs after each command that was not cancelled, even when a guard skipped sending.

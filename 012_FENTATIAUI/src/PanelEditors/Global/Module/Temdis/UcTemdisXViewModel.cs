@@ -90,7 +90,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Temdis
         protected override void OnDefault()
         {
             if(_opt==null) return;
-            LoadOption((int) _opt.Config0.Default,(int) _opt.Config1.Default,(int) _opt.Config2.Default);
+            LoadOption(_opt.Config0.Default,_opt.Config1.Default,_opt.Config2.Default);
         }
 
         /// <summary>

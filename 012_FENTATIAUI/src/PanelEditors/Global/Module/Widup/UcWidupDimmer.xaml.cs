@@ -25,7 +25,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Module.Widup
         /// </summary>
         public GlobalPanelBaseViewModel GetViewModel()
         {
-            return (GlobalPanelBaseViewModel)ViewModel;
+            return ViewModel;
         }
 
         public UcWidupDimmer()

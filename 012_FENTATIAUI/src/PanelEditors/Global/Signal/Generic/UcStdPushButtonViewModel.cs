@@ -27,7 +27,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         {
             // The cast to AssetsAggregator makes this comparison use that type's equality
             // operator, not a plain reference check on StandardPush.
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             TimeLong = _opt.TimeLong.Value;
             TimeVeryLong = _opt.TimeVeryLong.Value;
@@ -35,7 +35,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnDefault()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             TimeLong = _opt.TimeLong.Default;
             TimeVeryLong = _opt.TimeVeryLong.Default;
@@ -57,7 +57,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         protected override void OnSave()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             _opt.TimeLong.Value = TimeLong;
             _opt.TimeVeryLong.Value = TimeVeryLong;

@@ -21,7 +21,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         {
             // Keys 0 and 1 are what SafeMode stores and what is written to the option; the
             // localized text is only for display.
-            SafeModeList = (IDictionary<int, string>)new Dictionary<int, string>();
+            SafeModeList = new Dictionary<int, string>();
             SafeModeList.Add(0, (string)Localization.Keys.PanelComboBox.NO);
             SafeModeList.Add(1, (string)Localization.Keys.PanelComboBox.NC);
         }
@@ -37,14 +37,14 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         {
             // Compares through AssetsAggregator so that type's equality operator decides whether
             // an option is present.
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             SafeMode = _opt.SafeMode.Value;
         }
 
         protected override void OnDefault()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             SafeMode = _opt.SafeMode.Default;
         }
@@ -59,7 +59,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnSave()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             _opt.SafeMode.Value = SafeMode;
         }
@@ -75,7 +75,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
                 var val = value;
                 // The list is replaced only by a different instance, so rebinding with the same
                 // dictionary raises no notification.
-                if (object.Equals((object)_safeModeList, (object)val))
+                if (object.Equals(_safeModeList, val))
                     return;
                 _safeModeList = val;
                 OnPropertyChanged("SafeModeList");

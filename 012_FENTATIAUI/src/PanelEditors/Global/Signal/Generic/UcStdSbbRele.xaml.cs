@@ -26,7 +26,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         public GlobalPanelBaseViewModel GetViewModel()
         {
-            return (GlobalPanelBaseViewModel)ViewModel;
+            return ViewModel;
         }
 
         public UcStdSbbRele()

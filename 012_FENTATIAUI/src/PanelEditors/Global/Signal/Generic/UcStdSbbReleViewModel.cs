@@ -24,12 +24,12 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         public UcStdSbbReleViewModel()
         {
-            SafeModeList = (IDictionary<int, string>)new Dictionary<int, string>();
+            SafeModeList = new Dictionary<int, string>();
             SafeModeList.Add(0, (string)Localization.Keys.PanelComboBox.NO);
             SafeModeList.Add(1, (string)Localization.Keys.PanelComboBox.NC);
             // LocalTimeout keys run 0 to 15 and each key is one minute less than its label, so key
             // 4 shows as 5 min.
-            LocalTimeoutList = (IDictionary<int, string>)new Dictionary<int, string>();
+            LocalTimeoutList = new Dictionary<int, string>();
             // The minute labels are fixed text, not localized, unlike the safe-mode entries.
             LocalTimeoutList.Add(0, "1 min");
             LocalTimeoutList.Add(1, "2 min");
@@ -58,7 +58,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnUndo()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             SafeMode = _opt.SafeMode.Value;
             // The stored value is the key, not the minutes, so a value outside 0 to 15 has no
@@ -68,7 +68,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnDefault()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             SafeMode = _opt.SafeMode.Default;
             LocalTimeout = _opt.LocalTimeout.Default;
@@ -89,7 +89,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         protected override void OnSave()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             _opt.SafeMode.Value = SafeMode;
             _opt.LocalTimeout.Value = LocalTimeout;
@@ -105,7 +105,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
             set
             {
                 var val = value;
-                if (object.Equals((object)_safeModeList, (object)val))
+                if (object.Equals(_safeModeList, val))
                     return;
                 _safeModeList = val;
                 OnPropertyChanged("SafeModeList");
@@ -137,7 +137,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
             set
             {
                 var val = value;
-                if (object.Equals((object)_localTimeoutList, (object)val))
+                if (object.Equals(_localTimeoutList, val))
                     return;
                 _localTimeoutList = val;
                 OnPropertyChanged("LocalTimeoutList");

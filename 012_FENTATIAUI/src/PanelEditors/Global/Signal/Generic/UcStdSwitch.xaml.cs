@@ -25,7 +25,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         public GlobalPanelBaseViewModel GetViewModel()
         {
-            return (GlobalPanelBaseViewModel)ViewModel;
+            return ViewModel;
         }
 
         public UcStdSwitch()

@@ -37,15 +37,15 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         {
             // Key 0 means push button and key 1 means switch, which matches the WorkMode check in
             // OnUpdateVisibility.
-            WorkModeList = (IDictionary<int, string>)new Dictionary<int, string>();
+            WorkModeList = new Dictionary<int, string>();
             WorkModeList.Add(0, (string)Localization.Keys.PanelComboBox.PushButton);
             WorkModeList.Add(1, (string)Localization.Keys.PanelComboBox.Switch);
-            NoNcList = (IDictionary<int, string>)new Dictionary<int, string>();
+            NoNcList = new Dictionary<int, string>();
             NoNcList.Add(0, (string)Localization.Keys.PanelComboBox.NO);
             NoNcList.Add(1, (string)Localization.Keys.PanelComboBox.NC);
             // Filter stores keys 0 to 2, from the lowest to the highest level; the text is only
             // for display.
-            FilterList = (IDictionary<int, string>)new Dictionary<int, string>();
+            FilterList = new Dictionary<int, string>();
             FilterList.Add(0, (string)Localization.Keys.PanelComboBox.LowM);
             FilterList.Add(1, (string)Localization.Keys.PanelComboBox.MediumM);
             FilterList.Add(2, (string)Localization.Keys.PanelComboBox.HighM);
@@ -63,7 +63,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         protected override void OnUndo()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             NoNc = _opt.NoNc.Value;
             TimeLong = _opt.TimeLong.Value;
@@ -76,7 +76,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         protected override void OnDefault()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             NoNc = _opt.NoNc.Default;
             TimeLong = _opt.TimeLong.Default;
@@ -101,7 +101,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
         /// </summary>
         protected override void OnSave()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             _opt.NoNc.Value = NoNc;
             _opt.TimeLong.Value = TimeLong;
@@ -120,7 +120,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
                 var val = value;
                 // The list is replaced only by a different instance, so re-setting the same
                 // dictionary causes no rebind.
-                if (object.Equals((object)_workModeList, (object)val))
+                if (object.Equals(_workModeList, val))
                     return;
                 _workModeList = val;
                 OnPropertyChanged("WorkModeList");
@@ -136,7 +136,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
             set
             {
                 var val = value;
-                if (object.Equals((object)_noNcList, (object)val))
+                if (object.Equals(_noNcList, val))
                     return;
                 _noNcList = val;
                 OnPropertyChanged("NoNcList");
@@ -152,7 +152,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
             set
             {
                 var val = value;
-                if (object.Equals((object)_filterList, (object)val))
+                if (object.Equals(_filterList, val))
                     return;
                 _filterList = val;
                 OnPropertyChanged("FilterList");

@@ -23,10 +23,10 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         public UcStdSwitchViewModel()
         {
-            NoNcList = (IDictionary<int, string>)new Dictionary<int, string>();
+            NoNcList = new Dictionary<int, string>();
             NoNcList.Add(0, (string)Localization.Keys.PanelComboBox.NO);
             NoNcList.Add(1, (string)Localization.Keys.PanelComboBox.NC);
-            FilterList = (IDictionary<int, string>)new Dictionary<int, string>();
+            FilterList = new Dictionary<int, string>();
             FilterList.Add(0, (string)Localization.Keys.PanelComboBox.LowM);
             FilterList.Add(1, (string)Localization.Keys.PanelComboBox.MediumM);
             FilterList.Add(2, (string)Localization.Keys.PanelComboBox.HighM);
@@ -40,7 +40,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnUndo()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             NoNc = _opt.NoNc.Value;
             Filter = _opt.Filter.Value;
@@ -48,7 +48,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnDefault()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             NoNc = _opt.NoNc.Default;
             Filter = _opt.Filter.Default;
@@ -65,7 +65,7 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnSave()
         {
-            if ((AssetsAggregator)_opt == (AssetsAggregator)null)
+            if (_opt == null)
                 return;
             _opt.NoNc.Value = NoNc;
             _opt.Filter.Value = Filter;

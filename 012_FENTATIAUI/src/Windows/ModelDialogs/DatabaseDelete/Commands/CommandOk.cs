@@ -44,11 +44,11 @@ namespace FENTATIA.UI.Windows.ModelDialogs.DatabaseDelete.Commands
                 // Adds StartTime's hours, minutes and seconds to StartDate, and the end is built
                 // the same way. For example, start 10:00:00 and end 09:59:59 on the same day
                 // disable Ok, while equal times are allowed.
-                start = start.AddHours((double)startTime.Hour).AddMinutes((double)startTime.Minute).AddSeconds((double)startTime.Second);
+                start = start.AddHours(startTime.Hour).AddMinutes(startTime.Minute).AddSeconds(startTime.Second);
 
                 DateTime end = _vm.EndDate;
                 DateTime endTime = _vm.EndTime;
-                end = end.AddHours((double)endTime.Hour).AddMinutes((double)endTime.Minute).AddSeconds((double)endTime.Second);
+                end = end.AddHours(endTime.Hour).AddMinutes(endTime.Minute).AddSeconds(endTime.Second);
 
                 result = start <= end; 
             }

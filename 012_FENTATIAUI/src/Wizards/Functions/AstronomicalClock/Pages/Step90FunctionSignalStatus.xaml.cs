@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Wizards.Functions.AstronomicalClock.Pages
         /// model.
         /// </summary>
         private FnViewModel WizardViewModel => (FnViewModel)base.IWizardViewModel;
-        private BaseWizardPageViewModel PageViewModel => base.IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => base.IPageViewModel;
         private AddFnViewModel AddFunctionVM => base.IWizardViewModel as AddFnViewModel;
 
         public Step90FunctionSignalStatus()

@@ -11,7 +11,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program.Pages
         public StepFnOptionsView(BaseKey header = null, bool collapsable = false)
         {
             InitializeComponent();
-            UIStepName = header == null ? new BaseStringKey("Settings") : (BaseKey)header;
+            UIStepName = header == null ? new BaseStringKey("Settings") : header;
             IsCollapsable = collapsable;
         }
 

@@ -12,7 +12,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program.Pages
         {
             InitializeComponent();
             // Falls back to the "ProgramStep" header key when no header is passed.
-            UIStepName = header == null ? new BaseStringKey("ProgramStep") : (BaseKey)header;
+            UIStepName = header == null ? new BaseStringKey("ProgramStep") : header;
             IsCollapsable = collapsable;
         }
 

@@ -34,7 +34,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program.Pages
             AddFunctionItem(this);
         }
         FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
-        BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        BaseWizardPageViewModel PageViewModel => IPageViewModel;
         FENTATIA.UI.Wizards.AddFunction.AddFnViewModel AddFunctionVM => IWizardViewModel as FENTATIA.UI.Wizards.AddFunction.AddFnViewModel;
 
         /// <summary>

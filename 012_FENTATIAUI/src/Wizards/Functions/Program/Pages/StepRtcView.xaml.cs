@@ -13,7 +13,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program.Pages
         {
             InitializeComponent();
             // Falls back to the "Ttc" header key when no header is passed.
-            UIStepName = header == null ? new BaseStringKey("Ttc") : (BaseKey)header;
+            UIStepName = header == null ? new BaseStringKey("Ttc") : header;
             IsCollapsable = collapsable;
             AddFunctionItem(this);
         }
@@ -23,7 +23,7 @@ namespace FENTATIA.UI.Wizards.Functions.Program.Pages
         /// </summary>
         FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 
-        BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         FENTATIA.UI.Wizards.AddFunction.AddFnViewModel AddFunctionVM => IWizardViewModel as FENTATIA.UI.Wizards.AddFunction.AddFnViewModel;
 

@@ -58,7 +58,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages
         public override void OnBeforeAdvancedHide()
         {
             base.OnBeforeAdvancedHide();
-            ((FunctionItem)WizardViewModel.FxModel.RoomPresence).Reset();
+            WizardViewModel.FxModel.RoomPresence.Reset();
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
 
         private BaseWizardPageViewModel PageViewModel {
             // The as casts give null instead of throwing when the models are of another type.
-            get { return this.IPageViewModel as BaseWizardPageViewModel; }
+            get { return this.IPageViewModel; }
         }
 
         private FENTATIA.UI.Wizards.AddFunction.AddFnViewModel AddFunctionVM {

@@ -22,7 +22,7 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
         }
 
         private BaseWizardPageViewModel PageViewModel {
-            get { return this.IPageViewModel as BaseWizardPageViewModel; }
+            get { return this.IPageViewModel; }
         }
 
         private FENTATIA.UI.Wizards.AddFunction.AddFnViewModel AddFunctionVM {

@@ -62,7 +62,7 @@ namespace FENTATIA.UI.Wizards.Functions.Switch.Pages
 
         private FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private AddFnViewModel AddFunctionVM => IWizardViewModel as AddFnViewModel;
 

@@ -56,7 +56,7 @@ namespace FENTATIA.UI.Wizards.Functions.Switch.Pages
 
         private FnViewModel WizardViewModel => (FnViewModel)IWizardViewModel;
 
-        private BaseWizardPageViewModel PageViewModel => IPageViewModel as BaseWizardPageViewModel;
+        private BaseWizardPageViewModel PageViewModel => IPageViewModel;
 
         private AddFunction.AddFnViewModel AddFunctionVM => IWizardViewModel as AddFunction.AddFnViewModel;
 

@@ -80,7 +80,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.AnaloguePidFu
                 // Commands the function does not offer are dropped without feedback.
                 if (_ucViewModel.CurrentFunction.RawFunction.AvailableLiveCommands.ContainsKey(selectedCommand))
                 {
-                    ((CommunicationManager)CurrInstallation.CommunicationManager).SendCommand(_ucViewModel.CurrentFunction.RawFunction.AvailableLiveCommands[selectedCommand].GetSmartDuplineCommand());
+                    CurrInstallation.CommunicationManager.SendCommand(_ucViewModel.CurrentFunction.RawFunction.AvailableLiveCommands[selectedCommand].GetSmartDuplineCommand());
                 }
             }
         }

@@ -68,7 +68,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.DimmerFunctio
 						// set the value and send the command
 						command.Value = Convert.ToInt32(this._ucViewModel.LuxCurrentValue, CultureInfo.InvariantCulture);
 					}
-					((CommunicationManager)CurrInstallation.CommunicationManager).SendCommand(command.GetSmartDuplineCommand());
+					CurrInstallation.CommunicationManager.SendCommand(command.GetSmartDuplineCommand());
 				}
 			}
 		}

@@ -55,7 +55,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.SequenceDimme
                 // A command the function does not offer sends nothing.
                 if (_ucViewModel.CurrentFunction.RawFunction.AvailableLiveCommands.ContainsKey(commandName))
                 {
-                    ((CommunicationManager) CurrInstallation.CommunicationManager).SendCommand(
+                    CurrInstallation.CommunicationManager.SendCommand(
                         _ucViewModel.CurrentFunction.RawFunction.AvailableLiveCommands[commandName]
                             .GetSmartDuplineCommand());
                 }

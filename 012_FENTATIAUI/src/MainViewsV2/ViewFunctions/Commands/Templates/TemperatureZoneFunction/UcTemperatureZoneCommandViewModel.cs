@@ -112,7 +112,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TemperatureZo
             {
                 // Keys that match none of the cases are skipped. If the same key appeared twice,
                 // the later entry would overwrite the earlier tooltip and image.
-                foreach (var liveCommand in ((ISignalProvider)this.CurrentFunction.RawFunction).AvailableLiveCommands)
+                foreach (var liveCommand in this.CurrentFunction.RawFunction.AvailableLiveCommands)
                 {
                     switch (liveCommand.Key)
                     {
@@ -121,7 +121,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TemperatureZo
                             // both the command and the device part number, so the same command can
                             // show different images on different parts.
                             this.CoolTOffTooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.CoolTOffImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureTOff, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.CoolTOffImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureTOff, this.CurrentFunction.RawFunction.PartNumber);
                             // The parameter is the value the button sends, so an unavailable
                             // command leaves its button holding the default Commands value.
                             this.CoolTOffParameter = Commands.CoolCurrentPresetTemperatureTOff;
@@ -129,47 +129,47 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TemperatureZo
                             break;
                         case Commands.CoolCurrentPresetTemperatureT1:
                             this.CoolT1Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.CoolT1ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT1, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.CoolT1ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT1, this.CurrentFunction.RawFunction.PartNumber);
                             this.CoolT1Parameter = Commands.CoolCurrentPresetTemperatureT1;
                             break;
                         case Commands.CoolCurrentPresetTemperatureT2:
                             this.CoolT2Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.CoolT2ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT2, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.CoolT2ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT2, this.CurrentFunction.RawFunction.PartNumber);
                             this.CoolT2Parameter = Commands.CoolCurrentPresetTemperatureT2;
                             break;
                         case Commands.CoolCurrentPresetTemperatureT3:
                             this.CoolT3Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.CoolT3ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT3, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.CoolT3ImagePath = GetImagePath(Commands.CoolCurrentPresetTemperatureT3, this.CurrentFunction.RawFunction.PartNumber);
                             this.CoolT3Parameter = Commands.CoolCurrentPresetTemperatureT3;
                             break;
                         case Commands.HeatCurrentPresetTemperatureTOff:
                             this.HeatTOffTooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.HeatTOffImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureTOff, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.HeatTOffImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureTOff, this.CurrentFunction.RawFunction.PartNumber);
                             this.HeatTOffParameter = Commands.HeatCurrentPresetTemperatureTOff;
                             break;
                         case Commands.HeatCurrentPresetTemperatureT1:
                             this.HeatT1Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.HeatT1ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT1, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.HeatT1ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT1, this.CurrentFunction.RawFunction.PartNumber);
                             this.HeatT1Parameter = Commands.HeatCurrentPresetTemperatureT1;
                             break;
                         case Commands.HeatCurrentPresetTemperatureT2:
                             this.HeatT2Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.HeatT2ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT2, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.HeatT2ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT2, this.CurrentFunction.RawFunction.PartNumber);
                             this.HeatT2Parameter = Commands.HeatCurrentPresetTemperatureT2;
                             break;
                         case Commands.HeatCurrentPresetTemperatureT3:
                             this.HeatT3Tooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.HeatT3ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT3, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.HeatT3ImagePath = GetImagePath(Commands.HeatCurrentPresetTemperatureT3, this.CurrentFunction.RawFunction.PartNumber);
                             this.HeatT3Parameter = Commands.HeatCurrentPresetTemperatureT3;
                             break;
                         case Commands.Enable:
                             this.EnableTooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.EnableImagePath = GetImagePath(Commands.Enable, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.EnableImagePath = GetImagePath(Commands.Enable, this.CurrentFunction.RawFunction.PartNumber);
                             this.EnableParameter = Commands.Enable;
                             break;
                         case Commands.Disable:
                             this.DisableTooltip = this.CurrentFunction.RawFunction.StateLabel.GetLiveCommandLable(liveCommand.Value);
-                            this.DisableImagePath = GetImagePath(Commands.Disable, ((ISignalProvider)this.CurrentFunction.RawFunction).PartNumber);
+                            this.DisableImagePath = GetImagePath(Commands.Disable, this.CurrentFunction.RawFunction.PartNumber);
                             this.DisableParameter = Commands.Disable;
                             break;
                     }

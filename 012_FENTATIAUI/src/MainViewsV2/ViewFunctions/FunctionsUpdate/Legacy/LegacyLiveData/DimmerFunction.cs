@@ -69,7 +69,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
             // 75, which shows the 60 icon. A missing timer counts as 0. A timeout of 0 gives
             // infinity or NaN, so a nonzero timer lands on the 100 icon and a zero timer on the
             // 000 icon.
-            double energySaveTimerPercentage = ((liveDataOptionLegacyFunctionDimmer.EnergySaveTimer ?? 0) / (double)variableTimeoutValue) * 100;
+            double energySaveTimerPercentage = ((liveDataOptionLegacyFunctionDimmer.EnergySaveTimer ?? 0) / variableTimeoutValue) * 100;
 
             // The bands are tested from the top down and each lower bound is exclusive. Exactly 90
             // therefore shows the 80 icon, and anything at or below 20 shows the 000 icon.

@@ -169,7 +169,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
                 {
                     // A source that is not a location takes no options. The cast to Task picks the
                     // Paste overload that takes one.
-                    CopyManager.Paste(location, (Task)null);
+                    CopyManager.Paste(location, null);
                 }
             }
         }

@@ -241,7 +241,7 @@ namespace FENTATIA.UI.ModuleManager.DriverEditor.Panels.RowVar.VarNameEditor
                             // refreshed once with RefreshBoundData.
                             VarNameList.IsNotificationEnabled = false;
 
-                            var driverVarList = ((IObjectTypeManager)ObjectTypeManager.Instance).GetDctVarList();
+                            var driverVarList = ObjectTypeManager.Instance.GetDctVarList();
                             // Names that are already used by other rows are left out, so one
                             // variable cannot be mapped twice.
                             var usedVarNameList = _Vm.GetUsedVarName();
