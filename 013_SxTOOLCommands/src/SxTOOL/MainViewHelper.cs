@@ -200,7 +200,7 @@ namespace SxTOOL
                 byte[] bytesInStream = new byte[stream.Length];
                 // Reads from the stream's current position in one call, so the stream should be at
                 // position 0 for the whole content to be written.
-                stream.Read(bytesInStream, 0, (int)bytesInStream.Length);
+                stream.Read(bytesInStream, 0, bytesInStream.Length);
 
                 // Use FileStream object to write to the specified file
                 fileStream.Write(bytesInStream, 0, bytesInStream.Length);

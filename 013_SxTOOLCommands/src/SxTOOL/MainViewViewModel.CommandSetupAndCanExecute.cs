@@ -580,7 +580,7 @@ namespace SxTOOL
         // The cast to object makes this a reference null test that no user-defined == operator can
         // change. Only Context is guarded. The other gates above dereference Context without this
         // check.
-        return (object)Context != null && Context.LastSelectedLocation.IsLineLocation();
+        return Context != null && Context.LastSelectedLocation.IsLineLocation();
       }
     }
 

@@ -94,7 +94,7 @@ namespace SxTOOL
             // marker, the project name and the tool version. An unsaved, unchanged project gets ""
             // as the marker and the localized "not saved" text as its name.
             string title = string.Empty;
-            string projectName = (string)(LocalizationKeys.BaseKey)LocalizationKeys.Configuration.FileNotSaved;
+            string projectName = (string)LocalizationKeys.Configuration.FileNotSaved;
             string toolVersion = CurrInstallation.CurrentToolVersion.ToString(false);
             string titleFormat = ToolVersionHelper.Instance.GetMainWindowTitle();
             string projectFile = ConfigurationModel.LastFileInfo?.FullName;
@@ -120,7 +120,7 @@ namespace SxTOOL
             {
                 foreach (RecentItem recentItem in CreateNewListItems(RecentItems, projectFile, System.IO.Path.GetFileName(projectFile)))
                 {
-                    ((Collection<RecentItem>)RecentItems).Add(recentItem);
+                    RecentItems.Add(recentItem);
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace SxTOOL
                 // disconnected. Nothing else from this event is applied.
                 if (statusInfo.IsControllerBusy)
                 {
-                    string message = string.Format((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Warnings.AlreadyConnectedTo, statusInfo.ControllerName, statusInfo.ToolIpPort);
+                    string message = string.Format((string)LocalizationKeys.Controller.UserMessages.Warnings.AlreadyConnectedTo, statusInfo.ControllerName, statusInfo.ToolIpPort);
                     ConfigurationModel.Dialog.ShowDialogWarning(message, DialogChoices.Ok);
                     MainViewHelper.UiDisconnected(this);
                     return;
@@ -186,7 +186,7 @@ namespace SxTOOL
                 // The dots cycle through counts 1, 2, 3, 4, then back to 1. The counter reaches 4,
                 // is shown, and then resets to 0, so the next event shows 1.
                 _hourDots++;
-                CtrlTimeContent = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Controller.CurrentTime + " " + statusInfo.CtrlDateTime.ToString("HH:mm tt dd/MM/yyyy ") + GetDots(_hourDots);
+                CtrlTimeContent = (string)ControllerInfoKeys.Controller.CurrentTime + " " + statusInfo.CtrlDateTime.ToString("HH:mm tt dd/MM/yyyy ") + GetDots(_hourDots);
                 if (_hourDots > 3)
                 {
                     _hourDots = 0;
@@ -230,27 +230,27 @@ namespace SxTOOL
                     {
                         case 1:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow;
                             break;
                         case 2:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low;
                             break;
                         case 3:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium;
                             break;
                         case 4:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High;
                             break;
                         case 5:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh;
                             break;
                         default:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent;
                             break;
                     }
                 }
@@ -258,7 +258,7 @@ namespace SxTOOL
                 {
                     LTEConnectivityIsVisible = true;
                     LTEConnectivityContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity);
-                    LTEConnectivityToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity;
+                    LTEConnectivityToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity;
                 }
                 else
                 {
@@ -275,19 +275,19 @@ namespace SxTOOL
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/connerror.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.NotPresent;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.NotPresent;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/ethernetcon2.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.PresentAndOk;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.PresentAndOk;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentButWrongDns:
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/warning.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.PresentButWrongDns;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.PresentButWrongDns;
                         break;
                 }
                 switch (statusInfo.Ppp0State)
@@ -296,19 +296,19 @@ namespace SxTOOL
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/connerror.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.NotPresent;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.NotPresent;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/modemcon.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.PresentAndOk;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.PresentAndOk;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentButWrongDns:
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/warning.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.PresentButWrongDns;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.PresentButWrongDns;
                         break;
                 }
                 // The controller image version is refreshed on every status event, and the
@@ -412,17 +412,17 @@ namespace SxTOOL
                 {
                     IsWindowsPasswordErrorShow = true;
                     var passwordDialog = new PasswordFwUpdateDialogWindow();
-                    ((Window)passwordDialog).ShowDialog();
+                    passwordDialog.ShowDialog();
                 }
                 // Both messages are independent of the flags above and can each open a dialog for
                 // the same event.
                 if (communicationChanged.WrongPassword)
                 {
-                    ConfigurationModel.Dialog.ShowDialogError((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Errors.WrongPassword, DialogChoices.Ok);
+                    ConfigurationModel.Dialog.ShowDialogError((string)LocalizationKeys.Controller.UserMessages.Errors.WrongPassword, DialogChoices.Ok);
                 }
                 if (communicationChanged.ProtectedWithPassword)
                 {
-                    ConfigurationModel.Dialog.ShowDialogError((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Infos.ProtectedWithPassword, DialogChoices.Ok);
+                    ConfigurationModel.Dialog.ShowDialogError((string)LocalizationKeys.Controller.UserMessages.Infos.ProtectedWithPassword, DialogChoices.Ok);
                 }
             }
         }
@@ -461,7 +461,7 @@ namespace SxTOOL
             {
                 return;
             }
-            bool? answer = ConfigurationModel.Dialog.ShowDialogWarning((string)(LocalizationKeys.BaseKey)LocalizationKeys.Windows.MainWindow.ImportModbusDevice.TakesLongTime, DialogChoices.YesNo);
+            bool? answer = ConfigurationModel.Dialog.ShowDialogWarning((string)LocalizationKeys.Windows.MainWindow.ImportModbusDevice.TakesLongTime, DialogChoices.YesNo);
             // A cancelled dialog (null) and "No" both leave the installation unchanged.
             if (!answer.HasValue)
             {

@@ -193,7 +193,7 @@ namespace SxTOOL
             if (ConfigurationModel.Instance.NeedToBeSaved())
             {
                 var result = ConfigurationModel.Instance.Dialog
-                    .ShowDialogInfo((BaseKey)Keys.Configuration.UserMessages.Questions.SaveProjectChanges, DialogChoices.YesNoCancel);
+                    .ShowDialogInfo(Keys.Configuration.UserMessages.Questions.SaveProjectChanges, DialogChoices.YesNoCancel);
 
                 // A null result means the user chose Cancel in the Yes/No/Cancel dialog.
                 if (result == null)
