@@ -124,7 +124,7 @@ namespace FENTATIA.IDE
             WorkSpace.CheckWorkingFolder();
 
             MainViewHelper.UpdateSplashScreenManager(Localization.Keys.SplashScreen.CreatingObjectsInfo.ToString());
-            ((IObjectTypeManager)UI.ObjectTypeManager.Instance).Init();
+            UI.ObjectTypeManager.Instance.Init();
 
             MainViewHelper.UpdateSplashScreenManager(Localization.Keys.SplashScreen.CreatingWorkspace.ToString());
             WorkSpace.InitWorkSpace();
