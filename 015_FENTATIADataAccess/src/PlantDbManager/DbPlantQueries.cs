@@ -36,7 +36,7 @@ namespace FENTATIA.DataAccess.PlantDbManager
             }
             else
             {
-                _dbPlant = (IDbDriverEditorAccess?)dbPlant;
+                _dbPlant = dbPlant;
             }
         }
 
@@ -566,7 +566,7 @@ namespace FENTATIA.DataAccess.PlantDbManager
             conn.CommandParameters.Add("@f40", DbType.VarNumeric).Value = tmout;
             // This holds either a real database NULL or the converter ID, bound to a numeric
             // parameter.
-            conn.CommandParameters.Add("@f41", DbType.VarNumeric).Value = convId == 0 ? (object)DBNull.Value : convId;
+            conn.CommandParameters.Add("@f41", DbType.VarNumeric).Value = convId == 0 ? DBNull.Value : convId;
             conn.CommandParameters.Add("@f42", DbType.VarNumeric).Value = 0; // instweight
             conn.CommandParameters.Add("@f43", DbType.VarNumeric).Value = phaseId;
             conn.CommandParameters.Add("@f44", DbType.VarNumeric).Value = devId;

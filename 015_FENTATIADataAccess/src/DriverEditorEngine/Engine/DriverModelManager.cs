@@ -86,7 +86,7 @@ namespace FENTATIA.DataAccess.DriverEditorEngine.Engine
 
         public IEnumerable<DriverItem> CopyDriver(DriverItem sourceDriver, string newName = null, PROTOCOL_TYPE protocolType = PROTOCOL_TYPE.NONE, uint copyNum = 1)
         {
-            var driverTree = new DriverTree((IDbDriverEditorQueries)_MainDbQuery);
+            var driverTree = new DriverTree(_MainDbQuery);
             var listOfDrivers = driverTree.CopyDriverItem(sourceDriver, copyNum, newName, protocolType);
             return listOfDrivers;
         }

@@ -110,7 +110,7 @@ namespace FENTATIA.DataAccess.Models.DbConfigurationModels
             };
 
             // The cast throws when the settings model is not an AssetsAggregator.
-            var managedAssets = ((AssetsAggregator)modelSettings).GetManagedAssets();
+            var managedAssets = modelSettings.GetManagedAssets();
 
             foreach (var managedAsset in managedAssets)
             {

@@ -26,7 +26,7 @@ namespace FENTATIA.DataAccess.Models.DbOptions
             dbA.Context = ob.Identifier.Context;
 
             // Throws InvalidCastException if the option does not also implement IAssetsAggregator.
-            var assetst = ((IAssetsAggregator)ob).GetManagedAssets();
+            var assetst = ob.GetManagedAssets();
 
             foreach (IAsset a in assetst)
             {
