@@ -95,7 +95,7 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher
                     (dispatcherLinkSocketName, dispatcherLinkDataStrategy, dispatcherLinkStateStrategy)
                         => NamedPipeFactory.CreateServerPool(dispatcherLinkSocketName, dispatcherLinkDataStrategy, dispatcherLinkStateStrategy),
                     (subscribeSocketName, subscribeDataStrategy, subscribeStateStrategy)
-                        => NamedPipeFactory.CreateClientInstance(subscribeSocketName, subscribeDataStrategy, subscribeStateStrategy, (INamedPipeClientConnectParams?)null, (INamedPipeClientPool?)null)
+                        => NamedPipeFactory.CreateClientInstance(subscribeSocketName, subscribeDataStrategy, subscribeStateStrategy, null, null)
                 ),
             };
 

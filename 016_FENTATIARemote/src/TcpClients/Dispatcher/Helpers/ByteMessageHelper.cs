@@ -96,7 +96,7 @@ namespace FENTATIA.Remote.TcpClients.Dispatcher.Helpers
                 uint messageSize = BitConverter.ToUInt32(stream, indexStartHeader + _startSignatureLen);
                 // Computed as long so a huge length cannot overflow int. With header at 0 and size
                 // 5, the body ends at index 12.
-                long indexEndBodyLong = (long)messageSize + indexStartHeader + _startSignatureLen + _numBytesForSize;
+                long indexEndBodyLong = messageSize + indexStartHeader + _startSignatureLen + _numBytesForSize;
 
                 // if size of received buffer is not enough to support size of message force a new read
                 if (stream.Length <= (indexEndBodyLong + 2))
