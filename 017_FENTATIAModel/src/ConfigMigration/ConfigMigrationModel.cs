@@ -58,7 +58,7 @@ namespace FENTATIA.Model.ConfigMigration
             {               
                 //Update available destinations
                 var dict = _destinations.CycleElements().Distinct().ToDictionary(x => x.ClientDispatcherName, x=>x.ClientFriendlyName);
-                EventService.Publish((IEventModel)new DestinationsUpdate(dict));
+                EventService.Publish(new DestinationsUpdate(dict));
 
                 // update valid destinationsto send data to
                 var msg = CommonMsgTypesFactory.GetIsProtocolSupportedMessage(Consts.ConfigMigrationProtocolName, "*");

@@ -122,7 +122,7 @@ namespace FENTATIA.Model.Core
         public int? GetAdditionalId(string name)
         {
             int value;
-            return AdditionalIds.TryGetValue(name, out value) ? value : (int?)null;
+            return AdditionalIds.TryGetValue(name, out value) ? value : null;
         }
 
         public void SetAdditionalId(string name, int value)

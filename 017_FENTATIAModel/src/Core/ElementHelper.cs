@@ -206,12 +206,12 @@ namespace FENTATIA.Model.Core
 
             if(val.HasFlag(LogSignalSettings.FireAlarm) || val.HasFlag(LogSignalSettings.OnChange)
                 || val.HasFlag(LogSignalSettings.OnTime) || val.HasFlag(LogSignalSettings.Special))
-                iEle.ToolElement.Used |= (int)(1);
+                iEle.ToolElement.Used |= 1;
             else
                 iEle.ToolElement.Used &= ~(1);
 
             if (val.HasFlag(LogSignalSettings.Pwr))
-                iEle.ToolElement.Used |= (int)(2);
+                iEle.ToolElement.Used |= 2;
             else
                 iEle.ToolElement.Used &= ~(2);
 

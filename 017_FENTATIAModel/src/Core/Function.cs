@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core
 
         public override ISignalProvider Copy(bool isCopyFromFunction)
         {
-            return CopyStrategy.GetCopyOf((Interfaces.IFunction) this, isCopyFromFunction);
+            return CopyStrategy.GetCopyOf(this, isCopyFromFunction);
         }
 
         public OptionFunctionState StateOption { get; set; }

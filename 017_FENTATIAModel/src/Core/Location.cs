@@ -207,7 +207,7 @@ namespace FENTATIA.Model.Core
 
         public virtual Interfaces.ILocation Copy()
         {
-            return CopyStrategy.GetCopyOf((Interfaces.ILocation) this);
+            return CopyStrategy.GetCopyOf(this);
         }
 
         protected Interfaces.ILocation GetRoot()

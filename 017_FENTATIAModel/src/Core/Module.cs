@@ -40,7 +40,7 @@ namespace FENTATIA.Model.Core
 
             OnInit();
             // Runs after OnInit because Revision is only created there.
-            SwitchToRevision((int)Revision.MaxFwRevision);
+            SwitchToRevision(Revision.MaxFwRevision);
         }
 
         public Module(string partNumber, ElementFamilies family, int restoredUid, NetworkFamilies nf = NetworkFamilies.SmartDupline, string partNumberDisplay = "")
@@ -55,7 +55,7 @@ namespace FENTATIA.Model.Core
             }
 
             OnInit();
-            SwitchToRevision((int)Revision.MaxFwRevision);
+            SwitchToRevision(Revision.MaxFwRevision);
         }
 
         public ModuleRevision Revision
@@ -71,7 +71,7 @@ namespace FENTATIA.Model.Core
 
         public override ISignalProvider Copy(bool isCopyFromFunction)
         {
-            return CopyStrategy.GetCopyOf((Interfaces.IModule) this);
+            return CopyStrategy.GetCopyOf(this);
         }
 
         public NetworkFamilies NetFamily { get; internal set; }

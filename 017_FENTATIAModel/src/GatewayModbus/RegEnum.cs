@@ -143,11 +143,11 @@ namespace FENTATIA.Model.GatewayModbus
         /// </summary>
         public enum AddressMode
         {
-            Auto = (int)MapMode.Auto,
-            Man = (int)MapMode.Manual,
-            SlaveAddress = (int)MapMode.Virtual,
-            NotUsed = (int)MapMode.Unmapped,
-            Fixed = (int)MapMode.FullManual
+            Auto = MapMode.Auto,
+            Man = MapMode.Manual,
+            SlaveAddress = MapMode.Virtual,
+            NotUsed = MapMode.Unmapped,
+            Fixed = MapMode.FullManual
         }
     }
 }

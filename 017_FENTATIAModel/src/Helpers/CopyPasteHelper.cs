@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Helpers
         /// </summary>
         public void Paste()
         {
-            Paste(null, (PasteTask)null);
+            Paste(null, null);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace FENTATIA.Model.Helpers
 		{
 			PNSB2DALI230 module = iSignal.Provider as PNSB2DALI230;
 
-			if ((object)module == null)
+			if (module == null)
 			{
 				// Signals from other providers are ignored without error.
 				return;
@@ -26,7 +26,7 @@ namespace FENTATIA.Model.Helpers
 		{
 			PNSB2DALI230 module = iSignal.Provider as PNSB2DALI230;
 
-			if ((object)module == null)
+			if (module == null)
 			{
 				// -1 tells the caller that the provider is not a DALI dimmer module.
 				return -1;

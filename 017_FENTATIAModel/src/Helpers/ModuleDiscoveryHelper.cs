@@ -22,7 +22,7 @@ namespace FENTATIA.Model.Helpers
         public static IModule InsertSubmasterInInstallation(DiscoveredSubMasterModel subMaster, string customName, ILocation location)
         {
             if (subMaster == null || location == null) { return null; }
-            var added = FactoryMain.GetModule(new InstanceParameter(subMaster.PartNumber.ToModelString(), customName, location)) as IModule;
+            var added = FactoryMain.GetModule(new InstanceParameter(subMaster.PartNumber.ToModelString(), customName, location));
             if (added == null) { return null; }
             added.SinHigh = subMaster.Sin.High;
             added.SinMed = subMaster.Sin.Medium;
@@ -40,7 +40,7 @@ namespace FENTATIA.Model.Helpers
             string partNumber = FactoryModule.GetModulePartNumber(module.Family, module.SubFamily, module.FwRevision);
             if (network == null || string.IsNullOrEmpty(partNumber) || partNumber == "NONE") { return null; }
 
-            var added = FactoryMain.GetModule(new InstanceParameter(partNumber, customName, location)) as IModule;
+            var added = FactoryMain.GetModule(new InstanceParameter(partNumber, customName, location));
             if (added == null) { return null; }
             added.SinHigh = module.Sin.High;
             added.SinMed = module.Sin.Medium;

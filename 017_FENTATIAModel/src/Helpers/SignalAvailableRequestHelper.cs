@@ -32,7 +32,7 @@ namespace FENTATIA.Model.Helpers
 			// Only module signals carry a provider part number, so any other signal kind yields no
 			// request.
 			ModuleSignal signal = iSignal as ModuleSignal;
-			if ((object)signal == null)
+			if (signal == null)
 			{
 				return string.Empty;
 			}

@@ -776,7 +776,7 @@ namespace FENTATIA.Model.ModbusDriverTest
                         for (var j = 0; j < writeRequests.Count(); j++)
                         {
                             var registers = _ModbusClient.GetRegisterRequest(writeRequests.ElementAt(j).HexVal);
-                            resultTotal &= _ModbusClient.WriteRegistersTcp(TcpClient, (byte) Request.SlaveAddress,
+                            resultTotal &= _ModbusClient.WriteRegistersTcp(TcpClient, Request.SlaveAddress,
                                 Convert.ToUInt16(Request.StartAddress + j), registers, writeFunction,
                                 out var excCode, out var error_text);
                             error.ExceptionCode = excCode;
@@ -813,7 +813,7 @@ namespace FENTATIA.Model.ModbusDriverTest
 
 
                         var registers = _ModbusClient.GetRegisterRequest(hexval);
-                        resultTotal &= _ModbusClient.WriteRegistersTcp(TcpClient, (byte) Request.SlaveAddress,
+                        resultTotal &= _ModbusClient.WriteRegistersTcp(TcpClient, Request.SlaveAddress,
                             Request.StartAddress, registers,
                             writeFunction, out var excCode, out var error_text);
                         error.ExceptionCode = excCode;
@@ -852,7 +852,7 @@ namespace FENTATIA.Model.ModbusDriverTest
                     break;
             }
 
-            var readHexRegisters = _ModbusClient.ReadRegistersRtu(SerialPort, (byte)Request.SlaveAddress, Request.StartAddress, Request.RegistersNumber,
+            var readHexRegisters = _ModbusClient.ReadRegistersRtu(SerialPort, Request.SlaveAddress, Request.StartAddress, Request.RegistersNumber,
                 readFunction, out var excCode, out var error_text);
 
             error.ExceptionCode = excCode;
@@ -887,7 +887,7 @@ namespace FENTATIA.Model.ModbusDriverTest
                     break;
             }
 
-            var readHexRegisters = _ModbusClient.ReadRegistersTcp(TcpClient, (byte)Request.SlaveAddress,
+            var readHexRegisters = _ModbusClient.ReadRegistersTcp(TcpClient, Request.SlaveAddress,
                 Request.StartAddress, Request.RegistersNumber, readFunction,
                 out var excCode, out var error_text);
 
@@ -916,7 +916,7 @@ namespace FENTATIA.Model.ModbusDriverTest
             var comIdRut = ModbusRequestHelper.GetComId(SerialPort.PortName);
             var registerValue = new ushort[]
             {
-                (ushort) Request.SlaveAddress,
+                Request.SlaveAddress,
                 (ushort) ModbusRequestHelper.GetGatwayBaudrateEnum(serialPort.BaudRate),
                 (ushort) serialPort.DataBits,
                 (ushort) serialPort.Parity,

@@ -688,7 +688,7 @@ namespace FENTATIA.Model.ModbusDrivers
                         {
                             ISignal variable = signal.Value;
 
-                            int gid = (int)group.GetGroupProperty().GroupId.Value;
+                            int gid = group.GetGroupProperty().GroupId.Value;
 
                             int Lid = variable.UId;
                             string Name0 = variable.GetSignalProperty().DctVarName.Value;
@@ -877,7 +877,7 @@ namespace FENTATIA.Model.ModbusDrivers
                                 {
                                     ISignal variable = signal.Value;
 
-                                    int gid = (int)group.GetGroupProperty().GroupId.Value;
+                                    int gid = group.GetGroupProperty().GroupId.Value;
 
                                     int Lid = variable.UId;
                                     string Name0 = variable.GetSignalProperty().DctVarName.Value;

@@ -74,15 +74,15 @@ namespace FENTATIA.Model.Options
         /// </summary>
         private void PopulateOpt()
         {
-            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s1, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS1);
-            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s2, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS2);
-            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s3, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS3);
-            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s4, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS4);
-            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s5, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS5);
+            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s1, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS1);
+            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s2, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS2);
+            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s3, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS3);
+            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s4, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS4);
+            this.AvailableAdjustmentScenarios.Add(SmartLightAdjustmentScenes.s5, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustSceneS5);
 
-            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.up_down, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeUpDown);
-            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.up, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeUp);
-            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.down, (string)(Keys.BaseKey)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeDown);
+            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.up_down, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeUpDown);
+            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.up, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeUp);
+            this.AvailableAdjustmentModes.Add(SmartLightAdjustmentModes.down, (string)Keys.Wizards.Function.Light.Smart.Pages.SignalCommandsPage.AdjustModeDown);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace FENTATIA.Model.Options
             // The owner is cast to IFunction with "as", so an owner that is not a function, or
             // whose predefined function is not FnSmartLight, gives null here, and the method then
             // changes nothing.
-            FENTATIA.Model.PredefinedFunctions.FnSmartLight fs = FENTATIA.Model.Helpers.PredefinedFunctionHelper.GetAsPredefinedFunction((FENTATIA.Model.Interfaces.IElement)Owner as FENTATIA.Model.Interfaces.IFunction) as FENTATIA.Model.PredefinedFunctions.FnSmartLight;
+            FENTATIA.Model.PredefinedFunctions.FnSmartLight fs = FENTATIA.Model.Helpers.PredefinedFunctionHelper.GetAsPredefinedFunction(Owner as FENTATIA.Model.Interfaces.IFunction) as FENTATIA.Model.PredefinedFunctions.FnSmartLight;
 
 
             // Without an FnSmartLight behind the owner, every limit and the colour visibility keep

@@ -124,14 +124,14 @@ namespace FENTATIA.Model.PredefinedFunctions
       _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
       // Override the default event and level ranges!
-      _function.StateOption.InfoEvent.MinValue = (double)Int32.MinValue;
+      _function.StateOption.InfoEvent.MinValue = Int32.MinValue;
       // Widened to the full Int32 span so any integer state the controller reports, including -1
       // for not available, is accepted.
-      _function.StateOption.InfoEvent.MaxValue = (double)Int32.MaxValue;
+      _function.StateOption.InfoEvent.MaxValue = Int32.MaxValue;
       _function.StateOption.InfoEvent.IsContinuousSelection = true;
 
-      _function.StateOption.InfoLevel.MinValue = (double)Int32.MinValue;
-      _function.StateOption.InfoLevel.MaxValue = (double)Int32.MaxValue;
+      _function.StateOption.InfoLevel.MinValue = Int32.MinValue;
+      _function.StateOption.InfoLevel.MaxValue = Int32.MaxValue;
       _function.StateOption.InfoLevel.IsContinuousSelection = true;
 
       /****************************************************

@@ -90,13 +90,13 @@ namespace FENTATIA.Model.PredefinedFunctions
       _function.ProvidedSignals[SignalDirections.State].Add(functionSignal);
 
       // Override the default event and level ranges! NOT REALLY NEEDED, but just in case...
-      _function.StateOption.InfoEvent.MinValue = (double)Int32.MinValue;
+      _function.StateOption.InfoEvent.MinValue = Int32.MinValue;
       // Full Int32 range is set here too, matching the astronomical clock setup.
-      _function.StateOption.InfoEvent.MaxValue = (double)Int32.MaxValue;
+      _function.StateOption.InfoEvent.MaxValue = Int32.MaxValue;
       _function.StateOption.InfoEvent.IsContinuousSelection = true;
 
-      _function.StateOption.InfoLevel.MinValue = (double)Int32.MinValue;
-      _function.StateOption.InfoLevel.MaxValue = (double)Int32.MaxValue;
+      _function.StateOption.InfoLevel.MinValue = Int32.MinValue;
+      _function.StateOption.InfoLevel.MaxValue = Int32.MaxValue;
       _function.StateOption.InfoLevel.IsContinuousSelection = true;
 
       /****************************************************

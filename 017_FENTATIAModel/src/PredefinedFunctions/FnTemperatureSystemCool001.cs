@@ -88,10 +88,10 @@ namespace FENTATIA.Model.PredefinedFunctions
             _function.StateOption.InfoLevel.MaxValue = 1;
             
             _function.AdditionalStates.Add("diagnostic_flags", new FunctionAdditionalState(_function,
-                "diagnostic_flags", ParameterEditorTypes.TextBox, (MeasureUnits)MeasureUnits.ENUM_V, ParameterDataType.unsignedShort,
+                "diagnostic_flags", ParameterEditorTypes.TextBox, MeasureUnits.ENUM_V, ParameterDataType.unsignedShort,
                 LocalizationExtensions.Localize(ModelLabels.DiagnosticFlag)));
             _function.AdditionalStates.Add("automation_enable_timer", new FunctionAdditionalState(_function,
-               "automation_enable_timer", ParameterEditorTypes.Time, (MeasureUnits)MeasureUnits.Seconds, ParameterDataType.unsignedInt,
+               "automation_enable_timer", ParameterEditorTypes.Time, MeasureUnits.Seconds, ParameterDataType.unsignedInt,
                LocalizationExtensions.Localize(ModelLabels.AutogalroTianableTimer)));
             #region Function Items Setup
             _function.FunctionItems.Add(FItems.ActivatedDeactivated.ToString(), GetFunctionItem_ActivatedDeactivated(_function));

@@ -462,7 +462,7 @@ namespace FENTATIA.Model.PredefinedFunctions
 
             // Item id 4 must equal FItems.OnOffTimeouts. The constructor's 0..59 bounds are
             // overwritten by the range settings below.
-            var item = new FunctionItemSignalWithTwoIntRange((IFunction)f, 4, FItems.OnOffTimeouts.ToString(),
+            var item = new FunctionItemSignalWithTwoIntRange(f, 4, FItems.OnOffTimeouts.ToString(),
                 ModelLabels.TOnSec.Localize(),
                 0,
                 59,

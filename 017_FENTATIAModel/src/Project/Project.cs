@@ -1356,7 +1356,7 @@ namespace FENTATIA.Model.Project
 
             // A signal must have a signal property of type SignalOptionBase. A missing or
             // different type throws here and aborts the whole save.
-            iSig.ToolElement.PropGlobalId = ((SignalOptionBase)iSig.GetSignalProperty()).ParameterId.Value;
+            iSig.ToolElement.PropGlobalId = (iSig.GetSignalProperty()).ParameterId.Value;
 
             if (iSig.GetSignalAdvanceProperty() != null)
             {

@@ -895,7 +895,7 @@ namespace FENTATIA.Model.WorkSpace
                     // day after the epoch in UTC.
                     if (lastDriver.DriverDate > meter.DriverInfo.DriverItem.DriverDate)
                     {
-                        DateTime driverDate = DateTimeOffset.FromUnixTimeSeconds((long)lastDriver.DriverDate).DateTime;
+                        DateTime driverDate = DateTimeOffset.FromUnixTimeSeconds(lastDriver.DriverDate).DateTime;
                         string dateText = driverDate.ToString();
                         string msg = $"{module.Name} may be updated to {lastDriver.Name} {lastDriver.Version} " + $"[{dateText}] (current {module.Meter.DriverInfo.DriverItem.Version}) ";
                         Logger.AddWarn(msg, new[] { "DriverManager" }, module.UId);

@@ -17,12 +17,12 @@ public static class BACnetTag
     /// </summary>
     /// <param name="tag">tag</param>
     /// <returns>0 for application tagged (primitive) or 1 for context-specific tagged.</returns>
-    public static byte Class(byte tag) => (byte)((tag >> 3) & (byte)0x1);
+    public static byte Class(byte tag) => (byte)((tag >> 3) & 0x1);
 
     /// <summary>
     /// Length/value/type field held in the lower three bits.
     /// </summary>
     /// <param name="tag">tag</param>
     /// <returns>Length/value/type, 0 to 7.</returns>
-    public static byte LenValType(byte tag) => (byte)(tag & (byte)0x7);
+    public static byte LenValType(byte tag) => (byte)(tag & 0x7);
 }

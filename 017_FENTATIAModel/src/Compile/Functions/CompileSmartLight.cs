@@ -272,7 +272,7 @@ namespace FENTATIA.Model.Compile.Functions
             // Only the module types named below need fast outputs; any other module leaves the
             // value at 0.
             var outModule = fx.ModuleInfo.Module.Value;
-            var fastOutputsTemp = (int)0;
+            var fastOutputsTemp = 0;
 
             switch (outModule)
             {

@@ -311,9 +311,9 @@ namespace FENTATIA.Model.Configurations.Helpers
                 {
                     foreach (ZipEntry z in zf)
                     {
-                        if (((ZipEntry)z).IsFile)
+                        if (z.IsFile)
                         {
-                            using (Stream s = zf.GetInputStream((ZipEntry)z))
+                            using (Stream s = zf.GetInputStream(z))
                             {
                                 using (StreamReader tw = new StreamReader(s))
                                 {
@@ -472,7 +472,7 @@ namespace FENTATIA.Model.Configurations.Helpers
                 {
                     if ((z).IsFile)
                     {
-                        using (Stream s = zf.GetInputStream((ZipEntry)z))
+                        using (Stream s = zf.GetInputStream(z))
                         {
                             byte[] buffer = new byte[4096];        // 4K is optimum
 
@@ -497,7 +497,7 @@ namespace FENTATIA.Model.Configurations.Helpers
                                             // workspace, whatever entry name the archive carries.
                                             if (copyFiles && IsInTempFolder(installationPath))
                                             {
-                                                using (Stream sione = seconZipFile.GetInputStream((ZipEntry)zione))
+                                                using (Stream sione = seconZipFile.GetInputStream(zione))
                                                 {
                                                     using (StreamReader twione = new StreamReader(sione))
                                                         CopyTextReaderToFile(twione, installationPath);

@@ -29,7 +29,7 @@ namespace FENTATIA.Model.Core.Functions
         /// </summary>
         public FunctionItemTwinAnDigDisableSignalsOptions(FENTATIA.Model.Interfaces.IFunction fun, int ordinalCounter, string name) : base(fun, ordinalCounter, name)
         {
-            _defaultOutputStatus = new OptionSingleValued<bool>((FENTATIA.Model.Interfaces.IElement)fun, OptionFamilies.SingleValuedBool);
+            _defaultOutputStatus = new OptionSingleValued<bool>(fun, OptionFamilies.SingleValuedBool);
         }
         #endregion
 

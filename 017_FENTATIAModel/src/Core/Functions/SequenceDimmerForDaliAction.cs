@@ -240,7 +240,7 @@ namespace FENTATIA.Model.Core.Functions
                 // and 4 give 5. An empty list gives 0, and a flag listed twice is counted twice.
                 // Cast<int> needs each item to unbox as int, which holds for enum values whose
                 // underlying type is int. SelectedOption must be set before this runs.
-                SelectedOption.CurrentValue = _selectedOptionsSet.Cast<int>().Sum(item => (int)item);
+                SelectedOption.CurrentValue = _selectedOptionsSet.Cast<int>().Sum(item => item);
             }
         }
 

@@ -411,7 +411,7 @@ public static class ModuleHelper
         // a permanent id keep their own settings.
         if (iSig == null || dctVar == null || iSig.UId >= 0) return;
         iSig.DctVar = dctVar;
-        ((IElement)iSig).UpdateDefaultName(dctVar.Name, true);
+        iSig.UpdateDefaultName(dctVar.Name, true);
         iSig.Name = dctVar.Label;
         if (!string.IsNullOrEmpty(dctVar.Unit))
         {

@@ -65,10 +65,10 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			DataReceived = true;
 			TimeStampEnd = DateTime.Now;
 			State = CtrlDataEnum.Endeed;
-			Logger.AddInfo("TestMail.EndToken message received Result=" + ((TaskOutputToken)body).ErrorInfo, "Ctrl");
+			Logger.AddInfo("TestMail.EndToken message received Result=" + body.ErrorInfo, "Ctrl");
 			if (body.ErrorCode != 0)
 			{
-				Logger.AddError(string.Format(Errors.lgrErrTestMailErr, body.ErrorCode.ToString(), ((TaskOutputToken)body).ErrorInfo), "Ctrl");
+				Logger.AddError(string.Format(Errors.lgrErrTestMailErr, body.ErrorCode.ToString(), body.ErrorInfo), "Ctrl");
 			}
 		}
 		/// <summary>

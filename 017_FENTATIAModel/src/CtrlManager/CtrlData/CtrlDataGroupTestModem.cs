@@ -66,11 +66,11 @@ namespace FENTATIA.Model.CtrlManager.CtrlData
 			DataReceived = true;
 			TimeStampEnd = DateTime.Now;
 			State = CtrlDataEnum.Endeed;
-			Logger.AddInfo("TestModem.EndToken message received Result=" + ((TaskOutputToken)body).ErrorInfo, "Ctrl");
+			Logger.AddInfo("TestModem.EndToken message received Result=" + body.ErrorInfo, "Ctrl");
 			if (body.ErrorCode != 0)
 			{
 				Message = "Error";
-				Logger.AddError(string.Format(Errors.lgrErrTestModemErr, body.ErrorCode.ToString(), ((TaskOutputToken)body).ErrorInfo), "Ctrl");
+				Logger.AddError(string.Format(Errors.lgrErrTestModemErr, body.ErrorCode.ToString(), body.ErrorInfo), "Ctrl");
 			}
 		}
 		/// <summary>

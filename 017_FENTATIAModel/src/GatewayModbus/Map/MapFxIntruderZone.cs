@@ -53,18 +53,18 @@ namespace FENTATIA.Model.GatewayModbus.Map
 
             // The status registers are all read-only and take their indices from the shared static
             // counter.
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status));
             
             // The action is a single boolean input; the other settings are sized from their own
             // content.
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.Action, Fun.INPUT, new SizeDynamic(DType.BOOL, 1), Note.Note.NoteEnum.FxIntruderZoneAction, false, true);
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.TimerArming, Fun.INPUT, new SizeDynamic(fn.TimerArming.Content));
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.TimerDisarming, Fun.INPUT, new SizeDynamic(fn.TimerDisarming.Content));
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.TimerSiren, Fun.INPUT, new SizeDynamic(fn.TimerSiren.Content));
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.TimerReset, Fun.INPUT, new SizeDynamic(fn.TimerReset.Content));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.Action, Fun.INPUT, new SizeDynamic(DType.BOOL, 1), Note.Note.NoteEnum.FxIntruderZoneAction, false, true);
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.TimerArming, Fun.INPUT, new SizeDynamic(fn.TimerArming.Content));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.TimerDisarming, Fun.INPUT, new SizeDynamic(fn.TimerDisarming.Content));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.TimerSiren, Fun.INPUT, new SizeDynamic(fn.TimerSiren.Content));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.TimerReset, Fun.INPUT, new SizeDynamic(fn.TimerReset.Content));
             // AutoReset passes no note and false for the flag that the action sets to true.
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.AutoReset, Fun.INPUT, new SizeDynamic(fn.AutoReset.Content), Note.Note.NoteEnum.None, false);
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.RtcLocal, Fun.INPUT);
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.AutoReset, Fun.INPUT, new SizeDynamic(fn.AutoReset.Content), Note.Note.NoteEnum.None, false);
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.RtcLocal, Fun.INPUT);
 
             // Registered only after all objects are attached, so the gateway receives a complete
             // map.

@@ -68,9 +68,9 @@ namespace FENTATIA.Model.GatewayModbus.Map
             // User data kept from an earlier build is put back before registers are attached.
             Map.RecoveryModbusObjectUserData(mip);
 
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status, sd1, sd2, sd3, sd4));
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.Status, GetRegisterStatus(fn.Status, sd1, sd2, sd3, sd4));
             // Action group is added after status so its indices follow the status ones.
-            Map.AddModbusObject(index++, mip, (FENTATIA.Model.Core.IElement)fn.RawFunction, fn.Action, GetRegisterAction(fn.Action, sd1, sd2, sd3, sd4), false, true);
+            Map.AddModbusObject(index++, mip, fn.RawFunction, fn.Action, GetRegisterAction(fn.Action, sd1, sd2, sd3, sd4), false, true);
 
             GatewayModbus.AddModbusProvider(mip);
         }

@@ -139,10 +139,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// <summary>
         /// Used as the bounds for 64-bit and double registers: plus or minus 1e18.
         /// </summary>
-        public const double DoubleMin = (double)(-1000000000000000.0 * 1000);
-        public const double DoubleMax = (double)(+1000000000000000.0 * 1000);
-        public const Int64 Int64Min = (Int64)(-1000000000000000000);
-        public const Int64 Int64Max = (Int64)1000000000000000000;
+        public const double DoubleMin = (-1000000000000000.0 * 1000);
+        public const double DoubleMax = (+1000000000000000.0 * 1000);
+        public const Int64 Int64Min = (-1000000000000000000);
+        public const Int64 Int64Max = 1000000000000000000;
         
         private static double _min, _max, _invalid;
 

@@ -55,7 +55,7 @@ namespace FENTATIA.Model.Helpers.CheckUpdate
             UpdateAvailable = server.NewRelease != null;
             if (userRequested && !UpdateAvailable)
             {
-                Configurations.ConfigurationModel.DialogHelper?.ShowDialogInfo((string)(Keys.BaseKey)Keys.Windows.CheckUpdate.NoUpdatesAvailable);
+                Configurations.ConfigurationModel.DialogHelper?.ShowDialogInfo((string)Keys.Windows.CheckUpdate.NoUpdatesAvailable);
             }
             else if (userRequested)
             {

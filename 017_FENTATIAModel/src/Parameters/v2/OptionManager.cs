@@ -191,7 +191,7 @@ namespace FENTATIA.Model.Parameters.v2 {
 
             // The id is read through the managed asset, not the property, so an option whose asset
             // is missing or not an AssetInt is skipped instead of throwing.
-            var pId = (((AssetsAggregator)opt).GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
+            var pId = (opt.GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
             if (pId == null) {
                 return;
             }
@@ -209,7 +209,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         /// </summary>
         public void AddToOptionDictionary(OptionBase opt) {
             OptionRepo.RegisterOption(opt);
-            var pId = (((AssetsAggregator)opt).GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
+            var pId = (opt.GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
             if (pId == null || _optionsByParameterId.ContainsKey(pId.Value)) {
                 return;
             }
@@ -226,7 +226,7 @@ namespace FENTATIA.Model.Parameters.v2 {
                 return;
             }
 
-            var pId = (((AssetsAggregator)opt).GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
+            var pId = (opt.GetManagedAsset(nameof(opt.ParameterId)) as AssetInt);
             if (pId == null) {
                 return;
             }
@@ -246,7 +246,7 @@ namespace FENTATIA.Model.Parameters.v2 {
         public void RebuildParametersIdCache() {
             _optionsByParameterId.Clear();
             foreach (var item in Options.ToList()) {
-                var pId = (((AssetsAggregator)item).GetManagedAsset(nameof(item.ParameterId)) as AssetInt);
+                var pId = (item.GetManagedAsset(nameof(item.ParameterId)) as AssetInt);
                 if (pId != null) {
                     if (pId.Value <= 0) {
                         ReplaceParameterId(item.Identifier.OwnerId, UniqueIdentifierHelper.GetInstance().GetNewId(), pId.Value);
@@ -299,8 +299,8 @@ namespace FENTATIA.Model.Parameters.v2 {
 
         internal void ReplaceParameterId(int ownerId, int nextId, int previousId) {
             Options.Where(x => x.Identifier.OwnerId == ownerId).ToList().ForEach(a => {
-                if (((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value == previousId) {
-                    ((AssetInt)((AssetsAggregator)a).GetManagedAsset(nameof(a.ParameterId))).Value = nextId;
+                if (((AssetInt)a.GetManagedAsset(nameof(a.ParameterId))).Value == previousId) {
+                    ((AssetInt)a.GetManagedAsset(nameof(a.ParameterId))).Value = nextId;
                 };
             });
         }

@@ -43,7 +43,7 @@ namespace FENTATIA.Model.Shell.Commands
 
             // The direct cast throws InvalidCastException for any option that is not an
             // AssetsAggregator.
-            AssetsAggregator agg =(AssetsAggregator) opt;
+            AssetsAggregator agg =opt;
             var assets = agg.GetManagedAssets();
             foreach (Asset asset in assets)
             {

@@ -35,7 +35,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationLoad
 
         protected override void OnSchedulerElapsed()
         {
-            Error((string)(BaseKey)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
+            Error((string)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
         }
 
         protected override void OnStop(BaseTaskParameters parameters)
@@ -86,10 +86,10 @@ namespace FENTATIA.Model.Tasks.ConfigurationLoad
         {
             CurrentState = StatesEnum.Created;
 
-            Labels.Title = ((BaseKey)FENTATIA.Localization.OldKeys.Task.LoadFile.Title).Localize();
+            Labels.Title = FENTATIA.Localization.OldKeys.Task.LoadFile.Title.Localize();
 
-            AddActivity(CreateActivity(ACT_Loading, ((BaseKey)FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTLoading).Localize(), 0));
-            AddActivity(CreateActivity(ACT_UpdateView, ((BaseKey)FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTUpdateView).Localize(), 1));
+            AddActivity(CreateActivity(ACT_Loading, FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTLoading.Localize(), 0));
+            AddActivity(CreateActivity(ACT_UpdateView, FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTUpdateView.Localize(), 1));
 
             CurrentState = StatesEnum.Waiting;
         }

@@ -35,7 +35,7 @@ namespace FENTATIA.Model.Tasks.ConfigurationSwitch
         {
             // Called when the 300 passed to the base constructor elapses; reports a timeout
             // through Error instead of stopping the background work.
-            Error((string)(BaseKey)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
+            Error((string)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
         }
 
         protected override void OnStop(Tasks.BaseTaskParameters parameters)
@@ -81,10 +81,10 @@ namespace FENTATIA.Model.Tasks.ConfigurationSwitch
             // place before OnStart.
             CurrentState = StatesEnum.Created;
 
-            Labels.Title = ((BaseKey)FENTATIA.Localization.OldKeys.Task.LoadFile.Title).Localize();
+            Labels.Title = FENTATIA.Localization.OldKeys.Task.LoadFile.Title.Localize();
 
-            AddActivity(CreateActivity(ACT_Loading, ((BaseKey)FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTLoading).Localize(), 0));
-            AddActivity(CreateActivity(ACT_UpdateView, ((BaseKey)FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTUpdateView).Localize(), 1));
+            AddActivity(CreateActivity(ACT_Loading, FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTLoading.Localize(), 0));
+            AddActivity(CreateActivity(ACT_UpdateView, FENTATIA.Localization.OldKeys.Task.ConfigurationUpload.ACTUpdateView.Localize(), 1));
 
             CurrentState = StatesEnum.Waiting;
         }

@@ -331,7 +331,7 @@ namespace FENTATIA.Model.Tasks.DatabaseUpload
                     CurrentActivity.Percentage = 100;
                     // Disabling the timeout entry keeps OnSchedulerElapsed from raising a timeout
                     // after a finished upload.
-                    Scheduler.SetTaskStatus((int)_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
+                    Scheduler.SetTaskStatus(_timeoutTaskId, Scheduler.SchedulerTaskStatus.Paused);
 
                     OnNotifyStateChanged();
                 }

@@ -97,7 +97,7 @@ namespace FENTATIA.Model.Tasks.ImportSccFile
         protected override void OnSchedulerElapsed()
         {
             if (IsInErrorOnTimeout())
-                Error((string)(BaseKey)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
+                Error((string)FENTATIA.Localization.Keys.Application.UserMessages.Error.Timeout);
         }
 
         protected override BaseActivity CreateActivity(string name, string mainDescription, int index, StatesEnum state = StatesEnum.Created)

@@ -506,7 +506,7 @@ namespace FENTATIA.Model.Tasks.ModulesDiscovery
                     m.BoundElement = currentModule;
                     // A direct SIN match also switches the planned module to the firmware revision
                     // found in the field.
-                    currentModule.SwitchToRevision((int)m.GetFirmwareRevision());
+                    currentModule.SwitchToRevision(m.GetFirmwareRevision());
                 } else {
                     modulesSearchCriteria.SpecifiedSIN = string.Empty;
                     modulesSearchCriteria.SinFilter = ModulesSearchCriteria.SinTypes.Zero;

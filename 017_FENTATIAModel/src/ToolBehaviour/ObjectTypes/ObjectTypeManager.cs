@@ -1565,7 +1565,7 @@ namespace FENTATIA.Model.ToolBehaviour.ObjectTypes
             {
                 if (_ObjDic[ObjEnum.Location].Locations.Count > index)
                 {
-                    return _ObjDic[ObjEnum.Location].Locations[(int)index].DefaultName;
+                    return _ObjDic[ObjEnum.Location].Locations[index].DefaultName;
                 }
                 else
                 {

@@ -54,7 +54,7 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// </summary>
         protected override void OnPostSetupFunction()
         {
-            SignalProperty sigProp = SigMain.GetSignalProperty() as SignalProperty;
+            SignalProperty sigProp = SigMain.GetSignalProperty();
             // When the main signal has no SignalProperty, unit, multiplier and resolution are left
             // untouched.
             if (sigProp != null)

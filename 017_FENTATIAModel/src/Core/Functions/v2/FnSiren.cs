@@ -61,8 +61,8 @@ namespace FENTATIA.Model.Core.Functions.v2
             // every option property below looks them up by that UId.
             SirenOptionHelper.SetupOptions(
                 RawFunction.UId,
-                (IIdHelper)IdHelper.GetInstance(),
-                (IOptionManager)OptionManager.Instance);
+                IdHelper.GetInstance(),
+                OptionManager.Instance);
 
         }
 
@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 		/// </summary>
 		protected override string OnGetLiveStatusString() => SirenEnum.GetStateString(Status.State.CurrentValue);
 		protected override IDictionary<int, string> OnGetListState() => SirenEnum.GetMapState();
-		protected override BaseAction OnGetAction(BaseAction act) => ActionHelper.GetCommandInt(act, (string)null);
+		protected override BaseAction OnGetAction(BaseAction act) => ActionHelper.GetCommandInt(act, null);
 		protected override string OnGetActionText(BaseAction act) => SirenEnum.GetActionString(0, act);
 		protected override IDictionary<int, string> OnGetListAction() => SirenEnum.GetMapAction();
 		protected override BaseLink OnGeDefaultLinkCommandPush() => SirenEnum.GeDefaultLinkCommandPush();

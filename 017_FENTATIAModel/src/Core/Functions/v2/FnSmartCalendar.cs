@@ -56,8 +56,8 @@ namespace FENTATIA.Model.Core.Functions.v2
 			// option property is read.
 			SmartCalendarOptionHelper.SetupOptions(
                 RawFunction.UId,
-                (IIdHelper)IdHelper.GetInstance(),
-                (IOptionManager)OptionManager.Instance);
+                IdHelper.GetInstance(),
+                OptionManager.Instance);
 
         }
 
@@ -65,7 +65,7 @@ namespace FENTATIA.Model.Core.Functions.v2
 		protected override string OnGetIconPath() => Icon.Content.Value;
 		protected override string OnGetLiveStatusString() => SmartCalendarEnum.GetStateString(Status.State.CurrentValue);
 		protected override IDictionary<int, string> OnGetListState() => SmartCalendarEnum.GetMapState();
-		protected override BaseAction OnGetAction(BaseAction act) => ActionHelper.GetCommandInt(act, (string)null);
+		protected override BaseAction OnGetAction(BaseAction act) => ActionHelper.GetCommandInt(act, null);
 		/// <summary>
 		/// The first argument is fixed at 0, the same as in the siren function.
 		/// </summary>

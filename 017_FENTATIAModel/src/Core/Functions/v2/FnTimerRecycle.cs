@@ -64,13 +64,13 @@ namespace FENTATIA.Model.Core.Functions.v2
         /// AssetString.
         /// </summary>
         protected override string OnGetIconPath()
-            => ((AssetString) Icon.Content).Value;
+            => Icon.Content.Value;
 
         /// <summary>
         /// The numeric current state is turned into display text through TimerRecycleEnum.
         /// </summary>
         protected override string OnGetLiveStatusString()
-            => TimerRecycleEnum.GetStateString(((AssetInt) Status.State).CurrentValue);
+            => TimerRecycleEnum.GetStateString(Status.State.CurrentValue);
 
         protected override IDictionary<int, string> OnGetListState()
             => TimerRecycleEnum.GetMapState();

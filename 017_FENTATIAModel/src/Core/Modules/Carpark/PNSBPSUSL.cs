@@ -48,7 +48,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             Revision.TypeSubFamily = (byte)BackendProductTypeModuleEnum.PN_SBPSUS_L;
             // Current and maximum firmware revision are both 8, so a new element starts at the
             // newest revision.
-            Revision.Current = Revision.MaxFwRevision = (byte)8;
+            Revision.Current = Revision.MaxFwRevision = 8;
             Revision.MinFwRevision = 0;
             // Revisions 0 to 7 share one compatibility group while 8 is kept separate; adding a
             // revision 9 needs the maximum raised and a group entry added here.
@@ -100,7 +100,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                 true);
 
             // Total Peak Out
-            ((CarParkBaseOptions)CarParkOption).TotalPeakOut.SetDefault(
+            CarParkOption.TotalPeakOut.SetDefault(
                 0,
                 3,
                 3,

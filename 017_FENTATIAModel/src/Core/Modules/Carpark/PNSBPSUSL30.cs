@@ -47,7 +47,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             Revision.TypeSubFamily = (byte)BackendProductTypeModuleEnum.PN_SBPSUS_L30;
             // Current and maximum firmware revision are both 8, so a new element is created at the
             // newest revision.
-            Revision.Current = Revision.MaxFwRevision = (byte)8;
+            Revision.Current = Revision.MaxFwRevision = 8;
             Revision.MinFwRevision = 0;
             // Revisions 0 to 7 form one compatibility group and 8 stands alone, so a revision 8
             // element is not treated as interchangeable with earlier ones.

@@ -49,7 +49,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
             Revision.TypeSubFamily = (byte)BackendProductTypeModuleEnum.PN_SBPSUS_L45;
             // Current and maximum firmware revision are both 8, so a new element starts at the
             // newest revision.
-            Revision.Current = Revision.MaxFwRevision = (byte)8;
+            Revision.Current = Revision.MaxFwRevision = 8;
             Revision.MinFwRevision = 0;
             // Revisions 0 to 7 form one compatibility group and 8 stands alone.
             Revision.Compatibility.Add("0,1,2,3,4,5,6,7");
@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.CarPark
                 true);
 
             // Total Peak Out
-            ((CarParkBaseOptions)CarParkOption).TotalPeakOut.SetDefault(
+            CarParkOption.TotalPeakOut.SetDefault(
                 0,
                 3,
                 1,

@@ -100,7 +100,7 @@ namespace FENTATIA.Model.Management.ConsumedSignalsLinker.ConsumedSignal
             // unequal.
             var p = obj as ConsumedSignalObject;
             // Casting to object forces a reference check and bypasses the overloaded == operator.
-            if ((object)p == (object)null)
+            if ((object)p == null)
             {
                 return false;
             }

@@ -30,7 +30,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
 
             // Flags content is read as an integer bit mask; a value of 0 keeps only Formula1, and
             // a mask with just Enable3 adds Formula3 but not Formula2.
-            var enabledValues = (MathEnum.FlagEnable)((AssetInt)fun.Flags.Content).Value;
+            var enabledValues = (MathEnum.FlagEnable)(fun.Flags.Content).Value;
             if (enabledValues.HasFlag(MathEnum.FlagEnable.Enable2))
                 Project.GetInstance().AddToProperties(this, fun.Formula2);
             if (enabledValues.HasFlag(MathEnum.FlagEnable.Enable3))

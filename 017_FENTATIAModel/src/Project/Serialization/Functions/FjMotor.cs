@@ -38,7 +38,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
 
             // ConfigFlags content is read as an integer bit mask, and each bit below is tested
             // independently, so any combination of options can appear.
-            var config = (MotorEnum.ConfigFlagsBit)((AssetInt)fun.ConfigFlags.Content).Value;
+            var config = (MotorEnum.ConfigFlagsBit)(fun.ConfigFlags.Content).Value;
 
             // Each sensor bit adds its control and status properties together with its link, so a
             // record never holds one without the other.

@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
             Project.GetInstance().AddToProperties(this, fun.Formula1);
 
             // Flags is an integer bit mask; with no enable bits set only Formula1 is written.
-            var enabledValues = (MultigateEnum.FlagEnable)((AssetInt)fun.Flags.Content).Value;
+            var enabledValues = (MultigateEnum.FlagEnable)(fun.Flags.Content).Value;
             if (enabledValues.HasFlag(MultigateEnum.FlagEnable.Enable2))
                 Project.GetInstance().AddToProperties(this, fun.Formula2);
             if (enabledValues.HasFlag(MultigateEnum.FlagEnable.Enable3))

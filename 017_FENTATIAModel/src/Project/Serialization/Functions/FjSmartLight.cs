@@ -33,8 +33,8 @@ namespace FENTATIA.Model.Project.Serialization.Functions
 
             // The same Flags integer is decoded twice: once into a function kind and once as a bit
             // mask of configuration options.
-            var function = SmartLightEnum.GetFunctionEnum(((AssetInt)fun.Flags.Content).Value);
-            var config = (SmartLightEnum.CfgFlagEnum)((AssetInt)fun.Flags.Content).Value;
+            var function = SmartLightEnum.GetFunctionEnum(fun.Flags.Content.Value);
+            var config = (SmartLightEnum.CfgFlagEnum)(fun.Flags.Content).Value;
 
             // Scene, refresh, lux, colour-table and sequence settings are written only when a
             // function kind is set; with NoFunction their bits are ignored even if set.

@@ -28,7 +28,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
 
             // Config content is read as an integer bit mask; each option below is tested on its
             // own.
-            var config = (TemperatureSystemEnum.ConfigFlag)((AssetInt)fun.Config.Content).Value;
+            var config = (TemperatureSystemEnum.ConfigFlag)(fun.Config.Content).Value;
             if (config.HasFlag(TemperatureSystemEnum.ConfigFlag.Rtc))
                 Project.GetInstance().AddToProperties(this, fun.SeasonRtc);
             if (config.HasFlag(TemperatureSystemEnum.ConfigFlag.Algorithm))

@@ -27,10 +27,10 @@ namespace FENTATIA.Model.Project.Serialization.Functions
             Project.GetInstance().AddToProperties(this, function.ConfigFlags);
             // The flags are read once as an enum so each optional block below is tested with
             // HasFlag against the same value.
-            var cfg = (TemperatureZoneEnum.ConfigFlagsBit)((AssetInt)function.ConfigFlags.Content).Value;
+            var cfg = (TemperatureZoneEnum.ConfigFlagsBit)(function.ConfigFlags.Content).Value;
             // Heating blocks are written only when the configuration says the zone heats; a
             // cooling-only zone carries no heating parameters.
-            if (TemperatureZoneEnum.GetIsHeating(((AssetInt)function.ConfigFlags.Content).Value))
+            if (TemperatureZoneEnum.GetIsHeating(function.ConfigFlags.Content.Value))
             {
                 Project.GetInstance().AddToProperties(this, function.CustomHeat);
                 Project.GetInstance().AddToProperties(this, function.HeatControlParameters);
@@ -68,7 +68,7 @@ namespace FENTATIA.Model.Project.Serialization.Functions
 
             // Checked independently of heating, so a zone can write both heating and cooling
             // blocks.
-            if (TemperatureZoneEnum.GetIsCooling(((AssetInt)function.ConfigFlags.Content).Value))
+            if (TemperatureZoneEnum.GetIsCooling(function.ConfigFlags.Content.Value))
             {
                 Project.GetInstance().AddToProperties(this, function.CustomCool);
                 Project.GetInstance().AddToProperties(this, function.CoolControlStatus);

@@ -95,10 +95,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
 
             // Two numbers are passed per input, and for inputs they are equal: 1 to 4.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)1, (Int32)1));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)2, (Int32)2));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)3, (Int32)3));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)4, (Int32)4));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 2, 2));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 3, 3));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 4, 4));
 
             (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
             (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
@@ -112,10 +112,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
             // Outputs take numbers 5 to 8 with positions 1 to 4, so the first number keeps
             // counting on from the inputs while the second restarts at 1.
-            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, (Int32)5, (Int32)1));
-            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, (Int32)6, (Int32)2));
-            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, (Int32)7, (Int32)3));
-            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, (Int32)8, (Int32)4));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 6, 2));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 7, 3));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 8, 4));
 
             (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
             (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";

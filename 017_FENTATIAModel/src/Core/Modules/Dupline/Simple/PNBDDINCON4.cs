@@ -80,10 +80,10 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
 
             // Input numbers and positions match, 1 to 4.
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)1, (Int32)1));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)2, (Int32)2));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)3, (Int32)3));
-            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, (Int32)4, (Int32)4));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 1, 1));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 2, 2));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 3, 3));
+            ProvidedSignals[SignalDirections.Input].Add(FactorySignal.GetSignal(this, SignalDirections.Input, ssiFastInputs, 4, 4));
 
             (ProvidedSignals[SignalDirections.Input][0] as Signal).Relationship = "in_1";
             (ProvidedSignals[SignalDirections.Input][0] as Signal).SystemName = "in_1";
@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Simple
 
 
             // The only output still uses number 5 after the four inputs, at position 1.
-            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, (Int32)5, (Int32)1));
+            ProvidedSignals[SignalDirections.Output].Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Digital_Led, OptionFamilies.Signal_SimpleDuplineFastIO, 5, 1));
 
             (ProvidedSignals[SignalDirections.Output][0] as Signal).Relationship = "out_1";
             (ProvidedSignals[SignalDirections.Output][0] as Signal).SystemName = "out_1";

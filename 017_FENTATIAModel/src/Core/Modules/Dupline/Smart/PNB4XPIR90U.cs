@@ -62,7 +62,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // A new detector starts at revision 4, the highest supported. SwitchToRevision then
             // decides which features that revision has.
-            Revision.MaxFwRevision = Revision.Current = (Byte)4;
+            Revision.MaxFwRevision = Revision.Current = 4;
             Revision.MinFwRevision = 0;
             // Revisions 0 to 2 form one compatibility group and 3 to 4 another. This matches the
             // split in SwitchToRevision.
@@ -169,9 +169,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 case 0:
                 case 1:
                 case 2:
-                    (OptionPirU as OptionPirUModule).IsLowIntensityEnabled = false;
-                    (OptionPirU as OptionPirUModule).IsHighIntensityEnabled = false;
-                    (OptionPirU as OptionPirUModule).IsAutoIntensityEnabled = false;
+                    OptionPirU.IsLowIntensityEnabled = false;
+                    OptionPirU.IsHighIntensityEnabled = false;
+                    OptionPirU.IsAutoIntensityEnabled = false;
 
                     // For old firmware the alarm input is hidden from the installation and
                     // disabled, and its option is switched off as well.
@@ -183,9 +183,9 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // Newer firmware enables the low and high intensity settings and the alarm. Auto
                 // intensity stays off in both branches.
                 default:
-                    (OptionPirU as OptionPirUModule).IsLowIntensityEnabled = true;
-                    (OptionPirU as OptionPirUModule).IsHighIntensityEnabled = true;
-                    (OptionPirU as OptionPirUModule).IsAutoIntensityEnabled = false;
+                    OptionPirU.IsLowIntensityEnabled = true;
+                    OptionPirU.IsHighIntensityEnabled = true;
+                    OptionPirU.IsAutoIntensityEnabled = false;
 
                     Installation.Installation.GetInstance().ShowSignal(SignalInput2Alarm);
                     SignalInput2Alarm.IsEnabled = true;

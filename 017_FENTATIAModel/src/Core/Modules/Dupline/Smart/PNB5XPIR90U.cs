@@ -103,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opVBus.ReadAddress = 12;
             // The invalid marker is the uint maximum written with invariant culture, so the stored
             // text is the same on every locale.
-            opVBus.InvalidValue = System.Convert.ToString((uint)0xFFFFFFFF, CultureInfo.InvariantCulture);
+            opVBus.InvalidValue = System.Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             // A write address of -1 goes with a value that is only read, never written.
             opVBus.WriteAddress = -1;
             opVBus.Num_bytes = 2;
@@ -139,7 +139,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.Max_Value = 100;
             opQI.Priority = SchedulerPriority.LOW_PRIORITY;
             opQI.ReadAddress = 3;
-            opQI.InvalidValue = System.Convert.ToString((uint)0xFFFFFFFF, CultureInfo.InvariantCulture);
+            opQI.InvalidValue = System.Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             opQI.WriteAddress = -1;
             opQI.Num_bytes = 1;
             opQI.Multiplier = 1;

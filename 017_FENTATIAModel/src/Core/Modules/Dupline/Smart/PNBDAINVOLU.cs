@@ -101,7 +101,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             opQI.Max_Value = 100;
             opQI.Priority = SchedulerPriority.LOW_PRIORITY;
             opQI.ReadAddress = 3;
-            opQI.InvalidValue = System.Convert.ToString((uint)0xFFFFFFFF, CultureInfo.InvariantCulture);
+            opQI.InvalidValue = System.Convert.ToString(0xFFFFFFFF, CultureInfo.InvariantCulture);
             opQI.WriteAddress = -1;
             opQI.Num_bytes = 1;
             opQI.Multiplier = 1;

@@ -48,11 +48,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             // These type family and subfamily bytes identify this module type. The water detector
             // uses a different pair.
-            Revision.TypeFamily = (byte)0x0A;
-            Revision.TypeSubFamily = (byte)0x40;
+            Revision.TypeFamily = 0x0A;
+            Revision.TypeSubFamily = 0x40;
             // A new module starts at the newest firmware revision, because Current is set equal to
             // MaxFwRevision.
-            Revision.MaxFwRevision = Revision.Current = (byte)0x4;
+            Revision.MaxFwRevision = Revision.Current = 0x4;
             Revision.MinFwRevision = 0x00;
             // Revisions in one string form a compatible group. Revisions 0 to 2 and revisions 3 to
             // 4 are the two groups that SwitchToRevision treats differently.

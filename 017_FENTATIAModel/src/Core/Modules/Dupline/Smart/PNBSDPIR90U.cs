@@ -46,12 +46,12 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         protected override void OnInit()
         {
             base.OnInit();
-            Revision.TypeFamily = (byte)0x0A;
+            Revision.TypeFamily = 0x0A;
             // The subfamily byte is the only revision field that differs from BSB_PIR90_U.
-            Revision.TypeSubFamily = (byte)0x30;
+            Revision.TypeSubFamily = 0x30;
             // A new module starts at the newest firmware revision, because Current is set equal to
             // MaxFwRevision.
-            Revision.MaxFwRevision = Revision.Current = (byte)0x4;
+            Revision.MaxFwRevision = Revision.Current = 0x4;
             Revision.MinFwRevision = 0x00;
             // Revisions in one string form a compatible group. Revisions 0 to 2 and revisions 3 to
             // 4 are the two groups that SwitchToRevision treats differently.

@@ -46,11 +46,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         protected override void OnInit()
         {
             base.OnInit();
-            Revision.TypeFamily = (byte)0x0B;
-            Revision.TypeSubFamily = (byte)0x10;
+            Revision.TypeFamily = 0x0B;
+            Revision.TypeSubFamily = 0x10;
             // Only revisions 0 to 2 exist, all in one compatible group. A new module starts at
             // revision 2. There is no SwitchToRevision override, so the base behaviour applies.
-            Revision.MaxFwRevision = Revision.Current = (byte)0x2;
+            Revision.MaxFwRevision = Revision.Current = 0x2;
             Revision.MinFwRevision = 0x00;
             Revision.Compatibility.Add("0,1,2");
             BusLoad = new BusLoad(1.5, 4.5);

@@ -67,7 +67,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeSubFamily = 112;
             // Current and MaxFwRevision are assigned together so a new module starts at the newest
             // firmware revision, 2.
-            Revision.Current = Revision.MaxFwRevision = (byte)2;
+            Revision.Current = Revision.MaxFwRevision = 2;
             Revision.MinFwRevision = 0;
             // Each entry lists firmware revisions treated as one compatible group: 0 and 1
             // together, and 2 on its own.

@@ -67,7 +67,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeSubFamily = 80;
             // Current, minimum and maximum revision are all 3, so only firmware revision 3 lies in
             // the allowed range.
-            Revision.Current = Revision.MaxFwRevision = (byte)3;
+            Revision.Current = Revision.MaxFwRevision = 3;
             Revision.MinFwRevision = 3;
             // A single group declares revisions 0 to 3 mutually compatible, even though
             // MinFwRevision is 3.

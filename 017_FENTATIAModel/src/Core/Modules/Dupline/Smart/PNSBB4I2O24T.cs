@@ -74,8 +74,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeSubFamily = 0x40;
             // The current revision starts at the newest supported firmware, 2. MinFwRevision 0
             // keeps the range at 0..2, which the compatibility groups cover.
-            Revision.Current = (Revision.MaxFwRevision = (byte)2);
-            Revision.MinFwRevision = (byte)0;
+            Revision.Current = (Revision.MaxFwRevision = 2);
+            Revision.MinFwRevision = 0;
             // Revisions 0 and 1 share one group, and revision 2 stands alone.
             Revision.Compatibility.Add("0,1");
             Revision.Compatibility.Add("2");

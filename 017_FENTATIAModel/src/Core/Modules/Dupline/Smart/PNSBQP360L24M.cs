@@ -48,11 +48,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         {
             base.OnInit();
 
-            this.Revision.TypeFamily = (byte)50;
-            this.Revision.TypeSubFamily = (byte)16;
+            this.Revision.TypeFamily = 50;
+            this.Revision.TypeSubFamily = 16;
             // Current and MaxFwRevision are given the same value, so a new instance starts at the
             // newest firmware revision listed in Compatibility.
-            this.Revision.Current = this.Revision.MaxFwRevision = (byte)2;
+            this.Revision.Current = this.Revision.MaxFwRevision = 2;
             this.Revision.MinFwRevision = 0;
             this.Revision.Compatibility.Add("0,1,2");
 

@@ -66,7 +66,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Current starts at the highest supported revision, so a newly placed module uses the
             // newest firmware profile.
-            Revision.MaxFwRevision = Revision.Current = (Byte)5;
+            Revision.MaxFwRevision = Revision.Current = 5;
             Revision.MinFwRevision = 0;
             // Each entry groups revisions treated as mutually compatible. Revisions 0 to 4 share
             // one group, while 5 and 6 each stand alone.

@@ -83,7 +83,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 99999999;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x0004;
+            optionSignalAnalog.ReadAddress = 0x0004;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 4;
             // The kWh counter is 4 bytes wide, so UInt32.MaxValue is its invalid marker, while the
@@ -104,7 +104,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
             // Demand power reads address 0x0008, just before instantaneous power at 0x000A, with
             // identical scaling.
-            optionSignalAnalog.ReadAddress = (short)0x0008;
+            optionSignalAnalog.ReadAddress = 0x0008;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -122,7 +122,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 1;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x000A;
+            optionSignalAnalog.ReadAddress = 0x000A;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -139,7 +139,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 1;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x000C;
+            optionSignalAnalog.ReadAddress = 0x000C;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -156,7 +156,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 1;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x000E;
+            optionSignalAnalog.ReadAddress = 0x000E;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -173,7 +173,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 5;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x0010;
+            optionSignalAnalog.ReadAddress = 0x0010;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -192,7 +192,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 300;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x0012;
+            optionSignalAnalog.ReadAddress = 0x0012;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -212,7 +212,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = -999;
             optionSignalAnalog.Max_Value = 1000;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x0014;
+            optionSignalAnalog.ReadAddress = 0x0014;
             optionSignalAnalog.WriteAddress = -1;
             optionSignalAnalog.Num_bytes = 2;
             optionSignalAnalog.InvalidValue = Convert.ToString(0x7FFF, CultureInfo.InvariantCulture);
@@ -258,7 +258,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             optionSignalAnalog.Min_Value = 0;
             optionSignalAnalog.Max_Value = 100;
             optionSignalAnalog.Priority = SchedulerPriority.LOW_PRIORITY;
-            optionSignalAnalog.ReadAddress = (short)0x0003;
+            optionSignalAnalog.ReadAddress = 0x0003;
             // This is a 1-byte reading, yet its invalid marker is the 4-byte UInt32.MaxValue,
             // unlike the other 1- and 2-byte readings in this file.
             optionSignalAnalog.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);

@@ -58,8 +58,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             // Current starts at the newest supported revision, so new instances show the external
             // temperature option on their pushbuttons.
-            this.Revision.MaxFwRevision = (byte)3;
-            this.Revision.Current = (byte)3;
+            this.Revision.MaxFwRevision = 3;
+            this.Revision.Current = 3;
 
             this.Revision.MinFwRevision = 0;
 

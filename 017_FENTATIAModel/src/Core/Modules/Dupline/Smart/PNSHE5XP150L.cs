@@ -52,7 +52,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.Revision.TypeSubFamily = 0x40;
             // Current starts at the highest firmware revision, so a new element gets the newest
             // feature set until SwitchToRevision is called.
-            this.Revision.Current = (byte)(this.Revision.MaxFwRevision = (byte)(0x03));
+            this.Revision.Current = (this.Revision.MaxFwRevision = 0x03);
             this.Revision.MinFwRevision = 0x00;
             // Revisions 0 and 1 form one compatibility group, and 2 and 3 the other. This matches
             // the split in SwitchToRevision.

@@ -53,7 +53,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             this.Revision.TypeSubFamily = 0X70;
             // Current starts at the highest firmware revision, 4, so a new element gets the newest
             // feature set until SwitchToRevision is called.
-            this.Revision.Current = (byte)(this.Revision.MaxFwRevision = (byte)(0x04));
+            this.Revision.Current = (this.Revision.MaxFwRevision = 0x04);
             this.Revision.MinFwRevision = 0x00;
             // Revisions 0 to 2 form one compatibility group, and 3 and 4 the other. This matches
             // the split in SwitchToRevision.

@@ -69,7 +69,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
 
         // Current starts at the highest supported revision, 4, which is also stored as
         // MaxFwRevision.
-        Revision.Current = (byte)(Revision.MaxFwRevision = 4);
+        Revision.Current = (Revision.MaxFwRevision = 4);
         Revision.MinFwRevision = 0; //compatibile from n revision
 
         // Revisions 0 to 2 form one compatibility group, matching the shared case in

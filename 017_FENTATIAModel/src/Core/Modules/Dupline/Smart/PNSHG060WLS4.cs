@@ -196,22 +196,22 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 				FactorySignal.GetSignal(this,
 					SignalDirections.Input,
 					SignalModalities.In_Real_Digital_PushButton,
-					OptionFamilies.Signal_LongTwoClickActivation, 1, (byte)1));
+					OptionFamilies.Signal_LongTwoClickActivation, 1, 1));
 			this.ProvidedSignals[SignalDirections.Input].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Input,
 					SignalModalities.In_Real_Digital_PushButton,
-					OptionFamilies.Signal_LongTwoClickActivation, 2, (byte)2));
+					OptionFamilies.Signal_LongTwoClickActivation, 2, 2));
 			this.ProvidedSignals[SignalDirections.Input].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Input,
 					SignalModalities.In_Real_Digital_PushButton,
-					OptionFamilies.Signal_LongTwoClickActivation, 3, (byte)3));
+					OptionFamilies.Signal_LongTwoClickActivation, 3, 3));
 			this.ProvidedSignals[SignalDirections.Input].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Input,
 					SignalModalities.In_Real_Digital_PushButton,
-					OptionFamilies.Signal_LongTwoClickActivation, 4, (byte)4));
+					OptionFamilies.Signal_LongTwoClickActivation, 4, 4));
 			// The names must be set after the Add calls, because the accessors index into the
 			// list.
 			this.SignalInput1.Relationship = "in_1";
@@ -224,7 +224,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			this.SignalInput4.SystemName = "in_4"; // Da far comparire in ampio  
 
 			// Ingresso Temperatura
-			Signal oSignalTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, (byte)9, (byte)1) as Signal;
+			Signal oSignalTemperature = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Temp, 9, 1) as Signal;
 			oSignalTemperature.Relationship = "temperature";
 			oSignalTemperature.SystemName = "temperature"; // Da far comparire in ampio  
 			OptionAnalogueSignal oOptionAnalogueSignalTemperature = FactoryOption.GetOption(OptionFamilies.Module_Analogue_Temperature, this) as OptionAnalogueSignal;
@@ -251,19 +251,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			this.ProvidedSignals[SignalDirections.Output].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Output,
-					SignalModalities.Out_Real_Digital_Led, 5, (byte)1));
+					SignalModalities.Out_Real_Digital_Led, 5, 1));
 			this.ProvidedSignals[SignalDirections.Output].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Output,
-					SignalModalities.Out_Real_Digital_Led, 6, (byte)2));
+					SignalModalities.Out_Real_Digital_Led, 6, 2));
 			this.ProvidedSignals[SignalDirections.Output].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Output,
-					SignalModalities.Out_Real_Digital_Led, 7, (byte)3));
+					SignalModalities.Out_Real_Digital_Led, 7, 3));
 			this.ProvidedSignals[SignalDirections.Output].Add(
 				FactorySignal.GetSignal(this,
 					SignalDirections.Output,
-					SignalModalities.Out_Real_Digital_Led, 8, (byte)4));
+					SignalModalities.Out_Real_Digital_Led, 8, 4));
 			this.SignalOutput1.Relationship = "out_1";
 			this.SignalOutput1.SystemName = "out_1"; // Da far comparire in ampio  
 			this.SignalOutput2.Relationship = "out_2";
@@ -293,7 +293,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			this.SignalDiagnostic2Configuration.Relationship = "diagnostic_configuration_ok";
 			this.SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok"; // Da far comparire in ampio  
 
-			Signal oSignalDiagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 12, (byte)1, true) as Signal;
+			Signal oSignalDiagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 12, 1, true) as Signal;
 			OptionAnalogueSignal oOptionAnalogueSignalDiagnostic3QualityIndex = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
 			oOptionAnalogueSignalDiagnostic3QualityIndex.Min_Value = 0;
 			oOptionAnalogueSignalDiagnostic3QualityIndex.Max_Value = 100;

@@ -58,8 +58,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeSubFamily = 0x10;
             // Current and MaxFwRevision are both 2, which is the newest case handled in
             // SwitchToRevision.
-            Revision.Current = (byte)2; Revision.MaxFwRevision = (byte)2;
-            Revision.MinFwRevision = (byte)0x00;
+            Revision.Current = 2; Revision.MaxFwRevision = 2;
+            Revision.MinFwRevision = 0x00;
 
             /*#BEGIN_CUSTOM0x36154*/
             Revision.Compatibility.Add("0,1");
@@ -184,17 +184,17 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Max_Value = 50d;
             // The raw reading is scaled by 0.1, so a raw value of 235 reads as 23.5 °C.
             analogOption.Multiplier = (double)0.10000000000000001d;
-            analogOption.ReadAddress = (int)0x00000006;
+            analogOption.ReadAddress = 0x00000006;
             analogOption.Priority = SchedulerPriority.LOW_PRIORITY;
             // Num_bytes is 2, so the raw temperature is a two-byte value.
-            analogOption.Unit_Exponent = (Int16)1; analogOption.Num_bytes = (int)2;
+            analogOption.Unit_Exponent = 1; analogOption.Num_bytes = 2;
             // 32767 is the largest signed 16-bit value and is handled as "no valid reading"; it is
             // written with the invariant culture so the stored text does not depend on the
             // machine's locale.
             analogOption.InvalidValue = System.Convert.ToString(32767, System.Globalization.CultureInfo.InvariantCulture);
             // A write address of -1 is used on read-only analog signals: the temperature and,
             // further down, the quality index.
-            analogOption.WriteAddress = (int)-1;
+            analogOption.WriteAddress = -1;
             analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
             // The analog settings are attached before the signal is added, so the signal is never
             // in the list without its scaling.
@@ -330,15 +330,15 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             analogOption.Min_Value = (double)0.00000000000000000d;
             analogOption.Max_Value = (double)100.0000000000000000d;
             analogOption.Priority = SchedulerPriority.LOW_PRIORITY;
-            analogOption.ReadAddress = (int)0x00000003;
+            analogOption.ReadAddress = 0x00000003;
             // uint.MaxValue is used as the invalid marker here, while the raw value is one byte
             // with a range of 0 to 100.
             analogOption.InvalidValue = System.Convert.ToString(uint.MaxValue, System.Globalization.CultureInfo.InvariantCulture);
-            analogOption.WriteAddress = (int)-1;
+            analogOption.WriteAddress = -1;
             // A multiplier of 1 keeps the one-byte raw value as the percentage itself, so a raw 87
             // reads as 87 %.
-            analogOption.Num_bytes = (int)1; analogOption.Multiplier = (double)1.0000000000000000d;
-            analogOption.Unit_Exponent = (Int16)1;
+            analogOption.Num_bytes = 1; analogOption.Multiplier = (double)1.0000000000000000d;
+            analogOption.Unit_Exponent = 1;
             analogOption.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
             // As with the temperature, the analog settings are attached before the signal is added

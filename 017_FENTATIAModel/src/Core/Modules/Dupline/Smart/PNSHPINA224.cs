@@ -64,7 +64,7 @@ internal class PNSHPINA224 : SmartDuplineBase
 
         // Current and MaxFwRevision are both 1, while the compatibility group below lists 0, 1 and
         // 2.
-        Revision.Current = (byte)(Revision.MaxFwRevision = 1);
+        Revision.Current = (Revision.MaxFwRevision = 1);
         Revision.MinFwRevision = 0; //compatibile from n revision
 
         Revision.Compatibility.Add("0,1,2");

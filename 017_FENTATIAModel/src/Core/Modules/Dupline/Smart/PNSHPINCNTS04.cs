@@ -46,11 +46,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
 
             Revision.TypeFamily = 28;
-            Revision.TypeSubFamily = (byte)32;
+            Revision.TypeSubFamily = 32;
             // Current and MaxFwRevision are both set to 1, and MinFwRevision is 0. This matches
             // the "0,1" compatibility entry below.
-            Revision.MaxFwRevision = Revision.Current = (byte)(1);
-            Revision.MinFwRevision = (byte)(0);
+            Revision.MaxFwRevision = Revision.Current = 1;
+            Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1");
             this.BusLoad = new BusLoad(3.2, 4.5);
 
@@ -350,19 +350,19 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
                 // Each input has its own bit in the fourth argument: input 1 is 0x01, input 2 is
                 // 0x02, input 3 is 0x04 and input 4 is 0x08. A reset command carries exactly one
                 // bit, so only one counter is cleared per request.
-                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (byte)(0x40), 0x01, 0x00, 0x00);
+                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (0x40), 0x01, 0x00, 0x00);
             }
             else if (SignalInput2.UId == request.SignalId.Value)
             {
-                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (byte)(0x40), 0x02, 0x00, 0x00);
+                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (0x40), 0x02, 0x00, 0x00);
             }
             else if (SignalInput3.UId == request.SignalId.Value)
             {
-                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (byte)(0x40), 0x04, 0x00, 0x00);
+                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (0x40), 0x04, 0x00, 0x00);
             }
             else if (SignalInput4.UId == request.SignalId.Value)
             {
-                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (byte)(0x40), 0x08, 0x00, 0x00);
+                response.AddSmartDuplineWriteCommand(Convert.ToByte(this.AddressAsByte()), (0x40), 0x08, 0x00, 0x00);
             }
             return response;
         }

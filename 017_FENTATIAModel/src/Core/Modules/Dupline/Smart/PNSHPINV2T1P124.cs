@@ -46,7 +46,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Family 4 as the other smart input modules (SHPINV324 0x20, SHPINA224 0x50).
             Revision.TypeFamily = 4;
             Revision.TypeSubFamily = 0x60;
-            Revision.Current = (byte)(Revision.MaxFwRevision = 1);
+            Revision.Current = (Revision.MaxFwRevision = 1);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1");
 

@@ -46,7 +46,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Family 4 as the smart input modules; 0x70 is the output module.
             Revision.TypeFamily = 4;
             Revision.TypeSubFamily = 0x70;
-            Revision.Current = (byte)(Revision.MaxFwRevision = 1);
+            Revision.Current = (Revision.MaxFwRevision = 1);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1");
 

@@ -60,7 +60,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeSubFamily = 16;
             // Both the default and the newest accepted firmware revision are 2, and revisions 0 to
             // 2 are listed as compatible.
-            Revision.MaxFwRevision = Revision.Current = (byte)2;
+            Revision.MaxFwRevision = Revision.Current = 2;
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1,2");
 

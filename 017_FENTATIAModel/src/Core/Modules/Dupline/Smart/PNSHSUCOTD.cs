@@ -58,7 +58,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // Subfamily 0x50 sets this display variant apart from the non-display module, which
             // uses 0x10 in the same family 21.
             Revision.TypeSubFamily = 0x50;
-            Revision.Current = (byte)(Revision.MaxFwRevision = 6);
+            Revision.Current = (Revision.MaxFwRevision = 6);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1,2,3,4,5,6,7");
             // The first value is one higher than the non-display module's 5, while the second

@@ -79,7 +79,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai1.WriteAddress = -1;
 			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 			signal1_Temp.AnalogInfo = ai1;
-			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
+			this.ProvidedSignals[SignalDirections.Input].Add(signal1_Temp);
 
 			// Must stay the second input signal. SignalInputVBus reads In[1].
 			Signal signal2_VBus = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Vbus, 5, 1) as Signal;
@@ -96,7 +96,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.Unit_Exponent = 1;
 			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 			signal2_VBus.AnalogInfo = ai2;
-			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_VBus);
+			this.ProvidedSignals[SignalDirections.Input].Add(signal2_VBus);
 			signal2_VBus.Relationship = "vbus";
 			signal2_VBus.SystemName = "vbus";
 
@@ -149,7 +149,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai3_QualityIndex.Unit_Exponent = 1;
 			ai3_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 			signaD_QualityIndex.AnalogInfo = ai3_QualityIndex;
-			this.ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)signaD_QualityIndex);
+			this.ProvidedSignals[SignalDirections.Diagnostic].Add(signaD_QualityIndex);
 			this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
 			this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 

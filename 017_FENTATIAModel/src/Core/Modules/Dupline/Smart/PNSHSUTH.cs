@@ -73,7 +73,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai1.WriteAddress = -1;
 			ai1.MeasureUnit = FENTATIA.Common.MeasureUnits.CelsiusDegrees;
 			signal1_Temp.AnalogInfo = ai1;
-			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal1_Temp);
+			this.ProvidedSignals[SignalDirections.Input].Add(signal1_Temp);
 
 			// Must stay the second input signal. SignalInput2Hum reads In[1].
 			Signal signal2_Hum = FactorySignal.GetSignal(this, SignalDirections.Input, SignalModalities.In_Real_Analogue_Humidity, 2, 2) as Signal;
@@ -93,7 +93,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai2.WriteAddress = -1;
 			ai2.MeasureUnit = FENTATIA.Common.MeasureUnits.Humidity;
 			signal2_Hum.AnalogInfo = ai2;
-			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal2_Hum);
+			this.ProvidedSignals[SignalDirections.Input].Add(signal2_Hum);
 
 			// This is the third input, so SignalInputVBus reads In[2] here, not In[1] as on the
 			// other modules.
@@ -111,7 +111,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai3.Unit_Exponent = 1;
 			ai3.MeasureUnit = FENTATIA.Common.MeasureUnits.Volt;
 			signal3_VBus.AnalogInfo = ai3;
-			this.ProvidedSignals[SignalDirections.Input].Add((ISignal)signal3_VBus);
+			this.ProvidedSignals[SignalDirections.Input].Add(signal3_VBus);
 			signal3_VBus.Relationship = "vbus";
 			signal3_VBus.SystemName = "vbus";
 
@@ -165,7 +165,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 			ai4_QualityIndex.Unit_Exponent = 1;
 			ai4_QualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 			signaD_QualityIndex.AnalogInfo = ai4_QualityIndex;
-			this.ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)signaD_QualityIndex);
+			this.ProvidedSignals[SignalDirections.Diagnostic].Add(signaD_QualityIndex);
 			this.SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
 			this.SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 

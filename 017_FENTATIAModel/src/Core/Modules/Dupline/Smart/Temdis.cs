@@ -48,7 +48,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLT;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             // Revisions 0x0 and 0x1 form one compatibility group. SwitchToRevision also treats
             // them the same.
@@ -90,7 +90,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLT;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -129,7 +129,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLT;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -168,7 +168,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLT;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -301,7 +301,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLD;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -352,7 +352,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLD;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -402,7 +402,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLD;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -453,7 +453,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLD;
             // the fwrev upgrades to 0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);

@@ -53,8 +53,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             Revision.TypeFamily = 34;
             Revision.TypeSubFamily = 16;
             // Both Current and MaxFwRevision become 1, the newest supported firmware.
-            Revision.Current = (byte)(Revision.MaxFwRevision = (byte)1);
-            Revision.MinFwRevision = (byte)0;
+            Revision.Current = (Revision.MaxFwRevision = 1);
+            Revision.MinFwRevision = 0;
             // This list must cover the full 0 to 1 revision range declared above. Keep them
             // aligned.
             Revision.Compatibility.Add("0,1");

@@ -64,8 +64,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             Revision.TypeSubFamily = 16;
             // Current and MaxFwRevision are both set to 3 by the chained assignment. A new
             // instance therefore starts at the newest supported firmware.
-            Revision.Current = (byte)(Revision.MaxFwRevision = (byte)3);
-            Revision.MinFwRevision = (byte)0;
+            Revision.Current = (Revision.MaxFwRevision = 3);
+            Revision.MinFwRevision = 0;
             // This list must match the MinFwRevision to MaxFwRevision range above (0 to 3). Extend
             // both together.
             Revision.Compatibility.Add("0,1,2,3");
@@ -172,7 +172,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
 
 
             // The input sleep time starts at 0 on a new instance.
-            option.InputSleepTime = (int)0;
+            option.InputSleepTime = 0;
             Properties.Add(OptionFamilies.Module_WindowsSensor_Wireless, option);
         }
 

@@ -52,8 +52,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Wi
             base.OnInit();
             Revision.TypeFamily = 34;
             Revision.TypeSubFamily = 32;
-            Revision.Current = (byte)(Revision.MaxFwRevision = (byte)1);
-            Revision.MinFwRevision = (byte)0;
+            Revision.Current = (Revision.MaxFwRevision = 1);
+            Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1");
             BusLoad = new BusLoad(0,0);
 

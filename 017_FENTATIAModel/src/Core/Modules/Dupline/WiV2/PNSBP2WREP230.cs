@@ -54,8 +54,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             Revision.TypeSubFamily = 0x10;
             // Current is set to the same value as MaxFwRevision, so a new module starts at the
             // newest supported firmware, 2; the accepted range is 0 to 2.
-            Revision.Current = (byte)(Revision.MaxFwRevision = (byte)(2));
-            Revision.MinFwRevision = (byte)(0);
+            Revision.Current = (Revision.MaxFwRevision = 2);
+            Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1,2");
 
             // A bus load of 0 and 0 means this repeater adds no load to the bus budget.

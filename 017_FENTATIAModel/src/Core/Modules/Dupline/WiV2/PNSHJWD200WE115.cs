@@ -72,7 +72,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             Revision.TypeSubFamily = 32;
             // Current and the maximum are both 5. Raising the supported firmware means changing
             // this line and the Compatibility list together.
-            this.Revision.MaxFwRevision = this.Revision.Current = (byte)5;
+            this.Revision.MaxFwRevision = this.Revision.Current = 5;
             this.Revision.MinFwRevision = 0;
             // This lists every revision from MinFwRevision 0 to MaxFwRevision 5. Keep it in step
             // with both bounds.
@@ -206,7 +206,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             // IO signal 0 (SignalOutput1Virtual). Its related signals are read by position, so
             // keep the order of the next five Adds.
-            var s6 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 6, 1) as ISignal;
+            var s6 = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 6, 1);
 
             s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 7, 1, s6, false));
             s6.RelatedSignals.Add(FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer, 8, 2, s6, false));

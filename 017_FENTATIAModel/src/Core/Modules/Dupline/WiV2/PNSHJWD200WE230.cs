@@ -226,7 +226,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndex.MeasureUnit = MeasureUnits.Percentage;
             sDiagnosticQualityIndex.AnalogInfo = ainsDiagnosticQualityIndex;
 
-            ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndex);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sDiagnosticQualityIndex);
             SignalDiagnostic3QualityIndex.Relationship = "diagnostic_qi";
             SignalDiagnostic3QualityIndex.SystemName = "diagnostic_qi";
 
@@ -246,7 +246,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             ainsDiagnosticQualityIndexSubMaster.MeasureUnit = MeasureUnits.Percentage;
             sDiagnosticQualityIndexSubMaster.AnalogInfo = ainsDiagnosticQualityIndexSubMaster;
 
-            ProvidedSignals[SignalDirections.Diagnostic].Add((ISignal)sDiagnosticQualityIndexSubMaster);
+            ProvidedSignals[SignalDirections.Diagnostic].Add(sDiagnosticQualityIndexSubMaster);
             SignalDiagnostic4QualityIndexSubMaster.Relationship = "diagnostic_qi_submaster";
             SignalDiagnostic4QualityIndexSubMaster.SystemName = "diagnostic_qi_submaster";
 

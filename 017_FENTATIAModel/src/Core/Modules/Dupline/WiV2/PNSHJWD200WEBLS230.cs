@@ -402,7 +402,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
         {
             // The module's wireless option is the SHJ dimmer option cast to the switch type. If
             // that option does not derive from OptionSwitchWireless, this returns null.
-            get { return this.OptionDimmerWireless as OptionSwitchWireless; }
+            get { return this.OptionDimmerWireless; }
         }
 
         public OptionDimmerWirelessModule OptionDimmer //Master Dimmer

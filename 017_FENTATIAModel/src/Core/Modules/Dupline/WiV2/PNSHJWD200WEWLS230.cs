@@ -318,7 +318,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             // This option is stored under Module__SHJDimmer_option, and OptionDimmerWireless and
             // WirelessProperty read it back from that key. Without this entry those getters return
             // null.
-            this.Properties.Add(OptionFamilies.Module__SHJDimmer_option, mdo as Option);
+            this.Properties.Add(OptionFamilies.Module__SHJDimmer_option, mdo);
 
             // Unlike the option above, this one is created with no owning module.
             OptionDimmerWirelessModule mod = FactoryOption.GetOption(OptionFamilies.Module_Dimmer_Wireless, null) as OptionDimmerWirelessModule;
@@ -326,7 +326,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
             mod.RamPercentageOffset = 35 - 12;
             // OptionDimmer reads this entry back. OnGetDimmerProperty returns it for the group
             // dimmer signal.
-            this.Properties.Add(OptionFamilies.Module_Dimmer_Wireless, mod as Option);
+            this.Properties.Add(OptionFamilies.Module_Dimmer_Wireless, mod);
             #endregion
         }
 

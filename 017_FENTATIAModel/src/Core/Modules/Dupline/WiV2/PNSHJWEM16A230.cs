@@ -53,8 +53,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             // The current revision is set to the highest firmware revision; the compatibility list
             // covers every revision from the minimum up to it.
-            this.Revision.MaxFwRevision = this.Revision.Current = (byte)4;
-            this.Revision.MinFwRevision = (byte)0;
+            this.Revision.MaxFwRevision = this.Revision.Current = 4;
+            this.Revision.MinFwRevision = 0;
             this.Revision.Compatibility.Add("0,1,2,3,4");
 
             // A bus load of zero, so this module adds no load to the bus count.

@@ -72,11 +72,11 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       base.OnInit();
 
       // Eredita le info rivelate dalla classe di base
-      this.Revision.TypeFamily = (byte)37;
-      this.Revision.TypeSubFamily = (byte)32;
+      this.Revision.TypeFamily = 37;
+      this.Revision.TypeSubFamily = 32;
       // Current and MaxFwRevision are both 4. The compatibility list below spans 0 to 4, matching
       // MinFwRevision and MaxFwRevision.
-      this.Revision.Current = this.Revision.MaxFwRevision = (byte)4;
+      this.Revision.Current = this.Revision.MaxFwRevision = 4;
       this.Revision.MinFwRevision = 0;
       this.Revision.Compatibility.Add("0,1,2,3,4");
 
@@ -103,7 +103,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The invalid marker is the raw 32-bit all-ones value, written in invariant culture as
       // "4294967295". Formatting it with the invariant culture keeps the text stable whatever the
       // machine's locale.
-      OptionWh.InvalidValue = Convert.ToString((UInt32)UInt32.MaxValue, CultureInfo.InvariantCulture);
+      OptionWh.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
       // Raw counts are scaled by 0.1, so a raw 12345 becomes 1234.5 kWh.
       OptionWh.Multiplier = Math.Pow(10, -1);
       OptionWh.Unit_Exponent = 1;
@@ -335,16 +335,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The variable is reused for the sub-master signal, but it receives a new GetOption result
       // before those settings are made.
       OptionQualityIndex = FactoryOption.GetOption(FENTATIA.Model.Common.OptionFamilies.Module_Analogue_QualityIndex, this) as Model.Options.OptionAnalogueSignal;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Min_Value = 0;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Max_Value = 100 * Math.Pow(10, 0);
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Priority = Common.SchedulerPriority.LOW_PRIORITY;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).ReadAddress = 13;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).InvalidValue = Convert.ToString((UInt32)UInt32.MaxValue, CultureInfo.InvariantCulture);
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).WriteAddress = -1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
+      OptionQualityIndex.Min_Value = 0;
+      OptionQualityIndex.Max_Value = 100 * Math.Pow(10, 0);
+      OptionQualityIndex.Priority = Common.SchedulerPriority.LOW_PRIORITY;
+      OptionQualityIndex.ReadAddress = 13;
+      OptionQualityIndex.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
+      OptionQualityIndex.WriteAddress = -1;
+      OptionQualityIndex.Num_bytes = 1;
+      OptionQualityIndex.Multiplier = 1;
+      OptionQualityIndex.Unit_Exponent = 1;
+      OptionQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       // The master and sub-master quality indexes are 1-byte values at read addresses 13 and 14,
@@ -362,16 +362,16 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
       // The option is fetched again here so this signal is not given the same object that was
       // configured for SignalDiagnostic3.
       OptionQualityIndex = FactoryOption.GetOption(FENTATIA.Model.Common.OptionFamilies.Module_Analogue_QualityIndex, this) as Model.Options.OptionAnalogueSignal;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Min_Value = 0;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Max_Value = 100 * Math.Pow(10, 0);
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Priority = Common.SchedulerPriority.LOW_PRIORITY;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).ReadAddress = 14;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).InvalidValue = Convert.ToString((UInt32)UInt32.MaxValue, CultureInfo.InvariantCulture);
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).WriteAddress = -1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Num_bytes = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Multiplier = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).Unit_Exponent = 1;
-      (OptionQualityIndex as FENTATIA.Model.Options.OptionAnalogueSignal).MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
+      OptionQualityIndex.Min_Value = 0;
+      OptionQualityIndex.Max_Value = 100 * Math.Pow(10, 0);
+      OptionQualityIndex.Priority = Common.SchedulerPriority.LOW_PRIORITY;
+      OptionQualityIndex.ReadAddress = 14;
+      OptionQualityIndex.InvalidValue = Convert.ToString(UInt32.MaxValue, CultureInfo.InvariantCulture);
+      OptionQualityIndex.WriteAddress = -1;
+      OptionQualityIndex.Num_bytes = 1;
+      OptionQualityIndex.Multiplier = 1;
+      OptionQualityIndex.Unit_Exponent = 1;
+      OptionQualityIndex.MeasureUnit = FENTATIA.Common.MeasureUnits.Percentage;
 
 
       SignalDiagnostic4.AnalogInfo = OptionQualityIndex;

@@ -49,11 +49,11 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
             // The wind and cloud thresholds and filters are analog values, so the network can
             // write them. Each one is cast to IAdditionalState to select the GetObject overload
             // that takes a threshold option.
-            AddObject(GetObject(7, (IAdditionalState)PredefinedFunction.WindSpeed.HighSpeedLevelThreshold, PartialObjectName.WindStrong, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(8, (IAdditionalState)PredefinedFunction.WindSpeed.LowSpeedLevelThreshold, PartialObjectName.WindWeak, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(9, (IAdditionalState)PredefinedFunction.WindSpeed.HighSpeedDelay, PartialObjectName.WindStrongFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(10, (IAdditionalState)PredefinedFunction.WindSpeed.LowSpeedDelay, PartialObjectName.WindWeakFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(11, (IAdditionalState)PredefinedFunction.LuxOptions.Delay, PartialObjectName.CloudFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(7, PredefinedFunction.WindSpeed.HighSpeedLevelThreshold, PartialObjectName.WindStrong, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(8, PredefinedFunction.WindSpeed.LowSpeedLevelThreshold, PartialObjectName.WindWeak, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(9, PredefinedFunction.WindSpeed.HighSpeedDelay, PartialObjectName.WindStrongFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(10, PredefinedFunction.WindSpeed.LowSpeedDelay, PartialObjectName.WindWeakFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(11, PredefinedFunction.LuxOptions.Delay, PartialObjectName.CloudFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
         }
     }
 }

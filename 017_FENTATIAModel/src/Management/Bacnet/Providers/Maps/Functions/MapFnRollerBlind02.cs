@@ -25,11 +25,11 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
             AddObject(GetObject(3, PredefinedFunction.AddStateMovement, PartialObjectName.TiltAndPosition, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0));
             AddObject(GetObject(4, PredefinedFunction.AddStateLuxmeter, PartialObjectName.Lux, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0));
             AddObject(GetObject(5, PredefinedFunction.RawFunction, PartialObjectName.Cmd, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_OUTPUT, 0));
-            AddObject(GetObject(6, (IAdditionalState)PredefinedFunction.WindSpeed.HighSpeedLevelThreshold, PartialObjectName.WindStrong, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(7, (IAdditionalState)PredefinedFunction.WindSpeed.LowSpeedLevelThreshold, PartialObjectName.WindWeak, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(8, (IAdditionalState)PredefinedFunction.WindSpeed.HighSpeedDelay, PartialObjectName.WindStrongFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(9, (IAdditionalState)PredefinedFunction.WindSpeed.LowSpeedDelay, PartialObjectName.WindWeakFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
-            AddObject(GetObject(10, (IAdditionalState)PredefinedFunction.LuxOptions.Delay, PartialObjectName.CloudFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(6, PredefinedFunction.WindSpeed.HighSpeedLevelThreshold, PartialObjectName.WindStrong, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(7, PredefinedFunction.WindSpeed.LowSpeedLevelThreshold, PartialObjectName.WindWeak, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(8, PredefinedFunction.WindSpeed.HighSpeedDelay, PartialObjectName.WindStrongFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(9, PredefinedFunction.WindSpeed.LowSpeedDelay, PartialObjectName.WindWeakFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
+            AddObject(GetObject(10, PredefinedFunction.LuxOptions.Delay, PartialObjectName.CloudFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
         }
     }
 }

@@ -1137,7 +1137,7 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps
             {
                 ret = new MapPNSBPSUSCNT(module as PNSBPSUSCNT, mode);
             }
-            else if(module is ModuleSubMaster && !((Module)module).PartNumber.IsSubMasterCom() && !((Module)module).PartNumber.IsSubMasterTcpIp())
+            else if(module is ModuleSubMaster && !module.PartNumber.IsSubMasterCom() && !module.PartNumber.IsSubMasterTcpIp())
             {
                 ret = new MapModuleSubMaster(module as ModuleSubMaster, mode);
             }
