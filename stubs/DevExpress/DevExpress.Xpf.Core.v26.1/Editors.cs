@@ -202,7 +202,7 @@ namespace DevExpress.Xpf.Editors
         public event SpinEventHandler Spin;
 
         protected override object TextToEditValue(string text)
-            => decimal.TryParse(text, out var d) ? d : (object)null;
+            => decimal.TryParse(text, out var d) ? d : null;
 
         protected override void OnEditValueChanged(object oldValue, object newValue)
         {
@@ -232,7 +232,7 @@ namespace DevExpress.Xpf.Editors
 
         /// <summary>A date (or time) typed in the text box, read in the mask's culture; null while it is no date.</summary>
         protected override object TextToEditValue(string text)
-            => DateTime.TryParse(text, MaskCulture, System.Globalization.DateTimeStyles.None, out var d) ? d : (object)null;
+            => DateTime.TryParse(text, MaskCulture, System.Globalization.DateTimeStyles.None, out var d) ? d : null;
 
         protected override string DisplayFormat => DisplayFormatString ?? (MaskType == MaskType.DateTime || MaskUseAsDisplayFormat ? Mask : null);
 

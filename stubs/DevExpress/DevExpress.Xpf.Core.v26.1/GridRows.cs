@@ -336,7 +336,7 @@ namespace DevExpress.Xpf.Grid
             if (!(DataControl?.ItemsSource is IEnumerable source)) { rowsView = null; return null; }
             if (rowsView?.Source != source) rowsView = new CollectionViewSource { Source = source };
             var view = rowsView.View;
-            if (view.CanFilter) view.Filter = string.IsNullOrEmpty(SearchControl?.SearchText) ? null : (Predicate<object>)Matches;
+            if (view.CanFilter) view.Filter = string.IsNullOrEmpty(SearchControl?.SearchText) ? null : Matches;
             return view;
         }
     }
