@@ -102,7 +102,7 @@ namespace FENTATIA.Tests.DataAccess {
 
       var loaded = new ElementModel();
       new DbElementRepository().LoadElementObjects(loaded);
-      Assert.Equal(new[] { (7, ElementEnum.ObjEnum.MODULE, "PN1", 3), (8, ElementEnum.ObjEnum.SIGNAL, (string)null, 7) },
+      Assert.Equal(new[] { (7, ElementEnum.ObjEnum.MODULE, "PN1", 3), (8, ElementEnum.ObjEnum.SIGNAL, null, 7) },
         loaded.InfoList.Select(i => (i.Id, i.ObjectType, i.Tool.PartNumber, i.Tool.ParentModId)));
     }
 

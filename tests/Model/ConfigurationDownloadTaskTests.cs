@@ -135,13 +135,13 @@ namespace FENTATIA.Tests.Model
         public void ReadBackModulesTakeTheRevisionFoundInTheFieldBySin()
         {
             var installation = InstallationTests.StartedInstallation();
-            var found = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Found", installation.RootLocation));
-            var other = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Other", installation.RootLocation));
+            var found = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Found", installation.RootLocation));
+            var other = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Other", installation.RootLocation));
             found.SinLow = 7; found.SinMed = 8; found.SinHigh = 9;
             other.SinLow = 1; other.SinMed = 2; other.SinHigh = 3;
-            installation.Insert((IElement)found);
-            installation.Insert((IElement)other);
-            var otherRevision = (int)((IElement)other).Revision;
+            installation.Insert(found);
+            installation.Insert(other);
+            var otherRevision = (int)(other).Revision;
             var provider = installation.FieldModuleProvider;
             try
             {
@@ -150,14 +150,14 @@ namespace FENTATIA.Tests.Model
 
                 installation.UpdateModuleRevisionFromField();
 
-                Assert.Equal(otherRevision + 2, (int)((IElement)found).Revision);
-                Assert.Equal(otherRevision, (int)((IElement)other).Revision);
+                Assert.Equal(otherRevision + 2, (int)(found).Revision);
+                Assert.Equal(otherRevision, (int)(other).Revision);
             }
             finally
             {
                 installation.FieldModuleProvider = provider;
-                installation.Delete((IElement)found);
-                installation.Delete((IElement)other);
+                installation.Delete(found);
+                installation.Delete(other);
             }
         }
 
@@ -165,9 +165,9 @@ namespace FENTATIA.Tests.Model
         public void ReadBackPirOnNewerFirmwareShowsItsAlarmAgain()
         {
             var installation = InstallationTests.StartedInstallation();
-            var pir = (IModule)FactoryMain.GetModule(new InstanceParameter("BSB_PIR90_U", "Pir", installation.RootLocation));
+            var pir = FactoryMain.GetModule(new InstanceParameter("BSB_PIR90_U", "Pir", installation.RootLocation));
             pir.SinLow = 4; pir.SinMed = 5; pir.SinHigh = 6;
-            installation.Insert((IElement)pir);
+            installation.Insert(pir);
             var alarm = pir.ProvidedSignals[SignalDirections.Input][2];
             var provider = installation.FieldModuleProvider;
             try
@@ -188,7 +188,7 @@ namespace FENTATIA.Tests.Model
             finally
             {
                 installation.FieldModuleProvider = provider;
-                installation.Delete((IElement)pir);
+                installation.Delete(pir);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace FENTATIA.Tests.Model
         {
             var installation = InstallationTests.StartedInstallation();
             var helper = CopyPasteHelper.GetInstance();
-            var module = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
+            var module = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
             installation.Insert(module);
             helper.Reset();
             Assert.False(helper.IsPasteEnable);
@@ -45,8 +45,8 @@ namespace FENTATIA.Tests.Model
             var installation = InstallationTests.StartedInstallation();
             var kept = NewRoom(installation, "Kept");
             var removed = NewRoom(installation, "Removed");
-            var keptModule = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "In kept", kept));
-            var removedModule = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "In removed", removed));
+            var keptModule = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "In kept", kept));
+            var removedModule = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "In removed", removed));
             installation.Insert(keptModule);
             installation.Insert(removedModule);
 

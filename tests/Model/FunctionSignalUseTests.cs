@@ -20,7 +20,7 @@ namespace FENTATIA.Tests.Model
         {
             var installation = InstallationTests.StartedInstallation();
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
-            installation.Insert((IElement)module);
+            installation.Insert(module);
             var push = module.ProvidedSignals[SignalDirections.Input][0];
             var second = module.ProvidedSignals[SignalDirections.Input][1];
             var dpo = InstallationTests.NewFunction(installation);
@@ -51,7 +51,7 @@ namespace FENTATIA.Tests.Model
             FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(database.RawFunction);
             installation.Delete(database.RawFunction);
             installation.Delete(dpo.RawFunction);
-            installation.Delete((IElement)module);
+            installation.Delete(module);
         }
     }
 }

@@ -55,10 +55,10 @@ namespace FENTATIA.Tests.Model
             var installation = StartedInstallation();
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
             var dpo = NewFunction(installation);
-            installation.Insert((IElement)module);
+            installation.Insert(module);
             installation.Insert(dpo.RawFunction);
 
-            Assert.Equal("Switch", ((IElement)module).Name);
+            Assert.Equal("Switch", module.Name);
             Assert.Equal(4, module.ProvidedSignals[SignalDirections.Input].Count);
             var push = module.ProvidedSignals[SignalDirections.Input][0];
             Assert.Equal(SignalModalities.In_Real_Digital_PushButton, push.AvailableModes.SelectedValue);
@@ -71,7 +71,7 @@ namespace FENTATIA.Tests.Model
             Assert.Equal(1, push.UsedTimes);
             Assert.Single(push.GetConsumedSignalUsed());
             Assert.DoesNotContain(push.UId, dpo.InputsFirst.SignalsToFilter.GetMatchingMemebers());
-            installation.Delete((IElement)module);
+            installation.Delete(module);
             installation.Delete(dpo.RawFunction);
         }
 
@@ -86,7 +86,7 @@ namespace FENTATIA.Tests.Model
             {
                 var module = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
                 var function = NewFunction(installation).RawFunction;
-                var signals = ((ISignalProvider)module).ProvidedSignals.Values.SelectMany(s => s).Select(s => s.UId).ToList();
+                var signals = module.ProvidedSignals.Values.SelectMany(s => s).Select(s => s.UId).ToList();
 
                 installation.Insert(module);
                 installation.Insert(function);
@@ -120,8 +120,8 @@ namespace FENTATIA.Tests.Model
         {
             var installation = StartedInstallation();
             var sub = (IModuleSubMasterBase)FactoryMain.GetModule(new InstanceParameter("SH2WBU230N", string.Empty, installation.RootLocation));
-            var module = (IModule)FactoryMain.GetModule(new InstanceParameter("SHE5XWLS4", string.Empty, installation.RootLocation));
-            var switches = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
+            var module = FactoryMain.GetModule(new InstanceParameter("SHE5XWLS4", string.Empty, installation.RootLocation));
+            var switches = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", string.Empty, installation.RootLocation));
 
             installation.Insert(sub, new ActivityAdditionalInfo("NetworkWireless_7", NetworkFamilies.WiDupline));
             installation.Insert(module, new ActivityAdditionalInfo("NetworkWireless_7", NetworkFamilies.WiDupline) { WirelessParentId = sub.UId });

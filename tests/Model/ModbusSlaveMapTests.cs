@@ -19,7 +19,7 @@ namespace FENTATIA.Tests.Model
     public class ModbusSlaveMapTests
     {
         private static ISignal Signal(IModule module, SignalDirections direction, int index) =>
-            ((ISignalProvider)module).ProvidedSignals[direction][index];
+            module.ProvidedSignals[direction][index];
 
         [Fact]
         public void ModulesGetConsecutiveBlocksAndARemovedModulesBlockIsReused()

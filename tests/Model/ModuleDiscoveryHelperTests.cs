@@ -23,8 +23,8 @@ namespace FENTATIA.Tests.Model
             // The files and exports write the network by its name.
             Assert.Equal("SimpleDupline", added.NetFamily.ToString());
             Assert.Same(added, installation[added.UId]);
-            Assert.Equal("Bus 1", ((IElement)added).Name);
-            installation.Delete((IElement)added);
+            Assert.Equal("Bus 1", added.Name);
+            installation.Delete(added);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace FENTATIA.Tests.Model
         public void AnOrphanOfTheSamePartNumberIsOfferedOnceAndGivesItsSin()
         {
             var installation = InstallationTests.StartedInstallation();
-            var module = (IModule)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Orphan", installation.RootLocation));
+            var module = FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Orphan", installation.RootLocation));
             installation.Insert(module);
             try
             {

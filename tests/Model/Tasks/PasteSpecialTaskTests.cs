@@ -79,7 +79,7 @@ namespace FENTATIA.Tests.Model.Tasks
             installation.Insert(room);
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Linked switch", room));
             var dpo = new FnDpo001((IFunction)FactoryFunction.GetFunction(new InstanceParameter("FN__Dpo001", string.Empty, room)));
-            installation.Insert((IElement)module);
+            installation.Insert(module);
             installation.Insert(dpo.RawFunction);
             dpo.InputsFirst.AddConsumedSignalTokenRequest(module.ProvidedSignals[SignalDirections.Input][0].UId, new List<Option>());
             var task = new PasteTask();

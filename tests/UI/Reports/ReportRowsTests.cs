@@ -28,8 +28,8 @@ namespace FENTATIA.Tests.UI.Reports
             var alone = InstallationTests.NewFunction(installation);
             linked.RawFunction.Name = "Linked";
             alone.RawFunction.Name = "Alone";
-            installation.Insert((IElement)first);
-            installation.Insert((IElement)second);
+            installation.Insert(first);
+            installation.Insert(second);
             installation.Insert(linked.RawFunction);
             installation.Insert(alone.RawFunction);
             var push = first.ProvidedSignals[SignalDirections.Input][0];
@@ -47,8 +47,8 @@ namespace FENTATIA.Tests.UI.Reports
             }
             finally
             {
-                installation.Delete((IElement)first);
-                installation.Delete((IElement)second);
+                installation.Delete(first);
+                installation.Delete(second);
                 installation.Delete(linked.RawFunction);
                 installation.Delete(alone.RawFunction);
             }

@@ -21,7 +21,7 @@ namespace FENTATIA.Tests.UI.Wizards
         {
             var installation = InstallationTests.StartedInstallation();
             var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
-            installation.Insert((IElement)module);
+            installation.Insert(module);
             var push = module.ProvidedSignals[SignalDirections.Input][0];
             var other = InstallationTests.NewFunction(installation);
             installation.Insert(other.RawFunction);
@@ -39,7 +39,7 @@ namespace FENTATIA.Tests.UI.Wizards
             Assert.Equal(1, push.UsedTimes);
             Assert.Equal(0, module.ProvidedSignals[SignalDirections.Input][1].UsedTimes);
             installation.Delete(other.RawFunction);
-            installation.Delete((IElement)module);
+            installation.Delete(module);
         }
     }
 }
