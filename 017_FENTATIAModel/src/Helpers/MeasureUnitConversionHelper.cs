@@ -526,7 +526,7 @@ namespace FENTATIA.Model.Helpers
         }
 
         /// <summary>
-        /// Unknown system names return MeasureUnits.UnknownUnit, a value outside the listed cases, which
+        /// Unknown system names return MeasureUnits.UnknownUnit, which
         /// callers must handle.
         /// </summary>
         internal static MeasureUnits GetMeasureUnitFromSystemName(string sytemName)
