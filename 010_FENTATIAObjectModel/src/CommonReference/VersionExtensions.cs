@@ -30,8 +30,8 @@ namespace FENTATIA.ObjectModel.CommonReference
         /// </summary>
         private static bool? ExecuteNullCheck(UWP3Version thisVersion, UWP3Version otherVersion, NullCheckData check)
         {
-            // The object casts force reference comparison, so an overloaded == on the version type
-            // cannot recurse back here.
+            // The cast to object forces reference comparison, so an overloaded == on the version
+            // type cannot recurse back here.
             if ((object)thisVersion == otherVersion)
             {
                 if (thisVersion == null)
