@@ -42,8 +42,6 @@ namespace FENTATIA.UI.Helpers
                               || iModule.NetFamily == NetworkFamilies.KnxTpSemantic 
                               || iModule.NetFamily == NetworkFamilies.WiredBreakerRCBO;
 
-            // The cast runs only for OneWire modules because of the short-circuit. Such a module
-            // must implement ISignalProvider, or the cast throws.
             bool isSinSwitch = iModule.NetFamily == NetworkFamilies.OneWire
                                && iModule.PartNumber == sinSwitchPartNumber;
 

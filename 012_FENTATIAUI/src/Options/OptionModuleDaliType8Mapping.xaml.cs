@@ -93,9 +93,8 @@ namespace FENTATIA.UI.Options
             if (_currentOption == null || _currentOption.Owner == null)
                 return;
 
-            // The owner must implement IIdentificable or the cast throws. The window receives the
-            // owner's UId rather than the option, and ShowDialog blocks until the window is
-            // closed.
+            // The window receives the owner's UId rather than the option, and ShowDialog blocks
+            // until the window is closed.
             new DaliModuleType8ManagerWindow(_currentOption.Owner.UId).ShowDialog();
         }
 

@@ -180,7 +180,6 @@ namespace FENTATIA.UI.Options
             else
                 this.btnApplyAll.Visibility = Visibility.Collapsed;
 
-            // A direct cast: it throws if AvailableModes is not an OptionExclusiveSelection.
             SetupOption(0, _configuredSignal.Signal.AvailableModes, false);
             SetEnableStateRow(0, false);
             // At most two configured options fit, on rows 1 and 2; a third lands on row 3 and

@@ -518,8 +518,6 @@ public class PdfReport
     {
         var paragraph3 = doc.Paragraphs.Append();
 
-        // Document is cast to SubDocument to use the table and text calls on the main document
-        // body.
         DevExpress.XtraRichEdit.API.Native.Table tableDetails = doc.Tables.Create(paragraph3.Range.End, 1, 1);
         tableDetails.TableLayout = TableLayoutType.Autofit;
         (tableDetails).Rows[0].RepeatAsHeaderRow = false;

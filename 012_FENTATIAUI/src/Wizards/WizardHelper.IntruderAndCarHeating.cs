@@ -28,8 +28,8 @@ namespace FENTATIA.UI.Wizards
          stepPages.Add(new AddFunction.IntruderSiren001.Step_10(vModel.Outputs, UILabels.SirenConfiguration.ToLocalizationKey()));
          stepPages.Add(new SharedSteps.SignalLink(vModel.AlarmOnlySignals, UILabels.FxAlarmSignals.ToLocalizationKey(), false, false));
          stepPages.Add(new SharedSteps.SignalLink(vModel.TriggerSignals, UILabels.TriggerSignals.ToLocalizationKey(), false, false));
-         // The cast lets the same Outputs object that Step_10 configures also be shown as a plain
-         // signal link for the siren output.
+         // The same Outputs object that Step_10 configures is also shown as a plain signal link
+         // for the siren output.
          stepPages.Add(new SharedSteps.SignalLink(vModel.Outputs, UILabels.SirenOutput.ToLocalizationKey(), false, false));
          // Only this link and the later status and location pages differ in their flags. The third
          // argument is true here and false for every other link in this wizard.
@@ -404,8 +404,6 @@ namespace FENTATIA.UI.Wizards
          stepPages.Add(new SharedSteps.SignalLink(viewModel.Feedbacks, FENTATIA.Localization.Keys.Wizards.CommonEntries.FeedbackSignals, false, false));
          stepPages.Add(new SharedSteps.SignalLink(viewModel.SignalsControl, UILabels.Signals.ToLocalizationKey(), true, false));
 
-         // The cast is needed because the link step takes a FunctionItemSignal, while the child
-         // options page receives WindSpeed uncast.
          var windSpeed = new SharedSteps.SignalLink(viewModel.WindSpeed, UILabels.WindSensors.ToLocalizationKey(), true, false);
          windSpeed.AddChildStepPage(new Step_WindSpeedOptions(viewModel.WindSpeed, UILabels.WindSpeed.ToLocalizationKey(), true));
          stepPages.Add(windSpeed);

@@ -141,9 +141,6 @@ namespace FENTATIA.UI.Controls.CarParkDiagnosticManager
             CmdLoadFromExcel = new LoadFromExcelCommand(this);
             CmdGenerateChartsFile = new GenerateChartsFileCommand(this);
 
-            // The direct cast throws InvalidCastException if the installation's communication
-            // manager is any other type. The same cast is repeated below for the event hook and in
-            // ReleaseEventHandle.
             IsControllerConnected = CurrInstallation.CommunicationManager.IsConnected;
             ObsWorkMode = new ObservableCollection<AvailableWorkMode>();
             SelectedWorkMode = new List<object>();

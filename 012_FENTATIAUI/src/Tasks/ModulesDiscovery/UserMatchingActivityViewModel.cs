@@ -62,7 +62,6 @@ namespace FENTATIA.UI.Tasks.ModulesDiscovery
                 subMasterViewModel.AttachedModules = subMaster.Modules.Count;
                 foreach (IModuleSubMasterBase matchingSubmaster in subMaster.MatchingSubmasters)
                 {
-                    // The cast throws if a matching submaster does not also implement IModule.
                     InstallationCandidateViewModel candidateViewModel = new InstallationCandidateViewModel(matchingSubmaster);
                     subMasterViewModel.AddMatchingItem(candidateViewModel);
                 }

@@ -51,7 +51,6 @@ namespace FENTATIA.UI.Tasks.WirelessOrphansDiscovery
             {
                 var vm = new DiscoveredItemViewModel(submaster);
                 DiscoveredItems.Add(vm);
-                // Each submaster is cast to IModule; this throws if an item does not implement it.
                 foreach (IModuleSubMasterBase subMaster in submaster.MatchingSubmasters)
                 {
                     var matchingItem = new InstallationCandidateViewModel(subMaster);

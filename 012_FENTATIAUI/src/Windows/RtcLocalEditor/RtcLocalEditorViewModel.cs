@@ -61,8 +61,7 @@ public class RtcLocalEditorViewModel : BaseViewModel
         if (fun == null) return;
 
         EditorContent = new LocalCalendarViewModel(activities, fun);
-        // The title is the element path and name joined by a space; both casts throw if
-        // RawFunction is not an IElement.
+        // The title is the element path and name joined by a space.
         Title = fun.RawFunction.Path + " " + fun.RawFunction.Name;
 
         // The guard keeps rebinding from stacking extra subscriptions, though each rebind still

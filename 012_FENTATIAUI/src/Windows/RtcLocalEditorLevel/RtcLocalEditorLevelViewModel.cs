@@ -57,7 +57,7 @@ public class RtcLocalEditorLevelViewModel : BaseViewModel
         if (fun == null) return;
 
         EditorContent = new LocalCalendarLevelViewModel(activities, fun);
-        // Builds a title such as "Path Name"; the casts require RawFunction to implement IElement.
+        // Builds a title such as "Path Name".
         Title = fun.RawFunction.Path + " " + fun.RawFunction.Name;
 
         // Subscribe only on the first bind so that repeated binds share one subscription.

@@ -387,8 +387,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.Commands
 
             var acvm = new ActivityViewModel(activityType, isCreateMode: true);
 
-            // The tooltip image is shown only when the part number equals "FN__SCHEDULER002". The
-            // cast throws InvalidCastException if OwnerFunction is not an ISignalProvider.
+            // The tooltip image is shown only when the part number equals "FN__SCHEDULER002".
             acvm.TooltipImageVisibility = functionItemValuedCalendarV2.OwnerFunction.PartNumber == "FN__SCHEDULER002" ? Visibility.Visible : Visibility.Collapsed;
 
             // Every index starts at -1, so no fall, raise or steady entry is chosen.

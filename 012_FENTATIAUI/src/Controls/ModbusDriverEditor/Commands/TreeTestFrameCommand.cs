@@ -37,7 +37,6 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
 
             if(_vm.SelectedTreeItem != null)
             {
-                // The root of the selected node must be a DriverItem, or the cast throws.
                 var driverItem = _vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
                 if (!driverItem.IsLocked)
                 {

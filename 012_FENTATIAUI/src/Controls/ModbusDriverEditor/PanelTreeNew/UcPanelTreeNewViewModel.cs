@@ -1272,14 +1272,12 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeNew
         public DriverTreeNode NodeData => _mainViewModel?.SelectedTreeNodeItem?.NodeData; //base element we are dropping, a configuration, a group or a variable (a question)
 
         /// <summary>
-        /// This is an explicit cast, so an ancestor of any other type throws. With no selection,
-        /// the result is null.
+        /// With no selection, the result is null.
         /// </summary>
         public DriverConfiguration ParentConfig => NodeData?.GetAncestorConfigNode(); //my father
 
         /// <summary>
-        /// This is an explicit cast, so an ancestor of any other type throws. With no selection,
-        /// the result is null.
+        /// With no selection, the result is null.
         /// </summary>
         public DriverGroup ParentGroup => NodeData?.GetAncestorGroupNode(); //my father
 

@@ -688,7 +688,6 @@ namespace FENTATIA.UI.MainPanel.DetailFunction.SmartLight
             {
                 SeqAState = SmartLightEnum.GetStateSequenceString(FxModel.SequenceAStatus.State.CurrentValue);
                 // Rendered as current step over step count; for example, step 3 of 8 gives "3/8".
-                // The int casts drop any fractional part.
                 SeqAStep = $"{FxModel.SequenceAStatus.Step.CurrentValue}/{FxModel.SequenceAStatus.Steps.CurrentValue}";
                 SeqADelay = GetValueStr(FxModel.SequenceAStatus.DelayLive);
             }

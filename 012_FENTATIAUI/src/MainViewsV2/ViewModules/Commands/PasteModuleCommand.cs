@@ -79,7 +79,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands
         {
             // The wait cursor covers the whole paste and is cleared once Paste returns.
             Mouse.OverrideCursor = Cursors.Wait;
-            // Both arguments are null; the cast to Task chooses which Paste overload is called.
+            // Both arguments are null.
             CopyManager.Paste(null, null);
             Mouse.OverrideCursor = null;
         }

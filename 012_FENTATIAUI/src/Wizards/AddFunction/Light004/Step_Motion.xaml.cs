@@ -55,7 +55,7 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
             this.rbPirRetriggersOnlyIfDimmerIsOff.DataContext = this.FIMotion;
 
             // The count of signals consumed by the function's luxmeter picks which thresholds
-            // apply. This cast and WizardViewModel are dereferenced without a null check, so
+            // apply. Luxmeter and WizardViewModel are dereferenced without a null check, so
             // showing the step needs a FnViewModel whose CurrentFunction has a Luxmeter.
             var linkedLuxLevelLight = this.WizardViewModel.CurrentFunction.Luxmeter.ConsumedSignalsCount();
             // With a linked luxmeter, only the night begin/end rows are shown. Without one, only

@@ -81,8 +81,7 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.GridRowCommands
             // Both the module and this row must exist. The other gates rely on CanExecute.
             if (_ucDaliModuleType8ViewModel.CurrentSelectedModule != null && _installationDiscoveredBallastViewModel != null)
             {
-                // SaAdressToSet is cast to int. The device is located by Index, not by its current
-                // address.
+                // The device is located by Index, not by its current address.
                 CommandManager.GetInstance().SendSetSaAdressCommand(_ucDaliModuleType8ViewModel.CurrentSelectedModule.SinHigh, _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinMed,
                                     _ucDaliModuleType8ViewModel.CurrentSelectedModule.SinLow, _ucDaliModuleType8ViewModel.CurrentSelectedModule.GetNetwork().NetworkAddress, _installationDiscoveredBallastViewModel.SaAdressToSet, _installationDiscoveredBallastViewModel.Index);
             }

@@ -108,7 +108,6 @@ namespace FENTATIA.UI.Controls.DaliModuleType8Manager.Commands.MainCommands
                     ballastContent.System = ballast.SystemFailureLevel;
                     ballastContent.FadeTime = ballast.FadeTime;
                     ballastContent.FadeRate = ballast.FadeRate;
-                    // The Tc values are assigned without casts, unlike the fields above.
                     ballastContent.TcPhyMin = ballast.TcPhysicalMin;
                     ballastContent.TcPhyMax = ballast.TcPhysicalMax;
                     ballastContent.TcMin = ballast.TcMin;

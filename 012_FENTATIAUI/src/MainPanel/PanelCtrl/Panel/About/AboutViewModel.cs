@@ -151,7 +151,6 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.About {
         /// previous values stay, and settings are disabled until data is received.
         /// </summary>
         protected override void OnStatusEvent(CtrlData d) {
-            // The cast assumes d.System is always a CtrlDataGroup; any other type throws here.
             if (d.System.DataReceived) {
                 CtrlPn = d.System.CtrlPn;
                 CtrlSn = d.System.CtrlSn;

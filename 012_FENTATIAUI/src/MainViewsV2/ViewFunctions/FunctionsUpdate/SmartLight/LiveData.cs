@@ -361,8 +361,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
                     row.SmartLighWorkdeviceErrorVisibility = System.Windows.Visibility.Collapsed;
                 }
 
-                // The cast assumes every smart-light function is an ISignalProvider; if it is not,
-                // this line throws.
                 ISignal correlatedSignal = functionRaw
                                        .ProvidedSignals[SignalDirections.Correlated]
                                        .FirstOrDefault();

@@ -64,8 +64,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewModules.Commands.Row
 
         public void Execute(object parameter)
         {
-            // Needs an open connection. The cast throws InvalidCastException if
-            // CommunicationManager is not the FENTATIA.IO type.
+            // Needs an open connection.
             if (CurrInstallation.CommunicationManager.IsConnected)
             {
                 // The `as` cast gives null when the installed element is not an IModule, and that

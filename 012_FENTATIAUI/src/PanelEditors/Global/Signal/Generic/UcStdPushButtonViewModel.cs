@@ -25,8 +25,6 @@ namespace FENTATIA.UI.PanelEditors.Global.Signal.Generic
 
         protected override void OnUndo()
         {
-            // The cast to AssetsAggregator makes this comparison use that type's equality
-            // operator, not a plain reference check on StandardPush.
             if (_opt == null)
                 return;
             TimeLong = _opt.TimeLong.Value;

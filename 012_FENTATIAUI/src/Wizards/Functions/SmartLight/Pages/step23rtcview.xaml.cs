@@ -17,11 +17,11 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight.Pages {
         }
 
         private BaseWizardPageViewModel PageViewModel {
-            // The as casts give null instead of throwing when the models are of another type.
             get { return this.IPageViewModel; }
         }
 
         private FENTATIA.UI.Wizards.AddFunction.AddFnViewModel AddFunctionVM {
+            // The as cast gives null instead of throwing when the model is of another type.
             get { return this.IWizardViewModel as FENTATIA.UI.Wizards.AddFunction.AddFnViewModel; }
         }
 

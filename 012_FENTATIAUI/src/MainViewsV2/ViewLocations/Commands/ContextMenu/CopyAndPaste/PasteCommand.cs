@@ -167,8 +167,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewLocations.Commands.ContextMenu.CopyAndPast
                 }
                 else
                 {
-                    // A source that is not a location takes no options. The cast to Task picks the
-                    // Paste overload that takes one.
+                    // A source that is not a location takes no options.
                     CopyManager.Paste(location, null);
                 }
             }
