@@ -577,9 +577,7 @@ namespace SxTOOL
     {
       get
       {
-        // The cast to object makes this a reference null test that no user-defined == operator can
-        // change. Only Context is guarded. The other gates above dereference Context without this
-        // check.
+        // Only Context is guarded. The other gates above dereference Context without this check.
         return Context != null && Context.LastSelectedLocation.IsLineLocation();
       }
     }
