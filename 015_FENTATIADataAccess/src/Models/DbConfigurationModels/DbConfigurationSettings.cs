@@ -109,7 +109,6 @@ namespace FENTATIA.DataAccess.Models.DbConfigurationModels
                 Assets = new List<DbConfigurationSettingsAsset>(),
             };
 
-            // The cast throws when the settings model is not an AssetsAggregator.
             var managedAssets = modelSettings.GetManagedAssets();
 
             foreach (var managedAsset in managedAssets)
