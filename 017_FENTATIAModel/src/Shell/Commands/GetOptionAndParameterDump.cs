@@ -41,8 +41,6 @@ namespace FENTATIA.Model.Shell.Commands
 
             string headerrow = string.Format("{0}; {1}; {2}; ", opt.Identifier.OwnerId,fxname, opt.Identifier.SystemName);
 
-            // The direct cast throws InvalidCastException for any option that is not an
-            // AssetsAggregator.
             AssetsAggregator agg =opt;
             var assets = agg.GetManagedAssets();
             foreach (Asset asset in assets)

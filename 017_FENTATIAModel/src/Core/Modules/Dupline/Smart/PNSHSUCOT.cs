@@ -53,8 +53,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
 
             Revision.TypeFamily = 21;
             Revision.TypeSubFamily = 0x10;
-            // Current and MaxFwRevision are set to the same value in one expression; the int
-            // result is cast down to byte for Current.
+            // Current and MaxFwRevision are set to the same value in one expression.
             Revision.Current = (Revision.MaxFwRevision = 6);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add("0,1,2,3,4,5,6,7");

@@ -400,8 +400,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
         public override OptionSwitchWireless WirelessProperty
         {
-            // The module's wireless option is the SHJ dimmer option cast to the switch type. If
-            // that option does not derive from OptionSwitchWireless, this returns null.
+            // The module's wireless option is the SHJ dimmer option.
             get { return this.OptionDimmerWireless; }
         }
 

@@ -47,8 +47,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
             // from 0 to 100, and a value above 100 leaves that part unchanged.
             AddObject(GetObject(6, PredefinedFunction.RawFunction, PartialObjectName.Cmd, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_OUTPUT, 1, "XX,YY: (XX = 0 to 100 and YY = 0 to 100) no action for XX / YY > 100"));
             // The wind and cloud thresholds and filters are analog values, so the network can
-            // write them. Each one is cast to IAdditionalState to select the GetObject overload
-            // that takes a threshold option.
+            // write them.
             AddObject(GetObject(7, PredefinedFunction.WindSpeed.HighSpeedLevelThreshold, PartialObjectName.WindStrong, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
             AddObject(GetObject(8, PredefinedFunction.WindSpeed.LowSpeedLevelThreshold, PartialObjectName.WindWeak, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
             AddObject(GetObject(9, PredefinedFunction.WindSpeed.HighSpeedDelay, PartialObjectName.WindStrongFilter, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0));
