@@ -201,7 +201,6 @@ namespace FENTATIA.UI.Options
                         CurrentInstallation.HideSignal(signalToUpdate);
                     signalToUpdate.Name = sgnToUpdate.Name;
                     DaliDimmerHelper.SetBallastNr(signalToUpdate, sgnToUpdate.BallastId);
-                    var tmp = CurrentInstallation[sgnToUpdate.Uid];
                     // A hidden channel is also removed from every function that consumes it, and
                     // each such function is passed to Update. This relies on the usage dictionary
                     // refreshed above.

@@ -115,7 +115,6 @@ namespace FENTATIA.Model.TestAutomation
                             SinObject sinObj = new SinObject(0);
                             SinHelper.SetFromTxt(mod.FormattedSin, sinObj);
                             globalProperty.Sin.Value = sinObj.SinInt;
-                            var ldsds = module.GetGlobalProperty();
 
                             module.Name = mod.Name.FromBase64String(true);
 
