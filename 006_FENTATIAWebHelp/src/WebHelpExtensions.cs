@@ -13,7 +13,7 @@ namespace FENTATIA.WebHelp
 			{
 				if (obj.HelpLink != null)
 				{
-					var opened = obj.HelpLink.OpenLink();
+					obj.HelpLink.OpenLink();
 				}
 			}
 		}

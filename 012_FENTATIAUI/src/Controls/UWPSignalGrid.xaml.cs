@@ -227,8 +227,6 @@ namespace FENTATIA.UI.Controls
                 // header or empty area), so the move is skipped.
                 if (row != null && destHandle >= 0 && destRowIndex >= 0)
                 {
-                    var rowOridnal = row.Ordinal;
-
                     var signalGridViewModel = GridSignals.DataContext as UWPSignalGridViewModel;
                     if (signalGridViewModel != null)
                     {

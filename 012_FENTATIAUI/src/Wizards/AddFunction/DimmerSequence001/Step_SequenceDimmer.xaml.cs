@@ -409,8 +409,6 @@ namespace FENTATIA.UI.Wizards.AddFunction.DimmerSequence001
             {
                 if (tmpDrag != null && tmpDropRowHandle >= 0 && tmpDropIndex >= 0)
                 {
-                    int row1 = tmpDrag.Order; ////source row
-
                     var FiseqDimmer = this.dtgSignalsView.DataContext as FunctionItemSignalSequenceDimmer;
                     if (FiseqDimmer != null)
                     {

@@ -393,7 +393,6 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.SmartLight
                     {
                         // A work mode not listed in the switch writes an empty string to the row.
                         string str = string.Empty;
-                        var measureUnit = providedSignal.MeasureUnit;
 
                         switch (providedSignal.CurrentWorkMode)
                         {

@@ -188,8 +188,6 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
         public override void SwitchToRevision(ElementRevision rev)
         {
             base.SwitchToRevision(rev);
-
-            byte rder = rev.Current;
         }
 
         #region Properties
