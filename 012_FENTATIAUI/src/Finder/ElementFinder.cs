@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Finder
 			IList<IElement> candidates = i.GetElement(sc);
 			// Elements already chosen are added even when the search would not return them, so the
 			// current selection always appears in the list and can be unchecked.
-			foreach (var item in ((BaseSearchCriteria)sc).ActuallyPresent)
+			foreach (var item in sc.ActuallyPresent)
 			{
 				if (!candidates.Contains(item))
 				{
@@ -169,7 +169,7 @@ namespace FENTATIA.UI.Finder
 
 				// A row starts checked when the signal is already in the criteria's current
 				// selection.
-				bufferSignal.IsSelected = ((BaseSearchCriteria)sc).ActuallyPresent.Contains(signal);
+				bufferSignal.IsSelected = sc.ActuallyPresent.Contains(signal);
 
 				bufferSignal.SignalDirection = signal.Direction.ToString();
 				bufferSignal.SignalForeColor = System.Drawing.Color.Brown.ToString();
@@ -179,14 +179,14 @@ namespace FENTATIA.UI.Finder
 				var signalUsedTimes = signal.UsedTimes;
 				bufferSignal.SignalDetails = String.Empty;
 
-				var temp = candidateElement as ISignal;
+				var candidateSignal = candidateElement as ISignal;
 
 				//MZC Inizio
 				if (isMzc)
 				{
-					if (temp != null && temp.Provider is IFunction)
+					if (candidateSignal != null && candidateSignal.Provider is IFunction)
 					{
-						var fnMzc = temp.Provider as IFunction;
+						var fnMzc = candidateSignal.Provider as IFunction;
 						var dpoFunction = PredefinedFunctionHelper.GetAsPredefinedFunction(fnMzc) as FnDpo001;
 						if (dpoFunction != null)
 						{
@@ -213,9 +213,9 @@ namespace FENTATIA.UI.Finder
 				else
 				{
 					//Not mzc
-					if (temp != null && temp.Provider is IModule)
+					if (candidateSignal != null && candidateSignal.Provider is IModule)
 					{
-						IModule module = temp.Provider as IModule;
+						IModule module = candidateSignal.Provider as IModule;
 						if (module.PartNumber.IsLlpModule())
 						{
 							GetLlpElementTokenResponse carParkLlp = CarParkLlpManager.Instance.ProcessToken(FENTATIA.Model.Management.CarParkLlpManager.TokenFactory.GetLlpElementTokenRequest(module.UId)) as GetLlpElementTokenResponse;
@@ -526,7 +526,7 @@ namespace FENTATIA.UI.Finder
 
 				bufferSignal.Uid = signal.UId;
 
-				bufferSignal.IsSelected = ((BaseSearchCriteria)sc).ActuallyPresent.Contains(signal);
+				bufferSignal.IsSelected = sc.ActuallyPresent.Contains(signal);
 				bufferSignal.SignalDirection = bufferSignal.SignalDirection;
 				bufferSignal.SignalForeColor = System.Drawing.Color.Brown.ToString();
 				bufferSignal.SignalName = signal.Name;

@@ -59,7 +59,7 @@ namespace FENTATIA.UI.Options
                     return null;
                 }
 
-                return ((ISignal)this.SimpleDuplineSignal).Provider as IModuleSimpleDupline;
+                return this.SimpleDuplineSignal.Provider as IModuleSimpleDupline;
             }
         }
 
@@ -82,7 +82,7 @@ namespace FENTATIA.UI.Options
             // Input signals list cable channels, and output signals list repeater I/O channels.
             KindOfRequest kindOfRequestForAdresses = KindOfRequest.CableChannel;
 
-            if (((ISignal)this.SimpleDuplineSignal).Direction == SignalDirections.Output)
+            if (this.SimpleDuplineSignal.Direction == SignalDirections.Output)
             {
                 kindOfRequestForAdresses = KindOfRequest.RepeaterIOChannel;
             }
@@ -107,7 +107,7 @@ namespace FENTATIA.UI.Options
             // is reapplied whenever the list is rebuilt after a network change.
             if(_currentOption.Owner is ISignal)
             {
-                if (((ISignal)_currentOption.Owner).CurrentWorkMode !=  (SignalModalities)328)
+                if (((ISignal)_currentOption.Owner).CurrentWorkMode !=  SignalModalities.Out_Real_Analogue_Temp_Sync)
                 {
                     this.cmbChannels.IsEnabled = true;
                 }

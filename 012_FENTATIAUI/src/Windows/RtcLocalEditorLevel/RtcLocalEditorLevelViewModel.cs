@@ -57,8 +57,8 @@ public class RtcLocalEditorLevelViewModel : BaseViewModel
         if (fun == null) return;
 
         EditorContent = new LocalCalendarLevelViewModel(activities, fun);
-        // Builds a title such as "Path Name"; the casts require RawFunction to implement IElement.
-        Title = ((IElement)fun.RawFunction).Path + " " + ((IElement)fun.RawFunction).Name;
+        // Builds a title such as "Path Name".
+        Title = fun.RawFunction.Path + " " + fun.RawFunction.Name;
 
         // Subscribe only on the first bind so that repeated binds share one subscription.
         if (_eventServiceId1 < 0)

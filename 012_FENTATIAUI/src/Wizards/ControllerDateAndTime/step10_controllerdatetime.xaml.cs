@@ -78,7 +78,7 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 			UIStepName = new BaseStringKey("Controller Date and time");
 
 			this.dateTimeControllerInfo = new DateTimeInfoUI();
-			((CommunicationManager)Installation.GetInstance().CommunicationManager).CommunicationChanged += this.CommunicationManager_CommunicationChanged;
+			(Installation.GetInstance().CommunicationManager).CommunicationChanged += this.CommunicationManager_CommunicationChanged;
 			// Both tabs bind to the same DateTimeInfoUI instance, so edits on either tab share one
 			// state.
 			this.grdMainProjectSettings.DataContext = this.grdMainPage1.DataContext = this.dateTimeControllerInfo;
@@ -412,10 +412,10 @@ namespace FENTATIA.UI.Wizards.ControllerDateAndTime
 
 		private void calendar_SelectedDatesChanged(object sender, SelectionChangedEventArgs e)
 		{
-			var tmp = sender as Control;
-			if (tmp != null)
+			var senderControl = sender as Control;
+			if (senderControl != null)
 			{
-				var control = tmp as Calendar;
+				var control = senderControl as Calendar;
 				if (control != null)
 				{
 					if (control.SelectedDate != null)

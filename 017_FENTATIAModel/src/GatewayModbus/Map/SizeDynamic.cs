@@ -55,20 +55,20 @@ namespace FENTATIA.Model.GatewayModbus.Map
             }
             else if (ass is AssetInt)
             {
-                var a = ass as AssetInt;
-                if (a.Min != 0 || a.Max != 0)
+                var assetInt = ass as AssetInt;
+                if (assetInt.Min != 0 || assetInt.Max != 0)
                 {
-                    Max = a.Max;
-                    Min = a.Min;
+                    Max = assetInt.Max;
+                    Min = assetInt.Min;
                 }
             }
             else if (ass is AssetDouble)
             {
-                var a = ass as AssetDouble;
-                if (a.Min != 0 || a.Max != 0)
+                var assetDouble = ass as AssetDouble;
+                if (assetDouble.Min != 0 || assetDouble.Max != 0)
                 {
-                    Max = a.Max;
-                    Min = a.Min;
+                    Max = assetDouble.Max;
+                    Min = assetDouble.Min;
                 }
             }
             ManageMinMax = (Min != 0 || Max != 0);
@@ -139,10 +139,10 @@ namespace FENTATIA.Model.GatewayModbus.Map
         /// <summary>
         /// Used as the bounds for 64-bit and double registers: plus or minus 1e18.
         /// </summary>
-        public const double DoubleMin = (double)(-1000000000000000.0 * 1000);
-        public const double DoubleMax = (double)(+1000000000000000.0 * 1000);
-        public const Int64 Int64Min = (Int64)(-1000000000000000000);
-        public const Int64 Int64Max = (Int64)1000000000000000000;
+        public const double DoubleMin = (-1000000000000000.0 * 1000);
+        public const double DoubleMax = (+1000000000000000.0 * 1000);
+        public const Int64 Int64Min = (-1000000000000000000);
+        public const Int64 Int64Max = 1000000000000000000;
         
         private static double _min, _max, _invalid;
 

@@ -41,9 +41,7 @@ namespace FENTATIA.Model.Shell.Commands
 
             string headerrow = string.Format("{0}; {1}; {2}; ", opt.Identifier.OwnerId,fxname, opt.Identifier.SystemName);
 
-            // The direct cast throws InvalidCastException for any option that is not an
-            // AssetsAggregator.
-            AssetsAggregator agg =(AssetsAggregator) opt;
+            AssetsAggregator agg =opt;
             var assets = agg.GetManagedAssets();
             foreach (Asset asset in assets)
             {

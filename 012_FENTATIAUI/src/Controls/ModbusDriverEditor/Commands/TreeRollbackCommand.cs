@@ -35,9 +35,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
         {
             if(_vm.SelectedTreeItem != null)
             {
-                // A root that is not a DriverItem makes the cast throw. A null root leaves the
-                // button disabled.
-                var driverItem = (DriverItem)_vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
+                // A null root leaves the button disabled.
+                var driverItem = _vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
                 if (driverItem != null)
                 {
                     if (driverItem.DriverStatus == StatusCodeEnum.Archived)

@@ -68,7 +68,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
 
         // Current starts at the highest supported revision, 4, which is also stored as
         // MaxFwRevision.
-        Revision.Current = (byte)(Revision.MaxFwRevision = 4);
+        Revision.Current = (Revision.MaxFwRevision = 4);
         Revision.MinFwRevision = 0; //compatibile from n revision
 
         // Revisions 0 to 2 form one compatibility group, matching the shared case in
@@ -183,7 +183,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             case 1:
             case 2:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = false;
                     OptionTemdis.IsHighIntensityEnabled = false;
 
@@ -193,7 +193,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             // Revision 3 offers low and high brightness but does not show the selectable setting.
             case 3:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 
@@ -204,7 +204,7 @@ internal class PNSHE5XTEMDIS : SmartDuplineBase
             // brightness stays off for every revision.
             default:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 

@@ -69,7 +69,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
 
         // Current starts at the highest supported revision, 4, which is also stored as
         // MaxFwRevision.
-        Revision.Current = (byte)(Revision.MaxFwRevision = 4);
+        Revision.Current = (Revision.MaxFwRevision = 4);
         Revision.MinFwRevision = 0; //compatibile from n revision
 
         // Revisions 0 to 2 form one compatibility group, matching the shared case in
@@ -184,7 +184,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             case 1:
             case 2:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = false;
                     OptionTemdis.IsHighIntensityEnabled = false;
 
@@ -194,7 +194,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             // Revision 3 offers low and high brightness but does not show the selectable setting.
             case 3:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 
@@ -205,7 +205,7 @@ internal class PNSHEKxTEMDIS : SmartDuplineBase
             // brightness stays off for every revision.
             default:
                 {
-                    OptionTemdis.IsAutoIntensityEnabled = false; //fix ticket 79245
+                    OptionTemdis.IsAutoIntensityEnabled = false;
                     OptionTemdis.IsLowIntensityEnabled = true;
                     OptionTemdis.IsHighIntensityEnabled = true;
 

@@ -47,8 +47,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             // Revisions 0x0 and 0x1 form one compatibility group. SwitchToRevision also treats
             // them the same.
@@ -89,8 +89,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -128,8 +128,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -167,8 +167,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassTemdis;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLT;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -300,8 +300,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             // revision range 0x0..0x3.
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503WSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -351,8 +351,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG503BSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -401,8 +401,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060WSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);
@@ -452,8 +452,8 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             base.OnInit();
             Revision.TypeFamily = (Byte)TypeFamily.FwIGlassDimmer;
             Revision.TypeSubFamily = (Byte)TypeSubFamily.SHG060BSLD;
-            // for Bug #7767, the fwrev updgades to //0x3 on 11-07-2019
-            Revision.Current = (Byte)(Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
+            // the fwrev upgrades to 0x3 on 11-07-2019
+            Revision.Current = (Revision.MaxFwRevision = (Byte)ModuleRevision.FwRev._0x3);
             Revision.MinFwRevision = 0;
             Revision.Compatibility.Add((Byte)ModuleRevision.FwRev._0x0 + "," + (Byte)ModuleRevision.FwRev._0x1);
             Revision.Compatibility.Add("" + (Byte)ModuleRevision.FwRev._0x2);

@@ -13,10 +13,10 @@ using ICommand = System.Windows.Input.ICommand;
 
 namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
     /// <summary>
-    /// Marks an outdoor parking space occupied. It is offered only for items whose provider part
-    /// number is "SBPSMWBAT", while live data is on and no task runs.
+    /// Marks an outdoor parking space free. It is offered only for items whose provider part number
+    /// is "SBPSMWBAT", with live data on and no running task.
     /// </summary>
-    public class SetOutDoorCpOccupiedCommand : ICommand {
+    public class SetOutDoorCpFreeCommand : ICommand {
         private readonly UcSignalViewModel _ucSignalViewModel;
         private readonly System.Windows.Threading.Dispatcher _dispatcher;
 
@@ -30,12 +30,12 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
                 return false;
             }
             return CurrInstallation.IsLiveDataEnabled &&
-                !CurrInstallation.IsTaskInProgress &&
-                _ucSignalViewModel.SelectedItem != null &&
-                _ucSignalViewModel.SelectedItem.ProviderPartNumber == "SBPSMWBAT";
+                   !CurrInstallation.IsTaskInProgress &&
+                   _ucSignalViewModel.SelectedItem != null &&
+                   _ucSignalViewModel.SelectedItem.ProviderPartNumber == "SBPSMWBAT";
         }
 
-        public SetOutDoorCpOccupiedCommand(UcSignalViewModel ucSignalViewModel) {
+        public SetOutDoorCpFreeCommand(UcSignalViewModel ucSignalViewModel) {
             _dispatcher = Application.Current != null ? Application.Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
             _ucSignalViewModel = ucSignalViewModel;
             _ucSignalViewModel.PropertyChanged += _ucModuleViewModel_PropertyChanged;
@@ -46,8 +46,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
         }
 
         private void _ucModuleViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-            // The enabled state is re-evaluated only on selection or live-data changes. Changes of
-            // IsTaskInProgress raise no event here.
+            // A change of IsTaskInProgress raises nothing here, so the enabled state follows only
+            // selection and live-data changes.
             if (e.PropertyName.Equals("SelectedItem") || e.PropertyName.Equals("IsLiveDataEnabled")) {
                 Dispatcher.InvokeIfRequired(() => {
                     if (CanExecuteChanged != null) {
@@ -59,14 +59,14 @@ namespace FENTATIA.UI.MainViewsV2.ViewSignals.Commands.ContextMenu {
 
         public void Execute(object parameter) {
             if (_ucSignalViewModel.SelectedItem != null) {
-                // The module is fetched by ProviderId, and its own PartNumber is checked again,
-                // because CanExecute only saw the row's copy.
+                // CanExecute tested the row's ProviderPartNumber. This re-checks the part number
+                // of the module looked up by ProviderId before anything is sent.
                 var module = CurrInstallation[_ucSignalViewModel.SelectedItem.ProviderId] as IModule;
                 if (module != null && module.PartNumber == "SBPSMWBAT") {
-                    // 1 is the status sent for occupied, and SetOutDoorCpFreeCommand sends 0
+                    // 0 is the status sent for free, and SetOutDoorCpOccupiedCommand sends 1
                     // through the same factory command.
-                    int value = 1;
-                    ((CommunicationManager)InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
+                    int value = 0;
+                    (InstallationCommunicationManager.GetInstance()).SendCommand(CommunicationManagerFactory.GetCommand_SetCarparkOutdoorStatus(module.FormattedSin, module.AddressAsByte(), value));
                 }
             }
         }

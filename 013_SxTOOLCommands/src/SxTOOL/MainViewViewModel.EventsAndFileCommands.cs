@@ -94,7 +94,7 @@ namespace SxTOOL
             // marker, the project name and the tool version. An unsaved, unchanged project gets ""
             // as the marker and the localized "not saved" text as its name.
             string title = string.Empty;
-            string projectName = (string)(LocalizationKeys.BaseKey)LocalizationKeys.Configuration.FileNotSaved;
+            string projectName = (string)LocalizationKeys.Configuration.FileNotSaved;
             string toolVersion = CurrInstallation.CurrentToolVersion.ToString(false);
             string titleFormat = ToolVersionHelper.Instance.GetMainWindowTitle();
             string projectFile = ConfigurationModel.LastFileInfo?.FullName;
@@ -120,7 +120,7 @@ namespace SxTOOL
             {
                 foreach (RecentItem recentItem in CreateNewListItems(RecentItems, projectFile, System.IO.Path.GetFileName(projectFile)))
                 {
-                    ((Collection<RecentItem>)RecentItems).Add(recentItem);
+                    RecentItems.Add(recentItem);
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace SxTOOL
                 // disconnected. Nothing else from this event is applied.
                 if (statusInfo.IsControllerBusy)
                 {
-                    string message = string.Format((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Warnings.AlreadyConnectedTo, statusInfo.ControllerName, statusInfo.ToolIpPort);
+                    string message = string.Format((string)LocalizationKeys.Controller.UserMessages.Warnings.AlreadyConnectedTo, statusInfo.ControllerName, statusInfo.ToolIpPort);
                     ConfigurationModel.Dialog.ShowDialogWarning(message, DialogChoices.Ok);
                     MainViewHelper.UiDisconnected(this);
                     return;
@@ -186,7 +186,7 @@ namespace SxTOOL
                 // The dots cycle through counts 1, 2, 3, 4, then back to 1. The counter reaches 4,
                 // is shown, and then resets to 0, so the next event shows 1.
                 _hourDots++;
-                CtrlTimeContent = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Controller.CurrentTime + " " + statusInfo.CtrlDateTime.ToString("HH:mm tt dd/MM/yyyy ") + GetDots(_hourDots);
+                CtrlTimeContent = (string)ControllerInfoKeys.Controller.CurrentTime + " " + statusInfo.CtrlDateTime.ToString("HH:mm tt dd/MM/yyyy ") + GetDots(_hourDots);
                 if (_hourDots > 3)
                 {
                     _hourDots = 0;
@@ -230,27 +230,27 @@ namespace SxTOOL
                     {
                         case 1:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryLow;
                             break;
                         case 2:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Low;
                             break;
                         case 3:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.Medium;
                             break;
                         case 4:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.High;
                             break;
                         case 5:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.VeryHigh;
                             break;
                         default:
                             ModemStatusContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent);
-                            ModemStatusToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent;
+                            ModemStatusToolTip = (string)ControllerInfoKeys.Tooltips.Modem.SignalStrenght.NotPresent;
                             break;
                     }
                 }
@@ -258,7 +258,7 @@ namespace SxTOOL
                 {
                     LTEConnectivityIsVisible = true;
                     LTEConnectivityContent = KeyExtensions.ToImg(ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity);
-                    LTEConnectivityToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity;
+                    LTEConnectivityToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.LTEConnectivity;
                 }
                 else
                 {
@@ -275,19 +275,19 @@ namespace SxTOOL
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/connerror.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.NotPresent;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.NotPresent;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/ethernetcon2.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.PresentAndOk;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.PresentAndOk;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentButWrongDns:
                         InternetStatusLanIsVisible = true;
                         InternetStatusLanIsEnabled = true;
                         InternetStatusLanContent = "Images/Icons/warning.png";
-                        InternetStatusLanToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Lan.Connection.PresentButWrongDns;
+                        InternetStatusLanToolTip = (string)ControllerInfoKeys.Tooltips.Lan.Connection.PresentButWrongDns;
                         break;
                 }
                 switch (statusInfo.Ppp0State)
@@ -296,19 +296,19 @@ namespace SxTOOL
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/connerror.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.NotPresent;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.NotPresent;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentAndWorking:
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/modemcon.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.PresentAndOk;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.PresentAndOk;
                         break;
                     case ControllerStatusInfoEventModel.InternetConnectionStates.PresentButWrongDns:
                         InternetStatusModemIsVisible = true;
                         InternetStatusModemIsEnabled = true;
                         InternetStatusModemContent = "Images/Icons/warning.png";
-                        InternetStatusModemToolTip = (string)(LocalizationKeys.BaseKey)ControllerInfoKeys.Tooltips.Modem.Connection.PresentButWrongDns;
+                        InternetStatusModemToolTip = (string)ControllerInfoKeys.Tooltips.Modem.Connection.PresentButWrongDns;
                         break;
                 }
                 // The controller image version is refreshed on every status event, and the
@@ -412,17 +412,17 @@ namespace SxTOOL
                 {
                     IsWindowsPasswordErrorShow = true;
                     var passwordDialog = new PasswordFwUpdateDialogWindow();
-                    ((Window)passwordDialog).ShowDialog();
+                    passwordDialog.ShowDialog();
                 }
                 // Both messages are independent of the flags above and can each open a dialog for
                 // the same event.
                 if (communicationChanged.WrongPassword)
                 {
-                    ConfigurationModel.Dialog.ShowDialogError((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Errors.WrongPassword, DialogChoices.Ok);
+                    ConfigurationModel.Dialog.ShowDialogError((string)LocalizationKeys.Controller.UserMessages.Errors.WrongPassword, DialogChoices.Ok);
                 }
                 if (communicationChanged.ProtectedWithPassword)
                 {
-                    ConfigurationModel.Dialog.ShowDialogError((string)(LocalizationKeys.BaseKey)LocalizationKeys.Controller.UserMessages.Infos.ProtectedWithPassword, DialogChoices.Ok);
+                    ConfigurationModel.Dialog.ShowDialogError((string)LocalizationKeys.Controller.UserMessages.Infos.ProtectedWithPassword, DialogChoices.Ok);
                 }
             }
         }
@@ -461,7 +461,7 @@ namespace SxTOOL
             {
                 return;
             }
-            bool? answer = ConfigurationModel.Dialog.ShowDialogWarning((string)(LocalizationKeys.BaseKey)LocalizationKeys.Windows.MainWindow.ImportModbusDevice.TakesLongTime, DialogChoices.YesNo);
+            bool? answer = ConfigurationModel.Dialog.ShowDialogWarning((string)LocalizationKeys.Windows.MainWindow.ImportModbusDevice.TakesLongTime, DialogChoices.YesNo);
             // A cancelled dialog (null) and "No" both leave the installation unchanged.
             if (!answer.HasValue)
             {
@@ -532,16 +532,16 @@ namespace SxTOOL
         /// </summary>
         public MainWindowLoaded MainWindowLoaded
         {
-            get { return o; }
+            get { return _mainWindowLoaded; }
             set
             {
                 // All setters below follow the same pattern: an equal value returns early, so
                 // bindings are notified only on a real change.
-                if (Equals(o, value))
+                if (Equals(_mainWindowLoaded, value))
                 {
                     return;
                 }
-                o = value; 
+                _mainWindowLoaded = value; 
                 OnPropertyChanged("MainWindowLoaded");
             }
         }
@@ -551,14 +551,14 @@ namespace SxTOOL
         /// </summary>
         public MainWindowClosing MainWindowClosing
         {
-            get { return p; }
+            get { return _mainWindowClosing; }
             set
             {
-                if (Equals(p, value))
+                if (Equals(_mainWindowClosing, value))
                 {
                     return;
                 }
-                p = value;
+                _mainWindowClosing = value;
                 OnPropertyChanged("MainWindowClosing");
             }
         }
@@ -568,14 +568,14 @@ namespace SxTOOL
         /// </summary>
         public OpenRecentFileCommand OpenRecentFile
         {
-            get { return q; }
+            get { return _openRecentFile; }
             set
             {
-                if (Equals(q, value))
+                if (Equals(_openRecentFile, value))
                 {
                     return;
                 }
-                q = value;
+                _openRecentFile = value;
                 OnPropertyChanged("OpenRecentFile");
             }
         }
@@ -587,15 +587,15 @@ namespace SxTOOL
         {
             get
             {
-                return s;
+                return _resetCurrentSubProjectCommand;
             }
             set
             {
-                if (Equals(s, value))
+                if (Equals(_resetCurrentSubProjectCommand, value))
                 {
                     return;
                 }
-                s = value;
+                _resetCurrentSubProjectCommand = value;
                 OnPropertyChanged("ResetCurrentSubProjectCommand");
             }
         }
@@ -607,15 +607,15 @@ namespace SxTOOL
         {
             get
             {
-                return u;
+                return _globalNewCommand;
             }
             set
             {
-                if (Equals(u, value))
+                if (Equals(_globalNewCommand, value))
                 {
                     return;
                 }
-                u = value;
+                _globalNewCommand = value;
                 OnPropertyChanged("GlobalNewCommand");
             }
         }
@@ -625,14 +625,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenCommand
         {
-            get { return v; }
+            get { return _openCommand; }
             set
             {
-                if (Equals(v, value))
+                if (Equals(_openCommand, value))
                 {
                     return;
                 }
-                v = value;
+                _openCommand = value;
                 OnPropertyChanged("OpenCommand");
             }
         }
@@ -642,15 +642,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand SaveCommand
         {
-            get { return w; }
+            get { return _saveCommand; }
             set
             {
-                if (Equals(w, value))
+                if (Equals(_saveCommand, value))
                 {
                     return;
                 }
 
-                w = value;
+                _saveCommand = value;
                 OnPropertyChanged("SaveCommand");
             }
         }
@@ -660,14 +660,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand SaveAsCommand
         {
-            get { return x; }
+            get { return _saveAsCommand; }
             set
             {
-                if (Equals(x, value))
+                if (Equals(_saveAsCommand, value))
                 {
                     return;
                 }
-                x = value;
+                _saveAsCommand = value;
                 OnPropertyChanged("SaveAsCommand");
             }
         }
@@ -679,15 +679,15 @@ namespace SxTOOL
         {
             get
             {
-                return y;
+                return _importSxWebFileCommand;
             }
             set
             {
-                if (Equals(y, value))
+                if (Equals(_importSxWebFileCommand, value))
                 {
                     return;
                 }
-                y = value;
+                _importSxWebFileCommand = value;
                 OnPropertyChanged("ImportSxWebFileCommand");
             }
         }
@@ -698,15 +698,15 @@ namespace SxTOOL
         {
             get
             {
-                return z;
+                return _importSccFileCommand;
             }
             set
             {
-                if (Equals(z, value))
+                if (Equals(_importSccFileCommand, value))
                 {
                     return;
                 }
-                z = value;
+                _importSccFileCommand = value;
                 // The visibility binding depends on this command, so it is raised together with
                 // the command itself.
                 OnPropertyChanged("BindingVisibilityImportSccFileCommand");
@@ -719,14 +719,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenModuleListReport
         {
-            get { return aa; }
+            get { return _openModuleListReport; }
             set
             {
-                if (Equals(aa, value))
+                if (Equals(_openModuleListReport, value))
                 {
                     return;
                 }
-                aa = value;
+                _openModuleListReport = value;
                 OnPropertyChanged("OpenModuleListReport");
             }
         }
@@ -736,14 +736,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBillOfMaterialsReport
         {
-            get { return ab; }
+            get { return _openBillOfMaterialsReport; }
             set
             {
-                if (Equals(ab, value))
+                if (Equals(_openBillOfMaterialsReport, value))
                 {
                     return;
                 }
-                ab = value;
+                _openBillOfMaterialsReport = value;
                 OnPropertyChanged("OpenBillOfMaterialsReport");
             }
         }
@@ -753,14 +753,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenSimpleDuplineModuleReport
         {
-            get { return ac; }
+            get { return _openSimpleDuplineModuleReport; }
             set
             {
-                if (Equals(ac, value))
+                if (Equals(_openSimpleDuplineModuleReport, value))
                 {
                     return;
                 }
-                ac = value;
+                _openSimpleDuplineModuleReport = value;
                 // The visibility binding for this report depends on the command, so both are
                 // raised.
                 OnPropertyChanged("BindingVisibilityOpenSimpleDuplineModuleReport");
@@ -773,14 +773,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenFunctionListReport
         {
-            get { return ad; }
+            get { return _openFunctionListReport; }
             set
             {
-                if (Equals(ad, value))
+                if (Equals(_openFunctionListReport, value))
                 {
                     return;
                 }
-                ad = value;
+                _openFunctionListReport = value;
                 OnPropertyChanged("OpenFunctionListReport");
             }
         }
@@ -790,14 +790,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenSignalsAddressEnergyReport
         {
-            get { return ae; }
+            get { return _openSignalsAddressEnergyReport; }
             set
             {
-                if (Equals(ae, value))
+                if (Equals(_openSignalsAddressEnergyReport, value))
                 {
                     return;
                 }
-                ae = value;
+                _openSignalsAddressEnergyReport = value;
                 OnPropertyChanged("OpenSignalsAddressEnergyReport");
             }
         }
@@ -807,14 +807,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenModbusTCPIPMapReport
         {
-            get { return af; }
+            get { return _openModbusTCPIPMapReport; }
             set
             {
-                if (Equals(af, value))
+                if (Equals(_openModbusTCPIPMapReport, value))
                 {
                     return;
                 }
-                af = value;
+                _openModbusTCPIPMapReport = value;
                 OnPropertyChanged("OpenModbusTCPIPMapReport");
             }
         }
@@ -824,14 +824,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBacnetManagementCommand
         {
-            get { return ag; }
+            get { return _openBacnetManagementCommand; }
             set
             {
-                if (Equals(ag, value))
+                if (Equals(_openBacnetManagementCommand, value))
                 {
                     return;
                 }
-                ag = value;
+                _openBacnetManagementCommand = value;
                 OnPropertyChanged("OpenBacnetManagementCommand");
             }
         }
@@ -841,14 +841,14 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand OpenBacnetReport
         {
-            get { return ah; }
+            get { return _openBacnetReport; }
             set
             {
-                if (Equals(ah, value))
+                if (Equals(_openBacnetReport, value))
                 {
                     return;
                 }
-                ah = value;
+                _openBacnetReport = value;
                 OnPropertyChanged("OpenBacnetReport");
             }
         }
@@ -858,15 +858,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand MathAnalogFx
         {
-            get { return ai; }
+            get { return _mathAnalogFx; }
             set
             {
-                if (Equals(ai, value))
+                if (Equals(_mathAnalogFx, value))
                 {
                     return;
                 }
 
-                ai = value;
+                _mathAnalogFx = value;
                 OnPropertyChanged("MathAnalogFx");
             }
         }
@@ -876,15 +876,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand AnalogPidFx
         {
-            get { return aj; }
+            get { return _analogPidFx; }
             set
             {
-                if (Equals(aj, value))
+                if (Equals(_analogPidFx, value))
                 {
                     return;
                 }
 
-                aj = value;
+                _analogPidFx = value;
                 OnPropertyChanged("AnalogPidFx");
             }
         }
@@ -894,15 +894,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ChillerFx
         {
-            get { return ak; }
+            get { return _chillerFx; }
             set
             {
-                if (Equals(ak, value))
+                if (Equals(_chillerFx, value))
                 {
                     return;
                 }
 
-                ak = value;
+                _chillerFx = value;
                 OnPropertyChanged("ChillerFx");
             }
         }
@@ -912,15 +912,15 @@ namespace SxTOOL
         /// </summary>
         public CustomizableCommand ModbusOutputBridgeFx
         {
-            get { return al; }
+            get { return _modbusOutputBridgeFx; }
             set
             {
-                if (Equals(al, value))
+                if (Equals(_modbusOutputBridgeFx, value))
                 {
                     return;
                 }
 
-                al = value;
+                _modbusOutputBridgeFx = value;
                 OnPropertyChanged("ModbusOutputBridgeFx");
             }
         }
