@@ -13,7 +13,11 @@ namespace WinSCP
     public sealed class Session : IDisposable
     {
         private ConnectionInfo _connectionInfo;
-        private bool _acceptAnyHostKey;
+        /// <summary>Known host keys, a "host:port fingerprint" line each, where WinSCP keeps them in its configuration.</summary>
+        private static readonly string KnownHostKeysPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WinSCP", "known_host_keys");
+        private static readonly object KnownHostKeysLock = new object();
+
+        private SshHostKeyPolicy _hostKeyPolicy;
         private SftpClient _sftp;
         private SshClient _ssh;
 
@@ -42,7 +46,7 @@ namespace WinSCP
             {
                 Timeout = timeout > TimeSpan.Zero ? timeout : TimeSpan.FromMinutes(1)
             };
-            _acceptAnyHostKey = sessionOptions.GiveUpSecurityAndAcceptAnySshHostKey;
+            _hostKeyPolicy = sessionOptions.SshHostKeyPolicy;
             _sftp = Connect(new SftpClient(_connectionInfo));
         }
 
@@ -163,7 +167,7 @@ namespace WinSCP
 
         private T Connect<T>(T client) where T : BaseClient
         {
-            client.HostKeyReceived += (sender, e) => e.CanTrust = _acceptAnyHostKey;
+            client.HostKeyReceived += (sender, e) => e.CanTrust = TrustHostKey(e.FingerPrintSHA256);
             try
             {
                 client.Connect();
@@ -175,6 +179,25 @@ namespace WinSCP
                 throw;
             }
             return client;
+        }
+
+        /// <summary>A known host is trusted only with its known key; AcceptNew stores the key of a new host and trusts it.</summary>
+        private bool TrustHostKey(string fingerprint)
+        {
+            if (_hostKeyPolicy == SshHostKeyPolicy.GiveUpSecurityAndAcceptAny)
+                return true;
+            var host = _connectionInfo.Host + ":" + _connectionInfo.Port + " ";
+            lock (KnownHostKeysLock)
+            {
+                var known = File.Exists(KnownHostKeysPath) ? File.ReadLines(KnownHostKeysPath).FirstOrDefault(line => line.StartsWith(host)) : null;
+                if (known == null && _hostKeyPolicy == SshHostKeyPolicy.AcceptNew)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(KnownHostKeysPath));
+                    File.AppendAllLines(KnownHostKeysPath, new[] { host + fingerprint });
+                    return true;
+                }
+                return known == host + fingerprint;
+            }
         }
 
         private void Transfer(TransferOperationResult result, string fileName, string destination, Action copy)

@@ -10,6 +10,8 @@ namespace WinSCP
 
     public enum TransferResumeSupportState { Off }
 
+    public enum SshHostKeyPolicy { Check, GiveUpSecurityAndAcceptAny, AcceptNew }
+
     public sealed class SessionOptions
     {
         internal readonly Dictionary<string, string> RawSettings = new Dictionary<string, string>();
@@ -20,7 +22,15 @@ namespace WinSCP
         public string UserName { get; set; }
         public string Password { get; set; }
         public string SshPrivateKeyPath { get; set; }
-        public bool GiveUpSecurityAndAcceptAnySshHostKey { get; set; }
+        /// <summary>Check trusts only a host key already known; AcceptNew also learns the key of a host not yet known.</summary>
+        public SshHostKeyPolicy SshHostKeyPolicy { get; set; }
+
+        /// <summary>As in WinSCP, the same as SshHostKeyPolicy GiveUpSecurityAndAcceptAny (false: Check).</summary>
+        public bool GiveUpSecurityAndAcceptAnySshHostKey
+        {
+            get => SshHostKeyPolicy == SshHostKeyPolicy.GiveUpSecurityAndAcceptAny;
+            set => SshHostKeyPolicy = value ? SshHostKeyPolicy.GiveUpSecurityAndAcceptAny : SshHostKeyPolicy.Check;
+        }
         public TimeSpan Timeout { get; set; }
 
         /// <summary>Kept only: the settings tune WinSCP's own engine, which SSH.NET replaces here.</summary>

@@ -55,7 +55,7 @@ namespace FENTATIA.UwpRemoteClients
                     UserName = userName,
                     Password = password,
                     PortNumber = portNumber,
-                    GiveUpSecurityAndAcceptAnySshHostKey = true,
+                    SshHostKeyPolicy = WinSCP.SshHostKeyPolicy.AcceptNew,
                     Timeout = session.Timeout
                 };
 

@@ -25,7 +25,7 @@ namespace FENTATIA.Model.Helpers
                 UserName = "deviceuser",
                 Password = "",
                 PortNumber = 52325,
-                GiveUpSecurityAndAcceptAnySshHostKey = true
+                SshHostKeyPolicy = SshHostKeyPolicy.AcceptNew
 
             };
             using (var session = new global::WinSCP.Session())

@@ -16,7 +16,7 @@ namespace FENTATIA.UwpRemoteClients.WinScp
                 UserName = remoteClient.Username,
                 Password = remoteClient.Password,
                 PortNumber = remoteClient.Port,
-                GiveUpSecurityAndAcceptAnySshHostKey = true
+                SshHostKeyPolicy = SshHostKeyPolicy.AcceptNew
             };
         }
 

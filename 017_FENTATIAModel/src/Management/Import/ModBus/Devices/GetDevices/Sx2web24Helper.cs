@@ -109,7 +109,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
                     UserName = infoDevice.UserName,
                     Password = infoDevice.Password,
                     PortNumber = infoDevice.Port,
-                    GiveUpSecurityAndAcceptAnySshHostKey = true,
+                    SshHostKeyPolicy = SshHostKeyPolicy.AcceptNew,
                     SshPrivateKeyPath = Tasks.FirmwareUpdate.TaskFirmwareUpdateHelper.GetKeyPath()
                 };
 

@@ -71,7 +71,7 @@ namespace FENTATIA.Model.Management.Import.ModBus.Devices.GetDevices
                                 UserName = infoDevice.UserName,
                                 Password = infoDevice.Password,
                                 PortNumber = infoDevice.Port,
-                                GiveUpSecurityAndAcceptAnySshHostKey = true
+                                SshHostKeyPolicy = SshHostKeyPolicy.AcceptNew
                             };
                             sessionOptions.SshPrivateKeyPath = TaskFirmwareUpdateHelper.GetKeyPath();
                             using (var session = new Session())
