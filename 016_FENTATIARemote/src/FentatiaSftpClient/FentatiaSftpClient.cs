@@ -38,6 +38,7 @@ namespace FENTATIA.Remote.FentatiaSftpClient
         public int ConnectionTimeout { get; set; } = CONNECTION_TIMEOUT_MINUTES;
 
         private SftpClient RenciSftpClient = null;
+        private static readonly object KnownHostKeysLock = new object();
 
         public FentatiaSftpClient()
         {
@@ -59,6 +60,7 @@ namespace FENTATIA.Remote.FentatiaSftpClient
             // A new SftpClient replaces any earlier one without disposing it, so call Disconnect
             // before reconnecting on the same instance.
             RenciSftpClient = new SftpClient(connInfo);
+            RenciSftpClient.HostKeyReceived += (sender, e) => e.CanTrust = IsKnownHostKey(hostAddress, hostPort, e.FingerPrintSHA256);
 
             int i = 0;
             // Retries only while not connected; each failure overwrites FentatiaClientException, so
@@ -93,6 +95,7 @@ namespace FENTATIA.Remote.FentatiaSftpClient
             };
 
             RenciSftpClient = new SftpClient(connInfo);
+            RenciSftpClient.HostKeyReceived += (sender, e) => e.CanTrust = IsKnownHostKey(hostAddress, hostPort, e.FingerPrintSHA256);
 
             int i = 0;
             do
@@ -316,6 +319,27 @@ namespace FENTATIA.Remote.FentatiaSftpClient
                 && name != "." && name != ".."
                 && name.IndexOfAny(new[] { '/', '\\' }) < 0
                 && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+        }
+
+        /// <summary>
+        /// Trusts the key a host shows the first time, and after that only the same key: each host is kept
+        /// as a "host:port fingerprint" line in the application data.
+        /// </summary>
+        private static bool IsKnownHostKey(string host, int port, string fingerprint)
+        {
+            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FENTATIA", "sftp_known_host_keys");
+            var entry = host + ":" + port + " ";
+            lock (KnownHostKeysLock)
+            {
+                var known = File.Exists(path) ? File.ReadLines(path).FirstOrDefault(line => line.StartsWith(entry)) : null;
+                if (known == null)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    File.AppendAllLines(path, new[] { entry + fingerprint });
+                    return true;
+                }
+                return known == entry + fingerprint;
+            }
         }
 
         private PrivateKeyFile GetSftpPrivateKey(string privateKey, string passhPhrase = "")
