@@ -10,6 +10,8 @@ namespace FENTATIA.Common
             // Create new instance of random algo.
             AesCryptoServiceProvider cryptoRandomDataGenerator = new AesCryptoServiceProvider();
             cryptoRandomDataGenerator.GenerateIV();
+            // The IV reaches the cipher as text: ASCII bytes pass the text encoding unchanged, so the IV used is the one stored.
+            cryptoRandomDataGenerator.IV = Array.ConvertAll(cryptoRandomDataGenerator.IV, b => (byte)(b & 0x7F));
 
             byte[] cipherMsg = Convert.FromBase64String(Aes128CbcEncryption.Encrypt(
                         text, passphrase, System.Text.Encoding.Default.GetString(cryptoRandomDataGenerator.IV)));
