@@ -92,6 +92,12 @@ namespace FENTATIA.Tests.Dispatcher {
 
       Assert.True(reply.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(1, 2)).VersionIsCompatible);
       Assert.False(reply.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(10)).VersionIsCompatible);
+
+      // A peer that lists its versions in short form: "1.2" is 1.2.0 and "2" is 2.0.0.
+      var listed = Assert.Single(Receive(NewHelper(), Frame(query.GetProtocolSupportedReply(ProtocolVersion.From.MultipleVersionsString("1.2;2")))));
+      Assert.True(listed.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(1, 2)).VersionIsCompatible);
+      Assert.True(listed.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(2)).VersionIsCompatible);
+      Assert.False(listed.TryProtocolSupportedMatchFor("ConfigMigration", ProtocolVersion.From.SpecificVersion(1, 2, 1)).VersionIsCompatible);
     }
   }
 }

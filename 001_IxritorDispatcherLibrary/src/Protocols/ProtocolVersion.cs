@@ -42,8 +42,8 @@ namespace Ixritor.Dispatcher.Library.Protocols
         }
 
         /// <summary>
-        /// Always carries three parts: SpecificVersion(2) is "2.0.0", which is not equal to "2.0"
-        /// parsed from a string.
+        /// Always carries three parts: SpecificVersion(2) is "2.0.0", as are "2" and "2.0" parsed
+        /// from a string.
         /// </summary>
         public IProtocolVersion SpecificVersion( int major, int minor = 0, int build = 0 )
         {
@@ -125,9 +125,11 @@ namespace Ixritor.Dispatcher.Library.Protocols
             // Only a trailing lowercase "x" selects the any-version mode, and the "x" part itself
             // parses to null. E.g. "1.2.x" gives major 1, minor 2 and no build.
             var stringHelper = versionString.EndsWith("x") ? ProtocolStringHelper.AnyVersion : ProtocolStringHelper.SpecificVersion;
+            // A specific version's missing parts count as 0, so "2" and "2.0" are "2.0.0".
+            var missingPart = stringHelper == ProtocolStringHelper.SpecificVersion ? (int?)0 : null;
             var major = versionParts.Length < 1 ? null : FromVersionPart( versionParts[ 0 ] );
-            var minor = versionParts.Length < 2 ? null : FromVersionPart( versionParts[ 1 ] );
-            var build = versionParts.Length < 3 ? null : FromVersionPart( versionParts[ 2 ] );
+            var minor = versionParts.Length < 2 ? missingPart : FromVersionPart( versionParts[ 1 ] );
+            var build = versionParts.Length < 3 ? missingPart : FromVersionPart( versionParts[ 2 ] );
 
             return new ProtocolVersion( stringHelper, major, minor, build );
         }

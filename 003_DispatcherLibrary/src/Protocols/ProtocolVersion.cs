@@ -87,7 +87,8 @@ public class ProtocolVersion : IProtocolVersion, IFluentProtocolVersionFrom, IFl
     
     /// <summary>
     /// A trailing "x" makes the whole string a wildcard. "1.x" becomes major 1 with a null minor,
-    /// shown as "1.x". Non-numeric parts become null.
+    /// shown as "1.x". Non-numeric parts become null. A specific version's missing parts become 0,
+    /// so "2" and "2.0" are "2.0.0".
     /// </summary>
     internal static ProtocolVersion? ParseFromVersionString(string versionString)
     {
@@ -97,11 +98,12 @@ public class ProtocolVersion : IProtocolVersion, IFluentProtocolVersionFrom, IFl
         var protocolStringHelper = versionString.EndsWith("x") ? 
             ProtocolStringHelper.AnyVersion :
             ProtocolStringHelper.SpecificVersion;
+        int? missingPart = protocolStringHelper == ProtocolStringHelper.SpecificVersion ? 0 : null;
         return new ProtocolVersion(
             protocolStringHelper,
             parts.Length < 1 ? null : FromVersionPart(parts[0]),
-            parts.Length < 2 ? null : FromVersionPart(parts[1]),
-            parts.Length < 3 ? null : FromVersionPart(parts[2]));
+            parts.Length < 2 ? missingPart : FromVersionPart(parts[1]),
+            parts.Length < 3 ? missingPart : FromVersionPart(parts[2]));
     }
 
     private static int? FromVersionPart(string part)
