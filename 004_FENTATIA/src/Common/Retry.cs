@@ -43,7 +43,7 @@ namespace FENTATIA.Common
             throw new AggregateException(exceptions);
         }
         
-        public static async Task<T> DoAsync<T>(Task<T> task, 
+        public static async Task<T> DoAsync<T>(Func<Task<T>> action, 
                                                 TimeSpan retryInterval, 
                                                 int maxAttemptCount = 3)
         {            
@@ -57,7 +57,7 @@ namespace FENTATIA.Common
                     {
                         Thread.Sleep(retryInterval);
                     }
-                    var execute = await task;
+                    var execute = await action();
                     return execute;
                 }
                 catch (Exception)
