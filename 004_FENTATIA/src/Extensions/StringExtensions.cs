@@ -67,7 +67,13 @@ public static class StringExtensions
                     //Utf8 格式
                     data = Encoding.UTF8.GetBytes(str);
                 }
-                result = Encoding.UTF8.GetString(data);
+                // Decoded bytes that are not UTF-8 text, or that hold control characters, come from a
+                // plain word that only looks like Base64, so the word is kept as it is.
+                result = new UTF8Encoding(false, true).GetString(data);
+                if (result.Any(c => Char.IsControl(c) && !Char.IsWhiteSpace(c)))
+                {
+                    return str;
+                }
             }
             catch
             {
@@ -83,7 +89,7 @@ public static class StringExtensions
     {
         s = s.Trim();
         // A length divisible by 4 with only Base64 characters passes, so plain words like "abcd"
-        // count as Base64 and get decoded.
+        // count as Base64; ConvertFromBase64String keeps them when they do not decode to text.
         return (s.Length % 4 == 0) && Regex.IsMatch(s, @"^[a-zA-Z0-9\+/]*={0,3}$", RegexOptions.None);
     }
 

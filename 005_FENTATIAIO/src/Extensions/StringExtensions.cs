@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 
 
@@ -35,7 +36,7 @@ namespace FENTATIA.IO.Extensions
                     byte[] plainTextBytes = null;
 
                     // Short plain words that happen to fit the pattern, such as "abcd", are
-                    // treated as Base64 and decoded.
+                    // decoded too; they are kept below when they do not decode to text.
                     if (IsBase64String(str))
                     {
                         plainTextBytes = Convert.FromBase64String(str);
@@ -44,7 +45,11 @@ namespace FENTATIA.IO.Extensions
                     {
                         plainTextBytes = Encoding.UTF8.GetBytes(str);
                     }
-                    plain = Encoding.UTF8.GetString(plainTextBytes);
+                    plain = new UTF8Encoding(false, true).GetString(plainTextBytes);
+                    if (plain.Any(c => char.IsControl(c) && !char.IsWhiteSpace(c)))
+                    {
+                        return str;
+                    }
                 }
                 catch
                 {
