@@ -48,16 +48,14 @@ namespace FENTATIA.WebHelp
 			LanguageToken		= FromKey(Settings.LanguageToken, "{LANGUAGE}");
 			BasePath			= FromKey(Settings.BasePath, LanguageToken + "/content/_std");
 			OfflineLinkRoot		= GetOfflineRoot();
-			// Built before the slashes are added and while OfflineLinkRoot is already set;
-			// FullLink reads Instance, which is this half-initialised object, so this line must
-			// stay after the roots and BasePath are assigned.
-			ResourceMissingPage = new WebHelpLink(Settings.ResourceMissingPage).FullLink;
 
-			// These slashes are added after ResourceMissingPage is built, so that page's link is
-			// put together from BasePath as it was before the final slash was added.
 			OfflineLinkRoot		= OfflineLinkRoot.EnsureFinalSlash();
 			OnlineLinkRoot		= OnlineLinkRoot.EnsureFinalSlash();
 			BasePath			= BasePath.EnsureFinalSlash();
+
+			// FullLink reads Instance, which is this half-initialised object, so this line must
+			// stay after the roots and BasePath are assigned and given their final slash.
+			ResourceMissingPage = new WebHelpLink(Settings.ResourceMissingPage).FullLink;
 		}
 
 		/// <summary>
