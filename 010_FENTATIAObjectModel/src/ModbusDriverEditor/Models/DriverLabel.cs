@@ -70,8 +70,7 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
         }
 
         /// <summary>
-        /// This hash includes IsDefault, while Equals ignores it, so equal labels can hash
-        /// differently.
+        /// Like Equals, this hash leaves IsDefault out, so equal labels hash alike.
         /// </summary>
         public override int GetHashCode()
         {
@@ -80,7 +79,6 @@ namespace FENTATIA.ObjectModel.ModbusDriverEditor.Models
             hashCode = hashCode * -1521134295 + LangType.GetHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Desc);
             hashCode = hashCode * -1521134295 + Value.GetHashCode();
-            hashCode = hashCode * -1521134295 + IsDefault.GetHashCode();
             return hashCode;
         }
     }
