@@ -6,6 +6,7 @@ using FENTATIA.ObjectModel.OptionModels;
 using FENTATIA.ObjectModel.OptionModels.Functions;
 using FENTATIA.ObjectModel.OptionModels.Functions.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital;
+using FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnProgram.Commands;
 using FENTATIA.ObjectModel.OptionModels.Functions.FnSmartLight;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
@@ -104,6 +105,17 @@ namespace FENTATIA.Tests.ObjectModel
             Assert.Equal((3, 5, 1, 1, 30), (status.State.CurrentValue, status.Flags.CurrentValue, status.ValueOutput.CurrentValue,
                 status.ValueInput.CurrentValue, status.TimerDisableLive.CurrentValue));
             Assert.Equal(0, status.State.Value);
+        }
+
+        [Fact]
+        public void OutputLabelsStartAsOffAndOnUnderTheOutputsOwnLabelsTitle()
+        {
+            var digital = new DctOutputDigitalSettings(4, 7, DctOutputDigitalOptionHelper.Settings, null);
+            var multistate = new DctOutputMultistateSettings(5, 7, "Settings", null);
+
+            Assert.Equal(new Dictionary<int, string> { { 0, "OFF" }, { 1, "ON" } }, digital.Labels.Items);
+            Assert.Same(FENTATIA.Localization.Keys.Function.DctOutputDigital.Parameters.Labels, digital.Labels.LocalizationKey);
+            Assert.Same(FENTATIA.Localization.Keys.Function.DctOutputMultistate.Parameters.Labels, multistate.Labels.LocalizationKey);
         }
 
         [Fact]

@@ -131,7 +131,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputDigital
             AddManagedAsset(assetDefaultForce);
             AddManagedAsset(assetDefaultInput);
             // Default output labels
-            Labels.SetDefault(Localization.Keys.Function.SmsMail.Parameters.Receiver.List);
+            Labels.SetDefault(Localization.Keys.Function.DctOutputDigital.Parameters.Labels);
         }
 
         // Override method that initializes the class specific objects

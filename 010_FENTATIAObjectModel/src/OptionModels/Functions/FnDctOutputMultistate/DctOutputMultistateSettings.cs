@@ -69,7 +69,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Functions.FnDctOutputMultistate
 
             // Replaces the empty labels with OFF for 0 and ON for 1 and sets the localization key
             // to the one passed here.
-            Labels.SetDefault(SmsMail.Parameters.Receiver.List);
+            Labels.SetDefault(FENTATIA.Localization.Keys.Function.DctOutputMultistate.Parameters.Labels);
         }
         #endregion
 
