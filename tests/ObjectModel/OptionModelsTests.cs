@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using FENTATIA.Assets;
 using FENTATIA.ObjectModel.ConfigurationSettings.SettingsAssets;
+using FENTATIA.ObjectModel.ModbusDriverEditor.Models;
 using FENTATIA.ObjectModel.OptionModels.Functions.FunctionOptions;
 using FENTATIA.ObjectModel.OptionModels.Modules.Motor;
 using FENTATIA.ObjectModel.OptionModels.Signals.Global.Dimmer;
+using FENTATIA.ObjectModel.Settings.Data.Objects.Modbus;
 using Newtonsoft.Json;
 using Xunit;
 using FunctionJSonParameter = FENTATIA.ObjectModel.OptionModels.Functions.JSonParameter;
@@ -113,6 +116,27 @@ namespace FENTATIA.Tests.ObjectModel
             var flag = new AssetBool("Locked", true, isEditable: false);
             flag.SetDefault(true);
             Assert.Equal((false, true, "Eu.None"), (flag.IsEditable, flag.Value, flag.MeasureUnit.SystemName));
+        }
+
+        [Fact]
+        public void DriverLabelsThatDifferOnlyInIsDefaultAreOneKeyInAHashSet()
+        {
+            var stored = new DriverLabel(1, "Alarm") { IsDefault = true };
+            var edited = new DriverLabel(1, "Alarm");
+
+            Assert.Equal(stored, edited);
+            Assert.Single(new HashSet<DriverLabel> { stored, edited });
+        }
+
+        [Fact]
+        public void EachCustomDriverSlotIsConfiguredOnItsOwn()
+        {
+            var drivers = new CustomDriverObject();
+            drivers.CustomDriverList[2].IdA = 15;
+            drivers.CustomDriverList[2].VeA = "0.1";
+
+            Assert.Equal((0L, "0.0"), (drivers.CustomDriverList[0].IdA, drivers.CustomDriverList[0].VeA));
+            Assert.Equal((15L, "0.1"), (drivers.CustomDriverList[2].IdA, drivers.CustomDriverList[2].VeA));
         }
 
         [Fact]

@@ -27,12 +27,10 @@ namespace FENTATIA.ObjectModel.Settings.Data.Objects.Modbus
         public CustomDriverObject()
         {
             CustomDriverList = new CustomDriverElement[10];
-            // All ten slots refer to the same single instance, so a change made through one slot
-            // shows up in every slot until that slot is replaced.
-            var ins = new CustomDriverElement();
+            // Each slot gets an instance of its own, so the drivers are configured independently.
             for (var ii = 0; ii < 10; ii++)
             {
-                CustomDriverList[ii] = ins;
+                CustomDriverList[ii] = new CustomDriverElement();
             }
         }
 
