@@ -59,10 +59,10 @@ namespace FENTATIA.UI.Controls.ConfigurationsManager.Commands.Configuration
                 return false;
             }
 
-            // Compares the Index of the current sub-project with this row's ConfigurationId. Any
+            // Compares the Index of the current sub-project with this row's ConfigurationIndex. Any
             // other row stays disabled.
             if (ConfigurationsManagerViewModel.ConfigurationSettingsModel.CurrentSubProjectSettings.Index.Value !=
-                _configurationViewModel.ConfigurationId)
+                _configurationViewModel.ConfigurationIndex)
             {
                 return false;
             }
