@@ -350,6 +350,8 @@ namespace FENTATIA.UI.Controls
                 editor.ViewModel.UnBind();
             }
 
+            _optionEditorsView.Clear();
+
             // The work mode editor only ever lives in pnlContainer, never in docPanel.
             if (includeWorkModeEditor && _workModesEditor != null)
             {
