@@ -99,7 +99,7 @@ namespace FENTATIA.UI.Controls.CalendarsV2.ActivityWindows
             var fnMultigate001SignalStateLabelGenerator = new FnMultigate001SignalStateLabelGenerator();
             var fnAnalogComparator001SignalStateLabelGenerator = new FnAnalogComparator001SignalStateLabelGenerator();
             var fnPlayback001SignalStateLabelGenerator = new FnPlayback001SignalStateLabelGenerator();
-            var fnCarHeatingSignalStateLabelGenerator = new FnPlayback001SignalStateLabelGenerator();
+            var fnCarHeatingSignalStateLabelGenerator = new FnCarHeating001SignalStateLabelGenerator();
             var fnCounter001SignalStateLabelGenerator = new FnCounter001SignalStateLabelGenerator();
             var fnLight014SignalStateLabelGenerator = new FnLight004SignalStateLabelGenerator(); // the generator FnLight014 is created with
             var fnRollerblind010SignalStateLabelGenerator = new FnRollerblind002SignalStateLabelGenerator(); // the generator FnRollerblind010 is created with
