@@ -135,12 +135,12 @@ namespace FENTATIA.UI.Controls {
 
             foreach (UWPSignalGridRowSignalConsumedViewModel viewModel in selectedRowsToDelete)
             {
-                if (selectedRows[0] is UWPSignalGridRowSignalConsumedViewModel)
+                if (viewModel is UWPSignalGridRowSignalConsumedViewModel)
                 {
                     // The items source is used through dynamic, so its runtime type must offer a
                     // Remove method that accepts the row, or a runtime binder exception is thrown.
                     dynamic myDataSource = dtgSignalsView.ItemsSource;
-                    dynamic myRow = selectedRows[0] as UWPSignalGridRowSignalConsumedViewModel;
+                    dynamic myRow = viewModel;
                     myDataSource.Remove(myRow);
                 }
             }

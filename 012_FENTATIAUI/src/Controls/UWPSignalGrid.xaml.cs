@@ -283,12 +283,9 @@ namespace FENTATIA.UI.Controls
 
             foreach (var signalsConsumedViewModel in selectedList)
             {
-                // Each pass removes selected[0] rather than the loop item; removing from the
-                // source usually shrinks SelectedItems, so the first entry moves on to the next
-                // selected row.
-                if (selected[0] is UWPSignalGridRowSignalConsumedViewModel)
+                if (signalsConsumedViewModel is UWPSignalGridRowSignalConsumedViewModel)
                 {
-                    ((dynamic)dtgSignalsView.ItemsSource).Remove(selected[0] as UWPSignalGridRowSignalConsumedViewModel);
+                    ((dynamic)dtgSignalsView.ItemsSource).Remove(signalsConsumedViewModel);
                 }
             }
             SetSortingAscending();
