@@ -38,9 +38,9 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.Commands
             if(_vm.SelectedTreeItem != null)
             {
                 var driverItem = _vm.SelectedTreeItem.NodeData.GetAncestorRootNode();
-                if (!driverItem.IsLocked)
+                if (driverItem != null)
                 {
-                    if (driverItem != null)
+                    if (!driverItem.IsLocked)
                     {
                         var statusCode = driverItem.DriverStatus;
                         // Check status code
