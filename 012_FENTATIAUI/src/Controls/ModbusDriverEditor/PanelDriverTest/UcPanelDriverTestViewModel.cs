@@ -1125,6 +1125,10 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
             IsWorking = false;
             IsAWriteTest = false;
 
+            // Stored for offset math in GetRowDataFromBuffer and for request building. It belongs
+            // to the driver, so it is taken on every call, not only with the connection settings.
+            _drvAddrType = (ADDRESS_TYPE)selectedDriver.AddressMapSize;
+
             if (ResetConnectionSettings)
             {
                 ResetConnectionSettings = false;
@@ -1140,10 +1144,6 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelDriverTest
                 {
                     ComPortSelectedItem = ComPortSource[0];
                 }
-                // Stored for offset math in GetRowDataFromBuffer and for request building. Because
-                // it is set only inside the reset branch, it keeps the first driver's value until
-                // the settings are reset again.
-                _drvAddrType = (ADDRESS_TYPE)selectedDriver.AddressMapSize;
                 BaudRateSource = new AsyncObservableCollection<PanelInputItem>(_mainViewModel.GetPortParametersList(selectedDriver.BaudRate));
                 BaudRateSelectedItem = GetDefaultItem(BaudRateSource);
                 DataBitsSource = new AsyncObservableCollection<PanelInputItem>(_mainViewModel.GetPortParametersList(selectedDriver.DataBits));
