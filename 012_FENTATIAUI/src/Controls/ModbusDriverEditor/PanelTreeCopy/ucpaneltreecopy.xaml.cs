@@ -431,8 +431,8 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeCopy
             }
 
             // Throws if no parent entry is selected. When no configuration has this id, nothing is
-            // copied, and that includes the Id 0 entry unless a configuration really has
-            // IdDrvConfig 0.
+            // copied. The Id 0 entry, unless a configuration really has IdDrvConfig 0, first
+            // creates a configuration with the entered name, which then takes the copies.
             var idResult = this.NewParentConfigurationSelectedItem.Id;
 
             FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration newConfiguration = null;
@@ -440,6 +440,10 @@ namespace FENTATIA.UI.Controls.ModbusDriverEditor.PanelTreeCopy
             {
                 // SingleOrDefault throws if two configurations share the same IdDrvConfig.
                 newConfiguration = this._mainViewModel.SelectedDriver.ConfigurationList.Where(c => c.IdDrvConfig == idResult).SingleOrDefault();
+                if (newConfiguration == null && idResult == 0)
+                {
+                    newConfiguration = this._mainViewModel.Manager.ProcessCreateDriverElement(this._mainViewModel.SelectedDriver, new FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration { Name = this.NewConfigurationName }).DriverElement as FENTATIA.ObjectModel.ModbusDriverEditor.Models.DriverConfiguration;
+                }
             }
 
             if (newConfiguration != null)
