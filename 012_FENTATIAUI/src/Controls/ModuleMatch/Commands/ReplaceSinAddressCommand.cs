@@ -45,8 +45,8 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
             {
                 var selectedItem = parameter.ToString();
 
-                // The row text is set before parsing. It shows the new string even if the element
-                // is not a module or the string has not three parts.
+                // The row text is set before parsing. It keeps the new string when the element is
+                // not a module, and goes back to the module's address when the string is no address.
                 _locationsModulesViewModel.SinAddress = selectedItem;
 
                 var module = CurrInstallation[_locationsModulesViewModel.Id] as Model.Interfaces.IModule;
@@ -56,24 +56,24 @@ namespace FENTATIA.UI.Controls.ModuleMatch.Commands
                     // For example, "12.3.200" gives SinLow 12, SinMed 3 and SinHigh 200.
                     var sinAdrr = selectedItem.Split('.');
 
-                    if (sinAdrr.Length == 3)
+                    // Each part must be a number from 0 to 255.
+                    if (sinAdrr.Length == 3 && byte.TryParse(sinAdrr[0], out byte low) && byte.TryParse(sinAdrr[1], out byte med) && byte.TryParse(sinAdrr[2], out byte high))
                     {
-                        // Convert.ToByte throws for non-numeric text or values outside 0 to 255.
-                        // The row text is already set by then, but the module is not.
-                        byte low = Convert.ToByte(sinAdrr[0]);
-                        byte med = Convert.ToByte(sinAdrr[1]);
-                        byte high = Convert.ToByte(sinAdrr[2]);
-
                         module.SinLow = low;
                         module.SinMed = med;
                         module.SinHigh = high;
 
-                        // Only a three-part string is written to the installation.
+                        // Only a valid address is written to the installation.
                         CurrInstallation.Update(module, null, false, false);
                     }
+                    else
+                    {
+                        // The row goes back to the module's address, which is unchanged.
+                        _locationsModulesViewModel.SinAddress = module.FormattedSin;
+                    }
 
-                    // Published even when the string did not have three parts, in which case the
-                    // module is unchanged.
+                    // Published even when the string was no address, in which case the module is
+                    // unchanged.
                     EvtService.Publish(new UpdateModuleMatchEventModel(module, _locationsModulesViewModel));
                 }
             }
