@@ -161,6 +161,7 @@ namespace FENTATIA.UI.Controls.UwpSignalGridMzc.Commands
                     foreach (ConsumedSignalRow tr in _uwpSignalGridViewModel.ConsumedSignalsRowSource.Where(p => p.Uid == itemToDelete.UId).ToList())
                     {
                         _uwpSignalGridViewModel.ConsumedSignalsRowSource.Remove(tr);
+                        _uwpSignalGridViewModel.UpdateIndexAfterRemove(tr);
                     }
                 }
             }

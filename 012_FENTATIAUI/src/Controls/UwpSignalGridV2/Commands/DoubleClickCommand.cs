@@ -142,10 +142,12 @@ namespace FENTATIA.UI.Controls.UwpSignalGridV2.Commands
                 foreach (var itemToDelete in _uwpSignalGridViewModel.FiSignal.SignalsToFilter.ActuallyPresent)
                 {
                     _uwpSignalGridViewModel.FiSignal.RemoveConsumedSignal(itemToDelete as ISignal);   //Funzione: RemoveConsumedSignal
-                    // Iterates a copy because rows are removed from the same collection.
+                    // Iterates a copy because rows are removed from the same collection. The rows
+                    // after each removed one move up, so the ordinals stay without gaps.
                     foreach (var cs in _uwpSignalGridViewModel.ConsumedSignalsRowSource.Where(p => p.Uid == itemToDelete.UId).ToList())
                     {
                         _uwpSignalGridViewModel.ConsumedSignalsRowSource.Remove(cs);
+                        _uwpSignalGridViewModel.UpdateIndexAfterRemove(cs);
                     }
                 }
             }
