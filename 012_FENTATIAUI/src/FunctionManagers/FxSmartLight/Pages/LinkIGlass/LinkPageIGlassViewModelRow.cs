@@ -280,9 +280,9 @@ public class LinkPageIGlassViewModelRow : BaseViewModel
         this.Dimmer = dimmer;
         this.Sin = string.Empty;
         this.SinVisibility = Visibility.Hidden;
-        // Signal rows always show the tick box; the already-linked marker starts hidden and is set
-        // later by the owner.
-        this.CheckedVisibility = Visibility.Visible;
+        // The tick box and the already-linked marker start hidden; the owner shows them for
+        // channels whose work mode is not 0.
+        this.CheckedVisibility = Visibility.Hidden;
         this.AlreadyLinkedVisibility = Visibility.Hidden;
 
         this.Name = this.Signal.Name;
