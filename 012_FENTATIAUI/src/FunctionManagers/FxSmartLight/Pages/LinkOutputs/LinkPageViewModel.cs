@@ -498,8 +498,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 if (ModuleDataDali2 == null)
                 {
                     ModuleDataDali2 = new ModuleDataDali2ViewModel(fn);
-                    _moduleSelected = "DimmerDali2";
                 }
+                _moduleSelected = "DimmerDali2";
                 // Reloaded from the current row each time, while the view model itself is created
                 // only once per page instance.
                 ModuleDataDali2.LoadFromSignal(row.Signal);
@@ -519,8 +519,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 if (ModuleDataDali2 == null)
                 {
                     ModuleDataDali2 = new ModuleDataDali2ViewModel(fn);
-                    _moduleSelected = "DimmerDali2";
                 }
+                _moduleSelected = "DimmerDali2";
                 ModuleDataDali2.LoadFromGroup(iDiG);
 
                 if (((SmartLightEnum.CfgFlagEnum)cfg.WorkMode).HasFlag(SmartLightEnum.CfgFlagEnum.Intensity3Zone))
@@ -533,8 +533,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 if (ModuleDataDaliT8 == null)
                 {
                     ModuleDataDaliT8 = new ModuleDataDaliT8ViewModel(fn);
-                    _moduleSelected = "DimmerDaliT8";
                 }
+                _moduleSelected = "DimmerDaliT8";
                 ModuleDataDaliT8.LoadFromGroup(iDiT, Fun);
 
                 SmartLightEnum.CfgFlagEnum flag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
@@ -550,8 +550,8 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 if (ModuleDataDaliT8 == null)
                 {
                     ModuleDataDaliT8 = new ModuleDataDaliT8ViewModel(fn);
-                    _moduleSelected = "DimmerDaliT8";
                 }
+                _moduleSelected = "DimmerDaliT8";
                 ModuleDataDaliT8.LoadFromSignal(iDi, Fun);
 
                 SmartLightEnum.CfgFlagEnum flag = (SmartLightEnum.CfgFlagEnum)cfg.WorkMode;
@@ -567,24 +567,24 @@ namespace FENTATIA.UI.FunctionManagers.FxSmartLight.Pages.LinkOutputs
                 if (ModuleDataSmart == null)
                 {
                     ModuleDataSmart = new ModuleDataSmartViewModel(fn);
-                    _moduleSelected = "DimmerSmart";
                 }
+                _moduleSelected = "DimmerSmart";
             }
             else if (row.Signal.GetSignalModality() == "Dimmer10V")
             {
                 if (ModuleDataSmart10V == null)
                 {
                     ModuleDataSmart10V = new ModuleDataSmart10VViewModel(fn);
-                    _moduleSelected = "Dimmer10V";
                 }
+                _moduleSelected = "Dimmer10V";
             }
             else if (row.Signal.GetSignalModality() == "DimmerWidup")
             {
                 if (ModuleDataWidup == null)
                 {
                     ModuleDataWidup = new ModuleDataWidupViewModel(fn);
-                    _moduleSelected = "DimmerWidup";
                 }
+                _moduleSelected = "DimmerWidup";
             }
             else
             {
