@@ -469,8 +469,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                     {
                         if (CtrlManager.TaskFwUpgrade(_fileName))
                             _mpvm.MainViewViewModel.SetWaiting(Keys.FileMonitor.Upgrading.Localize());
-
-                        _mpvm.MainViewViewModel.ResetWaiting();
+                        else
+                            _mpvm.MainViewViewModel.ResetWaiting();
                     });
                     tt10.Start();
 
@@ -598,6 +598,8 @@ namespace FENTATIA.UI.MainPanel.FileMonitor
                         AddReady();
                         _mpvm.MainViewViewModel.ResetWaiting();
                     }
+                    else if (msg.State == StatusEnum.Error)
+                        _mpvm.MainViewViewModel.ResetWaiting();
                     break;
             }
 
