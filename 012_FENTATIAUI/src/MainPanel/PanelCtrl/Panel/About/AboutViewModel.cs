@@ -148,7 +148,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.About {
 
         /// <summary>
         /// Values are copied only once the system group reports DataReceived; otherwise the
-        /// previous values stay, and settings are disabled until data is received.
+        /// previous values stay, and the error text shows until data is received.
         /// </summary>
         protected override void OnStatusEvent(CtrlData d) {
             if (d.System.DataReceived) {
@@ -157,7 +157,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.About {
                 CtrlMac = d.System.CtrlMac;
                 CtrlFw = d.System.CtrlFw;
             }
-            EnableSettings(d.System.DataReceived);
+            EnableSettings(!d.System.DataReceived);
         }
 
         /// <summary>

@@ -107,8 +107,8 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Commands
         /// </summary>
         protected override void OnStatusEvent(CtrlData d)
         {
-            // The commands are enabled only once system data has been received from the device.
-            this.EnableSettings(d.System.DataReceived);
+            // The error text shows until system data has been received from the device.
+            this.EnableSettings(!d.System.DataReceived);
         }
 
         /// <summary>

@@ -1076,9 +1076,9 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.Resources
                     SdTooltip = Resource.PresentNot;
                 }
             }
-            // Settings follow only the system part of the event. A storage-only update leaves them
-            // disabled if no system data has arrived yet.
-            EnableSettings(d.System.DataReceived);
+            // The error text follows only the system part of the event. A storage-only update leaves
+            // it shown if no system data has arrived yet.
+            EnableSettings(!d.System.DataReceived);
         }
 
         /// <summary>

@@ -362,9 +362,9 @@ public class ServicesViewModel : CtrlPanelViewModel
             Mqtt = d.System.MqttOn ? _active : _activeNot;
         }
 
-        // Settings follow DataReceived on every event, including events without data, so they are
-        // disabled again whenever the device stops reporting.
-        EnableSettings(d.System.DataReceived);
+        // The error text follows DataReceived on every event, including events without data, so it
+        // shows again whenever the device stops reporting.
+        EnableSettings(!d.System.DataReceived);
     }
 
     /// <summary>

@@ -456,9 +456,9 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestMail
                 BarVisibility = Visibility.Collapsed;
             }
 
-            // Settings inputs follow whether system data was received, independently of the test
-            // state.
-            EnableSettings(d.System.DataReceived);
+            // The error text shows while no system data has been received, independently of the
+            // test state.
+            EnableSettings(!d.System.DataReceived);
         }
 
         /// <summary>

@@ -315,9 +315,9 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestModem
                 BarVisibility = Visibility.Collapsed;
             }
 
-            // Settings inputs follow whether system data was received, independently of the test
-            // state.
-            EnableSettings(d.System.DataReceived);
+            // The error text shows while no system data has been received, independently of the
+            // test state.
+            EnableSettings(!d.System.DataReceived);
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.TestSms
       else
         BarVisibility = Visibility.Collapsed;
       // The error display follows d.System.DataReceived, not the TestSms part.
-      EnableSettings(d.System.DataReceived);
+      EnableSettings(!d.System.DataReceived);
     }
 
     protected override string OnGetClipBoardTxt()
