@@ -40,7 +40,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxAlarm
                                    Alarm.Live.IconTooltip.InputOff.Localize());
             // AlarmOn is bound to the Alarm flag, and AlarmWasOn to the AlarmOn flag; the property
             // names do not match the flag names one to one.
-            AlarmOn = new IconItem("MainPanel/Functions/Status/Switch/EnergySaveTimer_ON.svg", AlarmEnum.GetFlagString((int)AlarmEnum.FlagEnum.Alarm));
+            AlarmOn = new IconItem("MainPanel/Functions/Status/Alarm/SomeAlarm.svg", AlarmEnum.GetFlagString((int)AlarmEnum.FlagEnum.Alarm));
             AlarmWasOn = new IconItem("MainPanel/Functions/Status/Alarm/AlarmWasOn.svg", AlarmEnum.GetFlagString((int)AlarmEnum.FlagEnum.AlarmOn));
             Acknowledged = new IconItem("MainPanel/Functions/Status/Alarm/Acknowledged.svg", AlarmEnum.GetFlagString((int)AlarmEnum.FlagEnum.Ack));
             // AlarmAckWasOn tracks AckOn, kept apart from Acknowledged, which tracks Ack.
