@@ -21,12 +21,11 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxCounter
         {
             _FxModel = Model.Core.Functions.FunHelper.GetAsPredefinedFunction(iEle as Model.Core.Functions.IFunction) as Model.Core.Functions.v2.FnCounter;
 
-            // The first image is listed as OffStop and the second as OnRun, the reverse of the
-            // counter alarm panel; the Bit value picks between them, so swapping the paths inverts
-            // what the user sees.
+            // The first image (OnRun) shows while Bit is set and the second (OffStop) while it is
+            // clear, the same order as the counter alarm panel.
             OnOff = new IconItem(
-                @"MainPanel/Functions/Status/Generali/OffStop.svg",
                 @"MainPanel/Functions/Status/Generali/OnRun.svg",
+                @"MainPanel/Functions/Status/Generali/OffStop.svg",
                 CounterEnum.GetFlagString(CounterEnum.FlagEnum.Running), Localization.Keys.Function.Counter.LiveIcon.UnFreeze.Localize());
         }
 

@@ -21,7 +21,7 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.FxCounterAlarm
         {
             _FxModel = Model.Core.Functions.FunHelper.GetAsPredefinedFunction(iEle as Model.Core.Functions.IFunction) as Model.Core.Functions.v2.FnCounterAlarm;
 
-            // Image order here is OnRun then OffStop, opposite to the counter panel; keep it
+            // Image order here is OnRun then OffStop, as in the counter panel; keep it
             // consistent with how IconItem maps Bit to the two images.
             OnOff = new IconItem(
                 @"MainPanel/Functions/Status/Generali/OnRun.svg",
