@@ -90,6 +90,12 @@ namespace FENTATIA.UI.MainPanel.PanelIcon.MxWidupSubmaster
 
             Step6.State = sta.P6.CurrentValue;
             Step6.Tooltip = StatusProgrammingHelper.GetTooltipWidupSubmasterUwpa(6, Step6.State);
+
+            // Every flag gets the whole flags value and picks out its own bit.
+            Flag0.Update(sta.Flags.CurrentValue);
+            Flag1.Update(sta.Flags.CurrentValue);
+            Flag2.Update(sta.Flags.CurrentValue);
+            Flag3.Update(sta.Flags.CurrentValue);
         }
 
         public Step Step0 { get; }

@@ -4,7 +4,7 @@ using StatusKeys = FENTATIA.Localization.Keys.Module.Status.Parameters;
 namespace FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster
 {
     /// <summary>
-    /// Live status of a wireless (Widup) submaster: radio bus counters and steps.
+    /// Live status of a wireless (Widup) submaster: radio bus counters, flags and steps.
     /// Read-only; the controller's live Json carries each value under its asset name in lower case.
     /// </summary>
     public class StatusWidupSubmaster : ModuleStatusBase
@@ -16,6 +16,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster
         public const string AssetByteErr = "ByteErr";
         public const string AssetTimeoutErr = "TimeoutErr";
         public const string AssetMaxTreplay = "MaxTreplay";
+        public const string AssetFlags = "Flags";
         public const string AssetP0 = "P0";
         public const string AssetP1 = "P1";
         public const string AssetP2 = "P2";
@@ -31,6 +32,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster
         public AssetInt ByteErr => GetManagedAsset(AssetByteErr) as AssetInt;
         public AssetInt TimeoutErr => GetManagedAsset(AssetTimeoutErr) as AssetInt;
         public AssetInt MaxTreplay => GetManagedAsset(AssetMaxTreplay) as AssetInt;
+        public AssetInt Flags => GetManagedAsset(AssetFlags) as AssetInt;
         public AssetInt P0 => GetManagedAsset(AssetP0) as AssetInt;
         public AssetInt P1 => GetManagedAsset(AssetP1) as AssetInt;
         public AssetInt P2 => GetManagedAsset(AssetP2) as AssetInt;
@@ -48,6 +50,7 @@ namespace FENTATIA.ObjectModel.OptionModels.Modules.Status.Widup.Submaster
             AddLive(new AssetInt(AssetByteErr, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.ByteErr));
             AddLive(new AssetInt(AssetTimeoutErr, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.TimeoutErr));
             AddLive(new AssetInt(AssetMaxTreplay, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.MaxTreplay));
+            AddLive(new AssetInt(AssetFlags, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.Flags));
             AddLive(new AssetInt(AssetP0, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.P0));
             AddLive(new AssetInt(AssetP1, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.P1));
             AddLive(new AssetInt(AssetP2, false, false, int.MinValue, int.MaxValue, 0, FormatEnum.None, "", StatusKeys.P2));
