@@ -62,16 +62,18 @@ namespace FENTATIA.UI.MainView
 					// The search box is kept 10 narrower than the Name column, but never below
 					// 100.
 					IpTable.SearchControl.Width = Math.Max(column.Width.Value - 10, 100);
+					IpTable.SearchControl.Margin = new(5);
 				}
-
-				IpTable.SearchControl.Margin = new(5);
 			}
 		}
 
 		private void ControllerFlyout_Closing(object sender, CancelEventArgs e)
 		{
 			// Clears the search text so the next opening shows the full controller list.
-			IpTable.SearchControl.SearchText = null;
+			if (IpTable?.SearchControl is not null)
+			{
+				IpTable.SearchControl.SearchText = null;
+			}
 		}
 	}
 }
