@@ -15,8 +15,9 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
     using Commands = global::FENTATIA.Model.LiveCommands.Commands;
 
     /// <summary>
-    /// Sends the live command picked for a twin output function. For WorkHourValue on the analogue
-    /// function, the entered work-hour value is written into the command first.
+    /// Sends the live command picked for a twin output function. For the work-hour command
+    /// (SetActionIntervalValue) on the analogue function, the entered work-hour value is written
+    /// into the command first.
     /// </summary>
     public class SendDataCommand : ICommand
     {
@@ -85,7 +86,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.Commands.Templates.TwinOutputDig
                     var commandToSend = _ucViewModel.CurrentFunctionTwinAnalogueOutput.RawFunction.AvailableLiveCommands[parameterCommand];
                     // Only the analogue branch writes the entered work hours. The digital branch
                     // sends its command as stored.
-                    if (parameterCommand == Commands.WorkHourValue)
+                    if (parameterCommand == Commands.SetActionIntervalValue)
                     {
                         // Invariant culture keeps the conversion independent of the system locale,
                         // so "1500" becomes 1500 everywhere. A value outside the Int32 range, or
