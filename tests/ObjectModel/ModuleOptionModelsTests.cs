@@ -34,6 +34,16 @@ namespace FENTATIA.Tests.ObjectModel
         }
 
         [Fact]
+        public void WirelessSubmasterStatusReadsTheFlagsOfTheLiveJson()
+        {
+            var status = (ModuleStatusBase)StatusPropertyHelper.CreateProperty("StatusWidupSubmaster", null, 7, new Ids(), new Options());
+
+            status.UpdateFromSerializedObject("{\"sa\":3,\"flags\":5}");
+
+            Assert.Equal(5, (status.GetManagedAsset("Flags") as AssetInt)?.CurrentValue);
+        }
+
+        [Fact]
         public void ModuleOptionGoesToTheControllerWithItsSinAndShortAddress()
         {
             var uwpm = (UwpM)ModuleOptionHelper.CreateProperty("UwpM", null, 9, new Ids(), new Options());
