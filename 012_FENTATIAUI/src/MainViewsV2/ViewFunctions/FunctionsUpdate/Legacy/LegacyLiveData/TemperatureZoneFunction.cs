@@ -164,8 +164,8 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 rowToUpdate.AdditionalLabel2Content = ModelLabels.TemperatureExternal.Localize() + ": " + temperatureTranslationValue;
             }
 
-            // This block sets label 3 visible but writes its text into label 2. When both values
-            // are present, the system temperature text replaces the external one.
+            // Label 3 is filled only when a system temperature is present, otherwise it keeps
+            // earlier content.
             if (functionInformation.TSystem.HasValue)
             {
                 rowToUpdate.AdditionalLabel3Visibility = Visibility.Visible;
@@ -173,7 +173,7 @@ namespace FENTATIA.UI.MainViewsV2.ViewFunctions.FunctionsUpdate.Legacy.LegacyLiv
                 Math.Round(functionInformation.TSystem.Value, 2).ToString("0.0") + " " +
                 (PredefinedFunctionLiveDataManagement.CurrInstallation.Document.TemperatureMeasureUnit == MeasureUnits.Celsius ? MeasureUnits.Celsius.LocalizeSymbol() : MeasureUnits.Fahrenheit.LocalizeSymbol());
 
-                rowToUpdate.AdditionalLabel2Content = ModelLabels.TemperatureSystem.Localize() + ": " + temperatureTranslationValue;
+                rowToUpdate.AdditionalLabel3Content = ModelLabels.TemperatureSystem.Localize() + ": " + temperatureTranslationValue;
             }
         }
 
