@@ -21,14 +21,14 @@ namespace FENTATIA.UI.ModuleManager.DaliT8.Components.SourceStatus
         }
 
         /// <summary>
-        /// Exactly one flag is set to 1 for a known source and all stay 0 for any other value. R1
-        /// is set from Project and R2 from Gateway, the reverse of their caption order.
+        /// Exactly one flag is set to 1 for a known source and all stay 0 for any other value, each
+        /// under its own caption.
         /// </summary>
         public void Reload(ControlGearSourceEnum diag)
         {
             R0 = diag == ControlGearSourceEnum.Field ? 1 : 0;
-            R1 = diag == ControlGearSourceEnum.Project ? 1 : 0;
-            R2 = diag == ControlGearSourceEnum.Gateway ? 1 : 0;
+            R1 = diag == ControlGearSourceEnum.Gateway ? 1 : 0;
+            R2 = diag == ControlGearSourceEnum.Project ? 1 : 0;
         }
 
         private int _r0;
