@@ -1469,7 +1469,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 		/// <summary>
 		/// Builds the command list for a gateway action and sends it. A warning that is declined
-		/// leaves the list empty, so nothing is sent, but _cmdToDo still drops to 0.
+		/// leaves the list empty, so nothing is sent and _cmdToDo keeps the running count.
 		/// </summary>
 		public void GatewayCommandExecute(string parameter)
 		{
@@ -1590,12 +1590,12 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 			if (lst.Any())
 			{
+				// Set before sending, because the gateway task empties the list as it sends, and
+				// the Commands progress reckoning uses it, so it must always equal the number of
+				// commands just queued.
+				_cmdToDo = lst.Count;
 				CtrlManager.TaskDaliT8(lst);
 			}
-
-			// Set after sending, and the Commands progress reckoning uses it, so it must always
-			// equal the number of commands just queued.
-			_cmdToDo = lst.Count;
 
 		}
 
@@ -1690,10 +1690,9 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 			if (lst.Any()) 
 			{
+				_cmdToDo = lst.Count;
 				CtrlManager.TaskDaliT8(lst); 
 			}
-
-			_cmdToDo = lst.Count;
 		}
 
 		/// <summary>
@@ -1740,6 +1739,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 			if (lst.Any())
 			{
+				_cmdToDo = lst.Count;
 				CtrlManager.TaskDaliT8(lst);
 				foreach (var pr in ProjectRows)
 				{
@@ -1748,8 +1748,6 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 					pr.Field.LastCmd = lastCmd;
 				}
 			}
-
-			_cmdToDo = lst.Count;
 		}
 
 		/// <summary>
@@ -1794,6 +1792,7 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 
 			if (lst.Any())
 			{
+				_cmdToDo = lst.Count;
 				CtrlManager.TaskDaliT8(lst);
 				// Group numbers start at 1 and bits start at 0, so group 3 is mask 0x4.
 				int mask = 1 << (GroupAdd - 1);
@@ -1803,8 +1802,6 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 					pr.Field.LastCmd = lastCmd;
 				}
 			}
-
-			_cmdToDo = lst.Count;
 		}
 
 		/// <summary>
@@ -1920,12 +1917,12 @@ namespace FENTATIA.UI.ModuleManager.DaliT8
 			}
 			if (lst.Any())
 			{
+				_cmdToDo = lst.Count;
 				CtrlManager.TaskDaliT8(lst);
 				// Only level and flash commands set lastCmd, so the other commands mark the row's
 				// last command as Unknown.
 				selectedRow.Field.LastCmd = lastCmd;
 			}
-			_cmdToDo = lst.Count;
 		}
 
 		/// <summary>
