@@ -492,8 +492,8 @@ namespace FENTATIA.UI.ModuleManager.DiscoveryHsbus
                     if (par != null)
                     {
                         // A device that is not added can be added only while its network row is
-                        // ReadyToAdd.
-                        if (DiscoveryHsbusEnum.ReadyToAdd == par.State)
+                        // ReadyToAdd or already added.
+                        if (DiscoveryHsbusEnum.ReadyToAdd == par.State || DiscoveryHsbusEnum.AddedOk == par.State)
                         {
                             row.State = DiscoveryHsbusEnum.ReadyToAdd;
                             UpdateDiscoveredStateVisibility(row);
