@@ -172,19 +172,18 @@ public static class DriverEditorRowVarHelper
         {
             switch ((VARTYPE)type)
             {
-                // BCD16 is counted with the one-unit types here, not with INT16 and UINT16.
                 case VARTYPE.BOOL:
                 case VARTYPE.BIT:
                 case VARTYPE.INT8:
                 case VARTYPE.UINT8:
                 case VARTYPE.BCD8:
-                case VARTYPE.BCD16:
                     result = 1;
                     break;
 
                 case VARTYPE.INTEL2:
                 case VARTYPE.INT16:
                 case VARTYPE.UINT16:
+                case VARTYPE.BCD16:
                     result = 2;
                     break;
 
