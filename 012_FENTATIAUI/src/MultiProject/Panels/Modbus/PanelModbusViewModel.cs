@@ -142,8 +142,8 @@ namespace FENTATIA.UI.MultiProject.Panels.Modbus
 
             if (SlaveAddress < 1) SlaveAddress = 1;
             if (SlaveAddress > 255) SlaveAddress = 255;
-            // The target and the source end up referring to the same driver object.
-            CustomDrivers = settings.CustomDrivers;
+            // The target gets its own copy of the drivers, so later edits leave the source as it is.
+            CustomDrivers = Newtonsoft.Json.JsonConvert.DeserializeObject<CustomDriverObject>(Newtonsoft.Json.JsonConvert.SerializeObject(settings.CustomDrivers));
         }
         /// <summary>
         /// Returns true when any shown value differs from the stored record; a record of another
