@@ -47,6 +47,9 @@ namespace FENTATIA.Tests.Model
             FunctionSignalUseHelper.UpdateSerializzationDictionary();
 
             Assert.Empty(FunctionSignalUseHelper.GetFunctionThatConsumeSignal(push));
+            // Unlinked with no ordinal, as the finder dialog does for a signal taken out, it goes wherever it stands.
+            unsaved.InputsFirst.RemoveConsumedSignal(push);
+            Assert.Equal(0, unsaved.InputsFirst.ConsumedSignalsCount());
             FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(unsaved.RawFunction);
             FENTATIA.Model.Installation.Installation.DeleteFunctionConsumedSignals(database.RawFunction);
             installation.Delete(database.RawFunction);

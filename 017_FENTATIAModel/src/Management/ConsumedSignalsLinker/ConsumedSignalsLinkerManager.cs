@@ -41,7 +41,7 @@ namespace FENTATIA.Model.Management.ConsumedSignalsLinker
                     Restore(restore);
                     return null;
                 case RemoveConsumedSignalLinkerManagerTokenRequest remove:
-                    RemoveAndRenumber(l => l.SignalId == remove.SignalId && l.Ordinal == remove.Ordinal
+                    RemoveAndRenumber(l => l.SignalId == remove.SignalId && (remove.Ordinal < 0 || l.Ordinal == remove.Ordinal)
                                            && IsOfItem(l, remove.FunctionPartNumber, remove.FunctionItemId, remove.FunctionItemName));
                     return null;
                 case RemoveMultipleConsumedSignalsLinkerManagerTokenRequest removeMultiple:
