@@ -579,9 +579,8 @@ namespace FENTATIA.UI.MainPanel.PanelCtrl.Panel.RemoteServer
         d.RemoteServer.ReceivedKey = false;
       }
       
-      // Called on every status event; the settings are enabled only once a test result has
-      // arrived.
-      EnableSettings(d.RemoteServer.DataReceived);
+      // Called on every status event; the error text shows until a test result has arrived.
+      EnableSettings(!d.RemoteServer.DataReceived);
     }
 
     protected override string OnGetClipBoardTxt()
