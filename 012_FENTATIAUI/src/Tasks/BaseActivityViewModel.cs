@@ -91,8 +91,8 @@ namespace FENTATIA.UI.Tasks
                 if (_currentState != value)
                 {
                     this._currentState = value;
-                    // IsRotating is announced together with CurrentState because its getter reads
-                    // CurrentState, which has just changed.
+                    // IsRotating is announced together with CurrentState; its flag is set from the
+                    // new state just below.
                     this.OnPropertyChanged("IsRotating");
                     this.OnPropertyChanged("CurrentState");
 
@@ -226,7 +226,7 @@ namespace FENTATIA.UI.Tasks
         {
             get
             {
-                return this.CurrentState == StatesEnum.Running;
+                return this._isRotating;
             }
             set
             {
