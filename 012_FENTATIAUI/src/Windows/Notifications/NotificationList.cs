@@ -113,13 +113,13 @@ namespace FENTATIA.UI.Windows.Notifications
             switch (notificationType)
             {
                 case NotificationsPopup.NotificationType.Error:
-                    new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/error.png", UriKind.RelativeOrAbsolute));
+                    imgType.Source = new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/error.png", UriKind.RelativeOrAbsolute));
                     break;
                 case NotificationsPopup.NotificationType.Information:
-                    new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/esclamation_mark.png", UriKind.RelativeOrAbsolute));
+                    imgType.Source = new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/esclamation_mark.png", UriKind.RelativeOrAbsolute));
                     break;
                 case NotificationsPopup.NotificationType.Warning:
-                    new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/warning.png", UriKind.RelativeOrAbsolute));
+                    imgType.Source = new BitmapImage(new Uri(@"pack://application:,,,/UWP.UI;component/Resources/warning.png", UriKind.RelativeOrAbsolute));
                     break;
                 default:
                     // Any type other than Error, Information or Warning throws. This happens after
