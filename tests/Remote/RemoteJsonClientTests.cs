@@ -3,10 +3,13 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using Dispatcher.Library.Json.Decoders;
 using Dispatcher.Library.Json.Messages;
 using Dispatcher.Library.Json.Messages.v1.MessageBodies;
 using FENTATIA.Remote.CmtClient;
 using FENTATIA.Remote.CmtClient.MessageBodies;
+using FENTATIA.Remote.DbManagementClient;
+using FENTATIA.Remote.DbManagementClient.MessageBodies;
 using FENTATIA.Remote.Live.MessageBodies;
 using FENTATIA.Remote.Tasks.Activation;
 using FENTATIA.Remote.Tasks.MessageBodies;
@@ -140,6 +143,18 @@ namespace FENTATIA.Tests.Remote {
       } finally {
         listener.Stop();
       }
+    }
+
+    [Fact]
+    public void DbManagementListReplyUnderItsRequestTypeIsDecodedIntoTheSuccessBody() {
+      DbManagementClientMessageFactory.Instance.Init(new Random(1));
+      var request = DbManagementClientMessageFactory.Instance.DbManagementSendListMsg();
+      var decoder = (JsonBodyDecoder)Activator.CreateInstance(typeof(MsgBodyDbManagementSendList).Assembly
+        .GetType("FENTATIA.Remote.DbManagementClient.MessageBodies.JDecoderDbManagementBodies"));
+
+      var body = decoder.DecodeMessageBody(JObject.Parse("{\"Success\":false}"), request.type);
+
+      Assert.False(Assert.IsType<MsgBodyDbManagementSendList>(body).Success);
     }
 
     [Fact]

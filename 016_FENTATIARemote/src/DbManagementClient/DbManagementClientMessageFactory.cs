@@ -36,7 +36,7 @@ namespace FENTATIA.Remote.DbManagementClient
         {
             return new Message
             {
-                type = "DbManagementSendListMsg",
+                type = "DbManagementSendList",
                 version = 1,
                 header = GetDefaultHeader(),
                 body = new MsgBodyDbManagementSendList(true)
