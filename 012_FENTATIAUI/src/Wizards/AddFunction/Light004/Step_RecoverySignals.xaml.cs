@@ -47,6 +47,10 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
         protected override void OnBeforeHide()
         {
+            // The toggle is bound one-way, so its state has to be copied back to IsRangeOneEnabled
+            // here, before clearing its DataContext resets it.
+            FItemSignalWithTwoIntRange.IsRangeOneEnabled = this.IsRefreshEnabled.IsChecked;
+
             this.IsRefreshEnabled.DataContext = null;
             this.uwpHeader.DataContext = null;
             this.spnRangeOne.DataContext = null;
@@ -54,10 +58,6 @@ namespace FENTATIA.UI.Wizards.AddFunction.Light004
 
             uwpSignals.CurrentFunctionItem = null;
             DataContext = null;
-
-            // The toggle is bound one-way, so its state has to be copied back to IsRangeOneEnabled
-            // here.
-            FItemSignalWithTwoIntRange.IsRangeOneEnabled = this.IsRefreshEnabled.IsChecked;
         }
         
 
