@@ -22,19 +22,14 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
   /// </summary>
   public partial class Step90_MailSmsSetup : WizardStepPage
   {
-    private readonly int _eventServiceControllerConnectionStatusEventModelId;
-    private readonly int _eventServiceControllerStatusInfoEventModelId;
+    private int _eventServiceControllerConnectionStatusEventModelId;
+    private int _eventServiceControllerStatusInfoEventModelId;
     public Step90_MailSmsSetup()
     {
       InitializeComponent();
       this.IPageViewModel = new BaseWizardPageViewModel();
       this.UIStepName = new BaseStringKey("Mail sms setup");
       LocalizeComponent();
-      // Both subscriptions are made once, in the constructor. OnBeforeHide removes them and
-      // OnBeforeShow never adds them back, so the page gets no controller events after it has been
-      // hidden once.
-      _eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(OnEventPublished, ControllerConnectionStatusEventModel.Name);
-      _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, ControllerStatusInfoEventModel.Name);
 
     }
 
@@ -107,6 +102,9 @@ namespace FENTATIA.UI.Wizards.CurrentProjectSettings
 
     protected override void OnBeforeShow()
     {
+      // Both subscriptions are made on every show, since OnBeforeHide removes them.
+      _eventServiceControllerConnectionStatusEventModelId = EvtService.Subscribe(OnEventPublished, ControllerConnectionStatusEventModel.Name);
+      _eventServiceControllerStatusInfoEventModelId = EvtService.Subscribe(OnEventPublished, ControllerStatusInfoEventModel.Name);
       grdMainProjectSettings.DataContext = WizardViewModel;
       // Unlike the other checks, these initial states leave out the connection test. Connection is
       // left to the events and edit handlers.
