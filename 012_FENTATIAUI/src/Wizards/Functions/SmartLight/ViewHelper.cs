@@ -765,6 +765,10 @@ namespace FENTATIA.UI.Wizards.Functions.SmartLight {
 			model.SmartLightSelectedDimmingCurve.Content.Value = (int)viewModel.Step07SelectedDimmingCurveCurrentValue;
 			model.SmartLightSelectedAngleType.Content.Value = (int)viewModel.Step07SelectedAngleTypeCurrentValue;
 
+			model.SmartLightFailStateAlwaysOff.Content.Value = viewModel.Step07DimFailStateAlwaysOffCurrentValue;
+			model.SmartLightFailStateAlwaysOn.Content.Value = viewModel.Step07DimFailStateAlwaysOnCurrentValue;
+			model.SmartLightFailStateWithMemory.Content.Value = viewModel.Step07DimFailStateWithMemoryCurrentValue;
+
 			model.SmartLightDisableHWProtection.Content.Value = viewModel.Step07DisableHWProtectionCurrentValue;
 
 			model.SmartLightDimPermitsSaveScene.Content.Value = viewModel.Step07DimPermitsSaveSceneCurrentValue;
