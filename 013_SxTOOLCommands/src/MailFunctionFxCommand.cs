@@ -12,6 +12,8 @@ namespace SxTOOL.Commands
 
         protected override bool MainViewProperty => MainViewViewModel.ExecuteMailFunctionFxCommand;
 
+        protected override string MainViewPropertyName => nameof(MainViewViewModel.ExecuteMailFunctionFxCommand);
+
 
         public override void Execute(object parameter)
         {
