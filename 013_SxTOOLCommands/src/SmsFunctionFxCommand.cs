@@ -18,6 +18,11 @@ namespace SxTOOL.Commands
             }
         }
 
+        protected override string MainViewPropertyName
+        {
+            get { return nameof(this.MainViewViewModel.ExecuteSmsFunctionFx); }
+        }
+
         public override void Execute(object parameter)
         {
             WizardHelper.AddFunctionSms001(Context.LastSelectedLocation);
