@@ -163,6 +163,23 @@ namespace FENTATIA.Tests.Model
             Assert.Equal(new[] { true, true, true }, changes);
         }
 
+        [Theory]
+        [InlineData("BSB_PIR90_U")]
+        [InlineData("BSP_PIR90x_U")]
+        public void APirReadsItsQualityIndexFromTheAddressOtherSmartModulesUseNotFromTheBusVoltage(string partNumber)
+        {
+            var installation = StartedInstallation();
+            var module = FactoryMain.GetModule(new InstanceParameter(partNumber, string.Empty, installation.RootLocation));
+            var sibling = FactoryMain.GetModule(new InstanceParameter("BSD_PIR90_U", string.Empty, installation.RootLocation));
+
+            int QualityIndexAddress(IModule m) => m.ProvidedSignals[SignalDirections.Diagnostic]
+                .Single(s => s.CurrentWorkMode == SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex).AnalogInfo.ReadAddress;
+            var busVoltage = module.ProvidedSignals[SignalDirections.Input].Single(s => s.CurrentWorkMode == SignalModalities.In_Real_Analogue_Vbus);
+
+            Assert.Equal(QualityIndexAddress(sibling), QualityIndexAddress(module));
+            Assert.NotEqual(busVoltage.AnalogInfo.ReadAddress, QualityIndexAddress(module));
+        }
+
         [Fact]
         public void ModulesAreBuiltByThePartNumberTheirClassSetsAndModbusPortsAreSubMasters()
         {

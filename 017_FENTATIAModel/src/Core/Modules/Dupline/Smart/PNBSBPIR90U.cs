@@ -117,13 +117,13 @@ namespace FENTATIA.Model.Core.Modules.Dupline.Smart
             SignalDiagnostic2Configuration.SystemName = "diagnostic_configuration_ok";
 
             Signal diagnostic3QualityIndex = FactorySignal.GetDiagnosticSignal(this, SignalDirections.Diagnostic, SignalModalities.In_Real_Analogue_Diagnostic_QualityIndex, SchedulerPriority.LOWEST_PRIORITY, 7, 1) as Signal;
-            // The quality index is one byte scaled by 1 and limited to 0 to 100 percent. On this
-            // module it reads from address 12, the same address as VBus above.
+            // The quality index is one byte scaled by 1 and limited to 0 to 100 percent, read from
+            // address 3.
             OptionAnalogueSignal diagnostic3QualityIndexOption = FactoryOption.GetOption(OptionFamilies.Module_Analogue_QualityIndex, this) as OptionAnalogueSignal;
             diagnostic3QualityIndexOption.Min_Value = 0.0;
             diagnostic3QualityIndexOption.Max_Value = 100.0;
             diagnostic3QualityIndexOption.Priority = SchedulerPriority.LOW_PRIORITY;
-            diagnostic3QualityIndexOption.ReadAddress = 12;
+            diagnostic3QualityIndexOption.ReadAddress = 3;
             diagnostic3QualityIndexOption.InvalidValue = Convert.ToString(0xFFFFFFFF);
             diagnostic3QualityIndexOption.WriteAddress = -1;
             diagnostic3QualityIndexOption.Num_bytes = 1;
