@@ -180,6 +180,25 @@ namespace FENTATIA.Tests.Model
             Assert.NotEqual(busVoltage.AnalogInfo.ReadAddress, QualityIndexAddress(module));
         }
 
+        [Theory]
+        [InlineData("B4X_PIR90_U")]
+        [InlineData("BSD_PIR90_U")]
+        [InlineData("SHE5XP90L")]
+        public void APirAlarmHiddenOnAnOldRevisionIsShownAgainWhenTheDetectorReturnsToANewOne(string partNumber)
+        {
+            var installation = StartedInstallation();
+            var module = FactoryMain.GetModule(new InstanceParameter(partNumber, string.Empty, installation.RootLocation));
+            installation.Insert(module);
+            var alarm = module.ProvidedSignals[SignalDirections.Input].Single(s => s.CurrentWorkMode == SignalModalities.In_Real_Digital_Alarm);
+
+            module.SwitchToRevision(1);
+            Assert.Equal((Visibilities.HiddenToTheUser, false), (alarm.Visibility, alarm.IsEnabled));
+            module.SwitchToRevision(4);
+
+            Assert.Equal((Visibilities.Visible, true), (alarm.Visibility, alarm.IsEnabled));
+            installation.Delete(module);
+        }
+
         [Fact]
         public void ModulesAreBuiltByThePartNumberTheirClassSetsAndModbusPortsAreSubMasters()
         {
