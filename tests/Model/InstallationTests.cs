@@ -200,6 +200,17 @@ namespace FENTATIA.Tests.Model
         }
 
         [Fact]
+        public void EachWirelessDimmerSignalTakesItsOwnOrdinal()
+        {
+            var installation = StartedInstallation();
+            var module = FactoryMain.GetModule(new InstanceParameter("SHJWD200WE230", string.Empty, installation.RootLocation));
+            var signals = module.ProvidedSignals.Values.SelectMany(s => s).SelectMany(s => s.RelatedSignals.Prepend(s)).ToList();
+
+            var ordinals = signals.Select(s => s.OrdinalCounter).ToList();
+            Assert.Equal(ordinals.Distinct().Count(), ordinals.Count);
+        }
+
+        [Fact]
         public void ModulesAreBuiltByThePartNumberTheirClassSetsAndModbusPortsAreSubMasters()
         {
             var installation = StartedInstallation();

@@ -181,7 +181,7 @@ namespace FENTATIA.Model.Core.Modules.Dupline.WiV2
 
             //INI MODULE OUTPUT PROPERTIES
 
-            ISignal oRealOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 5, 1);
+            ISignal oRealOut = FactorySignal.GetSignal(this, SignalDirections.Output, SignalModalities.Out_Real_Dimmer_Wireless, 6, 1);
             // The four dimmer channels and the hidden feedback hang off the single wireless dimmer
             // output. The hidden one is an Input_Real signal, even though it sits in an output's
             // related list.
