@@ -34,8 +34,8 @@ namespace FENTATIA.Model.Core.Modules.Smart
         /// </summary>
         protected override void OnInitModule()
         {
-            PartNumber = "B5X_LS4";
-            Family = Common.ElementFamilies.Module__LightSwitch;
+            PartNumber = "SHSUCOTL";
+            Family = Common.ElementFamilies.Module__EnvironmentalSensor;
             NetFamily = Common.NetworkFamilies.SmartDupline;
         }
 
