@@ -8,11 +8,7 @@ namespace FENTATIA.Model.CtrlManager.Events
     /// </summary>
     public class ProtectionEvent : BaseEventModel
     {
-        /// <summary>
-        /// The name is the string of InstallationCommunicationChangedEvent, so subscribers matching
-        /// by name receive both kinds.
-        /// </summary>
-        public const string Name = "UWP.Model.CntrlManager.Events.InstallationCommunicationChangedEvent";
+        public const string Name = "UWP.Model.CntrlManager.Events.ProtectionEvent";
         public ProtectionEvent(
             bool wrongPassword,
             bool protectedWithPassword,
