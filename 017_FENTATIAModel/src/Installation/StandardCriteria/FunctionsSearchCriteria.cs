@@ -41,19 +41,19 @@ namespace FENTATIA.Model.Installation.StandardCriteria
                 if (ConsumesModule != null)
                 {
                     // The consumed-signal list is read from the linker's response; only entries
-                    // whose signal is an ISignalMode contribute, each giving its provider's UId.
+                    // whose signal the module provides contribute, each giving its consumer's UId.
                     var consumingFunctions = (from ConsumedSignalObject o in (signalLinker.ProcessToken(TokenFactory.GetAllConsumedSignalsLinkerManagerTokenRequest()) as GetAllConsumedSignalsLinkerManagerTokenResponse).ResponseList
-                        where model[o.SignalId] is ISignalMode
-                        select ((ISignal)model[o.SignalId]).Provider.UId).ToList();
+                        where model[o.SignalId] is ISignal && ((ISignal)model[o.SignalId]).Provider.UId == ConsumesModule.UId
+                        select o.FuntionId).Distinct().ToList();
                     matchingFunctionsId.AddRange(consumingFunctions);
                     doFilter = true;
                 }
                 else if (ConsumesSignal != null)
                 {
-                    // As above, each matching entry gives its provider's UId.
+                    // As above, each entry of that signal gives its consumer's UId.
                     var consumingFunctions = (from ConsumedSignalObject o in (signalLinker.ProcessToken(TokenFactory.GetAllConsumedSignalsLinkerManagerTokenRequest()) as GetAllConsumedSignalsLinkerManagerTokenResponse).ResponseList
-                        where model[o.SignalId] is ISignalMode
-                        select ((ISignal)model[o.SignalId]).Provider.UId).ToList();
+                        where model[o.SignalId] is ISignal && o.SignalId == ConsumesSignal.UId
+                        select o.FuntionId).Distinct().ToList();
                     matchingFunctionsId.AddRange(consumingFunctions);
                     doFilter = true;
                 }
