@@ -1,5 +1,9 @@
 using System.Linq;
 using FENTATIA.Model.Common;
+using FENTATIA.Model.Factories;
+using FENTATIA.Model.Installation.StandardCriteria;
+using FENTATIA.Model.Interfaces;
+using FENTATIA.Model.Templates;
 using FENTATIA.ObjectModel.ConfigurationSettings;
 using Constants = FENTATIA.Constants;
 using FENTATIA.Model.PredefinedFunctions;
@@ -37,6 +41,25 @@ namespace FENTATIA.Tests.Model
             Assert.DoesNotContain(sequence.SignalStatus.UId, offered);
             installation.Delete(sequence.RawFunction);
             installation.Delete(other.RawFunction);
+        }
+
+        [Fact]
+        public void RootModalityAloneOffersOnlyItsSignals()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var module = (ISignalProvider)FactoryMain.GetModule(new InstanceParameter("B4X_LS4_U", "Switch", installation.RootLocation));
+            var dpo = InstallationTests.NewFunction(installation);
+            installation.Insert(module);
+            installation.Insert(dpo.RawFunction);
+            var criteria = new SignalsSearchCriteria();
+            criteria.AddRootModality(SignalModalities.In_Real_Digital);
+
+            var offered = criteria.GetMatchingMemebers();
+
+            Assert.Contains(module.ProvidedSignals[SignalDirections.Input][0].UId, offered);
+            Assert.DoesNotContain(dpo.SignalStatus.UId, offered);
+            installation.Delete(dpo.RawFunction);
+            installation.Delete(module);
         }
     }
 }

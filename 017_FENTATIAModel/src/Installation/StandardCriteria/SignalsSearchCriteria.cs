@@ -173,8 +173,8 @@ namespace FENTATIA.Model.Installation.StandardCriteria
             defaultMatches = all.Where(p=>p.Family.ToString().Contains(ElementFamilies.Signal.ToString()+"_")).Select(p => p.UId).Distinct().ToList();// default is all signals
 
             var allMatches = new List<int>();//Temporary list to filter the results
-            // Stays false only when no criteria, no exclusion lists and no specified-modalities
-            // flag are set; the result then falls back to the default list.
+            // Stays false only when no criteria, no root modalities, no exclusion lists and no
+            // specified-modalities flag are set; the result then falls back to the default list.
             var executedOutputConditions = false;
 
             var allOutputsIds = all.Where(p => p.Direction == SignalDirections.Output).Select(p => p.UId).Distinct().ToList(); 
@@ -239,6 +239,7 @@ namespace FENTATIA.Model.Installation.StandardCriteria
 
                 foreach (var rootMode in RootModalities.Select(x => x.ToString()))
                 {
+                    executedOutputConditions = true;
                     returnList.AddRange(all.Where(x => x.CurrentWorkMode.ToString().StartsWith(rootMode)).Select(x => x.UId).ToList());
                 }
 
