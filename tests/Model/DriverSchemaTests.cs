@@ -74,5 +74,12 @@ namespace FENTATIA.Tests.Model
             Assert.False(File.Exists(deleted));
             Assert.True(File.Exists(kept));
         }
+
+        [Fact]
+        public void TheInstrumentListIsAnsweredWithTheListReply()
+        {
+            // The reply to a list request is the list, even when no driver is loaded yet.
+            Assert.Empty(new DriverDctManager().ProcessGetInstruments("WM20").Instruments);
+        }
     }
 }

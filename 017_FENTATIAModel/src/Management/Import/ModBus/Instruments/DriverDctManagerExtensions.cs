@@ -29,10 +29,8 @@ namespace FENTATIA.Model.Management.Import.ModBus.Instruments
 
         public static GetInstrumentsResponse ProcessGetInstruments(this DriverDctManager manager, string partNumber)
         {
-            // This builds the same request as ProcessGetInstrument, yet the reply is cast to
-            // GetInstrumentsResponse, and that cast gives null unless the manager returns that
-            // type.
-            var requestToken = TokenFactory.GetInstrumentRequest(partNumber);
+            // partNumber is not used, and the request has no parameters.
+            var requestToken = TokenFactory.GetInstrumentsRequest();
             return manager.ProcessToken(requestToken) as GetInstrumentsResponse;
         }
 
