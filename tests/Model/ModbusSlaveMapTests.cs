@@ -56,5 +56,26 @@ namespace FENTATIA.Tests.Model
                 installation.Delete(second);
             }
         }
+
+        [Fact]
+        public void HumidityModuleOutputFollowsItsFourInputWordsWhenUnpacked()
+        {
+            var installation = InstallationTests.StartedInstallation();
+            var slave = ModbusSlaveManager.Instance;
+            var module = FactoryMain.GetModule(new InstanceParameter("BFW_HUM", string.Empty, installation.RootLocation));
+            installation.Insert(module);
+            try
+            {
+                slave.ProcessToken(TokenFactory.ResetMapTemplates(null, 1));
+                int start = slave.GetRegisterByInstalledElementId(Signal(module, SignalDirections.Input, 0).UId).Address;
+
+                Assert.Equal(start + 2, slave.GetRegisterByInstalledElementId(Signal(module, SignalDirections.Input, 1).UId).Address);
+                Assert.Equal(start + 4, slave.GetRegisterByInstalledElementId(Signal(module, SignalDirections.Output, 0).UId).Address);
+            }
+            finally
+            {
+                installation.Delete(module);
+            }
+        }
     }
 }

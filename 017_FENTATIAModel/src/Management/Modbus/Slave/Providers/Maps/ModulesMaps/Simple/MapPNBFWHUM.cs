@@ -54,10 +54,9 @@ namespace FENTATIA.Model.Management.Modbus.Slave.Providers.Maps.ModulesMaps.Simp
             }
             else
             {
-                // In byte-addressed mode this module places its output at the literal offset 3,
-                // whereas MapPNBOWHUM uses 4. A master talking to both kinds must use each
-                // module's own offset.
-                AddHoldingRegisterItem(GetItem(3, Module.SignalOutput1,ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
+                // In byte-addressed mode the output offset is the literal 4, the slot after the
+                // two two-register readings (2 + 2 = 4), as in MapPNBOWHUM.
+                AddHoldingRegisterItem(GetItem(4, Module.SignalOutput1,ModbusRegisters.Holding, ModbusFunctionCode.ReadHoldingRegister, 1));
 
             }
         }
