@@ -35,7 +35,7 @@ namespace FENTATIA.Model.GatewayModbus.Map
 			ModbusInfoProvider provider = new ModbusInfoProvider();
 			provider.Index = index++;
 
-			provider.NodeType = NodeType.FxSiren;
+			provider.NodeType = NodeType.Function;
 			provider.Element = fx.RawFunction;
 			provider.Id = fx.RawFunction.UId;
 			provider.ParId = fx.RawFunction.ParentMod.UId;
