@@ -336,12 +336,12 @@ namespace FENTATIA.Model.GatewayBacnet.Map
             {
                 Map.GetBacnetObjetFromOpt(_index++, Obj.Value, scene, scene.Level, new SizeBac(scene.Level), "le", Note.Note.NoteBac.None, !_dimmer),
             };
-            // Hidden only when the controller is on/off only and also has no lux control. The
-            // point shows if either feature is on.
-            list.Add(Map.GetBacnetObjetFromOpt(_index++, Obj.Value, scene, scene.Lux, new SizeBac(scene.Lux), "lu", Note.Note.NoteBac.None, !_dimmer && !_lux));
-            // Hidden only when there is neither colour temperature nor dimming. The point shows if
-            // either is on.
-            list.Add(Map.GetBacnetObjetFromOpt(_index++, Obj.Value, scene, scene.Tc, new SizeBac(scene.Tc), "tc", Note.Note.NoteBac.None, !_color && !_dimmer));
+            // Hidden when the controller is on/off only or has no lux control. The point shows
+            // only if both are on.
+            list.Add(Map.GetBacnetObjetFromOpt(_index++, Obj.Value, scene, scene.Lux, new SizeBac(scene.Lux), "lu", Note.Note.NoteBac.None, !_dimmer || !_lux));
+            // Hidden when there is no colour temperature or no dimming. The point shows only if
+            // both are on.
+            list.Add(Map.GetBacnetObjetFromOpt(_index++, Obj.Value, scene, scene.Tc, new SizeBac(scene.Tc), "tc", Note.Note.NoteBac.None, !_color || !_dimmer));
 
             return list;
         }

@@ -320,8 +320,8 @@ namespace FENTATIA.Model.GatewayModbus.Map
                 Map.GetRegisterFromOpt(_index++, scene, scene.Level, "le", RegEnum.Fun.Write, new SizeDynamic(scene.Level), unvis: !_dimmer)
             };
 
-            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Lux, "lu", RegEnum.Fun.Write, new SizeDynamic(scene.Lux), unvis: !_dimmer && !_lux));
-            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Tc, "tc", RegEnum.Fun.Write, new SizeDynamic(scene.Tc), unvis: !_color && !_dimmer));
+            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Lux, "lu", RegEnum.Fun.Write, new SizeDynamic(scene.Lux), unvis: !_dimmer || !_lux));
+            res.Add(Map.GetRegisterFromOpt(_index++, scene, scene.Tc, "tc", RegEnum.Fun.Write, new SizeDynamic(scene.Tc), unvis: !_color || !_dimmer));
 
             return res;
         }
