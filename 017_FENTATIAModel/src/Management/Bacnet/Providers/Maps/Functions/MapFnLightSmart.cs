@@ -128,8 +128,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
             AddObject(GetObject(53, PredefinedFunction.SmartLightVirtualOffDelayOn, PredefinedFunction.SmartLightVirtualOffDelayOn.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.VirtualOffDelayOn, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Virtual off delay on"));
             AddObject(GetObject(54, PredefinedFunction.SmartLightRoomLuxFailState, PredefinedFunction.SmartLightRoomLuxFailState.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.RoomLuxFailState, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Output status if lux meter faulty"));
 
-            // This entry passes index 51, the same index given to the virtual off threshold above.
-            AddObject(GetObject(51, PredefinedFunction.EnergySaveTimer, PredefinedFunction.EnergySaveTimer.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.EnergySaveTimer, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Energy Save Timer"));
+            AddObject(GetObject(55, PredefinedFunction.EnergySaveTimer, PredefinedFunction.EnergySaveTimer.Content, FENTATIA.Model.Management.Bacnet.PartialObjectName.EnergySaveTimer, BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, "Energy Save Timer"));
         }
     }
 }
