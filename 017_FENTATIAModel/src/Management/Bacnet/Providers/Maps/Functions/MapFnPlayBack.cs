@@ -24,9 +24,8 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
         private void SetupMapRev()
         {
 
-            // The running state is 2, as in the other maps, but not running is listed here as 0
-            // instead of 1.
-            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "0: Not running, 2: Running"));
+            // Not running is 1 and running is 2, as in the other maps.
+            AddObject(GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, note: "1: Not running, 2: Running"));
 
 
             // The default is 2, so the state text lists 2 both as Stop and as the
