@@ -24,8 +24,7 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Functions
         private void SetupMapRev()
         {
             this.AddObject(this.GetObject(0, PredefinedFunction.SignalStatus, PartialObjectName.State, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_INPUT, 0, null, "1: No_alarm, 2: Alarm"));
-            // The initial value is 3, while this state list only describes states 1 and 2.
-            this.AddObject(this.GetObject(1, PredefinedFunction.RawFunction, PartialObjectName.Cmd, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_OUTPUT, 3, "1:Enable Alarm, 2:Disable Alarm, 2:default - no pending command"));
+            this.AddObject(this.GetObject(1, PredefinedFunction.RawFunction, PartialObjectName.Cmd, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_MULTI_STATE_OUTPUT, 2, "1:Enable Alarm, 2:Disable Alarm, 2:default - no pending command"));
             // The reset delay comes from the first range of the stop-automation values.
             this.AddObject(this.GetObject(2, PredefinedFunction.StopAutomation.RangeOne, PartialObjectName.ResetDelay, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 0, null, ""));
         }
