@@ -5,7 +5,7 @@ using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
 {
 	/// <summary>
-	/// Publishes four binary inputs numbered 0 to 3 and four binary outputs numbered 3 to 6.
+	/// Publishes four binary inputs numbered 0 to 3 and four binary outputs numbered 4 to 7.
 	/// </summary>
 	internal class MapPNBEWLS4 : GenericsModuleMap<PNBEWLS4>
 	{
@@ -27,11 +27,11 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Simple
 			AddObject( GetObject( 1, Module.SignalInput2, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
 			AddObject( GetObject( 2, Module.SignalInput3, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
 			AddObject( GetObject( 3, Module.SignalInput4, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT ) );
-			// The output numbers start at 3, the same number as the last input, and run to 6.
-			AddObject( GetObject( 3, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
-			AddObject( GetObject( 4, Module.SignalOutput2, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
-			AddObject( GetObject( 5, Module.SignalOutput3, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
-			AddObject( GetObject( 6, Module.SignalOutput4, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			// The output numbers follow the last input at 3, running from 4 to 7.
+			AddObject( GetObject( 4, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 5, Module.SignalOutput2, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 6, Module.SignalOutput3, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
+			AddObject( GetObject( 7, Module.SignalOutput4, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT ) );
 		}
 	}
 }
