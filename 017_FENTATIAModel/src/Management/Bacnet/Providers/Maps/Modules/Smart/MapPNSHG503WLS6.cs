@@ -39,16 +39,14 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Smart
             AddObject(GetObject(7,Module.SignalOutput1,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
             AddObject(GetObject(8,Module.SignalOutput2,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
             AddObject(GetObject(9,Module.SignalOutput3,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
-            // Output 4 takes number 11, and the following outputs and diagnostics continue from
-            // there.
-            AddObject(GetObject(11,Module.SignalOutput4,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
-            AddObject(GetObject(12,Module.SignalOutput5,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
-            AddObject(GetObject(13,Module.SignalOutput6,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(10,Module.SignalOutput4,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(11,Module.SignalOutput5,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
+            AddObject(GetObject(12,Module.SignalOutput6,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
 
-            // Diagnostics take the numbers after the last output: 14, 15 and 16.
-            AddObject(GetObject(14,Module.SignalDiagnostic1Presence,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
-            AddObject(GetObject(15,Module.SignalDiagnostic2Configuration,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
-            AddObject(GetObject(16,Module.SignalDiagnostic3QualityIndex,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
+            // Diagnostics take the numbers after the last output: 13, 14 and 15.
+            AddObject(GetObject(13,Module.SignalDiagnostic1Presence,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(14,Module.SignalDiagnostic2Configuration,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            AddObject(GetObject(15,Module.SignalDiagnostic3QualityIndex,BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT));
         }
     }
 }
