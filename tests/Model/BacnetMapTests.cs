@@ -25,6 +25,7 @@ namespace FENTATIA.Tests.Model
         [InlineData("BDB_INCON8", SignalDirections.Input, 7, 7, BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT)]
         [InlineData("BEW_LS4", SignalDirections.Output, 0, 4, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT)]
         [InlineData("SHG503WLS6", SignalDirections.Output, 3, 10, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT)]
+        [InlineData("SHDWRE16AE230", SignalDirections.Output, 0, 0, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT)]
         public void ModuleSignalGetsItsNumberAndTheObjectTypeOfItsDirection(string partNumber, SignalDirections direction, int index, int ordinal, BACNET_OBJECT_TYPE type)
         {
             var installation = InstallationTests.StartedInstallation();

@@ -6,7 +6,8 @@ using FENTATIA.Model.Management.Bacnet.MemoryMaps;
 namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Wi
 {
     /// <summary>
-    /// Eight binary inputs on even indexes from 0 to 14, the same layout as MapPNSHDWEM16A230.
+    /// Eight binary inputs on even indexes from 0 to 14, the same layout as MapPNSHDWEM16A230, and
+    /// the relay as binary output 0.
     /// </summary>
     internal class MapPNSHDWRE16AE230 : GenericsModuleMap<PNSHDWRE16AE230>
     {
@@ -34,9 +35,8 @@ namespace FENTATIA.Model.Management.Bacnet.Providers.Maps.Modules.Wi
             AddObject(GetObject(12, Module.SignalInput7, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
             AddObject(GetObject(14, Module.SignalInput8, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
 
-            // Output 1 reuses index 0 and is mapped as a binary input, not a binary output, so it
-            // is exposed as read-only status.
-            AddObject(GetObject(0, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_INPUT));
+            // The relay output is a binary output, a separate object type, so it can start at 0.
+            AddObject(GetObject(0, Module.SignalOutput1, BACnetEnums.BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT));
         }
     }
 }
